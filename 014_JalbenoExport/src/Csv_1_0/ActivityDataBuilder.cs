@@ -1,0 +1,43 @@
+using System;
+using Jalbeno.Core.Export;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.Export.Csv;
+
+namespace Jalbeno.Export.Csv_1_0 {
+    /// <summary>
+    /// Exports one row per performance or rehearsal, with ids that refer to the category, stage and
+    /// production exports.
+    /// </summary>
+    public class ActivityDataBuilder : CsvDataBuilder<ts_DataAuff> {
+        /// <summary>
+        /// The array order is the column order of the file, so new columns belong at the end to
+        /// keep existing readers aligned.
+        /// </summary>
+        protected override Tuple<string, Func<ts_DataAuff, object>>[] InitializeFunctions()
+        {
+            return new[]
+                       {
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("ActivityId", data => data.AuffNr),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("ActivityCategoryId", data => data.AuffTNr),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("StageId", data => data.ZrNr),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("ProductionId", data => data.Snr),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("Date", data => ExportHelper.GetInvariantLongDate(data.Datum)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("StartTime", data => ExportHelper.GetTime(data.Start)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("EndTime", data => ExportHelper.GetTime(data.End)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("PrintStartTime", data => ExportHelper.ConvertBoolToString(data.VonZeitDrucken)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("PrintEndTime", data => ExportHelper.ConvertBoolToString(data.BisZeitDrucken)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("AlternativeTitle", data => ExportHelper.ConvertLineBreaks(data.BemerkungOnly)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("PlanningStateId", data => data.StatusID),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("PriceGroupId", data => data.PreisNr),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("PublishInWeb", data => ExportHelper.ConvertBoolToString(data.PublishWeb)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("StartWebPublishingOn", data => ExportHelper.GetInvariantLongDate(data.StartWeb)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("PublishInSale", data => ExportHelper.ConvertBoolToString(data.PublishVK)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("StartSalePublishingOn", data => ExportHelper.GetInvariantLongDate(data.StartVK)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("ExternalActivityId", data => ExportHelper.GetStringValue(data.ExterneSpielplanID)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("LastModifiedOn", data => ExportHelper.GetInvariantLongDate(data.LastModified)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("LastModifiedBy", data => ExportHelper.GetUserName(data.UserModified)),
+                           Tuple.Create<string, Func<ts_DataAuff, object>>("SaleStateId", data => ExportHelper.GetStringValue(data.SaleStateId))
+                       };
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using Jalbeno.Core.Export;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.Export.Csv;
+
+namespace Jalbeno.Export.Csv_1_6
+{
+	/// <summary>
+	/// Builds the CSV rows for stage yearbook subdivisions; FormId links each subdivision to its
+	/// form.
+	/// </summary>
+	public class BuehnenJahrbuchSubdivisionDataBuilder : CsvDataBuilder<ts_DataBuehnenJahrbuchSubdivision>
+	{
+		#region Overrides of CsvDataBuilder<ts_DataBuehnenJahrbuchSubdivision>
+
+		protected override Tuple<string, Func<ts_DataBuehnenJahrbuchSubdivision, object>>[] InitializeFunctions()
+		{
+			// Array order sets the column order; DisplayNumber is written as its own column next
+			// to the numeric Sort value.
+			return new[]
+			{
+				Tuple.Create<string, Func<ts_DataBuehnenJahrbuchSubdivision, object>>("SubdivisionId", data => data.SubdivisionId),
+				Tuple.Create<string, Func<ts_DataBuehnenJahrbuchSubdivision, object>>("FormId", data => data.FormId),
+				Tuple.Create<string, Func<ts_DataBuehnenJahrbuchSubdivision, object>>("Name", data => data.Name),
+				Tuple.Create<string, Func<ts_DataBuehnenJahrbuchSubdivision, object>>("Sort", data => data.Sort),
+				Tuple.Create<string, Func<ts_DataBuehnenJahrbuchSubdivision, object>>("DisplayNumber", data => data.DisplayNumber),
+				Tuple.Create<string, Func<ts_DataBuehnenJahrbuchSubdivision, object>>("LastModifiedOn", data => ExportHelper.GetInvariantLongDate(data.LastModified)),
+				Tuple.Create<string, Func<ts_DataBuehnenJahrbuchSubdivision, object>>("LastModifiedBy", data => ExportHelper.GetUserName(data.UserModified))
+			};
+		}
+
+		#endregion
+	}
+}

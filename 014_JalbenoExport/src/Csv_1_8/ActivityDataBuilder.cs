@@ -1,0 +1,46 @@
+using System;
+using Jalbeno.Core.Export;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.Export.Csv;
+
+namespace Jalbeno.Export.Csv_1_8
+	{
+	/// <summary>
+	/// Maps performances and rehearsals to CSV columns. Header order defines the file layout, so
+	/// new columns belong at the end.
+	/// </summary>
+	public class ActivityDataBuilder : CsvDataBuilder<ts_DataAuff>
+		{
+		protected override Tuple<string, Func<ts_DataAuff, object>>[] InitializeFunctions()
+			{
+			// Flags are written through ConvertBoolToString and dates through
+			// GetInvariantLongDate, so every flag and date column keeps one fixed format.
+			return new Tuple<string, Func<ts_DataAuff, object>>[]
+				{
+				Tuple.Create<string, Func<ts_DataAuff, object>>("ActivityId", data => data.AuffNr),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("ActivityCategoryId", data => data.AuffTNr),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("StageId", data => data.ZrNr),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("ProductionId", data => data.Snr),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("Date", data => ExportHelper.GetInvariantLongDate(data.Datum)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("StartTime", data => ExportHelper.GetTime(data.Start)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("EndTime", data => ExportHelper.GetTime(data.End)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("PrintStartTime", data => ExportHelper.ConvertBoolToString(data.VonZeitDrucken)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("PrintEndTime", data => ExportHelper.ConvertBoolToString(data.BisZeitDrucken)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("AlternativeTitle", data => ExportHelper.ConvertLineBreaks(data.AlternativeTitle)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("PlanningStateId", data => data.StatusID),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("PriceGroupId", data => data.PreisNr),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("PublishInWeb", data => ExportHelper.ConvertBoolToString(data.PublishWeb)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("StartWebPublishingOn", data => ExportHelper.GetInvariantLongDate(data.StartWeb)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("PublishInSale", data => ExportHelper.ConvertBoolToString(data.PublishVK)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("StartSalePublishingOn", data => ExportHelper.GetInvariantLongDate(data.StartVK)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("SaleStateId", data => ExportHelper.GetStringValue(data.SaleStateId)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("ExternalActivityId", data => ExportHelper.GetStringValue(data.ExterneSpielplanID)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("LastModifiedOn", data => ExportHelper.GetInvariantLongDate(data.LastModified)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("LastModifiedBy", data => ExportHelper.GetUserName(data.UserModified)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("ChangeNote", data => data.AuffDetails == null? string.Empty: ExportHelper.ConvertLineBreaks(data.AuffDetails.PublicChangeNote)),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("Note", data => data.BemerkungOnly),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("CostUnitId", data => data.CostUnit != null ? data.CostUnit.CostUnitId.ToString() : string.Empty)
+				};
+			}
+		}
+	}

@@ -1,0 +1,258 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Plan;
+using System.Linq;
+using Jalbeno.Framework.Forms.Extensions;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Export.Properties;
+
+namespace Jalbeno.Export.Forms
+{
+    /// <summary>
+    /// Settings page for one ts_DataPlanExport. It has no cast check box, so the cast period picker
+    /// is always enabled.
+    /// </summary>
+    public class ctrlGeneralSettings : UserControl, IExportSettingsPage
+    {
+        private ts_DataPlanExport m_setting;
+
+        public ctrlGeneralSettings()
+        {
+            InitializeComponent();
+
+            InitializeBinding();
+
+            // The bindings are created in the designer too. The period cache is read only at run
+            // time.
+            if (DesignUtilities.InDesignMode)
+                return;
+
+            InitializePeriods();
+        }
+
+        private void InitializePeriods()
+        {
+            // Both period pickers share one list of periods from the cached SPRZ data.
+            var periods = ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Dispo.ts_DataSpielzeit_C>(DATATYPE.SPRZ).Select(s => s.Period).ToList();
+
+            ppActivityPeriod.Periods = periods;
+            ppCastPeriod.Periods = periods;
+        }
+        private void InitializeBinding()
+        {
+            // Binding to the type lets property names resolve before an instance is added through
+            // Setting.
+            this.bsSetting.DataSource = typeof(ts_DataPlanExport);
+
+            this.txtExportPath.DataBindings.Add("Text", bsSetting, "ExportPfad");
+            // The period is written to the setting on every change, not only on validation.
+            this.ppActivityPeriod.DataBindings.Add("Value", bsSetting, "ExportPeriod", false, DataSourceUpdateMode.OnPropertyChanged);
+            this.ppCastPeriod.DataBindings.Add("Value", bsSetting, "CastExportPeriod", false, DataSourceUpdateMode.OnPropertyChanged);
+            this.cboExportFormat.DataBindings.Add("SelectedValue", bsSetting, "ExportFormat");
+
+            this.chkZipFiles.DataBindings.Add("Checked", this.bsSetting, "ZipSettings.ZipFiles");
+            // The zip name controls are enabled only while zipping is checked.
+            this.lblZipFileName.DataBindings.Add("Enabled", this.chkZipFiles, "Checked");
+            this.txtZipFileName.DataBindings.Add("Enabled", this.chkZipFiles, "Checked");
+            this.txtZipFileName.DataBindings.Add("Text", this.bsSetting, "ZipSettings.ZipName");
+        }
+
+        public ts_DataPlanExport Setting
+        {
+            get { return m_setting; }
+            set 
+            {
+                // Setting the same instance again does not rebuild the format list or bindings.
+                if (m_setting == value)
+                    return;
+
+                // The old item and format list are cleared before switching, so no binding writes
+                // into the previous setting.
+                if (m_setting != null)
+                {
+                    bsSetting.Clear();
+                    cboExportFormat.DataSource = null;
+                }
+
+                m_setting = value;
+
+                if (m_setting != null)
+                {
+                    IExportManager exporter = Dependency.Resolve<IExportManager>();
+                    IActivityExport moduleExporter = exporter.GetActivityExport(m_setting.ExportClass);
+
+                    // The formats come from the exporter named by ExportClass. They must be loaded
+                    // before bsSetting.Add so that ExportFormat can be selected by ID.
+                    cboExportFormat.DataSource = moduleExporter.SupportedExportFormats;
+                    cboExportFormat.DisplayMember = "Description";
+                    cboExportFormat.ValueMember = "ID";
+
+                    bsSetting.Add(m_setting);
+                }
+            }
+        }
+
+        public string Caption
+        {
+            get { return Resources.ctrlGeneralSettings_Caption; }
+        }
+
+        public UserControl PageControl
+        {
+            get { return this; }
+        }
+
+        public void OnBeforeClosing(CancelEventArgs args)
+        {
+            // EndEdit pushes pending control values, such as an unvalidated path or zip name, into
+            // the setting.
+            bsSetting.EndEdit();
+        }
+
+        public void OnBeforeSaving()
+        {
+            bsSetting.EndEdit();
+        }
+
+        public void RequestRefresh()
+        { }
+
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ctrlGeneralSettings));
+            DevExpress.Utils.SerializableAppearanceObject serializableAppearanceObject1 = new DevExpress.Utils.SerializableAppearanceObject();
+            this.lblDirectory = new System.Windows.Forms.Label();
+            this.lblActivityPeriod = new System.Windows.Forms.Label();
+            this.bsSetting = new System.Windows.Forms.BindingSource();
+            this.ppActivityPeriod = new Jalbeno.Framework.Forms.Controls.PeriodPicker();
+            this.lblFormat = new System.Windows.Forms.Label();
+            this.cboExportFormat = new System.Windows.Forms.ComboBox();
+            this.ppCastPeriod = new Jalbeno.Framework.Forms.Controls.PeriodPicker();
+            this.lblCastPeriod = new System.Windows.Forms.Label();
+            this.txtExportPath = new Jalbeno.Framework.Forms.FolderTextBox();
+            this.chkZipFiles = new System.Windows.Forms.CheckBox();
+            this.txtZipFileName = new System.Windows.Forms.TextBox();
+            this.lblZipFileName = new System.Windows.Forms.Label();
+            ((System.ComponentModel.ISupportInitialize)(this.bsSetting)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtExportPath.Properties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // lblDirectory
+            // 
+            resources.ApplyResources(this.lblDirectory, "lblDirectory");
+            this.lblDirectory.Name = "lblDirectory";
+            // 
+            // lblActivityPeriod
+            // 
+            resources.ApplyResources(this.lblActivityPeriod, "lblActivityPeriod");
+            this.lblActivityPeriod.Name = "lblActivityPeriod";
+            // 
+            // ppActivityPeriod
+            // 
+            this.ppActivityPeriod.AllowNull = true;
+            this.ppActivityPeriod.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.ppActivityPeriod, "ppActivityPeriod");
+            this.ppActivityPeriod.Name = "ppActivityPeriod";
+            this.ppActivityPeriod.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.ppActivityPeriod.Periods = null;
+            // 
+            // lblFormat
+            // 
+            resources.ApplyResources(this.lblFormat, "lblFormat");
+            this.lblFormat.Name = "lblFormat";
+            // 
+            // cboExportFormat
+            // 
+            this.cboExportFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboExportFormat.FormattingEnabled = true;
+            resources.ApplyResources(this.cboExportFormat, "cboExportFormat");
+            this.cboExportFormat.Name = "cboExportFormat";
+            // 
+            // ppCastPeriod
+            // 
+            this.ppCastPeriod.AllowNull = true;
+            this.ppCastPeriod.BackColor = System.Drawing.Color.Transparent;
+            resources.ApplyResources(this.ppCastPeriod, "ppCastPeriod");
+            this.ppCastPeriod.Name = "ppCastPeriod";
+            this.ppCastPeriod.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.ppCastPeriod.Periods = null;
+            // 
+            // lblCastPeriod
+            // 
+            resources.ApplyResources(this.lblCastPeriod, "lblCastPeriod");
+            this.lblCastPeriod.Name = "lblCastPeriod";
+            // 
+            // txtExportPath
+            // 
+            resources.ApplyResources(this.txtExportPath, "txtExportPath");
+            this.txtExportPath.Name = "txtExportPath";
+            this.txtExportPath.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("txtExportPath.Properties.Buttons"))), resources.GetString("txtExportPath.Properties.Buttons1"), ((int)(resources.GetObject("txtExportPath.Properties.Buttons2"))), ((bool)(resources.GetObject("txtExportPath.Properties.Buttons3"))), ((bool)(resources.GetObject("txtExportPath.Properties.Buttons4"))), ((bool)(resources.GetObject("txtExportPath.Properties.Buttons5"))), ((DevExpress.XtraEditors.ImageLocation)(resources.GetObject("txtExportPath.Properties.Buttons6"))), ((System.Drawing.Image)(resources.GetObject("txtExportPath.Properties.Buttons7"))), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, resources.GetString("txtExportPath.Properties.Buttons8"), resources.GetObject("txtExportPath.Properties.Buttons9"), ((DevExpress.Utils.SuperToolTip)(resources.GetObject("txtExportPath.Properties.Buttons10"))), ((bool)(resources.GetObject("txtExportPath.Properties.Buttons11"))))});
+            // 
+            // chkZipFiles
+            // 
+            resources.ApplyResources(this.chkZipFiles, "chkZipFiles");
+            this.chkZipFiles.Name = "chkZipFiles";
+            this.chkZipFiles.UseVisualStyleBackColor = true;
+            // 
+            // txtZipFileName
+            // 
+            resources.ApplyResources(this.txtZipFileName, "txtZipFileName");
+            this.txtZipFileName.Name = "txtZipFileName";
+            // 
+            // lblZipFileName
+            // 
+            resources.ApplyResources(this.lblZipFileName, "lblZipFileName");
+            this.lblZipFileName.Name = "lblZipFileName";
+            // 
+            // ctrlGeneralSettings
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.txtZipFileName);
+            this.Controls.Add(this.lblZipFileName);
+            this.Controls.Add(this.chkZipFiles);
+            this.Controls.Add(this.txtExportPath);
+            this.Controls.Add(this.ppCastPeriod);
+            this.Controls.Add(this.lblCastPeriod);
+            this.Controls.Add(this.cboExportFormat);
+            this.Controls.Add(this.lblFormat);
+            this.Controls.Add(this.ppActivityPeriod);
+            this.Controls.Add(this.lblActivityPeriod);
+            this.Controls.Add(this.lblDirectory);
+            this.MinimumSize = new System.Drawing.Size(358, 233);
+            this.Name = "ctrlGeneralSettings";
+            ((System.ComponentModel.ISupportInitialize)(this.bsSetting)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtExportPath.Properties)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        private System.Windows.Forms.Label lblDirectory;
+        private System.Windows.Forms.Label lblActivityPeriod;
+        private System.Windows.Forms.BindingSource bsSetting;
+        private Jalbeno.Framework.Forms.Controls.PeriodPicker ppActivityPeriod;
+        private System.Windows.Forms.Label lblFormat;
+        private System.Windows.Forms.ComboBox cboExportFormat;
+        private Jalbeno.Framework.Forms.Controls.PeriodPicker ppCastPeriod;
+        private System.Windows.Forms.Label lblCastPeriod;
+        private Jalbeno.Framework.Forms.FolderTextBox txtExportPath;
+        private System.Windows.Forms.CheckBox chkZipFiles;
+        private System.Windows.Forms.TextBox txtZipFileName;
+        private System.Windows.Forms.Label lblZipFileName;
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Xps.Packaging;
+using System.Threading;
+using System.Windows.Threading;
+
+namespace Jalbeno.Framework.Wpf.Controls
+{
+	/// <summary>
+	/// Interaction logic for XpsDocumentView.xaml
+	/// </summary>
+    public partial class XpsDocumentView : UserControl
+    {
+        public XpsDocumentView()
+        {
+            this.InitializeComponent();
+        }
+
+        public void LoadXpsDocument(XpsDocument document)
+        {
+            // A null document is ignored and the viewer keeps whatever document it already shows.
+            if (document == null) return;
+            Thread t = new Thread(() =>
+            {
+                // The viewer belongs to this control's dispatcher thread, so its Document property
+                // is set through that dispatcher.
+                this.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
+                                                           {
+                                                               documentViewer.Document = document == null ? null : document.GetFixedDocumentSequence();
+                                                           }));
+            });
+            t.IsBackground = false;
+            t.Priority = ThreadPriority.AboveNormal;
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+        }
+
+        /// <summary>
+        /// Gives the host direct access to the inner viewer.
+        /// </summary>
+        public DocumentViewerEx InternalDocumentViewer { get { return this.documentViewer; } }
+    }
+}

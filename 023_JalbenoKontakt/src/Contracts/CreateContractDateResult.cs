@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.TSSD.IServices.Domain.Dispo;
+using Jalbeno.TSSD.IServices.Domain.Production;
+
+namespace Jalbeno.Kontakt.Contracts
+{
+    /// <summary>
+    /// Success tells whether the user confirmed; ContractDates may be null even when Success is
+    /// true.
+    /// </summary>
+    public class CreateContractDateResult
+    {
+        public bool Success { get; set; }
+
+        public IEnumerable<ts_DataPersContractDate> ContractDates { get; set; }
+    }
+}

@@ -1,0 +1,154 @@
+namespace Jalbeno.Kontakt.Forms
+{
+    partial class PersonPickerDialog
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if(disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PersonPickerDialog));
+            this.pnlHeader = new System.Windows.Forms.Panel();
+            this.lblHeadDivider = new System.Windows.Forms.LabelWithDivider();
+            this.lblDescription = new System.Windows.Forms.Label();
+            this.lblCaption = new System.Windows.Forms.Label();
+            this.pbIcon = new System.Windows.Forms.PictureBox();
+            this.pnlFooter = new System.Windows.Forms.Panel();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.lblFootDivider = new System.Windows.Forms.LabelWithDivider();
+            this.dcg = new Jalbeno.Core.Forms.ctrlDataClassGrid();
+            this.pnlHeader.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pbIcon)).BeginInit();
+            this.pnlFooter.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dcg)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // pnlHeader
+            // 
+            this.pnlHeader.BackColor = System.Drawing.Color.White;
+            this.pnlHeader.Controls.Add(this.lblHeadDivider);
+            this.pnlHeader.Controls.Add(this.lblDescription);
+            this.pnlHeader.Controls.Add(this.lblCaption);
+            this.pnlHeader.Controls.Add(this.pbIcon);
+            resources.ApplyResources(this.pnlHeader, "pnlHeader");
+            this.pnlHeader.Name = "pnlHeader";
+            // 
+            // lblHeadDivider
+            // 
+            resources.ApplyResources(this.lblHeadDivider, "lblHeadDivider");
+            this.lblHeadDivider.Name = "lblHeadDivider";
+            // 
+            // lblDescription
+            // 
+            resources.ApplyResources(this.lblDescription, "lblDescription");
+            this.lblDescription.Name = "lblDescription";
+            // 
+            // lblCaption
+            // 
+            resources.ApplyResources(this.lblCaption, "lblCaption");
+            this.lblCaption.Name = "lblCaption";
+            // 
+            // pbIcon
+            // 
+            resources.ApplyResources(this.pbIcon, "pbIcon");
+            this.pbIcon.Name = "pbIcon";
+            this.pbIcon.TabStop = false;
+            // 
+            // pnlFooter
+            // 
+            this.pnlFooter.Controls.Add(this.btnOK);
+            this.pnlFooter.Controls.Add(this.btnCancel);
+            this.pnlFooter.Controls.Add(this.lblFootDivider);
+            resources.ApplyResources(this.pnlFooter, "pnlFooter");
+            this.pnlFooter.Name = "pnlFooter";
+            // 
+            // btnOK
+            // 
+            resources.ApplyResources(this.btnOK, "btnOK");
+            this.btnOK.Name = "btnOK";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // btnCancel
+            // 
+            resources.ApplyResources(this.btnCancel, "btnCancel");
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // 
+            // lblFootDivider
+            // 
+            resources.ApplyResources(this.lblFootDivider, "lblFootDivider");
+            this.lblFootDivider.Name = "lblFootDivider";
+            // 
+            // dcg
+            // 
+            this.dcg.AllowDelete = true;
+            this.dcg.AllowResizing = C1.Win.C1FlexGrid.AllowResizingEnum.Columns;
+            resources.ApplyResources(this.dcg, "dcg");
+            this.dcg.EnableCursor = false;
+            this.dcg.EnableDefaultCancelDialog = false;
+            this.dcg.EnableSmartSave = false;
+            this.dcg.IsMenuVisible = false;
+            this.dcg.Name = "dcg";
+            this.dcg.ShowButtons = C1.Win.C1FlexGrid.ShowButtonsEnum.Always;
+            // 
+            // PersonPickerDialog
+            // 
+            this.AcceptButton = this.btnOK;
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnCancel;
+            this.Controls.Add(this.dcg);
+            this.Controls.Add(this.pnlFooter);
+            this.Controls.Add(this.pnlHeader);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "PersonPickerDialog";
+            this.ShowIcon = false;
+            this.pnlHeader.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.pbIcon)).EndInit();
+            this.pnlFooter.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dcg)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel pnlHeader;
+        private System.Windows.Forms.PictureBox pbIcon;
+        private System.Windows.Forms.Label lblDescription;
+        private System.Windows.Forms.Label lblCaption;
+        private System.Windows.Forms.LabelWithDivider lblHeadDivider;
+        private System.Windows.Forms.Panel pnlFooter;
+        private System.Windows.Forms.LabelWithDivider lblFootDivider;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnCancel;
+        private Core.Forms.ctrlDataClassGrid dcg;
+    }
+}

@@ -1,0 +1,3 @@
+namespace Jalbeno.Kontakt.Forms2
+{
+}

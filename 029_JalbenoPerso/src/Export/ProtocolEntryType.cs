@@ -1,0 +1,14 @@
+namespace Jalbeno.Perso.Export
+{
+    /// <summary>
+    /// Severity of a protocol entry.
+    /// </summary>
+    public enum ProtocolEntryType
+    {
+        Information,
+
+        Warning,
+
+        Error
+    }
+}
