@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using System.Linq;
+using CommonServiceLocator;
+using Jalbeno.DataClasses.Security;
+using Microsoft.Practices.Prism.Modularity;
+
+namespace Jalbeno.DataClasses.Global
+{
+    /// <summary>The global state of a session: its connection, security, caches and licensed products.</summary>
+    public static class ts_evt
+    {
+        private static readonly ts_BasicCache s_basicCache = new ts_BasicCache();
+        private static readonly ts_DataCache s_dataCache = new ts_DataCache();
+
+        public static TsDBA aktConnection { get; set; }
+
+        public static ts_Security Security { get; set; }
+
+        /// <summary>Basic data (lookup tables) of the database, loaded once per session.</summary>
+        public static ts_BasicCache BasicCache
+        {
+            get { return s_basicCache; }
+        }
+
+        public static ts_DataCache DataCache
+        {
+            get { return s_dataCache; }
+        }
+
+        /// <summary>The products whose modules were initialized by <see cref="InitializeModules"/>.</summary>
+        public static IList<JalbenoProduct> LicensedProducts { get; private set; }
+
+        /// <summary>
+        /// Initializes the modules of the catalog that belong to one of the given products; the module
+        /// manager of the running bootstrapper reads the products from <see cref="LicensedProducts"/>.
+        /// </summary>
+        public static void InitializeModules(IEnumerable<JalbenoProduct> products)
+        {
+            LicensedProducts = products.ToList();
+            ServiceLocator.Current.GetInstance<IModuleManager>().Run();
+        }
+    }
+}

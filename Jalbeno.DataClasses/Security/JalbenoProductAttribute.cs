@@ -1,0 +1,16 @@
+using System;
+
+namespace Jalbeno.DataClasses.Security
+{
+    /// <summary>Names the products a module belongs to; the module is initialized when one of them is licensed.</summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class JalbenoProductAttribute : Attribute
+    {
+        public JalbenoProductAttribute(params JalbenoProduct[] products)
+        {
+            Products = products;
+        }
+
+        public JalbenoProduct[] Products { get; private set; }
+    }
+}

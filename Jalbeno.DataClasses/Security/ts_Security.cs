@@ -1,0 +1,23 @@
+using System;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.DataClasses.Security
+{
+    /// <summary>The security state of a session: the roles of the logged-in user in the database.</summary>
+    public class ts_Security
+    {
+        /// <summary>
+        /// True when the logged-in user belongs to the database role: IS_MEMBER on SQL Server, the role
+        /// membership of the current user on PostgreSQL.
+        /// </summary>
+        public static bool IsMemberInDatabaseRole(string role)
+        {
+            TsDBA connection = ts_evt.aktConnection;
+            string sql = connection.IsPostgreSql
+                ? "SELECT COUNT(*) FROM pg_roles WHERE rolname = @p0 AND pg_has_role(current_user, oid, 'MEMBER')"
+                : "SELECT IS_MEMBER(@p0)";
+            object result = connection.ExecuteScalar(sql, role);
+            return result != null && Convert.ToInt32(result) > 0;
+        }
+    }
+}
