@@ -1,0 +1,8 @@
+// Stand-in for Microsoft.SqlServer.MessageBox (Microsoft.ExceptionMessageBox), which is not served.
+namespace Microsoft.SqlServer.MessageBox
+{
+    public enum ExceptionMessageBoxDefaultButton
+    {
+        Button1, Button2, Button3
+    }
+}
