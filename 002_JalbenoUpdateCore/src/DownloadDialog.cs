@@ -71,6 +71,7 @@ namespace Jalbeno.Update.Core
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				e.Cancel = true;
 			}
 		}
 
@@ -120,6 +121,7 @@ namespace Jalbeno.Update.Core
 			m_client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(client_DownloadProgressChanged);
 			m_client.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompleted);
 
+			m_downloadException = null;
 			m_downloading = true;
 
 			// download file
@@ -128,6 +130,9 @@ namespace Jalbeno.Update.Core
 			// wait downloading to complete.
 			while (m_downloading)
 				Thread.Sleep(500);
+
+			if (m_downloadException != null)
+				throw new WebException(m_downloadException.Message, m_downloadException);
 		}
 
 		private void UpdateProgressbar(int value)

@@ -48,6 +48,11 @@ namespace Jalbeno.Writer
         VALIGN get_V_Align(int Spalte);
         void set_V_Align(int Spalte, VALIGN Value);
 
+        int Columnline { get; set; }
+        int Rowline { get; set; }
+        double get_MinRowHigh(int row);
+        void set_MinRowHigh(int row, double Value);
+
         int get_Columnline(int col);
         void set_Columnline(int col, int Value);
 
@@ -115,6 +120,7 @@ namespace Jalbeno.Writer
         Int32 Fontsize { get; set; }
         writerColor BaseFontColor { get; set; }
         ALIGN Alignment { set; }
+        int Break { get; set; }
         String getCode();
         Object Clone();
     }

@@ -136,14 +136,10 @@ namespace Jalbeno.Writer
         /// Parameterless overloads address the table-wide line setting, the indexed ones a single
         /// column or row.
         /// </summary>
-        public int get_Columnline()
+        public int Columnline
         {
-            return TObj.Columnline;
-        }
-
-        public void set_Columnline(int Value)
-        {
-            TObj.Columnline = Value;
+            get { return TObj.Columnline; }
+            set { TObj.Columnline = value; }
         }
 
         public int get_Columnline(int col)
@@ -220,16 +216,16 @@ namespace Jalbeno.Writer
         }
 
         /// <summary>
-        /// Row minimum height goes through the writer table's indexer, keyed by row.
+        /// Row minimum height goes to the writer table, keyed by row.
         /// </summary>
         public double get_MinRowHigh(int row)
         {
-            return TObj[row];
+            return TObj.get_MinRowHigh(row);
         }
 
         public void set_MinRowHigh(int row, double Value)
         {
-            TObj[row] = Value;
+            TObj.set_MinRowHigh(row, Value);
         }
 
         public double MinRowHighAll
@@ -245,14 +241,10 @@ namespace Jalbeno.Writer
             TObj.set_RowColor(y, Value);
         }
 
-        public int get_Rowline()
+        public int Rowline
         {
-            return TObj.Rowline;
-        }
-
-        public void set_Rowline(int Value)
-        {
-            TObj.Rowline = Value;
+            get { return TObj.Rowline; }
+            set { TObj.Rowline = value; }
         }
 
         public void SetColumnTab(int Spalte, TabTyp type, int Prozent)

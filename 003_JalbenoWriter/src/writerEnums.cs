@@ -1,10 +1,11 @@
 namespace Jalbeno.Writer
 {
     /// <summary>
-    /// The values start at 1, so a default (0) ALIGN, VALIGN or TabTyp matches no named member.
+    /// The values start at 1, so a default (0) ALIGN or TabTyp matches no named member; a default
+    /// VALIGN is Undefined.
     /// </summary>
     public enum ALIGN : int { Left = 1, Center = 2, Right = 3 };
-    public enum VALIGN : int { Top = 1, Center = 2, Bottom = 3 };
+    public enum VALIGN : int { Undefined = 0, Top = 1, Center = 2, Bottom = 3 };
     public enum TabTyp : int { Tableft = 1, Tabcenter = 2, Tabright = 3 };
 
     /// <summary>
@@ -33,7 +34,7 @@ namespace Jalbeno.Writer
     }
 
     /******Manager's**/
-    public enum PaperSize : int { A4Hoch = 1, A4Quer = 2, A3Hoch = 3, A3Quer = 4 };
+    public enum PaperSize : int { A4Hoch = 1, A4Quer = 2, A3Hoch = 3, A3Quer = 4, A4 = A4Hoch, A3 = A3Hoch };
     /// <summary>
     /// The output targets: HTML, RTF, PDF, or PView for print preview.
     /// </summary>

@@ -201,7 +201,7 @@ namespace Jalbeno.Writer.HTML_Writer
 			}
 		}
 
-		public object clone()
+		public object Clone()
 		{
 			// The clone is shallow, so it shares the header and footer lists with the original.
 			return base.MemberwiseClone();
@@ -209,12 +209,12 @@ namespace Jalbeno.Writer.HTML_Writer
 
 		object ICloneable.Clone()
 		{
-			return this.clone();
+			return this.Clone();
 		}
 
 		object IPageelement.Clone()
 		{
-			return this.clone();
+			return this.Clone();
 		}
 	}
 }

@@ -4,7 +4,6 @@ using System.Text;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
-using Jalbeno.TS_Standard;
 
 namespace Jalbeno.Writer.HTML_Writer
 {
@@ -620,15 +619,13 @@ namespace Jalbeno.Writer.HTML_Writer
 				tbrline[row] = Value;
 			}
 		}
-		public int get_Rowline()
+		public int Rowline
 		{
-			return tbrline[0];
-		}
-		public void set_Rowline(int Value)
-		{
-			for (int y = 0; y <= tbRow; y++)
+			get { return tbrline[0]; }
+			set
 			{
-				tbrline[y] = Value;
+				for (int y = 0; y <= tbRow; y++)
+					tbrline[y] = value;
 			}
 		}
 		public bool Header
@@ -702,15 +699,13 @@ namespace Jalbeno.Writer.HTML_Writer
 				}
 			}
 		}
-		public int get_Columnline()
+		public int Columnline
 		{
-			return tbcline[0];
-		}
-		public void set_Columnline(int Value)
-		{
-			for (int x = 0; x <= tbColumn; x++)
+			get { return tbcline[0]; }
+			set
 			{
-				tbcline[x] = Value;
+				for (int x = 0; x <= tbColumn; x++)
+					tbcline[x] = value;
 			}
 		}
 		public string get_CellColor(int x, int y)

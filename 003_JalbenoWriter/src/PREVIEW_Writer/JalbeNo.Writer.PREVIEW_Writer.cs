@@ -6,7 +6,6 @@ namespace Jalbeno.Writer.PREVIEW_Writer
     using System;
     using System.Collections;
     using System.Drawing.Printing;
-    using Jalbeno.Writer.Helper;
 
     public class preViewPage : IPageelement, ICloneable
     {
@@ -24,7 +23,7 @@ namespace Jalbeno.Writer.PREVIEW_Writer
         protected const int twips = 0x26;
         protected ArrayList preViewPage_elements;
 
-        public preViewPage(PaperSize size)
+        public preViewPage(Writer.PaperSize size)
         {
             this.colorTable = "";
             this.fontTable = "";
@@ -37,7 +36,7 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             this.initNew((int) size);
         }
 
-        public preViewPage(PaperSize size, string tab)
+        public preViewPage(Writer.PaperSize size, string tab)
         {
             this.colorTable = "";
             this.fontTable = "";

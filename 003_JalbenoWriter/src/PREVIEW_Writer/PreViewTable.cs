@@ -452,16 +452,14 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             return;
         }
 
-        public int get_Columnline()
+        public int Columnline
         {
-            return this.tbcline[0];
-        }
-
-        public void set_Columnline(int Value)
-        {
-            for (int i = 0; i <= this.tbColumn; i++)
-                this.tbcline[i] = Value;
-            return;
+            get { return this.tbcline[0]; }
+            set
+            {
+                for (int i = 0; i <= this.tbColumn; i++)
+                    this.tbcline[i] = value;
+            }
         }
 
         public int get_Columnline(int col)
@@ -479,16 +477,14 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             return;
         }
 
-        public int get_Rowline()
+        public int Rowline
         {
-            return this.tbrline[0];
-        }
-
-        public void set_Rowline(int Value)
-        {
-            for (int i = 0; i <= this.tbRow; i++)
-                this.tbrline[i] = Value;
-            return;
+            get { return this.tbrline[0]; }
+            set
+            {
+                for (int i = 0; i <= this.tbRow; i++)
+                    this.tbrline[i] = value;
+            }
         }
 
         public int get_Rowline(int row)

@@ -2,7 +2,6 @@ using System.Collections;
 
 using C1.C1Preview;
 
-using Jalbeno.TS_Standard;
 
 namespace Jalbeno.Writer.PREVIEW_Writer
 {

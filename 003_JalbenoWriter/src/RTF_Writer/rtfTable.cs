@@ -429,7 +429,7 @@ namespace Jalbeno.Writer.RTF_Writer
                     }
                     // The width here multiplies the centimetre width by twips from page_element,
                     // while \cellx uses the stored widths directly.
-                    CellString.Append("\\clftsWidth3" + "\\clwWidth" + (this.get_GetMergedCellwidth(cell) * this.twips).ToString());
+                    CellString.Append("\\clftsWidth3" + "\\clwWidth" + (this.get_GetMergedCellwidth(cell) * twips).ToString());
                     //is table?
                     if (this.table[j, row] != null && Operators.CompareString(this.table[j, row].GetType().Name.ToString(), "rtfTable", false) == 0)
                     {
@@ -648,13 +648,10 @@ namespace Jalbeno.Writer.RTF_Writer
                 this.tbborder = value;
             }
         }
-        public int get_Rowline()
+        public int Rowline
         {
-            return this.tbrline;
-        }
-        public void set_Rowline(int Value)
-        {
-            this.tbrline = Value;
+            get { return this.tbrline; }
+            set { this.tbrline = value; }
         }
 
         public int get_Columnline(int col)
@@ -821,14 +818,10 @@ namespace Jalbeno.Writer.RTF_Writer
                 this.tbvalign[Spalte] = Value;
         }
 
-        public int get_Columnline()
+        public int Columnline
         {
-            return this.tbcline;
-        }
-
-        public void set_Columnline(int Value)
-        {
-            this.tbcline = Value;
+            get { return this.tbcline; }
+            set { this.tbcline = value; }
         }
 
         public bool Header

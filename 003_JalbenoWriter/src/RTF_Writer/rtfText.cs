@@ -367,14 +367,10 @@ namespace Jalbeno.Writer.RTF_Writer
             }
         }
 
-        public int get_Break()
+        public int Break
         {
-            return _break;
-        }
-
-        public void set_Break(int Value)
-        {
-            _break = Value;
+            get { return _break; }
+            set { _break = value; }
         }
 
         /// <summary>

@@ -1,0 +1,39 @@
+// Stand-in for C1.C1Preview.C1PageSettings (ComponentOne C1Preview, not served): paper kind,
+// orientation and margins of a document's pages.
+using System.Drawing.Printing;
+
+namespace C1.C1Preview
+{
+    public class C1PageSettings
+    {
+        public PaperKind PaperKind { get; set; } = PaperKind.A4;
+        public bool Landscape { get; set; }
+        public Unit LeftMargin { get; set; } = new Unit(1, UnitTypeEnum.Inch);
+        public Unit RightMargin { get; set; } = new Unit(1, UnitTypeEnum.Inch);
+        public Unit TopMargin { get; set; } = new Unit(1, UnitTypeEnum.Inch);
+        public Unit BottomMargin { get; set; } = new Unit(1, UnitTypeEnum.Inch);
+
+        /// <summary>Width of the page as it lies (turned for landscape), in twips.</summary>
+        public Unit Width => new Unit(ToTwips(Landscape ? PaperMm().Height : PaperMm().Width), UnitTypeEnum.Twips);
+
+        /// <summary>Height of the page as it lies (turned for landscape), in twips.</summary>
+        public Unit Height => new Unit(ToTwips(Landscape ? PaperMm().Width : PaperMm().Height), UnitTypeEnum.Twips);
+
+        private static double ToTwips(double mm)
+        {
+            return System.Math.Round(mm / 25.4 * 1440);
+        }
+
+        private System.Drawing.SizeF PaperMm()
+        {
+            switch (PaperKind)
+            {
+                case PaperKind.A3: return new System.Drawing.SizeF(297, 420);
+                case PaperKind.A5: return new System.Drawing.SizeF(148, 210);
+                case PaperKind.Letter: return new System.Drawing.SizeF(215.9f, 279.4f);
+                case PaperKind.Legal: return new System.Drawing.SizeF(215.9f, 355.6f);
+                default: return new System.Drawing.SizeF(210, 297);
+            }
+        }
+    }
+}

@@ -1,0 +1,90 @@
+// Stand-in for C1.C1Preview.C1PrintDocument (ComponentOne C1Preview, not served): a document built
+// by rendering blocks between StartDoc and EndDoc; Generate lays the blocks out on pages, a new
+// page starting at each forced page break.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace C1.C1Preview
+{
+    public class C1PrintDocument : IDisposable
+    {
+        // The body: each rendered block with the number of forced page breaks before it.
+        private readonly List<KeyValuePair<int, RenderObject>> body = new List<KeyValuePair<int, RenderObject>>();
+        private readonly List<Page> pages = new List<Page>();
+        private int pendingBreaks;
+
+        public UnitTypeEnum DefaultUnit { get; set; } = UnitTypeEnum.Inch;
+        public PageLayout PageLayout { get; set; } = new PageLayout();
+        public bool AllowNonReflowableDocs { get; set; }
+        public bool IsGenerating { get; private set; }
+        public ReadOnlyCollection<Page> Pages => pages.AsReadOnly();
+
+        /// <summary>Starts a new document: the body built before is dropped.</summary>
+        public void StartDoc()
+        {
+            if (IsGenerating)
+                throw new InvalidOperationException("StartDoc: the document is already being built.");
+            body.Clear();
+            pages.Clear();
+            pendingBreaks = 0;
+            IsGenerating = true;
+        }
+
+        public void RenderBlock(RenderObject ro)
+        {
+            if (ro == null)
+                throw new ArgumentNullException(nameof(ro));
+            if (!IsGenerating)
+                throw new InvalidOperationException("RenderBlock: StartDoc was not called.");
+            body.Add(new KeyValuePair<int, RenderObject>(pendingBreaks, ro));
+            pendingBreaks = 0;
+        }
+
+        /// <summary>Forces a page break; a document with forced breaks cannot be reflowed.</summary>
+        public void NewPage()
+        {
+            if (!IsGenerating)
+                throw new InvalidOperationException("NewPage: StartDoc was not called.");
+            if (!AllowNonReflowableDocs)
+                throw new InvalidOperationException("NewPage needs AllowNonReflowableDocs.");
+            pendingBreaks++;
+        }
+
+        public void EndDoc()
+        {
+            if (!IsGenerating)
+                throw new InvalidOperationException("EndDoc: StartDoc was not called.");
+            IsGenerating = false;
+            Generate();
+        }
+
+        /// <summary>Lays the body out on pages, each with the layout's header and footer.</summary>
+        public void Generate()
+        {
+            if (IsGenerating)
+                return;
+            pages.Clear();
+            AddPage();
+            foreach (var block in body)
+            {
+                for (int i = 0; i < block.Key; i++)
+                    AddPage();
+                pages[pages.Count - 1].Objects.Add(block.Value);
+            }
+            for (int i = 0; i < pendingBreaks; i++)
+                AddPage();
+        }
+
+        private void AddPage()
+        {
+            pages.Add(new Page(pages.Count + 1, PageLayout.PageHeader, PageLayout.PageFooter));
+        }
+
+        public void Dispose()
+        {
+            body.Clear();
+            pages.Clear();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for C1.C1Preview.LineDef (ComponentOne C1Preview, not served): a line of a width and a
+// colour, as drawn for borders and grid lines.
+using System.Drawing;
+
+namespace C1.C1Preview
+{
+    public class LineDef
+    {
+        /// <summary>No line.</summary>
+        public static readonly LineDef Empty = new LineDef(new Unit(0, UnitTypeEnum.Point), Color.Empty);
+
+        public LineDef(Unit width, Color color)
+        {
+            Width = width;
+            Color = color;
+        }
+
+        public LineDef(string width, Color color) : this(new Unit(width), color)
+        {
+        }
+
+        public Unit Width { get; }
+
+        public Color Color { get; }
+
+        public bool IsEmpty => Width.Value <= 0 || Color.IsEmpty;
+    }
+}

@@ -1,0 +1,46 @@
+// Stand-in for C1.C1Preview.RenderTable (ComponentOne C1Preview, not served): a table of cells, each
+// holding a render object.
+using System.Text;
+
+namespace C1.C1Preview
+{
+    public class RenderTable : RenderObject
+    {
+        public RenderTable() : this(0, 0)
+        {
+        }
+
+        public RenderTable(int rowCount, int columnCount)
+        {
+            Rows = new TableVectorCollection<TableRow>(rowCount);
+            Cols = new TableVectorCollection<TableCol>(columnCount);
+            Cells = new TableCellCollection(this);
+        }
+
+        public TableVectorCollection<TableRow> Rows { get; }
+        public TableVectorCollection<TableCol> Cols { get; }
+        public TableCellCollection Cells { get; }
+        public TableVectorGroupCollection RowGroups { get; } = new TableVectorGroupCollection();
+        public Unit Width { get; set; } = Unit.Auto;
+
+        /// <summary>The cells' text row by row, cells parted by tabs, rows by line breaks.</summary>
+        public override string Text
+        {
+            get
+            {
+                var sb = new StringBuilder();
+                for (int r = 0; r < Rows.Count; r++)
+                {
+                    for (int c = 0; c < Cols.Count; c++)
+                    {
+                        if (c > 0) sb.Append('\t');
+                        if (Cells.Contains(r, c) && Cells[r, c].RenderObject != null)
+                            sb.Append(Cells[r, c].RenderObject.Text);
+                    }
+                    sb.AppendLine();
+                }
+                return sb.ToString();
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for C1.C1Preview.TableCell (ComponentOne C1Preview, not served): one cell of a
+// RenderTable, holding a render object and spanning one or more rows and columns.
+namespace C1.C1Preview
+{
+    public class TableCell
+    {
+        public Style Style { get; } = new Style();
+        public Style CellStyle { get; } = new Style();
+        public RenderObject RenderObject { get; set; }
+        public int SpanRows { get; set; } = 1;
+        public int SpanCols { get; set; } = 1;
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for C1.C1Preview.TableCol (ComponentOne C1Preview, not served): a column of a
+// RenderTable.
+namespace C1.C1Preview
+{
+    public class TableCol
+    {
+        public Unit Width { get; set; } = Unit.Auto;
+    }
+}

@@ -1,0 +1,33 @@
+// Stand-in for the row and column collections of a C1.C1Preview RenderTable (ComponentOne
+// C1Preview, not served): reaching past the end grows the table, as a RenderTable does.
+using System.Collections.Generic;
+
+namespace C1.C1Preview
+{
+    public class TableVectorCollection<T> where T : new()
+    {
+        private readonly List<T> items = new List<T>();
+
+        public TableVectorCollection(int count)
+        {
+            Grow(count);
+        }
+
+        public int Count => items.Count;
+
+        public T this[int index]
+        {
+            get
+            {
+                Grow(index + 1);
+                return items[index];
+            }
+        }
+
+        private void Grow(int count)
+        {
+            while (items.Count < count)
+                items.Add(new T());
+        }
+    }
+}

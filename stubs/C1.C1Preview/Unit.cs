@@ -1,0 +1,47 @@
+// Stand-in for C1.C1Preview.Unit (ComponentOne C1Preview, not served): a length with its unit, or
+// Auto.
+using System;
+using System.Globalization;
+
+namespace C1.C1Preview
+{
+    public struct Unit
+    {
+        public static readonly Unit Auto = new Unit(0, UnitTypeEnum.Auto);
+
+        public Unit(double value, UnitTypeEnum units)
+        {
+            Value = value;
+            Units = units;
+        }
+
+        /// <summary>Reads "1.5mm", "2pt", "3cm", "1in", "100tw"; a plain number is in document units.</summary>
+        public Unit(string text)
+        {
+            string s = (text ?? "").Trim().ToLowerInvariant();
+            Units = UnitTypeEnum.Document;
+            foreach (var suffix in new[] { "pt", "mm", "cm", "in", "tw" })
+            {
+                if (s.EndsWith(suffix))
+                {
+                    Units = suffix == "pt" ? UnitTypeEnum.Point : suffix == "mm" ? UnitTypeEnum.Mm : suffix == "cm" ? UnitTypeEnum.Cm
+                        : suffix == "in" ? UnitTypeEnum.Inch : UnitTypeEnum.Twips;
+                    s = s.Substring(0, s.Length - 2);
+                    break;
+                }
+            }
+            Value = s.Length == 0 ? 0 : double.Parse(s, CultureInfo.InvariantCulture);
+        }
+
+        public double Value { get; }
+
+        public UnitTypeEnum Units { get; }
+
+        public bool IsAuto => Units == UnitTypeEnum.Auto;
+
+        public override string ToString()
+        {
+            return IsAuto ? "Auto" : Value.ToString(CultureInfo.InvariantCulture) + " " + Units;
+        }
+    }
+}

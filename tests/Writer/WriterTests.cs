@@ -1,0 +1,52 @@
+using Jalbeno.Writer;
+using Xunit;
+
+namespace Jalbeno.Tests.Writer
+{
+    public class WriterTests
+    {
+        // A page with a caption and a 2x2 table, built the way the flex export builds it.
+        private static Reportelement BuildReport(OutputType type)
+        {
+            var rep = new Reportelement(type, PaperSize.A4);
+            rep.Add(new Textelement(type, "Spielplan", new TextStyleElement { FONTSIZE = 12, BOLD = true }, string.Empty, 1));
+            var table = new Tableelement(type, 2, 2);
+            table.Rowline = 2;
+            table.Columnline = 2;
+            table.Add(0, 0, new Textelement(type, "Titel", new TextStyleElement { FONTSIZE = 8, BOLD = true }, string.Empty, 0) { Alignment = ALIGN.Center });
+            table.Add(1, 0, new Textelement(type, "Datum", new TextStyleElement { FONTSIZE = 8, BOLD = true }, string.Empty, 0));
+            table.Add(0, 1, new Textelement(type, "Carmen", new TextStyleElement { FONTSIZE = 8 }, string.Empty, 0));
+            table.Add(1, 1, new Textelement(type, "12.03.2027", new TextStyleElement { FONTSIZE = 8 }, string.Empty, 0));
+            table.set_ColumnWidth(0, 3);
+            table.set_ColumnWidth(1, 3);
+            rep.Add(table);
+            return rep;
+        }
+
+        [Fact]
+        public void HtmlPageHoldsTextAndTable()
+        {
+            string html = BuildReport(OutputType.HTML).getPage();
+
+            Assert.StartsWith("<HTML>", html);
+            Assert.Contains("<b>Spielplan</b>", html);
+            Assert.Contains("<table", html.ToLowerInvariant());
+            int title = html.IndexOf("Titel"), date = html.IndexOf("Datum"), carmen = html.IndexOf("Carmen");
+            Assert.True(title > 0 && title < date && date < carmen && carmen < html.IndexOf("12.03.2027"));
+        }
+
+        [Fact]
+        public void RtfPageHoldsTextAndTableWithLines()
+        {
+            string rtf = BuildReport(OutputType.RTF).getPage();
+
+            Assert.StartsWith(@"{\rtf1", rtf);
+            Assert.Contains(@"\paperw12240\paperh15840", rtf);
+            Assert.Contains("Spielplan", rtf);
+            Assert.Contains(@"\trowd", rtf);
+            Assert.Contains(@"\cell", rtf);
+            Assert.Contains(@"\brdrw20", rtf);
+            Assert.True(rtf.IndexOf("Spielplan") < rtf.IndexOf("Carmen") && rtf.IndexOf("Carmen") < rtf.IndexOf("12.03.2027"));
+        }
+    }
+}
