@@ -1,3 +1,4 @@
+using System.Linq;
 using Jalbeno.Writer;
 using Xunit;
 
@@ -47,6 +48,23 @@ namespace Jalbeno.Tests.Writer
             Assert.Contains(@"\cell", rtf);
             Assert.Contains(@"\brdrw20", rtf);
             Assert.True(rtf.IndexOf("Spielplan") < rtf.IndexOf("Carmen") && rtf.IndexOf("Carmen") < rtf.IndexOf("12.03.2027"));
+        }
+
+        [Fact]
+        public void PreviewDocumentHoldsTextAndTableAndBreaksPages()
+        {
+            var rep = BuildReport(OutputType.PView);
+            rep.PageBreak();
+            rep.Add(new Textelement(OutputType.PView, "Seite zwei"));
+            rep.AddFooterPageCount("Seite ", " von ", 8, 0, ALIGN.Right);
+
+            var doc = rep.getPreViewObject();
+
+            Assert.Equal(2, doc.Pages.Count);
+            Assert.Equal(new[] { "Spielplan\r\n", "Titel\tDatum\r\nCarmen\t12.03.2027\r\n" },
+                doc.Pages[0].Objects.Select(o => o.Text.Replace(System.Environment.NewLine, "\r\n")));
+            Assert.Equal("Seite zwei", doc.Pages[1].Objects.Single().Text);
+            Assert.Equal("Seite [PageNo] von [PageCount]", doc.Pages[1].Footer.Text);
         }
     }
 }

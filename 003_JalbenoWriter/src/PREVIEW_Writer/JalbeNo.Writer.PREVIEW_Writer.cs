@@ -64,7 +64,7 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             // [PageNo] and [PageCount] are page-number tags that C1Preview fills in when it
             // renders. Example: Text "Page ", Trenner " of " gives "Page [PageNo] of [PageCount]".
             // The fourth argument is the text colour.
-            preViewText text = new preViewText(Text + "[PageNo]" + Trenner + "[PageCount]", "", @break, "0")
+            preViewText text = new preViewText(Text + "[PageNo]" + Trenner + "[PageCount]", "", @break, "000000000")
             {
                 Fontsize = Fontsize
             };
