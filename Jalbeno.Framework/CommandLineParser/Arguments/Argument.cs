@@ -10,11 +10,15 @@ namespace Jalbeno.Framework.CommandLineParser.Arguments
         {
             ShortName = shortName;
             LongName = longName;
+            Optional = true;
         }
 
         public char ShortName { get; private set; }
 
         public string LongName { get; private set; }
+
+        /// <summary>False for an argument that must be given (for jobs: the one that selects the job).</summary>
+        public bool Optional { get; set; }
 
         /// <summary>True once the argument was found on the command line.</summary>
         public bool Parsed { get; internal set; }

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Jalbeno.Core.Actions
+{
+    public class ActionService : IActionService
+    {
+        private readonly Dictionary<string, ActionConfiguration> m_actions = new Dictionary<string, ActionConfiguration>();
+
+        public void RegisterAction(ActionConfiguration action)
+        {
+            m_actions[action.Id] = action;
+        }
+
+        public IEnumerable<ActionConfiguration> GetChildActions(string parentId)
+        {
+            return m_actions.Values.Where(a => a.ParentId == parentId).OrderBy(a => a.OrderIndex).ToList();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Jalbeno.Core.Actions
+{
+    /// <summary>How an action appears in a menu or toolbar.</summary>
+    public enum ActionStyle
+    {
+        /// <summary>An entry that executes its command.</summary>
+        Default,
+        /// <summary>An entry that opens the actions whose ParentId is its Id.</summary>
+        Dropdown,
+        Separator
+    }
+}

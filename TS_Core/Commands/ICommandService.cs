@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.Core.Commands
+{
+    /// <summary>The commands registered by the modules.</summary>
+    public interface ICommandService
+    {
+        void RegisterCommand(CommandConfiguration command);
+
+        /// <summary>Executes the command; an unknown id throws.</summary>
+        void Execute(string commandId, IDictionary<string, string> parameters);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Jalbeno.Core
+{
+    /// <summary>The answer to a question of the message service.</summary>
+    public enum MessageServiceResult
+    {
+        Yes,
+        No
+    }
+}
