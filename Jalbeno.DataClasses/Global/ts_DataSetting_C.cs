@@ -1,12 +1,15 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 
 namespace Jalbeno.DataClasses.Global
 {
     /// <summary>
     /// The settings under one section and key: the global one and those of single users. The static
-    /// members read and write settings through ts_evt.aktConnection; values are stored as invariant text.
+    /// members read and write settings through ts_evt.aktConnection; values are stored as invariant text,
+    /// or as XML where the type has no conversion from text.
     /// </summary>
     public class ts_DataSetting_C : List<ts_DataSetting>
     {
@@ -23,14 +26,34 @@ namespace Jalbeno.DataClasses.Global
             {
                 return defaultValue;
             }
-            return (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromInvariantString(setting.Value);
+            TypeConverter converter = TypeDescriptor.GetConverter(typeof(T));
+            if (!converter.CanConvertFrom(typeof(string)))
+            {
+                using (var reader = new StringReader(setting.Value))
+                {
+                    return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+                }
+            }
+            return (T)converter.ConvertFromInvariantString(setting.Value);
         }
 
         public static void SetGlobalSetting<T>(string section, string keyName, T value)
         {
             ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == null)
                                      ?? new ts_DataSetting(ts_evt.aktConnection) { Section = section, KeyName = keyName };
-            setting.Value = value == null ? null : TypeDescriptor.GetConverter(typeof(T)).ConvertToInvariantString(value);
+            TypeConverter converter = TypeDescriptor.GetConverter(typeof(T));
+            if (value != null && !converter.CanConvertFrom(typeof(string)))
+            {
+                using (var writer = new StringWriter())
+                {
+                    new XmlSerializer(typeof(T)).Serialize(writer, value);
+                    setting.Value = writer.ToString();
+                }
+            }
+            else
+            {
+                setting.Value = value == null ? null : converter.ConvertToInvariantString(value);
+            }
             setting.Save();
         }
     }

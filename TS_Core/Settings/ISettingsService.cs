@@ -3,5 +3,10 @@ namespace Jalbeno.Core.Settings
     /// <summary>Settings of the program. Its members come with the parts that call them.</summary>
     public interface ISettingsService
     {
+        /// <summary>The global setting stored under the [SettingsInfo] of T; null when none is stored.</summary>
+        T GetGlobalSetting<T>() where T : class;
+
+        /// <summary>Stores the setting for all users under the [SettingsInfo] of T.</summary>
+        void SetGlobalSetting<T>(T value) where T : class;
     }
 }

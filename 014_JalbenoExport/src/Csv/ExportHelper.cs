@@ -121,7 +121,7 @@ namespace Jalbeno.Export.Csv
                 return Encoding.Default;
             }
 
-            ISelteLorTyp[] exportFormats = export.SupportedExportFormats;
+            ITS_ExportTyp[] exportFormats = export.SupportedExportFormats;
 
             // ExportFormat is 1-based; 0 or an out-of-range value falls back to UTF-8 with a BOM.
             int index = settings.ExportFormat - 1;

@@ -17,7 +17,7 @@ namespace Jalbeno.Export.Forms {
 		private readonly Lazy<Type> m_lazyPageType;
 		private readonly string m_pageTypeName;
 
-		public ExportPageAttribute([NotNull] Type pageType, int orderIndex) {
+		public ExportPageAttribute([NotNull] Type pageType, int orderIndex = 0) {
 			Requires.NotNull(pageType, "pageType");
 			m_lazyPageType = new Lazy<Type>(() => pageType);
 			// Fills PageTypeName in both overloads so callers can match pages by name without
@@ -26,7 +26,7 @@ namespace Jalbeno.Export.Forms {
 			OrderIndex = orderIndex;
 		}
 
-		public ExportPageAttribute([NotNull] string pageTypeName, int orderIndex) {
+		public ExportPageAttribute([NotNull] string pageTypeName, int orderIndex = 0) {
 			Requires.NotNullOrEmpty(pageTypeName, "pageTypeName");
 			// Type.GetType runs only on first PageType read; it returns null when the name cannot
 			// be resolved, and Lazy caches that null, so later reads never retry.

@@ -900,7 +900,7 @@ namespace Jalbeno.Export.XmlProductionRoot
         #region Nested classes
 
         // ReSharper disable ClassNeverInstantiated.Local
-        private class JalbenoExportFileFormat : ISelteLorTyp
+        private class JalbenoExportFileFormat : ITS_ExportTyp
         {
             #region WriteExportFile
 
@@ -973,7 +973,7 @@ namespace Jalbeno.Export.XmlProductionRoot
 
         #region SupportedExportFormats
 
-        public override ISelteLorTyp[] SupportedExportFormats
+        public override ITS_ExportTyp[] SupportedExportFormats
         {
             get { return new[] { new JalbenoExportFileFormat() }; }
         }

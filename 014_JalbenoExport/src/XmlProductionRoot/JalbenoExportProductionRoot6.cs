@@ -723,7 +723,7 @@ namespace Jalbeno.Export.XmlProductionRoot
 
         #region Not Used
 
-        class JalbenoExportFileFormat : ISelteLorTyp
+        class JalbenoExportFileFormat : ITS_ExportTyp
         {
             public List<String> WriteExportFile(DataSet ds, String exportpath)
             {
@@ -742,7 +742,7 @@ namespace Jalbeno.Export.XmlProductionRoot
             public String Description { get { return "Jalbeno XML Format"; } }
         }
 
-        public override ISelteLorTyp[] SupportedExportFormats { get { return new ISelteLorTyp[] { new JalbenoExportFileFormat() }; } }
+        public override ITS_ExportTyp[] SupportedExportFormats { get { return new ITS_ExportTyp[] { new JalbenoExportFileFormat() }; } }
 
         #endregion
     }

@@ -721,15 +721,15 @@ namespace Jalbeno.Export.XmlProductionRoot
 
         private bool m_withCast;
 
-        public override ISelteLorTyp[] SupportedExportFormats
+        public override ITS_ExportTyp[] SupportedExportFormats
         {
             get
             {
-                return new ISelteLorTyp[]{ new JalbenoExportFileFormat() };
+                return new ITS_ExportTyp[]{ new JalbenoExportFileFormat() };
             }
         }
 
-        private class JalbenoExportFileFormat : ISelteLorTyp
+        private class JalbenoExportFileFormat : ITS_ExportTyp
         {
             public List<string> WriteExportFile(DataSet ds, string exportpath)
             {

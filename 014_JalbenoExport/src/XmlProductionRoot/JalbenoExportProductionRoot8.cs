@@ -34,7 +34,7 @@ namespace Jalbeno.Export.XmlProductionRoot
         /// <summary>
         /// Muss für alle Exporte in das Jalbeno eigene Exportformat angelegt werden!
         /// </summary>
-        private class JalbenoExportFileFormat : ISelteLorTyp
+        private class JalbenoExportFileFormat : ITS_ExportTyp
         {
             /// <summary>
             /// Writes the export file.
@@ -898,6 +898,6 @@ namespace Jalbeno.Export.XmlProductionRoot
                                  new XmlWriterSettings { Indent = true, IndentChars = "    " });
         }
 
-        public override ISelteLorTyp[] SupportedExportFormats => new ISelteLorTyp[] { new JalbenoExportFileFormat() };
+        public override ITS_ExportTyp[] SupportedExportFormats => new ITS_ExportTyp[] { new JalbenoExportFileFormat() };
     }
 }

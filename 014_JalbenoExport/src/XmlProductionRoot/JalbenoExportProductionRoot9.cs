@@ -977,7 +977,7 @@ namespace Jalbeno.Export.XmlProductionRoot
 		#region Nested classes
 
 		[UsedImplicitly]
-		private class JalbenoExportFileFormat : ISelteLorTyp
+		private class JalbenoExportFileFormat : ITS_ExportTyp
 		{
 			public List<string> WriteExportFile(DataSet ds, string exportpath)
 			{
@@ -1025,9 +1025,9 @@ namespace Jalbeno.Export.XmlProductionRoot
 
 		#endregion
 
-		public override ISelteLorTyp[] SupportedExportFormats
+		public override ITS_ExportTyp[] SupportedExportFormats
 		{
-			get { return new ISelteLorTyp[] {new JalbenoExportFileFormat()}; }
+			get { return new ITS_ExportTyp[] {new JalbenoExportFileFormat()}; }
 		}
 	}
 }
