@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 using System.Reflection;
-using Microsoft.ExceptionMessageBox;
+using Microsoft.SqlServer.MessageBox;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.UnityExtensions;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Forms;

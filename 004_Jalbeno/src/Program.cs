@@ -16,7 +16,7 @@ using DevExpress.Utils.Taskbar;
 using DevExpress.XtraEditors.Repository;
 using Infralution.Localization;
 using Microsoft.SqlServer.MessageBox;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Lifetime;
 using Jalbeno.Core;
 using Jalbeno.Core.Configuration;
 using Jalbeno.Core.Forms.Common;
@@ -696,6 +696,7 @@ namespace Jalbeno
             connectionInfo.ServerType = !connectionProfile.IsJetDatabase ? (IServerType) new SqlServerType() : new AccessServerType();
             connectionInfo.DatabaseName = connectionProfile.DatabaseName;
             connectionInfo.ServerName = connectionProfile.DatabaseServer;
+            connectionInfo.ProviderName = connectionProfile.ProviderName;
 
             ConnectionSetting connectionSettings;
             // A profile with no saved per-user settings still counts as usable; only the

@@ -14,5 +14,11 @@ namespace Jalbeno.Core.InversionOfControl.Unity
             ServiceLocator.SetLocatorProvider(() => locator);
             Dependency.Container = container;
         }
+
+        /// <summary>A child container of the container (Unity 5 offers it only through IUnityContainer).</summary>
+        public static IUnityContainer CreateChildContainer(this UnityContainer container)
+        {
+            return ((IUnityContainer)container).CreateChildContainer();
+        }
     }
 }

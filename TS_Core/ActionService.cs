@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.Core.Actions;
 
-namespace Jalbeno.Core.Actions
+namespace Jalbeno.Core
 {
     public class ActionService : IActionService
     {

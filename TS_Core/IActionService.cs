@@ -1,6 +1,7 @@
 using System.Collections.Generic;
+using Jalbeno.Core.Actions;
 
-namespace Jalbeno.Core.Actions
+namespace Jalbeno.Core
 {
     /// <summary>The actions registered by the modules.</summary>
     public interface IActionService
