@@ -13,6 +13,7 @@ namespace Jalbeno.Core.Modularity
         private readonly IModuleCatalog m_catalog;
         private readonly IModuleInitializer m_initializer;
         private readonly ILog m_log;
+        private readonly HashSet<string> m_initialized = new HashSet<string>();
 
         public ModuleManager(IModuleCatalog catalog, IModuleInitializer initializer, ILog log)
         {
@@ -23,13 +24,13 @@ namespace Jalbeno.Core.Modularity
 
         /// <summary>
         /// A module marked with [JalbenoProduct] is taken when one of its products is licensed, a module
-        /// without the mark always; a module whose dependency is not taken is left out too.
+        /// without the mark always; a module whose dependency is not taken is left out too. A module is
+        /// initialized once, however often Run is called.
         /// </summary>
         public void Run()
         {
             HashSet<JalbenoProduct> products = new HashSet<JalbenoProduct>(ts_evt.LicensedProducts ?? new JalbenoProduct[0]);
-            Dictionary<string, ModuleInfo> pending = m_catalog.Modules.Where(m => IsLicensed(m, products)).ToDictionary(m => m.ModuleName);
-            HashSet<string> initialized = new HashSet<string>();
+            Dictionary<string, ModuleInfo> pending = m_catalog.Modules.Where(m => !m_initialized.Contains(m.ModuleName) && IsLicensed(m, products)).ToDictionary(m => m.ModuleName);
 
             bool progress = true;
             while (pending.Count > 0 && progress)
@@ -37,10 +38,10 @@ namespace Jalbeno.Core.Modularity
                 progress = false;
                 foreach (ModuleInfo module in pending.Values.OrderBy(m => m.ModuleName).ToList())
                 {
-                    if (module.DependsOn.All(initialized.Contains))
+                    if (module.DependsOn.All(m_initialized.Contains))
                     {
                         m_initializer.Initialize(module);
-                        initialized.Add(module.ModuleName);
+                        m_initialized.Add(module.ModuleName);
                         pending.Remove(module.ModuleName);
                         progress = true;
                     }
@@ -49,7 +50,7 @@ namespace Jalbeno.Core.Modularity
 
             foreach (ModuleInfo module in pending.Values)
             {
-                m_log.Warn(m => m("Modul {0} wird nicht geladen: fehlende Abhängigkeit {1}.", module.ModuleName, string.Join(", ", module.DependsOn.Where(d => !initialized.Contains(d)))));
+                m_log.Warn(m => m("Modul {0} wird nicht geladen: fehlende Abhängigkeit {1}.", module.ModuleName, string.Join(", ", module.DependsOn.Where(d => !m_initialized.Contains(d)))));
             }
         }
 

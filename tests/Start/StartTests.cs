@@ -1,0 +1,193 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using Common.Logging;
+using Jalbeno.CompositeExtensions.Regions;
+using Jalbeno.Core;
+using Jalbeno.Core.Configuration;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Core.Jobs;
+using Jalbeno.Core.License;
+using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Connection;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Security;
+using Jalbeno.Tests.StartModule;
+using Unity;
+using Xunit;
+
+namespace Jalbeno.Tests.Start
+{
+    /// <summary>The program start (part 004) against the database of db/create.</summary>
+    public class StartTests
+    {
+        private static readonly ResourceManager ProgramResources = new ResourceManager("Jalbeno.Properties.Resources", ProgramStart.Program.Assembly);
+
+        private static bool VerifyLicense(RecordingMessageService messages)
+        {
+            return (bool)ProgramStart.Invoke("VerifyLicense", new object[] { messages, LogManager.GetLogger("test"), false });
+        }
+
+        private static void DeleteLicense()
+        {
+            new ts_DataSetting_C(ts_evt.aktConnection, "Application", "License").ForEach(s => s.Delete());
+        }
+
+        [Fact]
+        public void StartRefusesWithoutLicence()
+        {
+            ProgramStart.Login();
+            DeleteLicense();
+            RecordingMessageService messages = new RecordingMessageService();
+
+            Assert.False(VerifyLicense(messages));
+            Assert.Equal(new[] { ProgramResources.GetString("Program_LicenseMissing") }, messages.Messages);
+        }
+
+        [Fact]
+        public void StartRefusesForgedLicence()
+        {
+            ProgramStart.Login();
+            string data;
+            using (StringWriter writer = new StringWriter())
+            {
+                new System.Xml.Serialization.XmlSerializer(typeof(LicenseData)).Serialize(writer, new LicenseData
+                {
+                    ProductLicenses = { new ProductLicenseData { Product = JalbenoProduct.Dispo, IsHouseLicense = true } }
+                });
+                data = writer.ToString();
+            }
+            string forged;
+            using (RSACryptoServiceProvider otherKey = new RSACryptoServiceProvider(2048))
+            {
+                byte[] bytes = Encoding.UTF8.GetBytes(data);
+                forged = "<License><Data>" + Convert.ToBase64String(bytes) + "</Data><Signature>" +
+                         Convert.ToBase64String(otherKey.SignData(bytes, CryptoConfig.MapNameToOID("SHA256"))) + "</Signature></License>";
+            }
+
+            ts_DataSetting_C.SetGlobalSetting("Application", "License", forged);
+            try
+            {
+                RecordingMessageService messages = new RecordingMessageService();
+                Assert.False(VerifyLicense(messages));
+                Assert.Equal(new[] { ProgramResources.GetString("Program_VerifyLicenseFailed") }, messages.Messages);
+                Assert.Empty(new LicenseManager().GetUserLicensedProducts());
+            }
+            finally
+            {
+                DeleteLicense();
+            }
+        }
+
+        [Fact]
+        public void ConnectsByProfileAndArguments()
+        {
+            TsDBA connection = ProgramStart.Connect(new[] { "/PROFILE=local", "-u", ProgramStart.Arguments[3], "--password", ProgramStart.Arguments[5], "/noConsole" });
+            Assert.Equal(ProgramStart.Arguments[3], connection.UserName);
+
+            // Without a profile argument the profile chosen last (user settings) is taken, with its saved user.
+            UserSettings userSettings = new UserSettings { SelectedSetting = "local" };
+            userSettings.ConnectionSettings["local"] = new ConnectionSetting { SqlUsername = "saved" };
+            ConnectionInfo connectionInfo = new ConnectionInfo();
+            object[] parameters = { new[] { "/password", "x" }, ApplicationConfig.LoadFromFile(ApplicationConfig.DefaultConfigFile), userSettings, connectionInfo };
+            Assert.True((bool)ProgramStart.Invoke("GetConnectionInfo", parameters));
+            connectionInfo = (ConnectionInfo)parameters[3];
+            Assert.Equal(new object[] { "saved", "x", "127.0.0.1", "Npgsql", typeof(SqlServerType) },
+                         new object[] { connectionInfo.UserName, connectionInfo.Password, connectionInfo.ServerName, connectionInfo.ProviderName, connectionInfo.ServerType.GetType() });
+
+            // A wrong password fails at the connection, which Program.Main then leaves to the dialog.
+            Assert.ThrowsAny<Exception>(() => ProgramStart.Connect(new[] { "/profile", "local", "/username", ProgramStart.Arguments[3], "/password", "wrong" }));
+        }
+
+        [Fact]
+        public void BootstrapperResolvesAllItsRegistrations()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                IUnityContainer container = Dependency.Resolve<IUnityContainer>();
+
+                Type[] services = container.Registrations
+                                           .Where(r => r.MappedToType.Assembly != typeof(UnityContainer).Assembly && r.Name == null)
+                                           .Select(r => r.RegisteredType).Distinct().ToArray();
+                Assert.True(services.Length >= 29, services.Length.ToString());
+                foreach (Type service in services)
+                {
+                    Assert.NotNull(container.Resolve(service));
+                }
+            });
+        }
+
+        [Fact]
+        public void ModulesOfTheGivenProductsStartInDependencyOrder()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ModuleLog.Initialized.Clear();
+                ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Dispo });
+
+                Assert.Equal(new[] { "Start.Zeta", "AlphaModule" }, ModuleLog.Initialized);
+            });
+        }
+
+        [Fact]
+        public void MainWindowShowsModuleMenuAndRunsItsCommand()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                string[] entries = null;
+                bool viewShown = false;
+                Exception failure = null;
+
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        ToolStripMenuItem menu = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.starttest"];
+                        entries = new[] { menu.Text }.Concat(menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name)).ToArray();
+                        menu.DropDownItems["mainmenu.starttest.showview"].PerformClick();
+                        viewShown = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<StartTestView>().Any(v => v.Visible);
+                    }
+                    catch (Exception exception)
+                    {
+                        failure = exception;
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+
+                Assert.Null(failure);
+                Assert.Equal(new[] { "Start test", "mainmenu.starttest.separator", "mainmenu.starttest.showview" }, entries);
+                Assert.True(viewShown);
+                Assert.True(shell.IsApplicationExiting);
+            });
+        }
+
+        [Fact]
+        public void ConsoleModeRunsTheJobWhoseArgumentIsGiven()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                IJobService jobService = Dependency.Resolve<IJobService>();
+                int runs = StartTestJob.Runs;
+
+                jobService.RunJobs(ProgramStart.Arguments);
+                Assert.Equal(runs, StartTestJob.Runs);
+
+                jobService.RunJobs(ProgramStart.Arguments.Concat(new[] { "/starttestjob" }).ToArray());
+                Assert.Equal(runs + 1, StartTestJob.Runs);
+            });
+        }
+    }
+}

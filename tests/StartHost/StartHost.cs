@@ -1,0 +1,9 @@
+namespace Jalbeno.Tests.StartHost
+{
+    internal static class StartHost
+    {
+        private static void Main()
+        {
+        }
+    }
+}
