@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace Jalbeno.Framework.Converter.Interfaces
+{
+    /// <summary>
+    /// Gives the values of named fields record by record (mail merge, template merge); child
+    /// converters give the rows of tables of the current record.
+    /// </summary>
+    public interface IConverter
+    {
+        /// <summary>Name under which the converter's fields are known in a template.</summary>
+        string FieldNamePrefix { get; }
+        Dictionary<string, IConverterField> Fields { get; }
+        /// <summary>Moves to the next record; false when there is none.</summary>
+        bool MoveNext();
+        /// <summary>Goes back before the first record.</summary>
+        void Reset();
+        bool GetValue(string fieldName, out string fieldValue);
+        bool GetValue(string fieldName, out string fieldValue, string pattern, object parameters);
+        /// <summary>The converter of a child table of the current record, or null.</summary>
+        IConverter GetChildConverter(string tableName);
+        /// <summary>The child tables of the current record by name.</summary>
+        IDictionary<string, Func<IConverter>> GetChildConverter();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Jalbeno.Framework.Converter.Interfaces
+{
+    /// <summary>Settings of a field, passed to <see cref="IConverter.GetValue(string, out string, string, object)"/>.</summary>
+    public interface IConverterFieldSetting
+    {
+        object Settings { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Jalbeno.Framework.Document
+{
+    /// <summary>Leader characters of a tab stop.</summary>
+    public enum FillCharacter
+    {
+        Space = 0,
+        Dot,
+        Underline,
+        LongDash
+    }
+}

@@ -1,0 +1,7 @@
+namespace Jalbeno.Framework.Document
+{
+    /// <summary>Renders a FooterElement.</summary>
+    public interface IFooterElementRenderer : IElementRenderer
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Jalbeno.Framework.Document
+{
+    /// <summary>Renders a HeaderElement.</summary>
+    public interface IHeaderElementRenderer : IElementRenderer
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Jalbeno.Framework.Document
+{
+    /// <summary>Renders a TableElement.</summary>
+    public interface ITableElementRenderer : IElementRenderer
+    {
+    }
+}

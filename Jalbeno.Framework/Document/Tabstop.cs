@@ -1,0 +1,10 @@
+namespace Jalbeno.Framework.Document
+{
+    /// <summary>A tab stop at a position in millimeters.</summary>
+    public class Tabstop
+    {
+        public double Position { get; set; }
+        public FillCharacter FillCharacter { get; set; }
+        public TabstopAlignment Alignment { get; set; }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Drawing;
+
+namespace Jalbeno.Framework.Document
+{
+    /// <summary>The four edges of an element's border.</summary>
+    public class TsBorder
+    {
+        /// <summary>Line style; the renderers name the same styles in several ways.</summary>
+        public enum TsBorderStyle
+        {
+            None = 0,
+            Nothing = None,
+            Nil = None,
+            NoBorder = None,
+            Single,
+            Line = Single,
+            Continuous = Single,
+            Dotted,
+            Dot = Dotted,
+            Double,
+            Dashed,
+            Underscore
+        }
+
+        public TsBorder()
+        {
+            Top = new TsBorderLine();
+            Bottom = new TsBorderLine();
+            Left = new TsBorderLine();
+            Right = new TsBorderLine();
+        }
+
+        public TsBorderLine Top { get; set; }
+        public TsBorderLine Bottom { get; set; }
+        public TsBorderLine Left { get; set; }
+        public TsBorderLine Right { get; set; }
+
+        /// <summary>Gives all four edges the same style, color and width (millimeters).</summary>
+        public void SetForAll(TsBorderStyle style, Color color, double width)
+        {
+            foreach (var line in new[] { Top, Bottom, Left, Right })
+            {
+                line.BorderStyle = style;
+                line.Color = color;
+                line.Width = width;
+            }
+        }
+
+        public TsBorder Clone()
+        {
+            return new TsBorder { Top = Top.Clone(), Bottom = Bottom.Clone(), Left = Left.Clone(), Right = Right.Clone() };
+        }
+    }
+}
