@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Text.RegularExpressions;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Converter.Interfaces;

@@ -17,8 +17,6 @@ using Common.Logging;
 
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Aspose.Word.TsDocumentRenderer;
-using Jalbeno.Framework.Aspose.Words;
-using Jalbeno.Framework.Cache;
 using Jalbeno.Framework.Converter;
 using Jalbeno.Framework.Converter.Interfaces;
 using Jalbeno.Framework.Document;

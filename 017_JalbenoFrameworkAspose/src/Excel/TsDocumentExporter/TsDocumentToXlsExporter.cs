@@ -1,7 +1,6 @@
 using Aspose.Cells;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Document;
-using Jalbeno.Framework.Document.Exporter;
 using Jalbeno.Framework.Aspose;
 
 namespace Jalbeno.Framework.Aspose.Excel.TsDocumentExporter

@@ -7,6 +7,8 @@ using Aspose.Words.Fields;
 
 namespace Jalbeno.Framework.Aspose.Word.Fields
 {
+    using Document = global::Aspose.Words.Document;
+
     /// <summary>
     /// Base di un campo Word
     /// </summary>

@@ -111,7 +111,7 @@ namespace Jalbeno.Framework.Aspose.Word.TsDocumentRenderer
         /// <param name="tabR">RarstTapStop.</param>
         private void CreateTabStopSamples(TsDocument tsDoc, out TabStop tabL, out TabStop tabC, out TabStop tabR)
         {
-            PaperSize paper = ts_Convert.GetPaperSizeByPaperKind(tsDoc.PaperKind);
+            var paper = ts_Convert.GetPaperSizeByPaperKind(tsDoc.PaperKind);
             // In landscape the paper height becomes the line width; PaperSize is in hundredths of
             // an inch.
             int width = tsDoc.Landscape ? paper.Height : paper.Width;

@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using Aspose.Words;
 using Aspose.Words.Fields;
-using Aspose.Words.Reporting;
 
 #endregion
 

@@ -121,7 +121,7 @@ namespace Jalbeno.Framework.Aspose.Word.TsDocumentRenderer
             WordTools.PageSetup(m_doc,doc.UseMarginsFromTemplate ? null : doc.PageMargins, doc.Landscape, doc.PaperKind, doc.PrintLayoutColumns);
         }
 
-        public static void FontToAsposeWordFont(Font asposeFont, TsFormat font, Jalbeno.Framework.Document.TsDocument doc)
+        public static void FontToAsposeWordFont(Font asposeFont, TsFormat font, Jalbeno.Framework.Document.TsDocument doc = null)
         {
             FontToAsposeWordFont(asposeFont, font, doc, true);
         }

@@ -11,7 +11,7 @@ namespace Jalbeno.Framework.Aspose.Word.TsDocumentRenderer
     /// <summary>
     /// Rendern einer Dokumentero
     /// </summary>
-    public class TemplateDocumentRenderer : IAsposeWordRenderer, IFieldMergingCallback
+    public class TemplateDocumentRenderer : IAsposeWordRenderer, IFieldMergingCallback, IDocumentRenderer
     {
         /// <summary>
         /// Word Document welche zum Vorlage dienen soll.

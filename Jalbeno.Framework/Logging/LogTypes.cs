@@ -1,0 +1,10 @@
+namespace Jalbeno.Framework.Logging
+{
+    /// <summary>Kind of a log message.</summary>
+    public enum LogTypes
+    {
+        Info,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,47 @@
+using System.Globalization;
+using Jalbeno.Framework.Matrix;
+
+namespace Jalbeno.Framework.Tools
+{
+    /// <summary>Date and time helpers.</summary>
+    public static partial class ts_DateTime
+    {
+        /// <summary>The appointment's times as a text prefix ("08:00 ", "08:00-10:00 ", or empty).</summary>
+        public static string GetTimes(IAppointment appointment, ShowTimes showTimes)
+        {
+            switch (showTimes)
+            {
+                case ShowTimes.Start:
+                    return appointment.Start.ToString("HH:mm") + " ";
+                case ShowTimes.End:
+                    return appointment.End.ToString("HH:mm") + " ";
+                case ShowTimes.StartAndEnd:
+                    return appointment.Start.ToString("HH:mm") + "-" + appointment.End.ToString("HH:mm") + " ";
+                default:
+                    return string.Empty;
+            }
+        }
+
+        /// <summary>The pattern a standard .NET date format ("d", "D", "g", "G", "t", "T") stands for in the current culture; a custom pattern stays.</summary>
+        public static string GetPattern(string format)
+        {
+            DateTimeFormatInfo info = CultureInfo.CurrentCulture.DateTimeFormat;
+            switch (format)
+            {
+                case "d": return info.ShortDatePattern;
+                case "D": return info.LongDatePattern;
+                case "t": return info.ShortTimePattern;
+                case "T": return info.LongTimePattern;
+                case "g": return info.ShortDatePattern + " " + info.ShortTimePattern;
+                case "G": return info.ShortDatePattern + " " + info.LongTimePattern;
+                case "f": return info.LongDatePattern + " " + info.ShortTimePattern;
+                case "F": return info.FullDateTimePattern;
+                case "M":
+                case "m": return info.MonthDayPattern;
+                case "Y":
+                case "y": return info.YearMonthPattern;
+                default: return format;
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for Aspose.Cells (not to be had).
+namespace Aspose.Cells
+{
+    public enum SaveFormat
+    {
+        Unknown,
+        Csv,
+        Xlsx,
+        Xlsm,
+        Xltx,
+        Xltm,
+        Excel97To2003,
+        Pdf,
+        Xps,
+        Ods,
+        Html,
+        TabDelimited
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Aspose.Words (not to be had).
+namespace Aspose.Words.Tables
+{
+    public enum AutoFitBehavior
+    {
+        AutoFitToContents,
+        AutoFitToWindow,
+        FixedColumnWidths
+    }
+}
