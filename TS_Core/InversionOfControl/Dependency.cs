@@ -1,3 +1,4 @@
+using System;
 using Unity;
 using Unity.Lifetime;
 
@@ -16,17 +17,31 @@ namespace Jalbeno.Core.InversionOfControl
             return Container.Resolve<T>();
         }
 
-        /// <summary>Registers TTo for TFrom under the name, as one shared instance when singleton is true.</summary>
-        public static void Register<TFrom, TTo>(bool singleton, string name) where TTo : TFrom
+        public static object Resolve(Type type)
         {
-            if (singleton)
-            {
-                Container.RegisterType<TFrom, TTo>(name, new ContainerControlledLifetimeManager());
-            }
-            else
+            return Container.Resolve(type);
+        }
+
+        /// <summary>
+        /// Registers TTo for TFrom under the name (when one is given) and, when defaultImplementation
+        /// is true, also as the implementation resolved without a name.
+        /// </summary>
+        public static void Register<TFrom, TTo>(bool defaultImplementation, string name = null) where TTo : TFrom
+        {
+            if (name != null)
             {
                 Container.RegisterType<TFrom, TTo>(name);
             }
+            if (defaultImplementation)
+            {
+                Container.RegisterType<TFrom, TTo>();
+            }
+        }
+
+        /// <summary>Registers TTo as the one shared instance resolved for TFrom.</summary>
+        public static void RegisterSingleton<TFrom, TTo>() where TTo : TFrom
+        {
+            Container.RegisterType<TFrom, TTo>(new ContainerControlledLifetimeManager());
         }
     }
 }
