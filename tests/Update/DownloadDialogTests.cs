@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Jalbeno.Update.Core;
 using Xunit;
@@ -21,9 +22,12 @@ namespace Jalbeno.Tests.Update
                 string file = Path.Combine(source, "update.zip");
                 File.WriteAllText(file, "new version");
 
-                DialogResult result = DownloadDialog.DownloadFile(new[] { new Uri(file).AbsoluteUri }, destination);
+                // On a failed download the dialog waits for a message box to be closed, so the test
+                // gives up after a minute rather than hang.
+                var download = Task.Run(() => DownloadDialog.DownloadFile(new[] { new Uri(file).AbsoluteUri }, destination));
 
-                Assert.Equal(DialogResult.OK, result);
+                Assert.True(download.Wait(TimeSpan.FromMinutes(1)), "the download dialog did not close");
+                Assert.Equal(DialogResult.OK, download.Result);
                 Assert.Equal("new version", File.ReadAllText(Path.Combine(destination, "update.zip")));
             }
             finally
