@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.Utils.AppearanceOptions (DevExpress): which appearance values apply.
+namespace DevExpress.Utils
+{
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.XtraEditors.SplitterControl (DevExpress): a Windows Forms splitter.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class SplitterControl : Splitter
+    {
+    }
+}
