@@ -18,8 +18,8 @@ using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList;
 using ICSharpCode.SharpZipLib.Zip;
 using Kent.Boogaart.KBCsv;
-using CYSAREX.Framework;
-using CYSAREX.Framework.Csv.Exceptions;
+using Jalbeno.Framework;
+using Jalbeno.Framework.Csv;
 
 namespace ClassLibrary
 {
@@ -179,7 +179,15 @@ namespace ClassLibrary
 
         private void btnXmlOpenFile_ItemClick(object sender, ItemClickEventArgs e)
         {
-            XmlUserControl xmlUserControl = new XmlUserControl(@"D:\Projects\Jalbeno v4\Dev-BM\Export Viewer\Beispiele\Xml\garlator.xml", this);
+            string xmlFilePath;
+            using (OpenFileDialog xmlFileDialog = new OpenFileDialog { Filter = "XML (*.xml)|*.xml" })
+            {
+                if (xmlFileDialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                xmlFilePath = xmlFileDialog.FileName;
+            }
+
+            XmlUserControl xmlUserControl = new XmlUserControl(xmlFilePath, this);
 
             int? index = CheckCollectionForType(panelUserControl.Controls, typeof(XmlUserControl));
 

@@ -1,7 +1,9 @@
 // Stand-in for DevExpress.XtraGrid.GridControl (DevExpress): shows its main GridView on a Windows
-// Forms DataGridView (read only, sortable), with the view caption, a group panel bar, a find
-// panel that filters the rows whose values contain the text, the view's row context menu and
-// tooltips from its ToolTipController.
+// Forms DataGridView in virtual mode (read only; a header click sorts the view's DataView), with
+// the view caption, a group panel bar, a find panel that shows only the rows where a cell's text
+// holds the text searched for (after the view's FindDelay), the view's row context menu and
+// tooltips from its ToolTipController. Row handles are indexes into the view's DataView.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -22,6 +24,8 @@ namespace DevExpress.XtraGrid
         private readonly Panel m_groupPanel = new Panel { Dock = DockStyle.Top, Height = 26, BackColor = SystemColors.ControlDark };
         private readonly Panel m_findPanel = new Panel { Dock = DockStyle.Top, Height = 28 };
         private readonly TextBox m_findBox = new TextBox { Dock = DockStyle.Fill };
+        private readonly Timer m_findTimer = new Timer();
+        private List<int> m_rowHandles = new List<int>();
         private object m_dataSource;
         private GridView m_mainView;
 
@@ -36,13 +40,17 @@ namespace DevExpress.XtraGrid
                 AllowUserToDeleteRows = false,
                 AllowUserToOrderColumns = true,
                 ShowCellToolTips = false,
+                VirtualMode = true,
                 SelectionMode = DataGridViewSelectionMode.CellSelect,
             };
             Grid.CellFormatting += Grid_CellFormatting;
             Grid.CellMouseDown += Grid_CellMouseDown;
             Grid.MouseMove += Grid_MouseMove;
             Grid.KeyDown += (sender, e) => OnKeyDown(e);
-            m_findBox.TextChanged += (sender, e) => ApplyFindFilter();
+            Grid.CellValueNeeded += Grid_CellValueNeeded;
+            Grid.ColumnHeaderMouseClick += Grid_ColumnHeaderMouseClick;
+            m_findBox.TextChanged += (sender, e) => { m_findTimer.Stop(); m_findTimer.Interval = Math.Max(1, m_mainView.OptionsFind.FindDelay); m_findTimer.Start(); };
+            m_findTimer.Tick += (sender, e) => { m_findTimer.Stop(); ShowRows(); };
             m_caption.Font = new Font(Font, FontStyle.Bold);
 
             m_findPanel.Controls.Add(m_findBox);
@@ -101,15 +109,20 @@ namespace DevExpress.XtraGrid
 
         private void BindGrid()
         {
-            Grid.DataSource = null;
+            Grid.RowCount = 0;
             Grid.Columns.Clear();
             if (m_mainView.DataSource == null)
                 return;
 
             Grid.AutoSizeColumnsMode = m_mainView.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             Grid.Columns.AddRange(m_mainView.Columns.Select(c => c.GridViewColumn).ToArray());
-            Grid.DataSource = m_mainView.DataSource;
-            ApplyFindFilter();
+            ShowRows();
+        }
+
+        /// <summary>The row handle (DataView index) of a row of the DataGridView.</summary>
+        internal int GetRowHandle(int gridRowIndex)
+        {
+            return gridRowIndex < 0 ? gridRowIndex : m_rowHandles[gridRowIndex];
         }
 
         /// <summary>Shows the caption, group panel and find panel as the main view's options say.</summary>
@@ -126,15 +139,39 @@ namespace DevExpress.XtraGrid
                 m_findBox.Text = string.Empty;
         }
 
-        private void ApplyFindFilter()
+        /// <summary>Shows the rows of the DataView, in its order, that hold the find text.</summary>
+        private void ShowRows()
         {
             var view = m_mainView.DataSource as DataView;
             if (view == null)
                 return;
 
-            string text = m_findBox.Text.Replace("'", "''").Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]");
-            view.RowFilter = text.Length == 0 ? string.Empty : string.Join(" OR ", view.Table.Columns.Cast<DataColumn>()
-                .Select(c => string.Format("CONVERT([{0}], 'System.String') LIKE '%{1}%'", c.ColumnName.Replace("]", "\\]"), text)));
+            string text = m_findBox.Text;
+            m_rowHandles = Enumerable.Range(0, view.Count)
+                .Where(i => text.Length == 0 || m_mainView.Columns.Any(c => m_mainView.GetDisplayText(c, view[i][c.FieldName])
+                    .IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0))
+                .ToList();
+            Grid.RowCount = 0;
+            Grid.RowCount = m_rowHandles.Count;
+            Grid.Invalidate();
+        }
+
+        private void Grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var column = (GridColumn)Grid.Columns[e.ColumnIndex].Tag;
+            e.Value = ((DataView)m_mainView.DataSource)[m_rowHandles[e.RowIndex]][column.FieldName];
+        }
+
+        private void Grid_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            DataGridViewColumn clicked = Grid.Columns[e.ColumnIndex];
+            SortOrder order = clicked.HeaderCell.SortGlyphDirection == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
+            foreach (DataGridViewColumn column in Grid.Columns)
+                column.HeaderCell.SortGlyphDirection = SortOrder.None;
+            clicked.HeaderCell.SortGlyphDirection = order;
+
+            ((DataView)m_mainView.DataSource).Sort = string.Format("[{0}] {1}", ((GridColumn)clicked.Tag).FieldName.Replace("]", "\\]"), order == SortOrder.Ascending ? "ASC" : "DESC");
+            ShowRows();
         }
 
         private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -169,6 +206,13 @@ namespace DevExpress.XtraGrid
             DataGridView.HitTestInfo hit = Grid.HitTest(e.X, e.Y);
             string columnToolTip = hit.Type == DataGridViewHitTestType.ColumnHeader ? Grid.Columns[hit.ColumnIndex].ToolTipText : null;
             ToolTipController.ShowToolTip(Grid, e.Location, columnToolTip);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                m_findTimer.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

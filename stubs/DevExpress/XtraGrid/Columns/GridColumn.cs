@@ -21,7 +21,7 @@ namespace DevExpress.XtraGrid.Columns
             AbsoluteIndex = absoluteIndex;
             m_caption = fieldName;
             DisplayFormat = new FormatInfo();
-            GridViewColumn = new DataGridViewTextBoxColumn { DataPropertyName = fieldName, HeaderText = fieldName, Tag = this };
+            GridViewColumn = new DataGridViewTextBoxColumn { HeaderText = fieldName, Tag = this, SortMode = DataGridViewColumnSortMode.Programmatic };
         }
 
         internal DataGridViewColumn GridViewColumn { get; private set; }

@@ -111,7 +111,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return string.Empty;
 
             var column = (GridColumn)cell.OwningColumn.Tag;
-            return GetDisplayText(column, DataView[cell.RowIndex][column.FieldName]);
+            return GetDisplayText(column, DataView[GridControl.GetRowHandle(cell.RowIndex)][column.FieldName]);
         }
 
         public GridHitInfo CalcHitInfo(Point point)
@@ -120,10 +120,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = hit.ColumnIndex < 0 ? null : (GridColumn)GridControl.Grid.Columns[hit.ColumnIndex].Tag;
 
             if (hit.Type == DataGridViewHitTestType.Cell)
-                return new GridHitInfo(this, GridHitTest.RowCell, column, hit.RowIndex);
+                return new GridHitInfo(this, GridHitTest.RowCell, column, GridControl.GetRowHandle(hit.RowIndex));
             if (hit.Type == DataGridViewHitTestType.ColumnHeader)
-                return new GridHitInfo(this, GridHitTest.Column, column, hit.RowIndex);
-            return new GridHitInfo(this, GridHitTest.None, null, hit.RowIndex);
+                return new GridHitInfo(this, GridHitTest.Column, column, -1);
+            return new GridHitInfo(this, GridHitTest.None, null, -1);
         }
 
         /// <summary>
