@@ -6,11 +6,8 @@ namespace DevExpress.Utils
     {
         public ToolTipControlInfo(object obj, string text)
         {
-            Object = obj;
             Text = text;
         }
-
-        public object Object { get; private set; }
 
         public string Text { get; private set; }
     }

@@ -28,11 +28,11 @@ namespace DevExpress.XtraBars
                     if (menuItem != null) menuItem.Checked = value;
                 }
                 if (CheckedChanged != null)
-                    CheckedChanged(this, new ItemClickEventArgs(this, null));
+                    CheckedChanged(this, new ItemClickEventArgs(this));
             }
         }
 
-        protected override ToolStripItem CreateToolStripItemCore(BarItemLink link, bool inMenu)
+        protected override ToolStripItem CreateToolStripItemCore(bool inMenu)
         {
             if (inMenu)
             {

@@ -53,13 +53,8 @@ namespace DevExpress.XtraBars
 
         public void PerformClick()
         {
-            OnItemClick(null);
-        }
-
-        protected void OnItemClick(BarItemLink link)
-        {
             if (ItemClick != null)
-                ItemClick(this, new ItemClickEventArgs(this, link));
+                ItemClick(this, new ItemClickEventArgs(this));
         }
 
         internal virtual BarItemLink CreateLink()
@@ -68,19 +63,19 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>A tool strip item for a link of this item; captionless items show the fallback text.</summary>
-        internal ToolStripItem CreateToolStripItem(BarItemLink link, bool inMenu, string fallbackText)
+        internal ToolStripItem CreateToolStripItem(bool inMenu, string fallbackText)
         {
-            ToolStripItem item = CreateToolStripItemCore(link, inMenu);
+            ToolStripItem item = CreateToolStripItemCore(inMenu);
             item.Text = string.IsNullOrEmpty(Caption) ? fallbackText : Caption;
             item.Enabled = Enabled;
             ToolStripItems.Add(item);
             return item;
         }
 
-        protected virtual ToolStripItem CreateToolStripItemCore(BarItemLink link, bool inMenu)
+        protected virtual ToolStripItem CreateToolStripItemCore(bool inMenu)
         {
             ToolStripItem item = inMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
-            item.Click += (sender, e) => OnItemClick(link);
+            item.Click += (sender, e) => PerformClick();
             return item;
         }
     }

@@ -21,7 +21,7 @@ namespace DevExpress.XtraBars
         internal void AddToolStripItems(ToolStripItemCollection target, bool inMenu, string fallbackText)
         {
             foreach (BarItemLink link in m_links)
-                target.Add(link.Item.CreateToolStripItem(link, inMenu, fallbackText));
+                target.Add(link.Item.CreateToolStripItem(inMenu, fallbackText));
         }
 
         public IEnumerator<BarItemLink> GetEnumerator()

@@ -16,11 +16,11 @@ namespace DevExpress.XtraBars
 
         public LinksInfo LinksPersistInfo { get; private set; }
 
-        protected override ToolStripItem CreateToolStripItemCore(BarItemLink link, bool inMenu)
+        protected override ToolStripItem CreateToolStripItemCore(bool inMenu)
         {
             ToolStripDropDownItem item = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
             foreach (BarItemLink subLink in ItemLinks)
-                item.DropDownItems.Add(subLink.Item.CreateToolStripItem(subLink, true, subLink.Item.Name));
+                item.DropDownItems.Add(subLink.Item.CreateToolStripItem(true, subLink.Item.Name));
             return item;
         }
     }

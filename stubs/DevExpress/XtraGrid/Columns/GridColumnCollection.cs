@@ -14,11 +14,6 @@ namespace DevExpress.XtraGrid.Columns
             get { return m_columns.Count; }
         }
 
-        public GridColumn this[int index]
-        {
-            get { return m_columns[index]; }
-        }
-
         internal void Add(GridColumn column)
         {
             m_columns.Add(column);
