@@ -1,0 +1,640 @@
+// Stand-in for ComponentOne C1FlexGrid: a working cell grid on Windows Forms. It keeps rows,
+// columns, cell values, styles and merged ranges, paints them (raising OwnerDrawCell in owner-draw
+// mode), scrolls, selects with mouse and keys, and edits a cell in a text box.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace C1.Win.C1FlexGrid
+{
+    public class C1FlexGrid : Util.BaseControls.ScrollableControl, ISupportInitialize
+    {
+        private readonly HScrollBar m_hScroll = new HScrollBar();
+        private readonly VScrollBar m_vScroll = new VScrollBar();
+        private ScrollBars m_scrollBars = ScrollBars.Both;
+        private int m_row = -1, m_col = -1, m_rowSel = -1, m_colSel = -1;
+        private TextBox m_editor;
+        private int m_editRow, m_editCol;
+        private bool m_mouseSelecting;
+        private bool m_redraw = true;
+
+        public event OwnerDrawCellEventHandler OwnerDrawCell;
+        public event GridChangedEventHandler GridChanged;
+        public event RangeEventHandler BeforeRowColChange;
+        public event EventHandler RowColChange;
+        public event RangeEventHandler AfterSelChange;
+        public event RowColEventHandler AfterEdit;
+
+        public C1FlexGrid()
+        {
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
+                     | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+            Styles = new CellStyleCollection(this);
+            Rows = new RowCollection(this);
+            Cols = new ColumnCollection(this);
+            MergedRanges = new CellRangeCollection(this);
+            Rows.Count = 50;
+            Cols.Count = 10;
+            Rows.Fixed = 1;
+            Cols.Fixed = 1;
+            AllowEditing = true;
+            FocusRect = FocusRectEnum.Light;
+            m_hScroll.Dock = DockStyle.Bottom;
+            m_vScroll.Dock = DockStyle.Right;
+            m_hScroll.Scroll += (s, e) => Invalidate();
+            m_vScroll.Scroll += (s, e) => Invalidate();
+            Controls.Add(m_hScroll);
+            Controls.Add(m_vScroll);
+            Select(Rows.Fixed, Cols.Fixed);
+        }
+
+        #region Properties
+
+        public RowCollection Rows { get; private set; }
+        public ColumnCollection Cols { get; private set; }
+        public CellStyleCollection Styles { get; private set; }
+        public CellRangeCollection MergedRanges { get; private set; }
+        public AllowMergingEnum AllowMerging { get; set; }
+        public AllowDraggingEnum AllowDragging { get; set; }
+        public AllowSortingEnum AllowSorting { get; set; }
+        public bool AllowEditing { get; set; }
+        public bool AutoGenerateColumns { get; set; }
+        public DrawModeEnum DrawMode { get; set; }
+        public bool ExtendLastCol { get; set; }
+        public ShowSortPositionEnum ShowSortPosition { get; set; }
+        public FocusRectEnum FocusRect { get; set; }
+
+        public ScrollBars ScrollBars
+        {
+            get { return m_scrollBars; }
+            set { m_scrollBars = value; LayoutChanged(); }
+        }
+
+        /// <summary>While false the grid does not repaint.</summary>
+        public bool Redraw
+        {
+            get { return m_redraw; }
+            set { m_redraw = value; if (value) Invalidate(); }
+        }
+
+        public int Row
+        {
+            get { return m_row; }
+            set { Select(value, m_col); }
+        }
+
+        public int Col
+        {
+            get { return m_col; }
+            set { Select(m_row, value); }
+        }
+
+        public int RowSel
+        {
+            get { return m_rowSel; }
+        }
+
+        public int ColSel
+        {
+            get { return m_colSel; }
+        }
+
+        public CellRange Selection
+        {
+            get { return new CellRange(this, m_row, m_col, m_rowSel, m_colSel); }
+        }
+
+        /// <summary>Row under the mouse, or -1.</summary>
+        public int MouseRow { get; private set; }
+
+        /// <summary>Column under the mouse, or -1.</summary>
+        public int MouseCol { get; private set; }
+
+        /// <summary>The open cell editor, or null when no cell is being edited.</summary>
+        public Control Editor
+        {
+            get { return m_editor; }
+        }
+
+        /// <summary>How far the scrollable part is scrolled, as negative offsets.</summary>
+        public Point ScrollPosition
+        {
+            get { return new Point(-m_hScroll.Value, -m_vScroll.Value); }
+        }
+
+        #endregion
+
+        #region Cells
+
+        internal Row.CellInfo GetCellInfo(int row, int col, bool create)
+        {
+            if (row < 0 || col < 0 || row >= Rows.Count || col >= Cols.Count) return null;
+            return Rows[row].GetCell(Cols[col], create);
+        }
+
+        public object GetData(int row, int col)
+        {
+            var cell = GetCellInfo(row, col, false);
+            return cell == null ? null : cell.Data;
+        }
+
+        public bool SetData(int row, int col, object data)
+        {
+            var cell = GetCellInfo(row, col, true);
+            if (cell == null) return false;
+            cell.Data = data;
+            Invalidate();
+            return true;
+        }
+
+        public CellStyle GetCellStyle(int row, int col)
+        {
+            var cell = GetCellInfo(row, col, false);
+            return cell == null ? null : cell.Style;
+        }
+
+        /// <summary>Sets the named style on the cell; an unknown name clears the cell's style.</summary>
+        public void SetCellStyle(int row, int col, string styleName)
+        {
+            SetCellStyle(row, col, Styles[styleName]);
+        }
+
+        public void SetCellStyle(int row, int col, CellStyle style)
+        {
+            var cell = GetCellInfo(row, col, true);
+            if (cell == null) return;
+            cell.Style = style;
+            Invalidate();
+        }
+
+        public CellRange GetCellRange(int row, int col)
+        {
+            return new CellRange(this, row, col, row, col);
+        }
+
+        public CellRange GetCellRange(int row1, int col1, int row2, int col2)
+        {
+            return new CellRange(this, row1, col1, row2, col2);
+        }
+
+        /// <summary>The merged range holding the cell, or the cell alone.</summary>
+        public virtual CellRange GetMergedRange(int row, int col)
+        {
+            if (AllowMerging != AllowMergingEnum.None)
+            {
+                foreach (CellRange range in MergedRanges.Items)
+                {
+                    if (range.Contains(row, col)) return new CellRange(this, range.r1, range.c1, range.r2, range.c2);
+                }
+            }
+            return GetCellRange(row, col);
+        }
+
+        /// <summary>Clears values, styles and user data of every cell; rows and columns stay.</summary>
+        public void Clear()
+        {
+            foreach (Row row in Rows) row.Cells.Clear();
+            Invalidate();
+        }
+
+        #endregion
+
+        #region Selection
+
+        public bool IsCellCursor(int row, int col)
+        {
+            return row == m_row && col == m_col;
+        }
+
+        /// <summary>True for cells of the selected block other than the cursor cell.</summary>
+        public virtual bool IsCellHighlighted(int row, int col)
+        {
+            if (IsCellCursor(row, col)) return false;
+            if (row < Rows.Fixed || col < Cols.Fixed) return false;
+            return Selection.Contains(row, col);
+        }
+
+        public void Select(int row, int col)
+        {
+            Select(row, col, row, col);
+        }
+
+        public void Select(CellRange range)
+        {
+            Select(range.r1, range.c1, range.r2, range.c2);
+        }
+
+        /// <summary>
+        /// Moves the cursor to (row, col) and the selection end to (rowSel, colSel), raising
+        /// BeforeRowColChange (cancellable) and RowColChange when the cursor moves, then
+        /// AfterSelChange.
+        /// </summary>
+        public void Select(int row, int col, int rowSel, int colSel)
+        {
+            var oldRange = Selection;
+            var newRange = new CellRange(this, row, col, rowSel, colSel);
+            bool cursorMoves = row != m_row || col != m_col;
+            if (cursorMoves)
+            {
+                var before = new RangeEventArgs(oldRange, newRange);
+                if (BeforeRowColChange != null) BeforeRowColChange(this, before);
+                if (before.Cancel) return;
+                FinishEditing(true);
+            }
+            m_row = row;
+            m_col = col;
+            m_rowSel = rowSel;
+            m_colSel = colSel;
+            if (cursorMoves && RowColChange != null) RowColChange(this, EventArgs.Empty);
+            OnAfterSelChange(new RangeEventArgs(oldRange, newRange));
+            Invalidate();
+        }
+
+        protected virtual void OnAfterSelChange(RangeEventArgs e)
+        {
+            if (AfterSelChange != null) AfterSelChange(this, e);
+        }
+
+        public void Invalidate(CellRange range)
+        {
+            var top = GetCellRect(range.TopRow, range.LeftCol);
+            var bottom = GetCellRect(range.BottomRow, range.RightCol);
+            Invalidate(Rectangle.Union(top, bottom));
+        }
+
+        #endregion
+
+        #region Editing
+
+        public void StartEditing(int row, int col)
+        {
+            if (!AllowEditing || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
+            FinishEditing(true);
+            m_editRow = row;
+            m_editCol = col;
+            m_editor = new TextBox
+            {
+                BorderStyle = BorderStyle.None,
+                Bounds = GetCellRect(row, col),
+                Text = Convert.ToString(GetData(row, col)),
+                BackColor = Styles.Editor.BackColor,
+                ForeColor = Styles.Editor.ForeColor
+            };
+            m_editor.KeyDown += Editor_KeyDown;
+            m_editor.LostFocus += (s, e) => FinishEditing(true);
+            Controls.Add(m_editor);
+            m_editor.Focus();
+        }
+
+        /// <summary>Closes the editor; with save the text becomes the cell value and AfterEdit follows.</summary>
+        public void FinishEditing(bool save)
+        {
+            var editor = m_editor;
+            if (editor == null) return;
+            m_editor = null;
+            Controls.Remove(editor);
+            if (save)
+            {
+                SetData(m_editRow, m_editCol, editor.Text);
+                OnAfterEdit(new RowColEventArgs(m_editRow, m_editCol));
+            }
+            editor.Dispose();
+            Focus();
+        }
+
+        private void Editor_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Tab)
+            {
+                FinishEditing(true);
+                e.Handled = true;
+            }
+            else if (e.KeyCode == Keys.Escape)
+            {
+                FinishEditing(false);
+                e.Handled = true;
+            }
+        }
+
+        protected virtual void OnAfterEdit(RowColEventArgs e)
+        {
+            if (AfterEdit != null) AfterEdit(this, e);
+        }
+
+        #endregion
+
+        #region Layout
+
+        private int FixedWidth
+        {
+            get { return Cols.GetStart(Math.Min(Cols.Fixed, Cols.Count)); }
+        }
+
+        private int FixedHeight
+        {
+            get { return Rows.GetStart(Math.Min(Rows.Fixed, Rows.Count)); }
+        }
+
+        /// <summary>The cell's rectangle in client coordinates (scrolled cells move, fixed ones stay).</summary>
+        public Rectangle GetCellRect(int row, int col)
+        {
+            if (row < 0 || col < 0 || row >= Rows.Count || col >= Cols.Count) return Rectangle.Empty;
+            int x = Cols[col].Left - (col >= Cols.Fixed ? m_hScroll.Value : 0);
+            int y = Rows[row].Top - (row >= Rows.Fixed ? m_vScroll.Value : 0);
+            int width = Cols[col].WidthDisplay;
+            if (ExtendLastCol && col == LastVisibleCol)
+                width = Math.Max(width, DataArea.Right - x);
+            return new Rectangle(x, y, width, Rows[row].HeightDisplay);
+        }
+
+        private int LastVisibleCol
+        {
+            get
+            {
+                for (int c = Cols.Count - 1; c >= 0; c--)
+                    if (Cols[c].Visible) return c;
+                return -1;
+            }
+        }
+
+        private Rectangle DataArea
+        {
+            get
+            {
+                var area = ClientRectangle;
+                if (m_vScroll.Visible) area.Width -= m_vScroll.Width;
+                if (m_hScroll.Visible) area.Height -= m_hScroll.Height;
+                return area;
+            }
+        }
+
+        /// <summary>Called when sizes, counts or visibility change: updates scroll bars and repaints.</summary>
+        internal void LayoutChanged()
+        {
+            if (Rows == null || Cols == null) return;
+            UpdateScrollBars();
+            if (GridChanged != null) GridChanged(this, new GridChangedEventArgs(GridChangedTypeEnum.RepaintGrid));
+            Invalidate();
+        }
+
+        private void UpdateScrollBars()
+        {
+            int contentWidth = Cols.TotalSize, contentHeight = Rows.TotalSize;
+            bool allowH = m_scrollBars == ScrollBars.Horizontal || m_scrollBars == ScrollBars.Both;
+            bool allowV = m_scrollBars == ScrollBars.Vertical || m_scrollBars == ScrollBars.Both;
+            bool needH = allowH && contentWidth > ClientSize.Width;
+            bool needV = allowV && contentHeight > ClientSize.Height - (needH ? m_hScroll.Height : 0);
+            needH = allowH && contentWidth > ClientSize.Width - (needV ? m_vScroll.Width : 0);
+            m_hScroll.Visible = needH;
+            m_vScroll.Visible = needV;
+            SetRange(m_hScroll, needH, contentWidth - FixedWidth, DataArea.Width - FixedWidth);
+            SetRange(m_vScroll, needV, contentHeight - FixedHeight, DataArea.Height - FixedHeight);
+        }
+
+        private static void SetRange(ScrollBar bar, bool needed, int content, int view)
+        {
+            view = Math.Max(1, view);
+            bar.Minimum = 0;
+            bar.LargeChange = view;
+            bar.SmallChange = 17;
+            bar.Maximum = needed ? Math.Max(0, content) : 0;
+            int max = Math.Max(0, bar.Maximum - bar.LargeChange + 1);
+            if (bar.Value > max) bar.Value = max;
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (Rows != null) UpdateScrollBars();
+        }
+
+        private void HitTest(Point p, out int row, out int col)
+        {
+            row = Find(Rows.Count, Rows.Fixed, i => Rows[i].HeightDisplay, p.Y, m_vScroll.Value);
+            col = Find(Cols.Count, Cols.Fixed, i => Cols[i].WidthDisplay, p.X, m_hScroll.Value);
+        }
+
+        private static int Find(int count, int fixedCount, Func<int, int> size, int pos, int scroll)
+        {
+            int start = 0;
+            for (int i = 0; i < count; i++)
+            {
+                int s = start - (i >= fixedCount ? scroll : 0);
+                if (pos >= s && pos < s + size(i))
+                {
+                    if (i >= fixedCount || pos >= 0) return i;
+                }
+                start += size(i);
+            }
+            return -1;
+        }
+
+        #endregion
+
+        #region Painting
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (!m_redraw) return;
+            var g = e.Graphics;
+            var area = DataArea;
+            g.FillRectangle(new SolidBrush(Styles.EmptyArea.BackColor), area);
+            var drawn = new System.Collections.Generic.HashSet<Rectangle>();
+            // Scrollable cells first, then fixed rows and columns over them.
+            PaintCells(g, area, drawn, false, false);
+            PaintCells(g, area, drawn, true, false);
+            PaintCells(g, area, drawn, false, true);
+            PaintCells(g, area, drawn, true, true);
+        }
+
+        private void PaintCells(Graphics g, Rectangle area, System.Collections.Generic.HashSet<Rectangle> drawn,
+            bool fixedRows, bool fixedCols)
+        {
+            for (int r = fixedRows ? 0 : Rows.Fixed; r < (fixedRows ? Math.Min(Rows.Fixed, Rows.Count) : Rows.Count); r++)
+            {
+                if (!Rows[r].Visible) continue;
+                for (int c = fixedCols ? 0 : Cols.Fixed; c < (fixedCols ? Math.Min(Cols.Fixed, Cols.Count) : Cols.Count); c++)
+                {
+                    if (!Cols[c].Visible) continue;
+                    var rect = GetCellRect(r, c);
+                    if (!rect.IntersectsWith(area)) continue;
+                    var range = GetMergedRange(r, c);
+                    if (!range.IsSingleCell)
+                    {
+                        rect = Rectangle.Union(GetCellRect(range.TopRow, range.LeftCol), GetCellRect(range.BottomRow, range.RightCol));
+                        if (!drawn.Add(rect)) continue;
+                    }
+                    var clip = g.Clip;
+                    int clipLeft = fixedCols ? 0 : FixedWidth, clipTop = fixedRows ? 0 : FixedHeight;
+                    g.SetClip(Rectangle.FromLTRB(clipLeft, clipTop, area.Right, area.Bottom));
+                    PaintCell(g, range.TopRow, range.LeftCol, rect);
+                    g.Clip = clip;
+                }
+            }
+        }
+
+        private void PaintCell(Graphics g, int row, int col, Rectangle rect)
+        {
+            var style = GetCellStyle(row, col) ?? Rows[row].Style ?? Cols[col].Style;
+            if (row < Rows.Fixed || col < Cols.Fixed) style = style ?? Styles.Fixed;
+            else if (IsCellHighlighted(row, col)) style = Styles.Highlight;
+            style = style ?? Styles.Normal;
+            var info = GetCellInfo(row, col, false);
+            string text = info == null || info.Data == null ? string.Empty : Convert.ToString(info.Data);
+            var image = info == null ? null : info.Image;
+
+            bool handled = false;
+            if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null)
+            {
+                var args = new OwnerDrawCellEventArgs(this, g, row, col, rect, style, text, image);
+                OwnerDrawCell(this, args);
+                handled = args.Handled;
+                style = args.Style ?? style;
+                text = args.Text;
+                image = args.Image;
+            }
+            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All);
+            if (IsCellCursor(row, col) && Focused && FocusRect != FocusRectEnum.None && m_editor == null)
+                ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(rect, -1, -1));
+        }
+
+        internal void DrawCellParts(Graphics g, Rectangle rect, CellStyle style, string text, Image image, DrawCellFlags flags)
+        {
+            style = style ?? Styles.Normal;
+            if ((flags & DrawCellFlags.Background) != 0)
+            {
+                using (var brush = new SolidBrush(style.BackColor)) g.FillRectangle(brush, rect);
+            }
+            if ((flags & DrawCellFlags.Content) != 0)
+            {
+                var textRect = Rectangle.Inflate(rect, -2, 0);
+                if (image != null)
+                {
+                    int x = style.ImageAlign == ImageAlignEnum.RightCenter ? rect.Right - image.Width - 1 : rect.X + 1;
+                    g.DrawImage(image, x, rect.Y + (rect.Height - image.Height) / 2, image.Width, image.Height);
+                    if (style.ImageAlign != ImageAlignEnum.RightCenter) textRect.X += image.Width + 2;
+                    textRect.Width -= image.Width + 2;
+                }
+                if (!string.IsNullOrEmpty(text))
+                {
+                    TextRenderer.DrawText(g, text, style.Font, textRect, style.ForeColor,
+                        TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                }
+            }
+            if ((flags & DrawCellFlags.Border) != 0 && style.Border.Style != BorderStyleEnum.None)
+            {
+                g.DrawLine(SystemPens.ControlDark, rect.Right - 1, rect.Top, rect.Right - 1, rect.Bottom - 1);
+                g.DrawLine(SystemPens.ControlDark, rect.Left, rect.Bottom - 1, rect.Right - 1, rect.Bottom - 1);
+            }
+        }
+
+        #endregion
+
+        #region Mouse and keys
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            Focus();
+            int row, col;
+            HitTest(e.Location, out row, out col);
+            MouseRow = row;
+            MouseCol = col;
+            if (e.Button != MouseButtons.Left || row < Rows.Fixed || col < Cols.Fixed) return;
+            if ((ModifierKeys & Keys.Shift) != 0) Select(m_row, m_col, row, col);
+            else Select(row, col);
+            m_mouseSelecting = true;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            int row, col;
+            HitTest(e.Location, out row, out col);
+            MouseRow = row;
+            MouseCol = col;
+            if (m_mouseSelecting && row >= Rows.Fixed && col >= Cols.Fixed && (row != m_rowSel || col != m_colSel))
+                Select(m_row, m_col, row, col);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            m_mouseSelecting = false;
+        }
+
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            base.OnDoubleClick(e);
+            if (MouseRow == m_row && MouseCol == m_col) StartEditing(m_row, m_col);
+        }
+
+        protected override void OnMouseWheel(MouseEventArgs e)
+        {
+            base.OnMouseWheel(e);
+            if (!m_vScroll.Visible) return;
+            int max = Math.Max(0, m_vScroll.Maximum - m_vScroll.LargeChange + 1);
+            m_vScroll.Value = Math.Max(0, Math.Min(max, m_vScroll.Value - e.Delta / 120 * 3 * Rows.DefaultSize));
+            Invalidate();
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Up:
+                case Keys.Down:
+                case Keys.Left:
+                case Keys.Right:
+                    return true;
+            }
+            return base.IsInputKey(keyData);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Handled) return;
+            int dr = 0, dc = 0;
+            switch (e.KeyCode)
+            {
+                case Keys.Up: dr = -1; break;
+                case Keys.Down: dr = 1; break;
+                case Keys.Left: dc = -1; break;
+                case Keys.Right: dc = 1; break;
+                case Keys.F2: StartEditing(m_row, m_col); return;
+                default: return;
+            }
+            int row = e.Shift ? m_rowSel : m_row, col = e.Shift ? m_colSel : m_col;
+            row = Math.Max(Rows.Fixed, Math.Min(Rows.Count - 1, row + dr));
+            col = Math.Max(Cols.Fixed, Math.Min(Cols.Count - 1, col + dc));
+            if (e.Shift) Select(m_row, m_col, row, col);
+            else Select(row, col);
+            e.Handled = true;
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (e.Handled || char.IsControl(e.KeyChar) || m_editor != null) return;
+            StartEditing(m_row, m_col);
+            if (m_editor != null)
+            {
+                m_editor.Text = e.KeyChar.ToString();
+                m_editor.SelectionStart = 1;
+                e.Handled = true;
+            }
+        }
+
+        #endregion
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+    }
+}

@@ -1,0 +1,75 @@
+// Stand-in for ComponentOne C1FlexGrid: a named set of cell formats; values not set here are taken
+// from the parent style (Normal for added styles).
+using System.Drawing;
+
+namespace C1.Win.C1FlexGrid
+{
+    public class CellStyle
+    {
+        private Color? m_backColor;
+        private Color? m_foreColor;
+        private Font m_font;
+        private ImageAlignEnum? m_imageAlign;
+        internal C1FlexGrid Grid;
+
+        internal CellStyle(string name, CellStyle parent, C1FlexGrid grid)
+        {
+            Name = name;
+            Parent = parent;
+            Grid = grid;
+            Border = new CellBorder(this);
+        }
+
+        public string Name { get; private set; }
+
+        internal CellStyle Parent { get; private set; }
+
+        public CellBorder Border { get; private set; }
+
+        public Color BackColor
+        {
+            get { return m_backColor ?? (Parent != null ? Parent.BackColor : SystemColors.Window); }
+            set { m_backColor = value; Changed(); }
+        }
+
+        public Color ForeColor
+        {
+            get { return m_foreColor ?? (Parent != null ? Parent.ForeColor : SystemColors.WindowText); }
+            set { m_foreColor = value; Changed(); }
+        }
+
+        public Font Font
+        {
+            get { return m_font ?? (Parent != null ? Parent.Font : (Grid != null ? Grid.Font : System.Windows.Forms.Control.DefaultFont)); }
+            set { m_font = value; Changed(); }
+        }
+
+        public ImageAlignEnum ImageAlign
+        {
+            get { return m_imageAlign ?? (Parent != null ? Parent.ImageAlign : ImageAlignEnum.LeftCenter); }
+            set { m_imageAlign = value; Changed(); }
+        }
+
+        /// <summary>
+        /// A copy with the same name and values, not part of any collection; changing it changes
+        /// no cell.
+        /// </summary>
+        public CellStyle Clone()
+        {
+            var clone = new CellStyle(Name, Parent, null)
+            {
+                m_backColor = m_backColor,
+                m_foreColor = m_foreColor,
+                m_font = m_font,
+                m_imageAlign = m_imageAlign
+            };
+            clone.Border.m_style = Border.m_style;
+            return clone;
+        }
+
+        internal void Changed()
+        {
+            if (Grid != null) Grid.Invalidate();
+        }
+    }
+}

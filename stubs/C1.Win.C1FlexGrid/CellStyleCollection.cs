@@ -1,0 +1,63 @@
+// Stand-in for ComponentOne C1FlexGrid: the grid's named cell styles with the built-in ones.
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace C1.Win.C1FlexGrid
+{
+    public class CellStyleCollection
+    {
+        private readonly C1FlexGrid m_grid;
+        private readonly Dictionary<string, CellStyle> m_styles = new Dictionary<string, CellStyle>();
+
+        internal CellStyleCollection(C1FlexGrid grid)
+        {
+            m_grid = grid;
+            Normal = Add("Normal", null);
+            Fixed = Add("Fixed", Normal);
+            Fixed.BackColor = SystemColors.Control;
+            Highlight = Add("Highlight", Normal);
+            Highlight.BackColor = SystemColors.Highlight;
+            Highlight.ForeColor = SystemColors.HighlightText;
+            Focus = Add("Focus", Normal);
+            Editor = Add("Editor", Normal);
+            EmptyArea = Add("EmptyArea", Normal);
+            EmptyArea.BackColor = SystemColors.AppWorkspace;
+            EmptyArea.Border.Style = BorderStyleEnum.None;
+        }
+
+        public CellStyle Normal { get; private set; }
+        public CellStyle Fixed { get; private set; }
+        public CellStyle Highlight { get; private set; }
+        public CellStyle Focus { get; private set; }
+        public CellStyle Editor { get; private set; }
+        public CellStyle EmptyArea { get; private set; }
+
+        /// <summary>Null when there is no style of that name.</summary>
+        public CellStyle this[string name]
+        {
+            get
+            {
+                CellStyle style;
+                return name != null && m_styles.TryGetValue(name, out style) ? style : null;
+            }
+        }
+
+        public bool Contains(string name)
+        {
+            return name != null && m_styles.ContainsKey(name);
+        }
+
+        /// <summary>Adds a style based on Normal; an existing style of that name is returned.</summary>
+        public CellStyle Add(string name)
+        {
+            return Contains(name) ? m_styles[name] : Add(name, Normal);
+        }
+
+        private CellStyle Add(string name, CellStyle parent)
+        {
+            var style = new CellStyle(name, parent, m_grid);
+            m_styles[name] = style;
+            return style;
+        }
+    }
+}

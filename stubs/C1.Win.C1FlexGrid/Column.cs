@@ -1,0 +1,51 @@
+// Stand-in for ComponentOne C1FlexGrid: a grid column.
+namespace C1.Win.C1FlexGrid
+{
+    public class Column : RowCol
+    {
+        private int m_width = -1;
+        internal ColumnCollection Collection;
+
+        public string Name { get; set; }
+
+        public override int Index
+        {
+            get { return Collection == null ? -1 : Collection.IndexOf(this); }
+        }
+
+        /// <summary>-1 means the collection's DefaultSize.</summary>
+        public int Width
+        {
+            get { return m_width; }
+            set
+            {
+                if (m_width == value) return;
+                m_width = value;
+                if (Grid != null) Grid.LayoutChanged();
+            }
+        }
+
+        /// <summary>Width actually used for layout (hidden columns take no space).</summary>
+        public int WidthDisplay
+        {
+            get { return !Visible ? 0 : (m_width < 0 ? Collection.DefaultSize : m_width); }
+        }
+
+        /// <summary>Left edge in the grid's unscrolled content coordinates.</summary>
+        public int Left
+        {
+            get { return Collection.GetStart(Index); }
+        }
+
+        public int Right
+        {
+            get { return Left + WidthDisplay; }
+        }
+
+        /// <summary>Moves this column, with its cells, to the given position.</summary>
+        public void Move(int indexNew)
+        {
+            Collection.Move(this, indexNew);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for ComponentOne C1FlexGrid: the parts of a cell OwnerDrawCellEventArgs.DrawCell paints.
+namespace C1.Win.C1FlexGrid
+{
+    [System.Flags]
+    public enum DrawCellFlags
+    {
+        Background = 1,
+        Border = 2,
+        Content = 4,
+        All = Background | Border | Content
+    }
+}

@@ -1,0 +1,43 @@
+// Stand-in for ComponentOne C1FlexGrid: one cell about to be painted; the handler may change Style
+// or Text, paint parts with DrawCell, and set Handled when it painted the whole cell.
+using System.Drawing;
+
+namespace C1.Win.C1FlexGrid
+{
+    public class OwnerDrawCellEventArgs : System.EventArgs
+    {
+        private readonly C1FlexGrid m_grid;
+
+        internal OwnerDrawCellEventArgs(C1FlexGrid grid, Graphics graphics, int row, int col, Rectangle bounds,
+            CellStyle style, string text, Image image)
+        {
+            m_grid = grid;
+            Graphics = graphics;
+            Row = row;
+            Col = col;
+            Bounds = bounds;
+            Style = style;
+            Text = text;
+            Image = image;
+        }
+
+        public Graphics Graphics { get; private set; }
+        public int Row { get; private set; }
+        public int Col { get; private set; }
+        public Rectangle Bounds { get; private set; }
+        public CellStyle Style { get; set; }
+        public string Text { get; set; }
+        public Image Image { get; set; }
+        public bool Handled { get; set; }
+
+        public void DrawCell(DrawCellFlags flags)
+        {
+            m_grid.DrawCellParts(Graphics, Bounds, Style, Text, Image, flags);
+        }
+
+        public void DrawCell()
+        {
+            DrawCell(DrawCellFlags.All);
+        }
+    }
+}

@@ -1,0 +1,86 @@
+// Stand-in for ComponentOne C1FlexGrid: what the row and column collections have in common.
+using System.Collections;
+using System.Collections.Generic;
+
+namespace C1.Win.C1FlexGrid
+{
+    public abstract class RowColCollection<T> : IEnumerable where T : RowCol
+    {
+        protected readonly List<T> Items = new List<T>();
+        protected readonly C1FlexGrid Grid;
+        private int m_fixed;
+        private int m_defaultSize;
+
+        internal RowColCollection(C1FlexGrid grid, int defaultSize)
+        {
+            Grid = grid;
+            m_defaultSize = defaultSize;
+        }
+
+        public int Count
+        {
+            get { return Items.Count; }
+            set
+            {
+                while (Items.Count > value) Remove(Items[Items.Count - 1]);
+                while (Items.Count < value) Items.Add(Create());
+                Grid.LayoutChanged();
+            }
+        }
+
+        /// <summary>Number of leading header rows or columns that do not scroll.</summary>
+        public int Fixed
+        {
+            get { return m_fixed; }
+            set
+            {
+                m_fixed = value;
+                if (Count < value) Count = value;
+                Grid.LayoutChanged();
+            }
+        }
+
+        public int DefaultSize
+        {
+            get { return m_defaultSize; }
+            set { m_defaultSize = value; Grid.LayoutChanged(); }
+        }
+
+        public T this[int index]
+        {
+            get { return Items[index]; }
+        }
+
+        internal int IndexOf(T item)
+        {
+            return Items.IndexOf(item);
+        }
+
+        /// <summary>Sum of the displayed sizes of the items before index.</summary>
+        internal int GetStart(int index)
+        {
+            int start = 0;
+            for (int i = 0; i < index; i++) start += SizeOf(Items[i]);
+            return start;
+        }
+
+        internal int TotalSize
+        {
+            get { return GetStart(Items.Count); }
+        }
+
+        internal abstract int SizeOf(T item);
+
+        protected abstract T Create();
+
+        protected virtual void Remove(T item)
+        {
+            Items.Remove(item);
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return Items.GetEnumerator();
+        }
+    }
+}

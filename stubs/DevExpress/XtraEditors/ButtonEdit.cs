@@ -1,0 +1,86 @@
+// Stand-in for DevExpress.XtraEditors.ButtonEdit (DevExpress): a text editor with the buttons of
+// Properties.Buttons at its right edge; a click goes to OnClickButton.
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Drawing;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class ButtonEdit : TextEdit
+    {
+        private readonly FlowLayoutPanel m_buttonPanel = new FlowLayoutPanel();
+        private readonly ToolTip m_buttonTips = new ToolTip();
+
+        public ButtonEdit()
+        {
+            m_buttonPanel.Dock = DockStyle.Right;
+            m_buttonPanel.AutoSize = true;
+            m_buttonPanel.WrapContents = false;
+            m_buttonPanel.Margin = Padding.Empty;
+            m_buttonPanel.Padding = Padding.Empty;
+            Controls.Add(m_buttonPanel);
+            Properties.Buttons.Changed += (s, e) => CreateButtons();
+        }
+
+        public new RepositoryItemButtonEdit Properties
+        {
+            get { return (RepositoryItemButtonEdit)base.Properties; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemButtonEdit();
+        }
+
+        private void CreateButtons()
+        {
+            m_buttonPanel.Controls.Clear();
+            foreach (EditorButton editorButton in Properties.Buttons)
+            {
+                var button = new Button
+                {
+                    Margin = Padding.Empty,
+                    FlatStyle = FlatStyle.Flat,
+                    Height = Height,
+                    Width = 18,
+                    TabStop = false,
+                    Image = editorButton.Image,
+                    Text = editorButton.Image != null ? string.Empty : editorButton.Caption ?? Glyph(editorButton.Kind),
+                    Tag = editorButton
+                };
+                if (editorButton.Image == null && !string.IsNullOrEmpty(editorButton.Caption))
+                    button.Width = TextRenderer.MeasureText(editorButton.Caption, Font).Width + 8;
+                button.FlatAppearance.BorderSize = 0;
+                button.Click += (s, e) => OnClickButton(new EditorButtonObjectInfoArgs((EditorButton)((Button)s).Tag));
+                if (!string.IsNullOrEmpty(editorButton.ToolTip)) m_buttonTips.SetToolTip(button, editorButton.ToolTip);
+                m_buttonPanel.Controls.Add(button);
+            }
+        }
+
+        private static string Glyph(ButtonPredefines kind)
+        {
+            switch (kind)
+            {
+                case ButtonPredefines.Combo: return "\u25BE";
+                case ButtonPredefines.Right: return ">";
+                case ButtonPredefines.Plus: return "+";
+                case ButtonPredefines.Minus: return "-";
+                case ButtonPredefines.Delete: return "x";
+                case ButtonPredefines.Ellipsis: return "...";
+                default: return string.Empty;
+            }
+        }
+
+        protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) m_buttonTips.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for DevExpress.XtraEditors.LookUpEdit (DevExpress): a lookup editor whose popup lists the
+// data source rows in the columns of Properties.Columns.
+using System.Linq;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public class LookUpEdit : LookUpEditBase
+    {
+        public new RepositoryItemLookUpEdit Properties
+        {
+            get { return (RepositoryItemLookUpEdit)base.Properties; }
+        }
+
+        protected override RepositoryItem CreateRepositoryItem()
+        {
+            return new RepositoryItemLookUpEdit();
+        }
+
+        /// <summary>Without columns the display member is shown.</summary>
+        protected override LookUpColumnInfo[] GetPopupColumns()
+        {
+            if (Properties.Columns.Count > 0) return Properties.Columns.Cast<LookUpColumnInfo>().ToArray();
+            return new[] { new LookUpColumnInfo(Properties.DisplayMember) };
+        }
+    }
+}
