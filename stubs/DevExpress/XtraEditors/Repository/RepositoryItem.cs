@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         public event CustomDisplayTextEventHandler CustomDisplayText;
 
@@ -25,6 +25,32 @@ namespace DevExpress.XtraEditors.Repository
         protected virtual string GetDisplayTextCore(object editValue)
         {
             return editValue == null || editValue == DBNull.Value ? string.Empty : Convert.ToString(editValue, CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>Raised when a setting the editor shows changes.</summary>
+        internal event EventHandler PropertiesChanged;
+
+        private BorderStyles m_borderStyle;
+
+        public BorderStyles BorderStyle
+        {
+            get { return m_borderStyle; }
+            set { m_borderStyle = value; OnPropertiesChanged(); }
+        }
+
+        protected internal void OnPropertiesChanged()
+        {
+            if (PropertiesChanged != null)
+                PropertiesChanged(this, EventArgs.Empty);
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+            OnPropertiesChanged();
         }
     }
 }
