@@ -16,7 +16,7 @@ namespace Jalbeno.Framework.Tools
         }
 
         /// <summary>Reads an object of type T from the XML file.</summary>
-        public static T LoadObjectFromFile<T>(string fileName, Encoding encoding)
+        public static T LoadObjectFromFile<T>(this string fileName, Encoding encoding)
         {
             var serializer = new XmlSerializer(typeof(T));
             using (var reader = new StreamReader(fileName, encoding))
