@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Jalbeno.DataClasses.Global
 {
@@ -23,6 +24,27 @@ namespace Jalbeno.DataClasses.Global
                 }
                 return (T)collection;
             }
+        }
+
+        /// <summary>
+        /// The cached rows of a kind with the given primary keys, in the order of the keys (unknown keys
+        /// are left out); the kind's collection is the class named like the row class with "_C".
+        /// </summary>
+        public IEnumerable<T> GetDataForPks<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
+        {
+            Type collectionType = typeof(T).Assembly.GetType(typeof(T).FullName + "_C", true);
+            IEnumerable<T> collection = (IEnumerable<T>)typeof(ts_BasicCache).GetMethod("GetData_C").MakeGenericMethod(collectionType).Invoke(this, new object[] { data });
+            Dictionary<int, T> byKey = collection.ToDictionary(item => item.Value);
+            List<T> result = new List<T>();
+            foreach (int key in primaryKeys ?? Enumerable.Empty<int>())
+            {
+                T item;
+                if (byKey.TryGetValue(key, out item))
+                {
+                    result.Add(item);
+                }
+            }
+            return result;
         }
 
         public void Clear()

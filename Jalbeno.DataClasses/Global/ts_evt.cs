@@ -12,7 +12,16 @@ namespace Jalbeno.DataClasses.Global
         private static readonly ts_BasicCache s_basicCache = new ts_BasicCache();
         private static readonly ts_DataCache s_dataCache = new ts_DataCache();
 
+        /// <summary>The person number that stands for "no person" in cast slots.</summary>
+        public const int PersNrNULL = 260;
+
         public static TsDBA aktConnection { get; set; }
+
+        /// <summary>Whether basic casts are kept per season (global setting Dispo/BesetzungNachSPZ).</summary>
+        public static bool BesetzungNachSPZ
+        {
+            get { return ts_DataSetting_C.GetGlobalSetting("Dispo", "BesetzungNachSPZ", false); }
+        }
 
         public static ts_Security Security { get; set; }
 

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>
+    /// Selects activities of a period for ts_DataAuff_C: of types whose base category lies in
+    /// BaseCategorys (or of the Categories given), in the Status, Stages and OwnerGroups given; cancelled
+    /// ones only WithCanceled, locked ones only WithLocked; main activities, or WithSubActivities the
+    /// sub-activities of the ParentActivities. Without WithNoPresseText only activities with a press text
+    /// that is not kept out of the press; the FilterBy... flags keep only activities published for sale or
+    /// the web, or of productions published on the web. FilterCastByProductionPublishCast limits the cast
+    /// report of the loaded activities to productions that publish their cast.
+    /// </summary>
+    public class ActivityFilter
+    {
+        public ActivityFilter(Zeitraum period)
+        {
+            Period = period;
+            BaseCategorys = ts_DataAuffTyp_C.ts_BaseCategorys.All;
+            WithCanceled = true;
+            WithLocked = true;
+            WithNoPresseText = true;
+        }
+
+        public Zeitraum Period { get; set; }
+
+        public ts_DataAuffTyp_C.ts_BaseCategorys BaseCategorys { get; set; }
+
+        public IEnumerable<ts_DataAuffTyp> Categories { get; set; }
+
+        public bool WithCanceled { get; set; }
+
+        public bool WithLocked { get; set; }
+
+        public IEnumerable<ts_AuffStatus> Status { get; set; }
+
+        public IEnumerable<ts_DataBuehne> Stages { get; set; }
+
+        public IEnumerable<Security.ts_DataGroup> OwnerGroups { get; set; }
+
+        public bool WithNoPresseText { get; set; }
+
+        public bool FilterByPublishInSale { get; set; }
+
+        public bool FilterByPublishInWeb { get; set; }
+
+        public bool FilterByProductionPublishInWeb { get; set; }
+
+        public bool FilterCastByProductionPublishCast { get; set; }
+
+        public bool WithSubActivities { get; set; }
+
+        public IEnumerable<ts_DataAuff> ParentActivities { get; set; }
+    }
+}

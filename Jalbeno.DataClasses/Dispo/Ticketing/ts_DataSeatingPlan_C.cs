@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.DataClasses.Dispo.Ticketing
+{
+    /// <summary>All rows, or only the active ones.</summary>
+    public class ts_DataSeatingPlan_C : List<ts_DataSeatingPlan>
+    {
+        public ts_DataSeatingPlan_C(TsDBA connection, bool activeOnly)
+        {
+            SqlWhere where = new SqlWhere();
+            if (activeOnly)
+            {
+                where.Add("t.IsInactive = {0}", false);
+            }
+            AddRange(connection.Load(ts_DataSeatingPlan.SelectSql + where + " ORDER BY t.SeatingPlanId", record => new ts_DataSeatingPlan(connection, record), where.Values));
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>
+    /// The category of an activity type (ts_DataAuffTyp.Category): a performance (the parts name it
+    /// Performance, Production, Vorstellung, Serienspiel or Sales) or another activity.
+    /// </summary>
+    public enum ts_Category
+    {
+        Other = 0,
+        Performance = 1,
+        Production = Performance,
+        Vorstellung = Performance,
+        Serienspiel = Performance,
+        Sales = Performance
+    }
+}

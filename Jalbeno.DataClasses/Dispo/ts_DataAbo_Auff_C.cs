@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>Activities in season subscriptions.</summary>
+    public class ts_DataAbo_Auff_C : List<ts_DataAbo_Auff>
+    {
+        /// <summary>The season subscriptions of some activities.</summary>
+        public ts_DataAbo_Auff_C(TsDBA connection, IEnumerable<ts_DataAuff> auff)
+        {
+            SqlWhere where = new SqlWhere().AddIn("t.AuffNr", auff.Select(a => a.AuffNr));
+            AddRange(connection.Load(ts_DataAbo_Auff.SelectSql + where + " ORDER BY t.AuffNr, t.AboNr", record => new ts_DataAbo_Auff(connection, record), where.Values));
+        }
+
+
+        /// <summary>The distinct season subscriptions of the entries.</summary>
+        public IEnumerable<ts_DataAboSpz> LoadAboRing()
+        {
+            return this.Where(a => a.Subscription != null).Select(a => a.Subscription).Distinct().ToList();
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>One row of the table Besetzung: a person cast in a role for an activity; Datum is the date of the activity.</summary>
+    public class ts_DataBesetzung : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.CastOrderIndex, t.Gesperrt, t.Publish, t.IsCover, t.CastStatusID, a.Datum, t.LastModified, t.UserModified FROM Besetzung t JOIN Auff a ON a.AuffNr = t.AuffNr";
+
+        internal ts_DataBesetzung(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            CastId = Field<int>(record, 0);
+            AuffNr = Field<int>(record, 1);
+            RolleId = Field<int>(record, 2);
+            PersNr = Field<int>(record, 3);
+            Pos = Field<int>(record, 4);
+            CastOrderIndex = Field<int>(record, 5);
+            Gesperrt = Field<bool>(record, 6);
+            Publish = Field<bool>(record, 7);
+            IsCover = Field<bool>(record, 8);
+            CastStatusID = Field<int>(record, 9);
+            Datum = Field<DateTime>(record, 10);
+        }
+
+        public override int Value
+        {
+            get { return CastId; }
+        }
+
+        public int CastId { get; private set; }
+
+        public int AuffNr { get; private set; }
+
+        public int RolleId { get; private set; }
+
+        public int PersNr { get; private set; }
+
+        public int Pos { get; private set; }
+
+        public int CastOrderIndex { get; private set; }
+
+        public bool Gesperrt { get; private set; }
+
+        public bool Publish { get; private set; }
+
+        /// <summary>An understudy (cover) entry.</summary>
+        public bool IsCover { get; private set; }
+
+        public int CastStatusID { get; private set; }
+
+        public DateTime Datum { get; private set; }
+
+        private ts_DataBesetzungStd m_role;
+
+        public ts_DataBesetzungStd Role
+        {
+            get
+            {
+                return m_role ?? (m_role = Connection.Load(ts_DataBesetzungStd.SelectSql + " WHERE t.Rolleid = @p0", record => new ts_DataBesetzungStd(Connection, record), RolleId).FirstOrDefault());
+            }
+        }
+
+        /// <summary>The name of the role.</summary>
+        public string Rolle
+        {
+            get { return Role == null ? string.Empty : Role.RoleExport; }
+        }
+
+        public ts_DataPersonal Person
+        {
+            get { return PersNr == 0 ? null : ts_evt.DataCache.GetDataByPK<ts_DataPersonal_C, ts_DataPersonal>(PersNr); }
+        }
+    }
+}

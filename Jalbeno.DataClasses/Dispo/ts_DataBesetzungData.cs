@@ -1,0 +1,62 @@
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>A cast entry of an activity (table Besetzung) as read by the exports: its role and person load on first use or for the whole collection.</summary>
+    public class ts_DataBesetzungData : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.LastModified, t.UserModified FROM Besetzung t";
+
+        internal ts_DataBesetzungData(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            CastId = Field<int>(record, 0);
+            AuffNr = Field<int>(record, 1);
+            RolleId = Field<int>(record, 2);
+            PersNr = Field<int>(record, 3);
+            BesSort = Field<int>(record, 4);
+        }
+
+        public override int Value
+        {
+            get { return CastId; }
+        }
+
+        public int CastId { get; private set; }
+
+        public int AuffNr { get; private set; }
+
+        public int RolleId { get; private set; }
+
+        public int PersNr { get; private set; }
+
+        public int BesSort { get; private set; }
+
+        private ts_DataBesetzungStd m_role;
+
+        /// <summary>The role.</summary>
+        public ts_DataBesetzungStd BesetzungStd
+        {
+            get
+            {
+                return m_role ?? (m_role = Connection.Load(ts_DataBesetzungStd.SelectSql + " WHERE t.Rolleid = @p0", record => new ts_DataBesetzungStd(Connection, record), RolleId).FirstOrDefault());
+            }
+            internal set { m_role = value; }
+        }
+
+        /// <summary>The position of the role.</summary>
+        public int Pos
+        {
+            get { return BesetzungStd == null ? 0 : BesetzungStd.Pos; }
+        }
+
+        public ts_DataPersonal Person
+        {
+            get { return PersNr == 0 ? null : ts_evt.DataCache.GetDataByPK<ts_DataPersonal_C, ts_DataPersonal>(PersNr); }
+        }
+    }
+}

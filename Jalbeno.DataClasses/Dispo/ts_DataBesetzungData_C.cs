@@ -1,0 +1,53 @@
+using Jalbeno.DataClasses.Personal;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>The cast entries of some activities a cast filter selects, ordered by activity and position.</summary>
+    public class ts_DataBesetzungData_C : List<ts_DataBesetzungData>
+    {
+        private readonly TsDBA m_connection;
+
+        public ts_DataBesetzungData_C(TsDBA connection, CastFilter filter)
+        {
+            m_connection = connection;
+            SqlWhere where = new SqlWhere();
+            where.AddIn("t.AuffNr", filter.Activities.Select(a => a.AuffNr));
+            where.Add("t.Gesperrt = {0}", false);
+            if (filter.OnlyPublished)
+            {
+                where.Add("t.Publish = {0}", true);
+                where.Add("t.RolleId IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.Publish = {0})", true);
+            }
+            if (filter.Modul != null)
+            {
+                where.Add("t.RolleId IN (SELECT r.Rolleid FROM BesetzungStd r JOIN ModuleGroup g ON g.GruppeID = r.GruppeID WHERE g.Modul = {0})", filter.Modul.Value);
+            }
+            if (filter.FilterByProductionPublishCast)
+            {
+                where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a JOIN Stueck s ON s.SNr = a.Snr WHERE s.PublishCast = {0})", true);
+            }
+            AddRange(connection.Load(ts_DataBesetzungData.SelectSql + where + " ORDER BY t.AuffNr, t.Pos", record => new ts_DataBesetzungData(connection, record), where.Values));
+        }
+
+        /// <summary>Loads the persons of all entries with one query into the session cache.</summary>
+        public void LoadPersons()
+        {
+            ts_DataPersonal_C.LoadIntoCache(m_connection, this.Select(c => c.PersNr));
+        }
+
+        /// <summary>Loads the roles of all entries with one query.</summary>
+        public void LoadRoles()
+        {
+            SqlWhere where = new SqlWhere().AddIn("t.Rolleid", this.Select(c => c.RolleId).Distinct());
+            Dictionary<int, ts_DataBesetzungStd> roles = m_connection.Load(ts_DataBesetzungStd.SelectSql + where, record => new ts_DataBesetzungStd(m_connection, record), where.Values)
+                .ToDictionary(r => r.Rolleid);
+            foreach (ts_DataBesetzungData cast in this)
+            {
+                ts_DataBesetzungStd role;
+                cast.BesetzungStd = roles.TryGetValue(cast.RolleId, out role) ? role : null;
+            }
+        }
+    }
+}

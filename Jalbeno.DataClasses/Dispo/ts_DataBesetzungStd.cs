@@ -1,0 +1,76 @@
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>One row of the table BesetzungStd: a role of a production, in the performance or of the production team (StdVst).</summary>
+    public class ts_DataBesetzungStd : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.LastModified, t.UserModified FROM BesetzungStd t";
+
+        internal ts_DataBesetzungStd(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            Rolleid = Field<int>(record, 0);
+            Snr = Field<int>(record, 1);
+            RoleExport = Field<string>(record, 2);
+            Pos = Field<int>(record, 3);
+            Leporello = Field<int>(record, 4);
+            Plakat = Field<int>(record, 5);
+            IsStarRole = Field<bool>(record, 6);
+            RolleLtgID = Field<int>(record, 7);
+            StdVst = Field<eInVst>(record, 8);
+            Publish = Field<bool>(record, 9);
+            GruppeID = Field<int>(record, 10);
+        }
+
+        public override int Value
+        {
+            get { return Rolleid; }
+        }
+
+        public int Rolleid { get; private set; }
+
+        public int Snr { get; private set; }
+
+        /// <summary>The name of the role as exported.</summary>
+        public string RoleExport { get; private set; }
+
+        public int Pos { get; private set; }
+
+        public int Leporello { get; private set; }
+
+        public int Plakat { get; private set; }
+
+        public bool IsStarRole { get; private set; }
+
+        public int RolleLtgID { get; private set; }
+
+        public eInVst StdVst { get; private set; }
+
+        public bool Publish { get; private set; }
+
+        /// <summary>The owner group (ts_DataGroup).</summary>
+        public int GruppeID { get; private set; }
+
+        /// <summary>The role category.</summary>
+        public ts_DataRolleLeitung RolleLtgD
+        {
+            get { return ts_evt.BasicCache.GetData_C<ts_DataRolleLeitung_C>(ts_BasicData.RoleCategory).FirstOrDefault(r => r.RollenLtgID == RolleLtgID); }
+        }
+
+        public ts_DataRolleLeitung RoleCategory
+        {
+            get { return RolleLtgD; }
+        }
+
+        public ts_DataGroup OwnerGroup
+        {
+            get { return ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).FirstOrDefault(g => g.GruppeID == GruppeID); }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using Jalbeno.Framework.Tools;
+using System.Collections.Generic;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>The stages with an activity in a period, ordered by Sort.</summary>
+    public class ts_DataBuehne_C : List<ts_DataBuehne>
+    {
+        public ts_DataBuehne_C(TsDBA connection, Zeitraum period, bool showArchived = false)
+        {
+            SqlWhere where = new SqlWhere().Add("t.Nr IN (SELECT a.ZrNr FROM Auff a WHERE a.Datum >= {0} AND a.Datum <= {1})", period.Start.Date, period.End);
+            if (!showArchived)
+            {
+                where.Add("t.Archiv = {0}", false);
+            }
+            AddRange(connection.Load(ts_DataBuehne.SelectSql + where + " ORDER BY t.Sort", record => new ts_DataBuehne(connection, record), where.Values));
+        }
+
+        internal ts_DataBuehne_C(IEnumerable<ts_DataBuehne> stages)
+        {
+            AddRange(stages);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>The price categories valid on some day of a period.</summary>
+    public class ts_DataPreise_C : List<ts_DataPreise>
+    {
+        public ts_DataPreise_C(TsDBA connection, DateTime start, DateTime end)
+        {
+            AddRange(connection.Load(ts_DataPreise.SelectSql + " WHERE (t.GueltigAb IS NULL OR t.GueltigAb <= @p1) AND (t.GueltigBis IS NULL OR t.GueltigBis >= @p0) ORDER BY t.PreisNr", record => new ts_DataPreise(connection, record), start, end));
+        }
+    }
+}

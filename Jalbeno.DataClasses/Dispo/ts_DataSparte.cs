@@ -1,0 +1,29 @@
+using System;
+using System.Data;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>One row of the table Sparte: a branch (opera, ballet, drama, ...).</summary>
+    public class ts_DataSparte : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.SparteID, t.Name, t.Archiv, t.LastModified, t.UserModified FROM Sparte t";
+
+        internal ts_DataSparte(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            SparteID = Field<int>(record, 0);
+            Name = Field<string>(record, 1);
+            Archiv = Field<bool>(record, 2);
+        }
+
+        public override int Value
+        {
+            get { return SparteID; }
+        }
+
+        public int SparteID { get; private set; }
+
+        public string Name { get; private set; }
+
+        public bool Archiv { get; private set; }
+    }
+}

@@ -1,0 +1,49 @@
+using Jalbeno.Framework.Tools;
+using System;
+using System.Data;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>One row of the table Spielzeit: a season with its period.</summary>
+    public class ts_DataSpielzeit : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.SpzNr, t.Name, t.Start, t.Ende, t.IsRehearsalSeason, t.LastModified, t.UserModified FROM Spielzeit t";
+
+        internal ts_DataSpielzeit(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            SpzNr = Field<int>(record, 0);
+            Name = Field<string>(record, 1);
+            Start = Field<DateTime>(record, 2);
+            Ende = Field<DateTime>(record, 3);
+            IsRehearsalSeason = Field<bool>(record, 4);
+        }
+
+        public override int Value
+        {
+            get { return SpzNr; }
+        }
+
+        public int SpzNr { get; private set; }
+
+        public string Name { get; private set; }
+
+        public DateTime Start { get; private set; }
+
+        public DateTime Ende { get; private set; }
+
+        /// <summary>The rehearsal season, which holds productions still in rehearsal.</summary>
+        public bool IsRehearsalSeason { get; private set; }
+
+        /// <summary>The season "none" (SpzNr 0), to which rows belong that hold no season.</summary>
+        internal ts_DataSpielzeit(TsDBA connection, int spzNr, string name) : base(connection)
+        {
+            SpzNr = spzNr;
+            Name = name;
+        }
+
+        public Zeitraum Period
+        {
+            get { return new Zeitraum(Start, Ende); }
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using Jalbeno.DataClasses.Security;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>The productions a production filter selects, ordered by title.</summary>
+    public class ts_DataStueck_C : List<ts_DataStueck>
+    {
+        public ts_DataStueck_C(TsDBA connection, ProductionFilter filter)
+        {
+            SqlWhere where = new SqlWhere();
+            if (!filter.WithInactive)
+            {
+                where.Add("t.Aktiv = {0}", true);
+            }
+            if (filter.FilterByPublishInWeb)
+            {
+                where.Add("t.WebPublish = {0}", true);
+            }
+            if (filter.Period != null)
+            {
+                // Productions with an activity in the period.
+                where.Add("t.SNr IN (SELECT a.Snr FROM Auff a WHERE a.Datum >= {0} AND a.Datum <= {1})", filter.Period.Value.Start.Date, filter.Period.Value.End);
+            }
+            if (filter.Seasons != null)
+            {
+                string seasons = where.In(filter.Seasons.Select(s => (object)s.SpzNr));
+                if (filter.NoRehearsalSeason)
+                {
+                    where.Add("t.SNr IN (SELECT s.ProductionId FROM StueckeSpielzeit s JOIN Spielzeit z ON z.SpzNr = s.SeasonId WHERE s.SeasonId IN " + seasons + " AND z.IsRehearsalSeason = {0})", false);
+                }
+                else
+                {
+                    where.AddRaw("t.SNr IN (SELECT s.ProductionId FROM StueckeSpielzeit s WHERE s.SeasonId IN " + seasons + ")");
+                }
+            }
+            AddRange(connection.Load(ts_DataStueck.SelectSql + where + " ORDER BY t.Originaltitel", record => new ts_DataStueck(connection, record), where.Values));
+        }
+
+        internal ts_DataStueck_C(IEnumerable<ts_DataStueck> productions)
+        {
+            AddRange(productions);
+        }
+
+        /// <summary>The roles of the productions owned by the groups, ordered by production and position.</summary>
+        public IEnumerable<ts_DataBesetzungStd> LoadRoles(IEnumerable<ts_DataGroup> groups)
+        {
+            HashSet<int> groupIds = new HashSet<int>(groups.Select(g => g.GruppeID));
+            return this.SelectMany(p => p.Roles).Where(r => groupIds.Contains(r.GruppeID)).ToList();
+        }
+
+        public void LoadStueckeDetails()
+        {
+            ForEach(p => p.LoadDetails());
+        }
+    }
+}

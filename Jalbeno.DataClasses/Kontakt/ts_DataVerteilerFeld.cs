@@ -1,0 +1,89 @@
+using System;
+using System.Data;
+
+namespace Jalbeno.DataClasses.Kontakt
+{
+    /// <summary>One row of the table VerteilerFeld: a named field of a distribution list (ts_DataVerteiler) holding the value of a filter control.</summary>
+    public class ts_DataVerteilerFeld : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.VerteilerFeldID, t.VerteilerID, t.FeldName, t.ControlContainerName, t.ObjectName, t.TextBoxValue, t.LastModified, t.UserModified FROM VerteilerFeld t";
+
+        public ts_DataVerteilerFeld(TsDBA connection) : base(connection)
+        {
+        }
+
+        internal ts_DataVerteilerFeld(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            VerteilerFeldID = Field<int>(record, 0);
+            VerteilerID = Field<int>(record, 1);
+            FeldName = Field<string>(record, 2);
+            ControlContainerName = Field<string>(record, 3);
+            ObjectName = Field<string>(record, 4);
+            TextBoxValue = Field<string>(record, 5);
+        }
+
+        public override int Value
+        {
+            get { return VerteilerFeldID; }
+        }
+
+        public int VerteilerFeldID { get; private set; }
+
+        public int VerteilerID { get; set; }
+
+        public string FeldName { get; set; }
+
+        public string ControlContainerName { get; set; }
+
+        public string ObjectName { get; set; }
+
+        public string TextBoxValue { get; set; }
+
+        /// <summary>Not yet saved.</summary>
+        public bool IsNew
+        {
+            get { return VerteilerFeldID == 0; }
+        }
+
+        /// <summary>Inserts a new row or updates the existing one; false with the error message when the database refuses.</summary>
+        public bool Save(out string error)
+        {
+            error = null;
+            try
+            {
+                Touch();
+                if (VerteilerFeldID == 0)
+                {
+                    VerteilerFeldID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO VerteilerFeld (VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6); SELECT MAX(VerteilerFeldID) FROM VerteilerFeld",
+                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, LastModified, UserModified.UserName));
+                }
+                else
+                {
+                    Connection.ExecuteNonQuery("UPDATE VerteilerFeld SET VerteilerID = @p0, FeldName = @p1, ControlContainerName = @p2, ObjectName = @p3, TextBoxValue = @p4, LastModified = @p5, UserModified = @p6 WHERE VerteilerFeldID = @p7",
+                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, LastModified, UserModified.UserName, VerteilerFeldID);
+                }
+                return true;
+            }
+            catch (System.Data.Common.DbException ex)
+            {
+                error = ex.Message;
+                return false;
+            }
+        }
+
+        public void Delete()
+        {
+            Connection.ExecuteNonQuery("DELETE FROM VerteilerFeld WHERE VerteilerFeldID = @p0", VerteilerFeldID);
+        }
+
+        /// <summary>Saves the row; throws when the database refuses.</summary>
+        public void Save()
+        {
+            string error;
+            if (!Save(out error))
+            {
+                throw new InvalidOperationException(error);
+            }
+        }
+    }
+}

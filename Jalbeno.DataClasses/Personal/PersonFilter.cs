@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Personal
+{
+    /// <summary>
+    /// Selects persons for ts_DataPersonal_C: those whose numbers a comma-separated list names (an empty
+    /// list names none) and who meet the SQL condition Where on the columns of the table Personal;
+    /// PreLoad loads their addresses and communication entries along.
+    /// </summary>
+    public class PersonFilter
+    {
+        public PersonFilter()
+        {
+        }
+
+        public PersonFilter(string personIds)
+        {
+            PersonIds = (personIds ?? string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)
+                .Select(p => (object)int.Parse(p.Trim(), CultureInfo.InvariantCulture)).ToList();
+        }
+
+        internal List<object> PersonIds { get; private set; }
+
+        /// <summary>An SQL condition on the columns of the table Personal.</summary>
+        public string Where { get; set; }
+
+        public bool PreLoad { get; set; }
+
+        /// <summary>Whether a filter keeps persons or also companies; the parts name "persons only" in several ways.</summary>
+        public enum CompanyPerson
+        {
+            All = 0,
+            Person = 1,
+            OnlyPersons = Person,
+            OnlyPersonen = Person,
+            Employed = Person,
+            PersonWithContract = Person
+        }
+    }
+}

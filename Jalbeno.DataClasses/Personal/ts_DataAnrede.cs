@@ -1,0 +1,26 @@
+using System;
+using System.Data;
+
+namespace Jalbeno.DataClasses.Personal
+{
+    /// <summary>One row of the table Anrede: a salutation.</summary>
+    public class ts_DataAnrede : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.AnredeID, t.Name, t.LastModified, t.UserModified FROM Anrede t";
+
+        internal ts_DataAnrede(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            AnredeID = Field<int>(record, 0);
+            Name = Field<string>(record, 1);
+        }
+
+        public override int Value
+        {
+            get { return AnredeID; }
+        }
+
+        public int AnredeID { get; private set; }
+
+        public string Name { get; private set; }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Data;
+
+namespace Jalbeno.DataClasses.Personal
+{
+    /// <summary>One row of the table ContactCategory: a category of contacts; IsMain marks the main categories.</summary>
+    public class ts_DataContactCategory : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.ContactCategoryID, t.ContactCategoryName, t.IsMain, t.LastModified, t.UserModified FROM ContactCategory t";
+
+        internal ts_DataContactCategory(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            ContactCategoryID = Field<int>(record, 0);
+            ContactCategoryName = Field<string>(record, 1);
+            IsMain = Field<bool>(record, 2);
+        }
+
+        public override int Value
+        {
+            get { return ContactCategoryID; }
+        }
+
+        public int ContactCategoryID { get; private set; }
+
+        public string ContactCategoryName { get; private set; }
+
+        public bool IsMain { get; private set; }
+    }
+}

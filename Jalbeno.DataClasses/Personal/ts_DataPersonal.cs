@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Personal
+{
+    /// <summary>One row of the table Personal: a person (or company) of the contacts; addresses, communication entries and salutation load on first use or with PersonFilter.PreLoad.</summary>
+    public class ts_DataPersonal : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.PersNr, t.Vorname, t.Nachname, t.Suchname, t.Titel, t.VornKurz, t.GeschlechtMW, t.Biography, t.BiographyEnglish, t.ContactCategoryId, t.IsInactive, t.IsCompany, t.AnredeID, t.LastModified, t.UserModified FROM Personal t";
+
+        internal ts_DataPersonal(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            PersNr = Field<int>(record, 0);
+            Vorname = Field<string>(record, 1);
+            Nachname = Field<string>(record, 2);
+            Suchname = Field<string>(record, 3);
+            Titel = Field<string>(record, 4);
+            VornKurz = Field<string>(record, 5);
+            GeschlechtMW = Field<string>(record, 6);
+            Biography = Field<string>(record, 7);
+            BiographyEnglish = Field<string>(record, 8);
+            ContactCategoryId = Field<int?>(record, 9);
+            IsInactive = Field<bool>(record, 10);
+            IsCompany = Field<bool>(record, 11);
+            AnredeID = Field<int?>(record, 12);
+        }
+
+        public override int Value
+        {
+            get { return PersNr; }
+        }
+
+        public int PersNr { get; private set; }
+
+        public string Vorname { get; private set; }
+
+        public string Nachname { get; private set; }
+
+        public string Suchname { get; private set; }
+
+        public string Titel { get; private set; }
+
+        public string VornKurz { get; private set; }
+
+        /// <summary>"M" or "W".</summary>
+        public string GeschlechtMW { get; private set; }
+
+        public string Biography { get; private set; }
+
+        public string BiographyEnglish { get; private set; }
+
+        public int? ContactCategoryId { get; private set; }
+
+        public bool IsInactive { get; private set; }
+
+        public bool IsCompany { get; private set; }
+
+        public int? AnredeID { get; private set; }
+
+        private List<ts_DataAddress> m_addresses;
+        private List<ts_DataKom> m_communication;
+
+        public string Fullname
+        {
+            get { return (Vorname + " " + Nachname).Trim(); }
+        }
+
+        public ts_DataAnrede DataAnrede
+        {
+            get { return AnredeID == null ? null : Connection.Load(ts_DataAnrede.SelectSql + " WHERE t.AnredeID = @p0", record => new ts_DataAnrede(Connection, record), AnredeID.Value).FirstOrDefault(); }
+        }
+
+        /// <summary>The name: "R" gives "Nachname, Vorname", any other format the full name.</summary>
+        public string ToString(string format)
+        {
+            if (format == "R")
+            {
+                return string.IsNullOrEmpty(Vorname) ? Nachname : Nachname + ", " + Vorname;
+            }
+            return Fullname;
+        }
+
+        /// <summary>The addresses, the main one first.</summary>
+        public List<ts_DataAddress> Adressen
+        {
+            get
+            {
+                return m_addresses ?? (m_addresses = Connection.Load(ts_DataAddress.SelectSql + " WHERE t.PersNr = @p0 ORDER BY t.Sort", record => new ts_DataAddress(Connection, record), PersNr));
+            }
+            internal set { m_addresses = value; }
+        }
+
+        /// <summary>The communication entries.</summary>
+        public List<ts_DataKom> ComEntries
+        {
+            get
+            {
+                return m_communication ?? (m_communication = Connection.Load(ts_DataKom.SelectSql + " WHERE t.PersNr = @p0 ORDER BY t.Sort", record => new ts_DataKom(Connection, record), PersNr));
+            }
+            internal set { m_communication = value; }
+        }
+    }
+}

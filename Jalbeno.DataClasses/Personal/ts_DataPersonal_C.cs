@@ -1,0 +1,59 @@
+using Jalbeno.DataClasses.Global;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Personal
+{
+    /// <summary>The persons a person filter selects, ordered by search name.</summary>
+    public class ts_DataPersonal_C : List<ts_DataPersonal>
+    {
+        public ts_DataPersonal_C(TsDBA connection, PersonFilter filter)
+        {
+            SqlWhere where = new SqlWhere();
+            if (filter.PersonIds != null)
+            {
+                where.AddIn("t.PersNr", filter.PersonIds);
+            }
+            if (!string.IsNullOrEmpty(filter.Where))
+            {
+                where.AddRaw(filter.Where);
+            }
+            AddRange(connection.Load(ts_DataPersonal.SelectSql + where + " ORDER BY t.Suchname", record => new ts_DataPersonal(connection, record), where.Values));
+            if (filter.PreLoad)
+            {
+                PreLoad(connection);
+            }
+        }
+
+        /// <summary>The person with the number (none when there is no such row); used by the session cache.</summary>
+        public ts_DataPersonal_C(TsDBA connection, int persNr)
+            : this(connection, new PersonFilter(persNr.ToString(CultureInfo.InvariantCulture)))
+        {
+        }
+
+        /// <summary>Loads the persons with the numbers that are not yet cached into the session's data cache.</summary>
+        internal static void LoadIntoCache(TsDBA connection, IEnumerable<int> personIds)
+        {
+            List<int> missing = personIds.Where(p => p != 0).Distinct().Where(p => !ts_evt.DataCache.Contains<ts_DataPersonal>(p)).ToList();
+            if (missing.Count > 0)
+            {
+                ts_evt.DataCache.AddRange(new ts_DataPersonal_C(connection, new PersonFilter(string.Join(",", missing))));
+            }
+        }
+
+        /// <summary>Loads the addresses and communication entries of all persons with one query each.</summary>
+        private void PreLoad(TsDBA connection)
+        {
+            SqlWhere addressWhere = new SqlWhere().AddIn("t.PersNr", this.Select(p => p.PersNr));
+            ILookup<int, ts_DataAddress> addresses = connection.Load(ts_DataAddress.SelectSql + addressWhere + " ORDER BY t.Sort", record => new ts_DataAddress(connection, record), addressWhere.Values).ToLookup(a => a.PersNr);
+            SqlWhere komWhere = new SqlWhere().AddIn("t.PersNr", this.Select(p => p.PersNr));
+            ILookup<int, ts_DataKom> communication = connection.Load(ts_DataKom.SelectSql + komWhere + " ORDER BY t.Sort", record => new ts_DataKom(connection, record), komWhere.Values).ToLookup(k => k.PersNr);
+            foreach (ts_DataPersonal person in this)
+            {
+                person.Adressen = addresses[person.PersNr].ToList();
+                person.ComEntries = communication[person.PersNr].ToList();
+            }
+        }
+    }
+}

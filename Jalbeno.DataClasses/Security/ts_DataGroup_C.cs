@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.DataClasses.Security
+{
+    /// <summary>The groups, all or only the active ones.</summary>
+    public class ts_DataGroup_C : List<ts_DataGroup>
+    {
+        public ts_DataGroup_C(TsDBA connection)
+            : this(connection, false)
+        {
+        }
+
+        public ts_DataGroup_C(TsDBA connection, bool activeOnly)
+        {
+            SqlWhere where = new SqlWhere();
+            if (activeOnly)
+            {
+                where.Add("t.Aktiv = {0}", true);
+            }
+            AddRange(connection.Load(ts_DataGroup.SelectSql + where + " ORDER BY t.Name", record => new ts_DataGroup(connection, record), where.Values));
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using Jalbeno.DataClasses.Security;
+
+namespace Jalbeno.DataClasses
+{
+    /// <summary>
+    /// The base of the entity classes: one row of a table, read by the entity's SelectSql whose last two
+    /// columns are LastModified and UserModified (the user who changed the row last).
+    /// </summary>
+    public abstract class ts_DataClass
+    {
+        protected ts_DataClass(TsDBA connection)
+        {
+            Connection = connection;
+        }
+
+        protected ts_DataClass(TsDBA connection, IDataRecord record)
+        {
+            Connection = connection;
+            LastModified = Field<DateTime>(record, record.FieldCount - 2);
+            string userName = Field<string>(record, record.FieldCount - 1);
+            UserModified = string.IsNullOrEmpty(userName) ? null : new ts_DataUser(userName);
+        }
+
+        internal TsDBA Connection { get; private set; }
+
+        /// <summary>The primary key of the row.</summary>
+        public abstract int Value { get; }
+
+        public DateTime LastModified { get; protected set; }
+
+        public ts_DataUser UserModified { get; protected set; }
+
+        /// <summary>The time of the last change, null when the row holds none.</summary>
+        public DateTime? LastModifiedValue
+        {
+            get { return LastModified == default(DateTime) ? (DateTime?)null : LastModified; }
+        }
+
+        public string UserNameModified
+        {
+            get { return UserModified == null ? string.Empty : UserModified.UserName; }
+        }
+
+        /// <summary>
+        /// Reads a column: NULL gives the default (an empty string for text); numbers, flags and enums
+        /// are converted from what the provider returns.
+        /// </summary>
+        internal static T Field<T>(IDataRecord record, int index)
+        {
+            object value = record.GetValue(index);
+            Type type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (value == null || value == DBNull.Value)
+            {
+                return typeof(T) == typeof(string) ? (T)(object)string.Empty : default(T);
+            }
+            if (type.IsEnum)
+            {
+                return (T)Enum.ToObject(type, Convert.ToInt64(value));
+            }
+            return (T)Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>Stamps the row as changed now by the session's user (for INSERT/UPDATE statements).</summary>
+        protected void Touch()
+        {
+            LastModified = DateTime.Now;
+            UserModified = new ts_DataUser(Connection.UserName);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Data;
+
+namespace Jalbeno.DataClasses
+{
+    /// <summary>One row of the table CostUnit: a cost unit, bookable from BookableFrom to BookableTo (open when NULL), possibly of a production.</summary>
+    public class ts_DataCostUnit : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.CostUnitId, t.Number, t.Description, t.ProductionId, t.BookableFrom, t.BookableTo, t.LastModified, t.UserModified FROM CostUnit t";
+
+        internal ts_DataCostUnit(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            CostUnitId = Field<int>(record, 0);
+            Number = Field<string>(record, 1);
+            Description = Field<string>(record, 2);
+            ProductionId = Field<int?>(record, 3);
+            BookableFrom = Field<DateTime?>(record, 4);
+            BookableTo = Field<DateTime?>(record, 5);
+        }
+
+        public override int Value
+        {
+            get { return CostUnitId; }
+        }
+
+        public int CostUnitId { get; private set; }
+
+        public string Number { get; private set; }
+
+        public string Description { get; private set; }
+
+        public int? ProductionId { get; private set; }
+
+        public DateTime? BookableFrom { get; private set; }
+
+        public DateTime? BookableTo { get; private set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.DataClasses
+{
+    /// <summary>All cost units, ordered by number.</summary>
+    public class ts_DataCostUnit_C : List<ts_DataCostUnit>
+    {
+        public ts_DataCostUnit_C(TsDBA connection)
+        {
+            AddRange(connection.Load(ts_DataCostUnit.SelectSql + " ORDER BY t.Number", record => new ts_DataCostUnit(connection, record)));
+        }
+    }
+}

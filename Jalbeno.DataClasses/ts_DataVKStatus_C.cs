@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.DataClasses
+{
+    /// <summary>The sale states, all or only the active ones.</summary>
+    public class ts_DataVKStatus_C : List<ts_DataVKStatus>
+    {
+        public ts_DataVKStatus_C(TsDBA connection, bool activeOnly)
+        {
+            SqlWhere where = new SqlWhere();
+            if (activeOnly)
+            {
+                where.Add("t.Aktiv = {0}", true);
+            }
+            AddRange(connection.Load(ts_DataVKStatus.SelectSql + where + " ORDER BY t.VkStatusNr", record => new ts_DataVKStatus(connection, record), where.Values));
+        }
+    }
+}
