@@ -23,10 +23,14 @@ namespace Jalbeno.Tests.Start
     /// Program.Main does before and after VerifyLicense (container, connection by the profile "local" of
     /// ApplicationConfig.xml and the command-line arguments, ts_evt, Bootstrapper, InitializeModules with
     /// all products, shell). Needs the database of db/create (login from JALBENO_DB_USER and
-    /// JALBENO_DB_PASSWORD, default jalbeno/jalbeno).
+    /// JALBENO_DB_PASSWORD, default jalbeno/jalbeno). Tests that use it belong to the collection
+    /// <see cref="Collection"/>, so they do not start the program at the same time, e.g.
+    /// <c>[Collection(ProgramStart.Collection)]</c> and <c>ProgramStart.InProgramDomain(() => { ProgramStart.Start(...); ... });</c>.
     /// </summary>
     public static class ProgramStart
     {
+        public const string Collection = "Program";
+
         public static readonly Type Program = typeof(Bootstrapper).Assembly.GetType("Jalbeno.Program", true);
 
         public static string[] Arguments

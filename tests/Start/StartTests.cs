@@ -24,6 +24,7 @@ using Xunit;
 namespace Jalbeno.Tests.Start
 {
     /// <summary>The program start (part 004) against the database of db/create.</summary>
+    [Collection(ProgramStart.Collection)]
     public class StartTests
     {
         private static readonly ResourceManager ProgramResources = new ResourceManager("Jalbeno.Properties.Resources", ProgramStart.Program.Assembly);
