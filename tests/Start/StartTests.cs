@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Resources;
@@ -83,6 +84,44 @@ namespace Jalbeno.Tests.Start
             {
                 DeleteLicense();
             }
+        }
+
+        [Fact]
+        public void LicenceUsageCountsSeatsPerProduct()
+        {
+            ProgramStart.Login();
+            TsDBA connection = ts_evt.aktConnection;
+            connection.ExecuteNonQuery("DELETE FROM UserLicense WHERE UserName LIKE @p0", "starttest%");
+            foreach (string user in new[] { "starttest1", "starttest2", "starttest3" })
+            {
+                connection.ExecuteNonQuery("INSERT INTO UserLicense (UserName, Product, LicenseType) VALUES (@p0, @p1, @p2)", user, JalbenoProduct.Dispo, JalbenoLicenseType.Full);
+            }
+            try
+            {
+                ts_DataUserLicense[] seats = new ts_DataUserLicense_C(connection, false).Where(l => l.UserName.StartsWith("starttest")).ToArray();
+                Func<ProductLicenseData, bool> verify = product => (bool)ProgramStart.Invoke("VerifyLicenseUsage", new object[] { new LicenseData { ProductLicenses = { product } }, seats });
+
+                Assert.False(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, FullLicenseCount = 2, ViewLicenseCount = 5 }));
+                Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, FullLicenseCount = 3 }));
+                Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, IsHouseLicense = true }));
+                Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, FullLicenseCount = 2, ExpirationDate = DateTime.Today.AddDays(-1) }));
+                Assert.Empty(new ts_DataUserLicense_C(connection, true).Where(l => l.UserName.StartsWith("starttest")));
+            }
+            finally
+            {
+                connection.ExecuteNonQuery("DELETE FROM UserLicense WHERE UserName LIKE @p0", "starttest%");
+            }
+        }
+
+        [Fact]
+        public void UICultureFallsBackToTheInstalledLanguage()
+        {
+            CultureInfo chosen = (CultureInfo)ProgramStart.Invoke("FindBestMatchingCulture", new object[]
+            {
+                new[] { new CultureInfo("fr"), new CultureInfo("de") },
+                new[] { null, new CultureInfo("de-AT"), new CultureInfo("fr") }
+            });
+            Assert.Equal(new CultureInfo("de"), chosen);
         }
 
         [Fact]
