@@ -183,6 +183,7 @@ namespace Jalbeno.Tests.Start
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
                 string[] entries = null;
                 bool viewShown = false;
+                int dialogsShown = StartTestDialog.Shown;
                 Exception failure = null;
 
                 shell.MainWindowShown += (sender, e) =>
@@ -194,6 +195,7 @@ namespace Jalbeno.Tests.Start
                         entries = new[] { menu.Text }.Concat(menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name)).ToArray();
                         menu.DropDownItems["mainmenu.starttest.showview"].PerformClick();
                         viewShown = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<StartTestView>().Any(v => v.Visible);
+                        ((ToolStrip)window.Controls["maintoolbar"]).Items["maintoolbar.starttest.showdialog"].PerformClick();
                     }
                     catch (Exception exception)
                     {
@@ -209,6 +211,7 @@ namespace Jalbeno.Tests.Start
                 Assert.Null(failure);
                 Assert.Equal(new[] { "Start test", "mainmenu.starttest.separator", "mainmenu.starttest.showview" }, entries);
                 Assert.True(viewShown);
+                Assert.Equal(dialogsShown + 1, StartTestDialog.Shown);
                 Assert.True(shell.IsApplicationExiting);
             });
         }

@@ -39,6 +39,11 @@ namespace Jalbeno.Tests.StartModule
                 ImplementingType = "Jalbeno.Tests.StartModule.StartTestView, TS_StartModule"
             }).WithCommand(new ShowViewCommandConfiguration { Id = "starttest.showview" })
               .AsAction(new ActionConfiguration { Id = "mainmenu.starttest.showview", ParentId = "mainmenu.starttest", LabelId = "Show test view", OrderIndex = 1 });
+            m_registrar.RegisterCommand(new ShowDialogCommandConfiguration
+            {
+                Id = "starttest.showdialog",
+                DialogType = "Jalbeno.Tests.StartModule.StartTestDialog, TS_StartModule"
+            }).AsAction(new ActionConfiguration { Id = "maintoolbar.starttest.showdialog", ParentId = "maintoolbar", LabelId = "Test dialog" });
             Dependency.Register<IJob, StartTestJob>(false, "starttestjob");
         }
     }
@@ -73,6 +78,19 @@ namespace Jalbeno.Tests.StartModule
 
     public class StartTestView : UserControl
     {
+    }
+
+    /// <summary>A dialog that notes it was shown and closes at once.</summary>
+    public class StartTestDialog : Form
+    {
+        public static int Shown;
+
+        protected override void OnShown(System.EventArgs e)
+        {
+            base.OnShown(e);
+            Shown++;
+            Close();
+        }
     }
 
     /// <summary>Runs with the switch /starttestjob.</summary>
