@@ -1,0 +1,149 @@
+using System;
+using System.Linq;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Connection;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Plan;
+using Jalbeno.Framework.Tools;
+using Xunit;
+
+namespace Jalbeno.Tests.DataClasses
+{
+    /// <summary>
+    /// The filters of the export data classes against the database of db/create (login from
+    /// JALBENO_DB_USER / JALBENO_DB_PASSWORD, default jalbeno/jalbeno). Each test writes its rows with
+    /// keys from 910000 on and removes them first.
+    /// </summary>
+    public class ExportDataTests
+    {
+        private static readonly Zeitraum May = new Zeitraum(new DateTime(2031, 5, 1), new DateTime(2031, 5, 31));
+
+        private static TsDBA Connect()
+        {
+            ConnectionInfo info = new ConnectionInfo
+            {
+                ServerName = "127.0.0.1",
+                DatabaseName = Environment.GetEnvironmentVariable("JALBENO_DB") ?? "jalbeno",
+                UserName = Environment.GetEnvironmentVariable("JALBENO_DB_USER") ?? "jalbeno",
+                Password = Environment.GetEnvironmentVariable("JALBENO_DB_PASSWORD") ?? "jalbeno",
+                ProviderName = SqlServerType.NpgsqlProvider
+            };
+            TsDBA connection = new TsDBA(info, new SqlServerType());
+            ts_evt.aktConnection = connection;
+            return connection;
+        }
+
+        private static void Clean(TsDBA db, params string[] tableKeys)
+        {
+            foreach (string tableKey in tableKeys)
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 910000");
+            }
+        }
+
+        [Fact]
+        public void ActivityFilterSelectsMainActivitiesOfThePeriodAndBaseCategoryAndTheirSubActivities()
+        {
+            TsDBA db = Connect();
+            Clean(db, "Auff:AuffNr", "AuffTyp:AuffTNr");
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory) VALUES (910001, 'Vorstellung', 1, @p0), (910002, 'Probe', 0, @p1)",
+                (long)ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung, (long)ts_DataAuffTyp_C.ts_BaseCategorys.Probe);
+            const string insert = "INSERT INTO Auff (AuffNr, Datum, AuffTNr, Status, Gesperrt, ParentAuffNr) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)";
+            db.ExecuteNonQuery(insert, 910001, new DateTime(2031, 5, 2), 910001, 0, false, null);
+            db.ExecuteNonQuery(insert, 910002, new DateTime(2031, 5, 3), 910001, (int)ts_AuffStatus.Abgesagt, false, null);
+            db.ExecuteNonQuery(insert, 910003, new DateTime(2031, 5, 4), 910001, 0, true, null);
+            db.ExecuteNonQuery(insert, 910004, new DateTime(2031, 6, 1), 910001, 0, false, null);
+            db.ExecuteNonQuery(insert, 910005, new DateTime(2031, 5, 5), 910002, 0, false, null);
+            db.ExecuteNonQuery(insert, 910006, new DateTime(2031, 5, 2), 910001, 0, false, 910001);
+
+            ActivityFilter filter = new ActivityFilter(May)
+            {
+                BaseCategorys = ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung | ts_DataAuffTyp_C.ts_BaseCategorys.Veranstaltung,
+                WithCanceled = false,
+                WithLocked = false
+            };
+            ts_DataAuff_C activities = new ts_DataAuff_C(db, filter);
+            Assert.Equal(new[] { 910001 }, activities.Select(a => a.AuffNr).Where(n => n >= 910000));
+
+            filter.WithSubActivities = true;
+            filter.ParentActivities = activities;
+            Assert.Equal(new[] { 910006 }, new ts_DataAuff_C(db, filter).Select(a => a.AuffNr));
+
+            Assert.Equal(new[] { 910001, 910002, 910003, 910005 },
+                new ts_DataAuff_C(db, new ActivityFilter(May)).Select(a => a.AuffNr).Where(n => n >= 910000).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ProductionFilterSelectsActiveProductionsOfTheSeasonsWithoutTheRehearsalSeason()
+        {
+            TsDBA db = Connect();
+            Clean(db, "Stueck:SNr", "Spielzeit:SpzNr", "StueckeSpielzeit:StueckeSPZID");
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende, IsRehearsalSeason) VALUES (910001, '2030/31', @p0, @p1, FALSE), (910002, 'Proben', @p0, @p1, TRUE)",
+                new DateTime(2030, 8, 1), new DateTime(2031, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (910001, 'Tosca', TRUE), (910002, 'Aida', TRUE), (910003, 'Lulu', FALSE)");
+            db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (910001, 910001, 910001), (910002, 910002, 910002), (910003, 910003, 910001)");
+
+            ts_DataSpielzeit[] seasons = ts_DataSpielzeit_C.GetOverlappingSeasons(May).Where(s => s.SpzNr >= 910000).ToArray();
+            Assert.Equal(new[] { 910001, 910002 }, seasons.Select(s => s.SpzNr).OrderBy(n => n));
+
+            Assert.Equal(new[] { "Tosca" }, new ts_DataStueck_C(db, new ProductionFilter { Seasons = seasons, NoRehearsalSeason = true }).Select(p => p.Originaltitel));
+            Assert.Equal(new[] { "Lulu", "Tosca" },
+                new ts_DataStueck_C(db, new ProductionFilter { Seasons = seasons, NoRehearsalSeason = true, WithInactive = true }).Select(p => p.Originaltitel));
+            Assert.Equal(new[] { "Aida", "Tosca" }, new ts_DataStueck_C(db, new ProductionFilter { Seasons = seasons }).Select(p => p.Originaltitel));
+        }
+
+        [Fact]
+        public void CastReportHoldsTheCastOfTheActivitiesWithTheirDateAndAlternativePositionsOnlyWhenAsked()
+        {
+            TsDBA db = Connect();
+            Clean(db, "Auff:AuffNr", "Besetzung:CastId", "BesetzungStd:Rolleid", "Personal:PersNr");
+            ts_evt.DataCache.Clear();
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, Snr) VALUES (910011, @p0, 910001)", new DateTime(2031, 5, 9));
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish) VALUES (910001, 910001, 'Tosca', TRUE)");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname) VALUES (910001, 'Floria', 'Rossi'), (910002, 'Anna', 'Bianchi')");
+            db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, Publish, IsCover) VALUES (910001, 910011, 910001, 910001, 1, TRUE, FALSE), (910002, 910011, 910001, 910002, 2, TRUE, TRUE)");
+
+            ts_DataAuff_C activities = new ts_DataAuff_C(db, May, "AuffNr = 910011");
+            ts_DataBesetzung cast = Assert.Single(activities.GetBesetzungRapport(false, false));
+            Assert.Equal(new DateTime(2031, 5, 9), cast.Datum);
+            Assert.Equal("Rossi, Floria", cast.Person.ToString("R"));
+            Assert.Equal("Tosca", cast.Rolle);
+
+            activities.LoadBesetzungRapport();
+            Assert.Equal(new[] { "Rossi", "Bianchi" }, activities.GetBesetzungRapport().Select(c => c.Person.Nachname));
+        }
+
+        [Fact]
+        public void ExportProfileIsSavedAndFoundByItsNameWithItsPeriodsAndUploadSettings()
+        {
+            TsDBA db = Connect();
+            string name = "export-test-" + Guid.NewGuid().ToString("N");
+            ts_DataPlanExport export = new ts_DataPlanExport_C(db, -1).GetNew();
+            export.Bezeichnung = name;
+            export.ExportClass = "Csv 1.9";
+            Environment.SetEnvironmentVariable("JALBENO_EXPORT_TEST_DIR", "/tmp/jalbeno-export");
+            export.ExportPfad = " %JALBENO_EXPORT_TEST_DIR% ";
+            export.ExportPeriod = May;
+            export.ZipSettings.ZipFiles = true;
+            export.ZipSettings.ZipName = "export.zip";
+            export.FtpSettings.UploadFile = true;
+            export.FtpSettings.FtpServer = "127.0.0.1";
+            export.FtpSettings.UseProxy = ts_DataPlanExport.ProxyUsage.CustomProxy;
+            string error;
+            Assert.True(export.Save(out error), error);
+
+            ts_DataPlanExport loaded = Assert.Single(new ts_DataPlanExport_C(db, name));
+            Assert.Equal(May, loaded.ExportPeriod);
+            Assert.Equal("export.zip", loaded.ZipSettings.ZipName);
+            Assert.False(loaded.FtpSettings.Validate());
+            loaded.FtpSettings.ProxyServer = "proxy";
+            Assert.True(loaded.FtpSettings.Validate());
+            Assert.Equal("/tmp/jalbeno-export", loaded.GetResolvedExportPath());
+
+            loaded.Delete();
+            Assert.Empty(new ts_DataPlanExport_C(db, name));
+        }
+    }
+}
