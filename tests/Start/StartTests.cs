@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Resources;
@@ -24,6 +25,7 @@ using Xunit;
 namespace Jalbeno.Tests.Start
 {
     /// <summary>The program start (part 004) against the database of db/create.</summary>
+    [Collection(ProgramStart.Collection)]
     public class StartTests
     {
         private static readonly ResourceManager ProgramResources = new ResourceManager("Jalbeno.Properties.Resources", ProgramStart.Program.Assembly);
@@ -85,6 +87,44 @@ namespace Jalbeno.Tests.Start
         }
 
         [Fact]
+        public void LicenceUsageCountsSeatsPerProduct()
+        {
+            ProgramStart.Login();
+            TsDBA connection = ts_evt.aktConnection;
+            connection.ExecuteNonQuery("DELETE FROM UserLicense WHERE UserName LIKE @p0", "starttest%");
+            foreach (string user in new[] { "starttest1", "starttest2", "starttest3" })
+            {
+                connection.ExecuteNonQuery("INSERT INTO UserLicense (UserName, Product, LicenseType) VALUES (@p0, @p1, @p2)", user, JalbenoProduct.Dispo, JalbenoLicenseType.Full);
+            }
+            try
+            {
+                ts_DataUserLicense[] seats = new ts_DataUserLicense_C(connection, false).Where(l => l.UserName.StartsWith("starttest")).ToArray();
+                Func<ProductLicenseData, bool> verify = product => (bool)ProgramStart.Invoke("VerifyLicenseUsage", new object[] { new LicenseData { ProductLicenses = { product } }, seats });
+
+                Assert.False(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, FullLicenseCount = 2, ViewLicenseCount = 5 }));
+                Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, FullLicenseCount = 3 }));
+                Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, IsHouseLicense = true }));
+                Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, FullLicenseCount = 2, ExpirationDate = DateTime.Today.AddDays(-1) }));
+                Assert.Empty(new ts_DataUserLicense_C(connection, true).Where(l => l.UserName.StartsWith("starttest")));
+            }
+            finally
+            {
+                connection.ExecuteNonQuery("DELETE FROM UserLicense WHERE UserName LIKE @p0", "starttest%");
+            }
+        }
+
+        [Fact]
+        public void UICultureFallsBackToTheInstalledLanguage()
+        {
+            CultureInfo chosen = (CultureInfo)ProgramStart.Invoke("FindBestMatchingCulture", new object[]
+            {
+                new[] { new CultureInfo("fr"), new CultureInfo("de") },
+                new[] { null, new CultureInfo("de-AT"), new CultureInfo("fr") }
+            });
+            Assert.Equal(new CultureInfo("de"), chosen);
+        }
+
+        [Fact]
         public void ConnectsByProfileAndArguments()
         {
             TsDBA connection = ProgramStart.Connect(new[] { "/PROFILE=local", "-u", ProgramStart.Arguments[3], "--password", ProgramStart.Arguments[5], "/noConsole" });
@@ -143,6 +183,7 @@ namespace Jalbeno.Tests.Start
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
                 string[] entries = null;
                 bool viewShown = false;
+                int dialogsShown = StartTestDialog.Shown;
                 Exception failure = null;
 
                 shell.MainWindowShown += (sender, e) =>
@@ -154,6 +195,7 @@ namespace Jalbeno.Tests.Start
                         entries = new[] { menu.Text }.Concat(menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name)).ToArray();
                         menu.DropDownItems["mainmenu.starttest.showview"].PerformClick();
                         viewShown = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<StartTestView>().Any(v => v.Visible);
+                        ((ToolStrip)window.Controls["maintoolbar"]).Items["maintoolbar.starttest.showdialog"].PerformClick();
                     }
                     catch (Exception exception)
                     {
@@ -169,6 +211,7 @@ namespace Jalbeno.Tests.Start
                 Assert.Null(failure);
                 Assert.Equal(new[] { "Start test", "mainmenu.starttest.separator", "mainmenu.starttest.showview" }, entries);
                 Assert.True(viewShown);
+                Assert.Equal(dialogsShown + 1, StartTestDialog.Shown);
                 Assert.True(shell.IsApplicationExiting);
             });
         }
