@@ -27,7 +27,8 @@ CREATE TABLE LastLogin (
 );
 
 -- Export data (issue 6): the tables of the ts_Data* classes the exports (parts 014, 015, 016) read.
--- Every table ends with LastModified and UserModified (the login that changed the row last).
+-- Every table ends with LastModified and UserModified (the login that changed the row last). Flags the given SQL
+-- of the exports compares with 0 (Auff.Gesperrt, Auff.KeinDruck, AbPersP.InWeb) are INT 0/1, the others BOOLEAN.
 
 -- Season, genre, branch and activity type tables (basic data).
 CREATE TABLE Spielzeit (
@@ -267,8 +268,8 @@ CREATE TABLE Auff (
     Snr INT NOT NULL DEFAULT 0,
     ZrNr INT NOT NULL DEFAULT 0,
     Status INT NOT NULL DEFAULT 0,
-    Gesperrt BOOLEAN NOT NULL DEFAULT FALSE,
-    KeinDruck BOOLEAN NOT NULL DEFAULT FALSE,
+    Gesperrt INT NOT NULL DEFAULT 0,
+    KeinDruck INT NOT NULL DEFAULT 0,
     Bemerkung TEXT NULL,
     AlternativeTitle VARCHAR(255) NULL,
     VonZeitDrucken BOOLEAN NOT NULL DEFAULT FALSE,
@@ -493,7 +494,7 @@ CREATE TABLE PersContract (
 );
 CREATE TABLE AbPersP (
     PNr INT PRIMARY KEY,
-    InWeb BOOLEAN NOT NULL DEFAULT FALSE,
+    InWeb INT NOT NULL DEFAULT 0,
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );

@@ -31,7 +31,7 @@ namespace Jalbeno.DataClasses.Dispo
             }
             if (!filter.WithLocked)
             {
-                where.Add("t.Gesperrt = {0}", false);
+                where.Add("t.Gesperrt = {0}", 0);
             }
             if (filter.Status != null)
             {

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Personal
             SqlWhere where = new SqlWhere();
             if (filter.InWeb)
             {
-                where.Add("t.InWeb = {0}", true);
+                where.Add("t.InWeb <> {0}", 0);
             }
             AddRange(connection.Load(ts_DataPersPresse.SelectSql + where + " ORDER BY t.PNr", record => new ts_DataPersPresse(connection, record), where.Values));
         }

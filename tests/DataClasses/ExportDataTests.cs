@@ -4,6 +4,7 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Connection;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.Framework.Tools;
 using Xunit;
@@ -51,12 +52,12 @@ namespace Jalbeno.Tests.DataClasses
             db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory) VALUES (910001, 'Vorstellung', 1, @p0), (910002, 'Probe', 0, @p1)",
                 (long)ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung, (long)ts_DataAuffTyp_C.ts_BaseCategorys.Probe);
             const string insert = "INSERT INTO Auff (AuffNr, Datum, AuffTNr, Status, Gesperrt, ParentAuffNr) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)";
-            db.ExecuteNonQuery(insert, 910001, new DateTime(2031, 5, 2), 910001, 0, false, null);
-            db.ExecuteNonQuery(insert, 910002, new DateTime(2031, 5, 3), 910001, (int)ts_AuffStatus.Abgesagt, false, null);
-            db.ExecuteNonQuery(insert, 910003, new DateTime(2031, 5, 4), 910001, 0, true, null);
-            db.ExecuteNonQuery(insert, 910004, new DateTime(2031, 6, 1), 910001, 0, false, null);
-            db.ExecuteNonQuery(insert, 910005, new DateTime(2031, 5, 5), 910002, 0, false, null);
-            db.ExecuteNonQuery(insert, 910006, new DateTime(2031, 5, 2), 910001, 0, false, 910001);
+            db.ExecuteNonQuery(insert, 910001, new DateTime(2031, 5, 2), 910001, 0, 0, null);
+            db.ExecuteNonQuery(insert, 910002, new DateTime(2031, 5, 3), 910001, (int)ts_AuffStatus.Abgesagt, 0, null);
+            db.ExecuteNonQuery(insert, 910003, new DateTime(2031, 5, 4), 910001, 0, 1, null);
+            db.ExecuteNonQuery(insert, 910004, new DateTime(2031, 6, 1), 910001, 0, 0, null);
+            db.ExecuteNonQuery(insert, 910005, new DateTime(2031, 5, 5), 910002, 0, 0, null);
+            db.ExecuteNonQuery(insert, 910006, new DateTime(2031, 5, 2), 910001, 0, 0, 910001);
 
             ActivityFilter filter = new ActivityFilter(May)
             {
@@ -98,14 +99,15 @@ namespace Jalbeno.Tests.DataClasses
         public void CastReportHoldsTheCastOfTheActivitiesWithTheirDateAndAlternativePositionsOnlyWhenAsked()
         {
             TsDBA db = Connect();
-            Clean(db, "Auff:AuffNr", "Besetzung:CastId", "BesetzungStd:Rolleid", "Personal:PersNr");
+            Clean(db, "Auff:AuffNr", "Besetzung:CastId", "BesetzungStd:Rolleid", "Personal:PersNr", "AbPersP:PNr");
             ts_evt.DataCache.Clear();
             db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, Snr) VALUES (910011, @p0, 910001)", new DateTime(2031, 5, 9));
             db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish) VALUES (910001, 910001, 'Tosca', TRUE)");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname) VALUES (910001, 'Floria', 'Rossi'), (910002, 'Anna', 'Bianchi')");
             db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, Publish, IsCover) VALUES (910001, 910011, 910001, 910001, 1, TRUE, FALSE), (910002, 910011, 910001, 910002, 2, TRUE, TRUE)");
 
-            ts_DataAuff_C activities = new ts_DataAuff_C(db, May, "AuffNr = 910011");
+            // The condition the flex export builds for activities (BuildActivitySqlFilter).
+            ts_DataAuff_C activities = new ts_DataAuff_C(db, May, "katNr<=0 AND (Gesperrt=0 OR Gesperrt IS NULL) AND (KeinDruck=0 OR KeinDruck IS NULL) AND AuffNr = 910011");
             ts_DataBesetzung cast = Assert.Single(activities.GetBesetzungRapport(false, false));
             Assert.Equal(new DateTime(2031, 5, 9), cast.Datum);
             Assert.Equal("Rossi, Floria", cast.Person.ToString("R"));
@@ -113,6 +115,11 @@ namespace Jalbeno.Tests.DataClasses
 
             activities.LoadBesetzungRapport();
             Assert.Equal(new[] { "Rossi", "Bianchi" }, activities.GetBesetzungRapport().Select(c => c.Person.Nachname));
+
+            // The persons of the flex export: those published on the web (AbPersP.InWeb) or named.
+            db.ExecuteNonQuery("INSERT INTO AbPersP (PNr, InWeb) VALUES (910002, 1)");
+            PersonFilter persons = new PersonFilter { Where = "PersNr IN (SELECT Pnr FROM AbPersP WHERE InWeb <> 0) OR PersNr IN (-1)" };
+            Assert.Equal(new[] { 910002 }, new ts_DataPersonal_C(db, persons).Select(p => p.PersNr).Where(n => n >= 910000));
         }
 
         [Fact]
