@@ -1,4 +1,8 @@
+using System;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using Jalbeno.Framework.Forms.TaskDialog;
 
 namespace Jalbeno.Core
 {
@@ -27,6 +31,38 @@ namespace Jalbeno.Core
             return MessageBox.Show(message, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes
                 ? MessageServiceResult.Yes
                 : MessageServiceResult.No;
+        }
+
+        public void ShowError(string message, Exception exception)
+        {
+            ShowError(message + Environment.NewLine + Environment.NewLine + exception.Message);
+        }
+
+        public void ShowErrorWithDetails(string message, Exception exception)
+        {
+            ShowError(message + Environment.NewLine + Environment.NewLine + exception);
+        }
+
+        /// <summary>The instructions above a list of the command buttons, with OK and Cancel as Buttons asks.</summary>
+        public TaskDialogResult ShowTaskDialog(TaskDialogParameters parameters)
+        {
+            using (var form = new Form { Text = parameters.Title ?? Caption, ClientSize = new Size(420, 240), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false })
+            {
+                var commands = new ListBox { Dock = DockStyle.Fill };
+                commands.Items.AddRange((parameters.CommandButtons ?? string.Empty).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Cast<object>().ToArray());
+                var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+                if ((parameters.Buttons & eTaskDialogButtons.Cancel) != 0)
+                    buttons.Controls.Add(new Button { Text = "Cancel", DialogResult = DialogResult.Cancel });
+                if ((parameters.Buttons & eTaskDialogButtons.OK) != 0)
+                    buttons.Controls.Add(new Button { Text = "OK", DialogResult = DialogResult.OK });
+                form.Controls.AddRange(new Control[] { commands, new Label { Dock = DockStyle.Top, Height = 40, Text = parameters.MainInstructions }, buttons });
+                DialogResult result = form.ShowDialog();
+                return new TaskDialogResult
+                {
+                    DialogResult = result == DialogResult.OK ? MessageServiceResult.OK : MessageServiceResult.Cancel,
+                    CommandButtonResult = commands.SelectedIndex
+                };
+            }
         }
     }
 }

@@ -10,5 +10,12 @@ namespace Jalbeno.Core
         void ShowInformation(string message);
 
         MessageServiceResult AskYesNoQuestion(string message);
+
+        void ShowError(string message, System.Exception exception);
+
+        /// <summary>The message with the exception's details to look into.</summary>
+        void ShowErrorWithDetails(string message, System.Exception exception);
+
+        TaskDialogResult ShowTaskDialog(TaskDialogParameters parameters);
     }
 }

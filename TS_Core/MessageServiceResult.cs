@@ -4,6 +4,8 @@ namespace Jalbeno.Core
     public enum MessageServiceResult
     {
         Yes,
-        No
+        No,
+        OK,
+        Cancel
     }
 }

@@ -45,7 +45,7 @@ namespace Jalbeno.Export
         /// <param name="totalSoFar">Anzahl verarbeiteter Datensätze</param>
         /// <param name="total">Anzahl zu verarbeitender Datensätze</param>
         /// <param name="text">Text der während der Verarbeitung aktuell angezeigt wird</param>
-        protected void ReportProgress(int totalSoFar, int total, string text)
+        protected void ReportProgress(int totalSoFar, int total, string text = null)
         {
             // When ReportsProgress is false no percentage is computed and ProgressChanged is never
             // raised, even if handlers are attached.

@@ -1,5 +1,4 @@
 using Infralution.Localization;
-using Jalbeno.Core.Extensions;
 
 namespace Jalbeno.Export
 {

@@ -9,5 +9,11 @@ namespace Jalbeno.DataClasses.Security
         }
 
         public string UserName { get; private set; }
+
+        /// <summary>The name the user is shown with: the login, as the database keeps no other name of its users.</summary>
+        public string FullUserName
+        {
+            get { return UserName; }
+        }
     }
 }

@@ -6,6 +6,12 @@ namespace Jalbeno.DataClasses.Security
     /// <summary>The security state of a session: the roles of the logged-in user in the database.</summary>
     public class ts_Security
     {
+        /// <summary>The logged-in user: the login of the session's connection.</summary>
+        public ts_DataUser User
+        {
+            get { return new ts_DataUser(ts_evt.aktConnection.UserName); }
+        }
+
         /// <summary>
         /// True when the logged-in user belongs to the database role: IS_MEMBER on SQL Server, the role
         /// membership of the current user on PostgreSQL.

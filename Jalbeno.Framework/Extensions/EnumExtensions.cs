@@ -11,6 +11,12 @@ namespace Jalbeno.Framework.Extensions
             return value.ToString();
         }
 
+        /// <summary>The number of the value.</summary>
+        public static int GetVal(this Enum value)
+        {
+            return Convert.ToInt32(value);
+        }
+
         /// <summary>The flags value with the flag set.</summary>
         public static Enum SetFlagg(this Enum value, Enum flag)
         {

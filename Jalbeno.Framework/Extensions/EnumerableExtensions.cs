@@ -12,5 +12,38 @@ namespace Jalbeno.Framework.Extensions
         {
             return string.Join(separator, items.Select(toText));
         }
+
+        /// <summary>The items' texts joined with the separator, leaving out repeated and (or) empty texts as the options say.</summary>
+        public static string JoinToString<T>(this IEnumerable<T> items, string separator, Func<T, string> toText, JoinToStringOptions options)
+        {
+            IEnumerable<string> texts = items.Select(toText);
+            if ((options & JoinToStringOptions.RemoveEmptyEntries) != 0)
+                texts = texts.Where(t => !string.IsNullOrEmpty(t));
+            if ((options & JoinToStringOptions.DistinctValues) != 0)
+                texts = texts.Distinct();
+            return string.Join(separator, texts);
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (T item in items)
+                action(item);
+        }
+
+        /// <summary>
+        /// Adds the key of each item (keys of 0 left out when skipZero) to the dictionary, which is made
+        /// when null, and returns it; the values are the first items with the key.
+        /// </summary>
+        public static Dictionary<int, object> DictArray<T>(this IEnumerable<T> items, Func<T, int> key, bool skipZero, Dictionary<int, object> dictionary)
+        {
+            dictionary = dictionary ?? new Dictionary<int, object>();
+            foreach (T item in items)
+            {
+                int k = key(item);
+                if ((k != 0 || !skipZero) && !dictionary.ContainsKey(k))
+                    dictionary.Add(k, item);
+            }
+            return dictionary;
+        }
     }
 }

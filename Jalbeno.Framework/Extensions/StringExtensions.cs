@@ -28,5 +28,11 @@ namespace Jalbeno.Framework.Extensions
         {
             return value.Length <= length ? value : value.Substring(value.Length - length);
         }
+
+        /// <summary>The text followed by the value in brackets, e.g. "Main stage (3)".</summary>
+        public static string AddWithBrackets(this string text, string value)
+        {
+            return text + " (" + value + ")";
+        }
     }
 }

@@ -45,11 +45,23 @@ namespace Jalbeno.Framework.Tools
         /// Whether the date lies within the period, both ends included. With withTime the times of
         /// day count; without, only the days are compared, so any time on the last day is inside.
         /// </summary>
-        public bool ContainsDate(DateTime date, bool withTime)
+        public bool ContainsDate(DateTime date, bool withTime = false)
         {
             if (withTime)
                 return m_start <= date && date <= m_end;
             return m_start.Date <= date.Date && date.Date <= m_end.Date;
+        }
+
+        /// <summary>Whether the two periods share at least a moment, ends included.</summary>
+        public bool OverlapsWith(Zeitraum other)
+        {
+            return m_start <= other.m_end && other.m_start <= m_end;
+        }
+
+        /// <summary>Start and end in the date format, joined by " - ", e.g. "2024-08-01 - 2025-07-31".</summary>
+        public string ToString(string format)
+        {
+            return m_start.ToString(format) + " - " + m_end.ToString(format);
         }
 
         /// <summary>The length of the period.</summary>

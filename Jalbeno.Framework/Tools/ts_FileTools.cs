@@ -47,5 +47,12 @@ namespace Jalbeno.Framework.Tools
             string extension = Path.GetExtension(fileName);
             return extensions.Any(e => string.Equals(e, extension, StringComparison.OrdinalIgnoreCase));
         }
+
+        /// <summary>Creates the directory (and its parents) unless it exists.</summary>
+        public static void EnsureDirectoryExists(string directory)
+        {
+            if (!Directory.Exists(directory))
+                Directory.CreateDirectory(directory);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
@@ -13,6 +14,32 @@ namespace Jalbeno.Framework.Tools
             var serializer = new XmlSerializer(typeof(T));
             using (var writer = new StreamWriter(fileName, false, encoding))
                 serializer.Serialize(writer, obj);
+        }
+
+        /// <summary>The object as an XML string.</summary>
+        public static string SerializeToXmlString<T>(T obj)
+        {
+            using (var writer = new StringWriter())
+            {
+                new XmlSerializer(typeof(T)).Serialize(writer, obj);
+                return writer.ToString();
+            }
+        }
+
+        /// <summary>Reads an object of type T from the XML string; false (and the default of T) when the string holds none.</summary>
+        public static bool TryDeserializeFromXmlString<T>(string xml, out T obj)
+        {
+            try
+            {
+                using (var reader = new StringReader(xml))
+                    obj = (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+                return true;
+            }
+            catch (InvalidOperationException)
+            {
+                obj = default(T);
+                return false;
+            }
         }
 
         /// <summary>Reads an object of type T from the XML file.</summary>

@@ -19,5 +19,14 @@ namespace Jalbeno.Framework.Tools
             foreach (T value in Enum.GetValues(typeof(T)))
                 yield return new KeyValuePair<T, string>(value, converter.ConvertToString(null, culture, value));
         }
+
+        /// <summary>The given members of the enumeration T with their names in the culture.</summary>
+        public static IEnumerable<KeyValuePair<T, string>> GetLocalizedEnumValues<T>(CultureInfo culture, params T[] values)
+            where T : struct
+        {
+            foreach (KeyValuePair<T, string> pair in GetLocalizedEnumValues<T>(culture))
+                if (Array.IndexOf(values, pair.Key) >= 0)
+                    yield return pair;
+        }
     }
 }

@@ -23,6 +23,23 @@ namespace Jalbeno.Tests.Start
             Messages.Add(message);
         }
 
+        public void ShowError(string message, System.Exception exception)
+        {
+            Messages.Add(message);
+        }
+
+        public void ShowErrorWithDetails(string message, System.Exception exception)
+        {
+            Messages.Add(message);
+        }
+
+        /// <summary>Notes the instructions and answers Cancel.</summary>
+        public TaskDialogResult ShowTaskDialog(TaskDialogParameters parameters)
+        {
+            Messages.Add(parameters.MainInstructions);
+            return new TaskDialogResult { DialogResult = MessageServiceResult.Cancel, CommandButtonResult = -1 };
+        }
+
         public MessageServiceResult AskYesNoQuestion(string message)
         {
             Messages.Add(message);

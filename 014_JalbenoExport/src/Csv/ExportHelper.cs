@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using Common.Logging;
 using Jalbeno.DataClasses;
@@ -14,7 +15,6 @@ using Jalbeno.DataClasses.Security;
 using Jalbeno.Export.FlexExport;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Csv.MetaData;
-using Jalbeno.Framework.Exceptions;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
 
@@ -27,7 +27,7 @@ namespace Jalbeno.Export.Csv
     /// </summary>
     public static class ExportHelper
     {
-        public static string GetUserName(ts_DataUser user)
+        public static string GetUserName(this ts_DataUser user)
         {
           if (user == null)
           {
@@ -41,7 +41,7 @@ namespace Jalbeno.Export.Csv
         /// Uses a fixed pattern so the date does not depend on the current culture, for example
         /// 2024-03-07; the unset DateTime value exports as an empty field.
         /// </summary>
-        public static string GetInvariantLongDate(DateTime date)
+        public static string GetInvariantLongDate(this DateTime date)
         {
           if (date == default(DateTime))
           {
@@ -55,7 +55,7 @@ namespace Jalbeno.Export.Csv
         /// Always 24-hour clock, so a time of 14:05 is written as "14:05"; the unset DateTime value
         /// exports as an empty field.
         /// </summary>
-        public static string GetTime(DateTime date)
+        public static string GetTime(this DateTime date)
         {
           if (date == default(DateTime))
           {
@@ -65,7 +65,7 @@ namespace Jalbeno.Export.Csv
           return date.ToString("HH:mm");
         }
 
-        public static string ConvertBoolToString(bool value)
+        public static string ConvertBoolToString(this bool value)
         {
           return value ? "1" : "0";
         }
@@ -74,7 +74,7 @@ namespace Jalbeno.Export.Csv
         /// Returns object so a builder lambda can use it directly; null becomes an empty string
         /// instead of the default date.
         /// </summary>
-        public static object GetInvariantLongDate(DateTime? date)
+        public static object GetInvariantLongDate(this DateTime? date)
         {
           if (date != null)
           {
@@ -88,7 +88,7 @@ namespace Jalbeno.Export.Csv
         /// Formats with the current culture through ToString, so decimals and similar types may
         /// differ between machines.
         /// </summary>
-        public static string GetStringValue<T>(T? data) where T: struct
+        public static string GetStringValue<T>(this T? data) where T: struct
         {
                 if (data != null)
                 {
@@ -105,7 +105,7 @@ namespace Jalbeno.Export.Csv
         /// two escaped breaks. "a\r\nb" becomes a\nb with a literal backslash, so each record stays
         /// on one line.
         /// </summary>
-        public static string ConvertLineBreaks(string text)
+        public static string ConvertLineBreaks(this string text)
         {           
             return text.Replace("\r\n", "\\n").Replace("\r", "\\n").Replace("\n", "\\n");
         }
@@ -318,7 +318,7 @@ namespace Jalbeno.Export.Csv
         /// T is not used; the enum type is always KomTyp. Unlike the other helpers, cultures
         /// without a translation are kept with a null value.
         /// </summary>
-        public static LocalizedValue[] CreateLocalizedNamesForEnumValue<T>(ts_DataKomTyp.KomTyp komTyp, CultureInfo[] cultures)
+        public static LocalizedValue[] CreateLocalizedNamesForEnumValue(ts_DataKomTyp.KomTyp komTyp, CultureInfo[] cultures)
         {
             var localizedValues = new LocalizedValue[cultures.Length];
 

@@ -16,7 +16,7 @@ namespace Jalbeno.Export.Csv_1_1
         {
             return new[]
             {
-                new Tuple<string, Func<ts_DataPressetext, object>>(ActivityDataBuilder.IdentityColumnName, data => data.AuffNr),
+                new Tuple<string, Func<ts_DataPressetext, object>>("ActivityId", data => data.AuffNr),
                 new Tuple<string, Func<ts_DataPressetext, object>>("Title", data => data.Originaltitel.ConvertLineBreaks()),
                 new Tuple<string, Func<ts_DataPressetext, object>>("Writer", data => data.Komponist.ConvertLineBreaks()),
                 new Tuple<string, Func<ts_DataPressetext, object>>("Text1", data => data.L10.ConvertLineBreaks()),

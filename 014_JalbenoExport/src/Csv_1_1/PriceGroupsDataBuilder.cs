@@ -6,9 +6,7 @@ using Jalbeno.DataClasses.Dispo;
 using Jalbeno.Core.Export;
 using Jalbeno.Export.Csv;
 using Jalbeno.Export.FlexExport;
-using Jalbeno.Document;
 using Jalbeno.Framework;
-using Jalbeno.Framework.Exceptions;
 
 namespace Jalbeno.Export.Csv_1_1
 {

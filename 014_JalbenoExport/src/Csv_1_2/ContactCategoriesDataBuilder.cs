@@ -1,6 +1,5 @@
 using System;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Extensions;
 using Jalbeno.Core.Export;
 
 namespace Jalbeno.Export.Csv_1_2

@@ -12,9 +12,7 @@ using Jalbeno.DataClasses.Plan;
 using Jalbeno.Export.Csv;
 using Jalbeno.Export.Forms;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Messaging.Carrier;
 using Jalbeno.Framework.Tools;
-using ILogCtrl = Jalbeno.Export.Forms.ILogCtrl;
 
 namespace Jalbeno.Export.Csv_1_2
 {

@@ -7,19 +7,14 @@ using System.Windows.Forms;
 using Jalbeno.Core.Export;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.FileFormat;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.DataClasses.Security;
-using Jalbeno.DataClasses.Settings;
 using Jalbeno.Export.Csv;
 using Jalbeno.Export.Forms;
-using Jalbeno.Framework.Core.UI;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Messaging;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Globalization;
 
 namespace Jalbeno.Export.Csv_1_5 {
     [ExportPage(typeof(ctrlGeneralSettings), 0)]

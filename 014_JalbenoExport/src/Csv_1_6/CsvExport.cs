@@ -10,7 +10,6 @@ using Jalbeno.DataClasses.Plan;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.Framework.Collections;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Framework.Tools;

@@ -6,7 +6,6 @@ using System.Text;
 using Jalbeno.Core.Export;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Export;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;

@@ -8,7 +8,7 @@ using System.Globalization;
 
 namespace Jalbeno.Export.Csv_1_8
 {
-    public class PersonDataBuilder : CsvDataBuilder<ts_DataPersonal>, Csv.ICsvMetaDataProvider
+    public class PersonDataBuilder : CsvDataBuilder<ts_DataPersonal>
     {
         public const string FileName = "persons.csv";
         public const string IdentityColumnName = "PersonId";

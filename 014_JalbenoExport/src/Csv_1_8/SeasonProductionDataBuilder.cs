@@ -1,9 +1,6 @@
 using System;
 using Jalbeno.Core.Export;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Instspl;
-using Jalbeno.DataClasses.Inszier;
-using Jalbeno.DataClasses.Kaufmann;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Export.Csv;
 

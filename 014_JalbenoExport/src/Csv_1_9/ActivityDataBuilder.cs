@@ -4,7 +4,6 @@ using Jalbeno.Core.Export;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.Export.Csv;
-using Jalbeno.Framework.Common;
 using Jalbeno.Framework.Csv;
 using Jalbeno.Framework.Csv.MetaData;
 

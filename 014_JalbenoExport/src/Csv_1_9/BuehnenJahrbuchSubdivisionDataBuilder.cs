@@ -1,7 +1,6 @@
 using System;
 using Jalbeno.Core.Export;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.Export.Csv.MetaData;
 using Jalbeno.Framework.Csv.MetaData;
 using Jalbeno.Export.Csv;
 using System.Globalization;

@@ -2,7 +2,6 @@ using System;
 using Jalbeno.Core.Export;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses;
-using Jalbeno.Export.Csv.MetaData;
 using Jalbeno.Framework.Csv.MetaData;
 using Jalbeno.Export.Csv;
 using System.Globalization;

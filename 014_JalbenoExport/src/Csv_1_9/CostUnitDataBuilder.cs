@@ -3,7 +3,6 @@ using System.Globalization;
 using Jalbeno.Core.Export;
 using Jalbeno.DataClasses;
 using Jalbeno.Export.Csv;
-using Jalbeno.Export.Csv.MetaData;
 using Jalbeno.Framework.Csv.MetaData;
 
 namespace Jalbeno.Export.Csv_1_9

@@ -15,7 +15,6 @@ using Jalbeno.Core;
 using Jalbeno.Framework.Csv.MetaData;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.DataClasses.Security;
-using Jalbeno.Framework.Tools.IO;
 using Jalbeno.Core.Export;
 using Kent.Boogaart.KBCsv;
 using System.Globalization;

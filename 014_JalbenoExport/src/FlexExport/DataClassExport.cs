@@ -8,7 +8,6 @@ using System.Data;
 
 namespace Jalbeno.Export.FlexExport
 {
-	using FlexExports.CSV;
 
 	using Jalbeno.DataClasses;
 	using Jalbeno.DataClasses.Connection;	//TsDBA

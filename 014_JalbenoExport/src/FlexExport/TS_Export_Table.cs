@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using System.Linq;
 using Jalbeno.Export.FlexExport;
-using Jalbeno.Language;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.XtraReportsTools;
-using Jalbeno.DataClasses.SpecialDays;
 
 namespace Jalbeno.Export.FlexExport
 {

@@ -3,6 +3,7 @@ using System.Linq;
 using Jalbeno.Core.Export;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Export.Forms
 {

@@ -94,7 +94,7 @@ namespace Jalbeno.Export.Forms
         chkUseOwnerFilter.Checked = true;
         // Only the stored group keys are persisted, so the group objects are rebuilt from the
         // cache before the tree can show them.
-        var specificGroups = ts_evt.BasicCache.GetDataForPks<ts_DataGroup>(ts_BasicData.ts_CacheObjectType.Group, m_settings.OwnerGroups);
+        var specificGroups = ts_evt.BasicCache.GetDataForPks<ts_DataGroup>(ts_BasicData.Group, m_settings.OwnerGroups);
         ownerGroupTreeView.Groups = specificGroups;
       }
       else

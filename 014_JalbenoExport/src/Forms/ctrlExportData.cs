@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
@@ -385,7 +386,7 @@ namespace Jalbeno.Export.Forms
         /// </summary>
         private void LoadExportDefinition()
         {
-            var colsClass = new ts_DataPlan_C(Global.ts_evt.aktConnection, m_export);
+            var colsClass = new ts_DataPlan_C(ts_evt.aktConnection, m_export);
 
             foreach (ts_DataPlan table in colsClass)
             {
@@ -395,7 +396,7 @@ namespace Jalbeno.Export.Forms
                 if (nodes.Length == 0)
                     continue;
 
-                var pColsClass = new ts_DataPlanSpalte_C(Global.ts_evt.aktConnection, table);
+                var pColsClass = new ts_DataPlanSpalte_C(ts_evt.aktConnection, table);
                 foreach (ts_DataPlanSpalte pCol in pColsClass)
                 {
                     // Ueberschrift holds the field's property name. The search also covers nested
@@ -460,7 +461,7 @@ namespace Jalbeno.Export.Forms
 
             using (new WaitCursor())
             {
-                var colsClass = new ts_DataPlan_C(Global.ts_evt.aktConnection, m_export);
+                var colsClass = new ts_DataPlan_C(ts_evt.aktConnection, m_export);
                 List<List<string>> columnList = GetExportDefinitionFromNode((TreeNode)tvSelAttribute.Nodes[0]);
 
                 /* Nicht mehr benötigte Einträge löschen */
@@ -500,7 +501,7 @@ namespace Jalbeno.Export.Forms
                         // index 2.
                         for (int c = 2; c < table.Count; c++)
                         {
-                            var pColumnsClass = new ts_DataPlanSpalte_C(Global.ts_evt.aktConnection, plan);
+                            var pColumnsClass = new ts_DataPlanSpalte_C(ts_evt.aktConnection, plan);
                             var column = pColumnsClass.GetNew();
                             column.PlanID = plan.PlanID;
                             column.Ueberschrift = table[c];
@@ -508,7 +509,7 @@ namespace Jalbeno.Export.Forms
                             if (!column.Save(out error))
                                 m_messageService.ShowError(error, Resources.ctrlExportData_ErrorDialog_Caption);
 
-                            var pLayout = new ts_DataPlanLayout_C(Global.ts_evt.aktConnection);
+                            var pLayout = new ts_DataPlanLayout_C(ts_evt.aktConnection);
                             var trans = pLayout.GetNew();
 
                             trans.Inhalt = table[c];
@@ -529,7 +530,7 @@ namespace Jalbeno.Export.Forms
                         string error;
                         if (!plan.Save(out error))
                             m_messageService.ShowError(error, Resources.ctrlExportData_ErrorDialog_Caption);
-                        var pColumnsClass = new ts_DataPlanSpalte_C(Global.ts_evt.aktConnection, plan);
+                        var pColumnsClass = new ts_DataPlanSpalte_C(ts_evt.aktConnection, plan);
 
                         foreach (ts_DataPlanSpalte column in pColumnsClass)
                         {
@@ -554,7 +555,7 @@ namespace Jalbeno.Export.Forms
                             if (!column.Save(out error))
                                 m_messageService.ShowError(error, Resources.ctrlExportData_ErrorDialog_Caption);
 
-                            var pLayout = new ts_DataPlanLayout_C(Global.ts_evt.aktConnection);
+                            var pLayout = new ts_DataPlanLayout_C(ts_evt.aktConnection);
                             var trans = pLayout.GetNew();
 
                             trans.ColumnID = column.SpalteID;

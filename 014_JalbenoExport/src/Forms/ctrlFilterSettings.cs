@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Core;
 using Jalbeno.Core.Controls.Filter;
-using Jalbeno.DataClasses.Common;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Kontakt;

@@ -36,7 +36,7 @@ namespace Jalbeno.Export.Forms
         private void InitializePeriods()
         {
             // Both period pickers share one list of periods from the cached SPRZ data.
-            var periods = ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Dispo.ts_DataSpielzeit_C>(DATATYPE.SPRZ).Select(s => s.Period).ToList();
+            var periods = ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Dispo.ts_DataSpielzeit_C>(ts_BasicData.SPRZ).Select(s => s.Period).ToList();
 
             ppActivityPeriod.Periods = periods;
             ppCastPeriod.Periods = periods;

@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Common;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;

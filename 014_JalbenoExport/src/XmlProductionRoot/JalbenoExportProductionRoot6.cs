@@ -17,9 +17,6 @@ using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;
-using Jalbeno.DataClasses.Sprachen;
-using Jalbeno.DataClasses.Tarife;
-using Jalbeno.DataClasses.Verkauf;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
@@ -27,7 +24,6 @@ using Jalbeno.Framework.Tools;
 using Jalbeno.Writer;
 
 using System.Diagnostics.CodeAnalysis;
-using Jalbeno.Framework.UI;
 
 #endregion
 

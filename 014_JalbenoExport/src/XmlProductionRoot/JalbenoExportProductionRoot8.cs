@@ -12,7 +12,6 @@ using Jalbeno.Export.Properties;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Localization;
 using Jalbeno.Framework.Tools;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;

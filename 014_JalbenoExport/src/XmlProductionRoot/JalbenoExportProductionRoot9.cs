@@ -14,7 +14,6 @@ using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Export.Csv;
-using Jalbeno.Export.Export.JalbenoExport;
 using Jalbeno.Export.FlexExport;
 using Jalbeno.Export.Forms;
 using Jalbeno.Export.Properties;

@@ -11,6 +11,15 @@ namespace Jalbeno.Framework.CommandLineParser.Arguments
         {
         }
 
+        public ValueArgument(char shortName, string longName, string description)
+            : this(shortName, longName)
+        {
+            Description = description;
+        }
+
+        /// <summary>What the argument gives, for the help of the job.</summary>
+        public string Description { get; private set; }
+
         public T Value { get; private set; }
 
         internal override bool TakesValue

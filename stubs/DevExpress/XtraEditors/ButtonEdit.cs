@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.ButtonEdit (DevExpress): a text editor with the buttons of
-// Properties.Buttons at its right edge; a click goes to OnClickButton.
+// Properties.Buttons at its right edge; a click goes to OnClickButton, which raises ButtonClick.
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
@@ -75,6 +75,7 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
         {
+            Properties.RaiseButtonClick(this, buttonInfo.Button);
         }
 
         protected override void Dispose(bool disposing)

@@ -17,6 +17,18 @@ namespace DevExpress.XtraEditors.Controls
             Kind = kind;
         }
 
+        /// <summary>The designer's full form; width, state, alignment, shortcut, appearance and super tip are not shown.</summary>
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, Image image, DevExpress.Utils.KeyShortcut shortcut, DevExpress.Utils.AppearanceObject appearance,
+            string toolTip, object tag, DevExpress.Utils.SuperToolTip superTip, bool enableImageTransparency)
+            : this(kind)
+        {
+            Caption = caption;
+            Image = image;
+            ToolTip = toolTip;
+            Tag = tag;
+        }
+
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; }
         public Image Image { get; set; }

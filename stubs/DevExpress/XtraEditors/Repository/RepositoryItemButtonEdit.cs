@@ -15,6 +15,15 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get; private set; }
 
+        /// <summary>Raised when one of the buttons is clicked.</summary>
+        public event ButtonPressedEventHandler ButtonClick;
+
+        internal void RaiseButtonClick(object editor, EditorButton button)
+        {
+            if (ButtonClick != null)
+                ButtonClick(editor, new ButtonPressedEventArgs(button));
+        }
+
         public TextEditStyles TextEditStyle
         {
             get { return m_textEditStyle; }

@@ -1,0 +1,10 @@
+namespace Jalbeno.Core.Forms
+{
+    /// <summary>What an editor button made by EditorButtonTools does.</summary>
+    public enum ButtonKind
+    {
+        Add,
+        Edit,
+        Delete
+    }
+}

@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Jalbeno.Core.Controls.Filter
+{
+    /// <summary>
+    /// A tree of check boxes whose node names (keys) are what a filter stores; the subclass fills
+    /// the nodes on first use, when the data can be read.
+    /// </summary>
+    public abstract class FilterTreeView : UserControl
+    {
+        private readonly TreeView m_tree = new TreeView { Dock = DockStyle.Fill, CheckBoxes = true, BorderStyle = BorderStyle.None };
+        private bool m_filled;
+        private bool m_checking;
+
+        protected FilterTreeView()
+        {
+            Controls.Add(m_tree);
+            ShowBorder = true;
+            m_tree.AfterCheck += (s, e) =>
+            {
+                // RestrictedCheckboxes keeps the last checked node checked.
+                if (m_checking || SelectionType != TreeViewSelectionType.RestrictedCheckboxes || e.Node.Checked || CheckedNodes().Any())
+                    return;
+                m_checking = true;
+                e.Node.Checked = true;
+                m_checking = false;
+            };
+        }
+
+        public TreeViewSelectionType SelectionType { get; set; }
+
+        /// <summary>Whether no checked node gives an empty list (otherwise null).</summary>
+        public bool NoChecketItemsAsEmptyList { get; set; }
+
+        public bool ShowBorder
+        {
+            get { return BorderStyle != BorderStyle.None; }
+            set { BorderStyle = value ? BorderStyle.FixedSingle : BorderStyle.None; }
+        }
+
+        /// <summary>The names of the checked nodes; setting checks exactly the named nodes.</summary>
+        public List<string> ActiveNodeNames
+        {
+            get
+            {
+                List<string> names = CheckedNodes().Select(n => n.Name).ToList();
+                return names.Count == 0 && !NoChecketItemsAsEmptyList ? null : names;
+            }
+            set
+            {
+                foreach (TreeNode node in Nodes())
+                    node.Checked = value != null && value.Contains(node.Name);
+            }
+        }
+
+        protected abstract void Fill();
+
+        protected void AddNode(string name, string text, object tag)
+        {
+            m_tree.Nodes.Add(new TreeNode(text) { Name = name, Tag = tag });
+        }
+
+        /// <summary>Fills the tree anew.</summary>
+        protected void Refill()
+        {
+            m_tree.Nodes.Clear();
+            m_filled = false;
+            Nodes();
+        }
+
+        protected IEnumerable<TreeNode> CheckedNodes()
+        {
+            return Nodes().Where(n => n.Checked);
+        }
+
+        protected IEnumerable<TreeNode> Nodes()
+        {
+            if (!m_filled && !DesignUtilities.InDesignMode)
+            {
+                m_filled = true;
+                Fill();
+            }
+            return m_tree.Nodes.Cast<TreeNode>().ToList();
+        }
+    }
+}
