@@ -13,6 +13,8 @@ namespace Jalbeno.Core
 
         void ShowError(string message, System.Exception exception);
 
+        void ShowError(string message, string caption);
+
         /// <summary>The message with the exception's details to look into.</summary>
         void ShowErrorWithDetails(string message, System.Exception exception);
 

@@ -16,7 +16,7 @@ namespace Jalbeno.DataClasses.Dispo
         {
             Nr = Field<int>(record, 0);
             Name = Field<string>(record, 1);
-            ExId = Field<string>(record, 2);
+            ExId = Field<int?>(record, 2);
             Plaeze = Field<int>(record, 3);
             Sort = Field<int>(record, 4);
             IsTourPerformanceStage = Field<bool>(record, 5);
@@ -34,7 +34,7 @@ namespace Jalbeno.DataClasses.Dispo
         public string Name { get; private set; }
 
         /// <summary>The number of the stage in an external system.</summary>
-        public string ExId { get; private set; }
+        public int? ExId { get; private set; }
 
         public int Plaeze { get; private set; }
 

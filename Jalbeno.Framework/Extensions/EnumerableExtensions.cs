@@ -17,11 +17,27 @@ namespace Jalbeno.Framework.Extensions
         public static string JoinToString<T>(this IEnumerable<T> items, string separator, Func<T, string> toText, JoinToStringOptions options)
         {
             IEnumerable<string> texts = items.Select(toText);
+            if ((options & JoinToStringOptions.IgnoreNullValues) != 0)
+                texts = texts.Where(t => t != null);
             if ((options & JoinToStringOptions.RemoveEmptyEntries) != 0)
                 texts = texts.Where(t => !string.IsNullOrEmpty(t));
             if ((options & JoinToStringOptions.DistinctValues) != 0)
                 texts = texts.Distinct();
             return string.Join(separator, texts);
+        }
+
+        /// <summary>The items' texts joined with the separator; no items give the text for none.</summary>
+        public static string JoinToString<T>(this IEnumerable<T> items, string separator, Func<T, string> toText, string textForNone)
+        {
+            string text = items.JoinToString(separator, toText);
+            return text.Length == 0 ? textForNone : text;
+        }
+
+        /// <summary>The items' ids joined with ","; no items give idForNone (an empty string when null).</summary>
+        public static string JoinIdString<T>(this IEnumerable<T> items, Func<T, int> id, int? idForNone = null)
+        {
+            string text = string.Join(",", items.Select(i => id(i).ToString(System.Globalization.CultureInfo.InvariantCulture)));
+            return text.Length == 0 && idForNone.HasValue ? idForNone.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : text;
         }
 
         public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)

@@ -8,7 +8,10 @@ namespace Jalbeno.Framework.Extensions
     {
         None = 0,
         DistinctValues = 1,
+        NoDuplicates = DistinctValues,
         RemoveEmptyEntries = 2,
-        All = DistinctValues | RemoveEmptyEntries
+        NoEmptyStrings = RemoveEmptyEntries,
+        IgnoreNullValues = 4,
+        All = DistinctValues | RemoveEmptyEntries | IgnoreNullValues
     }
 }

@@ -28,6 +28,11 @@ namespace Jalbeno.Tests.Start
             Messages.Add(message);
         }
 
+        public void ShowError(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
         public void ShowErrorWithDetails(string message, System.Exception exception)
         {
             Messages.Add(message);

@@ -4,6 +4,7 @@ namespace Jalbeno.Export.Csv_1_3
     using System;
     using System.Globalization;
     using DataClasses.Dispo;
+    using Jalbeno.Export.Csv;
 
     public class RoleDataBuilder : Core.Export.CsvDataBuilder<ts_DataBesetzungStd>, Export.Csv.ICsvMetaDataProvider
     {

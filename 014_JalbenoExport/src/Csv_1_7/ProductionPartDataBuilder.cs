@@ -4,6 +4,7 @@ namespace Jalbeno.Export.Csv_1_7
     using System;
     using System.Globalization;
     using DataClasses.Dispo;
+    using Jalbeno.Export.Csv;
 
     public class ProductionPartDataBuilder : Core.Export.CsvDataBuilder<ts_DataStueckeTeil>, Export.Csv.ICsvMetaDataProvider
     {

@@ -4,6 +4,8 @@ namespace Jalbeno.Export.Csv_1_8
     using System;
     using System.Globalization;
     using DataClasses.Dispo;
+    using Jalbeno.Export.Csv;
+    using Jalbeno.Framework.Extensions;
 
     public class RoleCategoryDataBuilder : Core.Export.CsvDataBuilder<ts_DataRolleLeitung>, Export.Csv.ICsvMetaDataProvider
     {

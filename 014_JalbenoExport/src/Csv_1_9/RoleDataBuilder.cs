@@ -3,6 +3,7 @@ namespace Jalbeno.Export.Csv_1_9
     using System;
     using System.Globalization;
     using DataClasses.Dispo;
+    using Jalbeno.Export.Csv;
 
     /// <summary>
     /// The data builder for csv files of type <see cref="ts_DataBesetzungStd"/>.

@@ -1,6 +1,7 @@
 namespace Jalbeno.Export.Csv_1_9
 {
     using System;
+    using Jalbeno.Export.Csv;
     using System.Globalization;
     using DataClasses;
 

@@ -49,7 +49,7 @@ namespace Jalbeno.Export.FlexExport
                 {
                     var se = new TextStyleElement { FONTSIZE = 8, BOLD = true };
                     // Spaltenname
-                    var aielement = new Textelement(OutputType.RTF, table.Columns[i].ColumnName, se, string.Empty, 0) { Alignment = ALIGN.ALIGNC };
+                    var aielement = new Textelement(OutputType.RTF, table.Columns[i].ColumnName, se, string.Empty, 0) { Alignment = ALIGN.Center };
 
                     aTable.Add(i, 0, aielement);
                     aTable.set_CellColor(i, 0, "150150150");

@@ -228,8 +228,8 @@ namespace Jalbeno.Export.Forms
                     Resources.frmEditExport_UpgradeExportMainInstruction,
 
                 Buttons =
-                    TaskDialog.eTaskDialogButtons.OK |
-                    TaskDialog.eTaskDialogButtons.Cancel,
+                    Framework.Forms.TaskDialog.eTaskDialogButtons.OK |
+                    Framework.Forms.TaskDialog.eTaskDialogButtons.Cancel,
 
                 CommandButtons =
                     upgradeTargets.JoinToString("|", p => p.GetFullVersionedName())
