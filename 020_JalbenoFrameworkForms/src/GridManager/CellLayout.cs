@@ -1,9 +1,7 @@
 using System;
 
-using Jalbeno.Framework.Editors;
 using System.ComponentModel;
 
-using Jalbeno.Framework.Database;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.Framework.Forms.GridManager

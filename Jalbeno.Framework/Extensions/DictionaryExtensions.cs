@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.Framework.Extensions
+{
+    /// <summary>Helpers on dictionaries.</summary>
+    public static class DictionaryExtensions
+    {
+        /// <summary>The value stored under key, or the default of TValue when there is none.</summary>
+        public static TValue GetOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key)
+        {
+            TValue value;
+            return dictionary.TryGetValue(key, out value) ? value : default(TValue);
+        }
+
+        /// <summary>Stores the value under key, replacing a value stored there before.</summary>
+        public static void AddOrSet<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            dictionary[key] = value;
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Linq;
+
+namespace Jalbeno
+{
+    /// <summary>Tests on [Flags] enumeration values.</summary>
+    public static class FlagExtensions
+    {
+        /// <summary>True when every bit of flag is set in value.</summary>
+        public static bool IsFlaggedWith<T>(this T value, T flag) where T : struct
+        {
+            long bits = Convert.ToInt64(flag);
+            return (Convert.ToInt64(value) & bits) == bits;
+        }
+
+        /// <summary>True when any (FlagType.Any) or all (FlagType.All) of the flags are set in value.</summary>
+        public static bool IsFlaggedWith<T>(this T value, FlagType flagType, params T[] flags) where T : struct
+        {
+            return flagType == FlagType.All
+                ? flags.All(flag => value.IsFlaggedWith(flag))
+                : flags.Any(flag => value.IsFlaggedWith(flag));
+        }
+    }
+}

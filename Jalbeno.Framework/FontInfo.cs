@@ -1,0 +1,33 @@
+using Jalbeno.Framework.Enums;
+
+namespace Jalbeno.Framework
+{
+    /// <summary>
+    /// A font setting: family and size as text, and each style as yes, no or Undefined (left as the
+    /// base font has it).
+    /// </summary>
+    public class FontInfo
+    {
+        public string FontFamily { get; set; }
+        public string Size { get; set; }
+        public DefaultBoolean Bold { get; set; }
+        public DefaultBoolean Italic { get; set; }
+        public DefaultBoolean Underline { get; set; }
+        public DefaultBoolean Strikeout { get; set; }
+        public DefaultBoolean Capitalized { get; set; }
+
+        /// <summary>E.g. "Arial 8 Bold": the family, the size and the styles set to yes.</summary>
+        public override string ToString()
+        {
+            string text = (FontFamily ?? string.Empty).Trim();
+            if (!string.IsNullOrEmpty(Size))
+                text = (text + " " + Size).Trim();
+            if (Bold == DefaultBoolean.True) text += " Bold";
+            if (Italic == DefaultBoolean.True) text += " Italic";
+            if (Underline == DefaultBoolean.True) text += " Underline";
+            if (Strikeout == DefaultBoolean.True) text += " Strikeout";
+            if (Capitalized == DefaultBoolean.True) text += " Capitalized";
+            return text.Trim();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace Jalbeno.Framework.Tools
+{
+    /// <summary>The months from Start to End, both included.</summary>
+    public class PeriodMonth
+    {
+        public PeriodMonth(YearMonth start, YearMonth end)
+        {
+            Start = start;
+            End = end;
+        }
+
+        public YearMonth Start { get; private set; }
+
+        public YearMonth End { get; private set; }
+
+        /// <summary>The number of months, e.g. 12 from January to December.</summary>
+        public int MonthCount
+        {
+            get { return (End.Year - Start.Year) * 12 + End.Month - Start.Month + 1; }
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Globalization;
+
+namespace Jalbeno.Framework.Tools
+{
+    /// <summary>A month of a year.</summary>
+    public struct YearMonth
+    {
+        private readonly int m_year;
+        private readonly int m_month;
+
+        public YearMonth(int year, int month)
+        {
+            m_year = year;
+            m_month = month;
+        }
+
+        public YearMonth(DateTime date) : this(date.Year, date.Month)
+        {
+        }
+
+        public int Year
+        {
+            get { return m_year; }
+        }
+
+        public int Month
+        {
+            get { return m_month; }
+        }
+
+        public DateTime FirstDay
+        {
+            get { return new DateTime(m_year, m_month, 1); }
+        }
+
+        public DateTime LastDay
+        {
+            get { return FirstDay.AddMonths(1).AddDays(-1); }
+        }
+
+        public YearMonth AddMonths(int months)
+        {
+            return new YearMonth(FirstDay.AddMonths(months));
+        }
+
+        /// <summary>The month's name in the current culture, e.g. "September".</summary>
+        public string GetMonthName()
+        {
+            return CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(m_month);
+        }
+
+        public override string ToString()
+        {
+            return GetMonthName() + " " + m_year;
+        }
+    }
+}
