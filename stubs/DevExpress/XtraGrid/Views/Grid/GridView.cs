@@ -88,6 +88,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>Opens every row group; the stand-in does not group rows, so all rows already show.</summary>
+        public void ExpandAllGroups()
+        {
+        }
+
         public int GetRelationCount(int rowHandle)
         {
             return DataView.Table.ChildRelations.Count;
