@@ -16,6 +16,9 @@ namespace C1.C1Preview
 
         public UnitTypeEnum DefaultUnit { get; set; } = UnitTypeEnum.Inch;
         public PageLayout PageLayout { get; set; } = new PageLayout();
+
+        /// <summary>The objects of the document, laid out after those of RenderBlock.</summary>
+        public RenderArea Body { get; } = new RenderArea();
         public bool AllowNonReflowableDocs { get; set; }
         public bool IsGenerating { get; private set; }
         public ReadOnlyCollection<Page> Pages => pages.AsReadOnly();
@@ -74,6 +77,13 @@ namespace C1.C1Preview
             }
             for (int i = 0; i < pendingBreaks; i++)
                 AddPage();
+            foreach (RenderObject child in Body.Children)
+            {
+                Page last = pages[pages.Count - 1];
+                if (child.BreakBefore == BreakEnum.Page && last.Objects.Count > 0)
+                    AddPage();
+                pages[pages.Count - 1].Objects.Add(child);
+            }
         }
 
         private void AddPage()

@@ -19,7 +19,13 @@ namespace C1.C1Preview
         {
         }
 
+        public LineDef(Unit width, Color color, System.Drawing.Drawing2D.DashStyle dashStyle) : this(width, color)
+        {
+            DashStyle = dashStyle;
+        }
+
         public Unit Width { get; }
+        public System.Drawing.Drawing2D.DashStyle DashStyle { get; }
 
         public Color Color { get; }
 

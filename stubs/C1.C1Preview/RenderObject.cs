@@ -6,6 +6,9 @@ namespace C1.C1Preview
     {
         public Style Style { get; } = new Style();
 
+        /// <summary>With BreakEnum.Page the object starts a new page.</summary>
+        public BreakEnum BreakBefore { get; set; }
+
         /// <summary>The text the object shows, as it stands on the page.</summary>
         public abstract string Text { get; }
     }

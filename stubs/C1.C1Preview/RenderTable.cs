@@ -12,7 +12,7 @@ namespace C1.C1Preview
 
         public RenderTable(int rowCount, int columnCount)
         {
-            Rows = new TableVectorCollection<TableRow>(rowCount);
+            Rows = new TableVectorCollection<TableRow>(rowCount, (row, index) => { row.Table = this; row.Index = index; });
             Cols = new TableVectorCollection<TableCol>(columnCount);
             Cells = new TableCellCollection(this);
         }
@@ -22,6 +22,10 @@ namespace C1.C1Preview
         public TableCellCollection Cells { get; }
         public TableVectorGroupCollection RowGroups { get; } = new TableVectorGroupCollection();
         public Unit Width { get; set; } = Unit.Auto;
+        /// <summary>The style of every cell that has none of its own.</summary>
+        public Style CellStyle { get; } = new Style();
+        public TableSizingModeEnum ColumnSizingMode { get; set; }
+        public StretchTableEnum StretchColumns { get; set; }
 
         /// <summary>The cells' text row by row, cells parted by tabs, rows by line breaks.</summary>
         public override string Text

@@ -12,6 +12,11 @@ namespace C1.C1Preview
         public AlignHorzEnum TextAlignHorz { get; set; } = AlignHorzEnum.Left;
         public Borders Borders { get; } = new Borders();
         public GridLines GridLines { get; } = new GridLines();
-        public Spacing Padding { get; } = new Spacing();
+        public Offsets Padding { get; set; } = new Offsets();
+        public AlignVertEnum TextAlignVert { get; set; } = AlignVertEnum.Top;
+        /// <summary>Rotation of the text in degrees, counter-clockwise.</summary>
+        public float TextAngle { get; set; }
+        public FlowAlignEnum FlowAlign { get; set; }
+        public bool WordWrap { get; set; } = true;
     }
 }

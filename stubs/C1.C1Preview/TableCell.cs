@@ -7,6 +7,13 @@ namespace C1.C1Preview
         public Style Style { get; } = new Style();
         public Style CellStyle { get; } = new Style();
         public RenderObject RenderObject { get; set; }
+
+        /// <summary>The cell's text; setting it puts a RenderText into the cell.</summary>
+        public string Text
+        {
+            get { return RenderObject == null ? null : RenderObject.Text; }
+            set { RenderObject = new RenderText(value); }
+        }
         public int SpanRows { get; set; } = 1;
         public int SpanCols { get; set; } = 1;
     }

@@ -5,5 +5,7 @@ namespace C1.C1Preview
     public class TableCol
     {
         public Unit Width { get; set; } = Unit.Auto;
+        public TableSizingModeEnum SizingMode { get; set; }
+        public Style Style { get; } = new Style();
     }
 }

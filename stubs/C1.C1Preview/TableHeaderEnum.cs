@@ -5,6 +5,7 @@ namespace C1.C1Preview
     public enum TableHeaderEnum
     {
         None = 0,
-        All = 1
+        All = 1,
+        Repeat = All
     }
 }

@@ -4,5 +4,15 @@ namespace C1.C1Preview
     public class TableRow
     {
         public Unit Height { get; set; } = Unit.Auto;
+        public TableSizingModeEnum SizingMode { get; set; }
+        public Style Style { get; } = new Style();
+        internal RenderTable Table { get; set; }
+        internal int Index { get; set; }
+
+        /// <summary>The cell of this row in the column.</summary>
+        public TableCell this[int col]
+        {
+            get { return Table.Cells[Index, col]; }
+        }
     }
 }

@@ -8,8 +8,17 @@ namespace C1.C1Preview
     {
         private readonly List<T> items = new List<T>();
 
+        private readonly System.Action<T, int> initialize;
+
         public TableVectorCollection(int count)
         {
+            Grow(count);
+        }
+
+        /// <summary>Each new item is handed to initialize with its index.</summary>
+        internal TableVectorCollection(int count, System.Action<T, int> initialize)
+        {
+            this.initialize = initialize;
             Grow(count);
         }
 
@@ -27,7 +36,12 @@ namespace C1.C1Preview
         private void Grow(int count)
         {
             while (items.Count < count)
-                items.Add(new T());
+            {
+                var item = new T();
+                if (initialize != null)
+                    initialize(item, items.Count);
+                items.Add(item);
+            }
         }
     }
 }

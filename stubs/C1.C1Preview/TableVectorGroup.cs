@@ -14,5 +14,6 @@ namespace C1.C1Preview
         public int Count { get; }
         public bool PageHeader { get; set; }
         public TableHeaderEnum Header { get; set; }
+        public SplitBehaviorEnum SplitBehavior { get; set; }
     }
 }

@@ -33,6 +33,12 @@ namespace C1.C1Preview
             Value = s.Length == 0 ? 0 : double.Parse(s, CultureInfo.InvariantCulture);
         }
 
+        /// <summary>A length written as text, e.g. "0.5mm".</summary>
+        public static implicit operator Unit(string text)
+        {
+            return new Unit(text);
+        }
+
         public double Value { get; }
 
         public UnitTypeEnum Units { get; }

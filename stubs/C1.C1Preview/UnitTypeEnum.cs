@@ -9,6 +9,7 @@ namespace C1.C1Preview
         Twips = 2,
         Point = 3,
         Mm = 4,
+        Millimeter = Mm,
         Cm = 5,
         Inch = 6
     }
