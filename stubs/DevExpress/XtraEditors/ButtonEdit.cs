@@ -46,8 +46,8 @@ namespace DevExpress.XtraEditors
                     Height = Height,
                     Width = 18,
                     TabStop = false,
-                    Image = editorButton.Image,
-                    Text = editorButton.Image != null ? string.Empty : editorButton.Caption ?? Glyph(editorButton.Kind),
+                    Image = editorButton.Image ?? (editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? ComboArrow : null),
+                    Text = editorButton.Image != null || editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? string.Empty : editorButton.Caption ?? Glyph(editorButton.Kind),
                     Tag = editorButton
                 };
                 if (editorButton.Image == null && !string.IsNullOrEmpty(editorButton.Caption))
@@ -59,11 +59,22 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>The drop-down arrow of Combo buttons.</summary>
+        private static Image ComboArrow
+        {
+            get
+            {
+                var arrow = new Bitmap(9, 5);
+                using (var g = Graphics.FromImage(arrow))
+                    g.FillPolygon(SystemBrushes.ControlText, new[] { new Point(0, 0), new Point(8, 0), new Point(4, 4) });
+                return arrow;
+            }
+        }
+
         private static string Glyph(ButtonPredefines kind)
         {
             switch (kind)
             {
-                case ButtonPredefines.Combo: return "\u25BE";
                 case ButtonPredefines.Right: return ">";
                 case ButtonPredefines.Plus: return "+";
                 case ButtonPredefines.Minus: return "-";

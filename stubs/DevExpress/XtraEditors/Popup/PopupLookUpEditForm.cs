@@ -18,9 +18,11 @@ namespace DevExpress.XtraEditors.Popup
             MultiSelect = false;
             HideSelection = false;
             HeaderStyle = properties.ShowHeader ? ColumnHeaderStyle.Nonclickable : ColumnHeaderStyle.None;
+            Font = owner.Font;
             int width = properties.PopupWidth > 0 ? properties.PopupWidth : owner.Width;
+            int columnWidth = (width - SystemInformation.VerticalScrollBarWidth - 6) / columns.Length;
             foreach (var column in columns)
-                Columns.Add(column.Caption ?? column.FieldName, System.Math.Max(40, (width - 4) / columns.Length));
+                Columns.Add(column.Caption ?? column.FieldName, System.Math.Max(40, columnWidth));
             int current = properties.GetIndexByKeyValue(owner.EditValue);
             for (int i = 0; i < properties.RowCount; i++)
             {
@@ -34,7 +36,7 @@ namespace DevExpress.XtraEditors.Popup
                 Items[current].Selected = true;
                 Items[current].Focused = true;
             }
-            int rowHeight = Font.Height + 4;
+            int rowHeight = TextRenderer.MeasureText("Ag", Font).Height + 6;
             int rows = System.Math.Max(1, System.Math.Min(properties.DropDownRows, System.Math.Max(1, properties.RowCount)));
             Size = new System.Drawing.Size(width, rowHeight * rows + (properties.ShowHeader ? rowHeight : 0) + 6);
         }
