@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Jalbeno.Framework.Forms
 {
@@ -13,6 +14,9 @@ namespace Jalbeno.Framework.Forms
         public T WrappedObject { get; private set; }
 
         public Func<T, string> ToStringDelegate { get; set; }
+
+        /// <summary>Actions that belong to the wrapped object, by name.</summary>
+        public Dictionary<string, Action> Actions { get; set; }
 
         public override string ToString()
         {
