@@ -42,6 +42,9 @@ namespace C1.Win.C1FlexGrid
             FocusRect = FocusRectEnum.Light;
             m_hScroll.Dock = DockStyle.Bottom;
             m_vScroll.Dock = DockStyle.Right;
+            // Shown only when needed; showing one repaints the grid at once.
+            m_hScroll.Visible = false;
+            m_vScroll.Visible = false;
             m_hScroll.Scroll += (s, e) => Invalidate();
             m_vScroll.Scroll += (s, e) => Invalidate();
             Controls.Add(m_hScroll);
@@ -64,6 +67,24 @@ namespace C1.Win.C1FlexGrid
         public bool ExtendLastCol { get; set; }
         public ShowSortPositionEnum ShowSortPosition { get; set; }
         public FocusRectEnum FocusRect { get; set; }
+
+        /// <summary>
+        /// The column setup as the designer stores it: "count,fixed,frozen,?,?,defaultSize,Columns:...";
+        /// the count, the fixed columns and the default width are taken over.
+        /// </summary>
+        [Browsable(false)]
+        public string ColumnInfo
+        {
+            get { return string.Format("{0},{1},0,0,0,{2},Columns:", Cols.Count, Cols.Fixed, Cols.DefaultSize); }
+            set
+            {
+                string[] parts = (value ?? string.Empty).Split(',');
+                int number;
+                if (parts.Length > 0 && int.TryParse(parts[0], out number)) Cols.Count = number;
+                if (parts.Length > 1 && int.TryParse(parts[1], out number)) Cols.Fixed = number;
+                if (parts.Length > 5 && int.TryParse(parts[5], out number)) Cols.DefaultSize = number;
+            }
+        }
 
         public ScrollBars ScrollBars
         {
@@ -386,8 +407,19 @@ namespace C1.Win.C1FlexGrid
             bool needH = allowH && contentWidth > ClientSize.Width;
             bool needV = allowV && contentHeight > ClientSize.Height - (needH ? m_hScroll.Height : 0);
             needH = allowH && contentWidth > ClientSize.Width - (needV ? m_vScroll.Width : 0);
-            m_hScroll.Visible = needH;
-            m_vScroll.Visible = needV;
+            if (m_hScroll.Visible != needH || m_vScroll.Visible != needV)
+            {
+                // Showing a scroll bar repaints the grid at once; once the grid has a window this
+                // waits for the message loop, so no cell is painted while its owner is still
+                // being built.
+                if (IsHandleCreated)
+                    BeginInvoke((Action)(() => { m_hScroll.Visible = needH; m_vScroll.Visible = needV; UpdateScrollBars(); Invalidate(); }));
+                else
+                {
+                    m_hScroll.Visible = needH;
+                    m_vScroll.Visible = needV;
+                }
+            }
             SetRange(m_hScroll, needH, contentWidth - FixedWidth, DataArea.Width - FixedWidth);
             SetRange(m_vScroll, needV, contentHeight - FixedHeight, DataArea.Height - FixedHeight);
         }

@@ -30,9 +30,11 @@ namespace C1.Win.C1FlexGrid
         public Image Image { get; set; }
         public bool Handled { get; set; }
 
+        /// <summary>Paints the parts; the grid then leaves the cell to the handler.</summary>
         public void DrawCell(DrawCellFlags flags)
         {
             m_grid.DrawCellParts(Graphics, Bounds, Style, Text, Image, flags);
+            Handled = true;
         }
 
         public void DrawCell()
