@@ -112,7 +112,7 @@ namespace Aspose.Words.MailMerging
                     n.Remove();
         }
 
-        /// <summary>The rows of a table region, or the nodes of the story from start to end.</summary>
+        /// <summary>The rows of a table region, or the paragraphs (and tables) of the story from the start's to the end's paragraph.</summary>
         private static List<Node> RegionNodes(FieldStart start, FieldStart end)
         {
             var startRow = (Row)start.GetAncestor(NodeType.Row);
@@ -122,7 +122,15 @@ namespace Aspose.Words.MailMerging
                 var rows = startRow.ParentNode.m_children;
                 return rows.GetRange(rows.IndexOf(startRow), rows.IndexOf(endRow) - rows.IndexOf(startRow) + 1);
             }
-            Node a = start, b = end;
+            var startParagraph = start.GetAncestor(NodeType.Paragraph);
+            var endParagraph = end.GetAncestor(NodeType.Paragraph);
+            if (startParagraph != null && endParagraph != null && startParagraph.ParentNode == endParagraph.ParentNode)
+            {
+                var blocks = startParagraph.ParentNode.m_children;
+                int first = blocks.IndexOf(startParagraph), last = blocks.IndexOf(endParagraph);
+                return blocks.GetRange(first, last - first + 1);
+            }
+            Node a = start, b = (Node)end.GetField().End ?? end;
             var ancestorsOfB = new HashSet<Node>();
             for (Node n = b; n != null; n = n.ParentNode) ancestorsOfB.Add(n);
             CompositeNode common = a.ParentNode;

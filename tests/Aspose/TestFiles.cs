@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using UglyToad.PdfPig;
+
+namespace Jalbeno.Tests.Aspose
+{
+    /// <summary>Temporary files and the text of written documents, read back with other libraries.</summary>
+    internal static class TestFiles
+    {
+        public static string TempFile(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), "jalbeno-" + Guid.NewGuid().ToString("N") + "." + extension);
+        }
+
+        /// <summary>The body text of a .docx, paragraphs and table cells separated by '|'.</summary>
+        public static string DocxText(string path)
+        {
+            using (var doc = WordprocessingDocument.Open(path, false))
+            {
+                var body = doc.MainDocumentPart.Document.Body;
+                return string.Join("|", body.Descendants<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText));
+            }
+        }
+
+        public static string PdfText(string path)
+        {
+            using (var pdf = PdfDocument.Open(path))
+                return string.Join("\n", pdf.GetPages().Select(p => string.Join(" ", p.GetWords().Select(w => w.Text))));
+        }
+    }
+}
