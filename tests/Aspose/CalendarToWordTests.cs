@@ -44,6 +44,8 @@ namespace Jalbeno.Tests.Aspose
             Assert.StartsWith("Spielzeit 2026|", text);
             Assert.Contains(CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(5) + " (1/1)", text);
             Assert.Contains("19:30 Carmen", text);
+            using (var word = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(path, false))
+                Assert.Empty(System.Linq.Enumerable.Select(new DocumentFormat.OpenXml.Validation.OpenXmlValidator().Validate(word), e => e.Description + " @ " + e.Path.XPath));
             File.Delete(path);
         }
     }

@@ -75,6 +75,8 @@ namespace Jalbeno.Tests.Aspose
             Assert.Contains("Carmen", text);
             Assert.DoesNotContain("Tosca", text);
             Assert.DoesNotContain("MERGEFIELD", text);
+            using (var word = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(output, false))
+                Assert.Empty(System.Linq.Enumerable.Select(new DocumentFormat.OpenXml.Validation.OpenXmlValidator().Validate(word), e => e.Description + " @ " + e.Path.XPath));
             File.Delete(template);
             File.Delete(output);
         }

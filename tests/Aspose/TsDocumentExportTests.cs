@@ -40,6 +40,7 @@ namespace Jalbeno.Tests.Aspose
                 var table = body.Descendants<DocumentFormat.OpenXml.Wordprocessing.Table>().Single();
                 var cells = table.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableCell>().Select(c => c.InnerText).ToList();
                 Assert.Equal(new[] { "Titel", "Datum", "Carmen", "12.05." }, cells);
+                Assert.Empty(new DocumentFormat.OpenXml.Validation.OpenXmlValidator().Validate(word).Select(e => e.Description + " @ " + e.Path.XPath));
             }
             File.Delete(path);
         }

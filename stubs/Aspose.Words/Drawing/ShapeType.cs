@@ -1,4 +1,4 @@
-// Stand-in for Aspose (not to be had).
+// Stand-in for Aspose.Words (not to be had).
 namespace Aspose.Words.Drawing
 {
     public enum ShapeType
