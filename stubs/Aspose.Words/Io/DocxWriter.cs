@@ -53,7 +53,10 @@ namespace Aspose.Words.Io
                             foreach (Node node in section.Body.m_children)
                                 writer.AppendBlock(body, node);
                         W.SectionProperties sectPr = writer.SectionProperties(section, ids);
-                        if (i < sections.Count - 1)
+                        var last = body.LastChild as W.Paragraph;
+                        if (i < sections.Count - 1 && last != null && last.ParagraphProperties != null && last.ParagraphProperties.GetFirstChild<W.SectionProperties>() == null)
+                            last.ParagraphProperties.Append(sectPr);
+                        else if (i < sections.Count - 1)
                             body.Append(new W.Paragraph(new W.ParagraphProperties(sectPr)));
                         else
                             body.Append(sectPr);
@@ -212,16 +215,19 @@ namespace Aspose.Words.Io
             else if (node is BookmarkStart)
             {
                 string name = ((BookmarkStart)node).Name;
-                int id;
-                if (!m_bookmarkIds.TryGetValue(name, out id))
-                    m_bookmarkIds[name] = id = m_bookmarkIds.Count + 1;
+                int id = m_bookmarkIds.Count + 1;
+                m_bookmarkIds["#" + id] = id;
+                m_bookmarkIds[name] = id;
                 p.Append(new W.BookmarkStart { Name = name, Id = id.ToString() });
             }
             else if (node is BookmarkEnd)
             {
                 int id;
                 if (m_bookmarkIds.TryGetValue(((BookmarkEnd)node).Name, out id))
+                {
+                    m_bookmarkIds.Remove(((BookmarkEnd)node).Name);
                     p.Append(new W.BookmarkEnd { Id = id.ToString() });
+                }
             }
             else if (node is Shape)
             {
