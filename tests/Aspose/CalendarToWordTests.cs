@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
+using Jalbeno.Framework;
 using Jalbeno.Framework.Aspose.Word;
 using Jalbeno.Framework.Matrix;
 using Jalbeno.Framework.Tools;
@@ -14,6 +15,8 @@ namespace Jalbeno.Tests.Aspose
     {
         private class Appointment : IAppointment
         {
+            public string Key { get; set; }
+            public string AppointmentSubject { get { return Subject; } }
             public DateTime Start { get; set; }
             public DateTime End { get; set; }
             public eAppStatus AppStatus { get; set; }
@@ -42,8 +45,8 @@ namespace Jalbeno.Tests.Aspose
 
             string text = TestFiles.DocxText(path);
             Assert.StartsWith("Spielzeit 2026|", text);
-            Assert.Contains(CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(5) + " (1/1)", text);
-            Assert.Contains("19:30 Carmen", text);
+            Assert.Contains(CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(5) + " (1)", text);
+            Assert.Contains(new DateTime(2026, 5, 12, 19, 30, 0).ToString("t", CultureInfo.CurrentCulture) + " Carmen", text);
             using (var word = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(path, false))
                 Assert.Empty(System.Linq.Enumerable.Select(new DocumentFormat.OpenXml.Validation.OpenXmlValidator().Validate(word), e => e.Description + " @ " + e.Path.XPath));
             File.Delete(path);
