@@ -15,6 +15,10 @@ namespace Aspose.Cells.Io
         {
             PdfFontResolver.Install();
             var pdf = new PdfDocument();
+            // Streams stay uncompressed: PDFsharp's compressed streams come out with a wrong
+            // checksum under Mono.
+            pdf.Options.NoCompression = true;
+            pdf.Options.CompressContentStreams = false;
             foreach (IXLWorksheet ws in workbook.Xl.Worksheets)
             {
                 bool landscape = ws.PageSetup.PageOrientation == XLPageOrientation.Landscape;

@@ -4,6 +4,7 @@
 // rest get plain stand-ins (text and tables only).
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using DocumentFormat.OpenXml;
 
@@ -25,6 +26,11 @@ namespace Aspose.Words.Io
 
         public static void Write(Document doc, Stream stream, SaveFormat format)
         {
+            // Date fields without a result get it now (CREATEDATE reads the document's CreatedTime).
+            foreach (Fields.FieldStart start in doc.Descendants().OfType<Fields.FieldStart>().ToList())
+                if ((start.FieldType == Fields.FieldType.FieldCreateDate || start.FieldType == Fields.FieldType.FieldDate || start.FieldType == Fields.FieldType.FieldTime)
+                    && start.ParentNode != null && start.GetField().Result.Length == 0)
+                    start.GetField().Update();
             switch (format)
             {
                 case SaveFormat.Docm:

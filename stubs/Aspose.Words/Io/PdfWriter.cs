@@ -36,6 +36,7 @@ namespace Aspose.Words.Io
         {
             public PageSetup Setup;
             public HeaderFooter Header, Footer;
+            public double Bottom;
             public readonly List<Action<XGraphics, int, int>> Ops = new List<Action<XGraphics, int, int>>();
         }
 
@@ -54,6 +55,10 @@ namespace Aspose.Words.Io
         private void Render(Document doc, Stream stream)
         {
             var pdf = new PdfDocument();
+            // Streams stay uncompressed: PDFsharp's compressed streams come out with a wrong
+            // checksum under Mono.
+            pdf.Options.NoCompression = true;
+            pdf.Options.CompressContentStreams = false;
             var measurePage = new PdfDocument().AddPage();
             using (m_measure = XGraphics.FromPdfPage(measurePage))
             {
@@ -95,12 +100,20 @@ namespace Aspose.Words.Io
         {
             m_page = new PageOps { Setup = setup, Header = header, Footer = footer };
             m_pages.Add(m_page);
-            m_y = setup.TopMargin;
+            // A header taller than the top margin pushes the text down, a footer pushes its end up.
+            m_y = Math.Max(setup.TopMargin, header == null ? 0 : setup.HeaderDistance + StoryHeight(header, setup) + 6);
+            m_page.Bottom = Math.Min(setup.PageHeight - setup.BottomMargin, footer == null ? double.MaxValue : setup.PageHeight - setup.FooterDistance - StoryHeight(footer, setup) - 6);
+        }
+
+        private double StoryHeight(HeaderFooter story, PageSetup setup)
+        {
+            double width = setup.PageWidth - setup.LeftMargin - setup.RightMargin;
+            return story.Descendants().OfType<Paragraph>().Sum(p => Lines(p, width).Where(l => l != null).Sum(l => l.Height));
         }
 
         private double Left { get { return m_page.Setup.LeftMargin; } }
         private double TextWidth { get { return m_page.Setup.PageWidth - m_page.Setup.LeftMargin - m_page.Setup.RightMargin; } }
-        private double Bottom { get { return m_page.Setup.PageHeight - m_page.Setup.BottomMargin; } }
+        private double Bottom { get { return m_page.Bottom; } }
 
         private void Block(Node node)
         {
@@ -186,7 +199,7 @@ namespace Aspose.Words.Io
                         string code = codes.Pop().ToString().Trim().ToUpperInvariant();
                         codes.Push(null);
                         if (code == "PAGE" || code == "NUMPAGES")
-                            pieces.Add(new Piece { Kind = code == "PAGE" ? PieceKind.Page : PieceKind.NumPages, Text = "00", Font = ((Inline)node).Font });
+                            pieces.Add(new Piece { Kind = code == "PAGE" ? PieceKind.Page : PieceKind.NumPages, Text = "0", Font = ((Inline)node).Font });
                     }
                     if (node is FieldEnd && codes.Count > 0)
                         codes.Pop();
@@ -232,17 +245,22 @@ namespace Aspose.Words.Io
                 line = new Line();
             };
             var tabs = paragraph.ParagraphFormat.TabStops.Cast<TabStop>().ToList();
+            double lastStop = 0;
             foreach (Piece piece in Pieces(paragraph))
             {
                 switch (piece.Kind)
                 {
-                    case PieceKind.Break: close(); continue;
+                    case PieceKind.Break: close(); lastStop = 0; continue;
                     case PieceKind.PageBreak: close(); lines.Add(null); continue;
                     case PieceKind.Tab:
-                        TabStop stop = tabs.FirstOrDefault(t => t.Position > line.Width + 0.5);
-                        line.Width = stop != null ? stop.Position : (Math.Floor(line.Width / 36) + 1) * 36;
+                        TabStop stop = tabs.FirstOrDefault(t => t.Position > Math.Max(line.Width, lastStop) + 0.5);
+                        lastStop = stop != null ? stop.Position : lastStop;
+                        // Text after a centre or right stop is written on and moved into place by
+                        // AlignTabs, so it does not wrap.
                         if (stop != null && stop.Alignment != TabAlignment.Left)
                             line.Pieces.Add(new KeyValuePair<double, Piece>(-1 - (int)stop.Alignment, new Piece { Kind = PieceKind.Tab, Width = stop.Position }));
+                        else
+                            line.Width = stop != null ? stop.Position : (Math.Floor(line.Width / 36) + 1) * 36;
                         continue;
                     case PieceKind.Image:
                         if (line.Width + piece.Width > width && line.Pieces.Count > 0) close();
@@ -285,11 +303,14 @@ namespace Aspose.Words.Io
                 double start = line.Pieces[i + 1].Key;
                 double last = end < line.Pieces.Count ? line.Pieces[end - 1].Key : line.Width;
                 double segment = (end < line.Pieces.Count ? SegmentEnd(line, end) : line.Width) - start;
-                double shift = (center ? stop - segment / 2 : stop - segment) - start;
+                double shift = Math.Max(0, (center ? stop - segment / 2 : stop - segment) - start);
                 for (int k = i + 1; k < end; k++)
                     line.Pieces[k] = new KeyValuePair<double, Piece>(line.Pieces[k].Key + shift, line.Pieces[k].Value);
             }
+            bool moved = line.Pieces.Any(p => p.Key < 0);
             line.Pieces.RemoveAll(p => p.Key < 0);
+            if (moved && line.Pieces.Count > 0)
+                line.Width = SegmentEnd(line, line.Pieces.Count);
         }
 
         private double SegmentEnd(Line line, int tabIndex)
@@ -383,9 +404,14 @@ namespace Aspose.Words.Io
                     lines.Add(new KeyValuePair<Paragraph, Line>(p, l));
             if (fromBottom)
                 y -= lines.Sum(l => l.Value.Height);
+            Paragraph previous = null;
             foreach (var entry in lines)
             {
                 Line line = entry.Value;
+                Border top = entry.Key.ParagraphFormat.Borders.Top;
+                if (top.LineStyle != LineStyle.None && entry.Key != previous && previous == null)
+                    g.DrawLine(new XPen(top.Color.IsEmpty ? XColors.Black : XColor.FromArgb(top.Color.ToArgb()), Math.Max(0.25, top.LineWidth)), setup.LeftMargin, y, setup.LeftMargin + width, y);
+                previous = entry.Key;
                 double offset = entry.Key.ParagraphFormat.Alignment == ParagraphAlignment.Center ? (width - line.Width) / 2
                     : entry.Key.ParagraphFormat.Alignment == ParagraphAlignment.Right ? width - line.Width : 0;
                 DrawLine(g, line, setup.LeftMargin + Math.Max(0, offset), y, page, pages);
