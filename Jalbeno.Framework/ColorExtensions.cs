@@ -16,5 +16,11 @@ namespace Jalbeno.Framework
         {
             return color.IsEmpty || color.A == 0;
         }
+
+        /// <summary>The color without transparency; an empty color stays empty.</summary>
+        public static Color GetOpaqueColorIfNotEmpty(this Color color)
+        {
+            return color.IsEmptyColor() ? color : Color.FromArgb(255, color);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Globalization;
 using Jalbeno.Framework.Enums;
 
 namespace Jalbeno.Framework
@@ -15,6 +17,29 @@ namespace Jalbeno.Framework
         public DefaultBoolean Underline { get; set; }
         public DefaultBoolean Strikeout { get; set; }
         public DefaultBoolean Capitalized { get; set; }
+
+        /// <summary>
+        /// The font of the setting: styles set to yes apply, open ones do not; no family gives
+        /// Arial, no readable size 10 points.
+        /// </summary>
+        public Font GetFont()
+        {
+            float size;
+            if (!float.TryParse(Size, NumberStyles.Float, CultureInfo.InvariantCulture, out size) || size <= 0)
+                size = 10;
+            var style = FontStyle.Regular;
+            if (Bold == DefaultBoolean.True) style |= FontStyle.Bold;
+            if (Italic == DefaultBoolean.True) style |= FontStyle.Italic;
+            if (Underline == DefaultBoolean.True) style |= FontStyle.Underline;
+            if (Strikeout == DefaultBoolean.True) style |= FontStyle.Strikeout;
+            return new Font(string.IsNullOrEmpty(FontFamily) ? "Arial" : FontFamily, size, style);
+        }
+
+        /// <summary>Text is written in capitals (only when set to yes).</summary>
+        public bool GetCapitalized()
+        {
+            return Capitalized == DefaultBoolean.True;
+        }
 
         /// <summary>E.g. "Arial 8 Bold": the family, the size and the styles set to yes.</summary>
         public override string ToString()
