@@ -107,12 +107,14 @@ namespace Jalbeno.Tests.Start
             return domain;
         });
 
-        /// <summary>Calls a private static method of Program.</summary>
+        /// <summary>Calls a private static method of Program (chosen by name and number of parameters).</summary>
         public static object Invoke(string method, object[] parameters)
         {
             try
             {
-                return Program.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, parameters);
+                return Program.GetMethods(BindingFlags.NonPublic | BindingFlags.Static)
+                              .Single(m => m.Name == method && m.GetParameters().Length == parameters.Length)
+                              .Invoke(null, parameters);
             }
             catch (TargetInvocationException exception)
             {

@@ -79,6 +79,21 @@ namespace Jalbeno.Tests.Start
                 Assert.False(VerifyLicense(messages));
                 Assert.Equal(new[] { ProgramResources.GetString("Program_VerifyLicenseFailed") }, messages.Messages);
                 Assert.Empty(new LicenseManager().GetUserLicensedProducts());
+
+                // A SecurityAdmin's import of the forged file fails verification and stores nothing.
+                DeleteLicense();
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, forged);
+                using (RSACryptoServiceProvider publicKey = new RSACryptoServiceProvider())
+                using (StreamReader reader = new StreamReader(typeof(LicenseManager).Assembly.GetManifestResourceStream("Jalbeno.Core.License.PublicKey")))
+                {
+                    publicKey.FromXmlString(reader.ReadToEnd());
+                    messages.Messages.Clear();
+                    Assert.False((bool)ProgramStart.Invoke("ImportLicense", new object[] { file, publicKey, messages, null, LogManager.GetLogger("test") }));
+                }
+                File.Delete(file);
+                Assert.Equal(new[] { ProgramResources.GetString("Program_LicenseValidationFailed") }, messages.Messages);
+                Assert.Null(ts_DataSetting_C.GetGlobalSetting<string>("Application", "License", null));
             }
             finally
             {
