@@ -1,4 +1,5 @@
--- Schema of a fresh Jalbeno database (plain SQL that SQL Server and PostgreSQL both run).
+-- Schema of a fresh Jalbeno database on the local PostgreSQL (which stands in for SQL Server here);
+-- the queries of the data layer on these tables are plain SQL that both servers run.
 -- Global and per-user settings (ts_DataSetting); UserName NULL holds the global value.
 CREATE TABLE Setting (
     ID SERIAL PRIMARY KEY,
