@@ -19,6 +19,27 @@ namespace Jalbeno.Framework.Tools
             return HasExtension(fileName, ".xls", ".xlsx", ".xlsm", ".xlt", ".xltx", ".xltm", ".ods");
         }
 
+        /// <summary>True when a file can be created in the folder (tried with a temporary file).</summary>
+        public static bool WriteAccessGranted(DirectoryInfo directory)
+        {
+            string probe = Path.Combine(directory.FullName, Guid.NewGuid().ToString("N") + ".tmp");
+            try
+            {
+                using (File.Create(probe, 1, FileOptions.DeleteOnClose))
+                {
+                }
+                return true;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
         private static bool HasExtension(string fileName, params string[] extensions)
         {
             if (string.IsNullOrEmpty(fileName))

@@ -13,6 +13,12 @@ namespace DevExpress.XtraEditors.Repository
 
         public object Tag { get; set; }
 
+        /// <summary>
+        /// The delay in milliseconds, for all editors of the application, between a change typed into an
+        /// editor and its EditValueChanged event.
+        /// </summary>
+        public static int EditValueChangedFiringDelay { get; set; }
+
         /// <summary>The text shown for the value; CustomDisplayText handlers may change it.</summary>
         public string GetDisplayText(object editValue)
         {
