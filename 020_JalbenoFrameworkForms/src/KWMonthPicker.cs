@@ -70,6 +70,12 @@ namespace Jalbeno.Framework.Forms
             set { Value = new DateTime(value.Year, value.Month, 1); }
         }
 
+        /// <summary>The picker keeps its size where a tool strip hosts it.</summary>
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            return Size;
+        }
+
         private static DateTime StartOf(DateTime date, eTimeUnit unit)
         {
             if (unit == eTimeUnit.Week)
