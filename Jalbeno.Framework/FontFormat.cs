@@ -1,5 +1,4 @@
 using System.Drawing;
-using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.Framework
 {

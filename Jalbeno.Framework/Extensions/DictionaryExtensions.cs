@@ -11,5 +11,11 @@ namespace Jalbeno.Framework.Extensions
             TValue value;
             return dictionary.TryGetValue(key, out value) ? value : default(TValue);
         }
+
+        /// <summary>Stores the value under key, replacing a value stored there before.</summary>
+        public static void AddOrSet<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            dictionary[key] = value;
+        }
     }
 }

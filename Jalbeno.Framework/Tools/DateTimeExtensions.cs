@@ -2,12 +2,13 @@ using System;
 
 namespace Jalbeno.Framework.Tools
 {
+    /// <summary>Calendar-week helpers on dates.</summary>
     public static class DateTimeExtensions
     {
-        /// <summary>The time of day of the date on the day 0001-01-01.</summary>
-        public static DateTime Time(this DateTime date)
+        /// <summary>The calendar week (KW) after ISO 8601: weeks start on Monday, week 1 holds the first Thursday.</summary>
+        public static int GetKWfromDate(DateTime date)
         {
-            return DateTime.MinValue + date.TimeOfDay;
+            return ts_DateTime.GetKWfromDate(date);
         }
     }
 }

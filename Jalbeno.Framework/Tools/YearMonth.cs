@@ -4,25 +4,34 @@ using System.Globalization;
 namespace Jalbeno.Framework.Tools
 {
     /// <summary>A month of a year.</summary>
-    public class YearMonth : IComparable<YearMonth>
+    public struct YearMonth
     {
+        private readonly int m_year;
+        private readonly int m_month;
+
         public YearMonth(int year, int month)
         {
-            var first = new DateTime(year, month, 1);
-            Year = first.Year;
-            Month = first.Month;
+            m_year = year;
+            m_month = month;
         }
 
         public YearMonth(DateTime date) : this(date.Year, date.Month)
         {
         }
 
-        public int Year { get; private set; }
-        public int Month { get; private set; }
+        public int Year
+        {
+            get { return m_year; }
+        }
+
+        public int Month
+        {
+            get { return m_month; }
+        }
 
         public DateTime FirstDay
         {
-            get { return new DateTime(Year, Month, 1); }
+            get { return new DateTime(m_year, m_month, 1); }
         }
 
         public DateTime LastDay
@@ -35,31 +44,15 @@ namespace Jalbeno.Framework.Tools
             return new YearMonth(FirstDay.AddMonths(months));
         }
 
-        /// <summary>The month's name in the current culture.</summary>
+        /// <summary>The month's name in the current culture, e.g. "September".</summary>
         public string GetMonthName()
         {
-            return CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(Month);
-        }
-
-        public int CompareTo(YearMonth other)
-        {
-            return (Year * 12 + Month).CompareTo(other.Year * 12 + other.Month);
-        }
-
-        public override bool Equals(object obj)
-        {
-            var other = obj as YearMonth;
-            return other != null && other.Year == Year && other.Month == Month;
-        }
-
-        public override int GetHashCode()
-        {
-            return Year * 12 + Month;
+            return CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(m_month);
         }
 
         public override string ToString()
         {
-            return FirstDay.ToString("MMMM yyyy", CultureInfo.CurrentCulture);
+            return GetMonthName() + " " + m_year;
         }
     }
 }

@@ -20,13 +20,12 @@ namespace Jalbeno.Framework.Tools
                 yield return new KeyValuePair<T, string>(value, converter.ConvertToString(null, culture, value));
         }
 
-        /// <summary>The given members of the enumeration T with their names in the culture.</summary>
-        public static IEnumerable<KeyValuePair<T, string>> GetLocalizedEnumValues<T>(CultureInfo culture, params T[] values)
-            where T : struct
+        /// <summary>Every member of the enumeration type with its name in the current UI culture.</summary>
+        public static IEnumerable<KeyValuePair<Enum, string>> GetLocalizedEnumValues(Type enumType)
         {
-            foreach (KeyValuePair<T, string> pair in GetLocalizedEnumValues<T>(culture))
-                if (Array.IndexOf(values, pair.Key) >= 0)
-                    yield return pair;
+            TypeConverter converter = TypeDescriptor.GetConverter(enumType);
+            foreach (Enum value in Enum.GetValues(enumType))
+                yield return new KeyValuePair<Enum, string>(value, converter.ConvertToString(null, CultureInfo.CurrentUICulture, value));
         }
     }
 }
