@@ -8,5 +8,11 @@ namespace Jalbeno.Framework
         {
             return minutes / 60m;
         }
+
+        /// <summary>Whether the number equals none of the values.</summary>
+        public static bool EqualsNone(this int value, params int[] values)
+        {
+            return System.Array.IndexOf(values, value) < 0;
+        }
     }
 }

@@ -10,5 +10,11 @@ namespace Jalbeno.Framework.Tools
         {
             return ts_DateTime.GetKWfromDate(date);
         }
+
+        /// <summary>The time of day of the date on the day 0001-01-01.</summary>
+        public static DateTime Time(this DateTime date)
+        {
+            return DateTime.MinValue + date.TimeOfDay;
+        }
     }
 }

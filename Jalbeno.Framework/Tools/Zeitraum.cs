@@ -45,7 +45,7 @@ namespace Jalbeno.Framework.Tools
         /// Whether the date lies within the period, both ends included. With withTime the times of
         /// day count; without, only the days are compared, so any time on the last day is inside.
         /// </summary>
-        public bool ContainsDate(DateTime date, bool withTime)
+        public bool ContainsDate(DateTime date, bool withTime = false)
         {
             if (withTime)
                 return m_start <= date && date <= m_end;
@@ -72,6 +72,18 @@ namespace Jalbeno.Framework.Tools
         }
 
         /// <summary>The period in the given format; HH_MI_SS_DASH_HH_MI_SS writes the times of day, e.g. "08:00-12:30".</summary>
+        /// <summary>Whether the two periods share at least a moment, ends included.</summary>
+        public bool OverlapsWith(Zeitraum other)
+        {
+            return Start <= other.End && other.Start <= End;
+        }
+
+        /// <summary>Start and end in the date format, joined by " - ", e.g. "2024-08-01 - 2025-07-31".</summary>
+        public string ToString(string format)
+        {
+            return Start.ToString(format) + " - " + End.ToString(format);
+        }
+
         public string ToString(ts_TimeFormat format)
         {
             return m_start.ToString("HH:mm") + "-" + m_end.ToString("HH:mm");

@@ -18,5 +18,15 @@ namespace Jalbeno.Framework.Tools
                 time += ":00";
             return time;
         }
+
+        /// <summary>The two texts joined by the separator; an empty one gives the other alone.</summary>
+        public static string Add(string text, string value, string separator)
+        {
+            if (string.IsNullOrEmpty(text))
+                return value;
+            if (string.IsNullOrEmpty(value))
+                return text;
+            return text + separator + value;
+        }
     }
 }

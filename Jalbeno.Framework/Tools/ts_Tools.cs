@@ -27,5 +27,14 @@ namespace Jalbeno.Framework.Tools
             foreach (Enum value in Enum.GetValues(enumType))
                 yield return new KeyValuePair<Enum, string>(value, converter.ConvertToString(null, CultureInfo.CurrentUICulture, value));
         }
+
+        /// <summary>The given members of the enumeration T with their names in the culture.</summary>
+        public static IEnumerable<KeyValuePair<T, string>> GetLocalizedEnumValues<T>(CultureInfo culture, params T[] values)
+            where T : struct
+        {
+            foreach (KeyValuePair<T, string> pair in GetLocalizedEnumValues<T>(culture))
+                if (Array.IndexOf(values, pair.Key) >= 0)
+                    yield return pair;
+        }
     }
 }
