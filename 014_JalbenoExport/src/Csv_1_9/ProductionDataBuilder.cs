@@ -23,7 +23,7 @@ namespace Jalbeno.Export.Csv_1_9
                 new Tuple<string, Func<ts_DataStueck, object>>("Writer", data => data.Komponist.ConvertLineBreaks()),
                 new Tuple<string, Func<ts_DataStueck, object>>("Description", data => data.Description.ConvertLineBreaks()),
                 new Tuple<string, Func<ts_DataStueck, object>>("Language", data => data.Language),
-                new Tuple<string, Func<ts_DataStueck, object>>(GenreDataBuilder.IdentityColumnName, data => data.Genre.TypID),
+                new Tuple<string, Func<ts_DataStueck, object>>(GenreDataBuilder.IdentityColumnName, data => data.Genre == null ? (object)string.Empty : data.Genre.TypID),
                 new Tuple<string, Func<ts_DataStueck, object>>("PublishInWeb", data => data.WebPublish.ConvertBoolToString()),
                 new Tuple<string, Func<ts_DataStueck, object>>("LastModifiedOn", data => data.LastModified.GetInvariantLongDate()),
                 new Tuple<string, Func<ts_DataStueck, object>>("LastModifiedBy", data => data.UserModified.GetUserName())

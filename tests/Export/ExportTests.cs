@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Core.Jobs;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Plan;
+using Jalbeno.Export;
+using Jalbeno.Tests.Start;
+using Jalbeno.Framework.Tools;
+using Xunit;
+
+namespace Jalbeno.Tests.Export
+{
+    /// <summary>
+    /// The export module (014) and its providers (015, 016) in the started program: profiles made and
+    /// run against the rows the tests put into the database of db/create (keys from 920000 on).
+    /// </summary>
+    public class ExportTests
+    {
+        /// <summary>What a test's work in the program domain hands back for the asserts (xunit's exceptions do not cross domains).</summary>
+        private static readonly string ResultFile = Path.Combine(Path.GetTempPath(), "jalbeno-export-test-result.txt");
+
+        internal static void Hand(params string[] results)
+        {
+            File.WriteAllText(ResultFile, string.Join("\u0001", results));
+        }
+
+        internal static string[] Result(CrossAppDomainDelegate work)
+        {
+            File.Delete(ResultFile);
+            ProgramStart.InProgramDomain(work);
+            return File.ReadAllText(ResultFile).Split('\u0001');
+        }
+
+        private static readonly Zeitraum May = new Zeitraum(new DateTime(2032, 5, 1), new DateTime(2032, 5, 31));
+
+        /// <summary>A season, a stage, a production with a role, an activity of it in May 2032 and its cast.</summary>
+        internal static void InsertPlanData()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            foreach (string tableKey in new[] { "Auff:AuffNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID", "Buehne:Nr", "BesetzungStd:Rolleid", "Personal:PersNr", "Besetzung:CastId", "Pressetext:AuffNr", "PlanExport:PlanExportID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 920000");
+            }
+            db.ExecuteNonQuery("DELETE FROM PlanExport WHERE Bezeichnung LIKE 'test %'");
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende, IsRehearsalSeason) VALUES (920001, '2031/32', @p0, @p1, FALSE)", new DateTime(2031, 8, 1), new DateTime(2032, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory) VALUES (920001, 'Vorstellung', 1, @p0)", (long)ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung);
+            db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (920001, 'Grosses Haus')");
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv, WebPublish) VALUES (920001, 'Tosca', TRUE, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (920001, 920001, 920001)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish) VALUES (920001, 920001, 'Floria Tosca', TRUE)");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname) VALUES (920001, 'Floria', 'Rossi')");
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (920001, @p0, @p1, @p2, 920001, 920001, 920001)",
+                new DateTime(2032, 5, 9), new DateTime(2032, 5, 9, 19, 30, 0), new DateTime(2032, 5, 9, 22, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO Pressetext (AuffNr, Originaltitel, Komponist) VALUES (920001, 'Tosca', 'Puccini')");
+            db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, Publish) VALUES (920001, 920001, 920001, 920001, 1, TRUE)");
+        }
+
+        /// <summary>A saved profile of the provider that writes into a new folder.</summary>
+        internal static ts_DataPlanExport CreateProfile(string name, string providerId)
+        {
+            IExportManager manager = Dependency.Resolve<IExportManager>();
+            ts_DataPlanExport profile = manager.GetNew();
+            profile.Bezeichnung = name;
+            profile.ExportClass = providerId;
+            profile.Bereich = "Spielplan";
+            profile.ExportPfad = Path.Combine(Path.GetTempPath(), "jalbeno-export-" + Guid.NewGuid().ToString("N"));
+            profile.ExportPeriod = May;
+            profile.ExportCastData = true;
+            profile.CastExportPeriod = May;
+            profile.Save();
+            return profile;
+        }
+
+        [Fact]
+        public void ExportMenuOfTheMainWindowOpensTheExportDialog()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                string entries = null;
+                bool dialogShown = false;
+                Exception failure = null;
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        ToolStripMenuItem menu = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
+                        entries = string.Join(",", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
+                        var timer = new Timer { Interval = 200 };
+                        timer.Tick += (s, a) =>
+                        {
+                            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is Jalbeno.Export.Forms.DispoExportDialog);
+                            if (dialog == null)
+                                return;
+                            dialogShown = true;
+                            timer.Stop();
+                            dialog.Close();
+                        };
+                        timer.Start();
+                        menu.DropDownItems["mainmenu.export.showexportdispodatadialog"].PerformClick();
+                    }
+                    catch (Exception exception)
+                    {
+                        failure = exception;
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(failure == null ? string.Empty : failure.ToString(), entries, dialogShown.ToString());
+            });
+
+            Assert.Equal(string.Empty, result[0]);
+            Assert.Equal("mainmenu.export.showexportdispodatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer", result[1]);
+            Assert.Equal("True", result[2]);
+        }
+
+        [Fact]
+        public void CsvProfileRunWritesTheActivitiesProductionsAndCastsOfTheDatabase()
+        {
+            string[] files = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                IActivityExport csv = Dependency.Resolve<IExportManager>().GetActivityExport("Jalbeno - CSV v1.9");
+                ts_DataPlanExport profile = CreateProfile("test csv", csv.Id);
+
+                new ExportTask(profile).Run();
+
+                string folder = profile.GetResolvedExportPath();
+                Hand(File.ReadAllText(Path.Combine(folder, "activities.csv")), File.ReadAllText(Path.Combine(folder, "productions.csv")),
+                     File.ReadAllText(Path.Combine(folder, "casts.csv")), File.Exists(Path.Combine(folder, "metaData.xml")).ToString());
+                Directory.Delete(folder, true);
+            });
+
+            Assert.Contains("\"920001\",\"920001\",\"920001\",\"920001\",\"2032-05-09\",\"19:30\",\"22:00\"", files[0]);
+            Assert.Contains("\"920001\",\"Tosca\"", files[1]);
+            Assert.Contains("\"920001\"", files[2]);
+            Assert.Equal("True", files[3]);
+        }
+    }
+}
