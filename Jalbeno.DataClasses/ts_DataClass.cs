@@ -62,6 +62,17 @@ namespace Jalbeno.DataClasses
             return (T)Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
+        /// <summary>Rows of the same class are equal when their primary keys are.</summary>
+        public override bool Equals(object obj)
+        {
+            return obj != null && obj.GetType() == GetType() && ((ts_DataClass)obj).Value == Value;
+        }
+
+        public override int GetHashCode()
+        {
+            return Value;
+        }
+
         /// <summary>Stamps the row as changed now by the session's user (for INSERT/UPDATE statements).</summary>
         protected void Touch()
         {

@@ -43,22 +43,27 @@ namespace Jalbeno.Tests.Export
         internal static void InsertPlanData()
         {
             TsDBA db = ts_evt.aktConnection;
-            foreach (string tableKey in new[] { "Auff:AuffNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID", "Buehne:Nr", "BesetzungStd:Rolleid", "Personal:PersNr", "Besetzung:CastId", "Pressetext:AuffNr", "PlanExport:PlanExportID" })
+            foreach (string tableKey in new[] { "Auff:AuffNr", "AuffTyp:AuffTNr", "Typ:TypID", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID", "Buehne:Nr", "BesetzungStd:Rolleid", "Personal:PersNr", "Besetzung:CastId", "Pressetext:AuffNr", "AuffDetails:AuffNr", "RolleLeitung:RollenLtgID", "ModuleGroup:GruppeID", "PlanExport:PlanExportID" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 920000");
             }
             db.ExecuteNonQuery("DELETE FROM PlanExport WHERE Bezeichnung LIKE 'test %'");
             db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende, IsRehearsalSeason) VALUES (920001, '2031/32', @p0, @p1, FALSE)", new DateTime(2031, 8, 1), new DateTime(2032, 7, 31));
-            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory) VALUES (920001, 'Vorstellung', 1, @p0)", (long)ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung);
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory) VALUES (920001, 'Vorstellung', 1, @p0)",
+                (long)(ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung | ts_DataAuffTyp_C.ts_BaseCategorys.OwnProduction));
             db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (920001, 'Grosses Haus')");
-            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv, WebPublish) VALUES (920001, 'Tosca', TRUE, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO Typ (TypID, Name) VALUES (920001, 'Oper')");
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv, WebPublish, TypID) VALUES (920001, 'Tosca', TRUE, TRUE, 920001)");
             db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (920001, 920001, 920001)");
-            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish) VALUES (920001, 920001, 'Floria Tosca', TRUE)");
+            db.ExecuteNonQuery("INSERT INTO RolleLeitung (RollenLtgID, Rolle) VALUES (920001, 'Solisten')");
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (920001, 'Oper', @p0, TRUE, TRUE)", (int)ts_Module.Production);
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish, RolleLtgID, GruppeID) VALUES (920001, 920001, 'Floria Tosca', TRUE, 920001, 920001)");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname) VALUES (920001, 'Floria', 'Rossi')");
             db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (920001, @p0, @p1, @p2, 920001, 920001, 920001)",
                 new DateTime(2032, 5, 9), new DateTime(2032, 5, 9, 19, 30, 0), new DateTime(2032, 5, 9, 22, 0, 0));
             db.ExecuteNonQuery("INSERT INTO Pressetext (AuffNr, Originaltitel, Komponist) VALUES (920001, 'Tosca', 'Puccini')");
+            db.ExecuteNonQuery("INSERT INTO AuffDetails (AuffNr, StartWeb, PublishWeb) VALUES (920001, @p0, TRUE)", new DateTime(2020, 1, 1));
             db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, Publish) VALUES (920001, 920001, 920001, 920001, 1, TRUE)");
         }
 
@@ -147,6 +152,109 @@ namespace Jalbeno.Tests.Export
             Assert.Contains("\"920001\",\"Tosca\"", files[1]);
             Assert.Contains("\"920001\"", files[2]);
             Assert.Equal("True", files[3]);
+        }
+
+        [Fact]
+        public void XmlProfileRunWritesTheProductionWithItsActivityAndCast()
+        {
+            string xml = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                ts_DataPlanExport profile = CreateProfile("test xml", "Jalbeno XML v9.0");
+
+                new ExportTask(profile).Run();
+
+                string file = Path.Combine(profile.GetResolvedExportPath(), "test xml.xml");
+                Hand(File.ReadAllText(file));
+                Directory.Delete(profile.GetResolvedExportPath(), true);
+            })[0];
+
+            Assert.Contains("<Production ProductionId=\"920001\" Title=\"Tosca\"", xml);
+            Assert.Contains("ActivityId=\"920001\"", xml);
+            Assert.Contains("PersonId=\"920001\"", xml);
+        }
+
+        [Fact]
+        public void ZippedExportIsUploadedByFtp()
+        {
+            using (var server = new LocalFtpServer("jalbeno", "secret"))
+            {
+                File.WriteAllText(ResultFile + ".port", server.Port.ToString());
+                string[] result = Result(() =>
+                {
+                    ProgramStart.Start(new RecordingMessageService());
+                    InsertPlanData();
+                    ts_DataPlanExport profile = CreateProfile("test zip", "Jalbeno - CSV v1.9");
+                    profile.ZipSettings.ZipFiles = true;
+                    profile.ZipSettings.ZipName = "plan.zip";
+                    profile.FtpSettings.UploadFile = true;
+                    profile.FtpSettings.FtpServer = "127.0.0.1:" + File.ReadAllText(ResultFile + ".port");
+                    profile.FtpSettings.FtpDirectory = "in";
+                    profile.FtpSettings.FtpUser = "jalbeno";
+                    profile.FtpSettings.FtpPassword = ts_Crypto.Encrypt("secret");
+                    profile.Save();
+
+                    new ExportTask(ts_DataPlanExport_C_ByName("test zip")).Run();
+
+                    Hand(string.Join(",", Directory.GetFiles(profile.GetResolvedExportPath()).Select(Path.GetFileName).Where(f => f.EndsWith(".zip"))));
+                    Directory.Delete(profile.GetResolvedExportPath(), true);
+                });
+
+                Assert.Equal("plan.zip", result[0]);
+                byte[] zip;
+                lock (server.Files) zip = server.Files.Single(f => f.Key.EndsWith("plan.zip")).Value;
+                using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipFile(new MemoryStream(zip)))
+                    Assert.NotNull(archive.GetEntry("activities.csv"));
+            }
+        }
+
+        /// <summary>The profile as the database holds it.</summary>
+        internal static ts_DataPlanExport ts_DataPlanExport_C_ByName(string name)
+        {
+            return new ts_DataPlanExport_C(ts_evt.aktConnection, name).Single();
+        }
+
+        [Fact]
+        public void ExportJobRunsTheNamedProfileInConsoleMode()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                ts_DataPlanExport profile = CreateProfile("test job", "Jalbeno - CSV v1.9");
+
+                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/export", "test job" }).ToArray());
+
+                Hand(File.Exists(Path.Combine(profile.GetResolvedExportPath(), "activities.csv")).ToString());
+                Directory.Delete(profile.GetResolvedExportPath(), true);
+            });
+
+            Assert.Equal("True", result[0]);
+        }
+
+        [Fact]
+        public void GarlatorAndEventimProvidersWriteTheActivityOfTheProduction()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                var texts = new[] { "GARLATOR v1.0", "Eventim v1.0" }.Select(id =>
+                {
+                    ts_DataPlanExport profile = CreateProfile("test " + id, id);
+                    new ExportTask(profile).Run();
+                    string text = File.ReadAllText(Path.Combine(profile.GetResolvedExportPath(), "test " + id + ".xml"));
+                    Directory.Delete(profile.GetResolvedExportPath(), true);
+                    return text;
+                }).ToArray();
+                Hand(texts);
+            });
+
+            Assert.Contains("<production name=\"Tosca\" id=\"920001\">", result[0]);
+            Assert.Contains("<date date=\"2032-05-09\" time=\"19:30\" id=\"920001\">", result[0]);
+            Assert.Contains("<Production ProductionId=\"920001\" Titel=\"Tosca\">", result[1]);
+            Assert.Contains("920001", result[1].Substring(result[1].IndexOf("<Performances", StringComparison.Ordinal)));
         }
     }
 }
