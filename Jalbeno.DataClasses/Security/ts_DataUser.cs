@@ -15,5 +15,10 @@ namespace Jalbeno.DataClasses.Security
         {
             get { return UserName; }
         }
+
+        public override string ToString()
+        {
+            return FullUserName;
+        }
     }
 }

@@ -256,5 +256,61 @@ namespace Jalbeno.Tests.Export
             Assert.Contains("<Production ProductionId=\"920001\" Titel=\"Tosca\">", result[1]);
             Assert.Contains("920001", result[1].Substring(result[1].IndexOf("<Performances", StringComparison.Ordinal)));
         }
+
+        [Fact]
+        public void FlexExportWritesThePlannedColumnsAsCsvHtmlAndRtf()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                TsDBA db = ts_evt.aktConnection;
+                Hand(new[] { 2, 5, 1 }.Select(format =>
+                {
+                    ts_DataPlanExport profile = CreateProfile("test flex " + format, "Jalbeno flex v1.0");
+                    profile.ExportFormat = format;
+                    profile.Save();
+                    db.ExecuteNonQuery("INSERT INTO Plan (PlanExportID, Bezeichnung, Bemerkung) VALUES (@p0, 'Termine', 'Jalbeno.DataClasses.Dispo.ts_DataAuff')", profile.PlanExportID);
+                    db.ExecuteNonQuery("INSERT INTO PlanSpalte (PlanID, Ueberschrift) SELECT PlanID, 'AuffNr' FROM Plan WHERE PlanExportID = @p0", profile.PlanExportID);
+
+                    string[] files = Dependency.Resolve<IExportManager>().GetActivityExport(profile.ExportClass).DoExport(profile).ExportedFiles;
+                    string text = string.Join("|", files.Select(Path.GetFileName)) + ":" + string.Concat(files.Select(File.ReadAllText));
+                    db.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE PlanID IN (SELECT PlanID FROM Plan WHERE PlanExportID = @p0)", profile.PlanExportID);
+                    db.ExecuteNonQuery("DELETE FROM Plan WHERE PlanExportID = @p0", profile.PlanExportID);
+                    Directory.Delete(profile.GetResolvedExportPath(), true);
+                    return text;
+                }).ToArray());
+            });
+
+            Assert.Contains("920001", result[0]);
+            Assert.Contains("920001", result[1]);
+            Assert.Contains("920001", result[2]);
+        }
+
+        [Fact]
+        public void OptionsPageSavesTheNotificationSettings()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                var page = (Jalbeno.Core.Configuration.IOptionsPage)Dependency.Resolve<Unity.IUnityContainer>().Resolve(typeof(Jalbeno.Core.Configuration.IOptionsPage), "ExportOptions");
+                page.LoadSettings();
+                object control = page.OptionsControl;
+                var model = (ExportNotificationSettings)control.GetType().GetProperty("Model").GetValue(control);
+                model.WriteToLogEnabled = true;
+                model.WriteToLogCondition = ExportNotifyCondition.ExportFailed;
+                model.EmailReceiver = "plan@example.org";
+                control.GetType().GetProperty("IsHideObosleteExportProvidersChecked").SetValue(control, false);
+                page.SaveSettings();
+
+                var saved = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().GetGlobalSetting<ExportNotificationSettings>();
+                Hand(saved.WriteToLogEnabled + " " + saved.WriteToLogCondition + " " + saved.EmailReceiver,
+                     ts_DataSetting_C.GetGlobalSetting("Export", "HideObsoleteExportProviders", true).ToString());
+                ts_DataSetting_C.SetGlobalSetting("Export", "HideObsoleteExportProviders", true);
+            });
+
+            Assert.Equal("True ExportFailed plan@example.org", result[0]);
+            Assert.Equal("False", result[1]);
+        }
     }
 }
