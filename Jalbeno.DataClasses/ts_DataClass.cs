@@ -44,6 +44,25 @@ namespace Jalbeno.DataClasses
         }
 
         /// <summary>
+        /// Rows are equal when they are of one class and have the same primary key, so that rows loaded
+        /// by different queries match (an unsaved row, key 0, only equals itself).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            ts_DataClass other = obj as ts_DataClass;
+            if (other == null || other.GetType() != GetType())
+            {
+                return false;
+            }
+            return Value == 0 ? ReferenceEquals(this, other) : Value == other.Value;
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == 0 ? System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this) : GetType().GetHashCode() ^ Value;
+        }
+
+        /// <summary>
         /// Reads a column: NULL gives the default (an empty string for text); numbers, flags and enums
         /// are converted from what the provider returns.
         /// </summary>

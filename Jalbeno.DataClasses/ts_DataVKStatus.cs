@@ -30,7 +30,7 @@ namespace Jalbeno.DataClasses
 
         public string VKStatusKurz { get; private set; }
 
-        public bool Aktiv { get; private set; }
+        internal bool Aktiv { get; private set; }
 
         public string Name
         {

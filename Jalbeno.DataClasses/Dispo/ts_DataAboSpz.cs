@@ -1,8 +1,8 @@
-using Jalbeno.DataClasses.Global;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Dispo
 {

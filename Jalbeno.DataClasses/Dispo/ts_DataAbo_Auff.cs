@@ -1,8 +1,8 @@
-using Jalbeno.DataClasses.Global;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -23,7 +23,7 @@ namespace Jalbeno.DataClasses.Dispo
             get { return AboAuffID; }
         }
 
-        public int AboAuffID { get; private set; }
+        internal int AboAuffID { get; private set; }
 
         public int AboNr { get; private set; }
 

@@ -1,8 +1,8 @@
-using Jalbeno.DataClasses.Global;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -25,7 +25,7 @@ namespace Jalbeno.DataClasses.Dispo
             get { return ActivitySceneId; }
         }
 
-        public int ActivitySceneId { get; private set; }
+        internal int ActivitySceneId { get; private set; }
 
         public int AuffNr { get; private set; }
 

@@ -1,9 +1,9 @@
-using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Security;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Security;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -44,9 +44,9 @@ namespace Jalbeno.DataClasses.Dispo
 
         public DateTime Datum { get; private set; }
 
-        public DateTime VonZeit { get; private set; }
+        internal DateTime VonZeit { get; private set; }
 
-        public DateTime BisZeit { get; private set; }
+        internal DateTime BisZeit { get; private set; }
 
         public int AuffTNr { get; private set; }
 
@@ -75,7 +75,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int? CostUnitId { get; private set; }
 
-        public int? ParentAuffNr { get; private set; }
+        internal int? ParentAuffNr { get; private set; }
 
         public int GruppeID { get; private set; }
 

@@ -32,7 +32,7 @@ namespace Jalbeno.DataClasses.Dispo
         public int CategoryID { get; private set; }
 
         /// <summary>The base category the filters of activities select by.</summary>
-        public ts_DataAuffTyp_C.ts_BaseCategorys BaseCategory { get; private set; }
+        internal ts_DataAuffTyp_C.ts_BaseCategorys BaseCategory { get; private set; }
 
         public bool IsPublic { get; private set; }
 

@@ -1,7 +1,7 @@
-using Jalbeno.DataClasses.Personal;
-using Jalbeno.Framework.Tools;
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Dispo
 {

@@ -1,10 +1,10 @@
-using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Security;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -50,9 +50,9 @@ namespace Jalbeno.DataClasses.Dispo
         public bool Publish { get; private set; }
 
         /// <summary>An understudy (cover) entry.</summary>
-        public bool IsCover { get; private set; }
+        internal bool IsCover { get; private set; }
 
-        public int CastStatusID { get; private set; }
+        internal int CastStatusID { get; private set; }
 
         public DateTime Datum { get; private set; }
 

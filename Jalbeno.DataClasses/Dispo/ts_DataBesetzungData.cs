@@ -1,9 +1,9 @@
-using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Personal;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {

@@ -1,6 +1,6 @@
-using Jalbeno.DataClasses.Personal;
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {

@@ -1,10 +1,10 @@
-using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Security;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
 
 namespace Jalbeno.DataClasses.Dispo
 {

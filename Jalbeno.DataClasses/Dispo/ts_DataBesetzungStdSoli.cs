@@ -1,10 +1,10 @@
-using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Security;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -37,7 +37,7 @@ namespace Jalbeno.DataClasses.Dispo
             get { return BesetzungStdSoliID; }
         }
 
-        public int BesetzungStdSoliID { get; private set; }
+        internal int BesetzungStdSoliID { get; private set; }
 
         public int RolleID { get; private set; }
 

@@ -1,9 +1,9 @@
-using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Personal;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -44,7 +44,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int PersNr { get; private set; }
 
-        public bool Archiv { get; private set; }
+        internal bool Archiv { get; private set; }
 
         public int StageId
         {

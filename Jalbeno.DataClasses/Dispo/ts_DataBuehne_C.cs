@@ -1,5 +1,5 @@
-using Jalbeno.Framework.Tools;
 using System.Collections.Generic;
+using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Dispo
 {

@@ -33,6 +33,6 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int OrderIndex { get; private set; }
 
-        public bool Archiv { get; private set; }
+        internal bool Archiv { get; private set; }
     }
 }

@@ -19,7 +19,7 @@ namespace Jalbeno.DataClasses.Dispo
             get { return CastStatusID; }
         }
 
-        public int CastStatusID { get; private set; }
+        internal int CastStatusID { get; private set; }
 
         public string Name { get; private set; }
 

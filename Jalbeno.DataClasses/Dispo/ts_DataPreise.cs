@@ -28,8 +28,8 @@ namespace Jalbeno.DataClasses.Dispo
 
         public string ShortName { get; private set; }
 
-        public DateTime? GueltigAb { get; private set; }
+        internal DateTime? GueltigAb { get; private set; }
 
-        public DateTime? GueltigBis { get; private set; }
+        internal DateTime? GueltigBis { get; private set; }
     }
 }

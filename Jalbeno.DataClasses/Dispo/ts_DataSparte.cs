@@ -24,6 +24,6 @@ namespace Jalbeno.DataClasses.Dispo
 
         public string Name { get; private set; }
 
-        public bool Archiv { get; private set; }
+        internal bool Archiv { get; private set; }
     }
 }

@@ -1,6 +1,6 @@
-using Jalbeno.Framework.Tools;
 using System;
 using System.Data;
+using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -32,7 +32,7 @@ namespace Jalbeno.DataClasses.Dispo
         public DateTime Ende { get; private set; }
 
         /// <summary>The rehearsal season, which holds productions still in rehearsal.</summary>
-        public bool IsRehearsalSeason { get; private set; }
+        internal bool IsRehearsalSeason { get; private set; }
 
         /// <summary>The season "none" (SpzNr 0), to which rows belong that hold no season.</summary>
         internal ts_DataSpielzeit(TsDBA connection, int spzNr, string name) : base(connection)

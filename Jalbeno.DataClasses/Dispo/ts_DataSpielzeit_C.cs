@@ -1,6 +1,6 @@
+using System.Collections.Generic;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Framework.Tools;
-using System.Collections.Generic;
 
 namespace Jalbeno.DataClasses.Dispo
 {

@@ -1,8 +1,8 @@
-using Jalbeno.DataClasses.Global;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -73,7 +73,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public bool WebPublish { get; private set; }
 
-        public bool Aktiv { get; private set; }
+        internal bool Aktiv { get; private set; }
 
         /// <summary>The number of the production's cost unit as text.</summary>
         public string CostUnit { get; private set; }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using Jalbeno.DataClasses.Security;
 using System.Linq;
+using Jalbeno.DataClasses.Security;
 
 namespace Jalbeno.DataClasses.Dispo
 {

@@ -65,8 +65,10 @@ namespace Jalbeno.DataClasses.Kontakt
             }
         }
 
+        /// <summary>Deletes the list with its fields.</summary>
         public void Delete()
         {
+            Connection.ExecuteNonQuery("DELETE FROM VerteilerFeld WHERE VerteilerID = @p0", VerteilerID);
             Connection.ExecuteNonQuery("DELETE FROM Verteiler WHERE VerteilerID = @p0", VerteilerID);
         }
 

@@ -27,11 +27,11 @@ namespace Jalbeno.DataClasses.Kontakt
             get { return VerteilerFeldID; }
         }
 
-        public int VerteilerFeldID { get; private set; }
+        internal int VerteilerFeldID { get; private set; }
 
         public int VerteilerID { get; set; }
 
-        public string FeldName { get; set; }
+        internal string FeldName { get; set; }
 
         public string ControlContainerName { get; set; }
 

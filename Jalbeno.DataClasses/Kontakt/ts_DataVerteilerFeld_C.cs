@@ -1,5 +1,5 @@
-using Jalbeno.DataClasses.Global;
 using System.Collections.Generic;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Kontakt
 {

@@ -25,7 +25,7 @@ namespace Jalbeno.DataClasses.Personal
             get { return AddressID; }
         }
 
-        public int AddressID { get; private set; }
+        internal int AddressID { get; private set; }
 
         public int PersNr { get; private set; }
 

@@ -19,7 +19,7 @@ namespace Jalbeno.DataClasses.Personal
             get { return AnredeID; }
         }
 
-        public int AnredeID { get; private set; }
+        internal int AnredeID { get; private set; }
 
         public string Name { get; private set; }
     }

@@ -24,6 +24,6 @@ namespace Jalbeno.DataClasses.Personal
 
         public string ContactCategoryName { get; private set; }
 
-        public bool IsMain { get; private set; }
+        internal bool IsMain { get; private set; }
     }
 }

@@ -24,11 +24,11 @@ namespace Jalbeno.DataClasses.Personal
             get { return KomID; }
         }
 
-        public int KomID { get; private set; }
+        internal int KomID { get; private set; }
 
         public int PersNr { get; private set; }
 
-        public int KomTypID { get; private set; }
+        internal int KomTypID { get; private set; }
 
         public string Eintrag { get; private set; }
 

@@ -21,7 +21,7 @@ namespace Jalbeno.DataClasses.Personal
             get { return KomTypID; }
         }
 
-        public int KomTypID { get; private set; }
+        internal int KomTypID { get; private set; }
 
         public string Name { get; private set; }
 

@@ -25,13 +25,13 @@ namespace Jalbeno.DataClasses.Personal
             get { return ContractID; }
         }
 
-        public int ContractID { get; private set; }
+        internal int ContractID { get; private set; }
 
         public int PersNr { get; private set; }
 
-        public DateTime? VertragVon { get; private set; }
+        internal DateTime? VertragVon { get; private set; }
 
-        public DateTime? VertragBis { get; private set; }
+        internal DateTime? VertragBis { get; private set; }
 
         /// <summary>The yearbook function (ts_DataBuehnenJahrbuchFunction).</summary>
         public int? BJBAufgabeNr { get; private set; }

@@ -23,7 +23,7 @@ namespace Jalbeno.DataClasses.Personal
             get { return PersZusatzID; }
         }
 
-        public int PersZusatzID { get; private set; }
+        internal int PersZusatzID { get; private set; }
 
         public int PersNr { get; private set; }
 

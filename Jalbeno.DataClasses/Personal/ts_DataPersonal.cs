@@ -55,9 +55,9 @@ namespace Jalbeno.DataClasses.Personal
 
         public bool IsInactive { get; private set; }
 
-        public bool IsCompany { get; private set; }
+        internal bool IsCompany { get; private set; }
 
-        public int? AnredeID { get; private set; }
+        internal int? AnredeID { get; private set; }
 
         private List<ts_DataAddress> m_addresses;
         private List<ts_DataKom> m_communication;

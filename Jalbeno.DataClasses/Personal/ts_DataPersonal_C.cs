@@ -1,7 +1,7 @@
-using Jalbeno.DataClasses.Global;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Personal
 {

@@ -70,8 +70,11 @@ namespace Jalbeno.DataClasses.Plan
             }
         }
 
+        /// <summary>Deletes the plan with its columns and their layouts.</summary>
         public void Delete()
         {
+            Connection.ExecuteNonQuery("DELETE FROM PlanLayout WHERE ColumnID IN (SELECT s.SpalteID FROM PlanSpalte s WHERE s.PlanID = @p0)", PlanID);
+            Connection.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE PlanID = @p0", PlanID);
             Connection.ExecuteNonQuery("DELETE FROM Plan WHERE PlanID = @p0", PlanID);
         }
     }

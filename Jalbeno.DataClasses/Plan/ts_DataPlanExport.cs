@@ -179,14 +179,12 @@ namespace Jalbeno.DataClasses.Plan
         /// <summary>Drops unsaved changes: reads the saved row again (a new profile gets its defaults back).</summary>
         public void RejectChanges()
         {
-            IDataRecord saved = null;
-            Connection.Load(SelectSql + " WHERE t.PlanExportID = @p0", record =>
+            bool saved = Connection.Load(SelectSql + " WHERE t.PlanExportID = @p0", record =>
             {
                 Read(record);
-                saved = record;
-                return 0;
-            }, PlanExportID);
-            if (saved == null)
+                return true;
+            }, PlanExportID).Count > 0;
+            if (!saved)
             {
                 ts_DataPlanExport fresh = new ts_DataPlanExport(Connection);
                 Bezeichnung = fresh.Bezeichnung;

@@ -24,7 +24,7 @@ namespace Jalbeno.DataClasses.Plan
             get { return LayoutID; }
         }
 
-        public int LayoutID { get; private set; }
+        internal int LayoutID { get; private set; }
 
         public int ColumnID { get; set; }
 
@@ -54,11 +54,6 @@ namespace Jalbeno.DataClasses.Plan
                 error = ex.Message;
                 return false;
             }
-        }
-
-        public void Delete()
-        {
-            Connection.ExecuteNonQuery("DELETE FROM PlanLayout WHERE LayoutID = @p0", LayoutID);
         }
     }
 }

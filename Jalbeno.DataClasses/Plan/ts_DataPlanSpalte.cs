@@ -57,8 +57,10 @@ namespace Jalbeno.DataClasses.Plan
             }
         }
 
+        /// <summary>Deletes the column with its layout.</summary>
         public void Delete()
         {
+            Connection.ExecuteNonQuery("DELETE FROM PlanLayout WHERE ColumnID = @p0", SpalteID);
             Connection.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE SpalteID = @p0", SpalteID);
         }
     }

@@ -30,6 +30,6 @@ namespace Jalbeno.DataClasses.Security
 
         public bool Publish { get; private set; }
 
-        public bool Aktiv { get; private set; }
+        internal bool Aktiv { get; private set; }
     }
 }
