@@ -285,7 +285,7 @@ namespace Jalbeno.DataClasses.Dispo
                 .Add("a.Snr = {0}", Snr)
                 .Add("a.Status <> {0}", (int)ts_AuffStatus.Abgesagt)
                 .Add("a.AuffTNr IN (SELECT y.AuffTNr FROM AuffTyp y WHERE y.CategoryID = {0})", (int)ts_Category.Performance)
-                .Add("a.Datum < {0} OR (a.Datum = {0} AND a.VonZeit <= {1})", Datum.Date, VonZeit);
+                .Add("a.Datum < {0} OR (a.Datum < {1} AND (a.VonZeit IS NULL OR a.VonZeit <= {2}))", Datum.Date, Datum.Date.AddDays(1), VonZeit);
             if (inSeason)
             {
                 ts_DataSpielzeit season = ts_DataSpielzeit_C.GetOverlappingSeasons(new Jalbeno.Framework.Tools.Zeitraum(Datum.Date, Datum.Date)).FirstOrDefault();
