@@ -30,7 +30,8 @@ CREATE TABLE LastLogin (
 -- Every table ends with LastModified and UserModified (the login that changed the row last). Flags the given SQL
 -- of the exports compares with 0 (Auff.Gesperrt, Auff.KeinDruck, AbPersP.InWeb) are INT 0/1, the others BOOLEAN.
 
--- Season, genre, branch and activity type tables (basic data).
+-- Season, genre, branch and activity type tables (basic data). AuffTyp.BaseCategory holds the flags of
+-- ts_DataAuffTyp_C.ts_BaseCategorys (1 Vorstellung, 2 Probe, ...); the activity filters select by it.
 CREATE TABLE Spielzeit (
     SpzNr INT PRIMARY KEY,
     Name VARCHAR(255) NULL,
@@ -61,7 +62,7 @@ CREATE TABLE AuffTyp (
     Name VARCHAR(255) NULL,
     PrintName VARCHAR(255) NULL,
     CategoryID INT NOT NULL DEFAULT 0,
-    BaseCategory BIGINT NOT NULL DEFAULT 0,
+    BaseCategory BIGINT NOT NULL DEFAULT 1,
     IsPublic BOOLEAN NOT NULL DEFAULT FALSE,
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL

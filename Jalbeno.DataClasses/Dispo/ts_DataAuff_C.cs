@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalbeno.DataClasses.Personal;
@@ -11,6 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
         private readonly TsDBA m_connection;
         private readonly ActivityFilter m_filter;
         private List<ts_DataBesetzung> m_castReport;
+        private Tuple<bool, bool> m_castReportArguments;
 
         public ts_DataAuff_C(TsDBA connection, ActivityFilter filter)
         {
@@ -140,27 +142,31 @@ namespace Jalbeno.DataClasses.Dispo
         public void LoadBesetzungRapport(bool includeAltPositions = true, bool withListynummer = false)
         {
             m_castReport = ReadCastReport(includeAltPositions, withListynummer);
+            m_castReportArguments = Tuple.Create(includeAltPositions, withListynummer);
         }
 
         /// <summary>
-        /// The cast entries of all activities with their persons, ordered by activity and position (with
-        /// withListynummer by activity and list number CastOrderIndex); alternative (cover) entries only
-        /// with includeAltPositions. Under an activity filter that filters casts by the production's cast
-        /// publishing, only entries of productions that publish their cast are kept. A report loaded
-        /// before is returned as it is.
+        /// The cast entries of all activities with their persons, ordered by activity and position;
+        /// alternative (cover) entries only with includeAltPositions. With withListynummer, or under an
+        /// activity filter that filters casts by the production's cast publishing, only entries of
+        /// productions that publish their cast (Stueck.PublishCast). A report loaded before with the same
+        /// arguments is returned as it is.
         /// </summary>
         public List<ts_DataBesetzung> GetBesetzungRapport(bool includeAltPositions = true, bool withListynummer = false)
         {
-            return m_castReport ?? (m_castReport = ReadCastReport(includeAltPositions, withListynummer));
+            if (m_castReport == null || !m_castReportArguments.Equals(Tuple.Create(includeAltPositions, withListynummer)))
+            {
+                LoadBesetzungRapport(includeAltPositions, withListynummer);
+            }
+            return m_castReport;
         }
 
         private List<ts_DataBesetzung> ReadCastReport(bool includeAltPositions, bool withListynummer)
         {
-            IEnumerable<ts_DataBesetzung> report = new ts_DataBesetzung_C(m_connection, new CastPrintFilter { Activities = this, WithCover = includeAltPositions });
-            List<ts_DataBesetzung> casts = (withListynummer ? report.OrderBy(c => c.AuffNr).ThenBy(c => c.CastOrderIndex) : report).ToList();
-            if (m_filter != null && m_filter.FilterCastByProductionPublishCast)
+            List<ts_DataBesetzung> casts = new ts_DataBesetzung_C(m_connection, new CastPrintFilter { Activities = this, WithCover = includeAltPositions }).ToList();
+            if (withListynummer || (m_filter != null && m_filter.FilterCastByProductionPublishCast))
             {
-                HashSet<int> published = new HashSet<int>(m_connection.Load("SELECT s.SNr FROM Stueck s WHERE s.PublishCast = @p0", record => record.GetInt32(0), true));
+                HashSet<int> published = new HashSet<int>(m_connection.Load("SELECT s.SNr FROM Stueck s WHERE s.PublishCast = @p0", record => Convert.ToInt32(record.GetValue(0)), true));
                 Dictionary<int, int> productionOf = this.ToDictionary(a => a.AuffNr, a => a.Snr);
                 casts = casts.Where(c => published.Contains(productionOf[c.AuffNr])).ToList();
             }

@@ -99,7 +99,7 @@ namespace Jalbeno.Tests.DataClasses
         public void CastReportHoldsTheCastOfTheActivitiesWithTheirDateAndAlternativePositionsOnlyWhenAsked()
         {
             TsDBA db = Connect();
-            Clean(db, "Auff:AuffNr", "Besetzung:CastId", "BesetzungStd:Rolleid", "Personal:PersNr", "AbPersP:PNr");
+            Clean(db, "Auff:AuffNr", "Besetzung:CastId", "BesetzungStd:Rolleid", "Personal:PersNr", "AbPersP:PNr", "Stueck:SNr");
             ts_evt.DataCache.Clear();
             db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, Snr) VALUES (910011, @p0, 910001)", new DateTime(2031, 5, 9));
             db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish) VALUES (910001, 910001, 'Tosca', TRUE)");
@@ -115,6 +115,12 @@ namespace Jalbeno.Tests.DataClasses
 
             activities.LoadBesetzungRapport();
             Assert.Equal(new[] { "Rossi", "Bianchi" }, activities.GetBesetzungRapport().Select(c => c.Person.Nachname));
+
+            // Only productions that publish their cast, when asked.
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, PublishCast) VALUES (910001, 'Tosca', FALSE)");
+            Assert.Empty(activities.GetBesetzungRapport(true, true));
+            db.ExecuteNonQuery("UPDATE Stueck SET PublishCast = TRUE WHERE SNr = 910001");
+            Assert.Equal(2, new ts_DataAuff_C(db, May, "AuffNr = 910011").GetBesetzungRapport(true, true).Count);
 
             // The persons of the flex export: those published on the web (AbPersP.InWeb) or named.
             db.ExecuteNonQuery("INSERT INTO AbPersP (PNr, InWeb) VALUES (910002, 1)");
