@@ -120,8 +120,8 @@ namespace Jalbeno.DataClasses.Dispo
 
         /// <summary>
         /// Loads the productions of the activities with one query, so that activities of one production
-        /// share its object, with their publishing details, and returns them (with isPublished only those
-        /// published on the web).
+        /// share its object, and returns them all; isPublished loads their publishing details
+        /// (StueckeDetails) along.
         /// </summary>
         public ts_DataStueck_C LoadStuecke(bool isPublished = false)
         {
@@ -134,8 +134,11 @@ namespace Jalbeno.DataClasses.Dispo
                 ts_DataStueck production;
                 activity.Stueck = bySnr.TryGetValue(activity.Snr, out production) ? production : null;
             }
-            productions.LoadStueckeDetails();
-            return isPublished ? new ts_DataStueck_C(productions.Where(p => p.WebPublish)) : productions;
+            if (isPublished)
+            {
+                productions.LoadStueckeDetails();
+            }
+            return productions;
         }
 
         /// <summary>Loads the cast report of the activities (see <see cref="GetBesetzungRapport"/>).</summary>
