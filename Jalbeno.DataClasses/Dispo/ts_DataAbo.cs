@@ -4,6 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Abo: a subscription.</summary>
+    [DataClass("Subscriptions")]
     public class ts_DataAbo : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.ZuAbo, t.Name, t.LongName, t.LastModified, t.UserModified FROM Abo t";
@@ -20,10 +21,13 @@ namespace Jalbeno.DataClasses.Dispo
             get { return ZuAbo; }
         }
 
+        [Berichtsausgabe("Subscription no.")]
         public int ZuAbo { get; private set; }
 
+        [Berichtsausgabe("Short name")]
         public string Name { get; private set; }
 
+        [Berichtsausgabe("Name")]
         public string LongName { get; private set; }
     }
 }

@@ -7,6 +7,7 @@ using Jalbeno.DataClasses.Global;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Abo_Auff: an activity in a season subscription (AboNr).</summary>
+    [DataClass("Activity subscriptions")]
     public class ts_DataAbo_Auff : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AboAuffID, t.AboNr, t.AuffNr, t.LastModified, t.UserModified FROM Abo_Auff t";
@@ -25,8 +26,10 @@ namespace Jalbeno.DataClasses.Dispo
 
         internal int AboAuffID { get; private set; }
 
+        [Berichtsausgabe("Season subscription no.")]
         public int AboNr { get; private set; }
 
+        [Berichtsausgabe("Activity no.")]
         public int AuffNr { get; private set; }
 
         private ts_DataAboSpz m_subscription;
@@ -41,6 +44,8 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>The subscription the season subscription belongs to.</summary>
+        [Berichtsausgabe("Subscription no.")]
+        [TableRelation(typeof(ts_DataAbo), "Subscription no.", "Subscription no.")]
         public int zuAboNr
         {
             get { return Subscription == null ? 0 : Subscription.ZuAbo; }

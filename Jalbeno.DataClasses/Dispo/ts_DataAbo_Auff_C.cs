@@ -14,10 +14,10 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
 
-        /// <summary>The distinct season subscriptions of the entries.</summary>
-        public IEnumerable<ts_DataAboSpz> LoadAboRing()
+        /// <summary>The distinct subscriptions the entries' season subscriptions belong to.</summary>
+        public IEnumerable<ts_DataAbo> LoadAboRing()
         {
-            return this.Where(a => a.Subscription != null).Select(a => a.Subscription).Distinct().ToList();
+            return this.Where(a => a.Subscription != null).Select(a => a.Subscription.SubscriptionMain).Where(a => a != null).Distinct().ToList();
         }
     }
 }

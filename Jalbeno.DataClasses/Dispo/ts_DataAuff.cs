@@ -8,6 +8,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Auff: an activity (performance, rehearsal, ...) on a stage; its type, production, stage, details, press text, subscriptions and cast load on first use or for the whole collection.</summary>
+    [DataClass("Activities")]
     public class ts_DataAuff : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AuffNr, t.Datum, t.VonZeit, t.BisZeit, t.AuffTNr, t.katNr, t.Snr, t.ZrNr, t.Status, t.Gesperrt, t.KeinDruck, t.Bemerkung, t.AlternativeTitle, t.VonZeitDrucken, t.BisZeitDrucken, t.PreisNr, t.CostUnitId, t.ParentAuffNr, t.GruppeID, t.LastModified, t.UserModified FROM Auff t";
@@ -40,22 +41,31 @@ namespace Jalbeno.DataClasses.Dispo
             get { return AuffNr; }
         }
 
+        [Berichtsausgabe("Activity no.")]
+        [TableRelation(typeof(ts_DataPressetext), "Activity no.", "Activity no.")]
+        [TableRelation(typeof(ts_DataBesetzung), "Activity no.", "Activity no.")]
+        [TableRelation(typeof(ts_DataAbo_Auff), "Activity no.", "Activity no.")]
         public int AuffNr { get; private set; }
 
+        [Berichtsausgabe("Date")]
         public DateTime Datum { get; private set; }
 
         internal DateTime VonZeit { get; private set; }
 
         internal DateTime BisZeit { get; private set; }
 
+        [Berichtsausgabe("Activity type no.")]
         public int AuffTNr { get; private set; }
 
         public int katNr { get; private set; }
 
+        [Berichtsausgabe("Production no.")]
         public int Snr { get; private set; }
 
+        [Berichtsausgabe("Stage no.")]
         public int ZrNr { get; private set; }
 
+        [Berichtsausgabe("Planning state")]
         public int StatusID { get; private set; }
 
         public bool Gesperrt { get; private set; }
@@ -65,12 +75,14 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The note of the activity alone.</summary>
         public string BemerkungOnly { get; private set; }
 
+        [Berichtsausgabe("Alternative title")]
         public string AlternativeTitle { get; private set; }
 
         public bool VonZeitDrucken { get; private set; }
 
         public bool BisZeitDrucken { get; private set; }
 
+        [Berichtsausgabe("Price category no.")]
         public int? PreisNr { get; private set; }
 
         public int? CostUnitId { get; private set; }
@@ -97,17 +109,20 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>The start: the date with the time of VonZeit.</summary>
+        [Berichtsausgabe("Start")]
         public DateTime Start
         {
             get { return Datum.Date + VonZeit.TimeOfDay; }
         }
 
+        [Berichtsausgabe("End")]
         public DateTime End
         {
             get { return Datum.Date + BisZeit.TimeOfDay; }
         }
 
         /// <summary>The note, or the title of the production when there is none.</summary>
+        [Berichtsausgabe("Title")]
         public string Bemerkung
         {
             get { return string.IsNullOrEmpty(BemerkungOnly) ? OriginalTitel : BemerkungOnly; }
@@ -118,11 +133,13 @@ namespace Jalbeno.DataClasses.Dispo
             get { return Stueck == null ? string.Empty : Stueck.Originaltitel; }
         }
 
+        [TableRelation(typeof(ts_DataAuffTyp), "Activity type no.", "Activity type no.")]
         public ts_DataAuffTyp AuffTyp
         {
             get { return ts_evt.BasicCache.GetData_C<ts_DataAuffTyp_C>(ts_BasicData.ActivityCategory).FirstOrDefault(t => t.AuffTNr == AuffTNr); }
         }
 
+        [TableRelation(typeof(ts_DataStueck), "Production no.", "Production no.")]
         public ts_DataStueck Stueck
         {
             get
@@ -140,6 +157,7 @@ namespace Jalbeno.DataClasses.Dispo
             }
         }
 
+        [TableRelation(typeof(ts_DataBuehne), "Stage no.", "Stage no.")]
         public ts_DataBuehne Buehne
         {
             get
@@ -163,6 +181,7 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>The price category of the activity.</summary>
+        [TableRelation(typeof(ts_DataPreise), "Price category no.", "Price category no.")]
         public ts_DataPreise EffectivPriceCategory
         {
             get { return PreisNr == null ? null : Connection.Load(ts_DataPreise.SelectSql + " WHERE t.PreisNr = @p0", record => new ts_DataPreise(Connection, record), PreisNr.Value).FirstOrDefault(); }

@@ -4,6 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table AuffTyp: an activity type with its category and base category.</summary>
+    [DataClass("Activity types")]
     public class ts_DataAuffTyp : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AuffTNr, t.Name, t.PrintName, t.CategoryID, t.BaseCategory, t.IsPublic, t.LastModified, t.UserModified FROM AuffTyp t";
@@ -23,10 +24,13 @@ namespace Jalbeno.DataClasses.Dispo
             get { return AuffTNr; }
         }
 
+        [Berichtsausgabe("Activity type no.")]
         public int AuffTNr { get; private set; }
 
+        [Berichtsausgabe("Activity type")]
         public string Name { get; private set; }
 
+        [Berichtsausgabe("Print name")]
         public string PrintName { get; private set; }
 
         public int CategoryID { get; private set; }

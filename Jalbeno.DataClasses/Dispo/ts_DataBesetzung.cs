@@ -9,6 +9,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Besetzung: a person cast in a role for an activity; Datum is the date of the activity.</summary>
+    [DataClass("Casts")]
     public class ts_DataBesetzung : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.CastOrderIndex, t.Gesperrt, t.Publish, t.IsCover, t.CastStatusID, a.Datum, t.LastModified, t.UserModified FROM Besetzung t JOIN Auff a ON a.AuffNr = t.AuffNr";
@@ -33,14 +34,19 @@ namespace Jalbeno.DataClasses.Dispo
             get { return CastId; }
         }
 
+        [Berichtsausgabe("Cast no.")]
         public int CastId { get; private set; }
 
+        [Berichtsausgabe("Activity no.")]
         public int AuffNr { get; private set; }
 
+        [Berichtsausgabe("Role no.")]
         public int RolleId { get; private set; }
 
+        [Berichtsausgabe("Person no.")]
         public int PersNr { get; private set; }
 
+        [Berichtsausgabe("Position")]
         public int Pos { get; private set; }
 
         public int CastOrderIndex { get; private set; }
@@ -52,7 +58,9 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>An understudy (cover) entry.</summary>
         internal bool IsCover { get; private set; }
 
-        internal int CastStatusID { get; private set; }
+        [Berichtsausgabe("Cast state no.")]
+        [TableRelation(typeof(ts_DataCastStatus), "Cast state no.", "Cast state no.")]
+        public int CastStatusID { get; private set; }
 
         public DateTime Datum { get; private set; }
 
@@ -67,11 +75,13 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>The name of the role.</summary>
+        [Berichtsausgabe("Role")]
         public string Rolle
         {
             get { return Role == null ? string.Empty : Role.RoleExport; }
         }
 
+        [TableRelation(typeof(ts_DataPersonal), "Person no.", "Person no.")]
         public ts_DataPersonal Person
         {
             get { return PersNr == 0 ? null : ts_evt.DataCache.GetDataByPK<ts_DataPersonal_C, ts_DataPersonal>(PersNr); }

@@ -9,6 +9,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table BesetzungStd: a role of a production, in the performance or of the production team (StdVst).</summary>
+    [DataClass("Roles")]
     public class ts_DataBesetzungStd : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.LastModified, t.UserModified FROM BesetzungStd t";
@@ -33,13 +34,17 @@ namespace Jalbeno.DataClasses.Dispo
             get { return Rolleid; }
         }
 
+        [Berichtsausgabe("Role no.")]
         public int Rolleid { get; private set; }
 
+        [Berichtsausgabe("Production no.")]
         public int Snr { get; private set; }
 
         /// <summary>The name of the role as exported.</summary>
+        [Berichtsausgabe("Role")]
         public string RoleExport { get; private set; }
 
+        [Berichtsausgabe("Position")]
         public int Pos { get; private set; }
 
         public int Leporello { get; private set; }

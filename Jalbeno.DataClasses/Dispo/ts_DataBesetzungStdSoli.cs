@@ -9,6 +9,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table BesetzungStdSoli: the basic cast of a role in a season: up to four alternating persons, each of whom may be locked (not to be published).</summary>
+    [DataClass("Basic casts")]
     public class ts_DataBesetzungStdSoli : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.BesetzungStdSoliID, t.RolleID, t.Snr, t.SpzNr, t.BesSort, t.PersNr1, t.PersNr2, t.PersNr3, t.PersNr4, t.IsPerson1Locked, t.IsPerson2Locked, t.IsPerson3Locked, t.IsPerson4Locked, t.Gesperrt, t.UnderstudyPosition, t.LastModified, t.UserModified FROM BesetzungStdSoli t";
@@ -39,20 +40,27 @@ namespace Jalbeno.DataClasses.Dispo
 
         internal int BesetzungStdSoliID { get; private set; }
 
+        [Berichtsausgabe("Role no.")]
         public int RolleID { get; private set; }
 
+        [Berichtsausgabe("Production no.")]
         public int Snr { get; private set; }
 
+        [Berichtsausgabe("Season no.")]
         public int SpzNr { get; private set; }
 
         public int BesSort { get; private set; }
 
+        [Berichtsausgabe("Person no. 1")]
         public int PersNr1 { get; private set; }
 
+        [Berichtsausgabe("Person no. 2")]
         public int PersNr2 { get; private set; }
 
+        [Berichtsausgabe("Person no. 3")]
         public int PersNr3 { get; private set; }
 
+        [Berichtsausgabe("Person no. 4")]
         public int PersNr4 { get; private set; }
 
         public bool IsPerson1Locked { get; private set; }
@@ -79,6 +87,7 @@ namespace Jalbeno.DataClasses.Dispo
             internal set { m_role = value; }
         }
 
+        [Berichtsausgabe("Role")]
         public string Rolle
         {
             get { return BesetzungStd == null ? string.Empty : BesetzungStd.RoleExport; }

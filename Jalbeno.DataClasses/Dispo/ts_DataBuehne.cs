@@ -8,6 +8,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Buehne: a stage; its address and communication data are those of the person PersNr.</summary>
+    [DataClass("Stages")]
     public class ts_DataBuehne : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.Nr, t.Name, t.ExId, t.Plaeze, t.Sort, t.IsTourPerformanceStage, t.PersNr, t.Archiv, t.LastModified, t.UserModified FROM Buehne t";
@@ -29,13 +30,16 @@ namespace Jalbeno.DataClasses.Dispo
             get { return Nr; }
         }
 
+        [Berichtsausgabe("Stage no.")]
         public int Nr { get; private set; }
 
+        [Berichtsausgabe("Stage")]
         public string Name { get; private set; }
 
         /// <summary>The number of the stage in an external system.</summary>
         public string ExId { get; private set; }
 
+        [Berichtsausgabe("Seats")]
         public int Plaeze { get; private set; }
 
         public int Sort { get; private set; }

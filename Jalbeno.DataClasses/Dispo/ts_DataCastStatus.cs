@@ -4,6 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table CastStatus: a state of a cast entry.</summary>
+    [DataClass("Cast states")]
     public class ts_DataCastStatus : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.CastStatusID, t.Name, t.LastModified, t.UserModified FROM CastStatus t";
@@ -19,8 +20,10 @@ namespace Jalbeno.DataClasses.Dispo
             get { return CastStatusID; }
         }
 
-        internal int CastStatusID { get; private set; }
+        [Berichtsausgabe("Cast state no.")]
+        public int CastStatusID { get; private set; }
 
+        [Berichtsausgabe("Cast state")]
         public string Name { get; private set; }
 
         public enum CastStatusTyp

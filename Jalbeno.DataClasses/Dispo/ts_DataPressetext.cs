@@ -4,6 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Pressetext: the press text of an activity.</summary>
+    [DataClass("Press texts")]
     public class ts_DataPressetext : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AuffNr, t.NotInPress, t.Originaltitel, t.Komponist, t.L10, t.L20, t.L30, t.L40, t.L50, t.L60, t.L70, t.PublicStartTime, t.PublicEndTime, t.LastModified, t.UserModified FROM Pressetext t";
@@ -30,18 +31,24 @@ namespace Jalbeno.DataClasses.Dispo
             get { return AuffNr; }
         }
 
+        [Berichtsausgabe("Activity no.")]
         public int AuffNr { get; private set; }
 
         public bool NotInPress { get; private set; }
 
+        [Berichtsausgabe("Title")]
         public string Originaltitel { get; private set; }
 
+        [Berichtsausgabe("Writer")]
         public string Komponist { get; private set; }
 
+        [Berichtsausgabe("Text 1")]
         public string L10 { get; private set; }
 
+        [Berichtsausgabe("Text 2")]
         public string L20 { get; private set; }
 
+        [Berichtsausgabe("Text 3")]
         public string L30 { get; private set; }
 
         public string L40 { get; private set; }

@@ -4,6 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Sparte: a branch (opera, ballet, drama, ...).</summary>
+    [DataClass("Branches")]
     public class ts_DataSparte : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.SparteID, t.Name, t.Archiv, t.LastModified, t.UserModified FROM Sparte t";
@@ -20,8 +21,10 @@ namespace Jalbeno.DataClasses.Dispo
             get { return SparteID; }
         }
 
+        [Berichtsausgabe("Branch no.")]
         public int SparteID { get; private set; }
 
+        [Berichtsausgabe("Branch")]
         public string Name { get; private set; }
 
         internal bool Archiv { get; private set; }

@@ -7,6 +7,7 @@ using Jalbeno.DataClasses.Global;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Stueck: a production with its texts; its genre, seasons, roles, parts, time flow and cost units load on first use.</summary>
+    [DataClass("Productions")]
     public class ts_DataStueck : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.SNr, t.Originaltitel, t.Komponist, t.Description, t.Language, t.LanguageCode, t.Dauer, t.TypID, t.Type, t.WebPublish, t.Aktiv, t.CostUnit, t.K10, t.K20, t.K30, t.K40, t.K50, t.L10, t.L20, t.L30, t.L40, t.L50, t.L60, t.L70, t.L80, t.L90, t.L100, t.L110, t.L120, t.L130, t.L140, t.L150, t.LastModified, t.UserModified FROM Stueck t";
@@ -52,14 +53,21 @@ namespace Jalbeno.DataClasses.Dispo
             get { return SNr; }
         }
 
+        [Berichtsausgabe("Production no.")]
+        [TableRelation(typeof(ts_DataBesetzungStdSoli), "Production no.", "Production no.")]
+        [TableRelation(typeof(ts_DataBesetzungStd), "Production no.", "Production no.")]
         public int SNr { get; private set; }
 
+        [Berichtsausgabe("Title")]
         public string Originaltitel { get; private set; }
 
+        [Berichtsausgabe("Writer")]
         public string Komponist { get; private set; }
 
+        [Berichtsausgabe("Description")]
         public string Description { get; private set; }
 
+        [Berichtsausgabe("Language")]
         public string Language { get; private set; }
 
         public string LanguageCode { get; private set; }
@@ -67,6 +75,7 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The running time as a time of day (hours and minutes).</summary>
         public DateTime Dauer { get; private set; }
 
+        [Berichtsausgabe("Genre no.")]
         public int TypID { get; private set; }
 
         public ProductionType Type { get; private set; }
@@ -125,6 +134,7 @@ namespace Jalbeno.DataClasses.Dispo
         private List<ts_DataStueckeTeil> m_parts;
         private List<ts_DataProductionTimeFlow> m_timeFlows;
 
+        [TableRelation(typeof(ts_DataTyp), "Genre no.", "Genre no.")]
         public ts_DataTyp Genre
         {
             get { return ts_evt.BasicCache.GetData_C<ts_DataTyp_C>(ts_BasicData.Genre).FirstOrDefault(t => t.TypID == TypID); }

@@ -4,6 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Typ: a genre of productions or a type of work.</summary>
+    [DataClass("Genres")]
     public class ts_DataTyp : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.TypID, t.Name, t.SparteID, t.IsSpezialEvent, t.WorkTyp, t.LastModified, t.UserModified FROM Typ t";
@@ -22,10 +23,14 @@ namespace Jalbeno.DataClasses.Dispo
             get { return TypID; }
         }
 
+        [Berichtsausgabe("Genre no.")]
         public int TypID { get; private set; }
 
+        [Berichtsausgabe("Genre")]
         public string Name { get; private set; }
 
+        [Berichtsausgabe("Branch no.")]
+        [TableRelation(typeof(ts_DataSparte), "Branch no.", "Branch no.")]
         public int SparteID { get; private set; }
 
         public bool IsSpezialEvent { get; private set; }

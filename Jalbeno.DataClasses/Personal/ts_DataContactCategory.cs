@@ -4,6 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>One row of the table ContactCategory: a category of contacts; IsMain marks the main categories.</summary>
+    [DataClass("Contact categories")]
     public class ts_DataContactCategory : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.ContactCategoryID, t.ContactCategoryName, t.IsMain, t.LastModified, t.UserModified FROM ContactCategory t";
@@ -20,8 +21,10 @@ namespace Jalbeno.DataClasses.Personal
             get { return ContactCategoryID; }
         }
 
+        [Berichtsausgabe("Contact category no.")]
         public int ContactCategoryID { get; private set; }
 
+        [Berichtsausgabe("Contact category")]
         public string ContactCategoryName { get; private set; }
 
         internal bool IsMain { get; private set; }

@@ -6,6 +6,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>One row of the table Personal: a person (or company) of the contacts; addresses, communication entries and salutation load on first use or with PersonFilter.PreLoad.</summary>
+    [DataClass("Persons")]
     public class ts_DataPersonal : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.PersNr, t.Vorname, t.Nachname, t.Suchname, t.Titel, t.VornKurz, t.GeschlechtMW, t.Biography, t.BiographyEnglish, t.ContactCategoryId, t.IsInactive, t.IsCompany, t.AnredeID, t.LastModified, t.UserModified FROM Personal t";
@@ -32,14 +33,18 @@ namespace Jalbeno.DataClasses.Personal
             get { return PersNr; }
         }
 
+        [Berichtsausgabe("Person no.")]
         public int PersNr { get; private set; }
 
+        [Berichtsausgabe("First name")]
         public string Vorname { get; private set; }
 
+        [Berichtsausgabe("Last name")]
         public string Nachname { get; private set; }
 
         public string Suchname { get; private set; }
 
+        [Berichtsausgabe("Title")]
         public string Titel { get; private set; }
 
         public string VornKurz { get; private set; }
@@ -51,6 +56,8 @@ namespace Jalbeno.DataClasses.Personal
 
         public string BiographyEnglish { get; private set; }
 
+        [Berichtsausgabe("Contact category no.")]
+        [TableRelation(typeof(ts_DataContactCategory), "Contact category no.", "Contact category no.")]
         public int? ContactCategoryId { get; private set; }
 
         public bool IsInactive { get; private set; }
@@ -62,6 +69,7 @@ namespace Jalbeno.DataClasses.Personal
         private List<ts_DataAddress> m_addresses;
         private List<ts_DataKom> m_communication;
 
+        [Berichtsausgabe("Name")]
         public string Fullname
         {
             get { return (Vorname + " " + Nachname).Trim(); }
