@@ -96,6 +96,30 @@ namespace Jalbeno.Tests.DataClasses
         }
 
         [Fact]
+        public void BasicCastOfASeasonHoldsPublishedRolesAndSeasonlessEntriesUnlessCastsAreKeptPerSeason()
+        {
+            TsDBA db = Connect();
+            Clean(db, "BesetzungStd:Rolleid", "BesetzungStdSoli:BesetzungStdSoliID", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID");
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (910011, '2031/32', @p0, @p1), (910012, '2032/33', @p2, @p3)",
+                new DateTime(2031, 8, 1), new DateTime(2032, 7, 31), new DateTime(2032, 8, 1), new DateTime(2033, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (910021, 'Carmen')");
+            db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (910021, 910021, 910011)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish) VALUES (910021, 910021, 'Carmen', TRUE), (910022, 910021, 'Souffleuse', FALSE)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStdSoli (BesetzungStdSoliID, RolleID, Snr, SpzNr, BesSort) VALUES " +
+                               "(910021, 910021, 910021, 910011, 1), (910022, 910021, 910021, 0, 2), (910023, 910021, 910021, 910012, 3), (910024, 910022, 910021, 910011, 4)");
+            ts_DataSpielzeit season = ts_DataSpielzeit_C.GetOverlappingSeasons(new Zeitraum(new DateTime(2031, 9, 1), new DateTime(2031, 9, 30))).Single(s => s.SpzNr >= 910000);
+            ts_DataStueck carmen = new ts_DataStueck_C(db, new ProductionFilter { Seasons = new[] { season } }).Single();
+
+            ts_DataBesetzungStdSoli_C basicCast = new ts_DataBesetzungStdSoli_C(db, new BasicCastFilter { Seasons = new[] { season }, Productions = new[] { carmen }, OnlyPublished = true });
+            Assert.Equal(new[] { 910021, 910022 }, basicCast.Select(b => b.Value));
+
+            ts_DataSetting_C.SetGlobalSetting("Dispo", "BesetzungNachSPZ", true);
+            Assert.Equal(new[] { 910021 }, basicCast.Where(b => b.IsBasicCastOfProductionInSeason(910021, season)).Select(b => b.Value));
+            ts_DataSetting_C.SetGlobalSetting("Dispo", "BesetzungNachSPZ", false);
+            Assert.True(basicCast.All(b => b.IsBasicCastOfProductionInSeason(910021, season)));
+        }
+
+        [Fact]
         public void CastReportHoldsTheCastOfTheActivitiesWithTheirDateAndAlternativePositionsOnlyWhenAsked()
         {
             TsDBA db = Connect();
