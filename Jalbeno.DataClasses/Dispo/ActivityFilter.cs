@@ -23,7 +23,7 @@ namespace Jalbeno.DataClasses.Dispo
             WithNoPresseText = true;
         }
 
-        public Zeitraum Period { get; set; }
+        internal Zeitraum Period { get; set; }
 
         public ts_DataAuffTyp_C.ts_BaseCategorys BaseCategorys { get; set; }
 

@@ -14,7 +14,7 @@ namespace Jalbeno.DataClasses.Dispo
             Activities = activities;
         }
 
-        public IEnumerable<ts_DataAuff> Activities { get; private set; }
+        internal IEnumerable<ts_DataAuff> Activities { get; private set; }
 
         public bool OnlyPublished { get; set; }
 

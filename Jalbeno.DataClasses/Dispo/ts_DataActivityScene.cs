@@ -27,11 +27,11 @@ namespace Jalbeno.DataClasses.Dispo
 
         internal int ActivitySceneId { get; private set; }
 
-        public int AuffNr { get; private set; }
+        internal int AuffNr { get; private set; }
 
-        public int? SceneId { get; private set; }
+        internal int? SceneId { get; private set; }
 
-        public int? ProductionId { get; private set; }
+        internal int? ProductionId { get; private set; }
 
         public ScheduledBasicCast? ScheduledBasicCast { get; private set; }
 

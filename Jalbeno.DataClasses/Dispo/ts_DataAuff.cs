@@ -57,7 +57,7 @@ namespace Jalbeno.DataClasses.Dispo
         [Berichtsausgabe("Activity type no.")]
         public int AuffTNr { get; private set; }
 
-        public int katNr { get; private set; }
+        internal int katNr { get; private set; }
 
         [Berichtsausgabe("Production no.")]
         public int Snr { get; private set; }
@@ -68,9 +68,9 @@ namespace Jalbeno.DataClasses.Dispo
         [Berichtsausgabe("Planning state")]
         public int StatusID { get; private set; }
 
-        public bool Gesperrt { get; private set; }
+        internal bool Gesperrt { get; private set; }
 
-        public bool KeinDruck { get; private set; }
+        internal bool KeinDruck { get; private set; }
 
         /// <summary>The note of the activity alone.</summary>
         public string BemerkungOnly { get; private set; }
@@ -85,11 +85,11 @@ namespace Jalbeno.DataClasses.Dispo
         [Berichtsausgabe("Price category no.")]
         public int? PreisNr { get; private set; }
 
-        public int? CostUnitId { get; private set; }
+        internal int? CostUnitId { get; private set; }
 
         internal int? ParentAuffNr { get; private set; }
 
-        public int GruppeID { get; private set; }
+        internal int GruppeID { get; private set; }
 
         private ts_DataStueck m_stueck;
         private bool m_stueckLoaded;

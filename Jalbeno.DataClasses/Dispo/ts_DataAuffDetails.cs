@@ -30,7 +30,7 @@ namespace Jalbeno.DataClasses.Dispo
             get { return AuffNr; }
         }
 
-        public int AuffNr { get; private set; }
+        internal int AuffNr { get; private set; }
 
         public bool IsBookable { get; private set; }
 
@@ -41,11 +41,11 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The number of the activity in an external schedule.</summary>
         public int? ExterneSpielplanID { get; private set; }
 
-        public bool PublishVK { get; private set; }
+        internal bool PublishVK { get; private set; }
 
-        public bool PublishWeb { get; private set; }
+        internal bool PublishWeb { get; private set; }
 
-        public DateTime? StartVK { get; private set; }
+        internal DateTime? StartVK { get; private set; }
 
         public DateTime? StartWeb { get; private set; }
 

@@ -26,13 +26,13 @@ namespace Jalbeno.DataClasses.Dispo
             get { return CastId; }
         }
 
-        public int CastId { get; private set; }
+        internal int CastId { get; private set; }
 
         public int AuffNr { get; private set; }
 
-        public int RolleId { get; private set; }
+        internal int RolleId { get; private set; }
 
-        public int PersNr { get; private set; }
+        internal int PersNr { get; private set; }
 
         public int BesSort { get; private set; }
 

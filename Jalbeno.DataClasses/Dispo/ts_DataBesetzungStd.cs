@@ -60,7 +60,7 @@ namespace Jalbeno.DataClasses.Dispo
         public bool Publish { get; private set; }
 
         /// <summary>The owner group (ts_DataGroup).</summary>
-        public int GruppeID { get; private set; }
+        internal int GruppeID { get; private set; }
 
         /// <summary>The role category.</summary>
         public ts_DataRolleLeitung RolleLtgD

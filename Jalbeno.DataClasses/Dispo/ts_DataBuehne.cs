@@ -46,7 +46,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public bool IsTourPerformanceStage { get; private set; }
 
-        public int PersNr { get; private set; }
+        internal int PersNr { get; private set; }
 
         internal bool Archiv { get; private set; }
 

@@ -22,7 +22,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int SceneId { get; private set; }
 
-        public int ProductionId { get; private set; }
+        internal int ProductionId { get; private set; }
 
         public string Name { get; private set; }
     }

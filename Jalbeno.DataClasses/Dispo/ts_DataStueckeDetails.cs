@@ -20,9 +20,9 @@ namespace Jalbeno.DataClasses.Dispo
             get { return SNr; }
         }
 
-        public int SNr { get; private set; }
+        internal int SNr { get; private set; }
 
-        public bool PublicStartTime { get; private set; }
+        internal bool PublicStartTime { get; private set; }
 
         public bool PublicEndTime { get; private set; }
     }

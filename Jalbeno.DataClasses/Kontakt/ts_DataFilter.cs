@@ -19,7 +19,7 @@ namespace Jalbeno.DataClasses.Kontakt
             Name = name;
         }
 
-        public string Name { get; private set; }
+        internal string Name { get; private set; }
 
         /// <summary>The number of filter values.</summary>
         public int Count

@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Kontakt
     {
         internal const string SelectSql = "SELECT t.VerteilerID, t.Verteilername, t.SQLText, t.LastModified, t.UserModified FROM Verteiler t";
 
-        public ts_DataVerteiler(TsDBA connection) : base(connection)
+        internal ts_DataVerteiler(TsDBA connection) : base(connection)
         {
         }
 

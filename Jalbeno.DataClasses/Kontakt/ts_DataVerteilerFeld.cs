@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Kontakt
     {
         internal const string SelectSql = "SELECT t.VerteilerFeldID, t.VerteilerID, t.FeldName, t.ControlContainerName, t.ObjectName, t.TextBoxValue, t.LastModified, t.UserModified FROM VerteilerFeld t";
 
-        public ts_DataVerteilerFeld(TsDBA connection) : base(connection)
+        internal ts_DataVerteilerFeld(TsDBA connection) : base(connection)
         {
         }
 
@@ -29,7 +29,7 @@ namespace Jalbeno.DataClasses.Kontakt
 
         internal int VerteilerFeldID { get; private set; }
 
-        public int VerteilerID { get; set; }
+        internal int VerteilerID { get; set; }
 
         internal string FeldName { get; set; }
 

@@ -27,7 +27,7 @@ namespace Jalbeno.DataClasses.Personal
 
         internal int AddressID { get; private set; }
 
-        public int PersNr { get; private set; }
+        internal int PersNr { get; private set; }
 
         public string Str { get; private set; }
 
@@ -39,6 +39,6 @@ namespace Jalbeno.DataClasses.Personal
 
         public string Co { get; private set; }
 
-        public int Sort { get; private set; }
+        internal int Sort { get; private set; }
     }
 }

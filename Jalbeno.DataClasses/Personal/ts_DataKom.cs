@@ -26,7 +26,7 @@ namespace Jalbeno.DataClasses.Personal
 
         internal int KomID { get; private set; }
 
-        public int PersNr { get; private set; }
+        internal int PersNr { get; private set; }
 
         internal int KomTypID { get; private set; }
 
@@ -34,7 +34,7 @@ namespace Jalbeno.DataClasses.Personal
 
         public bool IsSecret { get; private set; }
 
-        public int Sort { get; private set; }
+        internal int Sort { get; private set; }
 
         /// <summary>The type of the entry.</summary>
         public ts_DataKomTyp PersKTyp

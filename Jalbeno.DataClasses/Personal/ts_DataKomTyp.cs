@@ -23,7 +23,7 @@ namespace Jalbeno.DataClasses.Personal
 
         internal int KomTypID { get; private set; }
 
-        public string Name { get; private set; }
+        internal string Name { get; private set; }
 
         public KomTyp KTyp { get; private set; }
 

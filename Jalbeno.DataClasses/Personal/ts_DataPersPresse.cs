@@ -21,6 +21,6 @@ namespace Jalbeno.DataClasses.Personal
 
         public int PNr { get; private set; }
 
-        public bool InWeb { get; private set; }
+        internal bool InWeb { get; private set; }
     }
 }

@@ -20,7 +20,7 @@ namespace Jalbeno.DataClasses.Personal
             get { return PersZDTypID; }
         }
 
-        public int PersZDTypID { get; private set; }
+        internal int PersZDTypID { get; private set; }
 
         public string Bez { get; private set; }
 

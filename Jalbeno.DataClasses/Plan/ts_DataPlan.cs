@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Plan
     {
         internal const string SelectSql = "SELECT t.PlanID, t.PlanExportID, t.Bezeichnung, t.Bemerkung, t.Von, t.Bis, t.OwnerId, t.LastModified, t.UserModified FROM Plan t";
 
-        public ts_DataPlan(TsDBA connection) : base(connection)
+        internal ts_DataPlan(TsDBA connection) : base(connection)
         {
         }
 

@@ -21,7 +21,7 @@ namespace Jalbeno.DataClasses.Plan
         private int? m_verteilerID;
         private ts_DataVerteiler m_filter;
 
-        public ts_DataPlanExport(TsDBA connection) : base(connection)
+        internal ts_DataPlanExport(TsDBA connection) : base(connection)
         {
             Bezeichnung = string.Empty;
             ExportPfad = string.Empty;

@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Plan
     {
         internal const string SelectSql = "SELECT t.LayoutID, t.ColumnID, t.Inhalt, t.LastModified, t.UserModified FROM PlanLayout t";
 
-        public ts_DataPlanLayout(TsDBA connection) : base(connection)
+        internal ts_DataPlanLayout(TsDBA connection) : base(connection)
         {
         }
 

@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Plan
     {
         internal const string SelectSql = "SELECT t.SpalteID, t.PlanID, t.Ueberschrift, t.LastModified, t.UserModified FROM PlanSpalte t";
 
-        public ts_DataPlanSpalte(TsDBA connection) : base(connection)
+        internal ts_DataPlanSpalte(TsDBA connection) : base(connection)
         {
         }
 

@@ -30,6 +30,6 @@ namespace Jalbeno.DataClasses.Dispo.Ticketing
 
         public decimal PriceValue { get; private set; }
 
-        public bool IsInactive { get; private set; }
+        internal bool IsInactive { get; private set; }
     }
 }
