@@ -81,6 +81,12 @@ namespace Jalbeno.DataClasses
             return (T)Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
+        /// <summary>The first moment after the day of a period's end (for "Datum &lt; ..." so that any time on the last day counts).</summary>
+        internal static DateTime DayAfter(DateTime end)
+        {
+            return end.Date >= DateTime.MaxValue.Date ? DateTime.MaxValue : end.Date.AddDays(1);
+        }
+
         /// <summary>Stamps the row as changed now by the session's user (for INSERT/UPDATE statements).</summary>
         protected void Touch()
         {

@@ -18,7 +18,7 @@ namespace Jalbeno.DataClasses.Dispo
         {
             m_connection = connection;
             m_filter = filter;
-            SqlWhere where = new SqlWhere().Add("t.Datum >= {0} AND t.Datum <= {1}", filter.Period.Start.Date, filter.Period.End);
+            SqlWhere where = new SqlWhere().Add("t.Datum >= {0} AND t.Datum < {1}", filter.Period.Start.Date, ts_DataClass.DayAfter(filter.Period.End));
             if (filter.BaseCategorys != ts_DataAuffTyp_C.ts_BaseCategorys.All)
             {
                 where.AddIn("t.AuffTNr", new ts_DataAuffTyp_C(connection).Where(c => (c.BaseCategory & filter.BaseCategorys) != 0).Select(c => c.AuffTNr));
@@ -81,7 +81,7 @@ namespace Jalbeno.DataClasses.Dispo
         public ts_DataAuff_C(TsDBA connection, Zeitraum period, string sqlFilter)
         {
             m_connection = connection;
-            SqlWhere where = new SqlWhere().Add("t.Datum >= {0} AND t.Datum <= {1}", period.Start.Date, period.End);
+            SqlWhere where = new SqlWhere().Add("t.Datum >= {0} AND t.Datum < {1}", period.Start.Date, ts_DataClass.DayAfter(period.End));
             if (!string.IsNullOrEmpty(sqlFilter))
             {
                 where.AddRaw(sqlFilter);

@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Dispo
     {
         public ts_DataBuehne_C(TsDBA connection, Zeitraum period, bool showArchived = false)
         {
-            SqlWhere where = new SqlWhere().Add("t.Nr IN (SELECT a.ZrNr FROM Auff a WHERE a.Datum >= {0} AND a.Datum <= {1})", period.Start.Date, period.End);
+            SqlWhere where = new SqlWhere().Add("t.Nr IN (SELECT a.ZrNr FROM Auff a WHERE a.Datum >= {0} AND a.Datum < {1})", period.Start.Date, ts_DataClass.DayAfter(period.End));
             if (!showArchived)
             {
                 where.Add("t.Archiv = {0}", false);

@@ -21,7 +21,7 @@ namespace Jalbeno.DataClasses.Dispo
             if (filter.Period != null)
             {
                 // Productions with an activity in the period.
-                where.Add("t.SNr IN (SELECT a.Snr FROM Auff a WHERE a.Datum >= {0} AND a.Datum <= {1})", filter.Period.Value.Start.Date, filter.Period.Value.End);
+                where.Add("t.SNr IN (SELECT a.Snr FROM Auff a WHERE a.Datum >= {0} AND a.Datum < {1})", filter.Period.Value.Start.Date, ts_DataClass.DayAfter(filter.Period.Value.End));
             }
             if (filter.Seasons != null)
             {
