@@ -2,19 +2,21 @@ using System;
 
 namespace Jalbeno.DataClasses
 {
-    /// <summary>Marks a property of a data class for the report and flex export output, under PublishedName (the property's name when empty).</summary>
+    /// <summary>
+    /// Marks a property of a data class as a field the flex export offers, under its published name
+    /// (the column caption); Exportausgabe lets the export use that name for the column.
+    /// </summary>
     [AttributeUsage(AttributeTargets.Property)]
     public class BerichtsausgabeAttribute : Attribute
     {
-        public BerichtsausgabeAttribute()
+        public BerichtsausgabeAttribute(string publishedName)
         {
-            PublishedName = string.Empty;
+            PublishedName = publishedName;
             Exportausgabe = true;
         }
 
-        public string PublishedName { get; set; }
+        public string PublishedName { get; private set; }
 
-        /// <summary>Whether the flex export offers the property.</summary>
-        public bool Exportausgabe { get; set; }
+        public bool Exportausgabe { get; private set; }
     }
 }

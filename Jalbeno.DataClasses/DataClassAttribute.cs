@@ -2,10 +2,15 @@ using System;
 
 namespace Jalbeno.DataClasses
 {
-    /// <summary>Marks a data class for the flex export, shown under PublishedName.</summary>
+    /// <summary>Names a data class as the flex export offers it (a table of the export).</summary>
     [AttributeUsage(AttributeTargets.Class)]
     public class DataClassAttribute : Attribute
     {
-        public string PublishedName { get; set; }
+        public DataClassAttribute(string publishedName)
+        {
+            PublishedName = publishedName;
+        }
+
+        public string PublishedName { get; private set; }
     }
 }

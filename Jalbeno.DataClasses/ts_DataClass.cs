@@ -44,6 +44,25 @@ namespace Jalbeno.DataClasses
         }
 
         /// <summary>
+        /// Rows are equal when they are of one class and have the same primary key, so that rows loaded
+        /// by different queries match (an unsaved row, key 0, only equals itself).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            ts_DataClass other = obj as ts_DataClass;
+            if (other == null || other.GetType() != GetType())
+            {
+                return false;
+            }
+            return Value == 0 ? ReferenceEquals(this, other) : Value == other.Value;
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == 0 ? System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this) : GetType().GetHashCode() ^ Value;
+        }
+
+        /// <summary>
         /// Reads a column: NULL gives the default (an empty string for text); numbers, flags and enums
         /// are converted from what the provider returns.
         /// </summary>
@@ -62,15 +81,10 @@ namespace Jalbeno.DataClasses
             return (T)Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        /// <summary>Rows of the same class are equal when their primary keys are.</summary>
-        public override bool Equals(object obj)
+        /// <summary>The first moment after the day of a period's end (for "Datum &lt; ..." so that any time on the last day counts).</summary>
+        internal static DateTime DayAfter(DateTime end)
         {
-            return obj != null && obj.GetType() == GetType() && ((ts_DataClass)obj).Value == Value;
-        }
-
-        public override int GetHashCode()
-        {
-            return Value;
+            return end.Date >= DateTime.MaxValue.Date ? DateTime.MaxValue : end.Date.AddDays(1);
         }
 
         /// <summary>Stamps the row as changed now by the session's user (for INSERT/UPDATE statements).</summary>

@@ -1,12 +1,13 @@
-using Jalbeno.DataClasses.Global;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Abo_Auff: an activity in a season subscription (AboNr).</summary>
+    [DataClass("Activity subscriptions")]
     public class ts_DataAbo_Auff : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AboAuffID, t.AboNr, t.AuffNr, t.LastModified, t.UserModified FROM Abo_Auff t";
@@ -23,10 +24,12 @@ namespace Jalbeno.DataClasses.Dispo
             get { return AboAuffID; }
         }
 
-        public int AboAuffID { get; private set; }
+        internal int AboAuffID { get; private set; }
 
+        [Berichtsausgabe("Season subscription no.")]
         public int AboNr { get; private set; }
 
+        [Berichtsausgabe("Activity no.")]
         public int AuffNr { get; private set; }
 
         private ts_DataAboSpz m_subscription;
@@ -41,6 +44,8 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>The subscription the season subscription belongs to.</summary>
+        [Berichtsausgabe("Subscription no.")]
+        [TableRelation(typeof(ts_DataAbo), "Subscription no.", "Subscription no.")]
         public int zuAboNr
         {
             get { return Subscription == null ? 0 : Subscription.ZuAbo; }

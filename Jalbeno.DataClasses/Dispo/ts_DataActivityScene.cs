@@ -1,8 +1,8 @@
-using Jalbeno.DataClasses.Global;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -25,13 +25,13 @@ namespace Jalbeno.DataClasses.Dispo
             get { return ActivitySceneId; }
         }
 
-        public int ActivitySceneId { get; private set; }
+        internal int ActivitySceneId { get; private set; }
 
-        public int AuffNr { get; private set; }
+        internal int AuffNr { get; private set; }
 
-        public int? SceneId { get; private set; }
+        internal int? SceneId { get; private set; }
 
-        public int? ProductionId { get; private set; }
+        internal int? ProductionId { get; private set; }
 
         public ScheduledBasicCast? ScheduledBasicCast { get; private set; }
 

@@ -1,7 +1,8 @@
-using Jalbeno.DataClasses.Personal;
-using Jalbeno.Framework.Tools;
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -11,12 +12,13 @@ namespace Jalbeno.DataClasses.Dispo
         private readonly TsDBA m_connection;
         private readonly ActivityFilter m_filter;
         private List<ts_DataBesetzung> m_castReport;
+        private Tuple<bool, bool> m_castReportArguments;
 
         public ts_DataAuff_C(TsDBA connection, ActivityFilter filter)
         {
             m_connection = connection;
             m_filter = filter;
-            SqlWhere where = new SqlWhere().Add("t.Datum >= {0} AND t.Datum <= {1}", filter.Period.Start.Date, filter.Period.End);
+            SqlWhere where = new SqlWhere().Add("t.Datum >= {0} AND t.Datum < {1}", filter.Period.Start.Date, ts_DataClass.DayAfter(filter.Period.End));
             if (filter.BaseCategorys != ts_DataAuffTyp_C.ts_BaseCategorys.All)
             {
                 where.AddIn("t.AuffTNr", new ts_DataAuffTyp_C(connection).Where(c => (c.BaseCategory & filter.BaseCategorys) != 0).Select(c => c.AuffTNr));
@@ -79,7 +81,7 @@ namespace Jalbeno.DataClasses.Dispo
         public ts_DataAuff_C(TsDBA connection, Zeitraum period, string sqlFilter)
         {
             m_connection = connection;
-            SqlWhere where = new SqlWhere().Add("t.Datum >= {0} AND t.Datum <= {1}", period.Start.Date, period.End);
+            SqlWhere where = new SqlWhere().Add("t.Datum >= {0} AND t.Datum < {1}", period.Start.Date, ts_DataClass.DayAfter(period.End));
             if (!string.IsNullOrEmpty(sqlFilter))
             {
                 where.AddRaw(sqlFilter);
@@ -118,8 +120,8 @@ namespace Jalbeno.DataClasses.Dispo
 
         /// <summary>
         /// Loads the productions of the activities with one query, so that activities of one production
-        /// share its object, with their publishing details, and returns them (with isPublished only those
-        /// published on the web).
+        /// share its object, and returns them all; isPublished loads their publishing details
+        /// (StueckeDetails) along.
         /// </summary>
         public ts_DataStueck_C LoadStuecke(bool isPublished = false)
         {
@@ -132,35 +134,42 @@ namespace Jalbeno.DataClasses.Dispo
                 ts_DataStueck production;
                 activity.Stueck = bySnr.TryGetValue(activity.Snr, out production) ? production : null;
             }
-            productions.LoadStueckeDetails();
-            return isPublished ? new ts_DataStueck_C(productions.Where(p => p.WebPublish)) : productions;
+            if (isPublished)
+            {
+                productions.LoadStueckeDetails();
+            }
+            return productions;
         }
 
         /// <summary>Loads the cast report of the activities (see <see cref="GetBesetzungRapport"/>).</summary>
         public void LoadBesetzungRapport(bool includeAltPositions = true, bool withListynummer = false)
         {
             m_castReport = ReadCastReport(includeAltPositions, withListynummer);
+            m_castReportArguments = Tuple.Create(includeAltPositions, withListynummer);
         }
 
         /// <summary>
-        /// The cast entries of all activities with their persons, ordered by activity and position (with
-        /// withListynummer by activity and list number CastOrderIndex); alternative (cover) entries only
-        /// with includeAltPositions. Under an activity filter that filters casts by the production's cast
-        /// publishing, only entries of productions that publish their cast are kept. A report loaded
-        /// before is returned as it is.
+        /// The cast entries of all activities with their persons, ordered by activity and position;
+        /// alternative (cover) entries only with includeAltPositions. With withListynummer, or under an
+        /// activity filter that filters casts by the production's cast publishing, only entries of
+        /// productions that publish their cast (Stueck.PublishCast). A report loaded before with the same
+        /// arguments is returned as it is.
         /// </summary>
         public List<ts_DataBesetzung> GetBesetzungRapport(bool includeAltPositions = true, bool withListynummer = false)
         {
-            return m_castReport ?? (m_castReport = ReadCastReport(includeAltPositions, withListynummer));
+            if (m_castReport == null || !m_castReportArguments.Equals(Tuple.Create(includeAltPositions, withListynummer)))
+            {
+                LoadBesetzungRapport(includeAltPositions, withListynummer);
+            }
+            return m_castReport;
         }
 
         private List<ts_DataBesetzung> ReadCastReport(bool includeAltPositions, bool withListynummer)
         {
-            IEnumerable<ts_DataBesetzung> report = new ts_DataBesetzung_C(m_connection, new CastPrintFilter { Activities = this, WithCover = includeAltPositions });
-            List<ts_DataBesetzung> casts = (withListynummer ? report.OrderBy(c => c.AuffNr).ThenBy(c => c.CastOrderIndex) : report).ToList();
-            if (m_filter != null && m_filter.FilterCastByProductionPublishCast)
+            List<ts_DataBesetzung> casts = new ts_DataBesetzung_C(m_connection, new CastPrintFilter { Activities = this, WithCover = includeAltPositions }).ToList();
+            if (withListynummer || (m_filter != null && m_filter.FilterCastByProductionPublishCast))
             {
-                HashSet<int> published = new HashSet<int>(m_connection.Load("SELECT s.SNr FROM Stueck s WHERE s.PublishCast = @p0", record => record.GetInt32(0), true));
+                HashSet<int> published = new HashSet<int>(m_connection.Load("SELECT s.SNr FROM Stueck s WHERE s.PublishCast = @p0", record => Convert.ToInt32(record.GetValue(0)), true));
                 Dictionary<int, int> productionOf = this.ToDictionary(a => a.AuffNr, a => a.Snr);
                 casts = casts.Where(c => published.Contains(productionOf[c.AuffNr])).ToList();
             }

@@ -1,13 +1,14 @@
-using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Personal;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Buehne: a stage; its address and communication data are those of the person PersNr.</summary>
+    [DataClass("Stages")]
     public class ts_DataBuehne : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.Nr, t.Name, t.ExId, t.Plaeze, t.Sort, t.IsTourPerformanceStage, t.PersNr, t.Archiv, t.LastModified, t.UserModified FROM Buehne t";
@@ -29,22 +30,25 @@ namespace Jalbeno.DataClasses.Dispo
             get { return Nr; }
         }
 
+        [Berichtsausgabe("Stage no.")]
         public int Nr { get; private set; }
 
+        [Berichtsausgabe("Stage")]
         public string Name { get; private set; }
 
         /// <summary>The number of the stage in an external system.</summary>
         public int? ExId { get; private set; }
 
+        [Berichtsausgabe("Seats")]
         public int Plaeze { get; private set; }
 
         public int Sort { get; private set; }
 
         public bool IsTourPerformanceStage { get; private set; }
 
-        public int PersNr { get; private set; }
+        internal int PersNr { get; private set; }
 
-        public bool Archiv { get; private set; }
+        internal bool Archiv { get; private set; }
 
         public int StageId
         {

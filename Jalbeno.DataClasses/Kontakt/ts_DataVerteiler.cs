@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Kontakt
     {
         internal const string SelectSql = "SELECT t.VerteilerID, t.Verteilername, t.SQLText, t.LastModified, t.UserModified FROM Verteiler t";
 
-        public ts_DataVerteiler(TsDBA connection) : base(connection)
+        internal ts_DataVerteiler(TsDBA connection) : base(connection)
         {
         }
 
@@ -65,8 +65,10 @@ namespace Jalbeno.DataClasses.Kontakt
             }
         }
 
+        /// <summary>Deletes the list with its fields.</summary>
         public void Delete()
         {
+            Connection.ExecuteNonQuery("DELETE FROM VerteilerFeld WHERE VerteilerID = @p0", VerteilerID);
             Connection.ExecuteNonQuery("DELETE FROM Verteiler WHERE VerteilerID = @p0", VerteilerID);
         }
 

@@ -24,17 +24,17 @@ namespace Jalbeno.DataClasses.Personal
             get { return KomID; }
         }
 
-        public int KomID { get; private set; }
+        internal int KomID { get; private set; }
 
-        public int PersNr { get; private set; }
+        internal int PersNr { get; private set; }
 
-        public int KomTypID { get; private set; }
+        internal int KomTypID { get; private set; }
 
         public string Eintrag { get; private set; }
 
         public bool IsSecret { get; private set; }
 
-        public int Sort { get; private set; }
+        internal int Sort { get; private set; }
 
         /// <summary>The type of the entry.</summary>
         public ts_DataKomTyp PersKTyp

@@ -21,9 +21,9 @@ namespace Jalbeno.DataClasses.Personal
             get { return KomTypID; }
         }
 
-        public int KomTypID { get; private set; }
+        internal int KomTypID { get; private set; }
 
-        public string Name { get; private set; }
+        internal string Name { get; private set; }
 
         public KomTyp KTyp { get; private set; }
 

@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Plan
     {
         internal const string SelectSql = "SELECT t.PlanID, t.PlanExportID, t.Bezeichnung, t.Bemerkung, t.Von, t.Bis, t.OwnerId, t.LastModified, t.UserModified FROM Plan t";
 
-        public ts_DataPlan(TsDBA connection) : base(connection)
+        internal ts_DataPlan(TsDBA connection) : base(connection)
         {
         }
 
@@ -70,8 +70,11 @@ namespace Jalbeno.DataClasses.Plan
             }
         }
 
+        /// <summary>Deletes the plan with its columns and their layouts.</summary>
         public void Delete()
         {
+            Connection.ExecuteNonQuery("DELETE FROM PlanLayout WHERE ColumnID IN (SELECT s.SpalteID FROM PlanSpalte s WHERE s.PlanID = @p0)", PlanID);
+            Connection.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE PlanID = @p0", PlanID);
             Connection.ExecuteNonQuery("DELETE FROM Plan WHERE PlanID = @p0", PlanID);
         }
     }

@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Plan
     {
         internal const string SelectSql = "SELECT t.LayoutID, t.ColumnID, t.Inhalt, t.LastModified, t.UserModified FROM PlanLayout t";
 
-        public ts_DataPlanLayout(TsDBA connection) : base(connection)
+        internal ts_DataPlanLayout(TsDBA connection) : base(connection)
         {
         }
 
@@ -24,7 +24,7 @@ namespace Jalbeno.DataClasses.Plan
             get { return LayoutID; }
         }
 
-        public int LayoutID { get; private set; }
+        internal int LayoutID { get; private set; }
 
         public int ColumnID { get; set; }
 
@@ -54,11 +54,6 @@ namespace Jalbeno.DataClasses.Plan
                 error = ex.Message;
                 return false;
             }
-        }
-
-        public void Delete()
-        {
-            Connection.ExecuteNonQuery("DELETE FROM PlanLayout WHERE LayoutID = @p0", LayoutID);
         }
     }
 }

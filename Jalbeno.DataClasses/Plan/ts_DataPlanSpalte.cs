@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Plan
     {
         internal const string SelectSql = "SELECT t.SpalteID, t.PlanID, t.Ueberschrift, t.LastModified, t.UserModified FROM PlanSpalte t";
 
-        public ts_DataPlanSpalte(TsDBA connection) : base(connection)
+        internal ts_DataPlanSpalte(TsDBA connection) : base(connection)
         {
         }
 
@@ -57,8 +57,10 @@ namespace Jalbeno.DataClasses.Plan
             }
         }
 
+        /// <summary>Deletes the column with its layout.</summary>
         public void Delete()
         {
+            Connection.ExecuteNonQuery("DELETE FROM PlanLayout WHERE ColumnID = @p0", SpalteID);
             Connection.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE SpalteID = @p0", SpalteID);
         }
     }
