@@ -90,6 +90,41 @@ namespace Jalbeno.Tests.Aspose
         }
 
         [Fact]
+        public void Docx_CellSpanningTwoRowsIsMergedVertically()
+        {
+            var doc = new TsDocument();
+            var table = new TableElement(doc, 2);
+            var rows = table.AddNewRows(2);
+            rows[0].Cells[0].Text = "Carmen";
+            rows[0].Cells[0].RowSpan = 2;
+            rows[0].Cells[1].Text = "Mai";
+            rows[1].Cells[1].Text = "Juni";
+            doc.Elements.Add(table);
+            string path = TestFiles.TempFile("docx");
+            new TsDocumentToDocxExporter().Save(doc, path);
+
+            using (var word = WordprocessingDocument.Open(path, false))
+            {
+                var merges = word.MainDocumentPart.Document.Body.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableRow>()
+                    .Select(r => r.Elements<DocumentFormat.OpenXml.Wordprocessing.TableCell>().First().TableCellProperties.VerticalMerge.Val.Value).ToList();
+                Assert.Equal(new[] { DocumentFormat.OpenXml.Wordprocessing.MergedCellValues.Restart, DocumentFormat.OpenXml.Wordprocessing.MergedCellValues.Continue }, merges);
+            }
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void Xlsx_MoreColorsThanThePaletteHolds_StopsTheExport()
+        {
+            var doc = new TsDocument();
+            var table = new TableElement(doc, 1);
+            for (int i = 0; i < 60; i++)
+                table.AddNewRow().Cells[0].Format.BackColor = Color.FromArgb(1, 2, 3 + i);
+            doc.Elements.Add(table);
+
+            Assert.Throws<System.ApplicationException>(() => new TsDocumentToXlsxExporter().Save(doc, new MemoryStream()));
+        }
+
+        [Fact]
         public void Pdf_HoldsTextAndTable()
         {
             string path = TestFiles.TempFile("pdf");
