@@ -23,29 +23,6 @@ namespace Aspose.Cells
             get { return Worksheet.Xl.Cell(Row + 1, Column + 1); }
         }
 
-        public string Name
-        {
-            get { return CellsHelper.CellIndexToName(Row, Column); }
-        }
-
-        public object Value
-        {
-            get
-            {
-                XLCellValue v = Xl.Value;
-                if (v.IsBlank) return null;
-                if (v.IsNumber) return v.GetNumber();
-                if (v.IsBoolean) return v.GetBoolean();
-                if (v.IsDateTime) return v.GetDateTime();
-                return v.ToString();
-            }
-        }
-
-        public string StringValue
-        {
-            get { return Xl.GetFormattedString(); }
-        }
-
         /// <summary>Puts a value of its own type (text, number, date, truth value).</summary>
         public void PutValue(object value)
         {

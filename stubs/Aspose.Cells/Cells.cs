@@ -42,16 +42,6 @@ namespace Aspose.Cells
             }
         }
 
-        public Cell this[string cellName]
-        {
-            get
-            {
-                int row, column;
-                CellsHelper.CellNameToIndex(cellName, out row, out column);
-                return this[row, column];
-            }
-        }
-
         /// <summary>Index of the last row in use (-1 when the sheet is empty).</summary>
         public int MaxRow
         {

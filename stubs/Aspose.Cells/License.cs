@@ -9,9 +9,6 @@ namespace Aspose.Cells
         /// <summary>A licence stream: none is found here (null), so nothing is licensed.</summary>
         public void SetLicense(Stream stream)
         {
-            IsLicensed = false;
         }
-
-        public bool IsLicensed { get; private set; }
     }
 }

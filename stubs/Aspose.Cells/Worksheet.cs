@@ -10,7 +10,6 @@ namespace Aspose.Cells
 
         internal Worksheet(Workbook workbook, IXLWorksheet xl)
         {
-            Workbook = workbook;
             Xl = xl;
             Cells = new Cells(this);
             PageSetup = new PageSetup(xl);
@@ -19,8 +18,6 @@ namespace Aspose.Cells
             HorizontalPageBreaks = new HorizontalPageBreakCollection(xl);
             ActiveCell = "A1";
         }
-
-        public Workbook Workbook { get; private set; }
 
         public string Name
         {

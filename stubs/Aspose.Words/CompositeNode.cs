@@ -82,11 +82,6 @@ namespace Aspose.Words
             return InsertAt(m_children.Count, newChild);
         }
 
-        public Node PrependChild(Node newChild)
-        {
-            return InsertAt(0, newChild);
-        }
-
         public Node InsertAfter(Node newChild, Node refChild)
         {
             return InsertAt(refChild == null ? 0 : m_children.IndexOf(refChild) + 1, newChild);

@@ -33,11 +33,6 @@ namespace Aspose.Words
             get { return m_paragraph; }
         }
 
-        public Node CurrentNode
-        {
-            get { return m_node; }
-        }
-
         public Section CurrentSection
         {
             get { return (Section)m_paragraph.GetAncestor(NodeType.Section); }
@@ -172,11 +167,6 @@ namespace Aspose.Words
         public void Writeln(string text)
         {
             Write(text);
-            InsertParagraph();
-        }
-
-        public void Writeln()
-        {
             InsertParagraph();
         }
 

@@ -62,11 +62,6 @@ namespace Aspose.Words
                 items[index].ParentNode.InsertBefore(node, items[index]);
         }
 
-        public void Remove(Node node)
-        {
-            node.Remove();
-        }
-
         public void RemoveAt(int index)
         {
             Items[index].Remove();

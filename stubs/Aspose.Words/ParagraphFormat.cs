@@ -11,11 +11,6 @@ namespace Aspose.Words
         public ParagraphAlignment Alignment { get; set; }
         public bool KeepTogether { get; set; }
         public bool KeepWithNext { get; set; }
-        public double LeftIndent { get; set; }
-        public double RightIndent { get; set; }
-        public double FirstLineIndent { get; set; }
-        public double SpaceBefore { get; set; }
-        public double SpaceAfter { get; set; }
 
         public TabStopCollection TabStops
         {

@@ -1,6 +1,4 @@
 // Stand-in for Aspose.Words (not to be had): a text flow of paragraphs and tables.
-using Aspose.Words.Tables;
-
 namespace Aspose.Words
 {
     public abstract class Story : CompositeNode
@@ -24,9 +22,5 @@ namespace Aspose.Words
             get { return new ParagraphCollection(this, false); }
         }
 
-        public TableCollection Tables
-        {
-            get { return new TableCollection(this, false); }
-        }
     }
 }

@@ -32,11 +32,6 @@ namespace Aspose.Cells.Drawing
             get { return m_boxes[index]; }
         }
 
-        public int Count
-        {
-            get { return m_boxes.Count; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_boxes.GetEnumerator();

@@ -28,11 +28,6 @@ namespace Aspose.Words.Drawing
         public Stroke Stroke { get; private set; }
         public ImageData ImageData { get; private set; }
 
-        public Paragraph ParentParagraph
-        {
-            get { return (Paragraph)GetAncestor(NodeType.Paragraph); }
-        }
-
         public override NodeType NodeType
         {
             get { return NodeType.Shape; }

@@ -102,15 +102,6 @@ namespace Aspose.Words.Fields
             }
         }
 
-        /// <summary>Replaces the field by its result.</summary>
-        public void Unlink()
-        {
-            string result = Result;
-            Run run = new Run(Start.Document, result);
-            Start.ParentNode.InsertBefore(run, Start);
-            Remove();
-        }
-
         internal static FieldType TypeFromCode(string code)
         {
             string word = (code ?? string.Empty).Trim().Split(' ')[0].ToUpperInvariant();

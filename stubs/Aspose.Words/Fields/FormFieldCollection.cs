@@ -14,11 +14,6 @@ namespace Aspose.Words.Fields
             m_fields = container.Descendants().OfType<FormField>().ToList();
         }
 
-        public int Count
-        {
-            get { return m_fields.Count; }
-        }
-
         public FormField this[string name]
         {
             get { return m_fields.FirstOrDefault(f => f.Name == name); }

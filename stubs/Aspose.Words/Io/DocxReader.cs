@@ -41,7 +41,6 @@ namespace Aspose.Words.Io
                 reader.ReadBody(package.MainDocumentPart.Document.Body);
                 if (package.PackageProperties.Created.HasValue)
                     doc.BuiltInDocumentProperties.CreatedTime = package.PackageProperties.Created.Value;
-                doc.BuiltInDocumentProperties.Title = package.PackageProperties.Title;
             }
         }
 

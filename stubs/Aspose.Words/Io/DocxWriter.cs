@@ -62,8 +62,6 @@ namespace Aspose.Words.Io
                             body.Append(sectPr);
                     }
                     package.PackageProperties.Created = doc.BuiltInDocumentProperties.CreatedTime;
-                    if (!string.IsNullOrEmpty(doc.BuiltInDocumentProperties.Title))
-                        package.PackageProperties.Title = doc.BuiltInDocumentProperties.Title;
                     main.Document.Save();
                 }
                 ms.Position = 0;
@@ -174,10 +172,6 @@ namespace Aspose.Words.Io
                     tabs.Append(new W.TabStop { Val = TabValue(tab.Alignment), Leader = LeaderValue(tab.Leader), Position = (int)Math.Round(tab.Position * 20) });
                 pPr.Append(tabs);
             }
-            if (f.LeftIndent != 0 || f.RightIndent != 0 || f.FirstLineIndent != 0)
-                pPr.Append(new W.Indentation { Left = ((int)(f.LeftIndent * 20)).ToString(), Right = ((int)(f.RightIndent * 20)).ToString(), FirstLine = f.FirstLineIndent > 0 ? ((int)(f.FirstLineIndent * 20)).ToString() : null });
-            if (f.SpaceBefore != 0 || f.SpaceAfter != 0)
-                pPr.Append(new W.SpacingBetweenLines { Before = ((int)(f.SpaceBefore * 20)).ToString(), After = ((int)(f.SpaceAfter * 20)).ToString() });
             pPr.Append(new W.Justification { Val = JustificationValue(f.Alignment) });
             pPr.Append(new W.ParagraphMarkRunProperties(RunPropertiesOf(paragraph.ParagraphBreakFont).ChildElements.Select(c => c.CloneNode(true))));
             p.Append(pPr);

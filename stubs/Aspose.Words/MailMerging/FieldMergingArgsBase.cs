@@ -9,7 +9,6 @@ namespace Aspose.Words.MailMerging
         {
             Document = document;
             TableName = tableName;
-            RecordIndex = recordIndex;
             Field = field;
             FieldName = fieldName;
             DocumentFieldName = documentFieldName;
@@ -18,7 +17,6 @@ namespace Aspose.Words.MailMerging
 
         public Document Document { get; private set; }
         public string TableName { get; private set; }
-        public int RecordIndex { get; private set; }
         public Field Field { get; private set; }
         /// <summary>The name as the data source knows it (without an "Image:" prefix).</summary>
         public string FieldName { get; private set; }

@@ -15,7 +15,6 @@ namespace Aspose.Words.MailMerging
 
         public Image Image { get; set; }
         public Stream ImageStream { get; set; }
-        public string ImageFileName { get; set; }
         public MergeFieldImageDimension ImageWidth { get; set; }
         public MergeFieldImageDimension ImageHeight { get; set; }
     }

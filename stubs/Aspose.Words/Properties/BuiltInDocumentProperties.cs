@@ -11,7 +11,5 @@ namespace Aspose.Words.Properties
         }
 
         public DateTime CreatedTime { get; set; }
-        public string Title { get; set; }
-        public string Author { get; set; }
     }
 }

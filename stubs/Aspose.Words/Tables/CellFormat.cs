@@ -25,7 +25,6 @@ namespace Aspose.Words.Tables
         public CellVerticalAlignment VerticalAlignment { get; set; }
         public TextOrientation Orientation { get; set; }
         public CellMerge VerticalMerge { get; set; }
-        public CellMerge HorizontalMerge { get; set; }
 
         public Shading Shading
         {

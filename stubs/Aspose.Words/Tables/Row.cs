@@ -21,16 +21,6 @@ namespace Aspose.Words.Tables
             get { return new CellCollection(this, false); }
         }
 
-        public Cell FirstCell
-        {
-            get { return (Cell)GetChild(NodeType.Cell, 0, false); }
-        }
-
-        public Cell LastCell
-        {
-            get { return (Cell)GetChild(NodeType.Cell, -1, false); }
-        }
-
         public Table ParentTable
         {
             get { return ParentNode as Table; }

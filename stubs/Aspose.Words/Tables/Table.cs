@@ -20,16 +20,6 @@ namespace Aspose.Words.Tables
             get { return new RowCollection(this, false); }
         }
 
-        public Row FirstRow
-        {
-            get { return (Row)GetChild(NodeType.Row, 0, false); }
-        }
-
-        public Row LastRow
-        {
-            get { return (Row)GetChild(NodeType.Row, -1, false); }
-        }
-
         public bool AllowAutoFit { get; set; }
 
         public AutoFitBehavior AutoFitBehavior { get; private set; }
