@@ -1,65 +1,93 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.Framework.Matrix
 {
-    /// <summary>
-    /// A year view: one column per month of the period, 31 rows for the days (days a month lacks
-    /// stay null), each day with the appointments that touch it.
-    /// </summary>
+    /// <summary>A calendar of months side by side, each day holding its colors and appointments.</summary>
     public class CalendarMatrix
     {
-        public CalendarMatrix(PeriodMonth period)
+        public CalendarMatrix(PeriodMonth months)
         {
-            Period = period;
-            Matrix = new Matrixplan<int, YearMonth, CalendarDay>(Enumerable.Range(1, 31), period.Months);
+            Matrix = new DayMatrix(months);
         }
 
-        public PeriodMonth Period { get; private set; }
-        public Matrixplan<int, YearMonth, CalendarDay> Matrix { get; private set; }
+        public DayMatrix Matrix { get; private set; }
 
-        /// <summary>Builds the days of every month with their colors and puts the appointments on the days they cover.</summary>
-        public void MakeMatrix(IEnumerable<IAppointment> appointments, Func<DateTime, BackAndForeColor> dateColor, Func<DateTime, BackAndForeColor> dataAreaColor)
+        /// <summary>Colors every day with the two color functions and enters the appointments.</summary>
+        public void MakeMatrix(IEnumerable<IAppointment> appointments, Func<DateTime, BackAndForeColor> dayColorDate,
+            Func<DateTime, BackAndForeColor> dayColorDataArea)
         {
-            foreach (YearMonth month in Matrix.ColumnKeys)
-                for (DateTime date = month.FirstDay; date <= month.LastDay; date = date.AddDays(1))
-                    Matrix.SetData(date.Day, month, new CalendarDay(date)
-                    {
-                        DayColorsDate = dateColor != null ? dateColor(date) : new BackAndForeColor(Color.Empty, Color.Empty),
-                        DayColorsDataArea = dataAreaColor != null ? dataAreaColor(date) : new BackAndForeColor(Color.Empty, Color.Empty)
-                    });
-            foreach (IAppointment app in appointments.OrderBy(a => a.Start))
+            foreach (CalendarDay day in Days())
             {
-                // An appointment ending at midnight does not touch the day it ends on.
-                DateTime last = app.End > app.Start && app.End.TimeOfDay == TimeSpan.Zero ? app.End.Date.AddDays(-1) : app.End.Date;
+                day.Apps = null;
+                day.DayColorsDate = dayColorDate(day.Date);
+                day.DayColorsDataArea = dayColorDataArea(day.Date);
+            }
+            if (appointments != null)
+                SetAppointmentinCell(appointments.ToList());
+        }
+
+        /// <summary>
+        /// Enters each appointment into every day it touches. The end is exclusive: an appointment
+        /// ending at midnight does not reach into that day, one without length stays on its start day.
+        /// </summary>
+        public void SetAppointmentinCell(IList<IAppointment> appointments)
+        {
+            if (appointments == null)
+                return;
+            foreach (IAppointment app in appointments)
+            {
+                DateTime last = app.End > app.Start ? app.End.AddTicks(-1).Date : app.Start.Date;
                 for (DateTime date = app.Start.Date; date <= last; date = date.AddDays(1))
                 {
-                    CalendarDay day = Matrix.GetData(date.Day, new YearMonth(date));
-                    if (day != null)
-                        day.Apps.Add(app);
+                    CalendarDay day = GetDay(date);
+                    if (day == null)
+                        continue;
+                    if (day.Apps == null)
+                        day.Apps = new List<IAppointment>();
+                    day.Apps.Add(app);
                 }
             }
         }
 
         /// <summary>
-        /// The count of the month's appointments and the running total up to that month, as
-        /// "count/total" (Casts counts the highlighted ones only).
+        /// The number of appointments in the month, each counted once: all of them, or for Casts
+        /// only those drawn as text (not as bars, see IBlockFormat); empty for None.
         /// </summary>
         public string GetMonthCountAndSubtotal(CountAppointments count, YearMonth month)
         {
-            int monthCount = 0, total = 0;
-            foreach (YearMonth m in Matrix.ColumnKeys.Where(c => c.CompareTo(month) <= 0))
+            if (count == CountAppointments.None)
+                return string.Empty;
+            var apps = new HashSet<string>();
+            foreach (CalendarDay day in Days().Where(d => d.Date.Year == month.Year && d.Date.Month == month.Month && d.Apps != null))
+                foreach (IAppointment app in day.Apps)
+                    if (count == CountAppointments.All || !(app is IBlockFormat))
+                        apps.Add(app.Key);
+            return apps.Count.ToString();
+        }
+
+        private CalendarDay GetDay(DateTime date)
+        {
+            for (int j = 0; j < Matrix.NumColumns; j++)
             {
-                int n = Matrix.GetColumn(m).Where(d => d != null)
-                    .SelectMany(d => d.Apps.Where(a => a.Start.Date == d.Date && (count == CountAppointments.All || a.Highlight))).Count();
-                total += n;
-                if (m.Equals(month))
-                    monthCount = n;
+                YearMonth ym = Matrix.GetColumnKeyByIndex(j);
+                if (ym.Year == date.Year && ym.Month == date.Month)
+                    return Matrix.GetDataByIndex(date.Day - 1, j);
             }
-            return monthCount + "/" + total;
+            return null;
+        }
+
+        private IEnumerable<CalendarDay> Days()
+        {
+            for (int j = 0; j < Matrix.NumColumns; j++)
+                for (int i = 0; i < 31; i++)
+                {
+                    CalendarDay day = Matrix.GetDataByIndex(i, j);
+                    if (day != null)
+                        yield return day;
+                }
         }
     }
 }

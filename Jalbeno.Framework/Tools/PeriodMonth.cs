@@ -1,8 +1,6 @@
-using System.Collections.Generic;
-
 namespace Jalbeno.Framework.Tools
 {
-    /// <summary>The months from a first to a last month (both included).</summary>
+    /// <summary>The months from Start to End, both included.</summary>
     public class PeriodMonth
     {
         public PeriodMonth(YearMonth start, YearMonth end)
@@ -12,15 +10,13 @@ namespace Jalbeno.Framework.Tools
         }
 
         public YearMonth Start { get; private set; }
+
         public YearMonth End { get; private set; }
 
-        public IEnumerable<YearMonth> Months
+        /// <summary>The number of months, e.g. 12 from January to December.</summary>
+        public int MonthCount
         {
-            get
-            {
-                for (YearMonth m = Start; m.CompareTo(End) <= 0; m = m.AddMonths(1))
-                    yield return m;
-            }
+            get { return (End.Year - Start.Year) * 12 + End.Month - Start.Month + 1; }
         }
     }
 }

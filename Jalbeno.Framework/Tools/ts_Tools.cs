@@ -19,5 +19,13 @@ namespace Jalbeno.Framework.Tools
             foreach (T value in Enum.GetValues(typeof(T)))
                 yield return new KeyValuePair<T, string>(value, converter.ConvertToString(null, culture, value));
         }
+
+        /// <summary>Every member of the enumeration type with its name in the current UI culture.</summary>
+        public static IEnumerable<KeyValuePair<Enum, string>> GetLocalizedEnumValues(Type enumType)
+        {
+            TypeConverter converter = TypeDescriptor.GetConverter(enumType);
+            foreach (Enum value in Enum.GetValues(enumType))
+                yield return new KeyValuePair<Enum, string>(value, converter.ConvertToString(null, CultureInfo.CurrentUICulture, value));
+        }
     }
 }

@@ -53,14 +53,15 @@ namespace Aspose.Words.Io
                             foreach (Node node in section.Body.m_children)
                                 writer.AppendBlock(body, node);
                         W.SectionProperties sectPr = writer.SectionProperties(section, ids);
-                        if (i < sections.Count - 1)
+                        var last = body.LastChild as W.Paragraph;
+                        if (i < sections.Count - 1 && last != null && last.ParagraphProperties != null && last.ParagraphProperties.GetFirstChild<W.SectionProperties>() == null)
+                            last.ParagraphProperties.Append(sectPr);
+                        else if (i < sections.Count - 1)
                             body.Append(new W.Paragraph(new W.ParagraphProperties(sectPr)));
                         else
                             body.Append(sectPr);
                     }
                     package.PackageProperties.Created = doc.BuiltInDocumentProperties.CreatedTime;
-                    if (!string.IsNullOrEmpty(doc.BuiltInDocumentProperties.Title))
-                        package.PackageProperties.Title = doc.BuiltInDocumentProperties.Title;
                     main.Document.Save();
                 }
                 ms.Position = 0;
@@ -171,10 +172,6 @@ namespace Aspose.Words.Io
                     tabs.Append(new W.TabStop { Val = TabValue(tab.Alignment), Leader = LeaderValue(tab.Leader), Position = (int)Math.Round(tab.Position * 20) });
                 pPr.Append(tabs);
             }
-            if (f.LeftIndent != 0 || f.RightIndent != 0 || f.FirstLineIndent != 0)
-                pPr.Append(new W.Indentation { Left = ((int)(f.LeftIndent * 20)).ToString(), Right = ((int)(f.RightIndent * 20)).ToString(), FirstLine = f.FirstLineIndent > 0 ? ((int)(f.FirstLineIndent * 20)).ToString() : null });
-            if (f.SpaceBefore != 0 || f.SpaceAfter != 0)
-                pPr.Append(new W.SpacingBetweenLines { Before = ((int)(f.SpaceBefore * 20)).ToString(), After = ((int)(f.SpaceAfter * 20)).ToString() });
             pPr.Append(new W.Justification { Val = JustificationValue(f.Alignment) });
             pPr.Append(new W.ParagraphMarkRunProperties(RunPropertiesOf(paragraph.ParagraphBreakFont).ChildElements.Select(c => c.CloneNode(true))));
             p.Append(pPr);
@@ -212,16 +209,19 @@ namespace Aspose.Words.Io
             else if (node is BookmarkStart)
             {
                 string name = ((BookmarkStart)node).Name;
-                int id;
-                if (!m_bookmarkIds.TryGetValue(name, out id))
-                    m_bookmarkIds[name] = id = m_bookmarkIds.Count + 1;
+                int id = m_bookmarkIds.Count + 1;
+                m_bookmarkIds["#" + id] = id;
+                m_bookmarkIds[name] = id;
                 p.Append(new W.BookmarkStart { Name = name, Id = id.ToString() });
             }
             else if (node is BookmarkEnd)
             {
                 int id;
                 if (m_bookmarkIds.TryGetValue(((BookmarkEnd)node).Name, out id))
+                {
+                    m_bookmarkIds.Remove(((BookmarkEnd)node).Name);
                     p.Append(new W.BookmarkEnd { Id = id.ToString() });
+                }
             }
             else if (node is Shape)
             {
