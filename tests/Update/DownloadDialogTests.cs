@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using System.Threading.Tasks;
+using System.Threading;
 using System.Windows.Forms;
 using Jalbeno.Update.Core;
 using Xunit;
@@ -24,10 +24,16 @@ namespace Jalbeno.Tests.Update
 
                 // On a failed download the dialog waits for a message box to be closed, so the test
                 // gives up after a minute rather than hang.
-                var download = Task.Run(() => DownloadDialog.DownloadFile(new[] { new Uri(file).AbsoluteUri }, destination));
+                // A thread of its own, as a pool thread may still hold the synchronization context of
+                // an earlier test's forms.
+                DialogResult result = DialogResult.None;
+                var download = new Thread(() => result = DownloadDialog.DownloadFile(new[] { new Uri(file).AbsoluteUri }, destination));
+                download.SetApartmentState(ApartmentState.STA);
+                download.IsBackground = true;
+                download.Start();
 
-                Assert.True(download.Wait(TimeSpan.FromMinutes(1)), "the download dialog did not close");
-                Assert.Equal(DialogResult.OK, download.Result);
+                Assert.True(download.Join(TimeSpan.FromMinutes(1)), "the download dialog did not close");
+                Assert.Equal(DialogResult.OK, result);
                 Assert.Equal("new version", File.ReadAllText(Path.Combine(destination, "update.zip")));
             }
             finally
