@@ -13,7 +13,7 @@ namespace Aspose.Cells.Io
     {
         public static void Write(Workbook workbook, Stream stream)
         {
-            PdfFontResolver.Install();
+            Aspose.Words.Io.PdfFontResolver.Install();
             var pdf = new PdfDocument();
             // Streams stay uncompressed: PDFsharp's compressed streams come out with a wrong
             // checksum under Mono.

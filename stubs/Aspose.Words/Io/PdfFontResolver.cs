@@ -1,5 +1,5 @@
-// Stand-in for Aspose.Words (not to be had): gives PDFsharp the font files of the machine (DejaVu
-// Sans or Liberation Sans on Linux, Arial on Windows) for every font name the document uses.
+// Stand-in for Aspose.Words and Aspose.Cells (not to be had; both projects build this file): gives
+// PDFsharp the font files of the machine (DejaVu Sans or Liberation Sans on Linux, Arial on Windows).
 using System;
 using System.IO;
 using System.Linq;
