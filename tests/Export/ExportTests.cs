@@ -312,5 +312,41 @@ namespace Jalbeno.Tests.Export
             Assert.Equal("True ExportFailed plan@example.org", result[0]);
             Assert.Equal("False", result[1]);
         }
+
+        [Fact]
+        public void StageFilterAndCastPeriodOfTheProfileNarrowTheCsvExport()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (920002, 'Studio')");
+                db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, AuffTNr, Snr, ZrNr) VALUES (920002, @p0, 920001, 920001, 920002), (920003, @p1, 920001, 920001, 920002)",
+                    new DateTime(2032, 5, 20), new DateTime(2032, 5, 10));
+                db.ExecuteNonQuery("INSERT INTO Pressetext (AuffNr, Originaltitel) VALUES (920002, 'Tosca'), (920003, 'Tosca')");
+                db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, Publish) VALUES (920002, 920002, 920001, 920001, 1, TRUE), (920003, 920003, 920001, 920001, 1, TRUE)");
+                ts_DataPlanExport profile = CreateProfile("test filter", "Jalbeno - CSV v1.9");
+                profile.CastExportPeriod = new Zeitraum(new DateTime(2032, 5, 15), new DateTime(2032, 5, 31));
+                profile.Save();
+                ExtendedFilterSettingsHelper.SetSettings(profile, new ExtendedFilterSettings { UseStagesFilter = true, Stages = new System.Collections.Generic.List<string> { "920002" } });
+                profile.Save();
+
+                new ExportTask(ts_DataPlanExport_C_ByName("test filter")).Run();
+
+                string folder = profile.GetResolvedExportPath();
+                Hand(File.ReadAllText(Path.Combine(folder, "activities.csv")), File.ReadAllText(Path.Combine(folder, "casts.csv")), File.ReadAllText(Path.Combine(folder, "stages.csv")));
+                Directory.Delete(folder, true);
+            });
+
+            // Only the activities on the chosen stage, and of their casts only the one in the cast period.
+            Assert.DoesNotContain("\"920001\",\"920001\",\"920001\"", result[0]);
+            Assert.Contains("\"920002\",\"920001\",\"920002\"", result[0]);
+            Assert.Contains("\"920003\",\"920001\",\"920002\"", result[0]);
+            Assert.Contains("\"920002\",\"920001\",\"920001\"", result[1]);
+            Assert.DoesNotContain("\"920003\"", result[1]);
+            Assert.Contains("\"920002\",\"Studio\"", result[2]);
+            Assert.DoesNotContain("Grosses Haus", result[2]);
+        }
     }
 }
