@@ -10,9 +10,9 @@ namespace Jalbeno.Framework.Tools
         public static string For<T>(Expression<Func<T, object>> expression)
         {
             Expression body = expression.Body;
-            // Value-type properties arrive boxed in a conversion to object.
+            // Value-type properties arrive boxed in a conversion to object (or "as object").
             var unary = body as UnaryExpression;
-            if (unary != null && unary.NodeType == ExpressionType.Convert)
+            if (unary != null && (unary.NodeType == ExpressionType.Convert || unary.NodeType == ExpressionType.TypeAs))
                 body = unary.Operand;
             var member = body as MemberExpression;
             if (member == null)

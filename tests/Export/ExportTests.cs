@@ -89,6 +89,7 @@ namespace Jalbeno.Tests.Export
             string[] result = Result(() =>
             {
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false; // as Program.Main sets it
                 string entries = null;
                 bool dialogShown = false;
                 Exception failure = null;
@@ -347,6 +348,29 @@ namespace Jalbeno.Tests.Export
             Assert.DoesNotContain("\"920003\"", result[1]);
             Assert.Contains("\"920002\",\"Studio\"", result[2]);
             Assert.DoesNotContain("Grosses Haus", result[2]);
+        }
+
+        [Fact]
+        public void EditDialogShowsTheSettingsPagesOfTheProvider()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                ts_DataPlanExport profile = CreateProfile("test edit", "Jalbeno - CSV v1.9");
+                DesignUtilities.InDesignMode = false; // as Program.Main sets it
+                using (var dialog = new Jalbeno.Export.Forms.frmEditExport(profile))
+                {
+                    dialog.Show();
+                    Application.DoEvents();
+                    var tabs = (TabControl)dialog.Controls.Find("tcExportSettings", true).Single();
+                    Hand(dialog.Text, string.Join(",", tabs.TabPages.Cast<TabPage>().Select(t => t.Text)));
+                    dialog.Close();
+                }
+            });
+
+            Assert.Equal("Export 'test edit' (Jalbeno - CSV v1.9.3)", result[0]);
+            Assert.Equal("General,Filter,FTP", result[1]);
         }
     }
 }
