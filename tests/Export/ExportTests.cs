@@ -43,7 +43,7 @@ namespace Jalbeno.Tests.Export
         internal static void InsertPlanData()
         {
             TsDBA db = ts_evt.aktConnection;
-            foreach (string tableKey in new[] { "Auff:AuffNr", "AuffTyp:AuffTNr", "Typ:TypID", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID", "Buehne:Nr", "BesetzungStd:Rolleid", "Personal:PersNr", "Besetzung:CastId", "Pressetext:AuffNr", "AuffDetails:AuffNr", "RolleLeitung:RollenLtgID", "ModuleGroup:GruppeID", "PlanExport:PlanExportID" })
+            foreach (string tableKey in new[] { "Auff:AuffNr", "AuffTyp:AuffTNr", "Typ:TypID", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID", "Buehne:Nr", "BesetzungStd:Rolleid", "Personal:PersNr", "Besetzung:CastId", "Pressetext:AuffNr", "AuffDetails:AuffNr", "RolleLeitung:RollenLtgID", "ModuleGroup:GruppeID", "Anrede:AnredeID", "PlanExport:PlanExportID" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 920000");
@@ -59,7 +59,8 @@ namespace Jalbeno.Tests.Export
             db.ExecuteNonQuery("INSERT INTO RolleLeitung (RollenLtgID, Rolle) VALUES (920001, 'Solisten')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (920001, 'Oper', @p0, TRUE, TRUE)", (int)ts_Module.Production);
             db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish, RolleLtgID, GruppeID) VALUES (920001, 920001, 'Floria Tosca', TRUE, 920001, 920001)");
-            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname) VALUES (920001, 'Floria', 'Rossi')");
+            db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name) VALUES (920001, 'Frau')");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, AnredeID) VALUES (920001, 'Floria', 'Rossi', 920001)");
             db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (920001, @p0, @p1, @p2, 920001, 920001, 920001)",
                 new DateTime(2032, 5, 9), new DateTime(2032, 5, 9, 19, 30, 0), new DateTime(2032, 5, 9, 22, 0, 0));
             db.ExecuteNonQuery("INSERT INTO Pressetext (AuffNr, Originaltitel, Komponist) VALUES (920001, 'Tosca', 'Puccini')");
@@ -371,6 +372,35 @@ namespace Jalbeno.Tests.Export
 
             Assert.Equal("Export 'test edit' (Jalbeno - CSV v1.9.3)", result[0]);
             Assert.Equal("General,Filter,FTP", result[1]);
+        }
+
+        [Fact]
+        public void EveryCsvAndXmlFormatWritesItsFiles()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                var failures = new System.Collections.Generic.List<string>();
+                foreach (IActivityExport export in Dependency.Resolve<IExportManager>().GetRegisteredActivityExports().Where(e => e.Name != "Jalbeno flex"))
+                {
+                    ts_DataPlanExport profile = CreateProfile("test " + export.Id, export.Id);
+                    try
+                    {
+                        if (!export.DoExport(profile).ExportedFiles.Any(File.Exists))
+                            failures.Add(export.Id + ": no file");
+                    }
+                    catch (Exception exception)
+                    {
+                        failures.Add(export.Id + ": " + exception);
+                    }
+                    if (Directory.Exists(profile.GetResolvedExportPath()))
+                        Directory.Delete(profile.GetResolvedExportPath(), true);
+                }
+                Hand(string.Join("\n", failures));
+            });
+
+            Assert.Equal(string.Empty, result[0]);
         }
     }
 }
