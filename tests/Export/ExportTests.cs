@@ -402,5 +402,27 @@ namespace Jalbeno.Tests.Export
 
             Assert.Equal(string.Empty, result[0]);
         }
+
+        [Fact]
+        public void ExportJobWritesItsFailureToTheLogWhenTheOptionsAskForIt()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                var settings = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>();
+                settings.SetGlobalSetting(new ExportNotificationSettings { WriteToLogEnabled = true, WriteToLogCondition = ExportNotifyCondition.ExportFailed });
+                var log = new Common.Logging.Simple.CapturingLoggerFactoryAdapter();
+                Common.Logging.LogManager.Adapter = log;
+
+                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/export", "test missing profile" }).ToArray());
+
+                settings.SetGlobalSetting(new ExportNotificationSettings());
+                Common.Logging.LogManager.Adapter = new Common.Logging.Simple.NoOpLoggerFactoryAdapter();
+                Hand(string.Join("\n", log.LoggerEvents.Select(e => e.Level + " " + e.RenderedMessage)));
+            });
+
+            Assert.Contains("Error Job 'Run Export' failed!", result[0]);
+            Assert.Contains("export: test missing profile", result[0]);
+        }
     }
 }
