@@ -23,7 +23,7 @@ namespace Jalbeno.Tests.Export
     public class ExportTests
     {
         /// <summary>What a test's work in the program domain hands back for the asserts (xunit's exceptions do not cross domains).</summary>
-        private static readonly string ResultFile = Path.Combine(Path.GetTempPath(), "jalbeno-export-test-result.txt");
+        private static readonly string ResultFile = Path.Combine(Path.GetTempPath(), "jalbeno-export-test-result-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
 
         internal static void Hand(params string[] results)
         {
@@ -34,7 +34,9 @@ namespace Jalbeno.Tests.Export
         {
             File.Delete(ResultFile);
             ProgramStart.InProgramDomain(work);
-            return File.ReadAllText(ResultFile).Split('\u0001');
+            string[] results = File.ReadAllText(ResultFile).Split('\u0001');
+            File.Delete(ResultFile);
+            return results;
         }
 
         private static readonly Zeitraum May = new Zeitraum(new DateTime(2032, 5, 1), new DateTime(2032, 5, 31));
@@ -203,6 +205,7 @@ namespace Jalbeno.Tests.Export
                     Directory.Delete(profile.GetResolvedExportPath(), true);
                 });
 
+                File.Delete(ResultFile + ".port");
                 Assert.Equal("plan.zip", result[0]);
                 byte[] zip;
                 lock (server.Files) zip = server.Files.Single(f => f.Key.EndsWith("plan.zip")).Value;
