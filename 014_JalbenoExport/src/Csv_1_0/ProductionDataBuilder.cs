@@ -1,4 +1,4 @@
-// ProductionDataBuilder of CSV export 1.0, taken over from the one of 1.9.
+// ProductionDataBuilder of CSV export 1.0, taken over from the one of 1.9; CSV export 1.1, 1.2, 1.3, 1.4, 1.5, 1.6, 1.7, 1.8 use it too.
 using System;
 using System.Globalization;
 using Jalbeno.Core.Export;

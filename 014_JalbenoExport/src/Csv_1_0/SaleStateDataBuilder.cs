@@ -1,4 +1,4 @@
-// SaleStateDataBuilder of CSV export 1.0, taken over from the one of 1.6.
+// SaleStateDataBuilder of CSV export 1.0, taken over from the one of 1.6; CSV export 1.1, 1.2, 1.3, 1.4, 1.5 use it too.
 using System;
 using Jalbeno.Core.Export;
 using Jalbeno.DataClasses;

@@ -1,4 +1,4 @@
-// SeasonDataBuilder of CSV export 1.0, taken over from the one of 1.4.
+// SeasonDataBuilder of CSV export 1.0, taken over from the one of 1.4; CSV export 1.1, 1.2, 1.3 use it too.
 namespace Jalbeno.Export.Csv_1_0
 {
 	using System;

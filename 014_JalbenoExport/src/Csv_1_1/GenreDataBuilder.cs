@@ -1,4 +1,4 @@
-// GenreDataBuilder of CSV export 1.1, taken over from the one of 1.0.
+// GenreDataBuilder of CSV export 1.1, taken over from the one of 1.0; CSV export 1.2, 1.3, 1.4 use it too.
 using System;
 using Common.Logging;
 using Kent.Boogaart.KBCsv;

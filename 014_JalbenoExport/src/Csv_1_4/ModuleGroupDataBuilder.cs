@@ -1,4 +1,4 @@
-// ModuleGroupDataBuilder of CSV export 1.4, taken over from the one of 1.3.
+// ModuleGroupDataBuilder of CSV export 1.4, taken over from the one of 1.3; CSV export 1.5 uses it too.
 using System;
 using Jalbeno.Core.Export;
 using Jalbeno.DataClasses.Security;

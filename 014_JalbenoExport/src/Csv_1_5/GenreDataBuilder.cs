@@ -1,4 +1,4 @@
-// GenreDataBuilder of CSV export 1.5, taken over from the one of 1.9.
+// GenreDataBuilder of CSV export 1.5, taken over from the one of 1.9; CSV export 1.6, 1.7, 1.8 use it too.
 namespace Jalbeno.Export.Csv_1_5
 {
     using System;

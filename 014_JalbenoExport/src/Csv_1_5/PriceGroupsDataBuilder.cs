@@ -1,4 +1,4 @@
-// PriceGroupsDataBuilder of CSV export 1.5, taken over from the one of 1.9.
+// PriceGroupsDataBuilder of CSV export 1.5, taken over from the one of 1.9; CSV export 1.6, 1.7, 1.8 use it too.
 using System;
 using System.Globalization;
 using Jalbeno.Core.Export;

@@ -1,4 +1,4 @@
-// ModuleGroupDataBuilder of CSV export 1.6, taken over from the one of 1.9.
+// ModuleGroupDataBuilder of CSV export 1.6, taken over from the one of 1.9; CSV export 1.7, 1.8 use it too.
 namespace Jalbeno.Export.Csv_1_6
 {
     using System;

@@ -1,33 +1,7 @@
-// PressReleasesDataBuilder of CSV export 1.6, taken over from the one of 1.9.
-using System;
-using System.Globalization;
-using Jalbeno.Core.Export;
-using Jalbeno.DataClasses.Dispo;
-using Jalbeno.Export.Csv;
-using Jalbeno.Framework.Csv.MetaData;
-
+// PressReleasesDataBuilder of CSV export 1.6: the same as the one of 1.0.
 namespace Jalbeno.Export.Csv_1_6
 {
-    public class PressReleasesDataBuilder : CsvDataBuilder<ts_DataPressetext>
+    public class PressReleasesDataBuilder : Csv_1_0.PressReleasesDataBuilder
     {
-        public const string FileName = "pressreleases.csv";
-
-        protected override Tuple<string, Func<ts_DataPressetext, object>>[] InitializeFunctions()
-        {
-            return new[]
-            {
-                new Tuple<string, Func<ts_DataPressetext, object>>("ActivityId", data => data.AuffNr),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Title", data => data.Originaltitel.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Writer", data => data.Komponist.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Text1", data => data.L10.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Text2", data => data.L20.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Text3", data => data.L30.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Text4", data => data.L40.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Text5", data => data.L50.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Text6", data => data.L60.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPressetext, object>>("Text7", data => data.L70.ConvertLineBreaks())
-            };
-        }
-
     }
 }

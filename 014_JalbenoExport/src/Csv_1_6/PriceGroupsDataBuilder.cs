@@ -1,30 +1,7 @@
-// PriceGroupsDataBuilder of CSV export 1.6, taken over from the one of 1.9.
-using System;
-using System.Globalization;
-using Jalbeno.Core.Export;
-using Jalbeno.DataClasses.Dispo;
-using Jalbeno.Export.Csv;
-using Jalbeno.Framework.Csv.MetaData;
-
+// PriceGroupsDataBuilder of CSV export 1.6: the same as the one of 1.5.
 namespace Jalbeno.Export.Csv_1_6
 {
-    public class PriceGroupsDataBuilder : CsvDataBuilder<ts_DataPreise>
+    public class PriceGroupsDataBuilder : Csv_1_5.PriceGroupsDataBuilder
     {
-        public const string FileName = "pricegroups.csv";
-
-        public const string IdentityColumnName = "PriceGroupId";
-
-        protected override Tuple<string, Func<ts_DataPreise, object>>[] InitializeFunctions()
-        {
-            return new[]
-            {
-                new Tuple<string, Func<ts_DataPreise, object>>(IdentityColumnName, data => data.PreisNr),
-                new Tuple<string, Func<ts_DataPreise, object>>("ShortName", data => data.ShortName.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPreise, object>>("Name", data => data.Name.ConvertLineBreaks()),
-                new Tuple<string, Func<ts_DataPreise, object>>("LastModifiedOn", data => data.LastModified.GetInvariantLongDate()),
-                new Tuple<string, Func<ts_DataPreise, object>>("LastModifiedBy", data => data.UserModified.GetUserName())
-            };
-        }
-
     }
 }

@@ -1,49 +1,7 @@
-// ModuleGroupDataBuilder of CSV export 1.7, taken over from the one of 1.9.
+// ModuleGroupDataBuilder of CSV export 1.7: the same as the one of 1.6.
 namespace Jalbeno.Export.Csv_1_7
 {
-    using System;
-    using System.Globalization;
-    using Jalbeno.Core.Export;
-    using Jalbeno.DataClasses;
-    using Jalbeno.DataClasses.Security;
-    using Jalbeno.Export.Csv;
-    using Jalbeno.Framework;
-    using Jalbeno.Framework.Csv.MetaData;
-
-    public class ModuleGroupDataBuilder : CsvDataBuilder<ts_DataGroup>
+    public class ModuleGroupDataBuilder : Csv_1_6.ModuleGroupDataBuilder
     {
-        public const string FileName = "modulegroups.csv";
-        public const string IdentityColumnName = "ModuleGroupId";
-
-        protected override Tuple<string, Func<ts_DataGroup, object>>[] InitializeFunctions()
-        {
-            return new[]
-           {
-               new Tuple<string, Func<ts_DataGroup, object>>(
-                   IdentityColumnName,
-                   data => data.GruppeID),
-
-               new Tuple<string, Func<ts_DataGroup, object>>(
-                   "Name",
-                   data => data.Name.ConvertLineBreaks()),
-
-               new Tuple<string, Func<ts_DataGroup, object>>(
-                   "ModuleId",
-                   data => ((ts_Module)data.Modul).ToString("d")),
-
-               new Tuple<string, Func<ts_DataGroup, object>>(
-                   "ModuleName",
-                   data => ((ts_Module)data.Modul).ToString("g")),
-
-               new Tuple<string, Func<ts_DataGroup, object>>(
-                   "LastModifiedOn",
-                   data => data.LastModified.GetInvariantLongDate()),
-
-               new Tuple<string, Func<ts_DataGroup, object>> (
-                   "LastModifiedBy",
-                   data => data.UserModified.GetUserName()),
-           };
-        }
-
     }
 }

@@ -1,4 +1,4 @@
-// ProductionPartDataBuilder of CSV export 1.7, taken over from the one of 1.9.
+// ProductionPartDataBuilder of CSV export 1.7, taken over from the one of 1.9; CSV export 1.8 uses it too.
 namespace Jalbeno.Export.Csv_1_7
 {
     using System;
