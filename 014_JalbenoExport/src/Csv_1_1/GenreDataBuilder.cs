@@ -1,46 +1,7 @@
-// GenreDataBuilder of CSV export 1.1, taken over from the one of 1.0; CSV export 1.2, 1.3, 1.4 use it too.
-using System;
-using Common.Logging;
-using Kent.Boogaart.KBCsv;
-using Jalbeno.DataClasses.Dispo;
-using Jalbeno.Core.Export;
-using Jalbeno.Export.Csv;
-using Jalbeno.Export.FlexExport;
-using Jalbeno.Framework;
-
+// GenreDataBuilder of CSV export 1.1: the same as the one of 1.0.
 namespace Jalbeno.Export.Csv_1_1
 {
-  public class GenreDataBuilder : CsvDataBuilder<ts_DataTyp>
-  {
-    protected override Tuple<string, Func<ts_DataTyp, object>>[] InitializeFunctions()
+    public class GenreDataBuilder : Csv_1_0.GenreDataBuilder
     {
-      return new[]
-               {
-                 new Tuple<string, Func<ts_DataTyp, object>>
-                 (
-                   "GenreId", data => data.TypID
-                 ),
-                 new Tuple<string, Func<ts_DataTyp, object>>
-                 (
-                   "Name", data => ExportHelper.ConvertLineBreaks(data.Name)
-                 ),
-                 new Tuple<string, Func<ts_DataTyp, object>>
-                 (
-                   "BrancheId", data => data.SparteID
-                 ),
-                 new Tuple<string, Func<ts_DataTyp, object>>
-                 (
-                   "IsSpecial", data => data.IsSpezialEvent
-                 ),
-                 new Tuple<string, Func<ts_DataTyp, object>>
-                 (
-                   "LastModifiedOn", data => ExportHelper.GetInvariantLongDate(data.LastModified)
-                 ),
-                 new Tuple<string, Func<ts_DataTyp, object>>
-                 (
-                   "LastModifiedBy", data => ExportHelper.GetUserName(data.UserModified)
-                 )
-               };
     }
-  }
 }

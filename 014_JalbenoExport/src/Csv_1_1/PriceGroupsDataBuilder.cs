@@ -1,42 +1,7 @@
-// PriceGroupsDataBuilder of CSV export 1.1, taken over from the one of 1.0; CSV export 1.2, 1.3, 1.4 use it too.
-using System;
-using Common.Logging;
-using Kent.Boogaart.KBCsv;
-using Jalbeno.DataClasses.Dispo;
-using Jalbeno.Core.Export;
-using Jalbeno.Export.Csv;
-using Jalbeno.Export.FlexExport;
-using Jalbeno.Framework;
-
+// PriceGroupsDataBuilder of CSV export 1.1: the same as the one of 1.0.
 namespace Jalbeno.Export.Csv_1_1
 {
-  public class PriceGroupsDataBuilder : CsvDataBuilder<ts_DataPreise>
-  {
-    protected override Tuple<string, Func<ts_DataPreise, object>>[] InitializeFunctions()
+    public class PriceGroupsDataBuilder : Csv_1_0.PriceGroupsDataBuilder
     {
-      return new[]
-               {
-                 new Tuple<string, Func<ts_DataPreise, object>>
-                 (
-                   "PriceGroupId", data => data.PreisNr
-                 ),
-                 new Tuple<string, Func<ts_DataPreise, object>>
-                 (
-                   "ShortName", data => ExportHelper.ConvertLineBreaks(data.ShortName)
-                 ),
-                 new Tuple<string, Func<ts_DataPreise, object>>
-                 (
-                   "Name", data => ExportHelper.ConvertLineBreaks(data.Name)
-                 ),
-                 new Tuple<string, Func<ts_DataPreise, object>>
-                 (
-                   "LastModifiedOn", data => ExportHelper.GetInvariantLongDate(data.LastModified)
-                 ),
-                new Tuple<string, Func<ts_DataPreise, object>>
-                 (
-                   "LastModifiedBy", data => ExportHelper.GetUserName(data.UserModified)
-                 )
-               };
     }
-  }
 }

@@ -1,26 +1,7 @@
-// LeadingTeamDataBuilder of CSV export 1.2, taken over from the one of 1.3.
-using System;
-using Jalbeno.Core.Export;
-using Jalbeno.DataClasses.Dispo;
-using Jalbeno.Export.Csv;
-
+// LeadingTeamDataBuilder of CSV export 1.2: the same as the one of 1.3.
 namespace Jalbeno.Export.Csv_1_2
 {
-    public class LeadingTeamDataBuilder : CsvDataBuilder<ts_DataRolleLeitung>
+    public class LeadingTeamDataBuilder : Csv_1_3.LeadingTeamDataBuilder
     {
-        protected override Tuple<string, Func<ts_DataRolleLeitung, object>>[] InitializeFunctions()
-        {
-            return new[]
-                       {
-                           new Tuple<string, Func<ts_DataRolleLeitung, object>>("LeadingTeamId", data => data.RollenLtgID),
-                           new Tuple<string, Func<ts_DataRolleLeitung, object>>(
-                               "RoleName", data => ExportHelper.ConvertLineBreaks(data.Rolle)),
-                           new Tuple<string, Func<ts_DataRolleLeitung, object>>(
-                               "LastModifiedOn",
-                               production => ExportHelper.GetInvariantLongDate(production.LastModified)),
-                           new Tuple<string, Func<ts_DataRolleLeitung, object>>(
-                               "LastModifiedBy", production => ExportHelper.GetUserName(production.UserModified))
-                       };
-        }
     }
 }

@@ -1,7 +1,7 @@
-// PriceGroupsDataBuilder of CSV export 1.2: the same as the one of 1.1.
+// PriceGroupsDataBuilder of CSV export 1.2: the same as the one of 1.0.
 namespace Jalbeno.Export.Csv_1_2
 {
-    public class PriceGroupsDataBuilder : Csv_1_1.PriceGroupsDataBuilder
+    public class PriceGroupsDataBuilder : Csv_1_0.PriceGroupsDataBuilder
     {
     }
 }

@@ -1,7 +1,7 @@
-// SeasonDataBuilder of CSV export 1.2: the same as the one of 1.0.
+// SeasonDataBuilder of CSV export 1.2: the same as the one of 1.4.
 namespace Jalbeno.Export.Csv_1_2
 {
-    public class SeasonDataBuilder : Csv_1_0.SeasonDataBuilder
+    public class SeasonDataBuilder : Csv_1_4.SeasonDataBuilder
     {
     }
 }

@@ -1,29 +1,7 @@
-// ModuleGroupDataBuilder of CSV export 1.4, taken over from the one of 1.3; CSV export 1.5 uses it too.
-using System;
-using Jalbeno.Core.Export;
-using Jalbeno.DataClasses.Security;
-using Jalbeno.Export.Csv;
-
+// ModuleGroupDataBuilder of CSV export 1.4: the same as the one of 1.3.
 namespace Jalbeno.Export.Csv_1_4
 {
-    public class ModuleGroupDataBuilder : CsvDataBuilder<ts_DataGroup>
+    public class ModuleGroupDataBuilder : Csv_1_3.ModuleGroupDataBuilder
     {
-        protected override Tuple<string, Func<ts_DataGroup, object>>[] InitializeFunctions()
-        {
-            return new[]
-                       {
-                           new Tuple<string, Func<ts_DataGroup, object>>("ModuleGroupId", data => data.GruppeID),
-                           new Tuple<string, Func<ts_DataGroup, object>>(
-                               "Name", data => ExportHelper.ConvertLineBreaks(data.Name)),
-                           new Tuple<string, Func<ts_DataGroup, object>>(
-                               "ModuleId", data => data.Modul.ToString("d")),
-                           new Tuple<string, Func<ts_DataGroup, object>>(
-                               "ModuleName", data => data.Modul.ToString("g")),
-                           new Tuple<string, Func<ts_DataGroup, object>>(
-                               "LastModifiedOn", data => ExportHelper.GetInvariantLongDate(data.LastModified)),
-                           new Tuple<string, Func<ts_DataGroup, object>>(
-                               "LastModifiedBy", data => ExportHelper.GetUserName(data.UserModified))
-                       };
-        }
     }
 }

@@ -1,7 +1,7 @@
-// ModuleGroupDataBuilder of CSV export 1.5: the same as the one of 1.4.
+// ModuleGroupDataBuilder of CSV export 1.5: the same as the one of 1.3.
 namespace Jalbeno.Export.Csv_1_5
 {
-    public class ModuleGroupDataBuilder : Csv_1_4.ModuleGroupDataBuilder
+    public class ModuleGroupDataBuilder : Csv_1_3.ModuleGroupDataBuilder
     {
     }
 }

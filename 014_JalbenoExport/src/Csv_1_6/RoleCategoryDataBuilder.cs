@@ -1,7 +1,7 @@
-// RoleCategoryDataBuilder of CSV export 1.6: the same as the one of 1.4.
+// RoleCategoryDataBuilder of CSV export 1.6: the same as the one of 1.9.
 namespace Jalbeno.Export.Csv_1_6
 {
-    public class RoleCategoryDataBuilder : Csv_1_4.RoleCategoryDataBuilder
+    public class RoleCategoryDataBuilder : Csv_1_9.RoleCategoryDataBuilder
     {
     }
 }

@@ -1,7 +1,7 @@
-// ProductionPartDataBuilder of CSV export 1.8: the same as the one of 1.7.
+// ProductionPartDataBuilder of CSV export 1.8: the same as the one of 1.9.
 namespace Jalbeno.Export.Csv_1_8
 {
-    public class ProductionPartDataBuilder : Csv_1_7.ProductionPartDataBuilder
+    public class ProductionPartDataBuilder : Csv_1_9.ProductionPartDataBuilder
     {
     }
 }

@@ -1,7 +1,7 @@
-// RoleDataBuilder of CSV export 1.8: the same as the one of 1.0.
+// RoleDataBuilder of CSV export 1.8: the same as the one of 1.9.
 namespace Jalbeno.Export.Csv_1_8
 {
-    public class RoleDataBuilder : Csv_1_0.RoleDataBuilder
+    public class RoleDataBuilder : Csv_1_9.RoleDataBuilder
     {
     }
 }
