@@ -23,7 +23,7 @@ namespace Jalbeno.Tests.Start
     /// Program.Main does before and after VerifyLicense (container, connection by the profile "local" of
     /// ApplicationConfig.xml and the command-line arguments, ts_evt, Bootstrapper, InitializeModules with
     /// all products, shell). Needs the database of db/create (login from JALBENO_DB_USER and
-    /// JALBENO_DB_PASSWORD, default jalbeno/jalbeno). Tests that use it belong to the collection
+    /// JALBENO_DB_PASSWORD, default jalbeno/jalbeno; JALBENO_DB names another database). Tests that use it belong to the collection
     /// <see cref="Collection"/>, so they do not start the program at the same time, e.g.
     /// <c>[Collection(ProgramStart.Collection)]</c> and <c>ProgramStart.InProgramDomain(() => { ProgramStart.Start(...); ... });</c>.
     /// </summary>
@@ -67,6 +67,7 @@ namespace Jalbeno.Tests.Start
                 throw new InvalidOperationException("No connection profile for the arguments.");
             }
             connectionInfo = (ConnectionInfo)parameters[3];
+            connectionInfo.DatabaseName = Environment.GetEnvironmentVariable("JALBENO_DB") ?? connectionInfo.DatabaseName;
             return new TsDBA(connectionInfo, connectionInfo.ServerType);
         }
 
