@@ -69,6 +69,12 @@ namespace Jalbeno.DataClasses.Plan
 
         public int PlanExportID { get; private set; }
 
+        /// <summary>The name of the profile, as the lists of profiles show it.</summary>
+        public override string ToString()
+        {
+            return Bezeichnung;
+        }
+
         /// <summary>The name of the profile.</summary>
         public string Bezeichnung { get; set; }
 
@@ -204,7 +210,8 @@ namespace Jalbeno.DataClasses.Plan
         public enum ProxyUsage
         {
             Never = 0,
-            DefaultSystemProxy = 1,
+            /// <summary>No proxy of the profile's own: the FTP page's "no proxy" choice, which the upload reads as Never.</summary>
+            DefaultSystemProxy = Never,
             CustomProxy = 2
         }
 

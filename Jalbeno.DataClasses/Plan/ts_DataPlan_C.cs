@@ -8,15 +8,15 @@ namespace Jalbeno.DataClasses.Plan
         private readonly TsDBA m_connection;
 
         public ts_DataPlan_C(TsDBA connection, ts_DataPlanExport export)
-            : this(connection, "PlanExportID = " + export.PlanExportID)
+            : this(connection, "PlanExportID = @p0", export.PlanExportID)
         {
         }
 
-        /// <summary>The plans meeting an SQL condition on the columns of the table Plan.</summary>
-        public ts_DataPlan_C(TsDBA connection, string where)
+        /// <summary>The plans meeting an SQL condition on the columns of the table Plan, with its parameters @p0, @p1, ...</summary>
+        public ts_DataPlan_C(TsDBA connection, string where, params object[] values)
         {
             m_connection = connection;
-            AddRange(connection.Load(ts_DataPlan.SelectSql + " WHERE " + where + " ORDER BY t.PlanID", record => new ts_DataPlan(connection, record)));
+            AddRange(connection.Load(ts_DataPlan.SelectSql + " WHERE " + where + " ORDER BY t.PlanID", record => new ts_DataPlan(connection, record), values));
         }
 
         /// <summary>A new plan, added to the collection and written by its Save.</summary>

@@ -14,7 +14,7 @@ namespace Jalbeno.Core.Forms.Export
         private readonly Label m_lblCaption = new Label { Dock = DockStyle.Top, Height = 24, Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold), Text = "New export profile" };
         private readonly Label m_lblDescription = new Label { Dock = DockStyle.Top, Height = 36 };
         private readonly TextBox m_txtName = new TextBox { Dock = DockStyle.Top };
-        private readonly ListBox m_lstProvider = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly ListBox m_lstProvider = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, FormattingEnabled = true };
         private readonly Button m_btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Enabled = false };
         private ICreateExportProfileDialogController m_controller;
 

@@ -7,6 +7,12 @@ namespace Jalbeno.Core.Services
     {
         private readonly List<ResourceManager> m_resourceManagers = new List<ResourceManager>();
 
+        /// <summary>TS_Core's own resources come first: they hold the labels of the actions TS_Core declares (the main menus).</summary>
+        public ResourceService()
+        {
+            RegisterStringResources(Properties.Resources.ResourceManager);
+        }
+
         public void RegisterStringResources(ResourceManager resourceManager)
         {
             if (!m_resourceManagers.Contains(resourceManager))

@@ -20,6 +20,7 @@ namespace Jalbeno.Tests.Export
     /// The export module (014) and its providers (015, 016) in the started program: profiles made and
     /// run against the rows the tests put into the database of db/create (keys from 920000 on).
     /// </summary>
+    [Collection(ProgramStart.Collection)]
     public class ExportTests
     {
         /// <summary>What a test's work in the program domain hands back for the asserts (xunit's exceptions do not cross domains).</summary>
@@ -93,7 +94,9 @@ namespace Jalbeno.Tests.Export
             {
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
                 DesignUtilities.InDesignMode = false; // as Program.Main sets it
-                string entries = null;
+                InsertPlanData();
+                CreateProfile("test menu", "Jalbeno - CSV v1.9");
+                string entries = null, profiles = null;
                 bool dialogShown = false;
                 Exception failure = null;
                 shell.MainWindowShown += (sender, e) =>
@@ -102,7 +105,7 @@ namespace Jalbeno.Tests.Export
                     {
                         Form window = (Form)shell.MainWindow;
                         ToolStripMenuItem menu = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
-                        entries = string.Join(",", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
+                        entries = menu.Text + ":" + string.Join(",", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
                         var timer = new Timer { Interval = 200 };
                         timer.Tick += (s, a) =>
                         {
@@ -111,6 +114,8 @@ namespace Jalbeno.Tests.Export
                                 return;
                             dialogShown = true;
                             timer.Stop();
+                            var list = (ComboBox)dialog.Controls["cboExport"];
+                            profiles = string.Join(",", list.Items.Cast<object>().Select(list.GetItemText));
                             dialog.Close();
                         };
                         timer.Start();
@@ -126,12 +131,13 @@ namespace Jalbeno.Tests.Export
                     }
                 };
                 shell.ShowMainWindow();
-                Hand(failure == null ? string.Empty : failure.ToString(), entries, dialogShown.ToString());
+                Hand(failure == null ? string.Empty : failure.ToString(), entries, dialogShown.ToString(), profiles);
             });
 
             Assert.Equal(string.Empty, result[0]);
-            Assert.Equal("mainmenu.export.showexportdispodatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer", result[1]);
+            Assert.Equal("Export:mainmenu.export.showexportdispodatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer", result[1]);
             Assert.Equal("True", result[2]);
+            Assert.Contains("test menu", result[3].Split(','));
         }
 
         [Fact]
@@ -355,7 +361,7 @@ namespace Jalbeno.Tests.Export
         }
 
         [Fact]
-        public void EditDialogShowsTheSettingsPagesOfTheProvider()
+        public void EditDialogShowsEveryFieldOfItsPagesAndSavesWhatIsFilledIn()
         {
             string[] result = Result(() =>
             {
@@ -366,15 +372,78 @@ namespace Jalbeno.Tests.Export
                 using (var dialog = new Jalbeno.Export.Forms.frmEditExport(profile))
                 {
                     dialog.Show();
-                    Application.DoEvents();
                     var tabs = (TabControl)dialog.Controls.Find("tcExportSettings", true).Single();
-                    Hand(dialog.Text, string.Join(",", tabs.TabPages.Cast<TabPage>().Select(t => t.Text)));
-                    dialog.Close();
+                    var outside = new System.Collections.Generic.List<string>();
+                    foreach (TabPage page in tabs.TabPages)
+                    {
+                        tabs.SelectedTab = page;
+                        Application.DoEvents();
+                        // Every field of the page lies inside the page at the dialog's own size.
+                        Func<Control, System.Collections.Generic.IEnumerable<Control>> fields = null;
+                        fields = c => c.Controls.Cast<Control>().SelectMany(f => f is Label || f is CheckBox || f is TextBox || f is ComboBox || f is TreeView || f.Controls.Count == 0 ? new[] { f } : fields(f));
+                        outside.AddRange(fields(page).Where(f => !page.ClientRectangle.Contains(page.RectangleToClient(f.RectangleToScreen(f.ClientRectangle)))).Select(f => page.Text + "." + f.Name));
+                    }
+                    string pages = string.Join(",", tabs.TabPages.Cast<TabPage>().Select(t => t.Text));
+                    ((CheckBox)dialog.Controls.Find("chkFtpUpload", true).Single()).Checked = true;
+                    Control server = dialog.Controls.Find("txtFtpServer", true).Single();
+                    server.Text = "ftp.example.org";
+                    server.DataBindings["Text"].WriteValue(); // as leaving the field does
+                    ((Button)dialog.Controls["btnOk"]).PerformClick();
+                    ts_DataPlanExport saved = ts_DataPlanExport_C_ByName("test edit");
+                    Hand(dialog.Text, pages, string.Join(",", outside),
+                         saved.FtpSettings.UploadFile + " " + saved.FtpSettings.FtpServer + " " + (saved.FtpSettings.UseProxy == ts_DataPlanExport.ProxyUsage.Never));
                 }
             });
 
             Assert.Equal("Export 'test edit' (Jalbeno - CSV v1.9.3)", result[0]);
             Assert.Equal("General,Filter,FTP", result[1]);
+            Assert.Equal(string.Empty, result[2]);
+            Assert.Equal("True ftp.example.org True", result[3]); // "no proxy" uploads straight to the server
+        }
+
+        [Fact]
+        public void NewProfileIsMadeForTheProviderChosenByName()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false; // as Program.Main sets it
+                InsertPlanData();
+                string providers = null;
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (s, a) =>
+                {
+                    Form create = Application.OpenForms.OfType<Jalbeno.Core.Forms.Export.CreateExportProfileDialog>().FirstOrDefault();
+                    if (create != null)
+                    {
+                        ListBox list = create.Controls.OfType<ListBox>().Single();
+                        providers = string.Join(",", list.Items.Cast<object>().Select(list.GetItemText));
+                        create.Controls.OfType<TextBox>().Single().Text = "test new";
+                        list.SelectedIndex = list.FindStringExact("Jalbeno - CSV v1.9.3");
+                        if (list.SelectedIndex < 0)
+                            create.Close();
+                        ((Button)create.AcceptButton).PerformClick();
+                        return;
+                    }
+                    Form edit = Application.OpenForms.OfType<Jalbeno.Export.Forms.frmEditExport>().FirstOrDefault();
+                    if (edit != null)
+                    {
+                        timer.Stop();
+                        edit.Close();
+                    }
+                };
+                timer.Start();
+                using (var dialog = Dependency.Resolve<Jalbeno.Export.Forms.DispoExportDialog>())
+                {
+                    dialog.Show();
+                    ((Button)dialog.Controls["cmdNewExport"]).PerformClick();
+                    Hand(providers, ts_DataPlanExport_C_ByName("test new").ExportClass, dialog.Controls["cboExport"].Text);
+                }
+            });
+
+            Assert.Contains("Jalbeno - CSV v1.9.3", result[0].Split(','));
+            Assert.Equal("Jalbeno - CSV v1.9", result[1]);
+            Assert.Equal("test new", result[2]);
         }
 
         [Fact]

@@ -206,25 +206,36 @@ namespace Jalbeno.Tests.Viewer
         }
 
         [Fact]
-        public void UserSettingsAreSavedAndLoadedBack()
+        public void PanelOptionsChosenInTheViewerComeBackAtTheNextStart()
         {
             string fileName = Tools.UserSettingsFileName;
             Tools.UserSettingsFileName = Path.Combine(m_dir, "settings", "ExportViewerUserSettings.xml");
+            CultureInfo uiCulture = Thread.CurrentThread.CurrentUICulture; // the viewer's start chooses its language
+            FieldInfo findPanel = typeof(ClassLibrary.ExportViewer).GetField("barCheckItemCsvFindPanel", BindingFlags.Instance | BindingFlags.NonPublic);
+            Func<bool, bool> run = uncheck =>
+            {
+                // A start as Program.Main makes it: the settings loaded, the window shown.
+                using (var viewer = new ClassLibrary.ExportViewer { UserSettings = Tools.LoadUserSettings() })
+                {
+                    viewer.Show();
+                    Application.DoEvents();
+                    var item = (DevExpress.XtraBars.BarCheckItem)findPanel.GetValue(viewer);
+                    bool shown = item.Checked;
+                    if (uncheck)
+                        item.Checked = false;
+                    viewer.Close();
+                    return shown;
+                }
+            };
             try
             {
-                Assert.True(Tools.LoadUserSettings().ShowCsvFindPanel);
-
-                Tools.SaveUserSettings(new ExportViewerUserSettings { LastCsvZipFile = "/data/export.zip", ShowCsvFindPanel = false, UICulture = "fi" });
-                ExportViewerUserSettings loaded = Tools.LoadUserSettings();
-
-                Assert.Equal("/data/export.zip", loaded.LastCsvZipFile);
-                Assert.False(loaded.ShowCsvFindPanel);
-                Assert.True(loaded.ShowCsvGroupPanel);
-                Assert.Equal("fi", loaded.UICulture);
+                Assert.True(run(true));
+                Assert.False(run(false));
             }
             finally
             {
                 Tools.UserSettingsFileName = fileName;
+                Thread.CurrentThread.CurrentUICulture = uiCulture;
             }
         }
 

@@ -186,7 +186,7 @@ namespace Jalbeno.Tests.Forms
             var box = new FolderTextBox();
             var button = box.Properties.Buttons[0];
             Assert.NotNull(button.Image);
-            Assert.Equal("Verzeichnis auswählen", button.ToolTip);
+            Assert.Equal("Choose a folder", button.ToolTip);
             Assert.Equal(0, box.BrowseFolderButtonIndex);
             Assert.False(string.IsNullOrEmpty(box.BrowseFolderDialogDescription));
         }

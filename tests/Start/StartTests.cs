@@ -120,7 +120,7 @@ namespace Jalbeno.Tests.Start
                 Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, FullLicenseCount = 3 }));
                 Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, IsHouseLicense = true }));
                 Assert.True(verify(new ProductLicenseData { Product = JalbenoProduct.Dispo, FullLicenseCount = 2, ExpirationDate = DateTime.Today.AddDays(-1) }));
-                Assert.Empty(new ts_DataUserLicense_C(connection, true).Where(l => l.UserName.StartsWith("starttest")));
+                Assert.DoesNotContain(new ts_DataUserLicense_C(connection, true), l => l.UserName.StartsWith("starttest"));
             }
             finally
             {
@@ -171,10 +171,10 @@ namespace Jalbeno.Tests.Start
                                            .Where(r => r.MappedToType.Assembly != typeof(UnityContainer).Assembly && r.Name == null)
                                            .Select(r => r.RegisteredType).Distinct().ToArray();
                 Assert.True(services.Length >= 29, services.Length.ToString());
-                foreach (Type service in services)
-                {
-                    Assert.NotNull(container.Resolve(service));
-                }
+                // Each resolves (Unity throws otherwise); all are shared by the whole program but the
+                // three the Bootstrapper registers per resolve.
+                Assert.Equal(new[] { "IModuleInitializer", "IModuleLoadErrorStrategy", "IRegistrar" },
+                             services.Where(s => container.Resolve(s) != container.Resolve(s)).Select(s => s.Name).OrderBy(n => n, StringComparer.Ordinal));
             });
         }
 
