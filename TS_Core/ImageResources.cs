@@ -20,6 +20,10 @@ namespace Jalbeno.Core
 
         public static Image Delete { get { return GetImage("Delete"); } }
 
+        public static Image Persons { get { return GetImage("Persons"); } }
+
+        public static Image Production { get { return GetImage("Production"); } }
+
         private static Image GetImage(string name)
         {
             return (Image)s_resourceManager.GetObject(name);

@@ -586,3 +586,96 @@ CREATE TABLE PlanLayout (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+-- Start page (issue 21, parts 011/012): the users' rights per group and area, calendar layouts, contract tracking
+-- workflow, tours with their statuses, contract types and statuses, the change history of activities.
+-- UserGruppe: a user (or a database role the user is a member of) acts for a group (ModuleGroup) in an area
+-- (ts_DataUserGruppe.ts_Berechtigungsbereich) with a right (GroupRight) and option flags (e.g. ContractDataPermissions).
+CREATE TABLE UserGruppe (
+    UserGruppeID INT PRIMARY KEY,
+    UserName VARCHAR(128) NOT NULL,
+    GruppeID INT NOT NULL,
+    Berechtigungsbereich INT NOT NULL,
+    Schreiben INT NOT NULL DEFAULT 0,
+    OptionsFlag INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE HDMVorlage (
+    HDMVorlageID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Aktiv BOOLEAN NOT NULL DEFAULT TRUE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- A step of the contract tracking: ByUser (a user or database role) does it.
+CREATE TABLE PersContractTrackingWorkflow (
+    WorkflowID INT PRIMARY KEY,
+    ByUser VARCHAR(128) NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- Tours of an owner group; TourStatusGroup lists the statuses in which each owner group may edit its tours.
+CREATE TABLE TourStatus (
+    TourStatusID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Tour (
+    TourID INT PRIMARY KEY,
+    Title VARCHAR(255) NULL,
+    StartDate TIMESTAMP NOT NULL,
+    EndDate TIMESTAMP NOT NULL,
+    TourStatusID INT NOT NULL,
+    GruppeID INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE TourStatusGroup (
+    TourStatusID INT NOT NULL,
+    GruppeID INT NOT NULL,
+    PRIMARY KEY (TourStatusID, GruppeID)
+);
+-- Contract types and statuses; PersContractStatusGroup lists the statuses in which each owner group may edit
+-- contracts of a type.
+CREATE TABLE PersContractType (
+    ContractTypeID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractStatus (
+    ContractStatusID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractStatusGroup (
+    ContractTypeID INT NOT NULL,
+    ContractStatusID INT NOT NULL,
+    GruppeID INT NOT NULL,
+    PRIMARY KEY (ContractTypeID, ContractStatusID, GruppeID)
+);
+-- The change history of activities: the activity's date and type as they were, ChangeType 1 new, 2 changed,
+-- 3 deleted, Tab the page of the activity the change concerns (ts_dataLogConfirmation.eTab). LogConfirmation
+-- holds which user acknowledged which entry.
+CREATE TABLE ActivityHistory (
+    HistoryID INT PRIMARY KEY,
+    AuffNr INT NOT NULL,
+    Datum TIMESTAMP NOT NULL,
+    AuffTNr INT NOT NULL DEFAULT 0,
+    Tab INT NOT NULL DEFAULT 0,
+    ChangeType INT NOT NULL,
+    Irrelevant BOOLEAN NOT NULL DEFAULT FALSE,
+    Description TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE LogConfirmation (
+    HistoryID INT NOT NULL,
+    UserName VARCHAR(128) NOT NULL,
+    ConfirmedAt TIMESTAMP NOT NULL,
+    PRIMARY KEY (HistoryID, UserName)
+);

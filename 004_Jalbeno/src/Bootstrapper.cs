@@ -65,6 +65,7 @@ namespace Jalbeno
             
             RegisterTypeIfMissing<Core.Modularity.IModuleManager, Core.Modularity.ModuleManager>(true);
             RegisterTypeIfMissing<ISecurityService, SecurityService>(true);
+            RegisterTypeIfMissing<Core.History.IHistoryService, Core.History.HistoryService>(true);
             RegisterTypeIfMissing<IResourceService, ResourceService>(true);
             RegisterTypeIfMissing<IRegionManager, RegionManager>(true);
             RegisterTypeIfMissing<IViewService, ViewService>(true);

@@ -13,7 +13,6 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo.History;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Dispo.History;
-using Jalbeno.Framework.Security;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.Dispo.Wpf.DashboardPages

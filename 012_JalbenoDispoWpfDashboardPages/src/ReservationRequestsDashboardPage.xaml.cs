@@ -13,7 +13,6 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Dispo.Wpf.Converter;
 using Jalbeno.Dispo.Wpf.Properties;
-using Jalbeno.Framework.Commands;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Framework.Wpf;
 using Application = System.Windows.Application;
@@ -111,7 +110,7 @@ namespace Jalbeno.Dispo.Wpf.DashboardPages
             var currentLayout = m_configuration.LayoutId == null ? null : layouts.FirstOrDefault(l => l.HDMVorlageID == m_configuration.LayoutId.Value);
             if (currentLayout == null)
             {
-                m_messageService.ShowWarning(Resources.ReservationRequestsDashboardPage_SettingsIncomplete);
+                m_messageService.ShowWarning(Properties.Resources.ReservationRequestsDashboardPage_SettingsIncomplete);
                 var eventArgs = new EditConfigurationRequestEventArgs(m_configuration);
                 // The handler is expected to let the user edit m_configuration in place; the
                 // layout is searched again afterwards, and null is returned if it is still

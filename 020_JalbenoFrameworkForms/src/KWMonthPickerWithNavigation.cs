@@ -39,7 +39,7 @@ namespace Jalbeno.Framework.Forms
             set { this.kwMonthPicker1.Value = value; }
         }
 
-        public Tools.YearMonth YearMonth
+        public Jalbeno.Framework.Tools.YearMonth YearMonth
         {
             get { return this.kwMonthPicker1.YearMonth; }
             set { this.kwMonthPicker1.YearMonth = value; }

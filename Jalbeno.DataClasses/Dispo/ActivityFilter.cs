@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Jalbeno.Framework.Tools;
 
@@ -10,20 +11,32 @@ namespace Jalbeno.DataClasses.Dispo
     /// sub-activities of the ParentActivities. Without WithNoPresseText only activities with a press text
     /// that is not kept out of the press; the FilterBy... flags keep only activities published for sale or
     /// the web, or of productions published on the web. FilterCastByProductionPublishCast limits the cast
-    /// report of the loaded activities to productions that publish their cast.
+    /// report of the loaded activities to productions that publish their cast. OnlyRoomReservations keeps
+    /// only activities whose type is a reservation.
     /// </summary>
     public class ActivityFilter
     {
         public ActivityFilter(Zeitraum period)
+            : this()
         {
             Period = period;
+        }
+
+        public ActivityFilter(DateTime start, DateTime end)
+            : this(new Zeitraum(start, end))
+        {
+        }
+
+        /// <summary>A filter whose Period is still to be set.</summary>
+        public ActivityFilter()
+        {
             BaseCategorys = ts_DataAuffTyp_C.ts_BaseCategorys.All;
             WithCanceled = true;
             WithLocked = true;
             WithNoPresseText = true;
         }
 
-        internal Zeitraum Period { get; set; }
+        public Zeitraum Period { get; set; }
 
         public ts_DataAuffTyp_C.ts_BaseCategorys BaseCategorys { get; set; }
 
@@ -48,6 +61,8 @@ namespace Jalbeno.DataClasses.Dispo
         public bool FilterByProductionPublishInWeb { get; set; }
 
         public bool FilterCastByProductionPublishCast { get; set; }
+
+        public bool OnlyRoomReservations { get; set; }
 
         public bool WithSubActivities { get; set; }
 

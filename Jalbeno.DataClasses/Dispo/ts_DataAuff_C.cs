@@ -23,6 +23,10 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.AddIn("t.AuffTNr", new ts_DataAuffTyp_C(connection).Where(c => (c.BaseCategory & filter.BaseCategorys) != 0).Select(c => c.AuffTNr));
             }
+            if (filter.OnlyRoomReservations)
+            {
+                where.AddIn("t.AuffTNr", new ts_DataAuffTyp_C(connection).Where(c => (c.BaseCategory & ts_DataAuffTyp_C.ts_BaseCategorys.Reservation) != 0).Select(c => c.AuffTNr));
+            }
             if (filter.Categories != null)
             {
                 where.AddIn("t.AuffTNr", filter.Categories.Select(c => c.AuffTNr));

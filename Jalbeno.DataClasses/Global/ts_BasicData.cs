@@ -48,6 +48,12 @@ namespace Jalbeno.DataClasses.Global
         DataGroup = Group,
         GROUP = Group,
         T_GROUP = Group,
-        ts_Group = Group
+        ts_Group = Group,
+
+        /// <summary>The layouts of the calendar view (ts_DataDispoLayout_C).</summary>
+        GanttBaseTemplate = 2101,
+
+        /// <summary>The steps of the contract tracking (ts_DataPersContractTrackingWorkflow_C).</summary>
+        ts_DataPersContractTrackingWorkflow = 2102
     }
 }

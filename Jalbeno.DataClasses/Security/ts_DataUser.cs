@@ -1,6 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
+
 namespace Jalbeno.DataClasses.Security
 {
-    /// <summary>A login of the database, as named in the UserModified column of a row.</summary>
+    /// <summary>
+    /// A login of the database, as named in the UserModified column of a row; users are equal when
+    /// their names are.
+    /// </summary>
     public class ts_DataUser
     {
         public ts_DataUser(string userName)
@@ -14,6 +22,50 @@ namespace Jalbeno.DataClasses.Security
         public string FullUserName
         {
             get { return UserName; }
+        }
+
+        /// <summary>
+        /// The database roles the user is a member of (directly or through other roles on PostgreSQL),
+        /// as users.
+        /// </summary>
+        public IList<ts_DataUser> MemberOfGroups
+        {
+            get
+            {
+                TsDBA connection = ts_evt.aktConnection;
+                string sql = connection.IsPostgreSql
+                    ? "SELECT r.rolname FROM pg_roles r WHERE r.rolname <> @p0 AND pg_has_role(@p0, r.oid, 'MEMBER')"
+                    : "SELECT r.name FROM sys.database_role_members m JOIN sys.database_principals r ON r.principal_id = m.role_principal_id " +
+                      "JOIN sys.database_principals u ON u.principal_id = m.member_principal_id WHERE u.name = @p0";
+                return connection.Load(sql, record => new ts_DataUser(record.GetString(0)), UserName);
+            }
+        }
+
+        /// <summary>The rows of the table UserGruppe for the user and the roles the user is a member of.</summary>
+        public IList<ts_DataUserGruppe> UserGroups
+        {
+            get { return new ts_DataUserGruppe_C(ts_evt.aktConnection, MemberOfGroups.Select(g => g.UserName).Concat(new[] { UserName })); }
+        }
+
+        public override bool Equals(object obj)
+        {
+            ts_DataUser other = obj as ts_DataUser;
+            return other != null && string.Equals(UserName, other.UserName, StringComparison.OrdinalIgnoreCase);
+        }
+
+        public override int GetHashCode()
+        {
+            return UserName == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(UserName);
+        }
+
+        public static bool operator ==(ts_DataUser left, ts_DataUser right)
+        {
+            return ReferenceEquals(left, null) ? ReferenceEquals(right, null) : left.Equals(right);
+        }
+
+        public static bool operator !=(ts_DataUser left, ts_DataUser right)
+        {
+            return !(left == right);
         }
 
         public override string ToString()

@@ -1,12 +1,52 @@
+using System.Data;
+
 namespace Jalbeno.DataClasses.Security
 {
-    /// <summary>The membership of users in groups; the parts use only its permission areas.</summary>
-    public class ts_DataUserGruppe
+    /// <summary>
+    /// One row of the table UserGruppe: a user (or a database role the user is a member of) acts for a
+    /// group in a permission area, with a right (Schreiben) and option flags (OptionsFlag, e.g.
+    /// ContractDataPermissions) there.
+    /// </summary>
+    public class ts_DataUserGruppe : ts_DataClass
     {
+        internal const string SelectSql = "SELECT t.UserGruppeID, t.UserName, t.GruppeID, t.Berechtigungsbereich, t.Schreiben, t.OptionsFlag, t.LastModified, t.UserModified FROM UserGruppe t";
+
         /// <summary>The area a permission of a group covers.</summary>
         public enum ts_Berechtigungsbereich
         {
-            ts_Submissionsbereich = 1
+            ts_Submissionsbereich = 1,
+            Dispo = 2101,
+            Disposition = 2102,
+            Aufträge = 2103,
+            Vertraege = 2104
         }
+
+        internal ts_DataUserGruppe(TsDBA connection, IDataRecord record, ts_DataGroup group) : base(connection, record)
+        {
+            UserGruppeID = Field<int>(record, 0);
+            UserName = Field<string>(record, 1);
+            Gruppe = group;
+            Berechtigungsbereich = Field<ts_Berechtigungsbereich>(record, 3);
+            Schreiben = Field<GroupRight>(record, 4);
+            OptionsFlag = Field<int>(record, 5);
+        }
+
+        public override int Value
+        {
+            get { return UserGruppeID; }
+        }
+
+        public int UserGruppeID { get; private set; }
+
+        /// <summary>The user or database role the row is for.</summary>
+        public string UserName { get; private set; }
+
+        public ts_DataGroup Gruppe { get; private set; }
+
+        public ts_Berechtigungsbereich Berechtigungsbereich { get; private set; }
+
+        public GroupRight Schreiben { get; private set; }
+
+        public int OptionsFlag { get; private set; }
     }
 }

@@ -7,6 +7,9 @@ namespace Jalbeno.Core.Interfaces
     {
         event EventHandler WindowShown;
 
+        /// <summary>The window handle, the owner of dialogs.</summary>
+        IntPtr Handle { get; }
+
         /// <summary>Runs the window until it is closed.</summary>
         void Show();
 

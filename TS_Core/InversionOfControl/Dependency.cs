@@ -22,6 +22,12 @@ namespace Jalbeno.Core.InversionOfControl
             return Container.Resolve(type);
         }
 
+        /// <summary>The implementations of T registered under a name.</summary>
+        public static System.Collections.Generic.IEnumerable<T> ResolveAll<T>()
+        {
+            return Container.ResolveAll<T>();
+        }
+
         /// <summary>
         /// Registers TTo for TFrom under the name (when one is given) and, when defaultImplementation
         /// is true, also as the implementation resolved without a name.

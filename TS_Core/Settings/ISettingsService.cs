@@ -8,5 +8,11 @@ namespace Jalbeno.Core.Settings
 
         /// <summary>Stores the setting for all users under the [SettingsInfo] of T.</summary>
         void SetGlobalSetting<T>(T value) where T : class;
+
+        /// <summary>The setting of the logged-in user under the section and key of info; defaultValue when none is stored.</summary>
+        T GetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T defaultValue = default(T));
+
+        /// <summary>Stores the setting of the logged-in user under the section and key of info.</summary>
+        void SetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T value);
     }
 }

@@ -19,6 +19,16 @@ namespace Jalbeno.Core.Settings
             ts_DataSetting_C.SetGlobalSetting(info.Section, info.Key, value);
         }
 
+        public T GetUserSetting<T>(SettingsInfo info, T defaultValue = default(T))
+        {
+            return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, defaultValue);
+        }
+
+        public void SetUserSetting<T>(SettingsInfo info, T value)
+        {
+            ts_DataSetting_C.SetUserSetting(info.Section, info.Key, value);
+        }
+
         private static SettingsInfo GetSettingsInfo(Type type)
         {
             var info = (SettingsInfo)Attribute.GetCustomAttribute(type, typeof(SettingsInfo));

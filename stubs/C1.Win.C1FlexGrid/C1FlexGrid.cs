@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public class C1FlexGrid : Util.BaseControls.ScrollableControl, ISupportInitialize
+    public partial class C1FlexGrid : Util.BaseControls.ScrollableControl, ISupportInitialize
     {
         private readonly HScrollBar m_hScroll = new HScrollBar();
         private readonly VScrollBar m_vScroll = new VScrollBar();
@@ -165,6 +165,7 @@ namespace C1.Win.C1FlexGrid
             var cell = GetCellInfo(row, col, true);
             if (cell == null) return false;
             cell.Data = data;
+            WriteToDataSource(row, col, data);
             Invalidate();
             return true;
         }
@@ -290,7 +291,7 @@ namespace C1.Win.C1FlexGrid
 
         public void StartEditing(int row, int col)
         {
-            if (!AllowEditing || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
+            if (!AllowEditing || (col < Cols.Count && col >= 0 && !Cols[col].AllowEditing) || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
             FinishEditing(true);
             m_editRow = row;
             m_editCol = col;
@@ -526,12 +527,12 @@ namespace C1.Win.C1FlexGrid
                 text = args.Text;
                 image = args.Image;
             }
-            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All);
+            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, Cols[col].TextAlign == TextAlignEnum.CenterCenter ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
             if (IsCellCursor(row, col) && Focused && FocusRect != FocusRectEnum.None && m_editor == null)
                 ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(rect, -1, -1));
         }
 
-        internal void DrawCellParts(Graphics g, Rectangle rect, CellStyle style, string text, Image image, DrawCellFlags flags)
+        internal void DrawCellParts(Graphics g, Rectangle rect, CellStyle style, string text, Image image, DrawCellFlags flags, TextFormatFlags align = TextFormatFlags.Left)
         {
             style = style ?? Styles.Normal;
             if ((flags & DrawCellFlags.Background) != 0)
@@ -551,7 +552,7 @@ namespace C1.Win.C1FlexGrid
                 if (!string.IsNullOrEmpty(text))
                 {
                     TextRenderer.DrawText(g, text, style.Font, textRect, style.ForeColor,
-                        TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                        align | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
                 }
             }
             if ((flags & DrawCellFlags.Border) != 0 && style.Border.Style != BorderStyleEnum.None)

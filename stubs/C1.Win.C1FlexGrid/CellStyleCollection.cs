@@ -19,6 +19,7 @@ namespace C1.Win.C1FlexGrid
             Highlight.BackColor = SystemColors.Highlight;
             Highlight.ForeColor = SystemColors.HighlightText;
             Focus = Add("Focus", Normal);
+            Frozen = Add("Frozen", Normal);
             Editor = Add("Editor", Normal);
             EmptyArea = Add("EmptyArea", Normal);
             EmptyArea.BackColor = SystemColors.AppWorkspace;
@@ -29,6 +30,7 @@ namespace C1.Win.C1FlexGrid
         public CellStyle Fixed { get; private set; }
         public CellStyle Highlight { get; private set; }
         public CellStyle Focus { get; private set; }
+        public CellStyle Frozen { get; private set; }
         public CellStyle Editor { get; private set; }
         public CellStyle EmptyArea { get; private set; }
 
@@ -53,7 +55,8 @@ namespace C1.Win.C1FlexGrid
             return Contains(name) ? m_styles[name] : Add(name, Normal);
         }
 
-        private CellStyle Add(string name, CellStyle parent)
+        /// <summary>Adds a style that takes what it does not set from parent.</summary>
+        public CellStyle Add(string name, CellStyle parent)
         {
             var style = new CellStyle(name, parent, m_grid);
             m_styles[name] = style;

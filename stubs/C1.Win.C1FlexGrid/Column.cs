@@ -8,6 +8,16 @@ namespace C1.Win.C1FlexGrid
 
         public string Name { get; set; }
 
+        /// <summary>The text of the column's header cell when the grid is bound to a DataSource.</summary>
+        public string Caption { get; set; }
+
+        public System.Type DataType { get; set; }
+
+        public TextAlignEnum TextAlign { get; set; }
+
+        /// <summary>False keeps the column's cells from being edited.</summary>
+        public bool AllowEditing { get; set; } = true;
+
         public override int Index
         {
             get { return Collection == null ? -1 : Collection.IndexOf(this); }

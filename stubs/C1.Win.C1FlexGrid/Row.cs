@@ -14,6 +14,9 @@ namespace C1.Win.C1FlexGrid
             get { return Collection == null ? -1 : Collection.IndexOf(this); }
         }
 
+        /// <summary>The item of the grid's DataSource this row shows; null for unbound rows.</summary>
+        public object DataSource { get; internal set; }
+
         /// <summary>-1 means the collection's DefaultSize.</summary>
         public int Height
         {

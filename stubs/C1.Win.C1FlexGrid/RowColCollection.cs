@@ -40,6 +40,9 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
+        /// <summary>Number of rows or columns after the fixed ones that the user cannot move; they are kept, not drawn apart.</summary>
+        public int Frozen { get; set; }
+
         public int DefaultSize
         {
             get { return m_defaultSize; }

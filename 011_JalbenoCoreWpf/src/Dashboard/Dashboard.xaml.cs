@@ -11,7 +11,7 @@ using Jalbeno.Core.Settings;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
-using TelveTix.Wpf.Dashboard;
+using Jalbeno.Core.Wpf.Dashboard;
 
 namespace Jalbeno.Core.Wpf.Dashboard
 {

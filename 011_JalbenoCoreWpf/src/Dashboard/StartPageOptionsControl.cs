@@ -6,7 +6,7 @@ using Jalbeno.Core.Dashboard;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Wpf.Properties;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Forms.Tools;
+using Jalbeno.Framework.Forms;
 using C1.Win.C1FlexGrid;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,0 +1,4 @@
+namespace Jalbeno.Core.Wpf.Dashboard
+{
+    public delegate void EditConfigurationRequestEventHandler(object sender, EditConfigurationRequestEventArgs e);
+}

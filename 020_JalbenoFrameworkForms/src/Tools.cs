@@ -1,0 +1,15 @@
+using C1.Win.C1FlexGrid;
+
+namespace Jalbeno.Framework.Forms
+{
+    /// <summary>Helpers the program's forms share.</summary>
+    public static class Tools
+    {
+        /// <summary>Gives a grid the program's common look: the last column fills the grid's width, the cursor cell has no focus frame.</summary>
+        public static void SetJalbenoStyle(this C1FlexGrid grid)
+        {
+            grid.ExtendLastCol = true;
+            grid.FocusRect = FocusRectEnum.None;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Security
+{
+    /// <summary>The rows of the table UserGruppe for the given users and roles, with their groups.</summary>
+    public class ts_DataUserGruppe_C : List<ts_DataUserGruppe>
+    {
+        public ts_DataUserGruppe_C(TsDBA connection, IEnumerable<string> userNames)
+        {
+            Dictionary<int, ts_DataGroup> groups = new ts_DataGroup_C(connection).ToDictionary(g => g.GruppeID);
+            SqlWhere where = new SqlWhere().AddIn("t.UserName", userNames);
+            AddRange(connection.Load(ts_DataUserGruppe.SelectSql + where + " ORDER BY t.UserGruppeID", record =>
+            {
+                ts_DataGroup group;
+                groups.TryGetValue(ts_DataClass.Field<int>(record, 2), out group);
+                return new ts_DataUserGruppe(connection, record, group);
+            }, where.Values));
+        }
+    }
+}

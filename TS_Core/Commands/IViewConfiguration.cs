@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.Core.Commands
+{
+    /// <summary>The configuration a view is opened with.</summary>
+    public interface IViewConfiguration
+    {
+        string Id { get; }
+
+        /// <summary>Whether only one view of this configuration (per name, see IViewNameGenerator) is opened.</summary>
+        bool SingleInstance { get; }
+
+        /// <summary>Values handed to the view, by name.</summary>
+        IDictionary<string, object> PropertyBag { get; }
+    }
+}

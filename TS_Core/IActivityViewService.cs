@@ -1,0 +1,16 @@
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Dispo.Layout;
+using Jalbeno.Framework;
+
+namespace Jalbeno.Core
+{
+    /// <summary>Shows activities to the user.</summary>
+    public interface IActivityViewService
+    {
+        /// <summary>Opens the details of the activity; Success when the user saved changes.</summary>
+        OperationResult ShowActivityDetails(ts_DataAuff activity);
+
+        /// <summary>Shows the activity in the calendar view of the layout.</summary>
+        void ShowActivityInCalendarView(ts_DataAuff activity, ts_DataDispoLayout layout);
+    }
+}

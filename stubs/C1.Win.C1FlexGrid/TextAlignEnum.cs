@@ -1,0 +1,9 @@
+// Stand-in for ComponentOne C1FlexGrid: how a column aligns its text.
+namespace C1.Win.C1FlexGrid
+{
+    public enum TextAlignEnum
+    {
+        LeftCenter,
+        CenterCenter
+    }
+}
