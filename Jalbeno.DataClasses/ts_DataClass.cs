@@ -30,6 +30,9 @@ namespace Jalbeno.DataClasses
 
         public DateTime LastModified { get; protected set; }
 
+        /// <summary>Set once the row has been deleted from its table.</summary>
+        public bool IsDeleted { get; protected set; }
+
         public ts_DataUser UserModified { get; protected set; }
 
         /// <summary>The time of the last change, null when the row holds none.</summary>

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Jalbeno.Core.Forms;
 using Jalbeno.Framework.Forms.TaskDialog;
 
 namespace Jalbeno.Core
@@ -31,6 +32,24 @@ namespace Jalbeno.Core
             return MessageBox.Show(message, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes
                 ? MessageServiceResult.Yes
                 : MessageServiceResult.No;
+        }
+
+        public MessageServiceResult AskYesNoWarning(string message)
+        {
+            return MessageBox.Show(message, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes
+                ? MessageServiceResult.Yes
+                : MessageServiceResult.No;
+        }
+
+        public void ShowWarningTopMost(string message)
+        {
+            UiThread.Invoke(() => MessageBox.Show(message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly));
+        }
+
+        public MessageServiceResult AskYesNoQuestionTopMost(string message, string caption)
+        {
+            DialogResult result = UiThread.Invoke(() => MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly));
+            return result == DialogResult.Yes ? MessageServiceResult.Yes : MessageServiceResult.No;
         }
 
         public void ShowError(string message, Exception exception)

@@ -11,6 +11,15 @@ namespace Jalbeno.Core
 
         MessageServiceResult AskYesNoQuestion(string message);
 
+        /// <summary>A yes/no question with a warning sign.</summary>
+        MessageServiceResult AskYesNoWarning(string message);
+
+        /// <summary>A warning above the windows of all programs (for calls from another program).</summary>
+        void ShowWarningTopMost(string message);
+
+        /// <summary>A question above the windows of all programs (for calls from another program).</summary>
+        MessageServiceResult AskYesNoQuestionTopMost(string message, string caption);
+
         void ShowError(string message, System.Exception exception);
 
         void ShowError(string message, string caption);

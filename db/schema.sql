@@ -586,3 +586,25 @@ CREATE TABLE PlanLayout (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+-- IPC server (issue 15, parts 022 and 007): the match code by which a person is found, the times of a cast
+-- entry's part when it is shorter than the activity, the roles persons have in the repertoire and the daily
+-- schedules (OwnerGroups: group names separated by ";").
+ALTER TABLE Personal ADD COLUMN MatchCode VARCHAR(50) NULL;
+ALTER TABLE Besetzung ADD COLUMN VonZeit TIMESTAMP NULL;
+ALTER TABLE Besetzung ADD COLUMN BisZeit TIMESTAMP NULL;
+CREATE TABLE BesRepertoire (
+    BesRepertoireID INT PRIMARY KEY,
+    Snr INT NOT NULL,
+    RolleID INT NOT NULL,
+    PersNr INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DailySchedule (
+    DailyScheduleID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    OwnerGroups TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

@@ -99,6 +99,15 @@ namespace Jalbeno
             RegisterTypeIfMissing<ISettingsService,SettingsService>(true);
             RegisterTypeIfMissing<IColorService, ColorService>(true);
             RegisterTypeIfMissing<IJobService, JobService>(true);
+
+            // The services the IPC server's RemoteDailyScheduleService answers through.
+            RegisterTypeIfMissing<IContactService, ContactService>(true);
+            RegisterTypeIfMissing<IContactViewService, Core.Forms.Services.ContactViewService>(true);
+            RegisterTypeIfMissing<IActivityService, ActivityService>(true);
+            RegisterTypeIfMissing<IActivityViewService, Core.Forms.Services.ActivityViewService>(true);
+            RegisterTypeIfMissing<ICastService, CastService>(true);
+            RegisterTypeIfMissing<ICastViewService, Core.Forms.Services.CastViewService>(true);
+            RegisterTypeIfMissing<IDailyScheduleService, DailyScheduleService>(true);
             
             RegisterTypeIfMissing<IModuleLoadErrorStrategy, ModuleLoadErrorStrategy>(false);
             RegisterTypeIfMissing<IModuleInitializer, CustomModuleInitializer>(false);

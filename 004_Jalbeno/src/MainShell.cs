@@ -90,6 +90,8 @@ namespace Jalbeno
                 // duplicate handlers.
                 m_mainWindow.WindowShown += m_mainWindow_WindowShown;
             }
+            // Other programs reach the logged-in program through the IPC server (007's IpcClient).
+            IpcServer.IpcServer.CreateIpcServer();
             // Runs on every call, so an existing window is shown again rather than replaced.
             m_mainWindow.Show();
         }
@@ -161,6 +163,7 @@ namespace Jalbeno
             // doesn't spawn a new main shell window.  (Instead the boot strapper can kill
             // itself.)
             this.IsApplicationExiting = true;
+            IpcServer.IpcServer.StopIpcServer();
 
             // If we got this far, return true.
             return true;

@@ -32,10 +32,9 @@ namespace Jalbeno.ComWrapper
         }
         public void Connect()
         {
-            WindowsIdentity winIdentity = WindowsIdentity.GetCurrent();
             // The server port name carries the user's SID, so a client reaches only the server
             // started under the same Windows account.
-            m_channelName = "TsIpcServer." + winIdentity.User.Value;
+            m_channelName = IpcPort.Name;
 
             // (Re)Register the channel
             try
@@ -44,8 +43,6 @@ namespace Jalbeno.ComWrapper
                 // it again if Disconnect removed it.
                 if (m_channel == null)
                 {
-                    NTAccount userAccount = winIdentity.User.Translate(typeof(NTAccount)) as NTAccount;
-
                     // We need to create an "explicit" channel to set a proper port name. This is because we are connecting with a
                     // "well known interface" and the system doesn't select the [client]channel to be used implicitly.
                     // See https://msdn.microsoft.com/en-us/library/ff137796(v=vs.95).aspx for details.
@@ -64,15 +61,16 @@ namespace Jalbeno.ComWrapper
                     Hashtable properties = new Hashtable
                     {
                         {"portName", "client:" + Guid.NewGuid()},
-                        {"authorizedGroup", userAccount.Value}
+                        {"authorizedGroup", IpcPort.Account}
                     };
                     m_channel = new IpcChannel(properties, clientProvider, serverProvider);
                 }
                 // Configure and register ipcChannel.
                 if (!ChannelServices.RegisteredChannels.Contains(m_channel))
                 {
-                    // The true argument asks for a secure channel.
-                    ChannelServices.RegisterChannel(m_channel, true);
+                    // A secure channel where the channel can be one, asked at run time: Mono's IPC
+                    // channel on Unix is no ISecurableChannel (registering it secure is refused there).
+                    ChannelServices.RegisterChannel(m_channel, (object)m_channel is ISecurableChannel);
                 }
                 // initialize the remoting object
                 m_remote = (RemoteObject)Activator.GetObject(typeof(Jalbeno.Remote.RemoteObject), "ipc://" + m_channelName + "/Remotingserver");

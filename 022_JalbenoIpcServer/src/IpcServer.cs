@@ -1,16 +1,15 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Security.Principal;
 using Common.Logging;
-using Common.Logging.Impl;
 using Jalbeno.Core;
 using Jalbeno.Core.Configuration;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Logging;
-using Jalbeno.DataClasses.ConfigurationManager;
 using Jalbeno.Framework;
 using Jalbeno.Remote;
 
@@ -20,16 +19,16 @@ namespace Jalbeno.IpcServer
     {
         private static IpcServer m_server;
         private readonly ILog m_log;
+        private IpcChannel m_channel;
 
         #region Constructors
 
         public IpcServer(ILog log)
         {
             m_log = log;
-            var currentIdentity = WindowsIdentity.GetCurrent();
             // The user SID makes the port name unique per Windows user, so each user gets a
             // separate endpoint.
-            var channelName = String.Format("ValviTia.{0}", currentIdentity.User.Value);
+            var channelName = IpcPort.Name;
 
             m_log.Info(mh => mh(String.Format("IpcServer channel name => {0}", channelName)));
 
@@ -44,8 +43,6 @@ namespace Jalbeno.IpcServer
 
             try
             {
-                NTAccount userAccount = (NTAccount)currentIdentity.User.Translate(typeof(NTAccount));
-
                 var clientSinkProvider = new BinaryClientFormatterSinkProvider();
                 var serverSinkProvider = new BinaryServerFormatterSinkProvider();
 
@@ -53,7 +50,7 @@ namespace Jalbeno.IpcServer
                 var properties = new Hashtable
                 {
                     {"portName", channelName },
-                    { "authorizedGroup", userAccount.Value }
+                    { "authorizedGroup", IpcPort.Account }
                 };
 
                 channel = new IpcChannel(properties, clientSinkProvider, serverSinkProvider);
@@ -67,7 +64,11 @@ namespace Jalbeno.IpcServer
             }
 
             ChannelServices.RegisterChannel(channel, false);
+            m_channel = channel;
 
+            // Mono refuses a second registration of the URI in one process, which .NET replaces: a
+            // server started again there after StopIpcServer keeps the first registration.
+            if (RemotingConfiguration.GetRegisteredWellKnownServiceTypes().All(t => t.ObjectUri != "Remotingserver"))
             RemotingConfiguration.RegisterWellKnownServiceType(
                 typeof(RemoteObject), "Remotingserver",
                 WellKnownObjectMode.Singleton
@@ -90,6 +91,16 @@ namespace Jalbeno.IpcServer
             {
                 m_server = Dependency.Resolve<IpcServer>();
             }
+        }
+
+        /// <summary>Closes the server's channel (when the program exits); a later CreateIpcServer opens a new one.</summary>
+        public static void StopIpcServer()
+        {
+            if (m_server != null && m_server.m_channel != null)
+            {
+                ChannelServices.UnregisterChannel(m_server.m_channel);
+            }
+            m_server = null;
         }
 
         public static IpcServer GetIpcServer()

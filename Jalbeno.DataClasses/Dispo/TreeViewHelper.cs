@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Dispo
@@ -36,6 +37,12 @@ namespace Jalbeno.DataClasses.Dispo
         public static List<ts_AuffStatus> GetActivityStatusByNames(List<string> names, bool allIfEmpty)
         {
             return ByNames(Enum.GetValues(typeof(ts_AuffStatus)).Cast<ts_AuffStatus>(), s => s.ToString(), names, allIfEmpty);
+        }
+
+        /// <summary>The owner groups of the names (group names); none for no names.</summary>
+        public static List<ts_DataGroup> GetGroupsByNames(List<string> names)
+        {
+            return ByNames(ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group), g => g.Name, names, false);
         }
 
         /// <summary>The names of the named activity categories, separated by ", ".</summary>

@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Auff: an activity (performance, rehearsal, ...) on a stage; its type, production, stage, details, press text, subscriptions and cast load on first use or for the whole collection.</summary>
     [DataClass("Activities")]
-    public class ts_DataAuff : ts_DataClass
+    public partial class ts_DataAuff : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AuffNr, t.Datum, t.VonZeit, t.BisZeit, t.AuffTNr, t.katNr, t.Snr, t.ZrNr, t.Status, t.Gesperrt, t.KeinDruck, t.Bemerkung, t.AlternativeTitle, t.VonZeitDrucken, t.BisZeitDrucken, t.PreisNr, t.CostUnitId, t.ParentAuffNr, t.GruppeID, t.LastModified, t.UserModified FROM Auff t";
 
@@ -55,7 +55,7 @@ namespace Jalbeno.DataClasses.Dispo
         internal DateTime BisZeit { get; private set; }
 
         [Berichtsausgabe("Activity type no.")]
-        public int AuffTNr { get; private set; }
+        public int AuffTNr { get; set; }
 
         internal int katNr { get; private set; }
 
@@ -73,7 +73,7 @@ namespace Jalbeno.DataClasses.Dispo
         internal bool KeinDruck { get; private set; }
 
         /// <summary>The note of the activity alone.</summary>
-        public string BemerkungOnly { get; private set; }
+        public string BemerkungOnly { get; set; }
 
         [Berichtsausgabe("Alternative title")]
         public string AlternativeTitle { get; private set; }

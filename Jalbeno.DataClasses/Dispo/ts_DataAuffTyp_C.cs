@@ -67,6 +67,8 @@ namespace Jalbeno.DataClasses.Dispo
             Second_hand = 1L << 41,
             Saalveranstaltung = 1L << 42,
             Theater = 1L << 43,
+            /// <summary>The activities of a production: its performances and rehearsals.</summary>
+            Stueck = Vorstellung | Probe | Proben,
             All = ~0L,
             ALL = All,
             Alle = All,

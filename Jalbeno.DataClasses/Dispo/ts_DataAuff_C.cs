@@ -74,6 +74,19 @@ namespace Jalbeno.DataClasses.Dispo
             Load(where);
         }
 
+        /// <summary>The activity with the number (none when there is no such row); used by the session cache.</summary>
+        public ts_DataAuff_C(TsDBA connection, int auffNr)
+        {
+            m_connection = connection;
+            Load(new SqlWhere().Add("t.AuffNr = {0}", auffNr));
+        }
+
+        /// <summary>A new activity on the stage starting at the start, written by its Save.</summary>
+        public ts_DataAuff GetNew(DateTime start, ts_DataBuehne stage)
+        {
+            return new ts_DataAuff(m_connection, start, stage);
+        }
+
         /// <summary>
         /// The activities of a period that also meet the given SQL condition on the columns of the table
         /// Auff (as built by the flex export from a distribution list).

@@ -8,7 +8,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>A cast entry of an activity (table Besetzung) as read by the exports: its role and person load on first use or for the whole collection.</summary>
-    public class ts_DataBesetzungData : ts_DataClass
+    public partial class ts_DataBesetzungData : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.LastModified, t.UserModified FROM Besetzung t";
 
@@ -30,7 +30,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int AuffNr { get; private set; }
 
-        internal int RolleId { get; private set; }
+        public int RolleId { get; private set; }
 
         internal int PersNr { get; private set; }
 

@@ -13,7 +13,38 @@ namespace Jalbeno.DataClasses.Dispo
         {
             m_connection = connection;
             SqlWhere where = new SqlWhere();
-            where.AddIn("t.AuffNr", filter.Activities.Select(a => a.AuffNr));
+            if (filter.Activities != null)
+            {
+                where.AddIn("t.AuffNr", filter.Activities.Select(a => a.AuffNr));
+            }
+            if (filter.Activity != null)
+            {
+                where.Add("t.AuffNr = {0}", filter.Activity.AuffNr);
+            }
+            if (filter.Persons != null)
+            {
+                where.AddIn("t.PersNr", filter.Persons.Select(p => p.PersNr));
+            }
+            if (filter.Person != null)
+            {
+                where.Add("t.PersNr = {0}", filter.Person.PersNr);
+            }
+            if (filter.Production != null)
+            {
+                where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a WHERE a.Snr = {0})", filter.Production.SNr);
+            }
+            if (filter.Period != null)
+            {
+                where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a WHERE a.Datum >= {0} AND a.Datum < {1})", filter.Period.Value.Start.Date, ts_DataClass.DayAfter(filter.Period.Value.End));
+            }
+            if (filter.Groups != null)
+            {
+                where.AddRaw("t.RolleId IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.GruppeID IN " + where.In(filter.Groups.Select(g => g.GruppeID)) + ")");
+            }
+            if (filter.BaseCategorys != ts_DataAuffTyp_C.ts_BaseCategorys.All)
+            {
+                where.AddRaw("t.AuffNr IN (SELECT a.AuffNr FROM Auff a WHERE a.AuffTNr IN " + where.In(new ts_DataAuffTyp_C(connection).Where(c => (c.BaseCategory & filter.BaseCategorys) != 0).Select(c => c.AuffTNr)) + ")");
+            }
             where.Add("t.Gesperrt = {0}", false);
             if (filter.OnlyPublished)
             {
@@ -29,6 +60,12 @@ namespace Jalbeno.DataClasses.Dispo
                 where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a JOIN Stueck s ON s.SNr = a.Snr WHERE s.PublishCast = {0})", true);
             }
             AddRange(connection.Load(ts_DataBesetzungData.SelectSql + where + " ORDER BY t.AuffNr, t.Pos", record => new ts_DataBesetzungData(connection, record), where.Values));
+        }
+
+        /// <summary>A new entry of the activity, written by its Save; start and end (times of day) only when the person's part is shorter.</summary>
+        public ts_DataBesetzungData GetNew(ts_DataAuff activity, ts_DataBesetzungStd role, ts_DataPersonal person, int position, System.DateTime? start = null, System.DateTime? end = null)
+        {
+            return new ts_DataBesetzungData(m_connection, activity, role, person, position, start, end);
         }
 
         /// <summary>Loads the persons of all entries with one query into the session cache.</summary>

@@ -73,6 +73,12 @@ namespace Jalbeno.DataClasses.Dispo
             get { return RolleLtgD; }
         }
 
+        /// <summary>The production (the one object of the session cache).</summary>
+        public ts_DataStueck Stueck
+        {
+            get { return ts_evt.DataCache.GetDataByPK<ts_DataStueck_C, ts_DataStueck>(Snr); }
+        }
+
         public ts_DataGroup OwnerGroup
         {
             get { return ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).FirstOrDefault(g => g.GruppeID == GruppeID); }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -14,9 +15,27 @@ namespace Jalbeno.DataClasses.Dispo
                 // Entries without season (SpzNr 0) hold for every season.
                 where.AddRaw("t.SpzNr = 0 OR t.SpzNr IN " + where.In(filter.Seasons.Select(s => s.SpzNr)));
             }
+            if (filter.Season != null)
+            {
+                where.Add("t.SpzNr = 0 OR t.SpzNr = {0}", filter.Season.SpzNr);
+            }
             if (filter.Productions != null)
             {
                 where.AddIn("t.Snr", filter.Productions.Where(p => p != null).Select(p => p.SNr));
+            }
+            if (filter.Production != null)
+            {
+                where.Add("t.Snr = {0}", filter.Production.SNr);
+            }
+            List<ts_DataPersonal> persons = filter.Person != null ? new List<ts_DataPersonal> { filter.Person } : filter.Persons == null ? null : filter.Persons.ToList();
+            if (persons != null)
+            {
+                string ids = where.In(persons.Select(p => p.PersNr));
+                where.AddRaw(string.Format("t.PersNr1 IN {0} OR t.PersNr2 IN {0} OR t.PersNr3 IN {0} OR t.PersNr4 IN {0}", ids));
+            }
+            if (filter.OwnerGroups != null)
+            {
+                where.AddRaw("t.RolleID IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.GruppeID IN " + where.In(filter.OwnerGroups.Select(g => g.GruppeID)) + ")");
             }
             if (filter.Roles != null)
             {

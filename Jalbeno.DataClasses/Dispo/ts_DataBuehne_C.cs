@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Dispo
@@ -14,6 +15,13 @@ namespace Jalbeno.DataClasses.Dispo
                 where.Add("t.Archiv = {0}", false);
             }
             AddRange(connection.Load(ts_DataBuehne.SelectSql + where + " ORDER BY t.Sort", record => new ts_DataBuehne(connection, record), where.Values));
+        }
+
+        /// <summary>The stage "none" (Nr 0) on which new activities start; null when the table holds no such row.</summary>
+        public static ts_DataBuehne GetEmptyStage()
+        {
+            TsDBA connection = Global.ts_evt.aktConnection;
+            return connection.Load(ts_DataBuehne.SelectSql + " WHERE t.Nr = @p0", record => new ts_DataBuehne(connection, record), 0).FirstOrDefault();
         }
 
         internal ts_DataBuehne_C(IEnumerable<ts_DataBuehne> stages)

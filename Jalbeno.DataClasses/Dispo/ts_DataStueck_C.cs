@@ -38,6 +38,19 @@ namespace Jalbeno.DataClasses.Dispo
             AddRange(connection.Load(ts_DataStueck.SelectSql + where + " ORDER BY t.Originaltitel", record => new ts_DataStueck(connection, record), where.Values));
         }
 
+        /// <summary>The production with the number (none when there is no such row); used by the session cache.</summary>
+        public ts_DataStueck_C(TsDBA connection, int snr)
+        {
+            AddRange(connection.Load(ts_DataStueck.SelectSql + " WHERE t.SNr = @p0", record => new ts_DataStueck(connection, record), snr));
+        }
+
+        /// <summary>The production that holds the soloists' rehearsals (global setting Dispo/SoliRehearsalProduction), null when none is set.</summary>
+        public static ts_DataStueck GetSoliRehearsalProduction()
+        {
+            int snr = Global.ts_DataSetting_C.GetGlobalSetting("Dispo", "SoliRehearsalProduction", 0);
+            return snr == 0 ? null : Global.ts_evt.DataCache.GetDataByPK<ts_DataStueck_C, ts_DataStueck>(snr);
+        }
+
         internal ts_DataStueck_C(IEnumerable<ts_DataStueck> productions)
         {
             AddRange(productions);

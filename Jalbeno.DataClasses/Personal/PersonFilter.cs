@@ -7,7 +7,9 @@ namespace Jalbeno.DataClasses.Personal
     /// <summary>
     /// Selects persons for ts_DataPersonal_C: those whose numbers a comma-separated list names (an empty
     /// list names none) and who meet the SQL condition Where on the columns of the table Personal;
-    /// PreLoad loads their addresses and communication entries along.
+    /// PreLoad loads their addresses and communication entries along. MatchCode keeps the persons whose
+    /// match code starts with it, Searchname and Lastname those with that search or last name; case
+    /// does not count.
     /// </summary>
     public class PersonFilter
     {
@@ -27,6 +29,23 @@ namespace Jalbeno.DataClasses.Personal
         public string Where { get; set; }
 
         public bool PreLoad { get; set; }
+
+        public string MatchCode { get; set; }
+
+        public string Searchname { get; set; }
+
+        public RelationalOperator SearchnameBy { get; set; }
+
+        public string Lastname { get; set; }
+
+        public RelationalOperator LastnameBy { get; set; }
+
+        /// <summary>How a name is compared.</summary>
+        public enum RelationalOperator
+        {
+            Equal = 0,
+            RelOp_Exact = Equal
+        }
 
         /// <summary>Whether a filter keeps persons or also companies; the parts name "persons only" in several ways.</summary>
         public enum CompanyPerson

@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Personal
     [DataClass("Persons")]
     public class ts_DataPersonal : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.PersNr, t.Vorname, t.Nachname, t.Suchname, t.Titel, t.VornKurz, t.GeschlechtMW, t.Biography, t.BiographyEnglish, t.ContactCategoryId, t.IsInactive, t.IsCompany, t.AnredeID, t.LastModified, t.UserModified FROM Personal t";
+        internal const string SelectSql = "SELECT t.PersNr, t.Vorname, t.Nachname, t.Suchname, t.Titel, t.VornKurz, t.GeschlechtMW, t.Biography, t.BiographyEnglish, t.ContactCategoryId, t.IsInactive, t.IsCompany, t.AnredeID, t.MatchCode, t.LastModified, t.UserModified FROM Personal t";
 
         internal ts_DataPersonal(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -26,6 +26,7 @@ namespace Jalbeno.DataClasses.Personal
             IsInactive = Field<bool>(record, 10);
             IsCompany = Field<bool>(record, 11);
             AnredeID = Field<int?>(record, 12);
+            MatchCode = Field<string>(record, 13);
         }
 
         public override int Value
@@ -48,6 +49,9 @@ namespace Jalbeno.DataClasses.Personal
         public string Titel { get; private set; }
 
         public string VornKurz { get; private set; }
+
+        /// <summary>The short code by which the person is found, e.g. when typed into a plan.</summary>
+        public string MatchCode { get; private set; }
 
         /// <summary>"M" or "W".</summary>
         public string GeschlechtMW { get; private set; }

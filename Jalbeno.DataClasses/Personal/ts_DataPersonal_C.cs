@@ -15,6 +15,18 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.AddIn("t.PersNr", filter.PersonIds);
             }
+            if (filter.MatchCode != null)
+            {
+                where.Add("UPPER(t.MatchCode) LIKE UPPER({0})", filter.MatchCode + "%");
+            }
+            if (filter.Searchname != null)
+            {
+                where.Add("UPPER(t.Suchname) = UPPER({0})", filter.Searchname);
+            }
+            if (filter.Lastname != null)
+            {
+                where.Add("UPPER(t.Nachname) = UPPER({0})", filter.Lastname);
+            }
             if (!string.IsNullOrEmpty(filter.Where))
             {
                 where.AddRaw(filter.Where);

@@ -19,5 +19,11 @@ namespace Jalbeno.Framework.Extensions
         {
             return string.IsNullOrEmpty(text) ? value : text + separator + value;
         }
+
+        /// <summary>The value with the suffix appended with the separator, e.g. "Rossi" and "F" give "Rossi F."; an empty value adds nothing.</summary>
+        public static string Add(this string text, string value, string separator, string suffix)
+        {
+            return string.IsNullOrEmpty(value) ? text : text.Add(value + suffix, separator);
+        }
     }
 }

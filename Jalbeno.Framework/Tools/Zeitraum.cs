@@ -52,6 +52,12 @@ namespace Jalbeno.Framework.Tools
             return m_start.Date <= date.Date && date.Date <= m_end.Date;
         }
 
+        /// <summary>The number of days the period touches, the first and last included.</summary>
+        public int NumDays
+        {
+            get { return (m_end.Date - m_start.Date).Days + 1; }
+        }
+
         /// <summary>The length of the period.</summary>
         public TimeSpan GetTimeSpan()
         {

@@ -3,10 +3,12 @@ using Jalbeno.Core;
 
 namespace Jalbeno.Tests.Start
 {
-    /// <summary>A message service for tests: notes every message and answers questions with No.</summary>
+    /// <summary>A message service for tests: notes every message and answers questions with Answer (No unless set).</summary>
     public class RecordingMessageService : IMessageService
     {
         public readonly List<string> Messages = new List<string>();
+
+        public MessageServiceResult Answer = MessageServiceResult.No;
 
         public void ShowError(string message)
         {
@@ -48,7 +50,22 @@ namespace Jalbeno.Tests.Start
         public MessageServiceResult AskYesNoQuestion(string message)
         {
             Messages.Add(message);
-            return MessageServiceResult.No;
+            return Answer;
+        }
+
+        public MessageServiceResult AskYesNoWarning(string message)
+        {
+            return AskYesNoQuestion(message);
+        }
+
+        public void ShowWarningTopMost(string message)
+        {
+            Messages.Add(message);
+        }
+
+        public MessageServiceResult AskYesNoQuestionTopMost(string message, string caption)
+        {
+            return AskYesNoQuestion(message);
         }
     }
 }

@@ -1,0 +1,44 @@
+using System;
+using Jalbeno.DataClasses.Personal;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    /// <summary>A cast entry made and removed: a person cast in a role of an activity, for all of it or from and to a time of day.</summary>
+    public partial class ts_DataBesetzungData
+    {
+        /// <summary>A new entry; written by Save.</summary>
+        internal ts_DataBesetzungData(TsDBA connection, ts_DataAuff activity, ts_DataBesetzungStd role, ts_DataPersonal person, int position, DateTime? start, DateTime? end) : base(connection)
+        {
+            AuffNr = activity.AuffNr;
+            BesetzungStd = role;
+            RolleId = role == null ? 0 : role.Rolleid;
+            PersNr = person.PersNr;
+            BesSort = position;
+            Start = start == null ? (DateTime?)null : activity.Datum.Date + start.Value.TimeOfDay;
+            End = end == null ? (DateTime?)null : activity.Datum.Date + end.Value.TimeOfDay;
+        }
+
+        /// <summary>The time the person's part starts when it is not the activity's start (set for a new entry).</summary>
+        public DateTime? Start { get; private set; }
+
+        /// <summary>The time the person's part ends when it is not the activity's end (set for a new entry).</summary>
+        public DateTime? End { get; private set; }
+
+        /// <summary>Inserts the new entry with the next free number.</summary>
+        public void Save()
+        {
+            Touch();
+            CastId = Convert.ToInt32(Connection.ExecuteScalar(
+                "INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, VonZeit, BisZeit, LastModified, UserModified) " +
+                "SELECT COALESCE(MAX(CastId), 0) + 1, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7 FROM Besetzung; SELECT MAX(CastId) FROM Besetzung",
+                AuffNr, RolleId, PersNr, BesSort, Start, End, LastModified, UserModified.UserName));
+        }
+
+        /// <summary>Deletes the entry unless it is locked (or gone already); IsDeleted tells which.</summary>
+        public bool Delete()
+        {
+            IsDeleted = Connection.ExecuteNonQuery("DELETE FROM Besetzung WHERE CastId = @p0 AND Gesperrt = @p1", CastId, false) > 0;
+            return IsDeleted;
+        }
+    }
+}

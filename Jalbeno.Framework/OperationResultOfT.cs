@@ -1,0 +1,19 @@
+namespace Jalbeno.Framework
+{
+    /// <summary>The outcome of a job that hands back a value: with the value it succeeded, with a message it failed.</summary>
+    public class OperationResult<T> : OperationResult
+    {
+        public OperationResult(T returnValue)
+            : base(true)
+        {
+            ReturnValue = returnValue;
+        }
+
+        public OperationResult(string message, bool canceledByUser = false)
+            : base(false, message, canceledByUser)
+        {
+        }
+
+        public T ReturnValue { get; private set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework;
+
+namespace Jalbeno.Core.Interfaces
+{
+    /// <summary>Casts persons into the roles of activities and removes cast entries.</summary>
+    public interface ICastService
+    {
+        /// <summary>
+        /// Casts the person into the role (null for none) of the activity at the position; start and end
+        /// (times of day) only when the person's part is shorter than the activity.
+        /// </summary>
+        OperationResult SetCast(ts_DataAuff activity, ts_DataBesetzungStd role, ts_DataPersonal person, int position, DateTime? start, DateTime? end);
+
+        /// <summary>Deletes the entries; those deleted are marked IsDeleted, the returned messages tell why the others were not.</summary>
+        IList<string> DeleteCast(IEnumerable<ts_DataBesetzungData> casts);
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.Properties;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework;
+
+namespace Jalbeno.Core.Services
+{
+    /// <summary>The ICastService registered by the program start: cast entries written to and deleted from the table Besetzung.</summary>
+    public class CastService : ICastService
+    {
+        /// <summary>Fails with a message when the person is cast in the role of the activity already.</summary>
+        public OperationResult SetCast(ts_DataAuff activity, ts_DataBesetzungStd role, ts_DataPersonal person, int position, DateTime? start, DateTime? end)
+        {
+            int roleId = role == null ? 0 : role.Rolleid;
+            ts_DataBesetzungData_C casts = new ts_DataBesetzungData_C(ts_evt.aktConnection, new CastFilter { Activity = activity, Person = person });
+            if (casts.Any(c => c.RolleId == roleId))
+            {
+                return new OperationResult(false, string.Format(Resources.CastService_SetCast_AlreadyCastMessage, person.Fullname, activity));
+            }
+            casts.GetNew(activity, role, person, position, start, end).Save();
+            return new OperationResult(true);
+        }
+
+        public IList<string> DeleteCast(IEnumerable<ts_DataBesetzungData> casts)
+        {
+            return casts.Where(c => !c.Delete())
+                        .Select(c => string.Format(Resources.CastService_DeleteCast_NotDeletedMessage, c.Person == null ? string.Empty : c.Person.Fullname, c.BesetzungStd == null ? string.Empty : c.BesetzungStd.RoleExport))
+                        .ToList();
+        }
+    }
+}
