@@ -11,8 +11,10 @@ using System.Windows.Forms;
 using Jalbeno.ComWrapper;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms.Services;
+using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.IpcServer;
 using Jalbeno.Remote;
 using Jalbeno.Tests.Start;
 using Xunit;
@@ -28,7 +30,26 @@ namespace Jalbeno.Tests.Remote
     {
         private static readonly string Signal = Path.Combine(Path.GetTempPath(), "jalbeno-ipc-test-" + System.Diagnostics.Process.GetCurrentProcess().Id);
 
-        /// <summary>A production with a role whose basic cast is the person ROSSI, a rehearsal of it and a daily schedule owning the role's group.</summary>
+        /// <summary>
+        /// A production with a role whose basic cast is the person ROSSI, a rehearsal of it and a daily schedule
+        /// owning the role's group; the session's caches are emptied (as a new login does) before and after the work.
+        /// </summary>
+        private static void WithData(Action work)
+        {
+            InsertData(ts_evt.aktConnection);
+            ts_evt.BasicCache.Clear();
+            ts_evt.DataCache.Clear();
+            try
+            {
+                work();
+            }
+            finally
+            {
+                ts_evt.BasicCache.Clear();
+                ts_evt.DataCache.Clear();
+            }
+        }
+
         private static void InsertData(TsDBA db)
         {
             foreach (string tableKey in new[] { "Besetzung:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Stueck:SNr", "Buehne:Nr", "BesetzungStd:Rolleid", "BesetzungStdSoli:BesetzungStdSoliID", "Personal:PersNr", "ModuleGroup:GruppeID", "DailySchedule:DailyScheduleID" })
@@ -57,9 +78,12 @@ namespace Jalbeno.Tests.Remote
         {
             var messages = new RecordingMessageService { Answer = MessageServiceResult.Yes };
             IShell shell = ProgramStart.Start(messages);
-            InsertData(ts_evt.aktConnection);
-            ts_evt.BasicCache.Clear();
-            ts_evt.DataCache.Clear();
+            WithData(() => Serve(shell));
+            File.WriteAllText(Signal + ".messages", string.Join("\n", messages.Messages));
+        }
+
+        private static void Serve(IShell shell)
+        {
             shell.MainWindowShown += (sender, e) =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -81,7 +105,6 @@ namespace Jalbeno.Tests.Remote
                 File.WriteAllText(Signal + ".ready", string.Empty);
             };
             shell.ShowMainWindow();
-            File.WriteAllText(Signal + ".messages", string.Join("\n", messages.Messages));
         }
 
         private static object Scalar(string sql)
@@ -127,6 +150,25 @@ namespace Jalbeno.Tests.Remote
             }
             Assert.Null(failure);
             Assert.Contains("No person has this match code.", File.ReadAllText(Signal + ".messages"));
+        }
+
+        [Fact]
+        public void CastFromACellWithTimesKeepsThemAndIsNotRepeated()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                WithData(() =>
+                {
+                    var service = Dependency.Resolve<RemoteDailyScheduleService>();
+
+                    Assert.Equal("Rossi F., ", service.GetNameByMatchCode("ROSSI", 970001, "Rossi 10:30-12:00", 970001));
+                    Assert.Equal("Rossi F., ", service.GetNameByMatchCode("rossi", 970001, "Rossi 10:30-12:00", 970001));
+
+                    var parts = ts_evt.aktConnection.Load("SELECT VonZeit, BisZeit FROM Besetzung WHERE AuffNr = 970001", r => Tuple.Create(r.GetDateTime(0), r.GetDateTime(1)));
+                    Assert.Equal(new[] { Tuple.Create(new DateTime(2036, 3, 10, 10, 30, 0), new DateTime(2036, 3, 10, 12, 0, 0)) }, parts);
+                });
+            });
         }
 
         /// <summary>What Mono refuses, which 022 and 007 work around (README): users without SIDs, secure IPC channels, a second registration of a service's URI.</summary>
