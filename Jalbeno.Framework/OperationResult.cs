@@ -1,9 +1,9 @@
 namespace Jalbeno.Framework
 {
-    /// <summary>The outcome of a job: whether it succeeded, a message for the user and whether the user cancelled it.</summary>
+    /// <summary>The outcome of an operation a user can cancel: succeeded, failed with a message, or cancelled.</summary>
     public class OperationResult
     {
-        public OperationResult(bool success, string message = "", bool canceledByUser = false)
+        public OperationResult(bool success, string message = null, bool canceledByUser = false)
         {
             Success = success;
             Message = message;
@@ -12,8 +12,24 @@ namespace Jalbeno.Framework
 
         public bool Success { get; private set; }
 
+        /// <summary>Why the operation failed; null when it succeeded or was cancelled.</summary>
         public string Message { get; private set; }
 
         public bool CanceledByUser { get; private set; }
+
+        public static OperationResult Succeeded()
+        {
+            return new OperationResult(true, null);
+        }
+
+        public static OperationResult Failed(string message)
+        {
+            return new OperationResult(false, message);
+        }
+
+        public static OperationResult Canceled()
+        {
+            return new OperationResult(false, null, true);
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Data.Common;
 using System.Windows.Forms;
-using Jalbeno.Core.Interfaces;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.Framework;
 
@@ -9,6 +8,11 @@ namespace Jalbeno.Core.Forms.Services
     /// <summary>The IActivityViewService registered by the program start: the activity's details dialog, which saves the activity on OK.</summary>
     public class ActivityViewService : IActivityViewService
     {
+        public OperationResult ShowActivityDetails(ts_DataAuff activity)
+        {
+            return ShowActivityDetails(activity, false);
+        }
+
         public OperationResult ShowActivityDetails(ts_DataAuff activity, bool topMost)
         {
             return UiThread.Invoke(() =>
@@ -16,16 +20,16 @@ namespace Jalbeno.Core.Forms.Services
                 using (var dialog = new ActivityDetailsDialog(activity) { TopMost = topMost })
                 {
                     if (dialog.ShowDialog() != DialogResult.OK)
-                        return new OperationResult(false, string.Empty, true);
+                        return OperationResult.Canceled();
                 }
                 try
                 {
                     activity.Save();
-                    return new OperationResult(true);
+                    return OperationResult.Succeeded();
                 }
                 catch (DbException exception)
                 {
-                    return new OperationResult(false, exception.Message);
+                    return OperationResult.Failed(exception.Message);
                 }
             });
         }

@@ -1,6 +1,6 @@
 namespace Jalbeno.Core.Properties
 {
-    /// <summary>The string resources of TS_Core.</summary>
+    /// <summary>The string resources of TS_Core: among them the labels of the actions TS_Core declares.</summary>
     public class Resources
     {
         private static global::System.Resources.ResourceManager s_resourceManager;

@@ -26,11 +26,11 @@ namespace Jalbeno.Core.Services
             try
             {
                 activity.Delete();
-                return new OperationResult(true);
+                return OperationResult.Succeeded();
             }
             catch (DbException exception)
             {
-                return new OperationResult(false, exception.Message);
+                return OperationResult.Failed(exception.Message);
             }
         }
     }

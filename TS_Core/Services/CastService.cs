@@ -20,10 +20,10 @@ namespace Jalbeno.Core.Services
             ts_DataBesetzungData_C casts = new ts_DataBesetzungData_C(ts_evt.aktConnection, new CastFilter { Activity = activity, Person = person });
             if (casts.Any(c => c.RolleId == roleId))
             {
-                return new OperationResult(false, string.Format(Resources.CastService_SetCast_AlreadyCastMessage, person.Fullname, activity));
+                return OperationResult.Failed(string.Format(Resources.CastService_SetCast_AlreadyCastMessage, person.Fullname, activity));
             }
             casts.GetNew(activity, role, person, position, start, end).Save();
-            return new OperationResult(true);
+            return OperationResult.Succeeded();
         }
 
         public IList<string> DeleteCast(IEnumerable<ts_DataBesetzungData> casts)
