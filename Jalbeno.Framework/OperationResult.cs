@@ -3,16 +3,19 @@ namespace Jalbeno.Framework
     /// <summary>The outcome of an operation a user can cancel: succeeded, failed with a message, or cancelled.</summary>
     public class OperationResult
     {
-        private OperationResult(bool success, string message)
+        public OperationResult(bool success, string message = null, bool canceledByUser = false)
         {
             Success = success;
             Message = message;
+            CanceledByUser = canceledByUser;
         }
 
         public bool Success { get; private set; }
 
         /// <summary>Why the operation failed; null when it succeeded or was cancelled.</summary>
         public string Message { get; private set; }
+
+        public bool CanceledByUser { get; private set; }
 
         public static OperationResult Succeeded()
         {
@@ -26,7 +29,7 @@ namespace Jalbeno.Framework
 
         public static OperationResult Canceled()
         {
-            return new OperationResult(false, null);
+            return new OperationResult(false, null, true);
         }
     }
 }

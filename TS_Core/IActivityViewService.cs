@@ -12,5 +12,7 @@ namespace Jalbeno.Core
 
         /// <summary>Shows the activity in the calendar view of the layout.</summary>
         void ShowActivityInCalendarView(ts_DataAuff activity, ts_DataDispoLayout layout);
+        /// <summary>The same, above other programs' windows with topMost (for calls from another program).</summary>
+        OperationResult ShowActivityDetails(ts_DataAuff activity, bool topMost);
     }
 }

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Windows.Forms;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Dispo.Layout;
+using Jalbeno.Framework;
+
+namespace Jalbeno.Core.Forms.Services
+{
+    /// <summary>The IActivityViewService registered by the program start: the activity's details dialog, which saves the activity on OK.</summary>
+    public class ActivityViewService : IActivityViewService
+    {
+        public OperationResult ShowActivityDetails(ts_DataAuff activity)
+        {
+            return ShowActivityDetails(activity, false);
+        }
+
+        public OperationResult ShowActivityDetails(ts_DataAuff activity, bool topMost)
+        {
+            return UiThread.Invoke(() =>
+            {
+                using (var dialog = new ActivityDetailsDialog(activity) { TopMost = topMost })
+                {
+                    if (dialog.ShowDialog() != DialogResult.OK)
+                        return OperationResult.Canceled();
+                }
+                try
+                {
+                    activity.Save();
+                    return OperationResult.Succeeded();
+                }
+                catch (DbException exception)
+                {
+                    return OperationResult.Failed(exception.Message);
+                }
+            });
+        }
+
+        /// <summary>The Dispo calendar (frmDispo) shows the activities; it is opened through its show command.</summary>
+        public void ShowActivityInCalendarView(ts_DataAuff activity, ts_DataDispoLayout layout)
+        {
+            Dependency.Resolve<ICommandService>().Execute("jalbeno.dispo.showdispocalendarview", new Dictionary<string, string>());
+        }
+    }
+}
