@@ -7,9 +7,12 @@ namespace Jalbeno.DataClasses
     public enum ts_Module
     {
         Dispo = 1,
+        tsDispo = Dispo,
         Activity = Dispo,
         Production = Dispo,
         Ert = Dispo,
-        Export = 2
+        Export = 2,
+        Plan = 3,
+        tsPlan = Plan
     }
 }

@@ -74,6 +74,9 @@ namespace Jalbeno
             RegisterTypeIfMissing<IFileService, FileService>(true);
             RegisterTypeIfMissing<ITaxService, TaxService>(true);
             RegisterTypeIfMissing<IMailerService, ClientMailerService>(true);
+            RegisterTypeIfMissing<IUserService, UserService>(true);
+            RegisterTypeIfMissing<IAttachmentToolsService, AttachmentToolsService>(true);
+            RegisterTypeIfMissing<IDocumentBuilder, TsDocumentBuilder>(true);
 
             RegisterTypeIfMissing<IAppointmentService, AppointmentService>(true);
             

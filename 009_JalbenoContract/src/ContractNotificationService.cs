@@ -141,7 +141,7 @@ namespace Jalbeno.Contract
 			mailerService.SendMailTo(personal.Mail, string.Empty,
 				string.Empty, 
 				settings.NotifyCreatorSubject,
-				settings.NotifyCreatorSubject, attachment);
+				settings.NotifyCreatorBody, attachment);
 
 			return new OperationResult(true);
 		}

@@ -28,6 +28,7 @@ using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Tools;
+using Message = Jalbeno.Framework.Message;
 
 namespace Jalbeno.Contract
 {

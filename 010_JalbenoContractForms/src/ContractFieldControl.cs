@@ -72,7 +72,7 @@ namespace Jalbeno.Contract.Forms {
                     if( data.Data == null ) {
                         // A row is created only when a value exists. It is added to the contract's
                         // collection so a later FillData finds it without reloading.
-                        data.Data = new ts_DataContractField_C( Global.ts_evt.aktConnection ).GetNew();
+                        data.Data = new ts_DataContractField_C( ts_evt.aktConnection ).GetNew();
                         data.Data.PersContract = m_contract;
                         data.Data.ContractFieldType = pair.Key;
                         m_contract.ContractFields.Add( data.Data );

@@ -47,6 +47,16 @@ namespace Jalbeno.DataClasses.Global
             return result;
         }
 
+        /// <summary>
+        /// The cached rows of a kind whose keys a joined id string ("1, 3") names, in the order of the keys;
+        /// an empty string names none.
+        /// </summary>
+        public IEnumerable<T> GetDataByPK<T>(ts_BasicData data, string primaryKeys) where T : ts_DataClass
+        {
+            return GetDataForPks<T>(data, (primaryKeys ?? string.Empty).Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(key => int.Parse(key.Trim(), System.Globalization.CultureInfo.InvariantCulture)).ToList());
+        }
+
         public void Clear()
         {
             lock (m_collections)

@@ -42,12 +42,31 @@ namespace Jalbeno.DataClasses.Global
 
         /// <summary>Seasons (ts_DataSpielzeit_C).</summary>
         SPRZ = 8,
+        Spielzeit = SPRZ,
 
         /// <summary>Groups (ts_DataGroup_C); the export casts the number 15 to this kind.</summary>
         Group = 15,
         DataGroup = Group,
         GROUP = Group,
         T_GROUP = Group,
-        ts_Group = Group
+        ts_Group = Group,
+
+        /// <summary>Contract statuses (ts_DataPersContractStatus_C).</summary>
+        StatusProj = 20,
+
+        /// <summary>Contract types (ts_DataPersContractType_C).</summary>
+        ContractType = 21,
+
+        /// <summary>Cost centers (ts_DataCostCenter_C).</summary>
+        CostCenter = 22,
+
+        /// <summary>Cost types (ts_DataCostTypes_C).</summary>
+        MoneyTypes = 23,
+
+        /// <summary>Budget periods (ts_DataBudgetPeriod_C).</summary>
+        BudgetPeriod = 24,
+
+        /// <summary>Kinds of duty roster entries (ts_DataDienstplanEintragArt_C).</summary>
+        DienstplanEintragArt = 25
     }
 }

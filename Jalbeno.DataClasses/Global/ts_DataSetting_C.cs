@@ -3,8 +3,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using Jalbeno.DataClasses.Global;
 
-namespace Jalbeno.DataClasses.Global
+namespace Jalbeno.DataClasses
 {
     /// <summary>
     /// The settings under one section and key: the global one and those of single users. The static
@@ -35,6 +36,24 @@ namespace Jalbeno.DataClasses.Global
                 }
             }
             return (T)converter.ConvertFromInvariantString(setting.Value);
+        }
+
+        /// <summary>The global setting; the default of T when none is stored.</summary>
+        public static T GetGlobalSetting<T>(string section, string keyName)
+        {
+            return GetGlobalSetting(section, keyName, default(T));
+        }
+
+        /// <summary>Deletes the setting under section and key (global and per user).</summary>
+        public static void DeleteSetting(string section, string keyName)
+        {
+            ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Setting WHERE Section = @p0 AND KeyName = @p1", section, keyName);
+        }
+
+        /// <summary>The keys of the global settings of the section, ordered.</summary>
+        public static IList<string> GetKeysOfSection(string section)
+        {
+            return ts_evt.aktConnection.Load("SELECT DISTINCT KeyName FROM Setting WHERE Section = @p0 AND UserName IS NULL ORDER BY KeyName", record => record.GetString(0), section);
         }
 
         public static void SetGlobalSetting<T>(string section, string keyName, T value)

@@ -11,6 +11,12 @@ namespace Jalbeno.Framework.Tools
             return ts_DateTime.GetKWfromDate(date);
         }
 
+        /// <summary>The month of the date.</summary>
+        public static YearMonth GetYearMonth(this DateTime date)
+        {
+            return new YearMonth(date);
+        }
+
         /// <summary>The time of day of the date on the day 0001-01-01.</summary>
         public static DateTime Time(this DateTime date)
         {

@@ -54,5 +54,15 @@ namespace Jalbeno.Framework.Tools
         {
             return GetMonthName() + " " + m_year;
         }
+
+        public static bool operator <=(YearMonth left, YearMonth right)
+        {
+            return left.FirstDay <= right.FirstDay;
+        }
+
+        public static bool operator >=(YearMonth left, YearMonth right)
+        {
+            return left.FirstDay >= right.FirstDay;
+        }
     }
 }

@@ -17,5 +17,35 @@ namespace Jalbeno.Core.Forms.Properties
         {
             get { return ResourceManager.GetString("Program_DoUpdateFailed"); }
         }
+
+        public static string ContractExportFixedFieldLengthGeneralSettingsPage_Caption
+        {
+            get { return ResourceManager.GetString("ContractExportFixedFieldLengthGeneralSettingsPage_Caption"); }
+        }
+
+        public static string ContractExportFixedFieldMappingsPage_Caption
+        {
+            get { return ResourceManager.GetString("ContractExportFixedFieldMappingsPage_Caption"); }
+        }
+
+        public static string ContractExportGeneralSettingsControl_Caption
+        {
+            get { return ResourceManager.GetString("ContractExportGeneralSettingsControl_Caption"); }
+        }
+
+        public static string ContractService_GetRosterEntriesCheck_CanDelete
+        {
+            get { return ResourceManager.GetString("ContractService_GetRosterEntriesCheck_CanDelete"); }
+        }
+
+        public static string ContractService_GetTimeAccountEntriesCheck_Message_CanDelete
+        {
+            get { return ResourceManager.GetString("ContractService_GetTimeAccountEntriesCheck_Message_CanDelete"); }
+        }
+
+        public static string CreateContractExportProfileDialogController_DescriptionText
+        {
+            get { return ResourceManager.GetString("CreateContractExportProfileDialogController_DescriptionText"); }
+        }
     }
 }

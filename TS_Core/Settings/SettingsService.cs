@@ -1,5 +1,6 @@
 using System;
 using Jalbeno.DataClasses.AttributeClasses;
+using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Core.Settings

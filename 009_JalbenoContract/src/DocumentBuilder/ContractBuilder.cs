@@ -14,6 +14,7 @@ using Jalbeno.Framework.Aspose;
 using Jalbeno.Core.FieldConverter.Converter.Payment;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Framework.Converter.Interfaces;
+using Jalbeno.Contract.FieldConverter;
 
 namespace Jalbeno.Contract.DocumentBuilder
 {
@@ -36,11 +37,54 @@ namespace Jalbeno.Contract.DocumentBuilder
 			AsposeTools.LoadLicense();
 		}
 
+		public Document CreateDocument(ts_DataPersContractConfirmation contractConfirmation, string template)
+		{
+			m_confirmation = contractConfirmation;
+			m_template = template;
+			m_doc = new Document(template);
+			m_builder = new Aspose.Words.DocumentBuilder(m_doc);
+			m_doc.MailMerge.CleanupOptions |= MailMergeCleanupOptions.RemoveEmptyParagraphs;
+
+			// Guest contracts are written from their confirmed dates, all others from their period fees.
+			bool isGuest = m_confirmation.Contract.ContractType != null && m_confirmation.Contract.ContractType.VArt == ts_DataPersContractType.ts_VArt.Gastspiel;
+			m_fieldMergingCallback = new DynamicFieldMergingCallback
+			{
+				FieldMergingCallback = args =>
+				{
+					AddresseeMergeHandler(args);
+					if (isGuest)
+						MergeFieldsGuest(args);
+					else
+						MergeFieldsEnsemble(args);
+				}
+			};
+
+			// The roles region gets one record per role of the confirmed dates, ordered by their first date.
+			List<RolesData> roles = m_confirmation.ContractDateConfirmations.OrderBy(cdc => cdc.ContractDate.Start).GroupBy(cdc => cdc.ContractDate.ContractRole)
+				.Select(g => new RolesData
+				{
+					Role = g.Key,
+					Dates = g,
+					PerformanceDates = g.Where(cdc => cdc.ContractDate.IsCastDate && !cdc.ContractDate.IsRehearsal).ToList(),
+					RehearsalDates = g.Where(cdc => cdc.ContractDate.IsCastDate && cdc.ContractDate.IsRehearsal).ToList(),
+					ActivityDates = g.Where(cdc => cdc.ContractDate.ActivityId.HasValue && !cdc.ContractDate.IsCastDate).ToList(),
+					MaturityDates = g.Where(cdc => cdc.ContractDate.IsMaturityDate).ToList()
+				}).ToList();
+			WordTools.MailMergeWithRegions(m_doc, "roles", () => new FieldConverterDataSource(new RolesDataConverter(roles), "roles"), m_fieldMergingCallback, null);
+			if (m_confirmation.Addressee != null)
+				WordTools.MailMergeWithRegions(m_doc, "addressee", () => new FieldConverterDataSource(new AddressConverter(m_confirmation.Addressee), "addressee"), m_fieldMergingCallback, null);
+
+			WordTools.ExecuteMailMerge(m_doc, new FieldConverterDataSource(new ContractConverter(m_confirmation.Contract), "contract"), m_fieldMergingCallback);
+
+			m_doc.Accept(new RemoveEmptyRegions());
+			return m_doc;
+		}
+
 		public IEnumerable<IDocumentBuilderField> GetAvailableFields()
 		{
 			// This lists the merge fields and regions that templates may use. "performancecount"
 			// and "periods" appear in both plain lists.
-			return new IDocumentBuilderField[] { new ConverterRegionField(new RolesDataConverter(null), "roles"),
+			return new IDocumentBuilderField[] { new ConverterRegionField(new RolesDataConverter((RolesData)null), "roles"),
 										new ConverterRegionField(new AddressConverter(null), "addressee"),
 										new ConverterField(new ContractConverter(null)),
 										new PlainField("performancecount", "periods", "firstday", "lastday", "renewal", "periodfees", "bonusfees"),

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using Jalbeno.Contract.FieldConverter;
 using Jalbeno.Core.FieldConverter;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;

@@ -13,6 +13,11 @@ namespace Jalbeno.Contract.DocumentBuilder
 			m_fieldNames = fieldNames;
 		}
 
+		public PlainField([Localizable(false)] params string[] fieldNames)
+			: this((IEnumerable<string>)fieldNames)
+		{
+		}
+
 		public void Print(Aspose.Words.DocumentBuilder builder, int intendationLevel)
 		{
 			string intendation = new string('\t', intendationLevel);

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Kent.Boogaart.KBCsv;
 using Jalbeno.Core.Export;
-using Jalbeno.Core.ExtensionMethods;
-using Jalbeno.Core.Export.ExportSettings;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;

@@ -1,20 +1,16 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using Jalbeno.Core.Dispo;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Framework;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
-using MORM;
 using Jalbeno.DataClasses.Budget;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.Core.Export;
 using Jalbeno.Contract.Budget;
 using Jalbeno.Core.Logging;
-using Jalbeno.Core.Export.Fields;
-using Jalbeno.Core.Export.Distributor;
 
 
 namespace Jalbeno.Contract.Export

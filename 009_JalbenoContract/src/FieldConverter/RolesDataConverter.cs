@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Jalbeno.Core.FieldConverter.ConverterFields;
 using Jalbeno.Core.FieldConverter;
+using Jalbeno.Contract.DocumentBuilder;
 using Jalbeno.Framework.Converter.Interfaces;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.DataClasses.Dispo;

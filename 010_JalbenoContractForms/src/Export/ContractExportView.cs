@@ -129,7 +129,7 @@ namespace Jalbeno.Contract.Forms.Export
             SaveDefinition(definition);
             m_definitions.Add(definition);
 
-            this.ShowDefinition(definition);
+            ShowDefinition(definition);
             SaveDefinition(definition);
         }
 

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.DataClasses.Perso
+{
+    /// <summary>The kinds of duty roster entries.</summary>
+    public class ts_DataDienstplanEintragArt_C : List<ts_DataDienstplanEintragArt>
+    {
+        public ts_DataDienstplanEintragArt_C(TsDBA connection)
+        {
+            AddRange(connection.Load(ts_DataDienstplanEintragArt.SelectSql + " ORDER BY t.DienstplanEintragArtId", record => new ts_DataDienstplanEintragArt(connection, record)));
+        }
+
+        /// <summary>The kind of the work plan (the cached instance); null when there is none.</summary>
+        public static ts_DataDienstplanEintragArt GetArbeitsplan()
+        {
+            return ts_evt.BasicCache.GetData_C<ts_DataDienstplanEintragArt_C>(ts_BasicData.DienstplanEintragArt).FirstOrDefault(a => a.IsArbeitsplan);
+        }
+    }
+}
