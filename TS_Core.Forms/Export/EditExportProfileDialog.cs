@@ -59,8 +59,8 @@ namespace Jalbeno.Core.Forms.Export
                 control.Dock = DockStyle.Fill;
                 var tab = new TabPage(page.Caption);
                 tab.Controls.Add(control);
-                m_tabs.TabPages.Add(tab);
                 m_pages.Add(page);
+                m_tabs.TabPages.Add(tab);
             }
         }
 

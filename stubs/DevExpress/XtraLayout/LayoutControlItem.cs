@@ -14,6 +14,7 @@ namespace DevExpress.XtraLayout
         {
             OptionsToolTip = new OptionsToolTip();
             AppearanceItemCaption = new AppearanceObject();
+            ImageAlignment = ContentAlignment.MiddleLeft;
             ImageToTextDistance = 5;
             TextToControlDistance = 5;
         }
