@@ -77,6 +77,7 @@ namespace Jalbeno
             RegisterTypeIfMissing<IUserService, UserService>(true);
             RegisterTypeIfMissing<IAttachmentToolsService, AttachmentToolsService>(true);
             RegisterTypeIfMissing<IDocumentBuilder, TsDocumentBuilder>(true);
+            RegisterTypeIfMissing<Core.Documents.IDocumentOutputService, Core.Forms.Documents.DocumentOutputService>(true);
 
             RegisterTypeIfMissing<IAppointmentService, AppointmentService>(true);
             

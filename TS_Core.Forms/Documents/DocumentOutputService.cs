@@ -1,0 +1,31 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Jalbeno.Core.Documents;
+using Jalbeno.Framework.Extensions;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.Core.Forms.Documents
+{
+    /// <summary>The IDocumentOutputService registered by the program start: asks for the file, writes the document there and opens it.</summary>
+    public class DocumentOutputService : IDocumentOutputService
+    {
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save)
+        {
+            using (var dialog = new SaveFileDialog { FileName = name.GetSafeFileName(), Filter = "PDF (*.pdf)|*.pdf", DefaultExt = "pdf", AddExtension = true })
+            {
+                if (dialog.ShowDialog() != DialogResult.OK)
+                    return;
+                save(dialog.FileName);
+                try
+                {
+                    Process.Start(new ProcessStartInfo(dialog.FileName) { UseShellExecute = true });
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    // No program is set up to show the file; it stays where it was saved.
+                }
+            }
+        }
+    }
+}
