@@ -6,13 +6,13 @@ namespace Jalbeno.Framework
         public OperationResult(bool success, string message = null, bool canceledByUser = false)
         {
             Success = success;
-            Message = message;
+            Message = message ?? string.Empty;
             CanceledByUser = canceledByUser;
         }
 
         public bool Success { get; private set; }
 
-        /// <summary>Why the operation failed; null when it succeeded or was cancelled.</summary>
+        /// <summary>Why the operation failed; empty when it succeeded or was cancelled.</summary>
         public string Message { get; private set; }
 
         public bool CanceledByUser { get; private set; }

@@ -14,6 +14,12 @@ namespace Jalbeno.Framework
         {
         }
 
+        public OperationResult(bool success, string message)
+            : base(success, message)
+        {
+        }
+
+        /// <summary>The value; its default when the operation failed.</summary>
         public T ReturnValue { get; private set; }
     }
 }

@@ -23,6 +23,7 @@ namespace Jalbeno.Core
         public static Image Persons { get { return GetImage("Persons"); } }
 
         public static Image Production { get { return GetImage("Production"); } }
+        public static Image Info_12x12 { get { return GetImage("Info_12x12"); } }
 
         private static Image GetImage(string name)
         {

@@ -75,6 +75,10 @@ namespace Jalbeno
             RegisterTypeIfMissing<IFileService, FileService>(true);
             RegisterTypeIfMissing<ITaxService, TaxService>(true);
             RegisterTypeIfMissing<IMailerService, ClientMailerService>(true);
+            RegisterTypeIfMissing<IUserService, UserService>(true);
+            RegisterTypeIfMissing<IAttachmentToolsService, AttachmentToolsService>(true);
+            RegisterTypeIfMissing<IDocumentBuilder, TsDocumentBuilder>(true);
+            RegisterTypeIfMissing<Core.Documents.IDocumentOutputService, Core.Forms.Documents.DocumentOutputService>(true);
 
             RegisterTypeIfMissing<IAppointmentService, AppointmentService>(true);
             

@@ -14,15 +14,15 @@ namespace Jalbeno.DataClasses.Dispo
             RolleId = role == null ? 0 : role.Rolleid;
             PersNr = person.PersNr;
             BesSort = position;
-            Start = start == null ? (DateTime?)null : activity.Datum.Date + start.Value.TimeOfDay;
-            End = end == null ? (DateTime?)null : activity.Datum.Date + end.Value.TimeOfDay;
+            m_start = start == null ? (DateTime?)null : activity.Datum.Date + start.Value.TimeOfDay;
+            m_end = end == null ? (DateTime?)null : activity.Datum.Date + end.Value.TimeOfDay;
         }
 
         /// <summary>The time the person's part starts when it is not the activity's start (set for a new entry).</summary>
-        public DateTime? Start { get; private set; }
+        private readonly DateTime? m_start;
 
         /// <summary>The time the person's part ends when it is not the activity's end (set for a new entry).</summary>
-        public DateTime? End { get; private set; }
+        private readonly DateTime? m_end;
 
         /// <summary>Inserts the new entry with the next free number.</summary>
         public void Save()
@@ -31,7 +31,7 @@ namespace Jalbeno.DataClasses.Dispo
             CastId = Convert.ToInt32(Connection.ExecuteScalar(
                 "INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, VonZeit, BisZeit, LastModified, UserModified) " +
                 "SELECT COALESCE(MAX(CastId), 0) + 1, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7 FROM Besetzung; SELECT MAX(CastId) FROM Besetzung",
-                AuffNr, RolleId, PersNr, BesSort, Start, End, LastModified, UserModified.UserName));
+                AuffNr, RolleId, PersNr, BesSort, m_start, m_end, LastModified, UserModified.UserName));
         }
 
         /// <summary>Deletes the entry unless it is locked (or gone already); IsDeleted tells which.</summary>

@@ -83,5 +83,11 @@ namespace Jalbeno.DataClasses.Dispo
         {
             get { return ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).FirstOrDefault(g => g.GruppeID == GruppeID); }
         }
+
+        /// <summary>The name of the role.</summary>
+        public string Rolle
+        {
+            get { return RoleExport; }
+        }
     }
 }

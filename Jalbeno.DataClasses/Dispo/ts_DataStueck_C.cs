@@ -47,7 +47,7 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The production that holds the soloists' rehearsals (global setting Dispo/SoliRehearsalProduction), null when none is set.</summary>
         public static ts_DataStueck GetSoliRehearsalProduction()
         {
-            int snr = Global.ts_DataSetting_C.GetGlobalSetting("Dispo", "SoliRehearsalProduction", 0);
+            int snr = ts_DataSetting_C.GetGlobalSetting("Dispo", "SoliRehearsalProduction", 0);
             return snr == 0 ? null : Global.ts_evt.DataCache.GetDataByPK<ts_DataStueck_C, ts_DataStueck>(snr);
         }
 

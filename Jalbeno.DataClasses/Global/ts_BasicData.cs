@@ -42,6 +42,7 @@ namespace Jalbeno.DataClasses.Global
 
         /// <summary>Seasons (ts_DataSpielzeit_C).</summary>
         SPRZ = 8,
+        Spielzeit = SPRZ,
 
         /// <summary>Groups (ts_DataGroup_C); the export casts the number 15 to this kind.</summary>
         Group = 15,
@@ -54,6 +55,24 @@ namespace Jalbeno.DataClasses.Global
         GanttBaseTemplate = 2101,
 
         /// <summary>The steps of the contract tracking (ts_DataPersContractTrackingWorkflow_C).</summary>
-        ts_DataPersContractTrackingWorkflow = 2102
+        ts_DataPersContractTrackingWorkflow = 2102,
+
+        /// <summary>Contract statuses (ts_DataPersContractStatus_C).</summary>
+        StatusProj = 20,
+
+        /// <summary>Contract types (ts_DataPersContractType_C).</summary>
+        ContractType = 21,
+
+        /// <summary>Cost centers (ts_DataCostCenter_C).</summary>
+        CostCenter = 22,
+
+        /// <summary>Cost types (ts_DataCostTypes_C).</summary>
+        MoneyTypes = 23,
+
+        /// <summary>Budget periods (ts_DataBudgetPeriod_C).</summary>
+        BudgetPeriod = 24,
+
+        /// <summary>Kinds of duty roster entries (ts_DataDienstplanEintragArt_C).</summary>
+        DienstplanEintragArt = 25
     }
 }

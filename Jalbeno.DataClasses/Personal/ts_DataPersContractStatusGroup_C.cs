@@ -13,8 +13,8 @@ namespace Jalbeno.DataClasses.Personal
     {
         public ts_DataPersContractStatusGroup_C(TsDBA connection, IEnumerable<ts_DataGroup> ownerGroups)
         {
-            Dictionary<int, ts_DataPersContractType> types = connection.Load(ts_DataPersContractType.SelectSql, record => new ts_DataPersContractType(connection, record)).ToDictionary(t => t.ContractTypeID);
-            Dictionary<int, ts_DataPersContractStatus> status = connection.Load(ts_DataPersContractStatus.SelectSql, record => new ts_DataPersContractStatus(connection, record)).ToDictionary(s => s.ContractStatusID);
+            Dictionary<int, ts_DataPersContractType> types = connection.Load(ts_DataPersContractType.SelectSql, record => new ts_DataPersContractType(connection, record)).ToDictionary(t => t.VorlagenId);
+            Dictionary<int, ts_DataPersContractStatus> status = connection.Load(ts_DataPersContractStatus.SelectSql, record => new ts_DataPersContractStatus(connection, record)).ToDictionary(s => s.VertragsStatusNr);
             SqlWhere where = new SqlWhere().AddIn("g.GruppeID", ownerGroups.Select(g => g.GruppeID));
             var rows = connection.Load("SELECT DISTINCT g.ContractTypeID, g.ContractStatusID FROM PersContractStatusGroup g" + where + " ORDER BY g.ContractTypeID, g.ContractStatusID",
                 record => Tuple.Create(Convert.ToInt32(record.GetValue(0)), Convert.ToInt32(record.GetValue(1))), where.Values);

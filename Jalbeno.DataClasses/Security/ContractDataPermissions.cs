@@ -2,11 +2,16 @@ using System;
 
 namespace Jalbeno.DataClasses.Security
 {
-    /// <summary>The option flags (ts_DataUserGruppe.OptionsFlag) of a group in the contracts area.</summary>
+    /// <summary>The permissions a group membership grants on the contracts of the group (ts_DataUserGruppe.OptionsFlag in the contracts area).</summary>
     [Flags]
-    public enum ContractDataPermissions
+    public enum ContractDataPermissions : long
     {
         None = 0,
+        Read = 1,
+        Write = 2,
+
+        /// <summary>The member holds the budget licence of the group: budget relevant contracts are checked against the budget.</summary>
+        LicenceHolder = 4,
         OwnerCanAssignContractType = 1 << 21,
         OwnerCanReceive = 1 << 22
     }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Security
 {
@@ -66,6 +67,16 @@ namespace Jalbeno.DataClasses.Security
         public static bool operator !=(ts_DataUser left, ts_DataUser right)
         {
             return !(left == right);
+        }
+
+        /// <summary>The person record of the user (whose LoginName is the login); null when there is none.</summary>
+        public ts_DataPersonal PersObject
+        {
+            get
+            {
+                TsDBA connection = ts_evt.aktConnection;
+                return connection.Load(ts_DataPersonal.SelectSql + " WHERE t.LoginName = @p0", record => new ts_DataPersonal(connection, record), UserName).FirstOrDefault();
+            }
         }
 
         public override string ToString()

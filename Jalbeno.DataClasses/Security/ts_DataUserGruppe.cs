@@ -4,8 +4,8 @@ namespace Jalbeno.DataClasses.Security
 {
     /// <summary>
     /// One row of the table UserGruppe: a user (or a database role the user is a member of) acts for a
-    /// group in a permission area, with a right (Schreiben) and option flags (OptionsFlag, e.g.
-    /// ContractDataPermissions) there.
+    /// group in a permission area, with a right (Schreiben) and option flags (OptionsFlag, the permission
+    /// flags of the area, e.g. ContractDataPermissions) there.
     /// </summary>
     public class ts_DataUserGruppe : ts_DataClass
     {
@@ -15,6 +15,7 @@ namespace Jalbeno.DataClasses.Security
         public enum ts_Berechtigungsbereich
         {
             ts_Submissionsbereich = 1,
+            Vertrag = 2,
             Dispo = 2101,
             Disposition = 2102,
             Aufträge = 2103,
@@ -25,10 +26,11 @@ namespace Jalbeno.DataClasses.Security
         {
             UserGruppeID = Field<int>(record, 0);
             UserName = Field<string>(record, 1);
+            GruppeID = Field<int>(record, 2);
             Gruppe = group;
             Berechtigungsbereich = Field<ts_Berechtigungsbereich>(record, 3);
             Schreiben = Field<GroupRight>(record, 4);
-            OptionsFlag = Field<int>(record, 5);
+            OptionsFlag = Field<long>(record, 5);
         }
 
         public override int Value
@@ -41,12 +43,15 @@ namespace Jalbeno.DataClasses.Security
         /// <summary>The user or database role the row is for.</summary>
         public string UserName { get; private set; }
 
+        public int GruppeID { get; private set; }
+
         public ts_DataGroup Gruppe { get; private set; }
 
         public ts_Berechtigungsbereich Berechtigungsbereich { get; private set; }
 
         public GroupRight Schreiben { get; private set; }
 
-        public int OptionsFlag { get; private set; }
+        /// <summary>The permission flags the membership grants in its area.</summary>
+        public long OptionsFlag { get; private set; }
     }
 }

@@ -1,14 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Security
 {
-    /// <summary>The rows of the table UserGruppe for the given users and roles, with their groups.</summary>
+    /// <summary>The rows of the table UserGruppe for the given users and roles, with their groups (the cached instances).</summary>
     public class ts_DataUserGruppe_C : List<ts_DataUserGruppe>
     {
         public ts_DataUserGruppe_C(TsDBA connection, IEnumerable<string> userNames)
         {
-            Dictionary<int, ts_DataGroup> groups = new ts_DataGroup_C(connection).ToDictionary(g => g.GruppeID);
+            Dictionary<int, ts_DataGroup> groups = ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).ToDictionary(g => g.GruppeID);
             SqlWhere where = new SqlWhere().AddIn("t.UserName", userNames);
             AddRange(connection.Load(ts_DataUserGruppe.SelectSql + where + " ORDER BY t.UserGruppeID", record =>
             {

@@ -27,5 +27,10 @@ namespace Jalbeno.Core.Properties
         {
             get { return ResourceManager.GetString("CastService_DeleteCast_NotDeletedMessage"); }
         }
+
+        public static string ContractBudgetReport_Caption
+        {
+            get { return ResourceManager.GetString("ContractBudgetReport_Caption"); }
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace Jalbeno.Tests.Dashboard
         {
             "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Stueck:SNr", "HDMVorlage:HDMVorlageID",
             "PersContractTrackingWorkflow:WorkflowID", "Tour:TourID", "TourStatus:TourStatusID", "TourStatusGroup:TourStatusID",
-            "PersContractType:ContractTypeID", "PersContractStatus:ContractStatusID", "PersContractStatusGroup:ContractTypeID",
+            "PersContractType:VorlagenId", "PersContractStatus:VertragsStatusNr", "PersContractStatusGroup:ContractTypeID",
             "ActivityHistory:HistoryID", "LogConfirmation:HistoryID"
         };
 
@@ -163,8 +163,8 @@ namespace Jalbeno.Tests.Dashboard
 
             Assert.False(provider.IsVisibleByDefault);
             Grant(db, 980002, 980002, ts_DataUserGruppe.ts_Berechtigungsbereich.Vertraege);
-            db.ExecuteNonQuery("INSERT INTO PersContractType (ContractTypeID, Name) VALUES (980001, 'Gast')");
-            db.ExecuteNonQuery("INSERT INTO PersContractStatus (ContractStatusID, Name) VALUES (980001, 'Entwurf')");
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name) VALUES (980001, 'Gast')");
+            db.ExecuteNonQuery("INSERT INTO PersContractStatus (VertragsStatusNr, Name) VALUES (980001, 'Entwurf')");
             db.ExecuteNonQuery("INSERT INTO PersContractStatusGroup (ContractTypeID, ContractStatusID, GruppeID) VALUES (980001, 980001, 980002)");
             Assert.True(provider.IsVisibleByDefault);
         }

@@ -30,6 +30,11 @@ namespace Jalbeno.Tests.Start
             Messages.Add(message);
         }
 
+        public void ShowError(System.Exception exception)
+        {
+            Messages.Add(exception.Message);
+        }
+
         public void ShowError(string message, string caption)
         {
             Messages.Add(message);
