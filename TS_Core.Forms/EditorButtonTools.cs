@@ -1,3 +1,6 @@
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
 namespace Jalbeno.Core.Forms
@@ -12,6 +15,39 @@ namespace Jalbeno.Core.Forms
             if (setTag)
                 button.Tag = kind;
             return button;
+        }
+
+        /// <summary>A button of the kind whose Tag holds the kind.</summary>
+        public static EditorButton CreateNewButton(ButtonKind kind)
+        {
+            return CreateNewButton(kind, true);
+        }
+
+        /// <summary>Lets the editor be emptied (null) with Ctrl+Delete or Ctrl+0, without a button for it.</summary>
+        public static void MakeNullableWithoutButton(TextEdit editor)
+        {
+            editor.Properties.AllowNullInput = DefaultBoolean.True;
+            editor.KeyDown += (sender, e) =>
+            {
+                if (e.Control && (e.KeyCode == Keys.Delete || e.KeyCode == Keys.D0))
+                {
+                    editor.EditValue = null;
+                    e.Handled = true;
+                }
+            };
+        }
+
+        /// <summary>A filter editor: nullable, with a button that empties it.</summary>
+        public static void MakeNullableFilter(ButtonEdit editor)
+        {
+            MakeNullableWithoutButton(editor);
+            EditorButton clear = CreateNewButton(ButtonKind.Delete);
+            editor.Properties.Buttons.Add(clear);
+            editor.Properties.ButtonClick += (sender, e) =>
+            {
+                if (e.Button == clear)
+                    editor.EditValue = null;
+            };
         }
     }
 }

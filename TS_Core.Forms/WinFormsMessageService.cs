@@ -48,6 +48,20 @@ namespace Jalbeno.Core
             ShowError(message + Environment.NewLine + Environment.NewLine + exception);
         }
 
+        public bool AskConfirmationQuestion(string question, string confirmationWord)
+        {
+            using (var form = new Form { Text = Caption, ClientSize = new Size(420, 130), FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false })
+            {
+                var word = new TextBox { Location = new Point(12, 62), Width = 396 };
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(252, 96) };
+                var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(333, 96) };
+                form.Controls.AddRange(new Control[] { new Label { Text = question + Environment.NewLine + confirmationWord, Location = new Point(12, 9), Size = new Size(396, 48) }, word, ok, cancel });
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
+                return form.ShowDialog() == DialogResult.OK && string.Equals(word.Text.Trim(), confirmationWord, StringComparison.CurrentCultureIgnoreCase);
+            }
+        }
+
         /// <summary>The instructions above a list of the command buttons, with OK and Cancel as Buttons asks.</summary>
         public TaskDialogResult ShowTaskDialog(TaskDialogParameters parameters)
         {

@@ -19,5 +19,8 @@ namespace Jalbeno.Core
         void ShowErrorWithDetails(string message, System.Exception exception);
 
         TaskDialogResult ShowTaskDialog(TaskDialogParameters parameters);
+
+        /// <summary>Asks the question; true when the user confirms it by typing the confirmation word.</summary>
+        bool AskConfirmationQuestion(string question, string confirmationWord);
     }
 }

@@ -20,6 +20,14 @@ namespace Jalbeno.Core
 
         public static Image Delete { get { return GetImage("Delete"); } }
 
+        public static Image Add { get { return GetImage("Add"); } }
+
+        public static Image AddSoloist { get { return GetImage("AddSoloist"); } }
+
+        public static Image Save { get { return GetImage("Save"); } }
+
+        public static Image Refresh { get { return GetImage("Refresh"); } }
+
         private static Image GetImage(string name)
         {
             return (Image)s_resourceManager.GetObject(name);

@@ -8,5 +8,8 @@ namespace Jalbeno.Core
         public string ImplementingType { get; set; }
 
         public string ViewSecurityPolicyType { get; set; }
+
+        /// <summary>The IViewNameGenerator (assembly-qualified, "Outer+Nested" for a nested class) that names the view's instances.</summary>
+        public string ViewNameGeneratorType { get; set; }
     }
 }

@@ -586,3 +586,73 @@ CREATE TABLE PlanLayout (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+-- Works library (issue 14, parts 024 and 025): musical works, their versions (editions), creators (composers,
+-- librettists: WorkCreator.Job holds the flags of WorkCreatorJob), note resource types and the counted note
+-- resources of a version; document templates (Vorlagen, files under the global setting Global/VorlagenPfad).
+-- ContactCategory.Adressart is the ts_Adressart of a category (publishers, composers).
+ALTER TABLE ContactCategory ADD COLUMN Adressart INT NULL;
+CREATE TABLE Work (
+    WorkId SERIAL PRIMARY KEY,
+    Title VARCHAR(255) NULL,
+    OriginalTitle VARCHAR(255) NULL,
+    SubTitle VARCHAR(255) NULL,
+    Description TEXT NULL,
+    Language VARCHAR(100) NULL,
+    Tonality VARCHAR(100) NULL,
+    GenreId INT NULL,
+    DebutPlace VARCHAR(255) NULL,
+    DebutDate TIMESTAMP NULL,
+    DebutYearOnly BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE WorkVersion (
+    WorkVersionId SERIAL PRIMARY KEY,
+    WorkId INT NOT NULL,
+    Version VARCHAR(255) NULL,
+    PublisherId INT NULL,
+    CatalogNumber VARCHAR(100) NULL,
+    LanguageCodes VARCHAR(100) NULL,
+    OpusNumber VARCHAR(100) NULL,
+    ISMN VARCHAR(100) NULL,
+    SetNumber VARCHAR(100) NULL,
+    OrderNumber VARCHAR(100) NULL,
+    PurchaseNote TEXT NULL,
+    Note TEXT NULL,
+    PublicationYear INT NULL,
+    DurationSeconds INT NULL,
+    RoyaltyPercentage FLOAT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE WorkCreator (
+    WorkCreatorId SERIAL PRIMARY KEY,
+    WorkId INT NOT NULL,
+    PersNr INT NULL,
+    Job INT NOT NULL DEFAULT 0,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE NoteResourceType (
+    ResourceTypeId SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE NoteResource (
+    NoteResourceId SERIAL PRIMARY KEY,
+    WorkVersionId INT NOT NULL,
+    ResourceTypeId INT NOT NULL,
+    NoteCount INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Vorlagen (
+    VorlagenId SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    SubPath VARCHAR(500) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

@@ -104,6 +104,7 @@ namespace Jalbeno
             RegisterTypeIfMissing<IModuleInitializer, CustomModuleInitializer>(false);
 
             RegisterTypeIfMissing<IMainWindow, MainForm>(true);
+            RegisterTypeIfMissing<Core.Interfaces.IContactViewService, ContactViewService>(true);
         
             // The base call comes last so that these registrations are already in place when it
             // runs.

@@ -1,6 +1,5 @@
 using Jalbeno.Core.FieldConverter;
 using Jalbeno.Core.FieldConverter.ConverterFields.Base;
-using Jalbeno.DataClasses.Library;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.Framework.Aspose.Excel;

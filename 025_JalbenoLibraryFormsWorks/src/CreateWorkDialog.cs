@@ -27,7 +27,7 @@ namespace Jalbeno.Library.Forms.Works
 			InitializeGenreLookup();
 			
 			// The service is resolved only when the first validation error must be shown.
-			m_lazyMessageService = new Lazy<IMessageService>(() => InversionOfControl.Dependency.Resolve<IMessageService>(null));
+			m_lazyMessageService = new Lazy<IMessageService>(() => Core.InversionOfControl.Dependency.Resolve<IMessageService>(null));
 		}
 
 		/// <summary>

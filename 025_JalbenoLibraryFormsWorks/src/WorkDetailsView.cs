@@ -19,6 +19,7 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
 using Jalbeno.Library.Works;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
@@ -145,7 +146,7 @@ namespace Jalbeno.Library.Forms.Works
 			cboWorkVersions.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
 
 			// Rename, add and delete buttons exist only with write permission.
-			if (ts_DataWork_C.GetPermission() > eRechte.r)
+			if (ts_DataWork_C.GetPermission() > SQLRight.Read)
 			{
 				cboWorkVersions.Properties.Buttons.Add(EditorButtonTools.CreateNewButton(ButtonKind.Edit));
 				cboWorkVersions.Properties.Buttons.Add(EditorButtonTools.CreateNewButton(ButtonKind.Add));
@@ -316,9 +317,9 @@ namespace Jalbeno.Library.Forms.Works
 			// run.
 			tsbtnNewWork.Enabled = m_commandService.CanExecuteCommand("jalbeno.library.CreateNewWork", null);
 			tsbtnSaveWork.Image = ImageResources.Save;
-			tsbtnSaveWork.Enabled = ts_DataWork_C.GetPermission() > eRechte.r;
+			tsbtnSaveWork.Enabled = ts_DataWork_C.GetPermission() > SQLRight.Read;
 			tsbtnDeleteWork.Image = ImageResources.Delete;
-			tsbtnDeleteWork.Enabled = ts_DataWork_C.GetPermission() > eRechte.r;
+			tsbtnDeleteWork.Enabled = ts_DataWork_C.GetPermission() > SQLRight.Read;
 			tsbtnRefreshWork.Image = ImageResources.Refresh;
 		}
 
@@ -920,8 +921,10 @@ namespace Jalbeno.Library.Forms.Works
 					var work = (ts_DataWork)workObject;
 					workId = work.WorkId.ToString(CultureInfo.InvariantCulture);
 				}
-				// With only a "workversion" entry, the work id is empty and the name ends with the
-				// colon.
+				else if (configuration.PropertyBag.TryGetValue("workversion", out workObject))
+				{
+					workId = ((ts_DataWorkVersion)workObject).WorkId.ToString(CultureInfo.InvariantCulture);
+				}
 				return configuration.Id + ":" + workId;
 			}
 		}

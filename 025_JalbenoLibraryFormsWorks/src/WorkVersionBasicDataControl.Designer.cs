@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
-using Microsoft.Practices.Prism.Commands;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.InversionOfControl;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
-using Microsoft.Practices.Prism.Commands;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.InversionOfControl;

@@ -4,11 +4,9 @@ using System.Windows.Forms;
 
 using Jalbeno.Core.Logging;
 using Jalbeno.Core.Regions;
-using Jalbeno.Logging;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Validation;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.DataContracts.Dispo;
 using Jalbeno.Library.Works;
 
 namespace Jalbeno.Library.Forms.Works

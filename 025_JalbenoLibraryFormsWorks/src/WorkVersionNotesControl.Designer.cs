@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Microsoft.Practices.Prism.Commands;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Interfaces;

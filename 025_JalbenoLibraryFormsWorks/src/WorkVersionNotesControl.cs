@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Microsoft.Practices.Prism.Commands;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Interfaces;

@@ -15,6 +15,7 @@ using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Library.Forms.Properties;
@@ -48,7 +49,7 @@ namespace Jalbeno.Library.Forms.Works
         void InitializeGrid()
         {
             // Writing is allowed only for permissions above Read.
-            bool allowWrite = (ts_DataWork_C.GetPermission() > ts_SecurityType.Read);
+            bool allowWrite = (ts_DataWork_C.GetPermission() > SQLRight.Read);
 
             dcgWorkVersions.EnableSmartSave = true;
             dcgWorkVersions.EnableDefaultCancelDialog = true;

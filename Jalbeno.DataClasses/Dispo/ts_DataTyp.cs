@@ -37,6 +37,11 @@ namespace Jalbeno.DataClasses.Dispo
 
         public WorkTyps WorkTyp { get; private set; }
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         /// <summary>What a type is used for (flags).</summary>
         [Flags]
         public enum WorkTyps
@@ -50,7 +55,9 @@ namespace Jalbeno.DataClasses.Dispo
             Stueck = Genre,
             /// <summary>A type of work time.</summary>
             Arbeitszeit = 2,
-            Aufgabe = Arbeitszeit
+            Aufgabe = Arbeitszeit,
+            /// <summary>A genre of musical works.</summary>
+            WorkTyp = 4
         }
     }
 }

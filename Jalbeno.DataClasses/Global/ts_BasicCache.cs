@@ -47,6 +47,12 @@ namespace Jalbeno.DataClasses.Global
             return result;
         }
 
+        /// <summary>The cached row of a kind with the primary key, null when there is none.</summary>
+        public T GetDataByPK<T>(ts_BasicData data, int primaryKey) where T : ts_DataClass
+        {
+            return GetDataForPks<T>(data, new[] { primaryKey }).FirstOrDefault();
+        }
+
         public void Clear()
         {
             lock (m_collections)

@@ -22,6 +22,9 @@ namespace Jalbeno.DataClasses.Global
         Types = Genre,
         WorkTyp = Genre,
         WorkTypes = Genre,
+        WorkTypen = Genre,
+        Works = Genre,
+        Dispo = Genre,
 
         /// <summary>Cost units (ts_DataCostUnit_C).</summary>
         CostUnit = 3,
@@ -48,6 +51,9 @@ namespace Jalbeno.DataClasses.Global
         DataGroup = Group,
         GROUP = Group,
         T_GROUP = Group,
-        ts_Group = Group
+        ts_Group = Group,
+
+        /// <summary>Note resource types (ts_DataNoteResourceType_C).</summary>
+        ts_DataNoteResourceType = 16
     }
 }

@@ -25,6 +25,12 @@ namespace Jalbeno.DataClasses.Global
 
         public static ts_Security Security { get; set; }
 
+        /// <summary>The folder of the document templates (global setting Global/VorlagenPfad).</summary>
+        public static string VorlagenPfad
+        {
+            get { return ts_DataSetting_C.GetGlobalSetting("Global", "VorlagenPfad", string.Empty); }
+        }
+
         /// <summary>Basic data (lookup tables) of the database, loaded once per session.</summary>
         public static ts_BasicCache BasicCache
         {

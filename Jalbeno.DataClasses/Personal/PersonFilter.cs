@@ -28,6 +28,9 @@ namespace Jalbeno.DataClasses.Personal
 
         public bool PreLoad { get; set; }
 
+        /// <summary>Only persons of a contact category of this address type.</summary>
+        public ts_DataContactCategory.ts_Adressart? Adressart { get; set; }
+
         /// <summary>Whether a filter keeps persons or also companies; the parts name "persons only" in several ways.</summary>
         public enum CompanyPerson
         {

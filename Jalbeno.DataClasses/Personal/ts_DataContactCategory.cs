@@ -28,5 +28,12 @@ namespace Jalbeno.DataClasses.Personal
         public string ContactCategoryName { get; private set; }
 
         internal bool IsMain { get; private set; }
+
+        /// <summary>The kind of contacts a category holds (column Adressart).</summary>
+        public enum ts_Adressart
+        {
+            Komponist = 1,
+            Verlag = 2
+        }
     }
 }

@@ -90,6 +90,11 @@ namespace Jalbeno.DataClasses.Personal
             return Fullname;
         }
 
+        public override string ToString()
+        {
+            return ToString(null);
+        }
+
         /// <summary>The addresses, the main one first.</summary>
         public List<ts_DataAddress> Adressen
         {

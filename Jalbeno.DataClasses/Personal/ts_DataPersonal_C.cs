@@ -15,6 +15,10 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.AddIn("t.PersNr", filter.PersonIds);
             }
+            if (filter.Adressart != null)
+            {
+                where.Add("t.ContactCategoryId IN (SELECT c.ContactCategoryID FROM ContactCategory c WHERE c.Adressart = {0})", (int)filter.Adressart.Value);
+            }
             if (!string.IsNullOrEmpty(filter.Where))
             {
                 where.AddRaw(filter.Where);

@@ -21,6 +21,16 @@ namespace Jalbeno.Framework.Extensions
             return value + " " + text;
         }
 
+        /// <summary>Appends the text on a new line; an empty start or text gives the other alone.</summary>
+        public static string AddLine(this string value, string text)
+        {
+            if (string.IsNullOrEmpty(value))
+                return text;
+            if (string.IsNullOrEmpty(text))
+                return value;
+            return value + Environment.NewLine + text;
+        }
+
         /// <summary>The text followed by the value in brackets, e.g. "Main stage (3)".</summary>
         public static string AddWithBrackets(this string text, string value)
         {

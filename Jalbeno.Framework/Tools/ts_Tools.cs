@@ -20,6 +20,13 @@ namespace Jalbeno.Framework.Tools
                 yield return new KeyValuePair<T, string>(value, converter.ConvertToString(null, culture, value));
         }
 
+        /// <summary>Every member of the enumeration T with its name in the current UI culture.</summary>
+        public static IEnumerable<KeyValuePair<T, string>> GetLocalizedEnumValues<T>()
+            where T : struct
+        {
+            return GetLocalizedEnumValues<T>(CultureInfo.CurrentUICulture);
+        }
+
         /// <summary>Every member of the enumeration type with its name in the current UI culture.</summary>
         public static IEnumerable<KeyValuePair<Enum, string>> GetLocalizedEnumValues(Type enumType)
         {

@@ -17,5 +17,15 @@ namespace Jalbeno.Core.Forms.Properties
         {
             get { return ResourceManager.GetString("Program_DoUpdateFailed"); }
         }
+
+        public static string WorkVersionBasicDataControl_SelectPublisherWord
+        {
+            get { return ResourceManager.GetString("WorkVersionBasicDataControl_SelectPublisherWord"); }
+        }
+
+        public static string WorkVersionBasicDataPage_Caption
+        {
+            get { return ResourceManager.GetString("WorkVersionBasicDataPage_Caption"); }
+        }
     }
 }

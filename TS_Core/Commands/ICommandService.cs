@@ -7,7 +7,13 @@ namespace Jalbeno.Core.Commands
     {
         void RegisterCommand(CommandConfiguration command);
 
-        /// <summary>Executes the command; an unknown id throws.</summary>
+        /// <summary>Executes the command with the parameters of an action; an unknown id throws.</summary>
         void Execute(string commandId, IDictionary<string, string> parameters);
+
+        /// <summary>Executes the command with the parameter; an unknown id throws.</summary>
+        void ExecuteCommand(string commandId, object parameter);
+
+        /// <summary>Whether the command can run with the parameter; false for an unknown id.</summary>
+        bool CanExecuteCommand(string commandId, object parameter);
     }
 }

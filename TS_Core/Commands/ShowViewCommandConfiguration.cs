@@ -4,14 +4,30 @@ using Jalbeno.Core.Regions;
 
 namespace Jalbeno.Core.Commands
 {
-    /// <summary>Opens a view in the main window; the view is the one it was registered with (RegisterView().WithCommand()).</summary>
+    /// <summary>
+    /// Opens a view in the main window; the view is the one it was registered with (RegisterView().WithCommand()).
+    /// The parameter (a dictionary of values, or of texts from an action) becomes the view's PropertyBag.
+    /// </summary>
     public class ShowViewCommandConfiguration : CommandConfiguration
     {
         internal ViewConfiguration View { get; set; }
 
-        protected internal override void Execute(IDictionary<string, string> parameters)
+        protected internal override void Execute(object parameter)
         {
-            Dependency.Resolve<IViewService>().ShowView(View);
+            IDictionary<string, object> properties = parameter as IDictionary<string, object>;
+            if (properties == null)
+            {
+                properties = new Dictionary<string, object>();
+                IDictionary<string, string> texts = parameter as IDictionary<string, string>;
+                if (texts != null)
+                {
+                    foreach (KeyValuePair<string, string> text in texts)
+                    {
+                        properties[text.Key] = text.Value;
+                    }
+                }
+            }
+            Dependency.Resolve<IViewService>().ShowView(View, properties);
         }
     }
 }

@@ -17,6 +17,12 @@ namespace Jalbeno.Core.InversionOfControl
             return Container.Resolve<T>();
         }
 
+        /// <summary>The registration of T under the name; null names the default one.</summary>
+        public static T Resolve<T>(string name)
+        {
+            return Container.Resolve<T>(name);
+        }
+
         public static object Resolve(Type type)
         {
             return Container.Resolve(type);

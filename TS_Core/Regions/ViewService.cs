@@ -2,35 +2,98 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Jalbeno.CompositeExtensions.Regions;
+using Jalbeno.Core.Commands;
+using Jalbeno.Framework;
 using Unity;
 
 namespace Jalbeno.Core.Regions
 {
     /// <summary>
-    /// Builds the view's control through the container and shows it in the main region; a view already
-    /// open is brought to the front instead.
+    /// Builds the view's control through the container, configures it (IConfigurable&lt;IViewConfiguration&gt;)
+    /// and shows it in the main region; a view of the same name already open is brought to the front
+    /// instead. The name is the view's Id, or what its IViewNameGenerator gives (null: always a new view).
     /// </summary>
     public class ViewService : IViewService
     {
         private readonly IUnityContainer m_container;
         private readonly IRegionManager m_regionManager;
+        private readonly IMessageService m_messageService;
         private readonly Dictionary<string, Control> m_openViews = new Dictionary<string, Control>();
 
-        public ViewService(IUnityContainer container, IRegionManager regionManager)
+        public ViewService(IUnityContainer container, IRegionManager regionManager, IMessageService messageService)
         {
             m_container = container;
             m_regionManager = regionManager;
+            m_messageService = messageService;
         }
 
         public void ShowView(ViewConfiguration view)
         {
+            ShowView(view, new Dictionary<string, object>());
+        }
+
+        public void ShowView(ViewConfiguration view, IDictionary<string, object> properties)
+        {
+            ShownView configuration = new ShownView(view.Id, properties);
+            string name = view.Id;
+            if (view.ViewNameGeneratorType != null)
+            {
+                name = ((IViewNameGenerator)m_container.Resolve(Type.GetType(view.ViewNameGeneratorType, true))).GetViewName(configuration);
+            }
+
             Control control;
-            if (!m_openViews.TryGetValue(view.Id, out control) || control.IsDisposed)
+            if (name == null || !m_openViews.TryGetValue(name, out control) || control.IsDisposed)
             {
                 control = (Control)m_container.Resolve(Type.GetType(view.ImplementingType, true));
-                m_openViews[view.Id] = control;
+                IConfigurable<IViewConfiguration> configurable = control as IConfigurable<IViewConfiguration>;
+                if (configurable != null)
+                {
+                    configurable.Configure(configuration);
+                }
+                if (name != null)
+                {
+                    m_openViews[name] = control;
+                }
             }
             m_regionManager.ShowInRegion(RegionManager.MainRegion, control);
+        }
+
+        public bool SaveView(object view, bool closeView)
+        {
+            ISaveableContent content = view as ISaveableContent;
+            if (content == null)
+            {
+                return false;
+            }
+            OperationResult result = content.CanSave;
+            if (result.Success)
+            {
+                result = content.Save();
+            }
+            if (!result.Success)
+            {
+                m_messageService.ShowError(result.Message);
+                return false;
+            }
+            Control control = view as Control;
+            if (closeView && control != null)
+            {
+                control.Dispose();
+            }
+            return true;
+        }
+
+        private class ShownView : IViewConfiguration
+        {
+            public ShownView(string id, IDictionary<string, object> properties)
+            {
+                Id = id;
+                PropertyBag = properties;
+            }
+
+            public string Id { get; private set; }
+
+            public IDictionary<string, object> PropertyBag { get; private set; }
         }
     }
 }

@@ -8,5 +8,11 @@ namespace Jalbeno.Core.Settings
 
         /// <summary>Stores the setting for all users under the [SettingsInfo] of T.</summary>
         void SetGlobalSetting<T>(T value) where T : class;
+
+        /// <summary>The setting of the logged-in user under the section and key; without one the global setting when useGlobalDefault, else null.</summary>
+        T GetUserSetting<T>(SettingsInfo info, bool useGlobalDefault) where T : class;
+
+        /// <summary>Stores the setting for the logged-in user under the section and key.</summary>
+        void SetUserSetting<T>(SettingsInfo info, T value) where T : class;
     }
 }

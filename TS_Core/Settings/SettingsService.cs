@@ -1,5 +1,4 @@
 using System;
-using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Core.Settings
@@ -9,19 +8,30 @@ namespace Jalbeno.Core.Settings
     {
         public T GetGlobalSetting<T>() where T : class
         {
-            SettingsInfo info = GetSettingsInfo(typeof(T));
+            DataClasses.AttributeClasses.SettingsInfo info = GetSettingsInfo(typeof(T));
             return ts_DataSetting_C.GetGlobalSetting<T>(info.Section, info.Key, null);
         }
 
         public void SetGlobalSetting<T>(T value) where T : class
         {
-            SettingsInfo info = GetSettingsInfo(typeof(T));
+            DataClasses.AttributeClasses.SettingsInfo info = GetSettingsInfo(typeof(T));
             ts_DataSetting_C.SetGlobalSetting(info.Section, info.Key, value);
         }
 
-        private static SettingsInfo GetSettingsInfo(Type type)
+        public T GetUserSetting<T>(SettingsInfo info, bool useGlobalDefault) where T : class
         {
-            var info = (SettingsInfo)Attribute.GetCustomAttribute(type, typeof(SettingsInfo));
+            T global = useGlobalDefault ? ts_DataSetting_C.GetGlobalSetting<T>(info.Section, info.Key, null) : null;
+            return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, global);
+        }
+
+        public void SetUserSetting<T>(SettingsInfo info, T value) where T : class
+        {
+            ts_DataSetting_C.SetUserSetting(info.Section, info.Key, value);
+        }
+
+        private static DataClasses.AttributeClasses.SettingsInfo GetSettingsInfo(Type type)
+        {
+            var info = (DataClasses.AttributeClasses.SettingsInfo)Attribute.GetCustomAttribute(type, typeof(DataClasses.AttributeClasses.SettingsInfo));
             if (info == null)
                 throw new InvalidOperationException(type.FullName + " has no SettingsInfo.");
             return info;

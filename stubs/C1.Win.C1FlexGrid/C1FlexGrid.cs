@@ -200,7 +200,13 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>The merged range holding the cell, or the cell alone.</summary>
-        public virtual CellRange GetMergedRange(int row, int col)
+        public CellRange GetMergedRange(int row, int col)
+        {
+            return GetMergedRange(row, col, true);
+        }
+
+        /// <summary>The merged range holding the cell, or the cell alone (clip: limited to the visible cells; the whole range here).</summary>
+        public virtual CellRange GetMergedRange(int row, int col, bool clip)
         {
             if (AllowMerging != AllowMergingEnum.None)
             {

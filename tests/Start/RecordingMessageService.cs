@@ -45,6 +45,12 @@ namespace Jalbeno.Tests.Start
             return new TaskDialogResult { DialogResult = MessageServiceResult.Cancel, CommandButtonResult = -1 };
         }
 
+        public bool AskConfirmationQuestion(string question, string confirmationWord)
+        {
+            Messages.Add(question);
+            return false;
+        }
+
         public MessageServiceResult AskYesNoQuestion(string message)
         {
             Messages.Add(message);

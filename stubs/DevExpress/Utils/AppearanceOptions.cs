@@ -4,5 +4,6 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseBackColor { get; set; }
+        public bool UseFont { get; set; }
     }
 }

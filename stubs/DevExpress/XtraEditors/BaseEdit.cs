@@ -16,6 +16,8 @@ namespace DevExpress.XtraEditors
         private string m_toolTip;
 
         public event EventHandler EditValueChanged;
+        /// <summary>Raised (after the Properties' EditValueChanging) before the value changes; a cancel keeps the old value.</summary>
+        public event ChangingEventHandler EditValueChanging;
         public event InvalidValueExceptionEventHandler InvalidValue;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -40,6 +42,10 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (Equals(m_editValue, value)) return;
+                var changing = new ChangingEventArgs(m_editValue, value);
+                Properties.RaiseEditValueChanging(this, changing);
+                if (!changing.Cancel && EditValueChanging != null) EditValueChanging(this, changing);
+                if (changing.Cancel) return;
                 m_editValue = value;
                 OnEditValueChanged();
             }

@@ -84,9 +84,14 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Raised after the Properties' ButtonClick when one of the buttons is clicked.</summary>
+        public event ButtonPressedEventHandler ButtonClick;
+
         protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
         {
             Properties.RaiseButtonClick(this, buttonInfo.Button);
+            if (ButtonClick != null)
+                ButtonClick(this, new ButtonPressedEventArgs(buttonInfo.Button));
         }
 
         protected override void Dispose(bool disposing)

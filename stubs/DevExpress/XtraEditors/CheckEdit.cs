@@ -57,6 +57,8 @@ namespace DevExpress.XtraEditors
         {
             var properties = Properties;
             m_checkBox.Text = properties.Caption ?? string.Empty;
+            if (properties.Appearance.Options.UseFont && properties.Appearance.Font != null)
+                m_checkBox.Font = properties.Appearance.Font;
             bool pictures = properties.CheckStyle == CheckStyles.UserDefined;
             m_checkBox.Appearance = pictures ? Appearance.Button : Appearance.Normal;
             m_checkBox.FlatStyle = pictures ? FlatStyle.Flat : FlatStyle.Standard;

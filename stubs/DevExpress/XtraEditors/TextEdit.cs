@@ -101,12 +101,12 @@ namespace DevExpress.XtraEditors
             get { return true; }
         }
 
-        /// <summary>Shows the display text of EditValue (the null text for no value).</summary>
+        /// <summary>Shows the display text of EditValue (the null text or prompt for no value).</summary>
         protected void UpdateDisplayText()
         {
             m_updatingText = true;
             m_textBox.Text = EditValue == null || EditValue == DBNull.Value
-                ? Properties.NullText ?? string.Empty
+                ? Properties.EmptyText
                 : Properties.GetDisplayText(EditValue);
             m_updatingText = false;
             IsModified = false;

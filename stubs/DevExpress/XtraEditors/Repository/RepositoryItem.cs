@@ -10,6 +10,13 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItem : Component, ISupportInitialize
     {
         public event CustomDisplayTextEventHandler CustomDisplayText;
+        public event ChangingEventHandler EditValueChanging;
+
+        internal void RaiseEditValueChanging(object editor, ChangingEventArgs e)
+        {
+            if (EditValueChanging != null)
+                EditValueChanging(editor, e);
+        }
 
         public object Tag { get; set; }
 

@@ -12,6 +12,12 @@ namespace DevExpress.XtraEditors.Repository
         private CheckStyles m_checkStyle;
         private Image m_pictureChecked;
         private Image m_pictureUnchecked;
+        private readonly AppearanceObject m_appearance = new AppearanceObject();
+
+        public RepositoryItemCheckEdit()
+        {
+            m_appearance.Changed += (sender, e) => OnPropertiesChanged();
+        }
 
         public string Caption
         {
@@ -38,5 +44,23 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public DefaultBoolean AllowHtmlDraw { get; set; }
+
+        /// <summary>The font of the caption (Appearance.Font, when Appearance.Options.UseFont).</summary>
+        public AppearanceObject Appearance
+        {
+            get { return m_appearance; }
+        }
+
+        /// <summary>Whether the check box size follows its caption (kept).</summary>
+        public bool AutoWidth { get; set; }
+
+        /// <summary>Whether the editor can take the focus (kept).</summary>
+        public bool AllowFocused { get; set; }
+
+        /// <summary>Where the check glyph sits (kept).</summary>
+        public HorzAlignment GlyphAlignment { get; set; }
+
+        /// <summary>How a null value shows (kept: null shows unchecked).</summary>
+        public StyleIndeterminate NullStyle { get; set; }
     }
 }

@@ -25,6 +25,17 @@ namespace DevExpress.XtraEditors.Repository
 
         public MaskProperties Mask { get; private set; }
 
+        /// <summary>Text shown, when NullValuePromptShowForEmptyValue, for no value where there is no NullText.</summary>
+        public string NullValuePrompt { get; set; }
+
+        public bool NullValuePromptShowForEmptyValue { get; set; }
+
+        /// <summary>The text shown for no value.</summary>
+        internal string EmptyText
+        {
+            get { return !string.IsNullOrEmpty(NullText) || !NullValuePromptShowForEmptyValue ? NullText ?? string.Empty : NullValuePrompt ?? string.Empty; }
+        }
+
         /// <summary>With a date/time mask the value is shown in that format.</summary>
         protected override string GetDisplayTextCore(object editValue)
         {

@@ -1,0 +1,10 @@
+namespace Jalbeno.DataClasses.Security
+{
+    /// <summary>The right of the logged-in user on a table, ordered from none to writing.</summary>
+    public enum SQLRight
+    {
+        None = 0,
+        Read = 1,
+        Write = 2
+    }
+}

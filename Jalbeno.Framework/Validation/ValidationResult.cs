@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.Framework.Validation
+{
+    /// <summary>The outcome of validating an object: the messages of the rules it breaks.</summary>
+    public class ValidationResult
+    {
+        public ValidationResult(IList<string> errors)
+        {
+            Errors = errors;
+        }
+
+        public IList<string> Errors { get; private set; }
+
+        public bool IsValid
+        {
+            get { return Errors.Count == 0; }
+        }
+    }
+}
