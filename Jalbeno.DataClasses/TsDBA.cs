@@ -43,6 +43,14 @@ namespace Jalbeno.DataClasses
             get { return string.Equals(m_connectionInfo.ProviderName, SqlServerType.NpgsqlProvider, StringComparison.OrdinalIgnoreCase); }
         }
 
+        /// <summary>The statement that gives the key an INSERT just before it in the same command generated in the table's identity column.</summary>
+        internal string IdentitySql(string table, string column)
+        {
+            return IsPostgreSql
+                ? "SELECT currval(pg_get_serial_sequence('" + table.ToLowerInvariant() + "', '" + column.ToLowerInvariant() + "'))"
+                : "SELECT SCOPE_IDENTITY()";
+        }
+
         /// <summary>Reads every row of the query through <paramref name="read"/>.</summary>
         public List<T> Load<T>(string sql, Func<IDataRecord, T> read, params object[] values)
         {

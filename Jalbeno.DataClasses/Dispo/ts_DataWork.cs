@@ -145,7 +145,7 @@ namespace Jalbeno.DataClasses.Dispo
                 object[] values = { Title, OriginalTitle, SubTitle, Description, Language, Tonality, m_genreId, DebutPlace, DebutDateOrYear.Date, DebutDateOrYear.IsYearOnly, LastModified, UserModified.UserName, WorkId };
                 if (WorkId == 0)
                 {
-                    WorkId = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO Work (Title, OriginalTitle, SubTitle, Description, Language, Tonality, GenreId, DebutPlace, DebutDate, DebutYearOnly, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11); SELECT MAX(WorkId) FROM Work", values.Take(12).ToArray()));
+                    WorkId = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO Work (Title, OriginalTitle, SubTitle, Description, Language, Tonality, GenreId, DebutPlace, DebutDate, DebutYearOnly, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11); " + Connection.IdentitySql("Work", "WorkId"), values.Take(12).ToArray()));
                 }
                 else
                 {

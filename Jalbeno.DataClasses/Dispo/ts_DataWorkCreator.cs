@@ -88,7 +88,7 @@ namespace Jalbeno.DataClasses.Dispo
             Touch();
             if (WorkCreatorId == 0)
             {
-                WorkCreatorId = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO WorkCreator (WorkId, PersNr, Job, Note, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5); SELECT MAX(WorkCreatorId) FROM WorkCreator",
+                WorkCreatorId = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO WorkCreator (WorkId, PersNr, Job, Note, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5); " + Connection.IdentitySql("WorkCreator", "WorkCreatorId"),
                     WorkId, m_persNr, (int)Job, Note, LastModified, UserModified.UserName));
             }
             else

@@ -207,7 +207,7 @@ namespace Jalbeno.DataClasses.Dispo
                 object[] values = { m_workId, Version, m_publisherId, CatalogNumber, LanguageCodes, OpusNumber, ISMN, SetNumber, OrderNumber, PurchaseNote, Note, PublicationYear, m_durationSeconds, RoyaltyPercentage, LastModified, UserModified.UserName, WorkVersionId };
                 if (WorkVersionId == 0)
                 {
-                    WorkVersionId = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO WorkVersion (WorkId, Version, PublisherId, CatalogNumber, LanguageCodes, OpusNumber, ISMN, SetNumber, OrderNumber, PurchaseNote, Note, PublicationYear, DurationSeconds, RoyaltyPercentage, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15); SELECT MAX(WorkVersionId) FROM WorkVersion", values.Take(16).ToArray()));
+                    WorkVersionId = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO WorkVersion (WorkId, Version, PublisherId, CatalogNumber, LanguageCodes, OpusNumber, ISMN, SetNumber, OrderNumber, PurchaseNote, Note, PublicationYear, DurationSeconds, RoyaltyPercentage, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15); " + Connection.IdentitySql("WorkVersion", "WorkVersionId"), values.Take(16).ToArray()));
                 }
                 else
                 {

@@ -41,6 +41,8 @@ namespace DevExpress.XtraEditors
             get { return m_editValue; }
             set
             {
+                // No value is null here, also when a binding gives DBNull (as Mono's bindings do for a null source).
+                if (value == DBNull.Value) value = null;
                 if (Equals(m_editValue, value)) return;
                 var changing = new ChangingEventArgs(m_editValue, value);
                 Properties.RaiseEditValueChanging(this, changing);

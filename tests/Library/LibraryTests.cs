@@ -1,0 +1,206 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ClosedXML.Excel;
+using Jalbeno.Core;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.Forms;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Plan;
+using Jalbeno.Library;
+using Jalbeno.Library.Converter;
+using Jalbeno.Library.Forms.Works;
+using Jalbeno.Tests.Export;
+using Jalbeno.Tests.Start;
+using Xunit;
+
+namespace Jalbeno.Tests.Library
+{
+    /// <summary>
+    /// The works library (024, 025) in the started program, on rows the tests put into the database
+    /// (keys from 960000 on; works created through the program have titles starting with "test ").
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class LibraryTests
+    {
+        /// <summary>Removes the works of the tests; then a work 960001 "test Tosca" with the version 960001 and two kinds of note material.</summary>
+        private static void InsertWork()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            const string testWorks = "SELECT w.WorkId FROM Work w WHERE w.WorkId >= 960000 OR w.Title LIKE 'test %'";
+            db.ExecuteNonQuery("DELETE FROM NoteResource WHERE WorkVersionId IN (SELECT v.WorkVersionId FROM WorkVersion v WHERE v.WorkId IN (" + testWorks + "))");
+            db.ExecuteNonQuery("DELETE FROM WorkVersion WHERE WorkId IN (" + testWorks + ")");
+            db.ExecuteNonQuery("DELETE FROM Work WHERE WorkId IN (" + testWorks + ")");
+            foreach (string tableKey in new[] { "NoteResourceType:ResourceTypeId", "Vorlagen:VorlagenId" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 960000");
+            }
+            db.ExecuteNonQuery("INSERT INTO Work (WorkId, Title) VALUES (960001, 'test Tosca')");
+            db.ExecuteNonQuery("INSERT INTO WorkVersion (WorkVersionId, WorkId, Version) VALUES (960001, 960001, 'Ricordi 1900')");
+            db.ExecuteNonQuery("INSERT INTO NoteResourceType (ResourceTypeId, Name) VALUES (960001, 'Full Score'), (960002, 'Parts')");
+            db.ExecuteNonQuery("INSERT INTO NoteResource (NoteResourceId, WorkVersionId, ResourceTypeId, NoteCount) VALUES (960001, 960001, 960001, 2), (960002, 960001, 960002, 14)");
+            ts_evt.BasicCache.Clear();
+        }
+
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Starts the program with its main window, runs the work there and ends it.</summary>
+        private static void InMainWindow(Action<Form> work)
+        {
+            IShell shell = ProgramStart.Start(new RecordingMessageService());
+            DesignUtilities.InDesignMode = false; // as Program.Main sets it
+            InsertWork();
+            shell.MainWindowShown += (sender, e) =>
+            {
+                try
+                {
+                    work((Form)shell.MainWindow);
+                }
+                catch (Exception exception)
+                {
+                    ExportTests.Hand(exception.ToString());
+                }
+                finally
+                {
+                    shell.ExitApplication();
+                }
+            };
+            shell.ShowMainWindow();
+        }
+
+        [Fact]
+        public void WorkCreatedThroughTheDialogIsFoundInTheWorksViewOfTheMenu()
+        {
+            string[] result = ExportTests.Result(() => InMainWindow(window =>
+            {
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
+                {
+                    CreateWorkDialog dialog = Application.OpenForms.OfType<CreateWorkDialog>().FirstOrDefault();
+                    if (dialog == null)
+                        return;
+                    timer.Stop();
+                    Find<TextBox>(dialog, "txtTitle").Text = "test Nabucco";
+                    dialog.ValidateChildren();
+                    Find<Button>(dialog, "btnOk").PerformClick();
+                };
+                timer.Start();
+                Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.library.CreateNewWork", null);
+                bool detailsShown = window.Controls.Find("WorkDetailsView", true).Length == 1;
+
+                ToolStripItem entry = ((ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"]).DropDownItems["mainmenu.management.ShowWorksManagementView"];
+                entry.PerformClick();
+                var view = (ContainerControl)window.Controls.Find("WorksManagementView", true).Single();
+                Find<TextBox>(view, "txtSearchText").Text = "NABUCCO";
+                view.ValidateChildren();
+                Find<Button>(view, "btnSearch").PerformClick();
+                var grid = Find<ctrlDataClassGrid>(view, "dcgWorkVersions").Grid;
+                ExportTests.Hand(string.Empty, entry.Text, detailsShown.ToString(), (grid.Rows.Count - 1).ToString(), Convert.ToString(grid.GetData(1, 1)), Convert.ToString(grid.GetData(1, 4)));
+            }));
+
+            Assert.Equal(string.Empty, result[0]);
+            Assert.Equal("Works", result[1]);
+            Assert.Equal("True", result[2]);
+            Assert.Equal("1", result[3]);
+            Assert.Equal("test Nabucco", result[4]);
+            Assert.Equal("Original", result[5]);
+        }
+
+        [Fact]
+        public void DetailsViewSavesTheBasicDataOfTheVersion()
+        {
+            string[] result = ExportTests.Result(() => InMainWindow(window =>
+            {
+                ts_DataWorkVersion version = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
+                Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.library.ShowWorkDetailsView", new System.Collections.Generic.Dictionary<string, object> { { "workversion", version } });
+                var view = (ContainerControl)window.Controls.Find("WorkDetailsView", true).Single();
+                Find<TextBox>(view, "txtCatalogNumber").Text = "RIC 8812";
+                Find<TextBox>(view, "txtPublicationYear").Text = "1900";
+                view.ValidateChildren();
+                Find<ToolStrip>(view, "tsHeader").Items["tsbtnSaveWork"].PerformClick();
+                ts_DataWorkVersion saved = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
+                ExportTests.Hand(string.Empty, saved.CatalogNumber, saved.PublicationYear.ToString());
+            }));
+
+            Assert.Equal(string.Empty, result[0]);
+            Assert.Equal("RIC 8812", result[1]);
+            Assert.Equal("1900", result[2]);
+        }
+
+        [Fact]
+        public void NotesOfAVersionAreExportedIntoTheTemplateCells()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "jalbeno-notes-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            using (var workbook = new XLWorkbook())
+            {
+                IXLWorksheet sheet = workbook.AddWorksheet("Notes");
+                sheet.Cell("A1").Value = "&=$workversion.title";
+                sheet.Cell("A2").Value = "&=$data.notes§item_fullscore";
+                sheet.Cell("A3").Value = "&=$data.notes§item_parts§format_[count] x [name]";
+                workbook.SaveAs(Path.Combine(folder, "notes.xlsx"));
+            }
+            File.WriteAllText(ExportTestsPortFile, folder);
+
+            ExportTests.Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertWork();
+                string templates = File.ReadAllText(ExportTestsPortFile);
+                ts_DataSetting_C.SetGlobalSetting("Global", "VorlagenPfad", templates);
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Vorlagen (VorlagenId, Name, SubPath) VALUES (960001, 'test notes', 'notes.xlsx')");
+                var data = new WorkVersionNotesData
+                {
+                    WorkVersion = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single(),
+                    Notes = new ts_DataNoteResource_C(ts_evt.aktConnection, 960001)
+                };
+                LibraryTools.ExportWorkVersionNotes(data, new ts_DataTemplate_C(ts_evt.aktConnection).Single(t => t.VorlagenId == 960001), Path.Combine(templates, "out.xlsx"));
+                ExportTests.Hand();
+            });
+
+            using (var workbook = new XLWorkbook(Path.Combine(folder, "out.xlsx")))
+            {
+                IXLWorksheet sheet = workbook.Worksheet("Notes");
+                Assert.Equal("test Tosca", sheet.Cell("A1").GetString());
+                Assert.Equal("2", sheet.Cell("A2").GetString());
+                Assert.Equal("14 x Parts", sheet.Cell("A3").GetString());
+            }
+            File.Delete(ExportTestsPortFile);
+            Directory.Delete(folder, true);
+        }
+
+        private static readonly string ExportTestsPortFile = Path.Combine(Path.GetTempPath(), "jalbeno-library-test-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
+
+        [Fact]
+        public void CreateDialogRefusesAWorkWithoutTitle()
+        {
+            string[] result = ExportTests.Result(() =>
+            {
+                var messages = new RecordingMessageService();
+                ProgramStart.Start(messages);
+                DesignUtilities.InDesignMode = false;
+                using (var dialog = new CreateWorkDialog { Work = new ts_DataWork_C(ts_evt.aktConnection, -1).GetNew() })
+                {
+                    dialog.Show();
+                    Find<TextBox>(dialog, "txtOriginalTitle").Text = "Nabucodonosor";
+                    dialog.ValidateChildren();
+                    Find<Button>(dialog, "btnOk").PerformClick();
+                    ExportTests.Hand(string.Join("|", messages.Messages), dialog.DialogResult.ToString(), dialog.Visible.ToString());
+                }
+            });
+
+            Assert.Contains("Title", result[0]);
+            Assert.Equal("None", result[1]);
+            Assert.Equal("True", result[2]);
+        }
+    }
+}
