@@ -5,19 +5,16 @@ using System.Windows.Forms;
 namespace Jalbeno.Core.Forms.Regions
 {
     /// <summary>
-    /// The base of the views shown in the main window: a control with a caption (bindable) that learns
+    /// The base of the views shown in the main window: a control with a caption that learns
     /// when it is first shown (OnViewLoaded) and is closed through Close, which asks ViewClosing first.
     /// </summary>
     public class ViewBase : UserControl
     {
         private string m_caption;
 
-        public event EventHandler CaptionChanged;
-
         /// <summary>Raised before the view closes; a handler may cancel an unforced close.</summary>
         public event CancelEventHandler ViewClosing;
 
-        [Bindable(true)]
         public string Caption
         {
             get { return m_caption; }
@@ -25,8 +22,6 @@ namespace Jalbeno.Core.Forms.Regions
             {
                 m_caption = value;
                 Text = value;
-                if (CaptionChanged != null)
-                    CaptionChanged(this, EventArgs.Empty);
             }
         }
 

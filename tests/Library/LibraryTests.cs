@@ -137,6 +137,26 @@ namespace Jalbeno.Tests.Library
         }
 
         [Fact]
+        public void DetailsOfAWorkOpenOncePerWork()
+        {
+            string[] result = ExportTests.Result(() => InMainWindow(window =>
+            {
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Work (WorkId, Title) VALUES (960002, 'test Aida')");
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO WorkVersion (WorkVersionId, WorkId, Version) VALUES (960002, 960002, 'Ricordi 1913')");
+                var commands = Dependency.Resolve<ICommandService>();
+                foreach (int versionId in new[] { 960001, 960002, 960001 })
+                {
+                    ts_DataWorkVersion version = new ts_DataWorkVersion_C(ts_evt.aktConnection, versionId).Single();
+                    commands.ExecuteCommand("jalbeno.library.ShowWorkDetailsView", new System.Collections.Generic.Dictionary<string, object> { { "workversion", version } });
+                }
+                ExportTests.Hand(string.Empty, string.Join(",", window.Controls.Find("WorkDetailsView", true).Select(v => ((WorkDetailsView)v).Work.Title).OrderBy(t => t)));
+            }));
+
+            Assert.Equal(string.Empty, result[0]);
+            Assert.Equal("test Aida,test Tosca", result[1]);
+        }
+
+        [Fact]
         public void NotesOfAVersionAreExportedIntoTheTemplateCells()
         {
             string folder = Path.Combine(Path.GetTempPath(), "jalbeno-notes-" + Guid.NewGuid().ToString("N"));
