@@ -23,7 +23,16 @@ namespace Jalbeno.Core
         public static Image Persons { get { return GetImage("Persons"); } }
 
         public static Image Production { get { return GetImage("Production"); } }
+
         public static Image Info_12x12 { get { return GetImage("Info_12x12"); } }
+
+        public static Image Add { get { return GetImage("Add"); } }
+
+        public static Image AddSoloist { get { return GetImage("AddSoloist"); } }
+
+        public static Image Save { get { return GetImage("Save"); } }
+
+        public static Image Refresh { get { return GetImage("Refresh"); } }
 
         private static Image GetImage(string name)
         {

@@ -8,5 +8,11 @@ namespace Jalbeno.Core
         public string ImplementingType { get; set; }
 
         public string ViewSecurityPolicyType { get; set; }
+
+        /// <summary>Whether the view is meant to open once (handed to its IViewNameGenerator).</summary>
+        public bool SingleInstance { get; set; }
+
+        /// <summary>The IViewNameGenerator (assembly-qualified, "Outer+Nested" for a nested class) that names the view's instances.</summary>
+        public string ViewNameGeneratorType { get; set; }
     }
 }

@@ -22,6 +22,9 @@ namespace Jalbeno.DataClasses.Global
         Types = Genre,
         WorkTyp = Genre,
         WorkTypes = Genre,
+        WorkTypen = Genre,
+        Works = Genre,
+        Dispo = Genre,
 
         /// <summary>Cost units (ts_DataCostUnit_C).</summary>
         CostUnit = 3,
@@ -73,6 +76,9 @@ namespace Jalbeno.DataClasses.Global
         BudgetPeriod = 24,
 
         /// <summary>Kinds of duty roster entries (ts_DataDienstplanEintragArt_C).</summary>
-        DienstplanEintragArt = 25
+        DienstplanEintragArt = 25,
+
+        /// <summary>Note resource types (ts_DataNoteResourceType_C).</summary>
+        ts_DataNoteResourceType = 16
     }
 }

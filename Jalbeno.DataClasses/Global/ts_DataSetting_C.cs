@@ -54,6 +54,7 @@ namespace Jalbeno.DataClasses
             return GetSetting(section, keyName, ts_evt.aktConnection.UserName, defaultValue);
         }
 
+        /// <summary>Stores the setting for the logged-in user.</summary>
         public static void SetUserSetting<T>(string section, string keyName, T value)
         {
             SetSetting(section, keyName, ts_evt.aktConnection.UserName, value);

@@ -248,7 +248,7 @@ namespace Jalbeno.DataClasses.Personal
         public ts_DataTemplate Template
         {
             get { return m_templateId == null ? null : ts_DataTemplate_C.GetTemplate(Connection, m_templateId.Value); }
-            set { m_templateId = value == null ? (int?)null : value.TemplateId; }
+            set { m_templateId = value == null ? (int?)null : value.VorlagenId; }
         }
 
         /// <summary>The template of the contract, else that of its contract type.</summary>

@@ -158,6 +158,11 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
+        public override string ToString()
+        {
+            return ToString(null);
+        }
+
         /// <summary>The addresses, the main one first.</summary>
         public List<ts_DataAddress> Adressen
         {

@@ -27,6 +27,10 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.Add("UPPER(t.Nachname) = UPPER({0})", filter.Lastname);
             }
+            if (filter.Adressart != null)
+            {
+                where.Add("t.ContactCategoryId IN (SELECT c.ContactCategoryID FROM ContactCategory c WHERE c.Adressart = {0})", (int)filter.Adressart.Value);
+            }
             if (!string.IsNullOrEmpty(filter.Where))
             {
                 where.AddRaw(filter.Where);

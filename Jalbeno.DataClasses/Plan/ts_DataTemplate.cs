@@ -2,17 +2,18 @@ using System;
 using System.Data;
 using System.IO;
 using System.Xml.Serialization;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Plan
 {
     /// <summary>
-    /// One row of the table Template: a document template (a Word file at DokPath, which may hold
-    /// environment variables) for a kind of document, with its parameters (an object stored as XML under
-    /// its type name).
+    /// One row of the table Vorlagen: a document template for a kind of document, a file under the template
+    /// folder (ts_evt.VorlagenPfad; SubPath may also be a full path and may hold environment variables), with
+    /// its parameters (an object stored as XML under its type name).
     /// </summary>
     public class ts_DataTemplate : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.TemplateId, t.Description, t.ReportType, t.DokPath, t.ParameterType, t.ParameterXml, t.LastModified, t.UserModified FROM Template t";
+        internal const string SelectSql = "SELECT t.VorlagenId, t.Name, t.Description, t.SubPath, t.ReportType, t.ParameterType, t.ParameterXml, t.LastModified, t.UserModified FROM Vorlagen t";
 
         private readonly string m_parameterType;
         private readonly string m_parameterXml;
@@ -20,26 +21,30 @@ namespace Jalbeno.DataClasses.Plan
 
         internal ts_DataTemplate(TsDBA connection, IDataRecord record) : base(connection, record)
         {
-            TemplateId = Field<int>(record, 0);
-            Description = Field<string>(record, 1);
-            ReportType = Field<tsReportType>(record, 2);
-            DokPath = Field<string>(record, 3);
-            m_parameterType = Field<string>(record, 4);
-            m_parameterXml = Field<string>(record, 5);
+            VorlagenId = Field<int>(record, 0);
+            Name = Field<string>(record, 1);
+            Description = Field<string>(record, 2);
+            SubPath = Field<string>(record, 3);
+            ReportType = Field<tsReportType>(record, 4);
+            m_parameterType = Field<string>(record, 5);
+            m_parameterXml = Field<string>(record, 6);
         }
 
         public override int Value
         {
-            get { return TemplateId; }
+            get { return VorlagenId; }
         }
 
-        public int TemplateId { get; private set; }
+        public int VorlagenId { get; private set; }
+
+        public string Name { get; private set; }
 
         public string Description { get; private set; }
 
-        public tsReportType ReportType { get; private set; }
+        /// <summary>The path of the file, relative to the template folder.</summary>
+        public string SubPath { get; private set; }
 
-        public string DokPath { get; private set; }
+        public tsReportType ReportType { get; private set; }
 
         /// <summary>The parameters of the template; null when it has none.</summary>
         public object TemplateParameter
@@ -57,15 +62,20 @@ namespace Jalbeno.DataClasses.Plan
             }
         }
 
-        /// <summary>The full path of the template's document.</summary>
+        /// <summary>The full path of the template's file; throws tsDataVorlagenException when there is no such file.</summary>
         public string GetDokPath()
         {
-            return Path.GetFullPath(Environment.ExpandEnvironmentVariables(DokPath));
+            string path = Path.Combine(ts_evt.VorlagenPfad, Environment.ExpandEnvironmentVariables(SubPath ?? string.Empty));
+            if (!File.Exists(path))
+            {
+                throw new tsDataVorlagenException("The template file " + path + " does not exist.");
+            }
+            return path;
         }
 
         public override string ToString()
         {
-            return Description;
+            return Name;
         }
     }
 }

@@ -47,5 +47,15 @@ namespace Jalbeno.Core.Forms.Properties
         {
             get { return ResourceManager.GetString("CreateContractExportProfileDialogController_DescriptionText"); }
         }
+
+        public static string WorkVersionBasicDataControl_SelectPublisherWord
+        {
+            get { return ResourceManager.GetString("WorkVersionBasicDataControl_SelectPublisherWord"); }
+        }
+
+        public static string WorkVersionBasicDataPage_Caption
+        {
+            get { return ResourceManager.GetString("WorkVersionBasicDataPage_Caption"); }
+        }
     }
 }

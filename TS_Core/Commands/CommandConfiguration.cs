@@ -1,21 +1,33 @@
-using System.Collections.Generic;
+using System;
+using Jalbeno.Core.InversionOfControl;
+using Unity;
 
 namespace Jalbeno.Core.Commands
 {
-    /// <summary>A command the actions execute by its Id; each kind of configuration knows how it runs.</summary>
-    public abstract class CommandConfiguration
+    /// <summary>
+    /// A command the actions execute by its Id: by default the ICommand named by ImplementingTypeName
+    /// (assembly-qualified), built by the container each time; other kinds of configuration run otherwise
+    /// (and can always run).
+    /// </summary>
+    public class CommandConfiguration
     {
         public string Id { get; set; }
 
-        protected internal abstract void Execute(IDictionary<string, string> parameters);
+        public string ImplementingTypeName { get; set; }
 
-        /// <summary>Executes the command with objects as parameters; a command that takes only texts gets their texts.</summary>
-        protected internal virtual void Execute(IDictionary<string, object> parameters)
+        protected internal virtual bool CanExecute(object parameter)
         {
-            var texts = new Dictionary<string, string>();
-            foreach (KeyValuePair<string, object> parameter in parameters)
-                texts[parameter.Key] = System.Convert.ToString(parameter.Value, System.Globalization.CultureInfo.InvariantCulture);
-            Execute(texts);
+            return ImplementingTypeName == null || CreateCommand().CanExecute(parameter);
+        }
+
+        protected internal virtual void Execute(object parameter)
+        {
+            CreateCommand().Execute(parameter);
+        }
+
+        private ICommand CreateCommand()
+        {
+            return (ICommand)Dependency.Resolve<IUnityContainer>().Resolve(Type.GetType(ImplementingTypeName, true));
         }
     }
 }

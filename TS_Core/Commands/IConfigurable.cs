@@ -1,6 +1,6 @@
 namespace Jalbeno.Core.Commands
 {
-    /// <summary>An object that takes its configuration after it was built.</summary>
+    /// <summary>A view or command that takes its configuration before it is shown or run.</summary>
     public interface IConfigurable<in T>
     {
         void Configure(T configuration);

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Jalbeno.Core.Commands
 {
-    /// <summary>The configuration a view is opened with.</summary>
+    /// <summary>What a view is shown with: the Id of its registration and the values the show command was given.</summary>
     public interface IViewConfiguration
     {
         string Id { get; }

@@ -1,6 +1,9 @@
 namespace Jalbeno.Core.Commands
 {
-    /// <summary>Names an opened view, so that a single-instance view is brought to the front instead of opened again.</summary>
+    /// <summary>
+    /// Names the instance of a view a configuration asks for: a view of that name already open is shown
+    /// again instead of a new one; null asks for a new view.
+    /// </summary>
     public interface IViewNameGenerator
     {
         string GetViewName(IViewConfiguration viewConfiguration);

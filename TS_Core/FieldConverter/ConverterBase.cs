@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Jalbeno.Core.FieldConverter.ConverterFields;
+using Jalbeno.Core.FieldConverter.ConverterFields.Base;
 using Jalbeno.Framework.Converter.Interfaces;
 using Jalbeno.Framework.FieldConverter;
 
@@ -52,6 +53,12 @@ namespace Jalbeno.Core.FieldConverter
             get { return new List<Func<T, IConverter>>(); }
         }
 
+        /// <summary>Values handed to every field.</summary>
+        protected IDictionary<string, object> SettingsDictionary
+        {
+            get { return new Dictionary<string, object>(); }
+        }
+
         /// <summary>The row of the current record.</summary>
         protected T CurrentItem
         {
@@ -93,7 +100,7 @@ namespace Jalbeno.Core.FieldConverter
             ConverterFieldBase<T> field = FindField(name) as ConverterFieldBase<T>;
             if (field != null)
             {
-                fieldValue = field.GetValue(CurrentItem, setting) ?? string.Empty;
+                fieldValue = field.GetValue(CurrentItem, setting, SettingsDictionary) ?? string.Empty;
                 return true;
             }
 

@@ -3,10 +3,15 @@ using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.Core.Interfaces
 {
-    /// <summary>The dialogs of contacts.</summary>
+    /// <summary>The dialogs and views of the contacts that other parts open.</summary>
     public interface IContactViewService
     {
         /// <summary>The person the user picks, null when the dialog is cancelled.</summary>
         ts_DataPersonal ShowContactSelector(IEnumerable<ts_DataPersonal> contacts);
+
+        /// <summary>Lets the user choose (or add) a contact; null when the user cancels.</summary>
+        AddContactResult AddContact(AddContactParameter parameter);
+
+        void OpenContactDetailsView(ts_DataPersonal contact);
     }
 }

@@ -17,6 +17,12 @@ namespace Jalbeno.Core.InversionOfControl
             return Container.Resolve<T>();
         }
 
+        /// <summary>The registration of T under the name; null names the default one.</summary>
+        public static T Resolve<T>(string name)
+        {
+            return Container.Resolve<T>(name);
+        }
+
         public static object Resolve(Type type)
         {
             return Container.Resolve(type);
@@ -26,12 +32,6 @@ namespace Jalbeno.Core.InversionOfControl
         public static System.Collections.Generic.IEnumerable<T> ResolveAll<T>()
         {
             return Container.ResolveAll<T>();
-        }
-
-        /// <summary>The implementation registered under the name.</summary>
-        public static T Resolve<T>(string name)
-        {
-            return Container.Resolve<T>(name);
         }
 
         /// <summary>Resolves T when it is registered; false (and null) otherwise.</summary>

@@ -12,6 +12,9 @@ namespace Jalbeno.Core.Settings
         /// <summary>The setting of the logged-in user under the section and key of info; defaultValue when none is stored.</summary>
         T GetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T defaultValue = default(T));
 
+        /// <summary>The setting of the logged-in user under the section and key; without one the global setting when useGlobalDefault, else null.</summary>
+        T GetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, bool useGlobalDefault) where T : class;
+
         /// <summary>Stores the setting of the logged-in user under the section and key of info.</summary>
         void SetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T value);
     }

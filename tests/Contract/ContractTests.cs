@@ -109,7 +109,7 @@ namespace Jalbeno.Tests.Contract
             db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr IN " + contracts);
             foreach (string tableKey in new[] { "PersContract:PersNr", "Personal:PersNr", "Anrede:AnredeID", "Address:AddressID", "KomTyp:KomTypID", "Kom:KomID", "PersDetails:PersNr", "BankAccount:BankAccountId",
                                                 "ModuleGroup:GruppeID", "UserGruppe:UserGruppeId", "PersContractStatus:VertragsStatusNr", "PersContractValidationType:ValidationTypeId",
-                                                "PersContractValidationStatus:ValidationStatusId", "PersContractType:VorlagenId", "Template:TemplateId", "Stueck:SNr", "BesetzungStd:Rolleid", "Buehne:Nr",
+                                                "PersContractValidationStatus:ValidationStatusId", "PersContractType:VorlagenId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "Buehne:Nr",
                                                 "SalaryLevel:SalaryLevelId", "SalaryLevelData:SalaryLevelDataId", "ContractFieldType:ContractFieldTypeId", "ContractTypeContractFieldType:Id",
                                                 "CostCenter:CostCenterId", "CostType:CostTypeId", "CostUnit:CostUnitId", "BudgetPeriod:BudgetPeriodId", "Budget:BudgetId" })
             {
@@ -134,7 +134,7 @@ namespace Jalbeno.Tests.Contract
             db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul, ValidationTypeId, TemplateId) VALUES (940001, 'Guest contract', 1, 1, 940001, 940001)");
             db.ExecuteNonQuery("INSERT INTO ContractFieldType (ContractFieldTypeId, CategoryCode, CategoryName, DataType) VALUES (940001, 'agreement', 'Fee agreement', 0), (940002, 'signed', 'Signed', 4)");
             db.ExecuteNonQuery("INSERT INTO ContractTypeContractFieldType (Id, VorlagenId, ContractFieldTypeId, Sort) VALUES (940001, 940001, 940001, 1), (940002, 940001, 940002, 2)");
-            db.ExecuteNonQuery("INSERT INTO Template (TemplateId, Description, ReportType, DokPath) VALUES (940001, 'Guest contract', 1, '')");
+            db.ExecuteNonQuery("INSERT INTO Vorlagen (VorlagenId, Name, Description, ReportType, SubPath) VALUES (940001, 'Guest contract', 'Guest contract', 1, '')");
             db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv, WebPublish, TypID, CostUnit) VALUES (940001, 'Tosca', TRUE, FALSE, 0, 'KT-940001')");
             db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport) VALUES (940001, 940001, 'Floria Tosca')");
             db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (940001, 'Grosses Haus')");
@@ -427,7 +427,7 @@ namespace Jalbeno.Tests.Contract
                     builder.InsertField("MERGEFIELD " + field + " \\* MERGEFORMAT", "«" + field + "»");
                 }
                 doc.Save(template);
-                ts_evt.aktConnection.ExecuteNonQuery("UPDATE Template SET DokPath = @p0 WHERE TemplateId = 940001", template);
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE Vorlagen SET SubPath = @p0 WHERE VorlagenId = 940001", template);
 
                 ts_DataPersContractConfirmation confirmation = Contract(940001).ContractConfirmations.Single();
                 string merged = TestFiles.TempFile("docx");

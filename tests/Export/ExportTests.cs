@@ -69,6 +69,7 @@ namespace Jalbeno.Tests.Export
             db.ExecuteNonQuery("INSERT INTO Pressetext (AuffNr, Originaltitel, Komponist) VALUES (920001, 'Tosca', 'Puccini')");
             db.ExecuteNonQuery("INSERT INTO AuffDetails (AuffNr, StartWeb, PublishWeb) VALUES (920001, @p0, TRUE)", new DateTime(2020, 1, 1));
             db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, Publish) VALUES (920001, 920001, 920001, 920001, 1, TRUE)");
+            ts_evt.BasicCache.Clear();
         }
 
         /// <summary>A saved profile of the provider that writes into a new folder.</summary>

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
+using Jalbeno.Core.FieldConverter.ConverterFields.Base;
 using Jalbeno.Framework.Converter.Interfaces;
 
 namespace Jalbeno.Core.FieldConverter.ConverterFields
 {
-    /// <summary>A text field whose value a function gives from the row and the field's settings.</summary>
+    /// <summary>A text field whose value a function gives from the data and the field's settings.</summary>
     public class DynamicConverterField<T> : ConverterFieldBase<T>
     {
         private readonly Func<T, IConverterFieldSetting, string> m_getValue;
@@ -19,9 +21,9 @@ namespace Jalbeno.Core.FieldConverter.ConverterFields
             m_getValue = getValue;
         }
 
-        public override string GetValue(T data, IConverterFieldSetting setting)
+        public override string GetValue(T data, IConverterFieldSetting parameter, IDictionary<string, object> settingsDictionary)
         {
-            return m_getValue(data, setting);
+            return m_getValue(data, parameter);
         }
     }
 }

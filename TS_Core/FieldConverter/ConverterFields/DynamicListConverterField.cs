@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.Core.FieldConverter.ConverterFields.Base;
 using Jalbeno.Framework.Converter.Interfaces;
 
 namespace Jalbeno.Core.FieldConverter.ConverterFields
@@ -25,7 +26,7 @@ namespace Jalbeno.Core.FieldConverter.ConverterFields
         }
 
         /// <summary>A list has no value of its own; its items are reached through <see cref="CreateConverter"/>.</summary>
-        public override string GetValue(T data, IConverterFieldSetting setting)
+        public override string GetValue(T data, IConverterFieldSetting parameter, IDictionary<string, object> settingsDictionary)
         {
             return string.Empty;
         }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Jalbeno.Core.FieldConverter.ConverterFields.Base;
 using Jalbeno.Framework.Converter.Interfaces;
 
 namespace Jalbeno.Core.FieldConverter.ConverterFields
@@ -16,9 +18,9 @@ namespace Jalbeno.Core.FieldConverter.ConverterFields
             m_defaultFormat = defaultFormat;
         }
 
-        public override string GetValue(T data, IConverterFieldSetting setting)
+        public override string GetValue(T data, IConverterFieldSetting parameter, IDictionary<string, object> settingsDictionary)
         {
-            string format = setting == null || string.IsNullOrEmpty(setting.Pattern) ? m_defaultFormat : setting.Pattern;
+            string format = parameter == null || string.IsNullOrEmpty(parameter.Pattern) ? m_defaultFormat : parameter.Pattern;
             return m_getValue(data).ToString(format);
         }
     }

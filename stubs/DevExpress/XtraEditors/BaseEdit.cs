@@ -16,6 +16,8 @@ namespace DevExpress.XtraEditors
         private string m_toolTip;
 
         public event EventHandler EditValueChanged;
+        /// <summary>Raised (after the Properties' EditValueChanging) before the value changes; a cancel keeps the old value.</summary>
+        public event ChangingEventHandler EditValueChanging;
         public event InvalidValueExceptionEventHandler InvalidValue;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
@@ -39,7 +41,13 @@ namespace DevExpress.XtraEditors
             get { return m_editValue; }
             set
             {
+                // No value is null here, also when a binding gives DBNull (as Mono's bindings do for a null source).
+                if (value == DBNull.Value) value = null;
                 if (Equals(m_editValue, value)) return;
+                var changing = new ChangingEventArgs(m_editValue, value);
+                Properties.RaiseEditValueChanging(this, changing);
+                if (!changing.Cancel && EditValueChanging != null) EditValueChanging(this, changing);
+                if (changing.Cancel) return;
                 m_editValue = value;
                 OnEditValueChanged();
             }
