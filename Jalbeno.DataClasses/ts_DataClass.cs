@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses
     /// The base of the entity classes: one row of a table, read by the entity's SelectSql whose last two
     /// columns are LastModified and UserModified (the user who changed the row last).
     /// </summary>
-    public abstract class ts_DataClass
+    public abstract partial class ts_DataClass
     {
         protected ts_DataClass(TsDBA connection)
         {

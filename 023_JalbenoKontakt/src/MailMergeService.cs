@@ -13,7 +13,6 @@ using Jalbeno.Framework.Aspose.Word;
 using Jalbeno.Framework.Forms.TaskDialog;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Kontakt.Properties;
-using TS_Export.Formater;
 
 namespace Jalbeno.Kontakt
 {

@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Personal
     /// match code starts with it, Searchname and Lastname those with that search or last name; case
     /// does not count.
     /// </summary>
-    public class PersonFilter
+    public partial class PersonFilter
     {
         public PersonFilter()
         {

@@ -60,7 +60,15 @@ namespace Jalbeno.Core.FieldConverter
 
         public bool MoveNext()
         {
-            return ++m_index < m_items.Count;
+            if (++m_index >= m_items.Count)
+                return false;
+            OnMoveNext(CurrentItem);
+            return true;
+        }
+
+        /// <summary>Called when the converter moved to the record of the row.</summary>
+        protected virtual void OnMoveNext(T data)
+        {
         }
 
         public void Reset()
@@ -83,7 +91,13 @@ namespace Jalbeno.Core.FieldConverter
             fieldValue = string.Empty;
             if (m_index < 0 || m_index >= m_items.Count || string.IsNullOrEmpty(fieldName))
                 return false;
+            return InternalGetValue(CurrentItem, fieldName, out fieldValue, pattern, parameters);
+        }
 
+        /// <summary>The value of the field in the record of the row (the fields, then the sub converters).</summary>
+        protected virtual bool InternalGetValue(T data, string fieldName, out string fieldValue, string pattern, object parameters)
+        {
+            fieldValue = string.Empty;
             string name = fieldName.StartsWith(FieldNamePrefix, StringComparison.OrdinalIgnoreCase) && fieldName.Length > FieldNamePrefix.Length
                 ? fieldName.Substring(FieldNamePrefix.Length) : fieldName;
             IConverterFieldSetting setting = parameters as IConverterFieldSetting ?? new ConverterFieldSetting { Pattern = pattern };
@@ -93,7 +107,7 @@ namespace Jalbeno.Core.FieldConverter
             ConverterFieldBase<T> field = FindField(name) as ConverterFieldBase<T>;
             if (field != null)
             {
-                fieldValue = field.GetValue(CurrentItem, setting) ?? string.Empty;
+                fieldValue = field.GetValue(data, setting) ?? string.Empty;
                 return true;
             }
 
@@ -101,14 +115,14 @@ namespace Jalbeno.Core.FieldConverter
             {
                 if (name.StartsWith(sub.Key, StringComparison.OrdinalIgnoreCase))
                 {
-                    IConverter converter = sub.Value(CurrentItem);
+                    IConverter converter = sub.Value(data);
                     return converter.MoveNext() && converter.GetValue(name.Substring(sub.Key.Length), out fieldValue, pattern, setting);
                 }
             }
 
             foreach (Func<T, IConverter> direct in DirectSubConverter)
             {
-                IConverter converter = direct(CurrentItem);
+                IConverter converter = direct(data);
                 if (converter.MoveNext() && converter.GetValue(name, out fieldValue, pattern, setting))
                     return true;
             }

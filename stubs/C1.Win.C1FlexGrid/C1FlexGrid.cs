@@ -203,6 +203,12 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The merged range holding the cell, or the cell alone.</summary>
         public virtual CellRange GetMergedRange(int row, int col)
         {
+            return GetMergedRange(row, col, true);
+        }
+
+        /// <summary>The merged range holding the cell (clip: within the visible area).</summary>
+        public virtual CellRange GetMergedRange(int row, int col, bool clip)
+        {
             if (AllowMerging != AllowMergingEnum.None)
             {
                 foreach (CellRange range in MergedRanges.Items)

@@ -10,7 +10,6 @@ using Jalbeno.Core.FieldConverter.ConverterFields;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.PlanGenerator;
-using Jalbeno.Dispo.PersonParser;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;

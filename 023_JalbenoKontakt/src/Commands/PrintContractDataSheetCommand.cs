@@ -4,11 +4,11 @@ using Jalbeno.Contract.DocumentBuilder;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.PlanGenerator;
 using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.Kontakt.Contracts;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.Kontakt.FieldConverter;
 using Jalbeno.Core.FieldConverter.Converter.Contract;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Framework.Aspose.Word;
@@ -16,7 +16,6 @@ using Jalbeno.Core.Services;
 using Jalbeno.Core.Documents;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
-using Jalbeno.DataClasses.Isd;
 using Jalbeno.Framework.Extensions;
 
 namespace Jalbeno.Kontakt.Commands

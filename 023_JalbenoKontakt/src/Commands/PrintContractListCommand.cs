@@ -5,6 +5,7 @@ using C1.Win.C1FlexGrid;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Forms.Printing;
 using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Kontakt.Contracts;

@@ -19,9 +19,9 @@ using Jalbeno.Core;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Core.InversionOfControl;
 using System.Drawing;
-using Jalbeno.Framework.Forms.Grid;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.Core.Mailing;
 using Jalbeno.Framework.Forms.GridManager;
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.Kontakt.ContractsUI.Dialogs;
 
 namespace Jalbeno.Kontakt.Contracts
 {

@@ -6,7 +6,6 @@ using Jalbeno.Framework.Forms.Extensions;
 using Jalbeno.Framework.Tools;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.Dispo.Productions;
 using DevExpress.XtraEditors.Controls;
 
 namespace Jalbeno.Kontakt.Contracts

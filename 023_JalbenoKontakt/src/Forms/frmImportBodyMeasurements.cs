@@ -6,14 +6,11 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Jalbeno.Framework.Wizard;
 using Framework = Jalbeno.Framework;
 using Jalbeno.Core.Forms.Regions;
 using Jalbeno.Core;
-using Jalbeno.Kontakt.Forms.Extensions;
 using DevExpress.XtraEditors;
 using Jalbeno.Core.Forms;
-using Jalbeno.Kontakt.Forms.Settings;
 using Jalbeno.Framework.Forms;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Global;
@@ -22,10 +19,7 @@ using Kent.Boogaart.KBCsv;
 using Jalbeno.Kontakt.Properties;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework;
-using Jalbeno.Kontakt.Forms.Mobile;
-using Jalbeno.DataClasses.Export;
 using Jalbeno.Framework.Forms.Extensions;
-using Jalbeno.Core.Forms.OutlookWorkflow;
 using Jalbeno.Framework.Data;
 
 namespace Jalbeno.Kontakt.Forms

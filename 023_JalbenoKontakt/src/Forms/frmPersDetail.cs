@@ -16,7 +16,6 @@ using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Tracing;
 using Jalbeno.Kontakt.Commands;
 using Jalbeno.Kontakt.Forms.Controls;
 using Jalbeno.Kontakt.Forms2;

@@ -12,7 +12,6 @@ using Jalbeno.DataClasses.Security;
 using Jalbeno.Core.Forms;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms.Extensions;
-using Jalbeno.Framework.Forms.CustomControls;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Interfaces;
 

@@ -7,8 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Common.Logging;
 using DevExpress.XtraEditors.Controls;
-using Infragistics.Shared;
-using Infragistics.Win.UltraWinEditors;
 using Jalbeno.Core;
 using Jalbeno.Core.Documents;
 using Jalbeno.Core.Events;
@@ -16,11 +14,8 @@ using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Regions;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Mailing;
-using Jalbeno.Core.Notifications.Events;
 using Jalbeno.Core.Services;
-using Jalbeno.Data.Personen;
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Behoerde;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Kontakt;
 using Jalbeno.DataClasses.Personal;
@@ -29,15 +24,10 @@ using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Kontakt.Events;
 using Form = System.Windows.Forms.Form;
 using MessageBox = System.Windows.Forms.MessageBox;
-using Jalbeno.Kontakt.Forms.Personal;
 using Jalbeno.Kontakt.Kom;
-using Jalbeno.Kontakt.Reports;
 using Jalbeno.Kontakt.Services;
-using Jalbeno.Core.Annotations;
-using Jalbeno.DataClasses.Behoerde;
 
 namespace Jalbeno.Kontakt.Forms
 {
@@ -189,7 +179,7 @@ namespace Jalbeno.Kontakt.Forms
             }
         }
 
-        private void Serienbrief_beforeDataDelete(object sender, Global.EventArgsDataObject e)
+        private void Serienbrief_beforeDataDelete(object sender, DataClasses.Global.EventArgsDataObject e)
         {
 
             MessageServiceResult messageServiceResult = m_messageService.AskYesNoQuestion(

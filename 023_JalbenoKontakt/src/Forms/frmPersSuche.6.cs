@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using C1.Win.C1FlexGrid;
-using Infragistics.Win.UltraWinEditors;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Framework;
@@ -13,8 +12,6 @@ using Jalbeno.Framework.Aspose;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Core;
 using Jalbeno.Core.Mailing;
-using Jalbeno.Kontakt.Forms.Kontakt;
-using Jalbeno.Kontakt.Forms.Ticket;
 using Jalbeno.Kontakt.Properties;
 using Jalbeno.Framework.Infragistics.Forms;
 using Jalbeno.Contract.Forms;

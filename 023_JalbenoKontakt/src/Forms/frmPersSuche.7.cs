@@ -1,11 +1,8 @@
 using System.Windows.Forms;
 using Jalbeno.Core;
-using Infragistics.Win.UltraWinGrid;
-using Jalbeno.Framework.Forms.Infragistics;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Contract.Forms;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Finanz;
 using Jalbeno.DataClasses.Kontakt;
 using Jalbeno.Kontakt.Kom;
 using Jalbeno.Framework;

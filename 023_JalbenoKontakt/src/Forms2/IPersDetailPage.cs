@@ -4,7 +4,6 @@ using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Data;
 using Jalbeno.DataClasses.Global;
-using Jalbeno.Kontakt.Attachments.Glue;
 
 namespace Jalbeno.Kontakt.Forms2
 {

@@ -7,8 +7,6 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Core;
-using Jalbeno.DataClasses.Forms;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Extensions;

@@ -11,7 +11,6 @@ using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Kontakt.Contracts;
 using System.Globalization;
-using Jalbeno.Kontakt.Framework;
 
 
 namespace Jalbeno.Kontakt.Vertraege

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Jalbeno.Core;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Forms;
-using Jalbeno.Core.Resources;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Kontakt.Contracts;

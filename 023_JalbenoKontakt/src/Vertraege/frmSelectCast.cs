@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Enums;
 using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.Kontakt.Vertraege

@@ -24,8 +24,6 @@ using Jalbeno.Framework;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Forms.Controls;
 using Jalbeno.Framework.Forms.Extensions;
-using Jalbeno.Framework.Forms.Gridview.Setting;
-using Jalbeno.Framework.Resources;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Kontakt.Commands;
 using Jalbeno.Kontakt.Contracts;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using Jalbeno.Core;
-using Jalbeno.Core.DesignUtilities;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;

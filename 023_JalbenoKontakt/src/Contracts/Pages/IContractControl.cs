@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinEditors;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms;
-using Jalbeno.Core.Forms.Content.Controls;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Disposition;
 using Jalbeno.Framework;
@@ -11,11 +9,8 @@ using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Data;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
-using Jalbeno.Framework.Import;
 using Jalbeno.Framework.Infragistics.Forms;
 using Jalbeno.Framework.ManagedOffice;
-using Jalbeno.Framework.Security;
-using Jalbeno.Kontakt.Contracts.Columns;
 using Jalbeno.Kontakt.Properties;
 
 namespace Jalbeno.Kontakt.Contracts.Pages

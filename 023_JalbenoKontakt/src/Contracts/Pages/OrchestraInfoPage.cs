@@ -16,7 +16,7 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
 	/// <summary>
 	/// Seite für Orchester-Infos
 	/// </summary>
-	partial class OrchestraInfoPage : Jalbeno.Kontakt.Vertraege.Pages.ContractDetailsPage {
+	partial class OrchestraInfoPage : Jalbeno.Kontakt.Contracts.Pages.ContractDetailsPage {
 		#region Konstruktoren und Initialisierung
 		public OrchestraInfoPage() {
 			InitializeComponent();

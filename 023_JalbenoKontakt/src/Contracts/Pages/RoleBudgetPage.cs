@@ -13,7 +13,7 @@ using Jalbeno.DataClasses.Personal;
 // ReSharper disable PossibleNullReferenceException
 
 namespace Jalbeno.Kontakt.Contracts.Pages {
-	internal partial class RoleBudgetPage : Jalbeno.Kontakt.Vertraege.Pages.ContractDetailsPage {
+	internal partial class RoleBudgetPage : Jalbeno.Kontakt.Contracts.Pages.ContractDetailsPage {
 		#region Konstanten und Felder
 
 		private readonly C1.Win.C1FlexGrid.CellStyle m_groupStyle;
@@ -188,27 +188,6 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
 			SetData();
 		}
 		#endregion
-	}
-
-
-	public class CostData {
-		public ts_DataCostProduction CostProduction { get; private set; }
-		public ts_DataPersContractRolle RoleContract { get { return CostProduction.RoleContract; } }
-
-		/// <summary>
-		/// Without a loaded category, the id is shown in invariant culture.
-		/// </summary>
-		public string CostType { get { return CostProduction.ProductionCategory != null ? CostProduction.ProductionCategory.Name : CostProduction.ProductionCategoryId.ToString( CultureInfo.InvariantCulture ); } }
-
-		public decimal CostValue {
-			get { return CostProduction.CostValue; }
-			set { CostProduction.CostValue = value; }
-		}
-
-
-		public CostData(ts_DataCostProduction costProduction) {
-			CostProduction = costProduction;
-		}
 	}
 
 

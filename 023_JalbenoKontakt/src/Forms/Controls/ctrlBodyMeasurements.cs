@@ -17,6 +17,7 @@ using Jalbeno.Core.Forms.Views;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Services;
 using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;

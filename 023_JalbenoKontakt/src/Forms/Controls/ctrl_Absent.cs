@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using NDat = Jalbeno.DataClasses.Personal;
 using Jalbeno.Core.Forms.Grid;
+using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Dispo;

@@ -14,6 +14,7 @@ using Jalbeno.Core.Forms.FilterControls;
 using Jalbeno.Core.Forms.Printing;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;

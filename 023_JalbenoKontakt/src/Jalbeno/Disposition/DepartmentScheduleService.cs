@@ -1,5 +1,6 @@
 using System.Globalization;
 using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 

@@ -14,13 +14,9 @@ using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.ProjektDaten;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Kontakt.Contracts;
 using Jalbeno.Kontakt.Contracts.Pages;
-using Jalbeno.Kontakt.Dispo.Controls;
-using Jalbeno.Kontakt.Dispo.Dialogs;
-using Jalbeno.Kontakt.ProjektDaten;
 using ts_Config = Jalbeno.DataClasses.ProjektDaten.ts_Config;
 
 namespace Jalbeno.Kontakt.Vertraege.Pages {
