@@ -25,6 +25,70 @@ namespace Jalbeno.Core
         public static Image Production { get { return GetImage("Production"); } }
         public static Image Info_12x12 { get { return GetImage("Info_12x12"); } }
 
+        public static Image Add { get { return GetImage("Add"); } }
+
+        public static Image AddSoloist { get { return GetImage("AddSoloist"); } }
+
+        public static Image Addresslist { get { return GetImage("Addresslist"); } }
+
+        public static Image BudgetPrint { get { return GetImage("BudgetPrint"); } }
+
+        public static Image Contract { get { return GetImage("Contract"); } }
+
+        public static Image Copy { get { return GetImage("Copy"); } }
+
+        public static Image Document { get { return GetImage("Document"); } }
+
+        public static Image ExportToFile { get { return GetImage("ExportToFile"); } }
+
+        public static Image Fax { get { return GetImage("Fax"); } }
+
+        public static Image FunSun { get { return GetImage("FunSun"); } }
+
+        public static Image GenericDelete { get { return GetImage("GenericDelete"); } }
+
+        public static Image GenericPrint { get { return GetImage("GenericPrint"); } }
+
+        public static Image Gift { get { return GetImage("Gift"); } }
+
+        public static Image Lock { get { return GetImage("Lock"); } }
+
+        public static Image NewMessage { get { return GetImage("NewMessage"); } }
+
+        public static Image Open { get { return GetImage("Open"); } }
+
+        public static Image PaperClip_12x12 { get { return GetImage("PaperClip_12x12"); } }
+
+        public static Image Paste { get { return GetImage("Paste"); } }
+
+        public static Image PersonsRegister { get { return GetImage("PersonsRegister"); } }
+
+        public static Image PersonsSearch { get { return GetImage("PersonsSearch"); } }
+
+        public static Image Phone { get { return GetImage("Phone"); } }
+
+        public static Image Refresh { get { return GetImage("Refresh"); } }
+
+        public static Image Run { get { return GetImage("Run"); } }
+
+        public static Image Save { get { return GetImage("Save"); } }
+
+        public static Image ScheduleWithOnePerson { get { return GetImage("ScheduleWithOnePerson"); } }
+
+        public static Image Share { get { return GetImage("Share"); } }
+
+        public static Image SmartPhone { get { return GetImage("SmartPhone"); } }
+
+        public static Image Undo { get { return GetImage("Undo"); } }
+
+        public static Image Users { get { return GetImage("Users"); } }
+
+        public static Image WebGlobe { get { return GetImage("WebGlobe"); } }
+
+        public static Image Word { get { return GetImage("Word"); } }
+
+        public static Image paintcan { get { return GetImage("paintcan"); } }
+
         private static Image GetImage(string name)
         {
             return (Image)s_resourceManager.GetObject(name);

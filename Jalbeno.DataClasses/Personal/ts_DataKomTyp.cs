@@ -51,7 +51,38 @@ namespace Jalbeno.DataClasses.Personal
             Webseite = Homepage,
             eHomepage = Homepage,
             EMail = 3,
-            Mobilphone = 4
+            Mobilphone = 4,
+
+            // The names part 023 gives the kinds, and the kinds it adds.
+            Undefiniert = -1,
+            None = Undefiniert,
+            Anderer = Other,
+            Sonstige = Other,
+            Sonstiges = Other,
+            Festnetz = Telefon,
+            Telefon1 = 10,
+            WEB = Homepage,
+            WWW = Homepage,
+            Internet = Homepage,
+            Internetadresse = Homepage,
+            HomepageBusiness = Homepage,
+            E_Mail = EMail,
+            eMail = EMail,
+            Email_Business = EMail,
+            Mobil = Mobilphone,
+            Mobile = Mobilphone,
+            Mobilfon = Mobilphone,
+            Mobiltelefon1 = Mobilphone,
+            Handy = Mobilphone,
+            Cellular_Business = Mobilphone,
+            Fax = 5,
+            Telefax = Fax,
+            Fax_Business = Fax,
+            SMS = 6,
+            Dokument = 7,
+            Briefdruck = 8,
+            BusinessPhone = 9,
+            Telephone_Business = BusinessPhone
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 using Jalbeno.Core;
 using Jalbeno.Core.Documents;
 using Jalbeno.Core.Forms;
