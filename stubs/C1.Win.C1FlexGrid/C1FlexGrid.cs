@@ -25,6 +25,10 @@ namespace C1.Win.C1FlexGrid
         public event EventHandler RowColChange;
         public event RangeEventHandler AfterSelChange;
         public event RowColEventHandler AfterEdit;
+        public event RowColEventHandler BeforeEdit;
+        public event RowColEventHandler StartEdit;
+        public event ValidateEditEventHandler ValidateEdit;
+        public event BeforeMouseDownEventHandler BeforeMouseDown;
 
         public C1FlexGrid()
         {
@@ -299,6 +303,12 @@ namespace C1.Win.C1FlexGrid
         {
             if (!AllowEditing || (col < Cols.Count && col >= 0 && !Cols[col].AllowEditing) || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
             FinishEditing(true);
+            var before = new RowColEventArgs(row, col);
+            if (BeforeEdit != null) BeforeEdit(this, before);
+            if (before.Cancel) return;
+            var start = new RowColEventArgs(row, col);
+            if (StartEdit != null) StartEdit(this, start);
+            if (start.Cancel) return;
             m_editRow = row;
             m_editCol = col;
             m_editor = new TextBox
@@ -320,6 +330,13 @@ namespace C1.Win.C1FlexGrid
         {
             var editor = m_editor;
             if (editor == null) return;
+            if (save && ValidateEdit != null)
+            {
+                var validate = new ValidateEditEventArgs(m_editRow, m_editCol);
+                ValidateEdit(this, validate);
+                // A refused value keeps the editor open.
+                if (validate.Cancel) return;
+            }
             m_editor = null;
             Controls.Remove(editor);
             if (save)
@@ -574,6 +591,12 @@ namespace C1.Win.C1FlexGrid
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            if (BeforeMouseDown != null)
+            {
+                var before = new BeforeMouseDownEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+                BeforeMouseDown(this, before);
+                if (before.Cancel) return;
+            }
             base.OnMouseDown(e);
             Focus();
             int row, col;
