@@ -1,31 +1,89 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+using Jalbeno.Core.Interfaces;
 
 namespace Jalbeno.Core.Forms.Regions
 {
     /// <summary>
-    /// The base of the views shown in the main window: a control with a caption that learns
-    /// when it is first shown (OnViewLoaded) and is closed through Close, which asks ViewClosing first.
+    /// The base of the views shown in a region of the main window: a caption, an icon, closing that a
+    /// view can refuse, and the shortcut keys pressed while it has the focus.
     /// </summary>
-    public class ViewBase : UserControl
+    public class ViewBase : UserControl, IView
     {
-        private string m_caption;
+        private string m_caption = string.Empty;
+        private bool m_loaded;
 
-        /// <summary>Raised before the view closes; a handler may cancel an unforced close.</summary>
+        public event EventHandler<EventArgs> ViewLoaded;
+
         public event CancelEventHandler ViewClosing;
 
+        /// <summary>Raised when the caption changes.</summary>
+        public event EventHandler CaptionChanged;
+
+        object IView.Control
+        {
+            get { return this; }
+        }
+
+        [DefaultValue("")]
         public string Caption
         {
             get { return m_caption; }
             set
             {
-                m_caption = value;
-                Text = value;
+                m_caption = value ?? string.Empty;
+                Text = m_caption;
+                if (CaptionChanged != null)
+                    CaptionChanged(this, EventArgs.Empty);
             }
         }
 
-        /// <summary>Called once when the view is first shown.</summary>
+        [Browsable(false)]
+        public virtual Image IconImage
+        {
+            get { return null; }
+        }
+
+        /// <summary>Asks the view to close; false when it stays open. The base closes unless a ViewClosing handler cancels.</summary>
+        public virtual bool CloseView(bool force)
+        {
+            var args = new CancelEventArgs();
+            if (ViewClosing != null)
+                ViewClosing(this, args);
+            return force || !args.Cancel;
+        }
+
+        /// <summary>Closes the view when <see cref="CloseView"/> allows it: it leaves its region and is disposed.</summary>
+        public void Close(bool force)
+        {
+            if (!CloseView(force))
+                return;
+            if (Parent != null)
+                Parent.Controls.Remove(this);
+            Dispose();
+        }
+
+        /// <summary>A key with Ctrl, Alt or a function key pressed in the view.</summary>
+        protected virtual void ProcessShortCutDown(ShortCutEventArgs e)
+        {
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            if ((keyData & (Keys.Control | Keys.Alt)) != 0 || (key >= Keys.F1 && key <= Keys.F24))
+            {
+                var args = new ShortCutEventArgs(keyData);
+                ProcessShortCutDown(args);
+                if (args.Handled)
+                    return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>Called once when the view is first shown, before ViewLoaded is raised.</summary>
         protected virtual void OnViewLoaded()
         {
         }
@@ -33,21 +91,13 @@ namespace Jalbeno.Core.Forms.Regions
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            if (!DesignMode)
+            if (!m_loaded && !DesignUtilities.InDesignMode)
+            {
+                m_loaded = true;
                 OnViewLoaded();
-        }
-
-        /// <summary>Closes the view: ViewClosing may keep it open unless force; a closed view is removed and disposed.</summary>
-        public void Close(bool force)
-        {
-            var args = new CancelEventArgs();
-            if (ViewClosing != null)
-                ViewClosing(this, args);
-            if (args.Cancel && !force)
-                return;
-            if (Parent != null)
-                Parent.Controls.Remove(this);
-            Dispose();
+                if (ViewLoaded != null)
+                    ViewLoaded(this, EventArgs.Empty);
+            }
         }
     }
 }
