@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses
     /// The database connection of a session. Every statement runs on a pooled ADO.NET connection built by
     /// the server type; values go in as parameters @p0, @p1, ... in the order given.
     /// </summary>
-    public class TsDBA
+    public partial class TsDBA
     {
         private readonly ConnectionInfo m_connectionInfo;
         private readonly IServerType m_serverType;

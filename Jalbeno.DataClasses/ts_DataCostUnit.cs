@@ -34,5 +34,19 @@ namespace Jalbeno.DataClasses
         public DateTime? BookableFrom { get; private set; }
 
         public DateTime? BookableTo { get; private set; }
+
+        /// <summary>"N" gives the number, "D" the description, any other format both ("number description").</summary>
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            switch (format)
+            {
+                case "N":
+                    return Number;
+                case "D":
+                    return Description;
+                default:
+                    return (Number + " " + Description).Trim();
+            }
+        }
     }
 }

@@ -7,9 +7,21 @@ namespace Jalbeno.DataClasses
     public enum ts_Module
     {
         Dispo = 1,
+        tsDispo = Dispo,
         Activity = Dispo,
         Production = Dispo,
         Ert = Dispo,
-        Export = 2
+        Export = 2,
+        Plan = 3,
+        tsPlan = Plan,
+
+        /// <summary>Staff planning: duty rosters and time sheets.</summary>
+        Perso = 4,
+
+        /// <summary>Staff deployed by the duty roster.</summary>
+        Einsatzplan = 8,
+
+        /// <summary>The organisation (mailing lists and master data of all modules).</summary>
+        Org = 16
     }
 }

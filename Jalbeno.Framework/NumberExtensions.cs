@@ -1,12 +1,12 @@
-namespace Jalbeno.Framework
+namespace Jalbeno
 {
     /// <summary>Helpers on numbers.</summary>
     public static class NumberExtensions
     {
         /// <summary>The minutes in hours, e.g. 150 gives 2.5.</summary>
-        public static decimal MinutesToHour(this int minutes)
+        public static double MinutesToHour(this int minutes)
         {
-            return minutes / 60m;
+            return minutes / 60d;
         }
 
         /// <summary>Whether the number equals none of the values.</summary>

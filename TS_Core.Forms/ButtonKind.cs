@@ -4,7 +4,10 @@ namespace Jalbeno.Core.Forms
     public enum ButtonKind
     {
         Add,
+        New = Add,
         Edit,
-        Delete
+        Properties = Edit,
+        Delete,
+        Remove = Delete
     }
 }

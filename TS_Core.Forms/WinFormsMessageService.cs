@@ -38,6 +38,11 @@ namespace Jalbeno.Core
             ShowError(message + Environment.NewLine + Environment.NewLine + exception.Message);
         }
 
+        public void ShowError(Exception exception)
+        {
+            ShowError(exception.Message);
+        }
+
         public void ShowError(string message, string caption)
         {
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);

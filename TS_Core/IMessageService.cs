@@ -13,6 +13,9 @@ namespace Jalbeno.Core
 
         void ShowError(string message, System.Exception exception);
 
+        /// <summary>Shows the exception's message as an error.</summary>
+        void ShowError(System.Exception exception);
+
         void ShowError(string message, string caption);
 
         /// <summary>The message with the exception's details to look into.</summary>

@@ -20,6 +20,8 @@ namespace Jalbeno.Core
 
         public static Image Delete { get { return GetImage("Delete"); } }
 
+        public static Image Info_12x12 { get { return GetImage("Info_12x12"); } }
+
         private static Image GetImage(string name)
         {
             return (Image)s_resourceManager.GetObject(name);

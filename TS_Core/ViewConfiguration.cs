@@ -1,7 +1,7 @@
 namespace Jalbeno.Core
 {
     /// <summary>A view a module offers: the control (or form) named by ImplementingType (assembly-qualified).</summary>
-    public class ViewConfiguration
+    public class ViewConfiguration : Commands.IViewConfiguration
     {
         public string Id { get; set; }
 

@@ -586,3 +586,358 @@ CREATE TABLE PlanLayout (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+-- Contracts (issue 12, parts 009 and 010): contract types, statuses and their validation sequences, templates,
+-- the contract's fees (PersContractRolle) with their dates, work areas, details, documents and extra fields;
+-- the master data the contract service and exports read (work areas, departments, salary levels, time accounts,
+-- duty roster entries, cost centers, budgets, cost types, bank accounts, personal details, group memberships).
+CREATE SEQUENCE PersContract_ContractID_seq OWNED BY PersContract.ContractID;
+ALTER TABLE PersContract ALTER COLUMN ContractID SET DEFAULT nextval('PersContract_ContractID_seq');
+ALTER TABLE PersContract
+    ADD COLUMN VertragsStatusNr INT NOT NULL DEFAULT 0,
+    ADD COLUMN VorlagenId INT NOT NULL DEFAULT 0,
+    ADD COLUMN GruppeID INT NULL,
+    ADD COLUMN CostCenterId INT NULL,
+    ADD COLUMN IsBudgetRelevant BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN TemplateId INT NULL,
+    ADD COLUMN ContractDescription VARCHAR(255) NULL,
+    ADD COLUMN ExternalContractNo VARCHAR(100) NULL,
+    ADD COLUMN Urlaub DOUBLE PRECISION NOT NULL DEFAULT 0,
+    ADD COLUMN CurrencyRate DOUBLE PRECISION NOT NULL DEFAULT 1,
+    ADD COLUMN CurrencyId INT NULL,
+    ADD COLUMN BJBAusgabe BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN UserCreate VARCHAR(128) NULL;
+ALTER TABLE Personal ADD COLUMN PersonnelNo VARCHAR(50) NULL, ADD COLUMN LoginName VARCHAR(128) NULL;
+ALTER TABLE Anrede ADD COLUMN Geschlechtid INT NOT NULL DEFAULT 0;
+CREATE TABLE PersContractType (
+    VorlagenId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    VArt INT NOT NULL DEFAULT 0,
+    Modul INT NOT NULL DEFAULT 1,
+    BudgetValueFormula TEXT NULL,
+    ValidationTypeId INT NULL,
+    TemplateId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractStatus (
+    VertragsStatusNr INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    StatusTyp INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractValidationType (
+    ValidationTypeId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractValidationStatus (
+    ValidationStatusId INT PRIMARY KEY,
+    ValidationTypeId INT NOT NULL,
+    VertragsStatusNr INT NOT NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    VerteilerID INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Template (
+    TemplateId INT PRIMARY KEY,
+    Description VARCHAR(255) NULL,
+    ReportType INT NOT NULL DEFAULT 0,
+    DokPath VARCHAR(500) NULL,
+    ParameterType VARCHAR(500) NULL,
+    ParameterXml TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Currency (
+    CurrencyId INT PRIMARY KEY,
+    CurrencyName VARCHAR(100) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractRolle (
+    ContractRolleId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    RolleId INT NULL,
+    ProductionId INT NULL,
+    SalaryLevelId INT NULL,
+    VstAbrechnung INT NOT NULL DEFAULT 0,
+    ProbenAbrechnung INT NOT NULL DEFAULT 0,
+    DifferingStart TIMESTAMP NULL,
+    DifferingEnd TIMESTAMP NULL,
+    BonusFee DOUBLE PRECISION NOT NULL DEFAULT 0,
+    CoverFee DOUBLE PRECISION NOT NULL DEFAULT 0,
+    DayFee DOUBLE PRECISION NOT NULL DEFAULT 0,
+    ProbenAnzahlBezahlt INT NOT NULL DEFAULT 0,
+    ProbenAnzahlUnbezahlt INT NOT NULL DEFAULT 0,
+    RehearsalsCompensatedByPerformance BOOLEAN NOT NULL DEFAULT FALSE,
+    ProbenHonorar DOUBLE PRECISION NOT NULL DEFAULT 0,
+    TravelExpensesFlat DOUBLE PRECISION NOT NULL DEFAULT 0,
+    OvernightExpensesFlat DOUBLE PRECISION NOT NULL DEFAULT 0,
+    VstAnzahl INT NOT NULL DEFAULT 0,
+    VstAnzahlVortrag INT NOT NULL DEFAULT 0,
+    VstHonorar DOUBLE PRECISION NOT NULL DEFAULT 0,
+    FeeComment TEXT NULL,
+    RehearsalFeeComment TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractDate (
+    ContractDateId SERIAL PRIMARY KEY,
+    ContractRolleId INT NOT NULL,
+    RolleId INT NULL,
+    CastId INT NULL,
+    StageId INT NULL,
+    StartDate TIMESTAMP NULL,
+    EndDate TIMESTAMP NULL,
+    IsCover BOOLEAN NOT NULL DEFAULT FALSE,
+    IsRehearsal BOOLEAN NOT NULL DEFAULT FALSE,
+    ActivityId INT NULL,
+    ActivityTypeId INT NULL,
+    IsCanceled BOOLEAN NOT NULL DEFAULT FALSE,
+    ReplacementContractDateId INT NULL,
+    IsMaturityDate BOOLEAN NOT NULL DEFAULT FALSE,
+    MaturityCostType INT NULL,
+    MaturityDescription VARCHAR(255) NULL,
+    IsCostingDate BOOLEAN NOT NULL DEFAULT FALSE,
+    LookupId VARCHAR(100) NULL,
+    Note TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractPerso (
+    PersContractPersoId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    ABId INT NOT NULL,
+    PersSort INT NOT NULL DEFAULT 0,
+    IsMainWorkArea BOOLEAN NOT NULL DEFAULT FALSE,
+    CopyShiftFromContract INT NULL,
+    CopyShiftToContracts VARCHAR(255) NULL,
+    HandicappedLeaveDays DOUBLE PRECISION NOT NULL DEFAULT 0,
+    MaxStunden DOUBLE PRECISION NOT NULL DEFAULT 0,
+    SpecialLeaveDays DOUBLE PRECISION NOT NULL DEFAULT 0,
+    StdABGruppe INT NULL,
+    Zyklus INT NULL,
+    ZyklusWo INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractDetail (
+    PersContractDetailId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    AgenturId INT NULL,
+    AgentBetrag DOUBLE PRECISION NOT NULL DEFAULT 0,
+    AgentGast BOOLEAN NOT NULL DEFAULT FALSE,
+    AgentProz DOUBLE PRECISION NOT NULL DEFAULT 0,
+    AuslaenderSteuer BOOLEAN NOT NULL DEFAULT FALSE,
+    Auszahlung VARCHAR(255) NULL,
+    Gagenverhandlung TEXT NULL,
+    HasPriority BOOLEAN NOT NULL DEFAULT FALSE,
+    HonorarUeberspiel DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Memo1 TEXT NULL,
+    Memo2 TEXT NULL,
+    Memo3 TEXT NULL,
+    Memo4 TEXT NULL,
+    Memo5 TEXT NULL,
+    Memo6 TEXT NULL,
+    Optionen TEXT NULL,
+    ReiseKostenProVst DOUBLE PRECISION NOT NULL DEFAULT 0,
+    UnterkunftProVst DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Zuwendungen TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractConfirmation (
+    ContractConfirmationId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    DocumentType INT NOT NULL DEFAULT 0,
+    DocumentDate TIMESTAMP NULL,
+    AddresseeId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractDateConfirmation (
+    Id SERIAL PRIMARY KEY,
+    ContractConfirmationId INT NOT NULL,
+    ContractDateId INT NOT NULL,
+    IsCancellation BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ContractDocumentAttachment (
+    Id SERIAL PRIMARY KEY,
+    ContractConfirmationId INT NOT NULL,
+    AttachmentId INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ContractFieldType (
+    ContractFieldTypeId INT PRIMARY KEY,
+    CategoryCode VARCHAR(50) NULL,
+    CategoryName VARCHAR(255) NULL,
+    Note TEXT NULL,
+    DataType INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ContractTypeContractFieldType (
+    Id INT PRIMARY KEY,
+    VorlagenId INT NOT NULL,
+    ContractFieldTypeId INT NOT NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ContractField (
+    ContractFieldId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    ContractFieldTypeId INT NOT NULL,
+    ValueText TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DienstplanArten (
+    DienstplanArtenId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    DefaultCostCenterId INT NULL,
+    MonthClosedUntil TIMESTAMP NULL,
+    MAJahrMonat INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE AB (
+    ABId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    DienstplanArtenId INT NOT NULL,
+    DefaultSalaryLevelId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE SalaryLevel (
+    SalaryLevelId INT PRIMARY KEY,
+    SalaryLevelName VARCHAR(255) NULL,
+    SalaryLevelShortName VARCHAR(50) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE SalaryLevelData (
+    SalaryLevelDataId INT PRIMARY KEY,
+    SalaryLevelId INT NOT NULL,
+    ValidFrom TIMESTAMP NULL,
+    ValidTo TIMESTAMP NULL,
+    HourlyRate DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Zeitkonten (
+    ZeitKtoNr INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Zeitkontenmonat (
+    ZkmId SERIAL PRIMARY KEY,
+    VertragsNr INT NOT NULL,
+    ZeitKtoNr INT NOT NULL DEFAULT 0,
+    JahrMonat INT NOT NULL,
+    ZmType INT NOT NULL DEFAULT 0,
+    Wert DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Note VARCHAR(255) NULL,
+    FromDifferentTimeAccount BOOLEAN NOT NULL DEFAULT FALSE,
+    IsManualEntry BOOLEAN NOT NULL DEFAULT FALSE,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DienstplanEintragArt (
+    DienstplanEintragArtId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    IsArbeitsplan BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DienstplanEintrag (
+    DienstplanEintragId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    Datum TIMESTAMP NOT NULL,
+    DienstplanEintragArtId INT NOT NULL,
+    Minutes INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CostCenter (
+    CostCenterId INT PRIMARY KEY,
+    Number VARCHAR(50) NULL,
+    Description VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CostType (
+    CostTypeId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    CostTypeCategory INT NOT NULL DEFAULT 0,
+    KostenArt INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BudgetPeriod (
+    BudgetPeriodId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Start TIMESTAMP NOT NULL,
+    Ende TIMESTAMP NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Budget (
+    BudgetId INT PRIMARY KEY,
+    BudgetPeriodId INT NOT NULL,
+    CostUnitId INT NULL,
+    CostCenterId INT NULL,
+    CostTypeId INT NULL,
+    BudgetValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    BlockedValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ProductionCost (
+    ProductionCostId INT PRIMARY KEY,
+    SNr INT NOT NULL,
+    CostTypeId INT NOT NULL,
+    CostValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersDetails (
+    PersNr INT PRIMARY KEY,
+    Geburtsdatum TIMESTAMP NULL,
+    Geburtsort VARCHAR(255) NULL,
+    VersNr VARCHAR(50) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BankAccount (
+    BankAccountId INT PRIMARY KEY,
+    PersNr INT NOT NULL,
+    AccountHolder VARCHAR(255) NULL,
+    AccountNumber VARCHAR(50) NULL,
+    BankCode VARCHAR(50) NULL,
+    BankName VARCHAR(255) NULL,
+    Iban VARCHAR(50) NULL,
+    SWIFTNumber VARCHAR(50) NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE UserGruppe (
+    UserGruppeId INT PRIMARY KEY,
+    UserName VARCHAR(128) NOT NULL,
+    GruppeID INT NOT NULL,
+    Berechtigungsbereich INT NOT NULL,
+    OptionsFlag BIGINT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

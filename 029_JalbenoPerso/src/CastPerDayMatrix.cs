@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Infralution.Localization;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.Dispo;
+using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Matrix;

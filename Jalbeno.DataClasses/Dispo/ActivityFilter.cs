@@ -52,5 +52,8 @@ namespace Jalbeno.DataClasses.Dispo
         public bool WithSubActivities { get; set; }
 
         public IEnumerable<ts_DataAuff> ParentActivities { get; set; }
+
+        /// <summary>Only activities of the production.</summary>
+        public ts_DataStueck Production { get; set; }
     }
 }

@@ -40,6 +40,12 @@ namespace Jalbeno.DataClasses.Dispo
 
         public bool IsPublic { get; private set; }
 
+        /// <summary>Whether the type's activities are rehearsals.</summary>
+        public bool IsRehearsal
+        {
+            get { return (BaseCategory & (ts_DataAuffTyp_C.ts_BaseCategorys.Probe | ts_DataAuffTyp_C.ts_BaseCategorys.Proben)) != 0; }
+        }
+
         public ts_Category Category
         {
             get { return (ts_Category)CategoryID; }

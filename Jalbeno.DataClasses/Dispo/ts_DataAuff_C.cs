@@ -63,6 +63,10 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.Add("t.Snr IN (SELECT s.SNr FROM Stueck s WHERE s.WebPublish = {0})", true);
             }
+            if (filter.Production != null)
+            {
+                where.Add("t.Snr = {0}", filter.Production.SNr);
+            }
             if (filter.WithSubActivities)
             {
                 where.AddIn("t.ParentAuffNr", (filter.ParentActivities ?? Enumerable.Empty<ts_DataAuff>()).Select(a => a.AuffNr));

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>A cast entry of an activity (table Besetzung) as read by the exports: its role and person load on first use or for the whole collection.</summary>
     public class ts_DataBesetzungData : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.LastModified, t.UserModified FROM Besetzung t";
+        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.LastModified, t.UserModified FROM Besetzung t";
 
         internal ts_DataBesetzungData(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -19,6 +19,7 @@ namespace Jalbeno.DataClasses.Dispo
             RolleId = Field<int>(record, 2);
             PersNr = Field<int>(record, 3);
             BesSort = Field<int>(record, 4);
+            IsCover = Field<bool>(record, 5);
         }
 
         public override int Value
@@ -52,6 +53,30 @@ namespace Jalbeno.DataClasses.Dispo
         public int Pos
         {
             get { return BesetzungStd == null ? 0 : BesetzungStd.Pos; }
+        }
+
+        /// <summary>Whether the person covers the role (stands in) rather than plays it.</summary>
+        public bool IsCover { get; private set; }
+
+        /// <summary>The activity.</summary>
+        public ts_DataAuff Auff
+        {
+            get { return Connection.Load(ts_DataAuff.SelectSql + " WHERE t.AuffNr = @p0", record => new ts_DataAuff(Connection, record), AuffNr).FirstOrDefault(); }
+        }
+
+        public ts_DataAuffTyp AuffTyp
+        {
+            get { return Auff.AuffTyp; }
+        }
+
+        public DateTime Start
+        {
+            get { return Auff.Start; }
+        }
+
+        public DateTime End
+        {
+            get { return Auff.End; }
         }
 
         public ts_DataPersonal Person

@@ -77,5 +77,17 @@ namespace Jalbeno.DataClasses.Dispo
         {
             get { return ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).FirstOrDefault(g => g.GruppeID == GruppeID); }
         }
+
+        /// <summary>The name of the role.</summary>
+        public string Rolle
+        {
+            get { return RoleExport; }
+        }
+
+        /// <summary>The production of the role.</summary>
+        public ts_DataStueck Stueck
+        {
+            get { return Connection.Load(ts_DataStueck.SelectSql + " WHERE t.SNr = @p0", record => new ts_DataStueck(Connection, record), Snr).FirstOrDefault(); }
+        }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Framework.Tools;
 
@@ -18,6 +20,14 @@ namespace Jalbeno.DataClasses.Dispo
             TsDBA connection = ts_evt.aktConnection;
             return connection.Load(ts_DataSpielzeit.SelectSql + " WHERE t.Start <= @p1 AND t.Ende >= @p0 ORDER BY t.Start",
                 record => new ts_DataSpielzeit(connection, record), period.Start, period.End);
+        }
+
+        /// <summary>The season containing the day; null when there is none.</summary>
+        public static ts_DataSpielzeit GetSeasonFromDate(DateTime day)
+        {
+            TsDBA connection = ts_evt.aktConnection;
+            return connection.Load(ts_DataSpielzeit.SelectSql + " WHERE t.Start <= @p0 AND t.Ende >= @p1 ORDER BY t.Start",
+                record => new ts_DataSpielzeit(connection, record), day, day.Date).FirstOrDefault();
         }
 
         /// <summary>The season "none" (SpzNr 0) of rows that belong to no season.</summary>

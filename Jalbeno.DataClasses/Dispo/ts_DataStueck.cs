@@ -207,6 +207,29 @@ namespace Jalbeno.DataClasses.Dispo
             }
         }
 
+        /// <summary>The title of the production (its original title).</summary>
+        public string Title
+        {
+            get { return Originaltitel; }
+        }
+
+        public string Titel
+        {
+            get { return Originaltitel; }
+        }
+
+        /// <summary>The cost unit of the production bookable on the day (the cached instance); null when there is none.</summary>
+        public ts_DataCostUnit GetCostUnitForDay(DateTime day)
+        {
+            return CostUnits.Select(c => c.CostUnit).FirstOrDefault(c => (c.BookableFrom == null || c.BookableFrom.Value.Date <= day.Date) && (c.BookableTo == null || c.BookableTo.Value.Date >= day.Date));
+        }
+
+        /// <summary>The costs planned for the production.</summary>
+        public List<ts_DataStueckCost> Costs
+        {
+            get { return Connection.Load(ts_DataStueckCost.SelectSql + " WHERE t.SNr = @p0", record => new ts_DataStueckCost(Connection, record), SNr); }
+        }
+
         /// <summary>The production itself and its parts.</summary>
         public List<ts_DataStueck> Productions
         {

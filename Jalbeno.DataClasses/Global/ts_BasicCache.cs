@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Global
     /// Caches the collections of basic data per session: the first GetData_C for a kind loads the
     /// collection with its (TsDBA) constructor from ts_evt.aktConnection, later calls return it.
     /// </summary>
-    public class ts_BasicCache
+    public partial class ts_BasicCache
     {
         private readonly Dictionary<ts_BasicData, object> m_collections = new Dictionary<ts_BasicData, object>();
 
@@ -45,6 +45,16 @@ namespace Jalbeno.DataClasses.Global
                 }
             }
             return result;
+        }
+
+        /// <summary>
+        /// The cached rows of a kind whose keys a joined id string ("1, 3") names, in the order of the keys;
+        /// an empty string names none.
+        /// </summary>
+        public IEnumerable<T> GetDataByPK<T>(ts_BasicData data, string primaryKeys) where T : ts_DataClass
+        {
+            return GetDataForPks<T>(data, (primaryKeys ?? string.Empty).Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries)
+                .Select(key => int.Parse(key.Trim(), System.Globalization.CultureInfo.InvariantCulture)).ToList());
         }
 
         public void Clear()

@@ -42,12 +42,73 @@ namespace Jalbeno.DataClasses.Global
 
         /// <summary>Seasons (ts_DataSpielzeit_C).</summary>
         SPRZ = 8,
+        Spielzeit = SPRZ,
+
+        /// <summary>Time accounts (ts_DataZeitkonten_C).</summary>
+        Zeitkonten = 1101,
+
+        /// <summary>Shift and absence types (ts_DataAZTypen_C).</summary>
+        AzTyp = 1102,
+
+        /// <summary>Work areas (ts_DataArbeitsbereich_C).</summary>
+        Arbeitsbereich = 1103,
+
+        /// <summary>Work groups (ts_DataABGruppe_C).</summary>
+        ABGruppe = 1104,
+
+        /// <summary>Departments of the duty roster (ts_DataDienstplanArten_C).</summary>
+        DienstplanArten = 1105,
+
+        /// <summary>States of duty roster periods (ts_DataDutyRosterPeriodStatus_C).</summary>
+        DutyRosterPeriodStatus = 1107,
+
+        /// <summary>Staff parameters (ts_DataPersoParameter_C).</summary>
+        PersoPara = 1108,
+
+        /// <summary>Year closing kinds (ts_DataYearCloseType_C).</summary>
+        YearCloseType = 1109,
+
+        /// <summary>Print layouts of the duty roster (ts_DataDPLayout_C).</summary>
+        DPPrintLayout = 1110,
+
+        /// <summary>Currencies and units (ts_DataCurrency_C).</summary>
+        Currency = 1111,
+
+        /// <summary>Stages (ts_DataBuehne_C).</summary>
+        Buehnen = 1112,
+
+        /// <summary>Time sheet layouts (ts_DataRapport_C).</summary>
+        Rapport = 1113,
+
+        /// <summary>Public holidays (ts_DataFeiertag_C, by date).</summary>
+        Feiertage = 1114,
+
+        /// <summary>Configured formulas (ts_DataFormulaConfiguration_C).</summary>
+        FormulaConfiguration = 1115,
 
         /// <summary>Groups (ts_DataGroup_C); the export casts the number 15 to this kind.</summary>
         Group = 15,
         DataGroup = Group,
         GROUP = Group,
         T_GROUP = Group,
-        ts_Group = Group
+        ts_Group = Group,
+
+        /// <summary>Contract statuses (ts_DataPersContractStatus_C).</summary>
+        StatusProj = 20,
+
+        /// <summary>Contract types (ts_DataPersContractType_C).</summary>
+        ContractType = 21,
+
+        /// <summary>Cost centers (ts_DataCostCenter_C).</summary>
+        CostCenter = 22,
+
+        /// <summary>Cost types (ts_DataCostTypes_C).</summary>
+        MoneyTypes = 23,
+
+        /// <summary>Budget periods (ts_DataBudgetPeriod_C).</summary>
+        BudgetPeriod = 24,
+
+        /// <summary>Kinds of duty roster entries (ts_DataDienstplanEintragArt_C).</summary>
+        DienstplanEintragArt = 25
     }
 }

@@ -3,8 +3,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using Jalbeno.DataClasses.Global;
 
-namespace Jalbeno.DataClasses.Global
+namespace Jalbeno.DataClasses
 {
     /// <summary>
     /// The settings under one section and key: the global one and those of single users. The static
@@ -37,6 +38,24 @@ namespace Jalbeno.DataClasses.Global
             return (T)converter.ConvertFromInvariantString(setting.Value);
         }
 
+        /// <summary>The global setting; the default of T when none is stored.</summary>
+        public static T GetGlobalSetting<T>(string section, string keyName)
+        {
+            return GetGlobalSetting(section, keyName, default(T));
+        }
+
+        /// <summary>Deletes the setting under section and key (global and per user).</summary>
+        public static void DeleteSetting(string section, string keyName)
+        {
+            ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Setting WHERE Section = @p0 AND KeyName = @p1", section, keyName);
+        }
+
+        /// <summary>The keys of the global settings of the section, ordered.</summary>
+        public static IList<string> GetKeysOfSection(string section)
+        {
+            return ts_evt.aktConnection.Load("SELECT DISTINCT KeyName FROM Setting WHERE Section = @p0 AND UserName IS NULL ORDER BY KeyName", record => record.GetString(0), section);
+        }
+
         public static void SetGlobalSetting<T>(string section, string keyName, T value)
         {
             ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == null)
@@ -53,6 +72,32 @@ namespace Jalbeno.DataClasses.Global
             else
             {
                 setting.Value = value == null ? null : converter.ConvertToInvariantString(value);
+            }
+            setting.Save();
+        }
+
+        /// <summary>The setting of the session's user (ts_evt.aktConnection.UserName); defaultValue when none is stored.</summary>
+        public static T GetUserSetting<T>(string section, string keyName, T defaultValue)
+        {
+            ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == ts_evt.aktConnection.UserName);
+            if (setting == null || setting.Value == null)
+            {
+                return defaultValue;
+            }
+            using (var reader = new StringReader(setting.Value))
+            {
+                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+            }
+        }
+
+        public static void SetUserSetting<T>(string section, string keyName, T value)
+        {
+            ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == ts_evt.aktConnection.UserName)
+                                     ?? new ts_DataSetting(ts_evt.aktConnection) { Section = section, KeyName = keyName, UserName = ts_evt.aktConnection.UserName };
+            using (var writer = new StringWriter())
+            {
+                new XmlSerializer(typeof(T)).Serialize(writer, value);
+                setting.Value = writer.ToString();
             }
             setting.Save();
         }

@@ -23,6 +23,24 @@ namespace Jalbeno.DataClasses.Global
             get { return ts_DataSetting_C.GetGlobalSetting("Dispo", "BesetzungNachSPZ", false); }
         }
 
+        /// <summary>Whether contract documents print the start time of performances (global setting Contract/PrintStartTimeOfPerformances).</summary>
+        public static bool PrintStartTimeOfPerformancesInContractDocuments
+        {
+            get { return ts_DataSetting_C.GetGlobalSetting("Contract", "PrintStartTimeOfPerformances", false); }
+        }
+
+        /// <summary>The font of the text of reports.</summary>
+        public static System.Drawing.Font DefaultFont
+        {
+            get { return new System.Drawing.Font("Arial", 10f); }
+        }
+
+        /// <summary>The font of the tables of reports.</summary>
+        public static System.Drawing.Font DefaultFontTable
+        {
+            get { return new System.Drawing.Font("Arial", 8f); }
+        }
+
         public static ts_Security Security { get; set; }
 
         /// <summary>Basic data (lookup tables) of the database, loaded once per session.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace Jalbeno.DataClasses.Personal
 {
@@ -40,5 +41,11 @@ namespace Jalbeno.DataClasses.Personal
         public string Co { get; private set; }
 
         internal int Sort { get; private set; }
+
+        /// <summary>The person the address belongs to.</summary>
+        public ts_DataPersonal Parent
+        {
+            get { return Connection.Load(ts_DataPersonal.SelectSql + " WHERE t.PersNr = @p0", record => new ts_DataPersonal(Connection, record), PersNr).FirstOrDefault(); }
+        }
     }
 }

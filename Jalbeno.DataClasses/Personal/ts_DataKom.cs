@@ -37,6 +37,12 @@ namespace Jalbeno.DataClasses.Personal
         internal int Sort { get; private set; }
 
         /// <summary>The type of the entry.</summary>
+        public ts_DataKomTyp CommunicationEntryType
+        {
+            get { return PersKTyp; }
+        }
+
+        /// <summary>The type of the entry.</summary>
         public ts_DataKomTyp PersKTyp
         {
             get { return Connection.Load(ts_DataKomTyp.SelectSql + " WHERE t.KomTypID = @p0", record => new ts_DataKomTyp(Connection, record), KomTypID).FirstOrDefault(); }

@@ -39,6 +39,7 @@ namespace Jalbeno.DataClasses.Personal
             IST_TELEFON = Telefon,
             KT_TEL = Telefon,
             eTelefon = Telefon,
+            Telephone = Telefon,
             ztel = Telefon,
             Homepage = 2,
             HomePage = Homepage,
@@ -48,7 +49,9 @@ namespace Jalbeno.DataClasses.Personal
             INTERNET = Homepage,
             Web = Homepage,
             Webseite = Homepage,
-            eHomepage = Homepage
+            eHomepage = Homepage,
+            EMail = 3,
+            Mobilphone = 4
         }
     }
 }

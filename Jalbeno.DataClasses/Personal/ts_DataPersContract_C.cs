@@ -1,12 +1,16 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Jalbeno.DataClasses.Personal
 {
-    /// <summary>The contracts a contract filter selects.</summary>
-    public class ts_DataPersContract_C : List<ts_DataPersContract>
+    /// <summary>The contracts a contract filter selects, or the one with a key.</summary>
+    public partial class ts_DataPersContract_C : List<ts_DataPersContract>
     {
+        private readonly TsDBA m_connection;
+
         public ts_DataPersContract_C(TsDBA connection, ContractFilter filter)
         {
+            m_connection = connection;
             SqlWhere where = new SqlWhere();
             if (filter.Period != null)
             {
@@ -21,7 +25,39 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.Add("t.PersNr IN (SELECT p.PersNr FROM Personal p WHERE p.IsInactive = {0})", false);
             }
+            if (filter.IsBudgetRelevant != null)
+            {
+                where.Add("t.IsBudgetRelevant = {0}", filter.IsBudgetRelevant.Value);
+            }
+            if (filter.Productions != null)
+            {
+                List<int> productions = filter.Productions.Select(p => p.SNr).ToList();
+                where.AddRaw("t.ContractID IN (SELECT r.ContractID FROM PersContractRolle r LEFT JOIN BesetzungStd b ON b.Rolleid = r.RolleId WHERE r.ProductionId IN "
+                             + where.In(productions) + " OR b.Snr IN " + where.In(productions) + ")");
+            }
+            if (filter.CostCenterOrCostCenterNull != null)
+            {
+                where.AddRaw("t.CostCenterId IS NULL OR t.CostCenterId IN " + where.In(filter.CostCenterOrCostCenterNull.Select(c => c.CostCenterId)));
+            }
+            if (filter.ContractStatus != null)
+            {
+                where.AddIn("t.VertragsStatusNr", filter.ContractStatus.Select(s => s.VertragsStatusNr));
+            }
+            AddPersoConditions(where, filter);
             AddRange(connection.Load(ts_DataPersContract.SelectSql + where + " ORDER BY t.PersNr, t.VertragVon", record => new ts_DataPersContract(connection, record), where.Values));
+        }
+
+        /// <summary>The contract with the key (none for a key that no contract has).</summary>
+        public ts_DataPersContract_C(TsDBA connection, int contractId)
+        {
+            m_connection = connection;
+            AddRange(connection.Load(ts_DataPersContract.SelectSql + " WHERE t.ContractID = @p0", record => new ts_DataPersContract(connection, record), contractId));
+        }
+
+        /// <summary>A new, unsaved contract.</summary>
+        public ts_DataPersContract GetNew()
+        {
+            return new ts_DataPersContract(m_connection);
         }
     }
 }

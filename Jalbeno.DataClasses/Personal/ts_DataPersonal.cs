@@ -7,9 +7,9 @@ namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>One row of the table Personal: a person (or company) of the contacts; addresses, communication entries and salutation load on first use or with PersonFilter.PreLoad.</summary>
     [DataClass("Persons")]
-    public class ts_DataPersonal : ts_DataClass
+    public class ts_DataPersonal : ts_DataClass, IFormattable
     {
-        internal const string SelectSql = "SELECT t.PersNr, t.Vorname, t.Nachname, t.Suchname, t.Titel, t.VornKurz, t.GeschlechtMW, t.Biography, t.BiographyEnglish, t.ContactCategoryId, t.IsInactive, t.IsCompany, t.AnredeID, t.LastModified, t.UserModified FROM Personal t";
+        internal const string SelectSql = "SELECT t.PersNr, t.Vorname, t.Nachname, t.Suchname, t.Titel, t.VornKurz, t.GeschlechtMW, t.Biography, t.BiographyEnglish, t.ContactCategoryId, t.IsInactive, t.IsCompany, t.AnredeID, t.PersonnelNo, t.LastModified, t.UserModified FROM Personal t";
 
         internal ts_DataPersonal(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -26,6 +26,7 @@ namespace Jalbeno.DataClasses.Personal
             IsInactive = Field<bool>(record, 10);
             IsCompany = Field<bool>(record, 11);
             AnredeID = Field<int?>(record, 12);
+            PersonnelNo = Field<string>(record, 13);
         }
 
         public override int Value
@@ -88,6 +89,69 @@ namespace Jalbeno.DataClasses.Personal
                 return string.IsNullOrEmpty(Vorname) ? Nachname : Nachname + ", " + Vorname;
             }
             return Fullname;
+        }
+
+        /// <summary>The number of the person in the staff records.</summary>
+        public string PersonnelNo { get; private set; }
+
+        /// <summary>The name as <see cref="ToString(string)"/> gives it.</summary>
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            return ToString(format);
+        }
+
+        /// <summary>The personal details; null when the person has none.</summary>
+        public ts_DataPersDetails PersDetails
+        {
+            get { return Connection.Load(ts_DataPersDetails.SelectSql + " WHERE t.PersNr = @p0", record => new ts_DataPersDetails(Connection, record), PersNr).FirstOrDefault(); }
+        }
+
+        /// <summary>The bank accounts, the main one first.</summary>
+        public List<ts_DataBankAccount> BankAccounts
+        {
+            get { return Connection.Load(ts_DataBankAccount.SelectSql + " WHERE t.PersNr = @p0 ORDER BY t.Sort", record => new ts_DataBankAccount(Connection, record), PersNr); }
+        }
+
+        /// <summary>The street of the main address (empty without address); PLZ, Ort, Land and Co likewise.</summary>
+        public string Str
+        {
+            get { return MainAddress == null ? string.Empty : MainAddress.Str; }
+        }
+
+        public string PLZ
+        {
+            get { return MainAddress == null ? string.Empty : MainAddress.Plz; }
+        }
+
+        public string Ort
+        {
+            get { return MainAddress == null ? string.Empty : MainAddress.Ort; }
+        }
+
+        public string Land
+        {
+            get { return MainAddress == null ? string.Empty : MainAddress.Land; }
+        }
+
+        public string Co
+        {
+            get { return MainAddress == null ? string.Empty : MainAddress.Co; }
+        }
+
+        private ts_DataAddress MainAddress
+        {
+            get { return Adressen.FirstOrDefault(); }
+        }
+
+        /// <summary>The first e-mail address (a business one before a private one); empty when there is none.</summary>
+        public string Mail
+        {
+            get
+            {
+                ts_DataKom entry = ComEntries.Where(c => c.CommunicationEntryType != null && c.CommunicationEntryType.KTyp == ts_DataKomTyp.KomTyp.EMail)
+                                             .OrderBy(c => c.CommunicationEntryType.IsCommercial ? 0 : 1).FirstOrDefault();
+                return entry == null ? string.Empty : entry.Eintrag;
+            }
         }
 
         /// <summary>The addresses, the main one first.</summary>

@@ -6,5 +6,12 @@ namespace Jalbeno.Framework.Annotations
     [AttributeUsage(AttributeTargets.All, AllowMultiple = false, Inherited = true)]
     public sealed class UsedImplicitlyAttribute : Attribute
     {
+        public UsedImplicitlyAttribute()
+        {
+        }
+
+        public UsedImplicitlyAttribute(ImplicitUseTargetFlags targetFlags)
+        {
+        }
     }
 }

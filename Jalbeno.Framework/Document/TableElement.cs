@@ -24,6 +24,12 @@ namespace Jalbeno.Framework.Document
             CellMargings = new TsPageMargins { Left = 2, Right = 2 };
         }
 
+        /// <summary>A table of the columns with the first rows.</summary>
+        public TableElement(TsDocument doc, int colCount, int rowCount) : this(doc, colCount)
+        {
+            AddNewRows(rowCount);
+        }
+
         public ElementCollection<ColElement> Cols { get; private set; }
         public ElementCollection<RowElement> Rows { get; private set; }
         public List<RowGroup> RowGroups { get; private set; }

@@ -47,6 +47,13 @@ namespace Jalbeno.Framework.Document
         /// Writes the document through the factory's renderers: into the template when there is one
         /// the output takes, else page setup, header, footer and the elements in order.
         /// </summary>
+        /// <summary>The width of the paper between the left and right margin, in millimeters.</summary>
+        public double GetPaperWith()
+        {
+            var paper = Tools.ts_Convert.GetPaperSizeByPaperKind(PaperKind, Landscape);
+            return Tools.ts_Convert.HundredthsOfInchToMillimeters(paper.Width) - PageMargins.Left - PageMargins.Right;
+        }
+
         public void RenderDocument(IRendererFactory factory)
         {
             if (factory.SupportTemplates && !string.IsNullOrEmpty(TemplatePath) && factory.IsTemplateExtensionCorrect(TemplatePath))

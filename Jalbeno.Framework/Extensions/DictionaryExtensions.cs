@@ -13,6 +13,13 @@ namespace Jalbeno.Framework.Extensions
         }
 
         /// <summary>Stores the value under key, replacing a value stored there before.</summary>
+        /// <summary>Adds the pairs; a key the dictionary holds already throws.</summary>
+        public static void AddRange<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IEnumerable<KeyValuePair<TKey, TValue>> pairs)
+        {
+            foreach (KeyValuePair<TKey, TValue> pair in pairs)
+                dictionary.Add(pair.Key, pair.Value);
+        }
+
         public static void AddOrSet<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
         {
             dictionary[key] = value;

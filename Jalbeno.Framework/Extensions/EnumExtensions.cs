@@ -5,12 +5,6 @@ namespace Jalbeno.Framework.Extensions
     /// <summary>Helpers on enum values.</summary>
     public static class EnumExtensions
     {
-        /// <summary>The name of the value.</summary>
-        public static string ConvertToString(this Enum value)
-        {
-            return value.ToString();
-        }
-
         /// <summary>The number of the value.</summary>
         public static int GetVal(this Enum value)
         {

@@ -8,6 +8,12 @@ namespace Jalbeno.Framework.Extensions
     public static class EnumerableExtensions
     {
         /// <summary>The items' texts joined with the separator.</summary>
+        /// <summary>The texts (ToString) of the items joined by the separator.</summary>
+        public static string JoinToString<T>(this IEnumerable<T> items, string separator)
+        {
+            return JoinToString(items, separator, item => Convert.ToString(item));
+        }
+
         public static string JoinToString<T>(this IEnumerable<T> items, string separator, Func<T, string> toText)
         {
             return string.Join(separator, items.Select(toText));

@@ -6,9 +6,15 @@ namespace Jalbeno.Framework.Tools
     public static class DateTimeExtensions
     {
         /// <summary>The calendar week (KW) after ISO 8601: weeks start on Monday, week 1 holds the first Thursday.</summary>
-        public static int GetKWfromDate(DateTime date)
+        public static int GetKWfromDate(this DateTime date)
         {
             return ts_DateTime.GetKWfromDate(date);
+        }
+
+        /// <summary>The month of the date.</summary>
+        public static YearMonth GetYearMonth(this DateTime date)
+        {
+            return new YearMonth(date);
         }
 
         /// <summary>The time of day of the date on the day 0001-01-01.</summary>

@@ -1,22 +1,64 @@
+using System;
+using System.Collections.Generic;
+
 namespace Jalbeno.Framework.Tools
 {
-    /// <summary>The months from Start to End, both included.</summary>
-    public class PeriodMonth
+    /// <summary>The months from Start to End, both included (the default has neither).</summary>
+    public struct PeriodMonth
     {
-        public PeriodMonth(YearMonth start, YearMonth end)
+        public PeriodMonth(YearMonth start, YearMonth end) : this()
         {
             Start = start;
             End = end;
         }
 
-        public YearMonth Start { get; private set; }
+        /// <summary>The months of the period of days (from the month of its start to the month of its end).</summary>
+        public PeriodMonth(Zeitraum period) : this(new YearMonth(period.Start), new YearMonth(period.End))
+        {
+        }
 
-        public YearMonth End { get; private set; }
+        public YearMonth Start { get; set; }
+
+        public YearMonth End { get; set; }
+
+        public bool IsEmpty
+        {
+            get { return Start.IsEmpty && End.IsEmpty; }
+        }
 
         /// <summary>The number of months, e.g. 12 from January to December.</summary>
         public int MonthCount
         {
             get { return (End.Year - Start.Year) * 12 + End.Month - Start.Month + 1; }
+        }
+
+        public int GetTotalMonth()
+        {
+            return MonthCount;
+        }
+
+        public YearMonth[] GetYearMonthList()
+        {
+            List<YearMonth> months = new List<YearMonth>();
+            for (YearMonth month = Start; month <= End; month = month.AddMonths(1))
+                months.Add(month);
+            return months.ToArray();
+        }
+
+        /// <summary>The days of the months, or of their weeks (fullWeek).</summary>
+        public Zeitraum GetPeriod(bool fullWeek = false)
+        {
+            return new Zeitraum(Start.GetFirstDate(fullWeek), End.GetLastDate(fullWeek));
+        }
+
+        public bool ContainsDate(DateTime date, bool fullWeek = false)
+        {
+            return !IsEmpty && GetPeriod(fullWeek).ContainsDate(date);
+        }
+
+        public override string ToString()
+        {
+            return Start == End ? Start.ToString() : Start + " - " + End;
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Globalization;
 namespace Jalbeno.Framework.Tools
 {
     /// <summary>A month of a year.</summary>
-    public struct YearMonth
+    public partial struct YearMonth
     {
         private readonly int m_year;
         private readonly int m_month;
@@ -53,6 +53,16 @@ namespace Jalbeno.Framework.Tools
         public override string ToString()
         {
             return GetMonthName() + " " + m_year;
+        }
+
+        public static bool operator <=(YearMonth left, YearMonth right)
+        {
+            return left.FirstDay <= right.FirstDay;
+        }
+
+        public static bool operator >=(YearMonth left, YearMonth right)
+        {
+            return left.FirstDay >= right.FirstDay;
         }
     }
 }

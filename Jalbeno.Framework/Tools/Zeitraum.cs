@@ -6,7 +6,7 @@ namespace Jalbeno.Framework.Tools
     /// A period from Start to End with an optional caption. Two periods are equal when their start
     /// and end are equal.
     /// </summary>
-    public struct Zeitraum
+    public partial struct Zeitraum
     {
         private readonly DateTime m_start;
         private readonly DateTime m_end;

@@ -13,9 +13,54 @@ namespace Jalbeno.Core.Forms.Properties
             }
         }
 
+        public static string DutyRosterTools_ExportDutiesToCalendarFile_CalendarName
+        {
+            get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }
+        }
+
+        public static string YearClose_CalculateAnniversaryDays_NoEntryDate
+        {
+            get { return ResourceManager.GetString("YearClose_CalculateAnniversaryDays_NoEntryDate"); }
+        }
+
+        public static string ctrlCostUnitWorkingTimReportSettings_CostUnit_NullText
+        {
+            get { return ResourceManager.GetString("ctrlCostUnitWorkingTimReportSettings_CostUnit_NullText"); }
+        }
+
         public static string Program_DoUpdateFailed
         {
             get { return ResourceManager.GetString("Program_DoUpdateFailed"); }
+        }
+
+        public static string ContractExportFixedFieldLengthGeneralSettingsPage_Caption
+        {
+            get { return ResourceManager.GetString("ContractExportFixedFieldLengthGeneralSettingsPage_Caption"); }
+        }
+
+        public static string ContractExportFixedFieldMappingsPage_Caption
+        {
+            get { return ResourceManager.GetString("ContractExportFixedFieldMappingsPage_Caption"); }
+        }
+
+        public static string ContractExportGeneralSettingsControl_Caption
+        {
+            get { return ResourceManager.GetString("ContractExportGeneralSettingsControl_Caption"); }
+        }
+
+        public static string ContractService_GetRosterEntriesCheck_CanDelete
+        {
+            get { return ResourceManager.GetString("ContractService_GetRosterEntriesCheck_CanDelete"); }
+        }
+
+        public static string ContractService_GetTimeAccountEntriesCheck_Message_CanDelete
+        {
+            get { return ResourceManager.GetString("ContractService_GetTimeAccountEntriesCheck_Message_CanDelete"); }
+        }
+
+        public static string CreateContractExportProfileDialogController_DescriptionText
+        {
+            get { return ResourceManager.GetString("CreateContractExportProfileDialogController_DescriptionText"); }
         }
     }
 }

@@ -8,5 +8,14 @@ namespace Jalbeno.Core.Commands
         public string Id { get; set; }
 
         protected internal abstract void Execute(IDictionary<string, string> parameters);
+
+        /// <summary>Executes the command with objects as parameters; a command that takes only texts gets their texts.</summary>
+        protected internal virtual void Execute(IDictionary<string, object> parameters)
+        {
+            var texts = new Dictionary<string, string>();
+            foreach (KeyValuePair<string, object> parameter in parameters)
+                texts[parameter.Key] = System.Convert.ToString(parameter.Value, System.Globalization.CultureInfo.InvariantCulture);
+            Execute(texts);
+        }
     }
 }

@@ -21,5 +21,15 @@ namespace Jalbeno.Core.Commands
             }
             command.Execute(parameters ?? new Dictionary<string, string>());
         }
+
+        public void ExecuteCommand(string commandId, IDictionary<string, object> parameters)
+        {
+            CommandConfiguration command;
+            if (!m_commands.TryGetValue(commandId, out command))
+            {
+                throw new ArgumentException("Unknown command " + commandId, "commandId");
+            }
+            command.Execute(parameters ?? new Dictionary<string, object>());
+        }
     }
 }

@@ -22,6 +22,19 @@ namespace Jalbeno.Core.InversionOfControl
             return Container.Resolve(type);
         }
 
+        /// <summary>The implementation registered under the name.</summary>
+        public static T Resolve<T>(string name)
+        {
+            return Container.Resolve<T>(name);
+        }
+
+        /// <summary>Resolves T when it is registered; false (and null) otherwise.</summary>
+        public static bool TryResolve<T>(out T instance) where T : class
+        {
+            instance = Container.IsRegistered<T>() ? Container.Resolve<T>() : null;
+            return instance != null;
+        }
+
         /// <summary>
         /// Registers TTo for TFrom under the name (when one is given) and, when defaultImplementation
         /// is true, also as the implementation resolved without a name.

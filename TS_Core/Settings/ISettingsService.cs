@@ -8,5 +8,15 @@ namespace Jalbeno.Core.Settings
 
         /// <summary>Stores the setting for all users under the [SettingsInfo] of T.</summary>
         void SetGlobalSetting<T>(T value) where T : class;
+
+        /// <summary>The global setting stored under the section and key; default(T) when none is stored.</summary>
+        T GetGlobalSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info);
+
+        void SetGlobalSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T value);
+
+        /// <summary>The current user's setting stored under the [SettingsInfo] of T; a new T when none is stored and createNew is set, else null.</summary>
+        T GetUserSetting<T>(bool createNew) where T : class, new();
+
+        void SetUserSetting<T>(T value) where T : class;
     }
 }

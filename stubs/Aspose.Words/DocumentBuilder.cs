@@ -109,6 +109,16 @@ namespace Aspose.Words
             }
         }
 
+        /// <summary>Puts the cursor right after the field's end (isAfter) or before its start.</summary>
+        public void MoveToField(Field field, bool isAfter)
+        {
+            Node anchor = isAfter ? (Node)field.End : field.Start;
+            m_paragraph = (Paragraph)anchor.GetAncestor(NodeType.Paragraph);
+            CompositeNode parent = anchor.ParentNode;
+            int index = parent.IndexOf(anchor) + (isAfter ? 1 : 0);
+            m_node = index < parent.Count ? parent.m_children[index] : null;
+        }
+
         /// <summary>Takes the merge field out and puts the cursor at its place; false when there is none.</summary>
         public bool MoveToMergeField(string fieldName)
         {

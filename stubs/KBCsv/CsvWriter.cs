@@ -1,6 +1,6 @@
-// Stand-in for Kent.Boogaart.KBCsv.CsvWriter: writes comma separated records; a value is
-// enclosed in double quotes when AlwaysDelimit is set or when it holds a comma, a quote or a
-// line break.
+// Stand-in for Kent.Boogaart.KBCsv.CsvWriter: writes records separated by ValueSeparator (a comma
+// unless set); a value is enclosed in the ValueDelimiter (a double quote unless set) when
+// AlwaysDelimit is set or when it holds the separator, the delimiter or a line break.
 using System;
 using System.IO;
 using System.Text;
@@ -9,9 +9,6 @@ namespace Kent.Boogaart.KBCsv
 {
     public class CsvWriter : IDisposable
     {
-        private const char ValueSeparator = ',';
-        private const char ValueDelimiter = '"';
-
         private readonly TextWriter m_writer;
 
         public CsvWriter(string path)
@@ -20,11 +17,20 @@ namespace Kent.Boogaart.KBCsv
         }
 
         public CsvWriter(string path, Encoding encoding)
+            : this(path, false, encoding)
         {
-            m_writer = new StreamWriter(path, false, encoding);
+        }
+
+        public CsvWriter(string path, bool append, Encoding encoding)
+        {
+            m_writer = new StreamWriter(path, append, encoding);
         }
 
         public bool AlwaysDelimit { get; set; }
+
+        public char ValueSeparator { get; set; } = ',';
+
+        public char ValueDelimiter { get; set; } = '"';
 
         public void WriteHeaderRecord(params string[] values)
         {
@@ -47,7 +53,7 @@ namespace Kent.Boogaart.KBCsv
                 if (AlwaysDelimit || value.IndexOfAny(new[] { ValueSeparator, ValueDelimiter, '\r', '\n' }) >= 0)
                 {
                     m_writer.Write(ValueDelimiter);
-                    m_writer.Write(value.Replace("\"", "\"\""));
+                    m_writer.Write(value.Replace(ValueDelimiter.ToString(), new string(ValueDelimiter, 2)));
                     m_writer.Write(ValueDelimiter);
                 }
                 else

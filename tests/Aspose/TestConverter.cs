@@ -47,6 +47,11 @@ namespace Jalbeno.Tests.Aspose
             return m_index >= 0 && m_index < m_records.Count && m_records[m_index].TryGetValue(fieldName, out fieldValue);
         }
 
+        public IDictionary<string, string> GetFieldNamesAndDescriptions()
+        {
+            return new Dictionary<string, string>();
+        }
+
         public IConverter GetChildConverter(string tableName)
         {
             Func<IConverter> child;

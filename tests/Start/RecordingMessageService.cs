@@ -3,10 +3,12 @@ using Jalbeno.Core;
 
 namespace Jalbeno.Tests.Start
 {
-    /// <summary>A message service for tests: notes every message and answers questions with No.</summary>
+    /// <summary>A message service for tests: notes every message and answers questions with Answer (No unless set).</summary>
     public class RecordingMessageService : IMessageService
     {
         public readonly List<string> Messages = new List<string>();
+
+        public MessageServiceResult Answer = MessageServiceResult.No;
 
         public void ShowError(string message)
         {
@@ -26,6 +28,11 @@ namespace Jalbeno.Tests.Start
         public void ShowError(string message, System.Exception exception)
         {
             Messages.Add(message);
+        }
+
+        public void ShowError(System.Exception exception)
+        {
+            Messages.Add(exception.Message);
         }
 
         public void ShowError(string message, string caption)
@@ -48,7 +55,7 @@ namespace Jalbeno.Tests.Start
         public MessageServiceResult AskYesNoQuestion(string message)
         {
             Messages.Add(message);
-            return MessageServiceResult.No;
+            return Answer;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Jalbeno.Perso.BedarfsPlan
                     Department = null;
                 else
                     Department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(
-                        ts_BasicData.DienstArt, value);
+                        ts_BasicData.DienstplanArten, value);
             }
         }
 

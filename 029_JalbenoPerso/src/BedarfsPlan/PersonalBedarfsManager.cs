@@ -161,7 +161,7 @@ namespace Jalbeno.Perso.BedarfsPlan
             var dic = stuecke.ToDictionary(p => p.SNr);
             this.m_data = new Matrixplan<ts_DataStueck, AuffTypABGruppe, ts_DataBesetzungStd>(stuecke, this.m_aufftAB);
             this.m_stuecke = stuecke;
-            var joker = ts_evt.BasicCache.GetDataByPK<ts_DataAuffTyp>(ts_BasicData.AuffT, 0);
+            var joker = ts_evt.BasicCache.GetDataByPK<ts_DataAuffTyp>(ts_BasicData.ActivityCategory, 0);
             // Records without a work group never appear in the grid.
             foreach (var b in bes.Where(n => n.ABGruppe != null))
             {

@@ -6,7 +6,6 @@ using Jalbeno.Core;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Formulas;
-using Jalbeno.DataClasses.Memos;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;

@@ -5,7 +5,6 @@ using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Perso.Anforderung;
 using Anforderung = Jalbeno.DataClasses.Perso.Anforderung;
 using Jalbeno.Framework.C5;
-using Jalbeno.Framework.CSA;
 using Jalbeno.Framework.Matrix;
 using Jalbeno.Framework.Tools;
 

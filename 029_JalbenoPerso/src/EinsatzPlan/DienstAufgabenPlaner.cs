@@ -44,9 +44,9 @@ namespace Jalbeno.Perso.EinsatzPlan {
         public DienstAufgabenPlaner(ts_DataDienstplanEintrag dutyRosterEntry)
             : this(dutyRosterEntry.Vertrag, dutyRosterEntry.Datum) {
             var shiftPeriods = new[] {
-                dutyRosterEntry.GetPeriodOfShift(ts_Schicht.Frueh), // Order is important (enum sequence)
-                dutyRosterEntry.GetPeriodOfShift(ts_Schicht.Spaet),
-                dutyRosterEntry.GetPeriodOfShift(ts_Schicht.Nacht)
+                dutyRosterEntry.GetPeriodOfShift(ts_Schicht.Schicht1), // Order is important (enum sequence)
+                dutyRosterEntry.GetPeriodOfShift(ts_Schicht.Schicht2),
+                dutyRosterEntry.GetPeriodOfShift(ts_Schicht.Schicht3)
             };
 
             // Shifts the entry does not have are dropped; the remaining periods keep the early,

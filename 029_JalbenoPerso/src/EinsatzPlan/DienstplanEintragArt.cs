@@ -1,6 +1,6 @@
 namespace Jalbeno.Perso.EinsatzPlan
 {
-    using Jalbeno.DataClasses.Connection;
+    using Jalbeno.DataClasses;
     using Jalbeno.DataClasses.Global;
     using Jalbeno.DataClasses.Perso;
     using Jalbeno.DataClasses.Perso.DutyRosterRelease;

@@ -1268,8 +1268,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             if (preDpe != null)
             {
-                dpe.GetWorkShift(ts_Schicht.Pause).ClearShift();
-                dpe.GetWorkShift(ts_Schicht.ZuSchicht).ClearShift();
+                dpe.GetWorkShift(ts_Schicht.Schicht2).ClearShift();
+                dpe.GetWorkShift(ts_Schicht.Schicht3).ClearShift();
 
                 DateTime? workShiftEnd = preDpe.GetLatestBis();
 

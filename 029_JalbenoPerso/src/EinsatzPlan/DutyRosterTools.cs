@@ -16,7 +16,6 @@ namespace Jalbeno.Perso.EinsatzPlan {
     using Jalbeno.DataClasses.Perso;
     using Jalbeno.DataClasses.Personal;
     using Jalbeno.Framework;
-    using Jalbeno.Framework.ClipboardTools;
     using Jalbeno.Framework.Converter.Interfaces;
     using Jalbeno.Framework.Extensions;
     using Jalbeno.Framework.Mail;

@@ -7,10 +7,7 @@ using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Logging;
-using Jalbeno.Framework.SqlAdapter.Extensions;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Framework.Zeitarr;
-using Jalbeno.UI;
 
 namespace Jalbeno.Perso.EinsatzPlan
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 
-using Jalbeno.DataClasses.Global.ConfigSettings;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.Framework;
 

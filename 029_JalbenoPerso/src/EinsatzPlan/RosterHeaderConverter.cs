@@ -18,7 +18,6 @@ using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Annotations;
 
 using CanBeNullAttribute = Jalbeno.Framework.Annotations.CanBeNullAttribute;
-using Jalbeno.Framework.Runtime;
 
 namespace Jalbeno.Perso.EinsatzPlan
 {
@@ -102,7 +101,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 		{
 			// Only work-area groups having at least one work area for the header's department are
 			// listed; groups sharing a GroupPos form one output line.
-			var validGroups = ts_evt.BasicCache.GetData_C<ts_DataABGruppe_C>(ts_DataClass.FTableId.ts_DataABGruppe).Where(
+			var validGroups = ts_evt.BasicCache.GetData_C<ts_DataABGruppe_C>(ts_BasicData.ABGruppe).Where(
 				g => g.Arbeitsbereiche.Any(wa => (wa.DienstplanArten == data.Department)));
 
 			IEnumerable<IGrouping<int, ts_DataABGruppe>> rows = validGroups.GroupBy(g => g.GroupPos);

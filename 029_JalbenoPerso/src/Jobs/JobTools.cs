@@ -14,13 +14,13 @@ namespace Jalbeno.Perso.Jobs {
                              {
                                  Source =
                                      ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanEintragArt>(
-                                         ts_BasicData.DienstplanEintragSchemaArt, settings.SourceId),
+                                         ts_BasicData.DienstplanEintragArt, settings.SourceId),
                                  Target =
                                      ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanEintragArt>(
-                                         ts_BasicData.DienstplanEintragSchemaArt, settings.TargetId),
+                                         ts_BasicData.DienstplanEintragArt, settings.TargetId),
                                  Departments =
                                      ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(
-                                         ts_BasicData.AbteilungenArten, settings.DepartmentIds),
+                                         ts_BasicData.DienstplanArten, settings.DepartmentIds),
                                  MaxDaysCount = settings.MaxDaysCount
                              };
             return result;

@@ -10,11 +10,9 @@ using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Perso.DutyRosterRelease;
 using Jalbeno.Framework;
 using Jalbeno.Framework.CommandLineParser.Arguments;
-using Jalbeno.Framework.Exceptions;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.DutyRosterRelease;
-using Jalbeno.Perso.Interfaces;
 using Jalbeno.Perso.Properties;
 
 namespace Jalbeno.Perso.Jobs
@@ -95,7 +93,7 @@ namespace Jalbeno.Perso.Jobs
             Zeitraum period;
 
             // Only departments with a release model take part; all others are skipped.
-            var departments = ((IEnumerable<ts_DataDienstplanArten>)ts_evt.BasicCache.GetData_C<ts_DataDienstplanArten_C>(ts_BasicData.ts_DataDienstplanArten))
+            var departments = ((IEnumerable<ts_DataDienstplanArten>)ts_evt.BasicCache.GetData_C<ts_DataDienstplanArten_C>(ts_BasicData.DienstplanArten))
                 .Where(d => d.DutyRosterReleaseModel != null)
                 .ToList();
 

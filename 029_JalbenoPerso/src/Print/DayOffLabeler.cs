@@ -4,7 +4,6 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.Framework.Converter.Interfaces;
-using Jalbeno.Framework.ControlClasses.EditControl;
 using Jalbeno.Perso.Properties;
 using System.Collections.Generic;
 using Jalbeno.Perso.EinsatzPlan;

@@ -60,9 +60,9 @@ namespace Jalbeno.Perso.Print
             switch (zelle)
             {
                 case 1:
-                    shift.BackColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Früh).BackColor;
-                    shift.ForeColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Früh).ForeColor;
-                    shift.FontStyle = WorkShift.GetFontStyle(m_dutyEntry, ts_Schicht.Früh);
+                    shift.BackColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Schicht1).BackColor;
+                    shift.ForeColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Schicht1).ForeColor;
+                    shift.FontStyle = WorkShift.GetFontStyle(m_dutyEntry, ts_Schicht.Schicht1);
                     shift.Text = SetTimeFormat(m_dutyEntry.V1, m_dutyEntry.B1);
 
                     shift.Note = m_dutyEntry.Bemerkung;
@@ -86,7 +86,7 @@ namespace Jalbeno.Perso.Print
                             // The day-off number is attached to only one absence: the one
                             // GetDayOfLabelShift picked, or both when it picked none, so a day
                             // with two absences can carry the label twice.
-                            if (dayOfLabelShift == null || dayOfLabelShift.Value == ts_Schicht.Früh)
+                            if (dayOfLabelShift == null || dayOfLabelShift.Value == ts_Schicht.Schicht1)
                                 az += " " + m_dayOfLabeler.GetLabel(m_dutyEntry);
                         }
                         shift.Text = shift.Text.Add(az, m_layout.SeparatorSplit);
@@ -123,7 +123,7 @@ namespace Jalbeno.Perso.Print
                         string az = m_dutyEntry.Azt2.PrintNameOrName;
                         if (m_layout.PrintNumberOfFreeDay && m_dutyEntry.IsFree && m_dayOfLabeler != null)
                         {
-                            if (dayOfLabelShift == null || dayOfLabelShift.Value == ts_Schicht.Mittel)
+                            if (dayOfLabelShift == null || dayOfLabelShift.Value == ts_Schicht.Schicht2)
                                 az += " " + m_dayOfLabeler.GetLabel(m_dutyEntry);
                         }
                         shift.Text = shift.Text.Add(az, m_layout.SeparatorSplit);
@@ -142,9 +142,9 @@ namespace Jalbeno.Perso.Print
                     break;
 
                 case 2:
-                    shift.BackColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Mittel).BackColor;
-                    shift.ForeColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Mittel).ForeColor;
-                    shift.FontStyle = WorkShift.GetFontStyle(m_dutyEntry, ts_Schicht.Mittel);
+                    shift.BackColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Schicht2).BackColor;
+                    shift.ForeColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Schicht2).ForeColor;
+                    shift.FontStyle = WorkShift.GetFontStyle(m_dutyEntry, ts_Schicht.Schicht2);
                     shift.Alignment = m_layout.ShiftAligement;
                     shift.Text = shift.Text = SetTimeFormat(m_dutyEntry.V2, m_dutyEntry.B2);
                     shift.Note = m_dutyEntry.ShiftNote2;
@@ -162,7 +162,7 @@ namespace Jalbeno.Perso.Print
                         string az = m_dutyEntry.Azt2.PrintNameOrName;
                         if (m_layout.PrintNumberOfFreeDay && m_dutyEntry.IsFree && m_dayOfLabeler != null)
                         {
-                            if (dayOfLabelShift == null || dayOfLabelShift.Value == ts_Schicht.Mittel)
+                            if (dayOfLabelShift == null || dayOfLabelShift.Value == ts_Schicht.Schicht2)
                                 az += " " + m_dayOfLabeler.GetLabel(m_dutyEntry);
                         }
                         shift.Text = shift.Text.Add(az, m_layout.SeparatorSplit);
@@ -184,9 +184,9 @@ namespace Jalbeno.Perso.Print
                 // Any cell number other than 1 or 2, including zero or negative, is treated as the
                 // late slot.
                 default:
-                    shift.BackColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Spät).BackColor;
-                    shift.ForeColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Spät).ForeColor;
-                    shift.FontStyle = WorkShift.GetFontStyle(m_dutyEntry, ts_Schicht.Spät);
+                    shift.BackColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Schicht3).BackColor;
+                    shift.ForeColor = WorkShift.GetPrintColor(m_dutyEntry, m_layout, ts_Schicht.Schicht3).ForeColor;
+                    shift.FontStyle = WorkShift.GetFontStyle(m_dutyEntry, ts_Schicht.Schicht3);
                     shift.Alignment = m_layout.ShiftAligement;
                     shift.Text = SetTimeFormat(m_dutyEntry.V3, m_dutyEntry.B3);
 
@@ -212,10 +212,10 @@ namespace Jalbeno.Perso.Print
             // Azt2 is checked before Azt1 in both passes, so when both absences count as free, the
             // label goes to the midday slot.
             if (dutyEntry.Azt2 != null && dutyEntry.Azt2.TimeAccount.IsFree)
-                return ts_Schicht.Mittel;
+                return ts_Schicht.Schicht2;
 
             if (dutyEntry.Azt1 != null && dutyEntry.Azt1.TimeAccount.IsFree)
-                return ts_Schicht.Früh;
+                return ts_Schicht.Schicht1;
 
             // This pass runs only when neither absence's time account is itself free: absences
             // whose formula the free-day account's settings list as counting as free are labelled
@@ -229,10 +229,10 @@ namespace Jalbeno.Perso.Print
             if (freeSettings == null) return null;
 
             if (dutyEntry.Azt2 != null && freeSettings.FormulasCountAsFree.Any(f => dutyEntry.Azt2.TimeAccount.Formula == f))
-                return ts_Schicht.Mittel;
+                return ts_Schicht.Schicht2;
 
             if (dutyEntry.Azt1 != null && freeSettings.FormulasCountAsFree.Any(f => dutyEntry.Azt1.TimeAccount.Formula == f))
-                return ts_Schicht.Früh;
+                return ts_Schicht.Schicht1;
 
             return null;
         }

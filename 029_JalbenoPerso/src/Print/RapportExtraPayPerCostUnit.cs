@@ -158,7 +158,7 @@ namespace Jalbeno.Perso.Print
             // Only the first xlsx template registered for this report type is used.
             var template =
                 new ts_DataTemplate_C(ts_evt.aktConnection, tsReportType.XlsxTimes)
-                    .FirstOrDefault(temp => CheckFormat(temp, ts_FileTools.FileFormat.xlsx));
+                    .FirstOrDefault(temp => CheckFormat(temp, ts_FileTools.FileFormat.Excel));
 
             if (template == null)
             {
@@ -183,7 +183,7 @@ namespace Jalbeno.Perso.Print
             AsposeTools.LoadLicense();
             var template =
                 new ts_DataTemplate_C(ts_evt.aktConnection, tsReportType.XlsxTimes)
-                    .FirstOrDefault(temp => CheckFormat(temp, ts_FileTools.FileFormat.doc));
+                    .FirstOrDefault(temp => CheckFormat(temp, ts_FileTools.FileFormat.Word));
 
             if (template == null)
             {

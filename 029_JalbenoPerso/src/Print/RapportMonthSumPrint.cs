@@ -16,6 +16,7 @@ using Jalbeno.Core.Forms.Views;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Plan;

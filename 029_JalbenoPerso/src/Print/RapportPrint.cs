@@ -20,7 +20,6 @@ using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Perso.EinZuAb.Zeitkontenabrechnung;
 using Jalbeno.Perso.Properties;
 using Jalbeno.Perso.Rapport;
 using Jalbeno.Perso.EinsatzPlan;

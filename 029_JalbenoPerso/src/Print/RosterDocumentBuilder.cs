@@ -614,7 +614,7 @@ namespace Jalbeno.Perso.Print
                 // An entry with only one shift type and no working time fills all shift columns
                 // with one centred cell. Shift A is used when it is set, otherwise shift B.
                 if (layout.ShiftCols > 1 && !az.HasArbeitszeit() && az.HasSingleAzTyp() && !departmentEntry.SeperateShiftNotes) {
-                    var shiftCol = !az.IstLeer(ts_Schicht.EntryA) ? 1 : 2;
+                    var shiftCol = !az.IstLeer(ts_Schicht.Schicht1) ? 1 : 2;
                     var shift = shifts.GetSchicht(shiftCol);
                     SetShift(row[0].Cells[col], shift, buildParameters);
                     row[0].Cells[col].ColSpan = layout.ShiftCols;

@@ -1,33 +1,24 @@
 using Aspose.Words;
 using C1.C1Preview;
 using Jalbeno.Core;
-using Jalbeno.Core.Dialog;
 using Jalbeno.Core.Interfaces;
-using Jalbeno.Core.OldCSV;
-using Jalbeno.Core.Workspace;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Personal.Online;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.Report;
 using Jalbeno.Perso.Rapport;
-using Jalbeno.Zeiterfassung.Local;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Aspose.Words.Saving;
-using Aspose.Words.Reporting;
-using Jalbeno.Framework.Report.DataBase;
 using System.Data.SqlClient;
-using Jalbeno.Core.Sys;
-using Jalbeno.Core.Workspace.Dialoge;
 
 namespace Jalbeno.Perso.Print
 {

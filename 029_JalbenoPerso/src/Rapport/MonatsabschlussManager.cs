@@ -17,7 +17,6 @@ using Jalbeno.Dispo.Payment;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Framework.Tools.Common;
 using Jalbeno.Perso.Properties;
 
 namespace Jalbeno.Perso.Rapport

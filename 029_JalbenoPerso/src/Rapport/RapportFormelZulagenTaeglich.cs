@@ -61,11 +61,11 @@ namespace Jalbeno.Perso.Rapport
 
       int timeplanMinutesrow = 0;
       if (e.V1 != null)
-        timeplanMinutesrow = e.GetPeriodOfShift(ts_Schicht.V1).Value.OverlapsMinutesWith(overlapsTimePeriod);
+        timeplanMinutesrow = e.GetPeriodOfShift(ts_Schicht.Schicht1).Value.OverlapsMinutesWith(overlapsTimePeriod);
       if (e.V2 != null)
-        timeplanMinutesrow += e.GetPeriodOfShift(ts_Schicht.V2).Value.OverlapsMinutesWith(overlapsTimePeriod);
+        timeplanMinutesrow += e.GetPeriodOfShift(ts_Schicht.Schicht2).Value.OverlapsMinutesWith(overlapsTimePeriod);
       if (e.V3 != null)
-        timeplanMinutesrow += e.GetPeriodOfShift(ts_Schicht.V3).Value.OverlapsMinutesWith(overlapsTimePeriod);
+        timeplanMinutesrow += e.GetPeriodOfShift(ts_Schicht.Schicht3).Value.OverlapsMinutesWith(overlapsTimePeriod);
 
       return timeplanMinutesrow - (int)breakMinutes;
     }

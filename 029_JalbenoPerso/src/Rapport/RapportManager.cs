@@ -4,7 +4,6 @@ using System.Linq;
 using Jalbeno.Core;
 using Jalbeno.Core.DataModel;
 using Jalbeno.Core.Forms;
-using Jalbeno.Core.Forms.Plan;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
@@ -15,13 +14,11 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.TimeAccountSettings;
-using Jalbeno.DataClasses.Workflow;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Perso.Rapport.Attachments;
 using Jalbeno.Perso.Rapport.Formulas;
 
 namespace Jalbeno.Perso.Rapport

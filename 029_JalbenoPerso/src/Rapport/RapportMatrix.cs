@@ -622,7 +622,7 @@ namespace Jalbeno.Perso.Rapport
 
             if (konto != null)
             {
-                konAuszahlung = konto.FirstOrDefault(a => a.ZmType == ts_DataZeitkontenMonat.eZmType.Verrechnung);
+                konAuszahlung = konto.FirstOrDefault(a => a.ZmType == ts_DataZeitkontenMonat.eZmType.AuszahlungNachFormel);
             }
 
             // A stored settlement wins when the month is closed or the entry was made by hand. In
@@ -670,7 +670,7 @@ namespace Jalbeno.Perso.Rapport
 
             if (konto != null)
             {
-                konAuszahlung = konto.FirstOrDefault(a => a.ZmType == ts_DataZeitkontenMonat.eZmType.Auszahlung);
+                konAuszahlung = konto.FirstOrDefault(a => a.ZmType == ts_DataZeitkontenMonat.eZmType.AuszahlungVor);
             }
 
             if (konAuszahlung != null && (IsClosed || konAuszahlung.IsManualEntry))

@@ -45,7 +45,7 @@ namespace Jalbeno.Perso.Rapport {
         /// flag has to overlap.
         /// </summary>
         public static IList<ts_DataZeitkonten> GetUsedAccounts(ts_Module modul) {
-            return ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(ts_BasicData.Time_Accounts)
+            return ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(ts_BasicData.Zeitkonten)
                 .Where(n => n.Module == default(ts_Module) || (modul & n.Module) != default(ts_Module)).ToList();
         }
 

@@ -12,11 +12,8 @@ using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Document;
-using Jalbeno.Framework.Dynamic.Queries;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms.C1DocumentRenderer;
-using Jalbeno.Framework.Localization;
-using Jalbeno.Framework.Notifications;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.Properties;
 using C1.C1Preview;
@@ -40,7 +37,7 @@ namespace Jalbeno.Perso.Report
             // Only absence types flagged IsAbsend are offered, and their accounts are
             // de-duplicated so that types sharing an account appear once. Accounts whose formula
             // is IsAbsenceInFormulaValue are excluded from the choice.
-            var accounts = ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(ts_BasicData.AbsenzTypen)
+            var accounts = ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(ts_BasicData.AzTyp)
                 .Where(n => n.IsAbsend && n.TimeAccount.Formula != ts_DataZeitkonten.eFormula.IsAbsenceInFormulaValue)
                 .Select(n => n.TimeAccount).Distinct().ToList();
             

@@ -1,7 +1,6 @@
 namespace Jalbeno.Perso.Report
 {
     using C1.C1Preview;
-    using Infralution.Localization.Wrapper;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -63,7 +62,7 @@ namespace Jalbeno.Perso.Report
             // Offers only the time accounts behind absence types, without the shift-day formula.
             // Distinct keeps each account to a single filter entry, and every entry starts
             // unchecked.
-            var accounts = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(Jalbeno.DataClasses.Global.ts_BasicData.Id_AZTyp)
+            var accounts = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(Jalbeno.DataClasses.Global.ts_BasicData.AzTyp)
                             where n.IsAbsend && (int)n.TimeAccount.Formula != (int)Jalbeno.DataClasses.Perso.Enumerators.EnumZeitkontoFormel.Schichttag
                             select n.TimeAccount).Distinct();
             foreach (var account in accounts)
@@ -93,7 +92,7 @@ namespace Jalbeno.Perso.Report
                 };
             // Shift-day accounts are removed with Except wherever columns or the header list are
             // built.
-            this.m_freeAccount = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Id_ZeitKto)
+            this.m_freeAccount = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Zeitkonten)
                                   where (int)n.Formula == (int)Jalbeno.DataClasses.Perso.Enumerators.EnumZeitkontoFormel.Schichttag
                                   select n).ToList();
             this.m_vacationAccount = ts_DataZeitkonten_C.GetLeave();
@@ -237,7 +236,7 @@ namespace Jalbeno.Perso.Report
 
             // Stored ids that are not in the filter, such as shift-day or non-absence accounts,
             // are ignored. Loading only checks entries and never unchecks one.
-            foreach (var account in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Id_ZeitKto)
+            foreach (var account in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Zeitkonten)
                                                                                 .Where(n => ids.Contains(n.ZeitKtoNr)))
             {
                 if (this.m_accounts.Contains(account))

@@ -36,7 +36,7 @@ namespace Jalbeno.Perso.Report {
 			m_zeitkonten = new HashSet<ts_DataZeitkonten>();
 
 			// Hohlen wir die realen Zeitkonten:
-			var konten = ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(ts_BasicData.ZeitKonten)
+			var konten = ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(ts_BasicData.Zeitkonten)
 				.Where (n => n.Formula == ts_DataZeitkonten.eFormula.Feiertag);
 
 			// und fügen sie zu den erlaubten hinzu

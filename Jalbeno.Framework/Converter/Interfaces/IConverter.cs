@@ -20,6 +20,8 @@ namespace Jalbeno.Framework.Converter.Interfaces
         bool GetValue(string fieldName, out string fieldValue, string pattern, object parameters);
         /// <summary>The converter of a child table of the current record, or null.</summary>
         IConverter GetChildConverter(string tableName);
+        /// <summary>The names of the converter's fields (with those of its sub converters) and their descriptions.</summary>
+        IDictionary<string, string> GetFieldNamesAndDescriptions();
         /// <summary>The child tables of the current record by name.</summary>
         IDictionary<string, Func<IConverter>> GetChildConverter();
     }

@@ -4,5 +4,8 @@ namespace Jalbeno.Framework.Converter.Interfaces
     public interface IConverterFieldSetting
     {
         object Settings { get; set; }
+
+        /// <summary>The format of the field's value; null or empty for the field's own.</summary>
+        string Pattern { get; set; }
     }
 }

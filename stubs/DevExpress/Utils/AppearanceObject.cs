@@ -14,7 +14,10 @@ namespace DevExpress.Utils
         public AppearanceObject()
         {
             Options = new AppearanceOptions();
+            TextOptions = new TextOptions();
         }
+
+        public TextOptions TextOptions { get; private set; }
 
         internal event EventHandler Changed;
 

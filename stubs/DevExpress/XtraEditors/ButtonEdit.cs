@@ -84,6 +84,19 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>Raised when one of the buttons is clicked (Properties.ButtonClick).</summary>
+        public event ButtonPressedEventHandler ButtonClick
+        {
+            add { Properties.ButtonClick += value; }
+            remove { Properties.ButtonClick -= value; }
+        }
+
+        /// <summary>Clicks the button in code.</summary>
+        public void PerformClick(EditorButton button)
+        {
+            OnClickButton(new EditorButtonObjectInfoArgs(button));
+        }
+
         protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
         {
             Properties.RaiseButtonClick(this, buttonInfo.Button);

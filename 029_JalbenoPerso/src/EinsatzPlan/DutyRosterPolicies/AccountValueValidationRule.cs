@@ -40,7 +40,7 @@ namespace Jalbeno.Perso.EinsatzPlan.DutyRosterPolicies
 			m_configurationData = (AccountValueValidationRuleConfiguration)configurationData;
 			// The account is looked up once here; if the cached row is missing, m_account stays
 			// null and every entry passes.
-			m_account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_DataClass.FTableId.ts_DataZeitkonten, m_configurationData.AccountId);
+			m_account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, m_configurationData.AccountId);
 		}
 
 		/// <inheritdoc />

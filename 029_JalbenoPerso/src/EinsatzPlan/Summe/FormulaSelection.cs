@@ -5,18 +5,6 @@ using Jalbeno.Perso.Einsatzplan.Summen;
 namespace Jalbeno.Perso.EinsatzPlan.Summe
 {
 	/// <summary>
-	/// Represents a sum or formula bool
-	/// </summary>
-	public interface IFormulaSelection
-	{
-		/// <summary>
-		/// Get or sets a value indicating whether this <see cref="IFormulaSelection"/> is checked.
-		/// </summary>
-		bool Checked { get; set; }
-	}
-
-
-	/// <summary>
 	/// Wraps a <see cref="eSum"/> with a boolean value.
 	/// </summary>
 	public class FormulaSelectionSum : IFormulaSelection

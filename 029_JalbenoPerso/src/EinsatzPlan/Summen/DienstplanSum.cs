@@ -110,7 +110,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
         /// <param name="formel"></param>
         protected void MakeDictContractWithKorr(ts_DataPersContract[] contracts, SummenMatrix summen, eSum suArt, ts_DataZeitkonten.eFormula formel)
         {
-            var timeAccounts = ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(ts_BasicData.TimeAccounts)
+            var timeAccounts = ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(ts_BasicData.Zeitkonten)
                                              .Where(n => n.Formula == formel);
 
             MakeDictContractWithKorr(contracts, summen, suArt, timeAccounts);

@@ -8,7 +8,6 @@ using Jalbeno.DataClasses.Perso;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Framework.Tools.Logic;
 
 namespace Jalbeno.Perso.Einsatzplan.Summen
 {

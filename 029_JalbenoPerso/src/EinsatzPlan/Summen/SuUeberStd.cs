@@ -4,7 +4,6 @@ using System.Linq;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Perso.Summen;
-using Jalbeno.DataClasses.Enums;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Framework.Enums;
 using Jalbeno.Framework.Tools;

@@ -14,7 +14,7 @@ using Jalbeno.Core.Commands;
 
 using Jalbeno.Perso.Export.GARLATOR.Records;
 
-using IEnumerableExtensions = Jalbeno.Framework.Extensions.IEnumerableExtensions;
+using IEnumerableExtensions = Jalbeno.Framework.Extensions.EnumerableExtensions;
 using Jalbeno.Perso.Export.GARLATOR.Fields;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.DataClasses.Connection;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Global;
-using Jalbeno.Framework.DBA;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.Properties;
 

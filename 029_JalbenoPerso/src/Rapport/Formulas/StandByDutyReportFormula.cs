@@ -8,7 +8,7 @@ namespace Jalbeno.Perso.Rapport.Formulas
     using Jalbeno.DataClasses.Dispo;
     using Jalbeno.DataClasses.Personal;
     using Jalbeno.DataClasses.Perso;
-    using Jalbeno.DataClasses.Perso.TimeAccountSettings;
+    using Jalbeno.DataClasses.TimeAccountSettings;
     using Jalbeno.Framework.Tools;
     using Jalbeno.Framework.Annotations;
 

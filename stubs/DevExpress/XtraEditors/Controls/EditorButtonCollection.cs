@@ -30,6 +30,12 @@ namespace DevExpress.XtraEditors.Controls
             return m_items.Count - 1;
         }
 
+        public void Clear()
+        {
+            m_items.Clear();
+            OnChanged();
+        }
+
         public void AddRange(EditorButton[] buttons)
         {
             foreach (var button in buttons) Add(button);

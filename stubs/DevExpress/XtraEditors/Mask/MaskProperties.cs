@@ -6,5 +6,8 @@ namespace DevExpress.XtraEditors.Mask
     {
         public string EditMask { get; set; }
         public MaskType MaskType { get; set; }
+
+        /// <summary>Whether the value is shown in the mask's format.</summary>
+        public bool UseMaskAsDisplayFormat { get; set; }
     }
 }

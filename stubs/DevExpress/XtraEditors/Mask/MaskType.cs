@@ -6,6 +6,7 @@ namespace DevExpress.XtraEditors.Mask
     {
         None,
         DateTime,
-        DateTimeAdvancingCaret
+        DateTimeAdvancingCaret,
+        Numeric
     }
 }

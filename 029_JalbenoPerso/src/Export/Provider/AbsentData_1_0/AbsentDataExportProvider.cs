@@ -8,7 +8,6 @@ using Kent.Boogaart.KBCsv;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Export;
-using Jalbeno.Core.Support;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Interfaces;

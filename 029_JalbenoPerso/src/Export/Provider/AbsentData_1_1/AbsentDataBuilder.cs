@@ -24,17 +24,4 @@ namespace Jalbeno.Perso.Export.Provider.AbsentData_1_1
 						};
 		}
 	}
-
-	internal class AbsentExportData
-	{
-		public ts_DataPersonal Person { get; set; }
-
-		public IAbsentStatus AbsentStatus { get; set; }
-
-		public string AdditionalData { get; set; }
-
-		public Zeitraum Period { get; set; }
-
-		public double NumDays { get; set; }
-	}
 }

@@ -144,7 +144,7 @@ namespace Jalbeno.Perso.Export.Provider.AbsentData_1_1 {
 
             var result = Jalbeno.DataClasses.Global.ts_evt.BasicCache
                 .GetDataForPks<Jalbeno.DataClasses.Perso.ts_DataZeitkonten>(
-                    Jalbeno.DataClasses.Global.ts_BasicData.ZeitkontenArt, settings.AccountIds);
+                    Jalbeno.DataClasses.Global.ts_BasicData.Zeitkonten, settings.AccountIds);
             return result;
         }
 

@@ -1,0 +1,16 @@
+namespace Jalbeno.DataClasses.Formulas
+{
+    /// <summary>A configured formula: its calculation with the parameter it runs with, shown under its code.</summary>
+    public interface IFormulaConfiguration
+    {
+        int Value { get; }
+
+        string Code { get; }
+
+        string Name { get; }
+
+        IFormula Formula { get; }
+
+        object FormulaParameter { get; }
+    }
+}

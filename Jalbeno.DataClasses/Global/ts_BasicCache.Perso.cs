@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.DataClasses.Perso;
+
+namespace Jalbeno.DataClasses.Global
+{
+    public partial class ts_BasicCache
+    {
+        /// <summary>The cached row of the kind with the primary key; null when there is none.</summary>
+        public T GetDataByPK<T>(ts_BasicData data, int primaryKey) where T : ts_DataClass
+        {
+            return GetDataForPks<T>(data, new[] { primaryKey }).FirstOrDefault();
+        }
+
+        /// <summary>The cached rows of the kind with the primary keys.</summary>
+        public List<T> GetDataByPK<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
+        {
+            return GetDataForPks<T>(data, primaryKeys).ToList();
+        }
+
+        /// <summary>The first time account with the formula; null when there is none.</summary>
+        public ts_DataZeitkonten GetTimeAccountByformula(ts_DataZeitkonten.eFormula formula)
+        {
+            return ts_DataZeitkonten_C.GetTimeAccount(formula);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Jalbeno.DataClasses.Perso
+{
+    /// <summary>What may be done with a department's roster.</summary>
+    [Flags]
+    public enum DienstplanArtenPermission
+    {
+        None = 0,
+        Print = 1,
+        /// <summary>The months of the department may be closed.</summary>
+        EntitlementClose = 2
+    }
+}

@@ -1,0 +1,10 @@
+namespace Jalbeno.DataClasses.Perso
+{
+    /// <summary>How minutes are rounded to full hours.</summary>
+    public enum Round
+    {
+        None,
+        Up,
+        Down
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Jalbeno.Framework;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.DataClasses.Perso
+{
+    /// <summary>One of the three shifts of a duty roster entry: its times or its absence type.</summary>
+    public class WorkShift
+    {
+        public WorkShift(ts_DataDienstplanEintrag dailyEntry, ts_Schicht shift)
+            : this(dailyEntry, shift, dailyEntry.GetPeriodOfShift(shift), dailyEntry.GetAzTyp(shift))
+        {
+        }
+
+        /// <summary>A shift of any entry (e.g. one made of casts): its times and type as given.</summary>
+        public WorkShift(IDataDienstplanEintrag entry, ts_Schicht shift, Zeitraum? period, ts_DataAZTypen type)
+        {
+            Entry = entry;
+            DailyEntry = entry as ts_DataDienstplanEintrag;
+            Shift = shift;
+            Period = period;
+            AbsentShift = type;
+        }
+
+        public IDataDienstplanEintrag Entry { get; private set; }
+
+        /// <summary>The duty roster entry of the shift; null for shifts of other entries.</summary>
+        public ts_DataDienstplanEintrag DailyEntry { get; private set; }
+
+        public ts_Schicht Shift { get; private set; }
+
+        /// <summary>The times of the shift; null when it has none.</summary>
+        public Zeitraum? Period { get; private set; }
+
+        /// <summary>The shift or absence type of the shift.</summary>
+        public ts_DataAZTypen AbsentShift { get; private set; }
+
+        public DateTime? Start
+        {
+            get { return Period == null ? (DateTime?)null : Period.Value.Start; }
+        }
+
+        public DateTime? End
+        {
+            get { return Period == null ? (DateTime?)null : Period.Value.End; }
+        }
+
+        /// <summary>Removes the times, type and colours of the shift.</summary>
+        public void ClearShift()
+        {
+            if (DailyEntry != null)
+                DailyEntry.DeleteShift(Shift);
+            Period = null;
+            AbsentShift = null;
+        }
+
+        /// <summary>The colours of the shift on screen: those of the entry, else those of its type.</summary>
+        public static BackAndForeColor GetDisplayColor(ts_DataDienstplanEintrag entry, ts_Schicht shift)
+        {
+            BackAndForeColor colors = entry.GetColors(shift);
+            ts_DataAZTypen type = entry.GetAzTyp(shift);
+            if (colors.BackColor.IsEmpty && type != null)
+                colors.BackColor = type.BackColorDisplay;
+            if (colors.ForeColor.IsEmpty && type != null)
+                colors.ForeColor = type.ForeColorDisplay;
+            return colors;
+        }
+
+        /// <summary>The colours of the shift in a printout: the display colours when the layout prints colours, else none.</summary>
+        public static BackAndForeColor GetPrintColor(ts_DataDienstplanEintrag entry, ts_DataDPLayout layout, ts_Schicht shift)
+        {
+            return !layout.PrintWithoutColors ? GetDisplayColor(entry, shift) : new BackAndForeColor(Color.Empty, Color.Empty);
+        }
+
+        /// <summary>Absences are printed in italics.</summary>
+        public static FontStyle GetFontStyle(ts_DataDienstplanEintrag entry, ts_Schicht shift)
+        {
+            ts_DataAZTypen type = entry.GetAzTyp(shift);
+            return type != null && type.IsAbsend ? FontStyle.Italic : FontStyle.Regular;
+        }
+
+        public override string ToString()
+        {
+            if (Period != null)
+                return Period.Value.Start.ToString("HH:mm") + "-" + Period.Value.End.ToString("HH:mm");
+            return AbsentShift == null ? string.Empty : AbsentShift.KurzBez;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.DataClasses.Perso
+{
+    /// <summary>One row of the table ABGruppe: a work group (qualification) that tasks and work areas belong to.</summary>
+    public partial class ts_DataABGruppe : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.ABGruppeID, t.Name, t.ShortName, t.GroupPos, t.LastModified, t.UserModified FROM ABGruppe t";
+
+        internal ts_DataABGruppe(TsDBA connection) : base(connection)
+        {
+        }
+
+        internal ts_DataABGruppe(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            ABGruppeID = Field<int>(record, 0);
+            Name = Field<string>(record, 1);
+            ShortName = Field<string>(record, 2);
+            GroupPos = Field<int>(record, 3);
+        }
+
+        public override int Value
+        {
+            get { return ABGruppeID; }
+        }
+
+        public int ABGruppeID { get; internal set; }
+
+        public string Name { get; internal set; }
+
+        public string ShortName { get; internal set; }
+
+        /// <summary>Groups with one position are printed in one line.</summary>
+        public int GroupPos { get; internal set; }
+
+        /// <summary>The work areas of the group.</summary>
+        public IList<ts_DataArbeitsbereich> Arbeitsbereiche
+        {
+            get { return ts_evt.BasicCache.GetData_C<ts_DataArbeitsbereich_C>(ts_BasicData.Arbeitsbereich).Where(a => a.ABGruppeID == ABGruppeID).ToList(); }
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}

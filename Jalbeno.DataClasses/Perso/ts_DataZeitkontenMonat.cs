@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.DataClasses.Perso
+{
+    /// <summary>One row of the table Zeitkontenmonat: a value of a time account of a contract in a month, of a kind (the month closing, a pay-out, a correction, a carry-forward ...).</summary>
+    public partial class ts_DataZeitkontenMonat : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.ZkmId, t.VertragsNr, t.ZeitKtoNr, t.JahrMonat, t.ZmType, t.Wert, t.IsManualEntry, t.FromDifferentTimeAccountId, t.Note, t.LastModified, t.UserModified FROM Zeitkontenmonat t";
+
+        internal ts_DataZeitkontenMonat(TsDBA connection) : base(connection)
+        {
+        }
+
+        internal ts_DataZeitkontenMonat(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            ZeitkontenMonatID = Field<int>(record, 0);
+            VertragsNr = Field<int>(record, 1);
+            ZeitKtoNr = Field<int>(record, 2);
+            int yearMonth = Field<int>(record, 3);
+            Jahr = yearMonth / 100;
+            Monat = yearMonth % 100;
+            ZmType = Field<eZmType>(record, 4);
+            Wert = Field<double>(record, 5);
+            IsManualEntry = Field<bool>(record, 6);
+            FromDifferentTimeAccountId = Field<int?>(record, 7);
+            Bemerkung = Field<string>(record, 8);
+        }
+
+        public override int Value
+        {
+            get { return ZeitkontenMonatID; }
+        }
+
+        public int ZeitkontenMonatID { get; internal set; }
+
+        public int VertragsNr { get; private set; }
+
+        public int ZeitKtoNr { get; private set; }
+
+        public int Jahr { get; internal set; }
+
+        public int Monat { get; internal set; }
+
+        public eZmType ZmType { get; set; }
+
+        public double Wert { get; set; }
+
+        public bool IsManualEntry { get; set; }
+
+        public int? FromDifferentTimeAccountId { get; private set; }
+
+        public string Bemerkung { get; set; }
+
+        /// <summary>True until the row is saved.</summary>
+        public bool IsNew
+        {
+            get { return ZeitkontenMonatID == 0; }
+        }
+
+        /// <summary>Inserts a new row or updates the existing one; false with the error message when the database refuses.</summary>
+        public bool Save(out string error)
+        {
+            error = null;
+            try
+            {
+                Touch();
+                if (IsNew)
+                {
+                    ZeitkontenMonatID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Note, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9); SELECT MAX(ZkmId) FROM Zeitkontenmonat",
+                        VertragsNr, ZeitKtoNr, Jahr * 100 + Monat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Bemerkung, LastModified, UserModified.UserName));
+                }
+                else
+                {
+                    Connection.ExecuteNonQuery("UPDATE Zeitkontenmonat SET VertragsNr = @p0, ZeitKtoNr = @p1, JahrMonat = @p2, ZmType = @p3, Wert = @p4, IsManualEntry = @p5, FromDifferentTimeAccountId = @p6, Note = @p7, LastModified = @p8, UserModified = @p9 WHERE ZkmId = @p10",
+                        VertragsNr, ZeitKtoNr, Jahr * 100 + Monat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Bemerkung, LastModified, UserModified.UserName, ZeitkontenMonatID);
+                }
+                return true;
+            }
+            catch (System.Data.Common.DbException ex)
+            {
+                error = ex.Message;
+                return false;
+            }
+        }
+
+        public void Delete()
+        {
+            Connection.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE ZkmId = @p0", ZeitkontenMonatID);
+        }
+
+        /// <summary>The kinds of month values.</summary>
+        public enum eZmType
+        {
+            /// <summary>No kind (not stored).</summary>
+            None = -1,
+            /// <summary>The value of the month closing.</summary>
+            Abgerechnet = 0,
+            /// <summary>A value computed by a year or cast closing.</summary>
+            Automatik = 1,
+            /// <summary>A pay-out before the factor of the column.</summary>
+            AuszahlungVor = 2,
+            /// <summary>A pay-out after the factor of the column (booked negative).</summary>
+            AuszahlungNachFormel = 3,
+            Korrektur = 4,
+            Uebertrag = 5,
+            Yearcloser = 6,
+            Jubiläum = 7,
+            TransferTravelTime = 8,
+            Monatsangabe = 9,
+            Berechnung = 10,
+            Ausgabe = 11,
+            Manuell = 12,
+            EDIT = 13,
+            LohnEffektiv = 14,
+            LohnZulage = 15,
+            Balance = 16,
+            CorrectedBalance = 17,
+            ManualCorrection = 18,
+            BankHoliday = 19,
+            /// <summary>The target of a year (the debit the staff member owes).</summary>
+            JahresSoll = 20
+        }
+
+        public YearMonth YearMonth
+        {
+            get { return new YearMonth(Jahr, Monat); }
+            set { Jahr = value.Year; Monat = value.Month; }
+        }
+
+        public ts_DataPersContract Contract
+        {
+            get { return new ts_DataPersContract_C(Connection, VertragsNr).FirstOrDefault(); }
+            set { VertragsNr = value.VertragsNr; }
+        }
+
+        public ts_DataZeitkonten TimeAccount
+        {
+            get { return ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, ZeitKtoNr); }
+            set { ZeitKtoNr = value.ZeitKtoNr; }
+        }
+
+        /// <summary>The account the value came from when it was booked into this one.</summary>
+        public ts_DataZeitkonten FromDifferentTimeAccount
+        {
+            get { return FromDifferentTimeAccountId == null ? null : ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, FromDifferentTimeAccountId.Value); }
+            set { FromDifferentTimeAccountId = value == null ? (int?)null : value.ZeitKtoNr; }
+        }
+
+        /// <summary>The value in the unit of its account (hours for minute accounts).</summary>
+        public double WertUnitByAccount
+        {
+            get { return TimeAccount != null && TimeAccount.IsMinute ? Wert / 60 : Wert; }
+        }
+
+        public void Save()
+        {
+            string error;
+            if (!Save(out error))
+                throw new InvalidOperationException(error);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Perso
+{
+    /// <summary>One row of the table Zulagen: a bonus that can be booked on duty roster entries of a department.</summary>
+    public partial class ts_DataZulagen : ts_DataClass
+    {
+        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LastModified, t.UserModified FROM Zulagen t";
+
+        internal ts_DataZulagen(TsDBA connection) : base(connection)
+        {
+        }
+
+        internal ts_DataZulagen(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+            ZulageID = Field<int>(record, 0);
+            Name = Field<string>(record, 1);
+            DienstplanArtenID = Field<int?>(record, 2);
+            Sort = Field<int>(record, 3);
+        }
+
+        public override int Value
+        {
+            get { return ZulageID; }
+        }
+
+        public int ZulageID { get; internal set; }
+
+        public string Name { get; internal set; }
+
+        /// <summary>The department (none: all).</summary>
+        public int? DienstplanArtenID { get; internal set; }
+
+        public int Sort { get; internal set; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}

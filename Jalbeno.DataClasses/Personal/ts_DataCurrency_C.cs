@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Personal
+{
+    /// <summary>The currencies and units.</summary>
+    public class ts_DataCurrency_C : List<ts_DataCurrency>
+    {
+        public ts_DataCurrency_C(TsDBA connection)
+        {
+            AddRange(connection.Load(ts_DataCurrency.SelectSql + " ORDER BY t.CurrencyName", record => new ts_DataCurrency(connection, record)));
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Security
+{
+    public partial class ts_DataUser
+    {
+        /// <summary>The module groups the user is a member of.</summary>
+        public IEnumerable<ts_DataGroup> MemberOfGroups
+        {
+            get { return UserGroups.Select(g => g.Gruppe).Where(g => g != null).Distinct().ToList(); }
+        }
+
+        /// <summary>The user's right in the group for the area of rights (the best of its memberships).</summary>
+        public GroupRight RightInGroup(ts_DataGroup group, ts_DataUserGruppe.ts_Berechtigungsbereich area)
+        {
+            if (group == null)
+                return GroupRight.None;
+            return UserGroups.Where(g => g.GruppeID == group.GruppeID && g.Berechtigungsbereich == area).Select(g => g.Schreiben).DefaultIfEmpty(GroupRight.None).Max();
+        }
+    }
+}

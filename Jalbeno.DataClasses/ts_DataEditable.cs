@@ -1,0 +1,102 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+
+namespace Jalbeno.DataClasses
+{
+    /// <summary>
+    /// The base of the entity classes that are written back: a row of <see cref="Table"/> under the key
+    /// <see cref="KeyColumn"/> (0 while it is new, given by the database on the first save) whose
+    /// <see cref="Columns"/> take the <see cref="GetValues"/>; LastModified and UserModified are written with
+    /// them. The row is changed (IsDirty) when its values differ from those it was read or saved with.
+    /// </summary>
+    public abstract class ts_DataEditable : ts_DataClass, IDataClass
+    {
+        private object[] m_savedValues;
+
+        protected ts_DataEditable(TsDBA connection)
+            : base(connection)
+        {
+        }
+
+        protected ts_DataEditable(TsDBA connection, IDataRecord record)
+            : base(connection, record)
+        {
+        }
+
+        protected abstract string Table { get; }
+
+        protected abstract string KeyColumn { get; }
+
+        protected abstract string[] Columns { get; }
+
+        /// <summary>The values of the <see cref="Columns"/>, in their order.</summary>
+        protected abstract object[] GetValues();
+
+        /// <summary>The primary key; 0 while the row is new.</summary>
+        protected abstract int Key { get; set; }
+
+        public override int Value
+        {
+            get { return Key; }
+        }
+
+        public bool IsNew
+        {
+            get { return Key == 0; }
+        }
+
+        public bool IsDirty
+        {
+            get { return IsNew || m_savedValues == null || !m_savedValues.SequenceEqual(GetValues()); }
+        }
+
+        /// <summary>Remembers the values as stored; called by the subclass after it read the row.</summary>
+        protected void MarkSaved()
+        {
+            m_savedValues = GetValues();
+        }
+
+        public virtual bool Save(out string message)
+        {
+            message = string.Empty;
+            try
+            {
+                Touch();
+                string[] columns = Columns.Concat(new[] { "LastModified", "UserModified" }).ToArray();
+                object[] values = GetValues().Concat(new object[] { LastModified, UserModified.UserName }).ToArray();
+                if (IsNew)
+                {
+                    Key = Connection.Insert(Table, KeyColumn, columns, values);
+                }
+                else
+                {
+                    Connection.Update(Table, KeyColumn, Key, columns, values);
+                }
+                MarkSaved();
+                return true;
+            }
+            catch (DbException exception)
+            {
+                message = exception.Message;
+                return false;
+            }
+        }
+
+        /// <summary>Saves the row; throws when the database refuses.</summary>
+        public void Save()
+        {
+            string message;
+            if (!Save(out message))
+                throw new InvalidOperationException(message);
+        }
+
+        public virtual bool Delete()
+        {
+            if (IsNew)
+                return false;
+            return Connection.Delete(Table, KeyColumn, Key);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Linq;
+
+namespace Jalbeno
+{
+    /// <summary>Tests whether a value is one of several.</summary>
+    public static class EqualsExtensions
+    {
+        public static bool EqualsAny<T>(this T value, params T[] values)
+        {
+            return values.Contains(value);
+        }
+
+        /// <summary>Whether the text equals one of the texts, ignoring case.</summary>
+        public static bool EqualsAnyIC(this string value, params string[] values)
+        {
+            return values.Any(v => string.Equals(value, v, StringComparison.OrdinalIgnoreCase));
+        }
+    }
+}

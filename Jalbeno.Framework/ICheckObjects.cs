@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.Framework
+{
+    /// <summary>A group of objects the user confirms (checks) before an operation, with the messages about them.</summary>
+    public interface ICheckObjects
+    {
+        /// <summary>The caption of the group.</summary>
+        string Text { get; }
+
+        bool Checked { get; set; }
+
+        IList<Message> Messages { get; }
+
+        /// <summary>Objects checked together with this one.</summary>
+        IList<ICheckObjects> CheckObjects { get; }
+
+        /// <summary>Applies (checked) or rejects (unchecked) the object; false when that failed.</summary>
+        bool Perform();
+    }
+}

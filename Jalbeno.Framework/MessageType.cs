@@ -1,0 +1,11 @@
+namespace Jalbeno.Framework
+{
+    /// <summary>How serious a <see cref="Message"/> is.</summary>
+    public enum MessageType
+    {
+        UserInformation = 0,
+        Warning = 1,
+        Error = 2,
+        Information = UserInformation
+    }
+}

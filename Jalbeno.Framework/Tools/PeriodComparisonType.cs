@@ -1,0 +1,16 @@
+namespace Jalbeno.Framework.Tools
+{
+    /// <summary>How periods are compared at their ends.</summary>
+    public enum PeriodComparisonType
+    {
+        /// <summary>Periods that touch at an end count as overlapping.</summary>
+        IncludeOutside = 0,
+
+        /// <summary>Periods that only touch at an end do not overlap.</summary>
+        ExcludeOutside = 1,
+
+        Overlaps = IncludeOutside,
+
+        WithoutEnd = ExcludeOutside
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+
+namespace Jalbeno.Framework.Tools
+{
+    public partial struct Zeitraum
+    {
+        /// <summary>The whole day (from its start to the start of the next day).</summary>
+        public Zeitraum(DateTime day) : this(day.Date, day.Date)
+        {
+        }
+
+        /// <summary>The days of the month, from its first to its last day.</summary>
+        public Zeitraum(YearMonth month) : this(month.FirstDay, month.LastDay)
+        {
+        }
+
+        /// <summary>A range of the times of the day on the date (the end may lie on the next day).</summary>
+        public Zeitraum(DateTime date, TimeRange range) : this(date.Date.Add(range.Start), date.Date.Add(range.End))
+        {
+        }
+
+        /// <summary>The number of days from Start to End, both included.</summary>
+        public int NumDays
+        {
+            get { return (End.Date - Start.Date).Days + 1; }
+        }
+
+        /// <summary>The number of months from Start to End, both included.</summary>
+        public int NumMonths
+        {
+            get { return (End.Year - Start.Year) * 12 + End.Month - Start.Month + 1; }
+        }
+
+        /// <summary>The days of the period.</summary>
+        public IEnumerable<DateTime> Days
+        {
+            get
+            {
+                for (DateTime day = Start.Date; day <= End.Date; day = day.AddDays(1))
+                    yield return day;
+            }
+        }
+
+        /// <summary>The number of calendar weeks (Monday to Sunday) the period touches.</summary>
+        public int GetOverlapWeeks()
+        {
+            DateTime firstMonday = Start.Date.AddDays(-(((int)Start.DayOfWeek + 6) % 7));
+            return (End.Date - firstMonday).Days / 7 + 1;
+        }
+
+        /// <summary>Whether the moment lies within the period; with withEnd false the end itself is outside.</summary>
+        public bool ContainsDateTime(DateTime moment, bool withEnd = false)
+        {
+            return Start <= moment && (withEnd ? moment <= End : moment < End);
+        }
+
+        /// <summary>The part both periods share; null when they share nothing (or only an end, WithoutEnd).</summary>
+        public Zeitraum? GetOverlappingPeriod(Zeitraum other, PeriodComparisonType comparison)
+        {
+            if (!OverlapsWith(other, comparison))
+                return null;
+            return new Zeitraum(Start > other.Start ? Start : other.Start, End < other.End ? End : other.End);
+        }
+
+        /// <summary>The minutes both periods share.</summary>
+        public int OverlapsMinutesWith(Zeitraum other)
+        {
+            Zeitraum? overlap = GetOverlappingPeriod(other, PeriodComparisonType.WithoutEnd);
+            return overlap == null ? 0 : (int)overlap.Value.GetTimeSpan().TotalMinutes;
+        }
+
+        /// <summary>The smallest period that holds both; an empty period gives the other.</summary>
+        public Zeitraum Expand(Zeitraum other)
+        {
+            if (IsEmpty)
+                return other;
+            if (other.IsEmpty)
+                return this;
+            return new Zeitraum(Start < other.Start ? Start : other.Start, End > other.End ? End : other.End);
+        }
+
+        /// <summary>The period cut at midnights into one part per calendar day.</summary>
+        public IEnumerable<Zeitraum> SplitByDay()
+        {
+            DateTime start = Start;
+            while (start.Date < End.Date)
+            {
+                DateTime midnight = start.Date.AddDays(1);
+                yield return new Zeitraum(start, midnight);
+                start = midnight;
+            }
+            if (start < End || Start == End)
+                yield return new Zeitraum(start, End);
+        }
+
+        public static bool operator ==(Zeitraum left, Zeitraum right)
+        {
+            return left.Equals(right);
+        }
+
+        public static bool operator !=(Zeitraum left, Zeitraum right)
+        {
+            return !left.Equals(right);
+        }
+    }
+}

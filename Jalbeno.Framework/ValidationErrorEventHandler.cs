@@ -1,0 +1,4 @@
+namespace Jalbeno.Framework
+{
+    public delegate void ValidationErrorEventHandler(object sender, ValidationErrorEventArgs e);
+}

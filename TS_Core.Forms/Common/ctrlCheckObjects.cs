@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Framework;
+
+namespace Jalbeno.Core.Forms
+{
+    /// <summary>
+    /// Lists objects the user confirms (checks) before an operation, each with its messages; with
+    /// SetOKEnabledOnlyIfEveryChecked the operation may go on only when every object is checked. Shown
+    /// in a <see cref="frmTaskDialogLayout"/>.
+    /// </summary>
+    public class ctrlCheckObjects : UserControl
+    {
+        private readonly IList<ICheckObjects> m_checkObjects;
+        private readonly Label m_lblText = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 36 };
+        private readonly CheckedListBox m_lstObjects = new CheckedListBox { Name = "lstObjects", Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
+        private readonly TextBox m_txtMessages = new TextBox { Dock = DockStyle.Bottom, Multiline = true, ReadOnly = true, Height = 80, ScrollBars = ScrollBars.Vertical };
+        private string m_okText;
+
+        public ctrlCheckObjects(IList<ICheckObjects> checkObjects)
+        {
+            m_checkObjects = checkObjects;
+            Size = new Size(420, 260);
+            Controls.AddRange(new Control[] { m_lstObjects, m_txtMessages, m_lblText });
+            foreach (ICheckObjects checkObject in checkObjects)
+                m_lstObjects.Items.Add(checkObject.Text, checkObject.Checked);
+            m_txtMessages.Text = string.Join(Environment.NewLine, checkObjects.SelectMany(c => c.Messages.Select(m => c.Text + ": " + m.Text)));
+            m_lstObjects.ItemCheck += (s, e) =>
+            {
+                m_checkObjects[e.Index].Checked = e.NewValue == CheckState.Checked;
+                OnOkTextChanged();
+            };
+        }
+
+        public string Caption { get; set; }
+
+        public override string Text
+        {
+            get { return m_lblText.Text; }
+            set { m_lblText.Text = value; }
+        }
+
+        public string Description { get; set; }
+
+        /// <summary>The text of the OK button; {0} in it stands for the number of checked objects.</summary>
+        public string OKTextFormat { get; set; }
+
+        public string OKText
+        {
+            get { return m_okText ?? string.Format(OKTextFormat ?? "OK", m_checkObjects.Count(c => c.Checked)); }
+            set { m_okText = value; }
+        }
+
+        public string CancelText { get; set; }
+
+        public bool SetOKEnabledOnlyIfEveryChecked { get; set; }
+
+        /// <summary>Whether the operation may go on with the objects as checked.</summary>
+        public bool IsOkEnabled
+        {
+            get { return !SetOKEnabledOnlyIfEveryChecked || m_checkObjects.All(c => c.Checked); }
+        }
+
+        /// <summary>Raised when the checks change the OK button's text or state.</summary>
+        public event EventHandler OkTextChanged;
+
+        private void OnOkTextChanged()
+        {
+            EventHandler handler = OkTextChanged;
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Plan;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.Core.Forms.Views
+{
+    /// <summary>Lets the user choose the template of a kind of document; a kind with one template needs no choice.</summary>
+    public class SelectTemplateDialog : Form
+    {
+        private readonly ListBox m_lstTemplates = new ListBox { Name = "lstTemplates", Dock = DockStyle.Fill, IntegralHeight = false };
+
+        public SelectTemplateDialog(tsReportType reportType)
+        {
+            Text = "Template";
+            ClientSize = new Size(360, 280);
+            StartPosition = FormStartPosition.CenterParent;
+            MinimizeBox = MaximizeBox = ShowInTaskbar = false;
+            var btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            var btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
+            buttons.Controls.AddRange(new Control[] { btnCancel, btnOk });
+            Controls.AddRange(new Control[] { m_lstTemplates, buttons });
+            AcceptButton = btnOk;
+            CancelButton = btnCancel;
+            m_lstTemplates.Items.AddRange(new ts_DataTemplate_C(ts_evt.aktConnection, reportType).Cast<object>().ToArray());
+            if (m_lstTemplates.Items.Count > 0)
+                m_lstTemplates.SelectedIndex = 0;
+        }
+
+        public ts_DataTemplate SelectedTemplate
+        {
+            get { return m_lstTemplates.SelectedItem as ts_DataTemplate; }
+        }
+
+        /// <summary>The template the user chooses for documents of the kind (to be saved in the format).</summary>
+        public static TemplateDialogResult ShowTemplateSelector(tsReportType reportType, ts_FileTools.FileFormat fileFormat)
+        {
+            using (var dialog = new SelectTemplateDialog(reportType))
+            {
+                if (dialog.m_lstTemplates.Items.Count <= 1)
+                    return new TemplateDialogResult { Template = dialog.SelectedTemplate };
+                bool ok = dialog.ShowDialog() == DialogResult.OK;
+                return new TemplateDialogResult { CanceledByUser = !ok, Template = ok ? dialog.SelectedTemplate : null };
+            }
+        }
+    }
+}

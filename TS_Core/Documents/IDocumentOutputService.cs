@@ -1,0 +1,12 @@
+using System;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.Core.Documents
+{
+    /// <summary>Saves documents where the user chooses. Its members come with the parts that call them.</summary>
+    public interface IDocumentOutputService
+    {
+        /// <summary>Asks for a file of the format (proposing the name) and lets save write the document there.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save);
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.Core.Export
+{
+    /// <summary>Whether the files of an export are mailed, and to which mailing lists (ts_DataVerteiler ids).</summary>
+    public class SendMailSettings
+    {
+        public SendMailSettings()
+        {
+            MailingReceivers = new List<int>();
+        }
+
+        public bool MailExportedFilesEnabled { get; set; }
+
+        public List<int> MailingReceivers { get; set; }
+    }
+}

@@ -1,0 +1,200 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Jalbeno.Core.FieldConverter.ConverterFields;
+using Jalbeno.Framework.Converter.Interfaces;
+using Jalbeno.Framework.FieldConverter;
+
+namespace Jalbeno.Core.FieldConverter
+{
+    /// <summary>
+    /// The base of the converters: gives the values of the fields of its rows (of type T) record by
+    /// record. A field name may carry the converter's prefix. A name that starts with a key of
+    /// <see cref="SubConverter"/> goes (without the key) to the converter that key makes of the row; a
+    /// name no field has goes to the <see cref="DirectSubConverter"/> converters in turn. List fields
+    /// are the child tables (regions) of a record.
+    /// </summary>
+    public abstract class ConverterBase<T> : IConverter
+    {
+        private const string ExpressionPrefix = "Expression.Eval:";
+
+        private static readonly Regex s_fieldReference = new Regex(@"[A-Za-z_][A-Za-z0-9_.]*");
+
+        private readonly IList<T> m_items;
+        private int m_index = -1;
+
+        protected ConverterBase(IList<T> items)
+        {
+            m_items = items ?? new List<T>();
+        }
+
+        protected ConverterBase(T item)
+            : this(item == null ? new List<T>() : new List<T> { item })
+        {
+        }
+
+        public abstract string FieldNamePrefix { get; }
+
+        public abstract Dictionary<string, IConverterField> Fields { get; }
+
+        /// <summary>The converters of parts of a row, by the prefix of their field names (e.g. "production.").</summary>
+        public virtual Dictionary<string, Func<T, IConverter>> SubConverter
+        {
+            get { return new Dictionary<string, Func<T, IConverter>>(); }
+        }
+
+        /// <summary>Converters of the row that answer the field names this converter does not know.</summary>
+        protected virtual List<Func<T, IConverter>> DirectSubConverter
+        {
+            get { return new List<Func<T, IConverter>>(); }
+        }
+
+        /// <summary>The row of the current record.</summary>
+        protected T CurrentItem
+        {
+            get { return m_items[m_index]; }
+        }
+
+        public bool MoveNext()
+        {
+            return ++m_index < m_items.Count;
+        }
+
+        public void Reset()
+        {
+            m_index = -1;
+        }
+
+        public bool GetValue(string fieldName, out string fieldValue)
+        {
+            return GetValue(fieldName, out fieldValue, null, null);
+        }
+
+        public bool GetValue(string fieldName, out string fieldValue, string pattern)
+        {
+            return GetValue(fieldName, out fieldValue, pattern, null);
+        }
+
+        public bool GetValue(string fieldName, out string fieldValue, string pattern, object parameters)
+        {
+            fieldValue = string.Empty;
+            if (m_index < 0 || m_index >= m_items.Count || string.IsNullOrEmpty(fieldName))
+                return false;
+
+            string name = fieldName.StartsWith(FieldNamePrefix, StringComparison.OrdinalIgnoreCase) && fieldName.Length > FieldNamePrefix.Length
+                ? fieldName.Substring(FieldNamePrefix.Length) : fieldName;
+            IConverterFieldSetting setting = parameters as IConverterFieldSetting ?? new ConverterFieldSetting { Pattern = pattern };
+            if (string.IsNullOrEmpty(setting.Pattern) && !string.IsNullOrEmpty(pattern))
+                setting.Pattern = pattern;
+
+            ConverterFieldBase<T> field = FindField(name) as ConverterFieldBase<T>;
+            if (field != null)
+            {
+                fieldValue = field.GetValue(CurrentItem, setting) ?? string.Empty;
+                return true;
+            }
+
+            foreach (KeyValuePair<string, Func<T, IConverter>> sub in SubConverter)
+            {
+                if (name.StartsWith(sub.Key, StringComparison.OrdinalIgnoreCase))
+                {
+                    IConverter converter = sub.Value(CurrentItem);
+                    return converter.MoveNext() && converter.GetValue(name.Substring(sub.Key.Length), out fieldValue, pattern, setting);
+                }
+            }
+
+            foreach (Func<T, IConverter> direct in DirectSubConverter)
+            {
+                IConverter converter = direct(CurrentItem);
+                if (converter.MoveNext() && converter.GetValue(name, out fieldValue, pattern, setting))
+                    return true;
+            }
+            return false;
+        }
+
+        [Obsolete("Use GetFieldNamesAndDescriptions instead")]
+        public virtual string[] GetFieldNames()
+        {
+            return GetFieldNamesAndDescriptions().Keys.ToArray();
+        }
+
+        /// <summary>The names of the fields and their descriptions.</summary>
+        public virtual IDictionary<string, string> GetFieldNamesAndDescriptions()
+        {
+            return Fields.Values.ToDictionary(f => f.Name, f => f.Description);
+        }
+
+        /// <summary>The converter of the child table (a list field, "name§item_a,b" filters it) of the current record; null when there is none.</summary>
+        public IConverter GetChildConverter(string tableName)
+        {
+            string[] parts = tableName.Split('§');
+            Func<IConverter> child = GetChildConverter().Where(c => string.Equals(c.Key, parts[0], StringComparison.OrdinalIgnoreCase)).Select(c => c.Value).FirstOrDefault();
+            if (child != null)
+                return child();
+
+            string name = parts[0].StartsWith(FieldNamePrefix, StringComparison.OrdinalIgnoreCase) ? parts[0].Substring(FieldNamePrefix.Length) : parts[0];
+            IListConverterField<T> list = FindField(name) as IListConverterField<T>;
+            if (list == null || m_index < 0 || m_index >= m_items.Count)
+                return null;
+            string[] filter = parts.Skip(1).Where(p => p.StartsWith("item_", StringComparison.OrdinalIgnoreCase))
+                                   .SelectMany(p => p.Substring(5).Split(',')).ToArray();
+            return list.CreateConverter(CurrentItem, filter);
+        }
+
+        public virtual IDictionary<string, Func<IConverter>> GetChildConverter()
+        {
+            return new Dictionary<string, Func<IConverter>>();
+        }
+
+        /// <summary>
+        /// The text with each field [name§format_...] replaced by its value in the current record;
+        /// [Expression.Eval:...] computes the arithmetic expression after putting the values of the field
+        /// names in it.
+        /// </summary>
+        public string EvaluateString(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return string.Empty;
+            return FieldParser.EvaluateString(text, args =>
+            {
+                string code = args.Field.Name;
+                if (code.StartsWith(ExpressionPrefix, StringComparison.OrdinalIgnoreCase))
+                {
+                    args.Replacement = Evaluate(code.Substring(ExpressionPrefix.Length));
+                    return;
+                }
+                Field field = new FieldParser { IgnoreBadFormat = true }.ParseField("[" + code + "]");
+                string value;
+                string format = null;
+                if (field != null)
+                    field.Properties.TryGetValue("format", out format);
+                args.Replacement = field != null && GetValue(field.Name, out value, format, null) ? value : string.Empty;
+            }, true);
+        }
+
+        private string Evaluate(string expression)
+        {
+            string arithmetic = s_fieldReference.Replace(expression, match =>
+            {
+                string value;
+                double number;
+                if (GetValue(match.Value, out value) && double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out number))
+                    return number.ToString(CultureInfo.InvariantCulture);
+                return match.Value;
+            });
+            object result = new DataTable().Compute(arithmetic, string.Empty);
+            return Convert.ToDouble(result, CultureInfo.InvariantCulture).ToString(CultureInfo.CurrentCulture);
+        }
+
+        private IConverterField FindField(string name)
+        {
+            IConverterField field;
+            if (Fields.TryGetValue(name, out field))
+                return field;
+            return Fields.Values.FirstOrDefault(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Mail;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Kontakt;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Mail;
+
+namespace Jalbeno.Core.Mailing
+{
+    /// <summary>What the mailer services share: receivers of distribution lists and persons, files as attachments.</summary>
+    internal static class MailFiles
+    {
+        /// <summary>Sends one mail to the persons of all the lists, with the files; lists without addresses get no mail.</summary>
+        public static void Send(IMailerService mailer, IEnumerable<ts_DataVerteiler> mailingLists, string subject, string body, IEnumerable<string> attachmentFiles)
+        {
+            string[] receivers = mailingLists.Where(l => !string.IsNullOrWhiteSpace(l.SQL))
+                .SelectMany(l => new ts_DataPersonal_C(ts_evt.aktConnection, new PersonFilter { Where = l.SQL }))
+                .Select(p => p.Mail).Where(m => !string.IsNullOrEmpty(m)).Distinct().ToArray();
+            if (receivers.Length == 0)
+                return;
+            AttachmentInfo[] attachments = (attachmentFiles ?? Enumerable.Empty<string>())
+                .Select(f => new AttachmentInfo { Stream = File.OpenRead(f), DisplayName = Path.GetFileName(f) }).ToArray();
+            try
+            {
+                mailer.SendMailTo(receivers, null, null, subject, body, attachments, false);
+            }
+            finally
+            {
+                foreach (AttachmentInfo attachment in attachments)
+                    attachment.Stream.Dispose();
+            }
+        }
+
+        public static string[] Addresses(IEnumerable<ts_DataPersonal> persons)
+        {
+            return persons == null ? null : persons.Where(p => p != null && !string.IsNullOrEmpty(p.Mail)).Select(p => p.Mail).ToArray();
+        }
+
+        public static void Fill(MailMessage message, string[] to, string[] cc, string[] bcc, AttachmentInfo[] attachments)
+        {
+            foreach (string address in to ?? new string[0])
+                message.To.Add(address);
+            foreach (string address in cc ?? new string[0])
+                message.CC.Add(address);
+            foreach (string address in bcc ?? new string[0])
+                message.Bcc.Add(address);
+            foreach (AttachmentInfo attachment in attachments ?? new AttachmentInfo[0])
+                message.Attachments.Add(new Attachment(attachment.Stream, attachment.DisplayName) { ContentId = attachment.ContentId });
+        }
+    }
+}

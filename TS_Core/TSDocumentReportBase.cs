@@ -1,0 +1,24 @@
+using Jalbeno.Framework.Document;
+
+namespace Jalbeno.Core
+{
+    /// <summary>A report the program shows as a TsDocument: its caption and the document it builds.</summary>
+    public abstract class TSDocumentReportBase
+    {
+        public abstract string Caption { get; }
+
+        /// <summary>Whether the document is built as soon as the report is shown (rather than on request).</summary>
+        public virtual bool LoadReportWhenDisplayed
+        {
+            get { return false; }
+        }
+
+        /// <summary>Builds the document of the report.</summary>
+        public TsDocument GetDocument()
+        {
+            return CreateDocument();
+        }
+
+        protected abstract TsDocument CreateDocument();
+    }
+}
