@@ -13,5 +13,8 @@ namespace Jalbeno.Framework
         BackAndForeColor Colors { get; }
         bool Highlight { get; }
         string AppointmentSubject { get; }
+
+        /// <summary>The notes of the appointment.</summary>
+        string Description { get; }
     }
 }

@@ -19,6 +19,12 @@ namespace Jalbeno.DataClasses.Global
             return GetDataForPks<T>(data, primaryKeys).ToList();
         }
 
+        /// <summary>The calendar day of the date (its sales tax rates).</summary>
+        public ts_CalenderDay GetCalenderDay(DateTime date)
+        {
+            return new ts_CalenderDay(ts_evt.aktConnection, date);
+        }
+
         /// <summary>The first time account with the formula; null when there is none.</summary>
         public ts_DataZeitkonten GetTimeAccountByformula(ts_DataZeitkonten.eFormula formula)
         {

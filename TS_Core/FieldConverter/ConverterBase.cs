@@ -26,6 +26,8 @@ namespace Jalbeno.Core.FieldConverter
         private readonly IList<T> m_items;
         private int m_index = -1;
 
+        private readonly IDictionary<string, object> m_settingsDictionary = new Dictionary<string, object>();
+
         protected ConverterBase(IList<T> items)
         {
             m_items = items ?? new List<T>();
@@ -90,6 +92,9 @@ namespace Jalbeno.Core.FieldConverter
             if (string.IsNullOrEmpty(setting.Pattern) && !string.IsNullOrEmpty(pattern))
                 setting.Pattern = pattern;
 
+            if (FindField(name) != null && InternalGetValue(CurrentItem, name, out fieldValue, pattern, setting))
+                return true;
+
             ConverterFieldBase<T> field = FindField(name) as ConverterFieldBase<T>;
             if (field != null)
             {
@@ -113,6 +118,28 @@ namespace Jalbeno.Core.FieldConverter
                     return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// The value of a field the converter computes itself (fields that are not a ConverterFieldBase);
+        /// false to look the field up as usual.
+        /// </summary>
+        protected virtual bool InternalGetValue(T data, string fieldName, out string fieldValue, string pattern, object parameters)
+        {
+            fieldValue = string.Empty;
+            return false;
+        }
+
+        /// <summary>Values the fields of the current record share while it is converted.</summary>
+        protected IDictionary<string, object> SettingsDictionary
+        {
+            get { return m_settingsDictionary; }
+        }
+
+        /// <summary>The field with the name; null when the converter has none.</summary>
+        public IConverterField GetConverterField(string name)
+        {
+            return FindField(name);
         }
 
         [Obsolete("Use GetFieldNamesAndDescriptions instead")]

@@ -17,6 +17,7 @@ namespace Jalbeno.Tests.Aspose
         {
             public string Key { get; set; }
             public string AppointmentSubject { get { return Subject; } }
+            public string Description { get { return string.Empty; } }
             public DateTime Start { get; set; }
             public DateTime End { get; set; }
             public eAppStatus AppStatus { get; set; }

@@ -45,7 +45,7 @@ namespace Jalbeno.Perso.Export
         /// <param name="departments">Die zu exportierenden Abteilungen, null für alle</param>
         /// <param name="month">Der zu exportierende Monat</param>
         [Obsolete]
-        void ExportData(string fileName, ts_DataDienstplanArten[] departments = null, YearMonth month = null);
+        void ExportData(string fileName, ts_DataDienstplanArten[] departments = null, YearMonth month = default(YearMonth));
 
         /// <summary>
         /// Exportiert die PC-Schnittstellendaten

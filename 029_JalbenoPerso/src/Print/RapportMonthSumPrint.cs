@@ -11,7 +11,6 @@ using Aspose.Cells;
 using Aspose.Words;
 using Aspose.Words.MailMerging;
 using C1.C1Preview;
-using Jalbeno.Core.Forms.Constants;
 using Jalbeno.Core.Forms.Views;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Settings;

@@ -77,7 +77,7 @@ namespace Jalbeno.Perso.Export.Provider.CostUnitHour
 
         public bool IsCancelling {get { return false; } }
 
-        public void ExportData(string fileName, ts_DataDienstplanArten[] departments = null, YearMonth month = null) {}
+        public void ExportData(string fileName, ts_DataDienstplanArten[] departments = null, YearMonth month = default(YearMonth)) {}
 
         public ExportResult ExportData(ExportWageDataConfiguration configuration)
         {

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.Framework.Mail
+{
+    /// <summary>A mailing: the texts and the mailer of the mail, and who receives it.</summary>
+    public class MailInformation
+    {
+        public MailInformation()
+        {
+            MailParameter = new MailParameter();
+            MailReceivers = new List<IMailingReceiver>();
+        }
+
+        public MailParameter MailParameter { get; set; }
+
+        public IList<IMailingReceiver> MailReceivers { get; set; }
+    }
+}
