@@ -1,10 +1,24 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Jalbeno.DataClasses
 {
-    public class ts_DataList<T>
+    /// <summary>Rows as an array and by their keys.</summary>
+    public class ts_DataList<T> where T : ts_DataClass
     {
+        private Dictionary<int, T> m_dictionary;
+
+        public ts_DataList(T[] items)
+        {
+            Array = items;
+        }
+
+        public T[] Array { get; private set; }
+
+        /// <summary>The rows by their keys (Value).</summary>
+        public Dictionary<int, T> Dictonary
+        {
+            get { return m_dictionary ?? (m_dictionary = Array.GroupBy(i => i.Value).ToDictionary(g => g.Key, g => g.First())); }
+        }
     }
 }

@@ -23,5 +23,11 @@ namespace Jalbeno.Framework
         {
             return new OperationResult(true);
         }
+
+        /// <summary>A failed result with the message.</summary>
+        public static OperationResult Failed(string message)
+        {
+            return new OperationResult(false, message);
+        }
     }
 }

@@ -4,8 +4,11 @@ using System.Linq;
 
 namespace Jalbeno.DataClasses.Dispo
 {
+    /// <summary>Performances, rehearsals, or all activities.</summary>
     public enum Perf_Reh
     {
-        Alle
+        Alle = 0,
+        Performance = 1,
+        Rehearsal = 2
     }
 }

@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Auff: an activity (performance, rehearsal, ...) on a stage; its type, production, stage, details, press text, subscriptions and cast load on first use or for the whole collection.</summary>
     [DataClass("Activities")]
-    public class ts_DataAuff : ts_DataClass
+    public partial class ts_DataAuff : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AuffNr, t.Datum, t.VonZeit, t.BisZeit, t.AuffTNr, t.katNr, t.Snr, t.ZrNr, t.Status, t.Gesperrt, t.KeinDruck, t.Bemerkung, t.AlternativeTitle, t.VonZeitDrucken, t.BisZeitDrucken, t.PreisNr, t.CostUnitId, t.ParentAuffNr, t.GruppeID, t.LastModified, t.UserModified FROM Auff t";
 
@@ -50,9 +50,9 @@ namespace Jalbeno.DataClasses.Dispo
         [Berichtsausgabe("Date")]
         public DateTime Datum { get; private set; }
 
-        internal DateTime VonZeit { get; private set; }
+        public DateTime VonZeit { get; private set; }
 
-        internal DateTime BisZeit { get; private set; }
+        public DateTime BisZeit { get; private set; }
 
         [Berichtsausgabe("Activity type no.")]
         public int AuffTNr { get; private set; }

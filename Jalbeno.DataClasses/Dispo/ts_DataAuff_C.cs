@@ -7,7 +7,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The activities an activity filter selects, ordered by date and start time.</summary>
-    public class ts_DataAuff_C : List<ts_DataAuff>
+    public partial class ts_DataAuff_C : List<ts_DataAuff>
     {
         private readonly TsDBA m_connection;
         private readonly ActivityFilter m_filter;

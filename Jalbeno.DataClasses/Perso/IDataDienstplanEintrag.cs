@@ -80,6 +80,26 @@ namespace Jalbeno.DataClasses.Perso
 
         DateTime End { get; }
 
+        int DienstplanID { get; }
+
+        string ShiftNote2 { get; }
+
+        string ShiftNote3 { get; }
+
+        bool AzBerechnen { get; }
+
+        /// <summary>The days off the entry earns.</summary>
+        double DayOffCredit { get; }
+
+        /// <summary>An entry without shift times, types and notes.</summary>
+        bool IsEmpty { get; }
+
+        bool IsFree { get; }
+
+        ts_DataAZTypen GetAzTyp(ts_Schicht shift);
+
+        int GetNumberOfShifts();
+
         bool HasArbeitszeit();
 
         bool HasSingleAzTyp();

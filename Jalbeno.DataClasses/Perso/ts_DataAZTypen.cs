@@ -9,7 +9,7 @@ using Jalbeno.DataClasses.Interfaces;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>One row of the table AZTypen: a shift or absence type of the duty roster, booked to a time account, with its default times, colours and print name.</summary>
-    public partial class ts_DataAZTypen : ts_DataClass
+    public partial class ts_DataAZTypen : ts_DataClass, Interfaces.IAbsentStatus
     {
         internal const string SelectSql = "SELECT t.AZTNr, t.Name, t.KurzBez, t.PrintName, t.ZeitKtoNr, t.IsAbsend, t.ShowInDienstplanArtenID, t.DPGruppenID, t.Von, t.Bis, t.NoPauseDefault, t.AztBemerkung, t.BackColorArgb, t.ForeColorArgb, t.UrlCalc1, t.UrlCalc2, t.Sort, t.LastModified, t.UserModified FROM AZTypen t";
 

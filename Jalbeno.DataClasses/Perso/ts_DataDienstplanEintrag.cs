@@ -18,9 +18,9 @@ namespace Jalbeno.DataClasses.Perso
     /// </summary>
     public partial class ts_DataDienstplanEintrag : ts_DataClass, IDataDienstplanEintrag
     {
-        internal const string SelectSql = "SELECT t.DienstplanEintragId, t.ContractID, t.DienstplanEintragArtId, t.Datum, t.V1, t.B1, t.V2, t.B2, t.V3, t.B3, t.AZTNr1, t.AZTNr2, t.AZTNr3, t.Bemerkung, t.ShiftNote2, t.ShiftNote3, t.NoPause, t.AzBerechnen, t.Ft, t.Minutes, t.TotalWorkingMinutes, t.RegularWorkingTimeMinutes, t.WorkingMinutesShift1, t.WorkingMinutesShift2, t.CostUnitID, t.BackColor1, t.BackColor2, t.BackColor3, t.ForeColor1, t.ForeColor2, t.ForeColor3, t.LastModified, t.UserModified FROM DienstplanEintrag t";
+        internal const string SelectSql = "SELECT t.DienstplanEintragId, t.ContractID, t.DienstplanEintragArtId, t.Datum, t.V1, t.B1, t.V2, t.B2, t.V3, t.B3, t.AZTNr1, t.AZTNr2, t.AZTNr3, t.Bemerkung, t.ShiftNote2, t.ShiftNote3, t.NoPause, t.AzBerechnen, t.Ft, t.Minutes, t.TotalWorkingMinutes, t.RegularWorkingTimeMinutes, t.WorkingMinutesShift1, t.WorkingMinutesShift2, t.CostUnitID, t.BackColor1, t.BackColor2, t.BackColor3, t.ForeColor1, t.ForeColor2, t.ForeColor3, t.DayOffCredit, t.LastModified, t.UserModified FROM DienstplanEintrag t";
 
-        private const int ColumnCount = 31;
+        private const int ColumnCount = 32;
 
         private object[] m_original;
         private ts_DataPersContract m_contract;
@@ -60,6 +60,7 @@ namespace Jalbeno.DataClasses.Perso
             WorkingMinutesShift2 = Field<int>(record, 23);
             CostUnitID = Field<int?>(record, 24);
             m_colors = new[] { Field<int>(record, 25), Field<int>(record, 26), Field<int>(record, 27), Field<int>(record, 28), Field<int>(record, 29), Field<int>(record, 30) };
+            DayOffCredit = Field<double>(record, 31);
             m_original = GetValues();
         }
 
@@ -306,6 +307,15 @@ namespace Jalbeno.DataClasses.Perso
         }
 
         /// <summary>The bonuses booked on the entry (ts_DataDienstplanEintrag_C.LoadZulagen loads them for many entries at once).</summary>
+        /// <summary>The days off the entry earns (taken over from the shift cycle).</summary>
+        public double DayOffCredit { get; set; }
+
+        /// <summary>The bonuses of the entry (the same as Zulagen).</summary>
+        public IList<ts_DataZulagenDienstplan> ZulagenWert
+        {
+            get { return Zulagen; }
+        }
+
         public IList<ts_DataZulagenDienstplan> Zulagen
         {
             get { return m_bonuses ?? (m_bonuses = new ts_DataZulagenDienstplan_C(Connection, new[] { this }).ToList()); }
@@ -579,7 +589,7 @@ namespace Jalbeno.DataClasses.Perso
 
         private object[] GetValues()
         {
-            return new object[] { VertragsNr, DienstplanEintragArtId, Datum, m_v1, m_b1, m_v2, m_b2, m_v3, m_b3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, WorkingMinutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, m_colors[0], m_colors[1], m_colors[2], m_colors[3], m_colors[4], m_colors[5] };
+            return new object[] { VertragsNr, DienstplanEintragArtId, Datum, m_v1, m_b1, m_v2, m_b2, m_v3, m_b3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, WorkingMinutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, m_colors[0], m_colors[1], m_colors[2], m_colors[3], m_colors[4], m_colors[5], DayOffCredit };
         }
 
         /// <summary>Inserts a new row or updates the existing one; an entry without shifts, types and notes is deleted instead. False with the error message when the database refuses.</summary>
@@ -597,7 +607,7 @@ namespace Jalbeno.DataClasses.Perso
                 }
                 Touch();
                 object[] values = GetValues().Concat(new object[] { LastModified, UserModified.UserName }).ToArray();
-                string columns = "ContractID, DienstplanEintragArtId, Datum, V1, B1, V2, B2, V3, B3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, Minutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, BackColor1, BackColor2, BackColor3, ForeColor1, ForeColor2, ForeColor3, LastModified, UserModified";
+                string columns = "ContractID, DienstplanEintragArtId, Datum, V1, B1, V2, B2, V3, B3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, Minutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, BackColor1, BackColor2, BackColor3, ForeColor1, ForeColor2, ForeColor3, DayOffCredit, LastModified, UserModified";
                 string[] names = columns.Split(new[] { ", " }, StringSplitOptions.None);
                 if (IsNew)
                 {
@@ -639,6 +649,7 @@ namespace Jalbeno.DataClasses.Perso
             WorkingMinutesShift1 = (int)v[21]; WorkingMinutesShift2 = (int)v[22]; CostUnitID = (int?)v[23];
             for (int i = 0; i < 6; i++)
                 m_colors[i] = (int)v[24 + i];
+            DayOffCredit = (double)v[30];
         }
 
         /// <summary>Whether the entry's values as loaded equal the other entry's current shifts (it was not changed on its own).</summary>

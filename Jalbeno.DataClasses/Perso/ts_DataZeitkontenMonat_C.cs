@@ -19,6 +19,22 @@ namespace Jalbeno.DataClasses.Perso
             public double Wert { get; internal set; }
         }
 
+        /// <summary>The values of a contract's accounts over a closing period: the carry-forward, the annual entitlement, the corrections and their sum.</summary>
+        public class TimeAccountSum
+        {
+            public int ContractID { get; internal set; }
+
+            public double Sum { get; internal set; }
+
+            /// <summary>The values the year closing computed (entitlements, debits).</summary>
+            public double Annual { get; internal set; }
+
+            /// <summary>The carry-forward into the first month.</summary>
+            public double Forward { get; internal set; }
+
+            public double Correction { get; internal set; }
+        }
+
         private readonly TsDBA m_connection;
 
         /// <summary>The value with the key (-1: none, for a collection that only makes new values).</summary>
@@ -107,6 +123,39 @@ namespace Jalbeno.DataClasses.Perso
                 .GroupBy(v => new { v.VertragsNr, v.ZeitKtoNr })
                 .Select(g => new ZeitKonotMonatSumme { VertragsNr = g.Key.VertragsNr, TimeAccountId = g.Key.ZeitKtoNr, Wert = g.Sum(v => v.Wert) })
                 .ToList();
+        }
+
+        /// <summary>
+        /// Per contract the values of the accounts in the months: the carry-forward into the first month (with
+        /// withForwardOfNextMonth the one into the month after the last instead), the annual values of the closing
+        /// period, the corrections, and as Sum all values of the months but the carry-forwards, plus the carry-forward.
+        /// </summary>
+        public static IList<TimeAccountSum> GetSummenList(TsDBA connection, PeriodMonth months, PeriodMonth closePeriod, bool withForwardOfNextMonth, IEnumerable<ts_DataPersContract> contracts, IEnumerable<ts_DataZeitkonten> accounts)
+        {
+            List<ts_DataPersContract> contractList = contracts.ToList();
+            var values = new ts_DataZeitkontenMonat_C(connection, new TimeAccountFilter { Contracts = contractList, TimeAccounts = accounts, PeriodMonth = new[] { new PeriodTypens { PeriodMonth = new PeriodMonth(closePeriod.Start, months.End.AddMonths(1)) } } });
+            YearMonth forwardMonth = withForwardOfNextMonth ? months.End.AddMonths(1) : months.Start;
+            return contractList.Select(c =>
+            {
+                var own = values.Where(v => v.VertragsNr == c.VertragsNr).ToList();
+                var inMonths = own.Where(v => v.YearMonth >= months.Start && v.YearMonth <= months.End).ToList();
+                var sum = new TimeAccountSum
+                {
+                    ContractID = c.VertragsNr,
+                    Forward = own.Where(v => v.YearMonth == forwardMonth && v.ZmType == ts_DataZeitkontenMonat.eZmType.Uebertrag).Sum(v => v.Wert),
+                    Annual = own.Where(v => v.YearMonth >= closePeriod.Start && v.YearMonth <= closePeriod.End && (v.ZmType == ts_DataZeitkontenMonat.eZmType.Automatik || v.ZmType == ts_DataZeitkontenMonat.eZmType.JahresSoll)).Sum(v => v.Wert),
+                    Correction = inMonths.Where(v => v.ZmType == ts_DataZeitkontenMonat.eZmType.Korrektur).Sum(v => v.Wert)
+                };
+                sum.Sum = inMonths.Where(v => v.ZmType != ts_DataZeitkontenMonat.eZmType.Uebertrag).Sum(v => v.Wert) + sum.Forward;
+                return sum;
+            }).ToList();
+        }
+
+        /// <summary>Per contract the carry-forward into the first month of the closing period and its annual values, as the sum.</summary>
+        public static IList<TimeAccountSum> GetSummenListForward(TsDBA connection, PeriodMonth closePeriod, IEnumerable<ts_DataPersContract> contracts, IEnumerable<ts_DataZeitkonten> accounts)
+        {
+            return GetSummenList(connection, new PeriodMonth(closePeriod.Start, closePeriod.Start), closePeriod, false, contracts, accounts)
+                .Select(s => new TimeAccountSum { ContractID = s.ContractID, Forward = s.Forward, Annual = s.Annual, Sum = s.Forward + s.Annual }).ToList();
         }
     }
 }

@@ -46,5 +46,11 @@ namespace Jalbeno.DataClasses.Perso
         {
             return GetTimeAccount(ts_DataZeitkonten.eFormula.Feiertag);
         }
+
+        /// <summary>The account of the days of the complete working time reduction (AK days).</summary>
+        public static ts_DataZeitkonten GetAkDayBerlin()
+        {
+            return GetTimeAccount(ts_DataZeitkonten.eFormula.kompletteAK);
+        }
     }
 }

@@ -11,6 +11,7 @@ namespace Jalbeno.Framework.Extensions
         NoDuplicates = DistinctValues,
         RemoveEmptyEntries = 2,
         NoEmptyStrings = RemoveEmptyEntries,
+        ExcludeEmptyEntries = RemoveEmptyEntries,
         IgnoreNullValues = 4,
         All = DistinctValues | RemoveEmptyEntries | IgnoreNullValues
     }

@@ -3,7 +3,7 @@ using System;
 namespace Jalbeno.Framework.Tools
 {
     /// <summary>Calendar-week helpers on dates.</summary>
-    public static class DateTimeExtensions
+    public static partial class DateTimeExtensions
     {
         /// <summary>The calendar week (KW) after ISO 8601: weeks start on Monday, week 1 holds the first Thursday.</summary>
         public static int GetKWfromDate(this DateTime date)

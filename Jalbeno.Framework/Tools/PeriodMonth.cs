@@ -46,6 +46,12 @@ namespace Jalbeno.Framework.Tools
         }
 
         /// <summary>The days of the months, or of their weeks (fullWeek).</summary>
+        /// <summary>The months from Start to End.</summary>
+        public IList<YearMonth> GetMonthList()
+        {
+            return GetYearMonthList();
+        }
+
         public Zeitraum GetPeriod(bool fullWeek = false)
         {
             return new Zeitraum(Start.GetFirstDate(fullWeek), End.GetLastDate(fullWeek));

@@ -1,6 +1,6 @@
 using System;
 
-namespace Jalbeno.Framework.Tools
+namespace Jalbeno
 {
     /// <summary>Weekdays around a date.</summary>
     public static class WeekdayExtensions

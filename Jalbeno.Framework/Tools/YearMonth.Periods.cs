@@ -70,5 +70,22 @@ namespace Jalbeno.Framework.Tools
         {
             return Year * 12 + Month;
         }
+
+        /// <summary>The month as year * 100 + month (e.g. 202405).</summary>
+        public int Value
+        {
+            get { return Year * 100 + Month; }
+        }
+
+        public int DaysInMonth()
+        {
+            return DateTime.DaysInMonth(Year, Month);
+        }
+
+        /// <summary>The abbreviated name of the month in the current culture.</summary>
+        public string GetMonthShortName()
+        {
+            return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(Month).TrimEnd('.');
+        }
     }
 }

@@ -103,5 +103,23 @@ namespace Jalbeno.Framework.Tools
         {
             return !left.Equals(right);
         }
+
+        /// <summary>The times of day on the date; an end not after the start lies on the next day.</summary>
+        public Zeitraum(DateTime date, TimeSpan start, TimeSpan end) : this(date.Date.Add(start), end > start ? date.Date.Add(end) : date.Date.AddDays(1).Add(end))
+        {
+        }
+
+        /// <summary>The time both periods share (zero when none).</summary>
+        public TimeSpan GetOverlapsTimeSpan(Zeitraum other)
+        {
+            Zeitraum? overlap = GetOverlappingPeriod(other);
+            return overlap == null ? TimeSpan.Zero : overlap.Value.GetTimeSpan();
+        }
+
+        /// <summary>The period from start to end; an empty period when the end lies before the start.</summary>
+        public static Zeitraum GetPeriodOrDefault(DateTime start, DateTime end)
+        {
+            return end < start ? new Zeitraum() : new Zeitraum(start, end);
+        }
     }
 }

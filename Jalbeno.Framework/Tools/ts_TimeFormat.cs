@@ -4,6 +4,9 @@ namespace Jalbeno.Framework.Tools
     public enum ts_TimeFormat
     {
         /// <summary>Start and end time of day: "08:00-12:30".</summary>
-        HH_MI_SS_DASH_HH_MI_SS
+        HH_MI_SS_DASH_HH_MI_SS,
+
+        /// <summary>The short form, the same as start and end time of day.</summary>
+        Short = HH_MI_SS_DASH_HH_MI_SS
     }
 }

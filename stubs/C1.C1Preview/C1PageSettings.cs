@@ -6,6 +6,21 @@ namespace C1.C1Preview
 {
     public class C1PageSettings
     {
+        public C1PageSettings()
+        {
+        }
+
+        /// <summary>A paper and its margins (as lengths, e.g. "25.4mm"); the first flag is ignored, as the stand-in has no printer.</summary>
+        public C1PageSettings(bool usePrinterPaperSize, PaperKind paperKind, bool landscape, Unit leftMargin, Unit topMargin, Unit rightMargin, Unit bottomMargin)
+        {
+            PaperKind = paperKind;
+            Landscape = landscape;
+            LeftMargin = leftMargin;
+            TopMargin = topMargin;
+            RightMargin = rightMargin;
+            BottomMargin = bottomMargin;
+        }
+
         public PaperKind PaperKind { get; set; } = PaperKind.A4;
         public bool Landscape { get; set; }
         public Unit LeftMargin { get; set; } = new Unit(1, UnitTypeEnum.Inch);

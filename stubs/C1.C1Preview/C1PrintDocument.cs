@@ -23,6 +23,24 @@ namespace C1.C1Preview
         public bool IsGenerating { get; private set; }
         public ReadOnlyCollection<Page> Pages => pages.AsReadOnly();
 
+        /// <summary>The default style of the document's objects.</summary>
+        public Style Style { get; } = new Style { Font = new System.Drawing.Font("Arial", 10f) };
+
+        public PageLayouts PageLayouts => new PageLayouts(this);
+
+        /// <summary>Generating while the document is being built, else Ready.</summary>
+        public BusyStateEnum BusyState => IsGenerating ? BusyStateEnum.Generating : BusyStateEnum.Ready;
+
+        public event EventHandler BusyStateChanged;
+
+        /// <summary>Drops the document's content.</summary>
+        public void Clear()
+        {
+            body.Clear();
+            pages.Clear();
+            Body.Children.Clear();
+        }
+
         /// <summary>Starts a new document: the body built before is dropped.</summary>
         public void StartDoc()
         {
@@ -60,6 +78,7 @@ namespace C1.C1Preview
                 throw new InvalidOperationException("EndDoc: StartDoc was not called.");
             IsGenerating = false;
             Generate();
+            BusyStateChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Lays the body out on pages, each with the layout's header and footer.</summary>

@@ -7,6 +7,7 @@ namespace C1.C1Preview
     public class LineDef
     {
         /// <summary>No line.</summary>
+        public static readonly LineDef Default = new LineDef(new Unit(0.5, UnitTypeEnum.Point), Color.Black);
         public static readonly LineDef Empty = new LineDef(new Unit(0, UnitTypeEnum.Point), Color.Empty);
 
         public LineDef(Unit width, Color color)

@@ -9,6 +9,12 @@ namespace C1.C1Preview
         }
 
         /// <summary>The same offset on all four sides.</summary>
+        /// <summary>Sets all four offsets.</summary>
+        public Unit All
+        {
+            set { Left = Right = Top = Bottom = value; }
+        }
+
         public Offsets(Unit all)
         {
             Left = Right = Top = Bottom = all;

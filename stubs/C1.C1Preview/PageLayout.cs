@@ -7,5 +7,7 @@ namespace C1.C1Preview
         public C1PageSettings PageSettings { get; set; } = new C1PageSettings();
         public RenderObject PageHeader { get; set; }
         public RenderObject PageFooter { get; set; }
+        /// <summary>The number of columns the body is laid out in.</summary>
+        public int Columns { get; set; } = 1;
     }
 }

@@ -8,8 +8,18 @@ namespace C1.C1Preview
 
         /// <summary>With BreakEnum.Page the object starts a new page.</summary>
         public BreakEnum BreakBefore { get; set; }
+        public BreakEnum BreakAfter { get; set; }
+        public Unit X { get; set; } = Unit.Auto;
+        public Unit Y { get; set; } = Unit.Auto;
+        public Unit Height { get; set; } = Unit.Auto;
+        public int ZOrder { get; set; }
 
         /// <summary>The text the object shows, as it stands on the page.</summary>
-        public abstract string Text { get; }
+        /// <summary>The text of the object; only text objects can be given one.</summary>
+        public virtual string Text
+        {
+            get { return string.Empty; }
+            set { throw new System.NotSupportedException(); }
+        }
     }
 }

@@ -25,6 +25,7 @@ namespace C1.C1Preview
         /// <summary>The style of every cell that has none of its own.</summary>
         public Style CellStyle { get; } = new Style();
         public TableSizingModeEnum ColumnSizingMode { get; set; }
+        public SplitBehaviorEnum SplitVertBehavior { get; set; }
         public StretchTableEnum StretchColumns { get; set; }
 
         /// <summary>The cells' text row by row, cells parted by tabs, rows by line breaks.</summary>

@@ -3,13 +3,36 @@ namespace C1.C1Preview
 {
     public class RenderText : RenderObject
     {
-        private readonly string text;
+        private string text;
+
+        public RenderText() : this(string.Empty)
+        {
+        }
+
+        public RenderText(string text, Style style) : this(text)
+        {
+            if (style != null)
+            {
+                Style.Font = style.Font;
+                Style.TextColor = style.TextColor;
+            }
+        }
+
+        public RenderText(C1PrintDocument document, string text, System.Drawing.Font font, System.Drawing.Color textColor) : this(text)
+        {
+            Style.Font = font;
+            Style.TextColor = textColor;
+        }
 
         public RenderText(string text)
         {
             this.text = text ?? string.Empty;
         }
 
-        public override string Text => text;
+        public override string Text
+        {
+            get { return text; }
+            set { text = value ?? string.Empty; }
+        }
     }
 }

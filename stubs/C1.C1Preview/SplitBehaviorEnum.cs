@@ -4,6 +4,7 @@ namespace C1.C1Preview
     public enum SplitBehaviorEnum
     {
         Split = 0,
-        KeepWhole = 1
+        KeepWhole = 1,
+        SplitIfNeeded = Split
     }
 }

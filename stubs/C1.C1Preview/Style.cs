@@ -18,5 +18,22 @@ namespace C1.C1Preview
         public float TextAngle { get; set; }
         public FlowAlignEnum FlowAlign { get; set; }
         public bool WordWrap { get; set; } = true;
+        public Brush Brush { get; set; }
+        public Offsets Spacing { get; set; } = new Offsets();
+        public Unit TextIndent { get; set; }
+
+        /// <summary>Whether the font is bold (sets the font's style).</summary>
+        public bool FontBold
+        {
+            get { return Font != null && Font.Bold; }
+            set { Font = new Font(Font ?? SystemFonts.DefaultFont, value ? (Font ?? SystemFonts.DefaultFont).Style | FontStyle.Bold : (Font ?? SystemFonts.DefaultFont).Style & ~FontStyle.Bold); }
+        }
+
+        /// <summary>The size of the font in points (sets the font's size).</summary>
+        public float FontSize
+        {
+            get { return Font == null ? SystemFonts.DefaultFont.SizeInPoints : Font.SizeInPoints; }
+            set { Font = new Font((Font ?? SystemFonts.DefaultFont).FontFamily, value, (Font ?? SystemFonts.DefaultFont).Style); }
+        }
     }
 }

@@ -15,6 +15,9 @@ namespace C1.C1Preview
             set { RenderObject = new RenderText(value); }
         }
         public int SpanRows { get; set; } = 1;
+        public RenderTable Table { get; internal set; }
+        public int Row { get; internal set; }
+        public int Col { get; internal set; }
         public int SpanCols { get; set; } = 1;
     }
 }

@@ -25,7 +25,7 @@ namespace C1.C1Preview
                 TableCell cell;
                 if (!cells.TryGetValue(key, out cell))
                 {
-                    cell = new TableCell();
+                    cell = new TableCell { Table = owner, Row = row, Col = col };
                     cells.Add(key, cell);
                 }
                 return cell;

@@ -7,5 +7,8 @@ namespace C1.C1Preview
         public Unit Width { get; set; } = Unit.Auto;
         public TableSizingModeEnum SizingMode { get; set; }
         public Style Style { get; } = new Style();
+        public Style CellStyle { get; } = new Style();
+        public bool Visible { get; set; } = true;
+        public StretchColumnEnum Stretch { get; set; }
     }
 }

@@ -6,6 +6,7 @@ namespace C1.C1Preview
     {
         None = 0,
         All = 1,
-        Repeat = All
+        Repeat = All,
+        OnEachPage = All
     }
 }

@@ -6,6 +6,8 @@ namespace C1.C1Preview
         public Unit Height { get; set; } = Unit.Auto;
         public TableSizingModeEnum SizingMode { get; set; }
         public Style Style { get; } = new Style();
+        public Style CellStyle { get; } = new Style();
+        public bool Visible { get; set; } = true;
         internal RenderTable Table { get; set; }
         internal int Index { get; set; }
 

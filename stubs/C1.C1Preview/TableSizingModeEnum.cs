@@ -4,6 +4,11 @@ namespace C1.C1Preview
     public enum TableSizingModeEnum
     {
         Auto = 0,
-        Fixed = 1
+        Fixed = 1,
+        Default = Auto,
+        Fitted = 2,
+        Flexible = 3,
+        Spread = 4,
+        ByWidth = 5
     }
 }

@@ -34,6 +34,12 @@ namespace C1.C1Preview
         }
 
         /// <summary>A length written as text, e.g. "0.5mm".</summary>
+        /// <summary>A number is a length in the document's unit.</summary>
+        public static implicit operator Unit(double value)
+        {
+            return new Unit(value, UnitTypeEnum.Document);
+        }
+
         public static implicit operator Unit(string text)
         {
             return new Unit(text);

@@ -11,6 +11,7 @@ namespace C1.C1Preview
         Mm = 4,
         Millimeter = Mm,
         Cm = 5,
-        Inch = 6
+        Inch = 6,
+        Pixel = 7
     }
 }

@@ -1,0 +1,9 @@
+// Stand-in for C1.C1Preview.StretchColumnEnum (ComponentOne C1Preview, not served).
+namespace C1.C1Preview
+{
+    public enum StretchColumnEnum
+    {
+        No = 0,
+        Yes = 1
+    }
+}
