@@ -41,6 +41,33 @@ namespace Jalbeno.Framework
             return Capitalized == DefaultBoolean.True;
         }
 
+        /// <summary>The styles set to yes.</summary>
+        public FontStyle GetFontStyle()
+        {
+            var style = FontStyle.Regular;
+            if (Bold == DefaultBoolean.True) style |= FontStyle.Bold;
+            if (Italic == DefaultBoolean.True) style |= FontStyle.Italic;
+            if (Underline == DefaultBoolean.True) style |= FontStyle.Underline;
+            if (Strikeout == DefaultBoolean.True) style |= FontStyle.Strikeout;
+            return style;
+        }
+
+        /// <summary>This setting changed by the other: its family, size and the styles it sets override these.</summary>
+        public FontInfo CreateInfo(FontInfo other)
+        {
+            var result = (FontInfo)MemberwiseClone();
+            if (other == null)
+                return result;
+            if (!string.IsNullOrEmpty(other.FontFamily)) result.FontFamily = other.FontFamily;
+            if (!string.IsNullOrEmpty(other.Size)) result.Size = other.Size;
+            if (other.Bold != DefaultBoolean.Undefined) result.Bold = other.Bold;
+            if (other.Italic != DefaultBoolean.Undefined) result.Italic = other.Italic;
+            if (other.Underline != DefaultBoolean.Undefined) result.Underline = other.Underline;
+            if (other.Strikeout != DefaultBoolean.Undefined) result.Strikeout = other.Strikeout;
+            if (other.Capitalized != DefaultBoolean.Undefined) result.Capitalized = other.Capitalized;
+            return result;
+        }
+
         /// <summary>E.g. "Arial 8 Bold": the family, the size and the styles set to yes.</summary>
         public override string ToString()
         {

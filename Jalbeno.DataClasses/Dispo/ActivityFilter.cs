@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// the web, or of productions published on the web. FilterCastByProductionPublishCast limits the cast
     /// report of the loaded activities to productions that publish their cast.
     /// </summary>
-    public class ActivityFilter
+    public partial class ActivityFilter
     {
         public ActivityFilter(Zeitraum period)
         {
@@ -23,7 +23,7 @@ namespace Jalbeno.DataClasses.Dispo
             WithNoPresseText = true;
         }
 
-        internal Zeitraum Period { get; set; }
+        public Zeitraum Period { get; set; }
 
         public ts_DataAuffTyp_C.ts_BaseCategorys BaseCategorys { get; set; }
 

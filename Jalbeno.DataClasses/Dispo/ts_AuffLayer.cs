@@ -1,10 +1,11 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
-
 namespace Jalbeno.DataClasses.Dispo
 {
+    /// <summary>The layer of the plan an activity lies on (table Auff, column Layer); NONE for no layer.</summary>
     public enum ts_AuffLayer
     {
+        NONE = 0,
+        Layer1 = 1,
+        Layer2 = 2,
+        Layer3 = 3
     }
 }

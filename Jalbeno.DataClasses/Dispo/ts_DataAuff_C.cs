@@ -75,6 +75,7 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.AddRaw("t.ParentAuffNr IS NULL");
             }
+            AddPersoConditions(where, filter);
             Load(where);
         }
 

@@ -8,18 +8,23 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>A cast entry of an activity (table Besetzung) as read by the exports: its role and person load on first use or for the whole collection.</summary>
-    public class ts_DataBesetzungData : ts_DataClass
+    public partial class ts_DataBesetzungData : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.LastModified, t.UserModified FROM Besetzung t";
+        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.TaskId, t.ContractID, t.CreditableValue, t.IsCanceled, t.Gesperrt, t.LastModified, t.UserModified FROM Besetzung t";
 
         internal ts_DataBesetzungData(TsDBA connection, IDataRecord record) : base(connection, record)
         {
             CastId = Field<int>(record, 0);
             AuffNr = Field<int>(record, 1);
-            RolleId = Field<int>(record, 2);
+            RolleId = Field<int?>(record, 2);
             PersNr = Field<int>(record, 3);
             BesSort = Field<int>(record, 4);
             IsCover = Field<bool>(record, 5);
+            TaskId = Field<int?>(record, 6);
+            ContractID = Field<int?>(record, 7);
+            CreditableValue = Field<double?>(record, 8);
+            IsCanceled = Field<bool>(record, 9);
+            Gesperrt = Field<bool>(record, 10);
         }
 
         public override int Value
@@ -31,9 +36,12 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int AuffNr { get; private set; }
 
-        internal int RolleId { get; private set; }
+        private ts_DataAuff m_activity;
 
-        internal int PersNr { get; private set; }
+        /// <summary>The role; null for a task without role.</summary>
+        public int? RolleId { get; set; }
+
+        public int PersNr { get; private set; }
 
         public int BesSort { get; private set; }
 
@@ -61,7 +69,12 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The activity.</summary>
         public ts_DataAuff Auff
         {
-            get { return Connection.Load(ts_DataAuff.SelectSql + " WHERE t.AuffNr = @p0", record => new ts_DataAuff(Connection, record), AuffNr).FirstOrDefault(); }
+            get { return m_activity ?? (m_activity = Connection.Load(ts_DataAuff.SelectSql + " WHERE t.AuffNr = @p0", record => new ts_DataAuff(Connection, record), AuffNr).FirstOrDefault()); }
+            set
+            {
+                m_activity = value;
+                AuffNr = value == null ? 0 : value.AuffNr;
+            }
         }
 
         public ts_DataAuffTyp AuffTyp
@@ -82,6 +95,7 @@ namespace Jalbeno.DataClasses.Dispo
         public ts_DataPersonal Person
         {
             get { return PersNr == 0 ? null : ts_evt.DataCache.GetDataByPK<ts_DataPersonal_C, ts_DataPersonal>(PersNr); }
+            set { PersNr = value == null ? 0 : value.PersNr; }
         }
     }
 }

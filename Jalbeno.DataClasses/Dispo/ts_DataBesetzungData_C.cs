@@ -5,7 +5,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The cast entries of some activities a cast filter selects, ordered by activity and position.</summary>
-    public class ts_DataBesetzungData_C : List<ts_DataBesetzungData>
+    public partial class ts_DataBesetzungData_C : List<ts_DataBesetzungData>
     {
         private readonly TsDBA m_connection;
 
@@ -13,8 +13,12 @@ namespace Jalbeno.DataClasses.Dispo
         {
             m_connection = connection;
             SqlWhere where = new SqlWhere();
-            where.AddIn("t.AuffNr", filter.Activities.Select(a => a.AuffNr));
+            if (filter.Activities != null)
+                where.AddIn("t.AuffNr", filter.Activities.Select(a => a.AuffNr));
+            else if (filter.Period != null)
+                where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a WHERE a.Datum >= {0} AND a.Datum < {1})", filter.Period.Value.Start.Date, ts_DataClass.DayAfter(filter.Period.Value.End));
             where.Add("t.Gesperrt = {0}", false);
+            AddPersoConditions(where, filter);
             if (filter.OnlyPublished)
             {
                 where.Add("t.Publish = {0}", true);
@@ -28,7 +32,8 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a JOIN Stueck s ON s.SNr = a.Snr WHERE s.PublishCast = {0})", true);
             }
-            AddRange(connection.Load(ts_DataBesetzungData.SelectSql + where + " ORDER BY t.AuffNr, t.Pos", record => new ts_DataBesetzungData(connection, record), where.Values));
+            AddRange(connection.Load(ts_DataBesetzungData.SelectSql + where + " ORDER BY t.AuffNr, t.Pos", record => new ts_DataBesetzungData(connection, record), where.Values));            if (filter.PreloadPersons)
+                LoadPersons();
         }
 
         /// <summary>Loads the persons of all entries with one query into the session cache.</summary>
@@ -46,7 +51,7 @@ namespace Jalbeno.DataClasses.Dispo
             foreach (ts_DataBesetzungData cast in this)
             {
                 ts_DataBesetzungStd role;
-                cast.BesetzungStd = roles.TryGetValue(cast.RolleId, out role) ? role : null;
+                cast.BesetzungStd = cast.RolleId != null && roles.TryGetValue(cast.RolleId.Value, out role) ? role : null;
             }
         }
     }

@@ -9,6 +9,8 @@ namespace Jalbeno.DataClasses.Perso
         None = 0,
         Print = 1,
         /// <summary>The months of the department may be closed.</summary>
-        EntitlementClose = 2
+        EntitlementClose = 2,
+        /// <summary>The cost unit analyses of the department may be made.</summary>
+        showAnalysis = 4
     }
 }

@@ -67,5 +67,8 @@ namespace Jalbeno.DataClasses.Perso
         public IEnumerable<double> HolidayValues { get; set; }
 
         public Sort Sortby { get; set; }
+
+        /// <summary>Only the first so many entries (in the order of Sortby); null for all.</summary>
+        public int? Top { get; set; }
     }
 }

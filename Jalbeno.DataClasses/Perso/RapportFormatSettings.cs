@@ -1,28 +1,22 @@
-using System.Drawing;
-using System.Xml.Serialization;
+using Jalbeno.Framework;
 
 namespace Jalbeno.DataClasses.Perso
 {
-    /// <summary>The texts of a time sheet: after the table and in the footer (with the fields of the time sheet converter).</summary>
+    /// <summary>How a time sheet is printed: the texts after the table and in the footer with their fonts, and how many shift columns it has.</summary>
     public class RapportFormatSettings
     {
         public string AfterTableText { get; set; }
 
+        public FontInfo AfterTableTextFont { get; set; }
+
         public string FooterText { get; set; }
 
-        /// <summary>The footer font as "name;size" (e.g. "Arial;8").</summary>
-        public string FooterTextFontName { get; set; }
+        public FontInfo FooterTextFont { get; set; }
 
-        [XmlIgnore]
-        public Font FooterTextFont
-        {
-            get
-            {
-                if (string.IsNullOrEmpty(FooterTextFontName))
-                    return null;
-                string[] parts = FooterTextFontName.Split(';');
-                return new Font(parts[0], parts.Length > 1 ? float.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture) : 8f);
-            }
-        }
+        /// <summary>The fewest shift columns (null: as many as the entries need).</summary>
+        public int? MinShiftColumnCount { get; set; }
+
+        /// <summary>The most shift columns (null: as many as the entries need).</summary>
+        public int? MaxShiftColumnCount { get; set; }
     }
 }

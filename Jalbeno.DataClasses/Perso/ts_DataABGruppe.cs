@@ -32,6 +32,17 @@ namespace Jalbeno.DataClasses.Perso
 
         public string Name { get; internal set; }
 
+        public int ABGruppeId
+        {
+            get { return ABGruppeID; }
+        }
+
+        /// <summary>The order of the group (its position).</summary>
+        public int Sort
+        {
+            get { return GroupPos; }
+        }
+
         public string ShortName { get; internal set; }
 
         /// <summary>Groups with one position are printed in one line.</summary>

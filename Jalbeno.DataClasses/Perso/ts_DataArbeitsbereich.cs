@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Perso
     /// </summary>
     public class ts_DataArbeitsbereich : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ABId, t.Name, t.DienstplanArtenId, t.DefaultSalaryLevelId, t.ShortName, t.ABGruppeID, t.Sort, t.PageBreakBefore, t.LastModified, t.UserModified FROM AB t";
+        internal const string SelectSql = "SELECT t.ABId, t.Name, t.DienstplanArtenId, t.DefaultSalaryLevelId, t.ShortName, t.ABGruppeID, t.Sort, t.PageBreakBefore, t.BlockNo, t.LastModified, t.UserModified FROM AB t";
 
         private readonly int m_dienstplanArtenId;
         private readonly int? m_defaultSalaryLevelId;
@@ -26,6 +26,7 @@ namespace Jalbeno.DataClasses.Perso
             ABGruppeID = Field<int?>(record, 5);
             Sort = Field<int>(record, 6);
             PageBreakBefore = Field<bool>(record, 7);
+            BlockNo = Field<int>(record, 8);
         }
 
         public override int Value
@@ -55,6 +56,9 @@ namespace Jalbeno.DataClasses.Perso
         public int Sort { get; private set; }
 
         public bool PageBreakBefore { get; private set; }
+
+        /// <summary>The block of work areas printed together in the daily roster.</summary>
+        public int BlockNo { get; private set; }
 
         /// <summary>The department of the work area (the cached instance).</summary>
         public ts_DataDienstplanArten DienstplanArten

@@ -178,6 +178,15 @@ namespace Jalbeno.DataClasses.Perso
 
         public bool PrintWithoutColors { get; set; }
 
+        /// <summary>Activities are printed in the colours of their type and department.</summary>
+        public bool PrintActivitiesColored { get; set; }
+
+        /// <summary>Activities are printed in the colours of their production.</summary>
+        public bool PrintActivitiesByProductionColor { get; set; }
+
+        /// <summary>The staff demanded for an activity is shown in the header.</summary>
+        public bool ShowDemandInHeader { get; set; }
+
         public bool PrintActivities { get; set; }
 
         public bool PrintAttendanceSum { get; set; }

@@ -28,6 +28,12 @@ namespace Jalbeno.DataClasses.Perso
 
         public int DienstplanEintragArtId { get; internal set; }
 
+        /// <summary>The key of the work plan.</summary>
+        public enum eArbeitsplan
+        {
+            arbeitsplan = 1
+        }
+
         public string Name { get; set; }
 
         /// <summary>Whether the entries of the kind are the work plan (the duties the staff works).</summary>

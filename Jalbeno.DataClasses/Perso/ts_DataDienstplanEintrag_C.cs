@@ -73,6 +73,8 @@ namespace Jalbeno.DataClasses.Perso
                     entries = entries.OrderBy(e => e.Vertrag.PersonName).ThenBy(e => e.Vertrag.ContractPerso == null ? 0 : e.Vertrag.ContractPerso.ArbeitsbereichId).ThenBy(e => e.Datum);
                     break;
             }
+            if (filter.Top != null)
+                entries = entries.Take(filter.Top.Value);
             AddRange(entries);
         }
 
@@ -127,6 +129,22 @@ namespace Jalbeno.DataClasses.Perso
                 string error;
                 if (!copy.Save(out error))
                     throw new InvalidOperationException(error);
+            }
+        }
+
+        /// <summary>Loads the contracts of all entries with one query.</summary>
+        public void LoadVertraege()
+        {
+            if (Count == 0)
+                return;
+            TsDBA connection = Global.ts_evt.aktConnection;
+            SqlWhere where = new SqlWhere().AddIn("t.ContractID", this.Select(e => e.VertragsNr).Distinct());
+            Dictionary<int, ts_DataPersContract> contracts = connection.Load(ts_DataPersContract.SelectSql + where, record => new ts_DataPersContract(connection, record), where.Values).ToDictionary(c => c.VertragsNr);
+            foreach (ts_DataDienstplanEintrag entry in this)
+            {
+                ts_DataPersContract contract;
+                if (contracts.TryGetValue(entry.VertragsNr, out contract))
+                    entry.Vertrag = contract;
             }
         }
     }

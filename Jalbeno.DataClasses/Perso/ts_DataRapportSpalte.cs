@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table RapportSpalte: a column of a time sheet layout, the time account it sums and the account the month closing books it into.</summary>
     public partial class ts_DataRapportSpalte : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.RapportSpalteID, t.RapportID, t.Sort, t.ZeitkontoNr, t.InAccountID, t.Lohnart, t.LohnBez, t.Faktor, t.NumberOfDays, t.ShowForward, t.FormulaSettings, t.WageTypeId, t.FromDifferentAccounts, t.LastModified, t.UserModified FROM RapportSpalte t";
+        internal const string SelectSql = "SELECT t.RapportSpalteID, t.RapportID, t.Sort, t.ZeitkontoNr, t.InAccountID, t.Lohnart, t.LohnBez, t.Faktor, t.NumberOfDays, t.ShowForward, t.FormulaSettings, t.WageTypeId, t.FromDifferentAccounts, t.NoPrintIfEmpty, t.LastModified, t.UserModified FROM RapportSpalte t";
 
         internal ts_DataRapportSpalte(TsDBA connection) : base(connection)
         {
@@ -28,6 +28,7 @@ namespace Jalbeno.DataClasses.Perso
             Faktor = Field<float>(record, 7);
             NumberOfDays = Field<bool>(record, 8);
             ShowForward = Field<bool>(record, 9);
+            NoPrintIfEmpty = Field<bool>(record, 13);
             FormulaSettings = Field<string>(record, 10);
             WageTypeId = Field<int?>(record, 11);
             FromDifferentAccountIds = Field<string>(record, 12);
@@ -60,6 +61,20 @@ namespace Jalbeno.DataClasses.Perso
         public bool NumberOfDays { get; internal set; }
 
         public bool ShowForward { get; internal set; }
+
+        /// <summary>The column is left out of the printout when it has no values.</summary>
+        public bool NoPrintIfEmpty { get; internal set; }
+
+        /// <summary>The reports (wage exports) a column goes to.</summary>
+        [System.Flags]
+        public enum Reports
+        {
+            Alle = 0,
+            All = Alle,
+            LohnErfassung = 1,
+            Report2 = 2,
+            Report3 = 4
+        }
 
         /// <summary>The settings of the formula for this column (XML).</summary>
         public string FormulaSettings { get; internal set; }

@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Perso
     /// </summary>
     public class ts_DataZeitkonten : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ZeitKtoNr, t.Name, t.Formula, t.Einheit, t.WoAbrechnung, t.IsCredit, t.IsFree, t.Priority, t.ExportTag, t.YearCloseTypeId, t.Sort, t.SettingsType, t.Settings, t.LastModified, t.UserModified FROM ZeitKonten t";
+        internal const string SelectSql = "SELECT t.ZeitKtoNr, t.Name, t.Formula, t.Einheit, t.WoAbrechnung, t.IsCredit, t.IsFree, t.Priority, t.ExportTag, t.YearCloseTypeId, t.Sort, t.SettingsType, t.Settings, t.Module, t.LastModified, t.UserModified FROM ZeitKonten t";
 
         private object m_settings;
         private bool m_settingsRead;
@@ -30,6 +30,7 @@ namespace Jalbeno.DataClasses.Perso
             YearCloseTypeId = Field<int?>(record, 9);
             Sort = Field<int>(record, 10);
             SettingsType = Field<string>(record, 11);
+            Module = Field<ts_Module>(record, 13);
             SettingsXml = Field<string>(record, 12);
         }
 
@@ -167,8 +168,23 @@ namespace Jalbeno.DataClasses.Perso
             Minuten = 0,
             Stunden = 1,
             Tage = 2,
-            Currency = 3
+            Currency = 3,
+            /// <summary>A number of services.</summary>
+            Einsaetze = 4,
+            Zeit = Minuten,
+            Waehrung = Currency,
+            CHF = Currency
         }
+
+        /// <summary>Whether the account keeps a value per month or per day.</summary>
+        public enum zkType
+        {
+            Monatswert = 0,
+            Tagwert = 1
+        }
+
+        /// <summary>The module the account belongs to; none for all.</summary>
+        public ts_Module Module { get; private set; }
 
         public override int Value
         {

@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table Zeitkontenmonat: a value of a time account of a contract in a month, of a kind (the month closing, a pay-out, a correction, a carry-forward ...).</summary>
     public partial class ts_DataZeitkontenMonat : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ZkmId, t.VertragsNr, t.ZeitKtoNr, t.JahrMonat, t.ZmType, t.Wert, t.IsManualEntry, t.FromDifferentTimeAccountId, t.Note, t.LastModified, t.UserModified FROM Zeitkontenmonat t";
+        internal const string SelectSql = "SELECT t.ZkmId, t.VertragsNr, t.ZeitKtoNr, t.JahrMonat, t.ZmType, t.Wert, t.IsManualEntry, t.FromDifferentTimeAccountId, t.Note, t.Sort, t.LastModified, t.UserModified FROM Zeitkontenmonat t";
 
         internal ts_DataZeitkontenMonat(TsDBA connection) : base(connection)
         {
@@ -30,6 +30,7 @@ namespace Jalbeno.DataClasses.Perso
             IsManualEntry = Field<bool>(record, 6);
             FromDifferentTimeAccountId = Field<int?>(record, 7);
             Bemerkung = Field<string>(record, 8);
+            Sort = Field<int>(record, 9);
         }
 
         public override int Value
@@ -57,6 +58,22 @@ namespace Jalbeno.DataClasses.Perso
 
         public string Bemerkung { get; set; }
 
+        /// <summary>The note (the same as Bemerkung).</summary>
+        public string Note
+        {
+            get { return Bemerkung; }
+            set { Bemerkung = value; }
+        }
+
+        /// <summary>The order of values of the same month.</summary>
+        public int Sort { get; set; }
+
+        /// <summary>The month as year * 100 + month.</summary>
+        public int JahrMonat
+        {
+            get { return Jahr * 100 + Monat; }
+        }
+
         /// <summary>True until the row is saved.</summary>
         public bool IsNew
         {
@@ -72,13 +89,13 @@ namespace Jalbeno.DataClasses.Perso
                 Touch();
                 if (IsNew)
                 {
-                    ZeitkontenMonatID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Note, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9); SELECT MAX(ZkmId) FROM Zeitkontenmonat",
-                        VertragsNr, ZeitKtoNr, Jahr * 100 + Monat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Bemerkung, LastModified, UserModified.UserName));
+                    ZeitkontenMonatID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Note, Sort, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10); SELECT MAX(ZkmId) FROM Zeitkontenmonat",
+                        VertragsNr, ZeitKtoNr, Jahr * 100 + Monat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Bemerkung, Sort, LastModified, UserModified.UserName));
                 }
                 else
                 {
-                    Connection.ExecuteNonQuery("UPDATE Zeitkontenmonat SET VertragsNr = @p0, ZeitKtoNr = @p1, JahrMonat = @p2, ZmType = @p3, Wert = @p4, IsManualEntry = @p5, FromDifferentTimeAccountId = @p6, Note = @p7, LastModified = @p8, UserModified = @p9 WHERE ZkmId = @p10",
-                        VertragsNr, ZeitKtoNr, Jahr * 100 + Monat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Bemerkung, LastModified, UserModified.UserName, ZeitkontenMonatID);
+                    Connection.ExecuteNonQuery("UPDATE Zeitkontenmonat SET VertragsNr = @p0, ZeitKtoNr = @p1, JahrMonat = @p2, ZmType = @p3, Wert = @p4, IsManualEntry = @p5, FromDifferentTimeAccountId = @p6, Note = @p7, Sort = @p8, LastModified = @p9, UserModified = @p10 WHERE ZkmId = @p11",
+                        VertragsNr, ZeitKtoNr, Jahr * 100 + Monat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Bemerkung, Sort, LastModified, UserModified.UserName, ZeitkontenMonatID);
                 }
                 return true;
             }

@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table Zulagen: a bonus that can be booked on duty roster entries of a department.</summary>
     public partial class ts_DataZulagen : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LastModified, t.UserModified FROM Zulagen t";
+        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LongName, t.IsPresenceBonus, t.LastModified, t.UserModified FROM Zulagen t";
 
         internal ts_DataZulagen(TsDBA connection) : base(connection)
         {
@@ -20,6 +20,8 @@ namespace Jalbeno.DataClasses.Perso
             Name = Field<string>(record, 1);
             DienstplanArtenID = Field<int?>(record, 2);
             Sort = Field<int>(record, 3);
+            LongName = Field<string>(record, 4);
+            IsPresenceBonus = Field<bool>(record, 5);
         }
 
         public override int Value
@@ -35,6 +37,12 @@ namespace Jalbeno.DataClasses.Perso
         public int? DienstplanArtenID { get; internal set; }
 
         public int Sort { get; internal set; }
+
+        /// <summary>The full name of the bonus.</summary>
+        public string LongName { get; internal set; }
+
+        /// <summary>Whether the bonus is paid for being present (shown with the entry).</summary>
+        public bool IsPresenceBonus { get; internal set; }
 
         public override string ToString()
         {

@@ -34,7 +34,7 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The weeks of the cycle in their order.</summary>
         public IList<ts_DataZyklusWochen> ZyklusWochen
         {
-            get { return m_weeks ?? (m_weeks = Connection.Load(ts_DataZyklusWochen.SelectSql + " WHERE t.ZyklusID = @p0 ORDER BY t.Woche", record => new ts_DataZyklusWochen(Connection, record), ZyklusID)); }
+            get { return m_weeks ?? (m_weeks = Connection.Load(ts_DataZyklusWochen.SelectSql + " WHERE t.ZyklusID = @p0 ORDER BY t.Tag", record => new ts_DataZyklusWochen(Connection, record), ZyklusID)); }
         }
     }
 }

@@ -87,6 +87,11 @@ namespace Jalbeno.DataClasses.Personal
 
         internal int PersContractPersoId { get; private set; }
 
+        public int VertragsNr
+        {
+            get { return ContractID; }
+        }
+
         internal int ContractID
         {
             get { return m_contract == null ? m_contractId : m_contract.VertragsNr; }

@@ -11,5 +11,17 @@ namespace Jalbeno.DataClasses.Perso.DutyRosterRelease
         {
             AddRange(connection.Load(ts_DataDutyRosterPeriodStatus.SelectSql + " ORDER BY t.StatusID", record => new ts_DataDutyRosterPeriodStatus(connection, record)));
         }
+
+        /// <summary>The status of closed periods (the cached instance); null when there is none.</summary>
+        public static ts_DataDutyRosterPeriodStatus GetCloseStatus()
+        {
+            return Global.ts_evt.BasicCache.GetData_C<ts_DataDutyRosterPeriodStatus_C>(Global.ts_BasicData.DutyRosterPeriodStatus).FirstOrDefault(s => s.IsClosedStatus);
+        }
+
+        /// <summary>The status of periods being drafted (the cached instance); null when there is none.</summary>
+        public static ts_DataDutyRosterPeriodStatus GetDraftStatus()
+        {
+            return Global.ts_evt.BasicCache.GetData_C<ts_DataDutyRosterPeriodStatus_C>(Global.ts_BasicData.DutyRosterPeriodStatus).FirstOrDefault(s => s.IsDraftStatus);
+        }
     }
 }

@@ -1,0 +1,17 @@
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    public partial class ts_DataAuff_C
+    {
+        private static void AddPersoConditions(SqlWhere where, ActivityFilter filter)
+        {
+            if (filter.Departments != null)
+                where.AddIn("t.GruppeID", filter.Departments.Where(d => d.GruppeID != null).Select(d => d.GruppeID.Value));
+            if (filter.Genre != null && filter.Genre.Any())
+                where.AddRaw("t.Snr IN (SELECT s.SNr FROM Stueck s WHERE s.TypID IN " + where.In(filter.Genre.Select(g => g.Value)) + ")");
+            if (filter.Layer != ts_AuffLayer.NONE)
+                where.Add("t.Layer = {0}", (int)filter.Layer);
+        }
+    }
+}
