@@ -941,3 +941,394 @@ CREATE TABLE UserGruppe (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+-- Issue 11 (part 029 TS_Perso): the duty roster (entries with their shifts, bonuses and day notes, the
+-- departments' layouts, periods and release workflows, shift cycles), time accounts with their settings,
+-- staff parameters, time sheet layouts, year closings, holidays, wage types, payment orders, formulas,
+-- and the tasks and cast of activities the roster plans. Tables of issue 12 get the columns 029 reads.
+ALTER TABLE AB
+    ADD COLUMN ShortName VARCHAR(50) NULL,
+    ADD COLUMN ABGruppeID INT NULL,
+    ADD COLUMN Sort INT NOT NULL DEFAULT 0,
+    ADD COLUMN PageBreakBefore BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN BlockNo INT NOT NULL DEFAULT 0;
+ALTER TABLE DienstplanArten
+    ADD COLUMN ShortName VARCHAR(50) NULL,
+    ADD COLUMN DPGruppenID INT NOT NULL DEFAULT 0,
+    ADD COLUMN GruppeID INT NULL,
+    ADD COLUMN SeperateShiftNotes BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN StartMiddayShift TIMESTAMP NULL,
+    ADD COLUMN StartEveningShift TIMESTAMP NULL,
+    ADD COLUMN NightShiftBegin TIMESTAMP NULL,
+    ADD COLUMN MorningShiftBegin TIMESTAMP NULL,
+    ADD COLUMN PrintPermission INT NOT NULL DEFAULT 0,
+    ADD COLUMN DutyRosterReleaseModelId INT NULL,
+    ADD COLUMN HeadOfDepartmentPersNr INT NULL,
+    ADD COLUMN GroupGuestPerformingStages BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN SumColVisible BIGINT NOT NULL DEFAULT 0,
+    ADD COLUMN DPLayoutID INT NULL,
+    ADD COLUMN TimePartitions VARCHAR(255) NULL,
+    ADD COLUMN HeaderSettings TEXT NULL,
+    ADD COLUMN LayoutSettings TEXT NULL;
+ALTER TABLE DienstplanEintrag
+    ADD COLUMN V1 TIMESTAMP NULL, ADD COLUMN B1 TIMESTAMP NULL,
+    ADD COLUMN V2 TIMESTAMP NULL, ADD COLUMN B2 TIMESTAMP NULL,
+    ADD COLUMN V3 TIMESTAMP NULL, ADD COLUMN B3 TIMESTAMP NULL,
+    ADD COLUMN AZTNr1 INT NULL, ADD COLUMN AZTNr2 INT NULL, ADD COLUMN AZTNr3 INT NULL,
+    ADD COLUMN Bemerkung VARCHAR(1000) NULL,
+    ADD COLUMN ShiftNote2 VARCHAR(1000) NULL,
+    ADD COLUMN ShiftNote3 VARCHAR(1000) NULL,
+    ADD COLUMN NoPause BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN AzBerechnen BOOLEAN NOT NULL DEFAULT TRUE,
+    ADD COLUMN Ft DOUBLE PRECISION NOT NULL DEFAULT 0,
+    ADD COLUMN TotalWorkingMinutes INT NOT NULL DEFAULT 0,
+    ADD COLUMN RegularWorkingTimeMinutes INT NOT NULL DEFAULT 0,
+    ADD COLUMN WorkingMinutesShift1 INT NOT NULL DEFAULT 0,
+    ADD COLUMN WorkingMinutesShift2 INT NOT NULL DEFAULT 0,
+    ADD COLUMN CostUnitID INT NULL,
+    ADD COLUMN BackColor1 INT NOT NULL DEFAULT 0, ADD COLUMN BackColor2 INT NOT NULL DEFAULT 0, ADD COLUMN BackColor3 INT NOT NULL DEFAULT 0,
+    ADD COLUMN ForeColor1 INT NOT NULL DEFAULT 0, ADD COLUMN ForeColor2 INT NOT NULL DEFAULT 0, ADD COLUMN ForeColor3 INT NOT NULL DEFAULT 0,
+    ADD COLUMN DayOffCredit DOUBLE PRECISION NOT NULL DEFAULT 0;
+ALTER TABLE Zeitkonten
+    ADD COLUMN Formula INT NOT NULL DEFAULT 0,
+    ADD COLUMN Einheit INT NOT NULL DEFAULT 0,
+    ADD COLUMN WoAbrechnung BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN IsCredit BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN IsFree BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN Priority INT NULL,
+    ADD COLUMN ExportTag VARCHAR(50) NULL,
+    ADD COLUMN YearCloseTypeId INT NULL,
+    ADD COLUMN Sort INT NOT NULL DEFAULT 0,
+    ADD COLUMN SettingsType VARCHAR(255) NULL,
+    ADD COLUMN Settings TEXT NULL,
+    ADD COLUMN Module INT NOT NULL DEFAULT 0;
+ALTER TABLE Zeitkontenmonat ADD COLUMN FromDifferentTimeAccountId INT NULL;
+ALTER TABLE PersContractType
+    ADD COLUMN PersoParameterID INT NULL,
+    ADD COLUMN RegulareWokingTimeMinutes INT NOT NULL DEFAULT 0,
+    ADD COLUMN UrlaubsberechnungsModellID INT NULL,
+    ADD COLUMN JubileeModellID INT NULL;
+ALTER TABLE PersContractPerso
+    ADD COLUMN WorkAreaVon TIMESTAMP NULL,
+    ADD COLUMN WorkAreaBis TIMESTAMP NULL,
+    ADD COLUMN WorkingPercent DOUBLE PRECISION NOT NULL DEFAULT 100,
+    ADD COLUMN IsUsingDayOffCreditsFromDutyRosterEntries BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE PersContract ADD COLUMN SalesTaxType INT NULL;
+ALTER TABLE Currency ADD COLUMN CurrencyUnit INT NOT NULL DEFAULT 0;
+ALTER TABLE UserGruppe ADD COLUMN Schreiben INT NOT NULL DEFAULT 0;
+ALTER TABLE Auff ADD COLUMN BemerkungTechnik VARCHAR(1000) NULL, ADD COLUMN Layer INT NOT NULL DEFAULT 0;
+ALTER TABLE AuffTyp ADD COLUMN BackColor INT NOT NULL DEFAULT 0, ADD COLUMN ForeColor INT NOT NULL DEFAULT 0;
+ALTER TABLE Besetzung
+    ALTER COLUMN RolleId DROP NOT NULL,
+    ADD COLUMN TaskId INT NULL,
+    ADD COLUMN ContractID INT NULL,
+    ADD COLUMN CreditableValue DOUBLE PRECISION NULL,
+    ADD COLUMN IsCanceled BOOLEAN NOT NULL DEFAULT FALSE;
+CREATE TABLE ABGruppe (
+    ABGruppeID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    ShortName VARCHAR(50) NULL,
+    GroupPos INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE AZTypen (
+    AZTNr INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    KurzBez VARCHAR(20) NULL,
+    PrintName VARCHAR(255) NULL,
+    ZeitKtoNr INT NULL,
+    IsAbsend BOOLEAN NOT NULL DEFAULT FALSE,
+    ShowInDienstplanArtenID INT NULL,
+    DPGruppenID INT NOT NULL DEFAULT 0,
+    Von TIMESTAMP NULL,
+    Bis TIMESTAMP NULL,
+    NoPauseDefault BOOLEAN NOT NULL DEFAULT FALSE,
+    AztBemerkung VARCHAR(255) NULL,
+    BackColorArgb INT NOT NULL DEFAULT 0,
+    ForeColorArgb INT NOT NULL DEFAULT 0,
+    UrlCalc1 BOOLEAN NOT NULL DEFAULT FALSE,
+    UrlCalc2 BOOLEAN NOT NULL DEFAULT FALSE,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersoParameter (
+    PersoParameterID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    RapportID INT NULL,
+    BegNachtAz REAL NOT NULL DEFAULT 0,
+    EndeNachtAz REAL NOT NULL DEFAULT 0,
+    BegSamAz REAL NOT NULL DEFAULT 0,
+    NightTimeSleepMinutes INT NOT NULL DEFAULT 0,
+    NightTimeSleepMinutesExtraFee INT NOT NULL DEFAULT 0,
+    MaxWorkingTime INT NOT NULL DEFAULT 0,
+    Check24HourMaxWorkingTime BOOLEAN NOT NULL DEFAULT FALSE,
+    RuhezeitFrei BOOLEAN NOT NULL DEFAULT FALSE,
+    GarantiestundenE INT NOT NULL DEFAULT 0,
+    ZeitkontoBerechnungE INT NOT NULL DEFAULT 0,
+    FreeDaysPerWeek REAL NOT NULL DEFAULT 0,
+    UrlaubTageWo BOOLEAN NOT NULL DEFAULT FALSE,
+    TBZUrlKrk BOOLEAN NOT NULL DEFAULT FALSE,
+    TBZFt BOOLEAN NOT NULL DEFAULT FALSE,
+    OvertimePremiumIsFixValue BOOLEAN NOT NULL DEFAULT FALSE,
+    OvertimePremiumDiffFromWeekWorkingMinutes INT NOT NULL DEFAULT 0,
+    BreakRules TEXT NULL,
+    Policies TEXT NULL,
+    MinShiftMinutes INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Rapport (
+    RapportID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Mappe VARCHAR(255) NULL,
+    FreieTage BOOLEAN NOT NULL DEFAULT FALSE,
+    QFormat BOOLEAN NOT NULL DEFAULT FALSE,
+    ShowHoildayBalanceInfo BOOLEAN NOT NULL DEFAULT FALSE,
+    FormatSettings TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE RapportSpalte (
+    RapportSpalteID INT PRIMARY KEY,
+    RapportID INT NOT NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    ZeitkontoNr INT NOT NULL,
+    InAccountID INT NULL,
+    Lohnart VARCHAR(50) NULL,
+    LohnBez VARCHAR(255) NULL,
+    Faktor DOUBLE PRECISION NOT NULL DEFAULT 1,
+    NumberOfDays INT NOT NULL DEFAULT 0,
+    ShowForward BOOLEAN NOT NULL DEFAULT FALSE,
+    FormulaSettings TEXT NULL,
+    WageTypeId INT NULL,
+    FromDifferentAccounts VARCHAR(255) NULL,
+    NoPrintIfEmpty BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE YearCloseType (
+    YearCloseTypeId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    StartMonth INT NOT NULL DEFAULT 1,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Jahresabschluss (
+    JahresabschlussID SERIAL PRIMARY KEY,
+    DienstplanArtenID INT NOT NULL,
+    YearCloseTypeId INT NOT NULL,
+    VonJahr INT NOT NULL, VonMonat INT NOT NULL, BisJahr INT NOT NULL, BisMonat INT NOT NULL,
+    Abgeschlossen BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Feiertag (
+    Datum TIMESTAMP PRIMARY KEY,
+    Bezeichnung VARCHAR(255) NULL,
+    Art INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE UrlaubsberechnungsModell (
+    ModellID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    NeedsBirthday BOOLEAN NOT NULL DEFAULT FALSE,
+    SettingsType VARCHAR(255) NULL,
+    Settings TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE UrlaubsberechnungsModellItem (
+    ItemID INT PRIMARY KEY,
+    ModellID INT NOT NULL,
+    Jahr INT NOT NULL,
+    Tage DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE TimeAccountUsage (
+    TimeAccountUsageID INT PRIMARY KEY,
+    PersContractPersoID INT NOT NULL,
+    TimeAccountId INT NOT NULL,
+    PayOutBeforeFactor BOOLEAN NOT NULL DEFAULT FALSE,
+    PayOutFrom DOUBLE PRECISION NOT NULL DEFAULT 0,
+    PayOutPercent DOUBLE PRECISION NOT NULL DEFAULT 0,
+    PayOutMax DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Zulagen (
+    ZulageID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    DienstplanArtenID INT NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    LongName VARCHAR(255) NULL,
+    IsPresenceBonus BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ZulagenDienstplan (
+    ZulagenDienstplanID SERIAL PRIMARY KEY,
+    DienstplanID INT NOT NULL,
+    ZulageID INT NOT NULL,
+    Wert DOUBLE PRECISION NOT NULL DEFAULT 0,
+    CostUnitID INT NULL,
+    Bemerkung VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Zyklen (
+    ZyklusID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ZyklusWochen (
+    ZyklusWochenID INT PRIMARY KEY,
+    ZyklusID INT NOT NULL,
+    Tag INT NOT NULL,
+    AZTNr INT NULL,
+    DayOffCredit DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DPLayout (
+    DPLayoutID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Settings TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DienstplanArtenKopf (
+    DienstplanArtenKopfId INT PRIMARY KEY,
+    DienstplanArtenId INT NOT NULL,
+    ZrNr INT NOT NULL,
+    Visibility INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DayNoteCategory (
+    DayNoteCategoryId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    RowHigh REAL NOT NULL DEFAULT -1,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DayNote (
+    DayNoteId SERIAL PRIMARY KEY,
+    DienstplanArtenId INT NOT NULL,
+    DayNoteCategoryId INT NOT NULL,
+    Datum TIMESTAMP NOT NULL,
+    Note VARCHAR(1000) NULL,
+    FormatXml TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DutyRosterPeriodStatus (
+    StatusID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    IsReadonlyStatus BOOLEAN NOT NULL DEFAULT FALSE,
+    IsClosedStatus BOOLEAN NOT NULL DEFAULT FALSE,
+    IsDraftStatus BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DutyRosterPeriod (
+    DutyRosterPeriodID SERIAL PRIMARY KEY,
+    DienstplanArtenID INT NOT NULL,
+    Von TIMESTAMP NOT NULL,
+    Bis TIMESTAMP NOT NULL,
+    StatusID INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DutyRosterReleaseModel (
+    ModelID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE DutyRosterReleaseWorkflow (
+    WorkflowID INT PRIMARY KEY,
+    ModelID INT NOT NULL,
+    GruppeID INT NOT NULL,
+    FromStatusID INT NOT NULL,
+    ToStatusID INT NOT NULL,
+    NotifyHeadOfDepartment BOOLEAN NOT NULL DEFAULT FALSE,
+    CopyDutyRosterTargetId INT NULL,
+    MailingListId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE FormulaConfiguration (
+    FormulaConfigurationId INT PRIMARY KEY,
+    Code VARCHAR(50) NULL,
+    Name VARCHAR(255) NULL,
+    FormulaType VARCHAR(255) NULL,
+    ParameterType VARCHAR(255) NULL,
+    ParameterXml TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE WageType (
+    WageTypeId INT PRIMARY KEY,
+    Number VARCHAR(50) NULL,
+    Name VARCHAR(255) NULL,
+    CurrencyId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE SalesTax (
+    SalesTaxType INT NOT NULL,
+    ValidFrom TIMESTAMP NOT NULL,
+    Rate DOUBLE PRECISION NOT NULL,
+    PRIMARY KEY (SalesTaxType, ValidFrom)
+);
+CREATE TABLE CashCommand (
+    CashCommandId SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    ContractID INT NULL,
+    CostCenterId INT NULL,
+    BillingFrom TIMESTAMP NOT NULL,
+    BillingTo TIMESTAMP NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CashCommandPos (
+    CashCommandPosId SERIAL PRIMARY KEY,
+    CashCommandId INT NOT NULL,
+    WageTypeId INT NULL,
+    CostUnitId INT NULL,
+    CurrencyId INT NULL,
+    ServiceDate TIMESTAMP NULL,
+    CashValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Quantity DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Tax DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Description VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE AuffDienstplanArten (
+    AuffDienstplanArtenId SERIAL PRIMARY KEY,
+    AuffNr INT NOT NULL,
+    DienstplanArtenId INT NOT NULL,
+    Note VARCHAR(1000) NULL,
+    IsNotVisible BOOLEAN NOT NULL DEFAULT FALSE,
+    BackColor INT NOT NULL DEFAULT 0,
+    ForeColor INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE AuffTechAufgabe (
+    AuffTechAufgabeID SERIAL PRIMARY KEY,
+    AuffNr INT NOT NULL,
+    ABGruppeID INT NOT NULL,
+    RolleID INT NOT NULL DEFAULT 0,
+    Anzahl INT NOT NULL DEFAULT 1,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
