@@ -51,6 +51,12 @@ namespace Jalbeno.DataClasses.Global
             }
         }
 
+        /// <summary>Puts the rows into the cache (replacing rows of the same type and key).</summary>
+        public void AddRangeDataClass<T>(IEnumerable<T> items) where T : ts_DataClass
+        {
+            AddRange(items);
+        }
+
         public void Clear()
         {
             lock (m_items)

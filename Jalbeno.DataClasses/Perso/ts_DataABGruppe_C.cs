@@ -12,6 +12,12 @@ namespace Jalbeno.DataClasses.Perso
             AddRange(connection.Load(ts_DataABGruppe.SelectSql + " ORDER BY t.GroupPos, t.Name", record => new ts_DataABGruppe(connection, record)));
         }
 
+        /// <summary>The work groups of the work areas of the department.</summary>
+        public ts_DataABGruppe_C(TsDBA connection, ts_DataDienstplanArten department)
+        {
+            AddRange(connection.Load(ts_DataABGruppe.SelectSql + " WHERE t.ABGruppeID IN (SELECT ab.ABGruppeID FROM AB ab WHERE ab.DienstplanArtenId = @p0) ORDER BY t.GroupPos", record => new ts_DataABGruppe(connection, record), department.DienstplanArtenID));
+        }
+
         public ts_DataABGruppe_C(TsDBA connection, int primaryKey)
         {
             AddRange(connection.Load(ts_DataABGruppe.SelectSql + " WHERE t.ABGruppeID = @p0", record => new ts_DataABGruppe(connection, record), primaryKey));

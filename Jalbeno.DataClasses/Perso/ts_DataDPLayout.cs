@@ -123,27 +123,27 @@ namespace Jalbeno.DataClasses.Perso
 
         public string TextR { get; set; }
 
-        public float ColumnWidthName { get; set; }
+        public int ColumnWidthName { get; set; }
 
-        public float ColumnWidthZeiten { get; set; }
+        public int ColumnWidthZeiten { get; set; }
 
-        public float ColumnWidthNote { get; set; }
+        public int ColumnWidthNote { get; set; }
 
-        public float ColumnWidthAz { get; set; }
+        public int ColumnWidthAz { get; set; }
 
-        public float ColumnWidthSoll { get; set; }
+        public int ColumnWidthSoll { get; set; }
 
-        public float ColumnWidthPlusMinus { get; set; }
+        public int ColumnWidthPlusMinus { get; set; }
 
-        public float ColumnWidthWeekPlusMinus { get; set; }
+        public int ColumnWidthWeekPlusMinus { get; set; }
 
-        public float ColumnWidthWeekSum { get; set; }
+        public int ColumnWidthWeekSum { get; set; }
 
-        public float ColumnWidthVacation { get; set; }
+        public int ColumnWidthVacation { get; set; }
 
-        public float ColumnWidthHoliday { get; set; }
+        public int ColumnWidthHoliday { get; set; }
 
-        public float ColumnWidthGenericSum { get; set; }
+        public int ColumnWidthGenericSum { get; set; }
 
         public float Rowheight0 { get; set; }
 

@@ -176,6 +176,13 @@ namespace Jalbeno.DataClasses.Perso
             CHF = Currency
         }
 
+        /// <summary>How the month values of an account come about.</summary>
+        public enum AccountMonthType
+        {
+            Standard = 0,
+            Individuell = 1
+        }
+
         /// <summary>Whether the account keeps a value per month or per day.</summary>
         public enum zkType
         {

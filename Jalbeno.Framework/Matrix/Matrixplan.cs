@@ -121,6 +121,48 @@ namespace Jalbeno.Framework.Matrix
             return TrySetData(row, column, default(T));
         }
 
+        /// <summary>The value of the row and column; setting needs both keys in the plan.</summary>
+        public T this[TRow row, TCol column]
+        {
+            get { return GetData(row, column); }
+            set { SetData(row, column, value); }
+        }
+
+        /// <summary>Sets all values back to their default.</summary>
+        public void DeleteData()
+        {
+            for (int r = 0; r < NumRows; r++)
+                for (int c = 0; c < NumColumns; c++)
+                    data[r, c] = default(T);
+        }
+
+        /// <summary>Sets all values back to their default.</summary>
+        public void Clear()
+        {
+            DeleteData();
+        }
+
+        public bool DeleteColumnData(TCol column)
+        {
+            int columnIndex;
+            if (!ContainsColumn(column, out columnIndex))
+                return false;
+            for (int i = 0; i < NumRows; i++)
+                data[i, columnIndex] = default(T);
+            return true;
+        }
+
+        public bool TryGetDataByIndex(int rowIndex, int columnIndex, out T value)
+        {
+            if (rowIndex < 0 || rowIndex >= NumRows || columnIndex < 0 || columnIndex >= NumColumns)
+            {
+                value = default(T);
+                return false;
+            }
+            value = data[rowIndex, columnIndex];
+            return true;
+        }
+
         public bool DeleteRowData(TRow row)
         {
             int rowIndex;

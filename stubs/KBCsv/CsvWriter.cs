@@ -32,6 +32,13 @@ namespace Kent.Boogaart.KBCsv
 
         public char ValueDelimiter { get; set; } = '"';
 
+        /// <summary>The text that ends a record.</summary>
+        public string NewLine
+        {
+            get { return m_writer.NewLine; }
+            set { m_writer.NewLine = value; }
+        }
+
         public void WriteHeaderRecord(params string[] values)
         {
             WriteRecord(values);

@@ -926,7 +926,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                     // daher wird auf die Sperrzeit summiert
                     if (eintragBeforeDay.Azt1 != null
                         && eintragBeforeDay.Azt1.TimeAccount.IsFree
-                        && eintragBeforeDay.Azt1.TimeAccount.Formula != (int)Formulas.DayPlanFormelCalc)
+                        && eintragBeforeDay.Azt1.TimeAccount.Formula != ts_DataZeitkonten.eFormula.DayPlanFormelCalc)
                     {
                         // also pruefen auf Einhaltung mehrerer Tagessperrzeiten
                         var before2RestTime = GetDienstplanEintragOutOfRange(eintrag.Vertrag, eintrag.Datum.AddDays(-2));
@@ -948,7 +948,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                     // daher wird auf die Sperrzeit summiert
                     if (eintragAfterDay.Azt1 != null
                         && eintragAfterDay.Azt1.TimeAccount.IsFree
-                        && eintragAfterDay.Azt1.TimeAccount.Formula != (int)Formulas.DayPlanFormelCalc)
+                        && eintragAfterDay.Azt1.TimeAccount.Formula != ts_DataZeitkonten.eFormula.DayPlanFormelCalc)
                     {
                         // The free day follows the entry, so the rest time is measured from this
                         // entry to the entry two days later.
@@ -962,7 +962,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             { 
                 if(eintrag.Azt1 != null
                     && eintrag.Azt1.TimeAccount.IsFree
-                    && eintrag.Azt1.TimeAccount.Formula != (int)Formulas.DayPlanFormelCalc)
+                    && eintrag.Azt1.TimeAccount.Formula != ts_DataZeitkonten.eFormula.DayPlanFormelCalc)
                 {
                     // When this entry itself is the free day, the gap spans from the day before to
                     // the day after, and both must exist.

@@ -31,9 +31,9 @@ namespace Jalbeno.Perso.Management
         {
             // These pick the first time types whose account formula is AzKrGr and AzKrNe
             // respectively. Either can be null when no such type exists.
-            var azTimeGross = ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(ts_BasicData.AzTyp).FirstOrDefault(n => n.TimeAccount.Formula == eTimeAccountFormulas.AzKrGr);
+            var azTimeGross = ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(ts_BasicData.AzTyp).FirstOrDefault(n => n.TimeAccount.Formula == ts_DataZeitkonten.eFormula.AzKrGr);
 
-            var azTimeNetto = ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(ts_BasicData.AzTyp).FirstOrDefault(n => n.TimeAccount.Formula == eTimeAccountFormulas.AzKrNe);
+            var azTimeNetto = ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(ts_BasicData.AzTyp).FirstOrDefault(n => n.TimeAccount.Formula == ts_DataZeitkonten.eFormula.AzKrNe);
 
             var eintragDefaultArbeit = ts_DataDienstplanEintragArt_C.GetArbeitsplan();
 

@@ -19,6 +19,7 @@ using Jalbeno.Perso.Rapport;
 using Jalbeno.Perso.Properties;
 using Jalbeno.Report;
 using Aspose.Cells;
+using Font = System.Drawing.Font;
 using Aspose.Words;
 using Aspose.Words.MailMerging;
 using Jalbeno.Framework.Annotations;

@@ -8,6 +8,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using Aspose.Cells;
+using Font = System.Drawing.Font;
 using Aspose.Words;
 using Aspose.Words.MailMerging;
 using C1.C1Preview;

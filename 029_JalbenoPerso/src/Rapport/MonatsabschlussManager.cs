@@ -221,7 +221,7 @@ namespace Jalbeno.Perso.Rapport
 
             ts_DataTimeAccountUsage payOutRule = null;
 		    // This formula never gets a payout rule, so neither payout kind is applied to it.
-		    if (reportColumn.Zeitkonto.Formula != TimeAccountFormula.MyCashReportsOvertimeFormula15501200)
+		    if (reportColumn.Zeitkonto.Formula != ts_DataZeitkonten.eFormula.MyCashReportsOvertimeFormula15501200)
 		    {
                 payOutRule = rmx.Contract.ContractPerso.TimeAccountUsage.FirstOrDefault(n => n.TimeAccountId == reportColumn.ZeitkontoNr);
             }

@@ -101,15 +101,15 @@ namespace Jalbeno.Perso.Rapport {
                 return;
             }
 
-            if (m_zeitkonto.Formula == FormulaType.Monthly) {
+            if (m_zeitkonto.Formula == ts_DataZeitkonten.eFormula.Monthly) {
                 m_ZulageMoSumme = CalcualateMonth(m_zeitkonto.Settings as MonthlyOvertimeSettings);
-            } else if (m_zeitkonto.Formula == FormulaType.Quarterly) {
+            } else if (m_zeitkonto.Formula == ts_DataZeitkonten.eFormula.Quarterly) {
                 m_ZulageMoSumme = CalcualateQuarter(m_zeitkonto.Settings as QuarterlyOvertimeSettings);
-            } else if (m_zeitkonto.Formula == FormulaType.QuarterlyMonthPaid) {
+            } else if (m_zeitkonto.Formula == ts_DataZeitkonten.eFormula.QuarterlyMonthPaid) {
                 // QuarterlyMonthPaid has no settings of its own; it borrows those of the first
                 // Quarterly account, and gives 0 when there is none.
                 object qos = null;
-                var account = m_allTimeAccount.FirstOrDefault(n => n.Formula == FormulaType.Quarterly);
+                var account = m_allTimeAccount.FirstOrDefault(n => n.Formula == ts_DataZeitkonten.eFormula.Quarterly);
                 if (account != null)
                     qos = account.Settings;
                 m_ZulageMoSumme = CalcualateQuarterMonth(qos as QuarterlyOvertimeSettings);

@@ -29,7 +29,7 @@ namespace Jalbeno.Perso.Rapport
                     // The entry counts if either of its two shifts is booked to this account.
                     if ((eintrag.Azt1 != null && eintrag.Azt1.TimeAccount == m_zeitkonto) || (eintrag.Azt2 != null && eintrag.Azt2.TimeAccount == m_zeitkonto))
                     {
-                        if ((Formula)m_zeitkonto.Formula == Formula.RHOURS_PLUS && eintrag.HasArbeitszeit())
+                        if (m_zeitkonto.Formula == ts_DataZeitkonten.eFormula.RHOURS_PLUS && eintrag.HasArbeitszeit())
                         {
                             // Ist-Zeit minus Soll-Zeit
                             int value = ts_Tools.BerechneZeitDifferenz(eintrag.Start, eintrag.End, true) - eintrag.RegularWorkingTimeMinutes;
@@ -37,7 +37,7 @@ namespace Jalbeno.Perso.Rapport
                             m_ZulageProTag[i] = value;
                             m_ZulageMoSumme += value;
                         }
-                        else if ((Formula)m_zeitkonto.Formula == Formula.RHOURS_MINUS)
+                        else if (m_zeitkonto.Formula == ts_DataZeitkonten.eFormula.RHOURS_MINUS)
                         {
                             // einfach Summe aller Mehrarbeit nehmen
                             m_ZulageProTag[i] = eintrag.WorkingMinutes;

@@ -176,10 +176,10 @@ namespace Jalbeno.Perso.Rapport
 
             // Week-based settlement makes the month start at a week boundary; the guarantee-hours
             // account is excluded from this.
-            bool containsWoAbrechnung = TimeAccounts.Any(a => a.WoAbrechnung && a.Formula != TsDataClass.PersoFormula.GarantiestunTimeAccountW);
+            bool containsWoAbrechnung = TimeAccounts.Any(a => a.WoAbrechnung && a.Formula != ts_DataZeitkonten.eFormula.GarantiestunTimeAccountW);
             // Absence settlement needs whole weeks as well, but the visible range stays the
             // calendar month.
-            bool containsLessenThanFour = !containsWoAbrechnung && TimeAccounts.Any(a => a.Formula == TsDataClass.PersoFormula.FehlzeitAbrechnen);
+            bool containsLessenThanFour = !containsWoAbrechnung && TimeAccounts.Any(a => a.Formula == ts_DataZeitkonten.eFormula.FehlzeitAbrechnen);
 
             containsWoAbrechnung |= forceFullMonth;
             containsWoAbrechnung |= containsLessenThanFour;
@@ -201,9 +201,9 @@ namespace Jalbeno.Perso.Rapport
                 }
             }
 
-            var extentionaryOfWorkWeekModel = TimeAccounts.Where(a => a.Formula == TsDataClass.PersoFormula.PeriodOfWorkWeek && a.Settings as ExtensionOfWorkWeekSettings != null).ToList();
-            var periodOfWorkModel = TimeAccounts.Where(ta => ta.Formula == TsDataClass.PersoFormula.PeriodOfWork && ta.Settings as WorkTimeInPeriodSettings != null).ToList();
-            var periodOfPlusMinusHoursModel = TimeAccounts.Where(ta => ta.Formula == TsDataClass.PersoFormula.PlusMinusHoursInPeriod && ta.Settings as PlusMinusHoursInPeriodFormulaParameter != null).ToList();
+            var extentionaryOfWorkWeekModel = TimeAccounts.Where(a => a.Formula == ts_DataZeitkonten.eFormula.PeriodOfWorkWeek && a.Settings as ExtensionOfWorkWeekSettings != null).ToList();
+            var periodOfWorkModel = TimeAccounts.Where(ta => ta.Formula == ts_DataZeitkonten.eFormula.PeriodOfWork && ta.Settings as WorkTimeInPeriodSettings != null).ToList();
+            var periodOfPlusMinusHoursModel = TimeAccounts.Where(ta => ta.Formula == ts_DataZeitkonten.eFormula.PlusMinusHoursInPeriod && ta.Settings as PlusMinusHoursInPeriodFormulaParameter != null).ToList();
 
             // Work-week extension accounts look a configured number of days back and ahead, so the
             // load range grows by the largest of these on both sides. Example: if the largest is 5
@@ -298,7 +298,7 @@ namespace Jalbeno.Perso.Rapport
                 return period;
             }
 
-            var thresholdBonus = RaportLayout.SelectMany(n => n.RapportSpalte).FirstOrDefault(n => n.InAccount != null && n.InAccount.Formula == TsDataClass.PersoFormula.ThresholdBonus);
+            var thresholdBonus = RaportLayout.SelectMany(n => n.RapportSpalte).FirstOrDefault(n => n.InAccount != null && n.InAccount.Formula == ts_DataZeitkonten.eFormula.ThresholdBonus);
             if(thresholdBonus == null)
             {
                 return period;

@@ -63,7 +63,7 @@ namespace Jalbeno.Perso.Report
             // Distinct keeps each account to a single filter entry, and every entry starts
             // unchecked.
             var accounts = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(Jalbeno.DataClasses.Global.ts_BasicData.AzTyp)
-                            where n.IsAbsend && (int)n.TimeAccount.Formula != (int)Jalbeno.DataClasses.Perso.Enumerators.EnumZeitkontoFormel.Schichttag
+                            where n.IsAbsend && n.TimeAccount.Formula != ts_DataZeitkonten.eFormula.Schichttag
                             select n.TimeAccount).Distinct();
             foreach (var account in accounts)
             {
@@ -93,7 +93,7 @@ namespace Jalbeno.Perso.Report
             // Shift-day accounts are removed with Except wherever columns or the header list are
             // built.
             this.m_freeAccount = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Zeitkonten)
-                                  where (int)n.Formula == (int)Jalbeno.DataClasses.Perso.Enumerators.EnumZeitkontoFormel.Schichttag
+                                  where n.Formula == ts_DataZeitkonten.eFormula.Schichttag
                                   select n).ToList();
             this.m_vacationAccount = ts_DataZeitkonten_C.GetLeave();
             this.m_vacationData = Jalbeno.Core.InversionOfControl.Dependency.Resolve<UrlaubsReportData>();

@@ -24,8 +24,8 @@ namespace Jalbeno.Perso.Export.Telvalix
             var aidParameters = abteilungen.Select((a, idx) => new SqlParameter("@aid" + idx, a.DienstplanArtenID)).ToArray();
             var aids = IEnumerableExtensions.JoinToString(aidParameters, ",", p => p.ParameterName);
             // Only standard and individual monthly account values are counted.
-            var zeitkontenTypen = "" + ((int)ts_DataZeitkonto.AccountMonthType.Standard) + "," +
-                                  ((int) ts_DataZeitkonto.AccountMonthType.Individuell);
+            var zeitkontenTypen = "" + ((int)ts_DataZeitkonten.AccountMonthType.Standard) + "," +
+                                  ((int) ts_DataZeitkonten.AccountMonthType.Individuell);
 
             var query = string.Format(
                 "SELECT \t[Persh].[PersonnelNo], [rs].[Lohnart], SUM([zkm].[Wert]) AS Wert, [z].[Einheit], " +
