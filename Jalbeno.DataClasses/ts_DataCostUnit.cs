@@ -4,7 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses
 {
     /// <summary>One row of the table CostUnit: a cost unit, bookable from BookableFrom to BookableTo (open when NULL), possibly of a production.</summary>
-    public class ts_DataCostUnit : ts_DataClass
+    public partial class ts_DataCostUnit : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.CostUnitId, t.Number, t.Description, t.ProductionId, t.BookableFrom, t.BookableTo, t.LastModified, t.UserModified FROM CostUnit t";
 

@@ -77,7 +77,7 @@ namespace Jalbeno.DataClasses
         }
 
         /// <summary>The setting of the session's user (ts_evt.aktConnection.UserName); defaultValue when none is stored.</summary>
-        public static T GetUserSetting<T>(string section, string keyName, T defaultValue)
+        public static T GetUserSetting<T>(string section, string keyName, T defaultValue = default(T))
         {
             ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == ts_evt.aktConnection.UserName);
             if (setting == null || setting.Value == null)

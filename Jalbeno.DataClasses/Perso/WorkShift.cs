@@ -81,6 +81,30 @@ namespace Jalbeno.DataClasses.Perso
             return type != null && type.IsAbsend ? FontStyle.Italic : FontStyle.Regular;
         }
 
+        /// <summary>The text of the shift: its times, else the short name of its absence.</summary>
+        public string DisplayString
+        {
+            get { return ToString(); }
+        }
+
+        /// <summary>The start of the shift (the day of the entry when it has no times).</summary>
+        public DateTime StartValue
+        {
+            get { return Start ?? Entry.Datum; }
+        }
+
+        /// <summary>Whether the shift is working time (times, no absence).</summary>
+        public bool IsWorkingHour
+        {
+            get { return Period != null && AbsentShift == null; }
+        }
+
+        /// <summary>Absences are shown in italics.</summary>
+        public FontStyle FontStyle
+        {
+            get { return AbsentShift != null && AbsentShift.IsAbsend ? FontStyle.Italic : FontStyle.Regular; }
+        }
+
         public override string ToString()
         {
             if (Period != null)

@@ -5,7 +5,7 @@ namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>One row of the table ContactCategory: a category of contacts; IsMain marks the main categories.</summary>
     [DataClass("Contact categories")]
-    public class ts_DataContactCategory : ts_DataClass
+    public partial class ts_DataContactCategory : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.ContactCategoryID, t.ContactCategoryName, t.IsMain, t.LastModified, t.UserModified FROM ContactCategory t";
 

@@ -7,7 +7,7 @@ namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>One row of the table Personal: a person (or company) of the contacts; addresses, communication entries and salutation load on first use or with PersonFilter.PreLoad.</summary>
     [DataClass("Persons")]
-    public class ts_DataPersonal : ts_DataClass, IFormattable
+    public partial class ts_DataPersonal : ts_DataClass, IFormattable
     {
         internal const string SelectSql = "SELECT t.PersNr, t.Vorname, t.Nachname, t.Suchname, t.Titel, t.VornKurz, t.GeschlechtMW, t.Biography, t.BiographyEnglish, t.ContactCategoryId, t.IsInactive, t.IsCompany, t.AnredeID, t.PersonnelNo, t.LastModified, t.UserModified FROM Personal t";
 

@@ -19,6 +19,7 @@ namespace Jalbeno.Framework.Document
             Dot = Dotted,
             Double,
             Dashed,
+            Thin = Single,
             Underscore
         }
 
@@ -44,6 +45,12 @@ namespace Jalbeno.Framework.Document
                 line.Color = color;
                 line.Width = width;
             }
+        }
+
+        /// <summary>A thin black single line on every side.</summary>
+        public void SetForAllDefault()
+        {
+            SetForAll(TsBorderStyle.Single, Color.Black, 0.5);
         }
 
         public TsBorder Clone()

@@ -18,6 +18,11 @@ namespace C1.C1Preview
             }
         }
 
+        public RenderText(string text, System.Drawing.Font font) : this(text)
+        {
+            Style.Font = font;
+        }
+
         public RenderText(C1PrintDocument document, string text, System.Drawing.Font font, System.Drawing.Color textColor) : this(text)
         {
             Style.Font = font;

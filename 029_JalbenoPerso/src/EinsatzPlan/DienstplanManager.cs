@@ -193,7 +193,7 @@ namespace Jalbeno.Perso.EinsatzPlan
         /// <summary>
         /// Holt die eigegebenen Vertäge und die Sortierung für diesen Dienstplan.
         /// </summary>
-        public ts_DataList<ts_DataPersContractPerso> ContracralviVia
+        public ts_DataList<ts_DataPersContractPerso> ContractsPerso
         {
             get
             {

@@ -29,7 +29,7 @@ namespace Jalbeno.Perso.EinsatzPlan
         {
             m_dutyRosterManager = dutyRosterManager;
             m_date = date;
-            m_contracts = dutyRosterManager.ContracralviVia.Array;
+            m_contracts = dutyRosterManager.ContractsPerso.Array;
 
             DienstplanSpalte dutyRosterColumn = m_dutyRosterManager.GetDienstplanSpalte(m_date);
             // Null cells are days without a roster entry; only existing entries are passed on to
