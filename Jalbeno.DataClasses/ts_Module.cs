@@ -10,6 +10,7 @@ namespace Jalbeno.DataClasses
         tsDispo = Dispo,
         Activity = Dispo,
         Production = Dispo,
+        Disposition = Dispo,
         Ert = Dispo,
         Export = 2,
         Plan = 3,

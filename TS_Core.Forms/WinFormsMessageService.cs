@@ -33,6 +33,13 @@ namespace Jalbeno.Core
                 : MessageServiceResult.No;
         }
 
+        public MessageServiceResult AskYesNoWarning(string message)
+        {
+            return MessageBox.Show(message, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes
+                ? MessageServiceResult.Yes
+                : MessageServiceResult.No;
+        }
+
         public void ShowError(string message, Exception exception)
         {
             ShowError(message + Environment.NewLine + Environment.NewLine + exception.Message);

@@ -11,6 +11,9 @@ namespace Jalbeno.Core
 
         MessageServiceResult AskYesNoQuestion(string message);
 
+        /// <summary>Asks a yes/no question that warns of a consequence.</summary>
+        MessageServiceResult AskYesNoWarning(string message);
+
         void ShowError(string message, System.Exception exception);
 
         /// <summary>Shows the exception's message as an error.</summary>

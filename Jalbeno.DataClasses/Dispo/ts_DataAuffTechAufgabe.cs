@@ -38,6 +38,11 @@ namespace Jalbeno.DataClasses.Dispo
 
         public string Note { get; private set; }
 
+        public ts_DataABGruppe ABGruppe
+        {
+            get { return WorkAreaGroup; }
+        }
+
         public ts_DataABGruppe WorkAreaGroup
         {
             get { return ts_evt.BasicCache.GetDataByPK<ts_DataABGruppe>(ts_BasicData.ABGruppe, ABGruppeID); }

@@ -4,7 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Security
 {
     /// <summary>One row of the table ModuleGroup: a group of a program module that owns data (roles, activities); Publish marks groups whose data is published.</summary>
-    public class ts_DataGroup : ts_DataClass
+    public partial class ts_DataGroup : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.GruppeID, t.Name, t.Modul, t.Publish, t.Aktiv, t.LastModified, t.UserModified FROM ModuleGroup t";
 

@@ -57,5 +57,11 @@ namespace Jalbeno.Tests.Start
             Messages.Add(message);
             return Answer;
         }
+
+        public MessageServiceResult AskYesNoWarning(string message)
+        {
+            Messages.Add(message);
+            return Answer;
+        }
     }
 }

@@ -388,7 +388,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 {
                     // Cancelled activities are ignored. The piece lookup throws if an activity
                     // refers to a piece number not loaded into Stuecke.
-                    var s = af.Where(a => !a.IsCanceled && (activityTypesLookup == null || activityTypesLookup.Contains(a.ActivityType)))
+                    var s = af.Where(a => !a.IsCanceled && (activityTypesLookup == null || activityTypesLookup.Contains(a.AuffTyp)))
                                                     .Select(a => Stuecke.Dictonary[a.Snr]);
                     l.AddRange(s);
                 }

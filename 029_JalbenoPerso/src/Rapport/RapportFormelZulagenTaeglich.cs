@@ -945,8 +945,8 @@ namespace Jalbeno.Perso.Rapport
         var rastPeriodMinutes = (int)cast.Start.Subtract(lastCast.End).TotalMinutes;
         if (freeSettings.RestPeriods.Any(n => (rastPeriodMinutes < n.RestPeriodMinutes) 
                                               && ((n.IsMultiPerformanceDay == null) || (n.IsMultiPerformanceDay == isMultiPerformanceDay))
-                                              && (n.ActivityTypes1 == null ||  n.ActivityTypes1.Contains(lastCast.Activity.ActivityType))
-                                              && (n.ActivityTypes2 == null || n.ActivityTypes2.Contains(cast.Activity.ActivityType))))
+                                              && (n.ActivityTypes1 == null ||  n.ActivityTypes1.Contains(lastCast.Activity.AuffTyp))
+                                              && (n.ActivityTypes2 == null || n.ActivityTypes2.Contains(cast.Activity.AuffTyp))))
         {
           result.Add(new CostUnitValue(cast.Activity, 1));
         }
