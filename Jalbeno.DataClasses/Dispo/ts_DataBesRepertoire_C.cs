@@ -1,10 +1,40 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Jalbeno.DataClasses.Dispo
 {
+    /// <summary>The repertoire entries a filter selects; makes new ones.</summary>
     public class ts_DataBesRepertoire_C : List<ts_DataBesRepertoire>
     {
+        private readonly TsDBA m_connection;
+
+        /// <summary>The entry with the key (-1: none, for a collection that only makes new ones).</summary>
+        public ts_DataBesRepertoire_C(TsDBA connection, int besRepertoireId)
+        {
+            m_connection = connection;
+            AddRange(connection.Load(ts_DataBesRepertoire.SelectSql + " WHERE t.BesRepertoireID = @p0", record => new ts_DataBesRepertoire(connection, record), besRepertoireId));
+        }
+
+        public ts_DataBesRepertoire_C(TsDBA connection, RepertoireFilter filter)
+        {
+            m_connection = connection;
+            SqlWhere where = new SqlWhere();
+            if (filter.Persons != null)
+                where.AddIn("t.PersNr", filter.Persons.Select(p => p.PersNr));
+            if (filter.Productions != null)
+                where.AddIn("t.Snr", filter.Productions.Select(p => p.SNr));
+            if (filter.Modul != null)
+                where.Add("t.Rolleid IN (SELECT r.Rolleid FROM BesetzungStd r JOIN ModuleGroup g ON g.GruppeID = r.GruppeID WHERE g.Modul = {0})", (int)filter.Modul.Value);
+            if (filter.OnlyPerformace)
+                where.Add("t.Rolleid IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.ABGruppeID IS NULL)");
+            AddRange(connection.Load(ts_DataBesRepertoire.SelectSql + where, record => new ts_DataBesRepertoire(connection, record), where.Values));
+        }
+
+        public ts_DataBesRepertoire GetNew()
+        {
+            var entry = new ts_DataBesRepertoire(m_connection);
+            Add(entry);
+            return entry;
+        }
     }
 }

@@ -10,9 +10,9 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table BesetzungStd: a role of a production, in the performance or of the production team (StdVst).</summary>
     [DataClass("Roles")]
-    public class ts_DataBesetzungStd : ts_DataClass
+    public partial class ts_DataBesetzungStd : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.LastModified, t.UserModified FROM BesetzungStd t";
+        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.LastModified, t.UserModified FROM BesetzungStd t";
 
         internal ts_DataBesetzungStd(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -27,6 +27,9 @@ namespace Jalbeno.DataClasses.Dispo
             StdVst = Field<eInVst>(record, 8);
             Publish = Field<bool>(record, 9);
             GruppeID = Field<int>(record, 10);
+            ABGruppeID = Field<int?>(record, 11);
+            Anzahl = Field<int>(record, 12);
+            CountDownID = Field<int?>(record, 13);
         }
 
         public override int Value
@@ -45,7 +48,7 @@ namespace Jalbeno.DataClasses.Dispo
         public string RoleExport { get; private set; }
 
         [Berichtsausgabe("Position")]
-        public int Pos { get; private set; }
+        public int Pos { get; set; }
 
         public int Leporello { get; private set; }
 
@@ -76,6 +79,7 @@ namespace Jalbeno.DataClasses.Dispo
         public ts_DataGroup OwnerGroup
         {
             get { return ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).FirstOrDefault(g => g.GruppeID == GruppeID); }
+            set { GruppeID = value == null ? 0 : value.GruppeID; }
         }
 
         /// <summary>The name of the role.</summary>
@@ -88,6 +92,7 @@ namespace Jalbeno.DataClasses.Dispo
         public ts_DataStueck Stueck
         {
             get { return Connection.Load(ts_DataStueck.SelectSql + " WHERE t.SNr = @p0", record => new ts_DataStueck(Connection, record), Snr).FirstOrDefault(); }
+            set { Snr = value == null ? 0 : value.SNr; }
         }
     }
 }

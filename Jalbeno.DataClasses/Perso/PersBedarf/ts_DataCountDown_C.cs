@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.DataClasses.Dispo;
+
+namespace Jalbeno.DataClasses.Perso.PersBedarf
+{
+    /// <summary>The count-downs of productions and activity types; makes new ones.</summary>
+    public class ts_DataCountDown_C : List<ts_DataCountDown>
+    {
+        private readonly TsDBA m_connection;
+
+        /// <summary>The count-down with the key (-1: none, for a collection that only makes new ones).</summary>
+        public ts_DataCountDown_C(TsDBA connection, int countDownId)
+        {
+            m_connection = connection;
+            AddRange(connection.Load(ts_DataCountDown.SelectSql + " WHERE t.CountDownID = @p0", record => new ts_DataCountDown(connection, record), countDownId));
+        }
+
+        public ts_DataCountDown_C(TsDBA connection, IEnumerable<ts_DataStueck> productions, IEnumerable<ts_DataAuffTyp> activityTypes)
+        {
+            m_connection = connection;
+            SqlWhere where = new SqlWhere().AddIn("t.Snr", productions.Select(p => p.SNr)).AddIn("t.AuffTNr", activityTypes.Select(t => t.AuffTNr));
+            AddRange(connection.Load(ts_DataCountDown.SelectSql + where, record => new ts_DataCountDown(connection, record), where.Values));
+        }
+
+        public ts_DataCountDown GetNew()
+        {
+            var countDown = new ts_DataCountDown(m_connection);
+            Add(countDown);
+            return countDown;
+        }
+    }
+}
