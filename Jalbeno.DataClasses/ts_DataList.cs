@@ -1,10 +1,11 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Jalbeno.DataClasses
 {
     /// <summary>Rows as an array and by their keys.</summary>
-    public class ts_DataList<T> where T : ts_DataClass
+    public class ts_DataList<T> : IEnumerable<T> where T : ts_DataClass
     {
         private Dictionary<int, T> m_dictionary;
 
@@ -19,6 +20,16 @@ namespace Jalbeno.DataClasses
         public Dictionary<int, T> Dictonary
         {
             get { return m_dictionary ?? (m_dictionary = Array.GroupBy(i => i.Value).ToDictionary(g => g.Key, g => g.First())); }
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            return ((IEnumerable<T>)Array).GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
     }
 }

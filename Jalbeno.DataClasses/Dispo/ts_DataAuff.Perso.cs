@@ -54,6 +54,11 @@ namespace Jalbeno.DataClasses.Dispo
             return ts_DateTime.TimeFormat(Start, format) + "-" + ts_DateTime.TimeFormat(End, format);
         }
 
+        public string Times(ts_TimeFormat format)
+        {
+            return ts_DateTime.TimeFormat(Start, format) + "-" + ts_DateTime.TimeFormat(End, format);
+        }
+
         /// <summary>What the departments of the duty roster note about the activity.</summary>
         public IList<ts_DataAuffDienstplanArten> DepartmentDetails
         {

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Interfaces;
 using Jalbeno.DataClasses.Perso;
@@ -37,6 +38,12 @@ namespace Jalbeno.DataClasses.Dispo
         public int EmployeeCount { get; private set; }
 
         public string Note { get; private set; }
+
+        /// <summary>The role of the task; null when it has none.</summary>
+        public ts_DataBesetzungStd BesetzungStd
+        {
+            get { return RolleID == 0 ? null : Connection.Load(ts_DataBesetzungStd.SelectSql + " WHERE t.Rolleid = @p0", record => new ts_DataBesetzungStd(Connection, record), RolleID).FirstOrDefault(); }
+        }
 
         public ts_DataABGruppe ABGruppe
         {

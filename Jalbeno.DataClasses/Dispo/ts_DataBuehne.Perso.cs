@@ -36,6 +36,12 @@ namespace Jalbeno.DataClasses.Dispo
             get { return new BackAndForeColor((int)Plan[1] == 0 ? Color.Empty : Color.FromArgb((int)Plan[1]), (int)Plan[2] == 0 ? Color.Empty : Color.FromArgb((int)Plan[2])); }
         }
 
+        /// <summary>The short name of the stage (its name).</summary>
+        public string ShortName
+        {
+            get { return Name; }
+        }
+
         /// <summary>The name shown for the stage.</summary>
         public string DisplayValue
         {

@@ -5,7 +5,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Typ: a genre of productions or a type of work.</summary>
     [DataClass("Genres")]
-    public class ts_DataTyp : ts_DataClass
+    public partial class ts_DataTyp : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.TypID, t.Name, t.SparteID, t.IsSpezialEvent, t.WorkTyp, t.LastModified, t.UserModified FROM Typ t";
 

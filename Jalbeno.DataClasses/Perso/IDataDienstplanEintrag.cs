@@ -112,7 +112,13 @@ namespace Jalbeno.DataClasses.Perso
 
         Zeitraum? GetPeriodOfShift(ts_Schicht shift);
 
-        IEnumerable<WorkShift> GetWorkShifts();
+        /// <summary>The period of the index-th shift (0 the first).</summary>
+        Zeitraum? GetPeriodOfShift(int index);
+
+        /// <summary>The type of the index-th shift (0 the first).</summary>
+        ts_DataAZTypen GetAzTyp(int index);
+
+        IList<WorkShift> GetWorkShifts();
 
         int GetPresentWorkingMinutes();
 

@@ -75,6 +75,19 @@ namespace Jalbeno.DataClasses.Perso
         }
 
         /// <summary>Absences are printed in italics.</summary>
+        /// <summary>The display colours of a shift of any entry (empty for entries that keep none).</summary>
+        public static BackAndForeColor GetDisplayColor(IDataDienstplanEintrag entry, ts_Schicht shift)
+        {
+            var dailyEntry = entry as ts_DataDienstplanEintrag;
+            return dailyEntry == null ? new BackAndForeColor() : GetDisplayColor(dailyEntry, shift);
+        }
+
+        public static FontStyle GetFontStyle(IDataDienstplanEintrag entry, ts_Schicht shift)
+        {
+            ts_DataAZTypen type = entry.GetAzTyp(shift);
+            return type != null && type.IsAbsend ? FontStyle.Italic : FontStyle.Regular;
+        }
+
         public static FontStyle GetFontStyle(ts_DataDienstplanEintrag entry, ts_Schicht shift)
         {
             ts_DataAZTypen type = entry.GetAzTyp(shift);

@@ -221,6 +221,7 @@ namespace Jalbeno.DataClasses.Perso
         public ts_DataAZTypen Azt1
         {
             get { return AzTyp(AZTNr1); }
+            set { AZTNr1 = value == null ? (int?)null : value.AZTNr; }
         }
 
         public ts_DataAZTypen Azt2
@@ -343,6 +344,12 @@ namespace Jalbeno.DataClasses.Perso
             return GetAzTyp((ts_Schicht)(index + 1));
         }
 
+        /// <summary>The period of the index-th shift (0 the first).</summary>
+        public Zeitraum? GetPeriodOfShift(int index)
+        {
+            return GetPeriodOfShift(index == 0 ? ts_Schicht.Schicht1 : index == 1 ? ts_Schicht.Schicht2 : ts_Schicht.Schicht3);
+        }
+
         public Zeitraum? GetPeriodOfShift(ts_Schicht shift)
         {
             DateTime? start, end;
@@ -418,7 +425,7 @@ namespace Jalbeno.DataClasses.Perso
         }
 
         /// <summary>The three shifts of the entry.</summary>
-        public IEnumerable<WorkShift> GetWorkShifts()
+        public IList<WorkShift> GetWorkShifts()
         {
             return new[] { ts_Schicht.Schicht1, ts_Schicht.Schicht2, ts_Schicht.Schicht3 }.Select(s => new WorkShift(this, s)).ToList();
         }

@@ -103,5 +103,14 @@ namespace Jalbeno.Framework.C5
             if (CollectionChanged != null)
                 CollectionChanged(this);
         }
+
+        /// <summary>Sets the value of a key the dictionary holds; false when it holds none.</summary>
+        public bool Update(TKey key, TValue value)
+        {
+            if (!Contains(key))
+                return false;
+            this[key] = value;
+            return true;
+        }
     }
 }

@@ -6,6 +6,13 @@ namespace Jalbeno.Framework.Extensions
     public static class DictionaryExtensions
     {
         /// <summary>The value stored under key, or the default of TValue when there is none.</summary>
+        /// <summary>The value of the key; the given default when the key is missing.</summary>
+        public static TValue GetOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue)
+        {
+            TValue value;
+            return dictionary.TryGetValue(key, out value) ? value : defaultValue;
+        }
+
         public static TValue GetOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key)
         {
             TValue value;

@@ -15,6 +15,12 @@ namespace Jalbeno.Framework.Tools
             return Tuple.Create(start, end);
         }
 
+        /// <summary>The time of day of the moment ("HH:mm").</summary>
+        public static string TimeFormat(DateTime time, ts_TimeFormat format)
+        {
+            return time.ToString("HH:mm", CultureInfo.CurrentCulture);
+        }
+
         /// <summary>The time of day of the moment in the format (a .NET format string; "HH:mm" when empty).</summary>
         public static string TimeFormat(DateTime time, string format)
         {

@@ -73,12 +73,14 @@ namespace Jalbeno.Core.DataModel
         public DateTime? GetLatestBis() { return CastShifts.Length > 0 ? CastShifts.Max(c => c.End) : (DateTime?)null; }
         public Zeitraum? GetPeriodOfShift(ts_Schicht shift) { return CastPeriod(shift == ts_Schicht.Schicht1 ? 0 : shift == ts_Schicht.Schicht2 ? 1 : 2); }
 
-        public IEnumerable<WorkShift> GetWorkShifts()
+        public IList<WorkShift> GetWorkShifts()
         {
             var shifts = new[] { ts_Schicht.Schicht1, ts_Schicht.Schicht2, ts_Schicht.Schicht3 };
             return shifts.Where(s => GetPeriodOfShift(s) != null).Select(s => new WorkShift(this, s, GetPeriodOfShift(s), null)).ToList();
         }
 
+        public Zeitraum? GetPeriodOfShift(int index) { return CastPeriod(index); }
+        public ts_DataAZTypen GetAzTyp(int index) { return null; }
         public int GetPresentWorkingMinutes() { return WorkingMinutes; }
         public bool ContainsZeitkonto(ts_DataZeitkonten.eFormula formula, bool everyDay) { return m_entry != null && m_entry.ContainsZeitkonto(formula, everyDay); }
         public bool ContainsZeitkonto(ts_DataZeitkonten account, bool everyDay) { return m_entry != null && m_entry.ContainsZeitkonto(account, everyDay); }

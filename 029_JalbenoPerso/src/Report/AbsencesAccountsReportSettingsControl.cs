@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Perso;

@@ -13,6 +13,12 @@ namespace Jalbeno.DataClasses.Perso.DutyRosterRelease
         }
 
         /// <summary>The periods of the departments that overlap the period (all when it is null).</summary>
+        /// <summary>The period with the key (-1: none, for a collection that only makes new ones).</summary>
+        public ts_DataDutyRosterPeriod_C(TsDBA connection, int dutyRosterPeriodId) : this(connection)
+        {
+            RemoveAll(p => p.Value != dutyRosterPeriodId);
+        }
+
         public ts_DataDutyRosterPeriod_C(TsDBA connection, IEnumerable<ts_DataDienstplanArten> departments, Zeitraum? period = null)
         {
             SqlWhere where = new SqlWhere();
