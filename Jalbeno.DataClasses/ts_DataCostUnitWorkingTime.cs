@@ -8,11 +8,16 @@ namespace Jalbeno.DataClasses
         public ts_DataCostUnitWorkingTime(ts_DataDienstplanEintrag shiftDay, ts_DataCostUnit costUnit, int minutes)
         {
             ShiftDay = shiftDay;
+            ShiftDayId = shiftDay == null ? 0 : shiftDay.DienstplanID;
             CostUnit = costUnit;
             Minutes = minutes;
         }
 
-        public ts_DataDienstplanEintrag ShiftDay { get; private set; }
+        /// <summary>The duty roster entry (set again by callers that load the entries themselves).</summary>
+        public ts_DataDienstplanEintrag ShiftDay { get; set; }
+
+        /// <summary>The key (DienstplanID) of the duty roster entry.</summary>
+        public int ShiftDayId { get; private set; }
 
         public ts_DataCostUnit CostUnit { get; private set; }
 

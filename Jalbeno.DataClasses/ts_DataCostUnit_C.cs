@@ -9,5 +9,11 @@ namespace Jalbeno.DataClasses
         {
             AddRange(connection.Load(ts_DataCostUnit.SelectSql + " ORDER BY t.Number", record => new ts_DataCostUnit(connection, record)));
         }
+
+        /// <summary>All cost units (withTracking is kept for the callers; the rows are read only).</summary>
+        public ts_DataCostUnit_C(TsDBA connection, bool withTracking)
+            : this(connection)
+        {
+        }
     }
 }

@@ -9,6 +9,12 @@ namespace Jalbeno.DataClasses
     {
         private Dictionary<int, T> m_dictionary;
 
+        /// <summary>A list of the one item.</summary>
+        public ts_DataList(T item)
+            : this(new[] { item })
+        {
+        }
+
         public ts_DataList(T[] items)
         {
             Array = items;

@@ -7,6 +7,12 @@ namespace Jalbeno
     /// <summary>Sets of flags of [Flags] enumerations.</summary>
     public static class EnumFlagExtensions
     {
+        /// <summary>The flags value with the flag set.</summary>
+        public static Enum SetFlagg(this Enum value, Enum flag)
+        {
+            return (Enum)Enum.ToObject(value.GetType(), Convert.ToInt64(value) | Convert.ToInt64(flag));
+        }
+
         /// <summary>The value with all the flags set.</summary>
         public static Enum SetFlaggs(this Enum value, params Enum[] flags)
         {

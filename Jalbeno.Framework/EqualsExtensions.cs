@@ -11,6 +11,11 @@ namespace Jalbeno
             return values.Contains(value);
         }
 
+        public static bool EqualsAny<T>(this T value, System.Collections.Generic.IEnumerable<T> values)
+        {
+            return values.Contains(value);
+        }
+
         /// <summary>Whether the text equals one of the texts, ignoring case.</summary>
         public static bool EqualsAnyIC(this string value, params string[] values)
         {

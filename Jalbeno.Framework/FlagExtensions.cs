@@ -20,5 +20,21 @@ namespace Jalbeno
                 ? flags.All(flag => value.IsFlaggedWith(flag))
                 : flags.Any(flag => value.IsFlaggedWith(flag));
         }
+
+        /// <summary>True when any (FlagType.Any) or all (FlagType.All) of the flags (of the value's enumeration) are set in value.</summary>
+        public static bool IsFlaggedWith(this Enum value, FlagType flagType, params Enum[] flags)
+        {
+            long bits = Convert.ToInt64(value);
+            return flagType == FlagType.All
+                ? flags.All(flag => (bits & Convert.ToInt64(flag)) == Convert.ToInt64(flag))
+                : flags.Any(flag => (bits & Convert.ToInt64(flag)) == Convert.ToInt64(flag));
+        }
+
+        /// <summary>True when every bit of the flag is set in the stored flags number.</summary>
+        public static bool IsFlaggedWith(this long value, Enum flag)
+        {
+            long bits = Convert.ToInt64(flag);
+            return (value & bits) == bits;
+        }
     }
 }

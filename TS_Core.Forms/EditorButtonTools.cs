@@ -19,5 +19,31 @@ namespace Jalbeno.Core.Forms
                 button.Tag = kind;
             return button;
         }
+
+        /// <summary>
+        /// Lets the user clear the editor: adds a delete button (unless it has one) that sets the edited
+        /// value to null, so a filter editor can be emptied.
+        /// </summary>
+        public static void MakeNullableFilter(DevExpress.XtraEditors.ButtonEdit editor)
+        {
+            foreach (EditorButton existing in editor.Properties.Buttons)
+            {
+                if (existing.Kind == ButtonPredefines.Delete)
+                {
+                    editor.ButtonClick -= ClearOnDelete;
+                    editor.ButtonClick += ClearOnDelete;
+                    return;
+                }
+            }
+            editor.Properties.Buttons.Add(CreateNewButton(ButtonKind.Delete));
+            editor.ButtonClick += ClearOnDelete;
+        }
+
+        private static void ClearOnDelete(object sender, ButtonPressedEventArgs e)
+        {
+            var editor = sender as DevExpress.XtraEditors.BaseEdit;
+            if (editor != null && e.Button != null && e.Button.Kind == ButtonPredefines.Delete)
+                editor.EditValue = null;
+        }
     }
 }

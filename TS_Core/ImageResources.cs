@@ -22,6 +22,12 @@ namespace Jalbeno.Core
 
         public static Image Info_12x12 { get { return GetImage("Info_12x12"); } }
 
+        /// <summary>Marks duty roster entries whose hours are entered by hand.</summary>
+        public static Image Manual { get { return GetImage("Manual"); } }
+
+        /// <summary>Marks duty roster entries calculated without a break.</summary>
+        public static Image NoBreak { get { return GetImage("NoBreak"); } }
+
         private static Image GetImage(string name)
         {
             return (Image)s_resourceManager.GetObject(name);

@@ -1332,3 +1332,60 @@ CREATE TABLE AuffTechAufgabe (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+ALTER TABLE Buehne ADD COLUMN Gastspiel INT NOT NULL DEFAULT 0, ADD COLUMN BackColor INT NOT NULL DEFAULT 0, ADD COLUMN ForeColor INT NOT NULL DEFAULT 0;
+ALTER TABLE ContactCategory ADD COLUMN Adressart INT NOT NULL DEFAULT 0;
+ALTER TABLE BesetzungStd ADD COLUMN ABGruppeID INT NULL, ADD COLUMN Anzahl INT NOT NULL DEFAULT 0, ADD COLUMN CountDownID INT NULL;
+CREATE TABLE CountDown (
+    CountDownID SERIAL PRIMARY KEY,
+    Snr INT NOT NULL,
+    AuffTNr INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE RepArt (
+    RepArtID INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BesRepertoire (
+    BesRepertoireID SERIAL PRIMARY KEY,
+    Rolleid INT NOT NULL,
+    PersNr INT NOT NULL,
+    Snr INT NOT NULL,
+    RepArtID INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE WageDataExportProfile (
+    WageDataExportProfileID SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NOT NULL DEFAULT '',
+    ExportProvider VARCHAR(255) NULL,
+    ExportProviderSettings TEXT NULL,
+    DefaultExportPath VARCHAR(1024) NULL,
+    SendMailSettings TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+
+CREATE TABLE PersStatusTyp (
+    StatusTypID SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    StatusArt INT NOT NULL DEFAULT 0,
+    ZeitKtoNr INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersStatus (
+    PersStatusID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    StatusTypID INT NOT NULL,
+    VonDatum TIMESTAMP NOT NULL,
+    BisDatum TIMESTAMP NOT NULL,
+    Bemerkung VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+
+ALTER TABLE SalaryLevelData ADD COLUMN DailyRate DOUBLE PRECISION NOT NULL DEFAULT 0;

@@ -4,5 +4,8 @@ namespace Jalbeno.DataClasses.Dispo
     public interface IActivityDepartmentInformationService
     {
         void ResetData();
+
+        /// <summary>The services (shifts) the activity counts for the staff of the department; 0 when it counts none.</summary>
+        double GetShiftCount(ts_DataAuff activity, Perso.ts_DataDienstplanArten department);
     }
 }

@@ -18,5 +18,18 @@ namespace Jalbeno.DataClasses.Dispo
         public bool NoRehearsalSeason { get; set; }
 
         public bool FilterByPublishInWeb { get; set; }
+
+        /// <summary>One season instead of Seasons (reads the first of Seasons).</summary>
+        public ts_DataSpielzeit Season
+        {
+            get { return Seasons == null ? null : System.Linq.Enumerable.FirstOrDefault(Seasons); }
+            set { Seasons = value == null ? null : new[] { value }; }
+        }
+
+        /// <summary>Keeps the joker production (the placeholder production with number 0 or below); true by default.</summary>
+        public bool WithJoker { get; set; } = true;
+
+        /// <summary>Keeps the empty production (a placeholder with number 0 or below); true by default.</summary>
+        public bool WithEmpty { get; set; } = true;
     }
 }

@@ -50,6 +50,12 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int DepartmentId { get; private set; }
 
+        /// <summary>The activity (AuffNr).</summary>
+        public int ActivityId
+        {
+            get { return AuffNr; }
+        }
+
         public string Note { get; set; }
 
         public bool IsNotVisible { get; set; }

@@ -36,6 +36,14 @@ namespace Jalbeno.DataClasses.Dispo
                 LoadPersons();
         }
 
+        /// <summary>The entries of the activity with the number; -1 (or any missing number) gives an empty collection to create new entries with GetNew.</summary>
+        public ts_DataBesetzungData_C(TsDBA connection, int activityNumber)
+        {
+            m_connection = connection;
+            if (activityNumber >= 0)
+                AddRange(connection.Load(ts_DataBesetzungData.SelectSql + " WHERE t.AuffNr = @p0 ORDER BY t.Pos", record => new ts_DataBesetzungData(connection, record), activityNumber));
+        }
+
         /// <summary>Loads the persons of all entries with one query into the session cache.</summary>
         public void LoadPersons()
         {

@@ -88,6 +88,12 @@ namespace Jalbeno.DataClasses.Dispo
             get { return RoleExport; }
         }
 
+        /// <summary>The short name of the role (its export name); empty when it has none.</summary>
+        public string RolleKurz
+        {
+            get { return RoleExport ?? string.Empty; }
+        }
+
         /// <summary>The production of the role.</summary>
         public ts_DataStueck Stueck
         {

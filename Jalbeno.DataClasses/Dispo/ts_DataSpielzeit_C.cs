@@ -22,6 +22,12 @@ namespace Jalbeno.DataClasses.Dispo
                 record => new ts_DataSpielzeit(connection, record), period.Start, period.End);
         }
 
+        /// <summary>The first (earliest) season overlapping the period; null when there is none.</summary>
+        public static ts_DataSpielzeit GetFirstOverlappingSeasons(Zeitraum period)
+        {
+            return GetOverlappingSeasons(period).FirstOrDefault();
+        }
+
         /// <summary>The season containing the day; null when there is none.</summary>
         public static ts_DataSpielzeit GetSeasonFromDate(DateTime day)
         {

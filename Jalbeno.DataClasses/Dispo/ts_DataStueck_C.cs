@@ -18,6 +18,10 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.Add("t.WebPublish = {0}", true);
             }
+            if (!filter.WithJoker && !filter.WithEmpty)
+            {
+                where.Add("t.SNr > {0}", 0);
+            }
             if (filter.Period != null)
             {
                 // Productions with an activity in the period.

@@ -13,6 +13,12 @@ namespace Jalbeno.DataClasses.Global
             return GetDataForPks<T>(data, new[] { primaryKey }).FirstOrDefault();
         }
 
+        /// <summary>The cached row of the kind whose key is the number of the enumeration value; null when there is none.</summary>
+        public T GetDataByPK<T>(ts_BasicData data, Enum primaryKey) where T : ts_DataClass
+        {
+            return GetDataByPK<T>(data, Convert.ToInt32(primaryKey));
+        }
+
         /// <summary>The cached rows of the kind with the primary keys.</summary>
         public List<T> GetDataByPK<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
         {

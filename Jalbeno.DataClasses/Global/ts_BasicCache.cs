@@ -30,7 +30,7 @@ namespace Jalbeno.DataClasses.Global
         /// The cached rows of a kind with the given primary keys, in the order of the keys (unknown keys
         /// are left out); the kind's collection is the class named like the row class with "_C".
         /// </summary>
-        public IEnumerable<T> GetDataForPks<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
+        public List<T> GetDataForPks<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
         {
             Type collectionType = typeof(T).Assembly.GetType(typeof(T).FullName + "_C", true);
             IEnumerable<T> collection = (IEnumerable<T>)typeof(ts_BasicCache).GetMethod("GetData_C").MakeGenericMethod(collectionType).Invoke(this, new object[] { data });
@@ -51,7 +51,7 @@ namespace Jalbeno.DataClasses.Global
         /// The cached rows of a kind whose keys a joined id string ("1, 3") names, in the order of the keys;
         /// an empty string names none.
         /// </summary>
-        public IEnumerable<T> GetDataByPK<T>(ts_BasicData data, string primaryKeys) where T : ts_DataClass
+        public List<T> GetDataByPK<T>(ts_BasicData data, string primaryKeys) where T : ts_DataClass
         {
             return GetDataForPks<T>(data, (primaryKeys ?? string.Empty).Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries)
                 .Select(key => int.Parse(key.Trim(), System.Globalization.CultureInfo.InvariantCulture)).ToList());

@@ -12,6 +12,16 @@ namespace Jalbeno.DataClasses.Kontakt
             m_connection = connection;
         }
 
+        /// <summary>
+        /// All distribution lists, ordered by name (withTracking is kept for the callers; module: the
+        /// lists have no module in this database, so all are loaded).
+        /// </summary>
+        public ts_DataVerteiler_C(TsDBA connection, bool withTracking, ts_Module module)
+        {
+            m_connection = connection;
+            AddRange(connection.Load(ts_DataVerteiler.SelectSql + " ORDER BY t.Verteilername", record => new ts_DataVerteiler(connection, record)));
+        }
+
         /// <summary>A new list, added to the collection and written by its Save.</summary>
         public ts_DataVerteiler GetNew()
         {

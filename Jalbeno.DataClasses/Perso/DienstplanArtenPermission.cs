@@ -11,6 +11,8 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The months of the department may be closed.</summary>
         EntitlementClose = 2,
         /// <summary>The cost unit analyses of the department may be made.</summary>
-        showAnalysis = 4
+        showAnalysis = 4,
+        /// <summary>The wage types (and the persons and bonuses of the analyses) may be viewed.</summary>
+        UserGroupEinsehen = 8
     }
 }

@@ -19,6 +19,9 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The entry of the i-th shown day; null when there is none.</summary>
         ts_DataDienstplanEintrag this[int i] { get; }
 
+        /// <summary>The entry of the day (looked up on the whole row); null when there is none.</summary>
+        ts_DataDienstplanEintrag this[DateTime date] { get; }
+
         SumItem GetSum(eSum sum);
 
         SumItem GetFormulaSum(IFormulaConfiguration configuration);

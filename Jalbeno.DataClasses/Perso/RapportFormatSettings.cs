@@ -13,10 +13,10 @@ namespace Jalbeno.DataClasses.Perso
 
         public FontInfo FooterTextFont { get; set; }
 
-        /// <summary>The fewest shift columns (null: as many as the entries need).</summary>
-        public int? MinShiftColumnCount { get; set; }
+        /// <summary>The fewest shift columns (-1: no lower bound).</summary>
+        public int MinShiftColumnCount { get; set; } = -1;
 
-        /// <summary>The most shift columns (null: as many as the entries need).</summary>
-        public int? MaxShiftColumnCount { get; set; }
+        /// <summary>The most shift columns (-1: as many as the entries need; 0: none).</summary>
+        public int MaxShiftColumnCount { get; set; } = -1;
     }
 }

@@ -18,6 +18,13 @@ namespace Jalbeno.DataClasses.Perso
             AddRange(connection.Load(ts_DataABGruppe.SelectSql + " WHERE t.ABGruppeID IN (SELECT ab.ABGruppeID FROM AB ab WHERE ab.DienstplanArtenId = @p0) ORDER BY t.GroupPos", record => new ts_DataABGruppe(connection, record), department.DienstplanArtenID));
         }
 
+        /// <summary>The work group of the work area (none when it has none).</summary>
+        public ts_DataABGruppe_C(TsDBA connection, ts_DataArbeitsbereich workArea)
+        {
+            if (workArea != null && workArea.ABGruppeID != null)
+                AddRange(connection.Load(ts_DataABGruppe.SelectSql + " WHERE t.ABGruppeID = @p0", record => new ts_DataABGruppe(connection, record), workArea.ABGruppeID.Value));
+        }
+
         public ts_DataABGruppe_C(TsDBA connection, int primaryKey)
         {
             AddRange(connection.Load(ts_DataABGruppe.SelectSql + " WHERE t.ABGruppeID = @p0", record => new ts_DataABGruppe(connection, record), primaryKey));

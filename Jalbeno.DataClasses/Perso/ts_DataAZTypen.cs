@@ -125,6 +125,27 @@ namespace Jalbeno.DataClasses.Perso
             get { return Von != null && Bis != null; }
         }
 
+        /// <summary>
+        /// A template with one work time (start and end both given): true with its times; a template
+        /// without times (an absence or a blank) gives false and null times.
+        /// </summary>
+        public bool IsSingleArbeitszeit(out DateTime? von, out DateTime? bis)
+        {
+            von = Von;
+            bis = Bis;
+            if (Von.HasValue && Bis.HasValue)
+                return true;
+            von = null;
+            bis = null;
+            return false;
+        }
+
+        /// <summary>The code of the template in exports: the short name, else the name.</summary>
+        public string GetExportName()
+        {
+            return string.IsNullOrEmpty(KurzBez) ? Name : KurzBez;
+        }
+
         public override string ToString()
         {
             return Name;

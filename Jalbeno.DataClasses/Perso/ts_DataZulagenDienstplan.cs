@@ -74,9 +74,21 @@ namespace Jalbeno.DataClasses.Perso
             }
         }
 
-        public void Delete()
+        /// <summary>Saves the row; false when the database refuses.</summary>
+        public bool Save()
         {
+            string error;
+            return Save(out error);
+        }
+
+        /// <summary>Deletes the row; false when it was not stored.</summary>
+        public bool Delete()
+        {
+            if (IsNew)
+                return false;
             Connection.ExecuteNonQuery("DELETE FROM ZulagenDienstplan WHERE ZulagenDienstplanID = @p0", ZulagenDienstplanID);
+            ZulagenDienstplanID = 0;
+            return true;
         }
 
         private ts_DataDienstplanEintrag m_entry;

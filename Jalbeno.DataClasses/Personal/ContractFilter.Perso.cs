@@ -22,5 +22,20 @@ namespace Jalbeno.DataClasses.Personal
 
         /// <summary>Contracts of module groups of the module (none: any).</summary>
         public ts_Module? Modul { get; set; }
+
+        /// <summary>Keeps cancelled contracts; contracts have no cancelled state in this database, so the value changes nothing yet.</summary>
+        public bool WithCanceled { get; set; } = true;
+
+        /// <summary>The order of the contracts (default: by person, then start).</summary>
+        public ContractOrder ContractOrder { get; set; }
+    }
+
+    /// <summary>Orders of contracts in ts_DataPersContract_C.</summary>
+    public enum ContractOrder
+    {
+        /// <summary>By person, then by start.</summary>
+        Default = 0,
+        /// <summary>The latest start first (contracts without start last).</summary>
+        Newest = 1
     }
 }

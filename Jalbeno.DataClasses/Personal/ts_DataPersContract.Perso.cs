@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.Framework;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Personal
@@ -48,5 +49,31 @@ namespace Jalbeno.DataClasses.Personal
             m_contractsPerso = places.OrderByDescending(p => p.IsMainWorkArea).ThenBy(p => p.PersSort).ToList();
             m_contractsPerso.ForEach(p => p.Vertrag = this);
         }
-    }
+    
+        /// <summary>The productions of the roles whose fee period overlaps the period, each once.</summary>
+        public IEnumerable<Jalbeno.DataClasses.Dispo.ts_DataStueck> GetAssignedProductions(Zeitraum period)
+        {
+            return ContractRolle.Where(r => r.Period.OverlapsWith(period))
+                .Select(r => r.Production ?? (r.Role == null ? null : r.Role.Stueck)).Where(p => p != null).Distinct().ToList();
+        }
+
+        /// <summary>
+        /// A production contract has fees for roles or productions: then the result succeeds with the
+        /// parts (child productions) of those productions; a contract without them fails.
+        /// </summary>
+        public OperationResult<IEnumerable<Jalbeno.DataClasses.Dispo.ts_DataStueck>> IsProductionContract()
+        {
+            List<Jalbeno.DataClasses.Dispo.ts_DataStueck> productions = GetAssignedProductions().ToList();
+            if (productions.Count == 0)
+                return new OperationResult<IEnumerable<Jalbeno.DataClasses.Dispo.ts_DataStueck>>(false, "no production fees");
+            return new OperationResult<IEnumerable<Jalbeno.DataClasses.Dispo.ts_DataStueck>>(
+                productions.SelectMany(p => p.ProductionParts).Select(p => p.ChildProduction).Where(p => p != null).Distinct().ToList());
+        }
+
+        /// <summary>The fees of the kinds (RollenHistory: all fees, ordered by start).</summary>
+        public IEnumerable<ts_DataPersContractRolle> GetFeeEntrys(ts_DataPersContractRolle.FeeEntryType types)
+        {
+            return ContractRolle.Where(r => (r.EntryType & types) != 0).OrderBy(r => r.Von ?? DateTime.MinValue).ToList();
+        }
+}
 }

@@ -266,7 +266,57 @@ namespace Jalbeno.DataClasses.Personal
             AWeek = 7,
             MonthlyFee = 8,
             AYear = 9,
-            HourlyFee = 10
+            HourlyFee = 10,
+            /// <summary>A fee per hour (VstHonorar).</summary>
+            Honorar = HourlyFee
+        }
+
+        /// <summary>Kinds of fees, for selecting them (GetFeeEntrys) and the fee editors.</summary>
+        [Flags]
+        public enum FeeEntryType
+        {
+            None = 0,
+            /// <summary>Fees for roles or productions paid per performance.</summary>
+            PerEvent = 1,
+            /// <summary>Monthly salaries and salaries (Gage, MonthlyFee).</summary>
+            MonatsGage = 2,
+            /// <summary>Per-evening fees (Pauschal).</summary>
+            AbendGage = 4,
+            Pauschalgage = 8,
+            /// <summary>Salary levels.</summary>
+            ValueType = 16,
+            /// <summary>Season, weekly, yearly and hourly fees.</summary>
+            SeasonFee = 32,
+            /// <summary>All fees (the fee history of the contract).</summary>
+            RollenHistory = PerEvent | MonatsGage | AbendGage | Pauschalgage | ValueType | SeasonFee
+        }
+
+        /// <summary>The kind of the fee.</summary>
+        public FeeEntryType EntryType
+        {
+            get
+            {
+                if (IsRoleFee)
+                    return FeeEntryType.PerEvent;
+                if (SalaryLevelId != null)
+                    return FeeEntryType.ValueType;
+                switch (VstAbrechnung)
+                {
+                    case eVAbrechnung.Gage:
+                    case eVAbrechnung.MonthlyFee:
+                        return FeeEntryType.MonatsGage;
+                    case eVAbrechnung.Pauschal:
+                        return FeeEntryType.AbendGage;
+                    case eVAbrechnung.Pauschalgage:
+                        return FeeEntryType.Pauschalgage;
+                    case eVAbrechnung.NurProduktionen:
+                    case eVAbrechnung.ProduktionenOderProben:
+                    case eVAbrechnung.NurGastspiel:
+                        return FeeEntryType.PerEvent;
+                    default:
+                        return FeeEntryType.SeasonFee;
+                }
+            }
         }
 
         /// <summary>How rehearsals are paid.</summary>

@@ -39,10 +39,16 @@ namespace Jalbeno.DataClasses.Personal
         }
 
         /// <summary>Loads the persons of the contracts in one query (withDetails is kept for the callers; the persons load with their rows).</summary>
-        public void LoadPersonen(bool withDetails = false)
+        public IList<ts_DataPersonal> LoadPersonen(bool withDetails = false)
         {
-            if (Count > 0)
-                ts_DataPersonal_C.LoadIntoCache(this[0].Connection, this.Select(c => c.PersNr));
+            if (Count == 0)
+                return new List<ts_DataPersonal>();
+            List<int> ids = this.Select(c => c.PersNr).Where(p => p != 0).Distinct().ToList();
+            if (ids.Count == 0)
+                return new List<ts_DataPersonal>();
+            var persons = new ts_DataPersonal_C(this[0].Connection, new PersonFilter(string.Join(",", ids))).ToList();
+            Global.ts_evt.DataCache.AddRangeDataClass(persons);
+            return persons;
         }
 
         /// <summary>Loads the work area places of the contracts in one query; the result are all places (a contract may have several), each knowing its contract.</summary>
@@ -58,5 +64,14 @@ namespace Jalbeno.DataClasses.Personal
             }
             return places;
         }
-    }
+    
+        /// <summary>Loads the fees (roles) of all contracts (withDetails is kept for the callers).</summary>
+        public void LoadRolleContract(bool withDetails)
+        {
+            foreach (ts_DataPersContract contract in this)
+            {
+                contract.ContractRolle.Count();
+            }
+        }
+}
 }

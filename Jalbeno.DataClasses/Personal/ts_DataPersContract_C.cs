@@ -44,7 +44,8 @@ namespace Jalbeno.DataClasses.Personal
                 where.AddIn("t.VertragsStatusNr", filter.ContractStatus.Select(s => s.VertragsStatusNr));
             }
             AddPersoConditions(where, filter);
-            AddRange(connection.Load(ts_DataPersContract.SelectSql + where + " ORDER BY t.PersNr, t.VertragVon", record => new ts_DataPersContract(connection, record), where.Values));
+            string order = filter.ContractOrder == ContractOrder.Newest ? " ORDER BY CASE WHEN t.VertragVon IS NULL THEN 1 ELSE 0 END, t.VertragVon DESC, t.ContractID DESC" : " ORDER BY t.PersNr, t.VertragVon";
+            AddRange(connection.Load(ts_DataPersContract.SelectSql + where + order, record => new ts_DataPersContract(connection, record), where.Values));
         }
 
         /// <summary>The contract with the key (none for a key that no contract has).</summary>

@@ -1,4 +1,5 @@
 using System;
+using Jalbeno.Framework.Tools;
 using System.Data;
 using System.IO;
 using System.Xml.Serialization;
@@ -57,10 +58,26 @@ namespace Jalbeno.DataClasses.Plan
             }
         }
 
-        /// <summary>The full path of the template's document.</summary>
+        /// <summary>The full path of the template's document; a template without a path throws tsDataVorlagenException.</summary>
         public string GetDokPath()
         {
+            if (string.IsNullOrWhiteSpace(DokPath))
+                throw new tsDataVorlagenException(string.Format("The template \"{0}\" has no document.", Description));
             return Path.GetFullPath(Environment.ExpandEnvironmentVariables(DokPath));
+        }
+
+        /// <summary>The format of the template's document by its extension: Word (also .rtf/.odt), Excel or PDF; Word for others.</summary>
+        public ts_FileTools.FileFormat FileFormat
+        {
+            get
+            {
+                string path = DokPath ?? string.Empty;
+                if (ts_FileTools.IsFileExcelDocument(path))
+                    return ts_FileTools.FileFormat.Excel;
+                if (path.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
+                    return ts_FileTools.FileFormat.PDF;
+                return ts_FileTools.FileFormat.Word;
+            }
         }
 
         public override string ToString()

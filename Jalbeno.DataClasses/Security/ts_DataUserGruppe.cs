@@ -47,6 +47,12 @@ namespace Jalbeno.DataClasses.Security
         /// <summary>The right the membership gives in its area.</summary>
         public GroupRight Schreiben { get; private set; }
 
+        /// <summary>The membership allows writing (Schreiben is ReadWrite).</summary>
+        public bool HasWriteRight
+        {
+            get { return Schreiben == GroupRight.ReadWrite; }
+        }
+
         /// <summary>The area a permission of a group covers.</summary>
         public enum ts_Berechtigungsbereich
         {

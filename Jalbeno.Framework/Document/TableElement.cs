@@ -42,9 +42,48 @@ namespace Jalbeno.Framework.Document
         /// <summary>Header rows and columns stay in view when scrolling (spreadsheets).</summary>
         public bool FreezeHeaderPanes { get; set; }
 
+        private double m_defaultRowHeight = -1;
+
+        /// <summary>The height rows get when added (-1: by their content); setting it also sets the rows there are.</summary>
+        public double DefaultRowHeight
+        {
+            get { return m_defaultRowHeight; }
+            set
+            {
+                m_defaultRowHeight = value;
+                foreach (RowElement row in Rows)
+                    row.RowHeight = value;
+            }
+        }
+
+        /// <summary>The width of the columns: setting it sets every column; it reads the width of the first (20 without columns).</summary>
+        public double DefaultColWidth
+        {
+            get { return Cols.Count == 0 ? 20 : Cols[0].ColWidth; }
+            set
+            {
+                foreach (ColElement col in Cols)
+                    col.ColWidth = value;
+            }
+        }
+
+        /// <summary>The width of the table: the sum of the column widths, rounded.</summary>
+        public int Width
+        {
+            get
+            {
+                double width = 0;
+                foreach (ColElement col in Cols)
+                    width += col.ColWidth;
+                return (int)Math.Round(width);
+            }
+        }
+
         public RowElement AddNewRow()
         {
             var row = new RowElement(this);
+            if (m_defaultRowHeight >= 0)
+                row.RowHeight = m_defaultRowHeight;
             Rows.Add(row);
             return row;
         }

@@ -27,6 +27,9 @@ namespace Jalbeno.Framework.Document
         /// <summary>Page margins in millimeters.</summary>
         public TsPageMargins PageMargins { get; set; }
         public bool Landscape { get; set; }
+
+        /// <summary>The printer the document is printed on by default; null for the default printer.</summary>
+        public System.Drawing.Printing.PrinterSettings PreferredPrinterSettings { get; set; }
         public PaperKind PaperKind { get; set; }
         /// <summary>Number of text columns on a page.</summary>
         public int PrintLayoutColumns { get; set; }

@@ -26,6 +26,15 @@ namespace Jalbeno.Framework.Document
         public bool WordWrap { get; set; }
         public TsBorder Border { get; set; }
 
+        /// <summary>Takes the back and fore colour (an empty colour leaves the format's colour as it is).</summary>
+        public void SetColors(Jalbeno.Framework.BackAndForeColor colors)
+        {
+            if (!colors.BackColor.IsEmpty)
+                BackColor = colors.BackColor;
+            if (!colors.ForeColor.IsEmpty)
+                ForeColor = colors.ForeColor;
+        }
+
         public TsFormat Clone()
         {
             var clone = (TsFormat)MemberwiseClone();

@@ -10,11 +10,5 @@ namespace Jalbeno.Framework.Extensions
         {
             return Convert.ToInt32(value);
         }
-
-        /// <summary>The flags value with the flag set.</summary>
-        public static Enum SetFlagg(this Enum value, Enum flag)
-        {
-            return (Enum)Enum.ToObject(value.GetType(), Convert.ToInt64(value) | Convert.ToInt64(flag));
-        }
     }
 }

@@ -33,6 +33,21 @@ namespace Jalbeno.Framework.Extensions
         }
 
         /// <summary>The items' texts joined with the separator; no items give the text for none.</summary>
+        /// <summary>Joins the texts, leaving out empty and repeated texts when distinctNonEmpty.</summary>
+        public static string JoinToString<T>(this IEnumerable<T> items, string separator, bool distinctNonEmpty, Func<T, string> toText)
+        {
+            return JoinToString(items, separator, toText, distinctNonEmpty ? JoinToStringOptions.DistinctValues | JoinToStringOptions.RemoveEmptyEntries | JoinToStringOptions.IgnoreNullValues : JoinToStringOptions.None);
+        }
+
+        /// <summary>Adds the pair unless the key is there; false when it was there.</summary>
+        public static bool TryAdd<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue value)
+        {
+            if (dictionary.ContainsKey(key))
+                return false;
+            dictionary.Add(key, value);
+            return true;
+        }
+
         public static string JoinToString<T>(this IEnumerable<T> items, string separator, Func<T, string> toText, string textForNone)
         {
             string text = items.JoinToString(separator, toText);

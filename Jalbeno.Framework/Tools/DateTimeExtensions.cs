@@ -17,6 +17,13 @@ namespace Jalbeno.Framework.Tools
             return new YearMonth(date);
         }
 
+        /// <summary>The name of the month of the date in the current culture, abbreviated when asked ("Jan").</summary>
+        public static string GetMonthName(this DateTime date, bool abbreviated)
+        {
+            var format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+            return abbreviated ? format.GetAbbreviatedMonthName(date.Month) : format.GetMonthName(date.Month);
+        }
+
         /// <summary>The time of day of the date on the day 0001-01-01.</summary>
         public static DateTime Time(this DateTime date)
         {

@@ -62,6 +62,19 @@ namespace Jalbeno.Framework.Tools
             return !IsEmpty && GetPeriod(fullWeek).ContainsDate(date);
         }
 
+        /// <summary>
+        /// The months in the format: "shortdot" gives "01.2026" or "01.2026-03.2026"; another format is
+        /// applied to the first and the last day ("d" gives "01.01.2026 - 31.03.2026").
+        /// </summary>
+        public string ToString(string format)
+        {
+            if (string.IsNullOrEmpty(format))
+                return ToString();
+            if (format == "shortdot")
+                return Start == End ? Start.FirstDay.ToString("MM.yyyy") : Start.FirstDay.ToString("MM.yyyy") + "-" + End.FirstDay.ToString("MM.yyyy");
+            return Start.FirstDay.ToString(format) + " - " + End.LastDay.ToString(format);
+        }
+
         public override string ToString()
         {
             return Start == End ? Start.ToString() : Start + " - " + End;

@@ -45,9 +45,21 @@ namespace Jalbeno.Framework.Tools
         }
 
         /// <summary>The month's name in the current culture, e.g. "September".</summary>
+        /// <summary>The name of the month in the current culture, abbreviated when asked ("Jan").</summary>
+        public string GetMonthName(bool abbreviated)
+        {
+            return abbreviated ? CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(m_month) : GetMonthName();
+        }
+
         public string GetMonthName()
         {
             return CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(m_month);
+        }
+
+        /// <summary>The first day of the month in the date format; the month name and year without a format.</summary>
+        public string ToString(string format)
+        {
+            return string.IsNullOrEmpty(format) ? ToString() : FirstDay.ToString(format);
         }
 
         public override string ToString()

@@ -11,6 +11,11 @@ namespace Jalbeno.Framework.Tools
         }
 
         /// <summary>The days of the month, from its first to its last day.</summary>
+        /// <summary>The days from the start's day on: 7 days from Monday give Monday to Sunday.</summary>
+        public Zeitraum(DateTime start, int days) : this(start.Date, start.Date.AddDays(days - 1))
+        {
+        }
+
         public Zeitraum(YearMonth month) : this(month.FirstDay, month.LastDay)
         {
         }

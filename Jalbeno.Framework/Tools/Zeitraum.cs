@@ -81,6 +81,8 @@ namespace Jalbeno.Framework.Tools
         /// <summary>Start and end in the date format, joined by " - ", e.g. "2024-08-01 - 2025-07-31".</summary>
         public string ToString(string format)
         {
+            if (format == "shortdot")
+                return Start.ToString("dd.MM.") + "-" + End.ToString("dd.MM.");
             return Start.ToString(format) + " - " + End.ToString(format);
         }
 

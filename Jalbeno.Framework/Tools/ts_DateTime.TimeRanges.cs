@@ -16,6 +16,12 @@ namespace Jalbeno.Framework.Tools
         }
 
         /// <summary>The time of day of the moment ("HH:mm").</summary>
+        /// <summary>The time in the format; empty for no time.</summary>
+        public static string TimeFormat(DateTime? time, ts_TimeFormat format)
+        {
+            return time.HasValue ? TimeFormat(time.Value, format) : string.Empty;
+        }
+
         public static string TimeFormat(DateTime time, ts_TimeFormat format)
         {
             return time.ToString("HH:mm", CultureInfo.CurrentCulture);

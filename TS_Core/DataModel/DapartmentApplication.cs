@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace Jalbeno.Core.DataModel
 {
-    public class DapartmentApplication
+    public partial class DapartmentApplication
     {
     }
 }

@@ -8,5 +8,8 @@ namespace Jalbeno.Core.Documents
     {
         /// <summary>Asks for a file of the format (proposing the name) and lets save write the document there.</summary>
         void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save);
+
+        /// <summary>Asks for a file of the format (proposing the name, in the folder kept for the module) and writes the document there.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Jalbeno.Framework.Document.TsDocument document);
     }
 }

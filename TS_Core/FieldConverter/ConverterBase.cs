@@ -33,6 +33,11 @@ namespace Jalbeno.Core.FieldConverter
             m_items = items ?? new List<T>();
         }
 
+        protected ConverterBase(IEnumerable<T> items)
+            : this(items == null ? null : (IList<T>)items.ToList())
+        {
+        }
+
         protected ConverterBase(T item)
             : this(item == null ? new List<T>() : new List<T> { item })
         {

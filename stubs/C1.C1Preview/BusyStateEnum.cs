@@ -5,6 +5,7 @@ namespace C1.C1Preview
     {
         None = 0,
         Ready = None,
+        Idle = None,
         Generating = 1
     }
 }

@@ -7,7 +7,7 @@ namespace C1.C1Preview
         public C1PageSettings PageSettings { get; set; } = new C1PageSettings();
         public RenderObject PageHeader { get; set; }
         public RenderObject PageFooter { get; set; }
-        /// <summary>The number of columns the body is laid out in.</summary>
-        public int Columns { get; set; } = 1;
+        /// <summary>The columns the body is laid out in (none: one column over the page).</summary>
+        public ColumnDefCollection Columns { get; } = new ColumnDefCollection();
     }
 }

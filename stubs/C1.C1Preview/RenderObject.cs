@@ -12,10 +12,10 @@ namespace C1.C1Preview
         public Unit X { get; set; } = Unit.Auto;
         public Unit Y { get; set; } = Unit.Auto;
         public Unit Height { get; set; } = Unit.Auto;
+        public Unit Width { get; set; } = Unit.Auto;
         public int ZOrder { get; set; }
 
-        /// <summary>The text the object shows, as it stands on the page.</summary>
-        /// <summary>The text of the object; only text objects can be given one.</summary>
+        /// <summary>The text of the object as it stands on the page; only text objects can be given one.</summary>
         public virtual string Text
         {
             get { return string.Empty; }

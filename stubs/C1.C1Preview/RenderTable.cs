@@ -21,7 +21,6 @@ namespace C1.C1Preview
         public TableVectorCollection<TableCol> Cols { get; }
         public TableCellCollection Cells { get; }
         public TableVectorGroupCollection RowGroups { get; } = new TableVectorGroupCollection();
-        public Unit Width { get; set; } = Unit.Auto;
         /// <summary>The style of every cell that has none of its own.</summary>
         public Style CellStyle { get; } = new Style();
         public TableSizingModeEnum ColumnSizingMode { get; set; }

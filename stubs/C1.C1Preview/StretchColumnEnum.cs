@@ -4,6 +4,8 @@ namespace C1.C1Preview
     public enum StretchColumnEnum
     {
         No = 0,
-        Yes = 1
+        Yes = 1,
+        /// <summary>The column is widened only when the table would not fill its width otherwise.</summary>
+        AdjustIfNeeded = 2
     }
 }

@@ -370,6 +370,22 @@ namespace Jalbeno.Perso.EinsatzPlan
         }
 
         /// <summary>
+        /// Gets a string with the short names of the work groups of the tasks at the date of the entry
+        /// (only the work groups to print, each once).
+        /// </summary>
+        public static string GetWorkgroupString(IEnumerable<ts_DataBesetzungData> tasksIncome,
+                                          ts_DataDienstplanEintrag scheduleEntry,
+                                          IEnumerable<ts_DataABGruppe> workgroupsToPrint)
+        {
+            var allTaskForDay = tasksIncome.Where(a => a.Datum == scheduleEntry.Datum);
+
+            return allTaskForDay
+                .Where(wg => wg.Task != null && workgroupsToPrint.Contains(wg.Task.ABGruppe))
+                .Select(t => t.Task.ABGruppe.ShortName)
+                .JoinToString(", ", true, n => n);
+        }
+
+        /// <summary>
         /// Gets a string with all workgroups in the task at the specified date.
         /// </summary>
         /// <remarks>
@@ -534,6 +550,11 @@ namespace Jalbeno.Perso.EinsatzPlan
         /// <param name="startSumWeek">Anfang der Woche, für die summiert werden soll.</param>
         /// <param name="preLoadSums">DIe Summen, die schon im vorhaus geladen werden sollen.</param>
         /// <param name="shiftFormulas">The shift formulas.</param>
+        public void LoadData(Zeitraum period, ts_DataDienstplanEintragArt art, DateTime startSumWeek)
+        {
+            LoadData(period, art, startSumWeek, eSum._nil, null, null);
+        }
+
         public void LoadData(Zeitraum period, ts_DataDienstplanEintragArt art, DateTime startSumWeek, eSum preLoadSums, [CanBeNull] IEnumerable<IFormulaConfiguration> shiftFormulas)
         {
             LoadData(period, art, startSumWeek, preLoadSums, shiftFormulas, null);

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Jalbeno.DataClasses.Formulas;
+using Formulas = Jalbeno.DataClasses.Formulas.Formulas;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Matrix;

@@ -8,6 +8,7 @@ namespace Jalbeno.Perso.EinsatzPlan {
     using Jalbeno.Core;
     using Jalbeno.Core.Calendar;
     using Jalbeno.Core.FieldConverter;
+    using Jalbeno.Core.Interfaces;
     using Jalbeno.Core.InversionOfControl;
     using Jalbeno.Core.Mailing;
     using Jalbeno.DataClasses;

@@ -417,7 +417,7 @@ namespace Jalbeno.Perso.Print
                         table.Cells[rowCount, 0].Text = dienstplanZulagen.DienstplanEintrag.Datum.ToString("ddd.");
                         table.Cells[rowCount, 1].Text = dienstplanZulagen.DienstplanEintrag.Datum.ToShortDateString();
                         table.Cells[rowCount, 2].Text = dienstplanZulagen.Wert.ToString("0.0#");
-                        sum += dienstplanZulagen.Wert;
+                        sum += (float)dienstplanZulagen.Wert;
                     }
                     rowCount++;
                     table.Rows[rowCount].Style.Font = new Font(m_c1PrintDocument.Style.Font, FontStyle.Bold);

@@ -457,7 +457,7 @@ namespace Jalbeno.Perso.Print
                 throw new ApplicationException(ex.Message, ex);
             }
             // Merge fields in the template are filled from the data source named "Rapport".
-            doc.ExecuteMailMerge(new FieldConverterDataSource(m_rapportConverter, "Rapport"), null);
+            WordTools.ExecuteMailMerge(doc, new FieldConverterDataSource(m_rapportConverter, "Rapport"), null);
 
             // The output file name is outputPath + "." + extension, and the save format follows
             // the extension.

@@ -12,6 +12,7 @@ using Jalbeno.Core.FieldConverter.Converter.Rapport;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;

@@ -10,6 +10,7 @@ using Kent.Boogaart.KBCsv;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.FieldConverter;
+using Jalbeno.Core.FieldConverter.Converter;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Services;
 using Jalbeno.DataClasses;

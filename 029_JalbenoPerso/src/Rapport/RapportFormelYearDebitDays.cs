@@ -1,3 +1,4 @@
+using Formula = Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;

@@ -336,6 +336,33 @@ namespace Jalbeno.Perso.Rapport
       return result;
     }
 
+    /// <summary>
+    /// The minutes of the entry's shifts inside the account's daily time range (TimeRangeSettings;
+    /// a range whose end is not after its start reaches over midnight), less the breaks in it; an
+    /// account without a range gives the worked minutes of the entry. An entry without work time
+    /// gives 0. Example: a shift 20:00-02:00 and the range 22:00-06:00 give 240.
+    /// </summary>
+    public static double GetTimeBonus(IDataDienstplanEintrag e, ts_DataZeitkonten account)
+    {
+      if (e == null || !e.HasArbeitszeit())
+        return 0;
+      var range = account == null ? null : account.Settings as TimeRange;
+      if (range == null)
+        return e.WorkingMinutes;
+      DateTime day = e.Datum.Date;
+      int minutes = 0;
+      // The range of the day before counts too: a range over midnight reaches into the morning of the entry's day.
+      foreach (DateTime rangeDay in new[] { day.AddDays(-1), day })
+      {
+        DateTime from = rangeDay + range.Start;
+        DateTime to = rangeDay + range.End;
+        if (range.End <= range.Start)
+          to = to.AddDays(1);
+        minutes += GetOverlapsMinutes(e, new Zeitraum(from, to));
+      }
+      return Math.Max(0, minutes);
+    }
+
     private static Zeitraum GetOverallPeriod(IDataDienstplanEintrag e)
     {
       if (!e.HasArbeitszeit())
@@ -925,7 +952,7 @@ namespace Jalbeno.Perso.Rapport
           {
             result.Add(new CostUnitValue(1, new Zeitraum(e.Datum))
               {
-                Note = string.Format(Properties.Resources.RapportFormelZulagenTaeglich_GetRestPeriod_NoteFormat, lastPeriod.End, IntegerExtensions.ToHourString(rastPeriodMinutes))
+                Note = string.Format(Properties.Resources.RapportFormelZulagenTaeglich_GetRestPeriod_NoteFormat, lastPeriod.End, rastPeriodMinutes.ToHourString())
               }
             );
           }

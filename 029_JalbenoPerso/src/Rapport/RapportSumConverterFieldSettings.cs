@@ -18,7 +18,7 @@ namespace Jalbeno.Perso.Rapport {
         /// every instance of these settings.
         /// </summary>
         static RapportSumConverterFieldSettings() {
-            m_converter = new RapportConverter(null);
+            m_converter = new RapportConverter((RapportMatrix)null);
             // The converter is advanced once here so that its fields can be listed.
             m_converter.MoveNext();
         }

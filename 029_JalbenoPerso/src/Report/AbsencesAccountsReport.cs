@@ -130,7 +130,7 @@ namespace Jalbeno.Perso.Report
             // filter is used again in CreatePage, so rows and loaded data stay aligned.
             List<ts_DataZeitkonten> accounts = m_settings.Accounts.Where(kvp => kvp.Value).Select(kvp => kvp.Key).ToList();
 
-            var urlaubReportService = DependencyHelper.Resolve<UrlaubsReportData>();
+            var urlaubReportService = Jalbeno.Core.InversionOfControl.Dependency.Resolve<UrlaubsReportData>();
             urlaubReportService.Zeitkonten.AddRange(accounts);
             // With empty entries turned on, the planned-days data includes employees and accounts
             // that have no absences, so each contract can still get a page.

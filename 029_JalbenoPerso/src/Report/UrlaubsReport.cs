@@ -230,7 +230,7 @@ namespace Jalbeno.Perso.Report
             // The setting holds comma-separated account ids. Blank parts are skipped, so an empty
             // setting checks nothing. A part that is not an integer makes int.Parse throw.
             var values = ts_DataSetting_C.GetUserSetting<string>(SettingsSection, CheckedAccountsSettingsKey, string.Empty).Split(',');
-            var ids = new HashSet<int>(values
+            var ids = new System.Collections.Generic.HashSet<int>(values
                                                 .Where(n => !string.IsNullOrWhiteSpace(n))
                                                 .Select(int.Parse));
 

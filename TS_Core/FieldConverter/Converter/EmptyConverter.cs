@@ -9,6 +9,10 @@ namespace Jalbeno.Core.FieldConverter.Converter
     {
         private bool m_moved;
 
+        public EmptyConverter() : this(string.Empty)
+        {
+        }
+
         public EmptyConverter(string fieldNamePrefix)
         {
             FieldNamePrefix = fieldNamePrefix;

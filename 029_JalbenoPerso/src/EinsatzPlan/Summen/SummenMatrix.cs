@@ -27,6 +27,12 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
             m_data = new Matrixplan<ts_DataPersContract, eSum, SumItem>(contracts.Array, summanarten);
         }
 
+        /// <summary>A matrix of the kinds of totals set in the flags (each single kind once).</summary>
+        public SummenMatrix(ts_DataList<ts_DataPersContract> contracts, eSum summanarten)
+            : this(contracts, new List<eSum>(summanarten.GetSelectedEnumValues<eSum>()))
+        {
+        }
+
         public int NumContracts
         {
             get { return m_data.NumRows; }

@@ -22,7 +22,7 @@ namespace Jalbeno.Perso.Export.Telvalix
             // Each department id becomes its own parameter (@aid0, @aid1, ...), since an IN list
             // cannot take one parameter. An empty array gives "IN()", which SQL Server rejects.
             var aidParameters = abteilungen.Select((a, idx) => new SqlParameter("@aid" + idx, a.DienstplanArtenID)).ToArray();
-            var aids = IEnumerableExtensions.JoinToString(aidParameters, ",", p => p.ParameterName);
+            var aids = EnumerableExtensions.JoinToString(aidParameters, ",", p => p.ParameterName);
             // Only standard and individual monthly account values are counted.
             var zeitkontenTypen = "" + ((int)ts_DataZeitkonten.AccountMonthType.Standard) + "," +
                                   ((int) ts_DataZeitkonten.AccountMonthType.Individuell);

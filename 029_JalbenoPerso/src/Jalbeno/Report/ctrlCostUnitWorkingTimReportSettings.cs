@@ -3,6 +3,7 @@ using System.Linq;
 using Jalbeno.DataClasses;
 using System.Windows.Forms;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.Print;

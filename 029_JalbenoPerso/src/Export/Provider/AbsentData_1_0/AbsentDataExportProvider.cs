@@ -77,7 +77,7 @@ namespace Jalbeno.Perso.Export.Provider.AbsentData_1_0
 
 			var accounts = GetAccounts(configuration);
 
-			var data = InversionOfControl.Dependency.Resolve<UrlaubsReportData>();
+			var data = Jalbeno.Core.InversionOfControl.Dependency.Resolve<UrlaubsReportData>();
 			// Empty entries and leave details are switched off so the fetched entries carry only
 			// the counts that the file writes.
 			data.AddEmptyEntries = false;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Jalbeno.Core.Export
+namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>Whether the files of an export are mailed, and to which mailing lists (ts_DataVerteiler ids).</summary>
     public class SendMailSettings
