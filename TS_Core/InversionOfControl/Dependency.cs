@@ -51,6 +51,30 @@ namespace Jalbeno.Core.InversionOfControl
             }
         }
 
+        /// <summary>
+        /// Registers TTo for TFrom the way the modules do: under implementingTypeName when one is given
+        /// (so ResolveAll finds all of them, e.g. the jobs), else as the implementation resolved without
+        /// a name; singleInstance shares one instance.
+        /// </summary>
+        public static void Register<TFrom, TTo>(string implementingTypeName = null, bool singleInstance = false) where TTo : TFrom
+        {
+            if (singleInstance)
+            {
+                if (implementingTypeName != null)
+                    Container.RegisterType<TFrom, TTo>(implementingTypeName, new ContainerControlledLifetimeManager());
+                else
+                    Container.RegisterType<TFrom, TTo>(new ContainerControlledLifetimeManager());
+            }
+            else if (implementingTypeName != null)
+            {
+                Container.RegisterType<TFrom, TTo>(implementingTypeName);
+            }
+            else
+            {
+                Container.RegisterType<TFrom, TTo>();
+            }
+        }
+
         /// <summary>Registers TTo as the one shared instance resolved for TFrom.</summary>
         public static void RegisterSingleton<TFrom, TTo>() where TTo : TFrom
         {

@@ -1,0 +1,176 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Core.Jobs;
+using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Perso.DutyRosterPolicies;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Perso.DutyRosterRelease;
+using Jalbeno.Perso.Einsatzplan.Summen;
+using Jalbeno.Perso.Jobs;
+using Jalbeno.Tests.Start;
+using Xunit;
+
+namespace Jalbeno.Tests.Perso
+{
+    /// <summary>
+    /// Part 029 (TS_Perso): the job "setdutyrosterperiodstatus" found by the job service, person
+    /// statuses, and rules of the engine that need no database (overtime periods, rounding of leave
+    /// days, comparisons of the duty roster rules, week periods). Keys 930000-939999.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class PersoTests
+    {
+        private const int Department = 930001;
+        private const int Group = 930001;
+        private const int Draft = 930001;
+        private const int Released = 930002;
+
+        [Fact]
+        public void SetDutyRosterPeriodStatusJobReleasesTheWeekOfTheDepartmentsWithAReleaseModel()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                // Registered as PersoModule (part 030) registers them.
+                Dependency.RegisterSingleton<IDutyRosterReleaseService, DutyRosterReleaseService>();
+                Dependency.Register<IJob, SetDutyRosterPeriodStatusJob>(implementingTypeName: "SetDutyRosterPeriodStatusJob");
+
+                TsDBA db = ts_evt.aktConnection;
+                DeleteReleaseData(db);
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Perso test', 0, FALSE, TRUE)", Group);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p2, 5, 0, 2)", 930001, db.UserName, Group);
+                db.ExecuteNonQuery("INSERT INTO DutyRosterPeriodStatus (StatusID, Name, IsDraftStatus) VALUES (@p0, 'Draft', TRUE), (@p1, 'Released', FALSE)", Draft, Released);
+                db.ExecuteNonQuery("INSERT INTO DutyRosterReleaseModel (ModelID, Name) VALUES (@p0, 'Perso test model')", 930001);
+                db.ExecuteNonQuery("INSERT INTO DutyRosterReleaseWorkflow (WorkflowID, ModelID, GruppeID, FromStatusID, ToStatusID) VALUES (@p0, @p1, @p2, @p3, @p4)", 930001, 930001, Group, Draft, Released);
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, DutyRosterReleaseModelId) VALUES (@p0, 'Perso test department', 'PT', @p1)", Department, 930001);
+                db.ExecuteNonQuery("INSERT INTO DutyRosterPeriod (DienstplanArtenID, Von, Bis, StatusID) VALUES (@p0, @p1, @p2, @p3)", Department, DateTime.Today.AddDays(-60), DateTime.Today.AddDays(60), Draft);
+                Dependency.Resolve<ISettingsService>().SetGlobalSetting(new RunSetDutyRosterPeriodStatusJobSettings
+                {
+                    Enabled = true,
+                    PassedNumberOfDays = 14,
+                    RequiredCurrentStatusIds = Draft.ToString(CultureInfo.InvariantCulture),
+                    NewStatusId = Released
+                });
+                ts_evt.BasicCache.Clear();
+
+                IJobService jobs = Dependency.Resolve<IJobService>();
+                jobs.RunJobs(ProgramStart.Arguments);
+                Assert.Equal(1, CountPeriods(db));
+
+                jobs.RunJobs(ProgramStart.Arguments.Concat(new[] { "/setdutyrosterperiodstatus" }).ToArray());
+
+                // The week (Monday to Sunday) of the day 14 days ago is released.
+                DateTime monday = DateTime.Today.AddDays(-14).GetLastWeekday(DayOfWeek.Monday);
+                var released = Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0 AND StatusID = @p1 AND Von = @p2 AND Bis = @p3",
+                    Department, Released, monday, monday.AddDays(6)));
+                Assert.Equal(1, released);
+                Assert.Equal(2, CountPeriods(db));
+
+                // The week is released now, so a second run finds no draft and adds nothing.
+                jobs.RunJobs(ProgramStart.Arguments.Concat(new[] { "/setdutyrosterperiodstatus" }).ToArray());
+                Assert.Equal(2, CountPeriods(db));
+
+                DeleteReleaseData(db);
+            });
+        }
+
+        [Fact]
+        public void PersonStatusesOfAPeriodCountTheirDaysAndKnowTheirKind()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM PersStatus WHERE PersNr = @p0", 930001);
+                db.ExecuteNonQuery("DELETE FROM PersStatusTyp WHERE StatusTypID IN (@p0, @p1)", 930001, 930002);
+                db.ExecuteNonQuery("INSERT INTO PersStatusTyp (StatusTypID, Name, StatusArt) VALUES (@p0, 'Urlaub', 1), (@p1, 'Krank', 2)", 930001, 930002);
+                db.ExecuteNonQuery("INSERT INTO PersStatus (PersNr, StatusTypID, VonDatum, BisDatum) VALUES (@p0, @p1, @p2, @p3), (@p0, @p4, @p5, @p6), (@p0, @p1, @p7, @p8)",
+                    930001, 930001, new DateTime(2031, 3, 3), new DateTime(2031, 3, 20), 930002, new DateTime(2031, 3, 25), new DateTime(2031, 4, 2),
+                    new DateTime(2031, 5, 1), new DateTime(2031, 5, 2));
+
+                var statuses = new ts_DataPersStatus_C(db, new PersStatusFilter { Period = new Zeitraum(new DateTime(2031, 3, 10), new DateTime(2031, 3, 31)) })
+                    .Where(s => s.PersNr == 930001).ToList();
+
+                Assert.Equal(2, statuses.Count);
+                Assert.Equal(18, statuses[0].Days);
+                Assert.Equal(eStatusArt.Urlaub, statuses[0].StatusTyp.StatusArt);
+                Assert.Equal(eStatusArt.Krank, statuses[1].StatusTyp.StatusArt);
+                Assert.Equal(new DateTime(2031, 4, 2), statuses[1].End);
+
+                db.ExecuteNonQuery("DELETE FROM PersStatus WHERE PersNr = @p0", 930001);
+                db.ExecuteNonQuery("DELETE FROM PersStatusTyp WHERE StatusTypID IN (@p0, @p1)", 930001, 930002);
+            });
+        }
+
+        [Fact]
+        public void OvertimeIsReadClosedUpToTheLastClosedMonthAndPlannedAfterIt()
+        {
+            PeriodMonth closed;
+            Zeitraum? planned;
+            var shown = new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30));
+
+            OvertimeHelper.GetCalculateCloseAndEntryPeriod(new YearMonth(2031, 3), new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 1)), shown, false, out closed, out planned);
+            Assert.Equal(new YearMonth(2031, 1), closed.Start);
+            Assert.Equal(new YearMonth(2031, 3), closed.End);
+            Assert.Equal(new Zeitraum(new DateTime(2031, 4, 1), new DateTime(2031, 6, 30)), planned.Value);
+
+            // Nothing closed yet: all of it is planned, from the start of the closing period.
+            OvertimeHelper.GetCalculateCloseAndEntryPeriod(new YearMonth(), new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 1)), shown, false, out closed, out planned);
+            Assert.True(closed.Start.Year <= 1);
+            Assert.Equal(new DateTime(2031, 1, 1), planned.Value.Start);
+
+            // Closed beyond the shown period: nothing left to plan.
+            OvertimeHelper.GetCalculateCloseAndEntryPeriod(new YearMonth(2031, 7), new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 1)), shown, false, out closed, out planned);
+            Assert.Null(planned);
+        }
+
+        [Fact]
+        public void LeaveDaysRoundAndRuleComparisonsHoldWithinTolerance()
+        {
+            Assert.Equal(18, Rounding.RoundVal(30 / 12.0 * 7, RoundingRules.RoundOff));
+            Assert.Equal(3, Rounding.RoundVal(2.33, RoundingRules.RoundUp));
+            Assert.Equal(3, Rounding.RoundVal(0.1 * 3 * 10, RoundingRules.RoundUp));
+            Assert.Equal(2, Rounding.RoundVal(2.9, RoundingRules.RoundDown));
+
+            Assert.True(ComparisonPredicate.Greater.Evaluate(600.5, 600));
+            Assert.False(ComparisonPredicate.Greater.Evaluate(600, 600));
+            Assert.True(ComparisonPredicate.Equal.Evaluate(0.1 + 0.2, 0.3));
+            Assert.True(ComparisonPredicate.LessOrEqual.Evaluate(480, 480));
+        }
+
+        [Fact]
+        public void RosterWeeksAndMonthCaptionsOfTheReports()
+        {
+            var week = new Zeitraum(new DateTime(2031, 6, 2, 13, 0, 0), 7);
+            Assert.Equal(new DateTime(2031, 6, 2), week.Start);
+            Assert.Equal(new DateTime(2031, 6, 8), week.End);
+
+            Assert.Equal("01.2031-03.2031", new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 3)).ToString("shortdot"));
+            // 1 January 2027 is a Friday of calendar week 53 of 2026.
+            Assert.Equal(2026, new DateTime(2027, 1, 1).GetYearFromDateByKW());
+        }
+
+        private static int CountPeriods(TsDBA db)
+        {
+            return Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0", Department));
+        }
+
+        private static void DeleteReleaseData(TsDBA db)
+        {
+            db.ExecuteNonQuery("DELETE FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0", Department);
+            db.ExecuteNonQuery("DELETE FROM DienstplanArten WHERE DienstplanArtenId = @p0", Department);
+            db.ExecuteNonQuery("DELETE FROM DutyRosterReleaseWorkflow WHERE WorkflowID = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM DutyRosterReleaseModel WHERE ModelID = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM DutyRosterPeriodStatus WHERE StatusID IN (@p0, @p1)", Draft, Released);
+            db.ExecuteNonQuery("DELETE FROM UserGruppe WHERE UserGruppeId = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM ModuleGroup WHERE GruppeID = @p0", Group);
+            db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'RunSetDutyRosterPeriodStatusJobSettings'");
+            ts_evt.BasicCache.Clear();
+        }
+    }
+}
