@@ -8,10 +8,12 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Perso.DutyRosterPolicies;
+using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.DutyRosterRelease;
 using Jalbeno.Perso.Einsatzplan.Summen;
 using Jalbeno.Perso.Jobs;
+using Jalbeno.Perso.Rapport;
 using Jalbeno.Tests.Start;
 using Xunit;
 
@@ -105,6 +107,62 @@ namespace Jalbeno.Tests.Perso
                 db.ExecuteNonQuery("DELETE FROM PersStatus WHERE PersNr = @p0", 930001);
                 db.ExecuteNonQuery("DELETE FROM PersStatusTyp WHERE StatusTypID IN (@p0, @p1)", 930001, 930002);
             });
+        }
+
+        [Fact]
+        public void TimeSheetOvertimeSumsTheWorkedMinusTheRegularMinutesPerDayWeekAndMonth()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTimeSheetData(db);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso test overtime', @p1, FALSE)", 930001, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes) VALUES (@p0, 'Perso test contract', 2400)", 930001);
+                ts_evt.BasicCache.Clear();
+
+                var contract = new ts_DataPersContract_C(db, 0).GetNew();
+                contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 930001);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930001);
+
+                // June 2031 begins on a Sunday: the 2nd and 3rd lie in the second week of the month, the 9th in the third.
+                var june = new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30));
+                var days = new IDataDienstplanEintrag[30];
+                days[1] = Entry(db, new DateTime(2031, 6, 2), 600, 480);
+                days[2] = Entry(db, new DateTime(2031, 6, 3), 300, 480);
+                days[8] = Entry(db, new DateTime(2031, 6, 9), 600, 480);
+
+                var formula = new RapportFormelUeberstunden(account, june, new YearMonth(2031, 6), contract, days);
+                formula.ComputeZulagen();
+
+                Assert.Equal(1440, formula.MoSoll);
+                Assert.Equal(1500, formula.MoIst);
+                Assert.Equal(60, formula.GetZulageSum());
+                Assert.Equal(120, formula.GetZulageProTag()[1]);
+                Assert.Equal(-180, formula.GetZulageProTag()[2]);
+                Assert.Equal(-60, formula.GetZulageProWoche()[1]);
+                Assert.Equal(120, formula.GetZulageProWoche()[2]);
+                Assert.Equal(june, formula.AccountingPeriod);
+
+                DeleteTimeSheetData(db);
+            });
+        }
+
+        private static ts_DataDienstplanEintrag Entry(TsDBA db, DateTime day, int worked, int regular)
+        {
+            ts_DataDienstplanEintrag entry = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+            entry.Datum = day;
+            entry.WorkingMinutes = worked;
+            entry.TotalWorkingMinutes = worked;
+            entry.RegularWorkingTimeMinutes = regular;
+            return entry;
+        }
+
+        private static void DeleteTimeSheetData(TsDBA db)
+        {
+            db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM PersContractType WHERE VorlagenId = @p0", 930001);
+            ts_evt.BasicCache.Clear();
         }
 
         [Fact]
