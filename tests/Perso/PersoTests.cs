@@ -148,6 +148,50 @@ namespace Jalbeno.Tests.Perso
             });
         }
 
+        [Fact]
+        public void NightBonusCountsTheMinutesOfAShiftOverMidnightInsideTheNightRange()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTimeSheetData(db);
+                string night = Jalbeno.Framework.Tools.ts_Serialization.SerializeToXmlString(new TimeRangeSettings { Start = new TimeSpan(22, 0, 0), End = new TimeSpan(6, 0, 0) });
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung, SettingsType, Settings) VALUES (@p0, 'Perso test night', @p1, FALSE, @p2, @p3)",
+                    930002, (int)ts_DataZeitkonten.eFormula.ftTimeWithBonus, typeof(TimeRangeSettings).FullName, night);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes) VALUES (@p0, 'Perso test contract', 2400)", 930001);
+                ts_evt.BasicCache.Clear();
+
+                var contract = new ts_DataPersContract_C(db, 0).GetNew();
+                contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 930001);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930002);
+
+                // 20:00 to 02:00 of the next day: 22:00-02:00 lie in the night range.
+                ts_DataDienstplanEintrag lateShift = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+                lateShift.Datum = new DateTime(2031, 6, 2);
+                lateShift.Vertrag = contract;
+                lateShift.V1 = new DateTime(2031, 6, 2, 20, 0, 0);
+                lateShift.B1 = new DateTime(2031, 6, 2, 2, 0, 0);
+                Assert.Equal(new DateTime(2031, 6, 3, 2, 0, 0), lateShift.B1);
+                Assert.Equal(240, RapportFormelZulagenTaeglich.GetTimeBonus(lateShift, account));
+
+                // 04:00 to 12:00: the night range of the day before reaches to 06:00.
+                ts_DataDienstplanEintrag earlyShift = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+                earlyShift.Datum = new DateTime(2031, 6, 3);
+                earlyShift.Vertrag = contract;
+                earlyShift.V1 = new DateTime(2031, 6, 3, 4, 0, 0);
+                earlyShift.B1 = new DateTime(2031, 6, 3, 12, 0, 0);
+                Assert.Equal(120, RapportFormelZulagenTaeglich.GetTimeBonus(earlyShift, account));
+
+                // A day without work time gives no bonus.
+                ts_DataDienstplanEintrag free = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+                free.Datum = new DateTime(2031, 6, 4);
+                Assert.Equal(0, RapportFormelZulagenTaeglich.GetTimeBonus(free, account));
+
+                DeleteTimeSheetData(db);
+            });
+        }
+
         private static ts_DataDienstplanEintrag Entry(TsDBA db, DateTime day, int worked, int regular)
         {
             ts_DataDienstplanEintrag entry = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
@@ -160,7 +204,7 @@ namespace Jalbeno.Tests.Perso
 
         private static void DeleteTimeSheetData(TsDBA db)
         {
-            db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr IN (@p0, @p1)", 930001, 930002);
             db.ExecuteNonQuery("DELETE FROM PersContractType WHERE VorlagenId = @p0", 930001);
             ts_evt.BasicCache.Clear();
         }
