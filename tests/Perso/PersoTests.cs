@@ -192,6 +192,70 @@ namespace Jalbeno.Tests.Perso
             });
         }
 
+        [Fact]
+        public void TimeAccountExportWritesTheMonthlyBalancesOfTheDepartmentsContractsToACsvFile()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteExportData(db);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon) VALUES (@p0, @p0, @p1)", 930001, new DateTime(2031, 1, 1));
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso export', 'PX')", 930003);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso overtime', @p1, FALSE)", 930003, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert) VALUES (@p0, @p1, 203106, 0, 12.5), (@p0, @p1, 203106, 1, 0), (@p0, @p1, 203107, 0, 3)", 930001, 930003);
+                ts_evt.BasicCache.Clear();
+
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "perso-export-" + Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(folder);
+                try
+                {
+                    var profile = new ts_DataWageDataExportProfile_C(db, true).GetNew();
+                    profile.Name = "Perso test";
+                    var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 930003);
+                    var configuration = new Jalbeno.Perso.Export.ExportWageDataConfiguration
+                    {
+                        ExportProfile = profile,
+                        ExportedDepartments = new[] { department },
+                        ExportPath = folder,
+                        ExportedPeriod = new PeriodMonth(new YearMonth(2031, 6), new YearMonth(2031, 6))
+                    };
+
+                    var result = new Jalbeno.Perso.Export.Provider.TimeAccount.TimeAccountExportProvider().ExportData(configuration);
+
+                    string file = result.ExportedFiles.Single();
+                    Assert.StartsWith("Perso test_Perso export", System.IO.Path.GetFileName(file));
+                    string[] lines = System.IO.File.ReadAllLines(file);
+                    Assert.StartsWith("Year;Month;YearMonth;Hours;Account", lines[0]);
+                    // The zero balance and the month outside the period are left out.
+                    Assert.Equal(2, lines.Length);
+                    Assert.StartsWith("2031;6;203106;" + 12.5.ToString("N2") + ";Perso overtime;", lines[1]);
+                    Assert.Contains(";PX;Perso, Anna;P-930001", lines[1]);
+                }
+                finally
+                {
+                    System.IO.Directory.Delete(folder, true);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        private static void DeleteExportData(TsDBA db)
+        {
+            db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", 930003);
+            db.ExecuteNonQuery("DELETE FROM PersContractPerso WHERE ContractID = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM AB WHERE ABId = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM DienstplanArten WHERE DienstplanArtenId = @p0", 930003);
+            db.ExecuteNonQuery("DELETE FROM PersContract WHERE ContractID = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM Personal WHERE PersNr = @p0", 930001);
+            ts_evt.BasicCache.Clear();
+            ts_evt.DataCache.Clear();
+        }
+
         private static ts_DataDienstplanEintrag Entry(TsDBA db, DateTime day, int worked, int regular)
         {
             ts_DataDienstplanEintrag entry = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
