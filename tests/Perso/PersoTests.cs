@@ -243,6 +243,47 @@ namespace Jalbeno.Tests.Perso
             });
         }
 
+        [Fact]
+        public void PlanActualReportIsAPrintDocumentWithTheDifferencesOfPlannedAndWorkedShifts()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteExportData(db);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon) VALUES (@p0, @p0, @p1)", 930001, new DateTime(2031, 1, 1));
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso export', 'PX')", 930003);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+                // Planned 08:00-16:00 (480 minutes), worked 08:00-17:00 (540 minutes).
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, TotalWorkingMinutes) VALUES (@p0, @p1, 1, @p2, @p3, 480), (@p0, @p1, 0, @p2, @p4, 540)",
+                    930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 2, 8, 0, 0), new DateTime(2031, 6, 2, 16, 0, 0), new DateTime(2031, 6, 2, 17, 0, 0));
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var contracts = new ts_DataPersContract_C(db, 930001);
+                    contracts.LoadPersoContract();
+                    var report = new Jalbeno.Perso.Report.PlanActualReport { GroupByContract = true };
+
+                    C1.C1Preview.C1PrintDocument document = report.GetDocument(new Jalbeno.Core.Interfaces.ReportPeriod(new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 7))), contracts, "test");
+
+                    var texts = document.Body.Children.OfType<C1.C1Preview.RenderText>().Select(t => t.Text).ToList();
+                    Assert.Contains(texts, t => t.Contains("Perso export") && t.EndsWith(60.ToHourString()));
+                    Assert.EndsWith(60.ToHourString(), texts.Last());
+                    var table = document.Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
+                    Assert.Equal(60.ToHourString(), table.Cells[2, 4].Text);
+                    document.Generate();
+                    Assert.True(document.Pages.Count >= 1);
+                }
+                finally
+                {
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
         private static void DeleteExportData(TsDBA db)
         {
             db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", 930001);
