@@ -284,6 +284,79 @@ namespace Jalbeno.Tests.Perso
             });
         }
 
+        [Fact]
+        public void MonthlyTimeSheetSumsThePlannedDutiesAndTheMonthClosingBooksTheSum()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                Dependency.Register<Jalbeno.DataClasses.Perso.Report.IFormulaInformationRepository, NoFormulaInformation>();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteExportData(db);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes, PersoParameterID) VALUES (@p0, 'Perso test contract', 2400, @p0)", 930001);
+                db.ExecuteNonQuery("INSERT INTO PersoParameter (PersoParameterID, Name, RapportID) VALUES (@p0, 'Perso test', @p0)", 930001);
+                db.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Perso test sheet')", 930001);
+                db.ExecuteNonQuery("DELETE FROM DienstplanEintragArt WHERE DienstplanEintragArtId = @p0", 930001);
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (@p0, 'Perso test work plan', TRUE)", 930001);
+                db.ExecuteNonQuery("INSERT INTO RapportSpalte (RapportSpalteID, RapportID, Sort, ZeitkontoNr, Faktor) VALUES (@p0, @p0, 1, @p0, 1)", 930001);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso overtime', @p1, FALSE)", 930001, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId) VALUES (@p0, @p0, @p1, @p0)", 930001, new DateTime(2031, 1, 1));
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, PrintPermission) VALUES (@p0, 'Perso export', 'PX', @p1)", 930003, (int)DienstplanArtenPermission.EntitlementClose);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+                // Worked minus regular minutes: +120, -180 and +120 in June; a day of July is left out.
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, TotalWorkingMinutes, RegularWorkingTimeMinutes) VALUES " +
+                    "(@p0, @p1, 0, 600, 480), (@p0, @p2, 0, 300, 480), (@p0, @p3, 0, 600, 480), (@p0, @p4, 0, 900, 480)",
+                    930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 3), new DateTime(2031, 6, 9), new DateTime(2031, 7, 1));
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var contracts = new ts_DataPersContract_C(db, 930001);
+                    contracts.LoadPersoContract();
+                    var june = new YearMonth(2031, 6);
+                    var manager = new RapportManager(new Jalbeno.Core.Interfaces.ReportPeriod(new PeriodMonth(june, june)), contracts);
+
+                    RapportMatrix sheet = manager.Rapporte.Single();
+                    Assert.Equal(60, sheet.GetZulageSum(0));
+
+                    var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 930003);
+                    new MonatsabschlussManager(manager, june).DoAbschluss(new[] { department }, true, null);
+
+                    var booked = new ts_DataZeitkontenMonat_C(db, contracts, new PeriodMonth(june, june)).Where(m => m.ZeitKtoNr == 930001).ToList();
+                    Assert.Single(booked);
+                    Assert.Equal(203106, booked[0].JahrMonat);
+                    Assert.Equal(1.0, booked[0].Wert, 6);
+                    Assert.Equal(203106, Convert.ToInt32(db.ExecuteScalar("SELECT MAJahrMonat FROM DienstplanArten WHERE DienstplanArtenId = @p0", 930003)));
+                }
+                finally
+                {
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintragArt WHERE DienstplanEintragArtId = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM RapportSpalte WHERE RapportSpalteID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM PersoParameter WHERE PersoParameterID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM PersContractType WHERE VorlagenId = @p0", 930001);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        /// <summary>What the formula information repository of part 008 answers for accounts without column settings.</summary>
+        public class NoFormulaInformation : Jalbeno.DataClasses.Perso.Report.IFormulaInformationRepository
+        {
+            public Jalbeno.DataClasses.Perso.Report.IFormulaInformation GetInformation(ts_DataZeitkonten.eFormula formula)
+            {
+                return null;
+            }
+
+            public object DeserializeSettings(string xml, ts_DataZeitkonten.eFormula formula, bool createDefault)
+            {
+                return null;
+            }
+        }
+
         private static void DeleteExportData(TsDBA db)
         {
             db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", 930001);

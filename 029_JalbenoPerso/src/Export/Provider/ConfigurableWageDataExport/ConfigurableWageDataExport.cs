@@ -16,10 +16,10 @@ namespace Jalbeno.Perso.Export.Provider.ConfigurableWageDataExport
     /// <summary>
     /// Konfigurierbarer Lohndaten-Export
     /// </summary>
-    [ExportSettingsTypeAttribute("Jalbeno.Perso.Export.Provider.ConfigurableWageDataExport.ConfigurableWageDataExportSettings, RalviVia")]
-    [ExportSettingsPage("Jalbeno.Perso.Forms.Export.GeneralSettingsPage, RalviVia.Forms", 0)]
-    [ExportSettingsPage("Jalbeno.Perso.Forms.Export.ConfigurableWageDataExport.CsvSettingsPage, RalviVia.Forms", 1)]
-    [ExportSettingsPage("Jalbeno.Perso.Forms.Export.ConfigurableWageDataExport.FieldConfigurationsPage, RalviVia.Forms", 2)]
+    [ExportSettingsTypeAttribute("Jalbeno.Perso.Export.Provider.ConfigurableWageDataExport.ConfigurableWageDataExportSettings, TS_Perso")]
+    [ExportSettingsPage("Jalbeno.Perso.Forms.Export.GeneralSettingsPage, TS_Perso.Forms", 0)]
+    [ExportSettingsPage("Jalbeno.Perso.Forms.Export.ConfigurableWageDataExport.CsvSettingsPage, TS_Perso.Forms", 1)]
+    [ExportSettingsPage("Jalbeno.Perso.Forms.Export.ConfigurableWageDataExport.FieldConfigurationsPage, TS_Perso.Forms", 2)]
     public class ConfigurableWageDataExportProvider : IWageDataExportProvider
     {
         /// <summary>
