@@ -14,6 +14,7 @@ namespace Jalbeno.DataClasses
         tsDispo = Dispo,
         Activity = Dispo,
         Production = Dispo,
+        Disposition = Dispo,
         Ert = Dispo,
         Export = 2,
         Plan = 3,
@@ -46,6 +47,12 @@ namespace Jalbeno.DataClasses
         /// <summary>Licensed program modules.</summary>
         mAnpassung = 1024,
         mLeistungsmodul = 2048,
-        mRunning = 4096
+        mRunning = 4096,
+
+        /// <summary>Staff deployed by the duty roster.</summary>
+        Einsatzplan = 8192,
+
+        /// <summary>The organisation (mailing lists and master data of all modules).</summary>
+        Org = 16384
     }
 }

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace Jalbeno.Framework
 {
     /// <summary>
-    /// Compares by the given function (e.g. for Distinct). The hash code is the same for all items, so
-    /// every pair is compared by the function.
+    /// An equality comparer from a function. All items share one hash code, so the function alone
+    /// decides equality (also for comparisons that are not transitive, such as overlapping periods).
     /// </summary>
     public class DynamicEqualityComparer<T> : IEqualityComparer<T>
     {

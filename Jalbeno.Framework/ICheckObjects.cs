@@ -11,5 +11,11 @@ namespace Jalbeno.Framework
         bool Checked { get; set; }
 
         IList<Message> Messages { get; }
+
+        /// <summary>Objects checked together with this one.</summary>
+        IList<ICheckObjects> CheckObjects { get; }
+
+        /// <summary>Applies (checked) or rejects (unchecked) the object; false when that failed.</summary>
+        bool Perform();
     }
 }

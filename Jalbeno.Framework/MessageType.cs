@@ -5,6 +5,7 @@ namespace Jalbeno.Framework
     {
         UserInformation = 0,
         Warning = 1,
-        Error = 2
+        Error = 2,
+        Information = UserInformation
     }
 }

@@ -37,17 +37,28 @@ namespace Jalbeno.Core.Forms
             };
         }
 
-        /// <summary>A filter editor: nullable, with a button that empties it.</summary>
+        /// <summary>
+        /// A filter editor: nullable, with a delete button (unless it has one) that sets the edited value
+        /// to null, so a filter editor can be emptied.
+        /// </summary>
         public static void MakeNullableFilter(ButtonEdit editor)
         {
             MakeNullableWithoutButton(editor);
-            EditorButton clear = CreateNewButton(ButtonKind.Delete);
-            editor.Properties.Buttons.Add(clear);
-            editor.Properties.ButtonClick += (sender, e) =>
+            editor.ButtonClick -= ClearOnDelete;
+            editor.ButtonClick += ClearOnDelete;
+            foreach (EditorButton existing in editor.Properties.Buttons)
             {
-                if (e.Button == clear)
-                    editor.EditValue = null;
-            };
+                if (existing.Kind == ButtonPredefines.Delete)
+                    return;
+            }
+            editor.Properties.Buttons.Add(CreateNewButton(ButtonKind.Delete));
+        }
+
+        private static void ClearOnDelete(object sender, ButtonPressedEventArgs e)
+        {
+            var editor = sender as BaseEdit;
+            if (editor != null && e.Button != null && e.Button.Kind == ButtonPredefines.Delete)
+                editor.EditValue = null;
         }
     }
 }

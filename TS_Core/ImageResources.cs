@@ -90,6 +90,12 @@ namespace Jalbeno.Core
 
         public static Image paintcan { get { return GetImage("paintcan"); } }
 
+        /// <summary>Marks duty roster entries whose hours are entered by hand.</summary>
+        public static Image Manual { get { return GetImage("Manual"); } }
+
+        /// <summary>Marks duty roster entries calculated without a break.</summary>
+        public static Image NoBreak { get { return GetImage("NoBreak"); } }
+
         private static Image GetImage(string name)
         {
             return (Image)s_resourceManager.GetObject(name);

@@ -14,7 +14,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// report of the loaded activities to productions that publish their cast. OnlyRoomReservations keeps
     /// only activities whose type is a reservation.
     /// </summary>
-    public class ActivityFilter
+    public partial class ActivityFilter
     {
         public ActivityFilter(Zeitraum period)
             : this()

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Security;
-using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Dispo
 {
@@ -10,33 +7,30 @@ namespace Jalbeno.DataClasses.Dispo
     /// keeps published entries of published roles, Modul the roles of owner groups of that module,
     /// FilterByProductionPublishCast the entries of productions that publish their cast. The further
     /// properties narrow to an activity, persons, a production, activities in a period or of base
-    /// categories, and roles of owner groups; what is not set does not narrow.
+    /// categories, and roles of owner groups; what is not set does not narrow. Cancelled entries, cover
+    /// entries and the cast of cancelled activities only With... (all of them with the activities' constructor).
     /// </summary>
-    public class CastFilter
+    public partial class CastFilter
     {
-        public CastFilter(IEnumerable<ts_DataAuff> activities)
-        {
-            Activities = activities;
-        }
-
         public CastFilter()
         {
         }
 
-        internal IEnumerable<ts_DataAuff> Activities { get; private set; }
+        /// <summary>All cast entries of the activities (cancelled and cover ones too).</summary>
+        public CastFilter(IEnumerable<ts_DataAuff> activities)
+        {
+            Activities = activities;
+            WithCanceledCast = true;
+            WithCanceledActivities = true;
+            WithCover = true;
+        }
+
+        /// <summary>The activities whose cast is selected.</summary>
+        public IEnumerable<ts_DataAuff> Activities { get; set; }
 
         public ts_DataAuff Activity { get; set; }
 
-        public IEnumerable<ts_DataPersonal> Persons { get; set; }
-
-        public ts_DataPersonal Person { get; set; }
-
         public ts_DataStueck Production { get; set; }
-
-        public Zeitraum? Period { get; set; }
-
-        /// <summary>The owner groups of the roles.</summary>
-        public IEnumerable<ts_DataGroup> Groups { get; set; }
 
         public ts_DataAuffTyp_C.ts_BaseCategorys BaseCategorys { get; set; } = ts_DataAuffTyp_C.ts_BaseCategorys.All;
 

@@ -50,9 +50,9 @@ namespace Jalbeno.DataClasses.Dispo
         [Berichtsausgabe("Date")]
         public DateTime Datum { get; private set; }
 
-        internal DateTime VonZeit { get; private set; }
+        public DateTime VonZeit { get; private set; }
 
-        internal DateTime BisZeit { get; private set; }
+        public DateTime BisZeit { get; private set; }
 
         [Berichtsausgabe("Activity type no.")]
         public int AuffTNr { get; set; }

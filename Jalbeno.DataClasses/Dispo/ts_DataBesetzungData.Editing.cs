@@ -34,10 +34,10 @@ namespace Jalbeno.DataClasses.Dispo
                 AuffNr, RolleId, PersNr, BesSort, m_start, m_end, LastModified, UserModified.UserName));
         }
 
-        /// <summary>Deletes the entry unless it is locked (or gone already); IsDeleted tells which.</summary>
+        /// <summary>Deletes the entry unless it is locked, not stored or gone already; IsDeleted tells which.</summary>
         public bool Delete()
         {
-            IsDeleted = Connection.ExecuteNonQuery("DELETE FROM Besetzung WHERE CastId = @p0 AND Gesperrt = @p1", CastId, false) > 0;
+            IsDeleted = CastId != 0 && Connection.ExecuteNonQuery("DELETE FROM Besetzung WHERE CastId = @p0 AND Gesperrt = @p1", CastId, false) > 0;
             return IsDeleted;
         }
     }

@@ -5,7 +5,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The cast entries of some activities a cast filter selects, ordered by activity and position.</summary>
-    public class ts_DataBesetzungData_C : List<ts_DataBesetzungData>
+    public partial class ts_DataBesetzungData_C : List<ts_DataBesetzungData>
     {
         private readonly TsDBA m_connection;
 
@@ -21,14 +21,6 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.Add("t.AuffNr = {0}", filter.Activity.AuffNr);
             }
-            if (filter.Persons != null)
-            {
-                where.AddIn("t.PersNr", filter.Persons.Select(p => p.PersNr));
-            }
-            if (filter.Person != null)
-            {
-                where.Add("t.PersNr = {0}", filter.Person.PersNr);
-            }
             if (filter.Production != null)
             {
                 where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a WHERE a.Snr = {0})", filter.Production.SNr);
@@ -37,15 +29,12 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a WHERE a.Datum >= {0} AND a.Datum < {1})", filter.Period.Value.Start.Date, ts_DataClass.DayAfter(filter.Period.Value.End));
             }
-            if (filter.Groups != null)
-            {
-                where.AddRaw("t.RolleId IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.GruppeID IN " + where.In(filter.Groups.Select(g => g.GruppeID)) + ")");
-            }
             if (filter.BaseCategorys != ts_DataAuffTyp_C.ts_BaseCategorys.All)
             {
                 where.AddRaw("t.AuffNr IN (SELECT a.AuffNr FROM Auff a WHERE a.AuffTNr IN " + where.In(new ts_DataAuffTyp_C(connection).Where(c => (c.BaseCategory & filter.BaseCategorys) != 0).Select(c => c.AuffTNr)) + ")");
             }
             where.Add("t.Gesperrt = {0}", false);
+            AddPersoConditions(where, filter);
             if (filter.OnlyPublished)
             {
                 where.Add("t.Publish = {0}", true);
@@ -60,6 +49,16 @@ namespace Jalbeno.DataClasses.Dispo
                 where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a JOIN Stueck s ON s.SNr = a.Snr WHERE s.PublishCast = {0})", true);
             }
             AddRange(connection.Load(ts_DataBesetzungData.SelectSql + where + " ORDER BY t.AuffNr, t.Pos", record => new ts_DataBesetzungData(connection, record), where.Values));
+            if (filter.PreloadPersons)
+                LoadPersons();
+        }
+
+        /// <summary>The entries of the activity with the number; -1 (or any missing number) gives an empty collection to create new entries with GetNew.</summary>
+        public ts_DataBesetzungData_C(TsDBA connection, int activityNumber)
+        {
+            m_connection = connection;
+            if (activityNumber >= 0)
+                AddRange(connection.Load(ts_DataBesetzungData.SelectSql + " WHERE t.AuffNr = @p0 ORDER BY t.Pos", record => new ts_DataBesetzungData(connection, record), activityNumber));
         }
 
         /// <summary>A new entry of the activity, written by its Save; start and end (times of day) only when the person's part is shorter.</summary>
@@ -83,7 +82,7 @@ namespace Jalbeno.DataClasses.Dispo
             foreach (ts_DataBesetzungData cast in this)
             {
                 ts_DataBesetzungStd role;
-                cast.BesetzungStd = roles.TryGetValue(cast.RolleId, out role) ? role : null;
+                cast.BesetzungStd = cast.RolleId != null && roles.TryGetValue(cast.RolleId.Value, out role) ? role : null;
             }
         }
     }

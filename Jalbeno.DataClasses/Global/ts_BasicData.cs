@@ -47,6 +47,48 @@ namespace Jalbeno.DataClasses.Global
         SPRZ = 8,
         Spielzeit = SPRZ,
 
+        /// <summary>Time accounts (ts_DataZeitkonten_C).</summary>
+        Zeitkonten = 1101,
+
+        /// <summary>Shift and absence types (ts_DataAZTypen_C).</summary>
+        AzTyp = 1102,
+
+        /// <summary>Work areas (ts_DataArbeitsbereich_C).</summary>
+        Arbeitsbereich = 1103,
+
+        /// <summary>Work (and absence) groups (ts_DataABGruppe_C).</summary>
+        ABGruppe = 1104,
+
+        /// <summary>Departments: the kinds of duty roster (ts_DataDienstplanArten_C).</summary>
+        DienstplanArten = 1105,
+
+        /// <summary>States of duty roster periods (ts_DataDutyRosterPeriodStatus_C).</summary>
+        DutyRosterPeriodStatus = 1107,
+
+        /// <summary>Staff parameters (ts_DataPersoParameter_C).</summary>
+        PersoPara = 1108,
+
+        /// <summary>Year closing kinds (ts_DataYearCloseType_C).</summary>
+        YearCloseType = 1109,
+
+        /// <summary>Print layouts of the duty roster (ts_DataDPLayout_C).</summary>
+        DPPrintLayout = 1110,
+
+        /// <summary>Currencies and units (ts_DataCurrency_C).</summary>
+        Currency = 1111,
+
+        /// <summary>Stages (ts_DataBuehne_C).</summary>
+        Buehnen = 1112,
+
+        /// <summary>Time sheet layouts (ts_DataRapport_C).</summary>
+        Rapport = 1113,
+
+        /// <summary>Public holidays (ts_DataFeiertag_C, by date).</summary>
+        Feiertage = 1114,
+
+        /// <summary>Configured formulas (ts_DataFormulaConfiguration_C).</summary>
+        FormulaConfiguration = 1115,
+
         /// <summary>Groups (ts_DataGroup_C); the export casts the number 15 to this kind.</summary>
         Group = 15,
         DataGroup = Group,
@@ -102,9 +144,6 @@ namespace Jalbeno.DataClasses.Global
         PersContractDateStatus = ContractDateStatus,
         StatusForContractDate = ContractDateStatus,
 
-        /// <summary>Currencies (ts_DataCurrency_C).</summary>
-        Currency = 2305,
-
         /// <summary>Kinds of communication entries (ts_DataKomTyp_C).</summary>
         KommunikationArten = 2306,
         KommunikationsTyp = KommunikationArten,
@@ -152,18 +191,11 @@ namespace Jalbeno.DataClasses.Global
         btWordTemplates = Template,
         tsTemplateList = Template,
 
-        /// <summary>Work areas (ts_DataArbeitsbereich_C).</summary>
-        tblDiWorkarea = 2317,
-
-        /// <summary>Departments: the kinds of duty roster (ts_DataDienstplanArten_C).</summary>
-        tblDiDepartment = 2321,
-
-        /// <summary>Absence groups (ts_DataABGruppe_C).</summary>
-        ts_CONST_DataABGruppe = 2318,
-
-        /// <summary>Time accounts (ts_DataZeitkonten_C).</summary>
-        ts_DataZeitkonten = 2319,
-        ts_CONST_DataZeitkonten = ts_DataZeitkonten,
+        tblDiWorkarea = Arbeitsbereich,
+        tblDiDepartment = DienstplanArten,
+        ts_CONST_DataABGruppe = ABGruppe,
+        ts_DataZeitkonten = Zeitkonten,
+        ts_CONST_DataZeitkonten = Zeitkonten,
 
         /// <summary>Cycles (ts_DataZyklen_C).</summary>
         ts_CONST_DataZyklen = 2320,

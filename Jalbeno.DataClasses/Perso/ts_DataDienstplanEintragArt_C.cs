@@ -1,6 +1,6 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
-using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Perso
 {
@@ -12,10 +12,15 @@ namespace Jalbeno.DataClasses.Perso
             AddRange(connection.Load(ts_DataDienstplanEintragArt.SelectSql + " ORDER BY t.DienstplanEintragArtId", record => new ts_DataDienstplanEintragArt(connection, record)));
         }
 
-        /// <summary>The kind of the work plan (the cached instance); null when there is none.</summary>
+        public ts_DataDienstplanEintragArt_C(TsDBA connection, int primaryKey)
+        {
+            AddRange(connection.Load(ts_DataDienstplanEintragArt.SelectSql + " WHERE t.DienstplanEintragArtId = @p0", record => new ts_DataDienstplanEintragArt(connection, record), primaryKey));
+        }
+
+        /// <summary>The kind of the work plan, the roster the time sheets read (the cached instance); null when there is none.</summary>
         public static ts_DataDienstplanEintragArt GetArbeitsplan()
         {
-            return ts_evt.BasicCache.GetData_C<ts_DataDienstplanEintragArt_C>(ts_BasicData.DienstplanEintragArt).FirstOrDefault(a => a.IsArbeitsplan);
+            return Global.ts_evt.BasicCache.GetData_C<ts_DataDienstplanEintragArt_C>(Global.ts_BasicData.DienstplanEintragArt).FirstOrDefault(a => a.IsArbeitsplan);
         }
     }
 }

@@ -1,19 +1,17 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Perso
 {
-    /// <summary>One row of the table Zeitkontenmonat: a value (Wert) of a contract's time account in a month, of a kind ZmType.</summary>
-    public class ts_DataZeitkontenMonat : ts_DataEditable
+    /// <summary>One row of the table Zeitkontenmonat: a value of a time account of a contract in a month, of a kind (the month closing, a pay-out, a correction, a carry-forward ...).</summary>
+    public partial class ts_DataZeitkontenMonat : ts_DataEditable
     {
-        internal const string SelectSql = "SELECT t.ZkmId, t.VertragsNr, t.ZeitKtoNr, t.JahrMonat, t.ZmType, t.Wert, t.Note, t.FromDifferentTimeAccount, t.IsManualEntry, t.Sort, " +
-                                          "t.LastModified, t.UserModified FROM Zeitkontenmonat t";
-
-        private int m_contractId;
-        private ts_DataPersContract m_contract;
-        private int m_zeitKtoNr;
+        internal const string SelectSql = "SELECT t.ZkmId, t.VertragsNr, t.ZeitKtoNr, t.JahrMonat, t.ZmType, t.Wert, t.IsManualEntry, t.FromDifferentTimeAccountId, t.Note, t.Sort, t.LastModified, t.UserModified FROM Zeitkontenmonat t";
 
         internal ts_DataZeitkontenMonat(TsDBA connection) : base(connection)
         {
@@ -21,16 +19,17 @@ namespace Jalbeno.DataClasses.Perso
 
         internal ts_DataZeitkontenMonat(TsDBA connection, IDataRecord record) : base(connection, record)
         {
-            ZkmId = Field<int>(record, 0);
-            m_contractId = Field<int>(record, 1);
-            m_zeitKtoNr = Field<int>(record, 2);
+            ZeitkontenMonatID = Field<int>(record, 0);
+            VertragsNr = Field<int>(record, 1);
+            ZeitKtoNr = Field<int>(record, 2);
             int yearMonth = Field<int>(record, 3);
-            YearMonth = new YearMonth(yearMonth / 100, yearMonth % 100);
+            Jahr = yearMonth / 100;
+            Monat = yearMonth % 100;
             ZmType = Field<eZmType>(record, 4);
             Wert = Field<double>(record, 5);
-            Note = Field<string>(record, 6);
-            FromDifferentTimeAccount = Field<bool>(record, 7);
-            IsManualEntry = Field<bool>(record, 8);
+            IsManualEntry = Field<bool>(record, 6);
+            FromDifferentTimeAccountId = Field<int?>(record, 7);
+            Bemerkung = Field<string>(record, 8);
             Sort = Field<int>(record, 9);
             MarkSaved();
         }
@@ -41,67 +40,118 @@ namespace Jalbeno.DataClasses.Perso
 
         protected override string[] Columns
         {
-            get { return new[] { "VertragsNr", "ZeitKtoNr", "JahrMonat", "ZmType", "Wert", "Note", "FromDifferentTimeAccount", "IsManualEntry", "Sort" }; }
+            get { return new[] { "VertragsNr", "ZeitKtoNr", "JahrMonat", "ZmType", "Wert", "IsManualEntry", "FromDifferentTimeAccountId", "Note", "Sort" }; }
         }
 
         protected override object[] GetValues()
         {
-            return new object[]
-            {
-                m_contract == null ? m_contractId : m_contract.VertragsNr, m_zeitKtoNr, YearMonth.Year * 100 + YearMonth.Month, ZmType, Wert, Note,
-                FromDifferentTimeAccount, IsManualEntry, Sort
-            };
+            return new object[] { VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert, IsManualEntry, FromDifferentTimeAccountId, Bemerkung, Sort };
         }
 
         protected override int Key
         {
-            get { return ZkmId; }
-            set { ZkmId = value; }
+            get { return ZeitkontenMonatID; }
+            set { ZeitkontenMonatID = value; }
         }
 
-        internal int ZkmId { get; private set; }
+        public int ZeitkontenMonatID { get; internal set; }
 
-        public ts_DataPersContract Contract
-        {
-            get { return m_contract ?? (m_contract = new ts_DataPersContract_C(Connection, m_contractId).FirstOrDefault()); }
-            set
-            {
-                m_contract = value;
-                m_contractId = value == null ? 0 : value.VertragsNr;
-            }
-        }
+        public int VertragsNr { get; private set; }
 
-        public ts_DataZeitkonten TimeAccount
-        {
-            get
-            {
-                return Connection.Load(ts_DataZeitkonten.SelectSql + " WHERE t.ZeitKtoNr = @p0", record => new ts_DataZeitkonten(Connection, record), m_zeitKtoNr).FirstOrDefault();
-            }
-            set { m_zeitKtoNr = value == null ? 0 : value.ZeitKtoNr; }
-        }
+        public int ZeitKtoNr { get; private set; }
 
-        public YearMonth YearMonth { get; set; }
+        public int Jahr { get; internal set; }
+
+        public int Monat { get; internal set; }
 
         public eZmType ZmType { get; set; }
 
         public double Wert { get; set; }
 
-        public string Note { get; set; }
-
-        /// <summary>Whether the value was carried over from another time account.</summary>
-        public bool FromDifferentTimeAccount { get; set; }
-
         public bool IsManualEntry { get; set; }
 
+        public int? FromDifferentTimeAccountId { get; private set; }
+
+        public string Bemerkung { get; set; }
+
+        /// <summary>The note (the same as Bemerkung).</summary>
+        public string Note
+        {
+            get { return Bemerkung; }
+            set { Bemerkung = value; }
+        }
+
+        /// <summary>The order of values of the same month.</summary>
         public int Sort { get; set; }
 
-        /// <summary>The kinds of time account values.</summary>
+        /// <summary>The month as year * 100 + month.</summary>
+        public int JahrMonat
+        {
+            get { return Jahr * 100 + Monat; }
+        }
+
+        /// <summary>The kinds of month values.</summary>
         public enum eZmType
         {
-            None = 0,
-
+            /// <summary>No kind (not stored).</summary>
+            None = -1,
+            /// <summary>The value of the month closing.</summary>
+            Abgerechnet = 0,
+            /// <summary>A value computed by a year or cast closing.</summary>
+            Automatik = 1,
+            /// <summary>A pay-out before the factor of the column.</summary>
+            AuszahlungVor = 2,
+            /// <summary>A pay-out after the factor of the column (booked negative).</summary>
+            AuszahlungNachFormel = 3,
+            Korrektur = 4,
+            Uebertrag = 5,
+            Yearcloser = 6,
+            Jubiläum = 7,
+            TransferTravelTime = 8,
+            Monatsangabe = 9,
+            Berechnung = 10,
+            Ausgabe = 11,
+            Manuell = 12,
+            EDIT = 13,
+            LohnEffektiv = 14,
+            LohnZulage = 15,
+            Balance = 16,
+            CorrectedBalance = 17,
+            ManualCorrection = 18,
+            BankHoliday = 19,
             /// <summary>The target of a year (the debit the staff member owes).</summary>
-            JahresSoll = 1
+            JahresSoll = 20
+        }
+
+        public YearMonth YearMonth
+        {
+            get { return new YearMonth(Jahr, Monat); }
+            set { Jahr = value.Year; Monat = value.Month; }
+        }
+
+        public ts_DataPersContract Contract
+        {
+            get { return new ts_DataPersContract_C(Connection, VertragsNr).FirstOrDefault(); }
+            set { VertragsNr = value.VertragsNr; }
+        }
+
+        public ts_DataZeitkonten TimeAccount
+        {
+            get { return ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, ZeitKtoNr); }
+            set { ZeitKtoNr = value.ZeitKtoNr; }
+        }
+
+        /// <summary>The account the value came from when it was booked into this one.</summary>
+        public ts_DataZeitkonten FromDifferentTimeAccount
+        {
+            get { return FromDifferentTimeAccountId == null ? null : ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, FromDifferentTimeAccountId.Value); }
+            set { FromDifferentTimeAccountId = value == null ? (int?)null : value.ZeitKtoNr; }
+        }
+
+        /// <summary>The value in the unit of its account (hours for minute accounts).</summary>
+        public double WertUnitByAccount
+        {
+            get { return TimeAccount != null && TimeAccount.IsMinute ? Wert / 60 : Wert; }
         }
     }
 }

@@ -32,8 +32,11 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>The kind of contacts a category holds (column Adressart).</summary>
         public enum ts_Adressart
         {
+            None = 0,
             Komponist = 1,
-            Verlag = 2
+            Verlag = 2,
+            Subunternehmen = 3,
+            TeamLeader = 4
         }
     }
 }

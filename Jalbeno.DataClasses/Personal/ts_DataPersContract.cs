@@ -17,7 +17,7 @@ namespace Jalbeno.DataClasses.Personal
     /// Its roles and fees (ContractRolle), work areas (ContractsPerso), details, documents and extra
     /// fields load on first use; Save writes the contract with its loaded roles, work areas and details.
     /// </summary>
-    public class ts_DataPersContract : ts_DataEditable
+    public partial class ts_DataPersContract : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.ContractID, t.PersNr, t.VertragVon, t.VertragBis, t.BJBAufgabeNr, t.BJBGenPos, t.BJBSort, t.BJBPersonNr, " +
                                           "t.VertragsStatusNr, t.VorlagenId, t.GruppeID, t.CostCenterId, t.IsBudgetRelevant, t.TemplateId, t.ContractDescription, " +

@@ -4,7 +4,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>The contracts a contract filter selects, or the one with a key.</summary>
-    public class ts_DataPersContract_C : List<ts_DataPersContract>
+    public partial class ts_DataPersContract_C : List<ts_DataPersContract>
     {
         private readonly TsDBA m_connection;
 
@@ -43,7 +43,9 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.AddIn("t.VertragsStatusNr", filter.ContractStatus.Select(s => s.VertragsStatusNr));
             }
-            AddRange(connection.Load(ts_DataPersContract.SelectSql + where + " ORDER BY t.PersNr, t.VertragVon", record => new ts_DataPersContract(connection, record), where.Values));
+            AddPersoConditions(where, filter);
+            string order = filter.ContractOrder == ContractOrder.Newest ? " ORDER BY CASE WHEN t.VertragVon IS NULL THEN 1 ELSE 0 END, t.VertragVon DESC, t.ContractID DESC" : " ORDER BY t.PersNr, t.VertragVon";
+            AddRange(connection.Load(ts_DataPersContract.SelectSql + where + order, record => new ts_DataPersContract(connection, record), where.Values));
         }
 
         /// <summary>The contract with the key (none for a key that no contract has).</summary>

@@ -2,10 +2,15 @@ using System;
 
 namespace Jalbeno.DataClasses.Plan
 {
-    /// <summary>A document template that cannot be used (its file is missing).</summary>
-    public class tsDataVorlagenException : Exception
+    /// <summary>A template (Vorlage) cannot be used: its document is missing.</summary>
+    [Serializable]
+    public class tsDataVorlagenException : ArgumentException
     {
         public tsDataVorlagenException(string message) : base(message)
+        {
+        }
+
+        public tsDataVorlagenException(string message, Exception innerException) : base(message, innerException)
         {
         }
     }

@@ -9,6 +9,9 @@ namespace Jalbeno.DataClasses.Plan
         Contract_Confirm = 4,
         Contract_ConfirmExworks = 5,
         Contract_Remind = 6,
-        Contract_Application = 7
+        Contract_Application = 7,
+        Rapport = 20,
+        XlsxTimes = 21,
+        DepartmentApplicationForOvertime = 22
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Jalbeno.Framework.Tools;
 using System.Data;
 using System.IO;
 using System.Xml.Serialization;
@@ -71,6 +72,20 @@ namespace Jalbeno.DataClasses.Plan
                 throw new tsDataVorlagenException("The template file " + path + " does not exist.");
             }
             return path;
+        }
+
+        /// <summary>The format of the template's document by its extension: Word (also .rtf/.odt), Excel or PDF; Word for others.</summary>
+        public ts_FileTools.FileFormat FileFormat
+        {
+            get
+            {
+                string path = SubPath ?? string.Empty;
+                if (ts_FileTools.IsFileExcelDocument(path))
+                    return ts_FileTools.FileFormat.Excel;
+                if (path.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
+                    return ts_FileTools.FileFormat.PDF;
+                return ts_FileTools.FileFormat.Word;
+            }
         }
 
         public override string ToString()

@@ -16,6 +16,11 @@ namespace Jalbeno.DataClasses.Security
         {
             ts_Submissionsbereich = 1,
             Vertrag = 2,
+            ModulGruppenrechte = 3,
+            Schichteinsatz = 4,
+            Dienstplan = 5,
+            Lohnarten = 7,
+            ActivityTasks = 8,
             Dispo = 2101,
             Disposition = 2102,
             Aufträge = 2103,
@@ -53,5 +58,11 @@ namespace Jalbeno.DataClasses.Security
 
         /// <summary>The permission flags the membership grants in its area.</summary>
         public long OptionsFlag { get; private set; }
+
+        /// <summary>The membership allows writing (Schreiben is ReadWrite).</summary>
+        public bool HasWriteRight
+        {
+            get { return Schreiben == GroupRight.ReadWrite; }
+        }
     }
 }

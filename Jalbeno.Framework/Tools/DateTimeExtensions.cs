@@ -3,10 +3,10 @@ using System;
 namespace Jalbeno.Framework.Tools
 {
     /// <summary>Calendar-week helpers on dates.</summary>
-    public static class DateTimeExtensions
+    public static partial class DateTimeExtensions
     {
         /// <summary>The calendar week (KW) after ISO 8601: weeks start on Monday, week 1 holds the first Thursday.</summary>
-        public static int GetKWfromDate(DateTime date)
+        public static int GetKWfromDate(this DateTime date)
         {
             return ts_DateTime.GetKWfromDate(date);
         }
@@ -15,6 +15,13 @@ namespace Jalbeno.Framework.Tools
         public static YearMonth GetYearMonth(this DateTime date)
         {
             return new YearMonth(date);
+        }
+
+        /// <summary>The name of the month of the date in the current culture, abbreviated when asked ("Jan").</summary>
+        public static string GetMonthName(this DateTime date, bool abbreviated)
+        {
+            var format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+            return abbreviated ? format.GetAbbreviatedMonthName(date.Month) : format.GetMonthName(date.Month);
         }
 
         /// <summary>The time of day of the date on the day 0001-01-01.</summary>

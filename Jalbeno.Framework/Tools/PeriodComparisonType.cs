@@ -7,6 +7,10 @@ namespace Jalbeno.Framework.Tools
         IncludeOutside = 0,
 
         /// <summary>Periods that only touch at an end do not overlap.</summary>
-        ExcludeOutside = 1
+        ExcludeOutside = 1,
+
+        Overlaps = IncludeOutside,
+
+        WithoutEnd = ExcludeOutside
     }
 }

@@ -4,20 +4,20 @@ namespace Jalbeno.Framework.Tools
 {
     public partial struct Zeitraum : IComparable<Zeitraum>
     {
-        /// <summary>Whether the periods share a day; ExcludeOutside does not count periods that only touch at an end.</summary>
+        /// <summary>Whether the periods share a moment; ExcludeOutside does not count periods that only touch at an end.</summary>
         public bool OverlapsWith(Zeitraum other, PeriodComparisonType comparisonType)
         {
             if (comparisonType == PeriodComparisonType.ExcludeOutside)
-                return Start.Date < other.End.Date && other.Start.Date < End.Date;
-            return Start.Date <= other.End.Date && other.Start.Date <= End.Date;
+                return Start < other.End && other.Start < End;
+            return Start <= other.End && other.Start <= End;
         }
 
-        /// <summary>The days both periods share; null when they share none.</summary>
+        /// <summary>The part both periods share; null when they share none.</summary>
         public Zeitraum? GetOverlappingPeriod(Zeitraum other)
         {
             DateTime start = Start > other.Start ? Start : other.Start;
             DateTime end = End < other.End ? End : other.End;
-            return start.Date <= end.Date ? new Zeitraum(start, end) : (Zeitraum?)null;
+            return start <= end ? new Zeitraum(start, end) : (Zeitraum?)null;
         }
 
         /// <summary>Whether every day of the other period lies within this one.</summary>
@@ -54,10 +54,10 @@ namespace Jalbeno.Framework.Tools
             }
         }
 
-        /// <summary>The length of the period in weeks (its days, both ends included, by seven).</summary>
-        public double GetTotalWeeks()
+        /// <summary>The whole weeks of the period (its days, both ends included, by seven).</summary>
+        public int GetTotalWeeks()
         {
-            return ((End.Date - Start.Date).TotalDays + 1) / 7d;
+            return (int)((End.Date - Start.Date).TotalDays + 1) / 7;
         }
 
         /// <summary>The period as a reader says it: "01.08.2024 - 31.07.2025", or "from ..." or "until ..." when an end is open.</summary>

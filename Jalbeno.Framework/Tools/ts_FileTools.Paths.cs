@@ -8,7 +8,13 @@ namespace Jalbeno.Framework.Tools
         /// <summary>The file formats documents are saved in.</summary>
         public enum FileFormat
         {
-            PDF = 1
+            PDF = 1,
+            Excel = 2,
+            Word = 3,
+            RTF = 4,
+            ODT = 5,
+            /// <summary>The print preview (C1 document).</summary>
+            C1 = 6
         }
 
         /// <summary>The path with its environment variables expanded, made absolute.</summary>

@@ -13,6 +13,21 @@ namespace Jalbeno.Core.Forms.Properties
             }
         }
 
+        public static string DutyRosterTools_ExportDutiesToCalendarFile_CalendarName
+        {
+            get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }
+        }
+
+        public static string YearClose_CalculateAnniversaryDays_NoEntryDate
+        {
+            get { return ResourceManager.GetString("YearClose_CalculateAnniversaryDays_NoEntryDate"); }
+        }
+
+        public static string ctrlCostUnitWorkingTimReportSettings_CostUnit_NullText
+        {
+            get { return ResourceManager.GetString("ctrlCostUnitWorkingTimReportSettings_CostUnit_NullText"); }
+        }
+
         public static string Program_DoUpdateFailed
         {
             get { return ResourceManager.GetString("Program_DoUpdateFailed"); }

@@ -32,5 +32,15 @@ namespace Jalbeno.Core.Commands
             CommandConfiguration command;
             return m_commands.TryGetValue(commandId, out command) && command.CanExecute(parameter);
         }
+
+        public void ExecuteCommand(string commandId, IDictionary<string, object> parameters)
+        {
+            CommandConfiguration command;
+            if (!m_commands.TryGetValue(commandId, out command))
+            {
+                throw new ArgumentException("Unknown command " + commandId, "commandId");
+            }
+            command.Execute(parameters ?? new Dictionary<string, object>());
+        }
     }
 }

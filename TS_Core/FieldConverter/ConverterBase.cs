@@ -26,10 +26,16 @@ namespace Jalbeno.Core.FieldConverter
 
         private readonly IList<T> m_items;
         private int m_index = -1;
+        private readonly IDictionary<string, object> m_settingsDictionary = new Dictionary<string, object>();
 
         protected ConverterBase(IList<T> items)
         {
             m_items = items ?? new List<T>();
+        }
+
+        protected ConverterBase(IEnumerable<T> items)
+            : this(items == null ? null : (IList<T>)items.ToList())
+        {
         }
 
         protected ConverterBase(T item)
@@ -53,10 +59,10 @@ namespace Jalbeno.Core.FieldConverter
             get { return new List<Func<T, IConverter>>(); }
         }
 
-        /// <summary>Values handed to every field.</summary>
+        /// <summary>Values handed to every field: the fields of the converter share them while it converts.</summary>
         protected IDictionary<string, object> SettingsDictionary
         {
-            get { return new Dictionary<string, object>(); }
+            get { return m_settingsDictionary; }
         }
 
         /// <summary>The row of the current record.</summary>
@@ -134,6 +140,12 @@ namespace Jalbeno.Core.FieldConverter
                     return true;
             }
             return false;
+        }
+
+        /// <summary>The field with the name; null when the converter has none.</summary>
+        public IConverterField GetConverterField(string name)
+        {
+            return FindField(name);
         }
 
         [Obsolete("Use GetFieldNamesAndDescriptions instead")]

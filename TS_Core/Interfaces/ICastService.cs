@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
+using Jalbeno.Core.DataModel;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 
 namespace Jalbeno.Core.Interfaces
 {
-    /// <summary>Casts persons into the roles of activities and removes cast entries.</summary>
+    /// <summary>Casts persons into the roles of activities and removes cast entries; the shifts casts give.</summary>
     public interface ICastService
     {
         /// <summary>
@@ -17,5 +18,14 @@ namespace Jalbeno.Core.Interfaces
 
         /// <summary>Deletes the entries; those deleted are marked IsDeleted, the returned messages tell why the others were not.</summary>
         IList<string> DeleteCast(IEnumerable<ts_DataBesetzungData> casts);
+
+        /// <summary>The shift of each cast (from the cast's start and end).</summary>
+        IDictionary<ts_DataBesetzungData, CastShift> GetCastShifts(IEnumerable<ts_DataBesetzungData> casts);
+
+        /// <summary>A new (not yet stored) cast entry of the person under the contract, counting shiftCount services (null: the activity type's value).</summary>
+        ts_DataBesetzungData CreateNewCast(ts_DataAuff activity, ts_DataBesetzungStd role, ts_DataPersonal person, int position, ts_DataPersContract vertrag, double? shiftCount);
+
+        /// <summary>Deletes a cast entry, writing the history note.</summary>
+        void DeleteCast(ts_DataBesetzungData cast, string historyNote);
     }
 }

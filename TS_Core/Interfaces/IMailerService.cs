@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Jalbeno.DataClasses.Kontakt;
 using Jalbeno.Framework.Mail;
 
@@ -11,5 +12,11 @@ namespace Jalbeno.Core.Interfaces
 
         /// <summary>A mail to addresses (separated by ';' or ','; cc and bcc may be empty), with an optional attachment.</summary>
         void SendMailTo(string to, string cc, string bcc, string subject, string body, AttachmentInfo? attachment = null);
+
+        /// <summary>A mail to the persons of the distribution lists, with the files attached.</summary>
+        void SendMailTo(IEnumerable<ts_DataVerteiler> mailingLists, string subject, string body, IEnumerable<string> attachmentFiles);
+
+        /// <summary>A mail to addresses (cc and bcc may be null), with attachments; isHtml tells whether the body is HTML.</summary>
+        void SendMailTo(string[] to, string[] cc, string[] bcc, string subject, string body, AttachmentInfo[] attachments, bool isHtml);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Mail;
@@ -51,6 +52,29 @@ namespace Jalbeno.Core.Mailing
                     message.Bcc.Add(bcc.Replace(';', ','));
                 if (attachment != null)
                     message.Attachments.Add(new Attachment(attachment.Value.Stream, attachment.Value.DisplayName) { ContentId = attachment.Value.ContentId });
+                if (!string.IsNullOrEmpty(m_account.UserName))
+                    client.Credentials = new NetworkCredential(m_account.UserName, m_account.Password);
+                client.Send(message);
+            }
+        }
+
+        public void SendMailTo(IEnumerable<ts_DataVerteiler> mailingLists, string subject, string body, IEnumerable<string> attachmentFiles)
+        {
+            MailFiles.Send(this, mailingLists, subject, body, attachmentFiles);
+        }
+
+        /// <summary>A mail to the e-mail addresses of the persons; persons without address get none.</summary>
+        public void SendMailTo(IEnumerable<ts_DataPersonal> to, IEnumerable<ts_DataPersonal> cc, IEnumerable<ts_DataPersonal> bcc, string subject, string body)
+        {
+            SendMailTo(MailFiles.Addresses(to), MailFiles.Addresses(cc), MailFiles.Addresses(bcc), subject, body, null, false);
+        }
+
+        public void SendMailTo(string[] to, string[] cc, string[] bcc, string subject, string body, AttachmentInfo[] attachments, bool isHtml)
+        {
+            using (var message = new MailMessage { From = new MailAddress(m_account.SenderAddress), Subject = subject, Body = body, IsBodyHtml = isHtml })
+            using (var client = new SmtpClient(m_account.SmtpServer, m_account.Port) { EnableSsl = m_account.EnableSsl })
+            {
+                MailFiles.Fill(message, to, cc, bcc, attachments);
                 if (!string.IsNullOrEmpty(m_account.UserName))
                     client.Credentials = new NetworkCredential(m_account.UserName, m_account.Password);
                 client.Send(message);

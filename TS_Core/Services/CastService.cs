@@ -1,16 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Jalbeno.Core.DataModel;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Properties;
+using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Dispo.History;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 
 namespace Jalbeno.Core.Services
 {
-    /// <summary>The ICastService registered by the program start: cast entries written to and deleted from the table Besetzung.</summary>
+    /// <summary>The ICastService registered by the program start: cast entries written to and deleted from the table Besetzung, the shifts they give.</summary>
     public class CastService : ICastService
     {
         /// <summary>Fails with a message when the person is cast in the role of the activity already.</summary>
@@ -31,6 +34,28 @@ namespace Jalbeno.Core.Services
             return casts.Where(c => !c.Delete())
                         .Select(c => string.Format(Resources.CastService_DeleteCast_NotDeletedMessage, c.Person == null ? string.Empty : c.Person.Fullname, c.BesetzungStd == null ? string.Empty : c.BesetzungStd.RoleExport))
                         .ToList();
+        }
+
+        public IDictionary<ts_DataBesetzungData, CastShift> GetCastShifts(IEnumerable<ts_DataBesetzungData> casts)
+        {
+            return casts.ToDictionary(c => c, c => new CastShift(c.Auff, c.Person, c.Start, c.End));
+        }
+
+        public ts_DataBesetzungData CreateNewCast(ts_DataAuff activity, ts_DataBesetzungStd role, ts_DataPersonal person, int position, ts_DataPersContract vertrag, double? shiftCount)
+        {
+            ts_DataBesetzungData cast = new ts_DataBesetzungData_C(ts_evt.aktConnection, -1).GetNew(activity, role, person, position);
+            cast.ContractID = vertrag == null ? (int?)null : vertrag.VertragsNr;
+            cast.CreditableValue = shiftCount;
+            return cast;
+        }
+
+        /// <summary>Deletes the entry; when it is deleted and a note is given, the note is recorded in the activity's history.</summary>
+        public void DeleteCast(ts_DataBesetzungData cast, string historyNote)
+        {
+            if (cast.Delete() && !string.IsNullOrEmpty(historyNote))
+            {
+                ts_DataActivityHistory.Write(ts_evt.aktConnection, cast.Auff, ts_dataLogConfirmation.eTab.Persons, ts_DataActivityHistory.ts_ChangeType.Deleted, historyNote);
+            }
         }
     }
 }

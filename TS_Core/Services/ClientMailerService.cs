@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.Mailing;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Kontakt;
 using Jalbeno.DataClasses.Personal;
@@ -45,6 +47,23 @@ namespace Jalbeno.Core.Services
                     message.Bcc.Add(bcc.Replace(';', ','));
                 if (attachment != null)
                     message.Attachments.Add(new Attachment(attachment.Value.Stream, attachment.Value.DisplayName) { ContentId = attachment.Value.ContentId });
+                client.Send(message);
+            }
+        }
+
+        public void SendMailTo(IEnumerable<ts_DataVerteiler> mailingLists, string subject, string body, IEnumerable<string> attachmentFiles)
+        {
+            MailFiles.Send(this, mailingLists, subject, body, attachmentFiles);
+        }
+
+        public void SendMailTo(string[] to, string[] cc, string[] bcc, string subject, string body, AttachmentInfo[] attachments, bool isHtml)
+        {
+            Directory.CreateDirectory(MailFolder);
+            using (var message = new MailMessage { From = new MailAddress(System.Environment.UserName + "@localhost"), Subject = subject ?? string.Empty, Body = body ?? string.Empty, IsBodyHtml = isHtml })
+            using (var client = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = MailFolder })
+            {
+                message.Headers.Add("X-Unsent", "1");
+                MailFiles.Fill(message, to, cc, bcc, attachments);
                 client.Send(message);
             }
         }

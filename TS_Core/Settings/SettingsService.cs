@@ -19,6 +19,28 @@ namespace Jalbeno.Core.Settings
             ts_DataSetting_C.SetGlobalSetting(info.Section, info.Key, value);
         }
 
+        public T GetGlobalSetting<T>(DataClasses.AttributeClasses.SettingsInfo info)
+        {
+            return ts_DataSetting_C.GetGlobalSetting(info.Section, info.Key, default(T));
+        }
+
+        public void SetGlobalSetting<T>(DataClasses.AttributeClasses.SettingsInfo info, T value)
+        {
+            ts_DataSetting_C.SetGlobalSetting(info.Section, info.Key, value);
+        }
+
+        public T GetUserSetting<T>(bool createNew) where T : class, new()
+        {
+            DataClasses.AttributeClasses.SettingsInfo info = GetSettingsInfo(typeof(T));
+            return ts_DataSetting_C.GetUserSetting<T>(info.Section, info.Key, null) ?? (createNew ? new T() : null);
+        }
+
+        public void SetUserSetting<T>(T value) where T : class
+        {
+            DataClasses.AttributeClasses.SettingsInfo info = GetSettingsInfo(typeof(T));
+            ts_DataSetting_C.SetUserSetting(info.Section, info.Key, value);
+        }
+
         public T GetUserSetting<T>(DataClasses.AttributeClasses.SettingsInfo info, T defaultValue = default(T))
         {
             return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, defaultValue);

@@ -32,7 +32,7 @@ namespace Jalbeno.Perso.DutyRosterRelease {
             }
             var filter = new DutyRosterReleaseWorkflowFilter() {
                 DataDutyRosterReleaseModel = department.DutyRosterReleaseModel,
-                UserGroups = ts_evt.Security.User.MemberOfGroups
+                UserGroups = ts_evt.Security.User.MemberOfModuleGroups
             };
             var workflows = new ts_DataDutyRosterReleaseWorkflow_C(ts_evt.aktConnection, filter);
             // Yields one target status per matching workflow, so the same status can appear more
@@ -57,7 +57,7 @@ namespace Jalbeno.Perso.DutyRosterRelease {
             }
             var filter = new DutyRosterReleaseWorkflowFilter() {
                 DataDutyRosterReleaseModel = department.DutyRosterReleaseModel,
-                UserGroups = ts_evt.Security.User.MemberOfGroups,
+                UserGroups = ts_evt.Security.User.MemberOfModuleGroups,
                 FromStatus = currentStatus,
                 ToStatus = status
             };

@@ -193,7 +193,7 @@ namespace Jalbeno.Perso.EinsatzPlan
         /// <summary>
         /// Holt die eigegebenen Vertäge und die Sortierung für diesen Dienstplan.
         /// </summary>
-        public ts_DataList<ts_DataPersContractPerso> ContracralviVia
+        public ts_DataList<ts_DataPersContractPerso> ContractsPerso
         {
             get
             {
@@ -370,6 +370,22 @@ namespace Jalbeno.Perso.EinsatzPlan
         }
 
         /// <summary>
+        /// Gets a string with the short names of the work groups of the tasks at the date of the entry
+        /// (only the work groups to print, each once).
+        /// </summary>
+        public static string GetWorkgroupString(IEnumerable<ts_DataBesetzungData> tasksIncome,
+                                          ts_DataDienstplanEintrag scheduleEntry,
+                                          IEnumerable<ts_DataABGruppe> workgroupsToPrint)
+        {
+            var allTaskForDay = tasksIncome.Where(a => a.Datum == scheduleEntry.Datum);
+
+            return allTaskForDay
+                .Where(wg => wg.Task != null && workgroupsToPrint.Contains(wg.Task.ABGruppe))
+                .Select(t => t.Task.ABGruppe.ShortName)
+                .JoinToString(", ", true, n => n);
+        }
+
+        /// <summary>
         /// Gets a string with all workgroups in the task at the specified date.
         /// </summary>
         /// <remarks>
@@ -534,6 +550,11 @@ namespace Jalbeno.Perso.EinsatzPlan
         /// <param name="startSumWeek">Anfang der Woche, für die summiert werden soll.</param>
         /// <param name="preLoadSums">DIe Summen, die schon im vorhaus geladen werden sollen.</param>
         /// <param name="shiftFormulas">The shift formulas.</param>
+        public void LoadData(Zeitraum period, ts_DataDienstplanEintragArt art, DateTime startSumWeek)
+        {
+            LoadData(period, art, startSumWeek, eSum._nil, null, null);
+        }
+
         public void LoadData(Zeitraum period, ts_DataDienstplanEintragArt art, DateTime startSumWeek, eSum preLoadSums, [CanBeNull] IEnumerable<IFormulaConfiguration> shiftFormulas)
         {
             LoadData(period, art, startSumWeek, preLoadSums, shiftFormulas, null);
@@ -926,7 +947,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                     // daher wird auf die Sperrzeit summiert
                     if (eintragBeforeDay.Azt1 != null
                         && eintragBeforeDay.Azt1.TimeAccount.IsFree
-                        && eintragBeforeDay.Azt1.TimeAccount.Formula != (int)Formulas.DayPlanFormelCalc)
+                        && eintragBeforeDay.Azt1.TimeAccount.Formula != ts_DataZeitkonten.eFormula.DayPlanFormelCalc)
                     {
                         // also pruefen auf Einhaltung mehrerer Tagessperrzeiten
                         var before2RestTime = GetDienstplanEintragOutOfRange(eintrag.Vertrag, eintrag.Datum.AddDays(-2));
@@ -948,7 +969,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                     // daher wird auf die Sperrzeit summiert
                     if (eintragAfterDay.Azt1 != null
                         && eintragAfterDay.Azt1.TimeAccount.IsFree
-                        && eintragAfterDay.Azt1.TimeAccount.Formula != (int)Formulas.DayPlanFormelCalc)
+                        && eintragAfterDay.Azt1.TimeAccount.Formula != ts_DataZeitkonten.eFormula.DayPlanFormelCalc)
                     {
                         // The free day follows the entry, so the rest time is measured from this
                         // entry to the entry two days later.
@@ -962,7 +983,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             { 
                 if(eintrag.Azt1 != null
                     && eintrag.Azt1.TimeAccount.IsFree
-                    && eintrag.Azt1.TimeAccount.Formula != (int)Formulas.DayPlanFormelCalc)
+                    && eintrag.Azt1.TimeAccount.Formula != ts_DataZeitkonten.eFormula.DayPlanFormelCalc)
                 {
                     // When this entry itself is the free day, the gap spans from the day before to
                     // the day after, and both must exist.
@@ -1268,8 +1289,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             if (preDpe != null)
             {
-                dpe.GetWorkShift(ts_Schicht.Pause).ClearShift();
-                dpe.GetWorkShift(ts_Schicht.ZuSchicht).ClearShift();
+                dpe.GetWorkShift(ts_Schicht.Schicht2).ClearShift();
+                dpe.GetWorkShift(ts_Schicht.Schicht3).ClearShift();
 
                 DateTime? workShiftEnd = preDpe.GetLatestBis();
 

@@ -8,6 +8,7 @@ namespace Jalbeno.Perso.EinsatzPlan {
     using Jalbeno.Core;
     using Jalbeno.Core.Calendar;
     using Jalbeno.Core.FieldConverter;
+    using Jalbeno.Core.Interfaces;
     using Jalbeno.Core.InversionOfControl;
     using Jalbeno.Core.Mailing;
     using Jalbeno.DataClasses;
@@ -16,7 +17,6 @@ namespace Jalbeno.Perso.EinsatzPlan {
     using Jalbeno.DataClasses.Perso;
     using Jalbeno.DataClasses.Personal;
     using Jalbeno.Framework;
-    using Jalbeno.Framework.ClipboardTools;
     using Jalbeno.Framework.Converter.Interfaces;
     using Jalbeno.Framework.Extensions;
     using Jalbeno.Framework.Mail;

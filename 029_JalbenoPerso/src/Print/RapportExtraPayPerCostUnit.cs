@@ -19,6 +19,7 @@ using Jalbeno.Perso.Rapport;
 using Jalbeno.Perso.Properties;
 using Jalbeno.Report;
 using Aspose.Cells;
+using Font = System.Drawing.Font;
 using Aspose.Words;
 using Aspose.Words.MailMerging;
 using Jalbeno.Framework.Annotations;
@@ -158,7 +159,7 @@ namespace Jalbeno.Perso.Print
             // Only the first xlsx template registered for this report type is used.
             var template =
                 new ts_DataTemplate_C(ts_evt.aktConnection, tsReportType.XlsxTimes)
-                    .FirstOrDefault(temp => CheckFormat(temp, ts_FileTools.FileFormat.xlsx));
+                    .FirstOrDefault(temp => CheckFormat(temp, ts_FileTools.FileFormat.Excel));
 
             if (template == null)
             {
@@ -183,7 +184,7 @@ namespace Jalbeno.Perso.Print
             AsposeTools.LoadLicense();
             var template =
                 new ts_DataTemplate_C(ts_evt.aktConnection, tsReportType.XlsxTimes)
-                    .FirstOrDefault(temp => CheckFormat(temp, ts_FileTools.FileFormat.doc));
+                    .FirstOrDefault(temp => CheckFormat(temp, ts_FileTools.FileFormat.Word));
 
             if (template == null)
             {
@@ -416,7 +417,7 @@ namespace Jalbeno.Perso.Print
                         table.Cells[rowCount, 0].Text = dienstplanZulagen.DienstplanEintrag.Datum.ToString("ddd.");
                         table.Cells[rowCount, 1].Text = dienstplanZulagen.DienstplanEintrag.Datum.ToShortDateString();
                         table.Cells[rowCount, 2].Text = dienstplanZulagen.Wert.ToString("0.0#");
-                        sum += dienstplanZulagen.Wert;
+                        sum += (float)dienstplanZulagen.Wert;
                     }
                     rowCount++;
                     table.Rows[rowCount].Style.Font = new Font(m_c1PrintDocument.Style.Font, FontStyle.Bold);

@@ -8,10 +8,10 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using Aspose.Cells;
+using Font = System.Drawing.Font;
 using Aspose.Words;
 using Aspose.Words.MailMerging;
 using C1.C1Preview;
-using Jalbeno.Core.Forms.Constants;
 using Jalbeno.Core.Forms.Views;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Settings;
@@ -456,7 +456,7 @@ namespace Jalbeno.Perso.Print
                 throw new ApplicationException(ex.Message, ex);
             }
             // Merge fields in the template are filled from the data source named "Rapport".
-            doc.ExecuteMailMerge(new FieldConverterDataSource(m_rapportConverter, "Rapport"), null);
+            WordTools.ExecuteMailMerge(doc, new FieldConverterDataSource(m_rapportConverter, "Rapport"), null);
 
             // The output file name is outputPath + "." + extension, and the save format follows
             // the extension.

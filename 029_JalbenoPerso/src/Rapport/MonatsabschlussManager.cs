@@ -17,7 +17,6 @@ using Jalbeno.Dispo.Payment;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Framework.Tools.Common;
 using Jalbeno.Perso.Properties;
 
 namespace Jalbeno.Perso.Rapport
@@ -222,7 +221,7 @@ namespace Jalbeno.Perso.Rapport
 
             ts_DataTimeAccountUsage payOutRule = null;
 		    // This formula never gets a payout rule, so neither payout kind is applied to it.
-		    if (reportColumn.Zeitkonto.Formula != TimeAccountFormula.MyCashReportsOvertimeFormula15501200)
+		    if (reportColumn.Zeitkonto.Formula != ts_DataZeitkonten.eFormula.MyCashReportsOvertimeFormula15501200)
 		    {
                 payOutRule = rmx.Contract.ContractPerso.TimeAccountUsage.FirstOrDefault(n => n.TimeAccountId == reportColumn.ZeitkontoNr);
             }

@@ -1,7 +1,6 @@
 namespace Jalbeno.Perso.Report
 {
     using C1.C1Preview;
-    using Infralution.Localization.Wrapper;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -63,8 +62,8 @@ namespace Jalbeno.Perso.Report
             // Offers only the time accounts behind absence types, without the shift-day formula.
             // Distinct keeps each account to a single filter entry, and every entry starts
             // unchecked.
-            var accounts = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(Jalbeno.DataClasses.Global.ts_BasicData.Id_AZTyp)
-                            where n.IsAbsend && (int)n.TimeAccount.Formula != (int)Jalbeno.DataClasses.Perso.Enumerators.EnumZeitkontoFormel.Schichttag
+            var accounts = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataAZTypen_C>(Jalbeno.DataClasses.Global.ts_BasicData.AzTyp)
+                            where n.IsAbsend && n.TimeAccount.Formula != ts_DataZeitkonten.eFormula.Schichttag
                             select n.TimeAccount).Distinct();
             foreach (var account in accounts)
             {
@@ -93,8 +92,8 @@ namespace Jalbeno.Perso.Report
                 };
             // Shift-day accounts are removed with Except wherever columns or the header list are
             // built.
-            this.m_freeAccount = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Id_ZeitKto)
-                                  where (int)n.Formula == (int)Jalbeno.DataClasses.Perso.Enumerators.EnumZeitkontoFormel.Schichttag
+            this.m_freeAccount = (from n in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Zeitkonten)
+                                  where n.Formula == ts_DataZeitkonten.eFormula.Schichttag
                                   select n).ToList();
             this.m_vacationAccount = ts_DataZeitkonten_C.GetLeave();
             this.m_vacationData = Jalbeno.Core.InversionOfControl.Dependency.Resolve<UrlaubsReportData>();
@@ -231,13 +230,13 @@ namespace Jalbeno.Perso.Report
             // The setting holds comma-separated account ids. Blank parts are skipped, so an empty
             // setting checks nothing. A part that is not an integer makes int.Parse throw.
             var values = ts_DataSetting_C.GetUserSetting<string>(SettingsSection, CheckedAccountsSettingsKey, string.Empty).Split(',');
-            var ids = new HashSet<int>(values
+            var ids = new System.Collections.Generic.HashSet<int>(values
                                                 .Where(n => !string.IsNullOrWhiteSpace(n))
                                                 .Select(int.Parse));
 
             // Stored ids that are not in the filter, such as shift-day or non-absence accounts,
             // are ignored. Loading only checks entries and never unchecks one.
-            foreach (var account in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Id_ZeitKto)
+            foreach (var account in Jalbeno.DataClasses.Global.ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(Jalbeno.DataClasses.Global.ts_BasicData.Zeitkonten)
                                                                                 .Where(n => ids.Contains(n.ZeitKtoNr)))
             {
                 if (this.m_accounts.Contains(account))

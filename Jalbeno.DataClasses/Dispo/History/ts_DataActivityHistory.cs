@@ -48,6 +48,14 @@ namespace Jalbeno.DataClasses.Dispo.History
 
         public string Description { get; private set; }
 
+        /// <summary>Records a change of the activity with the description, under the next free number.</summary>
+        public static void Write(TsDBA connection, ts_DataAuff activity, ts_dataLogConfirmation.eTab tab, ts_ChangeType changeType, string description)
+        {
+            connection.ExecuteNonQuery("INSERT INTO ActivityHistory (HistoryID, AuffNr, Datum, AuffTNr, Tab, ChangeType, Description, LastModified, UserModified) " +
+                                       "SELECT COALESCE(MAX(HistoryID), 0) + 1, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7 FROM ActivityHistory",
+                activity.AuffNr, activity.Datum, activity.AuffTNr, (int)tab, (int)changeType, description, DateTime.Now, connection.UserName);
+        }
+
         public override string ToString()
         {
             return string.Format("{0:d} {1} ({2}, {3})", Datum, Description, UserNameModified, LastModified);

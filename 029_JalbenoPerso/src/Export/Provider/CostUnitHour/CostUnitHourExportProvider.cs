@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Kent.Boogaart.KBCsv;
+using Jalbeno.Core.Commands;
 using Jalbeno.Core.Export;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Tools;
@@ -77,7 +78,7 @@ namespace Jalbeno.Perso.Export.Provider.CostUnitHour
 
         public bool IsCancelling {get { return false; } }
 
-        public void ExportData(string fileName, ts_DataDienstplanArten[] departments = null, YearMonth month = null) {}
+        public void ExportData(string fileName, ts_DataDienstplanArten[] departments = null, YearMonth month = default(YearMonth)) {}
 
         public ExportResult ExportData(ExportWageDataConfiguration configuration)
         {

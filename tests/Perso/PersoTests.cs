@@ -1,0 +1,456 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Core.Jobs;
+using Jalbeno.Core.Settings;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Perso.DutyRosterPolicies;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Perso.DutyRosterRelease;
+using Jalbeno.Perso.Einsatzplan.Summen;
+using Jalbeno.Perso.Jobs;
+using Jalbeno.Perso.Rapport;
+using Jalbeno.Tests.Start;
+using Xunit;
+
+namespace Jalbeno.Tests.Perso
+{
+    /// <summary>
+    /// Part 029 (TS_Perso): the job "setdutyrosterperiodstatus" found by the job service, person
+    /// statuses, and rules of the engine that need no database (overtime periods, rounding of leave
+    /// days, comparisons of the duty roster rules, week periods). Keys 930000-939999.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class PersoTests
+    {
+        private const int Department = 930001;
+        private const int Group = 930001;
+        private const int Draft = 930001;
+        private const int Released = 930002;
+
+        [Fact]
+        public void SetDutyRosterPeriodStatusJobReleasesTheWeekOfTheDepartmentsWithAReleaseModel()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                // Registered as PersoModule (part 030) registers them.
+                Dependency.RegisterSingleton<IDutyRosterReleaseService, DutyRosterReleaseService>();
+                Dependency.Register<IJob, SetDutyRosterPeriodStatusJob>(implementingTypeName: "SetDutyRosterPeriodStatusJob");
+
+                TsDBA db = ts_evt.aktConnection;
+                DeleteReleaseData(db);
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Perso test', 0, FALSE, TRUE)", Group);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p2, 5, 0, 2)", 930001, db.UserName, Group);
+                db.ExecuteNonQuery("INSERT INTO DutyRosterPeriodStatus (StatusID, Name, IsDraftStatus) VALUES (@p0, 'Draft', TRUE), (@p1, 'Released', FALSE)", Draft, Released);
+                db.ExecuteNonQuery("INSERT INTO DutyRosterReleaseModel (ModelID, Name) VALUES (@p0, 'Perso test model')", 930001);
+                db.ExecuteNonQuery("INSERT INTO DutyRosterReleaseWorkflow (WorkflowID, ModelID, GruppeID, FromStatusID, ToStatusID) VALUES (@p0, @p1, @p2, @p3, @p4)", 930001, 930001, Group, Draft, Released);
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, DutyRosterReleaseModelId) VALUES (@p0, 'Perso test department', 'PT', @p1)", Department, 930001);
+                db.ExecuteNonQuery("INSERT INTO DutyRosterPeriod (DienstplanArtenID, Von, Bis, StatusID) VALUES (@p0, @p1, @p2, @p3)", Department, DateTime.Today.AddDays(-60), DateTime.Today.AddDays(60), Draft);
+                Dependency.Resolve<ISettingsService>().SetGlobalSetting(new RunSetDutyRosterPeriodStatusJobSettings
+                {
+                    Enabled = true,
+                    PassedNumberOfDays = 14,
+                    RequiredCurrentStatusIds = Draft.ToString(CultureInfo.InvariantCulture),
+                    NewStatusId = Released
+                });
+                ts_evt.BasicCache.Clear();
+
+                IJobService jobs = Dependency.Resolve<IJobService>();
+                jobs.RunJobs(ProgramStart.Arguments);
+                Assert.Equal(1, CountPeriods(db));
+
+                jobs.RunJobs(ProgramStart.Arguments.Concat(new[] { "/setdutyrosterperiodstatus" }).ToArray());
+
+                // The week (Monday to Sunday) of the day 14 days ago is released.
+                DateTime monday = DateTime.Today.AddDays(-14).GetLastWeekday(DayOfWeek.Monday);
+                var released = Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0 AND StatusID = @p1 AND Von = @p2 AND Bis = @p3",
+                    Department, Released, monday, monday.AddDays(6)));
+                Assert.Equal(1, released);
+                Assert.Equal(2, CountPeriods(db));
+
+                // The week is released now, so a second run finds no draft and adds nothing.
+                jobs.RunJobs(ProgramStart.Arguments.Concat(new[] { "/setdutyrosterperiodstatus" }).ToArray());
+                Assert.Equal(2, CountPeriods(db));
+
+                DeleteReleaseData(db);
+            });
+        }
+
+        [Fact]
+        public void PersonStatusesOfAPeriodCountTheirDaysAndKnowTheirKind()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM PersStatus WHERE PersNr = @p0", 930001);
+                db.ExecuteNonQuery("DELETE FROM PersStatusTyp WHERE StatusTypID IN (@p0, @p1)", 930001, 930002);
+                db.ExecuteNonQuery("INSERT INTO PersStatusTyp (StatusTypID, Name, StatusArt) VALUES (@p0, 'Urlaub', 1), (@p1, 'Krank', 2)", 930001, 930002);
+                db.ExecuteNonQuery("INSERT INTO PersStatus (PersNr, StatusTypID, VonDatum, BisDatum) VALUES (@p0, @p1, @p2, @p3), (@p0, @p4, @p5, @p6), (@p0, @p1, @p7, @p8)",
+                    930001, 930001, new DateTime(2031, 3, 3), new DateTime(2031, 3, 20), 930002, new DateTime(2031, 3, 25), new DateTime(2031, 4, 2),
+                    new DateTime(2031, 5, 1), new DateTime(2031, 5, 2));
+
+                var statuses = new ts_DataPersStatus_C(db, new PersStatusFilter { Period = new Zeitraum(new DateTime(2031, 3, 10), new DateTime(2031, 3, 31)) })
+                    .Where(s => s.PersNr == 930001).ToList();
+
+                Assert.Equal(2, statuses.Count);
+                Assert.Equal(18, statuses[0].Days);
+                Assert.Equal(eStatusArt.Urlaub, statuses[0].StatusTyp.StatusArt);
+                Assert.Equal(eStatusArt.Krank, statuses[1].StatusTyp.StatusArt);
+                Assert.Equal(new DateTime(2031, 4, 2), statuses[1].End);
+
+                db.ExecuteNonQuery("DELETE FROM PersStatus WHERE PersNr = @p0", 930001);
+                db.ExecuteNonQuery("DELETE FROM PersStatusTyp WHERE StatusTypID IN (@p0, @p1)", 930001, 930002);
+            });
+        }
+
+        [Fact]
+        public void TimeSheetOvertimeSumsTheWorkedMinusTheRegularMinutesPerDayWeekAndMonth()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTimeSheetData(db);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso test overtime', @p1, FALSE)", 930001, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes) VALUES (@p0, 'Perso test contract', 2400)", 930001);
+                ts_evt.BasicCache.Clear();
+
+                var contract = new ts_DataPersContract_C(db, 0).GetNew();
+                contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 930001);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930001);
+
+                // June 2031 begins on a Sunday: the 2nd and 3rd lie in the second week of the month, the 9th in the third.
+                var june = new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30));
+                var days = new IDataDienstplanEintrag[30];
+                days[1] = Entry(db, new DateTime(2031, 6, 2), 600, 480);
+                days[2] = Entry(db, new DateTime(2031, 6, 3), 300, 480);
+                days[8] = Entry(db, new DateTime(2031, 6, 9), 600, 480);
+
+                var formula = new RapportFormelUeberstunden(account, june, new YearMonth(2031, 6), contract, days);
+                formula.ComputeZulagen();
+
+                Assert.Equal(1440, formula.MoSoll);
+                Assert.Equal(1500, formula.MoIst);
+                Assert.Equal(60, formula.GetZulageSum());
+                Assert.Equal(120, formula.GetZulageProTag()[1]);
+                Assert.Equal(-180, formula.GetZulageProTag()[2]);
+                Assert.Equal(-60, formula.GetZulageProWoche()[1]);
+                Assert.Equal(120, formula.GetZulageProWoche()[2]);
+                Assert.Equal(june, formula.AccountingPeriod);
+
+                DeleteTimeSheetData(db);
+            });
+        }
+
+        [Fact]
+        public void NightBonusCountsTheMinutesOfAShiftOverMidnightInsideTheNightRange()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTimeSheetData(db);
+                string night = Jalbeno.Framework.Tools.ts_Serialization.SerializeToXmlString(new TimeRangeSettings { Start = new TimeSpan(22, 0, 0), End = new TimeSpan(6, 0, 0) });
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung, SettingsType, Settings) VALUES (@p0, 'Perso test night', @p1, FALSE, @p2, @p3)",
+                    930002, (int)ts_DataZeitkonten.eFormula.ftTimeWithBonus, typeof(TimeRangeSettings).FullName, night);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes) VALUES (@p0, 'Perso test contract', 2400)", 930001);
+                ts_evt.BasicCache.Clear();
+
+                var contract = new ts_DataPersContract_C(db, 0).GetNew();
+                contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 930001);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930002);
+
+                // 20:00 to 02:00 of the next day: 22:00-02:00 lie in the night range.
+                ts_DataDienstplanEintrag lateShift = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+                lateShift.Datum = new DateTime(2031, 6, 2);
+                lateShift.Vertrag = contract;
+                lateShift.V1 = new DateTime(2031, 6, 2, 20, 0, 0);
+                lateShift.B1 = new DateTime(2031, 6, 2, 2, 0, 0);
+                Assert.Equal(new DateTime(2031, 6, 3, 2, 0, 0), lateShift.B1);
+                Assert.Equal(240, RapportFormelZulagenTaeglich.GetTimeBonus(lateShift, account));
+
+                // 04:00 to 12:00: the night range of the day before reaches to 06:00.
+                ts_DataDienstplanEintrag earlyShift = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+                earlyShift.Datum = new DateTime(2031, 6, 3);
+                earlyShift.Vertrag = contract;
+                earlyShift.V1 = new DateTime(2031, 6, 3, 4, 0, 0);
+                earlyShift.B1 = new DateTime(2031, 6, 3, 12, 0, 0);
+                Assert.Equal(120, RapportFormelZulagenTaeglich.GetTimeBonus(earlyShift, account));
+
+                // A day without work time gives no bonus.
+                ts_DataDienstplanEintrag free = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+                free.Datum = new DateTime(2031, 6, 4);
+                Assert.Equal(0, RapportFormelZulagenTaeglich.GetTimeBonus(free, account));
+
+                DeleteTimeSheetData(db);
+            });
+        }
+
+        [Fact]
+        public void TimeAccountExportWritesTheMonthlyBalancesOfTheDepartmentsContractsToACsvFile()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteExportData(db);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon) VALUES (@p0, @p0, @p1)", 930001, new DateTime(2031, 1, 1));
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso export', 'PX')", 930003);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso overtime', @p1, FALSE)", 930003, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert) VALUES (@p0, @p1, 203106, 0, 12.5), (@p0, @p1, 203106, 1, 0), (@p0, @p1, 203107, 0, 3)", 930001, 930003);
+                ts_evt.BasicCache.Clear();
+
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "perso-export-" + Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(folder);
+                try
+                {
+                    var profile = new ts_DataWageDataExportProfile_C(db, true).GetNew();
+                    profile.Name = "Perso test";
+                    var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 930003);
+                    var configuration = new Jalbeno.Perso.Export.ExportWageDataConfiguration
+                    {
+                        ExportProfile = profile,
+                        ExportedDepartments = new[] { department },
+                        ExportPath = folder,
+                        ExportedPeriod = new PeriodMonth(new YearMonth(2031, 6), new YearMonth(2031, 6))
+                    };
+
+                    var result = new Jalbeno.Perso.Export.Provider.TimeAccount.TimeAccountExportProvider().ExportData(configuration);
+
+                    string file = result.ExportedFiles.Single();
+                    Assert.StartsWith("Perso test_Perso export", System.IO.Path.GetFileName(file));
+                    string[] lines = System.IO.File.ReadAllLines(file);
+                    Assert.StartsWith("Year;Month;YearMonth;Hours;Account", lines[0]);
+                    // The zero balance and the month outside the period are left out.
+                    Assert.Equal(2, lines.Length);
+                    Assert.StartsWith("2031;6;203106;" + 12.5.ToString("N2") + ";Perso overtime;", lines[1]);
+                    Assert.Contains(";PX;Perso, Anna;P-930001", lines[1]);
+                }
+                finally
+                {
+                    System.IO.Directory.Delete(folder, true);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        [Fact]
+        public void PlanActualReportIsAPrintDocumentWithTheDifferencesOfPlannedAndWorkedShifts()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteExportData(db);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon) VALUES (@p0, @p0, @p1)", 930001, new DateTime(2031, 1, 1));
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso export', 'PX')", 930003);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+                // Planned 08:00-16:00 (480 minutes), worked 08:00-17:00 (540 minutes).
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, TotalWorkingMinutes) VALUES (@p0, @p1, 1, @p2, @p3, 480), (@p0, @p1, 0, @p2, @p4, 540)",
+                    930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 2, 8, 0, 0), new DateTime(2031, 6, 2, 16, 0, 0), new DateTime(2031, 6, 2, 17, 0, 0));
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var contracts = new ts_DataPersContract_C(db, 930001);
+                    contracts.LoadPersoContract();
+                    var report = new Jalbeno.Perso.Report.PlanActualReport { GroupByContract = true };
+
+                    C1.C1Preview.C1PrintDocument document = report.GetDocument(new Jalbeno.Core.Interfaces.ReportPeriod(new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 7))), contracts, "test");
+
+                    var texts = document.Body.Children.OfType<C1.C1Preview.RenderText>().Select(t => t.Text).ToList();
+                    Assert.Contains(texts, t => t.Contains("Perso export") && t.EndsWith(60.ToHourString()));
+                    Assert.EndsWith(60.ToHourString(), texts.Last());
+                    var table = document.Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
+                    Assert.Equal(60.ToHourString(), table.Cells[2, 4].Text);
+                    document.Generate();
+                    Assert.True(document.Pages.Count >= 1);
+                }
+                finally
+                {
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        [Fact]
+        public void MonthlyTimeSheetSumsThePlannedDutiesAndTheMonthClosingBooksTheSum()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                Dependency.Register<Jalbeno.DataClasses.Perso.Report.IFormulaInformationRepository, NoFormulaInformation>();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteExportData(db);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes, PersoParameterID) VALUES (@p0, 'Perso test contract', 2400, @p0)", 930001);
+                db.ExecuteNonQuery("INSERT INTO PersoParameter (PersoParameterID, Name, RapportID) VALUES (@p0, 'Perso test', @p0)", 930001);
+                db.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Perso test sheet')", 930001);
+                db.ExecuteNonQuery("DELETE FROM DienstplanEintragArt WHERE DienstplanEintragArtId = @p0", 930001);
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (@p0, 'Perso test work plan', TRUE)", 930001);
+                db.ExecuteNonQuery("INSERT INTO RapportSpalte (RapportSpalteID, RapportID, Sort, ZeitkontoNr, Faktor) VALUES (@p0, @p0, 1, @p0, 1)", 930001);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso overtime', @p1, FALSE)", 930001, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId) VALUES (@p0, @p0, @p1, @p0)", 930001, new DateTime(2031, 1, 1));
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, PrintPermission) VALUES (@p0, 'Perso export', 'PX', @p1)", 930003, (int)DienstplanArtenPermission.EntitlementClose);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+                // Worked minus regular minutes: +120, -180 and +120 in June; a day of July is left out.
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, TotalWorkingMinutes, RegularWorkingTimeMinutes) VALUES " +
+                    "(@p0, @p1, 0, 600, 480), (@p0, @p2, 0, 300, 480), (@p0, @p3, 0, 600, 480), (@p0, @p4, 0, 900, 480)",
+                    930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 3), new DateTime(2031, 6, 9), new DateTime(2031, 7, 1));
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var contracts = new ts_DataPersContract_C(db, 930001);
+                    contracts.LoadPersoContract();
+                    var june = new YearMonth(2031, 6);
+                    var manager = new RapportManager(new Jalbeno.Core.Interfaces.ReportPeriod(new PeriodMonth(june, june)), contracts);
+
+                    RapportMatrix sheet = manager.Rapporte.Single();
+                    Assert.Equal(60, sheet.GetZulageSum(0));
+
+                    var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 930003);
+                    new MonatsabschlussManager(manager, june).DoAbschluss(new[] { department }, true, null);
+
+                    var booked = new ts_DataZeitkontenMonat_C(db, contracts, new PeriodMonth(june, june)).Where(m => m.ZeitKtoNr == 930001).ToList();
+                    Assert.Single(booked);
+                    Assert.Equal(203106, booked[0].JahrMonat);
+                    Assert.Equal(1.0, booked[0].Wert, 6);
+                    Assert.Equal(203106, Convert.ToInt32(db.ExecuteScalar("SELECT MAJahrMonat FROM DienstplanArten WHERE DienstplanArtenId = @p0", 930003)));
+                }
+                finally
+                {
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintragArt WHERE DienstplanEintragArtId = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM RapportSpalte WHERE RapportSpalteID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM PersoParameter WHERE PersoParameterID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM PersContractType WHERE VorlagenId = @p0", 930001);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        /// <summary>What the formula information repository of part 008 answers for accounts without column settings.</summary>
+        public class NoFormulaInformation : Jalbeno.DataClasses.Perso.Report.IFormulaInformationRepository
+        {
+            public Jalbeno.DataClasses.Perso.Report.IFormulaInformation GetInformation(ts_DataZeitkonten.eFormula formula)
+            {
+                return null;
+            }
+
+            public object DeserializeSettings(string xml, ts_DataZeitkonten.eFormula formula, bool createDefault)
+            {
+                return null;
+            }
+        }
+
+        private static void DeleteExportData(TsDBA db)
+        {
+            db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", 930003);
+            db.ExecuteNonQuery("DELETE FROM PersContractPerso WHERE ContractID = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM AB WHERE ABId = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM DienstplanArten WHERE DienstplanArtenId = @p0", 930003);
+            db.ExecuteNonQuery("DELETE FROM PersContract WHERE ContractID = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM Personal WHERE PersNr = @p0", 930001);
+            ts_evt.BasicCache.Clear();
+            ts_evt.DataCache.Clear();
+        }
+
+        private static ts_DataDienstplanEintrag Entry(TsDBA db, DateTime day, int worked, int regular)
+        {
+            ts_DataDienstplanEintrag entry = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+            entry.Datum = day;
+            entry.WorkingMinutes = worked;
+            entry.TotalWorkingMinutes = worked;
+            entry.RegularWorkingTimeMinutes = regular;
+            return entry;
+        }
+
+        private static void DeleteTimeSheetData(TsDBA db)
+        {
+            db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr IN (@p0, @p1)", 930001, 930002);
+            db.ExecuteNonQuery("DELETE FROM PersContractType WHERE VorlagenId = @p0", 930001);
+            ts_evt.BasicCache.Clear();
+        }
+
+        [Fact]
+        public void OvertimeIsReadClosedUpToTheLastClosedMonthAndPlannedAfterIt()
+        {
+            PeriodMonth closed;
+            Zeitraum? planned;
+            var shown = new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30));
+
+            OvertimeHelper.GetCalculateCloseAndEntryPeriod(new YearMonth(2031, 3), new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 1)), shown, false, out closed, out planned);
+            Assert.Equal(new YearMonth(2031, 1), closed.Start);
+            Assert.Equal(new YearMonth(2031, 3), closed.End);
+            Assert.Equal(new Zeitraum(new DateTime(2031, 4, 1), new DateTime(2031, 6, 30)), planned.Value);
+
+            // Nothing closed yet: all of it is planned, from the start of the closing period.
+            OvertimeHelper.GetCalculateCloseAndEntryPeriod(new YearMonth(), new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 1)), shown, false, out closed, out planned);
+            Assert.True(closed.Start.Year <= 1);
+            Assert.Equal(new DateTime(2031, 1, 1), planned.Value.Start);
+
+            // Closed beyond the shown period: nothing left to plan.
+            OvertimeHelper.GetCalculateCloseAndEntryPeriod(new YearMonth(2031, 7), new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 1)), shown, false, out closed, out planned);
+            Assert.Null(planned);
+        }
+
+        [Fact]
+        public void LeaveDaysRoundAndRuleComparisonsHoldWithinTolerance()
+        {
+            Assert.Equal(18, Rounding.RoundVal(30 / 12.0 * 7, RoundingRules.RoundOff));
+            Assert.Equal(3, Rounding.RoundVal(2.33, RoundingRules.RoundUp));
+            Assert.Equal(3, Rounding.RoundVal(0.1 * 3 * 10, RoundingRules.RoundUp));
+            Assert.Equal(2, Rounding.RoundVal(2.9, RoundingRules.RoundDown));
+
+            Assert.True(ComparisonPredicate.Greater.Evaluate(600.5, 600));
+            Assert.False(ComparisonPredicate.Greater.Evaluate(600, 600));
+            Assert.True(ComparisonPredicate.Equal.Evaluate(0.1 + 0.2, 0.3));
+            Assert.True(ComparisonPredicate.LessOrEqual.Evaluate(480, 480));
+        }
+
+        [Fact]
+        public void RosterWeeksAndMonthCaptionsOfTheReports()
+        {
+            var week = new Zeitraum(new DateTime(2031, 6, 2, 13, 0, 0), 7);
+            Assert.Equal(new DateTime(2031, 6, 2), week.Start);
+            Assert.Equal(new DateTime(2031, 6, 8), week.End);
+
+            Assert.Equal("01.2031-03.2031", new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 3)).ToString("shortdot"));
+            // 1 January 2027 is a Friday of calendar week 53 of 2026.
+            Assert.Equal(2026, new DateTime(2027, 1, 1).GetYearFromDateByKW());
+        }
+
+        private static int CountPeriods(TsDBA db)
+        {
+            return Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0", Department));
+        }
+
+        private static void DeleteReleaseData(TsDBA db)
+        {
+            db.ExecuteNonQuery("DELETE FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0", Department);
+            db.ExecuteNonQuery("DELETE FROM DienstplanArten WHERE DienstplanArtenId = @p0", Department);
+            db.ExecuteNonQuery("DELETE FROM DutyRosterReleaseWorkflow WHERE WorkflowID = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM DutyRosterReleaseModel WHERE ModelID = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM DutyRosterPeriodStatus WHERE StatusID IN (@p0, @p1)", Draft, Released);
+            db.ExecuteNonQuery("DELETE FROM UserGruppe WHERE UserGruppeId = @p0", 930001);
+            db.ExecuteNonQuery("DELETE FROM ModuleGroup WHERE GruppeID = @p0", Group);
+            db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'RunSetDutyRosterPeriodStatusJobSettings'");
+            ts_evt.BasicCache.Clear();
+        }
+    }
+}
