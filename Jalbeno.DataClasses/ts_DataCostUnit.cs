@@ -34,5 +34,16 @@ namespace Jalbeno.DataClasses
         public DateTime? BookableFrom { get; private set; }
 
         public DateTime? BookableTo { get; private set; }
+
+        /// <summary>The period the cost unit is bookable in (open ends unbounded).</summary>
+        public Jalbeno.Framework.Tools.Zeitraum BookablePeriod
+        {
+            get { return new Jalbeno.Framework.Tools.Zeitraum(BookableFrom, BookableTo); }
+        }
+
+        public override string ToString()
+        {
+            return Description;
+        }
     }
 }

@@ -5,6 +5,11 @@ namespace Jalbeno.Framework
     /// <summary>A back and a fore color; empty when neither is set.</summary>
     public struct BackAndForeColor
     {
+        /// <summary>A back color with no fore color.</summary>
+        public BackAndForeColor(Color backColor) : this(backColor, Color.Empty)
+        {
+        }
+
         public BackAndForeColor(Color backColor, Color foreColor) : this()
         {
             BackColor = backColor;

@@ -5,6 +5,8 @@ namespace Jalbeno.Core.Forms
     {
         Add,
         Edit,
-        Delete
+        Delete,
+        Remove,
+        NewEmpty
     }
 }

@@ -47,6 +47,16 @@ namespace Jalbeno.Core.Forms
                     return (ToolStripItem)new ToolStripSeparator { Name = action.Id };
                 }
                 ToolStripItem[] children = CreateMenuItems(action.Id);
+                if (children.Length > 0 && action.Style == ActionStyle.SplitButton)
+                {
+                    ToolStripSplitButton splitButton = new ToolStripSplitButton(GetLabel(action)) { Name = action.Id };
+                    splitButton.DropDownItems.AddRange(children);
+                    if (action.CommandId != null)
+                    {
+                        splitButton.ButtonClick += (sender, e) => m_commandService.Execute(action.CommandId, action.CommandParameters);
+                    }
+                    return splitButton;
+                }
                 if (children.Length > 0)
                 {
                     ToolStripDropDownButton dropDown = new ToolStripDropDownButton(GetLabel(action)) { Name = action.Id };

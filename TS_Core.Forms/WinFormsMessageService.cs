@@ -43,6 +43,18 @@ namespace Jalbeno.Core
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
+        public void ShowWarning(string message, string caption)
+        {
+            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public MessageServiceResult AskYesNoWarning(string message)
+        {
+            return MessageBox.Show(message, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes
+                ? MessageServiceResult.Yes
+                : MessageServiceResult.No;
+        }
+
         public void ShowErrorWithDetails(string message, Exception exception)
         {
             ShowError(message + Environment.NewLine + Environment.NewLine + exception);

@@ -15,6 +15,11 @@ namespace Jalbeno.Core
 
         void ShowError(string message, string caption);
 
+        void ShowWarning(string message, string caption);
+
+        /// <summary>A question with a warning: Yes or No.</summary>
+        MessageServiceResult AskYesNoWarning(string message);
+
         /// <summary>The message with the exception's details to look into.</summary>
         void ShowErrorWithDetails(string message, System.Exception exception);
 

@@ -20,6 +20,30 @@ namespace Jalbeno.Core
 
         public static Image Delete { get { return GetImage("Delete"); } }
 
+        public static Image Add { get { return GetImage("Add"); } }
+
+        public static Image Add_8x8 { get { return GetImage("Add_8x8"); } }
+
+        public static Image AddOrder { get { return GetImage("AddOrder"); } }
+
+        public static Image AddSoloist { get { return GetImage("AddSoloist"); } }
+
+        public static Image Copy { get { return GetImage("Copy"); } }
+
+        public static Image Insert { get { return GetImage("Insert"); } }
+
+        public static Image ListMinus { get { return GetImage("ListMinus"); } }
+
+        public static Image ListPlus { get { return GetImage("ListPlus"); } }
+
+        public static Image Order { get { return GetImage("Order"); } }
+
+        public static Image OrderPosition { get { return GetImage("OrderPosition"); } }
+
+        public static Image Print { get { return GetImage("Print"); } }
+
+        public static Image Save { get { return GetImage("Save"); } }
+
         private static Image GetImage(string name)
         {
             return (Image)s_resourceManager.GetObject(name);

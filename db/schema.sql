@@ -586,3 +586,213 @@ CREATE TABLE PlanLayout (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+-- Issue 13 (parts 027/028, orders): the rights of users in groups; cost centres with their owner
+-- groups, cost types, budget periods, budget items and budgets; taxes, currencies and order approval
+-- statuses; orders with their positions, travellers, attachments and history; cash funds with their
+-- positions; order export plans (a Plan row with its columns and layouts, and its settings).
+CREATE TABLE Benutzer (
+    UserName VARCHAR(128) PRIMARY KEY,
+    PersNr INT NULL,
+    IsInactive BOOLEAN NOT NULL DEFAULT FALSE,
+    IsGroup BOOLEAN NOT NULL DEFAULT FALSE
+);
+CREATE TABLE UserGruppe (
+    UserGruppeID SERIAL PRIMARY KEY,
+    UserName VARCHAR(128) NOT NULL,
+    GruppeID INT NOT NULL,
+    Berechtigungsbereich INT NOT NULL,
+    Schreiben INT NOT NULL DEFAULT 0
+);
+ALTER TABLE Personal ADD COLUMN DefaultCostCenterId INT NULL;
+ALTER TABLE PlanLayout ADD COLUMN ContentFormat VARCHAR(255) NOT NULL DEFAULT '[value]';
+ALTER TABLE PlanLayout ADD COLUMN CharsNotContentAddicted BOOLEAN NOT NULL DEFAULT FALSE;
+CREATE TABLE CostCenter (
+    CostCenterId INT PRIMARY KEY,
+    Number VARCHAR(255) NULL,
+    Description VARCHAR(255) NULL,
+    ParentId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CostCenterOwnerGroup (
+    CostCenterId INT NOT NULL,
+    GruppeID INT NOT NULL,
+    PRIMARY KEY (CostCenterId, GruppeID)
+);
+CREATE TABLE CostType (
+    CostTypeId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    CostTypeCategory INT NOT NULL DEFAULT 0,
+    IsCostUnitRequired BOOLEAN NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BudgetPeriod (
+    BudgetPeriodId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    StartDate TIMESTAMP NULL,
+    EndDate TIMESTAMP NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BudgetItem (
+    BudgetItemId INT PRIMARY KEY,
+    Number VARCHAR(255) NULL,
+    Description VARCHAR(255) NULL,
+    CostTypeId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Budget (
+    BudgetId INT PRIMARY KEY,
+    BudgetPeriodId INT NOT NULL,
+    Compta VARCHAR(255) NULL,
+    Description VARCHAR(255) NULL,
+    CostCenterId INT NULL,
+    CostTypeId INT NULL,
+    CostUnitId INT NULL,
+    BudgetItemId INT NULL,
+    BudgetType INT NOT NULL DEFAULT 0,
+    Amount NUMERIC(18, 2) NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Taxes (
+    TaxId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    SalesTaxValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    ValidFrom TIMESTAMP NULL,
+    ValidTo TIMESTAMP NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Currency (
+    CurrencyId INT PRIMARY KEY,
+    CurrencyName VARCHAR(255) NULL,
+    Unit INT NOT NULL DEFAULT 0,
+    DefaultCurrencyRate DOUBLE PRECISION NOT NULL DEFAULT 1,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderApprovalStatus (
+    OrderApprovalStatusId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    IsOrderEditable BOOLEAN NOT NULL DEFAULT TRUE,
+    IsPrintable BOOLEAN NOT NULL DEFAULT TRUE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Orders (
+    OrderId SERIAL PRIMARY KEY,
+    OrderType INT NOT NULL DEFAULT 0,
+    OrderNumber VARCHAR(50) NULL,
+    OrderDate TIMESTAMP NULL,
+    DelivaryUntilDate TIMESTAMP NULL,
+    DeliveryAddress TEXT NULL,
+    Note TEXT NULL,
+    InternalNote TEXT NULL,
+    PublicNote TEXT NULL,
+    CallOfTender VARCHAR(255) NULL,
+    QuoteNo VARCHAR(255) NULL,
+    QuoteDate TIMESTAMP NULL,
+    DeliveryStatus INT NOT NULL DEFAULT 0,
+    PaymentStatus INT NOT NULL DEFAULT 0,
+    OrderApprovalStatusId INT NULL,
+    CurrencyId INT NULL,
+    CurrencyRate DOUBLE PRECISION NOT NULL DEFAULT 1,
+    ConditionsOfPayment TEXT NULL,
+    SupplierId INT NULL,
+    DiscountPercent DOUBLE PRECISION NOT NULL DEFAULT 0,
+    CashDiscountPercent DOUBLE PRECISION NOT NULL DEFAULT 0,
+    AccountancyPrintCount INT NOT NULL DEFAULT 0,
+    InvoiceFollows BOOLEAN NOT NULL DEFAULT FALSE,
+    IsCanceled BOOLEAN NOT NULL DEFAULT FALSE,
+    BudgetId INT NULL,
+    BudgetItemId INT NULL,
+    CostCenterId INT NULL,
+    CostUnitId INT NULL,
+    CostTypeId INT NULL,
+    CashFundId INT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderPos (
+    OrderPosId SERIAL PRIMARY KEY,
+    OrderId INT NOT NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    PositionType INT NOT NULL DEFAULT 0,
+    Description TEXT NULL,
+    ReferenceNo VARCHAR(255) NULL,
+    Quantity DOUBLE PRECISION NOT NULL DEFAULT 0,
+    NetPrice DOUBLE PRECISION NOT NULL DEFAULT 0,
+    DiscountPercent DOUBLE PRECISION NOT NULL DEFAULT 0,
+    TaxId INT NULL,
+    XmlSettings TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderTraveler (
+    OrderTravelerId SERIAL PRIMARY KEY,
+    OrderId INT NOT NULL,
+    PersNr INT NULL,
+    Note TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderAttachment (
+    OrderAttachmentId SERIAL PRIMARY KEY,
+    OrderId INT NOT NULL,
+    AttachmentId INT NOT NULL,
+    Note TEXT NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderHistory (
+    OrderHistoryId SERIAL PRIMARY KEY,
+    OrderId INT NULL,
+    OrderPositionId INT NULL,
+    ChangeType INT NOT NULL DEFAULT 0,
+    ChangeInformation TEXT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CashFund (
+    CashFundId SERIAL PRIMARY KEY,
+    CashFundNumber VARCHAR(50) NULL,
+    Description TEXT NULL,
+    Note TEXT NULL,
+    OpenedOn TIMESTAMP NULL,
+    ClosedOn TIMESTAMP NULL,
+    OwnerUser VARCHAR(128) NULL,
+    CostCenterId INT NULL,
+    IsPermanent BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CashFundPosition (
+    CashFundPositionId SERIAL PRIMARY KEY,
+    CashFundId INT NOT NULL,
+    CashFundPositionNumber VARCHAR(50) NULL,
+    CashFundPositionReference VARCHAR(255) NULL,
+    CashFundPositionType INT NOT NULL DEFAULT 0,
+    CashFundStatus INT NOT NULL DEFAULT 0,
+    CurrencyId INT NULL,
+    CurrencyRate DOUBLE PRECISION NOT NULL DEFAULT 1,
+    Description TEXT NULL,
+    PositionDate TIMESTAMP NULL,
+    PositionValue NUMERIC(18, 2) NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderExportPlan (
+    PlanID INT PRIMARY KEY,
+    PlanGeneratorConfigurationType VARCHAR(500) NULL,
+    PlanSettings TEXT NULL
+);

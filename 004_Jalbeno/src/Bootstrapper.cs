@@ -97,6 +97,8 @@ namespace Jalbeno
             RegisterTypeIfMissing<IActivityBasedPlanService, ActivityBasedPlanService>(true);
 
             RegisterTypeIfMissing<ISettingsService,SettingsService>(true);
+            RegisterTypeIfMissing<IValidationService, ValidationService>(true);
+            RegisterTypeIfMissing<IAttachmentToolsService, AttachmentToolsService>(true);
             RegisterTypeIfMissing<IColorService, ColorService>(true);
             RegisterTypeIfMissing<IJobService, JobService>(true);
             

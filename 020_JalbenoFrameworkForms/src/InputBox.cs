@@ -6,6 +6,14 @@ namespace Jalbeno.Framework.Forms
     /// <summary>Asks the user for one line of text.</summary>
     public static class InputBox
     {
+        /// <summary>Shows the prompt with the default text; null when the user cancelled.</summary>
+        public static string ShowInputBox(string defaultText, string prompt, string caption)
+        {
+            bool cancelClicked;
+            string text = ShowInputBox(defaultText, prompt, caption, out cancelClicked);
+            return cancelClicked ? null : text;
+        }
+
         /// <summary>Shows the prompt with the default text; cancelClicked tells whether the user cancelled (then the default comes back).</summary>
         public static string ShowInputBox(string defaultText, string prompt, string caption, out bool cancelClicked)
         {

@@ -3,17 +3,12 @@ namespace Jalbeno.Order
     using Jalbeno.DataClasses;
     using Jalbeno.DataClasses.Budget;
     using Jalbeno.DataClasses.Security;
-    using Jalbeno.DataClasses.Test;
-    using Jalbeno.Export.Pdf;
     using Jalbeno.Framework;
     using Jalbeno.Framework.Annotations;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
-    using Jalbeno.DataClasses.Budget.Definitions;
-    using Jalbeno.Framework.Controller;
-    using Jalbeno.Framework.Controller.Interface;
 
     /// <summary>
     /// Setters write straight into the wrapped fund object, so changes are visible to every holder

@@ -6,30 +6,16 @@ using System.Xml.Serialization;
 using Jalbeno.Core;
 using Jalbeno.Core.FieldConverter;
 using Jalbeno.Core.Interfaces;
-using Jalbeno.Core.Properties;
 using Jalbeno.Core.Services;
 using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.DataClasses.Budget;
-using Jalbeno.DataClasses.Export;
-using Jalbeno.DataClasses.Extensions;
-using Jalbeno.DataClasses.Extensions.Security;
 using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Interfaces;
 using Jalbeno.DataClasses.Security;
-using Jalbeno.Dispo.Tours;
-using Jalbeno.Export.Base;
-using Jalbeno.Export.Write;
 using Jalbeno.Framework;
-using Jalbeno.Framework.AttachmentExtensions;
-using Jalbeno.Framework.Aspose.Helpers;
 using Jalbeno.Framework.Converter.Interfaces;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Variable;
-using Jalbeno.Order.CashFund.Export;
-using Jalbeno.Order.ExportModels;
-using Jalbeno.Order.ViewModels;
 
 namespace Jalbeno.Order
 {
@@ -371,9 +357,9 @@ namespace Jalbeno.Order
 
         private OperationResult SendNotification(ts_DataCashFundPosition position)
         {
-            // The settings are loaded as TourValidationSettings; without them the position is
-            // still saved, but the result fails.
-            var globalSettings = m_settingsService.GetGlobalSetting<TourValidationSettings>();
+            // The settings are the cash fund position validation settings (those its options page
+            // saves); without them the position is still saved, but the result fails.
+            var globalSettings = m_settingsService.GetGlobalSetting<CashFundPositionValidationSettings>();
             if (globalSettings == null)
             {
                 return new OperationResult(false, Properties.Resources.CashFundService_SendNotification_SettingsNotFound);

@@ -132,8 +132,8 @@ namespace Jalbeno.Order
                     "OrderPositions",
                     () =>
                     {
-                        // Only positions of type Regular; "OrderEntries" holds every type.
-                        var regularPositions = CurrentItem.OrderPositions.Where(p => p.PositionType == ts_DataOrderPos.PositionTypes.Regular)
+                        // Only positions of type Normal; "OrderEntries" holds every type.
+                        var regularPositions = CurrentItem.OrderPositions.Where(p => p.PositionType == ts_DataOrderPos.PositionTypes.Normal)
                             .ToList();
                         if (regularPositions.Count != 0)
                         {

@@ -5,6 +5,7 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Budget;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework;
+using Jalbeno.Framework.Extensions;
 using Jalbeno.Order.Properties;
 
 namespace Jalbeno.Order

@@ -12,8 +12,8 @@ namespace Jalbeno.Order
 			NetPrice = orderPos.NetPrice*orderPos.Quantity;
 			NetPrice -= NetPrice*orderPos.DiscountPercent/100.0;
 
-			// Only budget lines get order and cash discounts; other lines keep both at zero.
-			if (orderPos.PositionType == ts_DataOrderPos.PositionTypes.Budget)
+			// Only normal lines get order and cash discounts; other lines keep both at zero.
+			if (orderPos.PositionType == ts_DataOrderPos.PositionTypes.Normal)
 			{
 				Discount = System.Math.Round(NetPrice*orderPos.Order.DiscountPercent/100.0, 2);
 				var temp = NetPrice - Discount;
@@ -47,7 +47,7 @@ namespace Jalbeno.Order
 			{
 				if (Tax == null)
 				{
-					return NetPriceMinusDiscounts;
+					return 0;
 				}
 
 				return System.Math.Round(NetPriceMinusDiscounts*Tax.SalesTaxValue/100.0, 2);

@@ -50,13 +50,13 @@ namespace Jalbeno.Order.Forms
             {
                 DataSource = typeof(CashFundPositionValidationSettings),
             };
-            chkNotifyNextDepartment.Bind(chk => chk.Checked, m_dataSource, s => s.NotifyNextDepartment);
-            txtNotifyNextDepartmentSubject.Bind(chk => chk.Text, m_dataSource, s => s.NotifyNextDepartmentSubject);
-            txtNotifyNextDepartmentBody.Bind(chk => chk.Text, m_dataSource, s => s.NotifyNextDepartmentBody);
+            chkNotifyNextDepartment.Bind<CheckBox, CashFundPositionValidationSettings>(chk => chk.Checked, m_dataSource, s => s.NotifyNextDepartment);
+            txtNotifyNextDepartmentSubject.Bind<TextBox, CashFundPositionValidationSettings>(chk => chk.Text, m_dataSource, s => s.NotifyNextDepartmentSubject);
+            txtNotifyNextDepartmentBody.Bind<TextBox, CashFundPositionValidationSettings>(chk => chk.Text, m_dataSource, s => s.NotifyNextDepartmentBody);
 
-            chkNotifyContractCreator.Bind(chk => chk.Checked, m_dataSource, s => s.NotifyCreator);
-            txtNotifyContractCreatorSubject.Bind(chk => chk.Text, m_dataSource, s => s.NotifyCreatorSubject);
-            txtNotifyContractCreatorBody.Bind(chk => chk.Text, m_dataSource, s => s.NotifyCreatorBody);
+            chkNotifyContractCreator.Bind<CheckBox, CashFundPositionValidationSettings>(chk => chk.Checked, m_dataSource, s => s.NotifyCreator);
+            txtNotifyContractCreatorSubject.Bind<TextBox, CashFundPositionValidationSettings>(chk => chk.Text, m_dataSource, s => s.NotifyCreatorSubject);
+            txtNotifyContractCreatorBody.Bind<TextBox, CashFundPositionValidationSettings>(chk => chk.Text, m_dataSource, s => s.NotifyCreatorBody);
         }
 
         public void SaveSettings()

@@ -13,7 +13,6 @@ namespace Jalbeno.Order.Forms
     using Jalbeno.Core.Forms;
     using Jalbeno.Core.Forms.Grid;
     using Jalbeno.Core.Forms.Regions;
-    using Jalbeno.Core.Tasks;
     using Jalbeno.DataClasses;
     using Jalbeno.DataClasses.Dispo;
     using Jalbeno.DataClasses.Global;

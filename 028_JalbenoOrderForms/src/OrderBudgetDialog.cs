@@ -16,12 +16,13 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Dispo.Budget;
+using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Forms.Extensions;
 using Jalbeno.Order.Forms.Editors;
 using Jalbeno.Order.Forms.Properties;
 using ts_evt = Jalbeno.DataClasses.Global.ts_evt;
-using Microsoft.Build.Framework;
+using System.ComponentModel.DataAnnotations;
 
 namespace Jalbeno.Order.Forms
 {

@@ -14,12 +14,10 @@ using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Regions;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Interfaces;
-using Jalbeno.Core.Linq;
 using Jalbeno.Core.Regions;
 using Jalbeno.Core.Services;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Budget;
-using Jalbeno.DataClasses.Compta;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
@@ -292,14 +290,14 @@ namespace Jalbeno.Order.Forms
             IOrderDetailPage detailPage;
             switch (type)
             {
-                case OrderType.MATERIALORDER:
+                case OrderType.MaterialOrder:
                     detailPage = Dependency.Resolve<MaterialOrderPage>();
                     break;
-                case OrderType.TRAVELCOST:
+                case OrderType.TravelExpense:
                     detailPage = Dependency.Resolve<TravelExpensePage>();
                     break;
 
-                case OrderType.CASHFUNDORDER:
+                case OrderType.CashFundOrder:
                     detailPage = Dependency.Resolve<CashFundOrderPage>();
                     break;
                 default:

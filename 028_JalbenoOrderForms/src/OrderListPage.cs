@@ -14,6 +14,7 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Services;
 using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.AttributeClasses;
 using Jalbeno.DataClasses.Budget;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
@@ -308,9 +309,9 @@ namespace Jalbeno.Order.Forms
                                        // offered.
                                        if (m_cashFund == null)
                                        {
-                                           return t.Key != OrderType.CashOrder;
+                                           return t.Key != OrderType.CashFundOrder;
                                        }
-                                       return t.Key == OrderType.CashOrder;
+                                       return t.Key == OrderType.CashFundOrder;
                                    })
                                       .ToList())
             {

@@ -13,7 +13,6 @@ using Jalbeno.Dispo.Forms;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Order.Export;
 using Jalbeno.Order.Forms.Commands;
-using Jalbeno.Order.Forms.CustomControls.OrderList;
 using Jalbeno.Order.Forms.Export;
 using Jalbeno.Order.Forms.Settings;
 using Jalbeno.Order.Wpf.DashboardPages;
@@ -37,6 +36,8 @@ namespace Jalbeno.Order.Forms {
         /// Services are registered before the views and commands that may resolve them.
         /// </summary>
         public void Initialize() {
+            // The labels of the actions below are string resources of this module.
+            m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
             Dependency.Register<Core.IOrderService, OrderService>();
             Dependency.Register<ICashFundService, CashFundService>();
 
@@ -45,12 +46,17 @@ namespace Jalbeno.Order.Forms {
             // name string.
             Dependency.Register<IOptionsPage, OrderSettingsPage>(false, "OrderSettingsPage");
             Dependency.Register<IOptionsPage, OrderValidationOptionPage>(false, "OrderValidationOptionPage");
-            // The registration name here is the string the provider is keyed by; changing it
-            // changes that key.
-            Dependency.Register<IDashboardViewProvider, OrderValidationDashboardViewProvider>(false, "ContractValidationDashboardViewProvider");
+            // The registration name here is the string the provider is keyed by; it differs from the
+            // contract validation provider's key, so both providers stay registered.
+            Dependency.Register<IDashboardViewProvider, OrderValidationDashboardViewProvider>(false, "OrderValidationDashboardViewProvider");
             Dependency.Register<IOptionsPage, CashFundPositionValidationOptionPage>(false, "CashFundPositionValidationOptionPage");
 
             Dependency.Register<IJob, OrderExportJob>(false, "OrderExportJob");
+
+            // The management and export menus hold the entries below; each module with such entries
+            // registers them (one entry per Id).
+            m_registrar.RegisterAction(new ManagementActionConfiguration());
+            m_registrar.RegisterAction(new ExportActionConfiguration());
 
             // View and command types are given as assembly-qualified strings ("Type,
             // TS_Order.Forms"). A rename or a move to another assembly shows up only when the

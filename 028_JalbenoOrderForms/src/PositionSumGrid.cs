@@ -145,7 +145,7 @@ namespace Jalbeno.Order.Forms
 					// Freight and customs are stored as order positions of their own type, not as
 					// model fields. Setting a row to 0 deletes every position of that type, and
 					// any other value updates the first one found or creates one.
-					ts_DataOrderPos.PositionTypes type = e.Row == FreightRowIndex ? ts_DataOrderPos.PositionTypes.Fracht : ts_DataOrderPos.PositionTypes.Zoll;
+					ts_DataOrderPos.PositionTypes type = e.Row == FreightRowIndex ? ts_DataOrderPos.PositionTypes.Freight : ts_DataOrderPos.PositionTypes.Customs;
 					if (value == 0)
 						m_orderModel.OrderPositions.Where(n => n.PositionType == type).ForEach(n => n.Delete());
 					else

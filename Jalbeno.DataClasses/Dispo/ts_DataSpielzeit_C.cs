@@ -20,6 +20,12 @@ namespace Jalbeno.DataClasses.Dispo
                 record => new ts_DataSpielzeit(connection, record), period.Start, period.End);
         }
 
+        /// <summary>The season (of the basic data) whose period holds the date; null when none does.</summary>
+        public static ts_DataSpielzeit GetSeasonFromDate(System.DateTime date)
+        {
+            return System.Linq.Enumerable.FirstOrDefault(ts_evt.BasicCache.GetData_C<ts_DataSpielzeit_C>(ts_BasicData.Season), s => s.Period.ContainsDate(date));
+        }
+
         /// <summary>The season "none" (SpzNr 0) of rows that belong to no season.</summary>
         public static ts_DataSpielzeit GetSeasonNull()
         {

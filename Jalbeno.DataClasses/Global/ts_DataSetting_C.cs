@@ -21,7 +21,29 @@ namespace Jalbeno.DataClasses.Global
 
         public static T GetGlobalSetting<T>(string section, string keyName, T defaultValue)
         {
-            ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == null);
+            return GetSetting(section, keyName, null, defaultValue);
+        }
+
+        /// <summary>The setting of the session's user; the default when the user has none.</summary>
+        public static T GetUserSetting<T>(string section, string keyName, T defaultValue)
+        {
+            return GetSetting(section, keyName, ts_evt.aktConnection.UserName, defaultValue);
+        }
+
+        public static void SetGlobalSetting<T>(string section, string keyName, T value)
+        {
+            SetSetting(section, keyName, null, value);
+        }
+
+        /// <summary>Stores the setting for the session's user.</summary>
+        public static void SetUserSetting<T>(string section, string keyName, T value)
+        {
+            SetSetting(section, keyName, ts_evt.aktConnection.UserName, value);
+        }
+
+        private static T GetSetting<T>(string section, string keyName, string userName, T defaultValue)
+        {
+            ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == userName);
             if (setting == null || setting.Value == null)
             {
                 return defaultValue;
@@ -37,10 +59,10 @@ namespace Jalbeno.DataClasses.Global
             return (T)converter.ConvertFromInvariantString(setting.Value);
         }
 
-        public static void SetGlobalSetting<T>(string section, string keyName, T value)
+        private static void SetSetting<T>(string section, string keyName, string userName, T value)
         {
-            ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == null)
-                                     ?? new ts_DataSetting(ts_evt.aktConnection) { Section = section, KeyName = keyName };
+            ts_DataSetting setting = new ts_DataSetting_C(ts_evt.aktConnection, section, keyName).FirstOrDefault(s => s.UserName == userName)
+                                     ?? new ts_DataSetting(ts_evt.aktConnection) { Section = section, KeyName = keyName, UserName = userName };
             TypeConverter converter = TypeDescriptor.GetConverter(typeof(T));
             if (value != null && !converter.CanConvertFrom(typeof(string)))
             {

@@ -5,6 +5,8 @@ namespace Jalbeno.DataClasses.Personal
     {
         OnlyActive = 0,
         OnlyActivePersons = OnlyActive,
+        Active = OnlyActive,
+        NurAktive = OnlyActive,
         Both = 1,
         All = Both
     }

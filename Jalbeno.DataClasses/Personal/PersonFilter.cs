@@ -28,6 +28,15 @@ namespace Jalbeno.DataClasses.Personal
 
         public bool PreLoad { get; set; }
 
+        /// <summary>The kind of addresses kept (their contact category); Alle keeps all.</summary>
+        public ts_DataContactCategory.ts_Adressart Adressart { get; set; }
+
+        /// <summary>The kinds of addresses of which one must match; null leaves them to Adressart.</summary>
+        public IList<ts_DataContactCategory.ts_Adressart> Adressarts { get; set; }
+
+        /// <summary>Whether inactive persons are kept too (all persons are kept by default).</summary>
+        public FilterActiveInactivePersons? ActiveInactiveFilter { get; set; }
+
         /// <summary>Whether a filter keeps persons or also companies; the parts name "persons only" in several ways.</summary>
         public enum CompanyPerson
         {

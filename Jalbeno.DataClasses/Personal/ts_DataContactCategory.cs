@@ -9,6 +9,14 @@ namespace Jalbeno.DataClasses.Personal
     {
         internal const string SelectSql = "SELECT t.ContactCategoryID, t.ContactCategoryName, t.IsMain, t.LastModified, t.UserModified FROM ContactCategory t";
 
+        /// <summary>The kinds of addresses: a kind is the contact category with its number; Alle stands for all.</summary>
+        public enum ts_Adressart
+        {
+            Alle = 0,
+            U_Mitarbeiter = 1,
+            B_Lieferanten = 2
+        }
+
         internal ts_DataContactCategory(TsDBA connection, IDataRecord record) : base(connection, record)
         {
             ContactCategoryID = Field<int>(record, 0);

@@ -48,7 +48,10 @@ namespace Jalbeno.DataClasses.Personal
             INTERNET = Homepage,
             Web = Homepage,
             Webseite = Homepage,
-            eHomepage = Homepage
+            eHomepage = Homepage,
+            /// <summary>An e-mail address.</summary>
+            EMail = 3,
+            Email = EMail
         }
     }
 }

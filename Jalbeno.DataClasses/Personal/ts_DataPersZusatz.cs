@@ -34,5 +34,11 @@ namespace Jalbeno.DataClasses.Personal
         public int? ValueInt { get; private set; }
 
         public DateTime? ValueDateTime { get; private set; }
+
+        /// <summary>The name of the type of the value.</summary>
+        public string Bezeichnung
+        {
+            get { return (string)Connection.ExecuteScalar("SELECT Bez FROM PersZusatzTyp WHERE PersZDTypID = @p0", PersZDTypID); }
+        }
     }
 }

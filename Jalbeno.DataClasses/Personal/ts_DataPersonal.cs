@@ -100,6 +100,33 @@ namespace Jalbeno.DataClasses.Personal
             internal set { m_addresses = value; }
         }
 
+        /// <summary>The main address in one line: street, postcode and place, country (empty without address).</summary>
+        public string Adresse
+        {
+            get
+            {
+                ts_DataAddress address = Adressen.FirstOrDefault();
+                return address == null ? string.Empty
+                    : string.Join(", ", new[] { address.Str, (address.Plz + " " + address.Ort).Trim(), address.Land }.Where(p => !string.IsNullOrEmpty(p)));
+            }
+        }
+
+        /// <summary>The additional data of the person (with the names of their types).</summary>
+        public List<ts_DataPersZusatz> ZusatzDaten
+        {
+            get { return Connection.Load(ts_DataPersZusatz.SelectSql + " WHERE t.PersNr = @p0", record => new ts_DataPersZusatz(Connection, record), PersNr); }
+        }
+
+        /// <summary>The cost centre the person books on by default; null when none is set.</summary>
+        public Budget.ts_DataCostCenter DefaultCostCenter
+        {
+            get
+            {
+                object id = Connection.ExecuteScalar("SELECT DefaultCostCenterId FROM Personal WHERE PersNr = @p0", PersNr);
+                return id == null ? null : Global.ts_evt.BasicCache.GetData_C<Budget.ts_DataCostCenter_C>(Global.ts_BasicData.CostCenter).FirstOrDefault(c => c.CostCenterId == Convert.ToInt32(id));
+            }
+        }
+
         /// <summary>The communication entries.</summary>
         public List<ts_DataKom> ComEntries
         {

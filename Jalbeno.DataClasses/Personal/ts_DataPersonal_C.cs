@@ -15,6 +15,15 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.AddIn("t.PersNr", filter.PersonIds);
             }
+            List<ts_DataContactCategory.ts_Adressart> kinds = (filter.Adressarts ?? new[] { filter.Adressart }).Where(k => k != ts_DataContactCategory.ts_Adressart.Alle).ToList();
+            if (kinds.Count > 0 && kinds.Count == (filter.Adressarts ?? new[] { filter.Adressart }).Count)
+            {
+                where.AddIn("t.ContactCategoryId", kinds.Select(k => (int)k));
+            }
+            if (filter.ActiveInactiveFilter == FilterActiveInactivePersons.OnlyActive)
+            {
+                where.Add("t.IsInactive = {0}", false);
+            }
             if (!string.IsNullOrEmpty(filter.Where))
             {
                 where.AddRaw(filter.Where);

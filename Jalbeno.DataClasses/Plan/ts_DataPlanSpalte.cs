@@ -31,6 +31,12 @@ namespace Jalbeno.DataClasses.Plan
         /// <summary>The column: the property path it exports.</summary>
         public string Ueberschrift { get; set; }
 
+        /// <summary>The layouts of the column, in their order.</summary>
+        public System.Collections.Generic.List<ts_DataPlanLayout> Layout
+        {
+            get { return Connection.Load(ts_DataPlanLayout.SelectSql + " WHERE t.ColumnID = @p0 ORDER BY t.LayoutID", record => new ts_DataPlanLayout(Connection, record), SpalteID); }
+        }
+
         /// <summary>Inserts a new row or updates the existing one; false with the error message when the database refuses.</summary>
         public bool Save(out string error)
         {

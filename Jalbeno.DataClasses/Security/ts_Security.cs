@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Security
@@ -10,6 +11,13 @@ namespace Jalbeno.DataClasses.Security
         public ts_DataUser User
         {
             get { return new ts_DataUser(ts_evt.aktConnection.UserName); }
+        }
+
+        /// <summary>The right of the logged-in user in the permission area: write with a group of write right, read with any group of it.</summary>
+        public static ts_enumRight GetPermission(ts_DataUserGruppe.ts_Berechtigungsbereich area)
+        {
+            ts_DataUserGruppe[] groups = ts_evt.Security.User.UserGroups.Where(g => g.Berechtigungsbereich == area).ToArray();
+            return groups.Any(g => g.HasWriteRight) ? ts_enumRight.Write : groups.Length > 0 ? ts_enumRight.Read : ts_enumRight.None;
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace Jalbeno.Framework.CommandLineParser
                 }
 
                 Argument argument = Arguments.FirstOrDefault(a =>
-                    (isLong && string.Equals(a.LongName, name, comparison)) ||
+                    (isLong && (string.Equals(a.LongName, name, comparison) || a.Aliases.Any(alias => string.Equals(alias, name, comparison)))) ||
                     (name.Length == 1 && a.ShortName != ' ' && string.Equals(a.ShortName.ToString(), name, comparison)));
 
                 if (argument == null)

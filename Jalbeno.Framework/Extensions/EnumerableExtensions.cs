@@ -7,6 +7,19 @@ namespace Jalbeno.Framework.Extensions
     /// <summary>Helpers on sequences.</summary>
     public static class EnumerableExtensions
     {
+        /// <summary>Adds the items to the collection.</summary>
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (T item in items)
+                collection.Add(item);
+        }
+
+        /// <summary>The texts joined with the separator.</summary>
+        public static string JoinToString(this IEnumerable<string> items, string separator)
+        {
+            return string.Join(separator, items);
+        }
+
         /// <summary>The items' texts joined with the separator.</summary>
         public static string JoinToString<T>(this IEnumerable<T> items, string separator, Func<T, string> toText)
         {

@@ -52,6 +52,12 @@ namespace Jalbeno.Framework.Tools
             return m_start.Date <= date.Date && date.Date <= m_end.Date;
         }
 
+        /// <summary>Whether the moment lies within the period, times of day included.</summary>
+        public bool ContainsDateTime(DateTime date)
+        {
+            return ContainsDate(date, true);
+        }
+
         /// <summary>The length of the period.</summary>
         public TimeSpan GetTimeSpan()
         {

@@ -17,5 +17,25 @@ namespace Jalbeno.Core.Forms.Properties
         {
             get { return ResourceManager.GetString("Program_DoUpdateFailed"); }
         }
+
+        public static string ctrlDataClassGrid_Count
+        {
+            get { return ResourceManager.GetString("ctrlDataClassGrid_Count"); }
+        }
+
+        public static string ctrlDataClassGrid_Print
+        {
+            get { return ResourceManager.GetString("ctrlDataClassGrid_Print"); }
+        }
+
+        public static string ctrlDataClassGrid_Save
+        {
+            get { return ResourceManager.GetString("ctrlDataClassGrid_Save"); }
+        }
+
+        public static string OrderListPage_Complement_Note
+        {
+            get { return ResourceManager.GetString("OrderListPage_Complement_Note"); }
+        }
     }
 }

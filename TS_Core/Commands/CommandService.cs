@@ -14,12 +14,17 @@ namespace Jalbeno.Core.Commands
 
         public void Execute(string commandId, IDictionary<string, string> parameters)
         {
+            ExecuteCommand(commandId, parameters ?? new Dictionary<string, string>());
+        }
+
+        public void ExecuteCommand(string commandId, object parameter)
+        {
             CommandConfiguration command;
             if (!m_commands.TryGetValue(commandId, out command))
             {
                 throw new ArgumentException("Unknown command " + commandId, "commandId");
             }
-            command.Execute(parameters ?? new Dictionary<string, string>());
+            command.Execute(parameter);
         }
     }
 }

@@ -9,5 +9,8 @@ namespace Jalbeno.Core.Commands
 
         /// <summary>Executes the command; an unknown id throws.</summary>
         void Execute(string commandId, IDictionary<string, string> parameters);
+
+        /// <summary>Executes the command with the parameter (for a view: the values it is opened with); an unknown id throws.</summary>
+        void ExecuteCommand(string commandId, object parameter);
     }
 }

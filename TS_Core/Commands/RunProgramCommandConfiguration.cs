@@ -8,7 +8,7 @@ namespace Jalbeno.Core.Commands
     {
         public string FileName { get; set; }
 
-        protected internal override void Execute(IDictionary<string, string> parameters)
+        protected internal override void Execute(object parameter)
         {
             Process.Start(FileName);
         }

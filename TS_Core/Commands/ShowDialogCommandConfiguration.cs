@@ -11,7 +11,7 @@ namespace Jalbeno.Core.Commands
     {
         public string DialogType { get; set; }
 
-        protected internal override void Execute(IDictionary<string, string> parameters)
+        protected internal override void Execute(object parameter)
         {
             Type type = Type.GetType(DialogType, true);
             using (Form dialog = (Form)Dependency.Resolve<IUnityContainer>().Resolve(type))

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Unity;
 using Unity.Lifetime;
 
@@ -20,6 +21,39 @@ namespace Jalbeno.Core.InversionOfControl
         public static object Resolve(Type type)
         {
             return Container.Resolve(type);
+        }
+
+        /// <summary>The registration of T under the name (the default one for null); default(T) when there is none.</summary>
+        public static T Resolve<T>(string name)
+        {
+            return Container.IsRegistered<T>(name) || (name == null && !typeof(T).IsInterface && !typeof(T).IsAbstract) ? Container.Resolve<T>(name) : default(T);
+        }
+
+        /// <summary>Resolves T; false (and default) when that fails.</summary>
+        public static bool TryResolve<T>(out T instance)
+        {
+            try
+            {
+                instance = Container.Resolve<T>();
+                return true;
+            }
+            catch (ResolutionFailedException)
+            {
+                instance = default(T);
+                return false;
+            }
+        }
+
+        /// <summary>All named registrations of T.</summary>
+        public static IEnumerable<T> ResolveAll<T>()
+        {
+            return Container.ResolveAll<T>();
+        }
+
+        /// <summary>Registers TTo as the implementation of TFrom resolved without a name.</summary>
+        public static void Register<TFrom, TTo>() where TTo : TFrom
+        {
+            Container.RegisterType<TFrom, TTo>();
         }
 
         /// <summary>

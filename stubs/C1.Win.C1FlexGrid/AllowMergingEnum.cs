@@ -4,6 +4,8 @@ namespace C1.Win.C1FlexGrid
     public enum AllowMergingEnum
     {
         None,
-        Custom
+        Custom,
+        /// <summary>Merges the cells of node rows (the stand-in merges the ranges in MergedRanges).</summary>
+        Nodes
     }
 }

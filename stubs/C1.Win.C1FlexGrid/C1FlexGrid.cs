@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public class C1FlexGrid : Util.BaseControls.ScrollableControl, ISupportInitialize
+    public partial class C1FlexGridBase : Util.BaseControls.ScrollableControl, ISupportInitialize
     {
         private readonly HScrollBar m_hScroll = new HScrollBar();
         private readonly VScrollBar m_vScroll = new VScrollBar();
@@ -26,7 +26,7 @@ namespace C1.Win.C1FlexGrid
         public event RangeEventHandler AfterSelChange;
         public event RowColEventHandler AfterEdit;
 
-        public C1FlexGrid()
+        public C1FlexGridBase()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
                      | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
@@ -292,13 +292,14 @@ namespace C1.Win.C1FlexGrid
         {
             if (!AllowEditing || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
             FinishEditing(true);
+            if (!OnBeforeEdit(row, col)) return;
             m_editRow = row;
             m_editCol = col;
             m_editor = new TextBox
             {
-                BorderStyle = BorderStyle.None,
+                BorderStyle = System.Windows.Forms.BorderStyle.None,
                 Bounds = GetCellRect(row, col),
-                Text = Convert.ToString(GetData(row, col)),
+                Text = GetDisplayText(row, col),
                 BackColor = Styles.Editor.BackColor,
                 ForeColor = Styles.Editor.ForeColor
             };
@@ -317,7 +318,7 @@ namespace C1.Win.C1FlexGrid
             Controls.Remove(editor);
             if (save)
             {
-                SetData(m_editRow, m_editCol, editor.Text);
+                SetData(m_editRow, m_editCol, ConvertEdited(editor.Text, m_editRow, m_editCol));
                 OnAfterEdit(new RowColEventArgs(m_editRow, m_editCol));
             }
             editor.Dispose();
@@ -468,7 +469,7 @@ namespace C1.Win.C1FlexGrid
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (!m_redraw) return;
+            if (!m_redraw || IsUpdating) return;
             var g = e.Graphics;
             var area = DataArea;
             g.FillRectangle(new SolidBrush(Styles.EmptyArea.BackColor), area);
@@ -513,7 +514,7 @@ namespace C1.Win.C1FlexGrid
             else if (IsCellHighlighted(row, col)) style = Styles.Highlight;
             style = style ?? Styles.Normal;
             var info = GetCellInfo(row, col, false);
-            string text = info == null || info.Data == null ? string.Empty : Convert.ToString(info.Data);
+            string text = GetDisplayText(row, col);
             var image = info == null ? null : info.Image;
 
             bool handled = false;

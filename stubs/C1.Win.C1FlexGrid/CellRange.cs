@@ -11,9 +11,9 @@ namespace C1.Win.C1FlexGrid
         public int c1;
         public int r2;
         public int c2;
-        private readonly C1FlexGrid m_grid;
+        private readonly C1FlexGridBase m_grid;
 
-        internal CellRange(C1FlexGrid grid, int row1, int col1, int row2, int col2)
+        internal CellRange(C1FlexGridBase grid, int row1, int col1, int row2, int col2)
         {
             m_grid = grid;
             r1 = row1;

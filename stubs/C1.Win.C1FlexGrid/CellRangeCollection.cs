@@ -5,10 +5,10 @@ namespace C1.Win.C1FlexGrid
 {
     public class CellRangeCollection
     {
-        private readonly C1FlexGrid m_grid;
+        private readonly C1FlexGridBase m_grid;
         internal readonly List<CellRange> Items = new List<CellRange>();
 
-        internal CellRangeCollection(C1FlexGrid grid)
+        internal CellRangeCollection(C1FlexGridBase grid)
         {
             m_grid = grid;
         }

@@ -10,9 +10,9 @@ namespace C1.Win.C1FlexGrid
         private Color? m_foreColor;
         private Font m_font;
         private ImageAlignEnum? m_imageAlign;
-        internal C1FlexGrid Grid;
+        internal C1FlexGridBase Grid;
 
-        internal CellStyle(string name, CellStyle parent, C1FlexGrid grid)
+        internal CellStyle(string name, CellStyle parent, C1FlexGridBase grid)
         {
             Name = name;
             Parent = parent;

@@ -6,10 +6,10 @@ namespace C1.Win.C1FlexGrid
 {
     public class CellStyleCollection
     {
-        private readonly C1FlexGrid m_grid;
+        private readonly C1FlexGridBase m_grid;
         private readonly Dictionary<string, CellStyle> m_styles = new Dictionary<string, CellStyle>();
 
-        internal CellStyleCollection(C1FlexGrid grid)
+        internal CellStyleCollection(C1FlexGridBase grid)
         {
             m_grid = grid;
             Normal = Add("Normal", null);
@@ -23,6 +23,25 @@ namespace C1.Win.C1FlexGrid
             EmptyArea = Add("EmptyArea", Normal);
             EmptyArea.BackColor = SystemColors.AppWorkspace;
             EmptyArea.Border.Style = BorderStyleEnum.None;
+            Frozen = Add("Frozen", Normal);
+            Add("Subtotal0", Normal).BackColor = SystemColors.ControlLight;
+            Add("Subtotal1", Normal).BackColor = SystemColors.ControlLight;
+        }
+
+        public CellStyle Frozen { get; private set; }
+
+        public CellStyle this[CellStyleEnum style]
+        {
+            get { return this[style.ToString()]; }
+        }
+
+        /// <summary>Adds a style based on the given one; an existing style of that name is returned.</summary>
+        public CellStyle Add(string name, CellStyle basedOn)
+        {
+            if (Contains(name)) return m_styles[name];
+            var style = new CellStyle(name, basedOn, m_grid);
+            m_styles[name] = style;
+            return style;
         }
 
         public CellStyle Normal { get; private set; }
@@ -53,11 +72,6 @@ namespace C1.Win.C1FlexGrid
             return Contains(name) ? m_styles[name] : Add(name, Normal);
         }
 
-        private CellStyle Add(string name, CellStyle parent)
-        {
-            var style = new CellStyle(name, parent, m_grid);
-            m_styles[name] = style;
-            return style;
-        }
+
     }
 }

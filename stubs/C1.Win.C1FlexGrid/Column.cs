@@ -8,6 +8,16 @@ namespace C1.Win.C1FlexGrid
 
         public string Name { get; set; }
 
+        /// <summary>The header text, shown in the first fixed row when that cell holds no value.</summary>
+        public string Caption { get; set; }
+
+        public System.Type DataType { get; set; }
+
+        /// <summary>The format of the values (of IFormattable values).</summary>
+        public string Format { get; set; }
+
+        public TextAlignEnum TextAlign { get; set; }
+
         public override int Index
         {
             get { return Collection == null ? -1 : Collection.IndexOf(this); }

@@ -3,7 +3,7 @@ namespace C1.Win.C1FlexGrid
 {
     public class ColumnCollection : RowColCollection<Column>
     {
-        internal ColumnCollection(C1FlexGrid grid) : base(grid, 75)
+        internal ColumnCollection(C1FlexGridBase grid) : base(grid, 75)
         {
         }
 

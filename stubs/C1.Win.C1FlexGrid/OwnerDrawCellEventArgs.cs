@@ -6,9 +6,9 @@ namespace C1.Win.C1FlexGrid
 {
     public class OwnerDrawCellEventArgs : System.EventArgs
     {
-        private readonly C1FlexGrid m_grid;
+        private readonly C1FlexGridBase m_grid;
 
-        internal OwnerDrawCellEventArgs(C1FlexGrid grid, Graphics graphics, int row, int col, Rectangle bounds,
+        internal OwnerDrawCellEventArgs(C1FlexGridBase grid, Graphics graphics, int row, int col, Rectangle bounds,
             CellStyle style, string text, Image image)
         {
             m_grid = grid;

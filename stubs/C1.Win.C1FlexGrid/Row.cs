@@ -9,6 +9,20 @@ namespace C1.Win.C1FlexGrid
         internal readonly Dictionary<Column, CellInfo> Cells = new Dictionary<Column, CellInfo>();
         internal RowCollection Collection;
 
+        /// <summary>The item of the grid's DataSource the row shows; null for other rows.</summary>
+        public object DataSource { get; internal set; }
+
+        /// <summary>Whether the row is a node of the outline (made by InsertNode or Subtotal).</summary>
+        public bool IsNode
+        {
+            get { return Node != null; }
+        }
+
+        public Node Node { get; internal set; }
+
+        /// <summary>Whether Subtotal made the row (Subtotal(AggregateEnum.Clear) removes those).</summary>
+        internal bool IsSubtotal;
+
         public override int Index
         {
             get { return Collection == null ? -1 : Collection.IndexOf(this); }

@@ -5,7 +5,7 @@ namespace C1.Win.C1FlexGrid
     {
         private bool m_visible = true;
         private CellStyle m_style;
-        internal C1FlexGrid Grid;
+        internal C1FlexGridBase Grid;
 
         public bool Visible
         {

@@ -4,20 +4,30 @@ using System.Collections.Generic;
 
 namespace C1.Win.C1FlexGrid
 {
-    public abstract class RowColCollection<T> : IEnumerable where T : RowCol
+    /// <summary>The row or column collection without its item type.</summary>
+    public abstract class RowColCollection : IEnumerable
+    {
+        public abstract int Count { get; set; }
+
+        public abstract int Fixed { get; set; }
+
+        public abstract IEnumerator GetEnumerator();
+    }
+
+    public abstract class RowColCollection<T> : RowColCollection where T : RowCol
     {
         protected readonly List<T> Items = new List<T>();
-        protected readonly C1FlexGrid Grid;
+        protected readonly C1FlexGridBase Grid;
         private int m_fixed;
         private int m_defaultSize;
 
-        internal RowColCollection(C1FlexGrid grid, int defaultSize)
+        internal RowColCollection(C1FlexGridBase grid, int defaultSize)
         {
             Grid = grid;
             m_defaultSize = defaultSize;
         }
 
-        public int Count
+        public override int Count
         {
             get { return Items.Count; }
             set
@@ -29,7 +39,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>Number of leading header rows or columns that do not scroll.</summary>
-        public int Fixed
+        public override int Fixed
         {
             get { return m_fixed; }
             set
@@ -78,7 +88,7 @@ namespace C1.Win.C1FlexGrid
             Items.Remove(item);
         }
 
-        public IEnumerator GetEnumerator()
+        public override IEnumerator GetEnumerator()
         {
             return Items.GetEnumerator();
         }

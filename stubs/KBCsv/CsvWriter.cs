@@ -1,6 +1,6 @@
-// Stand-in for Kent.Boogaart.KBCsv.CsvWriter: writes comma separated records; a value is
-// enclosed in double quotes when AlwaysDelimit is set or when it holds a comma, a quote or a
-// line break.
+// Stand-in for Kent.Boogaart.KBCsv.CsvWriter: writes records separated by ValueSeparator (a comma
+// by default) and ended by NewLine; a value is enclosed in ValueDelimiter (a double quote) when
+// AlwaysDelimit is set or when it holds a separator, a delimiter or a line break.
 using System;
 using System.IO;
 using System.Text;
@@ -9,9 +9,6 @@ namespace Kent.Boogaart.KBCsv
 {
     public class CsvWriter : IDisposable
     {
-        private const char ValueSeparator = ',';
-        private const char ValueDelimiter = '"';
-
         private readonly TextWriter m_writer;
 
         public CsvWriter(string path)
@@ -25,6 +22,16 @@ namespace Kent.Boogaart.KBCsv
         }
 
         public bool AlwaysDelimit { get; set; }
+
+        public char ValueSeparator { get; set; } = ',';
+
+        public char ValueDelimiter { get; set; } = '"';
+
+        public string NewLine
+        {
+            get { return m_writer.NewLine; }
+            set { m_writer.NewLine = value; }
+        }
 
         public void WriteHeaderRecord(params string[] values)
         {
@@ -47,7 +54,7 @@ namespace Kent.Boogaart.KBCsv
                 if (AlwaysDelimit || value.IndexOfAny(new[] { ValueSeparator, ValueDelimiter, '\r', '\n' }) >= 0)
                 {
                     m_writer.Write(ValueDelimiter);
-                    m_writer.Write(value.Replace("\"", "\"\""));
+                    m_writer.Write(value.Replace(ValueDelimiter.ToString(), new string(ValueDelimiter, 2)));
                     m_writer.Write(ValueDelimiter);
                 }
                 else
@@ -57,6 +64,11 @@ namespace Kent.Boogaart.KBCsv
             }
 
             m_writer.WriteLine();
+        }
+
+        public void Close()
+        {
+            m_writer.Close();
         }
 
         public void Dispose()

@@ -130,7 +130,7 @@ namespace Jalbeno.Tests.Export
             });
 
             Assert.Equal(string.Empty, result[0]);
-            Assert.Equal("mainmenu.export.showexportdispodatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer", result[1]);
+            Assert.Equal("mainmenu.export.showexportdispodatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer,mainmenu.export.showorderexportdialog", result[1]);
             Assert.Equal("True", result[2]);
         }
 

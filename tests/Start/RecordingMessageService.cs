@@ -33,6 +33,20 @@ namespace Jalbeno.Tests.Start
             Messages.Add(message);
         }
 
+        public void ShowWarning(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
+        /// <summary>Notes the question; the answer is Answer (No unless a test sets it).</summary>
+        public MessageServiceResult AskYesNoWarning(string message)
+        {
+            Messages.Add(message);
+            return Answer;
+        }
+
+        public MessageServiceResult Answer = MessageServiceResult.No;
+
         public void ShowErrorWithDetails(string message, System.Exception exception)
         {
             Messages.Add(message);

@@ -51,6 +51,12 @@ namespace Jalbeno.Framework.Forms.Extensions
             cbo.EditValue = values.First().Key;
         }
 
+        /// <summary>Shows the data source (set later) by the member.</summary>
+        public static void SetData(this LookUpEdit cbo, string displayMember)
+        {
+            SetData(cbo, displayMember, (IList)null);
+        }
+
         public static void SetData(this LookUpEdit cbo, string displayMember, IList list)
         {
             cbo.Properties.Columns.Clear();

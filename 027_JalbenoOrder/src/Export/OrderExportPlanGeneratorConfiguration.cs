@@ -4,15 +4,9 @@ using System.Collections.Generic;
 using Infralution.Localization;
 using Jalbeno.Core;
 using Jalbeno.Core.Export;
-using Jalbeno.Core.Export.DataHolders;
-using Jalbeno.Core.Export.FieldSettings.Fields;
-using Jalbeno.Core.Export.Migrations;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Budget;
-using Jalbeno.DataClasses.Depot;
-using Jalbeno.DataClasses.MasterData;
 using Jalbeno.DataClasses.Security;
-using Jalbeno.DataSource.Model;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Tools;
@@ -31,7 +25,7 @@ namespace Jalbeno.Order.Export {
         /// lookup uses it.
         /// </summary>
         public OrderExportPlanGeneratorConfiguration() {
-            m_converter = new OrderConverter(null);
+            m_converter = new OrderConverter((ts_DataOrder)null);
             m_converter.MoveNext();
         }
 

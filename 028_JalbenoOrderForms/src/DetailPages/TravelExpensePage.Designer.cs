@@ -22,7 +22,7 @@ namespace Jalbeno.Order.Forms.DetailPages
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.fgPositions = new Jalbeno.Core.Forms.ctrlDataClassGrid();
             this.fgData = new Jalbeno.Framework.Forms.FlexGridEx();
-            this.positionSumGrid1 = new Jalbeno.Order.Forms.DetailPages.PositionSumGrid();
+            this.positionSumGrid1 = new Jalbeno.Order.Forms.PositionSumGrid();
             this.bs = new System.Windows.Forms.BindingSource();
             this.dcgTravelers = new Jalbeno.Core.Forms.ctrlDataClassGrid();
             this.supplierSelector1 = new Jalbeno.Order.Forms.DetailPages.SupplierSelector();

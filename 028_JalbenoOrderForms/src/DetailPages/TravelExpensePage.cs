@@ -110,8 +110,8 @@ namespace Jalbeno.Order.Forms.DetailPages
 
 		void fgPositions_AddingNew(object sender, AddingNewEventArgs e)
 		{
-			// New cost lines are always created as Kosten positions of the current order.
-			var pos = m_orderService.GetNewPos(OrderModel.Order, ts_DataOrderPos.PositionTypes.Kosten);
+			// New cost lines are always created as normal positions of the current order.
+			var pos = m_orderService.GetNewPos(OrderModel.Order, ts_DataOrderPos.PositionTypes.Normal);
 			pos.Order = OrderModel.Order;
 			e.NewObject = new TravelExpenseOrderPositionModel(pos, m_orderService);
 		}

@@ -17,6 +17,19 @@ namespace Jalbeno.Framework.CommandLineParser.Arguments
 
         public string LongName { get; private set; }
 
+        private readonly System.Collections.Generic.List<string> m_aliases = new System.Collections.Generic.List<string>();
+
+        /// <summary>Other long names of the argument.</summary>
+        public System.Collections.Generic.IList<string> Aliases
+        {
+            get { return m_aliases; }
+        }
+
+        public void AddAlias(string alias)
+        {
+            m_aliases.Add(alias);
+        }
+
         /// <summary>False for an argument that must be given (for jobs: the one that selects the job).</summary>
         public bool Optional { get; set; }
 

@@ -4,5 +4,7 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseBackColor { get; set; }
+
+        public bool UseFont { get; set; }
     }
 }

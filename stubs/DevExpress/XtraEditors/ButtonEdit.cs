@@ -24,6 +24,13 @@ namespace DevExpress.XtraEditors
             Properties.Buttons.Changed += (s, e) => CreateButtons();
         }
 
+        /// <summary>Raised when a button is clicked (the event of Properties).</summary>
+        public event ButtonPressedEventHandler ButtonClick
+        {
+            add { Properties.ButtonClick += value; }
+            remove { Properties.ButtonClick -= value; }
+        }
+
         public new RepositoryItemButtonEdit Properties
         {
             get { return (RepositoryItemButtonEdit)base.Properties; }

@@ -10,6 +10,19 @@ namespace DevExpress.XtraEditors.Controls
             Caption = fieldName;
         }
 
+        public LookUpColumnInfo(string fieldName, int width) : this(fieldName)
+        {
+            Width = width;
+        }
+
+        /// <summary>The width of the column in the list (0: its own).</summary>
+        public int Width { get; set; }
+
+        /// <summary>The format of the column's values (with FormatType Numeric or DateTime).</summary>
+        public string FormatString { get; set; }
+
+        public DevExpress.Utils.FormatType FormatType { get; set; }
+
         public string FieldName { get; set; }
         public string Caption { get; set; }
     }

@@ -38,5 +38,17 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public DefaultBoolean AllowHtmlDraw { get; set; }
+
+        public bool AllowFocused { get; set; }
+
+        /// <summary>The look of the caption (its font).</summary>
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public bool AutoWidth { get; set; }
+
+        public HorzAlignment GlyphAlignment { get; set; }
+
+        /// <summary>How the indeterminate state is shown (the stand-in shows the check box's own).</summary>
+        public StyleIndeterminate NullStyle { get; set; }
     }
 }

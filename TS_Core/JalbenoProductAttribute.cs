@@ -1,8 +1,9 @@
 using System;
+using Jalbeno.DataClasses.Security;
 
-namespace Jalbeno.DataClasses.Security
+namespace Jalbeno.Core
 {
-    /// <summary>Names the products a module belongs to; the module is initialized when one of them is licensed.</summary>
+    /// <summary>Names the products a module belongs to; the module is initialized when one of them is licensed (the modules name it as Jalbeno.Core.JalbenoProduct).</summary>
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class JalbenoProductAttribute : Attribute
     {

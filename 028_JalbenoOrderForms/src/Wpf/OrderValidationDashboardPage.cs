@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.Core;
+using Jalbeno.Core.Services;
+using Jalbeno.Core.Wpf.Dashboard;
+using Jalbeno.DataClasses.Budget;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.Order.Wpf.DashboardPages
+{
+    /// <summary>The page of the start page with the orders awaiting the user's approval: those not yet in the last approval status whose status the user may change.</summary>
+    public class OrderValidationDashboardPage : IDashboardView
+    {
+        private readonly IValidationService m_validationService;
+
+        public OrderValidationDashboardPage(IValidationService validationService)
+        {
+            m_validationService = validationService;
+        }
+
+        public IList<ts_DataOrder> Orders
+        {
+            get
+            {
+                ts_DataOrderApprovalStatus last = ts_evt.BasicCache.GetData_C<ts_DataOrderApprovalStatus_C>(ts_BasicData.OrderApprovalStatus).LastOrDefault();
+                return new ts_DataOrder_C(ts_evt.aktConnection, new OrderFilter())
+                    .Where(o => !o.IsCanceled && !Equals(o.OrderApprovalStatus, last) && m_validationService.IsOrderApprovalStatusEditable(o))
+                    .ToList();
+            }
+        }
+    }
+}

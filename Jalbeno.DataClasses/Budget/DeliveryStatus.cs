@@ -1,0 +1,10 @@
+namespace Jalbeno.DataClasses.Budget
+{
+    /// <summary>How far an order has been delivered.</summary>
+    public enum DeliveryStatus
+    {
+        Open = 0,
+        PartlyDelivered = 1,
+        Delivered = 2
+    }
+}

@@ -1,0 +1,10 @@
+namespace Jalbeno.DataClasses.Budget
+{
+    /// <summary>How far an order has been paid.</summary>
+    public enum PaymentStatus
+    {
+        Open = 0,
+        PartlyPaid = 1,
+        Paid = 2
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.ComponentModel;
+
+namespace Jalbeno.Core.Forms.Grid
+{
+    /// <summary>A column of enum values, shown as their type converter's texts (the names without one).</summary>
+    public class EnumGridColumn<T> : GridColumn where T : struct
+    {
+        public EnumGridColumn(string name, string caption, int width)
+            : base(name, caption, typeof(T), width)
+        {
+        }
+
+        public override object GetValue(object data)
+        {
+            object value = base.GetValue(data);
+            return value == null ? null : TypeDescriptor.GetConverter(typeof(T)).ConvertToString(value);
+        }
+
+        public override void SetValue(object data, object value)
+        {
+            T parsed;
+            if (value != null && Enum.TryParse(value.ToString(), true, out parsed))
+            {
+                base.SetValue(data, parsed);
+            }
+            else if (value is string && TypeDescriptor.GetConverter(typeof(T)).CanConvertFrom(typeof(string)))
+            {
+                base.SetValue(data, TypeDescriptor.GetConverter(typeof(T)).ConvertFromString((string)value));
+            }
+        }
+    }
+}

@@ -1,0 +1,595 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Jalbeno.Core.Forms.Grid;
+using Jalbeno.DataClasses;
+using Jalbeno.Framework.Forms;
+
+namespace Jalbeno.Core.Forms
+{
+    /// <summary>
+    /// A grid of the objects of a list (DataSource), one row per object and one column per GridColumn,
+    /// with a header strip: new (AllowAddNew), save, delete (AllowDelete) and print. Edited cells are
+    /// written into the objects; lookup columns offer their choices, link and button columns run their
+    /// actions. Deleted objects that are data classes are deleted from the database.
+    /// </summary>
+    public class ctrlDataClassGrid : UserControl, ISupportInitialize
+    {
+        private readonly ToolStrip m_headerStrip = new ToolStrip { Name = "HeaderStrip", GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
+        private readonly ToolStripButton m_btnNew = new ToolStripButton("+") { Name = "btnNew" };
+        private readonly ToolStripButton m_btnSaveItem = new ToolStripButton(Properties.Resources.ctrlDataClassGrid_Save) { Name = "btnSaveItem" };
+        private readonly ToolStripButton m_btnDelete = new ToolStripButton("x") { Name = "btnDelete" };
+        private readonly ToolStripButton m_btnPrint = new ToolStripButton(Properties.Resources.ctrlDataClassGrid_Print) { Name = "btnPrint" };
+        private readonly GridColumnCollection m_columns;
+        private FlexGridEx m_grid;
+        private object m_dataSource;
+        private bool m_allowAddNew;
+        private bool m_allowDelete;
+        private bool m_allowEditing = true;
+
+        public ctrlDataClassGrid()
+        {
+            m_columns = new GridColumnCollection(this);
+            m_btnNew.Click += (sender, e) => AddNew();
+            m_btnSaveItem.Click += (sender, e) => SaveCurrent();
+            m_btnDelete.Click += (sender, e) => DeleteSelectedData();
+            m_btnPrint.Click += (sender, e) => Print();
+            m_headerStrip.Items.AddRange(new ToolStripItem[] { m_btnNew, m_btnSaveItem, m_btnDelete, m_btnPrint });
+            AdoptGrid(new FlexGridEx());
+            Controls.Add(m_headerStrip);
+            AllowAddNew = false;
+            AllowDelete = false;
+            ShowPrintButton = false;
+        }
+
+        public event EventHandler SelectionChanged;
+
+        public event EventHandler SelectedDataChanged;
+
+        /// <summary>Raised after an edited value was written into its object.</summary>
+        public event EventHandler AfterEdit;
+
+        /// <summary>Raised after the rows were (re)filled.</summary>
+        public event EventHandler AfterFilter;
+
+        public event CancelEventHandler BeforeSelectedDataDelete;
+
+        public event EventHandler SelectedDataDeleted;
+
+        /// <summary>Asks for the object of a new row; without one the list's item type is made.</summary>
+        public event AddingNewEventHandler AddingNew;
+
+        [Browsable(false)]
+        public FlexGridEx Grid
+        {
+            get { return m_grid; }
+        }
+
+        [Browsable(false)]
+        public ToolStrip HeaderStrip
+        {
+            get { return m_headerStrip; }
+        }
+
+        [Browsable(false)]
+        public Collection<GridColumn> Columns
+        {
+            get { return m_columns; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object DataSource
+        {
+            get { return m_dataSource; }
+            set
+            {
+                m_dataSource = value;
+                Fill();
+            }
+        }
+
+        public bool AllowAddNew
+        {
+            get { return m_allowAddNew; }
+            set { m_allowAddNew = value; m_btnNew.Visible = value; }
+        }
+
+        public bool AllowDelete
+        {
+            get { return m_allowDelete; }
+            set { m_allowDelete = value; m_btnDelete.Visible = value; }
+        }
+
+        public bool AllowEditing
+        {
+            get { return m_allowEditing; }
+            set { m_allowEditing = value; m_grid.AllowEditing = value; }
+        }
+
+        public bool AllowFiltering { get; set; }
+
+        public bool AllowSorting { get; set; }
+
+        public AllowResizingEnum AllowResizing { get; set; }
+
+        public bool EnableCursor { get; set; }
+
+        public bool EnableDefaultCancelDialog { get; set; }
+
+        /// <summary>Whether an edited object that is a data class is saved at once.</summary>
+        public bool EnableSmartSave { get; set; }
+
+        /// <summary>The column widened to the grid's width (-1: none).</summary>
+        public int ExtendColumnNumber { get; set; }
+
+        public bool ExtendLastColumn
+        {
+            get { return m_grid.ExtendLastCol; }
+            set { m_grid.ExtendLastCol = value; }
+        }
+
+        public bool HighLightRowAlways
+        {
+            get { return m_grid.HighLight == HighLightEnum.Always; }
+            set { m_grid.HighLight = value ? HighLightEnum.Always : HighLightEnum.WithFocus; }
+        }
+
+        public bool IsMenuVisible
+        {
+            get { return m_headerStrip.Visible; }
+            set { m_headerStrip.Visible = value; }
+        }
+
+        public GridPrintOptions PrintOptions { get; set; }
+
+        public ShowButtonsEnum ShowButtons { get; set; }
+
+        public bool ShowDataContextMenueInEmptyAre { get; set; }
+
+        public bool ShowPrintButton
+        {
+            get { return m_btnPrint.Visible; }
+            set { m_btnPrint.Visible = value; }
+        }
+
+        /// <summary>The object of the current row; null without one.</summary>
+        [Browsable(false)]
+        public object Current
+        {
+            get { return GetItem(m_grid.Row); }
+        }
+
+        [Browsable(false)]
+        public object SelectedData
+        {
+            get { return Current; }
+        }
+
+        /// <summary>The objects of the selected rows.</summary>
+        public IList GetSelectedData()
+        {
+            int top = Math.Min(m_grid.Row, m_grid.RowSel), bottom = Math.Max(m_grid.Row, m_grid.RowSel);
+            return Enumerable.Range(Math.Max(top, 0), Math.Max(bottom - Math.Max(top, 0) + 1, 0)).Select(GetItem).Where(i => i != null).ToList();
+        }
+
+        /// <summary>"{n} entries" for the rows shown.</summary>
+        public string GetCountToString()
+        {
+            return string.Format(Properties.Resources.ctrlDataClassGrid_Count, Items.Count);
+        }
+
+        public void SelectRow(object item)
+        {
+            for (int r = m_grid.Rows.Fixed; r < m_grid.Rows.Count; r++)
+            {
+                if (Equals(m_grid.Rows[r].UserData, item))
+                {
+                    m_grid.Select(r, Math.Max(m_grid.Col, m_grid.Cols.Fixed));
+                    return;
+                }
+            }
+        }
+
+        public void FinishEditing()
+        {
+            FinishEditing(true);
+        }
+
+        public void FinishEditing(bool save)
+        {
+            m_grid.FinishEditing(save);
+        }
+
+        /// <summary>Reads the rows anew from the objects of the list.</summary>
+        public void RereadDataFromDatasource()
+        {
+            Fill();
+        }
+
+        public void ApplyColumnSettings(List<FlexGridColumnSettings> settings)
+        {
+            if (settings != null)
+            {
+                m_grid.SetGridColumnSettings(settings);
+            }
+        }
+
+        public List<FlexGridColumnSettings> GetColumnSettings()
+        {
+            return m_grid.GetGridColumnSettings();
+        }
+
+        /// <summary>A context menu of the grid to show and hide its columns.</summary>
+        public void AddDefaultHeaderContextMenu()
+        {
+            ContextMenuStrip menu = new ContextMenuStrip();
+            menu.Opening += (sender, e) =>
+            {
+                menu.Items.Clear();
+                foreach (Column column in m_grid.Cols)
+                {
+                    Column target = column;
+                    ToolStripMenuItem item = new ToolStripMenuItem(column.Caption ?? column.Name) { Checked = column.Visible, CheckOnClick = true };
+                    item.CheckedChanged += (s, a) => target.Visible = item.Checked;
+                    menu.Items.Add(item);
+                }
+            };
+            m_grid.ContextMenuStrip = menu;
+        }
+
+        /// <summary>Adds a row with a new object (from AddingNew, else of the list's item type).</summary>
+        public void AddNew()
+        {
+            IList list = List;
+            if (list == null)
+            {
+                return;
+            }
+            AddingNewEventArgs args = new AddingNewEventArgs();
+            if (AddingNew != null)
+            {
+                AddingNew(this, args);
+            }
+            object item = args.NewObject ?? Activator.CreateInstance(ItemType(list));
+            list.Add(item);
+            Fill();
+            SelectRow(item);
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+
+        /// <summary>A FlexGridEx the designer puts into the control becomes its grid.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            FlexGridEx grid = e.Control as FlexGridEx;
+            if (grid != null && grid != m_grid)
+            {
+                FlexGridEx old = m_grid;
+                AdoptGrid(grid);
+                Controls.Remove(old);
+                old.Dispose();
+            }
+        }
+
+        internal void RebuildColumns()
+        {
+            m_grid.Cols.Fixed = 0;
+            m_grid.Cols.Count = m_columns.Count;
+            for (int c = 0; c < m_columns.Count; c++)
+            {
+                GridColumn column = m_columns[c];
+                Column gridColumn = m_grid.Cols[c];
+                gridColumn.Name = column.Name;
+                gridColumn.Caption = column.Caption;
+                gridColumn.DataType = column.DataType;
+                gridColumn.Format = column.Format;
+                gridColumn.TextAlign = column.TextAlign;
+                gridColumn.Visible = column.Visible;
+                gridColumn.Width = column.Width > 0 ? column.Width : 100;
+            }
+            Fill();
+        }
+
+        private IList List
+        {
+            get { return m_dataSource as IList ?? (m_dataSource is IListSource ? ((IListSource)m_dataSource).GetList() : null); }
+        }
+
+        private IList<object> Items
+        {
+            get { return List == null ? new List<object>() : List.Cast<object>().ToList(); }
+        }
+
+        private static Type ItemType(IList list)
+        {
+            Type type = list.GetType();
+            Type generic = type.GetInterfaces().Concat(new[] { type }).FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IList<>));
+            return generic == null ? typeof(object) : generic.GetGenericArguments()[0];
+        }
+
+        private object GetItem(int row)
+        {
+            return row >= m_grid.Rows.Fixed && row < m_grid.Rows.Count ? m_grid.Rows[row].UserData : null;
+        }
+
+        private void AdoptGrid(FlexGridEx grid)
+        {
+            m_grid = grid;
+            grid.Dock = DockStyle.Fill;
+            grid.AllowEditing = m_allowEditing;
+            grid.Rows.Fixed = 1;
+            grid.RowColChange += (sender, e) => OnSelectionChanged();
+            grid.BeforeEdit += Grid_BeforeEdit;
+            grid.AfterEdit += Grid_AfterEdit;
+            grid.MouseClick += Grid_MouseClick;
+            if (!Controls.Contains(grid))
+            {
+                Controls.Add(grid);
+                grid.BringToFront();
+            }
+            if (m_columns != null && m_columns.Count > 0)
+            {
+                RebuildColumns();
+            }
+        }
+
+        private void Fill()
+        {
+            int current = m_grid.Row;
+            IList<object> items = Items;
+            m_grid.Rows.Count = m_grid.Rows.Fixed + items.Count;
+            for (int i = 0; i < items.Count; i++)
+            {
+                FillRow(m_grid.Rows.Fixed + i, items[i]);
+            }
+            if (ExtendColumnNumber >= 0 && ExtendColumnNumber < m_grid.Cols.Count && Width > 0)
+            {
+                int others = m_grid.Cols.Cast<Column>().Where(c => c.Index != ExtendColumnNumber && c.Visible).Sum(c => c.WidthDisplay);
+                m_grid.Cols[ExtendColumnNumber].Width = Math.Max(m_grid.Cols[ExtendColumnNumber].WidthDisplay, Width - others - 20);
+            }
+            if (current >= m_grid.Rows.Count)
+            {
+                m_grid.Select(m_grid.Rows.Count - 1, Math.Max(m_grid.Col, 0));
+            }
+            if (AfterFilter != null)
+            {
+                AfterFilter(this, EventArgs.Empty);
+            }
+        }
+
+        private void FillRow(int row, object item)
+        {
+            Row gridRow = m_grid.Rows[row];
+            gridRow.UserData = item;
+            gridRow.Style = null;
+            for (int c = 0; c < m_columns.Count; c++)
+            {
+                GridColumn column = m_columns[c];
+                m_grid.SetData(row, c, column.GetValue(item));
+                FontStyleAndColor? look = column.FontStyleAndColor == null ? null : column.FontStyleAndColor(item);
+                if (look != null)
+                {
+                    CellStyle style = m_grid.Styles.Add("row" + row + "col" + c, m_grid.Styles.Normal);
+                    if (!look.Value.Colors.BackColor.IsEmpty)
+                    {
+                        style.BackColor = look.Value.Colors.BackColor;
+                    }
+                    if (!look.Value.Colors.ForeColor.IsEmpty)
+                    {
+                        style.ForeColor = look.Value.Colors.ForeColor;
+                    }
+                    if (look.Value.FontStyle != null)
+                    {
+                        style.Font = new Font(m_grid.Font, look.Value.FontStyle.Value);
+                    }
+                    m_grid.SetCellStyle(row, c, style);
+                }
+            }
+        }
+
+        private void OnSelectionChanged()
+        {
+            if (SelectionChanged != null)
+            {
+                SelectionChanged(this, EventArgs.Empty);
+            }
+            if (SelectedDataChanged != null)
+            {
+                SelectedDataChanged(this, EventArgs.Empty);
+            }
+        }
+
+        private void Grid_BeforeEdit(object sender, RowColEventArgs e)
+        {
+            GridColumn column = e.Col < m_columns.Count ? m_columns[e.Col] : null;
+            e.Cancel = GetItem(e.Row) == null || column == null || !column.AllowEditing || column.HandlesClick || column is LookupGridColumn;
+        }
+
+        private void Grid_AfterEdit(object sender, RowColEventArgs e)
+        {
+            object item = GetItem(e.Row);
+            if (item == null || e.Col >= m_columns.Count)
+            {
+                return;
+            }
+            m_columns[e.Col].SetValue(item, m_grid.GetData(e.Row, e.Col));
+            EndEdit(e.Row, item);
+        }
+
+        private void EndEdit(int row, object item)
+        {
+            if (EnableSmartSave && item is IDataClass)
+            {
+                string message;
+                ((IDataClass)item).Save(out message);
+            }
+            FillRow(row, item);
+            if (AfterEdit != null)
+            {
+                AfterEdit(this, EventArgs.Empty);
+            }
+        }
+
+        private void Grid_MouseClick(object sender, MouseEventArgs e)
+        {
+            int row = m_grid.MouseRow, col = m_grid.MouseCol;
+            object item = GetItem(row);
+            if (item == null || col < 0 || col >= m_columns.Count)
+            {
+                return;
+            }
+            GridColumn column = m_columns[col];
+            if (column.HandlesClick)
+            {
+                column.OnClick(item);
+                if (!IsDisposed && row < m_grid.Rows.Count)
+                {
+                    FillRow(row, item);
+                }
+            }
+            else if (column is LookupGridColumn && m_allowEditing && column.AllowEditing)
+            {
+                ShowChoices((LookupGridColumn)column, row, item, e.Location);
+            }
+        }
+
+        private void ShowChoices(LookupGridColumn column, int row, object item, Point location)
+        {
+            ContextMenuStrip choices = new ContextMenuStrip();
+            List<object> values = column.GetChoices(item).Cast<object>().ToList();
+            if (column.Configuration.AllowNull)
+            {
+                values.Insert(0, null);
+            }
+            foreach (object value in values)
+            {
+                object choice = value;
+                choices.Items.Add(column.GetText(choice), null, (s, a) =>
+                {
+                    column.SetValue(item, choice);
+                    EndEdit(row, item);
+                });
+            }
+            choices.Show(m_grid, location);
+        }
+
+        private void SaveCurrent()
+        {
+            FinishEditing(true);
+            IDataClass item = Current as IDataClass;
+            string message;
+            if (item != null && !item.Save(out message) && !string.IsNullOrEmpty(message))
+            {
+                MessageBox.Show(this, message);
+            }
+        }
+
+        /// <summary>Deletes the selected objects, unless BeforeSelectedDataDelete cancels.</summary>
+        private void DeleteSelectedData()
+        {
+            IList selected = GetSelectedData();
+            IList list = List;
+            if (selected.Count == 0 || list == null)
+            {
+                return;
+            }
+            CancelEventArgs args = new CancelEventArgs();
+            if (BeforeSelectedDataDelete != null)
+            {
+                BeforeSelectedDataDelete(this, args);
+            }
+            if (args.Cancel)
+            {
+                return;
+            }
+            foreach (object item in selected)
+            {
+                IDataClass data = item as IDataClass;
+                if (data == null || data.Delete())
+                {
+                    list.Remove(item);
+                }
+            }
+            Fill();
+            if (SelectedDataDeleted != null)
+            {
+                SelectedDataDeleted(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>Prints the visible columns of the rows as a table (in a preview unless the print options say otherwise).</summary>
+        private void Print()
+        {
+            List<Column> columns = m_grid.Cols.Cast<Column>().Where(c => c.Visible).ToList();
+            int next = 0;
+            using (PrintDocument document = new PrintDocument())
+            {
+                document.DocumentName = PrintOptions == null ? Name : PrintOptions.DialogCaption;
+                document.BeginPrint += (sender, e) => next = 0;
+                document.PrintPage += (sender, e) =>
+                {
+                    float y = e.MarginBounds.Top, lineHeight = Font.GetHeight(e.Graphics) + 2;
+                    float width = (float)e.MarginBounds.Width / Math.Max(columns.Count, 1);
+                    e.Graphics.DrawString(document.DocumentName, new Font(Font, FontStyle.Bold), Brushes.Black, e.MarginBounds.Left, y);
+                    y += lineHeight * 2;
+                    for (; next < m_grid.Rows.Count && y + lineHeight < e.MarginBounds.Bottom; next++, y += lineHeight)
+                    {
+                        for (int c = 0; c < columns.Count; c++)
+                        {
+                            string text = next < m_grid.Rows.Fixed ? columns[c].Caption : Convert.ToString(m_grid.GetData(next, columns[c].Index));
+                            e.Graphics.DrawString(text ?? string.Empty, Font, Brushes.Black, new RectangleF(e.MarginBounds.Left + c * width, y, width, lineHeight));
+                        }
+                    }
+                    e.HasMorePages = next < m_grid.Rows.Count;
+                };
+                if (PrintOptions != null && PrintOptions.DefaultOutputFunction == OutputFunction.Print)
+                {
+                    document.Print();
+                }
+                else
+                {
+                    using (PrintPreviewDialog preview = new PrintPreviewDialog { Document = document, Text = document.DocumentName })
+                    {
+                        preview.ShowDialog(this);
+                    }
+                }
+            }
+        }
+
+        private class GridColumnCollection : Collection<GridColumn>
+        {
+            private readonly ctrlDataClassGrid m_owner;
+
+            public GridColumnCollection(ctrlDataClassGrid owner)
+            {
+                m_owner = owner;
+            }
+
+            protected override void InsertItem(int index, GridColumn item)
+            {
+                base.InsertItem(index, item);
+                m_owner.RebuildColumns();
+            }
+
+            protected override void RemoveItem(int index)
+            {
+                base.RemoveItem(index);
+                m_owner.RebuildColumns();
+            }
+        }
+    }
+}

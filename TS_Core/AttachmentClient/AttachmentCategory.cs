@@ -1,0 +1,8 @@
+namespace Jalbeno.AttachmentClient
+{
+    /// <summary>The category of an attachment.</summary>
+    public enum AttachmentCategory
+    {
+        Document = 0
+    }
+}

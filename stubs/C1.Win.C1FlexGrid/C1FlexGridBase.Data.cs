@@ -1,0 +1,190 @@
+// Stand-in for ComponentOne C1FlexGrid: binding to a list, outline nodes and subtotals, sorting
+// and the settings the project's forms set.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace C1.Win.C1FlexGrid
+{
+    public partial class C1FlexGridBase
+    {
+        private object m_dataSource;
+        private readonly GridTree m_tree = new GridTree();
+
+        /// <summary>Raised before a cell is edited; Cancel keeps it from being edited.</summary>
+        public event RowColEventHandler BeforeEdit;
+
+        public HighLightEnum HighLight { get; set; }
+
+        public KeyActionEnum KeyActionTab { get; set; }
+
+        public bool ShowCursor { get; set; }
+
+        public bool ShowErrors { get; set; }
+
+        /// <summary>The styles as the designer stores them (kept as text; the stand-in reads none of it).</summary>
+        [Browsable(false)]
+        public string StyleInfo { get; set; }
+
+        public ShowButtonsEnum ShowButtons { get; set; }
+
+        public AllowResizingEnum AllowResizing { get; set; }
+
+        public bool AllowDelete { get; set; }
+
+        public GridTree Tree
+        {
+            get { return m_tree; }
+        }
+
+        /// <summary>
+        /// A list whose items the rows below the fixed rows show: each row gets its item as DataSource
+        /// and the values of the item's properties named like the columns.
+        /// </summary>
+        public object DataSource
+        {
+            get { return m_dataSource; }
+            set
+            {
+                m_dataSource = value;
+                IList list = value as IList ?? (value as IListSource != null ? ((IListSource)value).GetList() : null);
+                FinishEditing(false);
+                Rows.Count = Rows.Fixed + (list == null ? 0 : list.Count);
+                for (int i = 0; list != null && i < list.Count; i++)
+                {
+                    Row row = Rows[Rows.Fixed + i];
+                    row.DataSource = list[i];
+                    row.Node = null;
+                    row.IsSubtotal = false;
+                    foreach (Column column in Cols)
+                    {
+                        PropertyDescriptor property = string.IsNullOrEmpty(column.Name) || list[i] == null ? null : TypeDescriptor.GetProperties(list[i])[column.Name];
+                        if (property != null)
+                        {
+                            row.GetCell(column, true).Data = property.GetValue(list[i]);
+                        }
+                    }
+                }
+                LayoutChanged();
+            }
+        }
+
+        /// <summary>
+        /// Clear removes the subtotal rows; an aggregate inserts before each run of rows with the same
+        /// value in groupOn a node row of the level holding that value (in caption, "{0}") in the
+        /// tree column and the aggregate of totalOn of the run in that column.
+        /// </summary>
+        public void Subtotal(AggregateEnum function, int level = 0, int groupOn = 0, int totalOn = 0, string caption = "{0}")
+        {
+            if (function == AggregateEnum.Clear)
+            {
+                for (int r = Rows.Count - 1; r >= Rows.Fixed; r--)
+                {
+                    if (Rows[r].IsSubtotal) Rows.Remove(r);
+                }
+                return;
+            }
+            int start = Rows.Fixed;
+            while (start < Rows.Count)
+            {
+                if (Rows[start].IsNode) { start++; continue; }
+                object group = GetData(start, groupOn);
+                int end = start;
+                while (end + 1 < Rows.Count && !Rows[end + 1].IsNode && Equals(GetData(end + 1, groupOn), group)) end++;
+                List<double> values = new List<double>();
+                for (int r = start; r <= end; r++)
+                {
+                    object value = GetData(r, totalOn);
+                    if (value is IConvertible && !(value is string)) values.Add(Convert.ToDouble(value, CultureInfo.InvariantCulture));
+                }
+                Node node = Rows.InsertNode(start, level);
+                node.Row.IsSubtotal = true;
+                node.Row.Style = Styles["Subtotal" + Math.Min(level, 1)];
+                SetData(start, m_tree.Column, string.Format(caption ?? "{0}", group));
+                double total = function == AggregateEnum.Count ? values.Count
+                    : function == AggregateEnum.Average ? (values.Count == 0 ? 0 : values.Average()) : values.Sum();
+                SetData(start, totalOn, total);
+                start = end + 2;
+            }
+        }
+
+        /// <summary>Sorts the rows below the fixed rows by the values of the column (node rows included as values).</summary>
+        public void Sort(SortFlags order, int col)
+        {
+            int sign = (order & SortFlags.Descending) != 0 ? -1 : 1;
+            Rows.Sort(Rows.Fixed, (a, b) => sign * Compare(a.GetCell(Cols[col], false), b.GetCell(Cols[col], false)));
+            Invalidate();
+        }
+
+        private static int Compare(Row.CellInfo a, Row.CellInfo b)
+        {
+            object x = a == null ? null : a.Data, y = b == null ? null : b.Data;
+            if (x == null || y == null) return x == null ? (y == null ? 0 : -1) : 1;
+            IComparable comparable = x as IComparable;
+            return comparable != null && x.GetType() == y.GetType() ? comparable.CompareTo(y) : string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
+        }
+
+        /// <summary>Widens each column to its widest text.</summary>
+        public void AutoSizeCols()
+        {
+            foreach (Column column in Cols)
+            {
+                int width = 20;
+                for (int r = 0; r < Rows.Count; r++)
+                {
+                    width = Math.Max(width, TextRenderer.MeasureText(GetDisplayText(r, column.Index), Font).Width + 6);
+                }
+                column.Width = width;
+            }
+        }
+
+        /// <summary>The text a cell shows: its value in the column's format, or the caption in the first fixed row.</summary>
+        internal string GetDisplayText(int row, int col)
+        {
+            object data = GetData(row, col);
+            Column column = Cols[col];
+            if (data == null)
+            {
+                return row == 0 && Rows.Fixed > 0 && column.Caption != null ? column.Caption : string.Empty;
+            }
+            IFormattable formattable = data as IFormattable;
+            return formattable != null && !string.IsNullOrEmpty(column.Format) && row >= Rows.Fixed ? formattable.ToString(column.Format, CultureInfo.CurrentCulture) : Convert.ToString(data);
+        }
+
+        /// <summary>The edited text as a value of the column's type, or of the cell's former value's type.</summary>
+        private object ConvertEdited(string text, int row, int col)
+        {
+            object old = GetData(row, col);
+            Type type = Cols[col].DataType ?? (old == null ? typeof(string) : old.GetType());
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            if (type == typeof(string) || !(typeof(IConvertible).IsAssignableFrom(type)))
+            {
+                return text;
+            }
+            if (string.IsNullOrEmpty(text))
+            {
+                return null;
+            }
+            try
+            {
+                return type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.CurrentCulture);
+            }
+            catch (FormatException)
+            {
+                return old;
+            }
+        }
+
+        private bool OnBeforeEdit(int row, int col)
+        {
+            RowColEventArgs args = new RowColEventArgs(row, col);
+            if (BeforeEdit != null) BeforeEdit(this, args);
+            return !args.Cancel;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for ComponentOne C1FlexGrid: how the outline tree is drawn.
+namespace C1.Win.C1FlexGrid
+{
+    [System.Flags]
+    public enum TreeStyleFlags
+    {
+        None = 0,
+        Lines = 1,
+        Symbols = 2,
+        Leaf = 4
+    }
+}
