@@ -35,6 +35,14 @@ namespace Jalbeno.Framework.Forms
             Controls.Add(btnCalendar);
             Size = new Size(100, 20);
             AllowNullValue = true;
+            // An empty picker gives a property bound to Value null (Mono's bindings would give DBNull,
+            // which a nullable date refuses, and then no form holding the picker could close).
+            DataBindings.CollectionChanged += (sender, e) =>
+            {
+                var binding = e.Element as Binding;
+                if (binding != null && binding.PropertyName == "Value")
+                    binding.DataSourceNullValue = null;
+            };
         }
 
         /// <summary>Whether the field may be left empty.</summary>

@@ -447,6 +447,7 @@ namespace Jalbeno.Order.Forms
             {
                 lblBudgetCount.Text = bis.Count.ToString();
                 lblBudgetCount.Visible = true;
+                cboBudget.Enabled = true;
                 cboBudget.Properties.NullText = Resources.OrderBudgetDialog_BudgetDropdown_NullText;
                 cboBudget.Properties.DataSource = bis;
                 // The first matching budget is preselected, which sets BudgetModel through

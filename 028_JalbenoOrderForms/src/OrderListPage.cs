@@ -488,9 +488,9 @@ namespace Jalbeno.Order.Forms
 
             if (m_cashFund != null)
             {
-                // "N0" adds group separators for ids of 1000 or more, for example 1234 becomes
-                // "1,234" under en-US.
-                fill.Add("CashFund",m_cashFund.CashFundId.ToString("N0"));
+                // The id is passed in invariant culture without group separators, so the command
+                // parses it back for any id.
+                fill.Add("CashFund",m_cashFund.CashFundId.ToString(CultureInfo.InvariantCulture));
             }
 
             m_commandService.Value.ExecuteCommand("jalbeno.order.AddOrderCommand", fill);

@@ -171,12 +171,17 @@ namespace Jalbeno.Core.FieldConverter
         /// <summary>Replaces each [field name] of the text (with its §format_... pattern) by the field's text in the current record; unknown fields stay.</summary>
         public string EvaluateString(string text)
         {
+            FieldParser parser = new FieldParser { IgnoreBadFormat = true };
             return FieldParser.EvaluateString(text ?? string.Empty, args =>
             {
-                string pattern;
-                args.Field.Properties.TryGetValue("format", out pattern);
+                Field field = parser.ParseField("[" + args.Field.Name + "]");
+                string pattern = null;
                 string value;
-                args.Replacement = GetValue(args.Field.Name, out value, pattern, null) ? value : "[" + args.Field.Name + "]";
+                if (field != null)
+                {
+                    field.Properties.TryGetValue("format", out pattern);
+                }
+                args.Replacement = field != null && GetValue(field.Name, out value, pattern, null) ? value : "[" + args.Field.Name + "]";
             }, true);
         }
 

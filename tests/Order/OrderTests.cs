@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Jalbeno.Core;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Jobs;
@@ -101,6 +104,272 @@ namespace Jalbeno.Tests.Order
             // Only the taxed position adds tax: the one without tax adds none.
             Assert.Equal((19.0).ToString("0.00"), result[3]);
             Assert.Equal((149.0).ToString("0.00"), result[4]);
+        }
+    
+        /// <summary>The control of the type in the window (searched through all its children).</summary>
+        internal static T Find<T>(Control parent) where T : Control
+        {
+            return parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Runs the action with the first open form of the type once it shows (from a timer, while a modal dialog runs).</summary>
+        internal static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, a) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null)
+                    return;
+                timer.Stop();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Chooses the cost centre, cost type, budget account and supplier of the test data and confirms; notes whether the budget could be chosen.</summary>
+        internal static void FillBudgetDialog(Jalbeno.Order.Forms.OrderBudgetDialog dialog, List<string> results)
+        {
+            try
+            {
+                FillAndConfirm(dialog, results);
+            }
+            catch (Exception exception)
+            {
+                results.Add(exception.ToString());
+                dialog.Close();
+            }
+        }
+
+        private static void FillAndConfirm(Jalbeno.Order.Forms.OrderBudgetDialog dialog, List<string> results)
+        {
+            var budget = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboBudget");
+            results.Add(budget.Enabled.ToString());
+            foreach (string lookUp in new[] { "cboCostCenter", "cboCostType", "cboBudgetItem" })
+            {
+                var edit = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, lookUp);
+                edit.EditValue = ((System.Collections.IList)edit.Properties.DataSource).Cast<object>().Single();
+            }
+            Field<Jalbeno.Order.Forms.Editors.SupplierLookupEdit>(dialog, "supplierLookupEdit").Supplier = new Jalbeno.DataClasses.Personal.ts_DataPersonal_C(ts_evt.aktConnection, 950001).Single();
+            results.Add(budget.Enabled + " " + budget.EditValue);
+            dialog.ValidateChildren();
+            Field<Button>(dialog, "btnOK").PerformClick();
+            if (dialog.Visible)
+                dialog.Close();
+        }
+
+        [Fact]
+        public void OrderMenuEntriesShowCaptionsAndOpenTheirViewsAndDialogs()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                        var export = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
+                        ToolStripItem orders = management.DropDownItems["mainmenu.management.ShowOrderManagementView"];
+                        ToolStripItem cashFunds = management.DropDownItems["mainmenu.management.CashFundsManagementView"];
+                        ToolStripItem orderExport = export.DropDownItems["mainmenu.export.showorderexportdialog"];
+                        var add = (ToolStripSplitButton)window.Controls.OfType<ToolStrip>().Single(t => t.Name == "maintoolbar").Items["maintoolbar.order.ShowOrderDatailView"];
+                        ToolStripItem travel = add.DropDownItems["maintoolbar.order.ShowOrderDatailViewTravelExpense"];
+                        results.Add(string.Join("|", management.Text, orders.Text, cashFunds.Text, orderExport.Text, add.Text, travel.Text));
+
+                        orders.PerformClick();
+                        results.Add((Find<Jalbeno.Order.Forms.OrderManagementView>(window) != null).ToString());
+                        cashFunds.PerformClick();
+                        results.Add((Find<Jalbeno.Order.Forms.CashFundsManagementView>(window) != null).ToString());
+                        WhenShown<Jalbeno.Order.Forms.Export.OrderExportDialog>(dialog => { results.Add("export dialog"); dialog.Close(); });
+                        orderExport.PerformClick();
+
+                        // The budget dialog of a new travel expense: choosing cost type and budget account enables the budget choice.
+                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, results));
+                        travel.PerformClick();
+                        var detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                        results.Add(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail) == null ? "no travel expense page" : detail.Caption);
+                        Field<ToolStripButton>(detail, "btnSaveAndClose").PerformClick();
+                        results.Add(new ts_DataOrder_C(ts_evt.aktConnection, new OrderFilter { CostCenters = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Where(c => c.CostCenterId == 950001).ToList() })
+                            .Select(o => o.OrderType + " " + o.Budget.Compta + " " + o.Supplier.Nachname).SingleOrDefault() + " " + detail.IsDisposed);
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal("Management|Orders|Cash funds|Export orders...|New order|New travel expense", result[0]);
+            Assert.Equal(new[] { "True", "True", "export dialog", "False", "True B-4711", "Order", "TravelExpense B-4711 Holz GmbH True" }, result.Skip(1));
+        }
+    
+        [Fact]
+        public void CashFundIsCreatedAndItsOrderListAddsOrdersPaidFromIt()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                // The new fund gets the key 951234, a number with more than three digits.
+                ts_evt.aktConnection.ExecuteScalar("SELECT setval(pg_get_serial_sequence('CashFund', 'cashfundid'), 951233)");
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                        management.DropDownItems["mainmenu.management.CashFundsManagementView"].PerformClick();
+                        var funds = Find<Jalbeno.Order.Forms.CashFundsManagementView>(window);
+                        WhenShown<Jalbeno.Order.Forms.CashFunds.AddCashFundDialog>(dialog =>
+                        {
+                            Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboCostCenter").EditValue = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Single(c => c.CostCenterId == 950001);
+                            Field<TextBox>(dialog, "txtAmount").Text = (200m).ToString("N2");
+                            Field<TextBox>(dialog, "txtReference").Text = "Kasse Werkstatt";
+                            Field<Button>(dialog, "btnOK").PerformClick();
+                            if (dialog.Visible)
+                                dialog.Close();
+                        });
+                        Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(funds, "dcgCashFunds").HeaderStrip.Items[0].PerformClick();
+
+                        var details = Find<Jalbeno.Order.Forms.CashFundDetailsView>(window);
+                        results.Add(details.Caption + " " + Field<Jalbeno.Order.Forms.CashFundTotals>(details, "cashFundTotals").Model.PositionSum);
+                        var orderList = Find<Jalbeno.Order.Forms.OrderListPage>(details);
+                        var add = (ToolStripDropDownButton)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(orderList, "ctrlDataClassGrid1").HeaderStrip.Items[0];
+                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, new List<string>()));
+                        add.DropDownItems.Cast<ToolStripItem>().Single().PerformClick();
+
+                        var order = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                        results.Add(order == null ? "no order" : Field<Jalbeno.Order.OrderModel>(order, "m_order").Order.CashFundId + " " + (Find<Jalbeno.Order.Forms.DetailPages.CashFundOrderPage>(order) != null));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                ts_DataCashFund fund = new ts_DataCashFund_C(ts_evt.aktConnection, 951234).Single();
+                results.Add(fund.CashFundNumber + " " + fund.CostCenter.Number + " " + fund.OwnerUser + " " + string.Join(",", fund.CashFundPositions.Select(p => p.CashFundPositionType + " " + p.PositionValue + " " + p.CashFundPositionReference)));
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal("Cash fund 951234 200.00", result[0]);
+            Assert.Equal("951234 True", result[1]);
+            Assert.Equal("951234 4711 jalbeno Einlage 200.00 Kasse Werkstatt", result[2]);
+        }
+
+        [Fact]
+        public void ExportPlanAndOrderExportJobWriteTheOrdersOfTheStatusToTheCsv()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM PlanLayout WHERE ColumnID IN (SELECT s.SpalteID FROM PlanSpalte s JOIN Plan p ON p.PlanID = s.PlanID WHERE p.Bezeichnung = 'test orders')");
+                db.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test orders')");
+                db.ExecuteNonQuery("DELETE FROM OrderExportPlan WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test orders')");
+                db.ExecuteNonQuery("DELETE FROM Plan WHERE Bezeichnung = 'test orders'");
+                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-orders-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                ts_DataOrderExportPlan plan = new ts_DataOrderExportPlan_C(db).GetNew();
+                plan.Bezeichnung = "test orders";
+                plan.PlanSettings.OldOrderStatusId = 950001;
+                plan.PlanSettings.NewOrderStatusId = 950002;
+                plan.PlanSettings.OutputPath = Path.Combine(folder, "orders[DateTime.date§format_yyyy].csv");
+                plan.Save();
+                foreach (string path in new[] { "Order.OrderNumber", "Order.Supplier.Name", "OrderSums.EndPrice" })
+                {
+                    db.ExecuteNonQuery("INSERT INTO PlanSpalte (PlanID, Ueberschrift) VALUES (@p0, @p1)", plan.PlanID, path);
+                    db.ExecuteNonQuery("INSERT INTO PlanLayout (ColumnID, Inhalt) SELECT MAX(SpalteID), @p0 FROM PlanSpalte", path);
+                }
+                string csv = Path.Combine(folder, "orders" + DateTime.Now.Year + ".csv");
+
+                // The export dialog runs the chosen plan: the order of the status is written and moved on.
+                ts_DataOrder first = CreateOrder("test export dialog");
+                var dialog = Dependency.Resolve<Jalbeno.Order.Forms.Export.OrderExportDialog>();
+                dialog.Show();
+                dialog.Definition = ((System.Collections.IList)Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboDefinitions").Properties.DataSource).Cast<ts_DataOrderExportPlan>().Single(p => p.PlanID == plan.PlanID);
+                Field<Button>(dialog, "btnStartExport").PerformClick();
+                dialog.Close();
+                string byDialog = File.ReadAllText(csv);
+
+                // The job exports only the orders still in the status.
+                ts_DataOrder second = CreateOrder("test export job");
+                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/orderexport", "test orders" }).ToArray());
+                string byJob = File.ReadAllText(csv);
+                Directory.Delete(folder, true);
+                Hand(first.OrderNumber, second.OrderNumber, byDialog, byJob, new ts_DataOrder_C(db, first.OrderId).Single().OrderApprovalStatus.Name);
+            });
+
+            string total = (149.0).ToString("0.00");
+            Assert.Equal("Order.OrderNumber;Order.Supplier.Name;OrderSums.EndPrice\r\n" + result[0] + ";Holz GmbH;" + total + "\r\n", result[2]);
+            Assert.Equal("Order.OrderNumber;Order.Supplier.Name;OrderSums.EndPrice\r\n" + result[1] + ";Holz GmbH;" + total + "\r\n", result[3]);
+            Assert.Equal("Exportiert", result[4]);
+        }
+
+        [Fact]
+        public void OrderAndCashFundValidationSettingsPagesSaveTheirSettings()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                var container = Dependency.Resolve<Unity.IUnityContainer>();
+                var settings = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>();
+                settings.SetGlobalSetting(new Jalbeno.Order.Settings.OrderSettings());
+                settings.SetGlobalSetting(new CashFundPositionValidationSettings());
+
+                var orderPage = (Jalbeno.Core.Configuration.IOptionsPage)container.Resolve(typeof(Jalbeno.Core.Configuration.IOptionsPage), "OrderSettingsPage");
+                orderPage.LoadSettings();
+                var modes = (System.Collections.IList)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(orderPage, "dcgTransportModes").DataSource;
+                modes.Add(new Jalbeno.Order.Forms.Settings.TransportModeDataClass { TransportMode = "Bahn" });
+                var addresses = (System.Collections.IList)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(orderPage, "dcgDeliveryAddresses").DataSource;
+                addresses.Add(new Jalbeno.Order.Settings.DeliveryAddress { Name = "Lager", Address = "Hof 1" });
+                orderPage.SaveSettings();
+
+                var cashFundPage = (Jalbeno.Core.Configuration.IOptionsPage)container.Resolve(typeof(Jalbeno.Core.Configuration.IOptionsPage), "CashFundPositionValidationOptionPage");
+                var control = (Control)cashFundPage.OptionsControl;
+                var host = new Form();
+                host.Controls.Add(control);
+                host.Show();
+                cashFundPage.LoadSettings();
+                Field<CheckBox>(control, "chkNotifyContractCreator").Checked = true;
+                Field<TextBox>(control, "txtNotifyContractCreatorSubject").Text = "Kasse [x]";
+                foreach (Control bound in new Control[] { Field<CheckBox>(control, "chkNotifyContractCreator"), Field<TextBox>(control, "txtNotifyContractCreatorSubject") })
+                    foreach (Binding binding in bound.DataBindings)
+                        binding.WriteValue();
+                cashFundPage.SaveSettings();
+                host.Close();
+
+                var order = settings.GetGlobalSetting<Jalbeno.Order.Settings.OrderSettings>();
+                var cashFund = settings.GetGlobalSetting<CashFundPositionValidationSettings>();
+                Hand(string.Join(",", order.TransportModes), string.Join(",", order.DeliveryAddresses.Select(a => a.Name + ":" + a.Address)), cashFund.NotifyCreator + " " + cashFund.NotifyCreatorSubject);
+            });
+
+            Assert.Equal(new[] { "Bahn", "Lager:Hof 1", "True Kasse [x]" }, result);
         }
     }
 }

@@ -88,7 +88,7 @@ namespace Jalbeno.Order.Forms.DetailPages
 
 		void InitializeGrid()
 		{
-			var orderSettings = m_settingsService.GetGlobalSetting<OrderSettings>();
+			var orderSettings = m_settingsService.GetGlobalSetting<OrderSettings>() ?? new OrderSettings();
 			fgPositions.AllowAddNew = true;
 			fgPositions.EnableCursor = true;
 			fgPositions.Columns.Add(new EnumGridColumn<TravelExpensePositionType>("PositionType", Resources.TravelExpensePage_InitializeGrid_PositionType_ColumnCaption, 60));

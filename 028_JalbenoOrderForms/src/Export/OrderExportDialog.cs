@@ -144,9 +144,8 @@ namespace Jalbeno.Order.Forms.Export
                 return;
             }
 
-            // If nothing resolves for the plan's configuration type, the click ends without any
-            // message.
-            var generatorType = Dependency.Resolve<string>(Definition.PlanGeneratorConfigurationType);
+            // If the plan's configuration type is not found, the click ends without any message.
+            var generatorType = Type.GetType(Definition.PlanGeneratorConfigurationType ?? string.Empty, false);
             if (generatorType == null)
             {
                 return;
