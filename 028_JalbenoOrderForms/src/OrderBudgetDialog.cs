@@ -98,15 +98,15 @@ namespace Jalbeno.Order.Forms
             // itself is added only at the end, after all defaults are set.
             bs.DataSource = typeof(OrderBudgetDialog);
 
-            cboCostUnit.DataBindings.Add("EditValue", bs, "CostUnit", true);
-            Binding bindCC = cboCostCenter.DataBindings.Add("EditValue", bs, "CostCenter");
+            cboCostUnit.DataBindings.Add("EditValue", bs, "CostUnit", true).ParseDBNullAsNull();
+            Binding bindCC = cboCostCenter.DataBindings.Add("EditValue", bs, "CostCenter").ParseDBNullAsNull();
             bindCC.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
-            cboCostType.DataBindings.Add("EditValue", bs, "CostType");
-            cboBudgetItem.DataBindings.Add("EditValue", bs, "BudgetItem", true);
-            cboBudget.DataBindings.Add("EditValue", bs, "BudgetModel");
-            cboBudgetPeriod.Bind(cbo => cbo.EditValue, bs, (OrderBudgetDialog data) => data.BudgetPeriod);
+            cboCostType.DataBindings.Add("EditValue", bs, "CostType").ParseDBNullAsNull();
+            cboBudgetItem.DataBindings.Add("EditValue", bs, "BudgetItem", true).ParseDBNullAsNull();
+            cboBudget.DataBindings.Add("EditValue", bs, "BudgetModel").ParseDBNullAsNull();
+            cboBudgetPeriod.Bind(cbo => cbo.EditValue, bs, (OrderBudgetDialog data) => data.BudgetPeriod).ParseDBNullAsNull();
 
-            Binding b = supplierLookupEdit.Bind(cbo => cbo.Supplier, bs, (OrderBudgetDialog data) => data.Supplier);
+            Binding b = supplierLookupEdit.Bind(cbo => cbo.Supplier, bs, (OrderBudgetDialog data) => data.Supplier).ParseDBNullAsNull();
             b.FormattingEnabled = true;
 
             // Groups in which the current user has write rights for ordering; only cost centers

@@ -1,4 +1,5 @@
 using System;
+using Jalbeno.Order.Forms.Editors;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -331,7 +332,7 @@ namespace Jalbeno.Order.Forms
         private void InitGrid()
         {
             bs.DataSource = typeof(OrderModel);
-            var orderApprovalStatusBinding = cboOrderApprovalStatus.DataBindings.Add("EditValue", bs, "Order.OrderApprovalStatus");
+            var orderApprovalStatusBinding = cboOrderApprovalStatus.DataBindings.Add("EditValue", bs, "Order.OrderApprovalStatus").ParseDBNullAsNull();
             // Writes to the model as soon as the selection changes instead of waiting for
             // validation, so the status change handler fires immediately.
             orderApprovalStatusBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
@@ -340,7 +341,7 @@ namespace Jalbeno.Order.Forms
             txtInternalNote.DataBindings.Add("Text", bs, "InternalNote");
             txtBudget.DataBindings.Add("Text", bs, "BudgetModel", true, DataSourceUpdateMode.OnPropertyChanged, null, "compta|availablebudget");
             txtAccounting.DataBindings.Add("Text", bs, "Accounting");
-            cboCurrency.DataBindings.Add("EditValue", bs, "Currency");
+            cboCurrency.DataBindings.Add("EditValue", bs, "Currency").ParseDBNullAsNull();
             txtCurrencyRate.DataBindings.Add("Text", bs, "CurrencyRate");
             txtNote.DataBindings.Add("Text", bs, "PublicNote");
             txtCallOfTender.DataBindings.Add("Text", bs, "CallOfTender");

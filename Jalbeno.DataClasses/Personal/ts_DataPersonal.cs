@@ -90,6 +90,12 @@ namespace Jalbeno.DataClasses.Personal
             return Fullname;
         }
 
+        /// <summary>The full name, as lists and grids show the person.</summary>
+        public override string ToString()
+        {
+            return Fullname;
+        }
+
         /// <summary>The addresses, the main one first.</summary>
         public List<ts_DataAddress> Adressen
         {

@@ -171,6 +171,8 @@ namespace Jalbeno.Tests.Order
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
                 DesignUtilities.InDesignMode = false;
                 InsertOrderData();
+                CreateOrder("test order menu");
+                CreateOrder("test order other");
                 var results = new List<string>();
                 shell.MainWindowShown += (sender, e) =>
                 {
@@ -186,12 +188,28 @@ namespace Jalbeno.Tests.Order
                         ToolStripItem travel = add.DropDownItems["maintoolbar.order.ShowOrderDatailViewTravelExpense"];
                         results.Add(string.Join("|", management.Text, orders.Text, cashFunds.Text, orderExport.Text, add.Text, travel.Text));
 
+                        // The order view searches as the text typed into its search box says (after a pause).
                         orders.PerformClick();
-                        results.Add((Find<Jalbeno.Order.Forms.OrderManagementView>(window) != null).ToString());
+                        var search = Find<Jalbeno.Order.Forms.OrderManagementSearchCriteria>(Find<Jalbeno.Order.Forms.OrderManagementView>(window));
+                        Field<TextBox>(search, "txtSearchText").Text = "test order menu";
+                        search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
+                        var list = Find<Jalbeno.Order.Forms.OrderListPage>(window);
+                        results.Add(string.Join(",", ((System.Collections.IEnumerable)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(list, "ctrlDataClassGrid1").DataSource).Cast<OrderModel>().Select(o => o.Note + " " + o.EndPrice)));
                         cashFunds.PerformClick();
                         results.Add((Find<Jalbeno.Order.Forms.CashFundsManagementView>(window) != null).ToString());
                         WhenShown<Jalbeno.Order.Forms.Export.OrderExportDialog>(dialog => { results.Add("export dialog"); dialog.Close(); });
                         orderExport.PerformClick();
+
+                        // Closing the budget dialog with its fields empty ends the new order (the empty editors pass validation).
+                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog =>
+                        {
+                            dialog.Close();
+                            results.Add("budget dialog closed " + !dialog.Visible);
+                            if (dialog.Visible)
+                                Field<Button>(dialog, "btnCancele").PerformClick();
+                        });
+                        add.PerformButtonClick();
+                        results.Add("no order view " + (Find<Jalbeno.Order.Forms.OrderDetailView>(window) == null));
 
                         // The budget dialog of a new travel expense: choosing cost type and budget account enables the budget choice.
                         WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, results));
@@ -199,8 +217,8 @@ namespace Jalbeno.Tests.Order
                         var detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
                         results.Add(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail) == null ? "no travel expense page" : detail.Caption);
                         Field<ToolStripButton>(detail, "btnSaveAndClose").PerformClick();
-                        results.Add(new ts_DataOrder_C(ts_evt.aktConnection, new OrderFilter { CostCenters = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Where(c => c.CostCenterId == 950001).ToList() })
-                            .Select(o => o.OrderType + " " + o.Budget.Compta + " " + o.Supplier.Nachname).SingleOrDefault() + " " + detail.IsDisposed);
+                        results.Add(string.Join(",", new ts_DataOrder_C(ts_evt.aktConnection, new OrderFilter { CostCenters = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Where(c => c.CostCenterId == 950001).ToList() })
+                            .Select(o => o.OrderType + " " + o.Budget.Compta + " " + o.Supplier.Nachname)) + " " + detail.IsDisposed);
                     }
                     catch (Exception exception)
                     {
@@ -216,7 +234,8 @@ namespace Jalbeno.Tests.Order
             });
 
             Assert.Equal("Management|Orders|Cash funds|Export orders...|New order|New travel expense", result[0]);
-            Assert.Equal(new[] { "True", "True", "export dialog", "False", "True B-4711", "Order", "TravelExpense B-4711 Holz GmbH True" }, result.Skip(1));
+            Assert.Equal(new[] { "test order menu 149", "True", "export dialog", "budget dialog closed True", "no order view True", "False", "True B-4711", "Order" }, result.Skip(1).Take(8));
+            Assert.Contains("TravelExpense B-4711 Holz GmbH", result[9]);
         }
     
         [Fact]
