@@ -48,5 +48,16 @@ namespace Jalbeno.DataClasses
                     return (Number + " " + Description).Trim();
             }
         }
+
+        /// <summary>The period the cost unit is bookable in (open ends unbounded).</summary>
+        public Jalbeno.Framework.Tools.Zeitraum BookablePeriod
+        {
+            get { return new Jalbeno.Framework.Tools.Zeitraum(BookableFrom, BookableTo); }
+        }
+
+        public override string ToString()
+        {
+            return ToString(null, null);
+        }
     }
 }

@@ -8,6 +8,7 @@ namespace Jalbeno.Core.Forms
         Edit,
         Properties = Edit,
         Delete,
-        Remove = Delete
+        Remove = Delete,
+        NewEmpty
     }
 }

@@ -17,7 +17,8 @@ namespace Jalbeno.Core.Forms
         /// <summary>A button of the kind (+, ..., x); with setTag its Tag holds the kind, for one ButtonClick handler to tell the buttons apart.</summary>
         public static EditorButton CreateNewButton(ButtonKind kind, bool setTag)
         {
-            var button = new EditorButton(kind == ButtonKind.Add ? ButtonPredefines.Plus : kind == ButtonKind.Delete ? ButtonPredefines.Delete : ButtonPredefines.Ellipsis);
+            var button = new EditorButton(kind == ButtonKind.Add || kind == ButtonKind.NewEmpty ? ButtonPredefines.Plus
+                : kind == ButtonKind.Delete ? ButtonPredefines.Delete : ButtonPredefines.Ellipsis);
             if (setTag)
                 button.Tag = kind;
             return button;
@@ -41,7 +42,7 @@ namespace Jalbeno.Core.Forms
         /// A filter editor: nullable, with a delete button (unless it has one) that sets the edited value
         /// to null, so a filter editor can be emptied.
         /// </summary>
-        public static void MakeNullableFilter(ButtonEdit editor)
+        public static void MakeNullableFilter(this ButtonEdit editor)
         {
             MakeNullableWithoutButton(editor);
             editor.ButtonClick -= ClearOnDelete;

@@ -67,6 +67,11 @@ namespace Jalbeno.Core
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
+        public void ShowWarning(string message, string caption)
+        {
+            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
         public void ShowErrorWithDetails(string message, Exception exception)
         {
             ShowError(message + Environment.NewLine + Environment.NewLine + exception);

@@ -27,6 +27,8 @@ namespace Jalbeno.Core
 
         void ShowError(string message, string caption);
 
+        void ShowWarning(string message, string caption);
+
         /// <summary>The message with the exception's details to look into.</summary>
         void ShowErrorWithDetails(string message, System.Exception exception);
 

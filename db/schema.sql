@@ -1537,3 +1537,164 @@ CREATE TABLE PersStatus (
 );
 
 ALTER TABLE SalaryLevelData ADD COLUMN DailyRate DOUBLE PRECISION NOT NULL DEFAULT 0;
+
+-- Issue 13 (parts 027/028, orders): the users (inactive, groups); cost centres with their parents and
+-- owner groups, cost types, budget items and budgets (their accounting code and account; the tables
+-- of issue 12 extended); taxes, currencies' default rates and order approval statuses; orders with their positions, travellers, attachments and history; cash funds with their
+-- positions; order export plans (a Plan row with its columns and layouts, and its settings).
+CREATE TABLE Benutzer (
+    UserName VARCHAR(128) PRIMARY KEY,
+    IsInactive BOOLEAN NOT NULL DEFAULT FALSE,
+    IsGroup BOOLEAN NOT NULL DEFAULT FALSE
+);
+ALTER TABLE Personal ADD COLUMN DefaultCostCenterId INT NULL;
+ALTER TABLE PlanLayout ADD COLUMN ContentFormat VARCHAR(255) NOT NULL DEFAULT '[value]';
+ALTER TABLE PlanLayout ADD COLUMN CharsNotContentAddicted BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE CostCenter ADD COLUMN ParentId INT NULL;
+CREATE TABLE CostCenterOwnerGroup (
+    CostCenterId INT NOT NULL,
+    GruppeID INT NOT NULL,
+    PRIMARY KEY (CostCenterId, GruppeID)
+);
+ALTER TABLE CostType ADD COLUMN IsCostUnitRequired BOOLEAN NULL;
+CREATE TABLE BudgetItem (
+    BudgetItemId INT PRIMARY KEY,
+    Number VARCHAR(255) NULL,
+    Description VARCHAR(255) NULL,
+    CostTypeId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE Budget ADD COLUMN Compta VARCHAR(255) NULL, ADD COLUMN Description VARCHAR(255) NULL, ADD COLUMN BudgetItemId INT NULL,
+    ADD COLUMN BudgetType INT NOT NULL DEFAULT 0;
+CREATE TABLE Taxes (
+    TaxId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    SalesTaxValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    ValidFrom TIMESTAMP NULL,
+    ValidTo TIMESTAMP NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE Currency ADD COLUMN DefaultCurrencyRate DOUBLE PRECISION NOT NULL DEFAULT 1;
+CREATE TABLE OrderApprovalStatus (
+    OrderApprovalStatusId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    IsOrderEditable BOOLEAN NOT NULL DEFAULT TRUE,
+    IsPrintable BOOLEAN NOT NULL DEFAULT TRUE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Orders (
+    OrderId SERIAL PRIMARY KEY,
+    OrderType INT NOT NULL DEFAULT 0,
+    OrderNumber VARCHAR(50) NULL,
+    OrderDate TIMESTAMP NULL,
+    DelivaryUntilDate TIMESTAMP NULL,
+    DeliveryAddress TEXT NULL,
+    Note TEXT NULL,
+    InternalNote TEXT NULL,
+    PublicNote TEXT NULL,
+    CallOfTender VARCHAR(255) NULL,
+    QuoteNo VARCHAR(255) NULL,
+    QuoteDate TIMESTAMP NULL,
+    DeliveryStatus INT NOT NULL DEFAULT 0,
+    PaymentStatus INT NOT NULL DEFAULT 0,
+    OrderApprovalStatusId INT NULL,
+    CurrencyId INT NULL,
+    CurrencyRate DOUBLE PRECISION NOT NULL DEFAULT 1,
+    ConditionsOfPayment TEXT NULL,
+    SupplierId INT NULL,
+    DiscountPercent DOUBLE PRECISION NOT NULL DEFAULT 0,
+    CashDiscountPercent DOUBLE PRECISION NOT NULL DEFAULT 0,
+    AccountancyPrintCount INT NOT NULL DEFAULT 0,
+    InvoiceFollows BOOLEAN NOT NULL DEFAULT FALSE,
+    IsCanceled BOOLEAN NOT NULL DEFAULT FALSE,
+    BudgetId INT NULL,
+    BudgetItemId INT NULL,
+    CostCenterId INT NULL,
+    CostUnitId INT NULL,
+    CostTypeId INT NULL,
+    CashFundId INT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderPos (
+    OrderPosId SERIAL PRIMARY KEY,
+    OrderId INT NOT NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    PositionType INT NOT NULL DEFAULT 0,
+    Description TEXT NULL,
+    ReferenceNo VARCHAR(255) NULL,
+    Quantity DOUBLE PRECISION NOT NULL DEFAULT 0,
+    NetPrice DOUBLE PRECISION NOT NULL DEFAULT 0,
+    DiscountPercent DOUBLE PRECISION NOT NULL DEFAULT 0,
+    TaxId INT NULL,
+    XmlSettings TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderTraveler (
+    OrderTravelerId SERIAL PRIMARY KEY,
+    OrderId INT NOT NULL,
+    PersNr INT NULL,
+    Note TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderAttachment (
+    OrderAttachmentId SERIAL PRIMARY KEY,
+    OrderId INT NOT NULL,
+    AttachmentId INT NOT NULL,
+    Note TEXT NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderHistory (
+    OrderHistoryId SERIAL PRIMARY KEY,
+    OrderId INT NULL,
+    OrderPositionId INT NULL,
+    ChangeType INT NOT NULL DEFAULT 0,
+    ChangeInformation TEXT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CashFund (
+    CashFundId SERIAL PRIMARY KEY,
+    CashFundNumber VARCHAR(50) NULL,
+    Description TEXT NULL,
+    Note TEXT NULL,
+    OpenedOn TIMESTAMP NULL,
+    ClosedOn TIMESTAMP NULL,
+    OwnerUser VARCHAR(128) NULL,
+    CostCenterId INT NULL,
+    IsPermanent BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CashFundPosition (
+    CashFundPositionId SERIAL PRIMARY KEY,
+    CashFundId INT NOT NULL,
+    CashFundPositionNumber VARCHAR(50) NULL,
+    CashFundPositionReference VARCHAR(255) NULL,
+    CashFundPositionType INT NOT NULL DEFAULT 0,
+    CashFundStatus INT NOT NULL DEFAULT 0,
+    CurrencyId INT NULL,
+    CurrencyRate DOUBLE PRECISION NOT NULL DEFAULT 1,
+    Description TEXT NULL,
+    PositionDate TIMESTAMP NULL,
+    PositionValue NUMERIC(18, 2) NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE OrderExportPlan (
+    PlanID INT PRIMARY KEY,
+    PlanGeneratorConfigurationType VARCHAR(500) NULL,
+    PlanSettings TEXT NULL
+);

@@ -102,6 +102,7 @@ namespace Jalbeno
             RegisterTypeIfMissing<IActivityBasedPlanService, ActivityBasedPlanService>(true);
 
             RegisterTypeIfMissing<ISettingsService,SettingsService>(true);
+            RegisterTypeIfMissing<IValidationService, ValidationService>(true);
             RegisterTypeIfMissing<IColorService, ColorService>(true);
             RegisterTypeIfMissing<IJobService, JobService>(true);
 

@@ -6,16 +6,19 @@ using Jalbeno.DataClasses.Global;
 namespace Jalbeno.DataClasses.Budget
 {
     /// <summary>
-    /// One row of the table Budget: an amount planned in a budget period on a cost unit, cost center and
-    /// cost type; a part of it may be blocked.
+    /// One row of the table Budget: an amount planned in a budget period on a cost unit, cost center,
+    /// cost type and budget account (each may be NULL), under its accounting code (Compta); a part of it
+    /// may be blocked.
     /// </summary>
     public class ts_DataBudget : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.BudgetId, t.BudgetPeriodId, t.CostUnitId, t.CostCenterId, t.CostTypeId, t.BudgetValue, t.BlockedValue, t.LastModified, t.UserModified FROM Budget t";
+        internal const string SelectSql = "SELECT t.BudgetId, t.BudgetPeriodId, t.CostUnitId, t.CostCenterId, t.CostTypeId, t.BudgetValue, t.BlockedValue, " +
+                                          "t.Compta, t.Description, t.BudgetItemId, t.BudgetType, t.LastModified, t.UserModified FROM Budget t";
 
         private readonly int? m_costUnitId;
         private readonly int? m_costCenterId;
         private readonly int? m_costTypeId;
+        private readonly int? m_budgetItemId;
 
         internal ts_DataBudget(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -26,6 +29,10 @@ namespace Jalbeno.DataClasses.Budget
             m_costTypeId = Field<int?>(record, 4);
             BudgetValue = Field<double>(record, 5);
             BlockedValue = Field<double>(record, 6);
+            Compta = Field<string>(record, 7);
+            Description = Field<string>(record, 8);
+            m_budgetItemId = Field<int?>(record, 9);
+            BudgetType = Field<BudgetType>(record, 10);
         }
 
         public override int Value
@@ -33,9 +40,14 @@ namespace Jalbeno.DataClasses.Budget
             get { return BudgetId; }
         }
 
-        internal int BudgetId { get; private set; }
+        public int BudgetId { get; private set; }
 
-        internal int BudgetPeriodId { get; private set; }
+        public int BudgetPeriodId { get; private set; }
+
+        public ts_DataBudgetPeriod BudgetPeriod
+        {
+            get { return ts_evt.BasicCache.GetData_C<ts_DataBudgetPeriod_C>(ts_BasicData.BudgetPeriod).FirstOrDefault(p => p.BudgetPeriodId == BudgetPeriodId); }
+        }
 
         /// <summary>The cost unit (the cached instance); null when the amount has none.</summary>
         public ts_DataCostUnit CostUnit
@@ -54,6 +66,20 @@ namespace Jalbeno.DataClasses.Budget
             get { return m_costTypeId == null ? null : ts_evt.BasicCache.GetData_C<ts_DataCostTypes_C>(ts_BasicData.MoneyTypes).FirstOrDefault(c => c.CostTypeId == m_costTypeId); }
         }
 
+        /// <summary>The budget account; null when the amount has none.</summary>
+        public ts_DataBudgetItem BudgetItem
+        {
+            get { return m_budgetItemId == null ? null : ts_evt.BasicCache.GetData_C<ts_DataBudgetItem_C>(ts_BasicData.BudgetItems).FirstOrDefault(b => b.BudgetItemId == m_budgetItemId); }
+        }
+
+        /// <summary>The accounting code of the budget.</summary>
+        public string Compta { get; private set; }
+
+        public string Description { get; private set; }
+
+        public BudgetType BudgetType { get; private set; }
+
+        /// <summary>The planned amount.</summary>
         public double BudgetValue { get; private set; }
 
         public double BlockedValue { get; private set; }
@@ -62,6 +88,11 @@ namespace Jalbeno.DataClasses.Budget
         public double UnblockedBudgetValue
         {
             get { return BudgetValue - BlockedValue; }
+        }
+
+        public override string ToString()
+        {
+            return string.IsNullOrEmpty(Description) ? Compta : Compta + " " + Description;
         }
     }
 }

@@ -30,6 +30,8 @@ namespace Jalbeno.DataClasses.Global
         CostUnit = 3,
         COST_UNIT = CostUnit,
         ts_eKostenstelle = CostUnit,
+        Kosteneinheit = CostUnit,
+        B_CostCenter_Period = CostUnit,
 
         /// <summary>Cast states (ts_DataCastStatus_C).</summary>
         DataBesetzungStatus = 4,
@@ -221,6 +223,32 @@ namespace Jalbeno.DataClasses.Global
         Seasons = SPRZ,
         Spielzeiten = SPRZ,
         tblDiSpielzeit = SPRZ,
-        vts_CastStatus = DataBesetzungStatus
+        vts_CastStatus = DataBesetzungStatus,
+
+        // The kinds the orders (parts 027, 028) cache, under the names the parts give them.
+        B_CostCenter = CostCenter,
+        Kostenstelle = CostCenter,
+        ts_Order_Kostenstelle = CostCenter,
+        CostType = MoneyTypes,
+        B_CostType = MoneyTypes,
+        KostenartenKategorien = MoneyTypes,
+        B_BudgetPeriod = BudgetPeriod,
+        BudgetItem = BudgetItems,
+        Sachkonto = BudgetItems,
+
+        /// <summary>Tax rates (ts_DataTaxes_C).</summary>
+        Taxes = 1305,
+        Type_Tax = Taxes,
+
+        /// <summary>Order approval statuses (ts_DataOrderApprovalStatus_C).</summary>
+        OrderApprovalStatus = 1307,
+        B_OrderApprovalStatus = OrderApprovalStatus,
+        DataOrderApprovalStatus = OrderApprovalStatus,
+        OrderState = OrderApprovalStatus,
+
+        /// <summary>Users (ts_DataUser_C).</summary>
+        Users = 1308,
+        B_Users = Users,
+        User = Users
     }
 }

@@ -47,8 +47,14 @@ namespace Jalbeno.DataClasses.Personal
             RelOp_Exact = Equal
         }
 
-        /// <summary>Only persons of a contact category of this address type.</summary>
+        /// <summary>Only persons of a contact category of this address type (Alle keeps all).</summary>
         public ts_DataContactCategory.ts_Adressart? Adressart { get; set; }
+
+        /// <summary>The address types of which one must match; null leaves them to Adressart.</summary>
+        public IList<ts_DataContactCategory.ts_Adressart> Adressarts { get; set; }
+
+        /// <summary>Whether inactive persons are kept too (all persons are kept by default).</summary>
+        public FilterActiveInactivePersons? ActiveInactiveFilter { get; set; }
 
         /// <summary>Whether a filter keeps persons or also companies; the parts name "persons only" in several ways.</summary>
         public enum CompanyPerson

@@ -29,14 +29,16 @@ namespace Jalbeno.DataClasses.Personal
 
         internal bool IsMain { get; private set; }
 
-        /// <summary>The kind of contacts a category holds (column Adressart).</summary>
+        /// <summary>The kind of contacts a category holds (column Adressart); in a filter Alle stands for all kinds.</summary>
         public enum ts_Adressart
         {
-            None = 0,
+            Alle = 0,
             Komponist = 1,
             Verlag = 2,
             Subunternehmen = 3,
-            TeamLeader = 4
+            TeamLeader = 4,
+            U_Mitarbeiter = 5,
+            B_Lieferanten = 6
         }
     }
 }

@@ -82,7 +82,8 @@ namespace Jalbeno.DataClasses.Personal
             Dokument = 7,
             Briefdruck = 8,
             BusinessPhone = 9,
-            Telephone_Business = BusinessPhone
+            Telephone_Business = BusinessPhone,
+            Email = EMail
         }
     }
 }

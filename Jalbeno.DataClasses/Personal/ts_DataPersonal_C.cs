@@ -27,9 +27,14 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.Add("UPPER(t.Nachname) = UPPER({0})", filter.Lastname);
             }
-            if (filter.Adressart != null)
+            IList<ts_DataContactCategory.ts_Adressart> kinds = filter.Adressarts ?? (filter.Adressart == null ? null : new[] { filter.Adressart.Value });
+            if (kinds != null && !kinds.Contains(ts_DataContactCategory.ts_Adressart.Alle))
             {
-                where.Add("t.ContactCategoryId IN (SELECT c.ContactCategoryID FROM ContactCategory c WHERE c.Adressart = {0})", (int)filter.Adressart.Value);
+                where.AddRaw("t.ContactCategoryId IN (SELECT c.ContactCategoryID FROM ContactCategory c WHERE c.Adressart IN " + where.In(kinds.Select(k => (int)k)) + ")");
+            }
+            if (filter.ActiveInactiveFilter == FilterActiveInactivePersons.OnlyActive)
+            {
+                where.Add("t.IsInactive = {0}", false);
             }
             if (!string.IsNullOrEmpty(filter.Where))
             {

@@ -8,6 +8,10 @@ namespace Jalbeno.DataClasses.Security
         ReadWrite = 2,
         /// <summary>Allowed (for areas without reading and writing).</summary>
         Allow = ReadWrite,
+        /// <summary>Writing (the order parts' name of ReadWrite).</summary>
+        Write = ReadWrite,
+        /// <summary>Allowed (the order parts' name of ReadWrite).</summary>
+        WithPermission = ReadWrite,
         Reservations = 2101
     }
 }

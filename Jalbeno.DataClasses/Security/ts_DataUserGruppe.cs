@@ -24,7 +24,13 @@ namespace Jalbeno.DataClasses.Security
             Dispo = 2101,
             Disposition = 2102,
             Aufträge = 2103,
-            Vertraege = 2104
+            Vertraege = 2104,
+            /// <summary>Ordering: the cost centres orders may be booked on.</summary>
+            Bestellwesen = 2701,
+            /// <summary>The management of orders.</summary>
+            Objektwesen = 2702,
+            /// <summary>Petty cash funds.</summary>
+            Taschengeld = 2703
         }
 
         internal ts_DataUserGruppe(TsDBA connection, IDataRecord record, ts_DataGroup group) : base(connection, record)

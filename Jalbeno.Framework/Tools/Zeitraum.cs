@@ -58,6 +58,12 @@ namespace Jalbeno.Framework.Tools
             get { return (m_end.Date - m_start.Date).Days + 1; }
         }
 
+        /// <summary>Whether the moment lies within the period, times of day included.</summary>
+        public bool ContainsDateTime(DateTime date)
+        {
+            return ContainsDate(date, true);
+        }
+
         /// <summary>The length of the period.</summary>
         public TimeSpan GetTimeSpan()
         {

@@ -27,12 +27,18 @@ namespace Jalbeno.Core.Forms
             Controls.AddRange(new Control[] { m_lstObjects, m_txtMessages, m_lblText });
             foreach (ICheckObjects checkObject in checkObjects)
                 m_lstObjects.Items.Add(checkObject.Text, checkObject.Checked);
-            m_txtMessages.Text = string.Join(Environment.NewLine, checkObjects.SelectMany(c => c.Messages.Select(m => c.Text + ": " + m.Text)));
+            m_txtMessages.Text = string.Join(Environment.NewLine, MessageLines(checkObjects));
             m_lstObjects.ItemCheck += (s, e) =>
             {
                 m_checkObjects[e.Index].Checked = e.NewValue == CheckState.Checked;
                 OnOkTextChanged();
             };
+        }
+
+        /// <summary>The messages of the objects and of the objects listed under them, each after the object's text.</summary>
+        private static IEnumerable<string> MessageLines(IEnumerable<ICheckObjects> checkObjects)
+        {
+            return checkObjects.SelectMany(c => c.Messages.Select(m => c.Text + ": " + m.Text).Concat(MessageLines(c.CheckObjects)));
         }
 
         public string Caption { get; set; }

@@ -1,74 +1,90 @@
 using System;
 using System.ComponentModel;
-using System.Globalization;
+using C1.Win.C1FlexGrid;
 
 namespace Jalbeno.Core.Forms.Grid
 {
     /// <summary>
-    /// A column of a ctrlDataClassGrid: shows the property Name of each row object (formatted with
-    /// Format) under Caption, and writes edited text back through the property's type converter.
+    /// A column of a data class grid: the property Name of the rows' objects (a path "A.B" reads
+    /// through objects), its caption, type, width, format and alignment, whether it can be edited, and
+    /// the font and colours a row gets from FontStyleAndColor.
     /// </summary>
     public class GridColumn
     {
-        public GridColumn(string name, string caption, Type dataType)
+        public GridColumn(string name, string caption, Type dataType, int width = -1)
         {
             Name = name;
             Caption = caption;
             DataType = dataType;
-            Width = -1;
-            Visible = true;
+            Width = width;
             AllowEditing = true;
+            Visible = true;
         }
 
         public string Name { get; private set; }
 
-        public string Caption { get; private set; }
+        public string Caption { get; set; }
 
         public Type DataType { get; private set; }
 
-        /// <summary>The width in pixels; -1 for the grid's default.</summary>
         public int Width { get; set; }
-
-        public bool Visible { get; set; }
-
-        public bool AllowEditing { get; set; }
 
         public string Format { get; set; }
 
-        /// <summary>The text the cell of the row object shows.</summary>
-        public virtual string GetText(object item)
+        public TextAlignEnum TextAlign { get; set; }
+
+        public bool AllowEditing { get; set; }
+
+        public bool Visible { get; set; }
+
+        /// <summary>The font and colours of the cell of a row's object; null keeps the grid's.</summary>
+        public Func<object, FontStyleAndColor?> FontStyleAndColor { get; set; }
+
+        /// <summary>The value of the column in the row's object.</summary>
+        public virtual object GetValue(object data)
         {
-            object value = GetValue(item);
-            if (value == null)
-                return string.Empty;
-            IFormattable formattable = value as IFormattable;
-            return formattable != null && !string.IsNullOrEmpty(Format) ? formattable.ToString(Format, CultureInfo.CurrentCulture) : value.ToString();
+            object value = data;
+            foreach (string part in Name.Split('.'))
+            {
+                if (value == null)
+                {
+                    return null;
+                }
+                PropertyDescriptor property = TypeDescriptor.GetProperties(value)[part];
+                if (property == null)
+                {
+                    return null;
+                }
+                value = property.GetValue(value);
+            }
+            return value;
         }
 
-        /// <summary>Writes the edited text to the row object; an empty text writes null where the type allows it.</summary>
-        public virtual void SetText(object item, string text)
+        /// <summary>Writes the value into the row's object (the last property of the path).</summary>
+        public virtual void SetValue(object data, object value)
         {
-            PropertyDescriptor property = GetProperty(item);
-            object value = string.IsNullOrEmpty(text) && !property.PropertyType.IsValueType || string.IsNullOrEmpty(text) && Nullable.GetUnderlyingType(property.PropertyType) != null
-                ? null
-                : property.Converter.ConvertFromString(null, CultureInfo.CurrentCulture, text);
-            property.SetValue(item, value);
+            string[] parts = Name.Split('.');
+            object target = data;
+            for (int i = 0; i < parts.Length - 1 && target != null; i++)
+            {
+                PropertyDescriptor step = TypeDescriptor.GetProperties(target)[parts[i]];
+                target = step == null ? null : step.GetValue(target);
+            }
+            PropertyDescriptor property = target == null ? null : TypeDescriptor.GetProperties(target)[parts[parts.Length - 1]];
+            if (property != null && !property.IsReadOnly)
+            {
+                property.SetValue(target, value);
+            }
         }
 
-        /// <summary>Called when the user clicks the cell of the row object.</summary>
-        public virtual void OnClick(object item)
+        /// <summary>Whether a click on the column's cell runs the column's action instead of editing.</summary>
+        internal virtual bool HandlesClick
         {
+            get { return false; }
         }
 
-        protected object GetValue(object item)
+        internal virtual void OnClick(object data)
         {
-            PropertyDescriptor property = GetProperty(item);
-            return property == null ? null : property.GetValue(item);
-        }
-
-        protected PropertyDescriptor GetProperty(object item)
-        {
-            return item == null ? null : TypeDescriptor.GetProperties(item)[Name];
         }
     }
 }

@@ -1,35 +1,68 @@
 using System;
+using System.Collections;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 
 namespace Jalbeno.Core.Forms.Grid
 {
-    /// <summary>A column whose value is one of the lookup's values, edited by its text.</summary>
+    /// <summary>A column whose value is chosen from a list (see <see cref="GridColumnLookupConfiguration"/>), or typed as a choice's text.</summary>
     public class LookupGridColumn : GridColumn
     {
-        private readonly GridColumnLookupConfiguration m_configuration;
-
         public LookupGridColumn(string name, string caption, Type dataType, int width, GridColumnLookupConfiguration configuration)
-            : base(name, caption, dataType)
+            : base(name, caption, dataType, width)
         {
-            Width = width;
-            m_configuration = configuration;
+            Configuration = configuration;
         }
 
-        /// <summary>Writes the value whose text is the edited one (or, with AutoComplete, begins with it); an unknown text changes nothing.</summary>
-        public override void SetText(object item, string text)
+        public GridColumnLookupConfiguration Configuration { get; private set; }
+
+        /// <summary>The choices for the row's object.</summary>
+        public IList GetChoices(object data)
         {
-            if (string.IsNullOrEmpty(text))
+            object source = Configuration.DynamicDataSource != null ? Configuration.DynamicDataSource(data) : Configuration.DataSource;
+            return source as IList ?? (source as IEnumerable ?? new object[0]).Cast<object>().ToList();
+        }
+
+        /// <summary>The text a choice is shown with.</summary>
+        public string GetText(object choice)
+        {
+            if (choice == null)
             {
-                if (m_configuration.AllowNull)
-                    GetProperty(item).SetValue(item, null);
+                return string.Empty;
+            }
+            PropertyDescriptor property = string.IsNullOrEmpty(Configuration.DisplayMember) ? null : TypeDescriptor.GetProperties(choice)[Configuration.DisplayMember];
+            return Convert.ToString(property == null ? choice : property.GetValue(choice));
+        }
+
+        public override object GetValue(object data)
+        {
+            return GetText(base.GetValue(data));
+        }
+
+        /// <summary>
+        /// Writes the chosen value; a typed text writes the choice whose text it is (or, with AutoComplete,
+        /// begins with it), an empty one null where AllowNull; an unknown text changes nothing.
+        /// </summary>
+        public override void SetValue(object data, object value)
+        {
+            string text = value as string;
+            if (value != null && text == null)
+            {
+                base.SetValue(data, value);
                 return;
             }
-            var values = m_configuration.DataSource.Cast<object>().ToList();
-            object value = values.FirstOrDefault(v => string.Equals(v.ToString(), text, StringComparison.CurrentCultureIgnoreCase))
-                ?? (m_configuration.AutoComplete ? values.FirstOrDefault(v => v.ToString().StartsWith(text, true, CultureInfo.CurrentCulture)) : null);
-            if (value != null)
-                GetProperty(item).SetValue(item, value);
+            if (string.IsNullOrEmpty(text))
+            {
+                if (Configuration.AllowNull)
+                    base.SetValue(data, null);
+                return;
+            }
+            var choices = GetChoices(data).Cast<object>().Where(c => c != null).ToList();
+            object choice = choices.FirstOrDefault(c => string.Equals(GetText(c), text, StringComparison.CurrentCultureIgnoreCase))
+                ?? (Configuration.AutoComplete ? choices.FirstOrDefault(c => GetText(c).StartsWith(text, true, CultureInfo.CurrentCulture)) : null);
+            if (choice != null)
+                base.SetValue(data, choice);
         }
     }
 }

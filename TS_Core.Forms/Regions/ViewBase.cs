@@ -55,14 +55,15 @@ namespace Jalbeno.Core.Forms.Regions
             return force || !args.Cancel;
         }
 
-        /// <summary>Closes the view when <see cref="CloseView"/> allows it: it leaves its region and is disposed.</summary>
-        public void Close(bool force)
+        /// <summary>Closes the view when <see cref="CloseView"/> allows it: it leaves its region and is disposed; false when it stays open.</summary>
+        public bool Close(bool force)
         {
             if (!CloseView(force))
-                return;
+                return false;
             if (Parent != null)
                 Parent.Controls.Remove(this);
             Dispose();
+            return true;
         }
 
         /// <summary>A key with Ctrl, Alt or a function key pressed in the view.</summary>

@@ -6,10 +6,11 @@ namespace Jalbeno.Core.Commands
 {
     /// <summary>
     /// A command the actions execute by its Id: by default the ICommand named by ImplementingTypeName
-    /// (assembly-qualified), built by the container each time; other kinds of configuration run otherwise
-    /// (and can always run).
+    /// (assembly-qualified), built by the container each time and configured with this configuration
+    /// (IConfigurable&lt;ICommandConfiguration&gt;); other kinds of configuration run otherwise (and can
+    /// always run).
     /// </summary>
-    public class CommandConfiguration
+    public class CommandConfiguration : ICommandConfiguration
     {
         public string Id { get; set; }
 
@@ -20,14 +21,25 @@ namespace Jalbeno.Core.Commands
             return ImplementingTypeName == null || CreateCommand().CanExecute(parameter);
         }
 
+        /// <summary>Runs the command with the parameter when it can run with it.</summary>
         protected internal virtual void Execute(object parameter)
         {
-            CreateCommand().Execute(parameter);
+            ICommand command = CreateCommand();
+            if (command.CanExecute(parameter))
+            {
+                command.Execute(parameter);
+            }
         }
 
         private ICommand CreateCommand()
         {
-            return (ICommand)Dependency.Resolve<IUnityContainer>().Resolve(Type.GetType(ImplementingTypeName, true));
+            ICommand command = (ICommand)Dependency.Resolve<IUnityContainer>().Resolve(Type.GetType(ImplementingTypeName, true));
+            IConfigurable<ICommandConfiguration> configurable = command as IConfigurable<ICommandConfiguration>;
+            if (configurable != null)
+            {
+                configurable.Configure(this);
+            }
+            return command;
         }
     }
 }

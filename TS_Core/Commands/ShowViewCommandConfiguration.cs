@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Regions;
 

@@ -65,10 +65,10 @@ namespace Jalbeno.Core.FieldConverter
             get { return m_settingsDictionary; }
         }
 
-        /// <summary>The row of the current record.</summary>
+        /// <summary>The row of the current record; default before the first and after the last.</summary>
         protected T CurrentItem
         {
-            get { return m_items[m_index]; }
+            get { return m_index >= 0 && m_index < m_items.Count ? m_items[m_index] : default(T); }
         }
 
         public bool MoveNext()
@@ -154,10 +154,43 @@ namespace Jalbeno.Core.FieldConverter
             return GetFieldNamesAndDescriptions().Keys.ToArray();
         }
 
-        /// <summary>The names of the fields and their descriptions.</summary>
+        /// <summary>
+        /// The names of the fields and their descriptions, with those of the sub converters of the
+        /// current record (a converter of no record makes them of the default value): a sub converter's
+        /// under its key, a direct sub converter's under its own prefix.
+        /// </summary>
         public virtual IDictionary<string, string> GetFieldNamesAndDescriptions()
         {
-            return Fields.Values.ToDictionary(f => f.Name, f => f.Description);
+            Dictionary<string, string> result = Fields.Values.ToDictionary(f => f.Name, f => f.Description, StringComparer.OrdinalIgnoreCase);
+            foreach (KeyValuePair<string, Func<T, IConverter>> sub in SubConverter)
+            {
+                foreach (KeyValuePair<string, string> field in sub.Value(CurrentItem).GetFieldNamesAndDescriptions())
+                    result[sub.Key + field.Key] = field.Value;
+            }
+            foreach (Func<T, IConverter> direct in DirectSubConverter)
+            {
+                IConverter converter = direct(CurrentItem);
+                foreach (KeyValuePair<string, string> field in converter.GetFieldNamesAndDescriptions())
+                    result[converter.FieldNamePrefix + field.Key] = field.Value;
+            }
+            return result;
+        }
+
+        /// <summary>The type of the settings of the field (its name may carry the prefix); null for an unknown field or one without settings.</summary>
+        public Type GetConverterFieldSettingsType(string contentPath)
+        {
+            if (string.IsNullOrEmpty(contentPath))
+                return null;
+            string name = contentPath.StartsWith(FieldNamePrefix, StringComparison.OrdinalIgnoreCase) && contentPath.Length > FieldNamePrefix.Length
+                ? contentPath.Substring(FieldNamePrefix.Length) : contentPath;
+            IConverterField field = FindField(name);
+            return field == null ? null : field.SettingsType;
+        }
+
+        /// <summary>The type of the conditions of the field; the fields of these converters take none.</summary>
+        public Type GetConditionType(string contentPath)
+        {
+            return null;
         }
 
         /// <summary>The converter of the child table (a list field, "name§item_a,b" filters it) of the current record; null when there is none.</summary>

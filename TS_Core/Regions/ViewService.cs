@@ -12,6 +12,7 @@ namespace Jalbeno.Core.Regions
     /// Builds the view's control through the container, configures it (IConfigurable&lt;IViewConfiguration&gt;)
     /// and shows it in the main region; a view of the same name already open is brought to the front
     /// instead. The name is the view's Id, or what its IViewNameGenerator gives (null: always a new view).
+    /// A view that disposed itself while being configured is not shown.
     /// </summary>
     public class ViewService : IViewService
     {
@@ -49,6 +50,10 @@ namespace Jalbeno.Core.Regions
                 if (configurable != null)
                 {
                     configurable.Configure(configuration);
+                }
+                if (control.IsDisposed)
+                {
+                    return;
                 }
                 if (name != null)
                 {

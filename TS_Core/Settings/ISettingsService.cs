@@ -1,3 +1,5 @@
+using Jalbeno.DataClasses.AttributeClasses;
+
 namespace Jalbeno.Core.Settings
 {
     /// <summary>Settings of the program. Its members come with the parts that call them.</summary>
@@ -25,6 +27,9 @@ namespace Jalbeno.Core.Settings
 
         /// <summary>The current user's setting stored under the [SettingsInfo] of T; a new T when none is stored and createNew is set, else null.</summary>
         T GetUserSetting<T>(bool createNew) where T : class, new();
+
+        /// <summary>The current user's setting stored under the [SettingsInfo] of T; the given default when none is stored.</summary>
+        T GetUserSetting<T>(T defaultValue) where T : class;
 
         void SetUserSetting<T>(T value) where T : class;
     }

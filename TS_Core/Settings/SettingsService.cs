@@ -35,6 +35,12 @@ namespace Jalbeno.Core.Settings
             return ts_DataSetting_C.GetUserSetting<T>(info.Section, info.Key, null) ?? (createNew ? new T() : null);
         }
 
+        public T GetUserSetting<T>(T defaultValue) where T : class
+        {
+            DataClasses.AttributeClasses.SettingsInfo info = GetSettingsInfo(typeof(T));
+            return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, defaultValue);
+        }
+
         public void SetUserSetting<T>(T value) where T : class
         {
             DataClasses.AttributeClasses.SettingsInfo info = GetSettingsInfo(typeof(T));

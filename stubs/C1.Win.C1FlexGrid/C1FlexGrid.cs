@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public partial class C1FlexGrid : Util.BaseControls.ScrollableControl, ISupportInitialize
+    public partial class C1FlexGridBase : Util.BaseControls.ScrollableControl, ISupportInitialize
     {
         private readonly HScrollBar m_hScroll = new HScrollBar();
         private readonly VScrollBar m_vScroll = new VScrollBar();
@@ -30,7 +30,7 @@ namespace C1.Win.C1FlexGrid
         public event ValidateEditEventHandler ValidateEdit;
         public event BeforeMouseDownEventHandler BeforeMouseDown;
 
-        public C1FlexGrid()
+        public C1FlexGridBase()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
                      | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
@@ -313,9 +313,9 @@ namespace C1.Win.C1FlexGrid
             m_editCol = col;
             m_editor = new TextBox
             {
-                BorderStyle = BorderStyle.None,
+                BorderStyle = System.Windows.Forms.BorderStyle.None,
                 Bounds = GetCellRect(row, col),
-                Text = Convert.ToString(GetData(row, col)),
+                Text = GetDisplayText(row, col),
                 BackColor = Styles.Editor.BackColor,
                 ForeColor = Styles.Editor.ForeColor
             };
@@ -341,7 +341,7 @@ namespace C1.Win.C1FlexGrid
             Controls.Remove(editor);
             if (save)
             {
-                SetData(m_editRow, m_editCol, editor.Text);
+                SetData(m_editRow, m_editCol, ConvertEdited(editor.Text, m_editRow, m_editCol));
                 OnAfterEdit(new RowColEventArgs(m_editRow, m_editCol));
             }
             editor.Dispose();
@@ -492,7 +492,7 @@ namespace C1.Win.C1FlexGrid
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (!m_redraw) return;
+            if (!m_redraw || IsUpdating) return;
             var g = e.Graphics;
             var area = DataArea;
             g.FillRectangle(new SolidBrush(Styles.EmptyArea.BackColor), area);
@@ -537,7 +537,7 @@ namespace C1.Win.C1FlexGrid
             else if (IsCellHighlighted(row, col)) style = Styles.Highlight;
             style = style ?? Styles.Normal;
             var info = GetCellInfo(row, col, false);
-            string text = info == null || info.Data == null ? string.Empty : Convert.ToString(info.Data);
+            string text = GetDisplayText(row, col);
             var image = info == null ? null : info.Image;
 
             bool handled = false;

@@ -8,7 +8,7 @@ namespace C1.Win.C1FlexGrid
 
         public string Name { get; set; }
 
-        /// <summary>The text of the column's header cell when the grid is bound to a DataSource.</summary>
+        /// <summary>The header text, shown in the first fixed row when that cell holds no value.</summary>
         public string Caption { get; set; }
 
         public System.Type DataType { get; set; }
@@ -17,6 +17,9 @@ namespace C1.Win.C1FlexGrid
 
         /// <summary>False keeps the column's cells from being edited.</summary>
         public bool AllowEditing { get; set; } = true;
+
+        /// <summary>The format of the values (of IFormattable values).</summary>
+        public string Format { get; set; }
 
         public override int Index
         {

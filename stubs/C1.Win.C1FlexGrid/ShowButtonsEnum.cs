@@ -5,6 +5,8 @@ namespace C1.Win.C1FlexGrid
     {
         WithFocus,
         WhenEditing,
-        Always
+        Always,
+        Never,
+        Edit
     }
 }

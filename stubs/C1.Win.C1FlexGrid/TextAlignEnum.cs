@@ -4,6 +4,7 @@ namespace C1.Win.C1FlexGrid
     public enum TextAlignEnum
     {
         LeftCenter,
-        CenterCenter
+        CenterCenter,
+        RightCenter
     }
 }

@@ -7,6 +7,7 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Settings;
 using Jalbeno.Core.Wpf.Dashboard;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Security;
 using Jalbeno.Dispo.Wpf.DashboardPages;
 using Jalbeno.Tests.Export;
 using Jalbeno.Tests.Start;
@@ -27,6 +28,8 @@ namespace Jalbeno.Tests.Dashboard
                 DesignUtilities.InDesignMode = false;
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'dashboard'");
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM UserGruppe WHERE UserGruppeID >= 980000 AND UserGruppeID <= 989999");
+                // The login approves no orders (else the order module's view of the orders to approve is offered too).
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM UserGruppe WHERE Berechtigungsbereich = @p0", (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Bestellwesen);
                 Dependency.Register<IDashboardViewProvider, ActivityDashboardViewProvider>(false, "ActivityDashboardViewProvider");
                 Dependency.Register<IDashboardViewProvider, HistoryDashboardViewProvider>(false, "HistoryDashboardViewProvider");
                 Dependency.Register<IDashboardViewProvider, ReservationRequestsDashboardViewProvider>(false, "RoomReservationDashboardViewProvider");

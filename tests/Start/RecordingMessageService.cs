@@ -40,6 +40,11 @@ namespace Jalbeno.Tests.Start
             Messages.Add(message);
         }
 
+        public void ShowWarning(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
         public void ShowErrorWithDetails(string message, System.Exception exception)
         {
             Messages.Add(message);

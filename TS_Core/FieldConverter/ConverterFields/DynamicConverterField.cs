@@ -5,10 +5,10 @@ using Jalbeno.Framework.Converter.Interfaces;
 
 namespace Jalbeno.Core.FieldConverter.ConverterFields
 {
-    /// <summary>A text field whose value a function gives from the data and the field's settings.</summary>
+    /// <summary>A text field whose value a function gives from the data and the field's settings (null gives no text).</summary>
     public class DynamicConverterField<T> : ConverterFieldBase<T>
     {
-        private readonly Func<T, IConverterFieldSetting, string> m_getValue;
+        private readonly Func<T, IConverterFieldSetting, IDictionary<string, object>, object> m_getValue;
 
         public DynamicConverterField(string name, Func<T, IConverterFieldSetting, string> getValue)
             : this(name, string.Empty, getValue)
@@ -16,6 +16,12 @@ namespace Jalbeno.Core.FieldConverter.ConverterFields
         }
 
         public DynamicConverterField(string name, string description, Func<T, IConverterFieldSetting, string> getValue)
+            : this(name, description, (data, setting, dictionary) => getValue(data, setting))
+        {
+        }
+
+        /// <summary>A field whose function also reads the values the fields of the converter share.</summary>
+        public DynamicConverterField(string name, string description, Func<T, IConverterFieldSetting, IDictionary<string, object>, object> getValue)
             : base(name, description)
         {
             m_getValue = getValue;
@@ -23,7 +29,8 @@ namespace Jalbeno.Core.FieldConverter.ConverterFields
 
         public override string GetValue(T data, IConverterFieldSetting parameter, IDictionary<string, object> settingsDictionary)
         {
-            return m_getValue(data, parameter);
+            object value = m_getValue(data, parameter, settingsDictionary);
+            return value == null ? null : value.ToString();
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Jalbeno.Framework.Converter.Interfaces;
 
-namespace Jalbeno.Core.FieldConverter.Converter
+namespace Jalbeno.Core.FieldConverter
 {
     /// <summary>A converter of one record whose every field is empty, for data that is missing.</summary>
     public class EmptyConverter : IConverter
