@@ -11,9 +11,10 @@ namespace Jalbeno.DataClasses
     /// <see cref="Columns"/> take the <see cref="GetValues"/>; LastModified and UserModified are written with
     /// them. The row is changed (IsDirty) when its values differ from those it was read or saved with.
     /// </summary>
-    public abstract class ts_DataEditable : ts_DataClass, IDataClass
+    public abstract partial class ts_DataEditable : ts_DataClass, IDataClass
     {
         private object[] m_savedValues;
+        private bool m_forcedDirty;
 
         protected ts_DataEditable(TsDBA connection)
             : base(connection)
@@ -47,15 +48,23 @@ namespace Jalbeno.DataClasses
             get { return Key == 0; }
         }
 
+        /// <summary>Set true, the row counts as changed until it is saved; set false, its values count as stored.</summary>
         public bool IsDirty
         {
-            get { return IsNew || m_savedValues == null || !m_savedValues.SequenceEqual(GetValues()); }
+            get { return m_forcedDirty || IsNew || m_savedValues == null || !m_savedValues.SequenceEqual(GetValues()); }
+            set
+            {
+                m_forcedDirty = value;
+                if (!value)
+                    MarkSaved();
+            }
         }
 
         /// <summary>Remembers the values as stored; called by the subclass after it read the row.</summary>
         protected void MarkSaved()
         {
             m_savedValues = GetValues();
+            m_forcedDirty = false;
         }
 
         public virtual bool Save(out string message)

@@ -1100,3 +1100,167 @@ CREATE TABLE NoteResource (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+-- Contacts and contracts (issue 16, part 023): persons become editable (their keys come from sequences), with
+-- owner group (GruppeID), modules shown in (ShowInModul flags), main address choice (PrimFirma: -1 private,
+-- -2 the company's, 0 automatic), salutations; rows kept by an interface are locked (IsLocked). Relations of
+-- contacts (PersAgentur: parent PersNr, child ChildPersNr), notes, confidential data, staff data, groups a
+-- contact is released to (PersonalGruppe), categories of personal data, qualifications. AbPersonalDetails and
+-- AbPersZusatzDaten are the names under which the contact views ask for the rights on these tables.
+CREATE SEQUENCE Personal_PersNr_seq OWNED BY Personal.PersNr;
+ALTER TABLE Personal ALTER COLUMN PersNr SET DEFAULT nextval('Personal_PersNr_seq');
+ALTER TABLE Personal
+    ADD COLUMN PFunktion VARCHAR(255) NULL,
+    ADD COLUMN IsPublic BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN ShowInModul INT NOT NULL DEFAULT 0,
+    ADD COLUMN GruppeID INT NULL,
+    ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN PrimFirma INT NOT NULL DEFAULT 0,
+    ADD COLUMN AnschriftAnrede VARCHAR(255) NULL,
+    ADD COLUMN Ansprache VARCHAR(255) NULL;
+CREATE SEQUENCE Address_AddressID_seq OWNED BY Address.AddressID;
+ALTER TABLE Address ALTER COLUMN AddressID SET DEFAULT nextval('Address_AddressID_seq');
+ALTER TABLE Address ADD COLUMN AdrName VARCHAR(100) NULL, ADD COLUMN IsSecret BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+CREATE SEQUENCE Kom_KomID_seq OWNED BY Kom.KomID;
+ALTER TABLE Kom ALTER COLUMN KomID SET DEFAULT nextval('Kom_KomID_seq');
+ALTER TABLE Kom ADD COLUMN Bemerkung VARCHAR(255) NULL, ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE KomTyp ADD COLUMN IsDefault BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN Sort INT NOT NULL DEFAULT 0;
+ALTER TABLE Anrede ADD COLUMN AnschriftAnrede VARCHAR(100) NULL, ADD COLUMN BriefAnrede VARCHAR(100) NULL, ADD COLUMN BriefAnredePersoenlich VARCHAR(100) NULL;
+ALTER TABLE ContactCategory ADD COLUMN Name VARCHAR(100) NULL, ADD COLUMN Sort INT NOT NULL DEFAULT 0;
+CREATE SEQUENCE BankAccount_BankAccountId_seq OWNED BY BankAccount.BankAccountId;
+ALTER TABLE BankAccount ALTER COLUMN BankAccountId SET DEFAULT nextval('BankAccount_BankAccountId_seq');
+ALTER TABLE BankAccount ADD COLUMN City VARCHAR(255) NULL, ADD COLUMN PostalCode VARCHAR(20) NULL, ADD COLUMN CountryCode VARCHAR(10) NULL,
+    ADD COLUMN Note TEXT NULL, ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE PersDetails
+    ADD COLUMN CivilFirstName VARCHAR(255) NULL, ADD COLUMN CivilLastName VARCHAR(255) NULL, ADD COLUMN MiddleNames VARCHAR(255) NULL,
+    ADD COLUMN Nationalitaet VARCHAR(100) NULL, ADD COLUMN FamilyStatusId INT NOT NULL DEFAULT 0, ADD COLUMN HealthInsuranceNo VARCHAR(50) NULL,
+    ADD COLUMN HealthInsuranceType INT NOT NULL DEFAULT 0, ADD COLUMN HealthInsuranceId INT NULL, ADD COLUMN TaxOfficeId INT NULL,
+    ADD COLUMN HealthFund VARCHAR(255) NULL, ADD COLUMN Finanzamt VARCHAR(255) NULL, ADD COLUMN SteuerNr VARCHAR(50) NULL, ADD COLUMN UstID VARCHAR(50) NULL,
+    ADD COLUMN IdentityCardNo VARCHAR(50) NULL, ADD COLUMN IdentityCardIssuedIn VARCHAR(255) NULL, ADD COLUMN PassNr VARCHAR(50) NULL,
+    ADD COLUMN PassAmt VARCHAR(255) NULL, ADD COLUMN PassCity VARCHAR(255) NULL, ADD COLUMN StageSupplyNo VARCHAR(50) NULL, ADD COLUMN Memo TEXT NULL,
+    ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+CREATE SEQUENCE PersZusatz_PersZusatzID_seq OWNED BY PersZusatz.PersZusatzID;
+ALTER TABLE PersZusatz ALTER COLUMN PersZusatzID SET DEFAULT nextval('PersZusatz_PersZusatzID_seq');
+ALTER TABLE PersZusatzTyp ADD COLUMN Bemerkung VARCHAR(255) NULL;
+CREATE VIEW AbPersonalDetails AS SELECT * FROM PersDetails;
+CREATE VIEW AbPersZusatzDaten AS SELECT * FROM PersZusatz;
+CREATE TABLE Land (
+    LandID SERIAL PRIMARY KEY,
+    Code VARCHAR(10) NOT NULL,
+    Name VARCHAR(100) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersAgentur (
+    PersAgenturID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    ChildPersNr INT NOT NULL,
+    Kontaktart INT NOT NULL DEFAULT 0,
+    Anschreiben BOOLEAN NOT NULL DEFAULT FALSE,
+    Ansprechpartner INT NOT NULL DEFAULT 0,
+    Funktion VARCHAR(255) NULL,
+    AdressAnrede VARCHAR(255) NULL,
+    BriefAnrede VARCHAR(255) NULL,
+    Bemerkung TEXT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE NotizTyp (
+    NotizTypID SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    KomTyp INT NOT NULL DEFAULT 0,
+    IsSingel BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersNotiz (
+    PersNotizID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    NotizTypID INT NOT NULL DEFAULT 0,
+    Inhalt VARCHAR(255) NULL,
+    Notizen TEXT NULL,
+    Von TIMESTAMP NULL,
+    Bis TIMESTAMP NULL,
+    BriefNr INT NULL,
+    WartungID INT NULL,
+    SerienbriefID INT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersonInternalData (
+    PersonInternalDataID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    DefaultPerformanceFee NUMERIC(12,2) NULL,
+    DefaultRehersalFee NUMERIC(12,2) NULL,
+    DefaultTravelCosts NUMERIC(12,2) NULL,
+    InternalNote TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersEmployee (
+    PersEmployeeID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    DefaultCostCenterId INT NULL,
+    ManagementDomainNo VARCHAR(50) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersonalGruppe (
+    PersonalGruppeID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    GruppeID INT NOT NULL,
+    HasAccessToSecretContactData BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersDataCategories (
+    PersDataCategoryID SERIAL PRIMARY KEY,
+    CategoryName VARCHAR(255) NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersDataCategoryData (
+    PersDataCategoryDataID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    PersDataCategoryID INT NOT NULL,
+    TextValue TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE QualificationCategory (
+    QualificationCategoryID SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Module INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Qualification (
+    QualificationID SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    QualificationCategoryID INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Qualification_Person (
+    QualificationPersonID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    QualificationID INT NOT NULL,
+    Description VARCHAR(255) NULL,
+    DateOfQualification TIMESTAMP NULL,
+    Note TEXT NULL,
+    Priority INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Contract_Qualification_Person (
+    ContractQualificationPersonID SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    QualificationPersonID INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

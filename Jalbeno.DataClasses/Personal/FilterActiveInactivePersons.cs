@@ -5,7 +5,12 @@ namespace Jalbeno.DataClasses.Personal
     {
         OnlyActive = 0,
         OnlyActivePersons = OnlyActive,
-        Both = 1,
+        Active = OnlyActive,
+        ActiveOnly = OnlyActive,
+        ActivePersons = OnlyActive,
+        OnlyActives = OnlyActive,
+        AllPersons = 1,
+        Both = AllPersons,
         All = Both
     }
 }

@@ -13,17 +13,23 @@ namespace Jalbeno.DataClasses.Personal
     /// </summary>
     public partial class PersonFilter
     {
+        private List<object> m_personIds;
+
         public PersonFilter()
         {
         }
 
         public PersonFilter(string personIds)
         {
-            PersonIds = (personIds ?? string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)
+            m_personIds = (personIds ?? string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)
                 .Select(p => (object)int.Parse(p.Trim(), CultureInfo.InvariantCulture)).ToList();
         }
 
-        internal List<object> PersonIds { get; private set; }
+        internal List<object> PersonIds
+        {
+            get { return m_personIds; }
+            private set { m_personIds = value; }
+        }
 
         /// <summary>An SQL condition on the columns of the table Personal.</summary>
         public string Where { get; set; }
@@ -54,7 +60,11 @@ namespace Jalbeno.DataClasses.Personal
         public enum CompanyPerson
         {
             All = 0,
+            CompanyOrPerson = All,
+            Own = All,
             Person = 1,
+            PersonOnly = Person,
+            Company = 2,
             OnlyPersons = Person,
             OnlyPersonen = Person,
             Employed = Person,

@@ -1,44 +1,118 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Personal
 {
-    /// <summary>One row of the table BankAccount: a bank account of a person.</summary>
-    public class ts_DataBankAccount : ts_DataClass
+    /// <summary>One row of the table BankAccount: a bank account of a person; the first by Sort is the main one.</summary>
+    public class ts_DataBankAccount : ts_DataRecord
     {
-        internal const string SelectSql = "SELECT t.BankAccountId, t.PersNr, t.AccountHolder, t.AccountNumber, t.BankCode, t.BankName, t.Iban, t.SWIFTNumber, t.Sort, " +
-                                          "t.LastModified, t.UserModified FROM BankAccount t";
+        private static readonly string[] s_columns = { "PersNr", "AccountHolder", "AccountNumber", "BankCode", "BankName", "Iban", "SWIFTNumber", "Sort", "City", "PostalCode", "CountryCode", "Note", "IsLocked" };
+        internal static readonly string SelectSql = Select("BankAccount", "BankAccountId", s_columns);
+
+        internal ts_DataBankAccount(TsDBA connection) : base(connection)
+        {
+        }
 
         internal ts_DataBankAccount(TsDBA connection, IDataRecord record) : base(connection, record)
         {
-            BankAccountId = Field<int>(record, 0);
-            PersNr = Field<int>(record, 1);
-            AccountHolder = Field<string>(record, 2);
-            AccountNumber = Field<string>(record, 3);
-            BankCode = Field<string>(record, 4);
-            BankName = Field<string>(record, 5);
-            Iban = Field<string>(record, 6);
-            SWIFTNumber = Field<string>(record, 7);
         }
 
-        public override int Value
+        protected override string Table { get { return "BankAccount"; } }
+
+        protected override string KeyColumn { get { return "BankAccountId"; } }
+
+        protected override string[] Columns { get { return s_columns; } }
+
+        public int BankAccountId
         {
-            get { return BankAccountId; }
+            get { return Key; }
         }
 
-        internal int BankAccountId { get; private set; }
+        /// <summary>The person the account belongs to.</summary>
+        public int PersID
+        {
+            get { return Get<int>("PersNr"); }
+            set { Set("PersNr", value); }
+        }
 
-        internal int PersNr { get; private set; }
+        public string AccountHolder
+        {
+            get { return Get<string>("AccountHolder"); }
+            set { Set("AccountHolder", value); }
+        }
 
-        public string AccountHolder { get; private set; }
+        public string AccountNumber
+        {
+            get { return Get<string>("AccountNumber"); }
+            set { Set("AccountNumber", value); }
+        }
 
-        public string AccountNumber { get; private set; }
+        public string BankCode
+        {
+            get { return Get<string>("BankCode"); }
+            set { Set("BankCode", value); }
+        }
 
-        public string BankCode { get; private set; }
+        public string BankName
+        {
+            get { return Get<string>("BankName"); }
+            set { Set("BankName", value); }
+        }
 
-        public string BankName { get; private set; }
+        public string Iban
+        {
+            get { return Get<string>("Iban"); }
+            set { Set("Iban", value); }
+        }
 
-        public string Iban { get; private set; }
+        public string SWIFTNumber
+        {
+            get { return Get<string>("SWIFTNumber"); }
+            set { Set("SWIFTNumber", value); }
+        }
 
-        public string SWIFTNumber { get; private set; }
+        public int Sort
+        {
+            get { return Get<int>("Sort"); }
+            set { Set("Sort", value); }
+        }
+
+        public string City
+        {
+            get { return Get<string>("City"); }
+            set { Set("City", value); }
+        }
+
+        public string PostalCode
+        {
+            get { return Get<string>("PostalCode"); }
+            set { Set("PostalCode", value); }
+        }
+
+        public string CountryCode
+        {
+            get { return Get<string>("CountryCode"); }
+            set { Set("CountryCode", value); }
+        }
+
+        public string Note
+        {
+            get { return Get<string>("Note"); }
+            set { Set("Note", value); }
+        }
+
+        public bool IsLocked
+        {
+            get { return Get<bool>("IsLocked"); }
+            set { Set("IsLocked", value); }
+        }
+
+        internal int PersNr
+        {
+            get { return PersID; }
+        }
     }
 }

@@ -7,13 +7,53 @@ namespace Jalbeno.DataClasses.Personal
     [DataClass("Contact categories")]
     public partial class ts_DataContactCategory : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ContactCategoryID, t.ContactCategoryName, t.IsMain, t.LastModified, t.UserModified FROM ContactCategory t";
+        internal const string SelectSql = "SELECT t.ContactCategoryID, t.ContactCategoryName, t.IsMain, t.Adressart, t.Name, t.Sort, t.LastModified, t.UserModified FROM ContactCategory t";
 
         internal ts_DataContactCategory(TsDBA connection, IDataRecord record) : base(connection, record)
         {
             ContactCategoryID = Field<int>(record, 0);
             ContactCategoryName = Field<string>(record, 1);
             IsMain = Field<bool>(record, 2);
+            Adressart = Field<ts_Adressart>(record, 3);
+            m_name = Field<string>(record, 4);
+            Sort = Field<int>(record, 5);
+        }
+
+        private readonly string m_name;
+
+        /// <summary>The kind of contacts of the category.</summary>
+        public ts_Adressart Adressart { get; private set; }
+
+        /// <summary>The name of the kind of contacts.</summary>
+        public string AdressartBez
+        {
+            get { return Adressart.ToString(); }
+        }
+
+        /// <summary>The short name (the long name when there is none).</summary>
+        public string Name
+        {
+            get { return string.IsNullOrEmpty(m_name) ? ContactCategoryName : m_name; }
+        }
+
+        /// <summary>The place of the category in lists.</summary>
+        public int Sort { get; private set; }
+
+        /// <summary>Companies are the contacts of kinds from Firma on.</summary>
+        public CompanyPerson CompanyOrPerson
+        {
+            get { return Adressart >= ts_Adressart.Firma ? CompanyPerson.Company : CompanyPerson.Person; }
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+
+        /// <summary>The kinds of contacts under the names part 023 compares them with.</summary>
+        public static class AddressType
+        {
+            public const ts_Adressart Company = ts_Adressart.Firma;
         }
 
         public override int Value
@@ -33,7 +73,22 @@ namespace Jalbeno.DataClasses.Personal
         public enum ts_Adressart
         {
             Komponist = 1,
-            Verlag = 2
+            Verlag = 2,
+
+            // The kinds of part 023: persons below 10, companies and organizations from 10 on.
+            Person = 0,
+            person = Person,
+            Reduced = 5,
+            ContractCopy_Pers = 6,
+            Firma = 10,
+            Agency = 11,
+            Verein = 12,
+            ArbeitsOrt = 13,
+            Finanzamt = 14,
+            Krankenkasse = 15,
+            HealthInsuranceContact = Krankenkasse,
+            Organization = 20,
+            ReducedPublic = 21
         }
     }
 }

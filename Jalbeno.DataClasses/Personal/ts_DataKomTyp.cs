@@ -6,7 +6,7 @@ namespace Jalbeno.DataClasses.Personal
     /// <summary>One row of the table KomTyp: a type of communication entries (a phone line, a web site, ...) of a kind KTyp; IsCommercial marks business entries.</summary>
     public class ts_DataKomTyp : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.KomTypID, t.Name, t.KTyp, t.IsCommercial, t.LastModified, t.UserModified FROM KomTyp t";
+        internal const string SelectSql = "SELECT t.KomTypID, t.Name, t.KTyp, t.IsCommercial, t.IsDefault, t.Sort, t.LastModified, t.UserModified FROM KomTyp t";
 
         internal ts_DataKomTyp(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -14,6 +14,8 @@ namespace Jalbeno.DataClasses.Personal
             Name = Field<string>(record, 1);
             KTyp = Field<KomTyp>(record, 2);
             IsCommercial = Field<bool>(record, 3);
+            IsDefault = Field<bool>(record, 4);
+            Sort = Field<int>(record, 5);
         }
 
         public override int Value
@@ -23,7 +25,23 @@ namespace Jalbeno.DataClasses.Personal
 
         internal int KomTypID { get; private set; }
 
-        internal string Name { get; private set; }
+        public string Name { get; private set; }
+
+        /// <summary>The number of the type.</summary>
+        public int PersKTypID
+        {
+            get { return KomTypID; }
+        }
+
+        /// <summary>Whether each person is offered an entry of this type.</summary>
+        public bool IsDefault { get; private set; }
+
+        public int Sort { get; private set; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
 
         public KomTyp KTyp { get; private set; }
 

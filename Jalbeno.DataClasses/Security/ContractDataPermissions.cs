@@ -12,6 +12,13 @@ namespace Jalbeno.DataClasses.Security
 
         /// <summary>The member holds the budget licence of the group: budget relevant contracts are checked against the budget.</summary>
         LicenceHolder = 4,
+        AccessRead = Read,
+        CanEdit = Write,
+        EditTrackingDate = 1 << 8,
+        EditTrackingDeadline = 1 << 9,
+        UpdateContractInformation = 1 << 10,
+        ViewEditContractTracking = 1 << 11,
+        ViewContractTrackingOnly = 1 << 12,
         OwnerCanAssignContractType = 1 << 21,
         OwnerCanReceive = 1 << 22
     }

@@ -1,10 +1,27 @@
 namespace Jalbeno.DataClasses.Security
 {
-    /// <summary>The right of the logged-in user on a table, ordered from none to writing.</summary>
+    /// <summary>The right of the logged-in user on a table, ordered from none to writing; the parts give each several names.</summary>
     public enum SQLRight
     {
         None = 0,
         Read = 1,
-        Write = 2
+        Write = 2,
+
+        // The names part 023 gives the rights.
+        /// <summary>Not yet asked.</summary>
+        UNINITIALIZED = -1,
+        Invisible = None,
+        NoRight = None,
+        NoAccess = None,
+        Deny = None,
+        NonSelectable = None,
+        Lesen = Read,
+        View = Read,
+        Schreiben = Write,
+        CanWrite = Write,
+        Change = Write,
+        Right = Write,
+        Update = Write,
+        Full = Write
     }
 }

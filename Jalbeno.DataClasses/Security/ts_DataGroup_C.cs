@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Jalbeno.DataClasses.Security
 {
@@ -8,6 +9,12 @@ namespace Jalbeno.DataClasses.Security
         public ts_DataGroup_C(TsDBA connection)
             : this(connection, false)
         {
+        }
+
+        /// <summary>The group contacts released to all are released to: the first group whose data is published.</summary>
+        public static ts_DataGroup PublicGroup
+        {
+            get { return Global.ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(Global.ts_BasicData.Group).FirstOrDefault(g => g.Publish); }
         }
 
         public ts_DataGroup_C(TsDBA connection, bool activeOnly)

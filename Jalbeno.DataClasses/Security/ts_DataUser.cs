@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Security
     /// A login of the database, as named in the UserModified column of a row; users are equal when
     /// their names are.
     /// </summary>
-    public class ts_DataUser
+    public partial class ts_DataUser
     {
         public ts_DataUser(string userName)
         {

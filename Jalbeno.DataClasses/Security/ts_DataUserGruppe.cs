@@ -19,7 +19,24 @@ namespace Jalbeno.DataClasses.Security
             Dispo = 2101,
             Disposition = 2102,
             Aufträge = 2103,
-            Vertraege = 2104
+            Vertraege = 2104,
+
+            // The areas of the contacts and contracts (part 023).
+            Contract = Vertrag,
+            Verträge_Group = Vertrag,
+            Contracts = Vertraege,
+            Module = 2301,
+            modul = Module,
+            Tabelle = 2302,
+            Anhang = 2303,
+            ContractTabAccessPermissions = 2304,
+            Dispo_MitarbeiterAddress = 2305,
+            Gruppe = 2306,
+            Perso = 2307,
+            Personendaten = 2308,
+            VP = 2309,
+            adressFreigabe = 2310,
+            bbTerminManager = 2311
         }
 
         internal ts_DataUserGruppe(TsDBA connection, IDataRecord record, ts_DataGroup group) : base(connection, record)
@@ -50,6 +67,12 @@ namespace Jalbeno.DataClasses.Security
         public ts_Berechtigungsbereich Berechtigungsbereich { get; private set; }
 
         public GroupRight Schreiben { get; private set; }
+
+        /// <summary>Whether the membership grants writing (a right of Write or more).</summary>
+        public bool HasWriteRight
+        {
+            get { return Schreiben >= GroupRight.Write && Schreiben != GroupRight.Reservations; }
+        }
 
         /// <summary>The permission flags the membership grants in its area.</summary>
         public long OptionsFlag { get; private set; }

@@ -10,12 +10,12 @@ namespace Jalbeno.Core.Settings
         void SetGlobalSetting<T>(T value) where T : class;
 
         /// <summary>The setting of the logged-in user under the section and key of info; defaultValue when none is stored.</summary>
-        T GetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T defaultValue = default(T));
+        T GetUserSetting<T>(SettingsInfo info, T defaultValue = default(T));
 
         /// <summary>The setting of the logged-in user under the section and key; without one the global setting when useGlobalDefault, else null.</summary>
-        T GetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, bool useGlobalDefault) where T : class;
+        T GetUserSetting<T>(SettingsInfo info, bool useGlobalDefault) where T : class;
 
         /// <summary>Stores the setting of the logged-in user under the section and key of info.</summary>
-        void SetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T value);
+        void SetUserSetting<T>(SettingsInfo info, T value);
     }
 }

@@ -9,35 +9,35 @@ namespace Jalbeno.Core.Settings
     {
         public T GetGlobalSetting<T>() where T : class
         {
-            DataClasses.AttributeClasses.SettingsInfo info = GetSettingsInfo(typeof(T));
+            DataClasses.AttributeClasses.SettingsInfoAttribute info = GetSettingsInfo(typeof(T));
             return ts_DataSetting_C.GetGlobalSetting<T>(info.Section, info.Key, null);
         }
 
         public void SetGlobalSetting<T>(T value) where T : class
         {
-            DataClasses.AttributeClasses.SettingsInfo info = GetSettingsInfo(typeof(T));
+            DataClasses.AttributeClasses.SettingsInfoAttribute info = GetSettingsInfo(typeof(T));
             ts_DataSetting_C.SetGlobalSetting(info.Section, info.Key, value);
         }
 
-        public T GetUserSetting<T>(DataClasses.AttributeClasses.SettingsInfo info, T defaultValue = default(T))
+        public T GetUserSetting<T>(SettingsInfo info, T defaultValue = default(T))
         {
             return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, defaultValue);
         }
 
-        public T GetUserSetting<T>(DataClasses.AttributeClasses.SettingsInfo info, bool useGlobalDefault) where T : class
+        public T GetUserSetting<T>(SettingsInfo info, bool useGlobalDefault) where T : class
         {
             T global = useGlobalDefault ? ts_DataSetting_C.GetGlobalSetting<T>(info.Section, info.Key, null) : null;
             return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, global);
         }
 
-        public void SetUserSetting<T>(DataClasses.AttributeClasses.SettingsInfo info, T value)
+        public void SetUserSetting<T>(SettingsInfo info, T value)
         {
             ts_DataSetting_C.SetUserSetting(info.Section, info.Key, value);
         }
 
-        private static DataClasses.AttributeClasses.SettingsInfo GetSettingsInfo(Type type)
+        private static DataClasses.AttributeClasses.SettingsInfoAttribute GetSettingsInfo(Type type)
         {
-            var info = (DataClasses.AttributeClasses.SettingsInfo)Attribute.GetCustomAttribute(type, typeof(DataClasses.AttributeClasses.SettingsInfo));
+            var info = (DataClasses.AttributeClasses.SettingsInfoAttribute)Attribute.GetCustomAttribute(type, typeof(DataClasses.AttributeClasses.SettingsInfoAttribute));
             if (info == null)
                 throw new InvalidOperationException(type.FullName + " has no SettingsInfo.");
             return info;

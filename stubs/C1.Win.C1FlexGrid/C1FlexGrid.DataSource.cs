@@ -51,7 +51,27 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The text a cell shows.</summary>
         public string GetDataDisplay(int row, int col)
         {
-            return Convert.ToString(GetData(row, col));
+            object data = GetData(row, col);
+            if (data == null || col < 0 || col >= Cols.Count) return Convert.ToString(data);
+            Column column = Cols[col];
+            if (column.DataMap != null && column.DataMap.Contains(data)) return Convert.ToString(column.DataMap[data]);
+            CellStyle style = GetCellStyle(row, col);
+            string format = style != null && !string.IsNullOrEmpty(style.Format) ? style.Format : column.Format;
+            IFormattable formattable = data as IFormattable;
+            return formattable != null && !string.IsNullOrEmpty(format) ? formattable.ToString(format, null) : Convert.ToString(data);
+        }
+
+        /// <summary>The index in the DataSource of the cursor row; -1 for an unbound row.</summary>
+        public int GetDataIndex()
+        {
+            return GetDataIndex(Row);
+        }
+
+        /// <summary>The index in the DataSource of the row's item; -1 for an unbound row.</summary>
+        public int GetDataIndex(int row)
+        {
+            if (m_dataSource == null || row < 0 || row >= Rows.Count || Rows[row].DataSource == null) return -1;
+            return m_dataSource.IndexOf(Rows[row].DataSource);
         }
 
         /// <summary>Widens or narrows each column to its longest text.</summary>

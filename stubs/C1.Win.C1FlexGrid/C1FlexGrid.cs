@@ -279,6 +279,7 @@ namespace C1.Win.C1FlexGrid
             m_rowSel = rowSel;
             m_colSel = colSel;
             if (cursorMoves && RowColChange != null) RowColChange(this, EventArgs.Empty);
+            if (cursorMoves && AfterRowColChange != null) AfterRowColChange(this, new RangeEventArgs(oldRange, newRange));
             OnAfterSelChange(new RangeEventArgs(oldRange, newRange));
             Invalidate();
         }
@@ -301,7 +302,7 @@ namespace C1.Win.C1FlexGrid
 
         public void StartEditing(int row, int col)
         {
-            if (!AllowEditing || (col < Cols.Count && col >= 0 && !Cols[col].AllowEditing) || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
+            if (!AllowEditing || (col < Cols.Count && col >= 0 && !Cols[col].AllowEditing) || (row < Rows.Count && row >= 0 && !Rows[row].AllowEditing) || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
             FinishEditing(true);
             var before = new RowColEventArgs(row, col);
             if (BeforeEdit != null) BeforeEdit(this, before);
@@ -313,12 +314,13 @@ namespace C1.Win.C1FlexGrid
             m_editCol = col;
             m_editor = new TextBox
             {
-                BorderStyle = BorderStyle.None,
+                BorderStyle = System.Windows.Forms.BorderStyle.None,
                 Bounds = GetCellRect(row, col),
                 Text = Convert.ToString(GetData(row, col)),
                 BackColor = Styles.Editor.BackColor,
                 ForeColor = Styles.Editor.ForeColor
             };
+            if (SetupEditor != null) SetupEditor(this, new RowColEventArgs(row, col));
             m_editor.KeyDown += Editor_KeyDown;
             m_editor.LostFocus += (s, e) => FinishEditing(true);
             Controls.Add(m_editor);
@@ -537,8 +539,15 @@ namespace C1.Win.C1FlexGrid
             else if (IsCellHighlighted(row, col)) style = Styles.Highlight;
             style = style ?? Styles.Normal;
             var info = GetCellInfo(row, col, false);
-            string text = info == null || info.Data == null ? string.Empty : Convert.ToString(info.Data);
+            string text = row < Rows.Fixed ? (info == null ? string.Empty : Convert.ToString(info.Data)) : GetDataDisplay(row, col);
             var image = info == null ? null : info.Image;
+            var map = Cols[col].ImageMap;
+            if (image == null && map != null && info != null && info.Data != null && map.Contains(info.Data))
+            {
+                image = map[info.Data] as Image;
+                if (!Cols[col].ImageAndText) text = string.Empty;
+            }
+            if (col == Tree.Column && Rows[row].IsNode) rect = new Rectangle(rect.X + Rows[row].Node.Level * Tree.Indent, rect.Y, Math.Max(0, rect.Width - Rows[row].Node.Level * Tree.Indent), rect.Height);
 
             bool handled = false;
             if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null)
@@ -550,7 +559,17 @@ namespace C1.Win.C1FlexGrid
                 text = args.Text;
                 image = args.Image;
             }
-            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, Cols[col].TextAlign == TextAlignEnum.CenterCenter ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
+            TextAlignEnum textAlign = style.m_textAlign ?? Cols[col].TextAlign;
+            TextFormatFlags align = textAlign >= TextAlignEnum.RightTop && textAlign <= TextAlignEnum.RightBottom ? TextFormatFlags.Right
+                : textAlign >= TextAlignEnum.CenterTop && textAlign <= TextAlignEnum.CenterBottom ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, align);
+            if (ShowErrors && GetCellErrorInfo != null && row >= Rows.Fixed)
+            {
+                var error = new GetErrorInfoEventArgs(row, col);
+                GetCellErrorInfo(this, error);
+                if (!string.IsNullOrEmpty(error.ErrorText))
+                    g.FillPolygon(Brushes.Red, new[] { new Point(rect.Right - 6, rect.Top), new Point(rect.Right, rect.Top), new Point(rect.Right, rect.Top + 6) });
+            }
             if (IsCellCursor(row, col) && Focused && FocusRect != FocusRectEnum.None && m_editor == null)
                 ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(rect, -1, -1));
         }
@@ -603,6 +622,11 @@ namespace C1.Win.C1FlexGrid
             HitTest(e.Location, out row, out col);
             MouseRow = row;
             MouseCol = col;
+            if (e.Button == MouseButtons.Left && row >= 0 && row < Rows.Fixed && col >= Cols.Fixed && AllowSorting != AllowSortingEnum.None)
+            {
+                SortByHeader(col);
+                return;
+            }
             if (e.Button != MouseButtons.Left || row < Rows.Fixed || col < Cols.Fixed) return;
             if ((ModifierKeys & Keys.Shift) != 0) Select(m_row, m_col, row, col);
             else Select(row, col);
@@ -614,8 +638,10 @@ namespace C1.Win.C1FlexGrid
             base.OnMouseMove(e);
             int row, col;
             HitTest(e.Location, out row, out col);
+            bool entered = row != MouseRow || col != MouseCol;
             MouseRow = row;
             MouseCol = col;
+            if (entered && row >= 0 && col >= 0 && MouseEnterCell != null) MouseEnterCell(this, new RowColEventArgs(row, col));
             if (m_mouseSelecting && row >= Rows.Fixed && col >= Cols.Fixed && (row != m_rowSel || col != m_colSel))
                 Select(m_row, m_col, row, col);
         }

@@ -11,6 +11,11 @@ namespace C1.Win.C1FlexGrid
             m_owner = owner;
         }
 
+        public BorderDirEnum Direction { get; set; }
+
+        /// <summary>The width of the lines; 0 draws none.</summary>
+        public int Width { get; set; } = 1;
+
         public BorderStyleEnum Style
         {
             get

@@ -44,6 +44,21 @@ namespace C1.Win.C1FlexGrid
             set { m_font = value; Changed(); }
         }
 
+        public System.Type DataType { get; set; }
+
+        /// <summary>The format of the values (as for string.Format "{0:format}").</summary>
+        public string Format { get; set; }
+
+        internal TextAlignEnum? m_textAlign;
+
+        public TextAlignEnum TextAlign
+        {
+            get { return m_textAlign ?? (Parent != null ? Parent.TextAlign : TextAlignEnum.LeftCenter); }
+            set { m_textAlign = value; Changed(); }
+        }
+
+        public TextDirectionEnum TextDirection { get; set; }
+
         public ImageAlignEnum ImageAlign
         {
             get { return m_imageAlign ?? (Parent != null ? Parent.ImageAlign : ImageAlignEnum.LeftCenter); }
@@ -61,7 +76,11 @@ namespace C1.Win.C1FlexGrid
                 m_backColor = m_backColor,
                 m_foreColor = m_foreColor,
                 m_font = m_font,
-                m_imageAlign = m_imageAlign
+                m_imageAlign = m_imageAlign,
+                m_textAlign = m_textAlign,
+                DataType = DataType,
+                Format = Format,
+                TextDirection = TextDirection
             };
             clone.Border.m_style = Border.m_style;
             return clone;

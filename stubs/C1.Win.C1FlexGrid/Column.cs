@@ -18,6 +18,23 @@ namespace C1.Win.C1FlexGrid
         /// <summary>False keeps the column's cells from being edited.</summary>
         public bool AllowEditing { get; set; } = true;
 
+        /// <summary>Display values of the cell values (keys); a cell whose value is no key shows the value.</summary>
+        public System.Collections.IDictionary DataMap { get; set; }
+
+        /// <summary>Images of the cell values (keys).</summary>
+        public System.Collections.IDictionary ImageMap { get; set; }
+
+        /// <summary>With an image from ImageMap, whether the cell also shows its text.</summary>
+        public bool ImageAndText { get; set; } = true;
+
+        public ImageAlignEnum ImageAlign { get; set; }
+
+        /// <summary>The format of the values (as for string.Format "{0:format}").</summary>
+        public string Format { get; set; }
+
+        /// <summary>The control that edits the column's cells; null for a text box.</summary>
+        public System.Windows.Forms.Control Editor { get; set; }
+
         public override int Index
         {
             get { return Collection == null ? -1 : Collection.IndexOf(this); }

@@ -13,6 +13,18 @@ namespace C1.Win.C1FlexGrid
             get { return Items.Find(c => c.Name == name); }
         }
 
+        /// <summary>Adds a column at the end.</summary>
+        public Column Add()
+        {
+            Count = Count + 1;
+            return this[Count - 1];
+        }
+
+        public bool Contains(string name)
+        {
+            return this[name] != null;
+        }
+
         internal override int SizeOf(Column item)
         {
             return item.WidthDisplay;

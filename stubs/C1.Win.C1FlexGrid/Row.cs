@@ -17,6 +17,24 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The item of the grid's DataSource this row shows; null for unbound rows.</summary>
         public object DataSource { get; internal set; }
 
+        /// <summary>False keeps the row's cells from being edited.</summary>
+        public bool AllowEditing { get; set; } = true;
+
+        private Node m_node;
+
+        /// <summary>Whether the row is a node of the outline tree.</summary>
+        public bool IsNode
+        {
+            get { return m_node != null; }
+            set { m_node = value ? (m_node ?? new Node(this)) : null; }
+        }
+
+        /// <summary>The row's outline node; null when the row is no node.</summary>
+        public Node Node
+        {
+            get { return m_node; }
+        }
+
         /// <summary>-1 means the collection's DefaultSize.</summary>
         public int Height
         {

@@ -54,6 +54,23 @@ namespace C1.Win.C1FlexGrid
             get { return Items[index]; }
         }
 
+        /// <summary>Inserts a new row or column at the index.</summary>
+        public T Insert(int index)
+        {
+            T item = Create();
+            Items.Insert(System.Math.Max(0, System.Math.Min(index, Items.Count)), item);
+            Grid.LayoutChanged();
+            return item;
+        }
+
+        /// <summary>Puts the items from the index on in the given order.</summary>
+        internal void Reorder(int start, List<T> items)
+        {
+            Items.RemoveRange(start, items.Count);
+            Items.InsertRange(start, items);
+            Grid.LayoutChanged();
+        }
+
         internal int IndexOf(T item)
         {
             return Items.IndexOf(item);

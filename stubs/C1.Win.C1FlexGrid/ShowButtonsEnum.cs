@@ -5,6 +5,7 @@ namespace C1.Win.C1FlexGrid
     {
         WithFocus,
         WhenEditing,
-        Always
+        Always,
+        Editable
     }
 }

@@ -3,7 +3,15 @@ namespace C1.Win.C1FlexGrid
 {
     public enum TextAlignEnum
     {
+        LeftTop,
         LeftCenter,
-        CenterCenter
+        LeftBottom,
+        CenterTop,
+        CenterCenter,
+        CenterBottom,
+        RightTop,
+        RightCenter,
+        RightBottom,
+        GeneralCenter
     }
 }

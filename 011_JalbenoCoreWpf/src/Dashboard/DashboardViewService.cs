@@ -2,7 +2,6 @@ using Jalbeno.Core.Wpf.Properties;
 using Jalbeno.Core.Settings;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Tools;
-using SettingsInfo = Jalbeno.DataClasses.AttributeClasses.SettingsInfo;
 using System.Text;
 
 namespace Jalbeno.Core.Wpf.Dashboard

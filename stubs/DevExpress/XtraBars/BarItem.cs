@@ -51,6 +51,8 @@ namespace DevExpress.XtraBars
 
         public RibbonItemStyles RibbonStyle { get; set; }
 
+        public BarItemPaintStyle PaintStyle { get; set; }
+
         public void PerformClick()
         {
             if (ItemClick != null)

@@ -31,6 +31,11 @@ namespace DevExpress.XtraEditors
         protected override Control CreatePopupControl()
         {
             m_list = new CheckedListBox { CheckOnClick = true, Width = Width, Height = 120 };
+            if (Properties.Items.Count > 0)
+            {
+                foreach (CheckedListBoxItem item in Properties.Items) m_list.Items.Add(item, item.CheckState == CheckState.Checked);
+                return m_list;
+            }
             var checkedValues = Properties.SplitValues(EditValue);
             for (int i = 0; i < Properties.RowCount; i++)
             {
@@ -42,7 +47,14 @@ namespace DevExpress.XtraEditors
 
         protected override void OnPopupClosed(PopupCloseMode closeMode)
         {
-            if (closeMode != PopupCloseMode.Cancel)
+            if (closeMode != PopupCloseMode.Cancel && Properties.Items.Count > 0)
+            {
+                // Entries given directly: their check states change, the value is the checked texts.
+                for (int i = 0; i < Properties.Items.Count; i++)
+                    Properties.Items[i].CheckState = m_list.GetItemChecked(i) ? CheckState.Checked : CheckState.Unchecked;
+                EditValue = string.Join(Properties.SeparatorChar + " ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
+            }
+            else if (closeMode != PopupCloseMode.Cancel)
             {
                 EditValue = string.Join(Properties.SeparatorChar + " ", m_list.CheckedIndices.Cast<int>()
                     .Select(i => System.Convert.ToString(Properties.GetKeyValue(i), CultureInfo.InvariantCulture)));

@@ -10,6 +10,20 @@ namespace DevExpress.XtraEditors.Controls
             Caption = fieldName;
         }
 
+        public LookUpColumnInfo(string fieldName, int width)
+            : this(fieldName)
+        {
+            Width = width;
+        }
+
+        public LookUpColumnInfo(string fieldName, int width, string caption)
+            : this(fieldName, width)
+        {
+            Caption = caption;
+        }
+
+        public int Width { get; set; }
+
         public string FieldName { get; set; }
         public string Caption { get; set; }
     }

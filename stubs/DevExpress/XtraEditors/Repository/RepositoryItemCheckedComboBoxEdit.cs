@@ -13,7 +13,15 @@ namespace DevExpress.XtraEditors.Repository
         {
             SeparatorChar = ',';
             AllowMultiSelect = true;
+            SelectAllItemVisible = true;
+            Items = new Controls.CheckedListBoxItemCollection();
         }
+
+        /// <summary>Entries given directly instead of a DataSource; their CheckState follows the popup.</summary>
+        public Controls.CheckedListBoxItemCollection Items { get; private set; }
+
+        /// <summary>Whether the popup offers an entry that checks all rows.</summary>
+        public bool SelectAllItemVisible { get; set; }
 
         public char SeparatorChar { get; set; }
 

@@ -10,8 +10,21 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemLookUpEdit()
         {
             Columns = new LookUpColumnInfoCollection();
+            Appearance = new DevExpress.Utils.AppearanceObject();
         }
 
         public LookUpColumnInfoCollection Columns { get; private set; }
+
+        public DevExpress.Utils.AppearanceObject Appearance { get; private set; }
+
+        /// <summary>The button that stands for an action (e.g. "new") rather than opening the list.</summary>
+        public int ActionButtonIndex { get; set; }
+
+        /// <summary>The first row whose display text is the text; null when none is.</summary>
+        public object GetDataSourceRowByDisplayValue(object displayValue)
+        {
+            int index = GetIndexByDisplayText(System.Convert.ToString(displayValue));
+            return index < 0 ? null : GetDataSourceRowByKeyValue(GetKeyValue(index));
+        }
     }
 }

@@ -1,5 +1,4 @@
 using Jalbeno.Core.Settings;
-using SettingsInfo = Jalbeno.DataClasses.AttributeClasses.SettingsInfo;
 
 namespace Jalbeno.Core.Dashboard
 {

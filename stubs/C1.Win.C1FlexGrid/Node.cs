@@ -1,0 +1,54 @@
+// Stand-in for ComponentOne C1FlexGrid: the outline node of a row. Collapsing a node hides the rows
+// below it up to the next node of its level or higher.
+namespace C1.Win.C1FlexGrid
+{
+    public class Node
+    {
+        private readonly Row m_row;
+        private int m_level;
+        private bool m_expanded = true;
+
+        internal Node(Row row)
+        {
+            m_row = row;
+        }
+
+        public Row Row
+        {
+            get { return m_row; }
+        }
+
+        public int Level
+        {
+            get { return m_level; }
+            set { m_level = value; if (m_row.Grid != null) m_row.Grid.Invalidate(); }
+        }
+
+        public bool Expanded
+        {
+            get { return m_expanded; }
+            set
+            {
+                m_expanded = value;
+                RowCollection rows = m_row.Collection;
+                if (rows == null) return;
+                for (int i = m_row.Index + 1; i < rows.Count && !(rows[i].IsNode && rows[i].Node.Level <= m_level); i++)
+                {
+                    Node parent = rows.NodeAbove(i);
+                    rows[i].Visible = value && (parent == this || parent == null || parent.IsShown);
+                }
+            }
+        }
+
+        /// <summary>True when this node and all nodes above it are expanded.</summary>
+        internal bool IsShown
+        {
+            get
+            {
+                if (!m_expanded) return false;
+                Node parent = m_row.Collection.NodeAbove(m_row.Index, m_level);
+                return parent == null || parent.IsShown;
+            }
+        }
+    }
+}
