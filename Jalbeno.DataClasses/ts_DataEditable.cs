@@ -67,7 +67,7 @@ namespace Jalbeno.DataClasses
             m_forcedDirty = false;
         }
 
-        public virtual bool Save(out string message)
+        public override bool Save(out string message)
         {
             message = string.Empty;
             try
@@ -93,15 +93,7 @@ namespace Jalbeno.DataClasses
             }
         }
 
-        /// <summary>Saves the row; throws when the database refuses.</summary>
-        public void Save()
-        {
-            string message;
-            if (!Save(out message))
-                throw new InvalidOperationException(message);
-        }
-
-        public virtual bool Delete()
+        public override bool Delete()
         {
             if (IsNew)
                 return false;

@@ -1264,3 +1264,145 @@ CREATE TABLE Contract_Qualification_Person (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Contracts (issue 16): documents of contracts with their numbers, subjects and the documents they are based on;
+-- the tracking of documents (steps of the workflow per kind of document, in a status of contract dates); statuses
+-- of contract dates; bonuses agreed in contracts; part time periods and time accounts of work areas; costs of
+-- role fees (ProductionCost.ContractRolleId). Columns of the duty roster's tables are added only when missing.
+ALTER TABLE PersContract ADD COLUMN IsCanceled BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN CreateAt TIMESTAMP NULL DEFAULT CURRENT_TIMESTAMP;
+ALTER TABLE PersContractConfirmation
+    ADD COLUMN Subject VARCHAR(255) NULL, ADD COLUMN Summary TEXT NULL, ADD COLUMN DocumentNo VARCHAR(50) NULL, ADD COLUMN ParentId INT NULL,
+    ADD COLUMN ValidityStatus INT NOT NULL DEFAULT 0, ADD COLUMN CreateAt TIMESTAMP NULL, ADD COLUMN UserCreate VARCHAR(128) NULL;
+ALTER TABLE PersContractDate ADD COLUMN StatusId INT NULL, ADD COLUMN MaturityAmount DOUBLE PRECISION NOT NULL DEFAULT 0;
+ALTER TABLE PersContractStatus ADD COLUMN Sort INT NOT NULL DEFAULT 0;
+ALTER TABLE PersContractValidationType ADD COLUMN NewContractStatusNr INT NULL;
+ALTER TABLE PersContractTrackingWorkflow ADD COLUMN DocumentType INT NOT NULL DEFAULT 0, ADD COLUMN StatusId INT NOT NULL DEFAULT 0;
+ALTER TABLE Currency ADD COLUMN CurrencySymbol VARCHAR(10) NULL, ADD COLUMN CurrencyUnit INT NOT NULL DEFAULT 0;
+CREATE SEQUENCE ProductionCost_ProductionCostId_seq OWNED BY ProductionCost.ProductionCostId;
+ALTER TABLE ProductionCost ALTER COLUMN ProductionCostId SET DEFAULT nextval('ProductionCost_ProductionCostId_seq');
+ALTER TABLE ProductionCost ADD COLUMN ContractRolleId INT NULL;
+ALTER TABLE Besetzung ADD COLUMN IF NOT EXISTS IsCanceled BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IF NOT EXISTS CreditableValue DOUBLE PRECISION NULL;
+ALTER TABLE CastStatus ADD COLUMN IF NOT EXISTS NameShort VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS StatusTyp INT NOT NULL DEFAULT 0;
+ALTER TABLE RolleLeitung ADD COLUMN IF NOT EXISTS CastType INT NOT NULL DEFAULT 0;
+ALTER TABLE BesetzungStd ADD COLUMN IF NOT EXISTS RolleKurz VARCHAR(100) NULL;
+ALTER TABLE DienstplanArten ADD COLUMN IF NOT EXISTS GruppeID INT NULL, ADD COLUMN IF NOT EXISTS ShortName VARCHAR(50) NULL;
+ALTER TABLE AB ADD COLUMN IF NOT EXISTS Sort INT NOT NULL DEFAULT 0;
+ALTER TABLE Zeitkonten ADD COLUMN IF NOT EXISTS Formula INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS IsCredit BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN IF NOT EXISTS YearCloseTypeId INT NOT NULL DEFAULT 0;
+CREATE TABLE PersContractDateStatus (
+    StatusId SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    NameShort VARCHAR(20) NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    StatusTyp INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractTracking (
+    TrackingId SERIAL PRIMARY KEY,
+    ContractConfirmationId INT NOT NULL,
+    StatusId INT NOT NULL,
+    TrackingDate TIMESTAMP NULL,
+    DeadlineDate TIMESTAMP NULL,
+    Note TEXT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ContractBonus (
+    ContractBonusId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    ZulagenNr INT NOT NULL,
+    BonusValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ContractPartTimePeriods (
+    PartTimePeriodId SERIAL PRIMARY KEY,
+    PersContractPersoId INT NOT NULL,
+    Start TIMESTAMP NULL,
+    EndDate TIMESTAMP NULL,
+    Percentage DOUBLE PRECISION NOT NULL DEFAULT 100,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE TimeAccountUsage (
+    TimeAccountUsageId SERIAL PRIMARY KEY,
+    PersContractPersoId INT NOT NULL,
+    ZeitkontoID INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE IF NOT EXISTS Zulagen (
+    ZulagenNr SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Module INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CastBonus (
+    CastBonusId SERIAL PRIMARY KEY,
+    CastId INT NOT NULL,
+    ZulagenNr INT NOT NULL,
+    BonusValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE IF NOT EXISTS ZulagenDienstplanArt (
+    ZulagenDienstplanArtId SERIAL PRIMARY KEY,
+    DienstplanArtenID INT NOT NULL,
+    ZulagenNr INT NOT NULL,
+    ShowBonusIn INT NOT NULL DEFAULT 0,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE IF NOT EXISTS ZulagenDienstplan (
+    ZulagenDienstplanId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    Datum TIMESTAMP NOT NULL,
+    ZulagenNr INT NOT NULL,
+    Wert DOUBLE PRECISION NOT NULL DEFAULT 0,
+    CostUnitId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE IF NOT EXISTS Jahresabschluss (
+    JahresabschlussId SERIAL PRIMARY KEY,
+    DienstplanArtenId INT NOT NULL,
+    YearCloseTypeId INT NOT NULL DEFAULT 0,
+    VonJahrMonat INT NOT NULL,
+    BisJahrMonat INT NOT NULL DEFAULT 0,
+    Abgeschlossen BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE Zeitkonten ADD COLUMN IF NOT EXISTS Module INT NOT NULL DEFAULT 0;
+ALTER TABLE BesetzungStdSoli ADD COLUMN IF NOT EXISTS Note VARCHAR(255) NULL;
+ALTER TABLE Buehne ADD COLUMN IF NOT EXISTS ShortName VARCHAR(50) NULL;
+CREATE SEQUENCE IF NOT EXISTS CostCenter_CostCenterId_seq OWNED BY CostCenter.CostCenterId;
+ALTER TABLE CostCenter ALTER COLUMN CostCenterId SET DEFAULT nextval('CostCenter_CostCenterId_seq');
+CREATE TABLE IF NOT EXISTS CostCenterOwnerGroup (
+    CostCenterOwnerGroupId SERIAL PRIMARY KEY,
+    CostCenterId INT NOT NULL,
+    GruppeID INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractTypeTemplate (
+    PersContractTypeTemplateId SERIAL PRIMARY KEY,
+    ContractTypeId INT NOT NULL,
+    TemplateId INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersonAttachment (
+    PersonAttachmentId SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    AttachmentId INT NOT NULL,
+    GruppeID INT NULL,
+    PublicPermission INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

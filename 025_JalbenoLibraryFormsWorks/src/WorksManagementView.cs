@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
-using Jalbeno.Core.Data;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Core.Forms.Regions;

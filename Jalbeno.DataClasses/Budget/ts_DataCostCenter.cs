@@ -4,7 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Budget
 {
     /// <summary>One row of the table CostCenter: a cost center (its number and description).</summary>
-    public class ts_DataCostCenter : ts_DataClass, IFormattable
+    public partial class ts_DataCostCenter : ts_DataClass, IFormattable
     {
         internal const string SelectSql = "SELECT t.CostCenterId, t.Number, t.Description, t.LastModified, t.UserModified FROM CostCenter t";
 
@@ -22,9 +22,9 @@ namespace Jalbeno.DataClasses.Budget
 
         public int CostCenterId { get; private set; }
 
-        public string Number { get; private set; }
+        public string Number { get; set; }
 
-        public string Description { get; private set; }
+        public string Description { get; set; }
 
         public override string ToString()
         {

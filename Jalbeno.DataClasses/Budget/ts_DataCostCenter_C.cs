@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Budget
 {
     /// <summary>All cost centers, ordered by number.</summary>
-    public class ts_DataCostCenter_C : List<ts_DataCostCenter>
+    public partial class ts_DataCostCenter_C : List<ts_DataCostCenter>
     {
         public ts_DataCostCenter_C(TsDBA connection)
         {

@@ -7,7 +7,7 @@ namespace Jalbeno.DataClasses.CostManagement
     {
         public ts_DataCostTypes_C(TsDBA connection)
         {
-            AddRange(connection.Load(ts_DataCostTypes.SelectSql + " ORDER BY t.Name", record => new ts_DataCostTypes(connection, record)));
+            AddRange(connection.Load(ts_DataCostTypes.SelectSql + " ORDER BY t.Name", record => new Dispo.ts_DataCostType(connection, record)));
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// properties narrow to an activity, persons, a production, activities in a period or of base
     /// categories, and roles of owner groups; what is not set does not narrow.
     /// </summary>
-    public class CastFilter
+    public partial class CastFilter
     {
         public CastFilter(IEnumerable<ts_DataAuff> activities)
         {

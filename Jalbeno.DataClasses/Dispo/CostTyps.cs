@@ -4,6 +4,9 @@ namespace Jalbeno.DataClasses.Dispo
     public enum CostTyps
     {
         Sonstige = 0,
-        Gage = 1
+        Gage = 1,
+
+        /// <summary>Costs of a role's fee (part 023).</summary>
+        RollenBztg = 2
     }
 }

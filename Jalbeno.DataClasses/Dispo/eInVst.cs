@@ -23,6 +23,8 @@ namespace Jalbeno.DataClasses.Dispo
         Auff = Nein,
         Available = Nein,
         /// <summary>Not stated.</summary>
-        KeineInformation_1 = 2
+        KeineInformation_1 = 2,
+        /// <summary>The choir (part 023 tells its roles apart).</summary>
+        Chorus = 3
     }
 }

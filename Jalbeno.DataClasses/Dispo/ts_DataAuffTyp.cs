@@ -5,7 +5,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table AuffTyp: an activity type with its category and base category.</summary>
     [DataClass("Activity types")]
-    public class ts_DataAuffTyp : ts_DataClass
+    public partial class ts_DataAuffTyp : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AuffTNr, t.Name, t.PrintName, t.CategoryID, t.BaseCategory, t.IsPublic, t.LastModified, t.UserModified FROM AuffTyp t";
 

@@ -25,7 +25,7 @@ namespace Jalbeno.DataClasses.Dispo
         private readonly DateTime? m_end;
 
         /// <summary>Inserts the new entry with the next free number.</summary>
-        public void Save()
+        public new void Save()
         {
             Touch();
             CastId = Convert.ToInt32(Connection.ExecuteScalar(
@@ -35,7 +35,7 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>Deletes the entry unless it is locked (or gone already); IsDeleted tells which.</summary>
-        public bool Delete()
+        public override bool Delete()
         {
             IsDeleted = Connection.ExecuteNonQuery("DELETE FROM Besetzung WHERE CastId = @p0 AND Gesperrt = @p1", CastId, false) > 0;
             return IsDeleted;

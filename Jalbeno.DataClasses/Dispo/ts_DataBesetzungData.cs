@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>A cast entry of an activity (table Besetzung) as read by the exports: its role and person load on first use or for the whole collection.</summary>
     public partial class ts_DataBesetzungData : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.LastModified, t.UserModified FROM Besetzung t";
+        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.CastStatusID, t.IsCanceled, t.CreditableValue, t.LastModified, t.UserModified FROM Besetzung t";
 
         internal ts_DataBesetzungData(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -20,6 +20,9 @@ namespace Jalbeno.DataClasses.Dispo
             PersNr = Field<int>(record, 3);
             BesSort = Field<int>(record, 4);
             IsCover = Field<bool>(record, 5);
+            m_castStatusId = Field<int>(record, 6);
+            IsCanceled = Field<bool>(record, 7);
+            CreditableValue = Field<double?>(record, 8);
         }
 
         public override int Value
@@ -33,7 +36,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int RolleId { get; private set; }
 
-        internal int PersNr { get; private set; }
+        public int PersNr { get; private set; }
 
         public int BesSort { get; private set; }
 

@@ -5,7 +5,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The cast entries of some activities a cast filter selects, ordered by activity and position.</summary>
-    public class ts_DataBesetzungData_C : List<ts_DataBesetzungData>
+    public partial class ts_DataBesetzungData_C : List<ts_DataBesetzungData>
     {
         private readonly TsDBA m_connection;
 
@@ -59,7 +59,10 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a JOIN Stueck s ON s.SNr = a.Snr WHERE s.PublishCast = {0})", true);
             }
+            AddContractConditions(filter, where);
             AddRange(connection.Load(ts_DataBesetzungData.SelectSql + where + " ORDER BY t.AuffNr, t.Pos", record => new ts_DataBesetzungData(connection, record), where.Values));
+            if (filter.PreloadRoles)
+                LoadRoles();
         }
 
         /// <summary>A new entry of the activity, written by its Save; start and end (times of day) only when the person's part is shorter.</summary>

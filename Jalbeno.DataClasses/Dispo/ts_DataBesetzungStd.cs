@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
     [DataClass("Roles")]
     public class ts_DataBesetzungStd : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.LastModified, t.UserModified FROM BesetzungStd t";
+        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.RolleKurz, t.LastModified, t.UserModified FROM BesetzungStd t";
 
         internal ts_DataBesetzungStd(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -27,6 +27,15 @@ namespace Jalbeno.DataClasses.Dispo
             StdVst = Field<eInVst>(record, 8);
             Publish = Field<bool>(record, 9);
             GruppeID = Field<int>(record, 10);
+            m_rolleKurz = Field<string>(record, 11);
+        }
+
+        private readonly string m_rolleKurz;
+
+        /// <summary>The short name of the role (its name when it has none).</summary>
+        public string RolleKurz
+        {
+            get { return string.IsNullOrEmpty(m_rolleKurz) ? Rolle : m_rolleKurz; }
         }
 
         public override int Value

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table BesetzungStdSoli: the basic cast of a role in a season: up to four alternating persons, each of whom may be locked (not to be published).</summary>
     [DataClass("Basic casts")]
-    public class ts_DataBesetzungStdSoli : ts_DataClass
+    public partial class ts_DataBesetzungStdSoli : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.BesetzungStdSoliID, t.RolleID, t.Snr, t.SpzNr, t.BesSort, t.PersNr1, t.PersNr2, t.PersNr3, t.PersNr4, t.IsPerson1Locked, t.IsPerson2Locked, t.IsPerson3Locked, t.IsPerson4Locked, t.Gesperrt, t.UnderstudyPosition, t.LastModified, t.UserModified FROM BesetzungStdSoli t";
 

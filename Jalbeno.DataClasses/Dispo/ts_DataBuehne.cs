@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Buehne: a stage; its address and communication data are those of the person PersNr.</summary>
     [DataClass("Stages")]
-    public class ts_DataBuehne : ts_DataClass
+    public partial class ts_DataBuehne : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.Nr, t.Name, t.ExId, t.Plaeze, t.Sort, t.IsTourPerformanceStage, t.PersNr, t.Archiv, t.LastModified, t.UserModified FROM Buehne t";
 

@@ -6,14 +6,18 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>One row of the table RolleLeitung: a role category (leading team, actors, ...).</summary>
     public class ts_DataRolleLeitung : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.RollenLtgID, t.Rolle, t.Leitungsgruppe, t.LastModified, t.UserModified FROM RolleLeitung t";
+        internal const string SelectSql = "SELECT t.RollenLtgID, t.Rolle, t.Leitungsgruppe, t.CastType, t.LastModified, t.UserModified FROM RolleLeitung t";
 
         internal ts_DataRolleLeitung(TsDBA connection, IDataRecord record) : base(connection, record)
         {
             RollenLtgID = Field<int>(record, 0);
             Rolle = Field<string>(record, 1);
             Leitungsgruppe = Field<RollenBereich>(record, 2);
+            CastType = Field<eInVst>(record, 3);
         }
+
+        /// <summary>How roles of the category are cast (in the performance, the production team, the choir).</summary>
+        public eInVst CastType { get; private set; }
 
         public override int Value
         {

@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Stueck: a production with its texts; its genre, seasons, roles, parts, time flow and cost units load on first use.</summary>
     [DataClass("Productions")]
-    public class ts_DataStueck : ts_DataClass
+    public partial class ts_DataStueck : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.SNr, t.Originaltitel, t.Komponist, t.Description, t.Language, t.LanguageCode, t.Dauer, t.TypID, t.Type, t.WebPublish, t.Aktiv, t.CostUnit, t.K10, t.K20, t.K30, t.K40, t.K50, t.L10, t.L20, t.L30, t.L40, t.L50, t.L60, t.L70, t.L80, t.L90, t.L100, t.L110, t.L120, t.L130, t.L140, t.L150, t.LastModified, t.UserModified FROM Stueck t";
 
@@ -225,9 +225,9 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>The costs planned for the production.</summary>
-        public List<ts_DataStueckCost> Costs
+        public List<ts_DataCostProduction> Costs
         {
-            get { return Connection.Load(ts_DataStueckCost.SelectSql + " WHERE t.SNr = @p0", record => new ts_DataStueckCost(Connection, record), SNr); }
+            get { return Connection.Load(ts_DataCostProduction.SelectSql + " WHERE t.SNr = @p0", record => new ts_DataCostProduction(Connection, record), SNr); }
         }
 
         /// <summary>The production itself and its parts.</summary>

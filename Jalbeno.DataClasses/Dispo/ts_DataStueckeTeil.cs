@@ -6,7 +6,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table StueckeTeil: a production that is a part of another.</summary>
-    public class ts_DataStueckeTeil : ts_DataClass
+    public partial class ts_DataStueckeTeil : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.ProductionPartId, t.ParentProductionId, t.ChildProductionId, t.Sort, t.LastModified, t.UserModified FROM StueckeTeil t";
 

@@ -4,7 +4,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The parts of some productions, ordered by Sort.</summary>
-    public class ts_DataStueckeTeil_C : List<ts_DataStueckeTeil>
+    public partial class ts_DataStueckeTeil_C : List<ts_DataStueckeTeil>
     {
         public ts_DataStueckeTeil_C(TsDBA connection, IEnumerable<ts_DataStueck> stk)
         {

@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Global
     /// Caches the collections of basic data per session: the first GetData_C for a kind loads the
     /// collection with its (TsDBA) constructor from ts_evt.aktConnection, later calls return it.
     /// </summary>
-    public class ts_BasicCache
+    public partial class ts_BasicCache
     {
         private readonly Dictionary<ts_BasicData, object> m_collections = new Dictionary<ts_BasicData, object>();
 
@@ -68,6 +68,7 @@ namespace Jalbeno.DataClasses.Global
             lock (m_collections)
             {
                 m_collections.Clear();
+                m_byType.Clear();
             }
         }
     }

@@ -5,7 +5,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Global
 {
     /// <summary>Caches loaded data objects of a session by type and primary key.</summary>
-    public class ts_DataCache
+    public partial class ts_DataCache
     {
         private readonly Dictionary<KeyValuePair<System.Type, object>, object> m_items = new Dictionary<KeyValuePair<System.Type, object>, object>();
 
@@ -48,6 +48,16 @@ namespace Jalbeno.DataClasses.Global
                 {
                     m_items[new KeyValuePair<Type, object>(typeof(T), item.Value)] = item;
                 }
+            }
+        }
+
+        /// <summary>Forgets the cached rows of the type, so that they load again.</summary>
+        public void Remove(Type type)
+        {
+            lock (m_items)
+            {
+                foreach (KeyValuePair<Type, object> key in m_items.Keys.Where(k => k.Key == type).ToList())
+                    m_items.Remove(key);
             }
         }
 

@@ -4,7 +4,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>Selects duty roster entries of a period, of one contract when set.</summary>
-    public class DienstplanFilter
+    public partial class DienstplanFilter
     {
         public DienstplanFilter(Zeitraum period)
         {

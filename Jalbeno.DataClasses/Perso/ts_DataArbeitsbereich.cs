@@ -5,7 +5,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>One row of the table AB: a work area of a department (DienstplanArten) with the salary level its staff has by default.</summary>
-    public class ts_DataArbeitsbereich : ts_DataClass
+    public partial class ts_DataArbeitsbereich : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.ABId, t.Name, t.DienstplanArtenId, t.DefaultSalaryLevelId, t.LastModified, t.UserModified FROM AB t";
 

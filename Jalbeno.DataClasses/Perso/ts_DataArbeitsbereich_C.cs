@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>The work areas, ordered by name, or the one with a key.</summary>
-    public class ts_DataArbeitsbereich_C : List<ts_DataArbeitsbereich>
+    public partial class ts_DataArbeitsbereich_C : List<ts_DataArbeitsbereich>
     {
         public ts_DataArbeitsbereich_C(TsDBA connection)
         {

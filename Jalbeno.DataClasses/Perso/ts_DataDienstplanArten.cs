@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Perso
     /// One row of the table DienstplanArten: a department of the duty roster, with its default cost center,
     /// the day up to which its months are closed and the month up to which its time accounts are closed.
     /// </summary>
-    public class ts_DataDienstplanArten : ts_DataClass
+    public partial class ts_DataDienstplanArten : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.DienstplanArtenId, t.Name, t.DefaultCostCenterId, t.MonthClosedUntil, t.MAJahrMonat, t.LastModified, t.UserModified FROM DienstplanArten t";
 

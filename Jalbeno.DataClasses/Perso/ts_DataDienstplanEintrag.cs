@@ -7,7 +7,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>One row of the table DienstplanEintrag: a duty roster entry of a contract on a day, of a kind, with its working minutes.</summary>
-    public class ts_DataDienstplanEintrag : ts_DataEditable
+    public partial class ts_DataDienstplanEintrag : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.DienstplanEintragId, t.ContractID, t.Datum, t.DienstplanEintragArtId, t.Minutes, t.LastModified, t.UserModified FROM DienstplanEintrag t";
 

@@ -3,7 +3,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>One row of the table Zeitkonten: a time account (overtime, leave, ...) of the staff.</summary>
-    public class ts_DataZeitkonten : ts_DataClass
+    public partial class ts_DataZeitkonten : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.ZeitKtoNr, t.Name, t.LastModified, t.UserModified FROM Zeitkonten t";
 

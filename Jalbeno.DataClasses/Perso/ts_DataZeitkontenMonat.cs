@@ -6,7 +6,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>One row of the table Zeitkontenmonat: a value (Wert) of a contract's time account in a month, of a kind ZmType.</summary>
-    public class ts_DataZeitkontenMonat : ts_DataEditable
+    public partial class ts_DataZeitkontenMonat : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.ZkmId, t.VertragsNr, t.ZeitKtoNr, t.JahrMonat, t.ZmType, t.Wert, t.Note, t.FromDifferentTimeAccount, t.IsManualEntry, t.Sort, " +
                                           "t.LastModified, t.UserModified FROM Zeitkontenmonat t";
@@ -101,7 +101,11 @@ namespace Jalbeno.DataClasses.Perso
             None = 0,
 
             /// <summary>The target of a year (the debit the staff member owes).</summary>
-            JahresSoll = 1
+            JahresSoll = 1,
+
+            // The kinds part 023 enters on a contract.
+            Manual = 2,
+            Equalization = 3
         }
     }
 }

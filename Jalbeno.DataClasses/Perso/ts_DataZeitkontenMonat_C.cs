@@ -4,7 +4,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>The time account values of a contract, ordered by month; makes new ones.</summary>
-    public class ts_DataZeitkontenMonat_C : List<ts_DataZeitkontenMonat>
+    public partial class ts_DataZeitkontenMonat_C : List<ts_DataZeitkontenMonat>
     {
         private readonly TsDBA m_connection;
 

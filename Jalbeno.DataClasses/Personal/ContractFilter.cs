@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Personal
     /// (not companies) when CompanyOrPerson says so, of active persons only unless ActiveInactiveFilter is
     /// Both; the other criteria apply when set.
     /// </summary>
-    public class ContractFilter
+    public partial class ContractFilter
     {
         public Zeitraum? Period { get; set; }
 

@@ -17,11 +17,11 @@ namespace Jalbeno.DataClasses.Personal
     /// Its roles and fees (ContractRolle), work areas (ContractsPerso), details, documents and extra
     /// fields load on first use; Save writes the contract with its loaded roles, work areas and details.
     /// </summary>
-    public class ts_DataPersContract : ts_DataEditable
+    public partial class ts_DataPersContract : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.ContractID, t.PersNr, t.VertragVon, t.VertragBis, t.BJBAufgabeNr, t.BJBGenPos, t.BJBSort, t.BJBPersonNr, " +
                                           "t.VertragsStatusNr, t.VorlagenId, t.GruppeID, t.CostCenterId, t.IsBudgetRelevant, t.TemplateId, t.ContractDescription, " +
-                                          "t.ExternalContractNo, t.Urlaub, t.CurrencyRate, t.CurrencyId, t.BJBAusgabe, t.UserCreate, t.LastModified, t.UserModified FROM PersContract t";
+                                          "t.ExternalContractNo, t.Urlaub, t.CurrencyRate, t.CurrencyId, t.BJBAusgabe, t.UserCreate, t.IsCanceled, t.LastModified, t.UserModified FROM PersContract t";
 
         private int? m_originalStatusNr;
         private int? m_gruppeId;
@@ -68,6 +68,7 @@ namespace Jalbeno.DataClasses.Personal
             m_currencyId = Field<int?>(record, 18);
             BJBAusgabe = Field<bool>(record, 19);
             m_userCreate = Field<string>(record, 20);
+            IsCanceled = Field<bool>(record, 21);
             m_originalStatusNr = VertragsStatusNr;
             MarkSaved();
         }
@@ -83,7 +84,7 @@ namespace Jalbeno.DataClasses.Personal
                 return new[]
                 {
                     "PersNr", "VertragVon", "VertragBis", "BJBAufgabeNr", "BJBGenPos", "BJBSort", "BJBPersonNr", "VertragsStatusNr", "VorlagenId", "GruppeID",
-                    "CostCenterId", "IsBudgetRelevant", "TemplateId", "ContractDescription", "ExternalContractNo", "Urlaub", "CurrencyRate", "CurrencyId", "BJBAusgabe", "UserCreate"
+                    "CostCenterId", "IsBudgetRelevant", "TemplateId", "ContractDescription", "ExternalContractNo", "Urlaub", "CurrencyRate", "CurrencyId", "BJBAusgabe", "UserCreate", "IsCanceled"
                 };
             }
         }
@@ -93,7 +94,7 @@ namespace Jalbeno.DataClasses.Personal
             return new object[]
             {
                 PersNr, VertragVon, VertragBis, BJBAufgabeNr, BJBGenPos, BJBSort, BJBPersonNr, VertragsStatusNr, VorlagenID, m_gruppeId,
-                m_costCenterId, IsBudgetRelevant, m_templateId, ContractDescription, ExernalContractNo, Urlaub, CurrencyRate, m_currencyId, BJBAusgabe, m_userCreate
+                m_costCenterId, IsBudgetRelevant, m_templateId, ContractDescription, ExernalContractNo, Urlaub, CurrencyRate, m_currencyId, BJBAusgabe, m_userCreate, IsCanceled
             };
         }
 
@@ -188,7 +189,11 @@ namespace Jalbeno.DataClasses.Personal
         public ts_DataGroup ModulGruppe
         {
             get { return m_gruppeId == null ? null : ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).FirstOrDefault(g => g.GruppeID == m_gruppeId); }
-            set { m_gruppeId = value == null ? (int?)null : value.GruppeID; }
+            set
+            {
+                m_gruppeId = value == null ? (int?)null : value.GruppeID;
+                OnPropertyChanged("ModulGruppe");
+            }
         }
 
         /// <summary>The number of the contract type.</summary>

@@ -10,9 +10,9 @@ namespace Jalbeno.DataClasses.Personal
     /// request, a confirmation of dates, ...) to an addressee, with the contract dates it names and the
     /// files attached to it.
     /// </summary>
-    public class ts_DataPersContractConfirmation : ts_DataEditable
+    public partial class ts_DataPersContractConfirmation : ts_DataEditable
     {
-        internal const string SelectSql = "SELECT t.ContractConfirmationId, t.ContractID, t.DocumentType, t.DocumentDate, t.AddresseeId, t.LastModified, t.UserModified FROM PersContractConfirmation t";
+        internal const string SelectSql = "SELECT t.ContractConfirmationId, t.ContractID, t.DocumentType, t.DocumentDate, t.AddresseeId, t.Subject, t.Summary, t.DocumentNo, t.ParentId, t.ValidityStatus, t.CreateAt, t.UserCreate, t.LastModified, t.UserModified FROM PersContractConfirmation t";
 
         private int m_contractId;
         private int? m_addresseeId;
@@ -32,6 +32,13 @@ namespace Jalbeno.DataClasses.Personal
             DocumentType = Field<ts_DocumentType>(record, 2);
             DocumentDate = Field<DateTime>(record, 3);
             m_addresseeId = Field<int?>(record, 4);
+            Subject = Field<string>(record, 5);
+            Summary = Field<string>(record, 6);
+            DocumentNo = Field<string>(record, 7);
+            m_parentId = Field<int?>(record, 8);
+            ValidityStatus = Field<ts_ValidityStatus>(record, 9);
+            CreateAt = Field<DateTime>(record, 10);
+            m_userCreate = Field<string>(record, 11);
             MarkSaved();
         }
 
@@ -39,11 +46,11 @@ namespace Jalbeno.DataClasses.Personal
 
         protected override string KeyColumn { get { return "ContractConfirmationId"; } }
 
-        protected override string[] Columns { get { return new[] { "ContractID", "DocumentType", "DocumentDate", "AddresseeId" }; } }
+        protected override string[] Columns { get { return new[] { "ContractID", "DocumentType", "DocumentDate", "AddresseeId", "Subject", "Summary", "DocumentNo", "ParentId", "ValidityStatus", "CreateAt", "UserCreate" }; } }
 
         protected override object[] GetValues()
         {
-            return new object[] { m_contract == null ? m_contractId : m_contract.VertragsNr, DocumentType, DocumentDate, m_addresseeId };
+            return new object[] { m_contract == null ? m_contractId : m_contract.VertragsNr, DocumentType, DocumentDate, m_addresseeId, Subject, Summary, DocumentNo, m_parentId, ValidityStatus, CreateAt, m_userCreate };
         }
 
         protected override int Key
@@ -53,6 +60,12 @@ namespace Jalbeno.DataClasses.Personal
         }
 
         public int ContractConfirmationId { get; private set; }
+
+        /// <summary>The number of the contract the document belongs to.</summary>
+        internal int ContractIdValue
+        {
+            get { return m_contract == null ? m_contractId : m_contract.VertragsNr; }
+        }
 
         public ts_DataPersContract Contract
         {
@@ -103,6 +116,7 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>Saves the document, then the dates it names.</summary>
         public override bool Save(out string message)
         {
+            StampCreation();
             if (!base.Save(out message))
                 return false;
             if (m_dateConfirmations != null)
@@ -137,7 +151,8 @@ namespace Jalbeno.DataClasses.Personal
             Confirmation = 4,
             ConfirmationExWork = 5,
             Reminder = 6,
-            ProposedDatesContractConfirmation = 7
+            ProposedDatesContractConfirmation = 7,
+            Addition = 8
         }
     }
 }

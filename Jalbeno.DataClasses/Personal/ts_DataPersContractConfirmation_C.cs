@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>The documents that name a contract date; makes new documents.</summary>
-    public class ts_DataPersContractConfirmation_C : List<ts_DataPersContractConfirmation>
+    public partial class ts_DataPersContractConfirmation_C : List<ts_DataPersContractConfirmation>
     {
         private readonly TsDBA m_connection;
 

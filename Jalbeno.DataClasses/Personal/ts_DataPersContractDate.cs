@@ -11,11 +11,11 @@ namespace Jalbeno.DataClasses.Personal
     /// activity (a cast date), an activity a template added, or a date without activity (a maturity or a
     /// note). A postponed date is cancelled and points to the date replacing it.
     /// </summary>
-    public class ts_DataPersContractDate : ts_DataEditable
+    public partial class ts_DataPersContractDate : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.ContractDateId, t.ContractRolleId, t.RolleId, t.CastId, t.StageId, t.StartDate, t.EndDate, t.IsCover, t.IsRehearsal, " +
                                           "t.ActivityId, t.ActivityTypeId, t.IsCanceled, t.ReplacementContractDateId, t.IsMaturityDate, t.MaturityCostType, " +
-                                          "t.MaturityDescription, t.IsCostingDate, t.LookupId, t.Note, t.LastModified, t.UserModified FROM PersContractDate t";
+                                          "t.MaturityDescription, t.IsCostingDate, t.LookupId, t.Note, t.StatusId, t.MaturityAmount, t.LastModified, t.UserModified FROM PersContractDate t";
 
         private int m_contractRolleId;
         private ts_DataPersContractRolle m_contractRole;
@@ -49,6 +49,8 @@ namespace Jalbeno.DataClasses.Personal
             IsCostingDate = Field<bool>(record, 16);
             LookupId = Field<string>(record, 17);
             Note = Field<string>(record, 18);
+            m_statusId = Field<int?>(record, 19);
+            MaturityAmount = Field<double>(record, 20);
             MarkSaved();
         }
 
@@ -63,7 +65,7 @@ namespace Jalbeno.DataClasses.Personal
                 return new[]
                 {
                     "ContractRolleId", "RolleId", "CastId", "StageId", "StartDate", "EndDate", "IsCover", "IsRehearsal", "ActivityId", "ActivityTypeId", "IsCanceled",
-                    "ReplacementContractDateId", "IsMaturityDate", "MaturityCostType", "MaturityDescription", "IsCostingDate", "LookupId", "Note"
+                    "ReplacementContractDateId", "IsMaturityDate", "MaturityCostType", "MaturityDescription", "IsCostingDate", "LookupId", "Note", "StatusId", "MaturityAmount"
                 };
             }
         }
@@ -73,7 +75,7 @@ namespace Jalbeno.DataClasses.Personal
             return new object[]
             {
                 m_contractRole == null ? m_contractRolleId : m_contractRole.ContractRolleId, m_rolleId, m_castId, m_stageId, Start, End, IsCover, IsRehearsal, ActivityId,
-                m_activityTypeId, IsCanceled, ReplacementContractDateId, IsMaturityDate, MaturityCostType, MaturityDescription, IsCostingDate, LookupId, Note
+                m_activityTypeId, IsCanceled, ReplacementContractDateId, IsMaturityDate, MaturityCostType, MaturityDescription, IsCostingDate, LookupId, Note, m_statusId, MaturityAmount
             };
         }
 

@@ -4,7 +4,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>One row of the table PersContractDateConfirmation: a contract date a document names, possibly as cancelled.</summary>
-    public class ts_DataPersContractDateConfirmation : ts_DataEditable
+    public partial class ts_DataPersContractDateConfirmation : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.Id, t.ContractConfirmationId, t.ContractDateId, t.IsCancellation, t.LastModified, t.UserModified FROM PersContractDateConfirmation t";
 

@@ -5,7 +5,7 @@ using Jalbeno.DataClasses.Global;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>The contract date with a key (none for a key no date has); makes new dates.</summary>
-    public class ts_DataPersContractDate_C : List<ts_DataPersContractDate>
+    public partial class ts_DataPersContractDate_C : List<ts_DataPersContractDate>
     {
         private readonly TsDBA m_connection;
 

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Personal
     /// One row of the table PersContractPerso: a work area of a contract (its position PersSort in the work
     /// area, whether it is the main one) with the contract's duty roster settings there.
     /// </summary>
-    public class ts_DataPersContractPerso : ts_DataEditable
+    public partial class ts_DataPersContractPerso : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.PersContractPersoId, t.ContractID, t.ABId, t.PersSort, t.IsMainWorkArea, t.CopyShiftFromContract, t.CopyShiftToContracts, " +
                                           "t.HandicappedLeaveDays, t.MaxStunden, t.SpecialLeaveDays, t.StdABGruppe, t.Zyklus, t.ZyklusWo, t.LastModified, t.UserModified FROM PersContractPerso t";

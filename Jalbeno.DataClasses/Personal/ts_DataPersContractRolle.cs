@@ -13,7 +13,7 @@ namespace Jalbeno.DataClasses.Personal
     /// a fee without a role is a period fee (a salary by VstAbrechnung, or a salary level) for the
     /// contract's period or the differing start and end. Its contract dates load on first use.
     /// </summary>
-    public class ts_DataPersContractRolle : ts_DataEditable
+    public partial class ts_DataPersContractRolle : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.ContractRolleId, t.ContractID, t.RolleId, t.ProductionId, t.SalaryLevelId, t.VstAbrechnung, t.ProbenAbrechnung, " +
                                           "t.DifferingStart, t.DifferingEnd, t.BonusFee, t.CoverFee, t.DayFee, t.ProbenAnzahlBezahlt, t.ProbenAnzahlUnbezahlt, " +
@@ -100,6 +100,8 @@ namespace Jalbeno.DataClasses.Personal
             {
                 m_contract = value;
                 m_contractId = value == null ? 0 : value.VertragsNr;
+                if (value != null)
+                    value.LinkRole(this);
             }
         }
 
@@ -158,16 +160,23 @@ namespace Jalbeno.DataClasses.Personal
         public DateTime? Von
         {
             get { return DifferingStart ?? (m_contract == null && m_contractId == 0 ? null : PersContract.Von); }
+            set { DifferingStart = value; }
         }
 
         public DateTime? Bis
         {
             get { return DifferingEnd ?? (m_contract == null && m_contractId == 0 ? null : PersContract.Bis); }
+            set { DifferingEnd = value; }
         }
 
         public Zeitraum Period
         {
             get { return new Zeitraum(Von, Bis); }
+            set
+            {
+                Von = value.Start;
+                Bis = value.End;
+            }
         }
 
         public double BonusFee { get; set; }
@@ -266,7 +275,14 @@ namespace Jalbeno.DataClasses.Personal
             AWeek = 7,
             MonthlyFee = 8,
             AYear = 9,
-            HourlyFee = 10
+            HourlyFee = 10,
+
+            // The kinds part 023 offers.
+            Projekt = 11,
+            Regie = 12,
+            pPerformance = 13,
+            pRehearsalDay = 14,
+            pRehearsalHour = 15
         }
 
         /// <summary>How rehearsals are paid.</summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>The fee with a key (none for a key no fee has); makes new fees.</summary>
-    public class ts_DataPersContractRolle_C : List<ts_DataPersContractRolle>
+    public partial class ts_DataPersContractRolle_C : List<ts_DataPersContractRolle>
     {
         private readonly TsDBA m_connection;
 

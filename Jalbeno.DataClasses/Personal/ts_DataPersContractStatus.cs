@@ -3,16 +3,20 @@ using System.Data;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>One row of the table PersContractStatus: a status a contract is in, of a kind StatusTyp.</summary>
-    public class ts_DataPersContractStatus : ts_DataClass
+    public partial class ts_DataPersContractStatus : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.VertragsStatusNr, t.Name, t.StatusTyp, t.LastModified, t.UserModified FROM PersContractStatus t";
+        internal const string SelectSql = "SELECT t.VertragsStatusNr, t.Name, t.StatusTyp, t.Sort, t.LastModified, t.UserModified FROM PersContractStatus t";
 
         internal ts_DataPersContractStatus(TsDBA connection, IDataRecord record) : base(connection, record)
         {
             VertragsStatusNr = Field<int>(record, 0);
             Name = Field<string>(record, 1);
             StatusTyp = Field<ContractStatusTyp>(record, 2);
+            Sort = Field<int>(record, 3);
         }
+
+        /// <summary>The place of the status in lists.</summary>
+        public int Sort { get; private set; }
 
         public override int Value
         {
@@ -37,7 +41,10 @@ namespace Jalbeno.DataClasses.Personal
             in_Klaerung = 1,
             Dispo = 2,
             Fictiv = 3,
-            Requested = 4
+            Requested = 4,
+            Acknowledgement = 5,
+            AllocationCancellation = 6,
+            Storno = 7
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Personal
     /// its status sequence (validation type), the extra fields its contracts have and the formula of a
     /// contract's budget value.
     /// </summary>
-    public class ts_DataPersContractType : ts_DataClass
+    public partial class ts_DataPersContractType : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.VorlagenId, t.Name, t.VArt, t.Modul, t.BudgetValueFormula, t.ValidationTypeId, t.TemplateId, t.LastModified, t.UserModified FROM PersContractType t";
 
@@ -81,7 +81,19 @@ namespace Jalbeno.DataClasses.Personal
         {
             Standard = 0,
             Gastspiel = 1,
-            Premieren = 2
+            Premieren = 2,
+
+            // The kinds part 023 tells apart.
+            Unspecified = Standard,
+            GA = Gastspiel,
+            Ensemble = 3,
+            F = Ensemble,
+            NV = 4,
+            Produktion = 5,
+            Season = 6,
+            Service = 7,
+            Sonstige = 8,
+            Extra = 9
         }
     }
 }

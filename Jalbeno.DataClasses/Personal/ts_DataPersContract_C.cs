@@ -4,7 +4,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>The contracts a contract filter selects, or the one with a key.</summary>
-    public class ts_DataPersContract_C : List<ts_DataPersContract>
+    public partial class ts_DataPersContract_C : List<ts_DataPersContract>
     {
         private readonly TsDBA m_connection;
 
@@ -43,7 +43,11 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.AddIn("t.VertragsStatusNr", filter.ContractStatus.Select(s => s.VertragsStatusNr));
             }
-            AddRange(connection.Load(ts_DataPersContract.SelectSql + where + " ORDER BY t.PersNr, t.VertragVon", record => new ts_DataPersContract(connection, record), where.Values));
+            AddContactConditions(filter, where);
+            AddRange(connection.Load(ts_DataPersContract.SelectSql + where + (filter.ContractOrder == ContractOrder.BeginDate ? " ORDER BY t.VertragVon, t.PersNr" : " ORDER BY t.PersNr, t.VertragVon"),
+                record => new ts_DataPersContract(connection, record), where.Values));
+            if (filter.PreloadContractPerso)
+                LoadPersoContract();
         }
 
         /// <summary>The contract with the key (none for a key that no contract has).</summary>

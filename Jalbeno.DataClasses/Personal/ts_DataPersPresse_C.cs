@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>The press settings a filter selects.</summary>
-    public class ts_DataPersPresse_C : List<ts_DataPersPresse>
+    public partial class ts_DataPersPresse_C : List<ts_DataPersPresse>
     {
         public ts_DataPersPresse_C(TsDBA connection, PersPresseFilter filter)
         {

@@ -7,7 +7,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>The persons a person filter selects, ordered by search name (or as the filter sorts them).</summary>
-    public class ts_DataPersonal_C : List<ts_DataPersonal>
+    public partial class ts_DataPersonal_C : List<ts_DataPersonal>
     {
         private readonly TsDBA m_connection;
 

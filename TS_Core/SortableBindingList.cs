@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-namespace Jalbeno.Core.Data
+namespace Jalbeno.Core
 {
     /// <summary>A binding list that a bound grid can sort by a property.</summary>
     public class SortableBindingList<T> : BindingList<T>

@@ -1,0 +1,17 @@
+namespace Jalbeno.DataClasses.Dispo
+{
+    public partial class ts_DataAuff
+    {
+        /// <summary>The title the activity is shown with.</summary>
+        public string Titel
+        {
+            get { return Bemerkung; }
+        }
+
+        /// <summary>Whether the activity belongs to the master plan (it is no sub activity) and is not canceled.</summary>
+        public bool IsInMasterAndNotCanceled
+        {
+            get { return ParentActivity == null && Status != ts_AuffStatus.Abgesagt; }
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    public partial class ts_DataBesetzungData
+    {
+        private int m_castStatusId;
+        private List<ts_DataCastBonus> m_bonuses;
+
+        /// <summary>The number of the entry.</summary>
+        public int BesID
+        {
+            get { return CastId; }
+        }
+
+        /// <summary>The person of the entry.</summary>
+        public int PersNrValue
+        {
+            get { return PersNr; }
+        }
+
+        /// <summary>Whether the entry was canceled (it stays, with no value credited).</summary>
+        public bool IsCanceled { get; set; }
+
+        /// <summary>The value the entry is credited with (e.g. to a time account); null for the standard value.</summary>
+        public double? CreditableValue { get; set; }
+
+        /// <summary>The state of the entry (from the cached states).</summary>
+        public ts_DataCastStatus CastStatus
+        {
+            get { return ts_evt.BasicCache.GetData_C<ts_DataCastStatus_C>(ts_BasicData.DataBesetzungStatus).FirstOrDefault(s => s.CastStatusID == m_castStatusId); }
+        }
+
+        /// <summary>The day of the activity.</summary>
+        public DateTime Datum
+        {
+            get { return Start.Date; }
+        }
+
+        /// <summary>The time the person is cast.</summary>
+        public Zeitraum Period
+        {
+            get { return new Zeitraum(Start, End); }
+        }
+
+        /// <summary>The name of the role.</summary>
+        public string Rolle
+        {
+            get { return BesetzungStd == null ? string.Empty : BesetzungStd.Rolle; }
+        }
+
+        /// <summary>The short name of the role.</summary>
+        public string RolleKurz
+        {
+            get { return BesetzungStd == null ? string.Empty : BesetzungStd.RolleKurz; }
+        }
+
+        /// <summary>The bonuses of the entry.</summary>
+        public List<ts_DataCastBonus> CastBonus
+        {
+            get { return m_bonuses ?? (m_bonuses = new ts_DataCastBonus_C(Connection, CastId)); }
+            internal set { m_bonuses = value; }
+        }
+
+        /// <summary>Writes whether the entry is canceled and the value it is credited with.</summary>
+        public void SaveState()
+        {
+            Touch();
+            Connection.ExecuteNonQuery("UPDATE Besetzung SET IsCanceled = @p0, CreditableValue = @p1, LastModified = @p2, UserModified = @p3 WHERE CastId = @p4",
+                IsCanceled, CreditableValue, LastModified, UserModified.UserName, CastId);
+        }
+    }
+}

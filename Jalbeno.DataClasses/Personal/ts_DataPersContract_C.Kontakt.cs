@@ -1,0 +1,123 @@
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.DataClasses.Personal
+{
+    public partial class ts_DataPersContract_C
+    {
+        /// <summary>The conditions of the filter on persons, types, numbers, work areas, roles and owner groups.</summary>
+        private static void AddContactConditions(ContractFilter filter, SqlWhere where)
+        {
+            if (filter.Modul != ts_Module.Null)
+                where.Add("t.GruppeID IN (SELECT g.GruppeID FROM ModuleGroup g WHERE g.Modul = {0})", (int)filter.Modul);
+            if (filter.Persons != null)
+                where.AddIn("t.PersNr", filter.Persons.Select(p => (object)p.PersNr));
+            if (filter.ContractTypes != null)
+                where.AddIn("t.VorlagenId", filter.ContractTypes.Select(c => (object)c.VorlagenId));
+            if (filter.ContractTypeStatus != null && filter.ContractTypeStatus.Count > 0)
+            {
+                List<string> conditions = filter.ContractTypeStatus.Select(p => "(t.VorlagenId = " + where.In(new object[] { p.Key.VorlagenId }).Trim('(', ')')
+                    + " AND t.VertragsStatusNr IN " + where.In(p.Value.Select(s => (object)s.VertragsStatusNr)) + ")").ToList();
+                conditions.Add("t.VorlagenId NOT IN " + where.In(filter.ContractTypeStatus.Keys.Select(k => (object)k.VorlagenId)));
+                where.AddRaw(string.Join(" OR ", conditions));
+            }
+            if (!string.IsNullOrEmpty(filter.ContractNumber))
+            {
+                int number;
+                if (int.TryParse(filter.ContractNumber, out number))
+                    where.Add("t.ContractID = {0} OR t.ExternalContractNo = {1}", number, filter.ContractNumber);
+                else
+                    where.Add("t.ExternalContractNo = {0}", filter.ContractNumber);
+            }
+            if (filter.Department != null)
+                where.Add("t.ContractID IN (SELECT p.ContractID FROM PersContractPerso p JOIN AB a ON a.ABId = p.ABId WHERE a.DienstplanArtenID = {0})", filter.Department.DienstplanArtenID);
+            if (filter.Workareas != null)
+                where.AddRaw("t.ContractID IN (SELECT p.ContractID FROM PersContractPerso p WHERE p.ABId IN " + where.In(filter.Workareas.Select(a => (object)a.ArbeitsbereichId)) + ")");
+            if (filter.Roles != null)
+                where.AddRaw("t.ContractID IN (SELECT r.ContractID FROM PersContractRolle r WHERE r.RolleId IN " + where.In(filter.Roles.Select(r => (object)r.Rolleid)) + ")");
+            if (filter.ContractDateStatus != null)
+                where.Add("t.ContractID IN (SELECT r.ContractID FROM PersContractRolle r JOIN PersContractDate d ON d.ContractRolleId = r.ContractRolleId WHERE d.StatusId = {0})", filter.ContractDateStatus.StatusId);
+            if (filter.ContactCategories != null)
+                where.AddRaw("t.PersNr IN (SELECT p.PersNr FROM Personal p WHERE p.ContactCategoryId IN " + where.In(filter.ContactCategories.Select(c => (object)c.ContactCategoryID)) + ")");
+            if (filter.OwnerGroups != null)
+                where.AddRaw("t.GruppeID IN " + where.In(filter.OwnerGroups.Select(g => (object)g.GruppeID)));
+            if (filter.Sex != PersonFilter.Sex.Both)
+                where.Add("t.PersNr IN (SELECT p.PersNr FROM Personal p WHERE p.GeschlechtMW = {0})", filter.Sex == PersonFilter.Sex.M ? "M" : "W");
+            if (!filter.WithCanceled)
+                where.Add("t.IsCanceled = {0}", false);
+            if (filter.FilterWithBirthDay && filter.Period != null)
+            {
+                // The birthday (month and day) falls into the period of the filter.
+                string birthday = "(EXTRACT(MONTH FROM d.Geburtsdatum) * 100 + EXTRACT(DAY FROM d.Geburtsdatum))";
+                where.Add("t.PersNr IN (SELECT d.PersNr FROM PersDetails d WHERE d.Geburtsdatum IS NOT NULL AND " + birthday + " BETWEEN {0} AND {1})",
+                    filter.Period.Value.Start.Month * 100 + filter.Period.Value.Start.Day, filter.Period.Value.End.Month * 100 + filter.Period.Value.End.Day);
+            }
+        }
+
+        /// <summary>Loads the persons of the contracts with one query (with their addresses and communication when asked for) and gives them to the contracts.</summary>
+        public ts_DataPersonal_C LoadPersonen()
+        {
+            ts_DataPersonal_C persons = new ts_DataPersonal_C(m_connection, new PersonFilter(string.Join(",", this.Select(c => c.PersNr).Distinct())));
+            Dictionary<int, ts_DataPersonal> byNumber = persons.ToDictionary(p => p.PersNr);
+            foreach (ts_DataPersContract contract in this)
+            {
+                ts_DataPersonal person;
+                if (byNumber.TryGetValue(contract.PersNr, out person))
+                    contract.Person = person;
+            }
+            return persons;
+        }
+
+        /// <summary>Loads the work areas of all contracts with one query.</summary>
+        public void LoadPersoContract()
+        {
+            if (Count == 0)
+                return;
+            SqlWhere where = new SqlWhere().AddIn("t.ContractID", this.Select(c => (object)c.VertragsNr));
+            ILookup<int, ts_DataPersContractPerso> areas = m_connection.Load(ts_DataPersContractPerso.SelectSql + where + " ORDER BY t.IsMainWorkArea DESC, t.PersSort",
+                r => new ts_DataPersContractPerso(m_connection, r), where.Values).ToLookup(p => p.ContractIdValue);
+            foreach (ts_DataPersContract contract in this)
+                contract.SetContractsPerso(areas[contract.VertragsNr].ToList());
+        }
+
+        /// <summary>Loads the fees of all contracts with one query (withDates: their dates along).</summary>
+        public void LoadRolleContract(bool withDates)
+        {
+            if (Count == 0)
+                return;
+            SqlWhere where = new SqlWhere().AddIn("t.ContractID", this.Select(c => (object)c.VertragsNr));
+            List<ts_DataPersContractRolle> roles = m_connection.Load(ts_DataPersContractRolle.SelectSql + where + " ORDER BY t.DifferingStart, t.ContractRolleId",
+                r => new ts_DataPersContractRolle(m_connection, r), where.Values);
+            ILookup<int, ts_DataPersContractRolle> byContract = roles.ToLookup(r => r.ContractIdValue);
+            foreach (ts_DataPersContract contract in this)
+                contract.SetContractRolle(byContract[contract.VertragsNr].ToList());
+            if (withDates && roles.Count > 0)
+            {
+                SqlWhere dateWhere = new SqlWhere().AddIn("t.ContractRolleId", roles.Select(r => (object)r.ContractRolleId));
+                ILookup<int, ts_DataPersContractDate> dates = m_connection.Load(ts_DataPersContractDate.SelectSql + dateWhere + " ORDER BY t.StartDate",
+                    r => new ts_DataPersContractDate(m_connection, r), dateWhere.Values).ToLookup(d => d.ContractRolleIdValue);
+                foreach (ts_DataPersContractRolle role in roles)
+                    role.SetContractDates(dates[role.ContractRolleId].ToList());
+            }
+        }
+
+        /// <summary>Loads the documents of all contracts with one query (withAttachments: their attachment entries along).</summary>
+        public void LoadContractConfirmations(bool withAttachments)
+        {
+            if (Count == 0)
+                return;
+            SqlWhere where = new SqlWhere().AddIn("t.ContractID", this.Select(c => (object)c.VertragsNr));
+            ILookup<int, ts_DataPersContractConfirmation> documents = m_connection.Load(ts_DataPersContractConfirmation.SelectSql + where + " ORDER BY t.DocumentDate DESC, t.ContractConfirmationId DESC",
+                r => new ts_DataPersContractConfirmation(m_connection, r), where.Values).ToLookup(d => d.ContractIdValue);
+            foreach (ts_DataPersContract contract in this)
+            {
+                List<ts_DataPersContractConfirmation> list = documents[contract.VertragsNr].ToList();
+                list.ForEach(d => d.Contract = contract);
+                contract.SetContractConfirmations(list);
+                if (withAttachments)
+                    list.ForEach(d => d.ContractDocumentAttachments.Count());
+            }
+        }
+    }
+}
