@@ -33,7 +33,7 @@ namespace Jalbeno.DataClasses.Global
         public IEnumerable<T> GetDataForPks<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
         {
             Type collectionType = typeof(T).Assembly.GetType(typeof(T).FullName + "_C", true);
-            IEnumerable<T> collection = (IEnumerable<T>)typeof(ts_BasicCache).GetMethod("GetData_C").MakeGenericMethod(collectionType).Invoke(this, new object[] { data });
+            IEnumerable<T> collection = (IEnumerable<T>)typeof(ts_BasicCache).GetMethod("GetData_C", new[] { typeof(ts_BasicData) }).MakeGenericMethod(collectionType).Invoke(this, new object[] { data });
             Dictionary<int, T> byKey = collection.ToDictionary(item => item.Value);
             List<T> result = new List<T>();
             foreach (int key in primaryKeys ?? Enumerable.Empty<int>())
