@@ -1,12 +1,12 @@
 using System.Data;
 
-namespace Jalbeno.DataClasses.Global
+namespace Jalbeno.DataClasses
 {
     /// <summary>
     /// One row of the table Setting: a value under section and key, for one user or (UserName null) for
     /// all users of the database.
     /// </summary>
-    public class ts_DataSetting
+    public partial class ts_DataSetting
     {
         internal const string SelectSql = "SELECT ID, Section, KeyName, UserName, SettingValue FROM Setting";
 

@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses
     /// members read and write settings through ts_evt.aktConnection; values are stored as invariant text,
     /// or as XML where the type has no conversion from text.
     /// </summary>
-    public class ts_DataSetting_C : List<ts_DataSetting>
+    public partial class ts_DataSetting_C : List<ts_DataSetting>
     {
         public ts_DataSetting_C(TsDBA connection, string section, string keyName)
         {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Security;
 
 namespace Jalbeno.DataClasses.Personal

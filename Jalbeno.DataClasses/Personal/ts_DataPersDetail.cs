@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Jalbeno.DataClasses.Finance;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Security;
 

@@ -1,4 +1,3 @@
-using Jalbeno.DataClasses.Finance;
 using Jalbeno.DataClasses.Personal;
 using System.Collections.Generic;
 

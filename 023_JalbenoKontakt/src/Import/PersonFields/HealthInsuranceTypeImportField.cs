@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using Jalbeno.DataClasses.Finance;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Extensions;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Security;
 
-namespace Jalbeno.DataClasses.Personal
+namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>The time accounts a work area of a contract uses (none for a number below 1: a collection to make new ones with).</summary>
     public class ts_DataTimeAccountUsage_C : List<ts_DataTimeAccountUsage>

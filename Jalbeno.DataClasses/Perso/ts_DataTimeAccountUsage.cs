@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 
-namespace Jalbeno.DataClasses.Personal
+namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>One row of the table TimeAccountUsage: a time account a work area of a contract uses.</summary>
     public class ts_DataTimeAccountUsage : ts_DataRecord

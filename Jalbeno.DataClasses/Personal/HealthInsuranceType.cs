@@ -1,4 +1,4 @@
-namespace Jalbeno.DataClasses.Finance
+namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>How a person is insured for health: statutory, voluntarily in a statutory fund, or privately.</summary>
     public enum HealthInsuranceType
