@@ -1406,3 +1406,64 @@ CREATE TABLE PersonAttachment (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Availability (issue 16): kinds of absence and the absences of persons.
+CREATE TABLE StatusTyp (
+    StatusID SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    StatusArt INT NOT NULL DEFAULT 0,
+    Sort INT NOT NULL DEFAULT 0,
+    IsAbsent BOOLEAN NOT NULL DEFAULT TRUE,
+    BackColor INT NOT NULL DEFAULT 0,
+    ZeitKtoNr INT NULL,
+    CancelOverlappingCast BOOLEAN NOT NULL DEFAULT FALSE,
+    CancelOverlappingCastCreditable BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersStatus (
+    PersStatusID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    StatusID INT NULL,
+    VonDatum DATE NOT NULL,
+    VonZeit TIMESTAMP NULL,
+    BisDatum DATE NOT NULL,
+    BisZeit TIMESTAMP NULL,
+    StatusStatus INT NOT NULL DEFAULT 0,
+    Days DOUBLE PRECISION NOT NULL DEFAULT 0,
+    HasManualDayCount BOOLEAN NOT NULL DEFAULT FALSE,
+    DateOfRequest DATE NULL,
+    Notizen TEXT NULL,
+    IsCanceled BOOLEAN NOT NULL DEFAULT FALSE,
+    IsPublic BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- Body measures of persons (issue 16).
+CREATE TABLE BodyMeasure (
+    BodyMeasureId SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    Description VARCHAR(255) NULL,
+    GenderFilter INT NOT NULL DEFAULT -1,
+    Module INT NOT NULL DEFAULT 0,
+    SortMale INT NOT NULL DEFAULT 0,
+    SortFemale INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BodyMeasurement (
+    BodyMeasurementId SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    MeasuredAt TIMESTAMP NOT NULL,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BodyMeasurementData (
+    BodyMeasurementDataId SERIAL PRIMARY KEY,
+    BodyMeasurementId INT NOT NULL,
+    BodyMeasureId INT NOT NULL,
+    MeasuredValue VARCHAR(100) NULL,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

@@ -100,6 +100,7 @@ namespace Jalbeno
             RegisterTypeIfMissing<IPointInTimeSerializerService, PointInTimeSerializerService>(true);
             RegisterTypeIfMissing<IPlanPermissionsSettingsService, PlanPermissionsSettingsService>(true);
             RegisterTypeIfMissing<IActivityBasedPlanService, ActivityBasedPlanService>(true);
+            RegisterTypeIfMissing<Core.PlanGenerator.IPlanService, Core.PlanGenerator.PlanService>(true);
 
             RegisterTypeIfMissing<ISettingsService,SettingsService>(true);
             RegisterTypeIfMissing<IColorService, ColorService>(true);

@@ -10,7 +10,8 @@ namespace Jalbeno.DataClasses.Perso
             Standard = 0,
             Stechuhr = 1,
             ClassicNight = 2,
-            Mibenix = 3
+            Mibenix = 3,
+            Urlaub = 4
         }
 
         /// <summary>How the balance of the account is computed (column Formula).</summary>

@@ -12,6 +12,12 @@ namespace Jalbeno.Framework.Document
             m_owner = owner;
         }
 
+        public void AddRange(System.Collections.Generic.IEnumerable<IElement> items)
+        {
+            foreach (IElement item in items)
+                Add(item);
+        }
+
         protected override void InsertItem(int index, IElement item)
         {
             if (item != null && m_owner != null && item.ParentElement == null)

@@ -42,9 +42,12 @@ namespace Jalbeno.Framework.Document
         /// <summary>Header rows and columns stay in view when scrolling (spreadsheets).</summary>
         public bool FreezeHeaderPanes { get; set; }
 
+        /// <summary>The height new rows get (millimeters); negative sizes them to their content.</summary>
+        public double DefaultRowHeight { get; set; } = -1;
+
         public RowElement AddNewRow()
         {
-            var row = new RowElement(this);
+            var row = new RowElement(this) { RowHeight = DefaultRowHeight };
             Rows.Add(row);
             return row;
         }

@@ -46,6 +46,25 @@ namespace Jalbeno.Framework.Document
             }
         }
 
+        public void SetStyleForAll(TsBorderStyle style)
+        {
+            foreach (var line in new[] { Top, Bottom, Left, Right })
+                line.BorderStyle = style;
+        }
+
+        public void SetColorForAll(Color color)
+        {
+            foreach (var line in new[] { Top, Bottom, Left, Right })
+                line.Color = color;
+        }
+
+        /// <summary>Gives all four edges the width (millimeters).</summary>
+        public void SetWidthForAll(double width)
+        {
+            foreach (var line in new[] { Top, Bottom, Left, Right })
+                line.Width = width;
+        }
+
         public TsBorder Clone()
         {
             return new TsBorder { Top = Top.Clone(), Bottom = Bottom.Clone(), Left = Left.Clone(), Right = Right.Clone() };

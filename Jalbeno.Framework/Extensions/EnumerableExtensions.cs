@@ -46,6 +46,12 @@ namespace Jalbeno.Framework.Extensions
             return text.Length == 0 && idForNone.HasValue ? idForNone.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : text;
         }
 
+        /// <summary>The item with the greatest key; the default when there are none.</summary>
+        public static T MaxItem<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key)
+        {
+            return items.OrderByDescending(key).FirstOrDefault();
+        }
+
         public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
         {
             foreach (T item in items)

@@ -4,7 +4,7 @@ using System.Linq;
 namespace Jalbeno.Framework.Matrix
 {
     /// <summary>A table of values by row key and column key (in the order the keys were given).</summary>
-    public class Matrixplan<TRow, TCol, T>
+    public partial class Matrixplan<TRow, TCol, T>
     {
         private readonly Dictionary<TRow, Dictionary<TCol, T>> m_data = new Dictionary<TRow, Dictionary<TCol, T>>();
 

@@ -31,6 +31,11 @@ namespace Jalbeno.Core.FieldConverter
         {
         }
 
+        public ContractConverter(IList<ts_DataPersContract> contracts)
+            : base(contracts)
+        {
+        }
+
         public override string FieldNamePrefix
         {
             get { return "contract."; }

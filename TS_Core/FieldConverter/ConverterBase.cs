@@ -18,7 +18,7 @@ namespace Jalbeno.Core.FieldConverter
     /// name no field has goes to the <see cref="DirectSubConverter"/> converters in turn. List fields
     /// are the child tables (regions) of a record.
     /// </summary>
-    public abstract class ConverterBase<T> : IConverter
+    public abstract class ConverterBase<T> : IConverter<T>
     {
         private const string ExpressionPrefix = "Expression.Eval:";
 
@@ -53,16 +53,25 @@ namespace Jalbeno.Core.FieldConverter
             get { return new List<Func<T, IConverter>>(); }
         }
 
-        /// <summary>Values handed to every field.</summary>
-        protected IDictionary<string, object> SettingsDictionary
+        private IDictionary<string, object> m_settingsDictionary = new Dictionary<string, object>();
+
+        /// <summary>Values handed to every field (e.g. "HideSecretComEntries").</summary>
+        public IDictionary<string, object> SettingsDictionary
         {
-            get { return new Dictionary<string, object>(); }
+            get { return m_settingsDictionary; }
+            set { m_settingsDictionary = value ?? new Dictionary<string, object>(); }
         }
 
         /// <summary>The row of the current record.</summary>
         protected T CurrentItem
         {
             get { return m_items[m_index]; }
+        }
+
+        /// <summary>The row of the current record (the default before the first and after the last).</summary>
+        public T Current
+        {
+            get { return m_index >= 0 && m_index < m_items.Count ? m_items[m_index] : default(T); }
         }
 
         public bool MoveNext()

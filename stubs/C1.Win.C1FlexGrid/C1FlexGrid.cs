@@ -328,6 +328,12 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>Closes the editor; with save the text becomes the cell value and AfterEdit follows.</summary>
+        /// <summary>Ends the editing and keeps the value typed.</summary>
+        public void FinishEditing()
+        {
+            FinishEditing(true);
+        }
+
         public void FinishEditing(bool save)
         {
             var editor = m_editor;

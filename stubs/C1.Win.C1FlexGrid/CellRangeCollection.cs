@@ -25,6 +25,15 @@ namespace C1.Win.C1FlexGrid
             m_grid.Invalidate();
         }
 
+        /// <summary>Adds the range; a range overlapping merged ranges replaces them when the flag is set.</summary>
+        public void Add(CellRange range, bool removeOverlapping)
+        {
+            range.Normalize();
+            if (removeOverlapping)
+                Items.RemoveAll(r => r.r1 <= range.r2 && range.r1 <= r.r2 && r.c1 <= range.c2 && range.c1 <= r.c2);
+            Add(range);
+        }
+
         public void Clear()
         {
             Items.Clear();

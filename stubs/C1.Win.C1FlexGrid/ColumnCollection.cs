@@ -36,7 +36,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>The cells of a removed column are dropped from every row.</summary>
-        protected override void Remove(Column item)
+        public override void Remove(Column item)
         {
             base.Remove(item);
             foreach (Row row in Grid.Rows) row.Cells.Remove(item);

@@ -64,6 +64,13 @@ namespace C1.Win.C1FlexGrid
             get { return Top + HeightDisplay; }
         }
 
+        /// <summary>The value of the row's cell in the column.</summary>
+        public object this[int col]
+        {
+            get { return Grid.GetData(Index, col); }
+            set { Grid.SetData(Index, col, value); }
+        }
+
         internal CellInfo GetCell(Column col, bool create)
         {
             CellInfo cell;

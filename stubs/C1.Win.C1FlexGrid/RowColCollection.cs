@@ -93,9 +93,11 @@ namespace C1.Win.C1FlexGrid
 
         protected abstract T Create();
 
-        protected virtual void Remove(T item)
+        /// <summary>Removes the row or column.</summary>
+        public virtual void Remove(T item)
         {
             Items.Remove(item);
+            Grid.LayoutChanged();
         }
 
         public IEnumerator GetEnumerator()

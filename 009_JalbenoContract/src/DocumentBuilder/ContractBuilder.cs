@@ -86,7 +86,7 @@ namespace Jalbeno.Contract.DocumentBuilder
 			// and "periods" appear in both plain lists.
 			return new IDocumentBuilderField[] { new ConverterRegionField(new RolesDataConverter((RolesData)null), "roles"),
 										new ConverterRegionField(new AddressConverter(null), "addressee"),
-										new ConverterField(new ContractConverter(null)),
+										new ConverterField(new ContractConverter((ts_DataPersContract)null)),
 										new PlainField("performancecount", "periods", "firstday", "lastday", "renewal", "periodfees", "bonusfees"),
 										new PlainField("roles.fee", "roles.feeword", "roles.rehearsalfee", "roles.rehearsalfeeword",
 														"roles.performancedates", "performancedates", "performancecount", "numberofperformancedates", "performancedates_ako", "performancedates_la",

@@ -1,0 +1,133 @@
+using System;
+using System.Linq;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.Framework;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.DataClasses.Personal
+{
+    /// <summary>An absence as a calendar entry: its person, its kind, its start and end and its day count.</summary>
+    public partial class ts_DataPersStatus : IAppointment
+    {
+        /// <summary>The plan states of an absence; the states below Beworben are granted.</summary>
+        public enum eStatusStatus
+        {
+            Genehmigt = 0,
+            /// <summary>Granted with reservation (shown in italics).</summary>
+            StatusBush = 1,
+            Beworben = 2,
+            Abgelehnt = 3
+        }
+
+        public ts_DataPersonal Person
+        {
+            get { return PersNr == 0 ? null : ts_evt.DataCache.GetDataByPK<ts_DataPersonal_C, ts_DataPersonal>(PersNr); }
+            set { PersNr = value == null ? 0 : value.PersNr; }
+        }
+
+        public ts_DataStatusTyp StatusTyp
+        {
+            get { return StatusID == null ? null : ts_evt.BasicCache.GetData_C<ts_DataStatusTyp_C>(ts_BasicData.StatusTyp).FirstOrDefault(s => s.StatusID == StatusID.Value); }
+            set { StatusID = value == null ? (int?)null : value.StatusID; }
+        }
+
+        /// <summary>The name of the kind.</summary>
+        public string StatusBez
+        {
+            get { return StatusTyp == null ? string.Empty : StatusTyp.Name; }
+        }
+
+        /// <summary>The category of the kind (leave, illness, ...).</summary>
+        public string Category
+        {
+            get { return StatusTyp == null ? string.Empty : StatusTyp.StatusArt.ConvertToString(); }
+        }
+
+        /// <summary>The start: the first day with the start time.</summary>
+        public DateTime Start
+        {
+            get { return VonZeit == null ? VonDatum.Date : VonDatum.Date + VonZeit.Value.TimeOfDay; }
+            set
+            {
+                VonDatum = value.Date;
+                VonZeit = value.TimeOfDay == TimeSpan.Zero ? (DateTime?)null : value;
+            }
+        }
+
+        /// <summary>The end (exclusive): the last day with the end time, or the day after the last day.</summary>
+        public DateTime End
+        {
+            get { return BisZeit == null ? BisDatum.Date.AddDays(1) : BisDatum.Date + BisZeit.Value.TimeOfDay; }
+            set
+            {
+                bool wholeDay = value.TimeOfDay == TimeSpan.Zero;
+                BisDatum = wholeDay ? value.Date.AddDays(-1) : value.Date;
+                BisZeit = wholeDay ? (DateTime?)null : value;
+            }
+        }
+
+        public Zeitraum Period
+        {
+            get { return new Zeitraum(Start, End); }
+        }
+
+        /// <summary>The days as shown: "01.08.2024 - 05.08.2024", with the times when there are any.</summary>
+        public string DisplayPeriod
+        {
+            get
+            {
+                string start = VonZeit == null ? VonDatum.ToShortDateString() : Start.ToString("g");
+                string end = BisZeit == null ? BisDatum.ToShortDateString() : BisDatum.Date.Add(BisZeit.Value.TimeOfDay).ToString("g");
+                return start + " - " + end;
+            }
+        }
+
+        /// <summary>The days counted: entered by hand, else the calendar days from the first to the last day.</summary>
+        public float Days
+        {
+            get { return HasManualDayCount ? (float)DaysValue : (float)((BisDatum.Date - VonDatum.Date).TotalDays + 1); }
+            set
+            {
+                DaysValue = value;
+                HasManualDayCount = true;
+            }
+        }
+
+        public string Key
+        {
+            get { return "PersStatus" + Value; }
+        }
+
+        public eAppStatus AppStatus
+        {
+            get { return StatusStatus < eStatusStatus.Beworben ? eAppStatus.Fixed : eAppStatus.Tentative; }
+        }
+
+        public BackAndForeColor Colors
+        {
+            get { return new BackAndForeColor(StatusTyp == null ? System.Drawing.Color.Empty : StatusTyp.BackColor, System.Drawing.Color.Black); }
+        }
+
+        public bool Highlight
+        {
+            get { return IsCanceled; }
+        }
+
+        public string AppointmentSubject
+        {
+            get { return StatusBez; }
+        }
+
+        /// <summary>The name of the kind; any other format than "N" adds the days.</summary>
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            return string.IsNullOrEmpty(format) || format == "N" ? StatusBez : StatusBez + " " + DisplayPeriod;
+        }
+
+        public override string ToString()
+        {
+            return StatusBez;
+        }
+    }
+}

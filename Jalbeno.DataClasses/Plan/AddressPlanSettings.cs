@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Document;
+
+namespace Jalbeno.DataClasses.Plan
+{
+    /// <summary>The further settings of an address list (ts_DataAddressPlan.Settings): sorting, the rows it leaves out, its borders.</summary>
+    public class AddressPlanSettings
+    {
+        public AddressPlanSettings()
+        {
+            Sortings = new List<PersonFilter.SortBy>();
+            CellBorderStyle = TsBorder.TsBorderStyle.Single;
+            TableBorderStyle = TsBorder.TsBorderStyle.Single;
+            CellBorderWidth = 0.1;
+            TableBorderWidth = 0.3;
+        }
+
+        /// <summary>The sortings of the rows, in their order.</summary>
+        public List<PersonFilter.SortBy> Sortings { get; set; }
+
+        /// <summary>Whether secret communication entries are left out.</summary>
+        public bool HideSecretComEntries { get; set; }
+
+        public FilterActiveInactivePersons ActiveInactiveFilter { get; set; }
+
+        /// <summary>Whether a contract list shows a person once only.</summary>
+        public bool NoDoublePersonInContractList { get; set; }
+
+        public TsBorder.TsBorderStyle CellBorderStyle { get; set; }
+
+        public double CellBorderWidth { get; set; }
+
+        public TsBorder.TsBorderStyle TableBorderStyle { get; set; }
+
+        public double TableBorderWidth { get; set; }
+    }
+}

@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework;
+
+namespace Jalbeno.DataClasses.Plan
+{
+    /// <summary>One row of the table AddressPlan: an address list: whom it lists (CastSelection), how it groups them, its title (with fields), its page, font and columns (ts_DataAddressPlanCol) and further settings.</summary>
+    public class ts_DataAddressPlan : ts_DataRecord, IPlan
+    {
+        private static readonly string[] s_columns = { "Name", "Header", "Grouping", "FilterProductionteam", "FilterSex", "FilterWithBirthday", "Landscape", "PaperKind", "FontFamily", "FontSize", "Settings" };
+        internal static readonly string SelectSql = Select("AddressPlan", "AddressPlanId", s_columns);
+
+        internal ts_DataAddressPlan(TsDBA connection) : base(connection)
+        {
+        }
+
+        internal ts_DataAddressPlan(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+        }
+
+        protected override string Table { get { return "AddressPlan"; } }
+
+        protected override string KeyColumn { get { return "AddressPlanId"; } }
+
+        protected override string[] Columns { get { return s_columns; } }
+
+        public int AddressPlanId
+        {
+            get { return Key; }
+        }
+
+        public string Name
+        {
+            get { return Get<string>("Name"); }
+            set { Set("Name", value); }
+        }
+
+        /// <summary>The title; fields in brackets take the values of the list (PlanHeaderConverter).</summary>
+        public string Header
+        {
+            get { return Get<string>("Header"); }
+            set { Set("Header", value); }
+        }
+
+        public GroupingEnum Grouping
+        {
+            get { return Get<GroupingEnum>("Grouping"); }
+            set { Set("Grouping", value); }
+        }
+
+        /// <summary>Whom the list shows.</summary>
+        public CastSelection FilterProductionteam
+        {
+            get { return Get<CastSelection>("FilterProductionteam"); }
+            set { Set("FilterProductionteam", value); }
+        }
+
+        public PersonFilter.Sex FilterSex
+        {
+            get { return Get<PersonFilter.Sex>("FilterSex"); }
+            set { Set("FilterSex", value); }
+        }
+
+        public bool FilterWithBirthday
+        {
+            get { return Get<bool>("FilterWithBirthday"); }
+            set { Set("FilterWithBirthday", value); }
+        }
+
+        public bool Landscape
+        {
+            get { return Get<bool>("Landscape"); }
+            set { Set("Landscape", value); }
+        }
+
+        public PaperKind PaperKind
+        {
+            get { return Get<PaperKind>("PaperKind"); }
+            set { Set("PaperKind", value); }
+        }
+
+        internal string FontFamily
+        {
+            get { return Get<string>("FontFamily"); }
+            set { Set("FontFamily", value); }
+        }
+
+        internal string FontSize
+        {
+            get { return Get<string>("FontSize"); }
+            set { Set("FontSize", value); }
+        }
+
+        internal string SettingsXml
+        {
+            get { return Get<string>("Settings"); }
+            set { Set("Settings", value); }
+        }
+
+        private List<ts_DataAddressPlanCol> m_planCols;
+        private AddressPlanSettings m_settings;
+
+        /// <summary>How a list groups its rows; some groupings go by two names.</summary>
+        public enum GroupingEnum
+        {
+            None = 0,
+            ByName = 1,
+            FirstLetterOfLastName = ByName,
+            ByContactCategory = 2,
+            Category = ByContactCategory,
+            ByContactCategorySort = 3,
+            SortCategory = ByContactCategorySort,
+            ByWorkarea = 4,
+            ContractType = ByWorkarea
+        }
+
+        /// <summary>Whom a list shows, and the kinds of lists the groupings and sortings are chosen for.</summary>
+        public enum CastSelection
+        {
+            ProducationTeam = 0,
+            Production = 1,
+            Cast = 2,
+            Season = 3,
+            Contracts = 4,
+            PersonBased = 10,
+            CastBased = 11,
+            ContractBased = 12,
+            CrewBased = 13
+        }
+
+        /// <summary>The font of the list.</summary>
+        public FontInfo Font
+        {
+            get { return new FontInfo { FontFamily = FontFamily, Size = FontSize }; }
+            set
+            {
+                FontFamily = value == null ? null : value.FontFamily;
+                FontSize = value == null ? null : value.Size;
+            }
+        }
+
+        /// <summary>The columns, in their order.</summary>
+        public List<ts_DataAddressPlanCol> PlanCols
+        {
+            get { return m_planCols ?? (m_planCols = Connection.Load(ts_DataAddressPlanCol.SelectSql + " WHERE t.AddressPlanId = @p0 ORDER BY t.Sort, t.AddressPlanColId", r => new ts_DataAddressPlanCol(Connection, r), AddressPlanId)); }
+        }
+
+        /// <summary>The further settings (kept as XML in the column Settings).</summary>
+        public AddressPlanSettings Settings
+        {
+            get
+            {
+                if (m_settings == null)
+                    m_settings = string.IsNullOrEmpty(SettingsXml) ? new AddressPlanSettings() : (AddressPlanSettings)new XmlSerializer(typeof(AddressPlanSettings)).Deserialize(new StringReader(SettingsXml));
+                return m_settings;
+            }
+        }
+
+        /// <summary>Saves the plan with its settings.</summary>
+        public override bool Save(out string message)
+        {
+            if (m_settings != null)
+            {
+                StringWriter writer = new StringWriter();
+                new XmlSerializer(typeof(AddressPlanSettings)).Serialize(writer, m_settings);
+                SettingsXml = writer.ToString();
+            }
+            return base.Save(out message);
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}

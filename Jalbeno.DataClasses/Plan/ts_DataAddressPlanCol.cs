@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.DataClasses.Plan
+{
+    /// <summary>One row of the table AddressPlanCol: a column of an address list: its caption, width and font size and what it shows (ts_DataAddressDisplay).</summary>
+    public class ts_DataAddressPlanCol : ts_DataRecord
+    {
+        private static readonly string[] s_columns = { "AddressPlanId", "Sort", "ColumnCaption", "Width", "FontSize" };
+        internal static readonly string SelectSql = Select("AddressPlanCol", "AddressPlanColId", s_columns);
+
+        internal ts_DataAddressPlanCol(TsDBA connection) : base(connection)
+        {
+        }
+
+        internal ts_DataAddressPlanCol(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+        }
+
+        protected override string Table { get { return "AddressPlanCol"; } }
+
+        protected override string KeyColumn { get { return "AddressPlanColId"; } }
+
+        protected override string[] Columns { get { return s_columns; } }
+
+        public int AddressPlanId
+        {
+            get { return Get<int>("AddressPlanId"); }
+            set { Set("AddressPlanId", value); }
+        }
+
+        public int Sort
+        {
+            get { return Get<int>("Sort"); }
+            set { Set("Sort", value); }
+        }
+
+        public string ColumnCaption
+        {
+            get { return Get<string>("ColumnCaption"); }
+            set { Set("ColumnCaption", value); }
+        }
+
+        public double Width
+        {
+            get { return Get<double>("Width"); }
+            set { Set("Width", value); }
+        }
+
+        public float FontSize
+        {
+            get { return Get<float>("FontSize"); }
+            set { Set("FontSize", value); }
+        }
+
+        private List<ts_DataAddressDisplay> m_content;
+
+        /// <summary>What the column shows, in its order.</summary>
+        public List<ts_DataAddressDisplay> Content
+        {
+            get { return m_content ?? (m_content = Connection.Load(ts_DataAddressDisplay.SelectSql + " WHERE t.AddressPlanColId = @p0 ORDER BY t.Sort, t.AddressDisplayId", r => new ts_DataAddressDisplay(Connection, r), Value)); }
+        }
+    }
+}
