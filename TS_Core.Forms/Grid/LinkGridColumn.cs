@@ -22,7 +22,7 @@ namespace Jalbeno.Core.Forms.Grid
             return m_linkText;
         }
 
-        public override void OnClick(object item)
+        public override void PerformClick(object item)
         {
             m_action(item);
         }

@@ -104,7 +104,7 @@ namespace Jalbeno.Tests.Library
                 view.ValidateChildren();
                 Find<Button>(view, "btnSearch").PerformClick();
                 var grid = Find<ctrlDataClassGrid>(view, "dcgWorkVersions").Grid;
-                ExportTests.Hand(string.Empty, entry.Text, detailsShown.ToString(), (grid.Rows.Count - 1).ToString(), Convert.ToString(grid.GetData(1, 1)), Convert.ToString(grid.GetData(1, 4)));
+                ExportTests.Hand(string.Empty, entry.Text, detailsShown.ToString(), (grid.Rows.Count - 1).ToString(), Convert.ToString(grid.GetData(1, 2)), Convert.ToString(grid.GetData(1, 5)));
             }));
 
             Assert.Equal(string.Empty, result[0]);

@@ -14,6 +14,9 @@ namespace DevExpress.XtraEditors
         public event CancelEventHandler QueryPopUp;
         public event CancelEventHandler QueryCloseUp;
 
+        /// <summary>Raised after the drop-down closed.</summary>
+        public event DevExpress.XtraEditors.Controls.ClosedEventHandler Closed;
+
         [Browsable(false)]
         public bool IsPopupOpen
         {
@@ -33,7 +36,13 @@ namespace DevExpress.XtraEditors
             var host = new ToolStripControlHost(content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, Size = content.Size };
             m_dropDown.Items.Add(host);
             m_dropDown.Closing += DropDown_Closing;
-            m_dropDown.Closed += (s, e) => { var mode = m_closeMode; m_dropDown = null; OnPopupClosed(mode); };
+            m_dropDown.Closed += (s, e) =>
+            {
+                var mode = m_closeMode;
+                m_dropDown = null;
+                OnPopupClosed(mode);
+                if (Closed != null) Closed(this, new DevExpress.XtraEditors.Controls.ClosedEventArgs(mode));
+            };
             m_dropDown.Show(this, 0, Height);
             content.Focus();
         }

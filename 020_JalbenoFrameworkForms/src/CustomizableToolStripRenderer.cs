@@ -1,0 +1,30 @@
+using System.Windows.Forms;
+
+namespace Jalbeno.Framework.Forms
+{
+    /// <summary>A tool strip renderer that may leave out the background and the border.</summary>
+    public class CustomizableToolStripRenderer : ToolStripProfessionalRenderer
+    {
+        public CustomizableToolStripRenderer()
+        {
+            ShowBackground = true;
+            ShowBorder = true;
+        }
+
+        public bool ShowBackground { get; set; }
+
+        public bool ShowBorder { get; set; }
+
+        protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
+        {
+            if (ShowBackground)
+                base.OnRenderToolStripBackground(e);
+        }
+
+        protected override void OnRenderToolStripBorder(ToolStripRenderEventArgs e)
+        {
+            if (ShowBorder)
+                base.OnRenderToolStripBorder(e);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Drawing;
+using Jalbeno.Framework;
+
+namespace Jalbeno.Core.Forms.Grid
+{
+    /// <summary>The font style and colors of a grid cell.</summary>
+    public struct FontStyleAndColor
+    {
+        public FontStyle? FontStyle { get; set; }
+
+        public BackAndForeColor Colors { get; set; }
+    }
+}

@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Jalbeno.Framework;
+
+namespace Jalbeno.Core.Forms.Printing
+{
+    /// <summary>
+    /// Prints the visible rows of a grid: the user picks the columns (by caption) and where the
+    /// printout goes (a preview, the default printer, or a tab separated text file); the title and
+    /// the description of the options head the printout.
+    /// </summary>
+    public class frmGridPrintDialog : Form
+    {
+        private readonly C1FlexGrid m_grid;
+        private readonly GridPrintOptions m_options;
+        private readonly CheckedListBox m_columns = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+        private readonly RadioButton m_view = new RadioButton { Text = "Preview", AutoSize = true };
+        private readonly RadioButton m_printer = new RadioButton { Text = "Printer", AutoSize = true };
+        private readonly RadioButton m_file = new RadioButton { Text = "File", AutoSize = true };
+        private int m_printedRow;
+
+        public frmGridPrintDialog(C1FlexGrid grid, GridPrintOptions options)
+        {
+            m_grid = grid;
+            m_options = options ?? new GridPrintOptions();
+            Text = m_options.DialogCaption;
+            Size = new Size(360, 420);
+            StartPosition = FormStartPosition.CenterParent;
+            var description = new Label { Text = m_options.DialogDescription, Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(4) };
+            var outputs = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
+            outputs.Controls.AddRange(new Control[] { m_view, m_printer, m_file });
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
+            var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var ok = new Button { Text = "OK" };
+            ok.Click += (sender, e) => Output();
+            buttons.Controls.AddRange(new Control[] { cancel, ok });
+            Controls.Add(m_columns);
+            Controls.Add(description);
+            Controls.Add(outputs);
+            Controls.Add(buttons);
+            AcceptButton = ok;
+            CancelButton = cancel;
+            (m_options.DefaultOutputFunction == OutputFunction.DefaultPrinter ? m_printer : m_options.DefaultOutputFunction == OutputFunction.File ? m_file : m_view).Checked = true;
+            for (int c = 0; c < grid.Cols.Count; c++)
+            {
+                if (grid.Cols[c].Visible && !string.IsNullOrEmpty(Caption(c)))
+                    m_columns.Items.Add(new ColumnItem(c, Caption(c)), true);
+            }
+        }
+
+        /// <summary>The captions of the columns printed.</summary>
+        public List<string> SelectedColumns
+        {
+            get { return m_columns.CheckedItems.Cast<ColumnItem>().Select(i => i.Caption).ToList(); }
+            set
+            {
+                for (int i = 0; i < m_columns.Items.Count; i++)
+                    m_columns.SetItemChecked(i, value != null && value.Contains(((ColumnItem)m_columns.Items[i]).Caption));
+            }
+        }
+
+        private string Caption(int col)
+        {
+            return m_grid.Rows.Fixed > 0 ? Convert.ToString(m_grid.GetData(0, col)) : m_grid.Cols[col].Name;
+        }
+
+        private List<int> PrintedColumns
+        {
+            get { return m_columns.CheckedItems.Cast<ColumnItem>().Select(i => i.Col).ToList(); }
+        }
+
+        private List<int> PrintedRows
+        {
+            get { return Enumerable.Range(m_grid.Rows.Fixed, m_grid.Rows.Count - m_grid.Rows.Fixed).Where(r => m_grid.Rows[r].Visible).ToList(); }
+        }
+
+        private void Output()
+        {
+            if (m_file.Checked)
+            {
+                string fileName = m_options.FileName;
+                if (string.IsNullOrEmpty(fileName) || Directory.Exists(fileName))
+                {
+                    using (var dialog = new SaveFileDialog { Filter = "Text (*.txt)|*.txt", DefaultExt = "txt", AddExtension = true })
+                    {
+                        if (dialog.ShowDialog(this) != DialogResult.OK)
+                            return;
+                        fileName = dialog.FileName;
+                    }
+                }
+                WriteText(fileName);
+            }
+            else
+            {
+                using (var document = new PrintDocument { DocumentName = m_options.DocumentCaption ?? string.Empty })
+                {
+                    document.BeginPrint += (sender, e) => m_printedRow = 0;
+                    document.PrintPage += PrintPage;
+                    if (m_printer.Checked)
+                        document.Print();
+                    else
+                        using (var preview = new PrintPreviewDialog { Document = document })
+                            preview.ShowDialog(this);
+                }
+            }
+            DialogResult = DialogResult.OK;
+        }
+
+        private void WriteText(string fileName)
+        {
+            var text = new StringBuilder();
+            List<int> columns = PrintedColumns;
+            text.AppendLine(string.Join("\t", columns.Select(Caption)));
+            foreach (int row in PrintedRows)
+                text.AppendLine(string.Join("\t", columns.Select(c => Convert.ToString(m_grid.GetData(row, c)))));
+            File.WriteAllText(fileName, text.ToString(), Encoding.UTF8);
+        }
+
+        private void PrintPage(object sender, PrintPageEventArgs e)
+        {
+            List<int> columns = PrintedColumns;
+            List<int> rows = PrintedRows;
+            RectangleF bounds = e.MarginBounds;
+            float y = bounds.Top;
+            using (var titleFont = new Font(Font.FontFamily, 14, FontStyle.Bold))
+            using (var font = new Font(Font.FontFamily, 9))
+            using (var bold = new Font(Font.FontFamily, 9, FontStyle.Bold))
+            {
+                if (m_printedRow == 0)
+                {
+                    e.Graphics.DrawString(m_options.DocumentCaption ?? string.Empty, titleFont, Brushes.Black, bounds.Left, y);
+                    y += titleFont.GetHeight(e.Graphics);
+                    if (!string.IsNullOrEmpty(m_options.DocumentDescription))
+                    {
+                        e.Graphics.DrawString(m_options.DocumentDescription, font, Brushes.Black, bounds.Left, y);
+                        y += font.GetHeight(e.Graphics);
+                    }
+                    y += font.GetHeight(e.Graphics);
+                }
+                int total = Math.Max(1, columns.Sum(c => Math.Max(m_grid.Cols[c].Width, 20)));
+                float lineHeight = font.GetHeight(e.Graphics) + 2;
+                DrawLine(e.Graphics, columns, total, bounds, y, bold, c => Caption(c));
+                y += lineHeight;
+                while (m_printedRow < rows.Count && y + lineHeight <= bounds.Bottom)
+                {
+                    int row = rows[m_printedRow++];
+                    DrawLine(e.Graphics, columns, total, bounds, y, font, c => Convert.ToString(m_grid.GetData(row, c)));
+                    y += lineHeight;
+                }
+            }
+            e.HasMorePages = m_printedRow < rows.Count;
+        }
+
+        private void DrawLine(Graphics graphics, List<int> columns, int total, RectangleF bounds, float y, Font font, Func<int, string> text)
+        {
+            float x = bounds.Left;
+            foreach (int col in columns)
+            {
+                float width = bounds.Width * Math.Max(m_grid.Cols[col].Width, 20) / total;
+                graphics.DrawString(text(col), font, Brushes.Black, new RectangleF(x, y, width - 2, font.GetHeight(graphics)));
+                x += width;
+            }
+        }
+
+        private class ColumnItem
+        {
+            public ColumnItem(int col, string caption)
+            {
+                Col = col;
+                Caption = caption;
+            }
+
+            public int Col { get; private set; }
+
+            public string Caption { get; private set; }
+
+            public override string ToString()
+            {
+                return Caption;
+            }
+        }
+    }
+}
