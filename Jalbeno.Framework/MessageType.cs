@@ -5,6 +5,10 @@ namespace Jalbeno.Framework
     {
         UserInformation = 0,
         Warning = 1,
-        Error = 2
+        Error = 2,
+        Critical = 3,
+        Info = UserInformation,
+        /// <summary>A note for finding faults, not for the user.</summary>
+        Debug = 4
     }
 }

@@ -18,6 +18,20 @@ namespace Jalbeno.Framework.Forms
         /// <summary>Actions that belong to the wrapped object, by name.</summary>
         public Dictionary<string, Action> Actions { get; set; }
 
+        /// <summary>The text of the wrapped object (for lookups showing the member DisplayValue).</summary>
+        public string DisplayValue
+        {
+            get { return ToString(); }
+        }
+
+        /// <summary>Runs the action of the name; an object without it does nothing.</summary>
+        public void RunAction(string name)
+        {
+            Action action;
+            if (Actions != null && Actions.TryGetValue(name, out action))
+                action();
+        }
+
         public override string ToString()
         {
             if (ToStringDelegate != null)

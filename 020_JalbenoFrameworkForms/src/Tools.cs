@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using C1.Win.C1FlexGrid;
 
 namespace Jalbeno.Framework.Forms
@@ -10,6 +11,20 @@ namespace Jalbeno.Framework.Forms
         {
             grid.ExtendLastCol = true;
             grid.FocusRect = FocusRectEnum.None;
+        }
+
+        /// <summary>Opens the document with the program the system has for it; false when there is none.</summary>
+        public static bool ShowDocument(string fileName)
+        {
+            try
+            {
+                Process.Start(new ProcessStartInfo(fileName) { UseShellExecute = true });
+                return true;
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                return false;
+            }
         }
     }
 }

@@ -5,9 +5,9 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Kontakt
 {
     /// <summary>One row of the table Verteiler: a distribution list, a named set of filter fields.</summary>
-    public class ts_DataVerteiler : ts_DataClass
+    public partial class ts_DataVerteiler : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.VerteilerID, t.Verteilername, t.SQLText, t.LastModified, t.UserModified FROM Verteiler t";
+        internal const string SelectSql = "SELECT t.VerteilerID, t.Verteilername, t.SQLText, t.UserIDCreate, t.VorlagenID, t.LastModified, t.UserModified FROM Verteiler t";
 
         internal ts_DataVerteiler(TsDBA connection) : base(connection)
         {
@@ -18,6 +18,8 @@ namespace Jalbeno.DataClasses.Kontakt
             VerteilerID = Field<int>(record, 0);
             Verteilername = Field<string>(record, 1);
             SQL = Field<string>(record, 2);
+            UserIDCreate = Field<int>(record, 3);
+            VorlagenID = Field<int>(record, 4);
         }
 
         public override int Value
@@ -32,11 +34,16 @@ namespace Jalbeno.DataClasses.Kontakt
         /// <summary>The form the list belongs to.</summary>
         public string SQL { get; set; }
 
-        /// <summary>The field of the list with the name; a new one (IsNew) when the list has none.</summary>
+        /// <summary>The field of the list with the name (the same object for the same name); a new one (IsNew) when the list has none.</summary>
         public ts_DataVerteilerFeld getVerteilerFeld(string name)
         {
-            return Connection.Load(ts_DataVerteilerFeld.SelectSql + " WHERE t.VerteilerID = @p0 AND t.FeldName = @p1", record => new ts_DataVerteilerFeld(Connection, record), VerteilerID, name).FirstOrDefault()
-                   ?? new ts_DataVerteilerFeld(Connection) { VerteilerID = VerteilerID, FeldName = name };
+            ts_DataVerteilerFeld field = Fields.FirstOrDefault(f => f.FeldName == name);
+            if (field == null)
+            {
+                field = new ts_DataVerteilerFeld(Connection) { VerteilerID = VerteilerID, FeldName = name };
+                Fields.Add(field);
+            }
+            return field;
         }
 
         /// <summary>Inserts a new row or updates the existing one; false with the error message when the database refuses.</summary>
@@ -48,15 +55,15 @@ namespace Jalbeno.DataClasses.Kontakt
                 Touch();
                 if (VerteilerID == 0)
                 {
-                    VerteilerID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO Verteiler (Verteilername, SQLText, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3); SELECT MAX(VerteilerID) FROM Verteiler",
-                        Verteilername, SQL, LastModified, UserModified.UserName));
+                    VerteilerID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO Verteiler (Verteilername, SQLText, UserIDCreate, VorlagenID, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5); SELECT MAX(VerteilerID) FROM Verteiler",
+                        Verteilername, SQL, UserIDCreate = UserModified.UserID, VorlagenID, LastModified, UserModified.UserName));
                 }
                 else
                 {
-                    Connection.ExecuteNonQuery("UPDATE Verteiler SET Verteilername = @p0, SQLText = @p1, LastModified = @p2, UserModified = @p3 WHERE VerteilerID = @p4",
-                        Verteilername, SQL, LastModified, UserModified.UserName, VerteilerID);
+                    Connection.ExecuteNonQuery("UPDATE Verteiler SET Verteilername = @p0, SQLText = @p1, VorlagenID = @p2, LastModified = @p3, UserModified = @p4 WHERE VerteilerID = @p5",
+                        Verteilername, SQL, VorlagenID, LastModified, UserModified.UserName, VerteilerID);
                 }
-                return true;
+                return SaveFields(out error);
             }
             catch (System.Data.Common.DbException ex)
             {

@@ -6,7 +6,7 @@ namespace Jalbeno.DataClasses.Kontakt
     /// <summary>One row of the table VerteilerFeld: a named field of a distribution list (ts_DataVerteiler) holding the value of a filter control.</summary>
     public class ts_DataVerteilerFeld : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.VerteilerFeldID, t.VerteilerID, t.FeldName, t.ControlContainerName, t.ObjectName, t.TextBoxValue, t.LastModified, t.UserModified FROM VerteilerFeld t";
+        internal const string SelectSql = "SELECT t.VerteilerFeldID, t.VerteilerID, t.FeldName, t.ControlContainerName, t.ObjectName, t.TextBoxValue, t.CheckBoxValue, t.DateTimeValue, t.GridTextValue2, t.GridTextValue3, t.intValue1, t.intValue2, t.LastModified, t.UserModified FROM VerteilerFeld t";
 
         internal ts_DataVerteilerFeld(TsDBA connection) : base(connection)
         {
@@ -20,6 +20,12 @@ namespace Jalbeno.DataClasses.Kontakt
             ControlContainerName = Field<string>(record, 3);
             ObjectName = Field<string>(record, 4);
             TextBoxValue = Field<string>(record, 5);
+            CheckBoxValue = Field<bool>(record, 6);
+            DateTimeValue = Field<DateTime?>(record, 7);
+            GridTextValue2 = Field<string>(record, 8);
+            GridTextValue3 = Field<string>(record, 9);
+            intValue1 = Field<int>(record, 10);
+            intValue2 = Field<int>(record, 11);
         }
 
         public override int Value
@@ -39,6 +45,18 @@ namespace Jalbeno.DataClasses.Kontakt
 
         public string TextBoxValue { get; set; }
 
+        public bool CheckBoxValue { get; set; }
+
+        public DateTime? DateTimeValue { get; set; }
+
+        public string GridTextValue2 { get; set; }
+
+        public string GridTextValue3 { get; set; }
+
+        public int intValue1 { get; set; }
+
+        public int intValue2 { get; set; }
+
         /// <summary>Not yet saved.</summary>
         public bool IsNew
         {
@@ -54,13 +72,13 @@ namespace Jalbeno.DataClasses.Kontakt
                 Touch();
                 if (VerteilerFeldID == 0)
                 {
-                    VerteilerFeldID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO VerteilerFeld (VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6); SELECT MAX(VerteilerFeldID) FROM VerteilerFeld",
-                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, LastModified, UserModified.UserName));
+                    VerteilerFeldID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO VerteilerFeld (VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, CheckBoxValue, DateTimeValue, GridTextValue2, GridTextValue3, intValue1, intValue2, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12); SELECT MAX(VerteilerFeldID) FROM VerteilerFeld",
+                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, CheckBoxValue, DateTimeValue, GridTextValue2, GridTextValue3, intValue1, intValue2, LastModified, UserModified.UserName));
                 }
                 else
                 {
-                    Connection.ExecuteNonQuery("UPDATE VerteilerFeld SET VerteilerID = @p0, FeldName = @p1, ControlContainerName = @p2, ObjectName = @p3, TextBoxValue = @p4, LastModified = @p5, UserModified = @p6 WHERE VerteilerFeldID = @p7",
-                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, LastModified, UserModified.UserName, VerteilerFeldID);
+                    Connection.ExecuteNonQuery("UPDATE VerteilerFeld SET VerteilerID = @p0, FeldName = @p1, ControlContainerName = @p2, ObjectName = @p3, TextBoxValue = @p4, CheckBoxValue = @p5, DateTimeValue = @p6, GridTextValue2 = @p7, GridTextValue3 = @p8, intValue1 = @p9, intValue2 = @p10, LastModified = @p11, UserModified = @p12 WHERE VerteilerFeldID = @p13",
+                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, CheckBoxValue, DateTimeValue, GridTextValue2, GridTextValue3, intValue1, intValue2, LastModified, UserModified.UserName, VerteilerFeldID);
                 }
                 return true;
             }

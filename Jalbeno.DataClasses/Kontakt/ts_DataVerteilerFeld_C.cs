@@ -11,5 +11,10 @@ namespace Jalbeno.DataClasses.Kontakt
             TsDBA connection = ts_evt.aktConnection;
             AddRange(connection.Load(ts_DataVerteilerFeld.SelectSql + " WHERE t.VerteilerID = @p0 ORDER BY t.VerteilerFeldID", record => new ts_DataVerteilerFeld(connection, record), verteilerID));
         }
+
+        public static Security.SQLRight GetPermission()
+        {
+            return Security.ts_Security.GetPermission("VerteilerFeld");
+        }
     }
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Jalbeno.DataClasses.Kontakt
 {
-    /// <summary>Creates distribution lists.</summary>
+    /// <summary>The distribution lists (saved queries), by name; creates new ones.</summary>
     public class ts_DataVerteiler_C : List<ts_DataVerteiler>
     {
         private readonly TsDBA m_connection;
@@ -10,6 +10,12 @@ namespace Jalbeno.DataClasses.Kontakt
         public ts_DataVerteiler_C(TsDBA connection)
         {
             m_connection = connection;
+            AddRange(connection.Load(ts_DataVerteiler.SelectSql + " ORDER BY t.Verteilername", record => new ts_DataVerteiler(connection, record)));
+        }
+
+        public static Security.SQLRight GetPermission()
+        {
+            return Security.ts_Security.GetPermission("Verteiler");
         }
 
         /// <summary>A new list, added to the collection and written by its Save.</summary>

@@ -93,7 +93,9 @@ namespace Jalbeno.DataClasses.Personal
             Season = 6,
             Service = 7,
             Sonstige = 8,
-            Extra = 9
+            Extra = 9,
+            /// <summary>Contracts of the library (performance rights).</summary>
+            Biblio = 10
         }
     }
 }

@@ -4,11 +4,23 @@ namespace Jalbeno.DataClasses.Plan
     public enum tsReportType
     {
         Contract = 1,
+        rtVertrag = Contract,
+        KONTRAKT = Contract,
         ContractRequest = 2,
         Contract_Cancel = 3,
         Contract_Confirm = 4,
         Contract_ConfirmExworks = 5,
         Contract_Remind = 6,
-        Contract_Application = 7
+        Contract_Application = 7,
+        /// <summary>Letters to persons.</summary>
+        Person = 8,
+        rtLetter = Person,
+        /// <summary>Documents of communication entries (faxes).</summary>
+        Kom = 9,
+        Kontakt_BodyMeasurement = 10,
+        /// <summary>Contracts of a week's engagement.</summary>
+        WEEK = 11,
+        /// <summary>Data sheets of contracts.</summary>
+        DatasheetGD = 12
     }
 }

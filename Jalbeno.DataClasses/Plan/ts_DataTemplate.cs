@@ -11,9 +11,9 @@ namespace Jalbeno.DataClasses.Plan
     /// folder (ts_evt.VorlagenPfad; SubPath may also be a full path and may hold environment variables), with
     /// its parameters (an object stored as XML under its type name).
     /// </summary>
-    public class ts_DataTemplate : ts_DataClass
+    public partial class ts_DataTemplate : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.VorlagenId, t.Name, t.Description, t.SubPath, t.ReportType, t.ParameterType, t.ParameterXml, t.LastModified, t.UserModified FROM Vorlagen t";
+        internal const string SelectSql = "SELECT t.VorlagenId, t.Name, t.Description, t.SubPath, t.ReportType, t.ParameterType, t.ParameterXml, t.IsBookmarkType, t.Module, t.LastModified, t.UserModified FROM Vorlagen t";
 
         private readonly string m_parameterType;
         private readonly string m_parameterXml;
@@ -28,6 +28,8 @@ namespace Jalbeno.DataClasses.Plan
             ReportType = Field<tsReportType>(record, 4);
             m_parameterType = Field<string>(record, 5);
             m_parameterXml = Field<string>(record, 6);
+            IsBookmarkType = Field<bool>(record, 7);
+            Module = Field<ts_Module>(record, 8);
         }
 
         public override int Value

@@ -22,5 +22,11 @@ namespace Jalbeno.Framework.Tools
         {
             return DateTime.MinValue + date.TimeOfDay;
         }
+
+        /// <summary>The last day of the date's month.</summary>
+        public static DateTime GetLastDayInMonth(this DateTime date)
+        {
+            return new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
+        }
     }
 }

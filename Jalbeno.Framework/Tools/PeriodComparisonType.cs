@@ -5,8 +5,13 @@ namespace Jalbeno.Framework.Tools
     {
         /// <summary>Periods that touch at an end count as overlapping.</summary>
         IncludeOutside = 0,
+        IntervalOverlapping = IncludeOutside,
 
         /// <summary>Periods that only touch at an end do not overlap.</summary>
-        ExcludeOutside = 1
+        ExcludeOutside = 1,
+        StrictlyInside = ExcludeOutside,
+
+        /// <summary>The times count: periods overlap when each starts before the other ends.</summary>
+        End = 2
     }
 }

@@ -4,9 +4,14 @@ namespace Jalbeno.Framework.Tools
 {
     public partial struct Zeitraum : IComparable<Zeitraum>
     {
-        /// <summary>Whether the periods share a day; ExcludeOutside does not count periods that only touch at an end.</summary>
+        /// <summary>
+        /// Whether the periods share a day; ExcludeOutside does not count periods that only touch at
+        /// an end; End compares the times: each starts before the other ends.
+        /// </summary>
         public bool OverlapsWith(Zeitraum other, PeriodComparisonType comparisonType)
         {
+            if (comparisonType == PeriodComparisonType.End)
+                return Start < other.End && other.Start < End;
             if (comparisonType == PeriodComparisonType.ExcludeOutside)
                 return Start.Date < other.End.Date && other.Start.Date < End.Date;
             return Start.Date <= other.End.Date && other.Start.Date <= End.Date;
@@ -18,6 +23,22 @@ namespace Jalbeno.Framework.Tools
             DateTime start = Start > other.Start ? Start : other.Start;
             DateTime end = End < other.End ? End : other.End;
             return start.Date <= end.Date ? new Zeitraum(start, end) : (Zeitraum?)null;
+        }
+
+        /// <summary>Whether every day of the other period lies within this one; with IntervalOverlapping whether they share a day.</summary>
+        public bool ContainsPeriod(Zeitraum other, PeriodComparisonType comparisonType)
+        {
+            return comparisonType == PeriodComparisonType.IntervalOverlapping ? OverlapsWith(other, comparisonType) : ContainsPeriod(other);
+        }
+
+        /// <summary>The days of the period, the first and the last included.</summary>
+        public System.Collections.Generic.IEnumerable<DateTime> Days
+        {
+            get
+            {
+                for (DateTime day = Start.Date; day <= End.Date; day = day.AddDays(1))
+                    yield return day;
+            }
         }
 
         /// <summary>Whether every day of the other period lies within this one.</summary>

@@ -8,8 +8,8 @@ namespace Jalbeno.Framework.Tools
     /// </summary>
     public partial struct Zeitraum
     {
-        private readonly DateTime m_start;
-        private readonly DateTime m_end;
+        private DateTime m_start;
+        private DateTime m_end;
 
         public Zeitraum(DateTime start, DateTime end) : this()
         {
@@ -25,11 +25,13 @@ namespace Jalbeno.Framework.Tools
         public DateTime Start
         {
             get { return m_start; }
+            set { m_start = value; }
         }
 
         public DateTime End
         {
             get { return m_end; }
+            set { m_end = value; }
         }
 
         /// <summary>The name under which the period is offered for selection.</summary>

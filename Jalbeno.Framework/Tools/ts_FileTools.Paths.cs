@@ -8,7 +8,14 @@ namespace Jalbeno.Framework.Tools
         /// <summary>The file formats documents are saved in.</summary>
         public enum FileFormat
         {
-            PDF = 1
+            None = 0,
+            PDF = 1,
+            /// <summary>Word documents (.docx).</summary>
+            Word = 2,
+            WORD = Word,
+            WordDocument = Word,
+            FF_Word = Word,
+            Docx = Word
         }
 
         /// <summary>The path with its environment variables expanded, made absolute.</summary>

@@ -13,5 +13,14 @@ namespace Jalbeno.Framework.Tools
                 list.Add(new KeyValuePair<T, string>((T)Enum.Parse(typeof(T), name), name));
             return list;
         }
+
+        /// <summary>Every value of the enumeration with its text (as ConvertToString gives it).</summary>
+        public static Dictionary<T, string> EnumToDictionary<T>() where T : struct
+        {
+            var dictionary = new Dictionary<T, string>();
+            foreach (T value in Enum.GetValues(typeof(T)))
+                dictionary[value] = ((Enum)(object)value).ConvertToString();
+            return dictionary;
+        }
     }
 }

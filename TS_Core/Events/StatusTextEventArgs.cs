@@ -1,0 +1,15 @@
+using System;
+
+namespace Jalbeno.Core.Events
+{
+    /// <summary>A status text of the program.</summary>
+    public class StatusTextEventArgs : EventArgs
+    {
+        public StatusTextEventArgs(string text)
+        {
+            Text = text;
+        }
+
+        public string Text { get; private set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Jalbeno.Core.Services
+{
+    /// <summary>How a file operation ended.</summary>
+    public enum FileOperationResult
+    {
+        OK = 0,
+        Canceled = 1,
+        Failed = 2
+    }
+}
