@@ -25,5 +25,24 @@ namespace Jalbeno.Framework
         public bool Checked { get; set; }
 
         public IList<Message> Messages { get; set; }
+
+        /// <summary>What choosing (checking) the object does, for the user.</summary>
+        public string TrueText { get; set; }
+
+        /// <summary>What leaving the object unchecked does, for the user.</summary>
+        public string FalseText { get; set; }
+
+        /// <summary>Runs when the user confirms with the object checked.</summary>
+        public event PerformActionEventHandler<T> PerformApply;
+
+        /// <summary>Runs when the user confirms with the object unchecked.</summary>
+        public event PerformActionEventHandler<T> PerformReject;
+
+        /// <summary>Runs the action the check chose (apply when checked, else reject); false when it failed.</summary>
+        public bool Perform()
+        {
+            PerformActionEventHandler<T> handler = Checked ? PerformApply : PerformReject;
+            return handler == null || handler(this, new PerformActionEventArgs<T>(Data));
+        }
     }
 }

@@ -11,5 +11,8 @@ namespace Jalbeno.Framework
         bool Checked { get; set; }
 
         IList<Message> Messages { get; }
+
+        /// <summary>Runs the action the check chose; false when it failed.</summary>
+        bool Perform();
     }
 }

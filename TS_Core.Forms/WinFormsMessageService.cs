@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Jalbeno.Framework;
 using Jalbeno.Core.Forms;
 using Jalbeno.Framework.Forms.TaskDialog;
 
@@ -32,6 +33,36 @@ namespace Jalbeno.Core
             return MessageBox.Show(message, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes
                 ? MessageServiceResult.Yes
                 : MessageServiceResult.No;
+        }
+
+        public MessageServiceResult AskYesNoQuestion(string message, string caption)
+        {
+            return MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes
+                ? MessageServiceResult.Yes
+                : MessageServiceResult.No;
+        }
+
+        public MessageServiceResult AskYesNoCancelQuestion(string message)
+        {
+            switch (MessageBox.Show(message, Caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+            {
+                case DialogResult.Yes:
+                    return MessageServiceResult.Yes;
+                case DialogResult.No:
+                    return MessageServiceResult.No;
+                default:
+                    return MessageServiceResult.Cancel;
+            }
+        }
+
+        public void ShowMessage(ServiceMessage message)
+        {
+            if (message.Type == MessageType.Error || message.Type == MessageType.Critical)
+                ShowError(message.Description);
+            else if (message.Type == MessageType.Warning)
+                ShowWarning(message.Description);
+            else
+                ShowInformation(message.Description);
         }
 
         public MessageServiceResult AskYesNoWarning(string message)

@@ -11,6 +11,14 @@ namespace Jalbeno.Core
 
         MessageServiceResult AskYesNoQuestion(string message);
 
+        MessageServiceResult AskYesNoQuestion(string message, string caption);
+
+        /// <summary>A question answered by yes, no or cancel.</summary>
+        MessageServiceResult AskYesNoCancelQuestion(string message);
+
+        /// <summary>Shows the message as its kind says (error, warning or information).</summary>
+        void ShowMessage(ServiceMessage message);
+
         /// <summary>A yes/no question with a warning sign.</summary>
         MessageServiceResult AskYesNoWarning(string message);
 

@@ -67,6 +67,25 @@ namespace Jalbeno.DataClasses.Dispo
             internal set { m_bonuses = value; }
         }
 
+        /// <summary>Inserts a new entry, or writes whether a stored one is canceled and its creditable value; false with the database's message when it refuses.</summary>
+        public override bool Save(out string message)
+        {
+            message = string.Empty;
+            try
+            {
+                if (CastId == 0)
+                    Save();
+                else
+                    SaveState();
+                return true;
+            }
+            catch (System.Data.Common.DbException exception)
+            {
+                message = exception.Message;
+                return false;
+            }
+        }
+
         /// <summary>Writes whether the entry is canceled and the value it is credited with.</summary>
         public void SaveState()
         {

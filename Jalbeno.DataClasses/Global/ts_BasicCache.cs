@@ -6,21 +6,23 @@ namespace Jalbeno.DataClasses.Global
 {
     /// <summary>
     /// Caches the collections of basic data per session: the first GetData_C for a kind loads the
-    /// collection with its (TsDBA) constructor from ts_evt.aktConnection, later calls return it.
+    /// collection with its (TsDBA) constructor from ts_evt.aktConnection, later calls return it (a kind
+    /// asked for as several collection types is kept once per type).
     /// </summary>
     public partial class ts_BasicCache
     {
-        private readonly Dictionary<ts_BasicData, object> m_collections = new Dictionary<ts_BasicData, object>();
+        private readonly Dictionary<KeyValuePair<ts_BasicData, Type>, object> m_collections = new Dictionary<KeyValuePair<ts_BasicData, Type>, object>();
 
         public T GetData_C<T>(ts_BasicData data)
         {
             lock (m_collections)
             {
                 object collection;
-                if (!m_collections.TryGetValue(data, out collection))
+                var key = new KeyValuePair<ts_BasicData, Type>(data, typeof(T));
+                if (!m_collections.TryGetValue(key, out collection))
                 {
                     collection = Activator.CreateInstance(typeof(T), ts_evt.aktConnection);
-                    m_collections[data] = collection;
+                    m_collections[key] = collection;
                 }
                 return (T)collection;
             }

@@ -155,6 +155,9 @@ namespace Jalbeno.DataClasses.Global
         /// <summary>Work areas (ts_DataArbeitsbereich_C).</summary>
         tblDiWorkarea = 2317,
 
+        /// <summary>Holidays and school holidays (ts_DataFeiertag_C).</summary>
+        Feiertag = 2322,
+
         /// <summary>Departments: the kinds of duty roster (ts_DataDienstplanArten_C).</summary>
         tblDiDepartment = 2321,
 

@@ -9,6 +9,15 @@ namespace Jalbeno.DataClasses.Personal
 {
     public partial class ts_DataPersContract : INotifyPropertyChanged, IContractInformation
     {
+        private int? m_budgetItemId;
+
+        /// <summary>The budget item the contract's costs are booked on; null for none.</summary>
+        public Budget.ts_DataBudgetItem BudgetItem
+        {
+            get { return m_budgetItemId == null ? null : ts_evt.BasicCache.GetData_C<Budget.ts_DataBudgetItem_C>(ts_BasicData.BudgetItems).FirstOrDefault(b => b.BudgetItemId == m_budgetItemId.Value); }
+            set { m_budgetItemId = value == null ? (int?)null : value.BudgetItemId; }
+        }
+
         private List<ts_DataContractBonus> m_bonuses;
         private ContractPersonQualificationList m_personQualifications;
 

@@ -21,7 +21,7 @@ namespace Jalbeno.DataClasses.Personal
     {
         internal const string SelectSql = "SELECT t.ContractID, t.PersNr, t.VertragVon, t.VertragBis, t.BJBAufgabeNr, t.BJBGenPos, t.BJBSort, t.BJBPersonNr, " +
                                           "t.VertragsStatusNr, t.VorlagenId, t.GruppeID, t.CostCenterId, t.IsBudgetRelevant, t.TemplateId, t.ContractDescription, " +
-                                          "t.ExternalContractNo, t.Urlaub, t.CurrencyRate, t.CurrencyId, t.BJBAusgabe, t.UserCreate, t.IsCanceled, t.LastModified, t.UserModified FROM PersContract t";
+                                          "t.ExternalContractNo, t.Urlaub, t.CurrencyRate, t.CurrencyId, t.BJBAusgabe, t.UserCreate, t.IsCanceled, t.BudgetItemId, t.LastModified, t.UserModified FROM PersContract t";
 
         private int? m_originalStatusNr;
         private int? m_gruppeId;
@@ -69,6 +69,7 @@ namespace Jalbeno.DataClasses.Personal
             BJBAusgabe = Field<bool>(record, 19);
             m_userCreate = Field<string>(record, 20);
             IsCanceled = Field<bool>(record, 21);
+            m_budgetItemId = Field<int?>(record, 22);
             m_originalStatusNr = VertragsStatusNr;
             MarkSaved();
         }
@@ -84,7 +85,7 @@ namespace Jalbeno.DataClasses.Personal
                 return new[]
                 {
                     "PersNr", "VertragVon", "VertragBis", "BJBAufgabeNr", "BJBGenPos", "BJBSort", "BJBPersonNr", "VertragsStatusNr", "VorlagenId", "GruppeID",
-                    "CostCenterId", "IsBudgetRelevant", "TemplateId", "ContractDescription", "ExternalContractNo", "Urlaub", "CurrencyRate", "CurrencyId", "BJBAusgabe", "UserCreate", "IsCanceled"
+                    "CostCenterId", "IsBudgetRelevant", "TemplateId", "ContractDescription", "ExternalContractNo", "Urlaub", "CurrencyRate", "CurrencyId", "BJBAusgabe", "UserCreate", "IsCanceled", "BudgetItemId"
                 };
             }
         }
@@ -94,7 +95,7 @@ namespace Jalbeno.DataClasses.Personal
             return new object[]
             {
                 PersNr, VertragVon, VertragBis, BJBAufgabeNr, BJBGenPos, BJBSort, BJBPersonNr, VertragsStatusNr, VorlagenID, m_gruppeId,
-                m_costCenterId, IsBudgetRelevant, m_templateId, ContractDescription, ExernalContractNo, Urlaub, CurrencyRate, m_currencyId, BJBAusgabe, m_userCreate, IsCanceled
+                m_costCenterId, IsBudgetRelevant, m_templateId, ContractDescription, ExernalContractNo, Urlaub, CurrencyRate, m_currencyId, BJBAusgabe, m_userCreate, IsCanceled, m_budgetItemId
             };
         }
 

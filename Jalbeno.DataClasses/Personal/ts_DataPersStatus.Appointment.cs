@@ -94,6 +94,14 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
+        /// <summary>A new absence (not saved) with the values of this one.</summary>
+        public ts_DataPersStatus CopyAsNew()
+        {
+            var copy = new ts_DataPersStatus(Connection);
+            copy.SetValues(GetValues());
+            return copy;
+        }
+
         public string Key
         {
             get { return "PersStatus" + Value; }

@@ -18,13 +18,20 @@ namespace Jalbeno.Core.Forms
         private readonly Label m_lblText = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 36 };
         private readonly CheckedListBox m_lstObjects = new CheckedListBox { Name = "lstObjects", Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
         private readonly TextBox m_txtMessages = new TextBox { Dock = DockStyle.Bottom, Multiline = true, ReadOnly = true, Height = 80, ScrollBars = ScrollBars.Vertical };
+        private readonly Button m_btnPrint = new Button { Name = "btnPrint", Text = "Print", Dock = DockStyle.Bottom, Visible = false };
+        private EventHandler m_printEvent;
         private string m_okText;
 
         public ctrlCheckObjects(IList<ICheckObjects> checkObjects)
         {
             m_checkObjects = checkObjects;
             Size = new Size(420, 260);
-            Controls.AddRange(new Control[] { m_lstObjects, m_txtMessages, m_lblText });
+            Controls.AddRange(new Control[] { m_lstObjects, m_txtMessages, m_btnPrint, m_lblText });
+            m_btnPrint.Click += (s, e) =>
+            {
+                if (m_printEvent != null)
+                    m_printEvent(this, EventArgs.Empty);
+            };
             foreach (ICheckObjects checkObject in checkObjects)
                 m_lstObjects.Items.Add(checkObject.Text, checkObject.Checked);
             m_txtMessages.Text = string.Join(Environment.NewLine, checkObjects.SelectMany(c => c.Messages.Select(m => c.Text + ": " + m.Text)));
@@ -65,13 +72,37 @@ namespace Jalbeno.Core.Forms
         }
 
         /// <summary>Raised when the checks change the OK button's text or state.</summary>
-        public event EventHandler OkTextChanged;
+        public event OkChangeEventHandler OkTextChanged;
+
+        /// <summary>Raised when the user asks to print the list; a print button is shown while someone listens.</summary>
+        public event EventHandler PrintEvent
+        {
+            add
+            {
+                m_printEvent += value;
+                m_btnPrint.Visible = m_printEvent != null;
+            }
+            remove
+            {
+                m_printEvent -= value;
+                m_btnPrint.Visible = m_printEvent != null;
+            }
+        }
+
+        /// <summary>Runs the actions the checks chose; false when one failed.</summary>
+        public bool PerformActions()
+        {
+            bool success = true;
+            foreach (ICheckObjects checkObject in m_checkObjects)
+                success &= checkObject.Perform();
+            return success;
+        }
 
         private void OnOkTextChanged()
         {
-            EventHandler handler = OkTextChanged;
+            OkChangeEventHandler handler = OkTextChanged;
             if (handler != null)
-                handler(this, EventArgs.Empty);
+                handler(new OkChangeEventArgs(IsOkEnabled));
         }
     }
 }

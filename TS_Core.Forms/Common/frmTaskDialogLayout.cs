@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace Jalbeno.Core.Forms
 {
-    /// <summary>A dialog around a <see cref="ctrlCheckObjects"/>: its caption, the list and OK and Cancel buttons as the list allows.</summary>
+    /// <summary>A dialog around a <see cref="ctrlCheckObjects"/>: its caption, the list and OK and Cancel buttons as the list allows; OK runs the actions the checks chose.</summary>
     public class frmTaskDialogLayout : Form
     {
         public frmTaskDialogLayout(ctrlCheckObjects content)
@@ -20,13 +20,15 @@ namespace Jalbeno.Core.Forms
             Controls.AddRange(new Control[] { content, buttons });
             AcceptButton = btnOk;
             CancelButton = btnCancel;
-            System.EventHandler update = (s, e) =>
+            OkChangeEventHandler update = args =>
             {
                 btnOk.Text = content.OKText;
                 btnOk.Enabled = content.IsOkEnabled;
             };
             content.OkTextChanged += update;
-            update(this, System.EventArgs.Empty);
+            update(new OkChangeEventArgs(content.IsOkEnabled));
+            // Confirming runs the actions the checks chose.
+            btnOk.Click += (s, e) => content.PerformActions();
         }
     }
 }

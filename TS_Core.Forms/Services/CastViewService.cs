@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using System.Globalization;
+using System.Windows.Forms;
 using System.Linq;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Perso;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Tools;
 
@@ -39,6 +42,41 @@ namespace Jalbeno.Core.Forms.Services
         {
             if (messages.Count > 0)
                 m_messageService.ShowWarningTopMost(string.Join("\n", messages));
+        }
+
+        /// <summary>A dialog of the entry: its activity and role, whether it is canceled and its creditable value; OK saves it.</summary>
+        public bool OpenCastDetailsDialog(ts_DataBesetzungData cast, ts_DataDienstplanArten department)
+        {
+            using (var form = new Form { Text = cast.Rolle, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
+            {
+                var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(8) };
+                panel.Controls.Add(new Label { Text = cast.Auff + " " + cast.Period.PrettyPrint() + (department == null ? string.Empty : " (" + department.Name + ")"), AutoSize = true });
+                var canceled = new CheckBox { Text = "Canceled", Checked = cast.IsCanceled, AutoSize = true };
+                var creditable = new TextBox { Text = cast.CreditableValue == null ? string.Empty : cast.CreditableValue.Value.ToString(CultureInfo.CurrentCulture), Width = 80 };
+                panel.Controls.Add(canceled);
+                panel.Controls.Add(new Label { Text = "Creditable value", AutoSize = true });
+                panel.Controls.Add(creditable);
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+                var buttons = new FlowLayoutPanel { AutoSize = true };
+                buttons.Controls.AddRange(new Control[] { ok, cancel });
+                panel.Controls.Add(buttons);
+                form.Controls.Add(panel);
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
+                if (form.ShowDialog() != DialogResult.OK)
+                    return false;
+                double value;
+                cast.IsCanceled = canceled.Checked;
+                cast.CreditableValue = double.TryParse(creditable.Text, NumberStyles.Any, CultureInfo.CurrentCulture, out value) ? value : (double?)null;
+                string message;
+                if (!cast.Save(out message))
+                {
+                    m_messageService.ShowError(message);
+                    return false;
+                }
+                return true;
+            }
         }
 
         public OperationResult<ts_DataBesetzungStd> ShowRoleSelector(IEnumerable<ts_DataBesetzungStd> roles)

@@ -13,6 +13,12 @@ namespace Jalbeno.Core.Forms.Views
         private readonly ListBox m_lstTemplates = new ListBox { Name = "lstTemplates", Dock = DockStyle.Fill, IntegralHeight = false };
 
         public SelectTemplateDialog(tsReportType reportType)
+            : this(reportType, null)
+        {
+        }
+
+        /// <summary>The templates of the kind in one of the formats (all formats for none).</summary>
+        public SelectTemplateDialog(tsReportType reportType, ts_FileTools.FileFormat?[] fileFormats)
         {
             Text = "Template";
             ClientSize = new Size(360, 280);
@@ -25,7 +31,8 @@ namespace Jalbeno.Core.Forms.Views
             Controls.AddRange(new Control[] { m_lstTemplates, buttons });
             AcceptButton = btnOk;
             CancelButton = btnCancel;
-            m_lstTemplates.Items.AddRange(new ts_DataTemplate_C(ts_evt.aktConnection, reportType).Cast<object>().ToArray());
+            m_lstTemplates.Items.AddRange(new ts_DataTemplate_C(ts_evt.aktConnection, reportType)
+                .Where(t => fileFormats == null || fileFormats.Contains(t.FileFormat)).Cast<object>().ToArray());
             if (m_lstTemplates.Items.Count > 0)
                 m_lstTemplates.SelectedIndex = 0;
         }
@@ -44,6 +51,20 @@ namespace Jalbeno.Core.Forms.Views
                     return new TemplateDialogResult { Template = dialog.SelectedTemplate };
                 bool ok = dialog.ShowDialog() == DialogResult.OK;
                 return new TemplateDialogResult { CanceledByUser = !ok, Template = ok ? dialog.SelectedTemplate : null };
+            }
+        }
+
+        /// <summary>The template the user chooses among those of the kind in one of the formats; a message when there is none.</summary>
+        public static TemplateDialogResult ShowTemplateSelector(tsReportType reportType, ts_FileTools.FileFormat?[] fileFormats)
+        {
+            using (var dialog = new SelectTemplateDialog(reportType, fileFormats))
+            {
+                if (dialog.m_lstTemplates.Items.Count == 0)
+                    return new TemplateDialogResult(null, false) { Message = new ServiceMessage(Framework.MessageType.Warning, "There is no template for these documents.") };
+                if (dialog.m_lstTemplates.Items.Count == 1)
+                    return new TemplateDialogResult(dialog.SelectedTemplate, false);
+                bool ok = dialog.ShowDialog() == DialogResult.OK;
+                return new TemplateDialogResult(ok ? dialog.SelectedTemplate : null, !ok);
             }
         }
     }

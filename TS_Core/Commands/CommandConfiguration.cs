@@ -9,7 +9,7 @@ namespace Jalbeno.Core.Commands
     /// (assembly-qualified), built by the container each time; other kinds of configuration run otherwise
     /// (and can always run).
     /// </summary>
-    public class CommandConfiguration
+    public class CommandConfiguration : ICommandConfiguration
     {
         public string Id { get; set; }
 

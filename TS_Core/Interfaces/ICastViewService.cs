@@ -21,5 +21,8 @@ namespace Jalbeno.Core.Interfaces
         void ShowDeleteCastMessages(IList<string> messages);
 
         OperationResult<ts_DataBesetzungStd> ShowRoleSelector(IEnumerable<ts_DataBesetzungStd> roles);
+
+        /// <summary>Shows the cast entry (of a person of the department, null for none) to be edited; true when the user saved it.</summary>
+        bool OpenCastDetailsDialog(ts_DataBesetzungData cast, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department);
     }
 }

@@ -12,6 +12,7 @@ namespace Jalbeno.Core.Regions
     /// Builds the view's control through the container, configures it (IConfigurable&lt;IViewConfiguration&gt;)
     /// and shows it in the main region; a view of the same name already open is brought to the front
     /// instead. The name is the view's Id, or what its IViewNameGenerator gives (null: always a new view).
+    /// A view whose security policy (ViewSecurityPolicyType) denies access is not opened.
     /// </summary>
     public class ViewService : IViewService
     {
@@ -35,6 +36,12 @@ namespace Jalbeno.Core.Regions
         public void ShowView(ViewConfiguration view, IDictionary<string, object> properties)
         {
             ShownView configuration = new ShownView(view.Id, view.SingleInstance, properties);
+            if (view.ViewSecurityPolicyType != null
+                && !((Policies.IViewSecurityPolicy)m_container.Resolve(Type.GetType(view.ViewSecurityPolicyType, true))).HasAccess(configuration))
+            {
+                m_messageService.ShowWarning("You may not open this view.");
+                return;
+            }
             string name = view.Id;
             if (view.ViewNameGeneratorType != null)
             {

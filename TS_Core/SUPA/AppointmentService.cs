@@ -1,9 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
 using Jalbeno.Core.Interfaces;
+using Jalbeno.Framework;
 
 namespace Jalbeno.Core.SUPA
 {
-    /// <summary>The IAppointmentService registered by the program start.</summary>
+    /// <summary>
+    /// The IAppointmentService registered by the program start: appointments are written as an
+    /// iCalendar file; appointments from midnight to midnight become whole days.
+    /// </summary>
     public class AppointmentService : IAppointmentService
     {
+        private static readonly string[] s_busyStates = { "FREE", "TENTATIVE", "BUSY", "OOF" };
+
+        public void OutputToOutlook(IEnumerable<IAppointment> appointments, string fileName, OutlookBusyState busyState, string category)
+        {
+            var text = new StringBuilder();
+            Line(text, "BEGIN:VCALENDAR");
+            Line(text, "VERSION:2.0");
+            Line(text, "PRODID:-//Jalbeno//Appointments//EN");
+            foreach (IAppointment appointment in appointments)
+            {
+                bool wholeDays = appointment.Start.TimeOfDay == TimeSpan.Zero && appointment.End.TimeOfDay == TimeSpan.Zero;
+                Line(text, "BEGIN:VEVENT");
+                Line(text, "UID:" + Escape(appointment.Key) + "@jalbeno");
+                Line(text, "DTSTAMP:" + DateTime.UtcNow.ToString("yyyyMMdd'T'HHmmss'Z'", CultureInfo.InvariantCulture));
+                Line(text, wholeDays ? "DTSTART;VALUE=DATE:" + appointment.Start.ToString("yyyyMMdd", CultureInfo.InvariantCulture) : "DTSTART:" + appointment.Start.ToString("yyyyMMdd'T'HHmmss", CultureInfo.InvariantCulture));
+                Line(text, wholeDays ? "DTEND;VALUE=DATE:" + appointment.End.ToString("yyyyMMdd", CultureInfo.InvariantCulture) : "DTEND:" + appointment.End.ToString("yyyyMMdd'T'HHmmss", CultureInfo.InvariantCulture));
+                Line(text, "SUMMARY:" + Escape(appointment.AppointmentSubject));
+                Line(text, "TRANSP:" + (busyState == OutlookBusyState.Free ? "TRANSPARENT" : "OPAQUE"));
+                Line(text, "X-MICROSOFT-CDO-BUSYSTATUS:" + s_busyStates[(int)busyState]);
+                if (!string.IsNullOrEmpty(category))
+                    Line(text, "CATEGORIES:" + Escape(category));
+                Line(text, "END:VEVENT");
+            }
+            Line(text, "END:VCALENDAR");
+            File.WriteAllText(fileName, text.ToString(), new UTF8Encoding(false));
+        }
+
+        /// <summary>A line of the file (ended by CR LF, as iCalendar asks).</summary>
+        private static void Line(StringBuilder text, string line)
+        {
+            text.Append(line).Append("\r\n");
+        }
+
+        private static string Escape(string value)
+        {
+            return (value ?? string.Empty).Replace("\\", "\\\\").Replace(";", "\\;").Replace(",", "\\,").Replace("\r", string.Empty).Replace("\n", "\\n");
+        }
     }
 }

@@ -52,6 +52,23 @@ namespace Jalbeno.Tests.Start
             return new TaskDialogResult { DialogResult = MessageServiceResult.Cancel, CommandButtonResult = -1 };
         }
 
+        public MessageServiceResult AskYesNoQuestion(string message, string caption)
+        {
+            Messages.Add(message);
+            return Answer;
+        }
+
+        public MessageServiceResult AskYesNoCancelQuestion(string message)
+        {
+            Messages.Add(message);
+            return Answer;
+        }
+
+        public void ShowMessage(ServiceMessage message)
+        {
+            Messages.Add(message.Description);
+        }
+
         public bool AskConfirmationQuestion(string question, string confirmationWord)
         {
             Messages.Add(question);

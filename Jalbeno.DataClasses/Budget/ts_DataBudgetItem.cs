@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.DataClasses.Budget
+{
+    /// <summary>One row of the table BudgetItem: an item of the budget (its number and description) costs are booked on.</summary>
+    public class ts_DataBudgetItem : ts_DataRecord
+    {
+        private static readonly string[] s_columns = { "Number", "Description" };
+        internal static readonly string SelectSql = Select("BudgetItem", "BudgetItemId", s_columns);
+
+        internal ts_DataBudgetItem(TsDBA connection) : base(connection)
+        {
+        }
+
+        internal ts_DataBudgetItem(TsDBA connection, IDataRecord record) : base(connection, record)
+        {
+        }
+
+        protected override string Table { get { return "BudgetItem"; } }
+
+        protected override string KeyColumn { get { return "BudgetItemId"; } }
+
+        protected override string[] Columns { get { return s_columns; } }
+
+        public int BudgetItemId
+        {
+            get { return Key; }
+        }
+
+        public string Number
+        {
+            get { return Get<string>("Number"); }
+            set { Set("Number", value); }
+        }
+
+        public string Description
+        {
+            get { return Get<string>("Description"); }
+            set { Set("Description", value); }
+        }
+
+        public override string ToString()
+        {
+            return Description;
+        }
+    }
+}
