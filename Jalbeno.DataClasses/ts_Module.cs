@@ -46,6 +46,7 @@ namespace Jalbeno.DataClasses
         /// <summary>Licensed program modules.</summary>
         mAnpassung = 1024,
         mLeistungsmodul = 2048,
-        mRunning = 4096
+        mRunning = 4096,
+        mContract = 8192
     }
 }

@@ -10,5 +10,13 @@ namespace Jalbeno
         {
             return value.ToString();
         }
+
+        /// <summary>The name of the value as XML writes it (its XmlEnum name, else its name).</summary>
+        public static string GetXmlEnum(this Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attribute = field == null ? null : (System.Xml.Serialization.XmlEnumAttribute)Attribute.GetCustomAttribute(field, typeof(System.Xml.Serialization.XmlEnumAttribute));
+            return attribute != null && attribute.Name != null ? attribute.Name : value.ToString();
+        }
     }
 }

@@ -185,16 +185,16 @@ namespace Jalbeno.Core.Forms
             get { return m_grid.MouseCol; }
         }
 
-        /// <summary>The current object; null for none.</summary>
-        public object Current
+        /// <summary>The current data object; null for none (or an object of another kind).</summary>
+        public DataClasses.IDataClass Current
         {
-            get { return this[CurrentRowIndex]; }
+            get { return this[CurrentRowIndex] as DataClasses.IDataClass; }
         }
 
         /// <summary>The current object; null for none.</summary>
         public object SelectedData
         {
-            get { return Current; }
+            get { return this[CurrentRowIndex]; }
         }
 
         /// <summary>The object of the row; null for a row there is not.</summary>
@@ -228,8 +228,8 @@ namespace Jalbeno.Core.Forms
                 var rows = new ArrayList();
                 for (int r = Math.Max(selection.TopRow, m_grid.Rows.Fixed); r <= selection.BottomRow && r - m_grid.Rows.Fixed < m_rows.Count; r++)
                     rows.Add(m_rows[r - m_grid.Rows.Fixed]);
-                if (rows.Count == 0 && Current != null)
-                    rows.Add(Current);
+                if (rows.Count == 0 && SelectedData != null)
+                    rows.Add(SelectedData);
                 return rows;
             }
         }

@@ -9,5 +9,25 @@ namespace Jalbeno.Contract
         public AttachmentInfo Attachment { get; set; }
 
         public ts_DataContractDocumentAttachment ContractDocumentAttachmentInformations { get; set; }
+
+        /// <summary>The name of the file.</summary>
+        public string Name
+        {
+            get { return Attachment.FileName; }
+            set { Attachment.FileName = value; }
+        }
+
+        public KnownFileType FileType
+        {
+            get { return Attachment.FileType; }
+            set { Attachment.FileType = value; }
+        }
+
+        /// <summary>The description of the file.</summary>
+        public string Note
+        {
+            get { return Attachment.Description; }
+            set { Attachment.Description = value; }
+        }
     }
 }

@@ -24,6 +24,7 @@ namespace Jalbeno.DataClasses.Dispo
         {
             None = 0,
             Vorstellung = 1L << 0,
+            Performance = Vorstellung,
             Probe = 1L << 1,
             Proben = 1L << 2,
             Veranstaltung = 1L << 3,

@@ -12,7 +12,9 @@ namespace Jalbeno.DataClasses.Dispo
             return new ProductionActivities
             {
                 RehersalStart = activities.FirstOrDefault(a => a.AuffTyp != null && a.AuffTyp.IsRehearsal),
-                Premiere = activities.FirstOrDefault(a => a.AuffTyp != null && !a.AuffTyp.IsRehearsal)
+                Premiere = activities.FirstOrDefault(a => a.AuffTyp != null && (a.AuffTyp.BaseCategory & ts_DataAuffTyp_C.ts_BaseCategorys.Premiere) != 0),
+                FirtsPerformance = activities.Where(a => a.AuffTyp != null && (a.AuffTyp.BaseCategory & ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung) != 0)
+                                             .Select(a => a.Start).DefaultIfEmpty(ts_DateTime.BaseDatePeriod.Start).First()
             };
         }
     }

@@ -16,6 +16,12 @@ namespace Jalbeno.DataClasses.Perso
             }
         }
 
+        /// <summary>Deletes the entry, also when its month is closed; false when it was not stored.</summary>
+        public bool ForcedDelete()
+        {
+            return Delete();
+        }
+
         /// <summary>The shift of the entry: the working time on its day (none for an empty entry).</summary>
         public IEnumerable<WorkShift> GetWorkShifts()
         {

@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Personal
     /// first by Sort is the person's main address. Secret addresses are shown only to users with access to
     /// the person's secret data; locked ones (IsLocked, kept by an interface) are not edited.
     /// </summary>
-    public class ts_DataAddress : ts_DataRecord
+    public class ts_DataAddress : ts_DataRecord, IAddress
     {
         private static readonly string[] s_columns = { "PersNr", "Str", "Plz", "Ort", "Land", "Co", "Sort", "AdrName", "IsSecret", "IsLocked" };
         internal static readonly string SelectSql = Select("Address", "AddressID", s_columns);
@@ -171,6 +171,12 @@ namespace Jalbeno.DataClasses.Personal
             bool deleted = base.Delete();
             IsDeleted = true;
             return deleted;
+        }
+
+        /// <summary>The name of the address's country (its code when the country is not known).</summary>
+        public string LandLang
+        {
+            get { return Country == null ? Land : Country.Name; }
         }
     }
 }

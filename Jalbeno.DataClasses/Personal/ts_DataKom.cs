@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Personal
     /// One row of the table Kom: a communication entry (phone number, web address, ...) of a person with a
     /// note; secret entries are not published, locked ones (kept by an interface) are not edited.
     /// </summary>
-    public class ts_DataKom : ts_DataRecord
+    public class ts_DataKom : ts_DataRecord, ICommunicationEntry
     {
         private static readonly string[] s_columns = { "PersNr", "KomTypID", "Eintrag", "IsSecret", "Sort", "Bemerkung", "IsLocked" };
         internal static readonly string SelectSql = Select("Kom", "KomID", s_columns);

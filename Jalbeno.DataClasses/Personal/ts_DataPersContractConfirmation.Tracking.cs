@@ -47,6 +47,12 @@ namespace Jalbeno.DataClasses.Personal
             get { return string.IsNullOrEmpty(m_userCreate) ? null : new ts_DataUser(m_userCreate); }
         }
 
+        /// <summary>The key of the document this one is based on; null for none.</summary>
+        public int? ParentContractConfirmationId
+        {
+            get { return m_parentId; }
+        }
+
         /// <summary>The document this one is based on; null for none.</summary>
         public ts_DataPersContractConfirmation ParentContractConfirmation
         {

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Personal
     /// <summary>One row of the table PersDetails: the personal details of a person (birth, civil names, identity papers, taxes, health insurance), under the number of the person.</summary>
     public class ts_DataPersDetail : ts_DataRecord
     {
-        private static readonly string[] s_columns = { "PersNr", "Geburtsdatum", "Geburtsort", "VersNr", "CivilFirstName", "CivilLastName", "MiddleNames", "Nationalitaet", "FamilyStatusId", "HealthInsuranceNo", "HealthInsuranceType", "HealthInsuranceId", "TaxOfficeId", "HealthFund", "Finanzamt", "SteuerNr", "UstID", "IdentityCardNo", "IdentityCardIssuedIn", "PassNr", "PassAmt", "PassCity", "StageSupplyNo", "Memo", "IsLocked" };
+        private static readonly string[] s_columns = { "PersNr", "Geburtsdatum", "Geburtsort", "VersNr", "CivilFirstName", "CivilLastName", "MiddleNames", "Nationalitaet", "FamilyStatusId", "HealthInsuranceNo", "HealthInsuranceType", "HealthInsuranceId", "TaxOfficeId", "HealthFund", "Finanzamt", "SteuerNr", "UstID", "IdentityCardNo", "IdentityCardIssuedIn", "PassNr", "PassAmt", "PassCity", "StageSupplyNo", "Memo", "IsLocked", "IdentityCardIssuedOn", "IdentityCardValidTo", "PassDateOfIssue", "PassExpirationDate" };
         internal static readonly string SelectSql = Select("PersDetails", "PersNr", s_columns);
 
         internal ts_DataPersDetail(TsDBA connection) : base(connection)
@@ -224,6 +224,34 @@ namespace Jalbeno.DataClasses.Personal
         public SQLRight Permission
         {
             get { return ts_DataPersDetail_C.GetPermission(); }
+        }
+
+        /// <summary>The day the identity card was issued.</summary>
+        public DateTime? IdentityCardIssuedOn
+        {
+            get { return Get<DateTime?>("IdentityCardIssuedOn"); }
+            set { Set("IdentityCardIssuedOn", value); }
+        }
+
+        /// <summary>The last day the identity card is valid.</summary>
+        public DateTime? IdentityCardValidTo
+        {
+            get { return Get<DateTime?>("IdentityCardValidTo"); }
+            set { Set("IdentityCardValidTo", value); }
+        }
+
+        /// <summary>The day the passport was issued.</summary>
+        public DateTime? PassDateOfIssue
+        {
+            get { return Get<DateTime?>("PassDateOfIssue"); }
+            set { Set("PassDateOfIssue", value); }
+        }
+
+        /// <summary>The day the passport expires.</summary>
+        public DateTime? PassExpirationDate
+        {
+            get { return Get<DateTime?>("PassExpirationDate"); }
+            set { Set("PassExpirationDate", value); }
         }
     }
 }

@@ -179,10 +179,10 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
-        /// <summary>The birth date from the personal details.</summary>
-        public DateTime? Birthday
+        /// <summary>The birth date from the personal details; DateTime.MinValue when it is not known.</summary>
+        public DateTime Birthday
         {
-            get { return PersDetails == null ? null : PersDetails.Geburtsdatum; }
+            get { return PersDetails == null || PersDetails.Geburtsdatum == null ? DateTime.MinValue : PersDetails.Geburtsdatum.Value; }
         }
 
         public string MiddleNames
@@ -219,7 +219,7 @@ namespace Jalbeno.DataClasses.Personal
         }
 
         /// <summary>The relation to the company whose address is the main address; null when the own address is.</summary>
-        private ts_DataPersAgentur PrimaryCompanyRelation
+        public ts_DataPersAgentur PrimaryCompanyRelation
         {
             get
             {
@@ -425,15 +425,23 @@ namespace Jalbeno.DataClasses.Personal
             m_primaryAddress = null;
         }
 
-        /// <summary>Deletes the person with its addresses, communication entries and details.</summary>
+        /// <summary>Deletes the person with its addresses, communication entries and details; DeleteFailedException when the database refuses.</summary>
         public override bool Delete()
         {
             if (IsNew)
                 return false;
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersZusatz", "PersonInternalData", "PersonalGruppe", "PersNotiz" })
-                Connection.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr = @p0", PersNr);
-            Connection.ExecuteNonQuery("DELETE FROM PersAgentur WHERE PersNr = @p0 OR ChildPersNr = @p0", PersNr);
-            bool deleted = base.Delete();
+            bool deleted;
+            try
+            {
+                foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersZusatz", "PersonInternalData", "PersonalGruppe", "PersNotiz" })
+                    Connection.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr = @p0", PersNr);
+                Connection.ExecuteNonQuery("DELETE FROM PersAgentur WHERE PersNr = @p0 OR ChildPersNr = @p0", PersNr);
+                deleted = base.Delete();
+            }
+            catch (System.Data.Common.DbException exception)
+            {
+                throw new DeleteFailedException(exception.Message, exception);
+            }
             IsDeleted = deleted;
             return deleted;
         }

@@ -1,6 +1,6 @@
 namespace Jalbeno.AttachmentClient
 {
-    /// <summary>A file kept by the attachment service: its number, name and description.</summary>
+    /// <summary>A file kept by the attachment service: its number, name, description, original name and kind.</summary>
     public class AttachmentInfo
     {
         public int Id { get; set; }
@@ -8,5 +8,10 @@ namespace Jalbeno.AttachmentClient
         public string FileName { get; set; }
 
         public string Description { get; set; }
+
+        /// <summary>The name of the file as it was added.</summary>
+        public string OriginalFileName { get; set; }
+
+        public KnownFileType FileType { get; set; }
     }
 }

@@ -51,7 +51,7 @@ namespace Jalbeno.Core.FieldConverter
                     new DynamicConverterField<ts_DataPersonal>("personalsalutation", (p, s) => p.AnsprachePersoenlich),
                     new DynamicConverterField<ts_DataPersonal>("adresssalutation", (p, s) => p.AnschriftAnrede),
                     new DynamicConverterField<ts_DataPersonal>("address", (p, s) => p.Adresse),
-                    new DynamicConverterField<ts_DataPersonal>("birthday", (p, s) => p.Birthday == null ? string.Empty : p.Birthday.Value.ToString(ContractConverter.Pattern(s))),
+                    new DynamicConverterField<ts_DataPersonal>("birthday", (p, s) => p.Birthday == DateTime.MinValue ? string.Empty : p.Birthday.ToString(ContractConverter.Pattern(s))),
                     new DynamicConverterField<ts_DataPersonal>("category", (p, s) => p.ContactCategory == null ? string.Empty : p.ContactCategory.Name),
                     new DynamicConverterField<ts_DataPersonal>("personnelno", (p, s) => p.PersonnelNo),
                     new DynamicConverterField<ts_DataPersonal>("phone", (p, s) => Com(p, ts_DataKomTyp.KomTyp.Telefon)),

@@ -1,6 +1,6 @@
 using Jalbeno.DataClasses.Security;
 
-namespace Jalbeno.DataClasses.Perso
+namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The rights to enter data in a department, under the names the contract pages compare them with.</summary>
     public static class ePermission
