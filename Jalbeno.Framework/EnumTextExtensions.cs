@@ -11,6 +11,12 @@ namespace Jalbeno
             return value.ToString();
         }
 
+        /// <summary>The number of the value (e.g. to keep it in the settings).</summary>
+        public static int GetVal(this Enum value)
+        {
+            return Convert.ToInt32(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         /// <summary>The name of the value as XML writes it (its XmlEnum name, else its name).</summary>
         public static string GetXmlEnum(this Enum value)
         {

@@ -3,13 +3,16 @@ using Jalbeno.Framework.Mail;
 
 namespace Jalbeno.Core.Interfaces
 {
-    /// <summary>Sending mails from the client. Its members come with the parts that call them.</summary>
+    /// <summary>Sending mails from the client.</summary>
     public interface IMailerService
     {
         /// <summary>A mail to the persons of the distribution list (their e-mail addresses), with an optional attachment.</summary>
         void SendMailTo(ts_DataVerteiler mailingList, string subject, string body, AttachmentInfo? attachment);
 
         /// <summary>A mail to addresses (separated by ';' or ','; cc and bcc may be empty), with an optional attachment.</summary>
-        void SendMailTo(string to, string cc, string bcc, string subject, string body, AttachmentInfo? attachment = null);
+        void SendMailTo(string to, string cc = null, string bcc = null, string subject = null, string body = null, AttachmentInfo? attachment = null);
+
+        /// <summary>A mail to the addresses with the attachments; with isHtml the body is HTML.</summary>
+        void SendMailTo(string[] to, string[] cc, string[] bcc, string subject, string body, AttachmentInfo[] attachments, bool isHtml);
     }
 }

@@ -30,23 +30,33 @@ namespace Jalbeno.Core.Services
             SendMailTo(receivers, null, null, subject, body, attachment);
         }
 
-        public void SendMailTo(string to, string cc, string bcc, string subject, string body, AttachmentInfo? attachment = null)
+        public void SendMailTo(string to, string cc = null, string bcc = null, string subject = null, string body = null, AttachmentInfo? attachment = null)
+        {
+            SendMailTo(Split(to), Split(cc), Split(bcc), subject, body, attachment == null ? new AttachmentInfo[0] : new[] { attachment.Value }, false);
+        }
+
+        public void SendMailTo(string[] to, string[] cc, string[] bcc, string subject, string body, AttachmentInfo[] attachments, bool isHtml)
         {
             Directory.CreateDirectory(MailFolder);
-            using (var message = new MailMessage { From = new MailAddress(System.Environment.UserName + "@localhost"), Subject = subject ?? string.Empty, Body = body ?? string.Empty })
+            using (var message = new MailMessage { From = new MailAddress(System.Environment.UserName + "@localhost"), Subject = subject ?? string.Empty, Body = body ?? string.Empty, IsBodyHtml = isHtml })
             using (var client = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = MailFolder })
             {
                 message.Headers.Add("X-Unsent", "1");
-                if (!string.IsNullOrEmpty(to))
-                    message.To.Add(to.Replace(';', ','));
-                if (!string.IsNullOrEmpty(cc))
-                    message.CC.Add(cc.Replace(';', ','));
-                if (!string.IsNullOrEmpty(bcc))
-                    message.Bcc.Add(bcc.Replace(';', ','));
-                if (attachment != null)
-                    message.Attachments.Add(new Attachment(attachment.Value.Stream, attachment.Value.DisplayName) { ContentId = attachment.Value.ContentId });
+                foreach (string address in to ?? new string[0])
+                    message.To.Add(address);
+                foreach (string address in cc ?? new string[0])
+                    message.CC.Add(address);
+                foreach (string address in bcc ?? new string[0])
+                    message.Bcc.Add(address);
+                foreach (AttachmentInfo attachment in attachments ?? new AttachmentInfo[0])
+                    message.Attachments.Add(new Attachment(attachment.Stream, attachment.DisplayName) { ContentId = attachment.ContentId });
                 client.Send(message);
             }
+        }
+
+        private static string[] Split(string addresses)
+        {
+            return (addresses ?? string.Empty).Split(new[] { ';', ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(a => a.Trim()).Where(a => a.Length > 0).ToArray();
         }
     }
 }

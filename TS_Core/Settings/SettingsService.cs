@@ -21,18 +21,18 @@ namespace Jalbeno.Core.Settings
 
         public T GetUserSetting<T>(SettingsInfo info, T defaultValue = default(T))
         {
-            return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, defaultValue);
+            return ts_DataSetting_C.GetUserSetting(info.StoredSection, info.Key, defaultValue);
         }
 
         public T GetUserSetting<T>(SettingsInfo info, bool useGlobalDefault) where T : class
         {
-            T global = useGlobalDefault ? ts_DataSetting_C.GetGlobalSetting<T>(info.Section, info.Key, null) : null;
-            return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, global);
+            T global = useGlobalDefault ? ts_DataSetting_C.GetGlobalSetting<T>(info.StoredSection, info.Key, null) : null;
+            return ts_DataSetting_C.GetUserSetting(info.StoredSection, info.Key, global);
         }
 
         public void SetUserSetting<T>(SettingsInfo info, T value)
         {
-            ts_DataSetting_C.SetUserSetting(info.Section, info.Key, value);
+            ts_DataSetting_C.SetUserSetting(info.StoredSection, info.Key, value);
         }
 
         private static DataClasses.AttributeClasses.SettingsInfoAttribute GetSettingsInfo(Type type)

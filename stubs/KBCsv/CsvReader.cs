@@ -1,5 +1,5 @@
-// Stand-in for Kent.Boogaart.KBCsv.CsvReader: reads comma separated records; values may be
-// enclosed in double quotes (then holding commas, line breaks and doubled quotes).
+// Stand-in for Kent.Boogaart.KBCsv.CsvReader: reads records separated by ValueSeparator (a comma unless
+// set); values may be enclosed in double quotes (then holding separators, line breaks and doubled quotes).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,15 +9,31 @@ namespace Kent.Boogaart.KBCsv
 {
     public class CsvReader : IDisposable
     {
-        private const char ValueSeparator = ',';
         private const char ValueDelimiter = '"';
 
         private readonly TextReader m_reader;
 
         public CsvReader(string path)
+            : this(new StreamReader(path, Encoding.UTF8, true))
         {
-            m_reader = new StreamReader(path, Encoding.UTF8, true);
         }
+
+        public CsvReader(Stream stream)
+            : this(new StreamReader(stream, Encoding.UTF8, true))
+        {
+        }
+
+        private CsvReader(TextReader reader)
+        {
+            m_reader = reader;
+            ValueSeparator = ',';
+        }
+
+        /// <summary>The character between the values of a record (',' unless set).</summary>
+        public char ValueSeparator { get; set; }
+
+        /// <summary>The header read last (null before ReadHeaderRecord); data records read afterwards know their values by its names.</summary>
+        public HeaderRecord HeaderRecord { get; private set; }
 
         public bool HasMoreRecords
         {
@@ -27,13 +43,14 @@ namespace Kent.Boogaart.KBCsv
         public HeaderRecord ReadHeaderRecord()
         {
             var values = ReadRecord();
-            return values == null ? null : new HeaderRecord(values);
+            HeaderRecord = values == null ? null : new HeaderRecord(values);
+            return HeaderRecord;
         }
 
         public DataRecord ReadDataRecord()
         {
             var values = ReadRecord();
-            return values == null ? null : new DataRecord(values);
+            return values == null ? null : new DataRecord(HeaderRecord, values);
         }
 
         private IList<string> ReadRecord()

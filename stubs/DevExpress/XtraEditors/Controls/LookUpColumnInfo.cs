@@ -4,6 +4,11 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class LookUpColumnInfo
     {
+        public LookUpColumnInfo()
+            : this(string.Empty)
+        {
+        }
+
         public LookUpColumnInfo(string fieldName)
         {
             FieldName = fieldName;
