@@ -5,6 +5,12 @@ namespace Jalbeno.Framework
     /// <summary>The objects of a check (for example the rows deleted with a contract) with their caption and messages.</summary>
     public class CheckObject<T> : ICheckObjects
     {
+        /// <summary>A checked object.</summary>
+        public CheckObject(T data, string text)
+            : this(data, text, true)
+        {
+        }
+
         public CheckObject(T data, string text, bool isChecked)
             : this(data, text, isChecked, new List<Message>())
         {

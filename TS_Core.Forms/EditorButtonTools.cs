@@ -23,6 +23,12 @@ namespace Jalbeno.Core.Forms
             return button;
         }
 
+        /// <summary>The editor accepts an empty value (null), shown as empty text.</summary>
+        public static void MakeNullableEditor(TextEdit editor)
+        {
+            NullableEditorExtensions.MakeNullableEditor(editor);
+        }
+
         /// <summary>Lets the editor be emptied (null) with Ctrl+Delete or Ctrl+0, without a button for it.</summary>
         public static void MakeNullableWithoutButton(TextEdit editor)
         {

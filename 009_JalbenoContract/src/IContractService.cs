@@ -59,7 +59,7 @@ namespace Jalbeno.Contract
         /// <summary>
         /// Creates the perso part of a contract for a work area at the given order position.
         /// </summary>
-        ts_DataPersContractPerso GetNewPersoContract([NotNull]ts_DataArbeitsbereich workarea, int orderNumber);
+        ts_DataPersContractPerso GetNewPersoContract([NotNull]ts_DataArbeitsbereich workarea, int orderNumber = 0);
 
         /// <summary>
         /// Like the method above, but for a contract tied to a role; work area is optional here.

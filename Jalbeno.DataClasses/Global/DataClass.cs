@@ -4,6 +4,9 @@ namespace Jalbeno.DataClasses.Global
     public enum DataClass
     {
         /// <summary>Persons: the table Personal, named PersH in the conditions.</summary>
-        ts_DataPersonal = 0
+        ts_DataPersonal = 0,
+
+        /// <summary>Addresses: the table Address, named ABPersAdresse in the conditions.</summary>
+        ABPersAdresse = 1
     }
 }

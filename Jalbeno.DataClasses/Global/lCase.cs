@@ -52,7 +52,7 @@ namespace Jalbeno.DataClasses.Global
 
         private static string DefaultTable(DataClass dataClass)
         {
-            return "PersH";
+            return dataClass == DataClass.ABPersAdresse ? "ABPersAdresse" : "PersH";
         }
 
         private static string Compare(string field, string op, object value)

@@ -139,6 +139,16 @@ namespace Jalbeno.DataClasses.Personal
             return string.IsNullOrEmpty(name) ? Anschrift : name + Environment.NewLine + Anschrift;
         }
 
+        /// <summary>The address of a company as written on a letter to a person there (the relation): the person's salutation and name, the company's name, then <see cref="Anschrift"/>.</summary>
+        public string Adresse(ts_DataPersAgentur relation)
+        {
+            ts_DataPersonal person = relation.ChildPers;
+            string salutation = !string.IsNullOrEmpty(relation.AdressAnrede) ? relation.AdressAnrede : person == null ? string.Empty : person.AnschriftAnrede;
+            string name = person == null ? string.Empty : ts_DataPersonal.JoinWords(person.Titel, person.Vorname, person.Nachname);
+            string company = Parent == null ? string.Empty : Parent.Fullname;
+            return string.Join(Environment.NewLine, new[] { salutation, name, company, Anschrift }.Where(l => !string.IsNullOrEmpty(l)));
+        }
+
         /// <summary>The address as written on a letter (<see cref="Adresse"/>).</summary>
         public string GetAdresse
         {

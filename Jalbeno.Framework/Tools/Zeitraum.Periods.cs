@@ -95,6 +95,35 @@ namespace Jalbeno.Framework.Tools
             return string.Format("{0:d} - {1:d}", Start, End);
         }
 
+        /// <summary>The period as a reader says it (PrettyPrint()), with the times of day in the format when one is given.</summary>
+        public string PrettyPrint(string timeFormat)
+        {
+            if (string.IsNullOrEmpty(timeFormat))
+                return PrettyPrint();
+            return PrettyPrint(Start == DateTime.MinValue ? (DateTime?)null : Start, End == DateTime.MaxValue ? (DateTime?)null : End, false, false)
+                   .Replace(Start.ToString("d"), Start.ToString("d") + " " + Start.ToString(timeFormat))
+                   .Replace(End.ToString("d"), End.ToString("d") + " " + End.ToString(timeFormat));
+        }
+
+        /// <summary>
+        /// The period of the days as a reader says it: "01.08.2024 - 31.07.2025", "from ..." or
+        /// "until ..." for an open end; sameDayOnce shows a period within one day as that day;
+        /// withStartTime adds the start's time of day to the first day.
+        /// </summary>
+        public static string PrettyPrint(DateTime? start, DateTime? end, bool sameDayOnce, bool withStartTime = false)
+        {
+            if (start == null && end == null)
+                return string.Empty;
+            string first = start == null ? null : start.Value.ToString("d") + (withStartTime ? " " + start.Value.ToString("t") : string.Empty);
+            if (end == null)
+                return string.Format("from {0}", first);
+            if (start == null)
+                return string.Format("until {0:d}", end.Value);
+            if (sameDayOnce && start.Value.Date == end.Value.Date)
+                return first;
+            return string.Format("{0} - {1:d}", first, end.Value);
+        }
+
         /// <summary>Periods are ordered by start, then by end.</summary>
         public int CompareTo(Zeitraum other)
         {

@@ -15,7 +15,8 @@ namespace Jalbeno.Framework.Tools
             WORD = Word,
             WordDocument = Word,
             FF_Word = Word,
-            Docx = Word
+            Docx = Word,
+            Doc = Word
         }
 
         /// <summary>The path with its environment variables expanded, made absolute.</summary>

@@ -14,6 +14,17 @@ namespace Jalbeno.Framework.Tools
             return list;
         }
 
+        /// <summary>The given values of an enum with their names; all names when none is given.</summary>
+        public static IList<KeyValuePair<T, string>> EnumToList<T>(params T[] values)
+        {
+            if (values == null || values.Length == 0)
+                return EnumToList<T>();
+            var list = new List<KeyValuePair<T, string>>();
+            foreach (T value in values)
+                list.Add(new KeyValuePair<T, string>(value, value.ToString()));
+            return list;
+        }
+
         /// <summary>Every value of the enumeration with its text (as ConvertToString gives it).</summary>
         public static Dictionary<T, string> EnumToDictionary<T>() where T : struct
         {

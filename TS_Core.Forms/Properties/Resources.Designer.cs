@@ -57,5 +57,35 @@ namespace Jalbeno.Core.Forms.Properties
         {
             get { return ResourceManager.GetString("WorkVersionBasicDataPage_Caption"); }
         }
+
+        public static string ContractBasicsControl_DefaultCostCenter
+        {
+            get { return ResourceManager.GetString("ContractBasicsControl_DefaultCostCenter"); }
+        }
+
+        public static string VCardParser_ApplyVCardData_DateOfBirthDifferentWarning
+        {
+            get { return ResourceManager.GetString("VCardParser_ApplyVCardData_DateOfBirthDifferentWarning"); }
+        }
+
+        public static string VCardParser_ApplyVCardData_WriteDetailsPermissionDeniedWarning
+        {
+            get { return ResourceManager.GetString("VCardParser_ApplyVCardData_WriteDetailsPermissionDeniedWarning"); }
+        }
+
+        public static string ctrlShiftYearView_AddBonus
+        {
+            get { return ResourceManager.GetString("ctrlShiftYearView_AddBonus"); }
+        }
+
+        public static string frmAddContract_CheckCommonConditionsBudgetProductionMissing_Message
+        {
+            get { return ResourceManager.GetString("frmAddContract_CheckCommonConditionsBudgetProductionMissing_Message"); }
+        }
+
+        public static string frmAddContract_CheckCommonConditionsCostCenterMissing_Message
+        {
+            get { return ResourceManager.GetString("frmAddContract_CheckCommonConditionsCostCenterMissing_Message"); }
+        }
     }
 }

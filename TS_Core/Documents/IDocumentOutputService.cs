@@ -3,10 +3,13 @@ using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.Core.Documents
 {
-    /// <summary>Saves documents where the user chooses. Its members come with the parts that call them.</summary>
+    /// <summary>Saves documents where the user chooses.</summary>
     public interface IDocumentOutputService
     {
         /// <summary>Asks for a file of the format (proposing the name) and lets save write the document there.</summary>
         void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save);
+
+        /// <summary>As SaveDocument, proposing the name with the keyword (e.g. the person's name) in it.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, string evaluationKeyword, Action<string> saveAction);
     }
 }

@@ -32,5 +32,10 @@ namespace Jalbeno.Core.Properties
         {
             get { return ResourceManager.GetString("ContractBudgetReport_Caption"); }
         }
+
+        public static string ContractTrackingView_ColumnNotinWorkflow
+        {
+            get { return ResourceManager.GetString("ContractTrackingView_ColumnNotinWorkflow"); }
+        }
     }
 }

@@ -1,6 +1,6 @@
 namespace Jalbeno.Core.Settings
 {
-    /// <summary>Settings of the program. Its members come with the parts that call them.</summary>
+    /// <summary>Settings of the program.</summary>
     public interface ISettingsService
     {
         /// <summary>The global setting stored under the [SettingsInfo] of T; null when none is stored.</summary>
@@ -14,6 +14,15 @@ namespace Jalbeno.Core.Settings
 
         /// <summary>The setting of the logged-in user under the section and key; without one the global setting when useGlobalDefault, else null.</summary>
         T GetUserSetting<T>(SettingsInfo info, bool useGlobalDefault) where T : class;
+
+        /// <summary>The setting of the logged-in user under the section and key; without one the global setting when useGlobalDefault (and there is one), else defaultValue.</summary>
+        T GetUserSetting<T>(SettingsInfo info, T defaultValue, bool useGlobalDefault);
+
+        /// <summary>The setting for all users under the section and key of info; the default of T when none is stored.</summary>
+        T GetGlobalSetting<T>(SettingsInfo info);
+
+        /// <summary>Stores the setting for all users under the section and key of info.</summary>
+        void SetGlobalSetting<T>(SettingsInfo info, T value);
 
         /// <summary>Stores the setting of the logged-in user under the section and key of info.</summary>
         void SetUserSetting<T>(SettingsInfo info, T value);

@@ -30,6 +30,22 @@ namespace Jalbeno.Core.Settings
             return ts_DataSetting_C.GetUserSetting(info.StoredSection, info.Key, global);
         }
 
+        public T GetUserSetting<T>(SettingsInfo info, T defaultValue, bool useGlobalDefault)
+        {
+            T fallback = useGlobalDefault ? ts_DataSetting_C.GetGlobalSetting(info.StoredSection, info.Key, defaultValue) : defaultValue;
+            return ts_DataSetting_C.GetUserSetting(info.StoredSection, info.Key, fallback);
+        }
+
+        public T GetGlobalSetting<T>(SettingsInfo info)
+        {
+            return ts_DataSetting_C.GetGlobalSetting(info.StoredSection, info.Key, default(T));
+        }
+
+        public void SetGlobalSetting<T>(SettingsInfo info, T value)
+        {
+            ts_DataSetting_C.SetGlobalSetting(info.StoredSection, info.Key, value);
+        }
+
         public void SetUserSetting<T>(SettingsInfo info, T value)
         {
             ts_DataSetting_C.SetUserSetting(info.StoredSection, info.Key, value);
