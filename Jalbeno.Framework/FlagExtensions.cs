@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Jalbeno
@@ -19,6 +20,12 @@ namespace Jalbeno
             return flagType == FlagType.All
                 ? flags.All(flag => value.IsFlaggedWith(flag))
                 : flags.Any(flag => value.IsFlaggedWith(flag));
+        }
+
+        /// <summary>As above, for flags given as enumeration values of the value's type.</summary>
+        public static bool IsFlaggedWith<T>(this T value, FlagType flagType, IEnumerable<Enum> flags) where T : struct
+        {
+            return value.IsFlaggedWith(flagType, flags.Select(flag => (T)(object)flag).ToArray());
         }
     }
 }

@@ -220,12 +220,12 @@ namespace Jalbeno.Core.Forms
         }
 
         /// <summary>The objects of the selected rows (at least the current one).</summary>
-        public IList SelectedRows
+        public IList<object> SelectedRows
         {
             get
             {
                 CellRange selection = m_grid.Selection;
-                var rows = new ArrayList();
+                var rows = new List<object>();
                 for (int r = Math.Max(selection.TopRow, m_grid.Rows.Fixed); r <= selection.BottomRow && r - m_grid.Rows.Fixed < m_rows.Count; r++)
                     rows.Add(m_rows[r - m_grid.Rows.Fixed]);
                 if (rows.Count == 0 && SelectedData != null)
@@ -236,7 +236,7 @@ namespace Jalbeno.Core.Forms
 
         public IEnumerable<object> GetSelectedData()
         {
-            return SelectedRows.Cast<object>();
+            return SelectedRows;
         }
 
         private List<GridColumn> VisibleColumns

@@ -54,7 +54,7 @@ namespace Jalbeno.Framework.Forms
         /// Returns the style name set on the cell, or empty when the style has no name, in which
         /// case the cell is left untouched.
         /// </summary>
-        public static string SetStyle(C1.Win.C1FlexGrid.C1FlexGrid fg, GridCellStyle style, int row, int col)
+        public static string SetStyle(this C1.Win.C1FlexGrid.C1FlexGrid fg, GridCellStyle style, int row, int col)
         {
             string styleString = style.ToString();
             if (string.IsNullOrEmpty(styleString))

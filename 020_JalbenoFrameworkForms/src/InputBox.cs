@@ -30,6 +30,13 @@ namespace Jalbeno.Framework.Forms
             get { return m_text.Text; }
         }
 
+        /// <summary>Shows the prompt with the default text; the default comes back when the user cancels.</summary>
+        public static string ShowInputBox(string defaultText, string prompt, string caption)
+        {
+            bool cancelClicked;
+            return ShowInputBox(defaultText, prompt, caption, out cancelClicked);
+        }
+
         /// <summary>Shows the prompt with the default text; cancelClicked tells whether the user cancelled (then the default comes back).</summary>
         public static string ShowInputBox(string defaultText, string prompt, string caption, out bool cancelClicked)
         {

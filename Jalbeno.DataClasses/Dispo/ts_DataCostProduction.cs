@@ -37,9 +37,9 @@ namespace Jalbeno.DataClasses.Dispo
             set { Set("SNr", value); }
         }
 
-        public double CostValue
+        public float CostValue
         {
-            get { return Get<double>("CostValue"); }
+            get { return Get<float>("CostValue"); }
             set { Set("CostValue", value); }
         }
 

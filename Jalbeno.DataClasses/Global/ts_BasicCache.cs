@@ -32,7 +32,7 @@ namespace Jalbeno.DataClasses.Global
         /// The cached rows of a kind with the given primary keys, in the order of the keys (unknown keys
         /// are left out); the kind's collection is the class named like the row class with "_C".
         /// </summary>
-        public IEnumerable<T> GetDataForPks<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
+        public IList<T> GetDataForPks<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
         {
             Type collectionType = typeof(T).Assembly.GetType(typeof(T).FullName + "_C", true);
             IEnumerable<T> collection = (IEnumerable<T>)typeof(ts_BasicCache).GetMethod("GetData_C", new[] { typeof(ts_BasicData) }).MakeGenericMethod(collectionType).Invoke(this, new object[] { data });
@@ -63,6 +63,12 @@ namespace Jalbeno.DataClasses.Global
         public T GetDataByPK<T>(ts_BasicData data, int primaryKey) where T : ts_DataClass
         {
             return GetDataForPks<T>(data, new[] { primaryKey }).FirstOrDefault();
+        }
+
+        /// <summary>As above; null for no key.</summary>
+        public T GetDataByPK<T>(ts_BasicData data, int? primaryKey) where T : ts_DataClass
+        {
+            return primaryKey == null ? null : GetDataByPK<T>(data, primaryKey.Value);
         }
 
         public void Clear()

@@ -49,7 +49,7 @@ namespace Jalbeno.DataClasses
         }
 
         /// <summary>The setting of the session's user (the login of ts_evt.aktConnection).</summary>
-        public static T GetUserSetting<T>(string section, string keyName, T defaultValue)
+        public static T GetUserSetting<T>(string section, string keyName, T defaultValue = default(T))
         {
             return GetSetting(section, keyName, ts_evt.aktConnection.UserName, defaultValue);
         }

@@ -21,7 +21,7 @@ namespace Jalbeno.DataClasses.Kontakt
             ObjectName = Field<string>(record, 4);
             TextBoxValue = Field<string>(record, 5);
             CheckBoxValue = Field<bool>(record, 6);
-            DateTimeValue = Field<DateTime?>(record, 7);
+            DateTimeValue = Field<DateTime>(record, 7);
             GridTextValue2 = Field<string>(record, 8);
             GridTextValue3 = Field<string>(record, 9);
             intValue1 = Field<int>(record, 10);
@@ -47,7 +47,7 @@ namespace Jalbeno.DataClasses.Kontakt
 
         public bool CheckBoxValue { get; set; }
 
-        public DateTime? DateTimeValue { get; set; }
+        public DateTime DateTimeValue { get; set; }
 
         public string GridTextValue2 { get; set; }
 
@@ -73,12 +73,12 @@ namespace Jalbeno.DataClasses.Kontakt
                 if (VerteilerFeldID == 0)
                 {
                     VerteilerFeldID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO VerteilerFeld (VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, CheckBoxValue, DateTimeValue, GridTextValue2, GridTextValue3, intValue1, intValue2, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12); SELECT MAX(VerteilerFeldID) FROM VerteilerFeld",
-                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, CheckBoxValue, DateTimeValue, GridTextValue2, GridTextValue3, intValue1, intValue2, LastModified, UserModified.UserName));
+                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, CheckBoxValue, DateTimeValue == DateTime.MinValue ? (object)null : DateTimeValue, GridTextValue2, GridTextValue3, intValue1, intValue2, LastModified, UserModified.UserName));
                 }
                 else
                 {
                     Connection.ExecuteNonQuery("UPDATE VerteilerFeld SET VerteilerID = @p0, FeldName = @p1, ControlContainerName = @p2, ObjectName = @p3, TextBoxValue = @p4, CheckBoxValue = @p5, DateTimeValue = @p6, GridTextValue2 = @p7, GridTextValue3 = @p8, intValue1 = @p9, intValue2 = @p10, LastModified = @p11, UserModified = @p12 WHERE VerteilerFeldID = @p13",
-                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, CheckBoxValue, DateTimeValue, GridTextValue2, GridTextValue3, intValue1, intValue2, LastModified, UserModified.UserName, VerteilerFeldID);
+                        VerteilerID, FeldName, ControlContainerName, ObjectName, TextBoxValue, CheckBoxValue, DateTimeValue == DateTime.MinValue ? (object)null : DateTimeValue, GridTextValue2, GridTextValue3, intValue1, intValue2, LastModified, UserModified.UserName, VerteilerFeldID);
                 }
                 return true;
             }

@@ -63,7 +63,7 @@ namespace Jalbeno.DataClasses.Personal
             m_templateId = Field<int?>(record, 13);
             ContractDescription = Field<string>(record, 14);
             ExernalContractNo = Field<string>(record, 15);
-            Urlaub = Field<double>(record, 16);
+            Urlaub = Field<int>(record, 16);
             CurrencyRate = Field<double>(record, 17);
             m_currencyId = Field<int?>(record, 18);
             BJBAusgabe = Field<bool>(record, 19);
@@ -269,7 +269,7 @@ namespace Jalbeno.DataClasses.Personal
         public string ExernalContractNo { get; set; }
 
         /// <summary>The days of leave.</summary>
-        public double Urlaub { get; set; }
+        public int Urlaub { get; set; }
 
         /// <summary>The rate of the foreign currency the fees are agreed in.</summary>
         public double CurrencyRate { get; set; }
@@ -360,11 +360,12 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
-        /// <summary>Gives the contract new details unless it has some.</summary>
-        public void CreateContractDetail()
+        /// <summary>Gives the contract new details unless it has some; the contract's details.</summary>
+        public ts_DataPersContractDetail CreateContractDetail()
         {
             if (ContractDetail == null)
                 m_detail = new ts_DataPersContractDetail(Connection) { Contract = this };
+            return m_detail;
         }
 
         /// <summary>The documents of the contract, the newest first.</summary>

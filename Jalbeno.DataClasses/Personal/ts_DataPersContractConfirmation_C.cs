@@ -12,6 +12,15 @@ namespace Jalbeno.DataClasses.Personal
             m_connection = connection;
         }
 
+        /// <summary>The documents of the contract, the newest first; none for a key below 1.</summary>
+        public ts_DataPersContractConfirmation_C(TsDBA connection, int contractId)
+            : this(connection)
+        {
+            if (contractId > 0)
+                AddRange(connection.Load(ts_DataPersContractConfirmation.SelectSql + " WHERE t.ContractID = @p0 ORDER BY t.DocumentDate DESC, t.ContractConfirmationId DESC",
+                    record => new ts_DataPersContractConfirmation(connection, record), contractId));
+        }
+
         public ts_DataPersContractConfirmation_C(TsDBA connection, ts_DataPersContractDate contractDate)
             : this(connection)
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 
@@ -30,7 +31,8 @@ namespace Jalbeno.DataClasses.Personal
             AgentGast = Field<bool>(record, 4);
             AgentProz = Field<double>(record, 5);
             AuslaenderSteuer = Field<bool>(record, 6);
-            Auszahlung = Field<string>(record, 7);
+            eAuszahlen payment;
+            Auszahlung = Enum.TryParse(Field<string>(record, 7), out payment) ? payment : eAuszahlen.Ueberweisung;
             Gagenverhandlung = Field<string>(record, 8);
             HasPriority = Field<bool>(record, 9);
             HonorarUeberspiel = Field<double>(record, 10);
@@ -67,7 +69,7 @@ namespace Jalbeno.DataClasses.Personal
         {
             return new object[]
             {
-                m_contract == null ? m_contractId : m_contract.VertragsNr, m_agenturId, AgentBetrag, AgentGast, AgentProz, AuslaenderSteuer, Auszahlung, Gagenverhandlung,
+                m_contract == null ? m_contractId : m_contract.VertragsNr, m_agenturId, AgentBetrag, AgentGast, AgentProz, AuslaenderSteuer, Auszahlung.ToString(), Gagenverhandlung,
                 HasPriority, HonorarUeberspiel, Memo1, Memo2, Memo3, Memo4, Memo5, Memo6, Optionen, ReiseKostenProVst, UnterkunftProVst, Zuwendungen
             };
         }
@@ -113,7 +115,8 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>Whether the tax for foreigners applies.</summary>
         public bool AuslaenderSteuer { get; set; }
 
-        public string Auszahlung { get; set; }
+        /// <summary>How the fee is paid (column Auszahlung, by name).</summary>
+        public eAuszahlen Auszahlung { get; set; }
 
         public string Gagenverhandlung { get; set; }
 
@@ -140,5 +143,13 @@ namespace Jalbeno.DataClasses.Personal
         public double UnterkunftProVst { get; set; }
 
         public string Zuwendungen { get; set; }
+
+        /// <summary>How a fee is paid.</summary>
+        public enum eAuszahlen
+        {
+            Ueberweisung,
+            Bar,
+            Scheck
+        }
     }
 }

@@ -9,6 +9,12 @@ namespace Jalbeno.Framework.Tools
             End = end;
         }
 
+        /// <summary>The given number of months from start on.</summary>
+        public PeriodMonth(YearMonth start, int monthCount)
+            : this(start, start.AddMonths(monthCount - 1))
+        {
+        }
+
         public YearMonth Start { get; private set; }
 
         public YearMonth End { get; private set; }
@@ -17,6 +23,12 @@ namespace Jalbeno.Framework.Tools
         public int MonthCount
         {
             get { return (End.Year - Start.Year) * 12 + End.Month - Start.Month + 1; }
+        }
+
+        /// <summary>E.g. "January 2024 - December 2024".</summary>
+        public override string ToString()
+        {
+            return Start + " - " + End;
         }
     }
 }

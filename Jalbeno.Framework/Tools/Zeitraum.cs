@@ -79,6 +79,16 @@ namespace Jalbeno.Framework.Tools
             return m_start.GetHashCode() ^ (m_end.GetHashCode() * 397);
         }
 
+        public static bool operator ==(Zeitraum left, Zeitraum right)
+        {
+            return left.Equals(right);
+        }
+
+        public static bool operator !=(Zeitraum left, Zeitraum right)
+        {
+            return !left.Equals(right);
+        }
+
         /// <summary>The period in the given format; HH_MI_SS_DASH_HH_MI_SS writes the times of day, e.g. "08:00-12:30".</summary>
         /// <summary>Whether the two periods share at least a moment, ends included.</summary>
         public bool OverlapsWith(Zeitraum other)

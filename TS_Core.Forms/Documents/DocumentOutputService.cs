@@ -11,12 +11,12 @@ namespace Jalbeno.Core.Forms.Documents
     /// <summary>The IDocumentOutputService registered by the program start: asks for the file (PDF, or Word for Word documents), writes the document there and opens it.</summary>
     public class DocumentOutputService : IDocumentOutputService
     {
-        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, string evaluationKeyword, Action<string> saveAction)
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, string evaluationKeyword, FileOperationHandler saveAction)
         {
             SaveDocument(fileFormat, string.Join(" ", new[] { name, evaluationKeyword }.Where(t => !string.IsNullOrEmpty(t))), saveAction);
         }
 
-        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save)
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, FileOperationHandler save)
         {
             bool word = fileFormat == ts_FileTools.FileFormat.Word;
             using (var dialog = new SaveFileDialog { FileName = name.GetSafeFileName(), Filter = word ? "Word (*.docx)|*.docx" : "PDF (*.pdf)|*.pdf", DefaultExt = word ? "docx" : "pdf", AddExtension = true })

@@ -22,6 +22,13 @@ namespace Jalbeno.Core.Forms.Regions
         /// <summary>Raised when the caption changes.</summary>
         public event EventHandler CaptionChanged;
 
+        /// <summary>Raised once, after the view is first loaded and shown.</summary>
+        public event EventHandler Shown;
+
+        /// <summary>The name the view is known by (e.g. in its settings).</summary>
+        [DefaultValue(null)]
+        public string ViewName { get; set; }
+
         object IView.Control
         {
             get { return this; }
@@ -97,6 +104,9 @@ namespace Jalbeno.Core.Forms.Regions
                 OnViewLoaded();
                 if (ViewLoaded != null)
                     ViewLoaded(this, EventArgs.Empty);
+                // As a form's Shown: after the loading is done.
+                if (Shown != null && IsHandleCreated)
+                    BeginInvoke(new Action(() => { if (Shown != null) Shown(this, EventArgs.Empty); }));
             }
         }
     }

@@ -11,7 +11,7 @@ namespace Jalbeno.Core.Forms.Services
     /// The IContactViewService registered by the program start: the person picker, a contact chosen from a list
     /// of the contacts of the address type, the details opened through the contacts' command. Part 023's
     /// ContactViewService (Jalbeno.Kontakt.Services) holds the service's other dialogs and replaces this one
-    /// when that part is in the build.
+    /// when that part is in the build; only part 023 calls the vCard dialogs.
     /// </summary>
     public class ContactViewService : IContactViewService
     {
@@ -28,16 +28,26 @@ namespace Jalbeno.Core.Forms.Services
             return chosen == null ? null : chosen.First();
         }
 
-        public AddContactResult AddContact(AddContactParameter parameter)
+        public AddContactResult AddContact(AddContactParameter parameter = null)
         {
-            var contacts = new ts_DataPersonal_C(ts_evt.aktConnection, new PersonFilter { Adressart = parameter.AddressType });
-            IList<ts_DataPersonal> chosen = SelectionDialog.Select(parameter.OpenText ?? "Persons", contacts, p => p.ToString("R"), false);
+            var contacts = new ts_DataPersonal_C(ts_evt.aktConnection, new PersonFilter { Adressart = parameter == null ? null : parameter.AddressType });
+            IList<ts_DataPersonal> chosen = SelectionDialog.Select((parameter == null ? null : parameter.OpenText) ?? "Persons", contacts, p => p.ToString("R"), false);
             return chosen == null ? null : new AddContactResult(chosen.First());
         }
 
         public void OpenContactDetailsView(ts_DataPersonal contact)
         {
             m_commandService.ExecuteCommand("jalbeno.contact.showpersondetailsview", new Dictionary<string, object> { { "person", contact } });
+        }
+
+        public void ExportContactAsVCard(ts_DataPersonal contact, bool withDetails = false)
+        {
+            throw new System.NotSupportedException("Part 023 (contacts) is not in the build.");
+        }
+
+        public ts_DataPersonal ImportContactFromVCard()
+        {
+            throw new System.NotSupportedException("Part 023 (contacts) is not in the build.");
         }
     }
 }

@@ -7,9 +7,9 @@ namespace Jalbeno.Core.Documents
     public interface IDocumentOutputService
     {
         /// <summary>Asks for a file of the format (proposing the name) and lets save write the document there.</summary>
-        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save);
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, FileOperationHandler save);
 
         /// <summary>As SaveDocument, proposing the name with the keyword (e.g. the person's name) in it.</summary>
-        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, string evaluationKeyword, Action<string> saveAction);
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, string evaluationKeyword, FileOperationHandler saveAction);
     }
 }

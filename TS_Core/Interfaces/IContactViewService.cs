@@ -10,8 +10,14 @@ namespace Jalbeno.Core.Interfaces
         ts_DataPersonal ShowContactSelector(IEnumerable<ts_DataPersonal> contacts);
 
         /// <summary>Lets the user choose (or add) a contact; null when the user cancels.</summary>
-        AddContactResult AddContact(AddContactParameter parameter);
+        AddContactResult AddContact(AddContactParameter parameter = null);
 
         void OpenContactDetailsView(ts_DataPersonal contact);
+
+        /// <summary>Saves the contact as a vCard file the user chooses.</summary>
+        void ExportContactAsVCard(ts_DataPersonal contact, bool withDetails = false);
+
+        /// <summary>The contact chosen or created for a vCard file the user opens, with its data applied; null when cancelled.</summary>
+        ts_DataPersonal ImportContactFromVCard();
     }
 }

@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Jalbeno.Core.Interfaces;
+using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 
@@ -9,7 +12,7 @@ namespace Jalbeno.Core.Services
     /// <summary>
     /// The IContactService registered by the program start. GetContactByMatchCode is taken over unchanged
     /// from part 023's ContactService (Jalbeno.Contact.Services), which holds the service's other members
-    /// and replaces this one when that part is in the build.
+    /// and replaces this one when that part is in the build; only part 023 calls them.
     /// </summary>
     public class ContactService : IContactService
     {
@@ -28,6 +31,23 @@ namespace Jalbeno.Core.Services
             // search name and surname appears once. The filters run against the current
             // connection.
             return personFilter.Union(personFilterSearchName).Union(personFilterLastName);   
+        }
+
+        public void WriteVCardToStream(ts_DataPersonal person, Stream stream, bool withDetails = false) { throw NotInPart(); }
+
+        public bool IsKomDataWriteprotected(ts_DataPersonal person) { throw NotInPart(); }
+
+        public bool IsKomDataEntryWriteprotected(ts_DataKom com) { throw NotInPart(); }
+
+        public bool IsPersonWriteProtected(ts_DataPersonal person, bool useComProtectionSetting = false, bool useAddressProtectionSetting = false) { throw NotInPart(); }
+
+        public IList<ts_Module> NotCreatableByUserModulList { get { throw NotInPart(); } }
+
+        public string CreateSearchName(ts_DataContactCategory.CompanyPerson contactType, string name, string firstName) { throw NotInPart(); }
+
+        private static Exception NotInPart()
+        {
+            return new NotSupportedException("Part 023 (contacts) is not in the build.");
         }
     }
 }

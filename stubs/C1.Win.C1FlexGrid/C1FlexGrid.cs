@@ -158,6 +158,13 @@ namespace C1.Win.C1FlexGrid
             return Rows[row].GetCell(Cols[col], create);
         }
 
+        /// <summary>The value of the cell (as GetData and SetData).</summary>
+        public object this[int row, int col]
+        {
+            get { return GetData(row, col); }
+            set { SetData(row, col, value); }
+        }
+
         public object GetData(int row, int col)
         {
             var cell = GetCellInfo(row, col, false);

@@ -5,7 +5,7 @@ namespace Jalbeno.DataClasses.Plan.ContractTemplateParameter
     {
         public bool IsMaturity { get; set; }
 
-        public int? MaturityCostTypeValue { get; set; }
+        public Personal.MaturityCostType? MaturityCostTypeValue { get; set; }
 
         public string MaturityDescription { get; set; }
 

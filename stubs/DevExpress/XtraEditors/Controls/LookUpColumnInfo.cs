@@ -21,6 +21,12 @@ namespace DevExpress.XtraEditors.Controls
             Width = width;
         }
 
+        public LookUpColumnInfo(string fieldName, string caption)
+            : this(fieldName)
+        {
+            Caption = caption;
+        }
+
         public LookUpColumnInfo(string fieldName, int width, string caption)
             : this(fieldName, width)
         {
