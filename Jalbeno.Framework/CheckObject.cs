@@ -34,8 +34,16 @@ namespace Jalbeno.Framework
 
         public IList<ICheckObjects> CheckObjects { get; private set; }
 
+        /// <summary>What choosing (checking) the object does, for the user.</summary>
+        public string TrueText { get; set; }
+
+        /// <summary>What leaving the object unchecked does, for the user.</summary>
+        public string FalseText { get; set; }
+
+        /// <summary>Runs when the user confirms with the object checked.</summary>
         public event PerformActionEventHandler<T> PerformApply;
 
+        /// <summary>Runs when the user confirms with the object unchecked.</summary>
         public event PerformActionEventHandler<T> PerformReject;
 
         public void AddWarning(string text)

@@ -10,7 +10,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core.Forms.Grid;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
+using Jalbeno.Framework;
 using Jalbeno.Framework.Forms;
 
 namespace Jalbeno.Core.Forms
@@ -21,9 +24,10 @@ namespace Jalbeno.Core.Forms
     /// save, delete (AllowDelete) and print. Edited cells are written into the objects (and saved at once
     /// with EnableSmartSave); lookup columns offer their choices (or take a choice's typed text), link and
     /// button columns run their actions. Deleted objects that are data classes are deleted from the
-    /// database; other objects with a Delete method are deleted with EnableSmartSave.
+    /// database; other objects with a Delete method are deleted with EnableSmartSave. Row numbers of the
+    /// members are those of the objects, column numbers those of the grid.
     /// </summary>
-    public class ctrlDataClassGrid : UserControl, ISupportInitialize
+    public partial class ctrlDataClassGrid : UserControl, ISupportInitialize
     {
         private readonly ToolStrip m_headerStrip = new ToolStrip { Name = "HeaderStrip", GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
         private readonly ToolStripButton m_btnNew = new ToolStripButton("+") { Name = "btnNew" };
@@ -53,7 +57,17 @@ namespace Jalbeno.Core.Forms
             ShowPrintButton = false;
         }
 
+        public delegate void ValidateCellEditHandler(object sender, ValidateCellEditEventArgs e);
+
         public event EventHandler SelectionChanged;
+
+        /// <summary>Raised before another row becomes the current one; Cancel keeps the current row.</summary>
+        public event CancelEventHandler BeforeSelectedDataChange;
+
+        public event EventHandler CellClick;
+
+        /// <summary>Raised before an edited value is taken over; Cancel keeps the editor open.</summary>
+        public event ValidateCellEditHandler ValidateCellEdit;
 
         public event EventHandler SelectedDataChanged;
 
@@ -116,6 +130,21 @@ namespace Jalbeno.Core.Forms
             get { return m_allowEditing; }
             set { m_allowEditing = value; m_grid.AllowEditing = value; }
         }
+
+        /// <summary>The collection new objects are made with (its GetNew()) when no AddingNew handler gives one.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object DALObject { get; set; }
+
+        /// <summary>The question asked before the current row is deleted by DeleteCurrent; none: no question.</summary>
+        public string DeleteQuestion { get; set; }
+
+        /// <summary>The menu of the data rows (on a right click).</summary>
+        public ContextMenuStrip DataContextMenu { get; set; }
+
+        /// <summary>Whether changed rows are marked; the grid shows no status column of its own.</summary>
+        public bool ShowStatus { get; set; }
+
+        public bool EnableDelayedResize { get; set; }
 
         public bool AllowFiltering { get; set; }
 
@@ -193,6 +222,63 @@ namespace Jalbeno.Core.Forms
             get { return Current; }
         }
 
+        /// <summary>The grid column of the cursor.</summary>
+        [Browsable(false)]
+        public int CurrentColumnIndex
+        {
+            get { return m_grid.Col; }
+        }
+
+        /// <summary>The grid row under the mouse (0: the caption row).</summary>
+        [Browsable(false)]
+        public int CurrentMouseRowIndex
+        {
+            get { return m_grid.MouseRow; }
+        }
+
+        /// <summary>The grid column under the mouse.</summary>
+        [Browsable(false)]
+        public int CurrentMouseColIndex
+        {
+            get { return m_grid.MouseCol; }
+        }
+
+        /// <summary>The object of the row; null for a row there is not.</summary>
+        public object this[int row]
+        {
+            get
+            {
+                IList<object> items = Items;
+                return row >= 0 && row < items.Count ? items[row] : null;
+            }
+        }
+
+        [Browsable(false)]
+        public int NumRows
+        {
+            get { return Items.Count; }
+        }
+
+        /// <summary>The objects of the rows shown.</summary>
+        [Browsable(false)]
+        public IList VisibleRows
+        {
+            get { return Enumerable.Range(m_grid.Rows.Fixed, Math.Max(m_grid.Rows.Count - m_grid.Rows.Fixed, 0)).Where(r => m_grid.Rows[r].Visible).Select(GetItem).Where(i => i != null).ToList(); }
+        }
+
+        [Browsable(false)]
+        public bool HasVisibleRows
+        {
+            get { return VisibleRows.Count > 0; }
+        }
+
+        /// <summary>The objects of the selected rows (at least the current one).</summary>
+        [Browsable(false)]
+        public IList<object> SelectedRows
+        {
+            get { return GetSelectedData().Cast<object>().ToList(); }
+        }
+
         /// <summary>The objects of the selected rows.</summary>
         public IList GetSelectedData()
         {
@@ -238,6 +324,41 @@ namespace Jalbeno.Core.Forms
         public void AutoSizeColumns()
         {
             m_grid.AutoSizeCols();
+        }
+
+        public void AutoSizeCols()
+        {
+            AutoSizeColumns();
+        }
+
+        /// <summary>Widens the grid column to its longest text.</summary>
+        public void AutoSizeColumn(int col)
+        {
+            if (col >= 0 && col < m_grid.Cols.Count)
+                m_grid.AutoSizeCol(col);
+        }
+
+        /// <summary>Shows the image in the cell of the object's row and the grid column.</summary>
+        public void SetCellImage(int row, int col, Image image)
+        {
+            if (row >= 0 && row < m_grid.Rows.Count - m_grid.Rows.Fixed && col >= 0 && col < m_grid.Cols.Count)
+                m_grid.SetCellImage(row + m_grid.Rows.Fixed, col, image);
+        }
+
+        public void DeleteCurrent()
+        {
+            DeleteCurrent(DeleteQuestion);
+        }
+
+        /// <summary>Deletes the current object and its row, after BeforeSelectedDataDelete and the question (none: no question).</summary>
+        public void DeleteCurrent(string question)
+        {
+            object item = Current;
+            if (item == null)
+                return;
+            if (!string.IsNullOrEmpty(question) && Dependency.Resolve<IMessageService>().AskYesNoQuestion(question) != MessageServiceResult.Yes)
+                return;
+            DeleteData(new[] { item });
         }
 
         /// <summary>Saves every changed object (IsDirty); false when one could not be saved.</summary>
@@ -320,6 +441,12 @@ namespace Jalbeno.Core.Forms
             if (AddingNew != null)
             {
                 AddingNew(this, args);
+            }
+            if (args.NewObject == null && DALObject != null)
+            {
+                MethodInfo getNew = DALObject.GetType().GetMethod("GetNew", Type.EmptyTypes);
+                if (getNew != null)
+                    args.NewObject = getNew.Invoke(DALObject, null);
             }
             object item = args.NewObject ?? Activator.CreateInstance(ItemType(list));
             list.Add(item);
@@ -416,6 +543,9 @@ namespace Jalbeno.Core.Forms
             grid.BeforeEdit += Grid_BeforeEdit;
             grid.AfterEdit += Grid_AfterEdit;
             grid.MouseClick += Grid_MouseClick;
+            grid.MouseUp += Grid_MouseUp;
+            grid.ValidateEdit += Grid_ValidateEdit;
+            grid.BeforeRowColChange += Grid_BeforeRowColChange;
             if (!Controls.Contains(grid))
             {
                 Controls.Add(grid);
@@ -460,7 +590,10 @@ namespace Jalbeno.Core.Forms
             for (int c = 0; c < m_shown.Count; c++)
             {
                 GridColumn column = m_shown[c];
-                m_grid.SetData(row, c, column.GetValue(item));
+                m_grid.SetData(row, c, column.DataMap != null ? column.GetText(item) : column.GetValue(item));
+                UnboundImageGridColumn imageColumn = column as UnboundImageGridColumn;
+                if (imageColumn != null)
+                    m_grid.SetCellImage(row, c, imageColumn.GetImage(item));
                 FontStyleAndColor? look = column.FontStyleAndColor == null ? null : column.FontStyleAndColor(item);
                 if (look != null)
                 {
@@ -533,9 +666,13 @@ namespace Jalbeno.Core.Forms
                 return;
             }
             GridColumn column = m_shown[col];
+            if (CellClick != null)
+            {
+                CellClick(this, EventArgs.Empty);
+            }
             if (column.HandlesClick)
             {
-                column.OnClick(item);
+                column.PerformClick(item);
                 if (!IsDisposed && row < m_grid.Rows.Count)
                 {
                     FillRow(row, item);
@@ -558,13 +695,37 @@ namespace Jalbeno.Core.Forms
             foreach (object value in values)
             {
                 object choice = value;
-                choices.Items.Add(column.GetText(choice), null, (s, a) =>
+                choices.Items.Add(column.GetChoiceText(choice), null, (s, a) =>
                 {
                     column.SetValue(item, choice);
                     EndEdit(row, item);
                 });
             }
             choices.Show(m_grid, location);
+        }
+
+        private void Grid_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right && DataContextMenu != null && (m_grid.MouseRow >= m_grid.Rows.Fixed || ShowDataContextMenueInEmptyAre))
+                DataContextMenu.Show(m_grid, e.Location);
+        }
+
+        private void Grid_ValidateEdit(object sender, ValidateEditEventArgs e)
+        {
+            if (ValidateCellEdit == null)
+                return;
+            var args = new ValidateCellEditEventArgs(e.Row - m_grid.Rows.Fixed, e.Col, m_grid.Editor);
+            ValidateCellEdit(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        private void Grid_BeforeRowColChange(object sender, RangeEventArgs e)
+        {
+            if (BeforeSelectedDataChange == null || e.OldRange.r1 == e.NewRange.r1)
+                return;
+            var args = new CancelEventArgs();
+            BeforeSelectedDataChange(this, args);
+            e.Cancel = args.Cancel;
         }
 
         private void SaveCurrent()
@@ -581,7 +742,11 @@ namespace Jalbeno.Core.Forms
         /// <summary>Deletes the selected objects, unless BeforeSelectedDataDelete cancels.</summary>
         private void DeleteSelectedData()
         {
-            IList selected = GetSelectedData();
+            DeleteData(GetSelectedData());
+        }
+
+        private void DeleteData(IList selected)
+        {
             IList list = List;
             if (selected.Count == 0 || list == null)
             {
@@ -661,7 +826,7 @@ namespace Jalbeno.Core.Forms
                     }
                     e.HasMorePages = next < m_grid.Rows.Count;
                 };
-                if (PrintOptions != null && PrintOptions.DefaultOutputFunction == OutputFunction.Print)
+                if (PrintOptions != null && PrintOptions.DefaultOutputFunction == OutputFunction.DefaultPrinter)
                 {
                     document.Print();
                 }

@@ -1187,6 +1187,7 @@ CREATE TABLE ABGruppe (
     Name VARCHAR(255) NULL,
     ShortName VARCHAR(50) NULL,
     GroupPos INT NOT NULL DEFAULT 0,
+    Module INT NOT NULL DEFAULT 0,
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
@@ -1283,9 +1284,12 @@ CREATE TABLE Jahresabschluss (
     UserModified VARCHAR(128) NULL
 );
 CREATE TABLE Feiertag (
-    Datum TIMESTAMP PRIMARY KEY,
-    Bezeichnung VARCHAR(255) NULL,
+    FeiertagID SERIAL PRIMARY KEY,
+    Datum DATE NOT NULL,
+    Bis DATE NULL,
+    Name VARCHAR(255) NULL,
     Art INT NOT NULL DEFAULT 0,
+    IsSchoolHoliday BOOLEAN NOT NULL DEFAULT FALSE,
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
@@ -1324,6 +1328,7 @@ CREATE TABLE Zulagen (
     Sort INT NOT NULL DEFAULT 0,
     LongName VARCHAR(255) NULL,
     IsPresenceBonus BOOLEAN NOT NULL DEFAULT FALSE,
+    Module INT NOT NULL DEFAULT 0,
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
@@ -1340,6 +1345,7 @@ CREATE TABLE ZulagenDienstplan (
 CREATE TABLE Zyklen (
     ZyklusID INT PRIMARY KEY,
     Name VARCHAR(255) NULL,
+    Wochen INT NOT NULL DEFAULT 1,
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
@@ -1517,24 +1523,6 @@ CREATE TABLE WageDataExportProfile (
     UserModified VARCHAR(128) NULL
 );
 
-CREATE TABLE PersStatusTyp (
-    StatusTypID SERIAL PRIMARY KEY,
-    Name VARCHAR(255) NULL,
-    StatusArt INT NOT NULL DEFAULT 0,
-    ZeitKtoNr INT NULL,
-    LastModified TIMESTAMP NULL,
-    UserModified VARCHAR(128) NULL
-);
-CREATE TABLE PersStatus (
-    PersStatusID SERIAL PRIMARY KEY,
-    PersNr INT NOT NULL,
-    StatusTypID INT NOT NULL,
-    VonDatum TIMESTAMP NOT NULL,
-    BisDatum TIMESTAMP NOT NULL,
-    Bemerkung VARCHAR(255) NULL,
-    LastModified TIMESTAMP NULL,
-    UserModified VARCHAR(128) NULL
-);
 
 ALTER TABLE SalaryLevelData ADD COLUMN DailyRate DOUBLE PRECISION NOT NULL DEFAULT 0;
 
@@ -1547,14 +1535,16 @@ CREATE TABLE Benutzer (
     IsInactive BOOLEAN NOT NULL DEFAULT FALSE,
     IsGroup BOOLEAN NOT NULL DEFAULT FALSE
 );
-ALTER TABLE Personal ADD COLUMN DefaultCostCenterId INT NULL;
 ALTER TABLE PlanLayout ADD COLUMN ContentFormat VARCHAR(255) NOT NULL DEFAULT '[value]';
 ALTER TABLE PlanLayout ADD COLUMN CharsNotContentAddicted BOOLEAN NOT NULL DEFAULT FALSE;
 ALTER TABLE CostCenter ADD COLUMN ParentId INT NULL;
 CREATE TABLE CostCenterOwnerGroup (
+    CostCenterOwnerGroupId SERIAL PRIMARY KEY,
     CostCenterId INT NOT NULL,
     GruppeID INT NOT NULL,
-    PRIMARY KEY (CostCenterId, GruppeID)
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL,
+    UNIQUE (CostCenterId, GruppeID)
 );
 ALTER TABLE CostType ADD COLUMN IsCostUnitRequired BOOLEAN NULL;
 CREATE TABLE BudgetItem (
@@ -1698,3 +1688,340 @@ CREATE TABLE OrderExportPlan (
     PlanGeneratorConfigurationType VARCHAR(500) NULL,
     PlanSettings TEXT NULL
 );
+
+-- Contacts and contracts (issue 16, part 023): persons become editable (their keys come from sequences), with
+-- owner group (GruppeID), modules shown in (ShowInModul flags), main address choice (PrimFirma: -1 private,
+-- -2 the company's, 0 automatic), salutations; rows kept by an interface are locked (IsLocked). Relations of
+-- contacts (PersAgentur: parent PersNr, child ChildPersNr), notes, confidential data, staff data, groups a
+-- contact is released to (PersonalGruppe), categories of personal data, qualifications. AbPersonalDetails and
+-- AbPersZusatzDaten are the names under which the contact views ask for the rights on these tables.
+CREATE SEQUENCE Personal_PersNr_seq OWNED BY Personal.PersNr;
+ALTER TABLE Personal ALTER COLUMN PersNr SET DEFAULT nextval('Personal_PersNr_seq');
+ALTER TABLE Personal
+    ADD COLUMN PFunktion VARCHAR(255) NULL,
+    ADD COLUMN IsPublic BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN ShowInModul INT NOT NULL DEFAULT 0,
+    ADD COLUMN GruppeID INT NULL,
+    ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN PrimFirma INT NOT NULL DEFAULT 0,
+    ADD COLUMN AnschriftAnrede VARCHAR(255) NULL,
+    ADD COLUMN Ansprache VARCHAR(255) NULL;
+CREATE SEQUENCE Address_AddressID_seq OWNED BY Address.AddressID;
+ALTER TABLE Address ALTER COLUMN AddressID SET DEFAULT nextval('Address_AddressID_seq');
+ALTER TABLE Address ADD COLUMN AdrName VARCHAR(100) NULL, ADD COLUMN IsSecret BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+CREATE SEQUENCE Kom_KomID_seq OWNED BY Kom.KomID;
+ALTER TABLE Kom ALTER COLUMN KomID SET DEFAULT nextval('Kom_KomID_seq');
+ALTER TABLE Kom ADD COLUMN Bemerkung VARCHAR(255) NULL, ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE KomTyp ADD COLUMN IsDefault BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN Sort INT NOT NULL DEFAULT 0;
+ALTER TABLE Anrede ADD COLUMN AnschriftAnrede VARCHAR(100) NULL, ADD COLUMN BriefAnrede VARCHAR(100) NULL, ADD COLUMN BriefAnredePersoenlich VARCHAR(100) NULL;
+ALTER TABLE ContactCategory ADD COLUMN Name VARCHAR(100) NULL, ADD COLUMN Sort INT NOT NULL DEFAULT 0;
+CREATE SEQUENCE BankAccount_BankAccountId_seq OWNED BY BankAccount.BankAccountId;
+ALTER TABLE BankAccount ALTER COLUMN BankAccountId SET DEFAULT nextval('BankAccount_BankAccountId_seq');
+ALTER TABLE BankAccount ADD COLUMN City VARCHAR(255) NULL, ADD COLUMN PostalCode VARCHAR(20) NULL, ADD COLUMN CountryCode VARCHAR(10) NULL,
+    ADD COLUMN Note TEXT NULL, ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE PersDetails
+    ADD COLUMN CivilFirstName VARCHAR(255) NULL, ADD COLUMN CivilLastName VARCHAR(255) NULL, ADD COLUMN MiddleNames VARCHAR(255) NULL,
+    ADD COLUMN Nationalitaet VARCHAR(100) NULL, ADD COLUMN FamilyStatusId INT NOT NULL DEFAULT 0, ADD COLUMN HealthInsuranceNo VARCHAR(50) NULL,
+    ADD COLUMN HealthInsuranceType INT NOT NULL DEFAULT 0, ADD COLUMN HealthInsuranceId INT NULL, ADD COLUMN TaxOfficeId INT NULL,
+    ADD COLUMN HealthFund VARCHAR(255) NULL, ADD COLUMN Finanzamt VARCHAR(255) NULL, ADD COLUMN SteuerNr VARCHAR(50) NULL, ADD COLUMN UstID VARCHAR(50) NULL,
+    ADD COLUMN IdentityCardNo VARCHAR(50) NULL, ADD COLUMN IdentityCardIssuedIn VARCHAR(255) NULL, ADD COLUMN PassNr VARCHAR(50) NULL,
+    ADD COLUMN PassAmt VARCHAR(255) NULL, ADD COLUMN PassCity VARCHAR(255) NULL, ADD COLUMN StageSupplyNo VARCHAR(50) NULL, ADD COLUMN Memo TEXT NULL,
+    ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+CREATE SEQUENCE PersZusatz_PersZusatzID_seq OWNED BY PersZusatz.PersZusatzID;
+ALTER TABLE PersZusatz ALTER COLUMN PersZusatzID SET DEFAULT nextval('PersZusatz_PersZusatzID_seq');
+ALTER TABLE PersZusatzTyp ADD COLUMN Bemerkung VARCHAR(255) NULL;
+CREATE VIEW AbPersonalDetails AS SELECT * FROM PersDetails;
+CREATE VIEW AbPersZusatzDaten AS SELECT * FROM PersZusatz;
+CREATE TABLE Land (
+    LandID SERIAL PRIMARY KEY,
+    Code VARCHAR(10) NOT NULL,
+    Name VARCHAR(100) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersAgentur (
+    PersAgenturID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    ChildPersNr INT NOT NULL,
+    Kontaktart INT NOT NULL DEFAULT 0,
+    Anschreiben BOOLEAN NOT NULL DEFAULT FALSE,
+    Ansprechpartner INT NOT NULL DEFAULT 0,
+    Funktion VARCHAR(255) NULL,
+    AdressAnrede VARCHAR(255) NULL,
+    BriefAnrede VARCHAR(255) NULL,
+    Bemerkung TEXT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE NotizTyp (
+    NotizTypID SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    KomTyp INT NOT NULL DEFAULT 0,
+    IsSingel BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersNotiz (
+    PersNotizID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    NotizTypID INT NOT NULL DEFAULT 0,
+    Inhalt VARCHAR(255) NULL,
+    Notizen TEXT NULL,
+    Von TIMESTAMP NULL,
+    Bis TIMESTAMP NULL,
+    BriefNr INT NULL,
+    WartungID INT NULL,
+    SerienbriefID INT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersonInternalData (
+    PersonInternalDataID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    DefaultPerformanceFee NUMERIC(12,2) NULL,
+    DefaultRehersalFee NUMERIC(12,2) NULL,
+    DefaultTravelCosts NUMERIC(12,2) NULL,
+    InternalNote TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersEmployee (
+    PersEmployeeID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    DefaultCostCenterId INT NULL,
+    ManagementDomainNo VARCHAR(50) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersonalGruppe (
+    PersonalGruppeID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    GruppeID INT NOT NULL,
+    HasAccessToSecretContactData BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersDataCategories (
+    PersDataCategoryID SERIAL PRIMARY KEY,
+    CategoryName VARCHAR(255) NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersDataCategoryData (
+    PersDataCategoryDataID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    PersDataCategoryID INT NOT NULL,
+    TextValue TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE QualificationCategory (
+    QualificationCategoryID SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Module INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Qualification (
+    QualificationID SERIAL PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    QualificationCategoryID INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Qualification_Person (
+    QualificationPersonID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    QualificationID INT NOT NULL,
+    Description VARCHAR(255) NULL,
+    DateOfQualification TIMESTAMP NULL,
+    Note TEXT NULL,
+    Priority INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Contract_Qualification_Person (
+    ContractQualificationPersonID SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    QualificationPersonID INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- Contracts (issue 16): documents of contracts with their numbers, subjects and the documents they are based on;
+-- the tracking of documents (steps of the workflow per kind of document, in a status of contract dates); statuses
+-- of contract dates; bonuses agreed in contracts; part time periods and time accounts of work areas; costs of
+-- role fees (ProductionCost.ContractRolleId). Columns of the duty roster's tables are added only when missing.
+ALTER TABLE PersContract ADD COLUMN IsCanceled BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN CreateAt TIMESTAMP NULL DEFAULT CURRENT_TIMESTAMP;
+ALTER TABLE PersContractConfirmation
+    ADD COLUMN Subject VARCHAR(255) NULL, ADD COLUMN Summary TEXT NULL, ADD COLUMN DocumentNo VARCHAR(50) NULL, ADD COLUMN ParentId INT NULL,
+    ADD COLUMN ValidityStatus INT NOT NULL DEFAULT 0, ADD COLUMN CreateAt TIMESTAMP NULL, ADD COLUMN UserCreate VARCHAR(128) NULL;
+ALTER TABLE PersContractDate ADD COLUMN StatusId INT NULL, ADD COLUMN MaturityAmount DOUBLE PRECISION NOT NULL DEFAULT 0;
+ALTER TABLE PersContractStatus ADD COLUMN Sort INT NOT NULL DEFAULT 0;
+ALTER TABLE PersContractValidationType ADD COLUMN NewContractStatusNr INT NULL;
+ALTER TABLE PersContractTrackingWorkflow ADD COLUMN DocumentType INT NOT NULL DEFAULT 0, ADD COLUMN StatusId INT NOT NULL DEFAULT 0;
+ALTER TABLE Currency ADD COLUMN CurrencySymbol VARCHAR(10) NULL;
+CREATE SEQUENCE ProductionCost_ProductionCostId_seq OWNED BY ProductionCost.ProductionCostId;
+ALTER TABLE ProductionCost ALTER COLUMN ProductionCostId SET DEFAULT nextval('ProductionCost_ProductionCostId_seq');
+ALTER TABLE ProductionCost ADD COLUMN ContractRolleId INT NULL;
+ALTER TABLE CastStatus ADD COLUMN IF NOT EXISTS NameShort VARCHAR(50) NULL, ADD COLUMN IF NOT EXISTS StatusTyp INT NOT NULL DEFAULT 0;
+ALTER TABLE RolleLeitung ADD COLUMN IF NOT EXISTS CastType INT NOT NULL DEFAULT 0;
+ALTER TABLE BesetzungStd ADD COLUMN IF NOT EXISTS RolleKurz VARCHAR(100) NULL;
+CREATE TABLE PersContractDateStatus (
+    StatusId SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    NameShort VARCHAR(20) NULL,
+    Sort INT NOT NULL DEFAULT 0,
+    StatusTyp INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersContractTracking (
+    TrackingId SERIAL PRIMARY KEY,
+    ContractConfirmationId INT NOT NULL,
+    StatusId INT NOT NULL,
+    TrackingDate TIMESTAMP NULL,
+    DeadlineDate TIMESTAMP NULL,
+    Note TEXT NULL,
+    CreateAt TIMESTAMP NULL,
+    UserCreate VARCHAR(128) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ContractBonus (
+    ContractBonusId SERIAL PRIMARY KEY,
+    ContractID INT NOT NULL,
+    ZulagenNr INT NOT NULL,
+    BonusValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ContractPartTimePeriods (
+    PartTimePeriodId SERIAL PRIMARY KEY,
+    PersContractPersoId INT NOT NULL,
+    Start TIMESTAMP NULL,
+    EndDate TIMESTAMP NULL,
+    Percentage DOUBLE PRECISION NOT NULL DEFAULT 100,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CastBonus (
+    CastBonusId SERIAL PRIMARY KEY,
+    CastId INT NOT NULL,
+    ZulagenNr INT NOT NULL,
+    BonusValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE IF NOT EXISTS ZulagenDienstplanArt (
+    ZulagenDienstplanArtId SERIAL PRIMARY KEY,
+    DienstplanArtenID INT NOT NULL,
+    ZulagenNr INT NOT NULL,
+    ShowBonusIn INT NOT NULL DEFAULT 0,
+    Sort INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE BesetzungStdSoli ADD COLUMN IF NOT EXISTS Note VARCHAR(255) NULL;
+ALTER TABLE Buehne ADD COLUMN IF NOT EXISTS ShortName VARCHAR(50) NULL;
+CREATE SEQUENCE IF NOT EXISTS CostCenter_CostCenterId_seq OWNED BY CostCenter.CostCenterId;
+ALTER TABLE CostCenter ALTER COLUMN CostCenterId SET DEFAULT nextval('CostCenter_CostCenterId_seq');
+CREATE TABLE PersContractTypeTemplate (
+    PersContractTypeTemplateId SERIAL PRIMARY KEY,
+    ContractTypeId INT NOT NULL,
+    TemplateId INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersonAttachment (
+    PersonAttachmentId SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    AttachmentId INT NOT NULL,
+    GruppeID INT NULL,
+    PublicPermission INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- Availability (issue 16): kinds of absence and the absences of persons.
+CREATE TABLE StatusTyp (
+    StatusID SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    StatusArt INT NOT NULL DEFAULT 0,
+    Sort INT NOT NULL DEFAULT 0,
+    IsAbsent BOOLEAN NOT NULL DEFAULT TRUE,
+    BackColor INT NOT NULL DEFAULT 0,
+    ZeitKtoNr INT NULL,
+    CancelOverlappingCast BOOLEAN NOT NULL DEFAULT FALSE,
+    CancelOverlappingCastCreditable BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE PersStatus (
+    PersStatusID SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    StatusID INT NULL,
+    VonDatum DATE NOT NULL,
+    VonZeit TIMESTAMP NULL,
+    BisDatum DATE NOT NULL,
+    BisZeit TIMESTAMP NULL,
+    StatusStatus INT NOT NULL DEFAULT 0,
+    Days DOUBLE PRECISION NOT NULL DEFAULT 0,
+    HasManualDayCount BOOLEAN NOT NULL DEFAULT FALSE,
+    DateOfRequest DATE NULL,
+    Notizen TEXT NULL,
+    IsCanceled BOOLEAN NOT NULL DEFAULT FALSE,
+    IsPublic BOOLEAN NOT NULL DEFAULT FALSE,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- Body measures of persons (issue 16).
+CREATE TABLE BodyMeasure (
+    BodyMeasureId SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    Description VARCHAR(255) NULL,
+    GenderFilter INT NOT NULL DEFAULT -1,
+    Module INT NOT NULL DEFAULT 0,
+    SortMale INT NOT NULL DEFAULT 0,
+    SortFemale INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BodyMeasurement (
+    BodyMeasurementId SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    MeasuredAt TIMESTAMP NOT NULL,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE BodyMeasurementData (
+    BodyMeasurementDataId SERIAL PRIMARY KEY,
+    BodyMeasurementId INT NOT NULL,
+    BodyMeasureId INT NOT NULL,
+    MeasuredValue VARCHAR(100) NULL,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- Serial letters and saved contact queries (issue 16).
+CREATE TABLE Serienbrief (
+    SBID SERIAL PRIMARY KEY,
+    Betreff VARCHAR(255) NULL,
+    Body TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE Verteiler ALTER COLUMN SQLText TYPE TEXT, ADD COLUMN IF NOT EXISTS UserIDCreate INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS VorlagenID INT NOT NULL DEFAULT 0;
+ALTER TABLE VerteilerFeld ADD COLUMN IF NOT EXISTS CheckBoxValue BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IF NOT EXISTS DateTimeValue TIMESTAMP NULL,
+    ADD COLUMN IF NOT EXISTS GridTextValue2 VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS GridTextValue3 VARCHAR(255) NULL,
+    ADD COLUMN IF NOT EXISTS intValue1 INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS intValue2 INT NOT NULL DEFAULT 0;
+ALTER TABLE Vorlagen ADD COLUMN IF NOT EXISTS IsBookmarkType BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IF NOT EXISTS Module INT NOT NULL DEFAULT 0;
+-- Holidays, budget items, work area groups and cycles of staff contracts (issue 16).
+ALTER TABLE PersContract ADD COLUMN IF NOT EXISTS BudgetItemId INT NULL;
+ALTER TABLE PersDetails ADD COLUMN IF NOT EXISTS IdentityCardIssuedOn DATE NULL, ADD COLUMN IF NOT EXISTS IdentityCardValidTo DATE NULL,
+    ADD COLUMN IF NOT EXISTS PassDateOfIssue DATE NULL, ADD COLUMN IF NOT EXISTS PassExpirationDate DATE NULL;

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using C1.Win.C1FlexGrid;
 
@@ -17,6 +18,20 @@ namespace Jalbeno.Framework.Forms
             grid.Styles.Fixed.BackColor = Color.FromArgb(240, 240, 240);
             grid.Styles.Normal.Border.Style = BorderStyleEnum.None;
             grid.HighLight = HighLightEnum.Always;
+        }
+
+        /// <summary>Opens the document with the program the system has for it; false when there is none.</summary>
+        public static bool ShowDocument(string fileName)
+        {
+            try
+            {
+                Process.Start(new ProcessStartInfo(fileName) { UseShellExecute = true });
+                return true;
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                return false;
+            }
         }
     }
 }

@@ -5,31 +5,51 @@ using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Budget
 {
-    /// <summary>One row of the table BudgetItem: a budget account (number, description), of one cost type or (NULL) of all.</summary>
-    public class ts_DataBudgetItem : ts_DataClass
+    /// <summary>
+    /// One row of the table BudgetItem: an item of the budget, a budget account (its number and description) costs are
+    /// booked on, of one cost type or (NULL) of all.
+    /// </summary>
+    public class ts_DataBudgetItem : ts_DataRecord
     {
-        internal const string SelectSql = "SELECT t.BudgetItemId, t.Number, t.Description, t.CostTypeId, t.LastModified, t.UserModified FROM BudgetItem t";
+        private static readonly string[] s_columns = { "Number", "Description", "CostTypeId" };
+        internal static readonly string SelectSql = Select("BudgetItem", "BudgetItemId", s_columns);
+
+        internal ts_DataBudgetItem(TsDBA connection) : base(connection)
+        {
+        }
 
         internal ts_DataBudgetItem(TsDBA connection, IDataRecord record) : base(connection, record)
         {
-            BudgetItemId = Field<int>(record, 0);
-            Number = Field<string>(record, 1);
-            Description = Field<string>(record, 2);
-            CostTypeId = Field<int?>(record, 3);
         }
 
-        public override int Value
+        protected override string Table { get { return "BudgetItem"; } }
+
+        protected override string KeyColumn { get { return "BudgetItemId"; } }
+
+        protected override string[] Columns { get { return s_columns; } }
+
+        public int BudgetItemId
         {
-            get { return BudgetItemId; }
+            get { return Key; }
         }
 
-        public int BudgetItemId { get; private set; }
+        public string Number
+        {
+            get { return Get<string>("Number"); }
+            set { Set("Number", value); }
+        }
 
-        public string Number { get; private set; }
+        public string Description
+        {
+            get { return Get<string>("Description"); }
+            set { Set("Description", value); }
+        }
 
-        public string Description { get; private set; }
-
-        public int? CostTypeId { get; private set; }
+        public int? CostTypeId
+        {
+            get { return Get<int?>("CostTypeId"); }
+            set { Set("CostTypeId", value); }
+        }
 
         public ts_DataCostTypes CostType
         {

@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Budget
     /// One row of the table CostCenter: a cost center (its number and description) below its parent cost
     /// center; the groups that own it (table CostCenterOwnerGroup) may order and keep cash funds on it.
     /// </summary>
-    public class ts_DataCostCenter : ts_DataClass, IFormattable
+    public partial class ts_DataCostCenter : ts_DataClass, IFormattable
     {
         internal const string SelectSql = "SELECT t.CostCenterId, t.Number, t.Description, t.ParentId, t.LastModified, t.UserModified FROM CostCenter t";
 
@@ -32,9 +32,9 @@ namespace Jalbeno.DataClasses.Budget
 
         public int CostCenterId { get; private set; }
 
-        public string Number { get; private set; }
+        public string Number { get; set; }
 
-        public string Description { get; private set; }
+        public string Description { get; set; }
 
         public int? ParentId { get; private set; }
 

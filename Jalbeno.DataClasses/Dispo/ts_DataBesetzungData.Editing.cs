@@ -24,18 +24,8 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The time the person's part ends when it is not the activity's end (set for a new entry).</summary>
         private readonly DateTime? m_end;
 
-        /// <summary>Inserts the new entry with the next free number.</summary>
-        public void Save()
-        {
-            Touch();
-            CastId = Convert.ToInt32(Connection.ExecuteScalar(
-                "INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, VonZeit, BisZeit, LastModified, UserModified) " +
-                "SELECT COALESCE(MAX(CastId), 0) + 1, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7 FROM Besetzung; SELECT MAX(CastId) FROM Besetzung",
-                AuffNr, RolleId, PersNr, BesSort, m_start, m_end, LastModified, UserModified.UserName));
-        }
-
         /// <summary>Deletes the entry unless it is locked, not stored or gone already; IsDeleted tells which.</summary>
-        public bool Delete()
+        public override bool Delete()
         {
             IsDeleted = CastId != 0 && Connection.ExecuteNonQuery("DELETE FROM Besetzung WHERE CastId = @p0 AND Gesperrt = @p1", CastId, false) > 0;
             return IsDeleted;

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>A cast entry of an activity (table Besetzung) as read by the exports: its role and person load on first use or for the whole collection.</summary>
     public partial class ts_DataBesetzungData : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.TaskId, t.ContractID, t.CreditableValue, t.IsCanceled, t.Gesperrt, t.LastModified, t.UserModified FROM Besetzung t";
+        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.TaskId, t.ContractID, t.CreditableValue, t.IsCanceled, t.Gesperrt, t.CastStatusID, t.LastModified, t.UserModified FROM Besetzung t";
 
         internal ts_DataBesetzungData(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -25,6 +25,7 @@ namespace Jalbeno.DataClasses.Dispo
             CreditableValue = Field<double?>(record, 8);
             IsCanceled = Field<bool>(record, 9);
             Gesperrt = Field<bool>(record, 10);
+            m_castStatusId = Field<int>(record, 11);
         }
 
         public override int Value

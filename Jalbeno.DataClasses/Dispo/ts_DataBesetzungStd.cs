@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
     [DataClass("Roles")]
     public partial class ts_DataBesetzungStd : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.LastModified, t.UserModified FROM BesetzungStd t";
+        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.RolleKurz, t.LastModified, t.UserModified FROM BesetzungStd t";
 
         internal ts_DataBesetzungStd(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -30,6 +30,15 @@ namespace Jalbeno.DataClasses.Dispo
             ABGruppeID = Field<int?>(record, 11);
             Anzahl = Field<int>(record, 12);
             CountDownID = Field<int?>(record, 13);
+            m_rolleKurz = Field<string>(record, 14);
+        }
+
+        private readonly string m_rolleKurz;
+
+        /// <summary>The short name of the role (its name when it has none).</summary>
+        public string RolleKurz
+        {
+            get { return string.IsNullOrEmpty(m_rolleKurz) ? Rolle : m_rolleKurz; }
         }
 
         public override int Value
@@ -93,12 +102,6 @@ namespace Jalbeno.DataClasses.Dispo
         public string Rolle
         {
             get { return RoleExport; }
-        }
-
-        /// <summary>The short name of the role (its export name); empty when it has none.</summary>
-        public string RolleKurz
-        {
-            get { return RoleExport ?? string.Empty; }
         }
     }
 }

@@ -9,7 +9,6 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>The roles of productions, ordered by production and position.</summary>
     public partial class ts_DataBesetzungStd_C : List<ts_DataBesetzungStd>
     {
-        /// <summary>The roles of the productions owned by groups of the module.</summary>
         private readonly TsDBA m_connection;
 
         /// <summary>The role with a number (none when there is no such row); used by the session cache.</summary>

@@ -6,21 +6,23 @@ namespace Jalbeno.DataClasses.Global
 {
     /// <summary>
     /// Caches the collections of basic data per session: the first GetData_C for a kind loads the
-    /// collection with its (TsDBA) constructor from ts_evt.aktConnection, later calls return it.
+    /// collection with its (TsDBA) constructor from ts_evt.aktConnection, later calls return it (a kind
+    /// asked for as several collection types is kept once per type).
     /// </summary>
     public partial class ts_BasicCache
     {
-        private readonly Dictionary<ts_BasicData, object> m_collections = new Dictionary<ts_BasicData, object>();
+        private readonly Dictionary<KeyValuePair<ts_BasicData, Type>, object> m_collections = new Dictionary<KeyValuePair<ts_BasicData, Type>, object>();
 
         public T GetData_C<T>(ts_BasicData data)
         {
             lock (m_collections)
             {
                 object collection;
-                if (!m_collections.TryGetValue(data, out collection))
+                var key = new KeyValuePair<ts_BasicData, Type>(data, typeof(T));
+                if (!m_collections.TryGetValue(key, out collection))
                 {
                     collection = Activator.CreateInstance(typeof(T), ts_evt.aktConnection);
-                    m_collections[data] = collection;
+                    m_collections[key] = collection;
                 }
                 return (T)collection;
             }
@@ -33,7 +35,7 @@ namespace Jalbeno.DataClasses.Global
         public List<T> GetDataForPks<T>(ts_BasicData data, IEnumerable<int> primaryKeys) where T : ts_DataClass
         {
             Type collectionType = typeof(T).Assembly.GetType(typeof(T).FullName + "_C", true);
-            IEnumerable<T> collection = (IEnumerable<T>)typeof(ts_BasicCache).GetMethod("GetData_C").MakeGenericMethod(collectionType).Invoke(this, new object[] { data });
+            IEnumerable<T> collection = (IEnumerable<T>)typeof(ts_BasicCache).GetMethod("GetData_C", new[] { typeof(ts_BasicData) }).MakeGenericMethod(collectionType).Invoke(this, new object[] { data });
             Dictionary<int, T> byKey = collection.ToDictionary(item => item.Value);
             List<T> result = new List<T>();
             foreach (int key in primaryKeys ?? Enumerable.Empty<int>())
@@ -63,11 +65,18 @@ namespace Jalbeno.DataClasses.Global
             return GetDataForPks<T>(data, new[] { primaryKey }).FirstOrDefault();
         }
 
+        /// <summary>As above; null for no key.</summary>
+        public T GetDataByPK<T>(ts_BasicData data, int? primaryKey) where T : ts_DataClass
+        {
+            return primaryKey == null ? null : GetDataByPK<T>(data, primaryKey.Value);
+        }
+
         public void Clear()
         {
             lock (m_collections)
             {
                 m_collections.Clear();
+                m_byType.Clear();
             }
         }
     }

@@ -85,8 +85,9 @@ namespace Jalbeno.DataClasses.Global
         /// <summary>Time sheet layouts (ts_DataRapport_C).</summary>
         Rapport = 1113,
 
-        /// <summary>Public holidays (ts_DataFeiertag_C, by date).</summary>
+        /// <summary>Holidays and school holidays (ts_DataFeiertag_C).</summary>
         Feiertage = 1114,
+        Feiertag = Feiertage,
 
         /// <summary>Configured formulas (ts_DataFormulaConfiguration_C).</summary>
         FormulaConfiguration = 1115,

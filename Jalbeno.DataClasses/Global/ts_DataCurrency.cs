@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Global
     /// </summary>
     public class ts_DataCurrency : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CurrencyId, t.CurrencyName, t.CurrencyUnit, t.DefaultCurrencyRate, t.LastModified, t.UserModified FROM Currency t";
+        internal const string SelectSql = "SELECT t.CurrencyId, t.CurrencyName, t.CurrencyUnit, t.DefaultCurrencyRate, t.CurrencySymbol, t.LastModified, t.UserModified FROM Currency t";
 
         internal ts_DataCurrency(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -16,6 +16,7 @@ namespace Jalbeno.DataClasses.Global
             CurrencyName = Field<string>(record, 1);
             CurrencyUnit = Field<CurrencyUnit>(record, 2);
             DefaultCurrencyRate = Field<double>(record, 3);
+            CurrencySymbol = Field<string>(record, 4);
         }
 
         public override int Value
@@ -30,6 +31,8 @@ namespace Jalbeno.DataClasses.Global
         public CurrencyUnit CurrencyUnit { get; private set; }
 
         public double DefaultCurrencyRate { get; private set; }
+
+        public string CurrencySymbol { get; private set; }
 
         public override string ToString()
         {

@@ -49,6 +49,26 @@ namespace Jalbeno.DataClasses.Perso
 
         public bool Abgeschlossen { get; set; }
 
+        public int DienstplanArtenId
+        {
+            get { return DienstplanArtenID; }
+            set { DienstplanArtenID = value; }
+        }
+
+        /// <summary>The first month of the close as yyyyMM.</summary>
+        public int VonJahrMonat
+        {
+            get { return VonJahr * 100 + VonMonat; }
+            set { VonJahr = value / 100; VonMonat = value % 100; }
+        }
+
+        /// <summary>The last month of the close as yyyyMM.</summary>
+        public int BisJahrMonat
+        {
+            get { return BisJahr * 100 + BisMonat; }
+            set { BisJahr = value / 100; BisMonat = value % 100; }
+        }
+
         /// <summary>True until the row is saved.</summary>
         public bool IsNew
         {
@@ -118,6 +138,11 @@ namespace Jalbeno.DataClasses.Perso
             string error;
             if (!Save(out error))
                 throw new InvalidOperationException(error);
+        }
+
+        public override string ToString()
+        {
+            return VonJahr + "/" + VonMonat.ToString("00");
         }
     }
 }

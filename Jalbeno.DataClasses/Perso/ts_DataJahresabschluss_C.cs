@@ -12,6 +12,12 @@ namespace Jalbeno.DataClasses.Perso
             AddRange(connection.Load(ts_DataJahresabschluss.SelectSql + " WHERE t.DienstplanArtenID = @p0 ORDER BY t.VonJahr, t.VonMonat", record => new ts_DataJahresabschluss(connection, record), department.DienstplanArtenID));
         }
 
+        /// <summary>The year closings of the department with the key.</summary>
+        public ts_DataJahresabschluss_C(TsDBA connection, int departmentId)
+        {
+            AddRange(connection.Load(ts_DataJahresabschluss.SelectSql + " WHERE t.DienstplanArtenID = @p0 ORDER BY t.VonJahr, t.VonMonat", record => new ts_DataJahresabschluss(connection, record), departmentId));
+        }
+
         /// <summary>A new year closing (saved with Save).</summary>
         public ts_DataJahresabschluss GetNew()
         {

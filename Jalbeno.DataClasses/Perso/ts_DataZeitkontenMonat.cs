@@ -120,7 +120,11 @@ namespace Jalbeno.DataClasses.Perso
             ManualCorrection = 18,
             BankHoliday = 19,
             /// <summary>The target of a year (the debit the staff member owes).</summary>
-            JahresSoll = 20
+            JahresSoll = 20,
+            /// <summary>A value entered by hand on a contract (part 023's name of Manuell).</summary>
+            Manual = Manuell,
+            /// <summary>An equalization entered on a contract (part 023).</summary>
+            Equalization = 21
         }
 
         public YearMonth YearMonth

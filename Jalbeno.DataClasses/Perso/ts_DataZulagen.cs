@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table Zulagen: a bonus that can be booked on duty roster entries of a department.</summary>
     public partial class ts_DataZulagen : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LongName, t.IsPresenceBonus, t.LastModified, t.UserModified FROM Zulagen t";
+        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LongName, t.IsPresenceBonus, t.Module, t.LastModified, t.UserModified FROM Zulagen t";
 
         internal ts_DataZulagen(TsDBA connection) : base(connection)
         {
@@ -22,6 +22,7 @@ namespace Jalbeno.DataClasses.Perso
             Sort = Field<int>(record, 3);
             LongName = Field<string>(record, 4);
             IsPresenceBonus = Field<bool>(record, 5);
+            Module = (ts_Module)Field<int>(record, 6);
         }
 
         public override int Value
@@ -30,6 +31,11 @@ namespace Jalbeno.DataClasses.Perso
         }
 
         public int ZulageID { get; internal set; }
+
+        public int ZulagenNr
+        {
+            get { return ZulageID; }
+        }
 
         public string Name { get; internal set; }
 
@@ -43,6 +49,9 @@ namespace Jalbeno.DataClasses.Perso
 
         /// <summary>Whether the bonus is paid for being present (shown with the entry).</summary>
         public bool IsPresenceBonus { get; internal set; }
+
+        /// <summary>The modules (flags) the bonus is used in.</summary>
+        public ts_Module Module { get; internal set; }
 
         public override string ToString()
         {

@@ -103,6 +103,18 @@ namespace Jalbeno.DataClasses.Perso
             }
         }
 
+        /// <summary>The contract of the entry the bonus is booked on.</summary>
+        public int ContractID
+        {
+            get { return DienstplanEintrag == null ? 0 : DienstplanEintrag.VertragsNr; }
+        }
+
+        /// <summary>The day of the entry the bonus is booked on.</summary>
+        public DateTime Datum
+        {
+            get { return DienstplanEintrag == null ? DateTime.MinValue : DienstplanEintrag.Datum; }
+        }
+
         public ts_DataZulagen Zulage
         {
             get { return Connection.Load(ts_DataZulagen.SelectSql + " WHERE t.ZulageID = @p0", record => new ts_DataZulagen(Connection, record), ZulageID).FirstOrDefault(); }

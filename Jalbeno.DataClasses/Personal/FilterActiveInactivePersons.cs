@@ -7,7 +7,11 @@ namespace Jalbeno.DataClasses.Personal
         OnlyActivePersons = OnlyActive,
         Active = OnlyActive,
         NurAktive = OnlyActive,
+        ActiveOnly = OnlyActive,
+        ActivePersons = OnlyActive,
+        OnlyActives = OnlyActive,
         Both = 1,
+        AllPersons = Both,
         All = Both
     }
 }

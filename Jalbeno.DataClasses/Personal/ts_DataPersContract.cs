@@ -21,7 +21,7 @@ namespace Jalbeno.DataClasses.Personal
     {
         internal const string SelectSql = "SELECT t.ContractID, t.PersNr, t.VertragVon, t.VertragBis, t.BJBAufgabeNr, t.BJBGenPos, t.BJBSort, t.BJBPersonNr, " +
                                           "t.VertragsStatusNr, t.VorlagenId, t.GruppeID, t.CostCenterId, t.IsBudgetRelevant, t.TemplateId, t.ContractDescription, " +
-                                          "t.ExternalContractNo, t.Urlaub, t.CurrencyRate, t.CurrencyId, t.BJBAusgabe, t.UserCreate, t.LastModified, t.UserModified FROM PersContract t";
+                                          "t.ExternalContractNo, t.Urlaub, t.CurrencyRate, t.CurrencyId, t.BJBAusgabe, t.UserCreate, t.IsCanceled, t.BudgetItemId, t.LastModified, t.UserModified FROM PersContract t";
 
         private int? m_originalStatusNr;
         private int? m_gruppeId;
@@ -63,11 +63,13 @@ namespace Jalbeno.DataClasses.Personal
             m_templateId = Field<int?>(record, 13);
             ContractDescription = Field<string>(record, 14);
             ExernalContractNo = Field<string>(record, 15);
-            Urlaub = Field<double>(record, 16);
+            Urlaub = Field<int>(record, 16);
             CurrencyRate = Field<double>(record, 17);
             m_currencyId = Field<int?>(record, 18);
             BJBAusgabe = Field<bool>(record, 19);
             m_userCreate = Field<string>(record, 20);
+            IsCanceled = Field<bool>(record, 21);
+            m_budgetItemId = Field<int?>(record, 22);
             m_originalStatusNr = VertragsStatusNr;
             MarkSaved();
         }
@@ -83,7 +85,7 @@ namespace Jalbeno.DataClasses.Personal
                 return new[]
                 {
                     "PersNr", "VertragVon", "VertragBis", "BJBAufgabeNr", "BJBGenPos", "BJBSort", "BJBPersonNr", "VertragsStatusNr", "VorlagenId", "GruppeID",
-                    "CostCenterId", "IsBudgetRelevant", "TemplateId", "ContractDescription", "ExternalContractNo", "Urlaub", "CurrencyRate", "CurrencyId", "BJBAusgabe", "UserCreate"
+                    "CostCenterId", "IsBudgetRelevant", "TemplateId", "ContractDescription", "ExternalContractNo", "Urlaub", "CurrencyRate", "CurrencyId", "BJBAusgabe", "UserCreate", "IsCanceled", "BudgetItemId"
                 };
             }
         }
@@ -93,7 +95,7 @@ namespace Jalbeno.DataClasses.Personal
             return new object[]
             {
                 PersNr, VertragVon, VertragBis, BJBAufgabeNr, BJBGenPos, BJBSort, BJBPersonNr, VertragsStatusNr, VorlagenID, m_gruppeId,
-                m_costCenterId, IsBudgetRelevant, m_templateId, ContractDescription, ExernalContractNo, Urlaub, CurrencyRate, m_currencyId, BJBAusgabe, m_userCreate
+                m_costCenterId, IsBudgetRelevant, m_templateId, ContractDescription, ExernalContractNo, Urlaub, CurrencyRate, m_currencyId, BJBAusgabe, m_userCreate, IsCanceled, m_budgetItemId
             };
         }
 
@@ -188,7 +190,11 @@ namespace Jalbeno.DataClasses.Personal
         public ts_DataGroup ModulGruppe
         {
             get { return m_gruppeId == null ? null : ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).FirstOrDefault(g => g.GruppeID == m_gruppeId); }
-            set { m_gruppeId = value == null ? (int?)null : value.GruppeID; }
+            set
+            {
+                m_gruppeId = value == null ? (int?)null : value.GruppeID;
+                OnPropertyChanged("ModulGruppe");
+            }
         }
 
         /// <summary>The number of the contract type.</summary>
@@ -263,7 +269,7 @@ namespace Jalbeno.DataClasses.Personal
         public string ExernalContractNo { get; set; }
 
         /// <summary>The days of leave.</summary>
-        public double Urlaub { get; set; }
+        public int Urlaub { get; set; }
 
         /// <summary>The rate of the foreign currency the fees are agreed in.</summary>
         public double CurrencyRate { get; set; }
@@ -354,11 +360,12 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
-        /// <summary>Gives the contract new details unless it has some.</summary>
-        public void CreateContractDetail()
+        /// <summary>Gives the contract new details unless it has some; the contract's details.</summary>
+        public ts_DataPersContractDetail CreateContractDetail()
         {
             if (ContractDetail == null)
                 m_detail = new ts_DataPersContractDetail(Connection) { Contract = this };
+            return m_detail;
         }
 
         /// <summary>The documents of the contract, the newest first.</summary>

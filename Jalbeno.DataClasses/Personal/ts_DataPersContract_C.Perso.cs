@@ -64,14 +64,5 @@ namespace Jalbeno.DataClasses.Personal
             }
             return places;
         }
-    
-        /// <summary>Loads the fees (roles) of all contracts (withDetails is kept for the callers).</summary>
-        public void LoadRolleContract(bool withDetails)
-        {
-            foreach (ts_DataPersContract contract in this)
-            {
-                contract.ContractRolle.Count();
-            }
-        }
 }
 }

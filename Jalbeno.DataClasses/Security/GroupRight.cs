@@ -12,6 +12,16 @@ namespace Jalbeno.DataClasses.Security
         Write = ReadWrite,
         /// <summary>Allowed (the order parts' name of ReadWrite).</summary>
         WithPermission = ReadWrite,
-        Reservations = 2101
+        Reservations = 2101,
+
+        // The rights part 023 compares: writing under several names, and full rights (deleting too).
+        Edit = Write,
+        Update = Write,
+        Allowed = Write,
+        allowed = Write,
+        Gedurft = Write,
+        Ja = Write,
+        Yes = Write,
+        Full = 3
     }
 }

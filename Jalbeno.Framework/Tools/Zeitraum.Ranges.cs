@@ -31,16 +31,6 @@ namespace Jalbeno.Framework.Tools
             get { return (End.Year - Start.Year) * 12 + End.Month - Start.Month + 1; }
         }
 
-        /// <summary>The days of the period.</summary>
-        public IEnumerable<DateTime> Days
-        {
-            get
-            {
-                for (DateTime day = Start.Date; day <= End.Date; day = day.AddDays(1))
-                    yield return day;
-            }
-        }
-
         /// <summary>The number of calendar weeks (Monday to Sunday) the period touches.</summary>
         public int GetOverlapWeeks()
         {
@@ -91,16 +81,6 @@ namespace Jalbeno.Framework.Tools
             }
             if (start < End || Start == End)
                 yield return new Zeitraum(start, End);
-        }
-
-        public static bool operator ==(Zeitraum left, Zeitraum right)
-        {
-            return left.Equals(right);
-        }
-
-        public static bool operator !=(Zeitraum left, Zeitraum right)
-        {
-            return !left.Equals(right);
         }
 
         /// <summary>The times of day on the date; an end not after the start lies on the next day.</summary>

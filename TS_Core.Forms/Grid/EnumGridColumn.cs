@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
+using Jalbeno.Framework;
 
 namespace Jalbeno.Core.Forms.Grid
 {
@@ -24,10 +26,19 @@ namespace Jalbeno.Core.Forms.Grid
             {
                 base.SetValue(data, parsed);
             }
+            else if (value is string && Enum.GetValues(typeof(T)).Cast<Enum>().Any(v => string.Equals(v.ConvertToString(), (string)value, StringComparison.CurrentCultureIgnoreCase)))
+            {
+                base.SetValue(data, Enum.GetValues(typeof(T)).Cast<Enum>().First(v => string.Equals(v.ConvertToString(), (string)value, StringComparison.CurrentCultureIgnoreCase)));
+            }
             else if (value is string && TypeDescriptor.GetConverter(typeof(T)).CanConvertFrom(typeof(string)))
             {
                 base.SetValue(data, TypeDescriptor.GetConverter(typeof(T)).ConvertFromString((string)value));
             }
+        }
+
+        public override void SetText(object item, string text)
+        {
+            SetValue(item, text);
         }
     }
 }

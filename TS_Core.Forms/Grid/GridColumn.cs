@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
+using System.Globalization;
 using C1.Win.C1FlexGrid;
 
 namespace Jalbeno.Core.Forms.Grid
@@ -7,9 +9,10 @@ namespace Jalbeno.Core.Forms.Grid
     /// <summary>
     /// A column of a data class grid: the property Name of the rows' objects (a path "A.B" reads
     /// through objects), its caption, type, width, format and alignment, whether it can be edited, and
-    /// the font and colours a row gets from FontStyleAndColor.
+    /// the font and colours a row gets from FontStyleAndColor. GetText gives a cell's text (the entry
+    /// of DataMap for the value, else the value formatted with Format); SetText writes an edited text.
     /// </summary>
-    public class GridColumn
+    public class GridColumn : IGridColumn
     {
         public GridColumn(string name, string caption, Type dataType, int width = -1)
         {
@@ -21,11 +24,16 @@ namespace Jalbeno.Core.Forms.Grid
             Visible = true;
         }
 
-        public string Name { get; private set; }
+        protected GridColumn()
+            : this(null, null, typeof(object))
+        {
+        }
+
+        public string Name { get; set; }
 
         public string Caption { get; set; }
 
-        public Type DataType { get; private set; }
+        public Type DataType { get; set; }
 
         public int Width { get; set; }
 
@@ -36,6 +44,9 @@ namespace Jalbeno.Core.Forms.Grid
         public bool AllowEditing { get; set; }
 
         public bool Visible { get; set; }
+
+        /// <summary>The texts of values: a value found here shows its entry.</summary>
+        public IDictionary DataMap { get; set; }
 
         /// <summary>The font and colours of the cell of a row's object; null keeps the grid's.</summary>
         public Func<object, FontStyleAndColor?> FontStyleAndColor { get; set; }
@@ -77,14 +88,52 @@ namespace Jalbeno.Core.Forms.Grid
             }
         }
 
+        /// <summary>The text the cell of the row's object shows.</summary>
+        public virtual string GetText(object item)
+        {
+            return FormatValue(GetValue(item));
+        }
+
+        /// <summary>Writes the edited text into the row's object; an empty text writes null where the type allows it.</summary>
+        public virtual void SetText(object item, string text)
+        {
+            SetValue(item, ConvertText(DataType, TypeDescriptor.GetConverter(DataType), text));
+        }
+
+        /// <summary>Called when the user clicks the cell of the row's object: runs the column's action.</summary>
+        public virtual void PerformClick(object item)
+        {
+            if (HandlesClick)
+                Click(item);
+        }
+
         /// <summary>Whether a click on the column's cell runs the column's action instead of editing.</summary>
         internal virtual bool HandlesClick
         {
             get { return false; }
         }
 
-        internal virtual void OnClick(object data)
+        internal virtual void Click(object data)
         {
+        }
+
+        /// <summary>The text of a value: its entry of DataMap, else the value formatted with Format.</summary>
+        protected string FormatValue(object value)
+        {
+            if (value == null)
+                return string.Empty;
+            if (DataMap != null && DataMap.Contains(value))
+                return Convert.ToString(DataMap[value], CultureInfo.CurrentCulture);
+            IFormattable formattable = value as IFormattable;
+            return formattable != null && !string.IsNullOrEmpty(Format) ? formattable.ToString(Format, CultureInfo.CurrentCulture) : value.ToString();
+        }
+
+        /// <summary>The value of the text for the type: null for an empty text where the type allows it.</summary>
+        protected static object ConvertText(Type type, TypeConverter converter, string text)
+        {
+            if (string.IsNullOrEmpty(text) && (!type.IsValueType || Nullable.GetUnderlyingType(type) != null))
+                return null;
+            return converter.ConvertFromString(null, CultureInfo.CurrentCulture, text);
         }
     }
 }

@@ -1,8 +1,5 @@
 using System;
 using System.Collections;
-using System.ComponentModel;
-using System.Globalization;
-using System.Linq;
 
 namespace Jalbeno.Core.Forms.Grid
 {
@@ -20,49 +17,40 @@ namespace Jalbeno.Core.Forms.Grid
         /// <summary>The choices for the row's object.</summary>
         public IList GetChoices(object data)
         {
-            object source = Configuration.DynamicDataSource != null ? Configuration.DynamicDataSource(data) : Configuration.DataSource;
-            return source as IList ?? (source as IEnumerable ?? new object[0]).Cast<object>().ToList();
+            return Configuration.GetValues(data);
         }
 
         /// <summary>The text a choice is shown with.</summary>
-        public string GetText(object choice)
+        public string GetChoiceText(object choice)
         {
-            if (choice == null)
-            {
-                return string.Empty;
-            }
-            PropertyDescriptor property = string.IsNullOrEmpty(Configuration.DisplayMember) ? null : TypeDescriptor.GetProperties(choice)[Configuration.DisplayMember];
-            return Convert.ToString(property == null ? choice : property.GetValue(choice));
+            return choice == null ? string.Empty : Configuration.GetDisplayText(choice);
         }
 
         public override object GetValue(object data)
         {
-            return GetText(base.GetValue(data));
+            return Configuration.GetText(data, base.GetValue(data));
         }
 
         /// <summary>
-        /// Writes the chosen value; a typed text writes the choice whose text it is (or, with AutoComplete,
-        /// begins with it), an empty one null where AllowNull; an unknown text changes nothing.
+        /// Writes the chosen value (with ValueMember its member); a typed text writes the choice whose text it
+        /// is (or, with AutoComplete, begins with it), an empty one null where AllowNull; an unknown text changes nothing.
         /// </summary>
         public override void SetValue(object data, object value)
         {
             string text = value as string;
             if (value != null && text == null)
             {
-                base.SetValue(data, value);
+                base.SetValue(data, Configuration.ValueOf(value));
                 return;
             }
-            if (string.IsNullOrEmpty(text))
-            {
-                if (Configuration.AllowNull)
-                    base.SetValue(data, null);
-                return;
-            }
-            var choices = GetChoices(data).Cast<object>().Where(c => c != null).ToList();
-            object choice = choices.FirstOrDefault(c => string.Equals(GetText(c), text, StringComparison.CurrentCultureIgnoreCase))
-                ?? (Configuration.AutoComplete ? choices.FirstOrDefault(c => GetText(c).StartsWith(text, true, CultureInfo.CurrentCulture)) : null);
-            if (choice != null)
+            object choice;
+            if (Configuration.TryGetValue(data, text, out choice))
                 base.SetValue(data, choice);
+        }
+
+        public override void SetText(object item, string text)
+        {
+            SetValue(item, text);
         }
     }
 }

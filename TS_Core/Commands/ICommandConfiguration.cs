@@ -1,8 +1,10 @@
 namespace Jalbeno.Core.Commands
 {
-    /// <summary>A registered command as its ICommand is configured with it.</summary>
+    /// <summary>The registration of a command: its Id and the ICommand that runs it.</summary>
     public interface ICommandConfiguration
     {
         string Id { get; }
+
+        string ImplementingTypeName { get; }
     }
 }

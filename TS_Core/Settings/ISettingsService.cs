@@ -1,8 +1,6 @@
-using Jalbeno.DataClasses.AttributeClasses;
-
 namespace Jalbeno.Core.Settings
 {
-    /// <summary>Settings of the program. Its members come with the parts that call them.</summary>
+    /// <summary>Settings of the program.</summary>
     public interface ISettingsService
     {
         /// <summary>The global setting stored under the [SettingsInfo] of T; null when none is stored.</summary>
@@ -12,18 +10,22 @@ namespace Jalbeno.Core.Settings
         void SetGlobalSetting<T>(T value) where T : class;
 
         /// <summary>The setting of the logged-in user under the section and key of info; defaultValue when none is stored.</summary>
-        T GetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T defaultValue = default(T));
+        T GetUserSetting<T>(SettingsInfo info, T defaultValue = default(T));
 
         /// <summary>The setting of the logged-in user under the section and key; without one the global setting when useGlobalDefault, else null.</summary>
-        T GetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, bool useGlobalDefault) where T : class;
+        T GetUserSetting<T>(SettingsInfo info, bool useGlobalDefault) where T : class;
+
+        /// <summary>The setting of the logged-in user under the section and key; without one the global setting when useGlobalDefault (and there is one), else defaultValue.</summary>
+        T GetUserSetting<T>(SettingsInfo info, T defaultValue, bool useGlobalDefault);
+
+        /// <summary>The setting for all users under the section and key of info; the default of T when none is stored.</summary>
+        T GetGlobalSetting<T>(SettingsInfo info);
+
+        /// <summary>Stores the setting for all users under the section and key of info.</summary>
+        void SetGlobalSetting<T>(SettingsInfo info, T value);
 
         /// <summary>Stores the setting of the logged-in user under the section and key of info.</summary>
-        void SetUserSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T value);
-
-        /// <summary>The global setting stored under the section and key; default(T) when none is stored.</summary>
-        T GetGlobalSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info);
-
-        void SetGlobalSetting<T>(Jalbeno.DataClasses.AttributeClasses.SettingsInfo info, T value);
+        void SetUserSetting<T>(SettingsInfo info, T value);
 
         /// <summary>The current user's setting stored under the [SettingsInfo] of T; a new T when none is stored and createNew is set, else null.</summary>
         T GetUserSetting<T>(bool createNew) where T : class, new();
@@ -31,6 +33,7 @@ namespace Jalbeno.Core.Settings
         /// <summary>The current user's setting stored under the [SettingsInfo] of T; the given default when none is stored.</summary>
         T GetUserSetting<T>(T defaultValue) where T : class;
 
+        /// <summary>Stores the current user's setting under the [SettingsInfo] of T.</summary>
         void SetUserSetting<T>(T value) where T : class;
     }
 }

@@ -9,29 +9,16 @@ namespace C1.Win.C1FlexGrid
         {
         }
 
-        internal override int SizeOf(Row item)
+        /// <summary>A collection holding some rows of the grid (the selected ones), not owning them.</summary>
+        internal RowCollection(C1FlexGridBase grid, IEnumerable<Row> rows) : base(grid, 17)
         {
-            return item.HeightDisplay;
-        }
-
-        protected override Row Create()
-        {
-            return new Row { Grid = Grid, Collection = this };
+            Items.AddRange(rows);
         }
 
         /// <summary>Adds a row at the end.</summary>
         public Row Add()
         {
             return Insert(Count);
-        }
-
-        /// <summary>Inserts a row at the index; the rows from there move down.</summary>
-        public Row Insert(int index)
-        {
-            Row row = Create();
-            Items.Insert(index, row);
-            Grid.LayoutChanged();
-            return row;
         }
 
         /// <summary>Inserts a node row of the outline level at the index.</summary>
@@ -45,16 +32,38 @@ namespace C1.Win.C1FlexGrid
         public void Remove(int index)
         {
             Remove(Items[index]);
-            Grid.LayoutChanged();
         }
 
-        internal void Sort(int start, System.Comparison<Row> comparison)
+        /// <summary>The rows of the selected block.</summary>
+        public RowCollection Selected
         {
-            List<Row> rows = Items.GetRange(start, Items.Count - start);
-            rows.Sort(comparison);
-            Items.RemoveRange(start, Items.Count - start);
-            Items.AddRange(rows);
-            Grid.LayoutChanged();
+            get
+            {
+                CellRange selection = Grid.Selection;
+                var rows = new List<Row>();
+                for (int i = System.Math.Max(Fixed, selection.TopRow); i <= selection.BottomRow && i < Count; i++) rows.Add(this[i]);
+                return new RowCollection(Grid, rows);
+            }
+        }
+
+        /// <summary>The nearest node above the row whose level is below the given one (any level for int.MaxValue).</summary>
+        internal Node NodeAbove(int index, int level = int.MaxValue)
+        {
+            for (int i = index - 1; i >= 0; i--)
+            {
+                if (this[i].IsNode && this[i].Node.Level < level) return this[i].Node;
+            }
+            return null;
+        }
+
+        internal override int SizeOf(Row item)
+        {
+            return item.HeightDisplay;
+        }
+
+        protected override Row Create()
+        {
+            return new Row { Grid = Grid, Collection = this };
         }
     }
 }

@@ -3,8 +3,15 @@ namespace C1.Win.C1FlexGrid
 {
     public enum TextAlignEnum
     {
+        LeftTop,
         LeftCenter,
+        LeftBottom,
+        CenterTop,
         CenterCenter,
-        RightCenter
+        CenterBottom,
+        RightTop,
+        RightCenter,
+        RightBottom,
+        GeneralCenter
     }
 }

@@ -6,6 +6,7 @@ using Jalbeno.Core;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Core.Services;
+using Jalbeno.Framework;
 using Jalbeno.Order.Forms.Properties;
 
 namespace Jalbeno.Order.Forms.DetailPages

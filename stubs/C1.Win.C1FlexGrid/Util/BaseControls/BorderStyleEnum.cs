@@ -5,6 +5,8 @@ namespace C1.Win.C1FlexGrid.Util.BaseControls
     {
         None,
         FixedSingle,
-        Fixed3D
+        Fixed3D,
+        Light3D,
+        XpThemes
     }
 }

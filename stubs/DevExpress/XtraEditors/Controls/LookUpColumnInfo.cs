@@ -4,6 +4,11 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class LookUpColumnInfo
     {
+        public LookUpColumnInfo()
+            : this(string.Empty)
+        {
+        }
+
         public LookUpColumnInfo(string fieldName)
         {
             FieldName = fieldName;
@@ -13,6 +18,16 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName, int width) : this(fieldName)
         {
             Width = width;
+        }
+
+        public LookUpColumnInfo(string fieldName, string caption) : this(fieldName)
+        {
+            Caption = caption;
+        }
+
+        public LookUpColumnInfo(string fieldName, int width, string caption) : this(fieldName, width)
+        {
+            Caption = caption;
         }
 
         /// <summary>The width of the column in the list (0: its own).</summary>
