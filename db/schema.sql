@@ -1698,3 +1698,7 @@ CREATE TABLE OrderExportPlan (
     PlanGeneratorConfigurationType VARCHAR(500) NULL,
     PlanSettings TEXT NULL
 );
+
+-- Issue 16 (part 009's contract data sheet): the day the orchestra's season starts, from which cast counting
+-- formulas may count (empty: the season's start).
+ALTER TABLE Spielzeit ADD COLUMN StartOrchester TIMESTAMP NULL;

@@ -47,7 +47,7 @@ namespace Jalbeno.DataClasses.Dispo
             TsDBA connection = Global.ts_evt.aktConnection;
             var casts = new ts_DataBesetzungData_C(connection, new CastFilter { Period = period, Persons = persons.ToList(), Groups = groups.ToList() });
             var activities = new ts_DataAuff_C(connection, new ActivityFilter(period))
-                .Where(a => Formulas.Formulas.ShiftEntryFormulas.BalancePeroidCastFormula.Counts(a, countType)).Select(a => a.AuffNr).ToHashSet();
+                .Where(a => Formulas.BalancePeroidCastFormula.Counts(a, countType)).Select(a => a.AuffNr).ToHashSet();
             return casts.Where(c => activities.Contains(c.AuffNr)).GroupBy(c => c.PersNr)
                 .Select(g => new KeyValuePair<int, int>(g.Key, g.Select(c => c.AuffNr).Distinct().Count())).ToList();
         }

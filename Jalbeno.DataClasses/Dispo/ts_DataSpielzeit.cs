@@ -7,7 +7,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>One row of the table Spielzeit: a season with its period.</summary>
     public class ts_DataSpielzeit : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.SpzNr, t.Name, t.Start, t.Ende, t.IsRehearsalSeason, t.LastModified, t.UserModified FROM Spielzeit t";
+        internal const string SelectSql = "SELECT t.SpzNr, t.Name, t.Start, t.Ende, t.IsRehearsalSeason, t.StartOrchester, t.LastModified, t.UserModified FROM Spielzeit t";
 
         internal ts_DataSpielzeit(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -16,6 +16,7 @@ namespace Jalbeno.DataClasses.Dispo
             Start = Field<DateTime>(record, 2);
             Ende = Field<DateTime>(record, 3);
             IsRehearsalSeason = Field<bool>(record, 4);
+            StartOrchester = Field<DateTime?>(record, 5) ?? Start;
         }
 
         public override int Value
@@ -30,6 +31,9 @@ namespace Jalbeno.DataClasses.Dispo
         public DateTime Start { get; private set; }
 
         public DateTime Ende { get; private set; }
+
+        /// <summary>The day the orchestra's season starts; the season's start when none is set.</summary>
+        public DateTime StartOrchester { get; private set; }
 
         /// <summary>The rehearsal season, which holds productions still in rehearsal.</summary>
         internal bool IsRehearsalSeason { get; private set; }

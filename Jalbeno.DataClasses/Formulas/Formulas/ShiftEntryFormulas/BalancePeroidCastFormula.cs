@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Formulas.Formulas;
+using Jalbeno.DataClasses.Formulas.Formulas.ShiftEntryFormulas;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 
-namespace Jalbeno.DataClasses.Formulas.Formulas.ShiftEntryFormulas
+namespace Jalbeno.DataClasses.Formulas
 {
     /// <summary>
     /// Counts the casts of each contract in the balance period: the whole period, the part up to today

@@ -1,4 +1,6 @@
-namespace Jalbeno.DataClasses.Formulas.Formulas.ShiftEntryFormulas
+using Jalbeno.DataClasses.Formulas.Formulas.ShiftEntryFormulas;
+
+namespace Jalbeno.DataClasses.Formulas
 {
     /// <summary>The parameter of BalancePeroidCastFormula.</summary>
     public class BalancePeroidCastFormulaParameter

@@ -4,7 +4,7 @@ using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 
-namespace Jalbeno.DataClasses.Formulas.Formulas.ShiftEntryFormulas
+namespace Jalbeno.DataClasses.Formulas
 {
     /// <summary>The casts of a period per contract, which cast counting formulas calculate on.</summary>
     public class CastCountingFormulaModel
@@ -17,5 +17,8 @@ namespace Jalbeno.DataClasses.Formulas.Formulas.ShiftEntryFormulas
 
         /// <summary>The period is counted as a whole, whatever the parameter's period type.</summary>
         public bool DisablePeriodCalculations { get; set; }
+
+        /// <summary>The value each contract carries forward, set by the formulas that carry one; null when none does.</summary>
+        public IDictionary<ts_DataPersContract, object> Forward { get; set; }
     }
 }
