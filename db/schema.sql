@@ -2025,3 +2025,7 @@ ALTER TABLE Vorlagen ADD COLUMN IF NOT EXISTS IsBookmarkType BOOLEAN NOT NULL DE
 ALTER TABLE PersContract ADD COLUMN IF NOT EXISTS BudgetItemId INT NULL;
 ALTER TABLE PersDetails ADD COLUMN IF NOT EXISTS IdentityCardIssuedOn DATE NULL, ADD COLUMN IF NOT EXISTS IdentityCardValidTo DATE NULL,
     ADD COLUMN IF NOT EXISTS PassDateOfIssue DATE NULL, ADD COLUMN IF NOT EXISTS PassExpirationDate DATE NULL;
+
+-- Issue 16 (part 009's contract data sheet): the day the orchestra's season starts, from which cast counting
+-- formulas may count (empty: the season's start).
+ALTER TABLE Spielzeit ADD COLUMN StartOrchester TIMESTAMP NULL;
