@@ -13,6 +13,12 @@ namespace Jalbeno.Framework
 
         public TName Name { get; private set; }
 
+        /// <summary>The code, as the short name lookups bind to.</summary>
+        public TCode ShortName
+        {
+            get { return Code; }
+        }
+
         public override string ToString()
         {
             return Name == null || string.IsNullOrEmpty(Name.ToString()) ? System.Convert.ToString(Code) : Name.ToString();

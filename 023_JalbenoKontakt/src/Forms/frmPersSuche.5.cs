@@ -109,9 +109,9 @@ namespace Jalbeno.Kontakt.Forms
         {
             // Double-clicking the label selects the current user's primary group, when the user
             // has one.
-            if (Global.ts_evt.Security.User.PrimaerGruppeID != null)
+            if (DataClasses.Global.ts_evt.Security.User.PrimaerGruppeID != null)
             {
-                cbo_Benutzergruppe.SelectedValue = Global.ts_evt.Security.User.PrimaerGruppeID;
+                cbo_Benutzergruppe.SelectedValue = DataClasses.Global.ts_evt.Security.User.PrimaerGruppeID;
             }
             // Called by hand because setting SelectedValue in code does not raise DropDownClosed.
             cbo_Benutzergruppe_DropDownClosed(sender, new EventArgs());
@@ -230,7 +230,7 @@ namespace Jalbeno.Kontakt.Forms
             string strmsg;
             string name = string.Empty;
 
-            ts_DataVerteiler_C vr = new ts_DataVerteiler_C(Global.ts_evt.aktConnection);
+            ts_DataVerteiler_C vr = new ts_DataVerteiler_C(DataClasses.Global.ts_evt.aktConnection);
             // The database field length limits the input box, so the name is never truncated when
             // it is saved.
             int maxLenght = ((ts_DataVerteiler)vr.GetNew()).GetMaxFieldLenght("VerteilerName");
@@ -249,7 +249,7 @@ namespace Jalbeno.Kontakt.Forms
                 // Names that start with the same text are counted, and the count is added as a
                 // suffix. If "Kunden" and "Kunden_1" exist, the new name becomes "Kunden_2".
                 var vtRows = vr.Count(c => c.Verteilername.StartsWith(name));
-                ts_DataVerteiler v = ((ts_DataVerteiler_C)new ts_DataVerteiler_C(Global.ts_evt.aktConnection)
+                ts_DataVerteiler v = ((ts_DataVerteiler)new ts_DataVerteiler_C(DataClasses.Global.ts_evt.aktConnection)
                                                           .GetNew());
                 if (vtRows > 0)
                 {
@@ -787,7 +787,7 @@ namespace Jalbeno.Kontakt.Forms
                 return;
             }
             IDocumentOutputService service =
-                InversionOfControl.Dependency.Resolve<IDocumentOutputService>();
+                Core.InversionOfControl.Dependency.Resolve<IDocumentOutputService>();
 
             // The merge runs inside the save callback, writing to the file name the service
             // returns.

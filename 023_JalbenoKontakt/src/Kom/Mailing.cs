@@ -497,7 +497,7 @@ namespace Jalbeno.Kontakt.Kom
 
   private int SerienbriefeintragAnlegen()
   {
-    var dalSB = new ts_DataSerienbrief_C(Global.ts_evt.aktConnection);
+    var dalSB = new ts_DataSerienbrief_C(DataClasses.Global.ts_evt.aktConnection);
     var clsSB = dalSB.GetNew();
 
     clsSB.Betreff = Subject;
@@ -540,7 +540,7 @@ namespace Jalbeno.Kontakt.Kom
 
     // Notes for every successful contact are linked to the single serial-letter record created
     // next.
-    NotizDAL = new ts_DataPersNotiz_C(Global.ts_evt.aktConnection, -1);
+    NotizDAL = new ts_DataPersNotiz_C(DataClasses.Global.ts_evt.aktConnection, -1);
 
     int sbID = SerienbriefeintragAnlegen();
 

@@ -243,9 +243,9 @@ namespace Jalbeno.Kontakt.Services
                     new CheckObject<IGrouping<bool, ts_DataDienstplanEintrag>>(
                         shifEntryCheck, checkObjectDescription)
                         {
-                            Messages = new List<Message>
+                            Messages = new List<Framework.Message>
                                        {
-                                           new Message(
+                                           new Framework.Message(
                                                MessageType.Warning,
                                                string.Format(Resources.ContractViewService_GetShiftEntryChecks_Message, shifEntryCheck.Count())
                                                ),
