@@ -865,7 +865,7 @@ namespace Jalbeno.Kontakt.Forms.Controls {
             IDocumentOutputService print = Dependency.Resolve<IDocumentOutputService>();
 
             print.SaveDocument(
-                FileFormat.Doc,
+                ts_FileTools.FileFormat.Doc,
                 ctrlPersStatus_SR.Caption_Calender,
                 ctrlPersStatus_SR.Caption_Calender,
                 name => {
@@ -882,7 +882,8 @@ namespace Jalbeno.Kontakt.Forms.Controls {
                         ctrl_YearView1.Renderer.Format,
                         ctrl_YearView1.Renderer.UseHighlightText,
                         ctrl_YearView1.CountAppointments,
-                        PaperKind.A4);
+                        PaperKind.A4,
+                        true);
                 });
         }
 

@@ -200,7 +200,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
                 m_persObject.PrimFirma = -2;
 
                 if (cMNUPrimFirma.ToolTipText != string.Empty)
-                    m_messageService.ShowInformation(cMNUPrimFirma.ToolTipText, ctrl_Adressen_SR.Address);
+                    m_messageService.ShowInformation(cMNUPrimFirma.ToolTipText);
             }
             else
                 m_persObject.PrimFirma = 0;
