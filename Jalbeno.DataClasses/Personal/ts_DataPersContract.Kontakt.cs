@@ -93,7 +93,7 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>The fees for productions (not for a role).</summary>
         public IList<ts_DataPersContractRolle> GetProductionAssignments()
         {
-            return ContractRolle.Where(r => r.ProductionId != null && r.RolleId == null).ToList();
+            return ContractRolle.Where(r => r.ProductionId != null && !r.IsRoleFee).ToList();
         }
 
         /// <summary>Takes the fees that were linked to the contract since it was loaded into its fees, in their order.</summary>

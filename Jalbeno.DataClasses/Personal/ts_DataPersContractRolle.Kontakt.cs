@@ -50,7 +50,7 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>A fee for a role or for a production.</summary>
         public bool IsRoleOrProductionFee
         {
-            get { return RolleId != null || ProductionId != null; }
+            get { return IsRoleFee || ProductionId != null; }
         }
 
         /// <summary>The role or production and the period, as the fee is shown in lists.</summary>

@@ -210,10 +210,10 @@ namespace Jalbeno.DataClasses.Personal
 
         public string RehearsalFeeComment { get; set; }
 
-        /// <summary>A fee for a role of a production.</summary>
+        /// <summary>A fee for a role of a production (a period fee has no role: RolleId null or 0).</summary>
         public bool IsRoleFee
         {
-            get { return RolleId != null; }
+            get { return (RolleId ?? 0) != 0; }
         }
 
         /// <summary>A fee for a period (a salary), not for a role.</summary>

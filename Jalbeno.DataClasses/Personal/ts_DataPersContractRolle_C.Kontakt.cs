@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Personal
         public ts_DataPersContractRolle_C(TsDBA connection, ts_DataPersContract contract, int roleId, Zeitraum period)
         {
             m_connection = connection;
-            AddRange(contract.ContractRolle.Where(r => (roleId == 0 ? r.RolleId == null : r.RolleId == roleId) && r.Period.OverlapsWith(period)).OrderBy(r => r.Von));
+            AddRange(contract.ContractRolle.Where(r => (r.RolleId ?? 0) == roleId && r.Period.OverlapsWith(period)).OrderBy(r => r.Von));
         }
     }
 }

@@ -4,8 +4,6 @@ using Jalbeno.Kontakt.Contracts.Pages;
 using Jalbeno.Kontakt.Vertraege;
 using Jalbeno.Kontakt.Properties;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.TSSD.IServices.Domain.Dispo;
-using Jalbeno.TSSD.IServices.Domain.Production;
 
 namespace Jalbeno.Kontakt.Contracts
 {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.TSSD.IServices.Domain.Dispo;
-using Jalbeno.TSSD.IServices.Domain.Production;
 
 namespace Jalbeno.Kontakt.Contracts
 {

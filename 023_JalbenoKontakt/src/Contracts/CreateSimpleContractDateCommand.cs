@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using Jalbeno.Contract;
 using Jalbeno.Kontakt.Properties;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.TSSD.IServices.Domain.Dispo;
-using Jalbeno.TSSD.IServices.Domain.Production;
 
 namespace Jalbeno.Kontakt.Contracts
 {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Jalbeno.DataClasses.Personal;
@@ -9,10 +10,13 @@ namespace Jalbeno.Kontakt.Contracts.Pages
     /// The base of the pages of the contract editor (ContractDetailsView): a page gets the contract
     /// when its tab is selected, empties itself before another contract comes and fills itself from
     /// the new one, writes its edits back before the contract is saved, and may refuse closing.
+    /// The contract controls a page registers in ContractControls get the contract (after the
+    /// editable flag) with the page and finish their edits before it is saved.
     /// </summary>
     public class ContractDetailsPage : UserControl, IContractDetailsPage
     {
-        private ts_DataPersContract m_contract;
+        protected ts_DataPersContract m_contract;
+        private readonly List<IContractControl> m_contractControls = new List<IContractControl>();
 
         public virtual string Caption
         {
@@ -36,9 +40,16 @@ namespace Jalbeno.Kontakt.Contracts.Pages
                 if (m_contract != null)
                     OnBeforeContractChanging();
                 m_contract = value;
+                SetControlsContract();
                 if (m_contract != null)
                     OnContractChanged();
             }
+        }
+
+        /// <summary>The contract controls on the page, which show and edit the page's contract.</summary>
+        internal IList<IContractControl> ContractControls
+        {
+            get { return m_contractControls; }
         }
 
         [Browsable(false)]
@@ -51,8 +62,11 @@ namespace Jalbeno.Kontakt.Contracts.Pages
 
         public void BeforeSaving()
         {
-            if (m_contract != null)
-                OnBeforeSaving();
+            if (m_contract == null)
+                return;
+            foreach (IContractControl control in m_contractControls)
+                control.FinishEditing();
+            OnBeforeSaving();
         }
 
         /// <summary>Shows the contract anew: the page empties itself and fills itself again.</summary>
@@ -61,7 +75,17 @@ namespace Jalbeno.Kontakt.Contracts.Pages
             if (m_contract == null)
                 return;
             OnBeforeContractChanging();
+            SetControlsContract();
             OnContractChanged();
+        }
+
+        private void SetControlsContract()
+        {
+            foreach (IContractControl control in m_contractControls)
+            {
+                control.IsContractEditable = IsContractEditable;
+                control.Contract = m_contract;
+            }
         }
 
         /// <summary>Called before the page gets another contract, while it still shows the old one.</summary>
