@@ -138,5 +138,20 @@ namespace Jalbeno.Core
                 };
             }
         }
+
+        public void ShowWarning(string message, string caption)
+        {
+            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public void ShowInformation(string message, string caption)
+        {
+            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public void ShowError(string message, string caption, Exception exception)
+        {
+            ShowError(message + Environment.NewLine + Environment.NewLine + exception.Message, caption);
+        }
     }
 }

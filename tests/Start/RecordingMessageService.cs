@@ -95,5 +95,20 @@ namespace Jalbeno.Tests.Start
         {
             return AskYesNoQuestion(message);
         }
+
+        public void ShowWarning(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
+        public void ShowInformation(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
+        public void ShowError(string message, string caption, System.Exception exception)
+        {
+            Messages.Add(message);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Contract.DocumentBuilder;
 using Jalbeno.Core.Commands;
@@ -90,7 +91,7 @@ namespace Jalbeno.Kontakt.Commands
                     // The seasons remembered for this user, stored as a joined id string; empty
                     // when none were saved.
                     string spzStr = m_settingsService.GetUserSetting(ParameterSettingsInfo, string.Empty);
-                    var selectedSeasons = ts_evt.BasicCache.GetDataByPK<ts_DataSpielzeit>(ts_BasicData.Spielzeit, spzStr);
+                    var selectedSeasons = ts_evt.BasicCache.GetDataByPK<ts_DataSpielzeit>(ts_BasicData.Spielzeit, spzStr).ToList();
 
                     // Cancelling the dialog aborts the print, and the stored seasons are left as
                     // they were.

@@ -374,7 +374,7 @@ namespace Jalbeno.Kontakt.Contracts
                     page.ListChanged += RdpOnListChanged;
                     AddPage(page);
 
-                    var licenseManager = Dependency.Resolve<LicenseManager>();
+                    var licenseManager = Dependency.Resolve<Jalbeno.Core.License.LicenseManager>();
                     // The roles-and-dates page requires the EnsembleEntertainmentManager license
                     // for the current user.
                     if (licenseManager.GetUserLicensedProducts().Any(n => n == JalbenoProduct.EnsembleEntertainmentManager))

@@ -354,6 +354,20 @@ namespace Jalbeno.Kontakt.Vertraege
             }
         }
 
+        private void fgVertraege_GetCellErrorInfo(object sender, GetErrorInfoEventArgs e)
+        {
+            // Marks the period of a contract that starts after its end, the error the contract's
+            // validation reports for it.
+            if (fgVertraege.Cols[e.Col].Name != "Period")
+                return;
+            var ci = fgVertraege.Rows[e.Row].DataSource as IContractInformation;
+            if (ci == null || ci.ContractData == null)
+                return;
+            var contract = ci.ContractData;
+            if (contract.Von.HasValue && contract.Bis.HasValue && contract.Von.Value > contract.Bis.Value)
+                e.ErrorText = ctrlVertragsListe_SR.Error_StartAfterEnd;
+        }
+
         private void fgVertraege_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             var row = fgVertraege.MouseRow;

@@ -91,5 +91,11 @@ namespace Jalbeno.Kontakt.Vertraege {
                 return ResourceManager.GetString("Open", resourceCulture);
             }
         }
+
+        internal static string Error_StartAfterEnd {
+            get {
+                return ResourceManager.GetString("Error_StartAfterEnd", resourceCulture);
+            }
+        }
     }
 }

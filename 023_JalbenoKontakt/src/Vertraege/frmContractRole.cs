@@ -25,7 +25,7 @@ namespace Jalbeno.Kontakt.Vertraege
         private Binding m_overnightExpensesFlat;
         private readonly IMessageService m_messageService;
 
-        public frmContractRole(ts_DataPersContract contract, Zeitraum? preSelectedPeriod)
+        public frmContractRole(ts_DataPersContract contract, Zeitraum? preSelectedPeriod = null)
         {
             m_messageService = Dependency.Resolve<IMessageService>();
             // A new role row; RolleId -1 marks it as not yet tied to a role until the user picks

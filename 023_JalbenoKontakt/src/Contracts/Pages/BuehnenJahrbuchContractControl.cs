@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
+using Jalbeno.Core;
 using Jalbeno.Core.Forms;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;

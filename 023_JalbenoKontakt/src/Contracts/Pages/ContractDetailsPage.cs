@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -86,6 +87,15 @@ namespace Jalbeno.Kontakt.Contracts.Pages
                 control.IsContractEditable = IsContractEditable;
                 control.Contract = m_contract;
             }
+        }
+
+        /// <summary>Raised when the page changed lists of the contract that other pages show too.</summary>
+        public event EventHandler ListChanged;
+
+        protected void OnListChanged()
+        {
+            if (ListChanged != null)
+                ListChanged(this, EventArgs.Empty);
         }
 
         /// <summary>Called before the page gets another contract, while it still shows the old one.</summary>

@@ -97,5 +97,29 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
                 return ResourceManager.GetString("ReallyDeleteDocumentMessage", resourceCulture);
             }
         }
+
+        internal static string ChangeQuestion_Caption {
+            get {
+                return ResourceManager.GetString("ChangeQuestion_Caption", resourceCulture);
+            }
+        }
+
+        internal static string ChangeQuestion_ParentDoc {
+            get {
+                return ResourceManager.GetString("ChangeQuestion_ParentDoc", resourceCulture);
+            }
+        }
+
+        internal static string ChangeQuestion_NoParentDoc {
+            get {
+                return ResourceManager.GetString("ChangeQuestion_NoParentDoc", resourceCulture);
+            }
+        }
+
+        internal static string ChangeQuestion_ValidityStatus {
+            get {
+                return ResourceManager.GetString("ChangeQuestion_ValidityStatus", resourceCulture);
+            }
+        }
     }
 }

@@ -64,7 +64,7 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
 				tsQualifications.Enabled = IsContractEditable && ts_DataQualification_Person_C.HasWritePermission( Contract.Person );
 				// Only for contract type VArt 255 is the salary control limited to MonatsGage and
 				// given this contract. Other types keep the designer's three fee types.
-				if (Contract.ContractType.VArt == 255) {
+				if ((int)Contract.ContractType.VArt == 255) {
 					salaryControl.FeeEntryTypes = ts_DataPersContractRolle.FeeEntryType.MonatsGage;
 					salaryControl.Contract = Contract;
 				}

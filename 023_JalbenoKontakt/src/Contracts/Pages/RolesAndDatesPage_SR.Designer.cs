@@ -181,5 +181,23 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
                 return ResourceManager.GetString("ToDoCaption", resourceCulture);
             }
         }
+
+        internal static string AddContractDateDialog_Start {
+            get {
+                return ResourceManager.GetString("AddContractDateDialog_Start", resourceCulture);
+            }
+        }
+
+        internal static string AddContractDateDialog_End {
+            get {
+                return ResourceManager.GetString("AddContractDateDialog_End", resourceCulture);
+            }
+        }
+
+        internal static string AddContractDateDialog_Note {
+            get {
+                return ResourceManager.GetString("AddContractDateDialog_Note", resourceCulture);
+            }
+        }
     }
 }
