@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Linq;
-using Jalbeno.Core.DataModel.Aggregates;
 using Jalbeno.Core.FieldConverter;
 using Jalbeno.Core.FieldConverter.ConverterFields;
 using Jalbeno.DataClasses;

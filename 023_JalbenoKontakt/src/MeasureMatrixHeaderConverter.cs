@@ -2,7 +2,6 @@ namespace Jalbeno.Kontakt
 {
     using DataClasses.Personal;
 
-    using Jalbeno.Core.DataModel.Aggregates;
     using Jalbeno.Core.DataModel;
     using Jalbeno.Core.FieldConverter;
     using Jalbeno.DataClasses;
