@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Jalbeno.Framework.Conditions;
 
 namespace Jalbeno.Framework
@@ -18,7 +19,7 @@ namespace Jalbeno.Framework
 
         FontInfo FontInfo { get; }
 
-        ICondition[] Conditions { get; }
+        IList<ICondition> Conditions { get; }
 
         object LayoutSettings { get; }
     }

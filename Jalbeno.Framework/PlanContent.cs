@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Jalbeno.Framework.Conditions;
 
 namespace Jalbeno.Framework
@@ -15,7 +16,7 @@ namespace Jalbeno.Framework
 
         public FontInfo FontInfo { get; set; }
 
-        public ICondition[] Conditions { get; set; }
+        public IList<ICondition> Conditions { get; set; }
 
         public object LayoutSettings { get; set; }
     }

@@ -144,11 +144,6 @@ namespace Jalbeno.Core
             }
         }
 
-        public void ShowWarning(string message, string caption)
-        {
-            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        }
-
         public void ShowInformation(string message, string caption)
         {
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);

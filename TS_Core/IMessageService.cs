@@ -45,8 +45,6 @@ namespace Jalbeno.Core
         /// <summary>Asks the question; true when the user confirms it by typing the confirmation word.</summary>
         bool AskConfirmationQuestion(string question, string confirmationWord);
 
-        void ShowWarning(string message, string caption);
-
         void ShowInformation(string message, string caption);
 
         /// <summary>The message with the exception's message, under the caption.</summary>

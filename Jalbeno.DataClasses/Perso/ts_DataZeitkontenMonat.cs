@@ -88,6 +88,7 @@ namespace Jalbeno.DataClasses.Perso
         public int JahrMonat
         {
             get { return Jahr * 100 + Monat; }
+            set { Jahr = value / 100; Monat = value % 100; }
         }
 
         /// <summary>The kinds of month values.</summary>

@@ -60,20 +60,10 @@ namespace Jalbeno.DataClasses.Personal
             return new ts_DataPersStatus(m_connection);
         }
 
-        /// <summary>
-        /// What the user may see of the statuses of persons: the disposition area with write rights
-        /// allows editing any, with read rights viewing any; without it, nothing.
-        /// </summary>
-        public static ts_AppletBase.ApplicationPermissions GetPermission()
+        /// <summary>The user's right on the table of the statuses of persons.</summary>
+        public static SQLRight GetPermission()
         {
-            ts_DataUser user = ts_evt.Security == null ? null : ts_evt.Security.User;
-            if (user == null)
-                return ts_AppletBase.ApplicationPermissions.None;
-            GroupRight right = user.UserGroups.Where(g => g.Berechtigungsbereich == ts_DataUserGruppe.ts_Berechtigungsbereich.Disposition)
-                .Select(g => g.Schreiben).DefaultIfEmpty(GroupRight.None).Max();
-            return right == GroupRight.ReadWrite ? ts_AppletBase.ApplicationPermissions.EditAnyTDay
-                : right == GroupRight.Read ? ts_AppletBase.ApplicationPermissions.ViewAnyTDay
-                : ts_AppletBase.ApplicationPermissions.None;
+            return ts_Security.GetPermission("PersStatus");
         }
     }
 }

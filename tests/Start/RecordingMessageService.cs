@@ -101,11 +101,6 @@ namespace Jalbeno.Tests.Start
             return AskYesNoQuestion(message);
         }
 
-        public void ShowWarning(string message, string caption)
-        {
-            Messages.Add(message);
-        }
-
         public void ShowInformation(string message, string caption)
         {
             Messages.Add(message);

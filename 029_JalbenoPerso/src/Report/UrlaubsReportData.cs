@@ -4,6 +4,7 @@ using System.Linq;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Security;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Perso.Einsatzplan.Summen;
 using Jalbeno.Framework.Tools;
@@ -300,7 +301,7 @@ namespace Jalbeno.Perso.Report {
 
             ts_DataPersStatus_C statusDAL = null;
 
-		    if (ts_DataPersStatus_C.GetPermission() >= ts_AppletBase.ApplicationPermissions.ViewAnyTDay)
+		    if (ts_DataPersStatus_C.GetPermission() >= SQLRight.Read)
 		    {
 		        var statusfilter = new PersStatusFilter()
 		        {

@@ -2,6 +2,7 @@ using Jalbeno.AttachmentClient;
 using Jalbeno.Core;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
 
 namespace Jalbeno.Kontakt.Forms.Controls
 {
@@ -30,5 +31,18 @@ namespace Jalbeno.Kontakt.Forms.Controls
             get { return Attachment == null ? null : Attachment.Description; }
             set { Attachment.Description = value; }
         }
+
+        /// <summary>
+        /// Category and Sort are fixed: getters return null or 0, setters discard the value.
+        /// </summary>
+        public AttachmentCategory? Category { get { return null; } set { } }
+
+        public int Sort { get { return 0; } set { } }
+
+        public PublicPermission PublicPermission { get { return PersonAttachmentData.PublicPermission; } set { PersonAttachmentData.PublicPermission = value; } }
+
+        public ts_DataGroup Owner { get { return PersonAttachmentData.Owner; } set { PersonAttachmentData.Owner = value; } }
+
+        public int OwnerId { get; set; }
     }
 }

@@ -85,6 +85,11 @@ namespace Jalbeno.Kontakt.Forms.Controls
                 get { return m_activity.Titel + " (" + m_roles + ")"; }
             }
 
+            public string Description
+            {
+                get { return null; }
+            }
+
             public string ToString(string format, IFormatProvider formatProvider)
             {
                 return AppointmentSubject;

@@ -8,6 +8,7 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Framework;
@@ -226,7 +227,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
             // Pending cell edits are committed first so that the save includes the value still
             // being typed.
             dg.FinishEditing(false);
-            return dg.Current.Save(out message);
+            return ((IDataClass)dg.Current).Save(out message);
         }
         #endregion
 
