@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Jalbeno.Framework.Document;
 
 namespace Jalbeno.Core
@@ -11,6 +12,19 @@ namespace Jalbeno.Core
         public virtual bool LoadReportWhenDisplayed
         {
             get { return false; }
+        }
+
+        /// <summary>The control that edits the report's settings; null when it has none.</summary>
+        public virtual Control SettingsControl
+        {
+            get { return null; }
+        }
+
+        /// <summary>Takes the settings as the filter of the document; false (with the reason) when they do not do.</summary>
+        public virtual bool CreateFilter(out string msg)
+        {
+            msg = string.Empty;
+            return true;
         }
 
         /// <summary>Builds the document of the report.</summary>

@@ -31,6 +31,9 @@ namespace Jalbeno.Core.Export
             get { return null; }
         }
 
-        public abstract string DescriptionText { get; }
+        public virtual string DescriptionText
+        {
+            get { return null; }
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace Jalbeno.Perso.Einsatzplan
   using Jalbeno.Framework;
   using Jalbeno.Framework.Extensions;
   using Jalbeno.Framework.Forms;
-  using Jalbeno.Framework.Tools.ts_DateTime;
+  using static Jalbeno.Framework.Tools.ts_DateTime;
   using Jalbeno.Perso.EinsatzPlan;
   using Jalbeno.Perso.Forms.EinsatzPlan;
 

@@ -13,25 +13,16 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Common;
-using Jalbeno.DataClasses.Core;
-using Jalbeno.DataClasses.Factory;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Security;
 
-using Jalbeno.Framework.Data;
 using Jalbeno.Framework.Forms;
-using Jalbeno.Framework.Forms.Base;
 using Jalbeno.Framework.Forms.Controls;
-using Jalbeno.Framework.Forms.DocView;
-using Jalbeno.Framework.Forms.Gadgets;
 
-using Jalbeno.Framework.Microsoft;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Globals;
 
 using Jalbeno.Framework.Infragistics.Forms;
 
@@ -39,7 +30,6 @@ using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Perso.Forms.BedarfsPlan;
 using Jalbeno.Perso.Forms.EinsatzPlan;
 using Jalbeno.Perso.Forms.Properties;
-using Jalbeno.Perso.Forms.Datasets;
 
 using DevExpress.XtraEditors.Repository;
 #endregion

@@ -13,42 +13,23 @@ using Microsoft.Practices.Prism;
 
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
-using Jalbeno.Core.Context;
-using Jalbeno.Core.Forms.Descriptor;
 using Jalbeno.Core.Forms.Regions;
-using Jalbeno.Core.Projects;
 using Jalbeno.Core.Settings;
-using Jalbeno.Core.Tree;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.DataClasses.Projekt;
-using Jalbeno.DataUtils.Perso;
 using Jalbeno.Framework;
-using Jalbeno.Framework.Forms.BasePerso;
 using Jalbeno.Framework.Forms.Controls;
 using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso;
-using Jalbeno.Perso.Forms.ControlPanel;
-using Jalbeno.Perso.Forms.Controls.CopyRosterData;
-using Jalbeno.Perso.Forms.DutyRoster;
 using Jalbeno.Perso.Forms.Properties;
-using Jalbeno.Perso.Forms.Reports.Pres;
-using Jalbeno.Perso.Forms.RosterPlugins;
-using Jalbeno.Perso.Forms.RosterSelector;
-using Jalbeno.Perso.Forms.Tools;
-using Jalbeno.TsCore.Tools.Globalization;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinSchedule;
-using Jalbeno.Core.Forms.CompositeCommand;
 using Jalbeno.DataClasses;
 using Jalbeno.Framework.Forms;
-using Jalbeno.Framework.Forms.FlexGrid;
-using Jalbeno.Perso.Forms.CentralPresence;
-using Jalbeno.Perso.Forms.Plugins;
 
 namespace Jalbeno.Perso.EinsatzPlan
 {

@@ -2,36 +2,14 @@ namespace Jalbeno.Perso.EinsatzPlan
 {
 	using C1.Win.C1FlexGrid;
 	using Infragistics.Win.UltraWinExplorerBar;
-	using Microsoft.Practices.Prism.Events;
 	using System.Windows.Forms;
 	using System.Xml.Serialization;
 	using Jalbeno.Core;
 	using Jalbeno.Core.Commands;
-	using Jalbeno.Core.Forms.Commands;
 	using Jalbeno.Core.Forms.Regions;
-	using Jalbeno.DataAccess.Dispo;
 	using Jalbeno.DataClasses.Dispo;
-	using Jalbeno.Dispo.Forms.Common;
 	using Jalbeno.Framework;
-	using Jalbeno.Framework.Common.Enums;
-	using Jalbeno.Framework.Forms.Common;
-	using Jalbeno.Framework.Forms.Commands;
-	using Jalbeno.Framework.Infragistics.Forms.Property;
-	using Jalbeno.Framework.Infragistics.Forms.Spreadsheet;
-	using Jalbeno.Framework.Infragistics.Forms.Spreadsheet.Configuration;
 	using Jalbeno.Perso;
-	using Jalbeno.Perso.Common;
-	using Jalbeno.Perso.EinsatzPlan.Common;
-	using Jalbeno.Perso.Forms.Common;
-	using Jalbeno.Perso.Roster.Common;
-	using Jalbeno.Presentation.Common;
-	using Jalbeno.Presentation.Common.ViewModels;
-	using Jalbeno.Presentation.Forms.Attributes;
-	using Jalbeno.Presentation.Forms.Commands;
-	using Jalbeno.Presentation.Forms.Regions;
-	using Jalbeno.Presentation.Forms.ViewModels;
-	using Jalbeno.Presentation.PropertyGridEx;
-	using Jalbeno.Presentation.Services;
 
 	public partial class frmPersoDienstplan : ViewBase, IConfigurable<IViewConfiguration>
     {

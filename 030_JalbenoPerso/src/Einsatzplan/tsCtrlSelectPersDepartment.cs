@@ -11,7 +11,6 @@ using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Framework.Win;
 using Jalbeno.Core;
 
 namespace Jalbeno.Perso.EinsatzPlan

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
-using Jalbeno.Core.ClipboardData;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Core.InversionOfControl;

@@ -97,10 +97,4 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
 			control.Dock = DockStyle.Fill;
 			}
 		}
-
-	public enum TaskType
-		{
-		DailyTask,
-		UnboundTask
-		}
 	}

@@ -11,7 +11,6 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
     using Jalbeno.Framework;
     using Jalbeno.Framework.Forms;
     using Jalbeno.Perso.Forms.BedarfsPlan.DradaNix;
-    using C1.Win.C1SuperTooltip;
 
     public partial class frmTaskDetails : Form
     {

@@ -13,7 +13,6 @@ namespace Jalbeno.Perso.Forms.Commands
     using Jalbeno.Framework.Extensions;
     using Jalbeno.Framework.Forms;
     using Jalbeno.Framework.Forms.TaskDialog;
-    using Jalbeno.Framework.Helpers;
     using Jalbeno.Framework.Tools;
     using Jalbeno.Perso;
     using Jalbeno.Perso.EinsatzPlan;

@@ -5,7 +5,6 @@ using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
-using Jalbeno.Framework.ComponentModel;
 using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Perso.Rapport;
 
@@ -28,7 +27,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
         IList<ts_DataCostUnit> CostUnits { get; set; }
 
         [CanBeNull]
-        IList<Personal.ts_DataSalaryLevel> SalaryLevels { get; set; }
+        IList<DataClasses.Personal.ts_DataSalaryLevel> SalaryLevels { get; set; }
 
         [NotNull]
         string Caption { get; }

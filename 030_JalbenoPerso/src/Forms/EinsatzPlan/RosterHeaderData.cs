@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Helper;
 using Jalbeno.DataClasses.Interfaces;
 using Jalbeno.Framework.Forms.Extensions;
-using Jalbeno.DataClasses.Extensions;
 
 namespace Jalbeno.Perso.Forms.EinsatzPlan
 {

@@ -8,12 +8,9 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Diagnostics;
 using C1.C1Preview;
-using C1.Win.C1Preview;
 
 using Infragistics.Win;
-using Infragistics.Win.Layout;
 
-using Microsoft.Practices.Prism.Commands;
 
 using Jalbeno.Framework;
 using Jalbeno.Framework.Tools;
@@ -27,19 +24,15 @@ using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Services;
 using Jalbeno.Core.Settings;
 using Jalbeno.Core.Forms.Regions;
-using Jalbeno.Core.Forms.Views.TsDocumentPreviewView;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Commands;
 
 using Jalbeno.Perso.Forms.Properties;
 
-using Jalbeno.Perso.DataSource;
-using Jalbeno.Perso.Documents;
 
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Personal;
 
-using Jalbeno.Dispo.Forms;
 using Jalbeno.Perso.EinsatzPlan;
 
 namespace Jalbeno.Perso.Forms.EinsatzPlan
@@ -468,7 +461,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
             ContractPeriodChanged();
         }
 
-        protected override void ProcessShortCutDown(ViewBase.ShortCutEventArgs e) {
+        protected override void ProcessShortCutDown(ShortCutEventArgs e) {
             // F5 rebuilds the preview, as the Reflow button does.
             if (e.KeyCode == Keys.F5) {
                 LoadDocument();

@@ -7,10 +7,8 @@ using Jalbeno.Framework.Document;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Perso.Forms.Properties;
-using Jalbeno.Perso.Toolkit.Export;
 using System.Drawing.Printing;
 using Jalbeno.Core;
-using Jalbeno.Framework.Utilities;
 using Jalbeno.Perso.Export;
 
 namespace Jalbeno.Perso.Forms.Export

@@ -7,6 +7,7 @@ using Jalbeno.Core;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Formulas.Settings;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Forms.Extensions;
 

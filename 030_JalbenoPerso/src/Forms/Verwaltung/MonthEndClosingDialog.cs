@@ -23,7 +23,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
     using Jalbeno.Framework.Extensions;
     using Jalbeno.Framework.Forms;
     using Jalbeno.Framework.Tools;
-    using Jalbeno.Perso.Management.YearClose;
+    using static Jalbeno.Perso.Management.YearClose;
     using Jalbeno.Perso.Rapport;
 
     using YearMonth1 = Framework.Tools.YearMonth;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 
-using Jalbeno.Common.Interfaces;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Matrix;
 using Jalbeno.Framework.Tools;

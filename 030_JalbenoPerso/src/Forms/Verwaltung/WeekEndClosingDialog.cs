@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
-using Jalbeno.DataClasses.Framework;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Perso.DutyRosterRelease;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.Framework;
-using Jalbeno.Perso.Management.YearClose;
+using static Jalbeno.Perso.Management.YearClose;
 
 namespace Jalbeno.Perso.Forms.Verwaltung
 {

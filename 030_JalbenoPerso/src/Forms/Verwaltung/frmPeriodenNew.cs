@@ -9,14 +9,12 @@ using System.Linq;
 
 
 
-using Jalbeno.DataClasses.GTP;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.Perso.Forms;
 using Jalbeno.Perso.Forms.Properties;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Framework.Forms;
-using Jalbeno.DataClasses.GTP.ActiveReports;
 using DevExpress.XtraEditors;
 using Jalbeno.Framework.Forms.Controls;
 using Jalbeno.Framework.Forms.Extensions;

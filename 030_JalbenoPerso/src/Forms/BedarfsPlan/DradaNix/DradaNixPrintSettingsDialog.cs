@@ -2,7 +2,6 @@
 
 using System.Windows.Forms;
 using Jalbeno.DataClasses;
-using Jalbeno.Dispo.Forms;
 
 #endregion
 

@@ -8,7 +8,6 @@ using Jalbeno.Framework.Enums;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.DataClasses.Perso.Properties;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses;

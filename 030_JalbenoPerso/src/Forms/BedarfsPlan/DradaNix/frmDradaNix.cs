@@ -1,5 +1,4 @@
 using C1.Win.C1FlexGrid;
-using C1.Win.C1Report;
 using PlexityHide.GTP;
 using System;
 using System.Collections.Generic;
@@ -20,7 +19,6 @@ using Jalbeno.Framework.Infragistics.Forms;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.BedarfsPlan;
 using Jalbeno.Perso.EinsatzPlan;
-using Jalbeno.Perso.Forms.Helper;
 using Jalbeno.Perso.Forms.Properties;
 using GridColumn = Jalbeno.Core.Forms.Grid.GridColumn;
 using ts_DataAuffTyp = Jalbeno.DataClasses.Dispo.ts_DataAuffTyp;

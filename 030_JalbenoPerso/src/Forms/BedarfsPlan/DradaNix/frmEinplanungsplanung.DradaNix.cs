@@ -1,6 +1,5 @@
 namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 {
-    using Microsoft.Practices.Prism.Events;
     using PlexityHide.GTP;
     using System;
     using System.Drawing;
@@ -8,11 +7,9 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
     using System.Linq;
     using System.Windows.Forms;
     using Jalbeno.Core;
-    using Jalbeno.Core.Perso;
     using Jalbeno.DataClasses.Dispo;
     using Jalbeno.DataClasses.Perso;
     using Jalbeno.Framework;
-    using Jalbeno.Framework.Collections;
     using Jalbeno.Framework.Extensions;
     using Jalbeno.Framework.Forms.TaskDialog;
     using Jalbeno.Framework.Tools;

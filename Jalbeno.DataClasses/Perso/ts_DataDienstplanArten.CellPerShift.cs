@@ -1,0 +1,35 @@
+using System;
+
+namespace Jalbeno.DataClasses.Perso
+{
+    public partial class ts_DataDienstplanArten
+    {
+        /// <summary>
+        /// The rows a duty roster cell shows (the department's Cell); the daily views read the same bits
+        /// as their shift, time and note columns.
+        /// </summary>
+        [Flags]
+        public enum ts_CellPerShift : byte
+        {
+            None = 0,
+            SchichteinsMaxAZZeit = 1,
+            SchichtzweiMaxAZZeit = 2,
+            SchichtdreiMaxAZZeit = 4,
+            AZZeit = 8,
+            Bemerkung = 16,
+            Tagesqualifikation = 32,
+            Einsatzbereiche = 64,
+            /// <summary>The daily views show the shifts of the day.</summary>
+            ShiftDays = 128,
+            Morgens = SchichteinsMaxAZZeit,
+            Nachmittags = SchichtzweiMaxAZZeit,
+            Nachtarbeit = SchichtdreiMaxAZZeit,
+            Arbeitszeit = AZZeit,
+            ShiftPresenceTimeRegistration = SchichteinsMaxAZZeit,
+            ShiftRealisedTime = SchichtzweiMaxAZZeit,
+            ShiftTime = SchichtdreiMaxAZZeit,
+            RealisedTime = AZZeit,
+            Message = Bemerkung
+        }
+    }
+}
