@@ -7,7 +7,7 @@ using System.Collections.ObjectModel;
 
 namespace C1.C1Preview
 {
-    public class C1PrintDocument : IDisposable
+    public partial class C1PrintDocument : IDisposable
     {
         // The body: each rendered block with the number of forced page breaks before it.
         private readonly List<KeyValuePair<int, RenderObject>> body = new List<KeyValuePair<int, RenderObject>>();

@@ -51,6 +51,8 @@ namespace C1.Win.C1FlexGrid
             m_vScroll.Visible = false;
             m_hScroll.Scroll += (s, e) => Invalidate();
             m_vScroll.Scroll += (s, e) => Invalidate();
+            m_hScroll.ValueChanged += (s, e) => OnScrolled();
+            m_vScroll.ValueChanged += (s, e) => OnScrolled();
             Controls.Add(m_hScroll);
             Controls.Add(m_vScroll);
             Select(Rows.Fixed, Cols.Fixed);
@@ -146,6 +148,12 @@ namespace C1.Win.C1FlexGrid
         public Point ScrollPosition
         {
             get { return new Point(-m_hScroll.Value, -m_vScroll.Value); }
+            set
+            {
+                m_hScroll.Value = Math.Max(m_hScroll.Minimum, Math.Min(-value.X, m_hScroll.Maximum));
+                m_vScroll.Value = Math.Max(m_vScroll.Minimum, Math.Min(-value.Y, m_vScroll.Maximum));
+                Invalidate();
+            }
         }
 
         #endregion
@@ -170,6 +178,7 @@ namespace C1.Win.C1FlexGrid
             if (cell == null) return false;
             cell.Data = data;
             WriteToDataSource(row, col, data);
+            OnCellChanged(row, col);
             Invalidate();
             return true;
         }
@@ -279,6 +288,7 @@ namespace C1.Win.C1FlexGrid
             m_rowSel = rowSel;
             m_colSel = colSel;
             if (cursorMoves && RowColChange != null) RowColChange(this, EventArgs.Empty);
+            OnSelectionChanged(cursorMoves, oldRange, newRange);
             OnAfterSelChange(new RangeEventArgs(oldRange, newRange));
             Invalidate();
         }
@@ -313,12 +323,13 @@ namespace C1.Win.C1FlexGrid
             m_editCol = col;
             m_editor = new TextBox
             {
-                BorderStyle = BorderStyle.None,
+                BorderStyle = System.Windows.Forms.BorderStyle.None,
                 Bounds = GetCellRect(row, col),
                 Text = Convert.ToString(GetData(row, col)),
                 BackColor = Styles.Editor.BackColor,
                 ForeColor = Styles.Editor.ForeColor
             };
+            OnSetupEditor(row, col);
             m_editor.KeyDown += Editor_KeyDown;
             m_editor.LostFocus += (s, e) => FinishEditing(true);
             Controls.Add(m_editor);
@@ -537,8 +548,8 @@ namespace C1.Win.C1FlexGrid
             else if (IsCellHighlighted(row, col)) style = Styles.Highlight;
             style = style ?? Styles.Normal;
             var info = GetCellInfo(row, col, false);
-            string text = info == null || info.Data == null ? string.Empty : Convert.ToString(info.Data);
-            var image = info == null ? null : info.Image;
+            string text = DisplayText(row, col, info);
+            var image = info == null ? null : info.Image ?? CheckImage(info.Check);
 
             bool handled = false;
             if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null)
@@ -550,7 +561,7 @@ namespace C1.Win.C1FlexGrid
                 text = args.Text;
                 image = args.Image;
             }
-            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, Cols[col].TextAlign == TextAlignEnum.CenterCenter ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
+            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, TextFlags(style, Cols[col]));
             if (IsCellCursor(row, col) && Focused && FocusRect != FocusRectEnum.None && m_editor == null)
                 ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(rect, -1, -1));
         }
@@ -603,6 +614,7 @@ namespace C1.Win.C1FlexGrid
             HitTest(e.Location, out row, out col);
             MouseRow = row;
             MouseCol = col;
+            if (e.Button == MouseButtons.Left && ToggleCheck(row, col)) return;
             if (e.Button != MouseButtons.Left || row < Rows.Fixed || col < Cols.Fixed) return;
             if ((ModifierKeys & Keys.Shift) != 0) Select(m_row, m_col, row, col);
             else Select(row, col);
@@ -614,6 +626,7 @@ namespace C1.Win.C1FlexGrid
             base.OnMouseMove(e);
             int row, col;
             HitTest(e.Location, out row, out col);
+            OnMouseCell(row, col);
             MouseRow = row;
             MouseCol = col;
             if (m_mouseSelecting && row >= Rows.Fixed && col >= Cols.Fixed && (row != m_rowSel || col != m_colSel))

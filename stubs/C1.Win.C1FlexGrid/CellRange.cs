@@ -5,7 +5,7 @@ using System.Drawing;
 
 namespace C1.Win.C1FlexGrid
 {
-    public struct CellRange
+    public partial struct CellRange
     {
         public int r1;
         public int c1;

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace C1.Win.C1FlexGrid
 {
-    public class CellStyle
+    public partial class CellStyle
     {
         private Color? m_backColor;
         private Color? m_foreColor;

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace C1.Win.C1FlexGrid
 {
-    public class CellStyleCollection
+    public partial class CellStyleCollection
     {
         private readonly C1FlexGrid m_grid;
         private readonly Dictionary<string, CellStyle> m_styles = new Dictionary<string, CellStyle>();

@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne C1FlexGrid: a grid column.
 namespace C1.Win.C1FlexGrid
 {
-    public class Column : RowCol
+    public partial class Column : RowCol
     {
         private int m_width = -1;
         internal ColumnCollection Collection;

@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne C1FlexGrid: the grid's columns.
 namespace C1.Win.C1FlexGrid
 {
-    public class ColumnCollection : RowColCollection<Column>
+    public partial class ColumnCollection : RowColCollection<Column>
     {
         internal ColumnCollection(C1FlexGrid grid) : base(grid, 75)
         {

@@ -4,6 +4,7 @@ namespace C1.Win.C1FlexGrid
     public enum ImageAlignEnum
     {
         LeftCenter,
-        RightCenter
+        RightCenter,
+        CenterCenter
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace C1.Win.C1FlexGrid
 {
-    public class Row : RowCol
+    public partial class Row : RowCol
     {
         private int m_height = -1;
         internal readonly Dictionary<Column, CellInfo> Cells = new Dictionary<Column, CellInfo>();
@@ -63,6 +63,7 @@ namespace C1.Win.C1FlexGrid
             public CellStyle Style;
             public System.Drawing.Image Image;
             public object UserData;
+            public CheckEnum Check;
         }
     }
 }

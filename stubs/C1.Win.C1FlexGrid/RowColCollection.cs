@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace C1.Win.C1FlexGrid
 {
-    public abstract class RowColCollection<T> : IEnumerable where T : RowCol
+    public abstract partial class RowColCollection<T> : IEnumerable where T : RowCol
     {
         protected readonly List<T> Items = new List<T>();
         protected readonly C1FlexGrid Grid;

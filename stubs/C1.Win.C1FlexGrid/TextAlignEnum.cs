@@ -4,6 +4,10 @@ namespace C1.Win.C1FlexGrid
     public enum TextAlignEnum
     {
         LeftCenter,
-        CenterCenter
+        CenterCenter,
+        LeftTop,
+        LeftBottom,
+        RightCenter,
+        GeneralCenter
     }
 }

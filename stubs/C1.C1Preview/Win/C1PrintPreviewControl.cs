@@ -1,0 +1,122 @@
+// Stand-in for C1.Win.C1Preview.C1PrintPreviewControl (ComponentOne, not served): a toolbar (save as
+// PDF, print, page navigation, zoom) above the preview pane, which shows the document's pages.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using C1.C1Preview;
+
+namespace C1.Win.C1Preview
+{
+    public class C1PrintPreviewControl : Panel, ISupportInitialize
+    {
+        private readonly ToolStrip m_toolStrip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
+        private int m_printPage;
+
+        public C1PrintPreviewControl()
+        {
+            ToolBars = new PreviewToolBars();
+            PreviewPane = new C1PreviewPane { Dock = DockStyle.Fill };
+            PreviewOutlineView = new TreeView { Visible = false };
+            PreviewThumbnailView = new PreviewThumbnailView { Visible = false };
+            PreviewTextSearchPanel = new Panel { Visible = false };
+            TopToolStripPanel = new ToolStripPanel { Dock = DockStyle.Top, Height = 25 };
+            m_toolStrip.Items.AddRange(ToolBars.File.Items);
+            m_toolStrip.Items.Add(new ToolStripSeparator());
+            m_toolStrip.Items.AddRange(ToolBars.Navigation.Items);
+            m_toolStrip.Items.Add(new ToolStripSeparator());
+            m_toolStrip.Items.AddRange(ToolBars.Zoom.Items);
+            TopToolStripPanel.Controls.Add(m_toolStrip);
+            Controls.Add(PreviewPane);
+            Controls.Add(TopToolStripPanel);
+            ToolBars.File.Save.Click += (sender, e) => SaveAsPdf();
+            ToolBars.File.Print.Click += (sender, e) => Print();
+            ToolBars.File.Open.Visible = false;
+            ToolBars.File.PageSetup.Visible = false;
+            ToolBars.File.Reflow.Visible = false;
+            ToolBars.Navigation.HistoryPrev.Visible = false;
+            ToolBars.Navigation.HistoryNext.Visible = false;
+            ToolBars.Navigation.GoFirst.Click += (sender, e) => GoTo(1);
+            ToolBars.Navigation.GoPrev.Click += (sender, e) => GoTo(PreviewPane.StartPageIndex - 1);
+            ToolBars.Navigation.GoNext.Click += (sender, e) => GoTo(PreviewPane.StartPageIndex + 1);
+            ToolBars.Navigation.GoLast.Click += (sender, e) => GoTo(PreviewPane.PageCount);
+            ToolBars.Zoom.ZoomIn.Click += (sender, e) => PreviewPane.ZoomFactor *= 1.25f;
+            ToolBars.Zoom.ZoomOut.Click += (sender, e) => PreviewPane.ZoomFactor /= 1.25f;
+            ToolBars.Zoom.ZoomInTool.Click += (sender, e) => PreviewPane.ZoomFactor *= 1.25f;
+            ToolBars.Zoom.ZoomOutTool.Click += (sender, e) => PreviewPane.ZoomFactor /= 1.25f;
+            PreviewPane.DocumentChanged += (sender, e) => ToolBars.Navigation.LblOfPages.Text = "/ " + PreviewPane.PageCount;
+        }
+
+        public PreviewToolBars ToolBars { get; private set; }
+        public ToolStripPanel TopToolStripPanel { get; private set; }
+        public C1PreviewPane PreviewPane { get; private set; }
+        public TreeView PreviewOutlineView { get; private set; }
+        public PreviewThumbnailView PreviewThumbnailView { get; private set; }
+        public Panel PreviewTextSearchPanel { get; private set; }
+        public C1PreviewActionFlags AvailablePreviewActions { get; set; }
+        public ImageSetEnum ImageSet { get; set; }
+        public bool NavigationPanelVisible { get; set; }
+        public bool StatusBarVisible { get; set; }
+
+        /// <summary>The document shown (a C1PrintDocument).</summary>
+        public object Document
+        {
+            get { return PreviewPane.Document; }
+            set { PreviewPane.Document = value; }
+        }
+
+        private void GoTo(int pageNo)
+        {
+            PreviewPane.GoToPage(pageNo);
+        }
+
+        private void SaveAsPdf()
+        {
+            C1PrintDocument document = Document as C1PrintDocument;
+            if (document == null)
+            {
+                return;
+            }
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = "PDF (*.pdf)|*.pdf", DefaultExt = "pdf" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    document.Export(dialog.FileName, global::C1.C1Preview.Export.ExportProviders.PdfExportProvider, OutputRange.All, false);
+                }
+            }
+        }
+
+        private void Print()
+        {
+            C1PrintDocument document = Document as C1PrintDocument;
+            if (document == null || document.Pages.Count == 0)
+            {
+                return;
+            }
+            using (PrintDocument printDocument = new PrintDocument())
+            using (PrintDialog dialog = new PrintDialog { Document = printDocument, UseEXDialog = true })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                {
+                    return;
+                }
+                m_printPage = 0;
+                printDocument.PrintPage += (sender, e) =>
+                {
+                    PageText.Draw(e.Graphics, document.Pages[m_printPage], e.MarginBounds, document.Style.Font ?? Font);
+                    e.HasMorePages = ++m_printPage < document.Pages.Count;
+                };
+                printDocument.Print();
+            }
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+}

@@ -1,0 +1,145 @@
+// Stand-in for ComponentOne C1FlexGrid: the user data, images and check boxes of cells, and the text a
+// cell shows (its column's data map and format, indented by the outline level in the tree column).
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace C1.Win.C1FlexGrid
+{
+    public partial class C1FlexGrid
+    {
+        private static Image s_checked;
+        private static Image s_unchecked;
+        private static Image s_grayed;
+
+        /// <summary>Raised when a check box of a cell is changed by the user.</summary>
+        public event RowColEventHandler CellChecked;
+
+        /// <summary>Raised after a cell's value is set.</summary>
+        public event RowColEventHandler CellChanged;
+
+        /// <summary>Raised when an edited value of an unbound column of a bound grid is to be kept.</summary>
+        public event UnboundValueEventHandler SetUnboundValue;
+
+        public EditFlags EditOptions { get; set; }
+
+        public bool ShowErrors { get; set; }
+
+        public object GetUserData(int row, int col)
+        {
+            var cell = GetCellInfo(row, col, false);
+            return cell == null ? null : cell.UserData;
+        }
+
+        public void SetUserData(int row, int col, object data)
+        {
+            var cell = GetCellInfo(row, col, true);
+            if (cell != null) cell.UserData = data;
+        }
+
+        public void SetCellImage(int row, int col, Image image)
+        {
+            var cell = GetCellInfo(row, col, true);
+            if (cell == null) return;
+            cell.Image = image;
+            Invalidate();
+        }
+
+        public CheckEnum GetCellCheck(int row, int col)
+        {
+            var cell = GetCellInfo(row, col, false);
+            return cell == null ? CheckEnum.None : cell.Check;
+        }
+
+        public void SetCellCheck(int row, int col, CheckEnum check)
+        {
+            var cell = GetCellInfo(row, col, true);
+            if (cell == null) return;
+            cell.Check = check;
+            Invalidate();
+        }
+
+        /// <summary>Closes the editor, keeping the edited value.</summary>
+        public void FinishEditing()
+        {
+            FinishEditing(true);
+        }
+
+        /// <summary>A click on a check box of an editable row switches it (and, with MultiCheck, those of the other selected cells).</summary>
+        private bool ToggleCheck(int row, int col)
+        {
+            CheckEnum check = GetCellCheck(row, col);
+            if (check == CheckEnum.None || !AllowEditing || !Rows[row].AllowEditing) return false;
+            CheckEnum next = check == CheckEnum.Checked || check == CheckEnum.TSChecked ? (check == CheckEnum.Checked ? CheckEnum.Unchecked : CheckEnum.TSUnchecked)
+                : (check == CheckEnum.Unchecked ? CheckEnum.Checked : CheckEnum.TSChecked);
+            SetCellCheck(row, col, next);
+            if ((EditOptions & EditFlags.MultiCheck) != 0 && Selection.Contains(row, col))
+            {
+                CellRange selection = Selection;
+                for (int r = selection.TopRow; r <= selection.BottomRow; r++)
+                    for (int c = selection.LeftCol; c <= selection.RightCol; c++)
+                        if ((r != row || c != col) && GetCellCheck(r, c) != CheckEnum.None && Rows[r].AllowEditing) SetCellCheck(r, c, next);
+            }
+            if (CellChecked != null) CellChecked(this, new RowColEventArgs(row, col));
+            return true;
+        }
+
+        private void OnCellChanged(int row, int col)
+        {
+            if (SetUnboundValue != null && m_dataSource != null && row >= Rows.Fixed && col >= Cols.Fixed && GetBoundProperty(row, col) == null)
+            {
+                SetUnboundValue(this, new UnboundValueEventArgs(row, col) { Value = GetData(row, col) });
+            }
+            if (CellChanged != null) CellChanged(this, new RowColEventArgs(row, col));
+        }
+
+        private string DisplayText(int row, int col, Row.CellInfo info)
+        {
+            object data = info == null ? null : info.Data;
+            Column column = Cols[col];
+            IDictionary map = column.DataMap;
+            if (data != null && map != null && map.Contains(data)) data = map[data];
+            string text = data is IFormattable && !string.IsNullOrEmpty(column.Format) && row >= Rows.Fixed
+                ? ((IFormattable)data).ToString(column.Format, null) : Convert.ToString(data);
+            Row gridRow = Rows[row];
+            if (col == Tree.Column && gridRow.IsNode) text = new string(' ', gridRow.Node.Level * 2) + text;
+            return text ?? string.Empty;
+        }
+
+        private static TextFormatFlags TextFlags(CellStyle style, Column column)
+        {
+            TextAlignEnum align = style.HasTextAlign ? style.TextAlign : column.TextAlign;
+            switch (align)
+            {
+                case TextAlignEnum.CenterCenter: return TextFormatFlags.HorizontalCenter;
+                case TextAlignEnum.RightCenter: return TextFormatFlags.Right;
+                default: return TextFormatFlags.Left;
+            }
+        }
+
+        private static Image CheckImage(CheckEnum check)
+        {
+            switch (check)
+            {
+                case CheckEnum.Checked:
+                case CheckEnum.TSChecked:
+                    return s_checked ?? (s_checked = DrawCheck(ButtonState.Checked));
+                case CheckEnum.Unchecked:
+                case CheckEnum.TSUnchecked:
+                    return s_unchecked ?? (s_unchecked = DrawCheck(ButtonState.Normal));
+                case CheckEnum.TSGrayed:
+                    return s_grayed ?? (s_grayed = DrawCheck(ButtonState.Checked | ButtonState.Inactive));
+                default:
+                    return null;
+            }
+        }
+
+        private static Image DrawCheck(ButtonState state)
+        {
+            var bitmap = new Bitmap(13, 13);
+            using (var g = Graphics.FromImage(bitmap)) ControlPaint.DrawCheckBox(g, 0, 0, 13, 13, state | ButtonState.Flat);
+            return bitmap;
+        }
+    }
+}

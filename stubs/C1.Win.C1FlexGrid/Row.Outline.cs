@@ -1,0 +1,66 @@
+// Stand-in for ComponentOne C1FlexGrid: a row as a node of the outline, its caption (the text of its
+// first cell), its bound item's index and its selection in list box mode.
+namespace C1.Win.C1FlexGrid
+{
+    public partial class Row
+    {
+        private Node m_node;
+        private bool m_allowEditing = true;
+        private bool m_selected;
+
+        public bool IsNode
+        {
+            get { return m_node != null; }
+            set
+            {
+                m_node = value ? (m_node ?? new Node(this)) : null;
+                if (Grid != null) Grid.Invalidate();
+            }
+        }
+
+        /// <summary>The row's node; null when the row is none.</summary>
+        public Node Node
+        {
+            get { return m_node; }
+        }
+
+        /// <summary>Whether the cells of the row can be edited (and their check boxes changed).</summary>
+        public bool AllowEditing
+        {
+            get { return m_allowEditing; }
+            set { m_allowEditing = value; }
+        }
+
+        public string Caption
+        {
+            get { return Grid == null || Grid.Cols.Count == 0 ? null : System.Convert.ToString(Grid.GetData(Index, 0)); }
+            set
+            {
+                if (Grid != null && Grid.Cols.Count > 0)
+                {
+                    Grid.SetData(Index, 0, value);
+                }
+            }
+        }
+
+        /// <summary>The index of the row's item in the grid's data source; -1 for unbound rows.</summary>
+        public int DataIndex
+        {
+            get
+            {
+                System.Collections.IList list = Grid == null ? null : Grid.DataSource as System.Collections.IList;
+                return list == null || DataSource == null ? -1 : list.IndexOf(DataSource);
+            }
+        }
+
+        public bool Selected
+        {
+            get { return m_selected; }
+            set
+            {
+                m_selected = value;
+                if (Grid != null) Grid.Invalidate();
+            }
+        }
+    }
+}

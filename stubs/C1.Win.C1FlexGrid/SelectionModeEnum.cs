@@ -1,0 +1,15 @@
+// Stand-in for ComponentOne C1FlexGrid: how the mouse selects (ListBox: whole rows, each row's Selected).
+namespace C1.Win.C1FlexGrid
+{
+    public enum SelectionModeEnum
+    {
+        Default,
+        Cell,
+        CellRange,
+        Row,
+        RowRange,
+        Column,
+        ColumnRange,
+        ListBox
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for ComponentOne C1FlexGrid: the border around the whole grid.
+namespace C1.Win.C1FlexGrid.Util.BaseControls
+{
+    public enum BorderStyleEnum
+    {
+        None,
+        FixedSingle,
+        Fixed3D,
+        Light3D,
+        XpThemes
+    }
+}
