@@ -53,6 +53,30 @@ namespace Jalbeno.DataClasses
         Einsatzplan = 8192,
 
         /// <summary>The organisation (mailing lists and master data of all modules).</summary>
-        Org = 16384
+        Org = 16384,
+
+        // The modules of the staff planning (parts 029 and 030), under the names the parts give them.
+        Keine = Null,
+        Undefiniert = Null,
+        Dienstplan = Perso,
+        PERSO = Perso,
+        m_Perso = Perso,
+        tsPerso = Perso,
+        Staff = Perso,
+        Appliance = Perso,
+        Diensteinteilung = Perso,
+        Module_FTS = Perso,
+        Theater = Dispo,
+        Voicepitch = Choir,
+        /// <summary>The time sheets (Rapport) of the staff planning: a view of its own over the Perso departments.</summary>
+        tsPersoRapport = Perso | Einsatzplan,
+        Supervisor = 32768,
+        mdlSupervisor_e = Supervisor,
+        Kasse = 65536,
+        EinsatzZeiterfassung = 131072,
+        EinsatzZeiterfassungV15 = 262144,
+        PersoFlex = 524288,
+        PersoFlexNg = 1048576,
+        PersoVoll = 2097152
     }
 }

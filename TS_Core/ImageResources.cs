@@ -8,7 +8,7 @@ namespace Jalbeno.Core
     /// "Jalbeno.Core.ImageResources". The first commit brings no image files, so the resources hold
     /// none yet and each image is null (a button then shows its text only).
     /// </summary>
-    public static class ImageResources
+    public static partial class ImageResources
     {
         private static readonly ResourceManager s_resourceManager = new ResourceManager("Jalbeno.Core.ImageResources", typeof(ImageResources).Assembly);
 

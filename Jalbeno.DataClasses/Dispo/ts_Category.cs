@@ -11,6 +11,12 @@ namespace Jalbeno.DataClasses.Dispo
         Production = Performance,
         Vorstellung = Performance,
         Serienspiel = Performance,
-        Sales = Performance
+        Sales = Performance,
+        /// <summary>The daily tasks of the staff planning (their activities are tasks of a day).</summary>
+        Tagesaufgabe = 2,
+        DailyActivity = Tagesaufgabe,
+        TimeJob = Tagesaufgabe,
+        Aufgaben = Tagesaufgabe,
+        Zusatzqualifikation = 3
     }
 }

@@ -76,7 +76,8 @@ namespace Jalbeno.DataClasses.Dispo
             AllType = All,
             NoKBBase = All,
             Plan = All,
-            Spielzeit = All
+            Spielzeit = All,
+            Rehearsals = Proben
         }
     }
 }

@@ -221,6 +221,32 @@ namespace Jalbeno.DataClasses.Global
         Seasons = SPRZ,
         Spielzeiten = SPRZ,
         tblDiSpielzeit = SPRZ,
-        vts_CastStatus = DataBesetzungStatus
+        vts_CastStatus = DataBesetzungStatus,
+
+        // The kinds the staff planning forms (part 030) cache, under the names the part gives them.
+        RepArt = 3001, IES_REPART = RepArt, ts_RepArt = RepArt, ts_DataRepArt = RepArt,
+        CountDownArt = 3002, CountDownArts = CountDownArt,
+        WageType = 3004,
+        AllocationGroup = 3005,
+        AZ_Typen = AzTyp, DataAZTypen = AzTyp, AbsenceTypes = AzTyp,
+        Buehne = Buehnen, BuehneData = Buehnen, Stages = Buehnen,
+        eEntrytypes = DienstplanEintragArt, ArtenDienstplan = DienstplanEintragArt,
+        eDutyRosterPeriodStatus = DutyRosterPeriodStatus,
+        ts_Arbeitsbereich = Arbeitsbereich,
+        edFormulaConfiguration = FormulaConfiguration,
+        ts_ABGruppe = ABGruppe, ts_DataABGruppe = ABGruppe, ABGroups = ABGruppe, Workgroup = ABGruppe,
+        STAMM_SPIELZEIT = SPRZ, ts_DataSpielzeit = SPRZ, spielZeit = SPRZ,
+        AUFF_TYP = ActivityCategory, ActivityTypes = ActivityCategory,
+        Departments = DienstplanArten, Dienstplan_Arten = DienstplanArten, DienstplanEintragArten = DienstplanArten,
+        ts_DataZulagen = patBonusTypes,
+        Personal = Salary_Levels,
+        ContactCategories = DataPersonalKontakt,
+        Zyklen = ts_CONST_DataZyklen,
+        DPLayout = DPPrintLayout,
+        Personalvertragsarten = ContractType,
+        Personaltarife = PersoPara,
+        BudgetItem = BudgetItems,
+        YearCloseDefinition = YearCloseType, SelectedTimeAccountTypes = YearCloseType,
+        DataZeitkonten = Zeitkonten
     }
 }

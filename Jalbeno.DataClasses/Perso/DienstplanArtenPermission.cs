@@ -13,6 +13,12 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The cost unit analyses of the department may be made.</summary>
         showAnalysis = 4,
         /// <summary>The wage types (and the persons and bonuses of the analyses) may be viewed.</summary>
-        UserGroupEinsehen = 8
+        UserGroupEinsehen = 8,
+        Read = Print,
+        Show = Print,
+        MonthClosing = EntitlementClose,
+        rw = EntitlementClose,
+        ShowSums = showAnalysis,
+        DPPrivat = showAnalysis
     }
 }

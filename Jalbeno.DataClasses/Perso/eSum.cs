@@ -107,6 +107,19 @@ namespace Jalbeno.DataClasses.Perso
         YearDebitHours = HoursYearDebit,
         Vacation = Urlaub,
         Week = WoAz,
-        SaldoAzU = PlusMinus
+        SaldoAzU = PlusMinus,
+        t_Null = None,
+        none = None,
+        NULL = None,
+        Text = None,
+        Cache = None,
+        UnbezStdBegin = None,
+        UnbezStdEnd = None,
+        Total = Az,
+        Stunden = Az,
+        Range = Az,
+        Tagessoll = ArbeitsplanSumme,
+        FreeDayPool = Freizeit,
+        Übernahme_Dienstplan = Ueberstd
     }
 }

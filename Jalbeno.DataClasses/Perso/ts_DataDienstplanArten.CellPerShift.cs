@@ -29,7 +29,15 @@ namespace Jalbeno.DataClasses.Perso
             ShiftRealisedTime = SchichtzweiMaxAZZeit,
             ShiftTime = SchichtdreiMaxAZZeit,
             RealisedTime = AZZeit,
-            Message = Bemerkung
+            Message = Bemerkung,
+            t_Shift2 = SchichtzweiMaxAZZeit,
+            t_Shift3 = SchichtdreiMaxAZZeit,
+            t_Memo = Bemerkung,
+            ts_Remark = Bemerkung,
+            ts_PeriodAnte = SchichteinsMaxAZZeit,
+            ts_PeriodAnteMeridiem = SchichteinsMaxAZZeit,
+            ts_PeriodPostMeridiem = SchichtzweiMaxAZZeit,
+            ts_PeriodSum = AZZeit
         }
     }
 }

@@ -12,7 +12,10 @@ namespace Jalbeno.DataClasses.Perso
         {
             Auto = 0,
             TrueVisibility = 1,
-            FalseVisibility = 2
+            FalseVisibility = 2,
+            VisibleOnActivities = Auto,
+            AlwaysVisible = TrueVisibility,
+            Hidden = FalseVisibility
         }
 
         internal ts_DataDienstplanArtenKopf(TsDBA connection, IDataRecord record) : base(connection, record)

@@ -160,7 +160,19 @@ namespace Jalbeno.DataClasses.Perso
             Mehrarbeit = 220,
             FreieTageImMonat = 221,
             StandByDuty = 222,
-            DebitHours = 223,        }
+            DebitHours = 223,
+            _3012_UrlaubMitSZGTest = 224,
+            HOLIDAYCURRENT = 225,
+            Gesundschreiben_3011 = 226,
+            Gesundschreibung_3011 = Gesundschreiben_3011,
+            LEAVE = Urlaub,
+            _3011_Urlaub = Urlaub,
+            UrlaubFaktor = Urlaub,
+            Sollzeit_Urlaub = Urlaub,
+            QuoteBezogenUrlaubFaktor = UrlaubAnspruchImFormelnÜbertrag,
+            SICK = Krankheit,
+            _3010_KrankFortzahlung = Krankheit,
+            Guthaben = IstZeitkonto,        }
 
         /// <summary>The unit an account counts in.</summary>
         public enum zkEinheit

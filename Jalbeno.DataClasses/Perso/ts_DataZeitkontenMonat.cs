@@ -120,7 +120,11 @@ namespace Jalbeno.DataClasses.Perso
             ManualCorrection = 18,
             BankHoliday = 19,
             /// <summary>The target of a year (the debit the staff member owes).</summary>
-            JahresSoll = 20
+            JahresSoll = 20,
+            Unset = None,
+            FreieText = Automatik,
+            Salary = LohnEffektiv,
+            SummiertUIT = Balance
         }
 
         public YearMonth YearMonth

@@ -6,6 +6,7 @@ namespace Jalbeno.DataClasses.Personal
         OnlyActive = 0,
         OnlyActivePersons = OnlyActive,
         Both = 1,
-        All = Both
+        All = Both,
+        AktiveMitarbeiter = OnlyActive
     }
 }

@@ -36,7 +36,11 @@ namespace Jalbeno.DataClasses.Personal
             Komponist = 1,
             Verlag = 2,
             Subunternehmen = 3,
-            TeamLeader = 4
+            TeamLeader = 4,
+            /// <summary>Guests of a shift (hospitality), shown with a note in the duty roster.</summary>
+            t_ShiftHospitality = 5,
+            /// <summary>Participants: persons planned in the duty roster without a contract category of their own.</summary>
+            Teilnehmer = 6
         }
     }
 }

@@ -12,6 +12,13 @@ namespace Jalbeno.DataClasses.Plan
         Contract_Application = 7,
         Rapport = 20,
         XlsxTimes = 21,
-        DepartmentApplicationForOvertime = 22
+        DepartmentApplicationForOvertime = 22,
+        /// <summary>The notes of an absence of the duty roster: sick, leave, other absence, sick report.</summary>
+        DPKRANK_TG = 30,
+        DP_URLAUB_TG = 31,
+        DPABS_TG = 32,
+        DP_MELDUNG_KRANK = 33,
+        /// <summary>The comparison of two duty rosters.</summary>
+        Dienstplanvergleich = 34
     }
 }

@@ -8,6 +8,11 @@ namespace Jalbeno.DataClasses.Security
         ReadWrite = 2,
         /// <summary>Allowed (for areas without reading and writing).</summary>
         Allow = ReadWrite,
-        Reservations = 2101
+        Reservations = 2101,
+        Schreiben = ReadWrite,
+        Write = ReadWrite,
+        Edit = ReadWrite,
+        JA = ReadWrite,
+        möglich = ReadWrite
     }
 }

@@ -5,6 +5,12 @@ namespace Jalbeno.DataClasses.Security
     {
         None = 0,
         Read = 1,
-        Write = 2
+        Write = 2,
+        ReadOnly = Read,
+        ReadWrite = Write,
+        eReadWrite = Write,
+        Change = Write,
+        EditRight = Write,
+        rights_UpdAccess = Write
     }
 }

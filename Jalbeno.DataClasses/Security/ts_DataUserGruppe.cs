@@ -24,7 +24,15 @@ namespace Jalbeno.DataClasses.Security
             Dispo = 2101,
             Disposition = 2102,
             Aufträge = 2103,
-            Vertraege = 2104
+            Vertraege = 2104,
+            Tab_Dienstplan__5 = Dienstplan,
+            eDienstplaeneBearbeiten = Dienstplan,
+            Datebeders = ActivityTasks,
+            Betriebsdaten = ActivityTasks,
+            Spielplan = Dispo,
+            Perso_AngesetzteStunden = Lohnarten,
+            Nachtbasisplanung = Lohnarten,
+            mod_kasse = Lohnarten
         }
 
         internal ts_DataUserGruppe(TsDBA connection, IDataRecord record, ts_DataGroup group) : base(connection, record)

@@ -25,6 +25,8 @@ namespace Jalbeno.Framework.Extensions
             IEnumerable<string> texts = items.Select(toText);
             if ((options & JoinToStringOptions.IgnoreNullValues) != 0)
                 texts = texts.Where(t => t != null);
+            if ((options & JoinToStringOptions.Trim) != 0)
+                texts = texts.Select(t => t == null ? null : t.Trim());
             if ((options & JoinToStringOptions.RemoveEmptyEntries) != 0)
                 texts = texts.Where(t => !string.IsNullOrEmpty(t));
             if ((options & JoinToStringOptions.DistinctValues) != 0)

@@ -13,6 +13,8 @@ namespace Jalbeno.Framework.Extensions
         NoEmptyStrings = RemoveEmptyEntries,
         ExcludeEmptyEntries = RemoveEmptyEntries,
         IgnoreNullValues = 4,
+        /// <summary>The texts without leading and trailing white space.</summary>
+        Trim = 8,
         All = DistinctValues | RemoveEmptyEntries | IgnoreNullValues
     }
 }

@@ -11,6 +11,9 @@ namespace Jalbeno.Framework.Tools
 
         Overlaps = IncludeOutside,
 
-        WithoutEnd = ExcludeOutside
+        WithoutEnd = ExcludeOutside,
+
+        /// <summary>A period lies completely between the start and end of the other (times of day included).</summary>
+        CompleteBetween = 2
     }
 }

@@ -14,7 +14,13 @@ namespace Jalbeno.Framework.Tools
             RTF = 4,
             ODT = 5,
             /// <summary>The print preview (C1 document).</summary>
-            C1 = 6
+            C1 = 6,
+            /// <summary>No format chosen yet (the save dialog offers all).</summary>
+            Undefined = 0,
+            Pdf = PDF,
+            WORD = Word,
+            MSWord = Word,
+            DOC = Word
         }
 
         /// <summary>The path with its environment variables expanded, made absolute.</summary>

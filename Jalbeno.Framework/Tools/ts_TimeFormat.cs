@@ -7,6 +7,7 @@ namespace Jalbeno.Framework.Tools
         HH_MI_SS_DASH_HH_MI_SS,
 
         /// <summary>The short form, the same as start and end time of day.</summary>
-        Short = HH_MI_SS_DASH_HH_MI_SS
+        Short = HH_MI_SS_DASH_HH_MI_SS,
+        FVT = HH_MI_SS_DASH_HH_MI_SS
     }
 }

@@ -6,6 +6,9 @@ namespace Jalbeno.Core.Controls.Filter
         /// <summary>Any number of nodes by check boxes.</summary>
         Multiple,
         /// <summary>Check boxes; at least one node stays checked.</summary>
-        RestrictedCheckboxes
+        RestrictedCheckboxes,
+        Multi = Multiple,
+        MultiSelect = Multiple,
+        CheckBoxes = Multiple
     }
 }

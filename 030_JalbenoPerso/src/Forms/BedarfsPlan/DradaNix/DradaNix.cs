@@ -17,6 +17,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 	{
 		Both,
 		Assigned,
-		Unassigned
+		Unassigned,
+		All = Both
 	}
 }
