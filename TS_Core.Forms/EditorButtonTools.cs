@@ -41,7 +41,7 @@ namespace Jalbeno.Core.Forms
         /// A filter editor: nullable, with a delete button (unless it has one) that sets the edited value
         /// to null, so a filter editor can be emptied.
         /// </summary>
-        public static void MakeNullableFilter(ButtonEdit editor)
+        public static void MakeNullableFilter(this ButtonEdit editor)
         {
             MakeNullableWithoutButton(editor);
             editor.ButtonClick -= ClearOnDelete;

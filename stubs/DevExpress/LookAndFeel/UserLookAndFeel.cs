@@ -24,6 +24,11 @@ namespace DevExpress.LookAndFeel
             set { m_useWindowsXPTheme = value; OnStyleChanged(); }
         }
 
+        /// <summary>Whether the control takes the application's look and feel (Default) instead of its own.</summary>
+        public bool UseDefaultLookAndFeel { get; set; }
+
+        public string SkinName { get; set; }
+
         public LookAndFeelStyle Style
         {
             get { return m_style; }

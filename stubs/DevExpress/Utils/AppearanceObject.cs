@@ -35,6 +35,14 @@ namespace DevExpress.Utils
             set { m_foreColor = value; OnChanged(); }
         }
 
+        private Image m_image;
+
+        public Image Image
+        {
+            get { return m_image; }
+            set { m_image = value; OnChanged(); }
+        }
+
         public Font Font
         {
             get { return m_font; }

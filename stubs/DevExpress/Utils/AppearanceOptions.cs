@@ -5,5 +5,6 @@ namespace DevExpress.Utils
     {
         public bool UseBackColor { get; set; }
         public bool UseFont { get; set; }
+        public bool UseTextOptions { get; set; }
     }
 }

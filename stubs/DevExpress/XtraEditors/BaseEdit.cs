@@ -56,6 +56,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditValueChanged()
         {
             if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+            Properties.RaiseEditValueChanged(this);
         }
 
         /// <summary>Called when a setting in Properties changed.</summary>

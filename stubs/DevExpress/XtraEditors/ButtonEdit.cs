@@ -48,7 +48,8 @@ namespace DevExpress.XtraEditors
                     TabStop = false,
                     Image = editorButton.Image ?? (editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? ComboArrow : null),
                     Text = editorButton.Image != null || editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? string.Empty : editorButton.Caption ?? Glyph(editorButton.Kind),
-                    Tag = editorButton
+                    Tag = editorButton,
+                    Visible = editorButton.Visible
                 };
                 if (editorButton.Image == null && !string.IsNullOrEmpty(editorButton.Caption))
                     button.Width = TextRenderer.MeasureText(editorButton.Caption, Font).Width + 8;
@@ -91,6 +92,9 @@ namespace DevExpress.XtraEditors
             remove { Properties.ButtonClick -= value; }
         }
 
+        /// <summary>Raised when one of the buttons is pressed (before its click).</summary>
+        public event ButtonPressedEventHandler ButtonPressed;
+
         /// <summary>Clicks the button in code.</summary>
         public void PerformClick(EditorButton button)
         {
@@ -99,6 +103,7 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
         {
+            if (ButtonPressed != null) ButtonPressed(this, new ButtonPressedEventArgs(buttonInfo.Button));
             Properties.RaiseButtonClick(this, buttonInfo.Button);
         }
 

@@ -12,8 +12,20 @@ namespace DevExpress.XtraEditors
         {
             AutoSize = true;
             Appearance = new AppearanceObject();
-            Appearance.Changed += (sender, e) => { if (Appearance.Font != null) Font = Appearance.Font; };
+            Appearance.Changed += (sender, e) =>
+            {
+                if (Appearance.Font != null) Font = Appearance.Font;
+                Image = Appearance.Image;
+                ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+                TextAlign = Image == null ? TextAlign : System.Drawing.ContentAlignment.MiddleRight;
+            };
         }
+
+        /// <summary>Where the image stands beside the text.</summary>
+        public ImageAlignToText ImageAlignToText { get; set; }
+
+        /// <summary>The control whose style the label takes (its layout control).</summary>
+        public object StyleController { get; set; }
 
         public AppearanceObject Appearance { get; private set; }
 

@@ -62,6 +62,10 @@ namespace DevExpress.XtraEditors
                 EditValue = m_popupForm.CurrentValue;
             m_popupForm.Dispose();
             Focus();
+            if (Closed != null) Closed(this, new ClosedEventArgs(closeMode));
         }
+
+        /// <summary>Raised when the popup list has closed.</summary>
+        public event ClosedEventHandler Closed;
     }
 }

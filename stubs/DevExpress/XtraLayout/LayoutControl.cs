@@ -1,6 +1,9 @@
 // Stand-in for DevExpress.XtraLayout.LayoutControl (DevExpress): lays its items out in one column,
 // each a caption label (with an info icon whose tool tip is the item's) left of its control, which
-// fills the width; drawn with Windows Forms, without customization or skins.
+// fills the width; items the designer placed (with a location) stand where it placed them, the pages
+// of a tabbed group behind tab buttons; drawn with Windows Forms, without customization or skins.
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -14,12 +17,35 @@ namespace DevExpress.XtraLayout
         public LayoutControl()
         {
             OptionsView = new OptionsView();
-            Root = new LayoutControlGroup(this);
+            OptionsCustomizationForm = new OptionsCustomizationForm();
+            m_root = new LayoutControlGroup(this);
         }
+
+        private LayoutControlGroup m_root;
 
         public OptionsView OptionsView { get; private set; }
 
-        public LayoutControlGroup Root { get; private set; }
+        public OptionsCustomizationForm OptionsCustomizationForm { get; private set; }
+
+        public LayoutControlGroup Root
+        {
+            get { return m_root; }
+            set
+            {
+                m_root = value;
+                m_root.Attach(this);
+                PerformItemLayout();
+            }
+        }
+
+        /// <summary>The control items of the layout, in groups and tab pages too.</summary>
+        private IEnumerable<LayoutControlItem> AllControlItems(BaseLayoutItem item)
+        {
+            var group = item as LayoutControlGroup;
+            var tabs = item as TabbedControlGroup;
+            IEnumerable<BaseLayoutItem> children = group != null ? group.Items : tabs != null ? tabs.TabPages : Enumerable.Empty<BaseLayoutItem>();
+            return (item is LayoutControlItem ? new[] { (LayoutControlItem)item } : Enumerable.Empty<LayoutControlItem>()).Concat(children.SelectMany(AllControlItems));
+        }
 
         public void BeginUpdate()
         {
@@ -35,7 +61,7 @@ namespace DevExpress.XtraLayout
         /// <summary>The item of the control; null when no item holds it.</summary>
         public LayoutControlItem GetItemByControl(Control control)
         {
-            return Root.Items.OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
+            return AllControlItems(Root).FirstOrDefault(i => i.Control == control);
         }
 
         protected override void OnResize(System.EventArgs e)
@@ -51,8 +77,14 @@ namespace DevExpress.XtraLayout
             SuspendLayout();
             foreach (Control child in Controls.Cast<Control>().ToList())
             {
-                if (!Root.Items.OfType<LayoutControlItem>().Any(i => i.Control == child))
+                if (!AllControlItems(Root).Any(i => i.Control == child))
                     Controls.Remove(child);
+            }
+            if (Root.Items.Any(i => i.Location.HasValue))
+            {
+                PlaceDesigned(Root, Point.Empty);
+                ResumeLayout();
+                return;
             }
             int top = 0;
             foreach (LayoutControlItem item in Root.Items.OfType<LayoutControlItem>())
@@ -72,6 +104,56 @@ namespace DevExpress.XtraLayout
                 top += item.Height;
             }
             ResumeLayout();
+        }
+
+        /// <summary>Places the items of a group where the designer put them, relative to the group's origin.</summary>
+        private void PlaceDesigned(LayoutControlGroup group, Point origin)
+        {
+            foreach (BaseLayoutItem item in group.Items.Where(i => i.Visibility != Utils.LayoutVisibility.Never))
+            {
+                Point location = item.Location ?? Point.Empty;
+                var at = new Point(origin.X + location.X, origin.Y + location.Y);
+                var controlItem = item as LayoutControlItem;
+                var tabs = item as TabbedControlGroup;
+                var inner = item as LayoutControlGroup;
+                if (controlItem != null && controlItem.Control != null)
+                {
+                    var bounds = new Rectangle(at, item.Size);
+                    if (item.TextVisible && !string.IsNullOrEmpty(item.Text))
+                    {
+                        Size text = controlItem.TextSize;
+                        var label = new Label { Text = item.Text, Location = at, Size = text };
+                        Controls.Add(label);
+                        if (item.TextLocation == DevExpress.Utils.Locations.Top)
+                            bounds = new Rectangle(at.X, at.Y + text.Height, bounds.Width, bounds.Height - text.Height);
+                        else
+                            bounds = new Rectangle(at.X + text.Width + controlItem.TextToControlDistance, at.Y, bounds.Width - text.Width - controlItem.TextToControlDistance, bounds.Height);
+                    }
+                    controlItem.Control.Bounds = bounds;
+                    if (!Controls.Contains(controlItem.Control))
+                        Controls.Add(controlItem.Control);
+                }
+                else if (tabs != null)
+                {
+                    int x = at.X;
+                    for (int i = 0; i < tabs.TabPages.Count; i++)
+                    {
+                        int index = i;
+                        var tab = new Button { Text = tabs.TabPages[i].Text ?? tabs.TabPages[i].Name, Location = new Point(x, at.Y), AutoSize = true, FlatStyle = i == tabs.SelectedTabPageIndex ? FlatStyle.Standard : FlatStyle.Flat };
+                        tab.Click += (sender, e) => tabs.SelectedTabPageIndex = index;
+                        Controls.Add(tab);
+                        x += tab.Width;
+                    }
+                    if (tabs.SelectedTabPage != null)
+                        PlaceDesigned(tabs.SelectedTabPage, new Point(at.X, at.Y + 26));
+                    foreach (LayoutControlItem hidden in tabs.TabPages.Where(p => p != tabs.SelectedTabPage).SelectMany(AllControlItems))
+                        if (hidden.Control != null) Controls.Remove(hidden.Control);
+                }
+                else if (inner != null)
+                {
+                    PlaceDesigned(inner, at);
+                }
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -1,24 +1,29 @@
-// Stand-in for DevExpress.XtraLayout.LayoutControlGroup (DevExpress): the items of a layout control, top to bottom.
+// Stand-in for DevExpress.XtraLayout.LayoutControlGroup (DevExpress): a group of layout items (the root
+// of a layout control, a page of a tabbed group).
 using System.Collections.Generic;
 
 namespace DevExpress.XtraLayout
 {
-    public class LayoutControlGroup
+    public class LayoutControlGroup : BaseLayoutItem
     {
-        private readonly LayoutControl m_owner;
-        private readonly List<BaseLayoutItem> m_items = new List<BaseLayoutItem>();
-
-        internal LayoutControlGroup(LayoutControl owner)
+        public LayoutControlGroup()
         {
-            m_owner = owner;
+            Items = new LayoutItemCollection(this);
+            OptionsItemText = new OptionsItemText();
+        }
+
+        internal LayoutControlGroup(LayoutControl owner) : this()
+        {
+            Owner = owner;
         }
 
         public bool GroupBordersVisible { get; set; }
 
-        internal IList<BaseLayoutItem> Items
-        {
-            get { return m_items; }
-        }
+        public DevExpress.Utils.DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+
+        public OptionsItemText OptionsItemText { get; private set; }
+
+        public LayoutItemCollection Items { get; private set; }
 
         /// <summary>Adds a new control item below the others.</summary>
         public LayoutControlItem AddItem()
@@ -30,9 +35,17 @@ namespace DevExpress.XtraLayout
 
         public void Add(BaseLayoutItem item)
         {
-            item.Owner = m_owner;
-            m_items.Add(item);
-            m_owner.PerformItemLayout();
+            Items.Add(item);
+            item.Attach(Owner);
+            if (Owner != null)
+                Owner.PerformItemLayout();
+        }
+
+        internal override void Attach(LayoutControl owner)
+        {
+            base.Attach(owner);
+            foreach (BaseLayoutItem item in Items)
+                item.Attach(owner);
         }
     }
 }

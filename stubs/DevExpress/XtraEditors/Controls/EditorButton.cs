@@ -35,6 +35,19 @@ namespace DevExpress.XtraEditors.Controls
         public string ToolTip { get; set; }
         public object Tag { get; set; }
 
+        private bool m_visible = true;
+
+        /// <summary>Whether the editor shows the button.</summary>
+        public bool Visible
+        {
+            get { return m_visible; }
+            set
+            {
+                m_visible = value;
+                if (Collection != null) Collection.OnChanged();
+            }
+        }
+
         /// <summary>Position in the editor's button collection, -1 when in none.</summary>
         public int Index
         {

@@ -51,7 +51,7 @@ namespace DevExpress.XtraEditors.Controls
             return m_items.GetEnumerator();
         }
 
-        private void OnChanged()
+        internal void OnChanged()
         {
             if (Changed != null) Changed(this, EventArgs.Empty);
         }

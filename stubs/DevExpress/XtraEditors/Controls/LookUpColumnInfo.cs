@@ -10,6 +10,18 @@ namespace DevExpress.XtraEditors.Controls
             Caption = fieldName;
         }
 
+        public LookUpColumnInfo(string fieldName, int width) : this(fieldName)
+        {
+            Width = width;
+        }
+
+        public LookUpColumnInfo(string fieldName, string caption) : this(fieldName)
+        {
+            Caption = caption;
+        }
+
+        public int Width { get; set; }
+
         public string FieldName { get; set; }
         public string Caption { get; set; }
     }

@@ -24,6 +24,11 @@ namespace DevExpress.XtraEditors.Controls
             m_items.Add(column);
         }
 
+        public void AddRange(LookUpColumnInfo[] columns)
+        {
+            m_items.AddRange(columns);
+        }
+
         public void Clear()
         {
             m_items.Clear();

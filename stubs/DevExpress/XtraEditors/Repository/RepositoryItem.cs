@@ -11,6 +11,14 @@ namespace DevExpress.XtraEditors.Repository
     {
         public event CustomDisplayTextEventHandler CustomDisplayText;
         public event ChangingEventHandler EditValueChanging;
+        /// <summary>Raised after the value of an editor with these settings changed.</summary>
+        public event EventHandler EditValueChanged;
+
+        internal void RaiseEditValueChanged(object editor)
+        {
+            if (EditValueChanged != null)
+                EditValueChanged(editor, EventArgs.Empty);
+        }
 
         internal void RaiseEditValueChanging(object editor, ChangingEventArgs e)
         {
@@ -19,6 +27,14 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public object Tag { get; set; }
+
+        private DevExpress.LookAndFeel.UserLookAndFeel m_lookAndFeel;
+
+        /// <summary>The editor's own look and feel (drawn with Windows Forms here).</summary>
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel
+        {
+            get { return m_lookAndFeel ?? (m_lookAndFeel = new DevExpress.LookAndFeel.UserLookAndFeel()); }
+        }
 
         /// <summary>
         /// The delay in milliseconds, for all editors of the application, between a change typed into an

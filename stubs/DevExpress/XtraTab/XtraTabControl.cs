@@ -1,0 +1,14 @@
+// Stand-in for DevExpress.XtraTab.XtraTabControl (DevExpress): a tab control (the Windows Forms one).
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTab
+{
+    public class XtraTabControl : TabControl
+    {
+        public XtraTabPage SelectedTabPage
+        {
+            get { return SelectedTab as XtraTabPage; }
+            set { SelectedTab = value; }
+        }
+    }
+}
