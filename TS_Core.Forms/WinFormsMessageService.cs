@@ -67,6 +67,33 @@ namespace Jalbeno.Core
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
+        public MessageServiceResult AskYesNoQuestion(string message, string caption)
+        {
+            return MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes
+                ? MessageServiceResult.Yes
+                : MessageServiceResult.No;
+        }
+
+        public MessageServiceResult AskYesNoCancelWarning(string message)
+        {
+            switch (MessageBox.Show(message, Caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning))
+            {
+                case DialogResult.Yes: return MessageServiceResult.Yes;
+                case DialogResult.No: return MessageServiceResult.No;
+                default: return MessageServiceResult.Cancel;
+            }
+        }
+
+        public void ShowWarning(string message, string caption)
+        {
+            MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public void ShowError(string message, string caption, Exception exception)
+        {
+            MessageBox.Show(message + Environment.NewLine + Environment.NewLine + exception.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         public void ShowErrorWithDetails(string message, Exception exception)
         {
             ShowError(message + Environment.NewLine + Environment.NewLine + exception);

@@ -34,5 +34,14 @@ namespace Jalbeno.Core
 
         /// <summary>Asks the question; true when the user confirms it by typing the confirmation word.</summary>
         bool AskConfirmationQuestion(string question, string confirmationWord);
+
+        MessageServiceResult AskYesNoQuestion(string message, string caption);
+
+        /// <summary>Asks yes, no or cancel.</summary>
+        MessageServiceResult AskYesNoCancelWarning(string message);
+
+        void ShowWarning(string message, string caption);
+
+        void ShowError(string message, string caption, System.Exception exception);
     }
 }

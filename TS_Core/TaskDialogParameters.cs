@@ -12,5 +12,7 @@ namespace Jalbeno.Core
         public eTaskDialogButtons Buttons { get; set; }
 
         public string CommandButtons { get; set; }
+
+        public eSysIcons MainIcon { get; set; }
     }
 }

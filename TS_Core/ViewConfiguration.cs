@@ -9,6 +9,12 @@ namespace Jalbeno.Core
 
         public string ViewSecurityPolicyType { get; set; }
 
+        /// <summary>The permissions the view names (comma separated).</summary>
+        public string RequiredPermissions { get; set; }
+
+        /// <summary>Values every instance of the view is shown with (the show command's values come on top).</summary>
+        public System.Collections.Generic.IDictionary<string, object> PropertyBag { get; set; }
+
         /// <summary>Whether the view is meant to open once (handed to its IViewNameGenerator).</summary>
         public bool SingleInstance { get; set; }
 

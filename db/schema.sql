@@ -1537,3 +1537,29 @@ CREATE TABLE PersStatus (
 );
 
 ALTER TABLE SalaryLevelData ADD COLUMN DailyRate DOUBLE PRECISION NOT NULL DEFAULT 0;
+
+-- Issue 17 (part 030 TS_Perso.Forms): the duty roster view settings of a department (the rows of a
+-- cell, sums, shown areas, period, time step, widths, name format, shift colours as ARGB, 0 for none),
+-- the formula configurations a department shows beside its sums.
+ALTER TABLE DienstplanArten
+    ADD COLUMN Cell INT NOT NULL DEFAULT 3,
+    ADD COLUMN TeamMode INT NOT NULL DEFAULT 0,
+    ADD COLUMN DienstProTag INT NOT NULL DEFAULT 0,
+    ADD COLUMN VisibleAreas INT NOT NULL DEFAULT 1,
+    ADD COLUMN DPSpalten INT NOT NULL DEFAULT 0,
+    ADD COLUMN Teilung INT NOT NULL DEFAULT 15,
+    ADD COLUMN ColWidth INT NOT NULL DEFAULT 40,
+    ADD COLUMN ColWidthName INT NOT NULL DEFAULT 120,
+    ADD COLUMN NameFormat VARCHAR(100) NULL,
+    ADD COLUMN ShowShiftsInRows BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN BackColorMorning INT NOT NULL DEFAULT 0, ADD COLUMN ForeColorMorning INT NOT NULL DEFAULT 0,
+    ADD COLUMN BackColorMidday INT NOT NULL DEFAULT 0, ADD COLUMN ForeColorMidday INT NOT NULL DEFAULT 0,
+    ADD COLUMN BackColorEvening INT NOT NULL DEFAULT 0, ADD COLUMN ForeColorEvening INT NOT NULL DEFAULT 0,
+    ADD COLUMN BackColorNight INT NOT NULL DEFAULT 0, ADD COLUMN ForeColorNight INT NOT NULL DEFAULT 0;
+CREATE TABLE FormulaConfigurationDepartment (
+    FormulaConfigurationDepartmentId SERIAL PRIMARY KEY,
+    DepartmentId INT NOT NULL,
+    FormulaConfigurationId INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

@@ -18,6 +18,22 @@ namespace Jalbeno.DataClasses.Perso
 
         public List<int> ActivityTypeIds { get; set; }
 
+        /// <summary>The genres as the names of the nodes of a genre tree (their keys).</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public List<string> GenreNodeNames
+        {
+            get { return GenreIds.Select(i => i.ToString()).ToList(); }
+            set { GenreIds = value == null ? new List<int>() : value.Select(int.Parse).ToList(); }
+        }
+
+        /// <summary>The activity types as the names of the nodes of an activity type tree (their keys).</summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public List<string> ActivityNodeNames
+        {
+            get { return ActivityTypeIds.Select(i => i.ToString()).ToList(); }
+            set { ActivityTypeIds = value == null ? new List<int>() : value.Select(int.Parse).ToList(); }
+        }
+
         public bool FilterByLayer { get; set; }
 
         public ts_AuffLayer Layer { get; set; }

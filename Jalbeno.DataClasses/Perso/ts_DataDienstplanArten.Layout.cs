@@ -33,14 +33,30 @@ namespace Jalbeno.DataClasses.Perso
             get { return (string)Layout[1]; }
         }
 
+        private DutyRosterHeaderSettings m_headerSettings;
+        private DutyRosterLayoutSettings m_layoutSettings;
+
         public DutyRosterHeaderSettings DutyRosterHeaderSettings
         {
-            get { return (Layout[2] == null ? null : ts_Serialization.DeserializeFromXmlString<DutyRosterHeaderSettings>((string)Layout[2])) ?? new DutyRosterHeaderSettings(); }
+            get { return m_headerSettings ?? (m_headerSettings = (Layout[2] == null ? null : ts_Serialization.DeserializeFromXmlString<DutyRosterHeaderSettings>((string)Layout[2])) ?? new DutyRosterHeaderSettings()); }
+            set { m_headerSettings = value; }
         }
 
         public DutyRosterLayoutSettings DutyRosterLayoutSettings
         {
-            get { return (Layout[3] == null ? null : ts_Serialization.DeserializeFromXmlString<DutyRosterLayoutSettings>((string)Layout[3])) ?? new DutyRosterLayoutSettings { SeperateShiftNotes = SeperateShiftNotes }; }
+            get { return m_layoutSettings ?? (m_layoutSettings = (Layout[3] == null ? null : ts_Serialization.DeserializeFromXmlString<DutyRosterLayoutSettings>((string)Layout[3])) ?? new DutyRosterLayoutSettings { SeperateShiftNotes = SeperateShiftNotes }); }
+            set { m_layoutSettings = value; }
+        }
+
+        /// <summary>Writes the header and layout settings and the stages' visibility that were read or set.</summary>
+        private void SaveLayout()
+        {
+            if (m_headerSettings != null || m_layoutSettings != null)
+            {
+                Layout[2] = ts_Serialization.SerializeToXmlString(DutyRosterHeaderSettings);
+                Layout[3] = ts_Serialization.SerializeToXmlString(DutyRosterLayoutSettings);
+                Connection.ExecuteNonQuery("UPDATE DienstplanArten SET HeaderSettings = @p0, LayoutSettings = @p1 WHERE DienstplanArtenId = @p2", Layout[2], Layout[3], DienstplanArtenID);
+            }
         }
 
         /// <summary>How the stages show in the header of the department's duty roster.</summary>
@@ -50,6 +66,7 @@ namespace Jalbeno.DataClasses.Perso
             {
                 return m_stages ?? (m_stages = Connection.Load(ts_DataDienstplanArtenKopf.SelectSql + " WHERE t.DienstplanArtenId = @p0", record => new ts_DataDienstplanArtenKopf(Connection, record), DienstplanArtenID));
             }
+            set { m_stages = value; }
         }
     }
 }

@@ -82,9 +82,9 @@ namespace Jalbeno.DataClasses.Perso
 
         public int? HeadOfDepartmentPersNr { get; internal set; }
 
-        public bool GroupGuestPerformingStages { get; internal set; }
+        public bool GroupGuestPerformingStages { get; set; }
 
-        public eSum SumColVisible { get; internal set; }
+        public eSum SumColVisible { get; set; }
 
         /// <summary>True until the row is saved.</summary>
         public bool IsNew

@@ -12,7 +12,7 @@ namespace Jalbeno.Core.Forms
     /// SetOKEnabledOnlyIfEveryChecked the operation may go on only when every object is checked. Shown
     /// in a <see cref="frmTaskDialogLayout"/>.
     /// </summary>
-    public class ctrlCheckObjects : UserControl
+    public class ctrlCheckObjects : UserControl, ITaskDialogContent
     {
         private readonly IList<ICheckObjects> m_checkObjects;
         private readonly Label m_lblText = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 36 };
@@ -65,13 +65,56 @@ namespace Jalbeno.Core.Forms
         }
 
         /// <summary>Raised when the checks change the OK button's text or state.</summary>
-        public event EventHandler OkTextChanged;
+        public event OkChangeEventHandler OkTextChanged;
+
+        public event OkChangeEventHandler CancelChanged;
 
         private void OnOkTextChanged()
         {
-            EventHandler handler = OkTextChanged;
+            OkChangeEventHandler handler = OkTextChanged;
             if (handler != null)
-                handler(this, EventArgs.Empty);
+                handler(new OkChangeEventArgs(IsOkEnabled));
+        }
+
+        Control ITaskDialogContent.ContentControl
+        {
+            get { return this; }
+        }
+
+        string ITaskDialogContent.OkText
+        {
+            get { return OKText; }
+        }
+
+        Image ITaskDialogContent.Symbol
+        {
+            get { return null; }
+        }
+
+        string ITaskDialogContent.Instruction
+        {
+            get { return Caption; }
+        }
+
+        string ITaskDialogContent.Content
+        {
+            get { return Description; }
+        }
+
+        public frmTaskDialogLayout Dialog { get; set; }
+
+        DialogResult ITaskDialogContent.OnOk()
+        {
+            return DialogResult.OK;
+        }
+
+        DialogResult ITaskDialogContent.OnCancel()
+        {
+            return DialogResult.Cancel;
+        }
+
+        void ITaskDialogContent.OnClose(DialogResult result)
+        {
         }
     }
 }

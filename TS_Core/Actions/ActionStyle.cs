@@ -7,6 +7,8 @@ namespace Jalbeno.Core.Actions
         Default,
         /// <summary>An entry that opens the actions whose ParentId is its Id.</summary>
         Dropdown,
-        Separator
+        Separator,
+        /// <summary>A menu entry that opens a menu of its own (its child actions).</summary>
+        MenuSecondLevel
     }
 }

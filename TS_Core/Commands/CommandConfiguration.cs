@@ -17,17 +17,46 @@ namespace Jalbeno.Core.Commands
 
         protected internal virtual bool CanExecute(object parameter)
         {
-            return ImplementingTypeName == null || CreateCommand().CanExecute(parameter);
+            return ImplementingTypeName == null || CreateCommand(parameter).CanExecute(parameter);
         }
 
         protected internal virtual void Execute(object parameter)
         {
-            CreateCommand().Execute(parameter);
+            CreateCommand(parameter).Execute(parameter);
         }
 
-        private ICommand CreateCommand()
+        /// <summary>The command, configured (IConfigurable&lt;ICommandConfiguration&gt;) with the values it is run with.</summary>
+        private ICommand CreateCommand(object parameter)
         {
-            return (ICommand)Dependency.Resolve<IUnityContainer>().Resolve(Type.GetType(ImplementingTypeName, true));
+            ICommand command = (ICommand)Dependency.Resolve<IUnityContainer>().Resolve(Type.GetType(ImplementingTypeName, true));
+            IConfigurable<ICommandConfiguration> configurable = command as IConfigurable<ICommandConfiguration>;
+            if (configurable != null)
+            {
+                configurable.Configure(new Execution(Id, parameter));
+            }
+            return command;
+        }
+
+        /// <summary>A run of a command or dialog: its Id and the values it is run with (a dictionary of values or of texts).</summary>
+        protected class Execution : ICommandConfiguration, IDialogConfiguration
+        {
+            public Execution(string id, object parameter)
+            {
+                Id = id;
+                PropertyBag = new System.Collections.Generic.Dictionary<string, object>();
+                System.Collections.IDictionary values = parameter as System.Collections.IDictionary;
+                if (values != null)
+                {
+                    foreach (System.Collections.DictionaryEntry value in values)
+                    {
+                        PropertyBag[(string)value.Key] = value.Value;
+                    }
+                }
+            }
+
+            public string Id { get; private set; }
+
+            public System.Collections.Generic.IDictionary<string, object> PropertyBag { get; private set; }
         }
     }
 }

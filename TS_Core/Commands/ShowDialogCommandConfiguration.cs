@@ -11,11 +11,19 @@ namespace Jalbeno.Core.Commands
     {
         public string DialogType { get; set; }
 
+        /// <summary>The permissions the dialog names (comma separated).</summary>
+        public string RequiredPermissions { get; set; }
+
         protected internal override void Execute(object parameter)
         {
             Type type = Type.GetType(DialogType, true);
             using (Form dialog = (Form)Dependency.Resolve<IUnityContainer>().Resolve(type))
             {
+                IConfigurable<IDialogConfiguration> configurable = dialog as IConfigurable<IDialogConfiguration>;
+                if (configurable != null)
+                {
+                    configurable.Configure(new Execution(Id, parameter));
+                }
                 dialog.ShowDialog(Dependency.Resolve<IShell>().MainWindow as IWin32Window);
             }
         }

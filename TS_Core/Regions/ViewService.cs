@@ -34,6 +34,17 @@ namespace Jalbeno.Core.Regions
 
         public void ShowView(ViewConfiguration view, IDictionary<string, object> properties)
         {
+            if (view.PropertyBag != null)
+            {
+                properties = new Dictionary<string, object>(properties);
+                foreach (KeyValuePair<string, object> value in view.PropertyBag)
+                {
+                    if (!properties.ContainsKey(value.Key))
+                    {
+                        properties[value.Key] = value.Value;
+                    }
+                }
+            }
             ShownView configuration = new ShownView(view.Id, view.SingleInstance, properties);
             string name = view.Id;
             if (view.ViewNameGeneratorType != null)

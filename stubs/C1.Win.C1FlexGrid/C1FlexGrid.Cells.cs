@@ -26,6 +26,20 @@ namespace C1.Win.C1FlexGrid
 
         public bool ShowErrors { get; set; }
 
+        /// <summary>The value of a cell.</summary>
+        public object this[int row, int col]
+        {
+            get { return GetData(row, col); }
+            set { SetData(row, col, value); }
+        }
+
+        /// <summary>The value of a cell of the named column.</summary>
+        public object this[int row, string colName]
+        {
+            get { return GetData(row, Cols[colName].Index); }
+            set { SetData(row, Cols[colName].Index, value); }
+        }
+
         public object GetUserData(int row, int col)
         {
             var cell = GetCellInfo(row, col, false);

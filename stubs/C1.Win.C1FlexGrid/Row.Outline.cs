@@ -8,6 +8,20 @@ namespace C1.Win.C1FlexGrid
         private bool m_allowEditing = true;
         private bool m_selected;
 
+        /// <summary>The value of the row's cell in the column.</summary>
+        public object this[int col]
+        {
+            get { return Grid.GetData(Index, col); }
+            set { Grid.SetData(Index, col, value); }
+        }
+
+        /// <summary>The value of the row's cell in the named column.</summary>
+        public object this[string colName]
+        {
+            get { return Grid.GetData(Index, Grid.Cols[colName].Index); }
+            set { Grid.SetData(Index, Grid.Cols[colName].Index, value); }
+        }
+
         public bool IsNode
         {
             get { return m_node != null; }

@@ -64,6 +64,26 @@ namespace Jalbeno.Tests.Start
             return Answer;
         }
 
+        public MessageServiceResult AskYesNoQuestion(string message, string caption)
+        {
+            return AskYesNoQuestion(message);
+        }
+
+        public MessageServiceResult AskYesNoCancelWarning(string message)
+        {
+            return AskYesNoQuestion(message);
+        }
+
+        public void ShowWarning(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
+        public void ShowError(string message, string caption, System.Exception exception)
+        {
+            Messages.Add(message);
+        }
+
         public MessageServiceResult AskYesNoWarning(string message)
         {
             return AskYesNoQuestion(message);

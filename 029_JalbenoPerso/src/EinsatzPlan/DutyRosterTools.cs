@@ -123,7 +123,7 @@ namespace Jalbeno.Perso.EinsatzPlan {
             return true;
         }
 
-        public static DutyRosterViewPeriod ConvertByteToDutyRosterViewPeriod(byte days) {
+        public static DutyRosterViewPeriod ConvertByteToDutyRosterViewPeriod(this byte days) {
             // Bit layout of the stored byte: the low six bits hold the length (0..63), bit 64
             // marks weeks and bit 128 marks months. For example 0x44 (68) gives four weeks and
             // 0x83 (131) gives three months.
@@ -142,7 +142,7 @@ namespace Jalbeno.Perso.EinsatzPlan {
             return DutyRosterViewPeriod.FourWeeks;
         }
 
-        public static byte ConvertDutyRosterViewPeriodToByte(DutyRosterViewPeriod period) {
+        public static byte ConvertDutyRosterViewPeriodToByte(this DutyRosterViewPeriod period) {
             // The unit's numeric value supplies the unit bits, so the length must fit in the low
             // six bits. A length above 63 would spill into the unit bits and read back as a
             // different period.

@@ -42,6 +42,7 @@ using ColumnWidthMode = C1.Win.C1FlexGrid.ColumnWidthMode;
 using MenuItem = Infragistics.Win.UltraWinToolbars.MenuItem;
 using ts_DataDienstplanEintrag = Jalbeno.DataClasses.Perso.ts_DataDienstplanEintrag;
 using ts_DataDienstplanEintragArt = Jalbeno.DataClasses.Perso.ts_DataDienstplanEintragArt;
+using Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Perso.EinsatzPlan
 {

@@ -18,6 +18,8 @@ namespace Jalbeno.Core.Controls.Filter
         {
             Controls.Add(m_tree);
             ShowBorder = true;
+            m_tree.AfterCheck += (s, e) => OnTreeViewAfterSelect();
+            m_tree.AfterSelect += (s, e) => OnTreeViewAfterSelect();
             m_tree.AfterCheck += (s, e) =>
             {
                 // RestrictedCheckboxes keeps the last checked node checked.
@@ -30,6 +32,32 @@ namespace Jalbeno.Core.Controls.Filter
         }
 
         public TreeViewSelectionType SelectionType { get; set; }
+
+        /// <summary>Raised when a node is checked, unchecked or selected.</summary>
+        public event System.EventHandler TreeViewAfterSelect;
+
+        private void OnTreeViewAfterSelect()
+        {
+            if (TreeViewAfterSelect != null)
+                TreeViewAfterSelect(this, System.EventArgs.Empty);
+        }
+
+        public bool HasCheckedNodes
+        {
+            get { return CheckedNodes().Any(); }
+        }
+
+        /// <summary>Shows all nodes.</summary>
+        public void Expand()
+        {
+            m_tree.ExpandAll();
+        }
+
+        /// <summary>The texts of the checked nodes, separated by ", ".</summary>
+        public string CheckedNodesText
+        {
+            get { return string.Join(", ", CheckedNodes().Select(n => n.Text)); }
+        }
 
         /// <summary>Whether no checked node gives an empty list (otherwise null).</summary>
         public bool NoChecketItemsAsEmptyList { get; set; }

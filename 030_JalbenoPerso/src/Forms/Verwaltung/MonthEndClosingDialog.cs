@@ -28,6 +28,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
 
     using YearMonth1 = Framework.Tools.YearMonth;
     using Message = Framework.Message;
+    using Global = Jalbeno.DataClasses.Global;
 
     public class MonthEndClosingDialog : Form, IConfigurable<IDialogConfiguration>
     {

@@ -12,6 +12,7 @@ using Jalbeno.Perso.Rapport;
 using Jalbeno.Core;
 
 using DevExpress.Utils;
+using Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Perso.Forms.Verwaltung
 {

@@ -15,6 +15,7 @@ using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Core.FieldConverter;
 using Jalbeno.Perso.Forms.Properties;
 using Jalbeno.Core;
+using Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 {

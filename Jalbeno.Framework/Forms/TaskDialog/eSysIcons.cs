@@ -1,0 +1,12 @@
+namespace Jalbeno.Framework.Forms.TaskDialog
+{
+    /// <summary>The icons of a task dialog.</summary>
+    public enum eSysIcons
+    {
+        None,
+        Information,
+        Question,
+        Warning,
+        Error
+    }
+}

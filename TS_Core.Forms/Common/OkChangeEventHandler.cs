@@ -1,0 +1,4 @@
+namespace Jalbeno.Core.Forms
+{
+    public delegate void OkChangeEventHandler(OkChangeEventArgs args);
+}

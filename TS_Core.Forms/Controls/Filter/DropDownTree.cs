@@ -1,0 +1,62 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Jalbeno.Core.Controls.Filter
+{
+    /// <summary>A box showing the checked nodes of a filter tree, which drops down below it; DropDownClosed follows the drop-down.</summary>
+    public class DropDownTree : UserControl
+    {
+        private readonly TextBox m_text = new TextBox { Dock = DockStyle.Fill, ReadOnly = true, BackColor = SystemColors.Window };
+        private readonly Button m_button = new Button { Dock = DockStyle.Right, Width = 20, Text = "v", FlatStyle = FlatStyle.Flat };
+        private ToolStripDropDown m_dropDown;
+        private FilterTreeView m_tree;
+
+        public DropDownTree()
+        {
+            Height = 21;
+            Controls.Add(m_text);
+            Controls.Add(m_button);
+            m_button.Click += (s, e) => ShowDropDown();
+            m_text.Click += (s, e) => ShowDropDown();
+        }
+
+        public event EventHandler DropDownClosed;
+
+        /// <summary>The text shown when no node is checked.</summary>
+        public string NullText { get; set; }
+
+        public FilterTreeView Tree
+        {
+            get { return m_tree; }
+            set
+            {
+                m_tree = value;
+                ShowText();
+            }
+        }
+
+        /// <summary>Shows the checked nodes (or NullText).</summary>
+        public void ShowText()
+        {
+            string text = m_tree == null ? string.Empty : m_tree.CheckedNodesText;
+            m_text.Text = string.IsNullOrEmpty(text) ? NullText : text;
+        }
+
+        public void ShowDropDown()
+        {
+            if (m_tree == null)
+                return;
+            m_tree.Size = new Size(Math.Max(Width, 200), 260);
+            m_dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            m_dropDown.Items.Add(new ToolStripControlHost(m_tree) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = m_tree.Size });
+            m_dropDown.Closed += (s, e) =>
+            {
+                ShowText();
+                if (DropDownClosed != null)
+                    DropDownClosed(this, EventArgs.Empty);
+            };
+            m_dropDown.Show(this, new Point(0, Height));
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Linq;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.Core.Controls.Filter
+{
+    /// <summary>The genres of productions to filter by; a node's name is the genre's key.</summary>
+    public class ctrlGenreTreeView : FilterTreeView
+    {
+        /// <summary>The checked genres.</summary>
+        public List<ts_DataTyp> Genres
+        {
+            get { return CheckedNodes().Select(n => (ts_DataTyp)n.Tag).ToList(); }
+        }
+
+        protected override void Fill()
+        {
+            foreach (ts_DataTyp genre in new ts_DataTyp_C(ts_evt.aktConnection).OrderBy(g => g.Name))
+                AddNode(genre.Value.ToString(), genre.Name, genre);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace Jalbeno.Core.Commands
+{
+    /// <summary>What a command is run with: the Id of its registration and the values it is given.</summary>
+    public interface ICommandConfiguration
+    {
+        string Id { get; }
+
+        IDictionary<string, object> PropertyBag { get; }
+    }
+}
