@@ -17,7 +17,7 @@ namespace Jalbeno.Core.Forms
     /// row (AddingNew gives the object) and deletes the current one; a click on a link cell runs its action.
     /// The other designer settings are kept as given.
     /// </summary>
-    public class ctrlDataClassGrid : UserControl, ISupportInitialize
+    public partial class ctrlDataClassGrid : UserControl, ISupportInitialize
     {
         private readonly ToolStrip m_headerStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Visible = false };
         private readonly C1FlexGrid m_grid = new C1FlexGrid { Dock = DockStyle.Fill };

@@ -10,5 +10,14 @@ namespace Jalbeno.Framework.Mail
         public string DisplayName;
 
         public string ContentId;
+
+        /// <summary>The file the content is read from when no stream is given.</summary>
+        public string FullFileName;
+
+        /// <summary>The content: the stream, else the file opened.</summary>
+        public Stream OpenContent()
+        {
+            return Stream ?? File.OpenRead(FullFileName);
+        }
     }
 }

@@ -20,6 +20,11 @@ namespace Jalbeno.Core.Forms.Grid
             AllowEditing = true;
         }
 
+        public GridColumn(string name, string caption, Type dataType, int width) : this(name, caption, dataType)
+        {
+            Width = width;
+        }
+
         public string Name { get; private set; }
 
         public string Caption { get; private set; }

@@ -7,6 +7,18 @@ namespace Jalbeno.Core.Forms.Grid
     {
         public IEnumerable DataSource { get; set; }
 
+        /// <summary>The property of the values the lookup shows.</summary>
+        public string DisplayMember { get; set; }
+
+        /// <summary>The properties the drop-down lists, separated by ',' or ';'.</summary>
+        public string ColumnNames { get; set; }
+
+        /// <summary>The widths of the listed properties, separated by ','.</summary>
+        public string ColumnWidths { get; set; }
+
+        /// <summary>The values offered for a row object, when they differ per row (instead of DataSource).</summary>
+        public System.Func<object, object> DynamicDataSource { get; set; }
+
         /// <summary>Whether the cell may be emptied.</summary>
         public bool AllowNull { get; set; }
 

@@ -16,6 +16,23 @@ namespace Jalbeno.Core.Forms.Grid
             m_configuration = configuration;
         }
 
+        /// <summary>The values offered for the row object.</summary>
+        protected System.Collections.Generic.List<object> Values(object item)
+        {
+            object values = m_configuration.DynamicDataSource != null ? m_configuration.DynamicDataSource(item) : m_configuration.DataSource;
+            return ((System.Collections.IEnumerable)values ?? new object[0]).Cast<object>().ToList();
+        }
+
+        /// <summary>The text of the value: its DisplayMember, else its text.</summary>
+        public override string GetText(object item)
+        {
+            object value = GetValue(item);
+            if (value == null || string.IsNullOrEmpty(m_configuration.DisplayMember))
+                return base.GetText(item);
+            var property = System.ComponentModel.TypeDescriptor.GetProperties(value).Find(m_configuration.DisplayMember, true);
+            return property == null ? value.ToString() : Convert.ToString(property.GetValue(value));
+        }
+
         /// <summary>Writes the value whose text is the edited one (or, with AutoComplete, begins with it); an unknown text changes nothing.</summary>
         public override void SetText(object item, string text)
         {
@@ -25,7 +42,7 @@ namespace Jalbeno.Core.Forms.Grid
                     GetProperty(item).SetValue(item, null);
                 return;
             }
-            var values = m_configuration.DataSource.Cast<object>().ToList();
+            var values = Values(item);
             object value = values.FirstOrDefault(v => string.Equals(v.ToString(), text, StringComparison.CurrentCultureIgnoreCase))
                 ?? (m_configuration.AutoComplete ? values.FirstOrDefault(v => v.ToString().StartsWith(text, true, CultureInfo.CurrentCulture)) : null);
             if (value != null)

@@ -7,6 +7,9 @@ namespace Jalbeno.Core.Interfaces
     /// <summary>Sending mails from the client. Its members come with the parts that call them.</summary>
     public interface IMailerService
     {
+        /// <summary>The name of the mailer (its class), by which the mailing dialog tells them apart.</summary>
+        string Name { get; }
+
         /// <summary>A mail to the persons of the distribution list (their e-mail addresses), with an optional attachment.</summary>
         void SendMailTo(ts_DataVerteiler mailingList, string subject, string body, AttachmentInfo? attachment);
 

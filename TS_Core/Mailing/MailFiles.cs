@@ -48,7 +48,7 @@ namespace Jalbeno.Core.Mailing
             foreach (string address in bcc ?? new string[0])
                 message.Bcc.Add(address);
             foreach (AttachmentInfo attachment in attachments ?? new AttachmentInfo[0])
-                message.Attachments.Add(new Attachment(attachment.Stream, attachment.DisplayName) { ContentId = attachment.ContentId });
+                message.Attachments.Add(new Attachment(attachment.OpenContent(), attachment.DisplayName) { ContentId = attachment.ContentId });
         }
     }
 }

@@ -13,6 +13,9 @@ namespace Jalbeno.Framework.Mail
 
         public MailParameter MailParameter { get; set; }
 
+        /// <summary>The SMTP account the mails are sent from; null for the global one.</summary>
+        public Jalbeno.Core.Mailing.SendMailAccount Account { get; set; }
+
         public IList<IMailingReceiver> MailReceivers { get; set; }
     }
 }

@@ -12,5 +12,14 @@ namespace Jalbeno.Framework.Mail
         public string BodyText { get; set; }
 
         public IMailerService MailerService { get; set; }
+
+        /// <summary>The files sent with the mail (images of the body among them).</summary>
+        public System.Collections.Generic.List<AttachmentInfo> Attachments { get; set; }
+
+        /// <summary>The texts to keep in the settings.</summary>
+        public SerializableMailParameter ToSerializableMailParameter()
+        {
+            return new SerializableMailParameter { Subject = Subject, Body = Body, BodyText = BodyText };
+        }
     }
 }

@@ -13,6 +13,11 @@ namespace Jalbeno.Core.Mailing
     /// <summary>Sends mails over SMTP from one <see cref="SendMailAccount"/>.</summary>
     public class SmtpMailerService : IMailerService
     {
+        public string Name
+        {
+            get { return GetType().Name; }
+        }
+
         private readonly SendMailAccount m_account;
 
         public SmtpMailerService(SendMailAccount account)
@@ -51,7 +56,7 @@ namespace Jalbeno.Core.Mailing
                 if (!string.IsNullOrEmpty(bcc))
                     message.Bcc.Add(bcc.Replace(';', ','));
                 if (attachment != null)
-                    message.Attachments.Add(new Attachment(attachment.Value.Stream, attachment.Value.DisplayName) { ContentId = attachment.Value.ContentId });
+                    message.Attachments.Add(new Attachment(attachment.Value.OpenContent(), attachment.Value.DisplayName) { ContentId = attachment.Value.ContentId });
                 if (!string.IsNullOrEmpty(m_account.UserName))
                     client.Credentials = new NetworkCredential(m_account.UserName, m_account.Password);
                 client.Send(message);

@@ -17,6 +17,11 @@ namespace Jalbeno.Core.Services
     /// </summary>
     public class ClientMailerService : IMailerService
     {
+        public string Name
+        {
+            get { return GetType().Name; }
+        }
+
         public ClientMailerService()
         {
             MailFolder = Path.Combine(Path.GetTempPath(), "Jalbeno", "Mails");
@@ -46,7 +51,7 @@ namespace Jalbeno.Core.Services
                 if (!string.IsNullOrEmpty(bcc))
                     message.Bcc.Add(bcc.Replace(';', ','));
                 if (attachment != null)
-                    message.Attachments.Add(new Attachment(attachment.Value.Stream, attachment.Value.DisplayName) { ContentId = attachment.Value.ContentId });
+                    message.Attachments.Add(new Attachment(attachment.Value.OpenContent(), attachment.Value.DisplayName) { ContentId = attachment.Value.ContentId });
                 client.Send(message);
             }
         }

@@ -17,5 +17,12 @@ namespace Jalbeno.Framework.Forms.Controls
             Controls.Add(pnlRight);
             Controls.Add(pnlLeft);
         }
+
+        /// <summary>The width of the captions' column.</summary>
+        public int LableAreaWidth
+        {
+            get { return pnlLeft.Width; }
+            set { pnlLeft.Width = value; }
+        }
     }
 }

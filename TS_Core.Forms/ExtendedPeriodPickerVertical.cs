@@ -1,0 +1,62 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.Core.Forms
+{
+    /// <summary>Chooses a period: its first and last day one below the other; a season sets its period.</summary>
+    public class ExtendedPeriodPickerVertical : UserControl
+    {
+        private readonly DateTimePicker m_start = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(60, 0), Width = 120 };
+        private readonly DateTimePicker m_end = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(60, 26), Width = 120 };
+
+        public ExtendedPeriodPickerVertical()
+        {
+            Size = new Size(184, 50);
+            Controls.AddRange(new Control[] { new Label { Text = "From:", Location = new Point(0, 4), AutoSize = true }, m_start, new Label { Text = "To:", Location = new Point(0, 30), AutoSize = true }, m_end });
+            Manager = new PeriodManager(this);
+        }
+
+        /// <summary>The period and season of the picker.</summary>
+        public PeriodManager Manager { get; private set; }
+
+        public class PeriodManager
+        {
+            private readonly ExtendedPeriodPickerVertical m_picker;
+            private ts_DataSpielzeit m_season;
+
+            internal PeriodManager(ExtendedPeriodPickerVertical picker)
+            {
+                m_picker = picker;
+            }
+
+            public Zeitraum Period
+            {
+                get
+                {
+                    DateTime start = m_picker.m_start.Value.Date, end = m_picker.m_end.Value.Date;
+                    return new Zeitraum(start, end < start ? start : end);
+                }
+                set
+                {
+                    m_picker.m_start.Value = value.Start;
+                    m_picker.m_end.Value = value.End;
+                }
+            }
+
+            /// <summary>The season chosen; setting one sets the period to the season's.</summary>
+            public ts_DataSpielzeit Season
+            {
+                get { return m_season; }
+                set
+                {
+                    m_season = value;
+                    if (value != null)
+                        Period = value.Period;
+                }
+            }
+        }
+    }
+}
