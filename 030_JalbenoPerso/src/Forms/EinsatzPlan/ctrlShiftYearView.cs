@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms.FilterControls;
+using Jalbeno.Core.Forms.Printing;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;

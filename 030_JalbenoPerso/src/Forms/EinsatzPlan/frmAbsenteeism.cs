@@ -21,6 +21,7 @@ using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
+using Jalbeno.Framework.Forms.Popup;
 using Jalbeno.Framework.Infragistics.Forms;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.EinsatzPlan;

@@ -24,6 +24,7 @@ using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Services;
 using Jalbeno.Core.Settings;
 using Jalbeno.Core.Forms.Regions;
+using static Jalbeno.Core.Forms.Views.TsDocumentPreviewView;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Commands;
 
