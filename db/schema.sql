@@ -1563,3 +1563,4 @@ CREATE TABLE FormulaConfigurationDepartment (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+ALTER TABLE DienstplanEintrag ADD COLUMN Status1 INT NOT NULL DEFAULT 0;

@@ -10,6 +10,12 @@ namespace Jalbeno.DataClasses.Perso
     {
         ts_DataPersContract Vertrag { get; }
 
+        /// <summary>Whether the row is the first of its work area's rows.</summary>
+        bool IsStartOfSection { get; }
+
+        /// <summary>Whether the row is the last of its work area's rows.</summary>
+        bool IsEndOfSection { get; }
+
         /// <summary>The first shown day.</summary>
         DateTime StartDate { get; }
 

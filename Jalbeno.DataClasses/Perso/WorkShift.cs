@@ -37,14 +37,57 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The shift or absence type of the shift.</summary>
         public ts_DataAZTypen AbsentShift { get; private set; }
 
+        /// <summary>The start of the shift's times; setting it moves the start (in the entry too).</summary>
         public DateTime? Start
         {
             get { return Period == null ? (DateTime?)null : Period.Value.Start; }
+            set { SetTimes(value, End ?? value); }
         }
 
+        /// <summary>The end of the shift's times; setting it moves the end (in the entry too).</summary>
         public DateTime? End
         {
             get { return Period == null ? (DateTime?)null : Period.Value.End; }
+            set { SetTimes(Start ?? value, value); }
+        }
+
+        private void SetTimes(DateTime? start, DateTime? end)
+        {
+            Period = start == null || end == null ? (Zeitraum?)null : new Zeitraum(start.Value, end.Value < start.Value ? start.Value : end.Value);
+            if (DailyEntry != null)
+                DailyEntry.SetPeriodOfShift(Shift, Period);
+        }
+
+        /// <summary>The colours of the shift on screen; setting them sets the entry's colours of the shift.</summary>
+        public BackAndForeColor Colors
+        {
+            get { return GetDisplayColor(Entry, Shift); }
+            set
+            {
+                if (DailyEntry == null)
+                    return;
+                switch (Shift)
+                {
+                    case ts_Schicht.Schicht1:
+                        DailyEntry.BackColor1 = value.BackColor;
+                        DailyEntry.ForeColor1 = value.ForeColor;
+                        break;
+                    case ts_Schicht.Schicht2:
+                        DailyEntry.BackColor2 = value.BackColor;
+                        DailyEntry.ForeColor2 = value.ForeColor;
+                        break;
+                    default:
+                        DailyEntry.BackColor3 = value.BackColor;
+                        DailyEntry.ForeColor3 = value.ForeColor;
+                        break;
+                }
+            }
+        }
+
+        /// <summary>The font style and display colours of a shift of an entry.</summary>
+        public static FontStyleAndColor GetFontStyleAndDisplayColor(ts_DataDienstplanEintrag entry, ts_Schicht shift)
+        {
+            return new FontStyleAndColor(GetFontStyle(entry, shift), GetDisplayColor(entry, shift));
         }
 
         /// <summary>Removes the times, type and colours of the shift.</summary>
@@ -104,6 +147,14 @@ namespace Jalbeno.DataClasses.Perso
         public DateTime StartValue
         {
             get { return Start ?? Entry.Datum; }
+            set { Start = value; }
+        }
+
+        /// <summary>The end of the shift (the day of the entry when it has no times).</summary>
+        public DateTime EndValue
+        {
+            get { return End ?? Entry.Datum; }
+            set { End = value; }
         }
 
         /// <summary>Whether the shift is working time (times, no absence).</summary>

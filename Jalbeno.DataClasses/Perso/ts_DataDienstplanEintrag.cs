@@ -18,7 +18,7 @@ namespace Jalbeno.DataClasses.Perso
     /// </summary>
     public partial class ts_DataDienstplanEintrag : ts_DataClass, IDataDienstplanEintrag, IDataClass
     {
-        internal const string SelectSql = "SELECT t.DienstplanEintragId, t.ContractID, t.DienstplanEintragArtId, t.Datum, t.V1, t.B1, t.V2, t.B2, t.V3, t.B3, t.AZTNr1, t.AZTNr2, t.AZTNr3, t.Bemerkung, t.ShiftNote2, t.ShiftNote3, t.NoPause, t.AzBerechnen, t.Ft, t.Minutes, t.TotalWorkingMinutes, t.RegularWorkingTimeMinutes, t.WorkingMinutesShift1, t.WorkingMinutesShift2, t.CostUnitID, t.BackColor1, t.BackColor2, t.BackColor3, t.ForeColor1, t.ForeColor2, t.ForeColor3, t.DayOffCredit, t.LastModified, t.UserModified FROM DienstplanEintrag t";
+        internal const string SelectSql = "SELECT t.DienstplanEintragId, t.ContractID, t.DienstplanEintragArtId, t.Datum, t.V1, t.B1, t.V2, t.B2, t.V3, t.B3, t.AZTNr1, t.AZTNr2, t.AZTNr3, t.Bemerkung, t.ShiftNote2, t.ShiftNote3, t.NoPause, t.AzBerechnen, t.Ft, t.Minutes, t.TotalWorkingMinutes, t.RegularWorkingTimeMinutes, t.WorkingMinutesShift1, t.WorkingMinutesShift2, t.CostUnitID, t.BackColor1, t.BackColor2, t.BackColor3, t.ForeColor1, t.ForeColor2, t.ForeColor3, t.DayOffCredit, t.Status1, t.LastModified, t.UserModified FROM DienstplanEintrag t";
 
         private const int ColumnCount = 32;
 
@@ -61,6 +61,7 @@ namespace Jalbeno.DataClasses.Perso
             CostUnitID = Field<int?>(record, 24);
             m_colors = new[] { Field<int>(record, 25), Field<int>(record, 26), Field<int>(record, 27), Field<int>(record, 28), Field<int>(record, 29), Field<int>(record, 30) };
             DayOffCredit = Field<double>(record, 31);
+            Status1 = (PlanningStatus)Field<int>(record, 32);
             m_original = GetValues();
         }
 
@@ -227,11 +228,13 @@ namespace Jalbeno.DataClasses.Perso
         public ts_DataAZTypen Azt2
         {
             get { return AzTyp(AZTNr2); }
+            set { AZTNr2 = value == null ? (int?)null : value.AZTNr; }
         }
 
         public ts_DataAZTypen Azt3
         {
             get { return AzTyp(AZTNr3); }
+            set { AZTNr3 = value == null ? (int?)null : value.AZTNr; }
         }
 
         public ts_DataCostUnit CostUnit
@@ -596,7 +599,7 @@ namespace Jalbeno.DataClasses.Perso
 
         private object[] GetValues()
         {
-            return new object[] { VertragsNr, DienstplanEintragArtId, Datum, m_v1, m_b1, m_v2, m_b2, m_v3, m_b3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, WorkingMinutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, m_colors[0], m_colors[1], m_colors[2], m_colors[3], m_colors[4], m_colors[5], DayOffCredit };
+            return new object[] { VertragsNr, DienstplanEintragArtId, Datum, m_v1, m_b1, m_v2, m_b2, m_v3, m_b3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, WorkingMinutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, m_colors[0], m_colors[1], m_colors[2], m_colors[3], m_colors[4], m_colors[5], DayOffCredit, (int)Status1 };
         }
 
         /// <summary>Inserts a new row or updates the existing one; an entry without shifts, types and notes is deleted instead. False with the error message when the database refuses.</summary>
@@ -614,7 +617,7 @@ namespace Jalbeno.DataClasses.Perso
                 }
                 Touch();
                 object[] values = GetValues().Concat(new object[] { LastModified, UserModified.UserName }).ToArray();
-                string columns = "ContractID, DienstplanEintragArtId, Datum, V1, B1, V2, B2, V3, B3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, Minutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, BackColor1, BackColor2, BackColor3, ForeColor1, ForeColor2, ForeColor3, DayOffCredit, LastModified, UserModified";
+                string columns = "ContractID, DienstplanEintragArtId, Datum, V1, B1, V2, B2, V3, B3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, Minutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, BackColor1, BackColor2, BackColor3, ForeColor1, ForeColor2, ForeColor3, DayOffCredit, Status1, LastModified, UserModified";
                 string[] names = columns.Split(new[] { ", " }, StringSplitOptions.None);
                 if (IsNew)
                 {
@@ -625,6 +628,7 @@ namespace Jalbeno.DataClasses.Perso
                     Connection.ExecuteNonQuery("UPDATE DienstplanEintrag SET " + string.Join(", ", names.Select((n, i) => n + " = @p" + i)) + " WHERE DienstplanEintragId = @p" + names.Length,
                         values.Concat(new object[] { DienstplanID }).ToArray());
                 }
+                OnlyShiftTimesHaveChangedOnLastSave = OnlyShiftTimesDiffer(m_original, GetValues());
                 m_original = GetValues();
                 return true;
             }

@@ -17,6 +17,12 @@ namespace Jalbeno.DataClasses.Perso
             AddRange(connection.Load(ts_DataDienstplanEintragArt.SelectSql + " WHERE t.DienstplanEintragArtId = @p0", record => new ts_DataDienstplanEintragArt(connection, record), primaryKey));
         }
 
+        /// <summary>The target plan: the first kind of roster that is not the work plan (the cached instance); null when there is none.</summary>
+        public static ts_DataDienstplanEintragArt GetSollplan()
+        {
+            return Global.ts_evt.BasicCache.GetData_C<ts_DataDienstplanEintragArt_C>(Global.ts_BasicData.DienstplanEintragArt).Where(a => !a.IsArbeitsplan).OrderBy(a => a.DienstplanEintragArtId).FirstOrDefault();
+        }
+
         /// <summary>The kind of the work plan, the roster the time sheets read (the cached instance); null when there is none.</summary>
         public static ts_DataDienstplanEintragArt GetArbeitsplan()
         {

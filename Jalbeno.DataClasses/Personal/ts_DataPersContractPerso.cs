@@ -13,7 +13,7 @@ namespace Jalbeno.DataClasses.Personal
     /// area, whether it is the main one, else the period it holds) with the contract's duty roster settings
     /// there: working percentage, shift cycle, default work group, leave days and pay-out rules.
     /// </summary>
-    public class ts_DataPersContractPerso : ts_DataEditable
+    public partial class ts_DataPersContractPerso : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.PersContractPersoId, t.ContractID, t.ABId, t.PersSort, t.IsMainWorkArea, t.CopyShiftFromContract, t.CopyShiftToContracts, " +
                                           "t.HandicappedLeaveDays, t.MaxStunden, t.SpecialLeaveDays, t.StdABGruppe, t.Zyklus, t.ZyklusWo, " +

@@ -216,7 +216,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 				// The layouts must be set before ApplyGridLayout, because it sizes the grid from
 				// them for days × contracts.
-				m_gmRoster.ApplyGridLayout (days, m_dm.ContracralviVia.Array.Length);
+				m_gmRoster.ApplyGridLayout (days, m_dm.ContractsPerso.Array.Length);
 				// Both menu items start disabled and are enabled only if some contract's person
 				// has the shift-hospitality address type.
 				tsmiShiftLeader.Enabled = false;
@@ -226,10 +226,10 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 				//contract perso daten
 				var editable = m_dm.Department.PermissionDataEntry != SQLRight.ReadOnly;
-				for ( var i = 0; i < m_dm.ContracralviVia.Array.Length; i++ )
+				for ( var i = 0; i < m_dm.ContractsPerso.Array.Length; i++ )
 				{
-					var contractPerso = m_dm.ContracralviVia.Array[i];
-					var row = m_dm.GetDutyRosterRow (m_dm.ContracralviVia.Array[i].Vertrag);
+					var contractPerso = m_dm.ContractsPerso.Array[i];
+					var row = m_dm.GetDutyRosterRow (m_dm.ContractsPerso.Array[i].Vertrag);
 					var unitData = new UnitData (GridUnitType.Row) { UserData = contractPerso, IsStartOfSection = row.IsStartOfSection, IsEndOfSection = row.IsEndOfSection };
 					var tmpCell = new CellData ();
 					var person = contractPerso.Vertrag.Person;

@@ -75,11 +75,11 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 			// If no radio button is checked, OrderBy keeps whatever default PrintDailyRoster sets.
 			if (rbStartTimeName.Checked)
 			{
-				dayPrinter.OrderBy = PrintDailyRoster.OrderTypes.StartTimeAndName;
+				dayPrinter.OrderBy = PrintDailyRoster.OrderTypes.StartTimeName;
 			}
 			else if (rbStartTimeWorkingCellPos.Checked)
 			{
-				dayPrinter.OrderBy = PrintDailyRoster.OrderTypes.StartTimeAndWorkingCellPos;
+				dayPrinter.OrderBy = PrintDailyRoster.OrderTypes.StartTimeWorkingCellPos;
 			}
 			else if (rbWorkingCellPos.Checked)
 			{
