@@ -58,7 +58,7 @@ namespace Jalbeno.DataClasses
             m_savedValues = GetValues();
         }
 
-        public virtual bool Save(out string message)
+        public override bool Save(out string message)
         {
             message = string.Empty;
             try
@@ -92,7 +92,7 @@ namespace Jalbeno.DataClasses
                 throw new InvalidOperationException(message);
         }
 
-        public virtual bool Delete()
+        public override bool Delete()
         {
             if (IsNew)
                 return false;

@@ -8,6 +8,15 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>Only activities of the module groups of the departments.</summary>
         public IEnumerable<ts_DataDienstplanArten> Departments { get; set; }
 
+        /// <summary>Only the activities owned by the department's group.</summary>
+        public ts_DataDienstplanArten Department { get; set; }
+
+        /// <summary>Leaves out the activities of the count-down types.</summary>
+        public bool NoCountDowns { get; set; }
+
+        /// <summary>Whether activities of productions belonging to the production count too; productions hold no parts of that kind here, so it selects nothing more.</summary>
+        public bool IncludeParentChildProductions { get; set; }
+
         /// <summary>Only activities of productions of the genres.</summary>
         public IEnumerable<ts_DataTyp> Genre { get; set; }
 

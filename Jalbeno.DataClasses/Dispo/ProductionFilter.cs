@@ -11,6 +11,9 @@ namespace Jalbeno.DataClasses.Dispo
     {
         public Zeitraum? Period { get; set; }
 
+        /// <summary>Only productions of these genres.</summary>
+        public IEnumerable<ts_DataTyp> Genre { get; set; }
+
         public IEnumerable<ts_DataSpielzeit> Seasons { get; set; }
 
         public bool WithInactive { get; set; }

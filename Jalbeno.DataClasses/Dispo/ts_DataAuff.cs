@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Dispo
     [DataClass("Activities")]
     public partial class ts_DataAuff : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.AuffNr, t.Datum, t.VonZeit, t.BisZeit, t.AuffTNr, t.katNr, t.Snr, t.ZrNr, t.Status, t.Gesperrt, t.KeinDruck, t.Bemerkung, t.AlternativeTitle, t.VonZeitDrucken, t.BisZeitDrucken, t.PreisNr, t.CostUnitId, t.ParentAuffNr, t.GruppeID, t.LastModified, t.UserModified FROM Auff t";
+        internal const string SelectSql = "SELECT t.AuffNr, t.Datum, t.VonZeit, t.BisZeit, t.AuffTNr, t.katNr, t.Snr, t.ZrNr, t.Status, t.Gesperrt, t.KeinDruck, t.Bemerkung, t.AlternativeTitle, t.VonZeitDrucken, t.BisZeitDrucken, t.PreisNr, t.CostUnitId, t.ParentAuffNr, t.GruppeID, t.IsTimeSpan, t.LastModified, t.UserModified FROM Auff t";
 
         internal ts_DataAuff(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -34,6 +34,7 @@ namespace Jalbeno.DataClasses.Dispo
             CostUnitId = Field<int?>(record, 16);
             ParentAuffNr = Field<int?>(record, 17);
             GruppeID = Field<int>(record, 18);
+            IsTimeSpan = Field<bool>(record, 19);
         }
 
         public override int Value
@@ -50,9 +51,9 @@ namespace Jalbeno.DataClasses.Dispo
         [Berichtsausgabe("Date")]
         public DateTime Datum { get; private set; }
 
-        public DateTime VonZeit { get; private set; }
+        public DateTime VonZeit { get; set; }
 
-        public DateTime BisZeit { get; private set; }
+        public DateTime BisZeit { get; set; }
 
         [Berichtsausgabe("Activity type no.")]
         public int AuffTNr { get; set; }
@@ -63,7 +64,7 @@ namespace Jalbeno.DataClasses.Dispo
         public int Snr { get; private set; }
 
         [Berichtsausgabe("Stage no.")]
-        public int ZrNr { get; private set; }
+        public int ZrNr { get; set; }
 
         [Berichtsausgabe("Planning state")]
         public int StatusID { get; private set; }
@@ -113,12 +114,18 @@ namespace Jalbeno.DataClasses.Dispo
         public DateTime Start
         {
             get { return Datum.Date + VonZeit.TimeOfDay; }
+            set
+            {
+                Datum = value.Date;
+                VonZeit = value;
+            }
         }
 
         [Berichtsausgabe("End")]
         public DateTime End
         {
-            get { return Datum.Date + BisZeit.TimeOfDay; }
+            get { return IsTimeSpan ? BisZeit : Datum.Date + BisZeit.TimeOfDay; }
+            set { BisZeit = value; }
         }
 
         /// <summary>The note, or the title of the production when there is none.</summary>
@@ -137,6 +144,7 @@ namespace Jalbeno.DataClasses.Dispo
         public ts_DataAuffTyp AuffTyp
         {
             get { return ts_evt.BasicCache.GetData_C<ts_DataAuffTyp_C>(ts_BasicData.ActivityCategory).FirstOrDefault(t => t.AuffTNr == AuffTNr); }
+            set { AuffTNr = value == null ? 0 : value.AuffTNr; }
         }
 
         [TableRelation(typeof(ts_DataStueck), "Production no.", "Production no.")]
@@ -150,10 +158,12 @@ namespace Jalbeno.DataClasses.Dispo
                 }
                 return m_stueck;
             }
-            internal set
+            set
             {
                 m_stueck = value;
                 m_stueckLoaded = true;
+                if (value != null)
+                    Snr = value.SNr;
             }
         }
 

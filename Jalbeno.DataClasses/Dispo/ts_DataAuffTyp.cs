@@ -7,7 +7,7 @@ namespace Jalbeno.DataClasses.Dispo
     [DataClass("Activity types")]
     public partial class ts_DataAuffTyp : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.AuffTNr, t.Name, t.PrintName, t.CategoryID, t.BaseCategory, t.IsPublic, t.LastModified, t.UserModified FROM AuffTyp t";
+        internal const string SelectSql = "SELECT t.AuffTNr, t.Name, t.PrintName, t.CategoryID, t.BaseCategory, t.IsPublic, t.IsCountDownTyp, t.LastModified, t.UserModified FROM AuffTyp t";
 
         internal ts_DataAuffTyp(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -17,6 +17,7 @@ namespace Jalbeno.DataClasses.Dispo
             CategoryID = Field<int>(record, 3);
             BaseCategory = Field<ts_DataAuffTyp_C.ts_BaseCategorys>(record, 4);
             IsPublic = Field<bool>(record, 5);
+            IsCountDownTyp = Field<bool>(record, 6);
         }
 
         public override int Value

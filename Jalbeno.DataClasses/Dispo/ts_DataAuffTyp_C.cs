@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>All activity types.</summary>
-    public class ts_DataAuffTyp_C : List<ts_DataAuffTyp>
+    public partial class ts_DataAuffTyp_C : List<ts_DataAuffTyp>
     {
         public const ts_BaseCategorys ALL = ts_BaseCategorys.All;
 

@@ -8,6 +8,10 @@ namespace Jalbeno.DataClasses.Dispo
         {
             if (filter.Departments != null)
                 where.AddIn("t.GruppeID", filter.Departments.Where(d => d.GruppeID != null).Select(d => d.GruppeID.Value));
+            if (filter.Department != null)
+                where.Add("t.GruppeID = {0}", filter.Department.GruppeID ?? 0);
+            if (filter.NoCountDowns)
+                where.Add("t.AuffTNr NOT IN (SELECT y.AuffTNr FROM AuffTyp y WHERE y.IsCountDownTyp = {0})", true);
             if (filter.Genre != null && filter.Genre.Any())
                 where.AddRaw("t.Snr IN (SELECT s.SNr FROM Stueck s WHERE s.TypID IN " + where.In(filter.Genre.Select(g => g.Value)) + ")");
             if (filter.Layer != ts_AuffLayer.NONE)

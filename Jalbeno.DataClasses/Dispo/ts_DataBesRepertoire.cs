@@ -6,9 +6,9 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table BesRepertoire: a role of a production a person masters, and how (RepArt).</summary>
-    public class ts_DataBesRepertoire : ts_DataEditable
+    public partial class ts_DataBesRepertoire : ts_DataEditable
     {
-        internal const string SelectSql = "SELECT t.BesRepertoireID, t.Rolleid, t.PersNr, t.Snr, t.RepArtID, t.LastModified, t.UserModified FROM BesRepertoire t";
+        internal const string SelectSql = "SELECT t.BesRepertoireID, t.Rolleid, t.PersNr, t.Snr, t.RepArtID, t.Memo, t.LastModified, t.UserModified FROM BesRepertoire t";
 
         private ts_DataBesetzungStd m_role;
 
@@ -23,6 +23,7 @@ namespace Jalbeno.DataClasses.Dispo
             PersNr = Field<int>(record, 2);
             Snr = Field<int>(record, 3);
             RepArtID = Field<int?>(record, 4);
+            Memo = Field<string>(record, 5);
             MarkSaved();
         }
 
@@ -30,11 +31,11 @@ namespace Jalbeno.DataClasses.Dispo
 
         protected override string KeyColumn { get { return "BesRepertoireID"; } }
 
-        protected override string[] Columns { get { return new[] { "Rolleid", "PersNr", "Snr", "RepArtID" }; } }
+        protected override string[] Columns { get { return new[] { "Rolleid", "PersNr", "Snr", "RepArtID", "Memo" }; } }
 
         protected override object[] GetValues()
         {
-            return new object[] { Rolleid, PersNr, Snr, RepArtID };
+            return new object[] { Rolleid, PersNr, Snr, RepArtID, Memo };
         }
 
         protected override int Key
@@ -53,6 +54,15 @@ namespace Jalbeno.DataClasses.Dispo
         public int Snr { get; private set; }
 
         public int? RepArtID { get; private set; }
+
+        /// <summary>A note on the person's qualification.</summary>
+        public string Memo { get; set; }
+
+        /// <summary>The production of the role.</summary>
+        public ts_DataStueck Stueck
+        {
+            get { return Snr == 0 ? null : ts_evt.DataCache.GetDataByPK<ts_DataStueck_C, ts_DataStueck>(Snr); }
+        }
 
         public ts_DataBesetzungStd BesetzungStd
         {

@@ -34,6 +34,20 @@ namespace Jalbeno.DataClasses.Dispo
             AddRange(connection.Load(ts_DataBesRepertoire.SelectSql + where + " ORDER BY t.BesRepertoireID", record => new ts_DataBesRepertoire(connection, record), where.Values));
         }
 
+        /// <summary>All entries with loadAll, else an empty collection to make new entries with GetNew.</summary>
+        public ts_DataBesRepertoire_C(TsDBA connection, bool loadAll = false)
+        {
+            m_connection = connection;
+            if (loadAll)
+                AddRange(connection.Load(ts_DataBesRepertoire.SelectSql + " ORDER BY t.BesRepertoireID", record => new ts_DataBesRepertoire(connection, record)));
+        }
+
+        /// <summary>The right of the logged-in user on the repertoire.</summary>
+        public static Security.SQLRight GetPermission()
+        {
+            return Security.ts_Security.GetPermission("BesRepertoire", Security.SQLRight.Write);
+        }
+
         public ts_DataBesRepertoire GetNew()
         {
             var entry = new ts_DataBesRepertoire(m_connection);

@@ -35,7 +35,7 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>Deletes the entry unless it is locked, not stored or gone already; IsDeleted tells which.</summary>
-        public bool Delete()
+        public override bool Delete()
         {
             IsDeleted = CastId != 0 && Connection.ExecuteNonQuery("DELETE FROM Besetzung WHERE CastId = @p0 AND Gesperrt = @p1", CastId, false) > 0;
             return IsDeleted;

@@ -53,7 +53,7 @@ namespace Jalbeno.DataClasses.Dispo
         public bool Gesperrt { get; set; }
 
         /// <summary>Inserts the entry or updates it; false with the database's message when it refuses.</summary>
-        public bool Save(out string message)
+        public override bool Save(out string message)
         {
             message = string.Empty;
             try
@@ -62,15 +62,17 @@ namespace Jalbeno.DataClasses.Dispo
                 if (CastId == 0)
                 {
                     CastId = Convert.ToInt32(Connection.ExecuteScalar("SELECT COALESCE(MAX(CastId), 0) + 1 FROM Besetzung"));
-                    Connection.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified) " +
-                        "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12)",
-                        CastId, AuffNr, RolleId, PersNr, BesSort, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified.UserName);
+                    Connection.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified, StartOffsetMinutes, EndOffsetMinutes, CastStatusID, AgencyPersNr) " +
+                        "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16)",
+                        CastId, AuffNr, RolleId, PersNr, BesSort, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified.UserName, StartOffsetMinutes, EndOffsetMinutes, CastStatusID, AgencyPersNr);
                 }
                 else
                 {
-                    Connection.ExecuteNonQuery("UPDATE Besetzung SET AuffNr = @p0, RolleId = @p1, PersNr = @p2, TaskId = @p3, ContractID = @p4, CreditableValue = @p5, IsCanceled = @p6, Gesperrt = @p7, LastModified = @p8, UserModified = @p9 WHERE CastId = @p10",
-                        AuffNr, RolleId, PersNr, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified.UserName, CastId);
+                    Connection.ExecuteNonQuery("UPDATE Besetzung SET AuffNr = @p0, RolleId = @p1, PersNr = @p2, TaskId = @p3, ContractID = @p4, CreditableValue = @p5, IsCanceled = @p6, Gesperrt = @p7, LastModified = @p8, UserModified = @p9, " +
+                        "StartOffsetMinutes = @p11, EndOffsetMinutes = @p12, CastStatusID = @p13, AgencyPersNr = @p14 WHERE CastId = @p10",
+                        AuffNr, RolleId, PersNr, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified.UserName, CastId, StartOffsetMinutes, EndOffsetMinutes, CastStatusID, AgencyPersNr);
                 }
+                m_savedValues = GetValues();
                 return true;
             }
             catch (System.Data.Common.DbException ex)

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>A cast entry of an activity (table Besetzung) as read by the exports: its role and person load on first use or for the whole collection.</summary>
     public partial class ts_DataBesetzungData : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.TaskId, t.ContractID, t.CreditableValue, t.IsCanceled, t.Gesperrt, t.LastModified, t.UserModified FROM Besetzung t";
+        internal const string SelectSql = "SELECT t.CastId, t.AuffNr, t.RolleId, t.PersNr, t.Pos, t.IsCover, t.TaskId, t.ContractID, t.CreditableValue, t.IsCanceled, t.Gesperrt, t.StartOffsetMinutes, t.EndOffsetMinutes, t.CastStatusID, t.AgencyPersNr, t.LastModified, t.UserModified FROM Besetzung t";
 
         internal ts_DataBesetzungData(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -25,6 +25,11 @@ namespace Jalbeno.DataClasses.Dispo
             CreditableValue = Field<double?>(record, 8);
             IsCanceled = Field<bool>(record, 9);
             Gesperrt = Field<bool>(record, 10);
+            StartOffsetMinutes = Field<int>(record, 11);
+            EndOffsetMinutes = Field<int>(record, 12);
+            CastStatusID = Field<int>(record, 13);
+            AgencyPersNr = Field<int?>(record, 14);
+            m_savedValues = GetValues();
         }
 
         public override int Value
@@ -54,7 +59,12 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 return m_role ?? (m_role = Connection.Load(ts_DataBesetzungStd.SelectSql + " WHERE t.Rolleid = @p0", record => new ts_DataBesetzungStd(Connection, record), RolleId).FirstOrDefault());
             }
-            internal set { m_role = value; }
+            set
+            {
+                m_role = value;
+                if (value != null)
+                    RolleId = value.Rolleid;
+            }
         }
 
         /// <summary>The position of the role.</summary>

@@ -25,6 +25,8 @@ namespace Jalbeno.DataClasses.Dispo
                 groups.AddRange(filter.Groups.Where(g => g != null).Select(g => g.GruppeID));
             if (filter.Group != null || filter.Groups != null)
                 where.AddRaw("t.RolleId IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.GruppeID IN " + where.In(groups.Distinct()) + ") OR t.TaskId IN (SELECT k.AuffTechAufgabeID FROM AuffTechAufgabe k JOIN Auff a ON a.AuffNr = k.AuffNr WHERE a.GruppeID IN " + where.In(groups.Distinct()) + ")");
+            if (filter.Tasks != null)
+                where.AddIn("t.TaskId", filter.Tasks.Select(t => t.AuffTechAufgabeID));
             if (!filter.WithCanceledCast)
                 where.Add("t.IsCanceled = {0}", false);
             if (!filter.WithCover)

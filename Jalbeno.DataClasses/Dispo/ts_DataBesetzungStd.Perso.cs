@@ -34,7 +34,7 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>Inserts the role or updates it; false with the database's message when it refuses.</summary>
-        public bool Save(out string message)
+        public override bool Save(out string message)
         {
             message = string.Empty;
             try
@@ -43,13 +43,14 @@ namespace Jalbeno.DataClasses.Dispo
                 if (Rolleid == 0)
                 {
                     Rolleid = Convert.ToInt32(Connection.ExecuteScalar("SELECT COALESCE(MAX(Rolleid), 0) + 1 FROM BesetzungStd"));
-                    Connection.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Pos, GruppeID, ABGruppeID, Anzahl, CountDownID, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9)",
-                        Rolleid, Snr, RoleExport, Pos, GruppeID, ABGruppeID, Anzahl, CountDownID, LastModified, UserModified.UserName);
+                    Connection.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Pos, GruppeID, ABGruppeID, Anzahl, CountDownID, LastModified, UserModified, StartOffset, EndOffset, Exklusiv, IsInactive) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13)",
+                        Rolleid, Snr, RoleExport, Pos, GruppeID, ABGruppeID, Anzahl, CountDownID, LastModified, UserModified.UserName, StartOffset, EndOffset, Exklusiv, IsInactive);
                 }
                 else
                 {
-                    Connection.ExecuteNonQuery("UPDATE BesetzungStd SET Snr = @p0, RoleExport = @p1, Pos = @p2, GruppeID = @p3, ABGruppeID = @p4, Anzahl = @p5, CountDownID = @p6, LastModified = @p7, UserModified = @p8 WHERE Rolleid = @p9",
-                        Snr, RoleExport, Pos, GruppeID, ABGruppeID, Anzahl, CountDownID, LastModified, UserModified.UserName, Rolleid);
+                    Connection.ExecuteNonQuery("UPDATE BesetzungStd SET Snr = @p0, RoleExport = @p1, Pos = @p2, GruppeID = @p3, ABGruppeID = @p4, Anzahl = @p5, CountDownID = @p6, LastModified = @p7, UserModified = @p8, " +
+                        "StartOffset = @p10, EndOffset = @p11, Exklusiv = @p12, IsInactive = @p13 WHERE Rolleid = @p9",
+                        Snr, RoleExport, Pos, GruppeID, ABGruppeID, Anzahl, CountDownID, LastModified, UserModified.UserName, Rolleid, StartOffset, EndOffset, Exklusiv, IsInactive);
                 }
                 return true;
             }

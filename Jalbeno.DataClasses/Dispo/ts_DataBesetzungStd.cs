@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
     [DataClass("Roles")]
     public partial class ts_DataBesetzungStd : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.LastModified, t.UserModified FROM BesetzungStd t";
+        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.StartOffset, t.EndOffset, t.Exklusiv, t.IsInactive, t.LastModified, t.UserModified FROM BesetzungStd t";
 
         internal ts_DataBesetzungStd(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -30,6 +30,10 @@ namespace Jalbeno.DataClasses.Dispo
             ABGruppeID = Field<int?>(record, 11);
             Anzahl = Field<int>(record, 12);
             CountDownID = Field<int?>(record, 13);
+            StartOffset = Field<float>(record, 14);
+            EndOffset = Field<float>(record, 15);
+            Exklusiv = Field<bool>(record, 16);
+            IsInactive = Field<bool>(record, 17);
         }
 
         public override int Value
@@ -93,6 +97,7 @@ namespace Jalbeno.DataClasses.Dispo
         public string Rolle
         {
             get { return RoleExport; }
+            set { RoleExport = value; }
         }
 
         /// <summary>The short name of the role (its export name); empty when it has none.</summary>

@@ -5,7 +5,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The productions a production filter selects, ordered by title.</summary>
-    public class ts_DataStueck_C : List<ts_DataStueck>
+    public partial class ts_DataStueck_C : List<ts_DataStueck>
     {
         public ts_DataStueck_C(TsDBA connection, ProductionFilter filter)
         {
@@ -26,6 +26,10 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 // Productions with an activity in the period.
                 where.Add("t.SNr IN (SELECT a.Snr FROM Auff a WHERE a.Datum >= {0} AND a.Datum < {1})", filter.Period.Value.Start.Date, ts_DataClass.DayAfter(filter.Period.Value.End));
+            }
+            if (filter.Genre != null)
+            {
+                where.AddIn("t.TypID", filter.Genre.Select(g => g.Value));
             }
             if (filter.Seasons != null)
             {

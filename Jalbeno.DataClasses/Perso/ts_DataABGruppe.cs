@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table ABGruppe: a work group (qualification) that tasks and work areas belong to.</summary>
     public partial class ts_DataABGruppe : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ABGruppeID, t.Name, t.ShortName, t.GroupPos, t.LastModified, t.UserModified FROM ABGruppe t";
+        internal const string SelectSql = "SELECT t.ABGruppeID, t.Name, t.ShortName, t.GroupPos, t.Module, t.LastModified, t.UserModified FROM ABGruppe t";
 
         internal ts_DataABGruppe(TsDBA connection) : base(connection)
         {
@@ -21,6 +21,7 @@ namespace Jalbeno.DataClasses.Perso
             Name = Field<string>(record, 1);
             ShortName = Field<string>(record, 2);
             GroupPos = Field<int>(record, 3);
+            Module = Field<ts_Module>(record, 4);
         }
 
         public override int Value
@@ -47,6 +48,9 @@ namespace Jalbeno.DataClasses.Perso
 
         /// <summary>Groups with one position are printed in one line.</summary>
         public int GroupPos { get; internal set; }
+
+        /// <summary>The modules the group's tasks are planned in; None for all.</summary>
+        public ts_Module Module { get; internal set; }
 
         /// <summary>The work areas of the group.</summary>
         public IList<ts_DataArbeitsbereich> Arbeitsbereiche

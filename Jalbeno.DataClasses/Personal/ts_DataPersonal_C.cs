@@ -31,6 +31,14 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.Add("t.ContactCategoryId IN (SELECT c.ContactCategoryID FROM ContactCategory c WHERE c.Adressart = {0})", (int)filter.Adressart.Value);
             }
+            if (filter.Modul != null)
+            {
+                where.Add("t.PersNr IN (SELECT c.PersNr FROM PersContract c WHERE c.GruppeID IN (SELECT g.GruppeID FROM ModuleGroup g WHERE g.Modul = {0}))", (int)filter.Modul.Value);
+            }
+            if (filter.ActiveInactiveFilter == FilterActiveInactivePersons.OnlyActive)
+            {
+                where.Add("t.IsInactive = {0}", false);
+            }
             if (!string.IsNullOrEmpty(filter.Where))
             {
                 where.AddRaw(filter.Where);

@@ -6,6 +6,8 @@ namespace Jalbeno.DataClasses.Security
         None = 0,
         Read = 1,
         Write = 2,
+        /// <summary>Writing and deleting rows.</summary>
+        Delete = 3,
         ReadOnly = Read,
         ReadWrite = Write,
         eReadWrite = Write,

@@ -4,7 +4,7 @@ using Jalbeno.DataClasses.Global;
 namespace Jalbeno.DataClasses.Security
 {
     /// <summary>The security state of a session: the roles of the logged-in user in the database.</summary>
-    public class ts_Security
+    public partial class ts_Security
     {
         /// <summary>The logged-in user: the login of the session's connection.</summary>
         public ts_DataUser User

@@ -113,7 +113,7 @@ namespace Jalbeno.Perso.BedarfsPlan
 
 			// The new entry is returned unsaved, and only RolleID and RepArt are set.
 			var bez = new ts_DataBesRepertoire_C(ts_evt.aktConnection, false).GetNew();
-			bez.RolleID = job.Rolleid;
+			bez.BesetzungStd = job;
 			bez.RepArt = quali;
 			return bez;
 		}

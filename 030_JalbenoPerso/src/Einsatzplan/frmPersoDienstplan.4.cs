@@ -381,7 +381,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 											{
 												return nList.JoinToString ("\n", b =>
 																					{
-																						var list1 = b.RepArt.Bez.AddWithBrackets (b.Stueck.Titel).Add (b.Memo, "\n");
+																						var list1 = b.RepArt.Name.AddWithBrackets (b.Stueck.Titel).Add (b.Memo, "\n");
 																						var task = b.BesetzungStd.Rolle;
 																						if ( b.BesetzungStd.ABGruppe != null )
 																						{

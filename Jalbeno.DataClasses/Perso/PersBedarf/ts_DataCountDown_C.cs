@@ -23,6 +23,20 @@ namespace Jalbeno.DataClasses.Perso.PersBedarf
             AddRange(connection.Load(ts_DataCountDown.SelectSql + where, record => new ts_DataCountDown(connection, record), where.Values));
         }
 
+        /// <summary>The count-downs of the production, for the activity type, of the kind; what is null does not narrow.</summary>
+        public ts_DataCountDown_C(TsDBA connection, ts_DataStueck production, ts_DataAuffTyp forActivityType, ts_DataCountDownArt countDownType)
+        {
+            m_connection = connection;
+            SqlWhere where = new SqlWhere();
+            if (production != null)
+                where.Add("t.Snr = {0}", production.SNr);
+            if (forActivityType != null)
+                where.Add("t.ForAuffTNr = {0}", forActivityType.AuffTNr);
+            if (countDownType != null)
+                where.Add("t.CountDownArtID = {0}", countDownType.CountDownArtID);
+            AddRange(connection.Load(ts_DataCountDown.SelectSql + where + " ORDER BY t.BeginnOffsetMinutes", record => new ts_DataCountDown(connection, record), where.Values));
+        }
+
         public ts_DataCountDown GetNew()
         {
             var countDown = new ts_DataCountDown(m_connection);

@@ -1,0 +1,19 @@
+using System.Linq;
+
+namespace Jalbeno.DataClasses.Dispo
+{
+    public partial class ts_DataBesetzungStd_C
+    {
+        /// <summary>The roles the filter selects, by production and position.</summary>
+        public ts_DataBesetzungStd_C(TsDBA connection, RoleFilter filter)
+        {
+            m_connection = connection;
+            SqlWhere where = new SqlWhere();
+            if (filter.Productions != null)
+                where.AddIn("t.Snr", filter.Productions.Where(p => p != null).Select(p => p.SNr));
+            if (filter.Modul != null)
+                where.Add("t.GruppeID IN (SELECT g.GruppeID FROM ModuleGroup g WHERE g.Modul = {0})", (int)filter.Modul.Value);
+            AddRange(connection.Load(ts_DataBesetzungStd.SelectSql + where + " ORDER BY t.Snr, t.Pos", record => new ts_DataBesetzungStd(connection, record), where.Values));
+        }
+    }
+}
