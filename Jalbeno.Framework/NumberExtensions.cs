@@ -14,5 +14,17 @@ namespace Jalbeno
         {
             return System.Array.IndexOf(values, value) < 0;
         }
+
+        /// <summary>Whether the value (e.g. of an enumeration) equals none of the values.</summary>
+        public static bool EqualsNone<T>(this T value, params T[] values) where T : struct
+        {
+            return System.Array.IndexOf(values, value) < 0;
+        }
+
+        /// <summary>Whether the number is an index of the list.</summary>
+        public static bool InBoundsOf(this int index, System.Collections.ICollection list)
+        {
+            return list != null && index >= 0 && index < list.Count;
+        }
     }
 }

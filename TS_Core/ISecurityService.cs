@@ -11,5 +11,8 @@ namespace Jalbeno.Core.Commands
 
         /// <summary>Whether the user has the right for some group of the permission area.</summary>
         bool HasAnyGroupWithThatRight(ts_DataUserGruppe.ts_Berechtigungsbereich area, GroupRight right);
+
+        /// <summary>The user's right in the owner group for the area of rights.</summary>
+        GroupRight GetGroupRight(ts_DataGroup group, ts_DataUserGruppe.ts_Berechtigungsbereich area);
     }
 }

@@ -18,5 +18,10 @@ namespace Jalbeno.Core
         {
             return ts_evt.Security.User.UserGroups.Any(ug => ug.Berechtigungsbereich == area && ug.Schreiben == right);
         }
+
+        public GroupRight GetGroupRight(ts_DataGroup group, ts_DataUserGruppe.ts_Berechtigungsbereich area)
+        {
+            return ts_evt.Security.User.RightInGroup(group, area);
+        }
     }
 }

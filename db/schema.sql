@@ -1587,3 +1587,64 @@ CREATE TABLE CountDownArt (
     UserModified VARCHAR(128) NULL
 );
 ALTER TABLE ABGruppe ADD COLUMN Module INT NOT NULL DEFAULT 0;
+CREATE TABLE IntervalTask (
+    IntervalTaskID SERIAL PRIMARY KEY,
+    IntervalName VARCHAR(255) NULL,
+    TaskID INT NULL,
+    DienstplanArtenID INT NULL,
+    IntervalTyp INT NOT NULL DEFAULT 0,
+    Interval INT NOT NULL DEFAULT 1,
+    IntervalBoundTyp INT NOT NULL DEFAULT 0,
+    PlanedStart TIMESTAMP NOT NULL,
+    PlaningDuration INT NOT NULL DEFAULT 1,
+    EndCondition INT NOT NULL DEFAULT 0,
+    EndConditionInt INT NOT NULL DEFAULT 0,
+    EndConditionDatetime TIMESTAMP NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE AuffTechAufgabe ADD COLUMN IntervalTaskID INT NULL;
+CREATE TABLE PeriodNotes (
+    PeriodNotesID SERIAL PRIMARY KEY,
+    StartDate TIMESTAMP NOT NULL,
+    EndDate TIMESTAMP NOT NULL,
+    DepartmentId INT NULL,
+    CategoryId INT NULL,
+    Note TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CostUnitWorkingTime (
+    CostUnitWorkingTimeId SERIAL PRIMARY KEY,
+    DienstplanID INT NOT NULL,
+    CostUnitId INT NOT NULL,
+    Minutes INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE Zulagen ADD COLUMN IsCostUnitAsignable BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IsSalaryLevelAssignable BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN IsPercentageAssignable BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE ZulagenDienstplan ADD COLUMN Percentage DOUBLE PRECISION NULL, ADD COLUMN SalaryLevelID INT NULL;
+ALTER TABLE DienstplanArtenKopf ADD COLUMN KatNr INT NOT NULL DEFAULT 3;
+CREATE SEQUENCE DienstplanArtenKopf_seq OWNED BY DienstplanArtenKopf.DienstplanArtenKopfId;
+ALTER TABLE DienstplanArtenKopf ALTER COLUMN DienstplanArtenKopfId SET DEFAULT nextval('DienstplanArtenKopf_seq');
+ALTER TABLE Tour ADD COLUMN CostUnitId INT NULL;
+CREATE TABLE TourBonus (
+    TourBonusID SERIAL PRIMARY KEY,
+    TourID INT NOT NULL,
+    ZulageID INT NOT NULL,
+    DefaultValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE TourContract (
+    TourContractID SERIAL PRIMARY KEY,
+    TourID INT NOT NULL,
+    ContractID INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE ZeitKonten ADD COLUMN TransferValueOnYearClose INT NOT NULL DEFAULT 0, ADD COLUMN TransferSettings TEXT NULL,
+    ADD COLUMN IsUsableInAbsenceShift BOOLEAN NOT NULL DEFAULT FALSE;
+-- The modules whose views show a formula configuration (Dispo 1 | Perso 4: the duty roster and the staff views).
+ALTER TABLE FormulaConfiguration ADD COLUMN Module INT NOT NULL DEFAULT 5;

@@ -29,9 +29,29 @@ namespace Jalbeno.DataClasses.Dispo
             return ByNames(GetAllStages(), s => s.Nr.ToString(), names, allIfEmpty);
         }
 
-        public static List<ts_DataAuffTyp> GetAuffTypesByNames(List<string> names, bool allIfEmpty)
+        /// <summary>The activity types of the node names (type numbers, or "c" and a category's number for all its types).</summary>
+        public static List<ts_DataAuffTyp> GetAuffTypesByNames(this IEnumerable<string> names, bool allIfEmpty)
         {
-            return ByNames(GetAllActivityCategories(), c => c.AuffTNr.ToString(), names, allIfEmpty);
+            List<string> list = names == null ? null : names.ToList();
+            if (list == null || list.Count == 0)
+                return allIfEmpty ? GetAllActivityCategories().ToList() : new List<ts_DataAuffTyp>();
+            return list.SelectMany(n => GetAuffTypByName(n, false)).Distinct().ToList();
+        }
+
+        /// <summary>The activity types of one node name: the type with the number, or all types of the category "c" and a number names.</summary>
+        public static List<ts_DataAuffTyp> GetAuffTypByName(string name, bool allIfEmpty)
+        {
+            if (string.IsNullOrEmpty(name))
+                return allIfEmpty ? GetAllActivityCategories().ToList() : new List<ts_DataAuffTyp>();
+            if (name.StartsWith("c", StringComparison.Ordinal))
+                return GetAllActivityCategories().Where(t => "c" + t.CategoryID == name).ToList();
+            return GetAllActivityCategories().Where(t => t.AuffTNr.ToString() == name).ToList();
+        }
+
+        /// <summary>The node name standing for all activity types of the category.</summary>
+        public static string GetNameForCategory(ts_Category category)
+        {
+            return "c" + (int)category;
         }
 
         public static List<ts_AuffStatus> GetActivityStatusByNames(List<string> names, bool allIfEmpty)

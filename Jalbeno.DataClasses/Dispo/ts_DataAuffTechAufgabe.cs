@@ -127,6 +127,12 @@ namespace Jalbeno.DataClasses.Dispo
             get { return Auff.Start.AddHours(StartOffset); }
         }
 
+        /// <summary>The day the task starts.</summary>
+        public DateTime Date
+        {
+            get { return StartWithOffset.Date; }
+        }
+
         /// <summary>When the task ends: the activity's end moved by EndOffset.</summary>
         public DateTime EndWithOffset
         {

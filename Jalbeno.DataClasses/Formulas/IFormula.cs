@@ -9,6 +9,9 @@ namespace Jalbeno.DataClasses.Formulas
     public interface IFormula
     {
         /// <summary>Forgets all results.</summary>
+        /// <summary>The modules whose views offer the formula.</summary>
+        ts_Module Modul { get; }
+
         void Reset();
 
         /// <summary>Adds the results of the model; results of keys not in the model stay.</summary>

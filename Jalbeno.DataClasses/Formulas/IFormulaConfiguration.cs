@@ -5,6 +5,11 @@ namespace Jalbeno.DataClasses.Formulas
     {
         int Value { get; }
 
+        int FormulaConfigurationId { get; }
+
+        /// <summary>The modules whose views show the configuration.</summary>
+        ts_Module Modul { get; }
+
         string Code { get; }
 
         string Name { get; }

@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Formulas
     /// </summary>
     public class ts_DataFormulaConfiguration : ts_DataClass, IFormulaConfiguration
     {
-        internal const string SelectSql = "SELECT t.FormulaConfigurationId, t.Code, t.Name, t.FormulaType, t.ParameterType, t.ParameterXml, t.LastModified, t.UserModified FROM FormulaConfiguration t";
+        internal const string SelectSql = "SELECT t.FormulaConfigurationId, t.Code, t.Name, t.FormulaType, t.ParameterType, t.ParameterXml, t.Module, t.LastModified, t.UserModified FROM FormulaConfiguration t";
 
         private readonly string m_formulaType;
         private readonly string m_parameterType;
@@ -27,6 +27,7 @@ namespace Jalbeno.DataClasses.Formulas
             m_formulaType = Field<string>(record, 3);
             m_parameterType = Field<string>(record, 4);
             m_parameterXml = Field<string>(record, 5);
+            Modul = Field<ts_Module>(record, 6);
         }
 
         public override int Value
@@ -35,6 +36,9 @@ namespace Jalbeno.DataClasses.Formulas
         }
 
         public int FormulaConfigurationId { get; private set; }
+
+        /// <summary>The modules whose views show the configuration.</summary>
+        public ts_Module Modul { get; private set; }
 
         public string Code { get; private set; }
 

@@ -9,5 +9,12 @@ namespace Jalbeno.DataClasses.Formulas
         {
             AddRange(connection.Load(ts_DataFormulaConfiguration.SelectSql + " ORDER BY t.Code", record => new ts_DataFormulaConfiguration(connection, record)));
         }
+
+        /// <summary>The configurations shown in the module's views (withTracking is kept for the callers; the rows are read only).</summary>
+        public ts_DataFormulaConfiguration_C(TsDBA connection, bool withTracking, ts_Module module)
+            : this(connection)
+        {
+            RemoveAll(c => (c.Modul & module) == 0);
+        }
     }
 }

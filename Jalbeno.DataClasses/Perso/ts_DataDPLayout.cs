@@ -20,7 +20,7 @@ namespace Jalbeno.DataClasses.Perso
     /// One row of the table DPLayout: a print layout of the duty roster (paper, fonts, columns, shift
     /// cells, sums, texts). Its values are stored as XML, one element per property.
     /// </summary>
-    public class ts_DataDPLayout : ts_DataClass
+    public partial class ts_DataDPLayout : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.DPLayoutID, t.Name, t.Settings, t.LastModified, t.UserModified FROM DPLayout t";
 

@@ -8,7 +8,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>The duty roster entries a filter selects, or an empty collection that makes new ones (GetNew).</summary>
-    public class ts_DataDienstplanEintrag_C : List<ts_DataDienstplanEintrag>
+    public partial class ts_DataDienstplanEintrag_C : List<ts_DataDienstplanEintrag>
     {
         private readonly TsDBA m_connection;
 

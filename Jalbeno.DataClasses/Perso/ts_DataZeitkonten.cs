@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Perso
     /// overtime ...). Its formula decides how the time sheets compute it; the settings of the formula
     /// are stored as XML together with the name of their class.
     /// </summary>
-    public class ts_DataZeitkonten : ts_DataClass
+    public partial class ts_DataZeitkonten : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.ZeitKtoNr, t.Name, t.Formula, t.Einheit, t.WoAbrechnung, t.IsCredit, t.IsFree, t.Priority, t.ExportTag, t.YearCloseTypeId, t.Sort, t.SettingsType, t.Settings, t.Module, t.LastModified, t.UserModified FROM ZeitKonten t";
 

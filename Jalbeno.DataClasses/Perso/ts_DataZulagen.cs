@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table Zulagen: a bonus that can be booked on duty roster entries of a department.</summary>
     public partial class ts_DataZulagen : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LongName, t.IsPresenceBonus, t.LastModified, t.UserModified FROM Zulagen t";
+        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LongName, t.IsPresenceBonus, t.IsCostUnitAsignable, t.IsSalaryLevelAssignable, t.IsPercentageAssignable, t.LastModified, t.UserModified FROM Zulagen t";
 
         internal ts_DataZulagen(TsDBA connection) : base(connection)
         {
@@ -22,6 +22,9 @@ namespace Jalbeno.DataClasses.Perso
             Sort = Field<int>(record, 3);
             LongName = Field<string>(record, 4);
             IsPresenceBonus = Field<bool>(record, 5);
+            IsCostUnitAsignable = Field<bool>(record, 6);
+            IsSalaryLevelAssignable = Field<bool>(record, 7);
+            IsPercentageAssignable = Field<bool>(record, 8);
         }
 
         public override int Value
@@ -43,6 +46,15 @@ namespace Jalbeno.DataClasses.Perso
 
         /// <summary>Whether the bonus is paid for being present (shown with the entry).</summary>
         public bool IsPresenceBonus { get; internal set; }
+
+        /// <summary>Whether a booking of the bonus takes a cost unit.</summary>
+        public bool IsCostUnitAsignable { get; internal set; }
+
+        /// <summary>Whether a booking of the bonus takes a salary level.</summary>
+        public bool IsSalaryLevelAssignable { get; internal set; }
+
+        /// <summary>Whether a booking of the bonus takes a percentage.</summary>
+        public bool IsPercentageAssignable { get; internal set; }
 
         public override string ToString()
         {

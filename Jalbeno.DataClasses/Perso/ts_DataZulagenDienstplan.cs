@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table ZulagenDienstplan: a bonus booked on a duty roster entry, its value and cost unit.</summary>
     public partial class ts_DataZulagenDienstplan : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ZulagenDienstplanID, t.DienstplanID, t.ZulageID, t.Wert, t.CostUnitID, t.Bemerkung, t.LastModified, t.UserModified FROM ZulagenDienstplan t";
+        internal const string SelectSql = "SELECT t.ZulagenDienstplanID, t.DienstplanID, t.ZulageID, t.Wert, t.CostUnitID, t.Bemerkung, t.Percentage, t.SalaryLevelID, t.LastModified, t.UserModified FROM ZulagenDienstplan t";
 
         internal ts_DataZulagenDienstplan(TsDBA connection) : base(connection)
         {
@@ -23,6 +23,8 @@ namespace Jalbeno.DataClasses.Perso
             Wert = Field<double>(record, 3);
             CostUnitID = Field<int?>(record, 4);
             Bemerkung = Field<string>(record, 5);
+            Percentage = Field<double?>(record, 6);
+            SalaryLevelID = Field<int?>(record, 7);
         }
 
         public override int Value
@@ -57,13 +59,13 @@ namespace Jalbeno.DataClasses.Perso
                 Touch();
                 if (IsNew)
                 {
-                    ZulagenDienstplanID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO ZulagenDienstplan (DienstplanID, ZulageID, Wert, CostUnitID, Bemerkung, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6); SELECT MAX(ZulagenDienstplanID) FROM ZulagenDienstplan",
-                        DienstplanID, ZulageID, Wert, CostUnitID, Bemerkung, LastModified, UserModified.UserName));
+                    ZulagenDienstplanID = Convert.ToInt32(Connection.ExecuteScalar("INSERT INTO ZulagenDienstplan (DienstplanID, ZulageID, Wert, CostUnitID, Bemerkung, LastModified, UserModified, Percentage, SalaryLevelID) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8); SELECT MAX(ZulagenDienstplanID) FROM ZulagenDienstplan",
+                        DienstplanID, ZulageID, Wert, CostUnitID, Bemerkung, LastModified, UserModified.UserName, Percentage, SalaryLevelID));
                 }
                 else
                 {
-                    Connection.ExecuteNonQuery("UPDATE ZulagenDienstplan SET DienstplanID = @p0, ZulageID = @p1, Wert = @p2, CostUnitID = @p3, Bemerkung = @p4, LastModified = @p5, UserModified = @p6 WHERE ZulagenDienstplanID = @p7",
-                        DienstplanID, ZulageID, Wert, CostUnitID, Bemerkung, LastModified, UserModified.UserName, ZulagenDienstplanID);
+                    Connection.ExecuteNonQuery("UPDATE ZulagenDienstplan SET DienstplanID = @p0, ZulageID = @p1, Wert = @p2, CostUnitID = @p3, Bemerkung = @p4, LastModified = @p5, UserModified = @p6, Percentage = @p8, SalaryLevelID = @p9 WHERE ZulagenDienstplanID = @p7",
+                        DienstplanID, ZulageID, Wert, CostUnitID, Bemerkung, LastModified, UserModified.UserName, ZulagenDienstplanID, Percentage, SalaryLevelID);
                 }
                 return true;
             }

@@ -5,7 +5,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>The bonuses booked on duty roster entries.</summary>
-    public class ts_DataZulagenDienstplan_C : List<ts_DataZulagenDienstplan>
+    public partial class ts_DataZulagenDienstplan_C : List<ts_DataZulagenDienstplan>
     {
         private readonly TsDBA m_connection;
 

@@ -36,6 +36,10 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.Add("t.GruppeID IN (SELECT g.GruppeID FROM ModuleGroup g WHERE g.Modul = {0})", (int)filter.Modul.Value);
             }
+            if (filter.ContactCategories != null)
+            {
+                where.AddRaw("t.PersNr IN (SELECT p.PersNr FROM Personal p WHERE p.ContactCategoryId IN " + where.In(filter.ContactCategories.Select(c => c.ContactCategoryID)) + ")");
+            }
         }
 
         /// <summary>Loads the persons of the contracts in one query (withDetails is kept for the callers; the persons load with their rows).</summary>

@@ -18,5 +18,11 @@ namespace Jalbeno.DataClasses.Security
                 return GroupRight.None;
             return UserGroups.Where(g => g.GruppeID == group.GruppeID && g.Berechtigungsbereich == area).Select(g => g.Schreiben).DefaultIfEmpty(GroupRight.None).Max();
         }
+
+        /// <summary>The user's right in the group for the area as a level of SQL rights (the same values: 3 creating, 4 deleting).</summary>
+        public ts_DataUserGruppe.ts_SQLRechte SQLRightInGroup(ts_DataGroup group, ts_DataUserGruppe.ts_Berechtigungsbereich area)
+        {
+            return (ts_DataUserGruppe.ts_SQLRechte)(int)RightInGroup(group, area);
+        }
     }
 }

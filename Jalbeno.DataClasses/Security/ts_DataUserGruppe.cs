@@ -7,7 +7,7 @@ namespace Jalbeno.DataClasses.Security
     /// group in a permission area, with a right (Schreiben) and option flags (OptionsFlag, the permission
     /// flags of the area, e.g. ContractDataPermissions) there.
     /// </summary>
-    public class ts_DataUserGruppe : ts_DataClass
+    public partial class ts_DataUserGruppe : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.UserGruppeID, t.UserName, t.GruppeID, t.Berechtigungsbereich, t.Schreiben, t.OptionsFlag, t.LastModified, t.UserModified FROM UserGruppe t";
 

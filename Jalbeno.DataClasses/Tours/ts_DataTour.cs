@@ -6,7 +6,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Tours
 {
     /// <summary>One row of the table Tour: a tour of an owner group from StartDate to EndDate, in a status of the validation.</summary>
-    public class ts_DataTour : ts_DataClass
+    public partial class ts_DataTour : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.TourID, t.Title, t.StartDate, t.EndDate, t.TourStatusID, t.GruppeID, t.LastModified, t.UserModified FROM Tour t";
 

@@ -5,7 +5,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Tours
 {
     /// <summary>The tours a tour filter selects, by start date.</summary>
-    public class ts_DataTour_C : List<ts_DataTour>
+    public partial class ts_DataTour_C : List<ts_DataTour>
     {
         public ts_DataTour_C(TsDBA connection, TourFilter filter)
         {

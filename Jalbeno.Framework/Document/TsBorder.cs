@@ -15,6 +15,7 @@ namespace Jalbeno.Framework.Document
             Single,
             Line = Single,
             Continuous = Single,
+            Solid = Single,
             Dotted,
             Dot = Dotted,
             Double,

@@ -9,7 +9,7 @@ namespace Jalbeno.Framework.Matrix
     /// plans may give their column keys by rule instead of a list (colkeys null), overriding
     /// ColumnKeys, ContainsColumn and GetColumnKeyByIndex.
     /// </summary>
-    public class Matrixplan<TRow, TCol, T>
+    public class Matrixplan<TRow, TCol, T> : IMatrixplan<TRow, TCol, T>
     {
         protected HashedArrayList<TRow> rowkeys;
         protected HashedArrayList<TCol> colkeys;

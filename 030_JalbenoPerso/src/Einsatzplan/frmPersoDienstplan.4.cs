@@ -263,7 +263,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 						var unitDataDay = new UnitData (GridUnitType.Cell) { IsStartOfSection = row.IsStartOfSection, IsEndOfSection = row.IsEndOfSection, ColumnData = date, RowData = contractPerso, IsDarkGray = !m_dm.IsMatchingContract (row.Vertrag, date) };
 						// Only month and day are compared, so the birthday note appears every
 						// year. On 29 February it shows only in leap years.
-						if ( birthday != null && date.Month == birthday.Month && date.Day == birthday.Day )
+						if ( birthday != null && date.Month == birthday.Value.Month && date.Day == birthday.Value.Day )
 						{
 							unitDataDay.Notes2 = string.Format (Resources.frmPersoDeinstplan_BirthdayInformationFormat, person.Fullname, birthday);
 						}

@@ -312,7 +312,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 				}
 			}
 
-			m_settingsService.SetUserSetting(m_colsettings, m_hiddenCols.Select(n => n.ZulagenNr).ToList());
+			m_settingsService.SetUserSetting(m_colsettings, m_hiddenCols.Select(n => n.ZulageID).ToList());
 
 			LoadData();
 		}

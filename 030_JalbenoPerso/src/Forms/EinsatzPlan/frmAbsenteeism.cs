@@ -1054,7 +1054,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
                 // group 0.
                 var relevantAzTypes =
                     allAzTypes.Where(
-                        azt => !azt.IstArbeitszeit && (azt.DPGruppenID == firstDepartemnt.GruppeID || azt.DPGruppenID == 0));
+                        azt => !azt.IsWorkingHour && (azt.DPGruppenID == firstDepartemnt.GruppeID || azt.DPGruppenID == 0));
 
                 InitializeContextMenu(relevantAzTypes);
                 ctrlShiftChoose.AddShiftTypeEntries(relevantAzTypes);

@@ -17,6 +17,12 @@ namespace Jalbeno.DataClasses.Formulas.Formulas.ShiftEntryFormulas
     {
         private readonly Dictionary<ts_DataPersContract, double> m_values = new Dictionary<ts_DataPersContract, double>();
 
+        /// <summary>A formula of the duty roster's entries: offered in the roster (Dispo) and the staff views (Perso).</summary>
+        public ts_Module Modul
+        {
+            get { return ts_Module.Dispo | ts_Module.Perso; }
+        }
+
         /// <summary>The step from the start of one period to the start of the next.</summary>
         public static Func<DateTime, DateTime> GetAddingPeriodFunc(BalancePeroidCastFormulaParameter parameter)
         {

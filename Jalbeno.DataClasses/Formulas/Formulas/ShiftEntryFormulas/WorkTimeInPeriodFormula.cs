@@ -12,6 +12,12 @@ namespace Jalbeno.DataClasses.Formulas.Formulas.ShiftEntryFormulas
     {
         private readonly Dictionary<ts_DataPersContract, double> m_values = new Dictionary<ts_DataPersContract, double>();
 
+        /// <summary>A formula of the duty roster's entries: offered in the roster (Dispo) and the staff views (Perso).</summary>
+        public ts_Module Modul
+        {
+            get { return ts_Module.Dispo | ts_Module.Perso; }
+        }
+
         /// <summary>The minutes of the entry's shifts inside the window of the entry's day and of the day before (a window over midnight).</summary>
         public static int GetEntryResult(WorkTimeInPeriodFormulaParameter parameter, IDataDienstplanEintrag entry)
         {
