@@ -30,6 +30,10 @@ namespace Jalbeno.Framework
 
         public bool Checked { get; set; }
 
+        public string TrueText { get; set; }
+
+        public string FalseText { get; set; }
+
         public IList<Message> Messages { get; set; }
 
         public IList<ICheckObjects> CheckObjects { get; private set; }

@@ -10,6 +10,12 @@ namespace Jalbeno.Framework
 
         bool Checked { get; set; }
 
+        /// <summary>What checking the object means (shown while it is checked); null for nothing.</summary>
+        string TrueText { get; }
+
+        /// <summary>What leaving the object unchecked means; null for nothing.</summary>
+        string FalseText { get; }
+
         IList<Message> Messages { get; }
 
         /// <summary>Objects checked together with this one.</summary>

@@ -106,11 +106,13 @@ namespace Jalbeno.DataClasses.Perso
         public ts_DataDienstplanArten DienstplanArt
         {
             get { return ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, DienstplanArtenID); }
+            set { DienstplanArtenID = value == null ? 0 : value.DienstplanArtenID; }
         }
 
         public ts_DataYearCloseType YearCloseType
         {
             get { return ts_DataYearCloseType_C.Get(YearCloseTypeId); }
+            set { YearCloseTypeId = value == null ? 0 : value.YearCloseTypeId; }
         }
 
         public void Save()

@@ -5,7 +5,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>The year closings of departments.</summary>
-    public class ts_DataJahresabschluss_C : List<ts_DataJahresabschluss>
+    public partial class ts_DataJahresabschluss_C : List<ts_DataJahresabschluss>
     {
         public ts_DataJahresabschluss_C(TsDBA connection, ts_DataDienstplanArten department)
         {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Jalbeno.Framework.Tools
 {
     /// <summary>The months from Start to End, both included (the default has neither).</summary>
-    public struct PeriodMonth
+    public partial struct PeriodMonth
     {
         public PeriodMonth(YearMonth start, YearMonth end) : this()
         {

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -19,6 +19,7 @@ namespace Jalbeno.Core.Forms
         private readonly CheckedListBox m_lstObjects = new CheckedListBox { Name = "lstObjects", Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
         private readonly TextBox m_txtMessages = new TextBox { Dock = DockStyle.Bottom, Multiline = true, ReadOnly = true, Height = 80, ScrollBars = ScrollBars.Vertical };
         private string m_okText;
+        private bool m_updatingText;
 
         public ctrlCheckObjects(IList<ICheckObjects> checkObjects)
         {
@@ -26,16 +27,55 @@ namespace Jalbeno.Core.Forms
             Size = new Size(420, 260);
             Controls.AddRange(new Control[] { m_lstObjects, m_txtMessages, m_lblText });
             foreach (ICheckObjects checkObject in checkObjects)
-                m_lstObjects.Items.Add(checkObject.Text, checkObject.Checked);
+                m_lstObjects.Items.Add(ItemText(checkObject), checkObject.Checked);
             m_txtMessages.Text = string.Join(Environment.NewLine, checkObjects.SelectMany(c => c.Messages.Select(m => c.Text + ": " + m.Text)));
             m_lstObjects.ItemCheck += (s, e) =>
             {
+                if (m_updatingText)
+                    return;
                 m_checkObjects[e.Index].Checked = e.NewValue == CheckState.Checked;
+                int index = e.Index;
+                BeginInvoke((Action)(() => UpdateItemText(index)));
                 OnOkTextChanged();
             };
         }
 
         public string Caption { get; set; }
+
+        /// <summary>The width of the column before the objects' texts that says what their check means (their true and false texts).</summary>
+        public int CheckingColWidth
+        {
+            get { return m_lstObjects.CustomTabOffsets.Count == 0 ? 0 : m_lstObjects.CustomTabOffsets[0]; }
+            set
+            {
+                m_lstObjects.CustomTabOffsets.Clear();
+                m_lstObjects.CustomTabOffsets.Add(value);
+                m_lstObjects.UseCustomTabOffsets = true;
+                m_lstObjects.UseTabStops = true;
+            }
+        }
+
+        /// <summary>Shows what the object's new check means.</summary>
+        private void UpdateItemText(int index)
+        {
+            m_updatingText = true;
+            try
+            {
+                m_lstObjects.Items[index] = ItemText(m_checkObjects[index]);
+                m_lstObjects.SetItemChecked(index, m_checkObjects[index].Checked);
+            }
+            finally
+            {
+                m_updatingText = false;
+            }
+        }
+
+        /// <summary>The object's text after what its check means, when it says so.</summary>
+        private static string ItemText(ICheckObjects checkObject)
+        {
+            string state = checkObject.Checked ? checkObject.TrueText : checkObject.FalseText;
+            return string.IsNullOrEmpty(state) ? checkObject.Text : state + "\t" + checkObject.Text;
+        }
 
         public override string Text
         {

@@ -36,7 +36,7 @@ namespace Jalbeno.Core.Forms.Views
         }
 
         /// <summary>The template the user chooses for documents of the kind (to be saved in the format).</summary>
-        public static TemplateDialogResult ShowTemplateSelector(tsReportType reportType, ts_FileTools.FileFormat fileFormat)
+        public static TemplateDialogResult ShowTemplateSelector(tsReportType reportType, ts_FileTools.FileFormat fileFormat = ts_FileTools.FileFormat.Undefined)
         {
             using (var dialog = new SelectTemplateDialog(reportType))
             {

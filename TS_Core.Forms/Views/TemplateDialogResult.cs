@@ -8,5 +8,8 @@ namespace Jalbeno.Core.Forms.Views
         public bool CanceledByUser { get; set; }
 
         public ts_DataTemplate Template { get; set; }
+
+        /// <summary>A problem of the choice to show instead of making the document; null when there is none.</summary>
+        public TemplateDialogMessage? Message { get; set; }
     }
 }

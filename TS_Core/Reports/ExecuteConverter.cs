@@ -21,6 +21,12 @@ namespace Jalbeno.Core.Forms
         {
             Dependency.Resolve<IReportTemplateOutputService>().PrintAndSend(reportType, converter, fileName, printFormat, sendFormat, printTitle);
         }
+
+        /// <summary>Prints or sends the report as the user chooses, named after the report type.</summary>
+        public static void Print(tsReportType reportType, IConverter converter, ts_FileTools.FileFormat printFormat, ts_FileTools.FileFormat sendFormat)
+        {
+            PrintAndSend(reportType, converter, reportType.ToString(), printFormat, sendFormat, reportType.ToString());
+        }
     }
 
     /// <summary>Fills a template of the report type with the converter and prints, saves or sends it.</summary>

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,6 +56,14 @@ namespace Jalbeno.Framework.Forms.TaskDialog
                 form.ClientSize = new Size(440, Math.Min(600, 90 + 30 * commands.Length + (string.IsNullOrEmpty(content) ? 0 : 40)));
                 return form.ShowDialog();
             }
+        }
+
+        /// <summary>Asks for one of the commands (texts separated by "|"); the index of the chosen one, -1 when cancelled.</summary>
+        public static int ShowCommandBox(string title, string mainInstruction, string content, string commandButtons, bool showCancelButton)
+        {
+            DialogResult result = ShowTaskDialogBox(title, mainInstruction, content, string.Empty, string.Empty, string.Empty, string.Empty, commandButtons,
+                showCancelButton ? eTaskDialogButtons.Cancel : eTaskDialogButtons.None, eSysIcons.Information, eSysIcons.Information, null);
+            return result == DialogResult.OK ? CommandButtonResult : -1;
         }
     }
 }

@@ -11,7 +11,6 @@ namespace C1.Win.C1Preview
 {
     public class C1PrintPreviewControl : Panel, ISupportInitialize
     {
-        private readonly ToolStrip m_toolStrip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden };
         private int m_printPage;
 
         public C1PrintPreviewControl()
@@ -22,12 +21,9 @@ namespace C1.Win.C1Preview
             PreviewThumbnailView = new PreviewThumbnailView { Visible = false };
             PreviewTextSearchPanel = new Panel { Visible = false };
             TopToolStripPanel = new ToolStripPanel { Dock = DockStyle.Top, Height = 25 };
-            m_toolStrip.Items.AddRange(ToolBars.File.Items);
-            m_toolStrip.Items.Add(new ToolStripSeparator());
-            m_toolStrip.Items.AddRange(ToolBars.Navigation.Items);
-            m_toolStrip.Items.Add(new ToolStripSeparator());
-            m_toolStrip.Items.AddRange(ToolBars.Zoom.Items);
-            TopToolStripPanel.Controls.Add(m_toolStrip);
+            TopToolStripPanel.Join(ToolBars.Zoom.ToolStrip);
+            TopToolStripPanel.Join(ToolBars.Navigation.ToolStrip);
+            TopToolStripPanel.Join(ToolBars.File.ToolStrip);
             Controls.Add(PreviewPane);
             Controls.Add(TopToolStripPanel);
             ToolBars.File.Save.Click += (sender, e) => SaveAsPdf();

@@ -14,6 +14,22 @@ namespace C1.Win.C1Preview
         public string ToolTipToolZoomOut { get; set; }
         public string ToolTipZoomFactor { get; set; }
 
+        private ToolStrip m_toolStrip;
+
+        /// <summary>The tool strip holding the group's buttons.</summary>
+        public ToolStrip ToolStrip
+        {
+            get
+            {
+                if (m_toolStrip == null)
+                {
+                    m_toolStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+                    m_toolStrip.Items.AddRange(Items);
+                }
+                return m_toolStrip;
+            }
+        }
+
         internal ToolStripItem[] Items
         {
             get { return new ToolStripItem[] { ZoomOut, ZoomIn, ZoomTool }; }

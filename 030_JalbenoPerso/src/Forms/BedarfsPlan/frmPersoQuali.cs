@@ -436,7 +436,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
                   // latest entry's ability.
                   if ((sw = repList.FindLast(b => b.BesetzungStd == mqm[i])) != null)
                   {
-                     item.Text = item.Text.Add(sw.RepArt.Bez, Resources.frmPersoQuali_Existing);
+                     item.Text = item.Text.Add(sw.RepArt.Name, Resources.frmPersoQuali_Existing);
                      item.Checked = true;
                   }
                }
@@ -619,7 +619,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
                {
                   bodyText = repList.JoinToString("\n", b =>
                   {
-                     string line = (b.RepArt.Bez).AddWithSpace(b.BesetzungStd.Rolle);
+                     string line = (b.RepArt.Name).AddWithSpace(b.BesetzungStd.Rolle);
                      if (b.BesetzungStd.ABGruppe != null)
                         line = line.AddWithSpace(b.BesetzungStd.ABGruppe.Name);
                      return line;
@@ -662,7 +662,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
                e.Graphics.FillRectangle(new SolidBrush(rep.BackColor), rectBack);
             }
 
-            e.Graphics.DrawString(rep.Bez, Font, Brushes.Black, new RectangleF(e.Bounds.X + 2, e.Bounds.Y + 2, e.Bounds.Width, e.Bounds.Height));
+            e.Graphics.DrawString(rep.Name, Font, Brushes.Black, new RectangleF(e.Bounds.X + 2, e.Bounds.Y + 2, e.Bounds.Width, e.Bounds.Height));
             e.Graphics.DrawString(rep.Kuerzel, Font, Brushes.Black, new RectangleF(e.Bounds.X + 68, e.Bounds.Y + 2, e.Bounds.Width, e.Bounds.Height));
 
          }

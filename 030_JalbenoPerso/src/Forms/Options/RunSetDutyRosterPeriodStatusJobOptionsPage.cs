@@ -55,11 +55,11 @@ namespace Jalbeno.Perso.Forms.Options
             if (jobParameters != null && jobParameters.Validate())
             {
                 jobSettings.Enabled = IsJobEnabled;
-                jobSettings.NewStatusId = jobParameters.NewStatus.DutyRosterPeriodStatusId;
+                jobSettings.NewStatusId = jobParameters.NewStatus.StatusID;
                 jobSettings.PassedNumberOfDays = jobParameters.PassedNumberOfDays;
                 // The required current statuses are stored as a single id string built with
                 // JoinIdString.
-                jobSettings.RequiredCurrentStatusIds = jobParameters.RequiredCurrentStatus.JoinIdString(s => s.DutyRosterPeriodStatusId);
+                jobSettings.RequiredCurrentStatusIds = jobParameters.RequiredCurrentStatus.JoinIdString(s => s.StatusID);
             }
 
             m_settingsService.SetGlobalSetting(jobSettings);
