@@ -1648,3 +1648,19 @@ ALTER TABLE ZeitKonten ADD COLUMN TransferValueOnYearClose INT NOT NULL DEFAULT 
     ADD COLUMN IsUsableInAbsenceShift BOOLEAN NOT NULL DEFAULT FALSE;
 -- The modules whose views show a formula configuration (Dispo 1 | Perso 4: the duty roster and the staff views).
 ALTER TABLE FormulaConfiguration ADD COLUMN Module INT NOT NULL DEFAULT 5;
+ALTER TABLE WageType ADD COLUMN Module INT NOT NULL DEFAULT 0;
+CREATE TABLE BudgetItem (
+    BudgetItemId INT PRIMARY KEY,
+    Number VARCHAR(50) NULL,
+    Description VARCHAR(255) NULL,
+    Module INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE AllocationGroup (
+    AllocationGroupId INT PRIMARY KEY,
+    AllocationGroupNo VARCHAR(50) NULL,
+    AllocationGroupDescription VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -29,10 +29,12 @@ namespace Jalbeno.DataClasses.Perso
         public enum ts_DienstSumme
         {
             None = 0,
+            /// <summary>The attendance per function (work area): the early, day, late and night shifts of each.</summary>
             t_DienstProTag = 1,
+            /// <summary>The attendance of all functions together.</summary>
             t_Summe = 2,
-            functions = 4,
-            morning = 8
+            functions = t_Summe,
+            morning = t_DienstProTag
         }
 
         private const string RosterColumns = "Cell, TeamMode, DienstProTag, VisibleAreas, DPSpalten, Teilung, ColWidth, ColWidthName, NameFormat, ShowShiftsInRows, BackColorMorning, ForeColorMorning, BackColorMidday, ForeColorMidday, BackColorEvening, ForeColorEvening, BackColorNight, ForeColorNight";

@@ -105,6 +105,11 @@ namespace Jalbeno.Perso.Properties
             get { return ResourceManager.GetString("CopyDutiesJob_Name", Culture); }
         }
 
+        internal static string CashCommandCreator_NoCostCenterFormat
+        {
+            get { return ResourceManager.GetString("CashCommandCreator_NoCostCenterFormat", Culture); }
+        }
+
         internal static string CostCenterNumberField_DisplayName
         {
             get { return ResourceManager.GetString("CostCenterNumberField_DisplayName", Culture); }

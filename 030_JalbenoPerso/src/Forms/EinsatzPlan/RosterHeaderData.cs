@@ -33,7 +33,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 
         #region Constructors
         public RosterHeaderData([CanBeNull] ts_DataAuff activity, 
-                                [CanBeNull] ActivityDepartmentInformation activityDepartmentInformation, 
+                                [CanBeNull] ts_DataAuffDienstplanArten activityDepartmentInformation, 
                                 [NotNull] Jalbeno.Perso.EinsatzPlan.SpielplanZeile data, 
                                 int stageRow,
                                 [CanBeNull] string content,
@@ -58,7 +58,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
         [CanBeNull]
         public ts_DataAuff Activity { get { return m_activity; } }
         [CanBeNull]
-        public ActivityDepartmentInformation ActivityDepartmentInformation { get; set; }
+        public ts_DataAuffDienstplanArten ActivityDepartmentInformation { get; set; }
         [NotNull]
         public Jalbeno.Perso.EinsatzPlan.SpielplanZeile Data { get { return m_data; } }
         public int StageRow { get { return m_stageRow; } }

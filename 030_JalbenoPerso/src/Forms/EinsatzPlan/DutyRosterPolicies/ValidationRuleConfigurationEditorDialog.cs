@@ -60,7 +60,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
 				// A null editor or an editor without a control leaves the content panel empty.
 				if (this.m_configurationEditor == null || this.m_configurationEditor.Control == null)
 					return;
-				this.m_configurationEditorControl = this.m_configurationEditor.Control;
+				this.m_configurationEditorControl = (System.Windows.Forms.Control) this.m_configurationEditor.Control;
 				this.m_configurationEditorControl.Dock = DockStyle.Fill;
 				this.pnlContent.Controls.Add(this.m_configurationEditorControl);
 			}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Tools;
+
+namespace Jalbeno.Core.Interfaces
+{
+    /// <summary>Opens the dialogs of shifts: their details, the entry of absences, the returns after sickness and their health notes.</summary>
+    public interface IShiftDetailsViewService
+    {
+        bool OpenShiftDetailsView(ts_DataDienstplanEintrag shift, IDutyRosterManager dutyRosterManager);
+
+        IList<ts_DataDienstplanEintrag> OpenShiftAddAbsendDialog(ts_DataPersonal person, Zeitraum periodDays);
+
+        IList<ts_DataDienstplanEintrag> OpenShiftAddAbsendDialog(ts_DataPersContract contract, Zeitraum periodDays);
+
+        IList<ts_DataDienstplanEintrag> OpenShiftAddAbsendDialog(ts_DataPersContract contract, Zeitraum periodDays, IEnumerable<ts_DataAZTypen> types, string specialReportText);
+
+        void OpenShiftAddAbsendDialog(Zeitraum possiblePeriod, Zeitraum selectedPeriod, IList<ts_DataPersContract> contracts);
+
+        void CheckAndShowSickReturnDialog(DateTime date, bool forceOpen);
+
+        IEnumerable<ts_DataDienstplanEintrag> LoadSickReturns(DateTime date, IList<ts_DataDienstplanArten> departments, bool onlyReturns);
+
+        void PrintHealthMessage(ts_DataDienstplanEintrag entry);
+    }
+}
