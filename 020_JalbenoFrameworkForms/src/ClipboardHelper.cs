@@ -15,6 +15,13 @@ namespace Jalbeno.Framework.Forms
         /// <summary>
         /// Returns defaultValue when the clipboard is empty or holds no data in the format of T.
         /// </summary>
+        /// <summary>The data of the object in the format of T; default when it holds none.</summary>
+        public static T GetData<T>(this IDataObject dataObject)
+        {
+            object data = dataObject.GetData(typeof(T));
+            return data == null ? default(T) : (T)data;
+        }
+
         public static T GetData<T>(T defaultValue = default(T))
         {
             var clipboardDataObject = Clipboard.GetDataObject();

@@ -11,6 +11,12 @@ namespace Jalbeno.DataClasses.Dispo
         {
         }
 
+        /// <summary>All cast entries of the activity (cancelled and cover ones too).</summary>
+        public CastFilter(ts_DataAuff activity)
+            : this(new[] { activity })
+        {
+        }
+
         /// <summary>Only the entries filling these tasks.</summary>
         public IEnumerable<ts_DataAuffTechAufgabe> Tasks { get; set; }
     }

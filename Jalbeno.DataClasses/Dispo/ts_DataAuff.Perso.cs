@@ -35,6 +35,7 @@ namespace Jalbeno.DataClasses.Dispo
                 return m_bemerkungTechnik ?? (m_bemerkungTechnik = Connection.Load("SELECT t.BemerkungTechnik FROM Auff t WHERE t.AuffNr = @p0",
                     record => record.IsDBNull(0) ? string.Empty : record.GetString(0), AuffNr).FirstOrDefault() ?? string.Empty);
             }
+            set { m_bemerkungTechnik = value; }
         }
 
         /// <summary>The colours the title is shown in: those of the activity type.</summary>

@@ -44,6 +44,8 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 Save();
                 Connection.ExecuteNonQuery("UPDATE Auff SET IsTimeSpan = @p0, ParentAuffNr = @p1, GruppeID = @p2 WHERE AuffNr = @p3", IsTimeSpan, ParentAuffNr, GruppeID, AuffNr);
+                if (m_bemerkungTechnik != null)
+                    Connection.ExecuteNonQuery("UPDATE Auff SET BemerkungTechnik = @p0 WHERE AuffNr = @p1", m_bemerkungTechnik, AuffNr);
                 return true;
             }
             catch (System.Data.Common.DbException ex)

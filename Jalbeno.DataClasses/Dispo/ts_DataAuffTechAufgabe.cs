@@ -18,6 +18,7 @@ namespace Jalbeno.DataClasses.Dispo
         internal const string SelectSql = "SELECT t.AuffTechAufgabeID, t.AuffNr, t.ABGruppeID, t.RolleID, t.Anzahl, t.Note, t.StartOffset, t.EndOffset, t.IntendedDuration, t.LastModified, t.UserModified FROM AuffTechAufgabe t";
 
         private ts_DataAuff m_activity;
+        private int m_auffNr;
         private List<ts_DataBesetzungData> m_cast;
 
         internal ts_DataAuffTechAufgabe(TsDBA connection) : base(connection)
@@ -58,7 +59,16 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int AuffTechAufgabeID { get; private set; }
 
-        public int AuffNr { get; private set; }
+        /// <summary>The number of the activity; setting it takes the activity away until it is read again.</summary>
+        public int AuffNr
+        {
+            get { return m_activity == null ? m_auffNr : m_activity.AuffNr; }
+            set
+            {
+                m_auffNr = value;
+                m_activity = null;
+            }
+        }
 
         public int ABGruppeID { get; set; }
 
@@ -113,11 +123,11 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The activity of the task.</summary>
         public ts_DataAuff Auff
         {
-            get { return m_activity ?? (m_activity = new ts_DataAuff_C(Connection, AuffNr).FirstOrDefault()); }
+            get { return m_activity ?? (m_activity = new ts_DataAuff_C(Connection, m_auffNr).FirstOrDefault()); }
             set
             {
                 m_activity = value;
-                AuffNr = value == null ? 0 : value.AuffNr;
+                m_auffNr = value == null ? 0 : value.AuffNr;
             }
         }
 
@@ -149,7 +159,7 @@ namespace Jalbeno.DataClasses.Dispo
         public override bool Save(out string message)
         {
             if (m_activity != null)
-                AuffNr = m_activity.AuffNr;
+                m_auffNr = m_activity.AuffNr;
             return base.Save(out message);
         }
 

@@ -26,6 +26,16 @@ namespace Jalbeno.Framework.Tools
             return Start.Date <= other.Start.Date && other.End.Date <= End.Date;
         }
 
+        /// <summary>Whether the other period lies within this one: by days, or by the times themselves with CompleteBetween (without touching the ends with ExcludeOutside).</summary>
+        public bool ContainsPeriod(Zeitraum other, PeriodComparisonType comparisonType)
+        {
+            if (comparisonType == PeriodComparisonType.CompleteBetween)
+                return Start <= other.Start && other.End <= End;
+            if (comparisonType == PeriodComparisonType.ExcludeOutside)
+                return Start < other.Start && other.End < End;
+            return ContainsPeriod(other);
+        }
+
         /// <summary>Whether the day lies within the period; no day lies within any period.</summary>
         public bool ContainsDate(DateTime? date)
         {

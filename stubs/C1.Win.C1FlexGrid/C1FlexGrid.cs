@@ -183,6 +183,23 @@ namespace C1.Win.C1FlexGrid
             return true;
         }
 
+        /// <summary>Sets the cell's value, converted to the column's data type first with coerce.</summary>
+        public bool SetData(int row, int col, object data, bool coerce)
+        {
+            if (coerce && data != null && col >= 0 && col < Cols.Count && Cols[col].DataType != null && !Cols[col].DataType.IsInstanceOfType(data))
+            {
+                try
+                {
+                    data = System.Convert.ChangeType(data, System.Nullable.GetUnderlyingType(Cols[col].DataType) ?? Cols[col].DataType, System.Globalization.CultureInfo.CurrentCulture);
+                }
+                catch (System.Exception exception) when (exception is System.FormatException || exception is System.InvalidCastException)
+                {
+                    return false;
+                }
+            }
+            return SetData(row, col, data);
+        }
+
         public CellStyle GetCellStyle(int row, int col)
         {
             var cell = GetCellInfo(row, col, false);

@@ -8,6 +8,13 @@ namespace C1.Win.C1FlexGrid
 
         public string Name { get; set; }
 
+        /// <summary>The value of the column's cell in the row.</summary>
+        public object this[int row]
+        {
+            get { return Grid.GetData(row, Index); }
+            set { Grid.SetData(row, Index, value); }
+        }
+
         /// <summary>The text of the column's header cell when the grid is bound to a DataSource.</summary>
         public string Caption { get; set; }
 

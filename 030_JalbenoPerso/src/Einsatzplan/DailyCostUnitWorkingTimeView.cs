@@ -187,7 +187,7 @@ namespace Jalbeno.Perso.Einsatzplan
 
 			fg.AllowEditing =
 				//-> if allowed, column edit event is generated any time, no controlling possible		
-				m_dienstplanManager.Department.Permission == SQLRight.Write &&
+				m_dienstplanManager.Department.PermissionDataEntry == SQLRight.Write &&
 				m_dienstplanManager.Department.MonthClosedUntil < m_date &&
 				ts_DataCostUnitWorkingTime_C.GetPermission() >= SQLRight.Write;
 

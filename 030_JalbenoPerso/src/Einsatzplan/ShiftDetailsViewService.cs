@@ -183,7 +183,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                     foreach (var entry in shifts)
                     {
                         //Berechnungsrelevante Tage holen
-                        calcdays += this.m_shiftService.GetCalculatableDaysOrMinutes(entry, frm.ShiftType1.TimeAccount);
+                        calcdays += this.m_shiftService.GetCalculatableDaysOrMinutes(entry, frm.ShiftType1.TimeAccount, false);
                     }
                     ShiftNote shiftNote = frm.ShiftNote;
                     shiftNote.CalculatableDays = calcdays;

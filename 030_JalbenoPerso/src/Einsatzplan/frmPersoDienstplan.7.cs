@@ -37,8 +37,6 @@ using C1.Win.C1FlexGrid;
 using Aspose.Words;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinToolbars;
-using Application = Jalbeno.DataClasses.Global.Application;
-using ColumnWidthMode = C1.Win.C1FlexGrid.ColumnWidthMode;
 using MenuItem = Infragistics.Win.UltraWinToolbars.MenuItem;
 using ts_DataDienstplanEintrag = Jalbeno.DataClasses.Perso.ts_DataDienstplanEintrag;
 using ts_DataDienstplanEintragArt = Jalbeno.DataClasses.Perso.ts_DataDienstplanEintragArt;

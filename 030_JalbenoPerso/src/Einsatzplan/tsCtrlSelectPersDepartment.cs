@@ -254,7 +254,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 case TreeList.TreeContractType:
                     this.lstPersonen.Visible = false;
                     this.ctrlContractTreeView1.Visible = true;
-                    this.ctrlContractTreeView1.Fill(m_contracts, YearPeriod, listVisible);
+                    this.ctrlContractTreeView1.Fill(m_contracts, YearPeriod, (Jalbeno.Core.Controls.Filter.ContractTreeGrouping)listVisible);
                     break;
                 case TreeList.List:
                     this.lstPersonen.Visible = true;

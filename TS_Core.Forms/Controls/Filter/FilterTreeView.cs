@@ -90,6 +90,14 @@ namespace Jalbeno.Core.Controls.Filter
             m_tree.Nodes.Add(new TreeNode(text) { Name = name, Tag = tag });
         }
 
+        /// <summary>Adds the node below the group's node (made on first use).</summary>
+        protected void AddNode(string group, string name, string text, object tag)
+        {
+            TreeNode groupNode = m_tree.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Tag == null && n.Text == group)
+                                 ?? m_tree.Nodes[m_tree.Nodes.Add(new TreeNode(group))];
+            groupNode.Nodes.Add(new TreeNode(text) { Name = name, Tag = tag });
+        }
+
         /// <summary>Fills the tree anew.</summary>
         protected void Refill()
         {
@@ -110,7 +118,7 @@ namespace Jalbeno.Core.Controls.Filter
                 m_filled = true;
                 Fill();
             }
-            return m_tree.Nodes.Cast<TreeNode>().ToList();
+            return m_tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Tag == null ? n.Nodes.Cast<TreeNode>() : new[] { n }).ToList();
         }
     }
 }

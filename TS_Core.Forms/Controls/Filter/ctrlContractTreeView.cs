@@ -10,6 +10,7 @@ namespace Jalbeno.Core.Controls.Filter
     {
         private IEnumerable<ts_DataPersContract> m_contracts = Enumerable.Empty<ts_DataPersContract>();
         private Zeitraum m_period;
+        private ContractTreeGrouping m_grouping;
 
         /// <summary>The checked contracts.</summary>
         public IList<ts_DataPersContract> Contracts
@@ -31,6 +32,13 @@ namespace Jalbeno.Core.Controls.Filter
                 ActiveNodeNames = m_contracts.Select(c => c.Value.ToString()).ToList();
         }
 
+        /// <summary>Fills the tree with the contracts of the period, grouped by their departments or contract types.</summary>
+        public void Fill(IEnumerable<ts_DataPersContract> contracts, Zeitraum period, ContractTreeGrouping grouping)
+        {
+            m_grouping = grouping;
+            Fill(contracts, period, false);
+        }
+
         /// <summary>The names of the checked contracts' persons.</summary>
         public string GetCaption()
         {
@@ -40,7 +48,15 @@ namespace Jalbeno.Core.Controls.Filter
         protected override void Fill()
         {
             foreach (ts_DataPersContract contract in m_contracts)
-                AddNode(contract.Value.ToString(), contract.PersonName + " (" + contract.Value + ")", contract);
+            {
+                string text = contract.PersonName + " (" + contract.Value + ")";
+                if (m_grouping == ContractTreeGrouping.Tree)
+                    AddNode(contract.ContractPerso == null || contract.ContractPerso.Arbeitsbereich == null ? string.Empty : contract.ContractPerso.Arbeitsbereich.DienstplanArten.Name, contract.Value.ToString(), text, contract);
+                else if (m_grouping == ContractTreeGrouping.TreeContractType)
+                    AddNode(contract.ContractType == null ? string.Empty : contract.ContractType.Name, contract.Value.ToString(), text, contract);
+                else
+                    AddNode(contract.Value.ToString(), text, contract);
+            }
         }
     }
 }

@@ -48,7 +48,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
             this.m_messageService = Dependency.Resolve<IMessageService>();
             this.m_settingsService = Dependency.Resolve<ISettingsService>();
 
-            this.dcgEmployees.Grid.SetupEditor += this.EmployeesGridOnSetupEditor;
+            this.dcgEmployees.Grid.SetupEditor += EmployeesGridOnSetupEditor;
             this.dcgCountDownTasks.BeforeSelectedDataChange += this.CountDownTasksOnBeforeSelectedDataChange;
         }
 

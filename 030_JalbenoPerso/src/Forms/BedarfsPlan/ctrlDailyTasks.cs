@@ -6,12 +6,12 @@ using Jalbeno.Core;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Forms.Controls;
 using Jalbeno.Perso.Forms.BedarfsPlan.DradaNix;
 using Jalbeno.Perso.Forms.Properties;
-using DataUtilities = Jalbeno.DataClasses.Perso.DataUtilities;
 
 namespace Jalbeno.Perso.Forms.BedarfsPlan
 {

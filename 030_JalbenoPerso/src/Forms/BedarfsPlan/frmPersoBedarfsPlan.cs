@@ -1204,7 +1204,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
                     auff.ZrNr = (int)row[col.Name];
                     break;
                 case "Bemerkung":
-                    auff.Bemerkung = (string)row[col.Name];
+                    auff.BemerkungOnly = (string)row[col.Name];
                     break;
                 case "BemerkungTechnik":
                     auff.BemerkungTechnik = (string)row[col.Name];

@@ -1,4 +1,5 @@
 using System;
+using InversionOfControl = Jalbeno.Core.InversionOfControl;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;

@@ -10,7 +10,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
         {
             // Access needs a department for the current user, at least one season in the cache,
             // and plan permissions above read-only; an empty cache denies access.
-            return ((ts_evt.BasicCache.DepartmentOfCurrentUser.Count != 0) && (ts_evt.BasicCache.GetData_C<DataClasses.Dispo.ts_DataSpielzeit_C>(ts_BasicData.Spielzeit).Count != 0) && (BedarfsPlanManager.GetPermissions() > BedarfsplanPermissions.eReadData));
+            return ((ts_evt.BasicCache.DepartmentOfCurrentUser.Count != 0) && (ts_evt.BasicCache.GetData_C<DataClasses.Dispo.ts_DataSpielzeit_C>(ts_BasicData.Spielzeit).Count != 0) && (BedarfsPlanManager.GetPermissions() > DataClasses.Security.SQLRight.Read));
         }
     }
 }

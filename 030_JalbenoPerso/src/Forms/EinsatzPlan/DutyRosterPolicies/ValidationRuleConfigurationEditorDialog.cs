@@ -1,4 +1,5 @@
 using System;
+using InversionOfControl = Jalbeno.Core.InversionOfControl;
 using System.Windows.Forms;
 
 using Jalbeno.Core;
