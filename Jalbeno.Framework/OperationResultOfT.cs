@@ -14,6 +14,12 @@ namespace Jalbeno.Framework
         {
         }
 
+        /// <summary>A result without value: cancelled by the user when canceledByUser, else failed.</summary>
+        public OperationResult(bool canceledByUser)
+            : base(false, null, canceledByUser)
+        {
+        }
+
         public OperationResult(bool success, string message)
             : base(success, message)
         {

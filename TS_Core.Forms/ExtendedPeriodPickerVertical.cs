@@ -32,7 +32,8 @@ namespace Jalbeno.Core.Forms
                 m_picker = picker;
             }
 
-            public Zeitraum Period
+            /// <summary>The period from the start to the end picked; setting null leaves the pickers as they are.</summary>
+            public Zeitraum? Period
             {
                 get
                 {
@@ -41,8 +42,10 @@ namespace Jalbeno.Core.Forms
                 }
                 set
                 {
-                    m_picker.m_start.Value = value.Start;
-                    m_picker.m_end.Value = value.End;
+                    if (value == null)
+                        return;
+                    m_picker.m_start.Value = value.Value.Start;
+                    m_picker.m_end.Value = value.Value.End;
                 }
             }
 

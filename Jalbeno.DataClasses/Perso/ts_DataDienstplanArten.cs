@@ -170,8 +170,11 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The year closing periods of the department.</summary>
         public IList<ts_DataJahresabschluss> Periods
         {
-            get { return new ts_DataJahresabschluss_C(Connection, this).ToList(); }
+            get { return m_periods ?? (m_periods = new ts_DataJahresabschluss_C(Connection, this).ToList()); }
+            set { m_periods = value; }
         }
+
+        private IList<ts_DataJahresabschluss> m_periods;
 
         public override string ToString()
         {

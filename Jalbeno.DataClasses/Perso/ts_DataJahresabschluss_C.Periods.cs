@@ -16,6 +16,13 @@ namespace Jalbeno.DataClasses.Perso
             AddRange(connection.Load(ts_DataJahresabschluss.SelectSql + where + " ORDER BY t.VonJahr, t.VonMonat", record => new ts_DataJahresabschluss(connection, record), where.Values));
         }
 
+        /// <summary>The closing with the key; a negative key gives an empty collection to make new closings with GetNew.</summary>
+        public ts_DataJahresabschluss_C(TsDBA connection, int jahresabschlussId)
+        {
+            if (jahresabschlussId >= 0)
+                AddRange(connection.Load(ts_DataJahresabschluss.SelectSql + " WHERE t.JahresabschlussID = @p0", record => new ts_DataJahresabschluss(connection, record), jahresabschlussId));
+        }
+
         /// <summary>The right of the logged-in user on the closings.</summary>
         public static SQLRight GetPermission()
         {

@@ -13,6 +13,11 @@ namespace Jalbeno.Framework.Tools
         }
 
         /// <summary>The months of the period of days (from the month of its start to the month of its end).</summary>
+        /// <summary>The months from the start on, so many of them.</summary>
+        public PeriodMonth(YearMonth start, int months) : this(start, start.AddMonths(months - 1))
+        {
+        }
+
         public PeriodMonth(Zeitraum period) : this(new YearMonth(period.Start), new YearMonth(period.End))
         {
         }

@@ -72,5 +72,36 @@ namespace Jalbeno.Core.Forms.Properties
         {
             get { return ResourceManager.GetString("WorkVersionBasicDataPage_Caption"); }
         }
+    
+
+        public static string DailyBonusView_Caption
+        {
+            get { return ResourceManager.GetString("DailyBonusView_Caption"); }
+        }
+
+        public static string AccountValueValidationRuleConfigurationEditor_NullValuePrompt
+        {
+            get { return ResourceManager.GetString("AccountValueValidationRuleConfigurationEditor_NullValuePrompt"); }
+        }
+
+        public static string DutyRosterSumValueValidationRuleConfigurationEditor_NullValuePrompt
+        {
+            get { return ResourceManager.GetString("DutyRosterSumValueValidationRuleConfigurationEditor_NullValuePrompt"); }
+        }
+
+        public static string ctrlShiftYearView_AddBonus
+        {
+            get { return ResourceManager.GetString("ctrlShiftYearView_AddBonus"); }
+        }
+
+        public static string MonthEndClosingDialog_CloseMonthsText
+        {
+            get { return ResourceManager.GetString("MonthEndClosingDialog_CloseMonthsText"); }
+        }
+
+        public static string EmailParameterControl_UpdateParameter_ConvertImageUrlsFailed
+        {
+            get { return ResourceManager.GetString("EmailParameterControl_UpdateParameter_ConvertImageUrlsFailed"); }
+        }
     }
 }

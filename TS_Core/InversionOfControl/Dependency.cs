@@ -81,6 +81,15 @@ namespace Jalbeno.Core.InversionOfControl
             }
         }
 
+        /// <summary>Registers the type to for the type from, as Register&lt;TFrom, TTo&gt; does (for types known only at run time).</summary>
+        public static void Register(Type from, Type to, string implementingTypeName = null, bool singleInstance = false)
+        {
+            if (singleInstance)
+                Container.RegisterType(from, to, implementingTypeName, new ContainerControlledLifetimeManager());
+            else
+                Container.RegisterType(from, to, implementingTypeName);
+        }
+
         /// <summary>Registers TTo as the one shared instance resolved for TFrom.</summary>
         public static void RegisterSingleton<TFrom, TTo>() where TTo : TFrom
         {

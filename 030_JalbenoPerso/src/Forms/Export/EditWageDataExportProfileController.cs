@@ -61,7 +61,7 @@ namespace Jalbeno.Perso.Forms.Export
 
             if (exInfo.HasSettingsPages)
             {
-                pageTypes = exInfo.SettingsPagesTypeNames;
+                pageTypes = exInfo.SettingsPagesTypeNames.ToArray();
             }
 
             return InitializePages(pageTypes, m_settingsData);

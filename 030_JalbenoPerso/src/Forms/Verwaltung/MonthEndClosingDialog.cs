@@ -23,6 +23,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
     using Jalbeno.Framework.Extensions;
     using Jalbeno.Framework.Forms;
     using Jalbeno.Framework.Tools;
+    using Jalbeno.Perso.Management;
     using static Jalbeno.Perso.Management.YearClose;
     using Jalbeno.Perso.Rapport;
 
@@ -334,7 +335,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
                     checkDep.CheckObjects.Add(yearClosingsCheck);
 
 
-                    if (openYearClosings.Any(yc => yc.YearCloseType.Accounts.Any(n => n.Formula == ts_ZeitkontenFormulas.Holiday)))
+                    if (openYearClosings.Any(yc => yc.YearCloseType.Accounts.Any(n => n.Formula == ts_DataZeitkonten.eFormula.LEAVE)))
                     {
                         var holidayErrorInfo = new YearClosingCheckInfo
                         {

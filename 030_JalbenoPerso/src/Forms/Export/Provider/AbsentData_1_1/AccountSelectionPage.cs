@@ -87,11 +87,11 @@ namespace Jalbeno.Perso.Forms.Export.Provider.AbsentData_1_1
                 // Only accounts usable in absence shifts are offered; a saved account without that
                 // flag is still looked up among the selected ones.
                 List<ts_DataZeitkonten> avalibleAccounts =
-                    ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(ts_PersoFinal.PersoGUID.ts_DataZeitkonten).Where(a => a.IsUsableInAbsenceShift).
+                    ts_evt.BasicCache.GetData_C<ts_DataZeitkonten_C>(ts_BasicData.ts_DataZeitkonten).Where(a => a.IsUsableInAbsenceShift).
                         ToList();
 
                 IList<ts_DataZeitkonten> selectedAccounts =
-                    ts_evt.BasicCache.GetDataForPks<ts_DataZeitkonten>(ts_PersoFinal.PersoGUID.ts_DataZeitkonten, m_absentSettings.AccountIds);
+                    ts_evt.BasicCache.GetDataForPks<ts_DataZeitkonten>(ts_BasicData.ts_DataZeitkonten, m_absentSettings.AccountIds);
                 
                 Initialize(avalibleAccounts,selectedAccounts);
                 UseBrokenCountAlgorithm = m_absentSettings.UseBrokenCountAlgorithm;
