@@ -14,5 +14,8 @@ namespace Jalbeno.Core
         void ShowActivityInCalendarView(ts_DataAuff activity, ts_DataDispoLayout layout);
         /// <summary>The same, above other programs' windows with topMost (for calls from another program).</summary>
         OperationResult ShowActivityDetails(ts_DataAuff activity, bool topMost);
+
+        /// <summary>Shows the activity's details from a department's view (opened on the named page when one is given).</summary>
+        OperationResult ShowActivityDetails(ts_DataAuff activity, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department, bool topMost, string pageName);
     }
 }

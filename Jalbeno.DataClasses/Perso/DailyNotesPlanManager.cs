@@ -18,6 +18,13 @@ namespace Jalbeno.DataClasses.Perso
             m_department = department;
             TsDBA connection = ts_evt.aktConnection;
             Categories = connection.Load(ts_DataDayNoteCategory.SelectSql + " ORDER BY t.Sort, t.Name", record => new ts_DataDayNoteCategory(connection, record));
+            List<DailyNoteCategorySetting> settings = department == null ? null : department.DutyRosterLayoutSettings.DailyNoteDisplaySetting;
+            if (settings != null && settings.Count > 0)
+            {
+                // The department's choice: the categories it shows, in its order; categories made later show last.
+                Categories = Categories.Where(c => settings.All(s => s.CategoryId != c.DayNoteCategoryId) || settings.Any(s => s.CategoryId == c.DayNoteCategoryId && s.Visible))
+                    .OrderBy(c => settings.Where(s => s.CategoryId == c.DayNoteCategoryId).Select(s => s.OrderNumber).DefaultIfEmpty(int.MaxValue).First()).ToList();
+            }
             m_notes = department == null ? new List<ts_DataDayNote>()
                 : connection.Load(ts_DataDayNote.SelectSql + " WHERE t.DienstplanArtenId = @p0 AND t.Datum >= @p1 AND t.Datum < @p2", record => new ts_DataDayNote(connection, record),
                     department.DienstplanArtenID, period.Start.Date, ts_DataClass.DayAfter(period.End));

@@ -7,8 +7,8 @@ namespace Jalbeno.DataClasses.Perso
     {
         public bool SeperateShiftNotes { get; set; }
 
-        /// <summary>Where the daily notes show: 0 none, 1 above the roster, 2 below it.</summary>
-        public int DailyNoteDisplaySetting { get; set; }
+        /// <summary>The categories of day notes the roster shows, in their order (all, by their own order, while empty).</summary>
+        public List<DailyNoteCategorySetting> DailyNoteDisplaySetting { get; set; } = new List<DailyNoteCategorySetting>();
 
         /// <summary>The activity types the qualification plan shows (node names of the activity type tree: type numbers, or "c" and a category's number); null until chosen.</summary>
         public string[] QualificationActivityCategories { get; set; }

@@ -265,10 +265,10 @@ namespace Jalbeno.DataClasses.Perso
             m_formulaConfigurations = null;
         }
 
-        /// <summary>Whether the day of the contract can no longer be changed: the month is closed.</summary>
-        public bool IsLocked(DateTime day, ts_DataPersContract contract)
+        /// <summary>Whether the department's roster settings are locked for the user: they may not enter data in it.</summary>
+        public bool IsLocked
         {
-            return day.Date <= MonthClosedUntil.Date;
+            get { return PermissionDataEntry < SQLRight.Write; }
         }
     }
 }

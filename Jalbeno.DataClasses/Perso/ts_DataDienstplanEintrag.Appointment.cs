@@ -30,7 +30,7 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The shift and absence types of the entry, else its times.</summary>
         public string AppointmentSubject
         {
-            get { return ToString("activitytype.shortname", null); }
+            get { return ToString("activitytype.shortname", (IFormatProvider)null); }
         }
 
         public string Description

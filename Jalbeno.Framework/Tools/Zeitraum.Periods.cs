@@ -84,6 +84,12 @@ namespace Jalbeno.Framework.Tools
             return string.Format("{0:d} - {1:d}", Start, End);
         }
 
+        /// <summary>The period as PrettyPrint() says it, the text given for a period open at both ends.</summary>
+        public string PrettyPrint(string unlimitedText)
+        {
+            return Start == DateTime.MinValue && End == DateTime.MaxValue ? unlimitedText : PrettyPrint();
+        }
+
         /// <summary>Periods are ordered by start, then by end.</summary>
         public int CompareTo(Zeitraum other)
         {

@@ -19,6 +19,17 @@ namespace Jalbeno.Core.Forms.Documents
     /// </summary>
     public class DocumentOutputService : IDocumentOutputService
     {
+        /// <summary>A window given by its handle, owning the save dialog.</summary>
+        private class NativeWindowOwner : IWin32Window
+        {
+            public NativeWindowOwner(IntPtr handle)
+            {
+                Handle = handle;
+            }
+
+            public IntPtr Handle { get; private set; }
+        }
+
         private const string FolderSettingsSection = "DocumentOutput";
 
         public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save)
@@ -28,25 +39,48 @@ namespace Jalbeno.Core.Forms.Documents
 
         public void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, TsDocument document)
         {
-            ITsDocumentExporter exporter = fileFormat == ts_FileTools.FileFormat.PDF ? new TsDocumentToAsposeWordsPdfExporter()
-                : fileFormat == ts_FileTools.FileFormat.Excel ? (ITsDocumentExporter)new TsDocumentToXlsxExporter()
-                : new TsDocumentToDocxExporter();
-            Save(fileFormat, module, name, file => exporter.Save(document, file));
+            SaveDocument(fileFormat, module, name, document, true, IntPtr.Zero);
         }
 
-        private static void Save(ts_FileTools.FileFormat fileFormat, string module, string name, Action<string> save)
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Action<string> save)
+        {
+            Save(fileFormat, module, name, save);
+        }
+
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, TsDocument document, bool open, IntPtr owner)
+        {
+            SaveDocument(fileFormat, null, name, document, open, owner);
+        }
+
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, TsDocument document, bool open, IntPtr owner)
+        {
+            Save(fileFormat, module, name, file =>
+            {
+                string extension = Path.GetExtension(file).ToLowerInvariant();
+                ITsDocumentExporter exporter = extension == ".pdf" ? new TsDocumentToAsposeWordsPdfExporter()
+                    : extension == ".xlsx" ? (ITsDocumentExporter)new TsDocumentToXlsxExporter()
+                    : new TsDocumentToDocxExporter();
+                exporter.Save(document, file);
+            }, open, owner);
+        }
+
+        private static void Save(ts_FileTools.FileFormat fileFormat, string module, string name, Action<string> save, bool open = true, IntPtr owner = default(IntPtr))
         {
             string extension = fileFormat == ts_FileTools.FileFormat.PDF ? "pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "xlsx" : "docx";
-            string filter = fileFormat == ts_FileTools.FileFormat.PDF ? "PDF (*.pdf)|*.pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "Excel (*.xlsx)|*.xlsx" : "Word (*.docx)|*.docx";
+            string filter = fileFormat == ts_FileTools.FileFormat.PDF ? "PDF (*.pdf)|*.pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "Excel (*.xlsx)|*.xlsx"
+                : fileFormat == ts_FileTools.FileFormat.Undefined ? "Word (*.docx)|*.docx|PDF (*.pdf)|*.pdf|Excel (*.xlsx)|*.xlsx" : "Word (*.docx)|*.docx";
             using (var dialog = new SaveFileDialog { FileName = name.GetSafeFileName(), Filter = filter, DefaultExt = extension, AddExtension = true })
             {
                 if (module != null)
                     dialog.InitialDirectory = ts_DataSetting_C.GetUserSetting<string>(FolderSettingsSection, module);
-                if (dialog.ShowDialog() != DialogResult.OK)
+                DialogResult result = owner == IntPtr.Zero ? dialog.ShowDialog() : dialog.ShowDialog(new NativeWindowOwner(owner));
+                if (result != DialogResult.OK)
                     return;
                 save(dialog.FileName);
                 if (module != null)
                     ts_DataSetting_C.SetUserSetting(FolderSettingsSection, module, Path.GetDirectoryName(dialog.FileName));
+                if (!open)
+                    return;
                 try
                 {
                     Process.Start(new ProcessStartInfo(dialog.FileName) { UseShellExecute = true });

@@ -74,11 +74,6 @@ namespace Jalbeno.Core.Forms.Properties
         }
     
 
-        public static string DailyBonusView_Caption
-        {
-            get { return ResourceManager.GetString("DailyBonusView_Caption"); }
-        }
-
         public static string AccountValueValidationRuleConfigurationEditor_NullValuePrompt
         {
             get { return ResourceManager.GetString("AccountValueValidationRuleConfigurationEditor_NullValuePrompt"); }

@@ -38,6 +38,12 @@ namespace Jalbeno.Core.Forms.Services
             });
         }
 
+        /// <summary>The details dialog shows the activity as a whole, whichever department's view opens it.</summary>
+        public OperationResult ShowActivityDetails(ts_DataAuff activity, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department, bool topMost, string pageName)
+        {
+            return ShowActivityDetails(activity, topMost);
+        }
+
         /// <summary>The Dispo calendar (frmDispo) shows the activities; it is opened through its show command.</summary>
         public void ShowActivityInCalendarView(ts_DataAuff activity, ts_DataDispoLayout layout)
         {

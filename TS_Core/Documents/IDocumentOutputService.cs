@@ -11,5 +11,14 @@ namespace Jalbeno.Core.Documents
 
         /// <summary>Asks for a file of the format (proposing the name, in the folder kept for the module) and writes the document there.</summary>
         void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Jalbeno.Framework.Document.TsDocument document);
+
+        /// <summary>Asks for a file of the format (proposing the name, in the folder kept for the module) and lets save write the document there.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Action<string> save);
+
+        /// <summary>Asks (over the owner window) for a file of the format, any of them when it is Undefined, and writes the document there; opens it after with open.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Jalbeno.Framework.Document.TsDocument document, bool open, IntPtr owner);
+
+        /// <summary>As the other, in the folder kept for the module.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Jalbeno.Framework.Document.TsDocument document, bool open, IntPtr owner);
     }
 }

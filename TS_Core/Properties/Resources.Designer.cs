@@ -32,5 +32,10 @@ namespace Jalbeno.Core.Properties
         {
             get { return ResourceManager.GetString("ContractBudgetReport_Caption"); }
         }
+
+        public static string DailyBonusView_Caption
+        {
+            get { return ResourceManager.GetString("DailyBonusView_Caption"); }
+        }
     }
 }

@@ -270,7 +270,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 RequirementsSplitterPosition = scLowerGridsRoster.SplitterDistance * 100d / Height
             };
 
-            ts_DataSetting_C.SetUserSetting(nameof(Roster), "SplitterSettings", settings);
+            ts_DataSetting_C.SetUserSetting("Roster", "SplitterSettings", settings);
         }
 
         private void LoadDivisionSettings(ts_DataDienstplanArten department)
@@ -507,8 +507,8 @@ namespace Jalbeno.Perso.EinsatzPlan
                 item.Tag = type;
             }
 
-            tsHighlightWarnings.Checked = ts_DataSetting_C.GetUserSetting(nameof(DutyRoster),
-                nameof(Roster.HighlightDutiesWithWarnings), true);
+            tsHighlightWarnings.Checked = ts_DataSetting_C.GetUserSetting("DutyRoster",
+                "HighlightDutiesWithWarnings", true);
 
             cbotsPeriodStatus.LookUpEditControl.Properties.Columns.Add(new LookUpColumnInfo("Name"));
             cbotsPeriodStatus.LookUpEditControl.Properties.DisplayMember = nameof(ts_DataDutyRosterPeriodStatus.Name);

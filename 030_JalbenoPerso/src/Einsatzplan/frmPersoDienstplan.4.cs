@@ -409,7 +409,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 		private void UpdateSumCols (ts_DataDienstplanArten dpa)
 		{
-			var canPrintSums = dpa.PrintPermission.IsFlaggedWith (Jalbeno.DataClasses.Security.DienstplanArtenPermission.Sums);
+			var canPrintSums = dpa.PrintPermission.IsFlaggedWith (Jalbeno.DataClasses.Perso.DienstplanArtenPermission.ShowSums);
 			tsActionOptionsSumCols.Enabled = canPrintSums;
 		}
 

@@ -23,6 +23,7 @@ using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.Framework.Tools;
 using static Jalbeno.Framework.Tools.ts_FileTools;
 using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Formulas;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.Core.FieldConverter.Converter;
 using Jalbeno.DataClasses.Plan;

@@ -18,6 +18,7 @@ namespace Jalbeno.Perso.EinsatzPlan {
     using Jalbeno.DataClasses;
     using Jalbeno.DataClasses.Dispo;
     using Jalbeno.DataClasses.Global;
+    using Jalbeno.DataClasses.Formulas;
     using Jalbeno.DataClasses.Perso;
     using Jalbeno.DataClasses.Personal;
     using Jalbeno.Framework;

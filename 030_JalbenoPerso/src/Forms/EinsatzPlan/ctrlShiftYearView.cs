@@ -263,7 +263,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 			m_menueOptions[1] = toolStripMenuItemBonus;
 			m_menueOptions[1].Enabled = ShowBonusCol;
 
-			var settings = m_settingsService.GetUserSetting<PersoApplicationSettings>() ?? new PersoApplicationSettings();
+			var settings = m_settingsService.GetUserSetting<PersoApplicationSettings>(false) ?? new PersoApplicationSettings();
 			m_periodMask.AutoCompleteMinutes = settings.AutoCompleteMinutes;
 
 			InitializeGridStyles();
@@ -549,7 +549,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 
 			FillGrid(m_manager.GetEintraege());
 
-			var firstDayInMonth = DateTimeExtensions.GetFirstDayInMonth(DateTime.Today);
+			var firstDayInMonth = DateTime.Today.GetFirstDayInMonth();
 
 			int initialScrollRow;
 			if (m_dateRowDict.TryGetValue(firstDayInMonth, out initialScrollRow))

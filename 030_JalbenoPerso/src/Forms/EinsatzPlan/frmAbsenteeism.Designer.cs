@@ -215,7 +215,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
             this.Controls.Add(this.dtpStart);
             this.Controls.Add(this.tsMenu);
             this.Name = "frmAbsenteeism";
-            this.Shown += new System.EventHandler(this.frmAbsenteeism_Shown);
+            this.ViewLoaded += new System.EventHandler<System.EventArgs>(this.frmAbsenteeism_Shown);
             this.Load += new System.EventHandler(this.frmAbsenteeism_Load);
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmAbsenteeism_HelpRequested);
             ((System.ComponentModel.ISupportInitialize)(this.flexGridEx1)).EndInit();

@@ -9,6 +9,7 @@ using Jalbeno.Framework.Tools;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
+using Jalbeno.Core.Data;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Regions;
 using Jalbeno.Core.Forms.Grid;

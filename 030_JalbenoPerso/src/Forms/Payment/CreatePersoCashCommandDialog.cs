@@ -4,6 +4,7 @@ namespace Jalbeno.Perso.Forms.Payment
     using Core.Settings;
     using DataClasses;
     using DataClasses.Budget;
+    using DataClasses.CashCommand;
     using DataClasses.Dispo;
     using DataClasses.Global;
     using DataClasses.Perso;

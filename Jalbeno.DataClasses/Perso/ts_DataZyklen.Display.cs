@@ -1,0 +1,16 @@
+namespace Jalbeno.DataClasses.Perso
+{
+    public partial class ts_DataZyklen
+    {
+        /// <summary>The name of the cycle as the lists show it.</summary>
+        public string ZyklusBez
+        {
+            get { return Name; }
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}
