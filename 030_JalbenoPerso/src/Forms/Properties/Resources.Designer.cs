@@ -2476,5 +2476,59 @@ namespace Jalbeno.Perso.Forms.Properties {
                 return ResourceManager.GetString("WorkSchedule_WorkTimeVerification_Description", resourceCulture);
             }
         }
+        
+        internal static string AccountSelectionControl_UseBrokenCountAlgorithm {
+            get {
+                return ResourceManager.GetString("AccountSelectionControl_UseBrokenCountAlgorithm", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_LeaveApplied {
+            get {
+                return ResourceManager.GetString("ShiftNote_LeaveApplied", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_LeaveGranted {
+            get {
+                return ResourceManager.GetString("ShiftNote_LeaveGranted", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_LeaveSick {
+            get {
+                return ResourceManager.GetString("ShiftNote_LeaveSick", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_LeaveReturn {
+            get {
+                return ResourceManager.GetString("ShiftNote_LeaveReturn", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_SickNotified {
+            get {
+                return ResourceManager.GetString("ShiftNote_SickNotified", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_SickCertified {
+            get {
+                return ResourceManager.GetString("ShiftNote_SickCertified", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_SickReported {
+            get {
+                return ResourceManager.GetString("ShiftNote_SickReported", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_SickReturn {
+            get {
+                return ResourceManager.GetString("ShiftNote_SickReturn", resourceCulture);
+            }
+        }
     }
 }
