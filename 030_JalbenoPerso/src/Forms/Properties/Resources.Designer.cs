@@ -2530,5 +2530,35 @@ namespace Jalbeno.Perso.Forms.Properties {
                 return ResourceManager.GetString("ShiftNote_SickReturn", resourceCulture);
             }
         }
+        
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        
+        internal static string IntervalTaskDialog_DepartmentLabel {
+            get {
+                return ResourceManager.GetString("IntervalTaskDialog_DepartmentLabel", resourceCulture);
+            }
+        }
+        
+        internal static string IntervalTaskDialog_BoundLabel {
+            get {
+                return ResourceManager.GetString("IntervalTaskDialog_BoundLabel", resourceCulture);
+            }
+        }
+        
+        internal static string IntervalTaskDialog_DurationLabel {
+            get {
+                return ResourceManager.GetString("IntervalTaskDialog_DurationLabel", resourceCulture);
+            }
+        }
+        
+        internal static string IntervalTaskDialog_NameAndTaskMissing {
+            get {
+                return ResourceManager.GetString("IntervalTaskDialog_NameAndTaskMissing", resourceCulture);
+            }
+        }
     }
 }
