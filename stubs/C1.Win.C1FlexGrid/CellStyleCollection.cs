@@ -12,7 +12,7 @@ namespace C1.Win.C1FlexGrid
         internal CellStyleCollection(C1FlexGrid grid)
         {
             m_grid = grid;
-            Normal = Add("Normal", null);
+            Normal = Add("Normal", (CellStyle)null);
             Fixed = Add("Fixed", Normal);
             Fixed.BackColor = SystemColors.Control;
             Highlight = Add("Highlight", Normal);
@@ -53,6 +53,12 @@ namespace C1.Win.C1FlexGrid
         public CellStyle Add(string name)
         {
             return Contains(name) ? m_styles[name] : Add(name, Normal);
+        }
+
+        /// <summary>Adds a style that takes what it does not set from the style named parentName.</summary>
+        public CellStyle Add(string name, string parentName)
+        {
+            return Add(name, this[parentName]);
         }
 
         /// <summary>Adds a style that takes what it does not set from parent.</summary>

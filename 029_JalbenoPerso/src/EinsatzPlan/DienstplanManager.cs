@@ -555,7 +555,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             LoadData(period, art, startSumWeek, eSum._nil, null, null);
         }
 
-        public void LoadData(Zeitraum period, ts_DataDienstplanEintragArt art, DateTime startSumWeek, eSum preLoadSums, [CanBeNull] IEnumerable<IFormulaConfiguration> shiftFormulas)
+        public void LoadData(Zeitraum period, ts_DataDienstplanEintragArt art, DateTime startSumWeek, eSum preLoadSums, [CanBeNull] IEnumerable<IFormulaConfiguration> shiftFormulas = null)
         {
             LoadData(period, art, startSumWeek, preLoadSums, shiftFormulas, null);
         }

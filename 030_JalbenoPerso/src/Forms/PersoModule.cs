@@ -9,6 +9,7 @@ using Jalbeno.Core.Actions;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Configuration;
 using Jalbeno.Core.Forms;
+using Jalbeno.Core.Forms.Disposition;
 using Jalbeno.Core.Forms.Interfaces;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Core;
+using Jalbeno.Core.Forms.Disposition;
 using Jalbeno.Core.Forms.Regions;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Framework.Forms;

@@ -1,3 +1,4 @@
+using Jalbeno.Perso.Forms.EinsatzPlan;
 namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 {
     using PlexityHide.GTP;
