@@ -1664,3 +1664,8 @@ CREATE TABLE AllocationGroup (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+
+-- Issue 17, duty roster base rows: the roster's own entry type (0, the work plan that is edited) and the
+-- empty shift type (0) whose applying deletes a shift.
+INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (0, 'Dienstplan', TRUE);
+INSERT INTO AZTypen (AZTNr, Name, KurzBez) VALUES (0, '', '');

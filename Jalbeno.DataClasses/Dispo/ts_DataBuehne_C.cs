@@ -7,6 +7,12 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>The stages with an activity in a period, ordered by Sort.</summary>
     public class ts_DataBuehne_C : List<ts_DataBuehne>
     {
+        /// <summary>All stages, ordered by Sort (the basic cache's list).</summary>
+        public ts_DataBuehne_C(TsDBA connection)
+        {
+            AddRange(connection.Load(ts_DataBuehne.SelectSql + " ORDER BY t.Sort", record => new ts_DataBuehne(connection, record)));
+        }
+
         public ts_DataBuehne_C(TsDBA connection, Zeitraum period, bool showArchived = false)
         {
             SqlWhere where = new SqlWhere().Add("t.Nr IN (SELECT a.ZrNr FROM Auff a WHERE a.Datum >= {0} AND a.Datum < {1})", period.Start.Date, ts_DataClass.DayAfter(period.End));

@@ -64,7 +64,7 @@ namespace Jalbeno.Framework.Tools
 
         public override string ToString()
         {
-            return GetMonthName() + " " + m_year;
+            return m_month == 0 ? string.Empty : GetMonthName() + " " + m_year;
         }
 
         public static bool operator <=(YearMonth left, YearMonth right)

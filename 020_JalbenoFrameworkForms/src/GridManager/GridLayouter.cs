@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using C1.Win.C1FlexGrid;
 
 namespace Jalbeno.Framework.Forms.GridManager
@@ -13,11 +14,13 @@ namespace Jalbeno.Framework.Forms.GridManager
     /// </summary>
     public class GridLayouter
     {
-        private static readonly GridUnitType[] TopTypes = { GridUnitType.FixedRows, GridUnitType.Column, GridUnitType.FrozenRow };
-        private static readonly GridUnitType[] LeftTypes = { GridUnitType.FixedCols, GridUnitType.Row, GridUnitType.FirstColumn, GridUnitType.SecondColumn, GridUnitType.FrozenColumn };
-        private static readonly GridUnitType[] BodyTypes = { GridUnitType.Cells, GridUnitType.Cell, GridUnitType.Data, GridUnitType.EntryOf_No_Remark };
-        private static readonly GridUnitType[] RightTypes = { GridUnitType.SumColumn, GridUnitType.SumCols };
-        private static readonly GridUnitType[] BottomTypes = { GridUnitType.SumRow };
+        // Names that stand for one kind of unit (GridUnitType) count once; the sum columns stand left beside
+        // the row headers and the sum rows (frozen rows) under the column headers.
+        private static readonly GridUnitType[] TopTypes = new[] { GridUnitType.FixedRows, GridUnitType.Column, GridUnitType.FrozenRow }.Distinct().ToArray();
+        private static readonly GridUnitType[] LeftTypes = new[] { GridUnitType.FixedCols, GridUnitType.Row, GridUnitType.FirstColumn, GridUnitType.SecondColumn, GridUnitType.FrozenColumn }.Distinct().ToArray();
+        private static readonly GridUnitType[] BodyTypes = new[] { GridUnitType.Cells, GridUnitType.Cell, GridUnitType.Data, GridUnitType.EntryOf_No_Remark }.Distinct().ToArray();
+        private static readonly GridUnitType[] RightTypes = new[] { GridUnitType.SumColumn, GridUnitType.SumCols }.Except(LeftTypes).ToArray();
+        private static readonly GridUnitType[] BottomTypes = new[] { GridUnitType.SumRow }.Except(TopTypes).ToArray();
 
         private readonly C1FlexGrid m_grid;
         private readonly Dictionary<GridUnitType, UnitLayout> m_layouts = new Dictionary<GridUnitType, UnitLayout>();
@@ -34,14 +37,22 @@ namespace Jalbeno.Framework.Forms.GridManager
 
         public void SetGridUnitLayout(UnitLayout layout, GridUnitType type)
         {
-            m_layouts[type] = layout;
+            m_layouts[Resolve(type)] = layout;
         }
 
         /// <summary>The layout set for the type, or null.</summary>
         public UnitLayout GetUnitLayout(GridUnitType type)
         {
             UnitLayout layout;
-            return m_layouts.TryGetValue(type, out layout) ? layout : null;
+            return m_layouts.TryGetValue(Resolve(type), out layout) ? layout : null;
+        }
+
+        /// <summary>The kind of unit a Row stands for: the sum columns where the grid has them, else the row headers.</summary>
+        private GridUnitType Resolve(GridUnitType type)
+        {
+            if (type != GridUnitType.Row)
+                return type;
+            return m_layouts.ContainsKey(GridUnitType.SumColumn) ? GridUnitType.SumColumn : GridUnitType.FixedCols;
         }
 
         /// <summary>The layout of the unit holding the grid cell; an empty layout where no unit lies.</summary>
@@ -134,6 +145,7 @@ namespace Jalbeno.Framework.Forms.GridManager
         /// <summary>Where the unit of the type for the data column and row starts on the grid.</summary>
         public UnitCoordinates GetUnitCoordinates(int dataColumn, int dataRow, GridUnitType type)
         {
+            type = Resolve(type);
             int column, row;
             if (Contains(TopTypes, type))
             {
@@ -240,6 +252,7 @@ namespace Jalbeno.Framework.Forms.GridManager
         /// <summary>The grid area the units of the type take, or GridSelection.Empty when it has none.</summary>
         public GridSelection GetGridCoordinates(GridUnitType type)
         {
+            type = Resolve(type);
             UnitLayout layout = GetUnitLayout(type);
             if (layout == null || m_dataColumns == 0 && m_dataRows == 0)
                 return GridSelection.Empty;

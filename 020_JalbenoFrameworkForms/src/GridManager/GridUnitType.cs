@@ -1,28 +1,29 @@
 namespace Jalbeno.Framework.Forms.GridManager
 {
     /// <summary>
-    /// The part of the grid a unit belongs to. Header units above the data (FixedRows, Column,
-    /// FrozenRow) repeat per data column, those left of it (FixedCols, Row, FirstColumn,
-    /// SecondColumn, FrozenColumn) per data row; data units (Cells, Cell, Data, EntryOf_No_Remark)
-    /// repeat per data column and row; sum units repeat per data row to the right (SumColumn,
-    /// SumCols) or per data column below (SumRow).
+    /// The part of the grid a unit belongs to, some under several names: the column headers above the data
+    /// (FixedRows, Column) and the frozen sum rows under them (FrozenRow, SumRow) repeat per data column; the
+    /// row headers (FixedCols, FirstColumn), the sum columns beside them (SecondColumn, SumColumn, SumCols)
+    /// and FrozenColumn repeat per data row; data units (Cells, Cell, Data, EntryOf_No_Remark) repeat per data
+    /// column and row. Row is the row's own part beside the data: its sum columns where the grid has them,
+    /// else its header.
     /// </summary>
     public enum GridUnitType
     {
         FixedRows,
-        Column,
+        Column = FixedRows,
         FrozenRow,
         FixedCols,
-        Row,
-        FirstColumn,
+        FirstColumn = FixedCols,
         SecondColumn,
         FrozenColumn,
         Cells,
-        Cell,
-        Data,
-        EntryOf_No_Remark,
-        SumColumn,
-        SumCols,
-        SumRow
+        Cell = Cells,
+        Data = Cells,
+        EntryOf_No_Remark = Cells,
+        SumColumn = SecondColumn,
+        SumCols = SecondColumn,
+        SumRow = FrozenRow,
+        Row
     }
 }

@@ -65,6 +65,8 @@ namespace Jalbeno.Perso.Forms
             // Singleton, so the instance resolved in m_shell_MainWindowShown is the same one that
             // every other consumer of IShiftDetailsViewService gets.
             Dependency.RegisterSingleton<IShiftDetailsViewService, ShiftDetailsViewService>();			
+            // The shift service the view service needs, as the disposition module (part 008) registers it too.
+            Dependency.RegisterSingleton<Jalbeno.DataClasses.Perso.IShiftService, Jalbeno.Perso.Services.ShiftService>();
             // Registration names here are the full type names, so each implementation of a shared
             // interface gets its own distinct key. Two registrations under one name for one
             // interface would collide.

@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Jalbeno.Core;
+using Jalbeno.CompositeExtensions.Regions;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Perso.EinsatzPlan;
+using Jalbeno.Tests.Start;
+using Xunit;
+
+namespace Jalbeno.Tests.PersoForms
+{
+    /// <summary>
+    /// The staff planning forms (030) in the started program: their menu entries, views and dialogs on rows the
+    /// tests put into the database of db/create (keys 820000-829999).
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class PersoFormsTests
+    {
+        private const int Key = 820001;
+
+        /// <summary>A department of the user's group with a work area, a person with a contract there, a work plan and a duty on the day.</summary>
+        internal static void InsertRosterData(DateTime day)
+        {
+            TsDBA db = ts_evt.aktConnection;
+            DeleteRosterData(db);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster test', @p1, FALSE, TRUE)", Key, (int)ts_Module.Dispo);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 5, 0, 2)", Key, db.UserName);
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, GruppeID) VALUES (@p0, 'Roster test department', 'RT', @p0)", Key);
+            db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Stage crew', @p0)", Key);
+            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName) VALUES (@p0, 'Roster staff')", Key);
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo, ContactCategoryId) VALUES (@p0, 'Paul', 'Roster', 'Roster, Paul', 'R-1', @p0)", Key);
+            db.ExecuteNonQuery("INSERT INTO PersoParameter (PersoParameterID, Name) VALUES (@p0, 'Roster test tariff')", Key);
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, Modul, PersoParameterID, RegulareWokingTimeMinutes) VALUES (@p0, 'Roster test contract', @p1, @p0, 2400)", Key, (int)ts_Module.Perso);
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId) VALUES (@p0, @p0, @p1, @p0)", Key, day.AddYears(-1));
+            db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", Key);
+            db.ExecuteNonQuery("INSERT INTO AZTypen (AZTNr, Name, KurzBez, ShowInDienstplanArtenID, Von, Bis) VALUES (@p0, 'Early', 'E', @p0, @p1, @p2)",
+                Key, new DateTime(1900, 1, 1, 6, 0, 0), new DateTime(1900, 1, 1, 14, 0, 0));
+            ts_evt.BasicCache.Clear();
+        }
+
+        internal static void DeleteRosterData(TsDBA db)
+        {
+            db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID BETWEEN 820000 AND 829999");
+            foreach (string tableKey in new[] { "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 820000 AND 829999");
+            }
+        }
+
+        /// <summary>Runs the work with the main window shown and closes it after; what went wrong in the work comes back.</summary>
+        internal static void WithMainWindow(IShell shell, Action<Form> work)
+        {
+            Exception failure = null;
+            shell.MainWindowShown += (sender, e) =>
+            {
+                try
+                {
+                    work((Form)shell.MainWindow);
+                }
+                catch (Exception exception)
+                {
+                    failure = exception;
+                }
+                finally
+                {
+                    shell.ExitApplication();
+                }
+            };
+            shell.ShowMainWindow();
+            if (failure != null)
+                throw new Exception(failure.ToString());
+        }
+
+        internal static ToolStripItem MenuItem(Form window, string id)
+        {
+            return Items(window.MainMenuStrip.Items).Single(i => i.Name == id);
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                yield return item;
+                var dropDown = item as ToolStripDropDownItem;
+                if (dropDown != null)
+                    foreach (ToolStripItem child in Items(dropDown.DropDownItems))
+                        yield return child;
+            }
+        }
+
+        [Fact]
+        public void RosterViewFromTheMenuShowsTheDutiesAndSavesAnEditedDuty()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                DateTime day = DateTime.Today;
+                InsertRosterData(day);
+                TsDBA db = ts_evt.aktConnection;
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<frmPersoDienstplan>().Single();
+                    var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
+                    var actions = (ToolStrip)view.Controls.Find("tsActions", true).Single();
+                    ((ToolStripDropDownButton)actions.Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+
+                    // A duty on the first day shown, then the view refreshed.
+                    int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
+                    day = DateTime.Parse((string)grid[0, column]);
+                    db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1) VALUES (@p0, @p1, 0, @p2, @p3)",
+                        Key, day, day.AddHours(8), day.AddHours(16));
+                    actions.Items["tsbtnRefresh"].PerformClick();
+                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).First(r => Convert.ToString(grid[r, column]).Contains("8"));
+
+                    grid.Select(row, column);
+                    // The early shift from the roster's context menu replaces the duty's times.
+                    ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+                });
+                Assert.Equal(day.AddHours(6), db.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0", Key));
+                Assert.Equal(day.AddHours(14), db.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0", Key));
+                DeleteRosterData(db);
+            });
+        }
+    }
+}
