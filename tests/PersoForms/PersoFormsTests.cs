@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
+using Jalbeno.Core.Configuration;
+using Jalbeno.Core.InversionOfControl;
 using Jalbeno.CompositeExtensions.Regions;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
@@ -127,6 +129,22 @@ namespace Jalbeno.Tests.PersoForms
                 Assert.Equal(day.AddHours(6), db.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0", Key));
                 Assert.Equal(day.AddHours(14), db.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0", Key));
                 DeleteRosterData(db);
+            });
+        }
+        [Fact]
+        public void OptionsPageSavesTheRosterSettings()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                bool before = ts_DataSetting_C.GetGlobalSetting("DutyRoster", "AutoScheduleTasks", true);
+                var page = Dependency.Resolve<IOptionsPage>(typeof(Jalbeno.Perso.Forms.PersoSettingsPage).FullName);
+                page.LoadSettings();
+                var check = (CheckBox)((Control)page.OptionsControl).Controls.Find("chkDienstplanAutoAufgaben", true).Single();
+                check.Checked = !before;
+                page.SaveSettings();
+                Assert.Equal(!before, ts_DataSetting_C.GetGlobalSetting("DutyRoster", "AutoScheduleTasks", true));
+                ts_DataSetting_C.SetGlobalSetting("DutyRoster", "AutoScheduleTasks", before);
             });
         }
     }

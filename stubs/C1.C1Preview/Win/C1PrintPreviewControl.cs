@@ -20,7 +20,7 @@ namespace C1.Win.C1Preview
             PreviewOutlineView = new TreeView { Visible = false };
             PreviewThumbnailView = new PreviewThumbnailView { Visible = false };
             PreviewTextSearchPanel = new Panel { Visible = false };
-            TopToolStripPanel = new ToolStripPanel { Dock = DockStyle.Top, Height = 25 };
+            TopToolStripPanel = new TransparentToolStripPanel { Dock = DockStyle.Top, Height = 25 };
             TopToolStripPanel.Join(ToolBars.Zoom.ToolStrip);
             TopToolStripPanel.Join(ToolBars.Navigation.ToolStrip);
             TopToolStripPanel.Join(ToolBars.File.ToolStrip);
@@ -113,6 +113,15 @@ namespace C1.Win.C1Preview
 
         public void EndInit()
         {
+        }
+
+        /// <summary>A tool strip panel that may be transparent, as callers set it (Mono refuses it by default).</summary>
+        private class TransparentToolStripPanel : ToolStripPanel
+        {
+            public TransparentToolStripPanel()
+            {
+                SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            }
         }
     }
 }
