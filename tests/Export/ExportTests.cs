@@ -136,7 +136,7 @@ namespace Jalbeno.Tests.Export
             });
 
             Assert.Equal(string.Empty, result[0]);
-            Assert.Equal("Export:mainmenu.export.showexportdispodatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer", result[1]);
+            Assert.Equal("Export:mainmenu.export.showexportdispodatadialog,mainmenu.export.showexportwagedatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer", result[1]);
             Assert.Equal("True", result[2]);
             Assert.Contains("test menu", result[3].Split(','));
         }

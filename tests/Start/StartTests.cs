@@ -164,7 +164,8 @@ namespace Jalbeno.Tests.Start
         {
             ProgramStart.InProgramDomain(() =>
             {
-                ProgramStart.Start(new RecordingMessageService());
+                // No product: the registrations are the Bootstrapper's, none of a module's.
+                ProgramStart.Start(new RecordingMessageService(), new JalbenoProduct[0]);
                 IUnityContainer container = Dependency.Resolve<IUnityContainer>();
 
                 Type[] services = container.Registrations
