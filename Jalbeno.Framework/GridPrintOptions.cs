@@ -1,6 +1,6 @@
 namespace Jalbeno.Framework
 {
-    /// <summary>What the print dialog of a grid shows and prints: its texts, where the printout goes and the file it may be written to.</summary>
+    /// <summary>What the print dialog of a grid shows and prints: its texts, where the printout goes, the file it may be written to, its header and orientation.</summary>
     public class GridPrintOptions
     {
         public string DialogCaption { get; set; }
@@ -20,5 +20,11 @@ namespace Jalbeno.Framework
 
         /// <summary>The file the printout is written to; none: asked for.</summary>
         public string FileName { get; set; }
+
+        /// <summary>The header of the printout.</summary>
+        public string Header { get; set; }
+
+        /// <summary>Whether the page is turned to landscape.</summary>
+        public bool Landscape { get; set; }
     }
 }

@@ -98,6 +98,16 @@ namespace Jalbeno.Core
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
+        public MessageServiceResult AskYesNoCancelWarning(string message)
+        {
+            switch (MessageBox.Show(message, Caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning))
+            {
+                case DialogResult.Yes: return MessageServiceResult.Yes;
+                case DialogResult.No: return MessageServiceResult.No;
+                default: return MessageServiceResult.Cancel;
+            }
+        }
+
         public void ShowWarning(string message, string caption)
         {
             MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);

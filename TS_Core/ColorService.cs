@@ -22,8 +22,8 @@ namespace Jalbeno.Core
             { SystemColorType.SchoolHoliday, Color.FromArgb(225, 255, 215) },
             { SystemColorType.Alert, Color.Red },
             { SystemColorType.Darkgrey, Color.DarkGray },
-            { SystemColorType.HeuteRahmen, Color.Orange },
-            { SystemColorType.SonntagRahmen, Color.IndianRed }
+            { SystemColorType.HeuteRahmen, Color.FromArgb(255, 240, 160) },
+            { SystemColorType.SonntagRahmen, SundayColor }
         };
 
         public Color GetSystemColor(SystemColorType type)
@@ -45,6 +45,29 @@ namespace Jalbeno.Core
         public Color GetSchoolHolidaysColor(DateTime date, Color defaultColor)
         {
             return ts_evt.BasicCache.GetSchoolHoliday(date) != null ? GetSystemColor(SystemColorType.SchoolHoliday) : defaultColor;
+        }
+
+        public int AlphaMediumTransparency
+        {
+            get { return 128; }
+        }
+
+        /// <summary>The type's back colour; light blue for a type without one.</summary>
+        public Color GetActivityBackColor(Jalbeno.DataClasses.Dispo.ts_DataAuffTyp activityType)
+        {
+            Color color = activityType == null ? Color.Empty : activityType.Colors.BackColor;
+            return color.IsEmpty ? Color.LightSkyBlue : color;
+        }
+
+        public bool ShowColorDialog(ref Color color)
+        {
+            using (var dialog = new System.Windows.Forms.ColorDialog { Color = color, FullOpen = true })
+            {
+                if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return false;
+                color = dialog.Color;
+                return true;
+            }
         }
     }
 }

@@ -6,6 +6,7 @@ namespace Jalbeno.Core
     /// <summary>The colours of the program.</summary>
     public interface IColorService
     {
+        /// <summary>The colour of a kind of day or state.</summary>
         Color GetSystemColor(SystemColorType type);
 
         /// <summary>
@@ -16,5 +17,14 @@ namespace Jalbeno.Core
 
         /// <summary>The colour of school holidays for a day in them; the default for other days.</summary>
         Color GetSchoolHolidaysColor(DateTime date, Color defaultColor);
+
+        /// <summary>The alpha value of half transparent colours drawn over others.</summary>
+        int AlphaMediumTransparency { get; }
+
+        /// <summary>The back colour of the activities of the type.</summary>
+        Color GetActivityBackColor(Jalbeno.DataClasses.Dispo.ts_DataAuffTyp activityType);
+
+        /// <summary>Lets the user choose a colour, starting with color; false when the user cancels.</summary>
+        bool ShowColorDialog(ref Color color);
     }
 }

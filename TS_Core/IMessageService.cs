@@ -47,6 +47,9 @@ namespace Jalbeno.Core
 
         void ShowInformation(string message, string caption);
 
+        /// <summary>Asks yes, no or cancel, with a warning sign.</summary>
+        MessageServiceResult AskYesNoCancelWarning(string message);
+
         /// <summary>The message with the exception's message, under the caption.</summary>
         void ShowError(string message, string caption, System.Exception exception);
     }

@@ -1552,6 +1552,7 @@ CREATE TABLE BudgetItem (
     Number VARCHAR(255) NULL,
     Description VARCHAR(255) NULL,
     CostTypeId INT NULL,
+    Module INT NOT NULL DEFAULT 0,
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
@@ -2029,3 +2030,128 @@ ALTER TABLE PersDetails ADD COLUMN IF NOT EXISTS IdentityCardIssuedOn DATE NULL,
 -- Issue 16 (part 009's contract data sheet): the day the orchestra's season starts, from which cast counting
 -- formulas may count (empty: the season's start).
 ALTER TABLE Spielzeit ADD COLUMN StartOrchester TIMESTAMP NULL;
+
+-- Issue 17 (part 030 TS_Perso.Forms): the duty roster view settings of a department (the rows of a
+-- cell, sums, shown areas, period, time step, widths, name format, shift colours as ARGB, 0 for none),
+-- the formula configurations a department shows beside its sums.
+ALTER TABLE DienstplanArten
+    ADD COLUMN Cell INT NOT NULL DEFAULT 3,
+    ADD COLUMN TeamMode INT NOT NULL DEFAULT 0,
+    ADD COLUMN DienstProTag INT NOT NULL DEFAULT 0,
+    ADD COLUMN VisibleAreas INT NOT NULL DEFAULT 1,
+    ADD COLUMN DPSpalten INT NOT NULL DEFAULT 0,
+    ADD COLUMN Teilung INT NOT NULL DEFAULT 15,
+    ADD COLUMN ColWidth INT NOT NULL DEFAULT 40,
+    ADD COLUMN ColWidthName INT NOT NULL DEFAULT 120,
+    ADD COLUMN NameFormat VARCHAR(100) NULL,
+    ADD COLUMN ShowShiftsInRows BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN BackColorMorning INT NOT NULL DEFAULT 0, ADD COLUMN ForeColorMorning INT NOT NULL DEFAULT 0,
+    ADD COLUMN BackColorMidday INT NOT NULL DEFAULT 0, ADD COLUMN ForeColorMidday INT NOT NULL DEFAULT 0,
+    ADD COLUMN BackColorEvening INT NOT NULL DEFAULT 0, ADD COLUMN ForeColorEvening INT NOT NULL DEFAULT 0,
+    ADD COLUMN BackColorNight INT NOT NULL DEFAULT 0, ADD COLUMN ForeColorNight INT NOT NULL DEFAULT 0;
+CREATE TABLE FormulaConfigurationDepartment (
+    FormulaConfigurationDepartmentId SERIAL PRIMARY KEY,
+    DepartmentId INT NOT NULL,
+    FormulaConfigurationId INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE DienstplanEintrag ADD COLUMN Status1 INT NOT NULL DEFAULT 0;
+-- Issue 17, staff demand planning: time-span activities, task times and work, cast working times within
+-- tasks, count-down steps and kinds, demand times, qualifications' short names and colours.
+ALTER TABLE Auff ADD COLUMN IsTimeSpan BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE AuffTyp ADD COLUMN IsCountDownTyp BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE AuffTechAufgabe ADD COLUMN StartOffset REAL NOT NULL DEFAULT 0, ADD COLUMN EndOffset REAL NOT NULL DEFAULT 0,
+    ADD COLUMN IntendedDuration INT NOT NULL DEFAULT 0;
+ALTER TABLE Besetzung ADD COLUMN StartOffsetMinutes INT NOT NULL DEFAULT 0, ADD COLUMN EndOffsetMinutes INT NOT NULL DEFAULT 0,
+    ADD COLUMN AgencyPersNr INT NULL;
+ALTER TABLE BesetzungStd ADD COLUMN StartOffset REAL NOT NULL DEFAULT 0, ADD COLUMN EndOffset REAL NOT NULL DEFAULT 0,
+    ADD COLUMN Exklusiv BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IsInactive BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE RepArt ADD COLUMN Kuerzel VARCHAR(20) NULL, ADD COLUMN BackColor INT NOT NULL DEFAULT 0, ADD COLUMN ShowInModul INT NOT NULL DEFAULT 0;
+ALTER TABLE BesRepertoire ADD COLUMN Memo VARCHAR(1000) NULL;
+ALTER TABLE CountDown ADD COLUMN CountDownArtID INT NOT NULL DEFAULT 0, ADD COLUMN ForAuffTNr INT NULL,
+    ADD COLUMN DurationMinutes INT NOT NULL DEFAULT 0, ADD COLUMN BeginnOffsetMinutes INT NOT NULL DEFAULT 0,
+    ADD COLUMN AutoCreate BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN Bemerkung TEXT NULL, ADD COLUMN BemerkungTechnik TEXT NULL,
+    ADD COLUMN ZrNr INT NULL;
+CREATE TABLE CountDownArt (
+    CountDownArtID INT PRIMARY KEY,
+    Bezeichung VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- ABGruppe.Module stands in its CREATE TABLE.
+CREATE TABLE IntervalTask (
+    IntervalTaskID SERIAL PRIMARY KEY,
+    IntervalName VARCHAR(255) NULL,
+    TaskID INT NULL,
+    DienstplanArtenID INT NULL,
+    IntervalTyp INT NOT NULL DEFAULT 0,
+    Interval INT NOT NULL DEFAULT 1,
+    IntervalBoundTyp INT NOT NULL DEFAULT 0,
+    PlanedStart TIMESTAMP NOT NULL,
+    PlaningDuration INT NOT NULL DEFAULT 1,
+    EndCondition INT NOT NULL DEFAULT 0,
+    EndConditionInt INT NOT NULL DEFAULT 0,
+    EndConditionDatetime TIMESTAMP NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE AuffTechAufgabe ADD COLUMN IntervalTaskID INT NULL;
+CREATE TABLE PeriodNotes (
+    PeriodNotesID SERIAL PRIMARY KEY,
+    StartDate TIMESTAMP NOT NULL,
+    EndDate TIMESTAMP NOT NULL,
+    DepartmentId INT NULL,
+    CategoryId INT NULL,
+    Note TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE CostUnitWorkingTime (
+    CostUnitWorkingTimeId SERIAL PRIMARY KEY,
+    DienstplanID INT NOT NULL,
+    CostUnitId INT NOT NULL,
+    Minutes INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE Zulagen ADD COLUMN IsCostUnitAsignable BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IsSalaryLevelAssignable BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN IsPercentageAssignable BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE ZulagenDienstplan ADD COLUMN Percentage DOUBLE PRECISION NULL, ADD COLUMN SalaryLevelID INT NULL;
+ALTER TABLE DienstplanArtenKopf ADD COLUMN KatNr INT NOT NULL DEFAULT 3;
+CREATE SEQUENCE DienstplanArtenKopf_seq OWNED BY DienstplanArtenKopf.DienstplanArtenKopfId;
+ALTER TABLE DienstplanArtenKopf ALTER COLUMN DienstplanArtenKopfId SET DEFAULT nextval('DienstplanArtenKopf_seq');
+ALTER TABLE Tour ADD COLUMN CostUnitId INT NULL;
+CREATE TABLE TourBonus (
+    TourBonusID SERIAL PRIMARY KEY,
+    TourID INT NOT NULL,
+    ZulageID INT NOT NULL,
+    DefaultValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE TourContract (
+    TourContractID SERIAL PRIMARY KEY,
+    TourID INT NOT NULL,
+    ContractID INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE ZeitKonten ADD COLUMN TransferValueOnYearClose INT NOT NULL DEFAULT 0, ADD COLUMN TransferSettings TEXT NULL,
+    ADD COLUMN IsUsableInAbsenceShift BOOLEAN NOT NULL DEFAULT FALSE;
+-- The modules whose views show a formula configuration (Dispo 1 | Perso 4: the duty roster and the staff views).
+ALTER TABLE FormulaConfiguration ADD COLUMN Module INT NOT NULL DEFAULT 5;
+ALTER TABLE WageType ADD COLUMN Module INT NOT NULL DEFAULT 0;
+-- BudgetItem (its Module too) is created by issue 13's section above.
+CREATE TABLE AllocationGroup (
+    AllocationGroupId INT PRIMARY KEY,
+    AllocationGroupNo VARCHAR(50) NULL,
+    AllocationGroupDescription VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+
+-- Issue 17, duty roster base rows: the roster's own entry type (0, the work plan that is edited) and the
+-- empty shift type (0) whose applying deletes a shift.
+INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (0, 'Dienstplan', TRUE);
+INSERT INTO AZTypen (AZTNr, Name, KurzBez) VALUES (0, '', '');

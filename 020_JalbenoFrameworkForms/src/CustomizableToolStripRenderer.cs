@@ -2,11 +2,12 @@ using System.Windows.Forms;
 
 namespace Jalbeno.Framework.Forms
 {
-    /// <summary>A tool strip renderer that may leave out the background and the border.</summary>
+    /// <summary>A tool strip renderer that can leave out the rounded edges, the background and the border.</summary>
     public class CustomizableToolStripRenderer : ToolStripProfessionalRenderer
     {
         public CustomizableToolStripRenderer()
         {
+            RoundedEdges = true;
             ShowBackground = true;
             ShowBorder = true;
         }

@@ -7,11 +7,11 @@ namespace Jalbeno.DataClasses.Budget
 {
     /// <summary>
     /// One row of the table BudgetItem: an item of the budget, a budget account (its number and description) costs are
-    /// booked on, of one cost type or (NULL) of all.
+    /// booked on, of one cost type or (NULL) of all, offered in a module (the staff planning's cash commands).
     /// </summary>
     public class ts_DataBudgetItem : ts_DataRecord
     {
-        private static readonly string[] s_columns = { "Number", "Description", "CostTypeId" };
+        private static readonly string[] s_columns = { "Number", "Description", "CostTypeId", "Module" };
         internal static readonly string SelectSql = Select("BudgetItem", "BudgetItemId", s_columns);
 
         internal ts_DataBudgetItem(TsDBA connection) : base(connection)
@@ -49,6 +49,12 @@ namespace Jalbeno.DataClasses.Budget
         {
             get { return Get<int?>("CostTypeId"); }
             set { Set("CostTypeId", value); }
+        }
+
+        public ts_Module Module
+        {
+            get { return Get<ts_Module>("Module"); }
+            set { Set("Module", value); }
         }
 
         public ts_DataCostTypes CostType

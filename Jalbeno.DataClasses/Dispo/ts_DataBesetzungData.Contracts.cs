@@ -9,7 +9,6 @@ namespace Jalbeno.DataClasses.Dispo
 {
     public partial class ts_DataBesetzungData
     {
-        private int m_castStatusId;
         private List<ts_DataCastBonus> m_bonuses;
 
         /// <summary>The number of the entry.</summary>
@@ -22,24 +21,6 @@ namespace Jalbeno.DataClasses.Dispo
         public int PersNrValue
         {
             get { return PersNr; }
-        }
-
-        /// <summary>The state of the entry (from the cached states).</summary>
-        public ts_DataCastStatus CastStatus
-        {
-            get { return ts_evt.BasicCache.GetData_C<ts_DataCastStatus_C>(ts_BasicData.DataBesetzungStatus).FirstOrDefault(s => s.CastStatusID == m_castStatusId); }
-        }
-
-        /// <summary>The time the person is cast.</summary>
-        public Zeitraum Period
-        {
-            get { return new Zeitraum(Start, End); }
-        }
-
-        /// <summary>The name of the role.</summary>
-        public string Rolle
-        {
-            get { return BesetzungStd == null ? string.Empty : BesetzungStd.Rolle; }
         }
 
         /// <summary>The short name of the role.</summary>

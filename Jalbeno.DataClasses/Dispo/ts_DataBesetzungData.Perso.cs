@@ -65,15 +65,19 @@ namespace Jalbeno.DataClasses.Dispo
                 if (CastId == 0)
                 {
                     CastId = Convert.ToInt32(Connection.ExecuteScalar(
-                        "INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, CastStatusID, VonZeit, BisZeit, LastModified, UserModified) " +
-                        "SELECT COALESCE(MAX(CastId), 0) + 1, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14 FROM Besetzung; SELECT MAX(CastId) FROM Besetzung",
-                        AuffNr, RolleId, PersNr, BesSort, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, m_castStatusId, m_start, m_end, LastModified, UserModified.UserName));
+                        "INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, CastStatusID, VonZeit, BisZeit, LastModified, UserModified, " +
+                        "StartOffsetMinutes, EndOffsetMinutes, AgencyPersNr) " +
+                        "SELECT COALESCE(MAX(CastId), 0) + 1, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @p17 FROM Besetzung; SELECT MAX(CastId) FROM Besetzung",
+                        AuffNr, RolleId, PersNr, BesSort, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, CastStatusID, m_start, m_end, LastModified, UserModified.UserName,
+                        StartOffsetMinutes, EndOffsetMinutes, AgencyPersNr));
                 }
                 else
                 {
-                    Connection.ExecuteNonQuery("UPDATE Besetzung SET AuffNr = @p0, RolleId = @p1, PersNr = @p2, TaskId = @p3, ContractID = @p4, CreditableValue = @p5, IsCanceled = @p6, Gesperrt = @p7, LastModified = @p8, UserModified = @p9 WHERE CastId = @p10",
-                        AuffNr, RolleId, PersNr, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified.UserName, CastId);
+                    Connection.ExecuteNonQuery("UPDATE Besetzung SET AuffNr = @p0, RolleId = @p1, PersNr = @p2, TaskId = @p3, ContractID = @p4, CreditableValue = @p5, IsCanceled = @p6, Gesperrt = @p7, LastModified = @p8, UserModified = @p9, " +
+                        "StartOffsetMinutes = @p11, EndOffsetMinutes = @p12, CastStatusID = @p13, AgencyPersNr = @p14 WHERE CastId = @p10",
+                        AuffNr, RolleId, PersNr, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified.UserName, CastId, StartOffsetMinutes, EndOffsetMinutes, CastStatusID, AgencyPersNr);
                 }
+                m_savedValues = GetValues();
                 return true;
             }
             catch (System.Data.Common.DbException ex)

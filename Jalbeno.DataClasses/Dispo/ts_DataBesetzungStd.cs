@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
     [DataClass("Roles")]
     public partial class ts_DataBesetzungStd : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.RolleKurz, t.LastModified, t.UserModified FROM BesetzungStd t";
+        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.RolleKurz, t.StartOffset, t.EndOffset, t.Exklusiv, t.IsInactive, t.LastModified, t.UserModified FROM BesetzungStd t";
 
         internal ts_DataBesetzungStd(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -31,6 +31,10 @@ namespace Jalbeno.DataClasses.Dispo
             Anzahl = Field<int>(record, 12);
             CountDownID = Field<int?>(record, 13);
             m_rolleKurz = Field<string>(record, 14);
+            StartOffset = Field<float>(record, 15);
+            EndOffset = Field<float>(record, 16);
+            Exklusiv = Field<bool>(record, 17);
+            IsInactive = Field<bool>(record, 18);
         }
 
         private readonly string m_rolleKurz;
@@ -102,6 +106,7 @@ namespace Jalbeno.DataClasses.Dispo
         public string Rolle
         {
             get { return RoleExport; }
+            set { RoleExport = value; }
         }
     }
 }

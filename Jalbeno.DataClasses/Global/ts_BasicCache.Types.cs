@@ -24,13 +24,13 @@ namespace Jalbeno.DataClasses.Global
             }
         }
 
-        /// <summary>The departments the logged-in user is a member of a group of.</summary>
+        /// <summary>The departments the logged-in user is a member of a group of, by name.</summary>
         public List<ts_DataDienstplanArten> DepartmentOfCurrentUser
         {
             get
             {
                 List<int> groups = ts_evt.Security == null ? new List<int>() : ts_evt.Security.User.UserGroups.Select(g => g.GruppeID).ToList();
-                return GetData_C<ts_DataDienstplanArten_C>(ts_BasicData.tblDiDepartment).Where(d => d.Gruppe != null && groups.Contains(d.Gruppe.GruppeID)).ToList();
+                return GetData_C<ts_DataDienstplanArten_C>(ts_BasicData.tblDiDepartment).Where(d => d.Gruppe != null && groups.Contains(d.Gruppe.GruppeID)).OrderBy(d => d.Name).ToList();
             }
         }
     }

@@ -21,7 +21,7 @@ namespace Jalbeno.DataClasses.Perso
             Name = Field<string>(record, 1);
             ShortName = Field<string>(record, 2);
             GroupPos = Field<int>(record, 3);
-            Module = (ts_Module)Field<int>(record, 4);
+            Module = Field<ts_Module>(record, 4);
         }
 
         public override int Value
@@ -46,11 +46,11 @@ namespace Jalbeno.DataClasses.Perso
 
         public string ShortName { get; internal set; }
 
-        /// <summary>The modules (flags) the group is for.</summary>
-        public ts_Module Module { get; internal set; }
-
         /// <summary>Groups with one position are printed in one line.</summary>
         public int GroupPos { get; internal set; }
+
+        /// <summary>The modules (flags) the group's tasks are planned in; None for all.</summary>
+        public ts_Module Module { get; internal set; }
 
         /// <summary>The work areas of the group.</summary>
         public IList<ts_DataArbeitsbereich> Arbeitsbereiche

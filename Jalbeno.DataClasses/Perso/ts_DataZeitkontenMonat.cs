@@ -125,7 +125,11 @@ namespace Jalbeno.DataClasses.Perso
             /// <summary>A value entered by hand on a contract (part 023's name of Manuell).</summary>
             Manual = Manuell,
             /// <summary>An equalization entered on a contract (part 023).</summary>
-            Equalization = 21
+            Equalization = 21,
+            Unset = None,
+            FreieText = Automatik,
+            Salary = LohnEffektiv,
+            SummiertUIT = Balance
         }
 
         public YearMonth YearMonth

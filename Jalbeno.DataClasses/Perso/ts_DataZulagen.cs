@@ -8,7 +8,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table Zulagen: a bonus that can be booked on duty roster entries of a department.</summary>
     public partial class ts_DataZulagen : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LongName, t.IsPresenceBonus, t.Module, t.LastModified, t.UserModified FROM Zulagen t";
+        internal const string SelectSql = "SELECT t.ZulageID, t.Name, t.DienstplanArtenID, t.Sort, t.LongName, t.IsPresenceBonus, t.Module, t.IsCostUnitAsignable, t.IsSalaryLevelAssignable, t.IsPercentageAssignable, t.LastModified, t.UserModified FROM Zulagen t";
 
         internal ts_DataZulagen(TsDBA connection) : base(connection)
         {
@@ -23,6 +23,9 @@ namespace Jalbeno.DataClasses.Perso
             LongName = Field<string>(record, 4);
             IsPresenceBonus = Field<bool>(record, 5);
             Module = (ts_Module)Field<int>(record, 6);
+            IsCostUnitAsignable = Field<bool>(record, 7);
+            IsSalaryLevelAssignable = Field<bool>(record, 8);
+            IsPercentageAssignable = Field<bool>(record, 9);
         }
 
         public override int Value
@@ -52,6 +55,15 @@ namespace Jalbeno.DataClasses.Perso
 
         /// <summary>The modules (flags) the bonus is used in.</summary>
         public ts_Module Module { get; internal set; }
+
+        /// <summary>Whether a booking of the bonus takes a cost unit.</summary>
+        public bool IsCostUnitAsignable { get; internal set; }
+
+        /// <summary>Whether a booking of the bonus takes a salary level.</summary>
+        public bool IsSalaryLevelAssignable { get; internal set; }
+
+        /// <summary>Whether a booking of the bonus takes a percentage.</summary>
+        public bool IsPercentageAssignable { get; internal set; }
 
         public override string ToString()
         {

@@ -12,6 +12,7 @@ namespace Jalbeno.DataClasses.Personal
         OnlyActives = OnlyActive,
         Both = 1,
         AllPersons = Both,
-        All = Both
+        All = Both,
+        AktiveMitarbeiter = OnlyActive
     }
 }

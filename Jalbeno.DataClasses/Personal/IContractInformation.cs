@@ -19,7 +19,7 @@ namespace Jalbeno.DataClasses.Personal
 
         ts_DataPersContractDetail ContractDetail { get; }
 
-        int SortKey { get; }
+        string SortKey { get; }
 
         /// <summary>What else the list shows of the contract (its main work area and roles).</summary>
         string GetAdditionalContractInformation();

@@ -60,7 +60,7 @@ namespace Jalbeno.DataClasses.Personal
         public IList<ts_DataContactCategory.ts_Adressart> Adressarts { get; set; }
 
         /// <summary>Whether inactive persons are kept too (all persons are kept by default).</summary>
-        public FilterActiveInactivePersons? ActiveInactiveFilter { get; set; }
+        public FilterActiveInactivePersons ActiveInactiveFilter { get; set; } = FilterActiveInactivePersons.Both;
 
         /// <summary>Whether a filter keeps persons or also companies; the parts name "persons only" in several ways.</summary>
         public enum CompanyPerson

@@ -93,7 +93,13 @@ namespace Jalbeno.DataClasses.Personal
             Krankenkasse = 15,
             HealthInsuranceContact = Krankenkasse,
             Organization = 20,
-            ReducedPublic = 21
+            ReducedPublic = 21,
+
+            // The kinds of part 030, persons too (below 10; 0 to 8 are taken, so participants take -1).
+            /// <summary>Guests of a shift (hospitality), shown with a note in the duty roster.</summary>
+            t_ShiftHospitality = 9,
+            /// <summary>Participants: persons planned in the duty roster without a contract category of their own.</summary>
+            Teilnehmer = -1
         }
     }
 }

@@ -60,12 +60,6 @@ namespace Jalbeno.DataClasses.Personal
             get { return ToString(); }
         }
 
-        /// <summary>The place of the contract in a list of contracts: the position of its main work area.</summary>
-        public int SortKey
-        {
-            get { return ContractPerso == null ? 0 : ContractPerso.PersSort; }
-        }
-
         /// <summary>The right of the user on the contract: the right in its owner group in the contracts area.</summary>
         public GroupRight Schreiben
         {

@@ -32,12 +32,20 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
-        /// <summary>Whether the contract is the logged-in user's own and the user may write in the work area.</summary>
+        /// <summary>
+        /// Whether the user may edit the contract's roster: the contract is the logged-in user's own and the user may write
+        /// in the work area, or the user has write rights in the department of its work area.
+        /// </summary>
         public bool IsCurrentUserAndHasPermission
         {
             get
             {
-                if (ts_evt.Security == null || Vertrag == null || Vertrag.Person == null)
+                if (ts_evt.Security == null)
+                    return false;
+                Perso.ts_DataDienstplanArten department = Arbeitsbereich == null ? null : Arbeitsbereich.DienstplanArten;
+                if (department != null && department.Permission == Perso.ePerm.Write)
+                    return true;
+                if (Vertrag == null || Vertrag.Person == null)
                     return false;
                 return string.Equals(Vertrag.Person.LoginName, ts_evt.aktConnection.UserName, System.StringComparison.OrdinalIgnoreCase) && Schreiben >= GroupRight.Write;
             }

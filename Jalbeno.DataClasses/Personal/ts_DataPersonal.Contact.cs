@@ -189,12 +189,6 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
-        /// <summary>The birth date from the personal details; DateTime.MinValue when it is not known.</summary>
-        public DateTime Birthday
-        {
-            get { return PersDetails == null || PersDetails.Geburtsdatum == null ? DateTime.MinValue : PersDetails.Geburtsdatum.Value; }
-        }
-
         public string MiddleNames
         {
             get { return PersDetails == null ? string.Empty : PersDetails.MiddleNames; }

@@ -22,6 +22,11 @@ namespace Jalbeno.DataClasses.Security
         Gedurft = Write,
         Ja = Write,
         Yes = Write,
-        Full = 3
+        Full = 3,
+
+        // The names part 030 gives writing.
+        Schreiben = ReadWrite,
+        JA = ReadWrite,
+        möglich = ReadWrite
     }
 }

@@ -22,6 +22,15 @@ namespace Jalbeno.DataClasses.Security
         Change = Write,
         Right = Write,
         Update = Write,
-        Full = Write
+        Full = Write,
+
+        // The names part 030 gives the rights.
+        /// <summary>Writing and deleting rows.</summary>
+        Delete = 3,
+        ReadOnly = Read,
+        ReadWrite = Write,
+        eReadWrite = Write,
+        EditRight = Write,
+        rights_UpdAccess = Write
     }
 }

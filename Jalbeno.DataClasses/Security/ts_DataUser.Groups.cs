@@ -54,5 +54,11 @@ namespace Jalbeno.DataClasses.Security
         {
             return PrimaerGruppe;
         }
+
+        /// <summary>The user's right in the group for the area as a level of SQL rights (the same values: 3 creating, 4 deleting).</summary>
+        public ts_DataUserGruppe.ts_SQLRechte SQLRightInGroup(ts_DataGroup group, ts_DataUserGruppe.ts_Berechtigungsbereich area)
+        {
+            return (ts_DataUserGruppe.ts_SQLRechte)(int)RightInGroup(group, area);
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace Jalbeno.DataClasses.Security
     /// group in a permission area, with a right (Schreiben) and option flags (OptionsFlag, the permission
     /// flags of the area, e.g. ContractDataPermissions) there.
     /// </summary>
-    public class ts_DataUserGruppe : ts_DataClass
+    public partial class ts_DataUserGruppe : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.UserGruppeID, t.UserName, t.GruppeID, t.Berechtigungsbereich, t.Schreiben, t.OptionsFlag, t.LastModified, t.UserModified FROM UserGruppe t";
 
@@ -47,7 +47,17 @@ namespace Jalbeno.DataClasses.Security
             Personendaten = 2308,
             VP = 2309,
             adressFreigabe = 2310,
-            bbTerminManager = 2311
+            bbTerminManager = 2311,
+
+            // The areas of the staff planning (part 030), under the names the part gives them.
+            Tab_Dienstplan__5 = Dienstplan,
+            eDienstplaeneBearbeiten = Dienstplan,
+            Datebeders = ActivityTasks,
+            Betriebsdaten = ActivityTasks,
+            Spielplan = Dispo,
+            Perso_AngesetzteStunden = Lohnarten,
+            Nachtbasisplanung = Lohnarten,
+            mod_kasse = Lohnarten
         }
 
         internal ts_DataUserGruppe(TsDBA connection, IDataRecord record, ts_DataGroup group) : base(connection, record)

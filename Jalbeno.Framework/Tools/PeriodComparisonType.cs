@@ -16,6 +16,9 @@ namespace Jalbeno.Framework.Tools
         WithoutEnd = ExcludeOutside,
 
         /// <summary>The times count: periods overlap when each starts before the other ends.</summary>
-        End = 2
+        End = 2,
+
+        /// <summary>A period lies completely between the start and end of the other (times of day included).</summary>
+        CompleteBetween = 3
     }
 }

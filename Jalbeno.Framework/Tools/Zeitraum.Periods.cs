@@ -22,12 +22,6 @@ namespace Jalbeno.Framework.Tools
             return start <= end ? new Zeitraum(start, end) : (Zeitraum?)null;
         }
 
-        /// <summary>Whether every day of the other period lies within this one; with IntervalOverlapping whether they share a day.</summary>
-        public bool ContainsPeriod(Zeitraum other, PeriodComparisonType comparisonType)
-        {
-            return comparisonType == PeriodComparisonType.IntervalOverlapping ? OverlapsWith(other, comparisonType) : ContainsPeriod(other);
-        }
-
         /// <summary>The days of the period, the first and the last included.</summary>
         public System.Collections.Generic.IEnumerable<DateTime> Days
         {
@@ -42,6 +36,21 @@ namespace Jalbeno.Framework.Tools
         public bool ContainsPeriod(Zeitraum other)
         {
             return Start.Date <= other.Start.Date && other.End.Date <= End.Date;
+        }
+
+        /// <summary>
+        /// Whether the other period lies within this one: by days, or by the times themselves with CompleteBetween (without
+        /// touching the ends with ExcludeOutside); with IntervalOverlapping whether they share a moment.
+        /// </summary>
+        public bool ContainsPeriod(Zeitraum other, PeriodComparisonType comparisonType)
+        {
+            if (comparisonType == PeriodComparisonType.IntervalOverlapping)
+                return OverlapsWith(other, comparisonType);
+            if (comparisonType == PeriodComparisonType.CompleteBetween)
+                return Start <= other.Start && other.End <= End;
+            if (comparisonType == PeriodComparisonType.ExcludeOutside)
+                return Start < other.Start && other.End < End;
+            return ContainsPeriod(other);
         }
 
         /// <summary>Whether the day lies within the period; no day lies within any period.</summary>

@@ -23,10 +23,11 @@ namespace Jalbeno.Framework.Tools
             }
         }
 
-        /// <summary>The folder documents of the program are kept in (in the user's documents), or its sub folder; made when missing.</summary>
+        /// <summary>The folder documents of the program are kept in (in the user's documents, else the temporary folder), or its sub folder; made when missing.</summary>
         public static string GetDocumentsStorage(string subFolder = null)
         {
-            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Jalbeno");
+            string documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            string folder = Path.Combine(string.IsNullOrEmpty(documents) ? Path.GetTempPath() : documents, "Jalbeno");
             if (!string.IsNullOrEmpty(subFolder))
                 folder = Path.Combine(folder, subFolder.GetSafeFileName());
             EnsureDirectoryExists(folder);

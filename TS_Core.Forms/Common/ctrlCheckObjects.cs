@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -12,7 +12,7 @@ namespace Jalbeno.Core.Forms
     /// SetOKEnabledOnlyIfEveryChecked the operation may go on only when every object is checked. Shown
     /// in a <see cref="frmTaskDialogLayout"/>.
     /// </summary>
-    public class ctrlCheckObjects : UserControl
+    public class ctrlCheckObjects : UserControl, ITaskDialogContent
     {
         private readonly IList<ICheckObjects> m_checkObjects;
         private readonly Label m_lblText = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 36 };
@@ -21,6 +21,7 @@ namespace Jalbeno.Core.Forms
         private readonly Button m_btnPrint = new Button { Name = "btnPrint", Text = "Print", Dock = DockStyle.Bottom, Visible = false };
         private EventHandler m_printEvent;
         private string m_okText;
+        private bool m_updatingText;
 
         public ctrlCheckObjects(IList<ICheckObjects> checkObjects)
         {
@@ -33,11 +34,15 @@ namespace Jalbeno.Core.Forms
                     m_printEvent(this, EventArgs.Empty);
             };
             foreach (ICheckObjects checkObject in checkObjects)
-                m_lstObjects.Items.Add(checkObject.Text, checkObject.Checked);
+                m_lstObjects.Items.Add(ItemText(checkObject), checkObject.Checked);
             m_txtMessages.Text = string.Join(Environment.NewLine, MessageLines(checkObjects));
             m_lstObjects.ItemCheck += (s, e) =>
             {
+                if (m_updatingText)
+                    return;
                 m_checkObjects[e.Index].Checked = e.NewValue == CheckState.Checked;
+                int index = e.Index;
+                BeginInvoke((Action)(() => UpdateItemText(index)));
                 OnOkTextChanged();
             };
         }
@@ -49,6 +54,41 @@ namespace Jalbeno.Core.Forms
         }
 
         public string Caption { get; set; }
+
+        /// <summary>The width of the column before the objects' texts that says what their check means (their true and false texts).</summary>
+        public int CheckingColWidth
+        {
+            get { return m_lstObjects.CustomTabOffsets.Count == 0 ? 0 : m_lstObjects.CustomTabOffsets[0]; }
+            set
+            {
+                m_lstObjects.CustomTabOffsets.Clear();
+                m_lstObjects.CustomTabOffsets.Add(value);
+                m_lstObjects.UseCustomTabOffsets = true;
+                m_lstObjects.UseTabStops = true;
+            }
+        }
+
+        /// <summary>Shows what the object's new check means.</summary>
+        private void UpdateItemText(int index)
+        {
+            m_updatingText = true;
+            try
+            {
+                m_lstObjects.Items[index] = ItemText(m_checkObjects[index]);
+                m_lstObjects.SetItemChecked(index, m_checkObjects[index].Checked);
+            }
+            finally
+            {
+                m_updatingText = false;
+            }
+        }
+
+        /// <summary>The object's text after what its check means, when it says so.</summary>
+        private static string ItemText(ICheckObjects checkObject)
+        {
+            string state = checkObject.Checked ? checkObject.TrueText : checkObject.FalseText;
+            return string.IsNullOrEmpty(state) ? checkObject.Text : state + "\t" + checkObject.Text;
+        }
 
         public override string Text
         {
@@ -104,11 +144,56 @@ namespace Jalbeno.Core.Forms
             return success;
         }
 
+        public event OkChangeEventHandler CancelChanged;
+
         private void OnOkTextChanged()
         {
             OkChangeEventHandler handler = OkTextChanged;
             if (handler != null)
                 handler(new OkChangeEventArgs(IsOkEnabled));
+        }
+
+        Control ITaskDialogContent.ContentControl
+        {
+            get { return this; }
+        }
+
+        string ITaskDialogContent.OkText
+        {
+            get { return OKText; }
+        }
+
+        Image ITaskDialogContent.Symbol
+        {
+            get { return null; }
+        }
+
+        string ITaskDialogContent.Instruction
+        {
+            get { return Caption; }
+        }
+
+        string ITaskDialogContent.Content
+        {
+            get { return Description; }
+        }
+
+        public frmTaskDialogLayout Dialog { get; set; }
+
+        /// <summary>Confirming runs the actions the checks chose.</summary>
+        DialogResult ITaskDialogContent.OnOk()
+        {
+            PerformActions();
+            return DialogResult.OK;
+        }
+
+        DialogResult ITaskDialogContent.OnCancel()
+        {
+            return DialogResult.Cancel;
+        }
+
+        void ITaskDialogContent.OnClose(DialogResult result)
+        {
         }
     }
 }

@@ -13,8 +13,9 @@ namespace Jalbeno.Core.Forms.Printing
 {
     /// <summary>
     /// Prints the visible rows of a grid: the user picks the columns (by caption) and where the
-    /// printout goes (a preview, the default printer, or a tab separated text file); the title and
-    /// the description of the options head the printout.
+    /// printout goes (a preview, the default printer, or a tab separated text file) and whether it is
+    /// printed across the page (landscape); the title (else the header) and the description of the
+    /// options head the printout.
     /// </summary>
     public class frmGridPrintDialog : Form
     {
@@ -24,6 +25,7 @@ namespace Jalbeno.Core.Forms.Printing
         private readonly RadioButton m_view = new RadioButton { Text = "Preview", AutoSize = true };
         private readonly RadioButton m_printer = new RadioButton { Text = "Printer", AutoSize = true };
         private readonly RadioButton m_file = new RadioButton { Text = "File", AutoSize = true };
+        private readonly CheckBox m_landscape = new CheckBox { Text = "Landscape", AutoSize = true };
         private int m_printedRow;
 
         public frmGridPrintDialog(C1FlexGrid grid, GridPrintOptions options)
@@ -35,7 +37,8 @@ namespace Jalbeno.Core.Forms.Printing
             StartPosition = FormStartPosition.CenterParent;
             var description = new Label { Text = m_options.DialogDescription, Dock = DockStyle.Top, AutoSize = true, Padding = new Padding(4) };
             var outputs = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
-            outputs.Controls.AddRange(new Control[] { m_view, m_printer, m_file });
+            outputs.Controls.AddRange(new Control[] { m_view, m_printer, m_file, m_landscape });
+            m_landscape.Checked = m_options.Landscape;
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
             var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             var ok = new Button { Text = "OK" };
@@ -101,6 +104,7 @@ namespace Jalbeno.Core.Forms.Printing
             {
                 using (var document = new PrintDocument { DocumentName = m_options.DocumentCaption ?? string.Empty })
                 {
+                    document.DefaultPageSettings.Landscape = m_landscape.Checked;
                     document.BeginPrint += (sender, e) => m_printedRow = 0;
                     document.PrintPage += PrintPage;
                     if (m_printer.Checked)
@@ -135,7 +139,7 @@ namespace Jalbeno.Core.Forms.Printing
             {
                 if (m_printedRow == 0)
                 {
-                    e.Graphics.DrawString(m_options.DocumentCaption ?? string.Empty, titleFont, Brushes.Black, bounds.Left, y);
+                    e.Graphics.DrawString(m_options.DocumentCaption ?? m_options.Header ?? string.Empty, titleFont, Brushes.Black, bounds.Left, y);
                     y += titleFont.GetHeight(e.Graphics);
                     if (!string.IsNullOrEmpty(m_options.DocumentDescription))
                     {

@@ -108,6 +108,16 @@ namespace Jalbeno.Core.Forms.Properties
             get { return ResourceManager.GetString("VCardParser_ApplyVCardData_WriteDetailsPermissionDeniedWarning"); }
         }
 
+        public static string AccountValueValidationRuleConfigurationEditor_NullValuePrompt
+        {
+            get { return ResourceManager.GetString("AccountValueValidationRuleConfigurationEditor_NullValuePrompt"); }
+        }
+
+        public static string DutyRosterSumValueValidationRuleConfigurationEditor_NullValuePrompt
+        {
+            get { return ResourceManager.GetString("DutyRosterSumValueValidationRuleConfigurationEditor_NullValuePrompt"); }
+        }
+
         public static string ctrlShiftYearView_AddBonus
         {
             get { return ResourceManager.GetString("ctrlShiftYearView_AddBonus"); }
@@ -121,6 +131,16 @@ namespace Jalbeno.Core.Forms.Properties
         public static string frmAddContract_CheckCommonConditionsCostCenterMissing_Message
         {
             get { return ResourceManager.GetString("frmAddContract_CheckCommonConditionsCostCenterMissing_Message"); }
+        }
+
+        public static string MonthEndClosingDialog_CloseMonthsText
+        {
+            get { return ResourceManager.GetString("MonthEndClosingDialog_CloseMonthsText"); }
+        }
+
+        public static string EmailParameterControl_UpdateParameter_ConvertImageUrlsFailed
+        {
+            get { return ResourceManager.GetString("EmailParameterControl_UpdateParameter_ConvertImageUrlsFailed"); }
         }
     }
 }

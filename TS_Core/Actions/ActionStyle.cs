@@ -9,6 +9,8 @@ namespace Jalbeno.Core.Actions
         Dropdown,
         Separator,
         /// <summary>A toolbar button that executes its command and opens the actions whose ParentId is its Id from its arrow.</summary>
-        SplitButton
+        SplitButton,
+        /// <summary>A menu entry that opens a menu of its own (its child actions).</summary>
+        MenuSecondLevel
     }
 }

@@ -13,6 +13,11 @@ namespace Jalbeno.Core.Mailing
     /// <summary>Sends mails over SMTP from one <see cref="SendMailAccount"/>.</summary>
     public class SmtpMailerService : IMailerService
     {
+        public string Name
+        {
+            get { return GetType().Name; }
+        }
+
         private readonly SendMailAccount m_account;
 
         public SmtpMailerService(SendMailAccount account)

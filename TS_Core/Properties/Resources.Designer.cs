@@ -37,5 +37,10 @@ namespace Jalbeno.Core.Properties
         {
             get { return ResourceManager.GetString("ContractTrackingView_ColumnNotinWorkflow"); }
         }
+
+        public static string DailyBonusView_Caption
+        {
+            get { return ResourceManager.GetString("DailyBonusView_Caption"); }
+        }
     }
 }

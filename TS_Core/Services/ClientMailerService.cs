@@ -17,6 +17,11 @@ namespace Jalbeno.Core.Services
     /// </summary>
     public class ClientMailerService : IMailerService
     {
+        public string Name
+        {
+            get { return GetType().Name; }
+        }
+
         public ClientMailerService()
         {
             MailFolder = Path.Combine(Path.GetTempPath(), "Jalbeno", "Mails");

@@ -6,6 +6,7 @@ namespace C1.Win.C1FlexGrid
         None,
         Custom,
         /// <summary>Merges the cells of node rows (the stand-in merges the ranges in MergedRanges).</summary>
-        Nodes
+        Nodes,
+        FixedOnly
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1FlexGrid: further options, cell user data and images, the outline tree,
-// sorting and hit tests. Options the stand-in does not act on are kept for the caller.
+// sorting. Options the stand-in does not act on are kept for the caller.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -77,17 +77,6 @@ namespace C1.Win.C1FlexGrid
                 }
                 row.Height = height;
             }
-        }
-
-        /// <summary>The cell at the point (client coordinates).</summary>
-        public HitTestInfo HitTest(int x, int y)
-        {
-            int row, col;
-            HitTest(new Point(x, y), out row, out col);
-            HitTestTypeEnum type = row < 0 || col < 0 ? HitTestTypeEnum.None
-                : row < Rows.Fixed ? HitTestTypeEnum.ColumnHeader
-                : col < Cols.Fixed ? HitTestTypeEnum.RowHeader : HitTestTypeEnum.Cell;
-            return new HitTestInfo(row, col, type);
         }
 
         /// <summary>Sorts the scrollable rows by the values (AsDisplayed: the shown texts) of the column.</summary>

@@ -51,6 +51,8 @@ namespace C1.Win.C1FlexGrid
             m_vScroll.Visible = false;
             m_hScroll.Scroll += (s, e) => Invalidate();
             m_vScroll.Scroll += (s, e) => Invalidate();
+            m_hScroll.ValueChanged += (s, e) => OnScrolled();
+            m_vScroll.ValueChanged += (s, e) => OnScrolled();
             Controls.Add(m_hScroll);
             Controls.Add(m_vScroll);
             Select(Rows.Fixed, Cols.Fixed);
@@ -146,6 +148,12 @@ namespace C1.Win.C1FlexGrid
         public Point ScrollPosition
         {
             get { return new Point(-m_hScroll.Value, -m_vScroll.Value); }
+            set
+            {
+                m_hScroll.Value = Math.Max(m_hScroll.Minimum, Math.Min(-value.X, m_hScroll.Maximum));
+                m_vScroll.Value = Math.Max(m_vScroll.Minimum, Math.Min(-value.Y, m_vScroll.Maximum));
+                Invalidate();
+            }
         }
 
         #endregion
@@ -156,13 +164,6 @@ namespace C1.Win.C1FlexGrid
         {
             if (row < 0 || col < 0 || row >= Rows.Count || col >= Cols.Count) return null;
             return Rows[row].GetCell(Cols[col], create);
-        }
-
-        /// <summary>The value of the cell (as GetData and SetData).</summary>
-        public object this[int row, int col]
-        {
-            get { return GetData(row, col); }
-            set { SetData(row, col, value); }
         }
 
         public object GetData(int row, int col)
@@ -177,8 +178,26 @@ namespace C1.Win.C1FlexGrid
             if (cell == null) return false;
             cell.Data = data;
             WriteToDataSource(row, col, data);
+            OnCellChanged(row, col);
             Invalidate();
             return true;
+        }
+
+        /// <summary>Sets the cell's value, converted to the column's data type first with coerce.</summary>
+        public bool SetData(int row, int col, object data, bool coerce)
+        {
+            if (coerce && data != null && col >= 0 && col < Cols.Count && Cols[col].DataType != null && !Cols[col].DataType.IsInstanceOfType(data))
+            {
+                try
+                {
+                    data = System.Convert.ChangeType(data, System.Nullable.GetUnderlyingType(Cols[col].DataType) ?? Cols[col].DataType, System.Globalization.CultureInfo.CurrentCulture);
+                }
+                catch (System.Exception exception) when (exception is System.FormatException || exception is System.InvalidCastException)
+                {
+                    return false;
+                }
+            }
+            return SetData(row, col, data);
         }
 
         public CellStyle GetCellStyle(int row, int col)
@@ -286,7 +305,7 @@ namespace C1.Win.C1FlexGrid
             m_rowSel = rowSel;
             m_colSel = colSel;
             if (cursorMoves && RowColChange != null) RowColChange(this, EventArgs.Empty);
-            if (cursorMoves && AfterRowColChange != null) AfterRowColChange(this, new RangeEventArgs(oldRange, newRange));
+            OnSelectionChanged(cursorMoves, oldRange, newRange);
             OnAfterSelChange(new RangeEventArgs(oldRange, newRange));
             Invalidate();
         }
@@ -327,17 +346,11 @@ namespace C1.Win.C1FlexGrid
                 BackColor = Styles.Editor.BackColor,
                 ForeColor = Styles.Editor.ForeColor
             };
-            if (SetupEditor != null) SetupEditor(this, new RowColEventArgs(row, col));
+            OnSetupEditor(row, col);
             m_editor.KeyDown += Editor_KeyDown;
             m_editor.LostFocus += (s, e) => FinishEditing(true);
             Controls.Add(m_editor);
             m_editor.Focus();
-        }
-
-        /// <summary>Ends the editing and keeps the value typed.</summary>
-        public void FinishEditing()
-        {
-            FinishEditing(true);
         }
 
         /// <summary>Closes the editor; with save the text becomes the cell value and AfterEdit follows.</summary>
@@ -553,7 +566,7 @@ namespace C1.Win.C1FlexGrid
             style = style ?? Styles.Normal;
             var info = GetCellInfo(row, col, false);
             string text = GetDisplayText(row, col);
-            var image = info == null ? null : info.Image;
+            var image = info == null ? null : info.Image ?? CheckImage(info.Check);
             var map = Cols[col].ImageMap;
             if (image == null && map != null && info != null && info.Data != null && map.Contains(info.Data))
             {
@@ -635,6 +648,7 @@ namespace C1.Win.C1FlexGrid
             HitTest(e.Location, out row, out col);
             MouseRow = row;
             MouseCol = col;
+            if (e.Button == MouseButtons.Left && ToggleCheck(row, col)) return;
             if (e.Button == MouseButtons.Left && row >= 0 && row < Rows.Fixed && col >= Cols.Fixed && AllowSorting != AllowSortingEnum.None)
             {
                 SortByHeader(col);
@@ -651,10 +665,9 @@ namespace C1.Win.C1FlexGrid
             base.OnMouseMove(e);
             int row, col;
             HitTest(e.Location, out row, out col);
-            bool entered = row != MouseRow || col != MouseCol;
+            OnMouseCell(row, col);
             MouseRow = row;
             MouseCol = col;
-            if (entered && row >= 0 && col >= 0 && MouseEnterCell != null) MouseEnterCell(this, new RowColEventArgs(row, col));
             if (m_mouseSelecting && row >= Rows.Fixed && col >= Cols.Fixed && (row != m_rowSel || col != m_colSel))
                 Select(m_row, m_col, row, col);
         }

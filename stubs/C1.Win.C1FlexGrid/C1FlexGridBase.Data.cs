@@ -109,45 +109,6 @@ namespace C1.Win.C1FlexGrid
             return list.IndexOf(Rows[row].DataSource);
         }
 
-        /// <summary>
-        /// Clear removes the subtotal rows; an aggregate inserts before each run of rows with the same
-        /// value in groupOn a node row of the level holding that value (in caption, "{0}") in the
-        /// tree column and the aggregate of totalOn of the run in that column.
-        /// </summary>
-        public void Subtotal(AggregateEnum function, int level = 0, int groupOn = 0, int totalOn = 0, string caption = "{0}")
-        {
-            if (function == AggregateEnum.Clear)
-            {
-                for (int r = Rows.Count - 1; r >= Rows.Fixed; r--)
-                {
-                    if (Rows[r].IsSubtotal) Rows.Remove(r);
-                }
-                return;
-            }
-            int start = Rows.Fixed;
-            while (start < Rows.Count)
-            {
-                if (Rows[start].IsNode) { start++; continue; }
-                object group = GetData(start, groupOn);
-                int end = start;
-                while (end + 1 < Rows.Count && !Rows[end + 1].IsNode && Equals(GetData(end + 1, groupOn), group)) end++;
-                List<double> values = new List<double>();
-                for (int r = start; r <= end; r++)
-                {
-                    object value = GetData(r, totalOn);
-                    if (value is IConvertible && !(value is string)) values.Add(Convert.ToDouble(value, CultureInfo.InvariantCulture));
-                }
-                Node node = Rows.InsertNode(start, level);
-                node.Row.IsSubtotal = true;
-                node.Row.Style = Styles["Subtotal" + Math.Min(level, 1)];
-                if (Tree.Column >= 0) SetData(start, Tree.Column, string.Format(caption ?? "{0}", group));
-                double total = function == AggregateEnum.Count ? values.Count
-                    : function == AggregateEnum.Average ? (values.Count == 0 ? 0 : values.Average()) : values.Sum();
-                SetData(start, totalOn, total);
-                start = end + 2;
-            }
-        }
-
         /// <summary>Widens each column to its widest text.</summary>
         public void AutoSizeCols()
         {

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace C1.Win.C1FlexGrid
 {
-    public class CellStyleCollection
+    public partial class CellStyleCollection
     {
         private readonly C1FlexGridBase m_grid;
         private readonly Dictionary<string, CellStyle> m_styles = new Dictionary<string, CellStyle>();
@@ -26,11 +26,6 @@ namespace C1.Win.C1FlexGrid
             EmptyArea.Border.Style = BorderStyleEnum.None;
             Add("Subtotal0", Normal).BackColor = SystemColors.ControlLight;
             Add("Subtotal1", Normal).BackColor = SystemColors.ControlLight;
-        }
-
-        public CellStyle this[CellStyleEnum style]
-        {
-            get { return this[style.ToString()]; }
         }
 
         /// <summary>Adds a style based on the given one; an existing style of that name is returned.</summary>

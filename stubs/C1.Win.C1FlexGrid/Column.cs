@@ -1,12 +1,19 @@
 // Stand-in for ComponentOne C1FlexGrid: a grid column.
 namespace C1.Win.C1FlexGrid
 {
-    public class Column : RowCol
+    public partial class Column : RowCol
     {
         private int m_width = -1;
         internal ColumnCollection Collection;
 
         public string Name { get; set; }
+
+        /// <summary>The value of the column's cell in the row.</summary>
+        public object this[int row]
+        {
+            get { return Grid.GetData(row, Index); }
+            set { Grid.SetData(row, Index, value); }
+        }
 
         /// <summary>The header text, shown in the first fixed row when that cell holds no value.</summary>
         public string Caption { get; set; }
@@ -18,9 +25,6 @@ namespace C1.Win.C1FlexGrid
         /// <summary>False keeps the column's cells from being edited.</summary>
         public bool AllowEditing { get; set; } = true;
 
-        /// <summary>Display values of the cell values (keys); a cell whose value is no key shows the value.</summary>
-        public System.Collections.IDictionary DataMap { get; set; }
-
         /// <summary>Images of the cell values (keys).</summary>
         public System.Collections.IDictionary ImageMap { get; set; }
 
@@ -28,12 +32,6 @@ namespace C1.Win.C1FlexGrid
         public bool ImageAndText { get; set; } = true;
 
         public ImageAlignEnum ImageAlign { get; set; }
-
-        /// <summary>The format of the values (as for string.Format "{0:format}").</summary>
-        public string Format { get; set; }
-
-        /// <summary>The control that edits the column's cells; null for a text box.</summary>
-        public System.Windows.Forms.Control Editor { get; set; }
 
         public override int Index
         {

@@ -1,11 +1,15 @@
-// Stand-in for ComponentOne C1FlexGrid: editing options (kept).
+// Stand-in for ComponentOne C1FlexGrid: editing options (MultiCheck: a check toggles all selected cells; the others are kept).
 namespace C1.Win.C1FlexGrid
 {
     [System.Flags]
     public enum EditFlags
     {
         None = 0,
-        AllowDragAndDrop = 1,
-        AutoSearch = 2
+        AutoSearch = 1,
+        MultiCheck = 2,
+        DelayedCommit = 4,
+        DeleteKeyAction = 8,
+        ThickCursor = 16,
+        AllowDragAndDrop = 32
     }
 }

@@ -10,6 +10,10 @@ namespace C1.Win.C1FlexGrid
             Type = type;
         }
 
+        internal HitTestInfo(HitTestTypeEnum type, int row, int column) : this(row, column, type)
+        {
+        }
+
         public int Row { get; private set; }
         public int Column { get; private set; }
         public HitTestTypeEnum Type { get; private set; }

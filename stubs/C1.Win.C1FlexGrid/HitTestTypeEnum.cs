@@ -6,6 +6,7 @@ namespace C1.Win.C1FlexGrid
         None,
         Cell,
         ColumnHeader,
-        RowHeader
+        RowHeader,
+        FixedCell
     }
 }

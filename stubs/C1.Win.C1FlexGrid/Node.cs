@@ -1,5 +1,6 @@
-// Stand-in for ComponentOne C1FlexGrid: the outline node of a row (a group heading or subtotal). Collapsing
-// a node hides the rows below it up to the next node of its level or higher.
+// Stand-in for ComponentOne C1FlexGrid: the outline node of a row (a group heading or subtotal): its level,
+// its child rows (the rows below it up to the next node of its level or higher). Collapsing a node hides
+// those rows.
 namespace C1.Win.C1FlexGrid
 {
     public class Node
@@ -7,6 +8,10 @@ namespace C1.Win.C1FlexGrid
         private readonly Row m_row;
         private int m_level;
         private bool m_expanded = true;
+
+        internal Node(Row row) : this(row, 0)
+        {
+        }
 
         internal Node(Row row, int level)
         {
@@ -49,6 +54,26 @@ namespace C1.Win.C1FlexGrid
                 if (!m_expanded) return false;
                 Node parent = m_row.Collection.NodeAbove(m_row.Index, m_level);
                 return parent == null || parent.IsShown;
+            }
+        }
+
+        /// <summary>The rows below up to the next node of this level or lower.</summary>
+        public int Children
+        {
+            get
+            {
+                RowCollection rows = m_row.Grid.Rows;
+                int count = 0;
+                for (int i = m_row.Index + 1; i < rows.Count; i++)
+                {
+                    Row row = rows[i];
+                    if (row.IsNode && row.Node.Level <= Level)
+                    {
+                        break;
+                    }
+                    count++;
+                }
+                return count;
             }
         }
     }

@@ -14,7 +14,7 @@ namespace C1.Win.C1FlexGrid
         public abstract IEnumerator GetEnumerator();
     }
 
-    public abstract class RowColCollection<T> : RowColCollection where T : RowCol
+    public abstract partial class RowColCollection<T> : RowColCollection where T : RowCol
     {
         protected readonly List<T> Items = new List<T>();
         protected readonly C1FlexGridBase Grid;

@@ -15,12 +15,6 @@ namespace C1.Win.C1FlexGrid
             Items.AddRange(rows);
         }
 
-        /// <summary>Adds a row at the end.</summary>
-        public Row Add()
-        {
-            return Insert(Count);
-        }
-
         /// <summary>Inserts a node row of the outline level at the index.</summary>
         public Node InsertNode(int index, int level)
         {

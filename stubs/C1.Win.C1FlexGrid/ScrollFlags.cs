@@ -6,6 +6,7 @@ namespace C1.Win.C1FlexGrid
     {
         None = 0,
         DelayedScroll = 1,
-        AlwaysVisible = 2
+        AlwaysVisible = 2,
+        ScrollByRowColumn = 4
     }
 }

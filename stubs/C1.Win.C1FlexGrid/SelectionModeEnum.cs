@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: how the mouse selects (kept; the stand-in selects blocks of cells).
+// Stand-in for ComponentOne C1FlexGrid: how the mouse selects (the stand-in selects blocks of cells; ListBox: whole rows, each row's Selected).
 namespace C1.Win.C1FlexGrid
 {
     public enum SelectionModeEnum
@@ -8,6 +8,8 @@ namespace C1.Win.C1FlexGrid
         CellRange,
         Row,
         RowRange,
+        Column,
+        ColumnRange,
         ListBox
     }
 }

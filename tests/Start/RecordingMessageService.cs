@@ -86,6 +86,11 @@ namespace Jalbeno.Tests.Start
             return Answer;
         }
 
+        public MessageServiceResult AskYesNoCancelWarning(string message)
+        {
+            return AskYesNoQuestion(message);
+        }
+
         public MessageServiceResult AskYesNoWarning(string message)
         {
             return AskYesNoQuestion(message);

@@ -164,7 +164,8 @@ namespace Jalbeno.Tests.Start
         {
             ProgramStart.InProgramDomain(() =>
             {
-                ProgramStart.Start(new RecordingMessageService());
+                // No product: the registrations are the Bootstrapper's, none of a module's.
+                ProgramStart.Start(new RecordingMessageService(), new JalbenoProduct[0]);
                 IUnityContainer container = Dependency.Resolve<IUnityContainer>();
 
                 Type[] services = container.Registrations
@@ -172,9 +173,8 @@ namespace Jalbeno.Tests.Start
                                            .Select(r => r.RegisteredType).Distinct().ToArray();
                 Assert.True(services.Length >= 29, services.Length.ToString());
                 // Each resolves (Unity throws otherwise); all are shared by the whole program but the
-                // three the Bootstrapper registers per resolve and the two services the order module
-                // (028) registers per resolve.
-                Assert.Equal(new[] { "ICashFundService", "IModuleInitializer", "IModuleLoadErrorStrategy", "IOrderService", "IRegistrar" },
+                // three the Bootstrapper registers per resolve.
+                Assert.Equal(new[] { "IModuleInitializer", "IModuleLoadErrorStrategy", "IRegistrar" },
                              services.Where(s => container.Resolve(s) != container.Resolve(s)).Select(s => s.Name).OrderBy(n => n, StringComparer.Ordinal));
             });
         }

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace Jalbeno.Framework.Forms.Popup
 {
-    /// <summary>A drop-down showing a control, at its size, where it is shown.</summary>
+    /// <summary>A drop-down showing a control, at its size, where it is shown (it closes when the user clicks elsewhere).</summary>
     public class Popup : ToolStripDropDown
     {
         public Popup(Control content)

@@ -56,6 +56,14 @@ namespace Jalbeno.Framework.Forms.TaskDialog
             }
         }
 
+        /// <summary>Asks for one of the commands (texts separated by "|"); the index of the chosen one, -1 when cancelled.</summary>
+        public static int ShowCommandBox(string title, string mainInstruction, string content, string commandButtons, bool showCancelButton)
+        {
+            DialogResult result = ShowTaskDialogBox(title, mainInstruction, content, string.Empty, string.Empty, string.Empty, string.Empty, commandButtons,
+                showCancelButton ? eTaskDialogButtons.Cancel : eTaskDialogButtons.None, eSysIcons.Information, eSysIcons.Information, false);
+            return result == DialogResult.OK ? CommandButtonResult : -1;
+        }
+
         private static void AddButton(FlowLayoutPanel panel, eTaskDialogButtons buttons, eTaskDialogButtons button, string text, DialogResult result)
         {
             if ((buttons & button) == button)

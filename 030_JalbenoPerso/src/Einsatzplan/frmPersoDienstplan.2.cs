@@ -9,15 +9,12 @@ using C1.Win.C1FlexGrid;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Microsoft.Practices.Prism.Regions;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Events;
 using Jalbeno.Core.Forms.Regions;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Dispo.ALIS.Calculations;
-using Jalbeno.DataClasses.Dispo.CalculationsOutPut;
 using Jalbeno.DataClasses.Formulas;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
@@ -29,24 +26,9 @@ using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso;
-using Jalbeno.Perso.Caching;
-using Jalbeno.Perso.Checks;
 using Jalbeno.Perso.DutyRosterRelease;
-using Jalbeno.Perso.DutyRosterRelease.Data;
-using Jalbeno.Perso.Forms.Dispo;
 using Jalbeno.Perso.Forms.EinsatzPlan;
-using Jalbeno.Perso.Forms.Personal;
-using Jalbeno.Perso.Forms.Persoliste;
 using Jalbeno.Perso.Forms.Properties;
-using Jalbeno.Perso.Forms.Reports;
-using Jalbeno.Perso.Forms.Setting;
-using Jalbeno.Perso.Forms.Tools.RosterToActivity;
-using Jalbeno.Perso.Forms.WebPortal;
-using Jalbeno.Perso.PersonalTasks;
-using Jalbeno.Perso.PersonalTasks.Contract;
-using Jalbeno.Perso.Reports;
-using Jalbeno.Perso.RosterToAttendance;
-using Jalbeno.Perso.Setting;
 
 #endregion
 
@@ -288,7 +270,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 RequirementsSplitterPosition = scLowerGridsRoster.SplitterDistance * 100d / Height
             };
 
-            ts_DataSetting_C.SetUserSetting(nameof(Roster), "SplitterSettings", settings);
+            ts_DataSetting_C.SetUserSetting("Roster", "SplitterSettings", settings);
         }
 
         private void LoadDivisionSettings(ts_DataDienstplanArten department)
@@ -525,8 +507,8 @@ namespace Jalbeno.Perso.EinsatzPlan
                 item.Tag = type;
             }
 
-            tsHighlightWarnings.Checked = ts_DataSetting_C.GetUserSetting(nameof(DutyRoster),
-                nameof(Roster.HighlightDutiesWithWarnings), true);
+            tsHighlightWarnings.Checked = ts_DataSetting_C.GetUserSetting("DutyRoster",
+                "HighlightDutiesWithWarnings", true);
 
             cbotsPeriodStatus.LookUpEditControl.Properties.Columns.Add(new LookUpColumnInfo("Name"));
             cbotsPeriodStatus.LookUpEditControl.Properties.DisplayMember = nameof(ts_DataDutyRosterPeriodStatus.Name);

@@ -216,7 +216,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 				// The layouts must be set before ApplyGridLayout, because it sizes the grid from
 				// them for days × contracts.
-				m_gmRoster.ApplyGridLayout (days, m_dm.ContracralviVia.Array.Length);
+				m_gmRoster.ApplyGridLayout (days, m_dm.ContractsPerso.Array.Length);
 				// Both menu items start disabled and are enabled only if some contract's person
 				// has the shift-hospitality address type.
 				tsmiShiftLeader.Enabled = false;
@@ -226,10 +226,10 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 				//contract perso daten
 				var editable = m_dm.Department.PermissionDataEntry != SQLRight.ReadOnly;
-				for ( var i = 0; i < m_dm.ContracralviVia.Array.Length; i++ )
+				for ( var i = 0; i < m_dm.ContractsPerso.Array.Length; i++ )
 				{
-					var contractPerso = m_dm.ContracralviVia.Array[i];
-					var row = m_dm.GetDutyRosterRow (m_dm.ContracralviVia.Array[i].Vertrag);
+					var contractPerso = m_dm.ContractsPerso.Array[i];
+					var row = m_dm.GetDutyRosterRow (m_dm.ContractsPerso.Array[i].Vertrag);
 					var unitData = new UnitData (GridUnitType.Row) { UserData = contractPerso, IsStartOfSection = row.IsStartOfSection, IsEndOfSection = row.IsEndOfSection };
 					var tmpCell = new CellData ();
 					var person = contractPerso.Vertrag.Person;
@@ -263,7 +263,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 						var unitDataDay = new UnitData (GridUnitType.Cell) { IsStartOfSection = row.IsStartOfSection, IsEndOfSection = row.IsEndOfSection, ColumnData = date, RowData = contractPerso, IsDarkGray = !m_dm.IsMatchingContract (row.Vertrag, date) };
 						// Only month and day are compared, so the birthday note appears every
 						// year. On 29 February it shows only in leap years.
-						if ( birthday != null && date.Month == birthday.Month && date.Day == birthday.Day )
+						if ( birthday != null && date.Month == birthday.Value.Month && date.Day == birthday.Value.Day )
 						{
 							unitDataDay.Notes2 = string.Format (Resources.frmPersoDeinstplan_BirthdayInformationFormat, person.Fullname, birthday);
 						}
@@ -381,7 +381,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 											{
 												return nList.JoinToString ("\n", b =>
 																					{
-																						var list1 = b.RepArt.Bez.AddWithBrackets (b.Stueck.Titel).Add (b.Memo, "\n");
+																						var list1 = b.RepArt.Name.AddWithBrackets (b.Stueck.Titel).Add (b.Memo, "\n");
 																						var task = b.BesetzungStd.Rolle;
 																						if ( b.BesetzungStd.ABGruppe != null )
 																						{
@@ -409,7 +409,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 		private void UpdateSumCols (ts_DataDienstplanArten dpa)
 		{
-			var canPrintSums = dpa.PrintPermission.IsFlaggedWith (Jalbeno.DataClasses.Security.DienstplanArtenPermission.Sums);
+			var canPrintSums = dpa.PrintPermission.IsFlaggedWith (Jalbeno.DataClasses.Perso.DienstplanArtenPermission.ShowSums);
 			tsActionOptionsSumCols.Enabled = canPrintSums;
 		}
 

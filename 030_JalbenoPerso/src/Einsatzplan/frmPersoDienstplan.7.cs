@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Practices.Prism.Commands;
 using Jalbeno.Core;
-using Jalbeno.Core.Auth;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Documents;
 using Jalbeno.Core.FieldConverter;
@@ -21,12 +19,11 @@ using Jalbeno.Framework.Converter;
 using Jalbeno.Framework.Converter.Interfaces;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
-using Jalbeno.Framework.Forms.EventArguments;
 using Jalbeno.Framework.Forms.GridManager;
-using Jalbeno.Framework.Forms.RibbonBar;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Framework.Tools.ts_FileTools;
+using static Jalbeno.Framework.Tools.ts_FileTools;
 using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Formulas;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.Core.FieldConverter.Converter;
 using Jalbeno.DataClasses.Plan;
@@ -41,11 +38,10 @@ using C1.Win.C1FlexGrid;
 using Aspose.Words;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinToolbars;
-using Application = Jalbeno.DataClasses.Global.Application;
-using ColumnWidthMode = C1.Win.C1FlexGrid.ColumnWidthMode;
 using MenuItem = Infragistics.Win.UltraWinToolbars.MenuItem;
 using ts_DataDienstplanEintrag = Jalbeno.DataClasses.Perso.ts_DataDienstplanEintrag;
 using ts_DataDienstplanEintragArt = Jalbeno.DataClasses.Perso.ts_DataDienstplanEintragArt;
+using Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Perso.EinsatzPlan
 {

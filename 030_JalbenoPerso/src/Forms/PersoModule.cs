@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
-using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Modularity;
 using Jalbeno.Core;
 using Jalbeno.Core.ActionConfigurations;
@@ -17,7 +16,6 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Jobs;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Security;
-using Jalbeno.DataClasses.UserSettings;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Perso.DutyRosterRelease;
@@ -31,27 +29,15 @@ using Jalbeno.Perso.Export.Provider.TimeAccount;
 using Jalbeno.Perso.Forms.EinsatzPlan;
 using Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies;
 using Jalbeno.Perso.Forms.Options;
-using Jalbeno.Perso.Forms.Report;
 using Jalbeno.Perso.Export;
 using Jalbeno.Perso.Export.GARLATOR;
 using Jalbeno.Perso.Export.Telvalix;
-using Jalbeno.Perso.Forms.EinsatzPlan.ShiftEditDialog;
 using Jalbeno.Perso.Forms.Payment;
-using Jalbeno.Perso.Forms.Reporting;
-using Jalbeno.Perso.Forms.Reporting.ViewModels.Payment;
 using Jalbeno.Perso.Forms.Verwaltung;
 using Jalbeno.Perso.Jobs;
 using Jalbeno.Perso.Report;
-using Jalbeno.Perso.Resources;
-using Jalbeno.Perso.Forms.EinsatzPlan.ShiftOverview;
-using Jalbeno.Framework.Infragistics.Forms.Annotations;
 using Jalbeno.Report;
-using Jalbeno.Report.Provider;
-using Jalbeno.Report.Providers;
-using TS_Dispo.Lib;
 using Jalbeno.Perso.Einsatzplan;
-using Jalbeno.Perso.DutyRosterPolicies.ValidationRules;
-using Jalbeno.Perso.Forms.Reporting.ViewModels.WorkingTime;
 using Jalbeno.Perso.Print;
 
 namespace Jalbeno.Perso.Forms
@@ -79,6 +65,8 @@ namespace Jalbeno.Perso.Forms
             // Singleton, so the instance resolved in m_shell_MainWindowShown is the same one that
             // every other consumer of IShiftDetailsViewService gets.
             Dependency.RegisterSingleton<IShiftDetailsViewService, ShiftDetailsViewService>();			
+            // The shift service the view service needs, as the disposition module (part 008) registers it too.
+            Dependency.RegisterSingleton<Jalbeno.DataClasses.Perso.IShiftService, Jalbeno.Perso.Services.ShiftService>();
             // Registration names here are the full type names, so each implementation of a shared
             // interface gets its own distinct key. Two registrations under one name for one
             // interface would collide.

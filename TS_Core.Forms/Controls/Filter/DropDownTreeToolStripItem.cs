@@ -1,18 +1,25 @@
+using System;
 using System.Windows.Forms;
 
 namespace Jalbeno.Core.Controls.Filter
 {
-    /// <summary>A tool strip item dropping a check box tree down (DropDownTreeNewControl).</summary>
+    /// <summary>A <see cref="DropDownTree"/> in a tool strip.</summary>
     public class DropDownTreeToolStripItem : ToolStripControlHost
     {
-        public DropDownTreeToolStripItem()
-            : base(new DropDownTreeNewControl())
+        public DropDownTreeToolStripItem() : base(new DropDownTree { Width = 180 })
         {
         }
 
-        public DropDownTreeNewControl DropDownTreeNewControl
+        /// <summary>The hosted drop-down tree.</summary>
+        public DropDownTree DropDownTreeNewControl
         {
-            get { return (DropDownTreeNewControl)Control; }
+            get { return (DropDownTree)Control; }
+        }
+
+        public UserControl Tree
+        {
+            get { return DropDownTreeNewControl.Tree; }
+            set { DropDownTreeNewControl.Tree = value; }
         }
 
         public string NullText
@@ -21,10 +28,10 @@ namespace Jalbeno.Core.Controls.Filter
             set { DropDownTreeNewControl.NullText = value; }
         }
 
-        public ctrlTreeView Tree
+        public event EventHandler DropDownClosed
         {
-            get { return DropDownTreeNewControl.Tree; }
-            set { DropDownTreeNewControl.Tree = value; }
+            add { DropDownTreeNewControl.DropDownClosed += value; }
+            remove { DropDownTreeNewControl.DropDownClosed -= value; }
         }
     }
 }

@@ -18,6 +18,8 @@ namespace Jalbeno.Core.Controls.Filter
         {
             Controls.Add(m_tree);
             ShowBorder = true;
+            m_tree.AfterCheck += (s, e) => OnTreeViewAfterSelect();
+            m_tree.AfterSelect += (s, e) => OnTreeViewAfterSelect();
             m_tree.AfterCheck += (s, e) =>
             {
                 // RestrictedCheckboxes keeps the last checked node checked.
@@ -30,6 +32,32 @@ namespace Jalbeno.Core.Controls.Filter
         }
 
         public TreeViewSelectionType SelectionType { get; set; }
+
+        /// <summary>Raised when a node is checked, unchecked or selected.</summary>
+        public event System.EventHandler TreeViewAfterSelect;
+
+        private void OnTreeViewAfterSelect()
+        {
+            if (TreeViewAfterSelect != null)
+                TreeViewAfterSelect(this, System.EventArgs.Empty);
+        }
+
+        public bool HasCheckedNodes
+        {
+            get { return CheckedNodes().Any(); }
+        }
+
+        /// <summary>Shows all nodes.</summary>
+        public void Expand()
+        {
+            m_tree.ExpandAll();
+        }
+
+        /// <summary>The texts of the checked nodes, separated by ", ".</summary>
+        public string CheckedNodesText
+        {
+            get { return string.Join(", ", CheckedNodes().Select(n => n.Text)); }
+        }
 
         /// <summary>Whether no checked node gives an empty list (otherwise null).</summary>
         public bool NoChecketItemsAsEmptyList { get; set; }
@@ -62,6 +90,14 @@ namespace Jalbeno.Core.Controls.Filter
             m_tree.Nodes.Add(new TreeNode(text) { Name = name, Tag = tag });
         }
 
+        /// <summary>Adds the node below the group's node (made on first use).</summary>
+        protected void AddNode(string group, string name, string text, object tag)
+        {
+            TreeNode groupNode = m_tree.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Tag == null && n.Text == group)
+                                 ?? m_tree.Nodes[m_tree.Nodes.Add(new TreeNode(group))];
+            groupNode.Nodes.Add(new TreeNode(text) { Name = name, Tag = tag });
+        }
+
         /// <summary>Fills the tree anew.</summary>
         protected void Refill()
         {
@@ -82,7 +118,7 @@ namespace Jalbeno.Core.Controls.Filter
                 m_filled = true;
                 Fill();
             }
-            return m_tree.Nodes.Cast<TreeNode>().ToList();
+            return m_tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Tag == null ? n.Nodes.Cast<TreeNode>() : new[] { n }).ToList();
         }
     }
 }

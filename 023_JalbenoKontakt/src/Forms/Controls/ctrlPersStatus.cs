@@ -311,7 +311,7 @@ namespace Jalbeno.Kontakt.Forms.Controls {
                     // Clears the previous person's birthday marker before the new one is set.
                     ultraCalendarLook1.DaysOfYearLook.Reset();
                     if (m_person.Birthday != null) {
-                        ultraCalendarLook1.DaysOfYearLook[m_person.Birthday.Month, m_person.Birthday.Day].Appearance =
+                        ultraCalendarLook1.DaysOfYearLook[m_person.Birthday.Value.Month, m_person.Birthday.Value.Day].Appearance =
                             ultraCalendarLook1.Appearances["birthday"];
                     }
                     CreateDetailMenue(ts_Module.None, false);

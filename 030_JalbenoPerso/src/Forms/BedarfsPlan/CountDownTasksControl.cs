@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
-using Jalbeno.Core.ClipboardData;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Core.InversionOfControl;
@@ -49,7 +48,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
             this.m_messageService = Dependency.Resolve<IMessageService>();
             this.m_settingsService = Dependency.Resolve<ISettingsService>();
 
-            this.dcgEmployees.Grid.SetupEditor += this.EmployeesGridOnSetupEditor;
+            this.dcgEmployees.Grid.SetupEditor += EmployeesGridOnSetupEditor;
             this.dcgCountDownTasks.BeforeSelectedDataChange += this.CountDownTasksOnBeforeSelectedDataChange;
         }
 

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Helper;
 using Jalbeno.DataClasses.Interfaces;
 using Jalbeno.Framework.Forms.Extensions;
-using Jalbeno.DataClasses.Extensions;
 
 namespace Jalbeno.Perso.Forms.EinsatzPlan
 {
@@ -35,7 +33,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 
         #region Constructors
         public RosterHeaderData([CanBeNull] ts_DataAuff activity, 
-                                [CanBeNull] ActivityDepartmentInformation activityDepartmentInformation, 
+                                [CanBeNull] ts_DataAuffDienstplanArten activityDepartmentInformation, 
                                 [NotNull] Jalbeno.Perso.EinsatzPlan.SpielplanZeile data, 
                                 int stageRow,
                                 [CanBeNull] string content,
@@ -60,7 +58,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
         [CanBeNull]
         public ts_DataAuff Activity { get { return m_activity; } }
         [CanBeNull]
-        public ActivityDepartmentInformation ActivityDepartmentInformation { get; set; }
+        public ts_DataAuffDienstplanArten ActivityDepartmentInformation { get; set; }
         [NotNull]
         public Jalbeno.Perso.EinsatzPlan.SpielplanZeile Data { get { return m_data; } }
         public int StageRow { get { return m_stageRow; } }

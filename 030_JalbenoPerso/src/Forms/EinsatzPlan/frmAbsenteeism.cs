@@ -18,6 +18,7 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
+using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
@@ -1053,7 +1054,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
                 // group 0.
                 var relevantAzTypes =
                     allAzTypes.Where(
-                        azt => !azt.IstArbeitszeit && (azt.DPGruppenID == firstDepartemnt.GruppeID || azt.DPGruppenID == 0));
+                        azt => !azt.IsWorkingHour && (azt.DPGruppenID == firstDepartemnt.GruppeID || azt.DPGruppenID == 0));
 
                 InitializeContextMenu(relevantAzTypes);
                 ctrlShiftChoose.AddShiftTypeEntries(relevantAzTypes);

@@ -2476,5 +2476,89 @@ namespace Jalbeno.Perso.Forms.Properties {
                 return ResourceManager.GetString("WorkSchedule_WorkTimeVerification_Description", resourceCulture);
             }
         }
+        
+        internal static string AccountSelectionControl_UseBrokenCountAlgorithm {
+            get {
+                return ResourceManager.GetString("AccountSelectionControl_UseBrokenCountAlgorithm", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_LeaveApplied {
+            get {
+                return ResourceManager.GetString("ShiftNote_LeaveApplied", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_LeaveGranted {
+            get {
+                return ResourceManager.GetString("ShiftNote_LeaveGranted", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_LeaveSick {
+            get {
+                return ResourceManager.GetString("ShiftNote_LeaveSick", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_LeaveReturn {
+            get {
+                return ResourceManager.GetString("ShiftNote_LeaveReturn", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_SickNotified {
+            get {
+                return ResourceManager.GetString("ShiftNote_SickNotified", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_SickCertified {
+            get {
+                return ResourceManager.GetString("ShiftNote_SickCertified", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_SickReported {
+            get {
+                return ResourceManager.GetString("ShiftNote_SickReported", resourceCulture);
+            }
+        }
+        
+        internal static string ShiftNote_SickReturn {
+            get {
+                return ResourceManager.GetString("ShiftNote_SickReturn", resourceCulture);
+            }
+        }
+        
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        
+        internal static string IntervalTaskDialog_DepartmentLabel {
+            get {
+                return ResourceManager.GetString("IntervalTaskDialog_DepartmentLabel", resourceCulture);
+            }
+        }
+        
+        internal static string IntervalTaskDialog_BoundLabel {
+            get {
+                return ResourceManager.GetString("IntervalTaskDialog_BoundLabel", resourceCulture);
+            }
+        }
+        
+        internal static string IntervalTaskDialog_DurationLabel {
+            get {
+                return ResourceManager.GetString("IntervalTaskDialog_DurationLabel", resourceCulture);
+            }
+        }
+        
+        internal static string IntervalTaskDialog_NameAndTaskMissing {
+            get {
+                return ResourceManager.GetString("IntervalTaskDialog_NameAndTaskMissing", resourceCulture);
+            }
+        }
     }
 }

@@ -12,9 +12,23 @@ namespace DevExpress.XtraEditors.Controls
         public CheckedListBoxItem Add(object value, bool isChecked)
         {
             var item = new CheckedListBoxItem(value, isChecked);
-            Add(item);
+            base.Add(item);
             OnChanged();
             return item;
+        }
+
+        /// <summary>Adds the value (an item, or a value an unchecked item is made for); returns its index.</summary>
+        public int Add(object value)
+        {
+            base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
+            OnChanged();
+            return Count - 1;
+        }
+
+        public new void Clear()
+        {
+            base.Clear();
+            OnChanged();
         }
 
         public new void AddRange(IEnumerable<CheckedListBoxItem> items)

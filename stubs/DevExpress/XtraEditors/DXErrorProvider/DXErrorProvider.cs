@@ -15,9 +15,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         {
         }
 
-        public DXErrorProvider(IContainer container)
+        public DXErrorProvider(IContainer container) : this()
         {
-            container.Add(this);
+            if (container != null) container.Add(this);
         }
 
         public ContainerControl ContainerControl
@@ -48,6 +48,12 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment)
         {
             m_provider.SetIconAlignment(control, alignment);
+        }
+
+        public void ClearErrors()
+        {
+            foreach (Control control in m_errors.Keys) m_provider.SetError(control, string.Empty);
+            m_errors.Clear();
         }
 
         protected override void Dispose(bool disposing)

@@ -1,4 +1,5 @@
 using System;
+using InversionOfControl = Jalbeno.Core.InversionOfControl;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -8,7 +9,6 @@ using Jalbeno.Framework.Enums;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.DataClasses.Perso.Properties;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses;
@@ -16,6 +16,7 @@ using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Core.FieldConverter;
 using Jalbeno.Perso.Forms.Properties;
 using Jalbeno.Core;
+using Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 {
