@@ -427,7 +427,10 @@ namespace Jalbeno.DataClasses.Personal
             if (m_detail != null)
                 children.Add(m_detail);
             if (m_contractsPerso != null)
+            {
+                m_contractsPerso.ForEach(p => p.Vertrag = this);
                 children.AddRange(m_contractsPerso);
+            }
             if (m_roles != null)
                 children.AddRange(m_roles);
             foreach (IDataClass child in children.Where(c => c.IsDirty || c is ts_DataPersContractRolle))

@@ -40,6 +40,8 @@ namespace Jalbeno.Kontakt.Vertraege.Pages
 				return;
 			}
 			m_userService = new Lazy<Jalbeno.Core.Interfaces.IUserService>(() => Dependency.Resolve<Jalbeno.Core.Interfaces.IUserService>());
+			ContractControls.Add(contractBasicsControl1);
+			ContractControls.Add(ensembleContractControl1);
 			var cboCstColumns = cboCopyShiftFromContract.Properties.Columns;
 			cboCstColumns.Add(new LookUpColumnInfo("PersonName"));
 			cboCopyShiftFromContract.Properties.DisplayMember = "PersonName";

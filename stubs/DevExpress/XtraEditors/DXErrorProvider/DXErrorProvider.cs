@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public class DXErrorProvider : Component
+    public class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider m_provider = new ErrorProvider();
         private readonly Dictionary<Control, string> m_errors = new Dictionary<Control, string>();
@@ -48,6 +48,14 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment)
         {
             m_provider.SetIconAlignment(control, alignment);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         protected override void Dispose(bool disposing)

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Jalbeno.Contract;
+using Jalbeno.Core;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
+using Jalbeno.Framework.Forms;
+using Jalbeno.Kontakt.Contracts;
+using Jalbeno.Kontakt.Vertraege;
+using Jalbeno.Tests.Start;
+using Unity;
+using Xunit;
+
+namespace Jalbeno.Tests.Kontakt
+{
+    /// <summary>
+    /// The contracts of part 023 in the started program: a contract created in frmAddContract and saved in the editor,
+    /// found by the contract search, its documents in the contract tracking; the contract date commands. Services, views
+    /// and commands as 008's ContactSharedModule, DispositionModule and ContractModule register them; keys 813000-815999.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class ContractJobTests
+    {
+        private const string Range = " BETWEEN 813000 AND 815999";
+
+        /// <summary>Starts the program, registers 023's contract services and puts Floria Tosca (813001), a staff area
+        /// (group 813001 with department and work area), a staff contract type with its status and a contract of hers into the database.</summary>
+        private static void Start()
+        {
+            ProgramStart.Start(new RecordingMessageService());
+            DesignUtilities.InDesignMode = false;
+            Dependency.Register<IContractDataService, Jalbeno.Kontakt.Services.ContractDataService>(true);
+            Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);
+            Dependency.Register<IContactViewService, Jalbeno.Kontakt.Services.ContactViewService>(true);
+            Dependency.Register<ITimeAccountEntryDataService, TimeAccountEntryDataService>(true);
+            Dependency.RegisterSingleton<IContractExportManager, ContractExportManager>();
+            Dependency.Register<IContractService, ContractService>(true);
+            Dependency.RegisterSingleton<IContractViewService, Jalbeno.Kontakt.Services.ContractViewService>();
+
+            TsDBA db = ts_evt.aktConnection;
+            const string contracts = "(SELECT c.ContractID FROM PersContract c WHERE c.PersNr" + Range + ")";
+            db.ExecuteNonQuery("DELETE FROM PersContractTracking WHERE ContractConfirmationId IN (SELECT f.ContractConfirmationId FROM PersContractConfirmation f WHERE f.ContractID IN " + contracts + ")");
+            foreach (string table in new[] { "PersContractConfirmation", "PersContractRolle", "PersContractPerso", "PersContractDetail" })
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
+            foreach (string tableKey in new[] { "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
+                                                "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + Range);
+            }
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813001, 'Floria', 'Tosca', 'Tosca')");
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813001, 'Staff', @p0, TRUE), (813002, 'Contacts', @p1, TRUE)", (int)ts_Module.Personal, (int)ts_Module.Kontakt);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES " +
+                               "(813001, @p0, 813001, @p1, @p4, 0), (813002, @p0, 813001, @p2, 0, @p5), (813003, @p0, 813001, @p3, @p4, 0), (813004, @p0, 813002, @p2, 0, @p5), (813005, @p0, 813002, @p6, 0, @p7)",
+                db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Tabelle, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Vertrag, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Module,
+                (int)GroupRight.Write, (long)ContractDataPermissions.Write, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Vertraege, (long)ContractDataPermissions.UpdateContractInformation);
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (813001, 'Workshops', 813001)");
+            db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (813001, 'Carpentry', 813001)");
+            db.ExecuteNonQuery("INSERT INTO PersContractStatus (VertragsStatusNr, Name) VALUES (813001, 'Signed'), (813002, 'Checked')");
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul) VALUES (813001, 'Standard contract', @p0, @p1), (813002, 'Guest contract', @p2, @p3)",
+                (int)ts_DataPersContractType.ts_VArt.Standard, (int)ts_Module.Personal, (int)ts_DataPersContractType.ts_VArt.GA, (int)ts_Module.Kontakt);
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813001, 813001, @p0, @p1, 813001, 813001, 813001)",
+                new DateTime(2033, 9, 1), new DateTime(2034, 7, 31));
+            ts_evt.BasicCache.Clear();
+        }
+
+        /// <summary>Creates the view as its registration in 008 names it, configures it with the values and shows it in a window.</summary>
+        private static T Open<T>(string implementingType, Dictionary<string, object> values = null) where T : Control
+        {
+            var view = (T)Dependency.Resolve<IUnityContainer>().Resolve(Type.GetType(implementingType, true));
+            var configurable = view as IConfigurable<IViewConfiguration>;
+            if (configurable != null)
+                configurable.Configure(new Configuration { PropertyBag = values ?? new Dictionary<string, object>() });
+            var window = new Form { Width = 1200, Height = 800 };
+            view.Dock = DockStyle.Fill;
+            window.Controls.Add(view);
+            window.Show();
+            return view;
+        }
+
+        private class Configuration : IViewConfiguration
+        {
+            public string Id { get; set; }
+            public bool SingleInstance { get; set; }
+            public IDictionary<string, object> PropertyBag { get; set; }
+        }
+
+        /// <summary>Runs the job (in the program's domain); a fault, a failed assertion too, comes back as its text (xunit's and Unity's exceptions do not cross domains).</summary>
+        private static void Guarded(Action job)
+        {
+            try
+            {
+                job();
+            }
+            catch (Exception exception)
+            {
+                throw new InvalidOperationException(exception.ToString());
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return parent.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        [Fact]
+        public void ContractIsCreatedAndSavedInTheEditor()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                ts_DataPersContract contract;
+                using (var dialog = new frmAddContract())
+                {
+                    dialog.Show();
+                    var area = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboArea");
+                    area.EditValue = ((IEnumerable<ExtendedObject<ts_Module>>)area.Properties.DataSource).Single(a => a.WrappedObject == ts_Module.Personal);
+                    var person = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboPerson");
+                    person.EditValue = ((IEnumerable<ts_DataPersonal>)person.Properties.DataSource).Single(p => p.PersNr == 813001);
+                    Field<NullableDatePicker>(dialog, "dtpVon").Value = new DateTime(2034, 9, 1);
+                    Field<Button>(dialog, "btnOK").PerformClick();
+                    contract = dialog.Vertrag;
+                    Assert.Equal("Checked", contract.VertragsStatus.Name);
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+
+                var editor = Open<ContractDetailsView>("Jalbeno.Kontakt.Contracts.ContractDetailsView, TS_Kontakt", new Dictionary<string, object> { { "contract", contract } });
+                var status = Find<DevExpress.XtraEditors.LookUpEdit>(editor, "cboContractState");
+                status.EditValue = ((IEnumerable<ts_DataPersContractStatus>)status.Properties.DataSource).Single(s => s.Name == "Signed");
+                Field<ToolStripButton>(editor, "btnSaveContract").PerformClick();
+
+                ts_DataPersContract saved = new ts_DataPersContract_C(ts_evt.aktConnection, contract.VertragsNr).Single();
+                Assert.Equal("Tosca Standard contract Signed Staff Carpentry",
+                             string.Join(" ", saved.Person?.Suchname, saved.ContractType?.Name, saved.VertragsStatus?.Name, saved.ModulGruppe?.Name, saved.ContractPerso?.Arbeitsbereich?.Bezeichnung));
+                Assert.Equal(new DateTime(2034, 9, 1), saved.Von);
+            }));
+        }
+
+        [Fact]
+        public void ContractSearchListsTheContractsOfThePerson()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                var search = Open<frmVertragsSuche>("Jalbeno.Kontakt.Vertraege.frmVertragsSuche, TS_Kontakt");
+                var person = Field<DevExpress.XtraEditors.LookUpEdit>(search, "cboPersonen");
+                person.EditValue = ((IEnumerable<ts_DataPersonal>)person.Properties.DataSource).Single(p => p.PersNr == 813001);
+                Field<NullableDatePicker>(search, "dtpVon").Value = new DateTime(2033, 1, 1);
+                Field<Button>(search, "btnSuchen").PerformClick();
+
+                IList<IContractInformation> found = Field<ctrlVertragsListe>(search, "ctrlVertragsListe").Vertraege;
+                Assert.Equal(new[] { 813001 }, found.Select(c => c.ContractData.VertragsNr));
+            }));
+        }
+    }
+}
