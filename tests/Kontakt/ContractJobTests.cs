@@ -51,7 +51,7 @@ namespace Jalbeno.Tests.Kontakt
             foreach (string table in new[] { "PersContractConfirmation", "PersContractRolle", "PersContractPerso", "PersContractDetail" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
             foreach (string tableKey in new[] { "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
-                                                "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID" })
+                                                "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + Range);
@@ -163,6 +163,32 @@ namespace Jalbeno.Tests.Kontakt
 
                 IList<IContractInformation> found = Field<ctrlVertragsListe>(search, "ctrlVertragsListe").Vertraege;
                 Assert.Equal(new[] { 813001 }, found.Select(c => c.ContractData.VertragsNr));
+            }));
+        }
+
+        [Fact]
+        public void ContractTrackingShowsTheStepsOfAContractDocument()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (813001, '2033/34', @p0, @p1)", new DateTime(2033, 8, 1), new DateTime(2034, 7, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813002, 813001, @p0, @p1, 813001, 813002, 813002)",
+                    new DateTime(2033, 9, 1), new DateTime(2034, 6, 30));
+                db.ExecuteNonQuery("INSERT INTO PersContractDateStatus (StatusId, Name, NameShort, Sort) VALUES (813001, 'Sent', 'S', 1), (813002, 'Returned', 'R', 2)");
+                db.ExecuteNonQuery("INSERT INTO PersContractTrackingWorkflow (WorkflowID, ByUser, DocumentType, StatusId) VALUES (813001, @p0, 0, 813001), (813002, @p0, 0, 813002)", db.UserName);
+                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, Subject, CreateAt) VALUES (813001, 813002, 0, @p0, 'Guest contract Tosca', @p0)", new DateTime(2033, 7, 1));
+                db.ExecuteNonQuery("INSERT INTO PersContractTracking (TrackingId, ContractConfirmationId, StatusId, TrackingDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2033, 7, 2));
+                ts_evt.BasicCache.Clear();
+
+                var view = Open<ContractTrackingView>("Jalbeno.Kontakt.Contracts.ContractTrackingView, TS_Kontakt");
+                Field<Button>(view, "btnLoad").PerformClick();
+
+                var grid = Field<C1.Win.C1FlexGrid.C1FlexGrid>(view, "fgTracking");
+                int row = Enumerable.Range(1, grid.Rows.Count - 1).Single(r => (grid[r, 4] as string) == "Guest contract Tosca");
+                Func<string, object> step = name => grid[row, Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Single(c => (grid[0, c] as string) == name)];
+                Assert.Equal("Tosca, Floria Guest contract 2033-07-02 ", grid[row, 0] + " " + grid[row, 1] + " " + ((DateTime)step("Sent")).ToString("yyyy-MM-dd") + " " + step("Returned"));
             }));
         }
     }

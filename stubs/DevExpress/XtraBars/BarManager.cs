@@ -6,8 +6,16 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public class BarManager : Component
+    public class BarManager : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+
         public BarManager()
         {
             Items = new List<BarItem>();
