@@ -191,5 +191,31 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal("Tosca, Floria Guest contract 2033-07-02 ", grid[row, 0] + " " + grid[row, 1] + " " + ((DateTime)step("Sent")).ToString("yyyy-MM-dd") + " " + step("Returned"));
             }));
         }
+
+        [Fact]
+        public void MailMergeFillsALetterTemplateForEachPerson()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813002, 'Mario', 'Cavaradossi', 'Cavaradossi')");
+                string template = Jalbeno.Tests.Aspose.TestFiles.TempFile("docx"), letters = Jalbeno.Tests.Aspose.TestFiles.TempFile("docx");
+                var builder = new global::Aspose.Words.DocumentBuilder(new global::Aspose.Words.Document());
+                builder.Write("Dear ");
+                builder.InsertField("MERGEFIELD person.firstname", "«person.firstname»");
+                builder.Write(" ");
+                builder.InsertField("MERGEFIELD person.lastname", "«person.lastname»");
+                builder.Writeln(",");
+                builder.Document.Save(template);
+
+                Dependency.RegisterSingleton<Jalbeno.Kontakt.IMailMergeService, Jalbeno.Kontakt.MailMergeService>();
+                var persons = new[] { 813001, 813002 }.Select(n => new ts_DataPersonal_C(ts_evt.aktConnection, n).Single()).ToList();
+                Dependency.Resolve<Jalbeno.Kontakt.IMailMergeService>().MailMerge(persons, template, letters);
+
+                Assert.Equal(new[] { "Dear Floria Tosca,", "Dear Mario Cavaradossi," }, Jalbeno.Tests.Aspose.TestFiles.DocxText(letters).Split('|').Where(t => t.Length > 0));
+                System.IO.File.Delete(template);
+                System.IO.File.Delete(letters);
+            }));
+        }
     }
 }
