@@ -48,10 +48,12 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             const string contracts = "(SELECT c.ContractID FROM PersContract c WHERE c.PersNr" + Range + ")";
             db.ExecuteNonQuery("DELETE FROM PersContractTracking WHERE ContractConfirmationId IN (SELECT f.ContractConfirmationId FROM PersContractConfirmation f WHERE f.ContractID IN " + contracts + ")");
+            db.ExecuteNonQuery("DELETE FROM PersContractDate WHERE ContractRolleId IN (SELECT r.ContractRolleId FROM PersContractRolle r WHERE r.ContractID IN " + contracts + ")");
             foreach (string table in new[] { "PersContractConfirmation", "PersContractRolle", "PersContractPerso", "PersContractDetail" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
             foreach (string tableKey in new[] { "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
-                                                "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr" })
+                                                "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr",
+                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + Range);
@@ -215,6 +217,66 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal(new[] { "Dear Floria Tosca,", "Dear Mario Cavaradossi," }, Jalbeno.Tests.Aspose.TestFiles.DocxText(letters).Split('|').Where(t => t.Length > 0));
                 System.IO.File.Delete(template);
                 System.IO.File.Delete(letters);
+            }));
+        }
+
+        /// <summary>Runs the action on the first shown window of type T (on a timer of its modal loop).</summary>
+        private static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void TemplateDatesCommandCreatesOnlyTickedDatesThatAreMatchedAndNotYetAdded()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                var parameter = new ContractTemplateParameter();
+                parameter.SmartAddContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.ActivityTypeData { ActivityTypeId = 813001, FirstOrLast = ContractTemplateParameter.FirstOrLast.First, LookupId = "first" });
+                parameter.SmartAddContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.ActivityTypeData { ActivityTypeId = 813001, FirstOrLast = ContractTemplateParameter.FirstOrLast.Last, LookupId = "last" });
+                parameter.SmartAddContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.ActivityTypeData { ActivityTypeId = 813002, LookupId = "premiere" });
+                parameter.SmartAddSimpleContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.SimpleDateData { LookupId = "fee1", Note = "First instalment" });
+                parameter.SmartAddSimpleContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.SimpleDateData { LookupId = "fee2", Note = "Second instalment", IsMaturity = true, MaturityDescription = "Fee" });
+                var xml = new System.IO.StringWriter();
+                new System.Xml.Serialization.XmlSerializer(typeof(ContractTemplateParameter)).Serialize(xml, parameter);
+                db.ExecuteNonQuery("INSERT INTO Vorlagen (VorlagenId, Name, ReportType, ParameterType, ParameterXml) VALUES (813001, 'Guest dates', 1, @p0, @p1)", typeof(ContractTemplateParameter).AssemblyQualifiedName, xml.ToString());
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (813001, 'Tosca', TRUE)");
+                db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr) VALUES (813001, 813001)");
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, BaseCategory) VALUES (813001, 'Rehearsal', 2), (813002, 'Premiere', 1)");
+                db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr) VALUES (813001, @p0, @p0, @p0, 813001, 813001), (813002, @p1, @p1, @p1, 813001, 813001)",
+                    new DateTime(2034, 1, 10, 10, 0, 0), new DateTime(2034, 1, 20, 10, 0, 0));
+                db.ExecuteNonQuery("UPDATE PersContract SET TemplateId = 813001 WHERE ContractID = 813001");
+                db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractRolleId, ContractID, RolleId) VALUES (813001, 813001, 813001)");
+                db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, ActivityId, StartDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2034, 1, 10, 10, 0, 0));
+                db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, LookupId) VALUES (813001, 813001, 'fee1')");
+                ts_evt.BasicCache.Clear();
+
+                ts_DataPersContractRolle role = new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single();
+                WhenShown<MatchedTemplateDatesDialog>(dialog =>
+                {
+                    foreach (string grid in new[] { "dcgActivityDates", "dcgSimpleDates" })
+                        foreach (object row in (System.Collections.IEnumerable)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(dialog, grid).DataSource)
+                            row.GetType().GetProperty("IsMarked").SetValue(row, true);
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                Dependency.Register<ICreateContractDateCommand, CreateTemplateContractDatesCommand>(false, "CreateTemplateContractDatesCommand");
+                CreateContractDateResult result = Dependency.Resolve<IUnityContainer>().Resolve<ICreateContractDateCommand>("CreateTemplateContractDatesCommand").Run(role);
+
+                Assert.True(result.Success);
+                Assert.Equal(new[] { "last 2034-01-20 ", "fee2  Second instalment True Fee" },
+                             result.ContractDates.Select(d => d.LookupId + " " + d.Start?.ToString("yyyy-MM-dd") + " " + d.Note + (d.IsMaturityDate ? " True " + d.MaturityDescription : "")));
+                Assert.Equal(4, new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single().ContractDates.Count);
             }));
         }
     }
