@@ -53,7 +53,7 @@ namespace Jalbeno.Tests.Kontakt
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
             foreach (string tableKey in new[] { "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
                                                 "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr",
-                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr" })
+                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + Range);
@@ -95,7 +95,7 @@ namespace Jalbeno.Tests.Kontakt
             public IDictionary<string, object> PropertyBag { get; set; }
         }
 
-        /// <summary>Runs the job (in the program's domain); a fault, a failed assertion too, comes back as its text (xunit's and Unity's exceptions do not cross domains).</summary>
+        /// <summary>Runs the job (in the program's domain); a fault, a failed assertion too, comes back as its text (xunit's and Unity's exceptions do not cross domains); the job's windows are closed.</summary>
         private static void Guarded(Action job)
         {
             try
@@ -105,6 +105,11 @@ namespace Jalbeno.Tests.Kontakt
             catch (Exception exception)
             {
                 throw new InvalidOperationException(exception.ToString());
+            }
+            finally
+            {
+                foreach (Form window in Application.OpenForms.Cast<Form>().ToList())
+                    window.Dispose();
             }
         }
 
@@ -235,6 +240,23 @@ namespace Jalbeno.Tests.Kontakt
             timer.Start();
         }
 
+        /// <summary>Tosca (813001) with its role (813001), rehearsals on 10 and 20 January 2034 and a premiere type without activities; the role of
+        /// the contract 813001 in it with a date of the first rehearsal and a simple date "fee1".</summary>
+        private static ts_DataPersContractRolle InsertRoleWithDates()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (813001, 'Tosca', TRUE)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr) VALUES (813001, 813001)");
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, BaseCategory) VALUES (813001, 'Rehearsal', 2), (813002, 'Premiere', 1)");
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr) VALUES (813001, @p0, @p0, @p0, 813001, 813001), (813002, @p1, @p1, @p1, 813001, 813001)",
+                new DateTime(2034, 1, 10, 10, 0, 0), new DateTime(2034, 1, 20, 10, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractRolleId, ContractID, RolleId) VALUES (813001, 813001, 813001)");
+            db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, ActivityId, StartDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2034, 1, 10, 10, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, LookupId) VALUES (813001, 813001, 'fee1')");
+            ts_evt.BasicCache.Clear();
+            return new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single();
+        }
+
         [Fact]
         public void TemplateDatesCommandCreatesOnlyTickedDatesThatAreMatchedAndNotYetAdded()
         {
@@ -251,18 +273,8 @@ namespace Jalbeno.Tests.Kontakt
                 var xml = new System.IO.StringWriter();
                 new System.Xml.Serialization.XmlSerializer(typeof(ContractTemplateParameter)).Serialize(xml, parameter);
                 db.ExecuteNonQuery("INSERT INTO Vorlagen (VorlagenId, Name, ReportType, ParameterType, ParameterXml) VALUES (813001, 'Guest dates', 1, @p0, @p1)", typeof(ContractTemplateParameter).AssemblyQualifiedName, xml.ToString());
-                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (813001, 'Tosca', TRUE)");
-                db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr) VALUES (813001, 813001)");
-                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, BaseCategory) VALUES (813001, 'Rehearsal', 2), (813002, 'Premiere', 1)");
-                db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr) VALUES (813001, @p0, @p0, @p0, 813001, 813001), (813002, @p1, @p1, @p1, 813001, 813001)",
-                    new DateTime(2034, 1, 10, 10, 0, 0), new DateTime(2034, 1, 20, 10, 0, 0));
                 db.ExecuteNonQuery("UPDATE PersContract SET TemplateId = 813001 WHERE ContractID = 813001");
-                db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractRolleId, ContractID, RolleId) VALUES (813001, 813001, 813001)");
-                db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, ActivityId, StartDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2034, 1, 10, 10, 0, 0));
-                db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, LookupId) VALUES (813001, 813001, 'fee1')");
-                ts_evt.BasicCache.Clear();
-
-                ts_DataPersContractRolle role = new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single();
+                ts_DataPersContractRolle role = InsertRoleWithDates();
                 WhenShown<MatchedTemplateDatesDialog>(dialog =>
                 {
                     foreach (string grid in new[] { "dcgActivityDates", "dcgSimpleDates" })
@@ -277,6 +289,50 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal(new[] { "last 2034-01-20 ", "fee2  Second instalment True Fee" },
                              result.ContractDates.Select(d => d.LookupId + " " + d.Start?.ToString("yyyy-MM-dd") + " " + d.Note + (d.IsMaturityDate ? " True " + d.MaturityDescription : "")));
                 Assert.Equal(4, new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single().ContractDates.Count);
+            }));
+        }
+
+        [Fact]
+        public void ActivityDatesCommandOffersOnlyActivitiesWithoutADateOfTheRole()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                ts_DataPersContractRolle role = InsertRoleWithDates();
+                WhenShown<SelectActivitiesDialog>(dialog =>
+                {
+                    var grid = Field<C1.Win.C1FlexGrid.C1FlexGrid>(Field<Jalbeno.Dispo.Forms.Activities.ctrlActivityGrid>(dialog, "ctrlActivityGrid"), "m_grid");
+                    grid.Select(grid.Rows.Fixed, 0, grid.Rows.Count - 1, grid.Cols.Count - 1);
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                Dependency.Register<ICreateContractDateCommand, CreateActivityContractDateCommand>(false, "CreateActivityContractDateCommand");
+                CreateContractDateResult result = Dependency.Resolve<IUnityContainer>().Resolve<ICreateContractDateCommand>("CreateActivityContractDateCommand").Run(role);
+
+                Assert.Equal(new int?[] { 813002 }, result.ContractDates.Select(d => d.ActivityId));
+                Assert.Equal(3, new ts_DataPersContract_C(ts_evt.aktConnection, 813001).Single().ContractRolle.Single().ContractDates.Count);
+            }));
+        }
+
+        [Fact]
+        public void PostponedDateIsCanceledAndReplacedOnlyOnce()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                InsertRoleWithDates();
+                db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr) VALUES (813001, 813002, 813001, 813001)");
+                db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, CastId, StartDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2034, 1, 15, 10, 0, 0));
+                ts_DataPersContractDate date = new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single().ContractDates.Single(d => d.IsCastDate);
+
+                ts_DataPersContractDate replacement = ContractDatesBL.PostponeContractDate(date, date.Cast);
+                ts_DataPersContractDate second = ContractDatesBL.PostponeContractDate(date, date.Cast);
+
+                ts_DataPersContractDate stored = new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single().ContractDates.Single(d => d.ContractDateId == date.ContractDateId);
+                Assert.True(stored.IsCanceled);
+                Assert.Equal((int?)replacement.ContractDateId, stored.ReplacementContractDateId);
+                Assert.Equal((DateTime?)new DateTime(2034, 1, 20, 10, 0, 0), replacement.Start);
+                Assert.Null(second);
             }));
         }
     }
