@@ -20,7 +20,7 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>Contracts of the persons.</summary>
         public IEnumerable<ts_DataPersonal> Persons { get; set; }
 
-        /// <summary>Contracts of module groups of the module (none: any).</summary>
+        /// <summary>Contracts of module groups of the module (none or Null: any).</summary>
         public ts_Module? Modul { get; set; }
     }
 }

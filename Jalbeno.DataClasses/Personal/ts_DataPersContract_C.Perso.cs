@@ -32,7 +32,7 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.AddIn("t.PersNr", filter.Persons.Select(p => p.PersNr));
             }
-            if (filter.Modul != null)
+            if (filter.Modul != null && filter.Modul != ts_Module.Null)
             {
                 where.Add("t.GruppeID IN (SELECT g.GruppeID FROM ModuleGroup g WHERE g.Modul = {0})", (int)filter.Modul.Value);
             }
