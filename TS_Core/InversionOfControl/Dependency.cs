@@ -57,6 +57,19 @@ namespace Jalbeno.Core.InversionOfControl
             }
         }
 
+        /// <summary>Register for types known only at run time (e.g. the person tab controls a module lists).</summary>
+        public static void Register(Type from, Type to, bool defaultImplementation, string name = null)
+        {
+            if (name != null)
+            {
+                Container.RegisterType(from, to, name);
+            }
+            if (defaultImplementation)
+            {
+                Container.RegisterType(from, to);
+            }
+        }
+
         /// <summary>Registers TTo as the one shared instance resolved for TFrom.</summary>
         public static void RegisterSingleton<TFrom, TTo>() where TTo : TFrom
         {

@@ -35,6 +35,17 @@ namespace Jalbeno.Core.Regions
 
         public void ShowView(ViewConfiguration view, IDictionary<string, object> properties)
         {
+            if (view.PropertyBag != null)
+            {
+                properties = new Dictionary<string, object>(properties);
+                foreach (KeyValuePair<string, object> property in view.PropertyBag)
+                {
+                    if (!properties.ContainsKey(property.Key))
+                    {
+                        properties.Add(property.Key, property.Value);
+                    }
+                }
+            }
             ShownView configuration = new ShownView(view.Id, view.SingleInstance, properties);
             if (view.ViewSecurityPolicyType != null
                 && !((Policies.IViewSecurityPolicy)m_container.Resolve(Type.GetType(view.ViewSecurityPolicyType, true))).HasAccess(configuration))
