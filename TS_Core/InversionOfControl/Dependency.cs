@@ -82,13 +82,17 @@ namespace Jalbeno.Core.InversionOfControl
             }
         }
 
-        /// <summary>Registers the type to for the type from, as Register&lt;TFrom, TTo&gt; does (for types known only at run time).</summary>
-        public static void Register(Type from, Type to, string implementingTypeName = null, bool singleInstance = false)
+        /// <summary>Register for types known only at run time (e.g. the person tab controls a module lists).</summary>
+        public static void Register(Type from, Type to, bool defaultImplementation, string name = null)
         {
-            if (singleInstance)
-                Container.RegisterType(from, to, implementingTypeName, new ContainerControlledLifetimeManager());
-            else
-                Container.RegisterType(from, to, implementingTypeName);
+            if (name != null)
+            {
+                Container.RegisterType(from, to, name);
+            }
+            if (defaultImplementation)
+            {
+                Container.RegisterType(from, to);
+            }
         }
 
         /// <summary>Registers TTo as the one shared instance resolved for TFrom.</summary>

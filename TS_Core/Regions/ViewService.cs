@@ -39,11 +39,11 @@ namespace Jalbeno.Core.Regions
             if (view.PropertyBag != null)
             {
                 properties = new Dictionary<string, object>(properties);
-                foreach (KeyValuePair<string, object> value in view.PropertyBag)
+                foreach (KeyValuePair<string, object> property in view.PropertyBag)
                 {
-                    if (!properties.ContainsKey(value.Key))
+                    if (!properties.ContainsKey(property.Key))
                     {
-                        properties[value.Key] = value.Value;
+                        properties.Add(property.Key, property.Value);
                     }
                 }
             }

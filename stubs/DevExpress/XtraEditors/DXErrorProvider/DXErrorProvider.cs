@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public class DXErrorProvider : Component
+    public class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider m_provider = new ErrorProvider();
         private readonly Dictionary<Control, string> m_errors = new Dictionary<Control, string>();
@@ -54,6 +54,14 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         {
             foreach (Control control in m_errors.Keys) m_provider.SetError(control, string.Empty);
             m_errors.Clear();
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         protected override void Dispose(bool disposing)

@@ -1,0 +1,339 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Jalbeno.Contract;
+using Jalbeno.Core;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
+using Jalbeno.Framework.Forms;
+using Jalbeno.Kontakt.Contracts;
+using Jalbeno.Kontakt.Vertraege;
+using Jalbeno.Tests.Start;
+using Unity;
+using Xunit;
+
+namespace Jalbeno.Tests.Kontakt
+{
+    /// <summary>
+    /// The contracts of part 023 in the started program: a contract created in frmAddContract and saved in the editor,
+    /// found by the contract search, its documents in the contract tracking; the contract date commands. Services, views
+    /// and commands as 008's ContactSharedModule, DispositionModule and ContractModule register them; keys 813000-815999.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class ContractJobTests
+    {
+        private const string Range = " BETWEEN 813000 AND 815999";
+
+        /// <summary>Starts the program, registers 023's contract services and puts Floria Tosca (813001), a staff area
+        /// (group 813001 with department and work area), a staff contract type with its status and a contract of hers into the database.</summary>
+        private static void Start()
+        {
+            ProgramStart.Start(new RecordingMessageService());
+            DesignUtilities.InDesignMode = false;
+            Dependency.Register<IContractDataService, Jalbeno.Kontakt.Services.ContractDataService>(true);
+            Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);
+            Dependency.Register<IContactViewService, Jalbeno.Kontakt.Services.ContactViewService>(true);
+            Dependency.Register<ITimeAccountEntryDataService, TimeAccountEntryDataService>(true);
+            Dependency.RegisterSingleton<IContractExportManager, ContractExportManager>();
+            Dependency.Register<IContractService, ContractService>(true);
+            Dependency.RegisterSingleton<IContractViewService, Jalbeno.Kontakt.Services.ContractViewService>();
+
+            TsDBA db = ts_evt.aktConnection;
+            const string contracts = "(SELECT c.ContractID FROM PersContract c WHERE c.PersNr" + Range + ")";
+            db.ExecuteNonQuery("DELETE FROM PersContractTracking WHERE ContractConfirmationId IN (SELECT f.ContractConfirmationId FROM PersContractConfirmation f WHERE f.ContractID IN " + contracts + ")");
+            db.ExecuteNonQuery("DELETE FROM PersContractDate WHERE ContractRolleId IN (SELECT r.ContractRolleId FROM PersContractRolle r WHERE r.ContractID IN " + contracts + ")");
+            foreach (string table in new[] { "PersContractConfirmation", "PersContractRolle", "PersContractPerso", "PersContractDetail" })
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
+            foreach (string tableKey in new[] { "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
+                                                "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr",
+                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + Range);
+            }
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813001, 'Floria', 'Tosca', 'Tosca')");
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813001, 'Staff', @p0, TRUE), (813002, 'Contacts', @p1, TRUE)", (int)ts_Module.Personal, (int)ts_Module.Kontakt);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES " +
+                               "(813001, @p0, 813001, @p1, @p4, 0), (813002, @p0, 813001, @p2, 0, @p5), (813003, @p0, 813001, @p3, @p4, 0), (813004, @p0, 813002, @p2, 0, @p5), (813005, @p0, 813002, @p6, 0, @p7)",
+                db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Tabelle, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Vertrag, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Module,
+                (int)GroupRight.Write, (long)ContractDataPermissions.Write, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Vertraege, (long)ContractDataPermissions.UpdateContractInformation);
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (813001, 'Workshops', 813001)");
+            db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (813001, 'Carpentry', 813001)");
+            db.ExecuteNonQuery("INSERT INTO PersContractStatus (VertragsStatusNr, Name) VALUES (813001, 'Signed'), (813002, 'Checked')");
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul) VALUES (813001, 'Standard contract', @p0, @p1), (813002, 'Guest contract', @p2, @p3)",
+                (int)ts_DataPersContractType.ts_VArt.Standard, (int)ts_Module.Personal, (int)ts_DataPersContractType.ts_VArt.GA, (int)ts_Module.Kontakt);
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813001, 813001, @p0, @p1, 813001, 813001, 813001)",
+                new DateTime(2033, 9, 1), new DateTime(2034, 7, 31));
+            ts_evt.BasicCache.Clear();
+        }
+
+        /// <summary>Creates the view as its registration in 008 names it, configures it with the values and shows it in a window.</summary>
+        private static T Open<T>(string implementingType, Dictionary<string, object> values = null) where T : Control
+        {
+            var view = (T)Dependency.Resolve<IUnityContainer>().Resolve(Type.GetType(implementingType, true));
+            var configurable = view as IConfigurable<IViewConfiguration>;
+            if (configurable != null)
+                configurable.Configure(new Configuration { PropertyBag = values ?? new Dictionary<string, object>() });
+            var window = new Form { Width = 1200, Height = 800 };
+            view.Dock = DockStyle.Fill;
+            window.Controls.Add(view);
+            window.Show();
+            return view;
+        }
+
+        private class Configuration : IViewConfiguration
+        {
+            public string Id { get; set; }
+            public bool SingleInstance { get; set; }
+            public IDictionary<string, object> PropertyBag { get; set; }
+        }
+
+        /// <summary>Runs the job (in the program's domain); a fault, a failed assertion too, comes back as its text (xunit's and Unity's exceptions do not cross domains); the job's windows are closed.</summary>
+        private static void Guarded(Action job)
+        {
+            try
+            {
+                job();
+            }
+            catch (Exception exception)
+            {
+                throw new InvalidOperationException(exception.ToString());
+            }
+            finally
+            {
+                foreach (Form window in Application.OpenForms.Cast<Form>().ToList())
+                    window.Dispose();
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return parent.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        [Fact]
+        public void ContractIsCreatedAndSavedInTheEditor()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                ts_DataPersContract contract;
+                using (var dialog = new frmAddContract())
+                {
+                    dialog.Show();
+                    var area = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboArea");
+                    area.EditValue = ((IEnumerable<ExtendedObject<ts_Module>>)area.Properties.DataSource).Single(a => a.WrappedObject == ts_Module.Personal);
+                    var person = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboPerson");
+                    person.EditValue = ((IEnumerable<ts_DataPersonal>)person.Properties.DataSource).Single(p => p.PersNr == 813001);
+                    Field<NullableDatePicker>(dialog, "dtpVon").Value = new DateTime(2034, 9, 1);
+                    Field<Button>(dialog, "btnOK").PerformClick();
+                    contract = dialog.Vertrag;
+                    Assert.Equal("Checked", contract.VertragsStatus.Name);
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+
+                var editor = Open<ContractDetailsView>("Jalbeno.Kontakt.Contracts.ContractDetailsView, TS_Kontakt", new Dictionary<string, object> { { "contract", contract } });
+                var status = Find<DevExpress.XtraEditors.LookUpEdit>(editor, "cboContractState");
+                status.EditValue = ((IEnumerable<ts_DataPersContractStatus>)status.Properties.DataSource).Single(s => s.Name == "Signed");
+                Field<ToolStripButton>(editor, "btnSaveContract").PerformClick();
+
+                ts_DataPersContract saved = new ts_DataPersContract_C(ts_evt.aktConnection, contract.VertragsNr).Single();
+                Assert.Equal("Tosca Standard contract Signed Staff Carpentry",
+                             string.Join(" ", saved.Person?.Suchname, saved.ContractType?.Name, saved.VertragsStatus?.Name, saved.ModulGruppe?.Name, saved.ContractPerso?.Arbeitsbereich?.Bezeichnung));
+                Assert.Equal(new DateTime(2034, 9, 1), saved.Von);
+            }));
+        }
+
+        [Fact]
+        public void ContractSearchListsTheContractsOfThePerson()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                var search = Open<frmVertragsSuche>("Jalbeno.Kontakt.Vertraege.frmVertragsSuche, TS_Kontakt");
+                var person = Field<DevExpress.XtraEditors.LookUpEdit>(search, "cboPersonen");
+                person.EditValue = ((IEnumerable<ts_DataPersonal>)person.Properties.DataSource).Single(p => p.PersNr == 813001);
+                Field<NullableDatePicker>(search, "dtpVon").Value = new DateTime(2033, 1, 1);
+                Field<Button>(search, "btnSuchen").PerformClick();
+
+                IList<IContractInformation> found = Field<ctrlVertragsListe>(search, "ctrlVertragsListe").Vertraege;
+                Assert.Equal(new[] { 813001 }, found.Select(c => c.ContractData.VertragsNr));
+            }));
+        }
+
+        [Fact]
+        public void ContractTrackingShowsTheStepsOfAContractDocument()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (813001, '2033/34', @p0, @p1)", new DateTime(2033, 8, 1), new DateTime(2034, 7, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813002, 813001, @p0, @p1, 813001, 813002, 813002)",
+                    new DateTime(2033, 9, 1), new DateTime(2034, 6, 30));
+                db.ExecuteNonQuery("INSERT INTO PersContractDateStatus (StatusId, Name, NameShort, Sort) VALUES (813001, 'Sent', 'S', 1), (813002, 'Returned', 'R', 2)");
+                db.ExecuteNonQuery("INSERT INTO PersContractTrackingWorkflow (WorkflowID, ByUser, DocumentType, StatusId) VALUES (813001, @p0, 0, 813001), (813002, @p0, 0, 813002)", db.UserName);
+                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, Subject, CreateAt) VALUES (813001, 813002, 0, @p0, 'Guest contract Tosca', @p0)", new DateTime(2033, 7, 1));
+                db.ExecuteNonQuery("INSERT INTO PersContractTracking (TrackingId, ContractConfirmationId, StatusId, TrackingDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2033, 7, 2));
+                ts_evt.BasicCache.Clear();
+
+                var view = Open<ContractTrackingView>("Jalbeno.Kontakt.Contracts.ContractTrackingView, TS_Kontakt");
+                Field<Button>(view, "btnLoad").PerformClick();
+
+                var grid = Field<C1.Win.C1FlexGrid.C1FlexGrid>(view, "fgTracking");
+                int row = Enumerable.Range(1, grid.Rows.Count - 1).Single(r => (grid[r, 4] as string) == "Guest contract Tosca");
+                Func<string, object> step = name => grid[row, Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Single(c => (grid[0, c] as string) == name)];
+                Assert.Equal("Tosca, Floria Guest contract 2033-07-02 ", grid[row, 0] + " " + grid[row, 1] + " " + ((DateTime)step("Sent")).ToString("yyyy-MM-dd") + " " + step("Returned"));
+            }));
+        }
+
+        [Fact]
+        public void MailMergeFillsALetterTemplateForEachPerson()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813002, 'Mario', 'Cavaradossi', 'Cavaradossi')");
+                string template = Jalbeno.Tests.Aspose.TestFiles.TempFile("docx"), letters = Jalbeno.Tests.Aspose.TestFiles.TempFile("docx");
+                var builder = new global::Aspose.Words.DocumentBuilder(new global::Aspose.Words.Document());
+                builder.Write("Dear ");
+                builder.InsertField("MERGEFIELD person.firstname", "«person.firstname»");
+                builder.Write(" ");
+                builder.InsertField("MERGEFIELD person.lastname", "«person.lastname»");
+                builder.Writeln(",");
+                builder.Document.Save(template);
+
+                Dependency.RegisterSingleton<Jalbeno.Kontakt.IMailMergeService, Jalbeno.Kontakt.MailMergeService>();
+                var persons = new[] { 813001, 813002 }.Select(n => new ts_DataPersonal_C(ts_evt.aktConnection, n).Single()).ToList();
+                Dependency.Resolve<Jalbeno.Kontakt.IMailMergeService>().MailMerge(persons, template, letters);
+
+                Assert.Equal(new[] { "Dear Floria Tosca,", "Dear Mario Cavaradossi," }, Jalbeno.Tests.Aspose.TestFiles.DocxText(letters).Split('|').Where(t => t.Length > 0));
+                System.IO.File.Delete(template);
+                System.IO.File.Delete(letters);
+            }));
+        }
+
+        /// <summary>Runs the action on the first shown window of type T (on a timer of its modal loop).</summary>
+        private static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Dispose();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Tosca (813001) with its role (813001), rehearsals on 10 and 20 January 2034 and a premiere type without activities; the role of
+        /// the contract 813001 in it with a date of the first rehearsal and a simple date "fee1".</summary>
+        private static ts_DataPersContractRolle InsertRoleWithDates()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (813001, 'Tosca', TRUE)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr) VALUES (813001, 813001)");
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, BaseCategory) VALUES (813001, 'Rehearsal', 2), (813002, 'Premiere', 1)");
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr) VALUES (813001, @p0, @p0, @p0, 813001, 813001), (813002, @p1, @p1, @p1, 813001, 813001)",
+                new DateTime(2034, 1, 10, 10, 0, 0), new DateTime(2034, 1, 20, 10, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractRolleId, ContractID, RolleId) VALUES (813001, 813001, 813001)");
+            db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, ActivityId, StartDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2034, 1, 10, 10, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, LookupId) VALUES (813001, 813001, 'fee1')");
+            ts_evt.BasicCache.Clear();
+            return new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single();
+        }
+
+        [Fact]
+        public void TemplateDatesCommandCreatesOnlyTickedDatesThatAreMatchedAndNotYetAdded()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                var parameter = new ContractTemplateParameter();
+                parameter.SmartAddContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.ActivityTypeData { ActivityTypeId = 813001, FirstOrLast = ContractTemplateParameter.FirstOrLast.First, LookupId = "first" });
+                parameter.SmartAddContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.ActivityTypeData { ActivityTypeId = 813001, FirstOrLast = ContractTemplateParameter.FirstOrLast.Last, LookupId = "last" });
+                parameter.SmartAddContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.ActivityTypeData { ActivityTypeId = 813002, LookupId = "premiere" });
+                parameter.SmartAddSimpleContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.SimpleDateData { LookupId = "fee1", Note = "First instalment" });
+                parameter.SmartAddSimpleContractDatesData.Add(new Jalbeno.DataClasses.Plan.ContractTemplateParameter.SimpleDateData { LookupId = "fee2", Note = "Second instalment", IsMaturity = true, MaturityDescription = "Fee" });
+                var xml = new System.IO.StringWriter();
+                new System.Xml.Serialization.XmlSerializer(typeof(ContractTemplateParameter)).Serialize(xml, parameter);
+                db.ExecuteNonQuery("INSERT INTO Vorlagen (VorlagenId, Name, ReportType, ParameterType, ParameterXml) VALUES (813001, 'Guest dates', 1, @p0, @p1)", typeof(ContractTemplateParameter).AssemblyQualifiedName, xml.ToString());
+                db.ExecuteNonQuery("UPDATE PersContract SET TemplateId = 813001 WHERE ContractID = 813001");
+                ts_DataPersContractRolle role = InsertRoleWithDates();
+                WhenShown<MatchedTemplateDatesDialog>(dialog =>
+                {
+                    foreach (string grid in new[] { "dcgActivityDates", "dcgSimpleDates" })
+                        foreach (object row in (System.Collections.IEnumerable)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(dialog, grid).DataSource)
+                            row.GetType().GetProperty("IsMarked").SetValue(row, true);
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                Dependency.Register<ICreateContractDateCommand, CreateTemplateContractDatesCommand>(false, "CreateTemplateContractDatesCommand");
+                CreateContractDateResult result = Dependency.Resolve<IUnityContainer>().Resolve<ICreateContractDateCommand>("CreateTemplateContractDatesCommand").Run(role);
+
+                Assert.True(result.Success);
+                Assert.Equal(new[] { "last 2034-01-20 ", "fee2  Second instalment True Fee" },
+                             result.ContractDates.Select(d => d.LookupId + " " + d.Start?.ToString("yyyy-MM-dd") + " " + d.Note + (d.IsMaturityDate ? " True " + d.MaturityDescription : "")));
+                Assert.Equal(4, new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single().ContractDates.Count);
+            }));
+        }
+
+        [Fact]
+        public void ActivityDatesCommandOffersOnlyActivitiesWithoutADateOfTheRole()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                ts_DataPersContractRolle role = InsertRoleWithDates();
+                WhenShown<SelectActivitiesDialog>(dialog =>
+                {
+                    var grid = Field<C1.Win.C1FlexGrid.C1FlexGrid>(Field<Jalbeno.Dispo.Forms.Activities.ctrlActivityGrid>(dialog, "ctrlActivityGrid"), "m_grid");
+                    grid.Select(grid.Rows.Fixed, 0, grid.Rows.Count - 1, grid.Cols.Count - 1);
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                Dependency.Register<ICreateContractDateCommand, CreateActivityContractDateCommand>(false, "CreateActivityContractDateCommand");
+                CreateContractDateResult result = Dependency.Resolve<IUnityContainer>().Resolve<ICreateContractDateCommand>("CreateActivityContractDateCommand").Run(role);
+
+                Assert.Equal(new int?[] { 813002 }, result.ContractDates.Select(d => d.ActivityId));
+                Assert.Equal(3, new ts_DataPersContract_C(ts_evt.aktConnection, 813001).Single().ContractRolle.Single().ContractDates.Count);
+            }));
+        }
+
+        [Fact]
+        public void PostponedDateIsCanceledAndReplacedOnlyOnce()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                InsertRoleWithDates();
+                db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr) VALUES (813001, 813002, 813001, 813001)");
+                db.ExecuteNonQuery("INSERT INTO PersContractDate (ContractRolleId, RolleId, CastId, StartDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2034, 1, 15, 10, 0, 0));
+                ts_DataPersContractDate date = new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single().ContractDates.Single(d => d.IsCastDate);
+
+                ts_DataPersContractDate replacement = ContractDatesBL.PostponeContractDate(date, date.Cast);
+                ts_DataPersContractDate second = ContractDatesBL.PostponeContractDate(date, date.Cast);
+
+                ts_DataPersContractDate stored = new ts_DataPersContract_C(db, 813001).Single().ContractRolle.Single().ContractDates.Single(d => d.ContractDateId == date.ContractDateId);
+                Assert.True(stored.IsCanceled);
+                Assert.Equal((int?)replacement.ContractDateId, stored.ReplacementContractDateId);
+                Assert.Equal((DateTime?)new DateTime(2034, 1, 20, 10, 0, 0), replacement.Start);
+                Assert.Null(second);
+            }));
+        }
+    }
+}
