@@ -102,7 +102,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 {
                     return ctrlContractTreeView1.Contracts;
                 }
-                return null;
+                return new ts_DataPersContract[0];
             }
         }
 
