@@ -23,8 +23,5 @@ namespace Jalbeno.Core
 
         /// <summary>The IViewNameGenerator (assembly-qualified, "Outer+Nested" for a nested class) that names the view's instances.</summary>
         public string ViewNameGeneratorType { get; set; }
-
-        /// <summary>Values handed to every view of this configuration (those of the command showing it win).</summary>
-        public System.Collections.Generic.IDictionary<string, object> PropertyBag { get; set; }
     }
 }

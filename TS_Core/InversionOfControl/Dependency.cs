@@ -82,6 +82,15 @@ namespace Jalbeno.Core.InversionOfControl
             }
         }
 
+        /// <summary>Registers the type to for the type from, as Register&lt;TFrom, TTo&gt; does (for types known only at run time).</summary>
+        public static void Register(Type from, Type to, string implementingTypeName = null, bool singleInstance = false)
+        {
+            if (singleInstance)
+                Container.RegisterType(from, to, implementingTypeName, new ContainerControlledLifetimeManager());
+            else
+                Container.RegisterType(from, to, implementingTypeName);
+        }
+
         /// <summary>Register for types known only at run time (e.g. the person tab controls a module lists).</summary>
         public static void Register(Type from, Type to, bool defaultImplementation, string name = null)
         {
