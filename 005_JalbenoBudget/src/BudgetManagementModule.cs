@@ -33,7 +33,7 @@ namespace Jalbeno.Budget
             ICommandRegistrar viewCommandRegistrar = m_registrar.RegisterView(new ViewConfiguration
             {
                 Id = "jalbeno.Budget.BudgetManagementView",
-                ImplementingType = "Jalbeno.Budget.Forms.BudgetManagementView, DrateZa"
+                ImplementingType = "Jalbeno.Budget.Forms.BudgetManagementView, TS_Budget"
 
             });
 

@@ -72,7 +72,7 @@ namespace Jalbeno.Budget
                                                OrderIndex = 20,
                                                CommandId = "jalbeno.dispo.showartisticreport",
                                                ParentId = "mainmenu.output.budget",
-                                               CommandParameters = new System.Collections.Generic.Dictionary<string, string>() { { "reporttype", "Jalbeno.Budget.PrintContract, DrateZa" } }
+                                               CommandParameters = new System.Collections.Generic.Dictionary<string, string>() { { "reporttype", "Jalbeno.Budget.PrintContract, TS_Budget" } }
                                            });
 
             // With OrderIndex 611, the separator sits just before the budget list entry at 612.
@@ -86,7 +86,7 @@ namespace Jalbeno.Budget
             ICommandRegistrar viewCommandRegistrar = m_registrar.RegisterView(new ViewConfiguration
                                                                                   {
                                                                                       Id = "jalbeno.budget.list",
-                                                                                      ImplementingType = "Jalbeno.Budget.Forms.frmBudgetPerformances, DrateZa"
+                                                                                      ImplementingType = "Jalbeno.Budget.Forms.frmBudgetPerformances, TS_Budget"
                                                                                   });
             IActionRegistrar actionRegistrar = viewCommandRegistrar.WithCommand(new ShowViewCommandConfiguration
             {
@@ -109,7 +109,7 @@ namespace Jalbeno.Budget
                 OrderIndex = 99,
                 CommandId = "jalbeno.dispo.showartisticreport",
                 ParentId = "mainmenu.output.budget",
-                CommandParameters = new System.Collections.Generic.Dictionary<string, string>() { { "reporttype", "Jalbeno.Budget.PerformanceCostsIncomeRapport, DrateZa" } }
+                CommandParameters = new System.Collections.Generic.Dictionary<string, string>() { { "reporttype", "Jalbeno.Budget.PerformanceCostsIncomeRapport, TS_Budget" } }
             });
         }
         #endregion
