@@ -370,7 +370,7 @@ namespace Jalbeno.Budget.Forms
         {
             // Each load replaces the data source with a new sortable list, so earlier edits are
             // not carried over by the list itself.
-            dg.DataSource = new SortableBindingList<PerformancesBg>(PerformancesBg.GetPerformanceBGList(activityFilterControl1.ActivityFilter));
+            dg.DataSource = new SortableBindingList<PerformancesBg>(PerformancesBg.GetPerformanceBGList(activityFilterControl1.ActivityFilter, false, false, null, false));
         }
 
 	    private void btnSettings_Click(object sender, EventArgs e)
