@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Jalbeno.Framework.Document;
 
 namespace Jalbeno.Core
@@ -17,6 +18,19 @@ namespace Jalbeno.Core
         public TsDocument GetDocument()
         {
             return CreateDocument();
+        }
+
+        /// <summary>The control of the report's settings; null when it has none.</summary>
+        public virtual Control SettingsControl
+        {
+            get { return null; }
+        }
+
+        /// <summary>Takes over the settings before the document is built; false (with a message) when they do not allow it.</summary>
+        public virtual bool CreateFilter(out string msg)
+        {
+            msg = string.Empty;
+            return true;
         }
 
         protected abstract TsDocument CreateDocument();

@@ -30,7 +30,11 @@ namespace Jalbeno.DataClasses.Security
             /// <summary>The management of orders.</summary>
             Objektwesen = 2702,
             /// <summary>Petty cash funds.</summary>
-            Taschengeld = 2703
+            Taschengeld = 2703,
+            /// <summary>The productions' budget reports (part 005).</summary>
+            Stuecke = 501,
+            /// <summary>The contract fees (part 005).</summary>
+            Budget = 502
         }
 
         internal ts_DataUserGruppe(TsDBA connection, IDataRecord record, ts_DataGroup group) : base(connection, record)
