@@ -5,6 +5,11 @@ namespace Jalbeno.DataClasses
     /// <summary>The sale states, all or only the active ones.</summary>
     public class ts_DataVKStatus_C : List<ts_DataVKStatus>
     {
+        /// <summary>All sale states (the cache's collection).</summary>
+        public ts_DataVKStatus_C(TsDBA connection) : this(connection, false)
+        {
+        }
+
         public ts_DataVKStatus_C(TsDBA connection, bool activeOnly)
         {
             SqlWhere where = new SqlWhere();

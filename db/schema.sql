@@ -1698,3 +1698,57 @@ CREATE TABLE OrderExportPlan (
     PlanGeneratorConfigurationType VARCHAR(500) NULL,
     PlanSettings TEXT NULL
 );
+
+-- Issue 19 (part 005, budget): the budget values of price categories (capacity offset, average prices by
+-- utilisation, most income), subscriptions (seats and average price), activity details (incomes, visitors, a
+-- special seating plan, a note; the history of the actual income), performances (special seats), cost types
+-- (per performance, production, visitor or month; cost or income), activity types and a season's productions
+-- (capacity offsets, price category); amounts of cost types per performance, the budget calendar and the most
+-- income of a season by seating plan and price category.
+ALTER TABLE Preise ADD COLUMN CapacityOffset REAL NOT NULL DEFAULT 0, ADD COLUMN Till50 REAL NOT NULL DEFAULT 0,
+    ADD COLUMN Till60 REAL NOT NULL DEFAULT 0, ADD COLUMN Till70 REAL NOT NULL DEFAULT 0, ADD COLUMN Till75 REAL NOT NULL DEFAULT 0,
+    ADD COLUMN Till80 REAL NOT NULL DEFAULT 0, ADD COLUMN Till85 REAL NOT NULL DEFAULT 0, ADD COLUMN Till90 REAL NOT NULL DEFAULT 0,
+    ADD COLUMN Till95 REAL NOT NULL DEFAULT 0, ADD COLUMN Till100 REAL NOT NULL DEFAULT 0,
+    ADD COLUMN IncomeMax DOUBLE PRECISION NOT NULL DEFAULT 0, ADD COLUMN IsInactive BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE AboSpz ADD COLUMN Places INT NOT NULL DEFAULT 0, ADD COLUMN AvaragePrice DOUBLE PRECISION NOT NULL DEFAULT 0;
+ALTER TABLE AuffDetails ADD COLUMN IncomeActual DOUBLE PRECISION NULL, ADD COLUMN IncomeActualIsTemporary BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN IncomeMax DOUBLE PRECISION NULL, ADD COLUMN IncomeWorstCase DOUBLE PRECISION NULL, ADD COLUMN IncomeBestCase DOUBLE PRECISION NULL,
+    ADD COLUMN VisitorsQuota INT NULL, ADD COLUMN VisitorsActual INT NULL, ADD COLUMN BudgetNote TEXT NULL, ADD COLUMN SpecialSeatingPlanId INT NULL;
+ALTER TABLE Auff ADD COLUMN SpecialPlaces INT NULL;
+ALTER TABLE CostType ADD COLUMN ProPerformance INT NOT NULL DEFAULT 0, ADD COLUMN CostOrIncome INT NOT NULL DEFAULT 0;
+ALTER TABLE AuffTyp ADD COLUMN CapacityOffset REAL NOT NULL DEFAULT 0;
+ALTER TABLE StueckeSpielzeit ADD COLUMN CapacityOffset INT NOT NULL DEFAULT 0, ADD COLUMN PreisNr INT NULL;
+CREATE TABLE AuffDetailsHistory (
+    HistoryId SERIAL PRIMARY KEY,
+    AuffNr INT NOT NULL,
+    FieldName VARCHAR(128) NOT NULL,
+    NewValue TEXT NULL,
+    ChangeDate TIMESTAMP NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ActivityCost (
+    ActivityCostId SERIAL PRIMARY KEY,
+    AuffNr INT NOT NULL,
+    CostTypeId INT NOT NULL,
+    CostValue REAL NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Kalender (
+    KalenderId SERIAL PRIMARY KEY,
+    Datum TIMESTAMP NOT NULL,
+    Code VARCHAR(50) NULL,
+    CapacityOffset DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE SeasonSeatingPlanPriceCategory (
+    Id SERIAL PRIMARY KEY,
+    SeasonId INT NOT NULL,
+    SeatingPlanId INT NOT NULL,
+    PreisNr INT NOT NULL,
+    IncomeMax DOUBLE PRECISION NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

@@ -755,7 +755,7 @@ namespace Jalbeno.Budget
                                      CostCenters = m_settings.CostCenters
                                  };
                 filter.SetCostTypesByCostTypeCategory(DataClasses.CostManagement.ts_DataCostTypes.CostTypeCategories.Produktion);
-                filter.Productions = sourceList.Select(n => n.Activity.Production).Distinct();
+                filter.Productions = sourceList.Select(n => n.Activity.Stueck).Distinct();
 
                 var source = new ts_DataBudget_C(ts_Global.ts_evt.aktConnection, filter);
                 source.LoadCostunits(true);

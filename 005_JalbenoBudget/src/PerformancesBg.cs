@@ -291,7 +291,7 @@ namespace Jalbeno.Budget
                 var s = String.Empty;
                 if ((m_activity.Subscriptions != null) && (m_activity.Subscriptions.Count > 0))
                 {
-                    s = m_activity.Subscriptions.JoinToString(", ", aa => aa.Subscription == null ? String.Empty : aa.Subscription.ShortName);
+                    s = m_activity.Subscriptions.JoinToString(", ", aa => aa.Subscription == null ? String.Empty : aa.Subscription.Bez);
                 }
                 return s;
             }

@@ -622,7 +622,7 @@ namespace Jalbeno.Budget
         public IList<ts_DataAboSpz> LoadSubPrices(ts_DataSpielzeit season)
         {
             return
-            (from n in season.SubscriptionIdDictionary orderby n.Value.Name select n.Value).ToList();
+            (from n in season.SubscriptionIdDictionary orderby n.Value.Bez select n.Value).ToList();
         }
 
         /// <summary>

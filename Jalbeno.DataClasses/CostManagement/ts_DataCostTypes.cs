@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.CostManagement
     /// </summary>
     public class ts_DataCostTypes : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CostTypeId, t.Name, t.CostTypeCategory, t.KostenArt, t.IsCostUnitRequired, t.LastModified, t.UserModified FROM CostType t";
+        internal const string SelectSql = "SELECT t.CostTypeId, t.Name, t.CostTypeCategory, t.KostenArt, t.IsCostUnitRequired, t.ProPerformance, t.CostOrIncome, t.LastModified, t.UserModified FROM CostType t";
 
         internal ts_DataCostTypes(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -19,6 +19,8 @@ namespace Jalbeno.DataClasses.CostManagement
             CostTypeCategory = Field<CostTypeCategories>(record, 2);
             KostenArt = Field<CostTyps>(record, 3);
             IsCostUnitRequired = Field<bool?>(record, 4);
+            ProPerformance = Field<CostsPer>(record, 5);
+            CostOrIncome = Field<CostIncome>(record, 6);
         }
 
         public override int Value
@@ -35,6 +37,11 @@ namespace Jalbeno.DataClasses.CostManagement
         public CostTyps KostenArt { get; private set; }
 
         public bool? IsCostUnitRequired { get; private set; }
+
+        /// <summary>What an amount of the type is planned for in the budget.</summary>
+        public CostsPer ProPerformance { get; private set; }
+
+        public CostIncome CostOrIncome { get; private set; }
 
         public override string ToString()
         {

@@ -15,6 +15,12 @@ namespace Jalbeno.DataClasses.Dispo
 
 
         /// <summary>The distinct subscriptions the entries' season subscriptions belong to.</summary>
+        /// <summary>The user's right on the subscriptions of activities (the area Dispo).</summary>
+        public static Security.ts_enumRight GetPermission()
+        {
+            return Security.ts_Security.GetPermission(Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo);
+        }
+
         public IEnumerable<ts_DataAbo> LoadAboRing()
         {
             return this.Where(a => a.Subscription != null).Select(a => a.Subscription.SubscriptionMain).Where(a => a != null).Distinct().ToList();

@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Dispo
     [DataClass("Activities")]
     public partial class ts_DataAuff : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.AuffNr, t.Datum, t.VonZeit, t.BisZeit, t.AuffTNr, t.katNr, t.Snr, t.ZrNr, t.Status, t.Gesperrt, t.KeinDruck, t.Bemerkung, t.AlternativeTitle, t.VonZeitDrucken, t.BisZeitDrucken, t.PreisNr, t.CostUnitId, t.ParentAuffNr, t.GruppeID, t.LastModified, t.UserModified FROM Auff t";
+        internal const string SelectSql = "SELECT t.AuffNr, t.Datum, t.VonZeit, t.BisZeit, t.AuffTNr, t.katNr, t.Snr, t.ZrNr, t.Status, t.Gesperrt, t.KeinDruck, t.Bemerkung, t.AlternativeTitle, t.VonZeitDrucken, t.BisZeitDrucken, t.PreisNr, t.CostUnitId, t.ParentAuffNr, t.GruppeID, t.SpecialPlaces, t.LastModified, t.UserModified FROM Auff t";
 
         internal ts_DataAuff(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -34,6 +34,8 @@ namespace Jalbeno.DataClasses.Dispo
             CostUnitId = Field<int?>(record, 16);
             ParentAuffNr = Field<int?>(record, 17);
             GruppeID = Field<int>(record, 18);
+            SpecialPlaces = Field<int?>(record, 19);
+            m_storedBudgetValues = BudgetValues();
         }
 
         public override int Value
@@ -83,7 +85,7 @@ namespace Jalbeno.DataClasses.Dispo
         public bool BisZeitDrucken { get; private set; }
 
         [Berichtsausgabe("Price category no.")]
-        public int? PreisNr { get; private set; }
+        public int? PreisNr { get; set; }
 
         internal int? CostUnitId { get; private set; }
 
@@ -197,6 +199,13 @@ namespace Jalbeno.DataClasses.Dispo
                     m_detailsLoaded = true;
                 }
                 return m_details;
+            }
+            set
+            {
+                m_details = value;
+                m_detailsLoaded = true;
+                if (value != null)
+                    value.AuffNr = AuffNr;
             }
         }
 

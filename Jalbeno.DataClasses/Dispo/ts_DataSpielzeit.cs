@@ -5,7 +5,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Spielzeit: a season with its period.</summary>
-    public class ts_DataSpielzeit : ts_DataClass
+    public partial class ts_DataSpielzeit : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.SpzNr, t.Name, t.Start, t.Ende, t.IsRehearsalSeason, t.LastModified, t.UserModified FROM Spielzeit t";
 

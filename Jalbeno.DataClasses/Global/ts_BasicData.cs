@@ -249,6 +249,28 @@ namespace Jalbeno.DataClasses.Global
         /// <summary>Users (ts_DataUser_C).</summary>
         Users = 1308,
         B_Users = Users,
-        User = Users
+        User = Users,
+
+        // The kinds the budget (part 005) caches, under the names the part gives them.
+
+        /// <summary>Price categories (ts_DataPreise_C).</summary>
+        Prices = 501,
+        Preise = Prices,
+        ts_DataPreise = Prices,
+
+        /// <summary>Sale states (ts_DataVKStatus_C).</summary>
+        ts_DataVKStatus = 502,
+
+        /// <summary>Seating plans (ts_DataSeatingPlan_C).</summary>
+        ts_DataSeatingPlan = 503,
+
+        PERF = SPRZ,
+        ActivitiesType = ActivityCategory,
+        Budgetperioden = BudgetPeriod,
+        BudgetPeriods = BudgetPeriod,
+        Kostenarten = MoneyTypes,
+        ts_DataCostType = MoneyTypes,
+        Kostentraeger = CostUnit,
+        Vertragsstatus = StatusProj
     }
 }

@@ -16,6 +16,12 @@ namespace Jalbeno.DataClasses.Global
 
         public DateTime Date { get; private set; }
 
+        /// <summary>The day in the budget calendar; null when the calendar holds none for it.</summary>
+        public Dispo.ts_DataKalender Calendar
+        {
+            get { return Dispo.ts_DataKalender.LoadDay(m_connection, Date); }
+        }
+
         /// <summary>The rate in percent of the sales tax kind on the day (the latest one valid from it or before); 0 when there is none.</summary>
         public double GetSalesTax(int salesTaxType)
         {

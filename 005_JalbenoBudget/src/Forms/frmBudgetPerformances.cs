@@ -103,7 +103,7 @@ namespace Jalbeno.Budget.Forms
 		{
 			// Budget values are editable only with more than read rights on both performance
 			// details and activity costs.
-			var write = ts_DataAuffDetails_C.GetPermission() > ts_DataAccessRight.Lesen && ts_DataCostActivity_C.GetPermission()>ts_DataAccessRight.Lesen;
+			var write = ts_DataAuffDetails_C.GetPermission() > ts_enumRight.Read && ts_DataCostActivity_C.GetPermission()>ts_enumRight.Read;
 			// These settings override the grid defaults from InitializeComponent, which runs
 			// first.
 			dg.AllowDelete = false;
@@ -124,7 +124,7 @@ namespace Jalbeno.Budget.Forms
 			var colSubscriptionName = new GridColumn("SubsctiptionNames", Resources.frmBudgetPerformances_ColumnSubscription_Caption, typeof(string), 150);
 			// With at least read rights the cell gets a button that opens the subscription dialog
 			// for the performance.
-			if (ts_DataAbo_Auff_C.GetPermission() >= ts_DataAccessRight.Lesen)
+			if (ts_DataAbo_Auff_C.GetPermission() >= ts_enumRight.Read)
 			{
 				colSubscriptionName.AllowEditing = true;
 				colSubscriptionName.ButtonAction = OpenSubscriptionDialog;
@@ -150,7 +150,7 @@ namespace Jalbeno.Budget.Forms
                 ColumnWidths = "50;100",
                 DataSource = ts_evt.BasicCache.GetData_C<ts_DataPreise_C>(ts_BasicData.ts_DataPreise).Where(n=>!n.IsInactive && n.PreisNr!=0).OrderBy(n=>n.ShortName).ToList(),
                 DisplayMember = "ShortName"
-            }) {AllowEditing = ts_Security.IsMemberInDatabaseRole("Vorverkauf ändern") || ts_DataAuff_C.GetPermission() > ts_DataAccessRight.Lesen,
+            }) {AllowEditing = ts_Security.IsMemberInDatabaseRole("Vorverkauf ändern") || ts_DataAuff_C.GetPermission() > ts_enumRight.Read,
                 FontStyleAndColor = SetPriceGroupFont});
             var vkStatusList = ts_evt.BasicCache.GetData_C<ts_DataVKStatus_C>(ts_BasicData.ts_DataVKStatus).OrderBy(n=>n.ShortName).ToList();
 			// Without any sale status entries the sale state column is not created at all.
@@ -164,7 +164,7 @@ namespace Jalbeno.Budget.Forms
 					ColumnWidths = "50;100",
 					DataSource = vkStatusList,
 					DisplayMember = "ShortName"
-				}) { AllowEditing = ts_Security.IsMemberInDatabaseRole("Vorverkauf ändern") || ts_DataAuff_C.GetPermission() > ts_DataAccessRight.Lesen});
+				}) { AllowEditing = ts_Security.IsMemberInDatabaseRole("Vorverkauf ändern") || ts_DataAuff_C.GetPermission() > ts_enumRight.Read});
 			}
 			dg.Columns.Add(new GridColumn("IncomeActualIsTemporary", Resources.frmBudgetPerformances_ColumnIncomeActualIsTemporary_Caption, typeof(bool), 40) { AllowEditing = write});
 			dg.Columns.Add(new GridColumn("IncomeActual", Resources.frmBudgetPerformances_ColumnIncomeActual_Caption, typeof(double?), 80) { AllowEditing = write, Format = N2, NoteText = NoteText  });
@@ -182,7 +182,7 @@ namespace Jalbeno.Budget.Forms
 			var costs = ts_evt.BasicCache.GetData_C<ts_DataCostType_C>(ts_BasicData.ts_DataCostType).Where(aa => aa.ProPerformance != CostsPer.No);
 			foreach (var cost in costs)
 			{
-				dg.Columns.Add(new UnboundGridColumn("cost" + cost.Value, cost.KostenBez, typeof(float?), GetCost, SetCost, cost) { AllowEditing = ts_DataCostActivity_C.GetPermission() > ts_DataAccessRight.Lesen, Format = N2});
+				dg.Columns.Add(new UnboundGridColumn("cost" + cost.Value, cost.Name, typeof(float?), GetCost, SetCost, cost) { AllowEditing = ts_DataCostActivity_C.GetPermission() > ts_enumRight.Read, Format = N2});
 			}
             // Saved column settings are applied only after every column exists, so the per-cost
             // columns and the optional sale state column get their stored layout too.
@@ -204,7 +204,7 @@ namespace Jalbeno.Budget.Forms
 	    {
 	        var activity = ((PerformancesBg)o).Activity;
 	        return ts_evt.BasicCache.GetData_C<ts_DataSeatingPlan_C>(ts_BasicData.ts_DataSeatingPlan)
-	            .Where(n => n.Stage == activity.Buehne).ToList();
+	            .Where(n => n.StageId == activity.ZrNr).ToList();
         }
 		/// <summary>
 		/// Grey text marks rows whose details have no maximum income set.
@@ -236,7 +236,7 @@ namespace Jalbeno.Budget.Forms
 			var act = ((PerformancesBg)o).Activity;
 			return new FontStyleAndColor
 			{
-				Colors = new BackAndForeColor(Color.Empty, act.PriceId != null ? Color.Empty : Color.DimGray)
+				Colors = new BackAndForeColor(Color.Empty, act.PreisNr != null ? Color.Empty : Color.DimGray)
 			};
 		}
 
@@ -273,7 +273,7 @@ namespace Jalbeno.Budget.Forms
 			var act = ((PerformancesBg)o).Activity;
 			return new FontStyleAndColor
 			{
-				Colors = act.Colors,
+				Colors = act.ColorsTitle,
 				FontStyle = AppointmentService.GetFontStyleFromStatus(act.AppStatus)
 			};
 		}

@@ -5,6 +5,11 @@ namespace Jalbeno.DataClasses.Dispo.Ticketing
     /// <summary>All rows, or only the active ones.</summary>
     public class ts_DataSeatingPlan_C : List<ts_DataSeatingPlan>
     {
+        /// <summary>All seating plans (the cache's collection).</summary>
+        public ts_DataSeatingPlan_C(TsDBA connection) : this(connection, false)
+        {
+        }
+
         public ts_DataSeatingPlan_C(TsDBA connection, bool activeOnly)
         {
             SqlWhere where = new SqlWhere();

@@ -37,7 +37,7 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
             ctrlDataClassGrid.EnableCursor = true;
             ctrlDataClassGrid.ExtendLastColumn = false;
 
-            ctrlDataClassGrid.Columns.Add(new GridColumn("AuffTBez", Resources.ctrlBugetSettingsPlayType_ColumnName_Caption, typeof(string), 200)
+            ctrlDataClassGrid.Columns.Add(new GridColumn("Name", Resources.ctrlBugetSettingsPlayType_ColumnName_Caption, typeof(string), 200)
             {
                 AllowEditing = false
             });

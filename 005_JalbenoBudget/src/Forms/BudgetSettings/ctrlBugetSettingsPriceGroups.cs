@@ -40,8 +40,8 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
             ctrlDataClassGrid1.AllowAddNew = false;
 
             // The short name is read-only, while the long name stays editable.
-            ctrlDataClassGrid1.Columns.Add(new GridColumn("Kurz", Resources.ctrlBugetSettingsPriceGroups_ColumnShortName_Caption, typeof(string), 40) { AllowEditing = false });
-            ctrlDataClassGrid1.Columns.Add(new GridColumn("Bez", Resources.ctrlBugetSettingsPriceGroups_ColumnName_Caption, typeof(string), 100));
+            ctrlDataClassGrid1.Columns.Add(new GridColumn("ShortName", Resources.ctrlBugetSettingsPriceGroups_ColumnShortName_Caption, typeof(string), 40) { AllowEditing = false });
+            ctrlDataClassGrid1.Columns.Add(new GridColumn("Name", Resources.ctrlBugetSettingsPriceGroups_ColumnName_Caption, typeof(string), 100));
             ctrlDataClassGrid1.Columns.Add(new GridColumn("CapacityOffset", Resources.ctrlBugetSettingsPriceGroups_ColumnCapacity_Caption, typeof(float), 100)
             {
                 Format = "N2"

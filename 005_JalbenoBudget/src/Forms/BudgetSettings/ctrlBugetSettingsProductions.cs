@@ -43,7 +43,7 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
             // two cost types with the same Value would collide.
             foreach (var costType in ts_evt.BasicCache.GetData_C<ts_DataCostType_C>(ts_BasicData.CostType).Where(n => n.CostOrIncome == CostIncome.Cost).OrderBy(n => n.ProPerformance))
             {
-                this.ctrlDataClassGrid.Columns.Add(new UnboundGridColumn("cost" + costType.Value, costType.KostenBez.AddWithBrackets(costType.KostenArt.ConvertToString()), typeof(float),
+                this.ctrlDataClassGrid.Columns.Add(new UnboundGridColumn("cost" + costType.Value, costType.Name.AddWithBrackets(costType.KostenArt.ConvertToString()), typeof(float),
                     GetCost, SetCost, costType)
                 {
                     // Edit rights are read once, when the grid is built. A later change in
