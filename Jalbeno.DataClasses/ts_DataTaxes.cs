@@ -35,5 +35,18 @@ namespace Jalbeno.DataClasses
         {
             return Name;
         }
+
+        /// <summary>The kinds of sales tax (the SalesTaxType of the table SalesTax).</summary>
+        public enum TaxType
+        {
+            /// <summary>The full rate.</summary>
+            MwSt = 1,
+
+            /// <summary>The reduced rate.</summary>
+            VatRduced = 2,
+
+            /// <summary>The rate on artists' fees (productions).</summary>
+            Productions = 3
+        }
     }
 }

@@ -256,10 +256,10 @@ namespace Jalbeno.Budget
                     // Each format is cloned before its bottom border is set, so the change touches
                     // only this cell and not a format object other cells may share.
                     rowToChange.Cells[0].Format = (TsFormat)rowToChange.Cells[0].Format.Clone();
-                    rowToChange.Cells[0].Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Solid;
+                    rowToChange.Cells[0].Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Single;
                     rowToChange.Cells[0].Format.Border.Bottom.Width = 0.2;
                     rowToChange.Cells[1].Format = (TsFormat)rowToChange.Cells[1].Format.Clone();
-                    rowToChange.Cells[1].Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Solid;
+                    rowToChange.Cells[1].Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Single;
                     rowToChange.Cells[1].Format.Border.Bottom.Width = 0.2;
 
                     AddFeeCostTypeRow(tablePerContract, grouped.Key, sumModel);
@@ -516,7 +516,7 @@ namespace Jalbeno.Budget
             rowHeader = table.AddNewRow();
             rowHeader.Cells[0].Text = StringExtensions.AddWithBrackets(contractRole.Key.Role.Stueck.Title, contractRole.Key.Role.Rolle);
             rowHeader.Cells[0].ColSpan = 2;
-            rowHeader.Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Solid;
+            rowHeader.Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Single;
             rowHeader.Format.Border.Bottom.Width = 0.2;
         }
 
@@ -570,7 +570,7 @@ namespace Jalbeno.Budget
             //Header
             var table = GetNewTable(document);
             var rowHeader = table.AddNewRow();
-            rowHeader.Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Solid;
+            rowHeader.Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Single;
             rowHeader.Format.Border.Bottom.Width = 0.2;
             rowHeader.Cells[0].Text = Properties.Resources.PrintContract_CreateGuestNnTable_Header;
             rowHeader.Cells[0].ColSpan = 2;

@@ -7,7 +7,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>All seasons, ordered by start.</summary>
-    public class ts_DataSpielzeit_C : List<ts_DataSpielzeit>
+    public partial class ts_DataSpielzeit_C : List<ts_DataSpielzeit>
     {
         public ts_DataSpielzeit_C(TsDBA connection)
         {

@@ -36,6 +36,12 @@ namespace Jalbeno.DataClasses.Global
         }
 
         /// <summary>The font of the tables of reports.</summary>
+        /// <summary>The font family of the reports (that of DefaultFont).</summary>
+        public static System.Drawing.FontFamily DefaultFontFamily
+        {
+            get { return DefaultFont.FontFamily; }
+        }
+
         public static System.Drawing.Font DefaultFontTable
         {
             get { return new System.Drawing.Font("Arial", 8f); }

@@ -50,7 +50,14 @@ namespace Jalbeno.Framework.Document
         /// <summary>.NET format of the value, e.g. "0.00" or "d".</summary>
         public string FormatString { get; set; }
 
-        /// <summary>The value as text, formatted with <see cref="FormatString"/>.</summary>
+        /// <summary>Sets a number as the value, shown in the .NET format (e.g. "C", "N2").</summary>
+        public void SetNumericValue(double value, string format)
+        {
+            Value = value;
+            FormatString = format;
+        }
+
+        /// <summary>The value as text, formatted with <see cref="FormatString"/> (else the column's).</summary>
         public override string Text
         {
             get
@@ -58,8 +65,9 @@ namespace Jalbeno.Framework.Document
                 if (m_value == null)
                     return string.Empty;
                 var formattable = m_value as IFormattable;
-                if (formattable != null && !string.IsNullOrEmpty(FormatString))
-                    return formattable.ToString(FormatString, null);
+                string format = string.IsNullOrEmpty(FormatString) ? Col.FormatString : FormatString;
+                if (formattable != null && !string.IsNullOrEmpty(format))
+                    return formattable.ToString(format, null);
                 return m_value.ToString();
             }
             set { Value = value; }

@@ -20,6 +20,9 @@ namespace Jalbeno.Framework.Document
         }
 
         public double ColWidth { get; set; }
+
+        /// <summary>.NET format of the column's values (e.g. "N2"); a cell's own format comes first.</summary>
+        public string FormatString { get; set; }
         public bool ColAutoWidth { get; set; }
         /// <summary>A sum row under the table adds up the column's numbers.</summary>
         public bool WithSum { get; set; }

@@ -53,6 +53,12 @@ namespace Jalbeno.Framework.Document
             SetForAll(TsBorderStyle.Single, Color.Black, 0.5);
         }
 
+        /// <summary>A thick black single line on every side.</summary>
+        public void SetForAllBold()
+        {
+            SetForAll(TsBorderStyle.Single, Color.Black, 1.0);
+        }
+
         public TsBorder Clone()
         {
             return new TsBorder { Top = Top.Clone(), Bottom = Bottom.Clone(), Left = Left.Clone(), Right = Right.Clone() };

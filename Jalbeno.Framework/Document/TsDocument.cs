@@ -51,6 +51,15 @@ namespace Jalbeno.Framework.Document
         /// the output takes, else page setup, header, footer and the elements in order.
         /// </summary>
         /// <summary>The width of the paper between the left and right margin, in millimeters.</summary>
+        /// <summary>The footer of the program's reports: the print date left, "[Page] / [Pages]" right.</summary>
+        public void SetDefaultFooter()
+        {
+            Footer.Left.Clear();
+            Footer.Right.Clear();
+            Footer.Left.Add(new TextElement(this, "[Date]"));
+            Footer.Right.Add(new TextElement(this, "[Page] / [Pages]"));
+        }
+
         public double GetPaperWith()
         {
             var paper = Tools.ts_Convert.GetPaperSizeByPaperKind(PaperKind, Landscape);

@@ -29,5 +29,11 @@ namespace Jalbeno.Framework.Tools
         {
             return DateTime.MinValue + date.TimeOfDay;
         }
+
+        /// <summary>The day of the date at the time of day of time.</summary>
+        public static DateTime AddTime(this DateTime date, DateTime time)
+        {
+            return date.Date + time.TimeOfDay;
+        }
     }
 }
