@@ -14,23 +14,23 @@ namespace Jalbeno.Core
             get { return false; }
         }
 
-        /// <summary>Builds the document of the report.</summary>
-        public TsDocument GetDocument()
-        {
-            return CreateDocument();
-        }
-
-        /// <summary>The control of the report's settings; null when it has none.</summary>
+        /// <summary>The control that edits the report's settings; null when it has none.</summary>
         public virtual Control SettingsControl
         {
             get { return null; }
         }
 
-        /// <summary>Takes over the settings before the document is built; false (with a message) when they do not allow it.</summary>
+        /// <summary>Takes the settings as the filter of the document; false (with the reason) when they do not do.</summary>
         public virtual bool CreateFilter(out string msg)
         {
             msg = string.Empty;
             return true;
+        }
+
+        /// <summary>Builds the document of the report.</summary>
+        public TsDocument GetDocument()
+        {
+            return CreateDocument();
         }
 
         protected abstract TsDocument CreateDocument();

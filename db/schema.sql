@@ -1702,7 +1702,7 @@ CREATE TABLE OrderExportPlan (
 -- Issue 19 (part 005, budget): the budget values of price categories (capacity offset, average prices by
 -- utilisation, most income), subscriptions (seats and average price), activity details (incomes, visitors, a
 -- special seating plan, a note; the history of the actual income), performances (special seats), cost types
--- (per performance, production, visitor or month; cost or income), activity types and a season's productions
+-- (per performance, production, visitor or month; cost or income), genres (colours), activity types and a season's productions
 -- (capacity offsets, price category); amounts of cost types per performance, the budget calendar and the most
 -- income of a season by seating plan and price category.
 ALTER TABLE Preise ADD COLUMN CapacityOffset REAL NOT NULL DEFAULT 0, ADD COLUMN Till50 REAL NOT NULL DEFAULT 0,
@@ -1717,6 +1717,7 @@ ALTER TABLE AuffDetails ADD COLUMN IncomeActual DOUBLE PRECISION NULL, ADD COLUM
 ALTER TABLE Auff ADD COLUMN SpecialPlaces INT NULL;
 ALTER TABLE CostType ADD COLUMN ProPerformance INT NOT NULL DEFAULT 0, ADD COLUMN CostOrIncome INT NOT NULL DEFAULT 0;
 ALTER TABLE AuffTyp ADD COLUMN CapacityOffset REAL NOT NULL DEFAULT 0;
+ALTER TABLE Typ ADD COLUMN BackColor INT NOT NULL DEFAULT 0, ADD COLUMN ForeColor INT NOT NULL DEFAULT 0;
 ALTER TABLE StueckeSpielzeit ADD COLUMN CapacityOffset INT NOT NULL DEFAULT 0, ADD COLUMN PreisNr INT NULL;
 CREATE TABLE AuffDetailsHistory (
     HistoryId SERIAL PRIMARY KEY,

@@ -71,6 +71,10 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 where.Add("t.Snr = {0}", filter.Production.SNr);
             }
+            if (filter.Productions != null)
+            {
+                where.AddIn("t.Snr", filter.Productions.Select(p => p.SNr));
+            }
             if (filter.WithSubActivities)
             {
                 where.AddIn("t.ParentAuffNr", (filter.ParentActivities ?? Enumerable.Empty<ts_DataAuff>()).Select(a => a.AuffNr));

@@ -7,7 +7,7 @@ using Microsoft.Practices.Prism.Modularity;
 namespace Jalbeno.DataClasses.Global
 {
     /// <summary>The global state of a session: its connection, security, caches and licensed products.</summary>
-    public static class ts_evt
+    public static partial class ts_evt
     {
         private static readonly ts_BasicCache s_basicCache = new ts_BasicCache();
         private static readonly ts_DataCache s_dataCache = new ts_DataCache();
@@ -36,12 +36,6 @@ namespace Jalbeno.DataClasses.Global
         }
 
         /// <summary>The font of the tables of reports.</summary>
-        /// <summary>The font family of the reports (that of DefaultFont).</summary>
-        public static System.Drawing.FontFamily DefaultFontFamily
-        {
-            get { return DefaultFont.FontFamily; }
-        }
-
         public static System.Drawing.Font DefaultFontTable
         {
             get { return new System.Drawing.Font("Arial", 8f); }
