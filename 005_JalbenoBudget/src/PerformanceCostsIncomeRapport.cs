@@ -519,7 +519,7 @@ namespace Jalbeno.Budget
                     }
                     // Performances of category APROD count as productions, everything else counts
                     // as other activities; both counts feed the sum captions.
-                    if (n.Activity.AuffTyp.Category == ts_Category.APROD)
+                    if (n.Activity.AuffTyp.Category == ts_Category.Production)
                     {
                         stack++;
                     }

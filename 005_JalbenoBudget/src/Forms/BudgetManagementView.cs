@@ -126,7 +126,7 @@ namespace Jalbeno.Budget.Forms
 
                 // One span from the earliest start to the latest end. With Jan–Mar and Oct–Dec
                 // checked, it is Jan–Dec, so units bookable only in the gap still appear.
-                var period = new Zeitraum( periode.Min( n => n.StartDate ), periode.Max( n => n.EndDate ) );
+                var period = new Zeitraum( periode.Min( n => n.Period.Start ), periode.Max( n => n.Period.End ) );
                 cboCostUnit.Properties.DataSource =
                     ts_evt.BasicCache.GetData_C<ts_DataCostUnit_C>(ts_BasicData.Kostentraeger).Where(
                         n => n.BookablePeriod.OverlapsWith( period )).ToList();
