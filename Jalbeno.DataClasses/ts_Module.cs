@@ -53,6 +53,9 @@ namespace Jalbeno.DataClasses
         Einsatzplan = 8192,
 
         /// <summary>The organisation (mailing lists and master data of all modules).</summary>
-        Org = 16384
+        Org = 16384,
+
+        /// <summary>Contracts (the roles a contract may cover).</summary>
+        mContract = 32768
     }
 }

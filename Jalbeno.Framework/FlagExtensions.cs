@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Jalbeno
@@ -35,6 +36,12 @@ namespace Jalbeno
         {
             long bits = Convert.ToInt64(flag);
             return (value & bits) == bits;
+        }
+
+        /// <summary>As the form with params, for flags given as a sequence of enumeration values.</summary>
+        public static bool IsFlaggedWith(this Enum value, FlagType flagType, IEnumerable<Enum> flags)
+        {
+            return value.IsFlaggedWith(flagType, flags.ToArray());
         }
     }
 }

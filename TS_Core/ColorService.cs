@@ -1,21 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Jalbeno.DataClasses.Global;
+
 namespace Jalbeno.Core
 {
-    /// <summary>The IColorService registered by the program start.</summary>
+    /// <summary>The IColorService registered by the program start: fixed colours; holidays and school holidays from the basic data.</summary>
     public class ColorService : IColorService
     {
-        public static readonly System.Drawing.Color HolidayColor = System.Drawing.Color.FromArgb(255, 204, 204);
-        public static readonly System.Drawing.Color SundayColor = System.Drawing.Color.FromArgb(255, 221, 221);
-        public static readonly System.Drawing.Color SaturdayColor = System.Drawing.Color.FromArgb(238, 238, 238);
+        public static readonly Color HolidayColor = Color.FromArgb(255, 204, 204);
+        public static readonly Color SundayColor = Color.FromArgb(255, 221, 221);
+        public static readonly Color SaturdayColor = Color.FromArgb(238, 238, 238);
 
-        public System.Drawing.Color GetColorForDate(System.DateTime date, System.Drawing.Color defaultColor, bool ignoreSaturday = false, bool ignoreHolidays = false)
+        private static readonly Dictionary<SystemColorType, Color> s_colors = new Dictionary<SystemColorType, Color>
         {
-            if (!ignoreHolidays && Jalbeno.DataClasses.Global.ts_evt.BasicCache.IsHoliday(date.Date))
+            { SystemColorType.Normal, Color.White },
+            { SystemColorType.AlternateDay, Color.FromArgb(240, 240, 240) },
+            { SystemColorType.Weekend, SaturdayColor },
+            { SystemColorType.Sunday, SundayColor },
+            { SystemColorType.Feiertag, HolidayColor },
+            { SystemColorType.SchoolHoliday, Color.FromArgb(225, 255, 215) },
+            { SystemColorType.Alert, Color.Red },
+            { SystemColorType.Darkgrey, Color.DarkGray },
+            { SystemColorType.HeuteRahmen, Color.Orange },
+            { SystemColorType.SonntagRahmen, Color.IndianRed }
+        };
+
+        public Color GetSystemColor(SystemColorType type)
+        {
+            return s_colors[type];
+        }
+
+        public Color GetColorForDate(DateTime date, Color defaultColor, bool ignoreSaturday = false, bool ignoreHolidays = false)
+        {
+            if (!ignoreHolidays && ts_evt.BasicCache.IsHoliday(date.Date))
                 return HolidayColor;
-            if (date.DayOfWeek == System.DayOfWeek.Sunday)
+            if (date.DayOfWeek == DayOfWeek.Sunday)
                 return SundayColor;
-            if (!ignoreSaturday && date.DayOfWeek == System.DayOfWeek.Saturday)
+            if (!ignoreSaturday && date.DayOfWeek == DayOfWeek.Saturday)
                 return SaturdayColor;
             return defaultColor;
+        }
+
+        public Color GetSchoolHolidaysColor(DateTime date, Color defaultColor)
+        {
+            return ts_evt.BasicCache.GetSchoolHoliday(date) != null ? GetSystemColor(SystemColorType.SchoolHoliday) : defaultColor;
         }
     }
 }

@@ -1,12 +1,20 @@
+using System;
+using System.Drawing;
+
 namespace Jalbeno.Core
 {
-    /// <summary>The colours of the program. Its members come with the parts that call them.</summary>
+    /// <summary>The colours of the program.</summary>
     public interface IColorService
     {
+        Color GetSystemColor(SystemColorType type);
+
         /// <summary>
         /// The back colour of a day in calendars: the holiday colour for public holidays (unless
         /// ignoreHolidays), the Sunday colour, the Saturday colour (unless ignoreSaturday), else defaultColor.
         /// </summary>
-        System.Drawing.Color GetColorForDate(System.DateTime date, System.Drawing.Color defaultColor, bool ignoreSaturday = false, bool ignoreHolidays = false);
+        Color GetColorForDate(DateTime date, Color defaultColor, bool ignoreSaturday = false, bool ignoreHolidays = false);
+
+        /// <summary>The colour of school holidays for a day in them; the default for other days.</summary>
+        Color GetSchoolHolidaysColor(DateTime date, Color defaultColor);
     }
 }

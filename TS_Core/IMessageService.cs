@@ -11,6 +11,14 @@ namespace Jalbeno.Core
 
         MessageServiceResult AskYesNoQuestion(string message);
 
+        MessageServiceResult AskYesNoQuestion(string message, string caption);
+
+        /// <summary>A question answered by yes, no or cancel.</summary>
+        MessageServiceResult AskYesNoCancelQuestion(string message);
+
+        /// <summary>Shows the message as its kind says (error, warning or information).</summary>
+        void ShowMessage(ServiceMessage message);
+
         /// <summary>A yes/no question with a warning sign.</summary>
         MessageServiceResult AskYesNoWarning(string message);
 
@@ -36,5 +44,10 @@ namespace Jalbeno.Core
 
         /// <summary>Asks the question; true when the user confirms it by typing the confirmation word.</summary>
         bool AskConfirmationQuestion(string question, string confirmationWord);
+
+        void ShowInformation(string message, string caption);
+
+        /// <summary>The message with the exception's message, under the caption.</summary>
+        void ShowError(string message, string caption, System.Exception exception);
     }
 }

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
-using Jalbeno.Core.Data;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Core.InversionOfControl;

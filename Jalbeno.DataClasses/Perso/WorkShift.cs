@@ -6,8 +6,8 @@ using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Perso
 {
-    /// <summary>One of the three shifts of a duty roster entry: its times or its absence type.</summary>
-    public class WorkShift
+    /// <summary>One of the three shifts of a duty roster entry: its times or its absence type; shown in calendars as an appointment.</summary>
+    public class WorkShift : IAppointment
     {
         public WorkShift(ts_DataDienstplanEintrag dailyEntry, ts_Schicht shift)
             : this(dailyEntry, shift, dailyEntry.GetPeriodOfShift(shift), dailyEntry.GetAzTyp(shift))
@@ -74,7 +74,6 @@ namespace Jalbeno.DataClasses.Perso
             return !layout.PrintWithoutColors ? GetDisplayColor(entry, shift) : new BackAndForeColor(Color.Empty, Color.Empty);
         }
 
-        /// <summary>Absences are printed in italics.</summary>
         /// <summary>The display colours of a shift of any entry (empty for entries that keep none).</summary>
         public static BackAndForeColor GetDisplayColor(IDataDienstplanEintrag entry, ts_Schicht shift)
         {
@@ -82,6 +81,7 @@ namespace Jalbeno.DataClasses.Perso
             return dailyEntry == null ? new BackAndForeColor() : GetDisplayColor(dailyEntry, shift);
         }
 
+        /// <summary>Absences are printed in italics.</summary>
         public static FontStyle GetFontStyle(IDataDienstplanEintrag entry, ts_Schicht shift)
         {
             ts_DataAZTypen type = entry.GetAzTyp(shift);
@@ -116,6 +116,53 @@ namespace Jalbeno.DataClasses.Perso
         public FontStyle FontStyle
         {
             get { return AbsentShift != null && AbsentShift.IsAbsend ? FontStyle.Italic : FontStyle.Regular; }
+        }
+
+        public string Key
+        {
+            get { return Entry.Datum.ToString("yyyyMMdd") + "-" + Entry.VertragsNr + "-" + Shift; }
+        }
+
+        DateTime IAppointment.Start
+        {
+            get { return StartValue; }
+        }
+
+        DateTime IAppointment.End
+        {
+            get { return End ?? Entry.Datum; }
+        }
+
+        public eAppStatus AppStatus
+        {
+            get { return eAppStatus.Fixed; }
+        }
+
+        public BackAndForeColor Colors
+        {
+            get { return GetDisplayColor(Entry, Shift); }
+        }
+
+        public bool Highlight
+        {
+            get { return false; }
+        }
+
+        /// <summary>The kind of the entry (e.g. the duty roster).</summary>
+        public string AppointmentSubject
+        {
+            get { return DailyEntry == null || DailyEntry.DienstplaneintragArt == null ? string.Empty : DailyEntry.DienstplaneintragArt.ToString(); }
+        }
+
+        public string Description
+        {
+            get { return DailyEntry == null ? string.Empty : DailyEntry.Description; }
+        }
+
+        /// <summary>The subject; "N" (or any format) with the times of the shift.</summary>
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            return string.IsNullOrEmpty(format) ? AppointmentSubject : (AppointmentSubject + " " + ToString()).Trim();
         }
 
         public override string ToString()

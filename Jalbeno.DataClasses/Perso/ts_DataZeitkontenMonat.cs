@@ -88,6 +88,7 @@ namespace Jalbeno.DataClasses.Perso
         public int JahrMonat
         {
             get { return Jahr * 100 + Monat; }
+            set { Jahr = value / 100; Monat = value % 100; }
         }
 
         /// <summary>The kinds of month values.</summary>
@@ -120,7 +121,11 @@ namespace Jalbeno.DataClasses.Perso
             ManualCorrection = 18,
             BankHoliday = 19,
             /// <summary>The target of a year (the debit the staff member owes).</summary>
-            JahresSoll = 20
+            JahresSoll = 20,
+            /// <summary>A value entered by hand on a contract (part 023's name of Manuell).</summary>
+            Manual = Manuell,
+            /// <summary>An equalization entered on a contract (part 023).</summary>
+            Equalization = 21
         }
 
         public YearMonth YearMonth

@@ -13,7 +13,7 @@ namespace Jalbeno.DataClasses.Personal
     /// a fee without a role is a period fee (a salary by VstAbrechnung, or a salary level) for the
     /// contract's period or the differing start and end. Its contract dates load on first use.
     /// </summary>
-    public class ts_DataPersContractRolle : ts_DataEditable
+    public partial class ts_DataPersContractRolle : ts_DataEditable
     {
         internal const string SelectSql = "SELECT t.ContractRolleId, t.ContractID, t.RolleId, t.ProductionId, t.SalaryLevelId, t.VstAbrechnung, t.ProbenAbrechnung, " +
                                           "t.DifferingStart, t.DifferingEnd, t.BonusFee, t.CoverFee, t.DayFee, t.ProbenAnzahlBezahlt, t.ProbenAnzahlUnbezahlt, " +
@@ -100,6 +100,8 @@ namespace Jalbeno.DataClasses.Personal
             {
                 m_contract = value;
                 m_contractId = value == null ? 0 : value.VertragsNr;
+                if (value != null)
+                    value.LinkRole(this);
             }
         }
 
@@ -158,16 +160,23 @@ namespace Jalbeno.DataClasses.Personal
         public DateTime? Von
         {
             get { return DifferingStart ?? (m_contract == null && m_contractId == 0 ? null : PersContract.Von); }
+            set { DifferingStart = value; }
         }
 
         public DateTime? Bis
         {
             get { return DifferingEnd ?? (m_contract == null && m_contractId == 0 ? null : PersContract.Bis); }
+            set { DifferingEnd = value; }
         }
 
         public Zeitraum Period
         {
             get { return new Zeitraum(Von, Bis); }
+            set
+            {
+                Von = value.Start;
+                Bis = value.End;
+            }
         }
 
         public double BonusFee { get; set; }
@@ -201,10 +210,10 @@ namespace Jalbeno.DataClasses.Personal
 
         public string RehearsalFeeComment { get; set; }
 
-        /// <summary>A fee for a role of a production.</summary>
+        /// <summary>A fee for a role of a production (a period fee has no role: RolleId null or 0).</summary>
         public bool IsRoleFee
         {
-            get { return RolleId != null; }
+            get { return (RolleId ?? 0) != 0; }
         }
 
         /// <summary>A fee for a period (a salary), not for a role.</summary>
@@ -268,7 +277,14 @@ namespace Jalbeno.DataClasses.Personal
             AYear = 9,
             HourlyFee = 10,
             /// <summary>A fee per hour (VstHonorar).</summary>
-            Honorar = HourlyFee
+            Honorar = HourlyFee,
+
+            // The kinds part 023 offers.
+            Projekt = 11,
+            Regie = 12,
+            pPerformance = 13,
+            pRehearsalDay = 14,
+            pRehearsalHour = 15
         }
 
         /// <summary>Kinds of fees, for selecting them (GetFeeEntrys) and the fee editors.</summary>
@@ -288,7 +304,11 @@ namespace Jalbeno.DataClasses.Personal
             /// <summary>Season, weekly, yearly and hourly fees.</summary>
             SeasonFee = 32,
             /// <summary>All fees (the fee history of the contract).</summary>
-            RollenHistory = PerEvent | MonatsGage | AbendGage | Pauschalgage | ValueType | SeasonFee
+            RollenHistory = PerEvent | MonatsGage | AbendGage | Pauschalgage | ValueType | SeasonFee,
+            /// <summary>Fees for roles (part 023's editors).</summary>
+            RoleFee = 64,
+            /// <summary>Fees per performance (part 023's editors).</summary>
+            PerformanceFee = 128
         }
 
         /// <summary>The kind of the fee.</summary>

@@ -44,8 +44,12 @@ namespace Jalbeno.DataClasses.Personal
                 where.AddIn("t.VertragsStatusNr", filter.ContractStatus.Select(s => s.VertragsStatusNr));
             }
             AddPersoConditions(where, filter);
-            string order = filter.ContractOrder == ContractOrder.Newest ? " ORDER BY CASE WHEN t.VertragVon IS NULL THEN 1 ELSE 0 END, t.VertragVon DESC, t.ContractID DESC" : " ORDER BY t.PersNr, t.VertragVon";
+            AddContactConditions(filter, where);
+            string order = filter.ContractOrder == ContractOrder.Newest ? " ORDER BY CASE WHEN t.VertragVon IS NULL THEN 1 ELSE 0 END, t.VertragVon DESC, t.ContractID DESC"
+                : filter.ContractOrder == ContractOrder.BeginDate ? " ORDER BY t.VertragVon, t.PersNr" : " ORDER BY t.PersNr, t.VertragVon";
             AddRange(connection.Load(ts_DataPersContract.SelectSql + where + order, record => new ts_DataPersContract(connection, record), where.Values));
+            if (filter.PreloadContractPerso)
+                LoadPersoContract();
         }
 
         /// <summary>The contract with the key (none for a key that no contract has).</summary>

@@ -17,6 +17,11 @@ namespace Jalbeno.Framework.Tools
         {
         }
 
+        /// <summary>The given number of months from start on.</summary>
+        public PeriodMonth(YearMonth start, int monthCount) : this(start, start.AddMonths(monthCount - 1))
+        {
+        }
+
         public YearMonth Start { get; set; }
 
         public YearMonth End { get; set; }
@@ -45,13 +50,13 @@ namespace Jalbeno.Framework.Tools
             return months.ToArray();
         }
 
-        /// <summary>The days of the months, or of their weeks (fullWeek).</summary>
         /// <summary>The months from Start to End.</summary>
         public IList<YearMonth> GetMonthList()
         {
             return GetYearMonthList();
         }
 
+        /// <summary>The days of the months, or of their weeks (fullWeek).</summary>
         public Zeitraum GetPeriod(bool fullWeek = false)
         {
             return new Zeitraum(Start.GetFirstDate(fullWeek), End.GetLastDate(fullWeek));

@@ -4,10 +4,12 @@ namespace Jalbeno.Framework.Tools
 {
     public partial struct Zeitraum : IComparable<Zeitraum>
     {
-        /// <summary>Whether the periods share a moment; ExcludeOutside does not count periods that only touch at an end.</summary>
+        /// <summary>
+        /// Whether the periods share a moment; ExcludeOutside and End do not count periods that only touch at an end.
+        /// </summary>
         public bool OverlapsWith(Zeitraum other, PeriodComparisonType comparisonType)
         {
-            if (comparisonType == PeriodComparisonType.ExcludeOutside)
+            if (comparisonType == PeriodComparisonType.ExcludeOutside || comparisonType == PeriodComparisonType.End)
                 return Start < other.End && other.Start < End;
             return Start <= other.End && other.Start <= End;
         }
@@ -18,6 +20,22 @@ namespace Jalbeno.Framework.Tools
             DateTime start = Start > other.Start ? Start : other.Start;
             DateTime end = End < other.End ? End : other.End;
             return start <= end ? new Zeitraum(start, end) : (Zeitraum?)null;
+        }
+
+        /// <summary>Whether every day of the other period lies within this one; with IntervalOverlapping whether they share a day.</summary>
+        public bool ContainsPeriod(Zeitraum other, PeriodComparisonType comparisonType)
+        {
+            return comparisonType == PeriodComparisonType.IntervalOverlapping ? OverlapsWith(other, comparisonType) : ContainsPeriod(other);
+        }
+
+        /// <summary>The days of the period, the first and the last included.</summary>
+        public System.Collections.Generic.IEnumerable<DateTime> Days
+        {
+            get
+            {
+                for (DateTime day = Start.Date; day <= End.Date; day = day.AddDays(1))
+                    yield return day;
+            }
         }
 
         /// <summary>Whether every day of the other period lies within this one.</summary>
@@ -72,6 +90,35 @@ namespace Jalbeno.Framework.Tools
             if (openStart)
                 return string.Format("until {0:d}", End);
             return string.Format("{0:d} - {1:d}", Start, End);
+        }
+
+        /// <summary>The period as a reader says it (PrettyPrint()), with the times of day in the format when one is given.</summary>
+        public string PrettyPrint(string timeFormat)
+        {
+            if (string.IsNullOrEmpty(timeFormat))
+                return PrettyPrint();
+            return PrettyPrint(Start == DateTime.MinValue ? (DateTime?)null : Start, End == DateTime.MaxValue ? (DateTime?)null : End, false, false)
+                   .Replace(Start.ToString("d"), Start.ToString("d") + " " + Start.ToString(timeFormat))
+                   .Replace(End.ToString("d"), End.ToString("d") + " " + End.ToString(timeFormat));
+        }
+
+        /// <summary>
+        /// The period of the days as a reader says it: "01.08.2024 - 31.07.2025", "from ..." or
+        /// "until ..." for an open end; sameDayOnce shows a period within one day as that day;
+        /// withStartTime adds the start's time of day to the first day.
+        /// </summary>
+        public static string PrettyPrint(DateTime? start, DateTime? end, bool sameDayOnce, bool withStartTime = false)
+        {
+            if (start == null && end == null)
+                return string.Empty;
+            string first = start == null ? null : start.Value.ToString("d") + (withStartTime ? " " + start.Value.ToString("t") : string.Empty);
+            if (end == null)
+                return string.Format("from {0}", first);
+            if (start == null)
+                return string.Format("until {0:d}", end.Value);
+            if (sameDayOnce && start.Value.Date == end.Value.Date)
+                return first;
+            return string.Format("{0} - {1:d}", first, end.Value);
         }
 
         /// <summary>Periods are ordered by start, then by end.</summary>

@@ -8,9 +8,16 @@ namespace Jalbeno.Framework.Tools
         /// <summary>The file formats documents are saved in.</summary>
         public enum FileFormat
         {
+            None = 0,
             PDF = 1,
             Excel = 2,
+            /// <summary>Word documents (.docx).</summary>
             Word = 3,
+            WORD = Word,
+            WordDocument = Word,
+            FF_Word = Word,
+            Docx = Word,
+            Doc = Word,
             RTF = 4,
             ODT = 5,
             /// <summary>The print preview (C1 document).</summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Core.Documents;
 using Jalbeno.DataClasses;
@@ -21,9 +22,14 @@ namespace Jalbeno.Core.Forms.Documents
     {
         private const string FolderSettingsSection = "DocumentOutput";
 
-        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save)
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, FileOperationHandler save)
         {
             Save(fileFormat, null, name, save);
+        }
+
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, string evaluationKeyword, FileOperationHandler saveAction)
+        {
+            SaveDocument(fileFormat, string.Join(" ", new[] { name, evaluationKeyword }.Where(t => !string.IsNullOrEmpty(t))), saveAction);
         }
 
         public void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, TsDocument document)
@@ -34,7 +40,7 @@ namespace Jalbeno.Core.Forms.Documents
             Save(fileFormat, module, name, file => exporter.Save(document, file));
         }
 
-        private static void Save(ts_FileTools.FileFormat fileFormat, string module, string name, Action<string> save)
+        private static void Save(ts_FileTools.FileFormat fileFormat, string module, string name, FileOperationHandler save)
         {
             string extension = fileFormat == ts_FileTools.FileFormat.PDF ? "pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "xlsx" : "docx";
             string filter = fileFormat == ts_FileTools.FileFormat.PDF ? "PDF (*.pdf)|*.pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "Excel (*.xlsx)|*.xlsx" : "Word (*.docx)|*.docx";

@@ -30,7 +30,7 @@ namespace Jalbeno.Core.Forms.Grid
             get { return true; }
         }
 
-        internal override void OnClick(object data)
+        internal override void Click(object data)
         {
             m_click(data);
         }

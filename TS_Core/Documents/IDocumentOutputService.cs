@@ -7,9 +7,12 @@ namespace Jalbeno.Core.Documents
     public interface IDocumentOutputService
     {
         /// <summary>Asks for a file of the format (proposing the name) and lets save write the document there.</summary>
-        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save);
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, FileOperationHandler save);
 
         /// <summary>Asks for a file of the format (proposing the name, in the folder kept for the module) and writes the document there.</summary>
         void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Jalbeno.Framework.Document.TsDocument document);
+
+        /// <summary>As SaveDocument, proposing the name with the keyword (e.g. the person's name) in it.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, string evaluationKeyword, FileOperationHandler saveAction);
     }
 }

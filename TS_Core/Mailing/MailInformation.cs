@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Jalbeno.Core.Mailing;
 
 namespace Jalbeno.Framework.Mail
 {

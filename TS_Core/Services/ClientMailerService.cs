@@ -32,23 +32,9 @@ namespace Jalbeno.Core.Services
             SendMailTo(receivers, null, null, subject, body, attachment);
         }
 
-        public void SendMailTo(string to, string cc, string bcc, string subject, string body, AttachmentInfo? attachment = null)
+        public void SendMailTo(string to, string cc = null, string bcc = null, string subject = null, string body = null, AttachmentInfo? attachment = null)
         {
-            Directory.CreateDirectory(MailFolder);
-            using (var message = new MailMessage { From = new MailAddress(System.Environment.UserName + "@localhost"), Subject = subject ?? string.Empty, Body = body ?? string.Empty })
-            using (var client = new SmtpClient { DeliveryMethod = SmtpDeliveryMethod.SpecifiedPickupDirectory, PickupDirectoryLocation = MailFolder })
-            {
-                message.Headers.Add("X-Unsent", "1");
-                if (!string.IsNullOrEmpty(to))
-                    message.To.Add(to.Replace(';', ','));
-                if (!string.IsNullOrEmpty(cc))
-                    message.CC.Add(cc.Replace(';', ','));
-                if (!string.IsNullOrEmpty(bcc))
-                    message.Bcc.Add(bcc.Replace(';', ','));
-                if (attachment != null)
-                    message.Attachments.Add(new Attachment(attachment.Value.Stream, attachment.Value.DisplayName) { ContentId = attachment.Value.ContentId });
-                client.Send(message);
-            }
+            SendMailTo(MailFiles.Split(to), MailFiles.Split(cc), MailFiles.Split(bcc), subject, body, attachment == null ? new AttachmentInfo[0] : new[] { attachment.Value }, false);
         }
 
         public void SendMailTo(IEnumerable<ts_DataVerteiler> mailingLists, string subject, string body, IEnumerable<string> attachmentFiles)

@@ -158,6 +158,13 @@ namespace C1.Win.C1FlexGrid
             return Rows[row].GetCell(Cols[col], create);
         }
 
+        /// <summary>The value of the cell (as GetData and SetData).</summary>
+        public object this[int row, int col]
+        {
+            get { return GetData(row, col); }
+            set { SetData(row, col, value); }
+        }
+
         public object GetData(int row, int col)
         {
             var cell = GetCellInfo(row, col, false);
@@ -279,6 +286,7 @@ namespace C1.Win.C1FlexGrid
             m_rowSel = rowSel;
             m_colSel = colSel;
             if (cursorMoves && RowColChange != null) RowColChange(this, EventArgs.Empty);
+            if (cursorMoves && AfterRowColChange != null) AfterRowColChange(this, new RangeEventArgs(oldRange, newRange));
             OnAfterSelChange(new RangeEventArgs(oldRange, newRange));
             Invalidate();
         }
@@ -301,7 +309,7 @@ namespace C1.Win.C1FlexGrid
 
         public void StartEditing(int row, int col)
         {
-            if (!AllowEditing || (col < Cols.Count && col >= 0 && !Cols[col].AllowEditing) || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
+            if (!AllowEditing || (col < Cols.Count && col >= 0 && !Cols[col].AllowEditing) || (row < Rows.Count && row >= 0 && !Rows[row].AllowEditing) || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
             FinishEditing(true);
             var before = new RowColEventArgs(row, col);
             if (BeforeEdit != null) BeforeEdit(this, before);
@@ -319,10 +327,17 @@ namespace C1.Win.C1FlexGrid
                 BackColor = Styles.Editor.BackColor,
                 ForeColor = Styles.Editor.ForeColor
             };
+            if (SetupEditor != null) SetupEditor(this, new RowColEventArgs(row, col));
             m_editor.KeyDown += Editor_KeyDown;
             m_editor.LostFocus += (s, e) => FinishEditing(true);
             Controls.Add(m_editor);
             m_editor.Focus();
+        }
+
+        /// <summary>Ends the editing and keeps the value typed.</summary>
+        public void FinishEditing()
+        {
+            FinishEditing(true);
         }
 
         /// <summary>Closes the editor; with save the text becomes the cell value and AfterEdit follows.</summary>
@@ -539,6 +554,13 @@ namespace C1.Win.C1FlexGrid
             var info = GetCellInfo(row, col, false);
             string text = GetDisplayText(row, col);
             var image = info == null ? null : info.Image;
+            var map = Cols[col].ImageMap;
+            if (image == null && map != null && info != null && info.Data != null && map.Contains(info.Data))
+            {
+                image = map[info.Data] as Image;
+                if (!Cols[col].ImageAndText) text = string.Empty;
+            }
+            if (col == Tree.Column && Rows[row].IsNode) rect = new Rectangle(rect.X + Rows[row].Node.Level * Tree.Indent, rect.Y, Math.Max(0, rect.Width - Rows[row].Node.Level * Tree.Indent), rect.Height);
 
             bool handled = false;
             if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null)
@@ -550,7 +572,17 @@ namespace C1.Win.C1FlexGrid
                 text = args.Text;
                 image = args.Image;
             }
-            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, Cols[col].TextAlign == TextAlignEnum.CenterCenter ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left);
+            TextAlignEnum textAlign = style.m_textAlign ?? Cols[col].TextAlign;
+            TextFormatFlags align = textAlign >= TextAlignEnum.RightTop && textAlign <= TextAlignEnum.RightBottom ? TextFormatFlags.Right
+                : textAlign >= TextAlignEnum.CenterTop && textAlign <= TextAlignEnum.CenterBottom ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, align);
+            if (ShowErrors && GetCellErrorInfo != null && row >= Rows.Fixed)
+            {
+                var error = new GetErrorInfoEventArgs(row, col);
+                GetCellErrorInfo(this, error);
+                if (!string.IsNullOrEmpty(error.ErrorText))
+                    g.FillPolygon(Brushes.Red, new[] { new Point(rect.Right - 6, rect.Top), new Point(rect.Right, rect.Top), new Point(rect.Right, rect.Top + 6) });
+            }
             if (IsCellCursor(row, col) && Focused && FocusRect != FocusRectEnum.None && m_editor == null)
                 ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(rect, -1, -1));
         }
@@ -603,6 +635,11 @@ namespace C1.Win.C1FlexGrid
             HitTest(e.Location, out row, out col);
             MouseRow = row;
             MouseCol = col;
+            if (e.Button == MouseButtons.Left && row >= 0 && row < Rows.Fixed && col >= Cols.Fixed && AllowSorting != AllowSortingEnum.None)
+            {
+                SortByHeader(col);
+                return;
+            }
             if (e.Button != MouseButtons.Left || row < Rows.Fixed || col < Cols.Fixed) return;
             if ((ModifierKeys & Keys.Shift) != 0) Select(m_row, m_col, row, col);
             else Select(row, col);
@@ -614,8 +651,10 @@ namespace C1.Win.C1FlexGrid
             base.OnMouseMove(e);
             int row, col;
             HitTest(e.Location, out row, out col);
+            bool entered = row != MouseRow || col != MouseCol;
             MouseRow = row;
             MouseCol = col;
+            if (entered && row >= 0 && col >= 0 && MouseEnterCell != null) MouseEnterCell(this, new RowColEventArgs(row, col));
             if (m_mouseSelecting && row >= Rows.Fixed && col >= Cols.Fixed && (row != m_rowSel || col != m_colSel))
                 Select(m_row, m_col, row, col);
         }

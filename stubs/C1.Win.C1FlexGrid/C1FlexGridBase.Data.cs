@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne C1FlexGrid: binding to a list of objects (each item gets a row after the
 // fixed rows; a column named like a property of the items shows its value and writes edits back, the
 // other scrollable columns take their values from GetUnboundValue; the first fixed row shows the column
-// captions), outline nodes and subtotals, sorting and the settings the project's forms set.
+// captions), outline nodes and subtotals and the settings the project's forms set.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +17,6 @@ namespace C1.Win.C1FlexGrid
     public partial class C1FlexGridBase
     {
         private object m_dataSource;
-        private readonly GridTree m_tree = new GridTree();
 
         public event UnboundValueEventHandler GetUnboundValue;
 
@@ -29,6 +28,7 @@ namespace C1.Win.C1FlexGrid
 
         public bool ShowCursor { get; set; }
 
+        /// <summary>Whether cells for which GetCellErrorInfo gives a text are marked.</summary>
         public bool ShowErrors { get; set; }
 
         /// <summary>The styles as the designer stores them (kept as text; the stand-in reads none of it).</summary>
@@ -40,11 +40,6 @@ namespace C1.Win.C1FlexGrid
         public AllowResizingEnum AllowResizing { get; set; }
 
         public bool AllowDelete { get; set; }
-
-        public GridTree Tree
-        {
-            get { return m_tree; }
-        }
 
         /// <summary>
         /// A list whose items the rows below the fixed rows show: each row gets its item as DataSource
@@ -87,10 +82,31 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        /// <summary>The text a cell shows.</summary>
+        /// <summary>The text a cell shows: its value mapped by the column's DataMap, or in the format of the cell's style or column.</summary>
         public string GetDataDisplay(int row, int col)
         {
-            return Convert.ToString(GetData(row, col));
+            object data = GetData(row, col);
+            if (data == null || col < 0 || col >= Cols.Count) return Convert.ToString(data);
+            Column column = Cols[col];
+            if (column.DataMap != null && column.DataMap.Contains(data)) return Convert.ToString(column.DataMap[data]);
+            CellStyle style = GetCellStyle(row, col);
+            string format = style != null && !string.IsNullOrEmpty(style.Format) ? style.Format : column.Format;
+            IFormattable formattable = data as IFormattable;
+            return formattable != null && !string.IsNullOrEmpty(format) ? formattable.ToString(format, CultureInfo.CurrentCulture) : Convert.ToString(data);
+        }
+
+        /// <summary>The index in the DataSource of the cursor row; -1 for an unbound row.</summary>
+        public int GetDataIndex()
+        {
+            return GetDataIndex(Row);
+        }
+
+        /// <summary>The index in the DataSource of the row's item; -1 for an unbound row.</summary>
+        public int GetDataIndex(int row)
+        {
+            IList list = m_dataSource as IList ?? (m_dataSource is IListSource ? ((IListSource)m_dataSource).GetList() : null);
+            if (list == null || row < 0 || row >= Rows.Count || Rows[row].DataSource == null) return -1;
+            return list.IndexOf(Rows[row].DataSource);
         }
 
         /// <summary>
@@ -124,28 +140,12 @@ namespace C1.Win.C1FlexGrid
                 Node node = Rows.InsertNode(start, level);
                 node.Row.IsSubtotal = true;
                 node.Row.Style = Styles["Subtotal" + Math.Min(level, 1)];
-                SetData(start, m_tree.Column, string.Format(caption ?? "{0}", group));
+                if (Tree.Column >= 0) SetData(start, Tree.Column, string.Format(caption ?? "{0}", group));
                 double total = function == AggregateEnum.Count ? values.Count
                     : function == AggregateEnum.Average ? (values.Count == 0 ? 0 : values.Average()) : values.Sum();
                 SetData(start, totalOn, total);
                 start = end + 2;
             }
-        }
-
-        /// <summary>Sorts the rows below the fixed rows by the values of the column (node rows included as values).</summary>
-        public void Sort(SortFlags order, int col)
-        {
-            int sign = (order & SortFlags.Descending) != 0 ? -1 : 1;
-            Rows.Sort(Rows.Fixed, (a, b) => sign * Compare(a.GetCell(Cols[col], false), b.GetCell(Cols[col], false)));
-            Invalidate();
-        }
-
-        private static int Compare(Row.CellInfo a, Row.CellInfo b)
-        {
-            object x = a == null ? null : a.Data, y = b == null ? null : b.Data;
-            if (x == null || y == null) return x == null ? (y == null ? 0 : -1) : 1;
-            IComparable comparable = x as IComparable;
-            return comparable != null && x.GetType() == y.GetType() ? comparable.CompareTo(y) : string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
         }
 
         /// <summary>Widens each column to its widest text.</summary>
@@ -162,7 +162,7 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        /// <summary>The text a cell shows: its value in the column's format, or the caption in the first fixed row.</summary>
+        /// <summary>The text a cell shows (GetDataDisplay below the fixed rows), or the caption in the first fixed row.</summary>
         internal string GetDisplayText(int row, int col)
         {
             object data = GetData(row, col);
@@ -171,8 +171,7 @@ namespace C1.Win.C1FlexGrid
             {
                 return row == 0 && Rows.Fixed > 0 && column.Caption != null ? column.Caption : string.Empty;
             }
-            IFormattable formattable = data as IFormattable;
-            return formattable != null && !string.IsNullOrEmpty(column.Format) && row >= Rows.Fixed ? formattable.ToString(column.Format, CultureInfo.CurrentCulture) : Convert.ToString(data);
+            return row >= Rows.Fixed ? GetDataDisplay(row, col) : Convert.ToString(data);
         }
 
         /// <summary>The edited text as a value of the column's type, or of the cell's former value's type; a text that is no such value keeps the former value.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: what a key (Tab, Enter) does.
+// Stand-in for ComponentOne C1FlexGrid: what Enter and Tab do (kept; the stand-in moves the cursor with the arrow keys).
 namespace C1.Win.C1FlexGrid
 {
     public enum KeyActionEnum

@@ -12,13 +12,21 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The item of the grid's DataSource the row shows; null for other rows.</summary>
         public object DataSource { get; internal set; }
 
-        /// <summary>Whether the row is a node of the outline (made by InsertNode or Subtotal).</summary>
+        private Node m_node;
+
+        /// <summary>Whether the row is a node of the outline (made by InsertNode, Subtotal or set).</summary>
         public bool IsNode
         {
-            get { return Node != null; }
+            get { return m_node != null; }
+            set { m_node = value ? (m_node ?? new Node(this, 0)) : null; }
         }
 
-        public Node Node { get; internal set; }
+        /// <summary>The row's outline node; null when the row is no node.</summary>
+        public Node Node
+        {
+            get { return m_node; }
+            internal set { m_node = value; }
+        }
 
         /// <summary>Whether Subtotal made the row (Subtotal(AggregateEnum.Clear) removes those).</summary>
         internal bool IsSubtotal;
@@ -27,6 +35,9 @@ namespace C1.Win.C1FlexGrid
         {
             get { return Collection == null ? -1 : Collection.IndexOf(this); }
         }
+
+        /// <summary>False keeps the row's cells from being edited.</summary>
+        public bool AllowEditing { get; set; } = true;
 
         /// <summary>-1 means the collection's DefaultSize.</summary>
         public int Height
@@ -55,6 +66,13 @@ namespace C1.Win.C1FlexGrid
         public int Bottom
         {
             get { return Top + HeightDisplay; }
+        }
+
+        /// <summary>The value of the row's cell in the column.</summary>
+        public object this[int col]
+        {
+            get { return Grid.GetData(Index, col); }
+            set { Grid.SetData(Index, col, value); }
         }
 
         internal CellInfo GetCell(Column col, bool create)

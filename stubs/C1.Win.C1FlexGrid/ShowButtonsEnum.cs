@@ -7,6 +7,7 @@ namespace C1.Win.C1FlexGrid
         WhenEditing,
         Always,
         Never,
-        Edit
+        Edit,
+        Editable
     }
 }

@@ -6,6 +6,8 @@ namespace C1.Win.C1FlexGrid
     {
         None = 0,
         Ascending = 1,
-        Descending = 2
+        Descending = 2,
+        AsDisplayed = 4,
+        IgnoreCase = 8
     }
 }

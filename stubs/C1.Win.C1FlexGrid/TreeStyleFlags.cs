@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: how the outline tree is drawn.
+// Stand-in for ComponentOne C1FlexGrid: how the outline tree is drawn (the stand-in indents the tree column by the node level).
 namespace C1.Win.C1FlexGrid
 {
     [System.Flags]
@@ -7,6 +7,8 @@ namespace C1.Win.C1FlexGrid
         None = 0,
         Lines = 1,
         Symbols = 2,
-        Leaf = 4
+        Leaf = 4,
+        Simple = 3,
+        Complete = 7
     }
 }

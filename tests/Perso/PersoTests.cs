@@ -89,9 +89,9 @@ namespace Jalbeno.Tests.Perso
                 ProgramStart.Login();
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("DELETE FROM PersStatus WHERE PersNr = @p0", 930001);
-                db.ExecuteNonQuery("DELETE FROM PersStatusTyp WHERE StatusTypID IN (@p0, @p1)", 930001, 930002);
-                db.ExecuteNonQuery("INSERT INTO PersStatusTyp (StatusTypID, Name, StatusArt) VALUES (@p0, 'Urlaub', 1), (@p1, 'Krank', 2)", 930001, 930002);
-                db.ExecuteNonQuery("INSERT INTO PersStatus (PersNr, StatusTypID, VonDatum, BisDatum) VALUES (@p0, @p1, @p2, @p3), (@p0, @p4, @p5, @p6), (@p0, @p1, @p7, @p8)",
+                db.ExecuteNonQuery("DELETE FROM StatusTyp WHERE StatusID IN (@p0, @p1)", 930001, 930002);
+                db.ExecuteNonQuery("INSERT INTO StatusTyp (StatusID, Name, StatusArt) VALUES (@p0, 'Urlaub', 1), (@p1, 'Krank', 2)", 930001, 930002);
+                db.ExecuteNonQuery("INSERT INTO PersStatus (PersNr, StatusID, VonDatum, BisDatum) VALUES (@p0, @p1, @p2, @p3), (@p0, @p4, @p5, @p6), (@p0, @p1, @p7, @p8)",
                     930001, 930001, new DateTime(2031, 3, 3), new DateTime(2031, 3, 20), 930002, new DateTime(2031, 3, 25), new DateTime(2031, 4, 2),
                     new DateTime(2031, 5, 1), new DateTime(2031, 5, 2));
 
@@ -105,7 +105,7 @@ namespace Jalbeno.Tests.Perso
                 Assert.Equal(new DateTime(2031, 4, 2), statuses[1].End);
 
                 db.ExecuteNonQuery("DELETE FROM PersStatus WHERE PersNr = @p0", 930001);
-                db.ExecuteNonQuery("DELETE FROM PersStatusTyp WHERE StatusTypID IN (@p0, @p1)", 930001, 930002);
+                db.ExecuteNonQuery("DELETE FROM StatusTyp WHERE StatusID IN (@p0, @p1)", 930001, 930002);
             });
         }
 

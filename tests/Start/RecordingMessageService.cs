@@ -57,6 +57,23 @@ namespace Jalbeno.Tests.Start
             return new TaskDialogResult { DialogResult = MessageServiceResult.Cancel, CommandButtonResult = -1 };
         }
 
+        public MessageServiceResult AskYesNoQuestion(string message, string caption)
+        {
+            Messages.Add(message);
+            return Answer;
+        }
+
+        public MessageServiceResult AskYesNoCancelQuestion(string message)
+        {
+            Messages.Add(message);
+            return Answer;
+        }
+
+        public void ShowMessage(ServiceMessage message)
+        {
+            Messages.Add(message.Description);
+        }
+
         public bool AskConfirmationQuestion(string question, string confirmationWord)
         {
             Messages.Add(question);
@@ -82,6 +99,16 @@ namespace Jalbeno.Tests.Start
         public MessageServiceResult AskYesNoQuestionTopMost(string message, string caption)
         {
             return AskYesNoQuestion(message);
+        }
+
+        public void ShowInformation(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
+        public void ShowError(string message, string caption, System.Exception exception)
+        {
+            Messages.Add(message);
         }
     }
 }

@@ -41,38 +41,6 @@ namespace Jalbeno.Core.FieldConverter
         public override Dictionary<string, IConverterField> Fields { get { return s_fields; } }
     }
 
-    /// <summary>The fields of persons ("person."): names (name is the full name), title, address and mail.</summary>
-    public class ContactConverter : ConverterBase<ts_DataPersonal>
-    {
-        private static readonly Dictionary<string, IConverterField> s_fields = new IConverterField[]
-        {
-            new DynamicConverterField<ts_DataPersonal>("firstname", (p, s) => p.Vorname),
-            new DynamicConverterField<ts_DataPersonal>("lastname", (p, s) => p.Nachname),
-            new DynamicConverterField<ts_DataPersonal>("fullname", (p, s) => p.Fullname),
-            new DynamicConverterField<ts_DataPersonal>("name", (p, s) => p.Fullname),
-            new DynamicConverterField<ts_DataPersonal>("title", (p, s) => p.Titel),
-            new DynamicConverterField<ts_DataPersonal>("street", (p, s) => p.Str),
-            new DynamicConverterField<ts_DataPersonal>("zip", (p, s) => p.PLZ),
-            new DynamicConverterField<ts_DataPersonal>("city", (p, s) => p.Ort),
-            new DynamicConverterField<ts_DataPersonal>("country", (p, s) => p.Land),
-            new DynamicConverterField<ts_DataPersonal>("address", (p, s) => p.Adresse),
-            new DynamicConverterField<ts_DataPersonal>("email", (p, s) => p.Mail),
-            new DynamicConverterField<ts_DataPersonal>("personnelno", (p, s) => p.PersonnelNo),
-        }.ToDictionary(f => f.Name, StringComparer.OrdinalIgnoreCase);
-
-        public ContactConverter(ts_DataPersonal person) : base(person)
-        {
-        }
-
-        public ContactConverter(IList<ts_DataPersonal> persons) : base(persons)
-        {
-        }
-
-        public override string FieldNamePrefix { get { return "person."; } }
-
-        public override Dictionary<string, IConverterField> Fields { get { return s_fields; } }
-    }
-
     /// <summary>The fields of activities ("activity."): date, times, title, type, stage and note.</summary>
     public class ActivityConverter : ConverterBase<ts_DataAuff>
     {
