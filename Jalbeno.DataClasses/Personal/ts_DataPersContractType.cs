@@ -98,7 +98,13 @@ namespace Jalbeno.DataClasses.Personal
 
             // The kinds of staff contracts part 029 tells apart.
             Temp = 11,
-            Einsatzpersonal = 12
+            Einsatzpersonal = 12,
+
+            // The kinds the budget (part 005) filters fees by.
+            /// <summary>Guest contracts for casts.</summary>
+            Cast = Gastspiel,
+            /// <summary>In a filter of kinds: every kind.</summary>
+            All = -1
         }
     }
 }
