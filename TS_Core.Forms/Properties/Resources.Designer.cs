@@ -13,6 +13,26 @@ namespace Jalbeno.Core.Forms.Properties
             }
         }
 
+        public static string FilterTree_Ensemble
+        {
+            get { return ResourceManager.GetString("FilterTree_Ensemble"); }
+        }
+
+        public static string FilterTree_WithoutContract
+        {
+            get { return ResourceManager.GetString("FilterTree_WithoutContract"); }
+        }
+
+        public static string FilterTree_WithoutCostCenter
+        {
+            get { return ResourceManager.GetString("FilterTree_WithoutCostCenter"); }
+        }
+
+        public static string ActivityFilterControl_OpenOnly
+        {
+            get { return ResourceManager.GetString("ActivityFilterControl_OpenOnly"); }
+        }
+
         public static string DutyRosterTools_ExportDutiesToCalendarFile_CalendarName
         {
             get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }

@@ -43,12 +43,12 @@ namespace Jalbeno.Budget.Forms
             lblContractDate = new System.Windows.Forms.Label();
             lblLeadingTeam = new System.Windows.Forms.Label();
             chkUseDateMaturity = new System.Windows.Forms.CheckBox();
-            ddtPersContractTypes = new Jalbeno.Core.Controls.Filter.DropDownTree();
-            ddtContractDateStatus = new Jalbeno.Core.Controls.Filter.DropDownTree();
-            ddtRoleTypes = new Jalbeno.Core.Controls.Filter.DropDownTree();
-            ddCostCenter = new Jalbeno.Core.Controls.Filter.DropDownTree();
+            ddtPersContractTypes = new Jalbeno.Core.Controls.Filter.DropDownTreeNewControl();
+            ddtContractDateStatus = new Jalbeno.Core.Controls.Filter.DropDownTreeNewControl();
+            ddtRoleTypes = new Jalbeno.Core.Controls.Filter.DropDownTreeNewControl();
+            ddCostCenter = new Jalbeno.Core.Controls.Filter.DropDownTreeNewControl();
             lblCostCenter = new System.Windows.Forms.Label();
-            ddContractStatus = new Jalbeno.Core.Controls.Filter.DropDownTree();
+            ddContractStatus = new Jalbeno.Core.Controls.Filter.DropDownTreeNewControl();
             ((System.ComponentModel.ISupportInitialize)cboProduction.Properties).BeginInit();
             SuspendLayout();
 
@@ -183,11 +183,11 @@ namespace Jalbeno.Budget.Forms
         private System.Windows.Forms.Label lblContractDate;
         private System.Windows.Forms.Label lblLeadingTeam;
         private System.Windows.Forms.CheckBox chkUseDateMaturity;
-        private Jalbeno.Core.Controls.Filter.DropDownTree ddtPersContractTypes;
-        private Jalbeno.Core.Controls.Filter.DropDownTree ddtContractDateStatus;
-        private Jalbeno.Core.Controls.Filter.DropDownTree ddtRoleTypes;
-        private Jalbeno.Core.Controls.Filter.DropDownTree ddCostCenter;
+        private Jalbeno.Core.Controls.Filter.DropDownTreeNewControl ddtPersContractTypes;
+        private Jalbeno.Core.Controls.Filter.DropDownTreeNewControl ddtContractDateStatus;
+        private Jalbeno.Core.Controls.Filter.DropDownTreeNewControl ddtRoleTypes;
+        private Jalbeno.Core.Controls.Filter.DropDownTreeNewControl ddCostCenter;
         private System.Windows.Forms.Label lblCostCenter;
-        private Jalbeno.Core.Controls.Filter.DropDownTree ddContractStatus;
+        private Jalbeno.Core.Controls.Filter.DropDownTreeNewControl ddContractStatus;
     }
 }

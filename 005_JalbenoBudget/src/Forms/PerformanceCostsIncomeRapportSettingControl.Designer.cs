@@ -41,7 +41,7 @@ namespace Jalbeno.Budget.Forms
             this.toolTip = new System.Windows.Forms.ToolTip();
             this.activityFilterControl1 = new Jalbeno.Dispo.Forms.Activities.ActivityFilterControl();
             this.lblCostCenter = new System.Windows.Forms.Label();
-            this.ddtCostCenter = new Jalbeno.Core.Controls.Filter.DropDownTree();
+            this.ddtCostCenter = new Jalbeno.Core.Controls.Filter.DropDownTreeNewControl();
             this.chkShowBudget = new System.Windows.Forms.CheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.cboReportType.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
@@ -161,7 +161,7 @@ namespace Jalbeno.Budget.Forms
         private DevExpress.XtraEditors.LookUpEdit cboBudgetGroupBy;
         private System.Windows.Forms.ToolTip toolTip;
         private System.Windows.Forms.Label lblCostCenter;
-        private Core.Controls.Filter.DropDownTree ddtCostCenter;
+        private Core.Controls.Filter.DropDownTreeNewControl ddtCostCenter;
         private System.Windows.Forms.CheckBox chkShowBudget;
 
     }

@@ -19,6 +19,12 @@ namespace Jalbeno.Core.Controls.Filter
 
         public string NullText { get; set; }
 
+        /// <summary>The height of the dropped down tree (0: 300).</summary>
+        public int PopupControlHeight { get; set; }
+
+        /// <summary>The least width of the dropped down tree.</summary>
+        public int PopupControlWidth { get; set; }
+
         public ctrlTreeView Tree
         {
             get { return m_tree; }
@@ -51,7 +57,7 @@ namespace Jalbeno.Core.Controls.Filter
             if (m_tree == null)
                 return;
             if (m_tree.Size.Height < 100)
-                m_tree.Size = new Size(Math.Max(Width, 250), 300);
+                m_tree.Size = new Size(Math.Max(Width, Math.Max(PopupControlWidth, 250)), PopupControlHeight > 0 ? PopupControlHeight : 300);
             if (m_popup == null)
                 m_popup = new Framework.Forms.Popup.Popup(m_tree);
             m_popup.Show(this, 0, Height);

@@ -36,6 +36,24 @@ namespace Jalbeno.Core.Controls.Filter
             };
         }
 
+        public TreeViewSelectionType SelectionType { get; set; }
+
+        /// <summary>Whether no checked node gives an empty list of checked items (otherwise null: no filter).</summary>
+        public bool NoChecketItemsAsEmptyList { get; set; }
+
+        public bool ShowBorder
+        {
+            get { return BorderStyle != BorderStyle.None; }
+            set { BorderStyle = value ? BorderStyle.FixedSingle : BorderStyle.None; }
+        }
+
+        /// <summary>The items (tags) of the checked nodes; none checked gives null unless NoChecketItemsAsEmptyList.</summary>
+        protected List<T> CheckedItems<T>()
+        {
+            List<T> items = AllNodes(treeView.Nodes).Where(n => n.Checked).Select(n => n.Tag).OfType<T>().ToList();
+            return items.Count == 0 && !NoChecketItemsAsEmptyList ? null : items;
+        }
+
         /// <summary>The checked nodes whose parent is not checked.</summary>
         public IEnumerable<TreeNode> ActiveNodes
         {
