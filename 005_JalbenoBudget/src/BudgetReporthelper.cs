@@ -7,7 +7,6 @@ using Jalbeno.DataClasses;
 using Jalbeno.Dispo.Cast;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Dispo.Extensions;
 
 namespace Jalbeno.Budget
 {

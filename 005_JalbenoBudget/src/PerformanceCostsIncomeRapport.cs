@@ -16,10 +16,6 @@ using Jalbeno.Framework.Enums;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Framework.Tools.DataBinding;
-using Jalbeno.Framework.Tools.Globalization;
-using Jalbeno.Framework.Tools.OLEDB;
-using Jalbeno.TSInterfaces.Common;
 using ts_Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Budget

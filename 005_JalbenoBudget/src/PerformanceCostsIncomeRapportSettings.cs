@@ -10,17 +10,11 @@ using Jalbeno.Core;
 using Jalbeno.Dispo;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Budget;
-using Jalbeno.TSOrder;
 using Jalbeno.Dispo.Forms;
-using TSPosition = Jalbeno.DataClasses.Contact.ts_DataPosition;
 using Jalbeno.Framework.Converter;
-using Jalbeno.DataClasses.Core;
 using Jalbeno.Framework;
 using Jalbeno.DataClasses;
 using Jalbeno.Framework.Exceptions;
-using Jalbeno.Framework.Controls.Localisation;
-using Jalbeno.Framework.Controls;
-using Jalbeno.Core.Forms.Controls;
 using DevExpress.XtraEditors;
 
 namespace Jalbeno.Budget

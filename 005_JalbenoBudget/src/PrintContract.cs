@@ -12,16 +12,13 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Budget;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Extensions;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
-using Jalbeno.Dispo.BaseForms;
 using Jalbeno.Dispo.Cast;
 using Jalbeno.Framework.Document;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
-using Jalbeno.Framework.Forms.Dialogs;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.Budget

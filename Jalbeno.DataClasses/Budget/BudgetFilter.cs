@@ -19,7 +19,22 @@ namespace Jalbeno.DataClasses.Budget
             BudgetPeriod = budgetPeriod;
         }
 
+        /// <summary>The budget amounts of the periods (part 005's budget views).</summary>
+        public BudgetFilter(IEnumerable<ts_DataBudgetPeriod> budgetPeriods)
+        {
+            BudgetPeriods = budgetPeriods.ToList();
+        }
+
         public ts_DataBudgetPeriod BudgetPeriod { get; private set; }
+
+        /// <summary>The periods of which one must match, when not a single BudgetPeriod.</summary>
+        public IList<ts_DataBudgetPeriod> BudgetPeriods { get; private set; }
+
+        /// <summary>Only the amounts not marked inactive.</summary>
+        public bool OnlyActive { get; set; }
+
+        /// <summary>Only the amounts of the kind (Nicht_verknüpft: of any kind).</summary>
+        public BudgetType BudgetTypeFilter { get; set; } = BudgetType.Nicht_verknüpft;
 
         public ts_DataStueck Production
         {
@@ -56,7 +71,15 @@ namespace Jalbeno.DataClasses.Budget
 
         internal SqlWhere ToWhere()
         {
-            SqlWhere where = new SqlWhere().Add("t.BudgetPeriodId = {0}", BudgetPeriod.BudgetPeriodId);
+            SqlWhere where = new SqlWhere();
+            if (BudgetPeriod != null)
+                where.Add("t.BudgetPeriodId = {0}", BudgetPeriod.BudgetPeriodId);
+            else
+                where.AddRaw("t.BudgetPeriodId IN " + where.In(BudgetPeriods.Select(p => p.BudgetPeriodId)));
+            if (OnlyActive)
+                where.Add("t.IsInactive = {0}", false);
+            if (BudgetTypeFilter != BudgetType.Nicht_verknüpft)
+                where.Add("t.BudgetType = {0}", (int)BudgetTypeFilter);
             if (Productions != null)
                 where.AddRaw("t.CostUnitId IN (SELECT c.CostUnitId FROM CostUnit c WHERE c.ProductionId IN " + where.In(Productions.Select(p => p.SNr)) + ")");
             if (CostCenters != null)

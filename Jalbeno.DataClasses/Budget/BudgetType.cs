@@ -4,6 +4,9 @@ namespace Jalbeno.DataClasses.Budget
     public enum BudgetType
     {
         /// <summary>Budgeted by the positions of the orders booked on it.</summary>
-        OrderPositionBudgeted = 0
+        OrderPositionBudgeted = 0,
+
+        /// <summary>In a filter of budgets (part 005): not narrowed to a kind.</summary>
+        Nicht_verknüpft = -1
     }
 }

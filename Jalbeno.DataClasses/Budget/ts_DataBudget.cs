@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Budget
     /// cost type and budget account (each may be NULL), under its accounting code (Compta); a part of it
     /// may be blocked.
     /// </summary>
-    public class ts_DataBudget : ts_DataClass
+    public partial class ts_DataBudget : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.BudgetId, t.BudgetPeriodId, t.CostUnitId, t.CostCenterId, t.CostTypeId, t.BudgetValue, t.BlockedValue, " +
                                           "t.Compta, t.Description, t.BudgetItemId, t.BudgetType, t.LastModified, t.UserModified FROM Budget t";

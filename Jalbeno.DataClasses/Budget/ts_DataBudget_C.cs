@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Budget
 {
     /// <summary>The budget amounts a budget filter selects, ordered by their accounting code.</summary>
-    public class ts_DataBudget_C : List<ts_DataBudget>
+    public partial class ts_DataBudget_C : List<ts_DataBudget>
     {
         public ts_DataBudget_C(TsDBA connection, BudgetFilter filter)
         {

@@ -33,6 +33,51 @@ namespace Jalbeno.Core.Forms.Properties
             get { return ResourceManager.GetString("ActivityFilterControl_OpenOnly"); }
         }
 
+        public static string BudgetListPage_Period
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Period"); }
+        }
+
+        public static string BudgetListPage_CostCenter
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostCenter"); }
+        }
+
+        public static string BudgetListPage_CostType
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostType"); }
+        }
+
+        public static string BudgetListPage_CostUnit
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostUnit"); }
+        }
+
+        public static string BudgetListPage_Account
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Account"); }
+        }
+
+        public static string BudgetListPage_Description
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Description"); }
+        }
+
+        public static string BudgetListPage_Value
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Value"); }
+        }
+
+        public static string BudgetListPage_Blocked
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Blocked"); }
+        }
+
+        public static string BudgetListPage_Unblocked
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Unblocked"); }
+        }
+
         public static string DutyRosterTools_ExportDutiesToCalendarFile_CalendarName
         {
             get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }

@@ -17,7 +17,6 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Forms;
-using Jalbeno.Framework.Printing;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Budget.Forms.BudgetSettings;
 using Jalbeno.Budget.Properties;

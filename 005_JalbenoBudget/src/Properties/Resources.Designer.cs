@@ -33,6 +33,18 @@ namespace Jalbeno.Budget.Properties {
             }
         }
         
+        internal static string LocalizedBooleanConverter_Yes {
+            get {
+                return ResourceManager.GetString("LocalizedBooleanConverter_Yes", resourceCulture);
+            }
+        }
+        
+        internal static string LocalizedBooleanConverter_No {
+            get {
+                return ResourceManager.GetString("LocalizedBooleanConverter_No", resourceCulture);
+            }
+        }
+        
         internal static string BudgetGroupBy_Description {
             get {
                 return ResourceManager.GetString("BudgetGroupBy_Description", resourceCulture);

@@ -4,9 +4,10 @@ using System.Windows.Forms;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Budget;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.Core.Controls.Filter;
 using Jalbeno.Framework.Forms.Controls;
 
-namespace Jalbeno.Core.Controls.Filter
+namespace Jalbeno.Core.Forms.FilterControls
 {
     /// <summary>The cost centres to filter by, as their tree (ParentId); a node's name is the centre's number.</summary>
     public class CostCenterTreeView : ctrlTreeView
