@@ -22,6 +22,8 @@ namespace Jalbeno.DataClasses
 
         // The modules of the contacts and contracts (part 023), under the names the part gives them.
         Perso = 4,
+        /// <summary>The staff of the theatre (part 005's actors).</summary>
+        WidMitarbeiter = Perso,
         Personal = Perso,
         TS_PERSO = Perso,
         ChoirAddress = Perso,

@@ -12,6 +12,12 @@ namespace Jalbeno.Core.Forms
                 dialog.ShowDialog(this);
         }
 
+        /// <summary>Prints the rows shown under the caption and description (of the dialog and the printout).</summary>
+        public void Print(string caption, string description, string fileName)
+        {
+            Print(caption, description, caption, description, fileName);
+        }
+
         /// <summary>Prints the rows shown with the texts of the dialog and of the printout.</summary>
         public void Print(string dialogCaption, string dialogDescription, string documentCaption, string documentDescription, string fileName)
         {

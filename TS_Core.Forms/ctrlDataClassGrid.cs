@@ -543,6 +543,7 @@ namespace Jalbeno.Core.Forms
             grid.BeforeEdit += Grid_BeforeEdit;
             grid.AfterEdit += Grid_AfterEdit;
             grid.MouseClick += Grid_MouseClick;
+            grid.MouseMove += Grid_MouseMove;
             grid.MouseUp += Grid_MouseUp;
             grid.ValidateEdit += Grid_ValidateEdit;
             grid.BeforeRowColChange += Grid_BeforeRowColChange;
@@ -655,6 +656,18 @@ namespace Jalbeno.Core.Forms
             {
                 AfterEdit(this, EventArgs.Empty);
             }
+        }
+
+        private readonly ToolTip m_noteTip = new ToolTip();
+
+        /// <summary>Shows the note of the cell under the mouse (its column's NoteText).</summary>
+        private void Grid_MouseMove(object sender, MouseEventArgs e)
+        {
+            int col = m_grid.MouseCol;
+            object item = GetItem(m_grid.MouseRow);
+            string note = item == null || col < 0 || col >= m_shown.Count || m_shown[col].NoteText == null ? null : m_shown[col].NoteText(item);
+            if (m_noteTip.GetToolTip(m_grid) != (note ?? string.Empty))
+                m_noteTip.SetToolTip(m_grid, note);
         }
 
         private void Grid_MouseClick(object sender, MouseEventArgs e)

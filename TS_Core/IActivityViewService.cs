@@ -14,5 +14,8 @@ namespace Jalbeno.Core
         void ShowActivityInCalendarView(ts_DataAuff activity, ts_DataDispoLayout layout);
         /// <summary>The same, above other programs' windows with topMost (for calls from another program).</summary>
         OperationResult ShowActivityDetails(ts_DataAuff activity, bool topMost);
+
+        /// <summary>Lets the user choose the season subscriptions of the activity and saves them.</summary>
+        void ShowActivitySubscriptionDialog(ts_DataAuff activity);
     }
 }

@@ -2035,7 +2035,7 @@ ALTER TABLE Spielzeit ADD COLUMN StartOrchester TIMESTAMP NULL;
 -- special seating plan, a note; the history of the actual income), performances (special seats), cost types
 -- (per performance, production, visitor or month; cost or income), genres (colours), activity types and a season's productions
 -- (capacity offsets, price category); amounts of cost types per performance, the budget calendar and the most
--- income of a season by seating plan and price category; the social charges of contract types; inactive budget amounts; the fee per performance of an unnamed guest in a role and season.
+-- income of a season by seating plan and price category; the social charges of contract types; inactive budget amounts; the utilisation offsets of staff cast; the work version of a production (royalty); the fee per performance of an unnamed guest in a role and season.
 ALTER TABLE Preise ADD COLUMN CapacityOffset REAL NOT NULL DEFAULT 0, ADD COLUMN Till50 REAL NOT NULL DEFAULT 0,
     ADD COLUMN Till60 REAL NOT NULL DEFAULT 0, ADD COLUMN Till70 REAL NOT NULL DEFAULT 0, ADD COLUMN Till75 REAL NOT NULL DEFAULT 0,
     ADD COLUMN Till80 REAL NOT NULL DEFAULT 0, ADD COLUMN Till85 REAL NOT NULL DEFAULT 0, ADD COLUMN Till90 REAL NOT NULL DEFAULT 0,
@@ -2050,6 +2050,8 @@ ALTER TABLE CostType ADD COLUMN ProPerformance INT NOT NULL DEFAULT 0, ADD COLUM
 ALTER TABLE AuffTyp ADD COLUMN CapacityOffset REAL NOT NULL DEFAULT 0;
 ALTER TABLE PersContractType ADD COLUMN Abgaben REAL NOT NULL DEFAULT 0;
 ALTER TABLE Budget ADD COLUMN IsInactive BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE PersEmployee ADD COLUMN CapacityOffset DOUBLE PRECISION NOT NULL DEFAULT 0;
+ALTER TABLE Stueck ADD COLUMN WorkVersionId INT NULL;
 ALTER TABLE Typ ADD COLUMN BackColor INT NOT NULL DEFAULT 0, ADD COLUMN ForeColor INT NOT NULL DEFAULT 0;
 ALTER TABLE StueckeSpielzeit ADD COLUMN CapacityOffset INT NOT NULL DEFAULT 0, ADD COLUMN PreisNr INT NULL;
 CREATE TABLE AuffDetailsHistory (

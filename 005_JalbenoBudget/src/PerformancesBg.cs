@@ -848,7 +848,7 @@ namespace Jalbeno.Budget
         /// </summary>
         public double CapacityOffsetPrice
         {
-            get { return m_reportSettings.GetPriceGroupCapacityOffset(m_activity.PreisNr); }
+            get { return m_reportSettings.GetPriceGroupCapacityOffset(m_activity.PreisNr.GetValueOrDefault()); }
         }
 
         /// <summary>

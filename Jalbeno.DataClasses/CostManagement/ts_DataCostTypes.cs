@@ -53,7 +53,14 @@ namespace Jalbeno.DataClasses.CostManagement
         {
             A_KOSTENART = 0,
             Budget = 1,
-            Material = 2
+            Material = 2,
+            // The categories part 005 budgets by.
+            /// <summary>The costs of productions.</summary>
+            Produktion = 3,
+            /// <summary>The costs of the activities, paid by orders.</summary>
+            DispoActivities = 4,
+            /// <summary>The costs of staff, paid by contracts.</summary>
+            Manpower = 5
         }
     }
 }

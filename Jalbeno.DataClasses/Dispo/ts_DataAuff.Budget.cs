@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Jalbeno.DataClasses.Dispo.Ticketing;
 
@@ -8,6 +9,30 @@ namespace Jalbeno.DataClasses.Dispo
     public partial class ts_DataAuff
     {
         private object[] m_storedBudgetValues;
+
+        /// <summary>Puts the activity into exactly the season subscriptions given (table Abo_Auff).</summary>
+        public void SaveSubscriptions(IEnumerable<ts_DataAboSpz> subscriptions)
+        {
+            HashSet<int> chosen = new HashSet<int>(subscriptions.Select(s => s.AboNr));
+            HashSet<int> present = new HashSet<int>(Subscriptions.Select(s => s.AboNr));
+            foreach (int aboNr in present.Where(n => !chosen.Contains(n)))
+                Connection.ExecuteNonQuery("DELETE FROM Abo_Auff WHERE AuffNr = @p0 AND AboNr = @p1", AuffNr, aboNr);
+            foreach (int aboNr in chosen.Where(n => !present.Contains(n)))
+                Connection.ExecuteNonQuery("INSERT INTO Abo_Auff (AboAuffID, AboNr, AuffNr, LastModified) SELECT COALESCE(MAX(AboAuffID), 0) + 1, @p0, @p1, @p2 FROM Abo_Auff", aboNr, AuffNr, DateTime.Now);
+            m_subscriptions = null;
+        }
+
+        /// <summary>The start and end time as "HH:mm-HH:mm".</summary>
+        public string Times()
+        {
+            return Times(string.Empty);
+        }
+
+        /// <summary>The state as the state of an appointment: planned, fixed, or (cancelled) free.</summary>
+        public Framework.eAppStatus AppStatus
+        {
+            get { return Status == ts_AuffStatus.Fixiert ? Framework.eAppStatus.Fixed : Status == ts_AuffStatus.Abgesagt ? Framework.eAppStatus.Free : Framework.eAppStatus.Planned; }
+        }
 
         /// <summary>The seats of this performance instead of the stage's; null for the stage's.</summary>
         public int? SpecialPlaces { get; set; }

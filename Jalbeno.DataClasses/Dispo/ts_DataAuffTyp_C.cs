@@ -70,6 +70,8 @@ namespace Jalbeno.DataClasses.Dispo
             Theater = 1L << 43,
             /// <summary>The activities of a production: its performances and rehearsals.</summary>
             Stueck = Vorstellung | Probe | Proben,
+            /// <summary>The performances on stage (part 005).</summary>
+            isBuehne = Vorstellung,
             All = ~0L,
             ALL = All,
             Alle = All,

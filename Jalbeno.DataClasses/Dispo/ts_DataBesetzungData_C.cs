@@ -49,6 +49,7 @@ namespace Jalbeno.DataClasses.Dispo
                 where.Add("t.AuffNr IN (SELECT a.AuffNr FROM Auff a JOIN Stueck s ON s.SNr = a.Snr WHERE s.PublishCast = {0})", true);
             }
             AddContractConditions(filter, where);
+            AddBudgetConditions(filter, where);
             AddRange(connection.Load(ts_DataBesetzungData.SelectSql + where + " ORDER BY t.AuffNr, t.Pos", record => new ts_DataBesetzungData(connection, record), where.Values));
             if (filter.PreloadPersons)
                 LoadPersons();

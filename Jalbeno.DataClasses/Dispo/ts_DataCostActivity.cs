@@ -49,9 +49,9 @@ namespace Jalbeno.DataClasses.Dispo
         public int ActivityId { get; set; }
 
         /// <summary>The cost type of the amount (from the cached cost types).</summary>
-        public ts_DataCostTypes Cost
+        public ts_DataCostType Cost
         {
-            get { return ts_evt.BasicCache.GetData_C<ts_DataCostTypes_C>(ts_BasicData.MoneyTypes).FirstOrDefault(c => c.CostTypeId == m_costTypeId); }
+            get { return (ts_DataCostType)ts_evt.BasicCache.GetData_C<ts_DataCostTypes_C>(ts_BasicData.MoneyTypes).FirstOrDefault(c => c.CostTypeId == m_costTypeId); }
             set { m_costTypeId = value == null ? 0 : value.CostTypeId; }
         }
 

@@ -27,6 +27,12 @@ namespace Jalbeno.DataClasses.Dispo
                 r => new ts_DataCostProduction(connection, r), contract.VertragsNr));
         }
 
+        /// <summary>The right of the user on the costs of productions (the area Budget).</summary>
+        public static Security.ts_enumRight GetPermission()
+        {
+            return Security.ts_Security.GetPermission(Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Budget);
+        }
+
         /// <summary>A new cost (not yet stored).</summary>
         public ts_DataCostProduction GetNew()
         {

@@ -227,7 +227,7 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The costs planned for the production.</summary>
         public List<ts_DataCostProduction> Costs
         {
-            get { return Connection.Load(ts_DataCostProduction.SelectSql + " WHERE t.SNr = @p0", record => new ts_DataCostProduction(Connection, record), SNr); }
+            get { return m_costs ?? Connection.Load(ts_DataCostProduction.SelectSql + " WHERE t.SNr = @p0", record => new ts_DataCostProduction(Connection, record), SNr); }
         }
 
         /// <summary>The production itself and its parts.</summary>

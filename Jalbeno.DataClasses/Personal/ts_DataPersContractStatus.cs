@@ -44,7 +44,9 @@ namespace Jalbeno.DataClasses.Personal
             Requested = 4,
             Acknowledgement = 5,
             AllocationCancellation = 6,
-            Storno = 7
+            Storno = 7,
+            /// <summary>The contract is still missing.</summary>
+            ContractMissing = 8
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Personal
     /// <summary>One row of the table PersEmployee: the staff data of a person employed by the theatre: the cost center contracts of the person go to, the number of the management domain.</summary>
     public class ts_DataPersEmployee : ts_DataRecord
     {
-        private static readonly string[] s_columns = { "PersNr", "DefaultCostCenterId", "ManagementDomainNo" };
+        private static readonly string[] s_columns = { "PersNr", "DefaultCostCenterId", "ManagementDomainNo", "CapacityOffset" };
         internal static readonly string SelectSql = Select("PersEmployee", "PersEmployeeID", s_columns);
 
         internal ts_DataPersEmployee(TsDBA connection) : base(connection)
@@ -43,6 +43,13 @@ namespace Jalbeno.DataClasses.Personal
         {
             get { return Get<string>("ManagementDomainNo"); }
             set { Set("ManagementDomainNo", value); }
+        }
+
+        /// <summary>The offset (percentage points) the person brings to the utilisation of a performance the person is cast in (the budget's staff capacity).</summary>
+        public double CapacityOffset
+        {
+            get { return Get<double>("CapacityOffset"); }
+            set { Set("CapacityOffset", value); }
         }
 
         /// <summary>The cost center new contracts of the person get.</summary>

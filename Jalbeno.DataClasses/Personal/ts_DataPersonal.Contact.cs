@@ -70,10 +70,18 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
-        /// <summary>The staff data; null when the person has none.</summary>
+        private ts_DataPersEmployee m_persEmployee;
+
+        /// <summary>The staff data (read once); null when the person has none. A new row set here gets the person.</summary>
         public ts_DataPersEmployee PersEmployee
         {
-            get { return new ts_DataPersEmployee_C(Connection, PersNr).FirstOrDefault(); }
+            get { return m_persEmployee ?? (m_persEmployee = new ts_DataPersEmployee_C(Connection, PersNr).FirstOrDefault()); }
+            set
+            {
+                m_persEmployee = value;
+                if (value != null)
+                    value.PersNr = PersNr;
+            }
         }
 
         /// <summary>The cost centre the person books on by default (of the staff data); null when none is set.</summary>

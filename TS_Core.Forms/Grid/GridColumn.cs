@@ -51,6 +51,12 @@ namespace Jalbeno.Core.Forms.Grid
         /// <summary>The font and colours of the cell of a row's object; null keeps the grid's.</summary>
         public Func<object, FontStyleAndColor?> FontStyleAndColor { get; set; }
 
+        /// <summary>Run with the row's object when its cell is clicked (instead of editing).</summary>
+        public Action<object> ButtonAction { get; set; }
+
+        /// <summary>The note of the cell of a row's object, shown while the mouse rests on it; null: none.</summary>
+        public Func<object, string> NoteText { get; set; }
+
         /// <summary>The value of the column in the row's object.</summary>
         public virtual object GetValue(object data)
         {
@@ -110,11 +116,12 @@ namespace Jalbeno.Core.Forms.Grid
         /// <summary>Whether a click on the column's cell runs the column's action instead of editing.</summary>
         internal virtual bool HandlesClick
         {
-            get { return false; }
+            get { return ButtonAction != null; }
         }
 
         internal virtual void Click(object data)
         {
+            ButtonAction(data);
         }
 
         /// <summary>The text of a value: its entry of DataMap, else the value formatted with Format.</summary>

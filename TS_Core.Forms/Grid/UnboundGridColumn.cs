@@ -25,10 +25,14 @@ namespace Jalbeno.Core.Forms.Grid
             AllowEditing = setValue != null;
         }
 
-        public Action<object> ButtonAction { get; set; }
-
         /// <summary>Called with the row's object of a clicked cell.</summary>
         public Action<object> OnClick { get; set; }
+
+        /// <summary>A column whose value functions also get the column's data (the object the column stands for).</summary>
+        public UnboundGridColumn(string name, string caption, Type dataType, Func<object, object, object> getValue, Action<object, object, object> setValue, object colData)
+            : this(name, caption, dataType, data => getValue(data, colData), setValue == null ? null : (Action<object, object>)((data, value) => setValue(data, value, colData)))
+        {
+        }
 
         public GridColumnLookupConfiguration LookupConfigurationData { get; set; }
 

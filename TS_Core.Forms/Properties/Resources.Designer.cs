@@ -78,6 +78,16 @@ namespace Jalbeno.Core.Forms.Properties
             get { return ResourceManager.GetString("BudgetListPage_Unblocked"); }
         }
 
+        public static string frmBudgetPerformances_ColumnTime_Caption
+        {
+            get { return ResourceManager.GetString("frmBudgetPerformances_ColumnTime_Caption"); }
+        }
+
+        public static string frmBudgetPerformances_ColumnSeatinPlan_Caption
+        {
+            get { return ResourceManager.GetString("frmBudgetPerformances_ColumnSeatinPlan_Caption"); }
+        }
+
         public static string DutyRosterTools_ExportDutiesToCalendarFile_CalendarName
         {
             get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }

@@ -38,6 +38,19 @@ namespace Jalbeno.Core.Forms.Services
             });
         }
 
+        public void ShowActivitySubscriptionDialog(ts_DataAuff activity)
+        {
+            UiThread.Invoke(() =>
+            {
+                using (var dialog = new ActivitySubscriptionDialog(activity))
+                {
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                        activity.SaveSubscriptions(dialog.Subscriptions);
+                }
+                return OperationResult.Succeeded();
+            });
+        }
+
         /// <summary>The Dispo calendar (frmDispo) shows the activities; it is opened through its show command.</summary>
         public void ShowActivityInCalendarView(ts_DataAuff activity, ts_DataDispoLayout layout)
         {

@@ -19,6 +19,12 @@ namespace Jalbeno.Core.SUPA
     {
         private static readonly string[] s_busyStates = { "FREE", "TENTATIVE", "BUSY", "OOF" };
 
+        /// <summary>The font style an appointment of the state is shown in: fixed regular, free (cancelled) struck out, the others italic.</summary>
+        public static System.Drawing.FontStyle GetFontStyleFromStatus(eAppStatus status)
+        {
+            return status == eAppStatus.Fixed ? System.Drawing.FontStyle.Regular : status == eAppStatus.Free ? System.Drawing.FontStyle.Strikeout : System.Drawing.FontStyle.Italic;
+        }
+
         /// <summary>Writes the shifts with times as iCalendar events (the entry's types as summary, its notes as description).</summary>
         public void GetICalender(IEnumerable<WorkShift> shifts, Stream stream)
         {

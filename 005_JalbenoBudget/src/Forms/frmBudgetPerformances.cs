@@ -9,6 +9,7 @@ using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Core.Forms.Regions;
 using Jalbeno.Core.Settings;
+using Jalbeno.Core.SUPA;
 using Jalbeno.Dispo.Forms.Activities;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
@@ -178,7 +179,7 @@ namespace Jalbeno.Budget.Forms
 			dg.Columns.Add(new GridColumn("BudgetNote", Resources.frmBudgetPerformances_ColumnNote_Caption, typeof(string), 50) { AllowEditing = write, Format = "N0" });
 			// One unbound column per cost type that is kept per performance, keyed by "cost" plus
 			// the type's value.
-			var costs = ts_evt.BasicCache.GetData_C<CostManagement.ts_DataCostTypes_C>(ts_BasicData.ts_DataCostType).Where(aa => aa.ProPerformance != CostsPer.No);
+			var costs = ts_evt.BasicCache.GetData_C<DataClasses.CostManagement.ts_DataCostTypes_C>(ts_BasicData.ts_DataCostType).Where(aa => aa.ProPerformance != CostsPer.No);
 			foreach (var cost in costs)
 			{
 				dg.Columns.Add(new UnboundGridColumn("cost" + cost.Value, cost.Name, typeof(float?), GetCost, SetCost, cost) { AllowEditing = ts_DataCostActivity_C.GetPermission() > ts_enumRight.Read, Format = N2});

@@ -6,6 +6,8 @@ namespace Jalbeno.Core.Controls.Filter
         /// <summary>Any number of nodes by check boxes.</summary>
         Multiple,
         /// <summary>Check boxes; at least one node stays checked.</summary>
-        RestrictedCheckboxes
+        RestrictedCheckboxes,
+        /// <summary>Any number of nodes by check boxes, without sub-levels.</summary>
+        MultiNoSublevel
     }
 }

@@ -41,14 +41,14 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
             // Only cost types marked as Cost get a column; income types are left out. The columns
             // are ordered by ProPerformance. Each column key is "cost" plus the type's Value, so
             // two cost types with the same Value would collide.
-            foreach (var costType in ts_evt.BasicCache.GetData_C<CostManagement.ts_DataCostTypes_C>(ts_BasicData.CostType).Where(n => n.CostOrIncome == CostIncome.Cost).OrderBy(n => n.ProPerformance))
+            foreach (var costType in ts_evt.BasicCache.GetData_C<DataClasses.CostManagement.ts_DataCostTypes_C>(ts_BasicData.CostType).Where(n => n.CostOrIncome == CostIncome.Cost).OrderBy(n => n.ProPerformance))
             {
                 this.ctrlDataClassGrid.Columns.Add(new UnboundGridColumn("cost" + costType.Value, costType.Name.AddWithBrackets(costType.KostenArt.ConvertToString()), typeof(float),
                     GetCost, SetCost, costType)
                 {
                     // Edit rights are read once, when the grid is built. A later change in
                     // permission needs the control to be rebuilt.
-                    AllowEditing = ts_DataCostProduction_C.GetPermission() >= Permission.Write,
+                    AllowEditing = ts_DataCostProduction_C.GetPermission() >= DataClasses.Security.ts_enumRight.Write,
                     Format = "N2",
                     Width = 80
                 }

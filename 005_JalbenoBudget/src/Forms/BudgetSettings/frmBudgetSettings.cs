@@ -60,7 +60,7 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
             this.multiColumnComboBox.DisplayMember = "Name";
             this.multiColumnComboBox.ColumnNames = "Name";
 
-            this.multiColumnComboBox.DataSource = Global.ts_evt.BasicCache.GetData_C<ts_DataSpielzeit_C>(ts_BasicData.PERF);
+            this.multiColumnComboBox.DataSource = ts_evt.BasicCache.GetData_C<ts_DataSpielzeit_C>(ts_BasicData.PERF);
             this.multiColumnComboBox.Enabled = false;
         }
 
