@@ -60,11 +60,11 @@ namespace Jalbeno.DataClasses.Dispo
             AddRange(productions);
         }
 
-        /// <summary>The roles of the productions owned by the groups, ordered by production and position.</summary>
+        /// <summary>The roles of the productions owned by the groups (null: all roles), ordered by production and position.</summary>
         public IEnumerable<ts_DataBesetzungStd> LoadRoles(IEnumerable<ts_DataGroup> groups)
         {
-            HashSet<int> groupIds = new HashSet<int>(groups.Select(g => g.GruppeID));
-            return this.SelectMany(p => p.Roles).Where(r => groupIds.Contains(r.GruppeID)).ToList();
+            HashSet<int> groupIds = groups == null ? null : new HashSet<int>(groups.Select(g => g.GruppeID));
+            return this.SelectMany(p => p.Roles).Where(r => groupIds == null || groupIds.Contains(r.GruppeID)).ToList();
         }
 
         public void LoadStueckeDetails()

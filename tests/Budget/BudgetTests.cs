@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Export.ExportTests;
+using static Jalbeno.Tests.Order.OrderTests;
+
+namespace Jalbeno.Tests.Budget
+{
+    /// <summary>
+    /// The budget (005) in the started program, on rows the tests put into the database of db/create
+    /// (keys from 840000 on): a performance of season 2041/42 on a stage of 500 seats in price category
+    /// 840001, with an orchestra cost of 1200 and an actual income of 5000.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class BudgetTests
+    {
+        internal static void InsertBudgetData()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            foreach (string tableKey in new[] { "ActivityCost:AuffNr", "AuffDetails:AuffNr", "Abo_Auff:AuffNr", "Auff:AuffNr", "StueckeSpielzeit:ProductionId", "Stueck:SNr", "Typ:TypID", "AuffTyp:AuffTNr",
+                                                "Buehne:Nr", "Preise:PreisNr", "CostType:CostTypeId", "AboSpz:AboNr", "Spielzeit:SpzNr", "UserGruppe:GruppeID", "ModuleGroup:GruppeID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 840000 AND " + parts[1] + " < 850000");
+            }
+            // The login may write in the areas Dispo (performance details) and Budget (costs).
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (840001, 'Budget', 1, FALSE, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (840001, @p0, 840001, 2101, 2), (840002, @p0, 840001, 502, 2)", db.UserName);
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (840001, '2041/42', @p0, @p1)", new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name, Plaeze) VALUES (840001, 'Grosses Haus', 500)");
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory, IsPublic) VALUES (840001, 'Vorstellung', 1, 1, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO Typ (TypID, Name) VALUES (840001, 'Oper')");
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv, TypID) VALUES (840001, 'Tosca', TRUE, 840001)");
+            db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (840001, 840001, 840001)");
+            db.ExecuteNonQuery("INSERT INTO Preise (PreisNr, Name, ShortName, Till80, IncomeMax) VALUES (840001, 'Kategorie A', 'A', 40, 20000)");
+            db.ExecuteNonQuery("INSERT INTO CostType (CostTypeId, Name, ProPerformance, CostOrIncome) VALUES (840001, 'Orchester', 1, 0)");
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr, PreisNr) VALUES (840001, @p0, @p1, @p2, 840001, 840001, 840001, 840001)",
+                new DateTime(2041, 10, 10), new DateTime(2041, 10, 10, 19, 30, 0), new DateTime(2041, 10, 10, 22, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO AuffDetails (AuffNr, IncomeActual) VALUES (840001, 5000)");
+            db.ExecuteNonQuery("INSERT INTO ActivityCost (ActivityCostId, AuffNr, CostTypeId, CostValue) VALUES (840001, 840001, 840001, 1200)");
+            ts_evt.BasicCache.Clear();
+        }
+
+        [Fact]
+        public void BudgetListShowsThePerformancesWithIncomeAndCostsAndSavesAnEditedSeatCount()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertBudgetData();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        Dependency.Resolve<ICommandService>().Execute("jalbeno.budget.listview", new Dictionary<string, string>());
+                        var view = Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window);
+                        Find<Jalbeno.Dispo.Forms.Activities.ActivityFilterControl>(view).ActivityFilter = new ActivityFilter(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                        Field<Button>(view, "btnOK").PerformClick();
+                        var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(view, "dg");
+                        var rows = ((System.Collections.IEnumerable)grid.DataSource).Cast<Jalbeno.Budget.PerformancesBg>().ToList();
+                        results.Add(string.Join(",", rows.Select(p => p.Activity.AuffNr + " " + p.Places + " " + p.IncomeActual + " " + p.TotalCosts)));
+
+                        // The user types a seat count into the cell of the seats.
+                        var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+                        int col = Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == "Places");
+                        flex.StartEditing(flex.Rows.Fixed, col);
+                        flex.Editor.Text = "345";
+                        flex.FinishEditing(true);
+                        results.Add(new ts_DataAuff_C(ts_evt.aktConnection, 840001).Single().EffectivPlaces.ToString());
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal("840001 500 5000 1200", result[0]);
+            Assert.Equal("345", result[1]);
+        }
+    }
+}
