@@ -64,20 +64,13 @@ namespace Jalbeno.Tests.Budget
                     try
                     {
                         Form window = (Form)shell.MainWindow;
-                        Dependency.Resolve<ICommandService>().Execute("jalbeno.budget.listview", new Dictionary<string, string>());
-                        var view = Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window);
-                        Find<Jalbeno.Dispo.Forms.Activities.ActivityFilterControl>(view).ActivityFilter = new ActivityFilter(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
-                        Field<Button>(view, "btnOK").PerformClick();
+                        var view = OpenBudgetList(window);
                         var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(view, "dg");
                         var rows = ((System.Collections.IEnumerable)grid.DataSource).Cast<Jalbeno.Budget.PerformancesBg>().ToList();
                         results.Add(string.Join(",", rows.Select(p => p.Activity.AuffNr + " " + p.Places + " " + p.IncomeActual + " " + p.TotalCosts)));
 
                         // The user types a seat count into the cell of the seats.
-                        var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
-                        int col = Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == "Places");
-                        flex.StartEditing(flex.Rows.Fixed, col);
-                        flex.Editor.Text = "345";
-                        flex.FinishEditing(true);
+                        EditCell(grid, "Places", "345");
                         results.Add(new ts_DataAuff_C(ts_evt.aktConnection, 840001).Single().EffectivPlaces.ToString());
                     }
                     catch (Exception exception)
@@ -95,6 +88,79 @@ namespace Jalbeno.Tests.Budget
 
             Assert.Equal("840001 500 5000 1200", result[0]);
             Assert.Equal("345", result[1]);
+        }
+
+        /// <summary>Opens the budget list of the test season (as the user chooses it in its filter).</summary>
+        private static Jalbeno.Budget.Forms.frmBudgetPerformances OpenBudgetList(Form window)
+        {
+            Dependency.Resolve<ICommandService>().Execute("jalbeno.budget.listview", new Dictionary<string, string>());
+            var view = Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window);
+            Find<Jalbeno.Dispo.Forms.Activities.ActivityFilterControl>(view).ActivityFilter = new ActivityFilter(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+            Field<Button>(view, "btnOK").PerformClick();
+            return view;
+        }
+
+        /// <summary>Types the text into the cell of the column (by name) in the first row of the grid.</summary>
+        private static void EditCell(Jalbeno.Core.Forms.ctrlDataClassGrid grid, string column, string text)
+        {
+            var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+            flex.StartEditing(flex.Rows.Fixed, Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == column));
+            flex.Editor.Text = text;
+            flex.FinishEditing(true);
+        }
+
+        [Fact]
+        public void SettingsDialogOfTheListSavesTheIncomeOfAPriceCategory()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertBudgetData();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        var view = OpenBudgetList((Form)shell.MainWindow);
+                        WhenShown<Jalbeno.Budget.Forms.BudgetSettings.frmBudgetSettings>(dialog =>
+                        {
+                            try
+                            {
+                                var tree = Field<TreeView>(dialog, "treeView1");
+                                tree.SelectedNode = Field<TreeNode>(dialog, "m_treeNodePriceGroups");
+                                var page = Field<Jalbeno.Budget.Forms.BudgetSettings.ctrlBugetSettingsPriceGroups>(dialog, "m_bugetSettingsPriceGroups");
+                                var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(page, "ctrlDataClassGrid1");
+                                var prices = ((System.Collections.IEnumerable)grid.DataSource).Cast<ts_DataPreise>().ToList();
+                                grid.SelectRow(prices.Single(p => p.PreisNr == 840001));
+                                var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+                                flex.StartEditing(flex.Row, Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == "Till80"));
+                                flex.Editor.Text = "42.5";
+                                flex.FinishEditing(true);
+                            }
+                            catch (Exception exception)
+                            {
+                                results.Add(exception.ToString());
+                            }
+                            dialog.Close();
+                        });
+                        Field<Button>(view, "btnSettings").PerformClick();
+                        results.Add(Convert.ToString(ts_evt.aktConnection.ExecuteScalar("SELECT Till80 FROM Preise WHERE PreisNr = 840001"), System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "42.5" }, result);
         }
     }
 }
