@@ -168,7 +168,7 @@ namespace Jalbeno.Dispo.Cast
                 if (ActorTeamFilter != null && (role == null || !ActorTeamFilter.Contains(role.RolleLtgD)))
                     return false;
                 if (PreLoadContractDetails)
-                    contract.ContractDetail.ToString();
+                    contract.ContractDetail?.ToString();
                 return true;
             }).ToList();
             return m_fees;

@@ -27,7 +27,8 @@ namespace Jalbeno.Tests.Budget
         {
             TsDBA db = ts_evt.aktConnection;
             foreach (string tableKey in new[] { "ActivityCost:AuffNr", "AuffDetails:AuffNr", "Abo_Auff:AuffNr", "Auff:AuffNr", "StueckeSpielzeit:ProductionId", "Stueck:SNr", "Typ:TypID", "AuffTyp:AuffTNr",
-                                                "Buehne:Nr", "Preise:PreisNr", "CostType:CostTypeId", "AboSpz:AboNr", "Spielzeit:SpzNr", "UserGruppe:GruppeID", "ModuleGroup:GruppeID" })
+                                                "Buehne:Nr", "Preise:PreisNr", "CostType:CostTypeId", "AboSpz:AboNr", "Spielzeit:SpzNr", "UserGruppe:GruppeID", "ModuleGroup:GruppeID", "Besetzung:CastId", "PersContractRolle:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId",
+                                                "PersContractStatus:VertragsStatusNr", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Personal:PersNr" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 840000 AND " + parts[1] + " < 850000");
@@ -47,7 +48,23 @@ namespace Jalbeno.Tests.Budget
                 new DateTime(2041, 10, 10), new DateTime(2041, 10, 10, 19, 30, 0), new DateTime(2041, 10, 10, 22, 0, 0));
             db.ExecuteNonQuery("INSERT INTO AuffDetails (AuffNr, IncomeActual) VALUES (840001, 5000)");
             db.ExecuteNonQuery("INSERT INTO ActivityCost (ActivityCostId, AuffNr, CostTypeId, CostValue) VALUES (840001, 840001, 840001, 1200)");
+            // A guest (Floria Rossi) paid 800 per performance, with 10 % social charges, cast in the performance.
+            db.ExecuteNonQuery("INSERT INTO RolleLeitung (RollenLtgID, Rolle, Leitungsgruppe) VALUES (840001, 'Solisten', 1)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, RolleLtgID, GruppeID) VALUES (840001, 840001, 'Floria Tosca', 840001, 840001)");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (840001, 'Floria', 'Rossi', 'Rossi')");
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul, Abgaben) VALUES (840001, 'Gast', 1, 1, 10)");
+            db.ExecuteNonQuery("INSERT INTO PersContractStatus (VertragsStatusNr, Name, StatusTyp) VALUES (840001, 'Fix', 2)");
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId) VALUES (840001, 840001, @p0, @p1, 840001, 840001)", new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractID, RolleId, VstAbrechnung, VstHonorar) VALUES (840001, 840001, 0, 800)");
+            db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos) VALUES (840001, 840001, 840001, 840001, 1)");
             ts_evt.BasicCache.Clear();
+        }
+
+        /// <summary>The texts of the document's tables, a line per row (cells joined by "|").</summary>
+        private static string TableText(Jalbeno.Framework.Document.TsDocument document)
+        {
+            return string.Join("\n", document.Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
+                .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text))));
         }
 
         [Fact]
@@ -161,6 +178,37 @@ namespace Jalbeno.Tests.Budget
             });
 
             Assert.Equal(new[] { "42.5" }, result);
+        }
+
+        [Fact]
+        public void ContractFeePrintAndCostReportAreRenderedFromTheFeesCostsAndIncome()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertBudgetData();
+                var season = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                string message;
+                var host = new Form();
+                var print = (Jalbeno.Core.TSDocumentReportBase)Dependency.Resolve<Jalbeno.Core.ITSDocumentArtisticReport>(typeof(Jalbeno.Budget.PrintContract).FullName);
+                ((Jalbeno.Core.ITSDocumentArtisticReport)print).Period = season;
+                host.Controls.Add(print.SettingsControl);
+                host.Show(); // the report view shows the settings before it makes the filter
+                Assert.True(print.CreateFilter(out message), message);
+                var report = (Jalbeno.Core.TSDocumentReportBase)Dependency.Resolve<Jalbeno.Core.ITSDocumentArtisticReport>(typeof(Jalbeno.Budget.PerformanceCostsIncomeRapport).FullName);
+                ((Jalbeno.Core.ITSDocumentArtisticReport)report).Period = season;
+                host.Controls.Add(report.SettingsControl);
+                Assert.True(report.CreateFilter(out message), message);
+                Hand(TableText(print.GetDocument()), TableText(report.GetDocument()));
+            });
+
+            // The guest's fee for the performance, in the contract's table and the totals.
+            Assert.Contains("Rossi, Floria|Rossi, Floria\nTosca (Floria Tosca)|Tosca (Floria Tosca)\n", result[0]);
+            Assert.EndsWith("Final sum|" + 800.0.ToString("C"), result[0]);
+            // The costs of the performance: guest fee 800, its social charges 80, the orchestra 1200, in all 2080.
+            string costs = string.Join("|", new[] { 800.0, 0, 0, 80, 0, 0, 1200, 0, 2080 }.Select(v => v.ToString("N2")));
+            Assert.Contains("|Tosca (Vorstellung)|Grosses Haus|A|" + costs, result[1]);
+            Assert.EndsWith("Total: 1 performances|" + costs, result[1]);
         }
     }
 }
