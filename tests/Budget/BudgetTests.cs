@@ -210,5 +210,47 @@ namespace Jalbeno.Tests.Budget
             Assert.Contains("|Tosca (Vorstellung)|Grosses Haus|A|" + costs, result[1]);
             Assert.EndsWith("Total: 1 performances|" + costs, result[1]);
         }
+
+        [Fact]
+        public void BudgetAdministrationOpensFromTheManagementMenuWithTheBudgetsOfTheCurrentPeriod()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM Budget WHERE BudgetId >= 840000 AND BudgetId < 850000");
+                db.ExecuteNonQuery("DELETE FROM BudgetPeriod WHERE BudgetPeriodId >= 840000 AND BudgetPeriodId < 850000");
+                db.ExecuteNonQuery("INSERT INTO BudgetPeriod (BudgetPeriodId, Name, Start, Ende) VALUES (840001, 'Laufend', @p0, @p1)", DateTime.Today.AddMonths(-1), DateTime.Today.AddMonths(1));
+                db.ExecuteNonQuery("INSERT INTO Budget (BudgetId, BudgetPeriodId, Compta, Description, BudgetValue, BlockedValue) VALUES (840001, 840001, 'B-840', 'Ausstattung', 2500, 500)");
+                ts_evt.BasicCache.Clear();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                        ToolStripItem entry = management.DropDownItems["mainmenu.management.ShowBudgetManagementView"];
+                        results.Add(entry.Text);
+                        entry.PerformClick();
+                        var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(Find<Jalbeno.Budget.Forms.BudgetManagementView>(window));
+                        results.Add(string.Join(",", page.BudgetList.Where(b => b.BudgetId == 840001).Select(b => b.Compta + " " + b.UnblockedBudgetValue)));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "Budget administration", "B-840 2000" }, result);
+        }
     }
 }
