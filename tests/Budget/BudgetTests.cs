@@ -252,5 +252,26 @@ namespace Jalbeno.Tests.Budget
 
             Assert.Equal(new[] { "Budget administration", "B-840 2000" }, result);
         }
+
+        [Fact]
+        public void SeatsForFreeSaleAreThoseLeftBySubscriptionsTimesTheUtilisationOfTheCapacityOffsets()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertBudgetData();
+                TsDBA db = ts_evt.aktConnection;
+                // Price category A lowers the utilisation by 15 points; a subscription of 120 seats at 30 takes the performance.
+                db.ExecuteNonQuery("UPDATE Preise SET CapacityOffset = -15 WHERE PreisNr = 840001");
+                db.ExecuteNonQuery("INSERT INTO AboSpz (AboNr, SpzNr, Bez, Places, AvaragePrice) VALUES (840001, 840001, 'Premieren', 120, 30)");
+                db.ExecuteNonQuery("INSERT INTO Abo_Auff (AboAuffID, AboNr, AuffNr) VALUES (840001, 840001, 840001)");
+                var performance = Jalbeno.Budget.PerformancesBg.GetPerformanceBGList(new ActivityFilter(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31)), false, false, null, false).Single();
+                Hand(performance.Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture), performance.SubscriptionPlaces.ToString(), performance.FreeSalePlaces.ToString(),
+                     performance.Visitors.ToString(), performance.SubscriptionIncome.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            });
+
+            // (500 - 120) seats at 85 % utilisation: 323 for free sale.
+            Assert.Equal(new[] { "0.85", "120", "323", "443", "3600" }, result);
+        }
     }
 }
