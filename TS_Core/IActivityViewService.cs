@@ -17,5 +17,8 @@ namespace Jalbeno.Core
 
         /// <summary>Shows the activity's details from a department's view (opened on the named page when one is given).</summary>
         OperationResult ShowActivityDetails(ts_DataAuff activity, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department, bool topMost, string pageName);
+
+        /// <summary>Lets the user choose the season subscriptions of the activity and saves them.</summary>
+        void ShowActivitySubscriptionDialog(ts_DataAuff activity);
     }
 }

@@ -16,10 +16,6 @@ using Jalbeno.Framework.Enums;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Framework.Tools.DataBinding;
-using Jalbeno.Framework.Tools.Globalization;
-using Jalbeno.Framework.Tools.OLEDB;
-using Jalbeno.TSInterfaces.Common;
 using ts_Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Budget
@@ -519,7 +515,7 @@ namespace Jalbeno.Budget
                     }
                     // Performances of category APROD count as productions, everything else counts
                     // as other activities; both counts feed the sum captions.
-                    if (n.Activity.AuffTyp.Category == ts_Category.APROD)
+                    if (n.Activity.AuffTyp.Category == ts_Category.Production)
                     {
                         stack++;
                     }
@@ -755,7 +751,7 @@ namespace Jalbeno.Budget
                                      CostCenters = m_settings.CostCenters
                                  };
                 filter.SetCostTypesByCostTypeCategory(DataClasses.CostManagement.ts_DataCostTypes.CostTypeCategories.Produktion);
-                filter.Productions = sourceList.Select(n => n.Activity.Production).Distinct();
+                filter.Productions = sourceList.Select(n => n.Activity.Stueck).Distinct();
 
                 var source = new ts_DataBudget_C(ts_Global.ts_evt.aktConnection, filter);
                 source.LoadCostunits(true);

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.CostManagement
     /// </summary>
     public class ts_DataCostTypes : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CostTypeId, t.Name, t.CostTypeCategory, t.KostenArt, t.IsCostUnitRequired, t.LastModified, t.UserModified FROM CostType t";
+        internal const string SelectSql = "SELECT t.CostTypeId, t.Name, t.CostTypeCategory, t.KostenArt, t.IsCostUnitRequired, t.ProPerformance, t.CostOrIncome, t.LastModified, t.UserModified FROM CostType t";
 
         internal ts_DataCostTypes(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -19,6 +19,8 @@ namespace Jalbeno.DataClasses.CostManagement
             CostTypeCategory = Field<CostTypeCategories>(record, 2);
             KostenArt = Field<CostTyps>(record, 3);
             IsCostUnitRequired = Field<bool?>(record, 4);
+            ProPerformance = Field<CostsPer>(record, 5);
+            CostOrIncome = Field<CostIncome>(record, 6);
         }
 
         public override int Value
@@ -36,6 +38,11 @@ namespace Jalbeno.DataClasses.CostManagement
 
         public bool? IsCostUnitRequired { get; private set; }
 
+        /// <summary>What an amount of the type is planned for in the budget.</summary>
+        public CostsPer ProPerformance { get; private set; }
+
+        public CostIncome CostOrIncome { get; private set; }
+
         public override string ToString()
         {
             return Name;
@@ -46,7 +53,14 @@ namespace Jalbeno.DataClasses.CostManagement
         {
             A_KOSTENART = 0,
             Budget = 1,
-            Material = 2
+            Material = 2,
+            // The categories part 005 budgets by.
+            /// <summary>The costs of productions.</summary>
+            Produktion = 3,
+            /// <summary>The costs of the activities, paid by orders.</summary>
+            DispoActivities = 4,
+            /// <summary>The costs of staff, paid by contracts.</summary>
+            Manpower = 5
         }
     }
 }

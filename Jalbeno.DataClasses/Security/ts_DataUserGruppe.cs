@@ -31,6 +31,10 @@ namespace Jalbeno.DataClasses.Security
             Objektwesen = 2702,
             /// <summary>Petty cash funds.</summary>
             Taschengeld = 2703,
+            /// <summary>The productions' budget reports (part 005).</summary>
+            Stuecke = 501,
+            /// <summary>The contract fees (part 005).</summary>
+            Budget = 502,
 
             // The areas of the contacts and contracts (part 023).
             Contract = Vertrag,

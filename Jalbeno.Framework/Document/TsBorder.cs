@@ -54,6 +54,12 @@ namespace Jalbeno.Framework.Document
             SetForAll(TsBorderStyle.Single, Color.Black, 0.5);
         }
 
+        /// <summary>A thick black single line on every side.</summary>
+        public void SetForAllBold()
+        {
+            SetForAll(TsBorderStyle.Single, Color.Black, 1.0);
+        }
+
         public void SetStyleForAll(TsBorderStyle style)
         {
             foreach (var line in new[] { Top, Bottom, Left, Right })

@@ -30,6 +30,12 @@ namespace Jalbeno.Framework.Tools
             return DateTime.MinValue + date.TimeOfDay;
         }
 
+        /// <summary>The day of the date at the time of day of time.</summary>
+        public static DateTime AddTime(this DateTime date, DateTime time)
+        {
+            return date.Date + time.TimeOfDay;
+        }
+
         /// <summary>The last day of the date's month.</summary>
         public static DateTime GetLastDayInMonth(this DateTime date)
         {

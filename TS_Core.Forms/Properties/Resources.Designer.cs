@@ -13,6 +13,81 @@ namespace Jalbeno.Core.Forms.Properties
             }
         }
 
+        public static string FilterTree_Ensemble
+        {
+            get { return ResourceManager.GetString("FilterTree_Ensemble"); }
+        }
+
+        public static string FilterTree_WithoutContract
+        {
+            get { return ResourceManager.GetString("FilterTree_WithoutContract"); }
+        }
+
+        public static string FilterTree_WithoutCostCenter
+        {
+            get { return ResourceManager.GetString("FilterTree_WithoutCostCenter"); }
+        }
+
+        public static string ActivityFilterControl_OpenOnly
+        {
+            get { return ResourceManager.GetString("ActivityFilterControl_OpenOnly"); }
+        }
+
+        public static string BudgetListPage_Period
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Period"); }
+        }
+
+        public static string BudgetListPage_CostCenter
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostCenter"); }
+        }
+
+        public static string BudgetListPage_CostType
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostType"); }
+        }
+
+        public static string BudgetListPage_CostUnit
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostUnit"); }
+        }
+
+        public static string BudgetListPage_Account
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Account"); }
+        }
+
+        public static string BudgetListPage_Description
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Description"); }
+        }
+
+        public static string BudgetListPage_Value
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Value"); }
+        }
+
+        public static string BudgetListPage_Blocked
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Blocked"); }
+        }
+
+        public static string BudgetListPage_Unblocked
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Unblocked"); }
+        }
+
+        public static string frmBudgetPerformances_ColumnTime_Caption
+        {
+            get { return ResourceManager.GetString("frmBudgetPerformances_ColumnTime_Caption"); }
+        }
+
+        public static string frmBudgetPerformances_ColumnSeatinPlan_Caption
+        {
+            get { return ResourceManager.GetString("frmBudgetPerformances_ColumnSeatinPlan_Caption"); }
+        }
+
         public static string DutyRosterTools_ExportDutiesToCalendarFile_CalendarName
         {
             get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }

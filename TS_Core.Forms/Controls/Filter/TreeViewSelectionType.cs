@@ -7,6 +7,8 @@ namespace Jalbeno.Core.Controls.Filter
         Multiple,
         /// <summary>Check boxes; at least one node stays checked.</summary>
         RestrictedCheckboxes,
+        /// <summary>Any number of nodes by check boxes, without sub-levels.</summary>
+        MultiNoSublevel,
         Multi = Multiple,
         MultiSelect = Multiple,
         CheckBoxes = Multiple

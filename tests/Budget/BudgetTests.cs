@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Export.ExportTests;
+using static Jalbeno.Tests.Order.OrderTests;
+
+namespace Jalbeno.Tests.Budget
+{
+    /// <summary>
+    /// The budget (005) in the started program, on rows the tests put into the database of db/create
+    /// (keys from 840000 on): a performance of season 2041/42 on a stage of 500 seats in price category
+    /// 840001, with an orchestra cost of 1200 and an actual income of 5000.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class BudgetTests
+    {
+        internal static void InsertBudgetData()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            foreach (string tableKey in new[] { "ActivityCost:AuffNr", "AuffDetails:AuffNr", "Abo_Auff:AuffNr", "Auff:AuffNr", "StueckeSpielzeit:ProductionId", "Stueck:SNr", "Typ:TypID", "AuffTyp:AuffTNr",
+                                                "Buehne:Nr", "Preise:PreisNr", "CostType:CostTypeId", "AboSpz:AboNr", "Spielzeit:SpzNr", "UserGruppe:GruppeID", "ModuleGroup:GruppeID", "Besetzung:CastId", "PersContractRolle:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId",
+                                                "PersContractStatus:VertragsStatusNr", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Personal:PersNr" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 840000 AND " + parts[1] + " < 850000");
+            }
+            // The login may write in the areas Dispo (performance details) and Budget (costs).
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (840001, 'Budget', 1, FALSE, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (840001, @p0, 840001, 2101, 2), (840002, @p0, 840001, 502, 2)", db.UserName);
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (840001, '2041/42', @p0, @p1)", new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name, Plaeze) VALUES (840001, 'Grosses Haus', 500)");
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory, IsPublic) VALUES (840001, 'Vorstellung', 1, 1, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO Typ (TypID, Name) VALUES (840001, 'Oper')");
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv, TypID) VALUES (840001, 'Tosca', TRUE, 840001)");
+            db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (840001, 840001, 840001)");
+            db.ExecuteNonQuery("INSERT INTO Preise (PreisNr, Name, ShortName, Till80, IncomeMax) VALUES (840001, 'Kategorie A', 'A', 40, 20000)");
+            db.ExecuteNonQuery("INSERT INTO CostType (CostTypeId, Name, ProPerformance, CostOrIncome) VALUES (840001, 'Orchester', 1, 0)");
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr, PreisNr) VALUES (840001, @p0, @p1, @p2, 840001, 840001, 840001, 840001)",
+                new DateTime(2041, 10, 10), new DateTime(2041, 10, 10, 19, 30, 0), new DateTime(2041, 10, 10, 22, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO AuffDetails (AuffNr, IncomeActual) VALUES (840001, 5000)");
+            db.ExecuteNonQuery("INSERT INTO ActivityCost (ActivityCostId, AuffNr, CostTypeId, CostValue) VALUES (840001, 840001, 840001, 1200)");
+            // A guest (Floria Rossi) paid 800 per performance, with 10 % social charges, cast in the performance.
+            db.ExecuteNonQuery("INSERT INTO RolleLeitung (RollenLtgID, Rolle, Leitungsgruppe) VALUES (840001, 'Solisten', 1)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, RolleLtgID, GruppeID) VALUES (840001, 840001, 'Floria Tosca', 840001, 840001)");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (840001, 'Floria', 'Rossi', 'Rossi')");
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul, Abgaben) VALUES (840001, 'Gast', 1, 1, 10)");
+            db.ExecuteNonQuery("INSERT INTO PersContractStatus (VertragsStatusNr, Name, StatusTyp) VALUES (840001, 'Fix', 2)");
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId) VALUES (840001, 840001, @p0, @p1, 840001, 840001)", new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractID, RolleId, VstAbrechnung, VstHonorar) VALUES (840001, 840001, 0, 800)");
+            db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos) VALUES (840001, 840001, 840001, 840001, 1)");
+            ts_evt.BasicCache.Clear();
+        }
+
+        /// <summary>The texts of the document's tables, a line per row (cells joined by "|").</summary>
+        private static string TableText(Jalbeno.Framework.Document.TsDocument document)
+        {
+            return string.Join("\n", document.Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
+                .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text))));
+        }
+
+        [Fact]
+        public void BudgetListShowsThePerformancesWithIncomeAndCostsAndSavesAnEditedSeatCount()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertBudgetData();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var view = OpenBudgetList(window);
+                        var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(view, "dg");
+                        var rows = ((System.Collections.IEnumerable)grid.DataSource).Cast<Jalbeno.Budget.PerformancesBg>().ToList();
+                        results.Add(string.Join(",", rows.Select(p => p.Activity.AuffNr + " " + p.Places + " " + p.IncomeActual + " " + p.TotalCosts)));
+
+                        // The user types a seat count into the cell of the seats.
+                        EditCell(grid, "Places", "345");
+                        results.Add(new ts_DataAuff_C(ts_evt.aktConnection, 840001).Single().EffectivPlaces.ToString());
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal("840001 500 5000 1200", result[0]);
+            Assert.Equal("345", result[1]);
+        }
+
+        /// <summary>Opens the budget list of the test season (as the user chooses it in its filter).</summary>
+        private static Jalbeno.Budget.Forms.frmBudgetPerformances OpenBudgetList(Form window)
+        {
+            Dependency.Resolve<ICommandService>().Execute("jalbeno.budget.listview", new Dictionary<string, string>());
+            var view = Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window);
+            Find<Jalbeno.Dispo.Forms.Activities.ActivityFilterControl>(view).ActivityFilter = new ActivityFilter(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+            Field<Button>(view, "btnOK").PerformClick();
+            return view;
+        }
+
+        /// <summary>Types the text into the cell of the column (by name) in the first row of the grid.</summary>
+        private static void EditCell(Jalbeno.Core.Forms.ctrlDataClassGrid grid, string column, string text)
+        {
+            var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+            flex.StartEditing(flex.Rows.Fixed, Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == column));
+            flex.Editor.Text = text;
+            flex.FinishEditing(true);
+        }
+
+        [Fact]
+        public void SettingsDialogOfTheListSavesTheIncomeOfAPriceCategory()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertBudgetData();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        var view = OpenBudgetList((Form)shell.MainWindow);
+                        WhenShown<Jalbeno.Budget.Forms.BudgetSettings.frmBudgetSettings>(dialog =>
+                        {
+                            try
+                            {
+                                var tree = Field<TreeView>(dialog, "treeView1");
+                                tree.SelectedNode = Field<TreeNode>(dialog, "m_treeNodePriceGroups");
+                                var page = Field<Jalbeno.Budget.Forms.BudgetSettings.ctrlBugetSettingsPriceGroups>(dialog, "m_bugetSettingsPriceGroups");
+                                var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(page, "ctrlDataClassGrid1");
+                                var prices = ((System.Collections.IEnumerable)grid.DataSource).Cast<ts_DataPreise>().ToList();
+                                grid.SelectRow(prices.Single(p => p.PreisNr == 840001));
+                                var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+                                flex.StartEditing(flex.Row, Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == "Till80"));
+                                flex.Editor.Text = "42.5";
+                                flex.FinishEditing(true);
+                            }
+                            catch (Exception exception)
+                            {
+                                results.Add(exception.ToString());
+                            }
+                            dialog.Close();
+                        });
+                        Field<Button>(view, "btnSettings").PerformClick();
+                        results.Add(Convert.ToString(ts_evt.aktConnection.ExecuteScalar("SELECT Till80 FROM Preise WHERE PreisNr = 840001"), System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "42.5" }, result);
+        }
+
+        [Fact]
+        public void ContractFeePrintAndCostReportAreRenderedFromTheFeesCostsAndIncome()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertBudgetData();
+                var season = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                string message;
+                var host = new Form();
+                var print = (Jalbeno.Core.TSDocumentReportBase)Dependency.Resolve<Jalbeno.Core.ITSDocumentArtisticReport>(typeof(Jalbeno.Budget.PrintContract).FullName);
+                ((Jalbeno.Core.ITSDocumentArtisticReport)print).Period = season;
+                host.Controls.Add(print.SettingsControl);
+                host.Show(); // the report view shows the settings before it makes the filter
+                Assert.True(print.CreateFilter(out message), message);
+                var report = (Jalbeno.Core.TSDocumentReportBase)Dependency.Resolve<Jalbeno.Core.ITSDocumentArtisticReport>(typeof(Jalbeno.Budget.PerformanceCostsIncomeRapport).FullName);
+                ((Jalbeno.Core.ITSDocumentArtisticReport)report).Period = season;
+                host.Controls.Add(report.SettingsControl);
+                Assert.True(report.CreateFilter(out message), message);
+                Hand(TableText(print.GetDocument()), TableText(report.GetDocument()));
+            });
+
+            // The guest's fee for the performance, in the contract's table and the totals.
+            Assert.Contains("Rossi, Floria|Rossi, Floria\nTosca (Floria Tosca)|Tosca (Floria Tosca)\n", result[0]);
+            Assert.EndsWith("Final sum|" + 800.0.ToString("C"), result[0]);
+            // The costs of the performance: guest fee 800, its social charges 80, the orchestra 1200, in all 2080.
+            string costs = string.Join("|", new[] { 800.0, 0, 0, 80, 0, 0, 1200, 0, 2080 }.Select(v => v.ToString("N2")));
+            Assert.Contains("|Tosca (Vorstellung)|Grosses Haus|A|" + costs, result[1]);
+            Assert.EndsWith("Total: 1 performances|" + costs, result[1]);
+        }
+
+        [Fact]
+        public void BudgetAdministrationOpensFromTheManagementMenuWithTheBudgetsOfTheCurrentPeriod()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM Budget WHERE BudgetId >= 840000 AND BudgetId < 850000");
+                db.ExecuteNonQuery("DELETE FROM BudgetPeriod WHERE BudgetPeriodId >= 840000 AND BudgetPeriodId < 850000");
+                db.ExecuteNonQuery("INSERT INTO BudgetPeriod (BudgetPeriodId, Name, Start, Ende) VALUES (840001, 'Laufend', @p0, @p1)", DateTime.Today.AddMonths(-1), DateTime.Today.AddMonths(1));
+                db.ExecuteNonQuery("INSERT INTO Budget (BudgetId, BudgetPeriodId, Compta, Description, BudgetValue, BlockedValue) VALUES (840001, 840001, 'B-840', 'Ausstattung', 2500, 500)");
+                ts_evt.BasicCache.Clear();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                        ToolStripItem entry = management.DropDownItems["mainmenu.management.ShowBudgetManagementView"];
+                        results.Add(entry.Text);
+                        entry.PerformClick();
+                        var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(Find<Jalbeno.Budget.Forms.BudgetManagementView>(window));
+                        results.Add(string.Join(",", page.BudgetList.Where(b => b.BudgetId == 840001).Select(b => b.Compta + " " + b.UnblockedBudgetValue)));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "Budget administration", "B-840 2000" }, result);
+        }
+
+        [Fact]
+        public void SeatsForFreeSaleAreThoseLeftBySubscriptionsTimesTheUtilisationOfTheCapacityOffsets()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertBudgetData();
+                TsDBA db = ts_evt.aktConnection;
+                // Price category A lowers the utilisation by 15 points; a subscription of 120 seats at 30 takes the performance.
+                db.ExecuteNonQuery("UPDATE Preise SET CapacityOffset = -15 WHERE PreisNr = 840001");
+                db.ExecuteNonQuery("INSERT INTO AboSpz (AboNr, SpzNr, Bez, Places, AvaragePrice) VALUES (840001, 840001, 'Premieren', 120, 30)");
+                db.ExecuteNonQuery("INSERT INTO Abo_Auff (AboAuffID, AboNr, AuffNr) VALUES (840001, 840001, 840001)");
+                var performance = Jalbeno.Budget.PerformancesBg.GetPerformanceBGList(new ActivityFilter(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31)), false, false, null, false).Single();
+                Hand(performance.Frequency.ToString(System.Globalization.CultureInfo.InvariantCulture), performance.SubscriptionPlaces.ToString(), performance.FreeSalePlaces.ToString(),
+                     performance.Visitors.ToString(), performance.SubscriptionIncome.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            });
+
+            // (500 - 120) seats at 85 % utilisation: 323 for free sale.
+            Assert.Equal(new[] { "0.85", "120", "323", "443", "3600" }, result);
+        }
+    }
+}
