@@ -1,0 +1,116 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using Jalbeno.Core;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Core.Jobs;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Kontakt;
+using Jalbeno.Kontakt.Import;
+using Jalbeno.Kontakt.VCard;
+using Jalbeno.Tests.Export;
+using Jalbeno.Tests.Start;
+using Xunit;
+
+namespace Jalbeno.Tests.Kontakt
+{
+    /// <summary>
+    /// The jobs of part 023 that run without the person dialogs: vCards, the automatic contact import, address plans and
+    /// mailings, in the started program on rows of keys 810000-811999 (imported persons: last names "Testcimport...").
+    /// 023's contact service is registered as 008's ContactSharedModule registers it.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class ContactServiceJobTests
+    {
+        private const string Persons = "SELECT p.PersNr FROM Personal p WHERE p.PersNr BETWEEN 810000 AND 811999 OR p.Nachname LIKE 'Testcimport%'";
+
+        /// <summary>Starts the program, registers 023's contact service, clears the range and puts a salutation, a category,
+        /// a mobile and an e-mail kind and Floria Rossi (810001) with her address and entries into the database.</summary>
+        private static void Start()
+        {
+            ProgramStart.Start(new RecordingMessageService());
+            DesignUtilities.InDesignMode = false;
+            Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);
+            TsDBA db = ts_evt.aktConnection;
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "Personal" })
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN (" + Persons + ")");
+            foreach (string tableKey in new[] { "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 810000 AND 811999");
+            }
+            db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name) VALUES (810001, 'Frau')");
+            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart) VALUES (810001, 'Artists', @p0)", (int)ts_DataContactCategory.ts_Adressart.Person);
+            db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsDefault, Sort) VALUES (810001, 'Mobile', @p0, TRUE, -1), (810002, 'E-Mail', @p1, TRUE, -1)",
+                (int)ts_DataKomTyp.KomTyp.Mobilphone, (int)ts_DataKomTyp.KomTyp.EMail);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (810001, 'Contacts', @p0, TRUE)", (int)ts_Module.Kontakt);
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, AnredeID, ContactCategoryId, GruppeID, PFunktion) VALUES " +
+                               "(810001, 'Floria', 'Rossi', 'Rossi, Floria', 810001, 810001, 810001, 'Soprano')");
+            db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort) VALUES (810001, 810001, 'Via Roma 1', '00100', 'Roma')");
+            db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (810001, 810001, 810001, '+39 333 123'), (810002, 810001, 810002, 'floria@example.org')");
+            ts_evt.BasicCache.Clear();
+        }
+
+        private static ts_DataPersonal Person(int persNr)
+        {
+            return new ts_DataPersonal_C(ts_evt.aktConnection, persNr).Single();
+        }
+
+        [Fact]
+        public void VCardWrittenByTheContactServiceIsReadBackIntoANewContact()
+        {
+            string[] result = ExportTests.Result(() =>
+            {
+                Start();
+                var stream = new MemoryStream();
+                Dependency.Resolve<IContactService>().WriteVCardToStream(Person(810001), stream, true);
+                var parser = new VCardParser(new MemoryStream(stream.ToArray()));
+                ts_DataPersonal read = new ts_DataPersonal_C(ts_evt.aktConnection, -100).GetNew();
+                read.Nachname = parser.GetFamilyName();
+                read.Vorname = parser.GetGivenName();
+                parser.ApplyVCardData(read);
+                ExportTests.Hand(parser.ParseTitle().Name + " " + read.Vorname + " " + read.Nachname + ", " + read.PFunktion,
+                    string.Join(",", read.Adressen.Select(a => a.Str + " " + a.Plz + " " + a.Ort)),
+                    string.Join(",", read.ComEntries.Select(k => k.PersKTyp.Name + ":" + k.Eintrag).OrderBy(k => k)));
+            });
+
+            Assert.Equal("Frau Floria Rossi, Soprano", result[0]);
+            Assert.Equal("Via Roma 1 00100 Roma", result[1]);
+            Assert.Equal("E-Mail:floria@example.org,Mobile:+39 333 123", result[2]);
+        }
+
+        [Fact]
+        public void ImportJobReadsTheCsvFileIntoPersonsAndFindsThemAgainByTheirNumber()
+        {
+            string[] result = ExportTests.Result(() =>
+            {
+                Start();
+                Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
+                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-import-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "contacts.csv"), "Nr;Name;Vorname\r\nT-810;Testcimport;Anna\r\n");
+                var settings = new ContactDataImportSettings { SourceDirectory = folder, AfterImportAction = FileAction.Nothing };
+                settings.NewContactSettings = new CreateNewContactSettings { CreateNewContacts = true, OwnerId = 810001, DefaultContactCategoryId = 810001 };
+                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_PERSONALNUMBER", FieldNameInFile = "Nr", IsIdentityMapping = true });
+                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_NAME", FieldNameInFile = "Name" });
+                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_FIRSTNAME", FieldNameInFile = "Vorname" });
+                string settingsFile = Path.Combine(folder, "settings.xml");
+                ts_Serialization.SaveObjectToFile(settings, settingsFile, Encoding.UTF8);
+
+                string[] arguments = ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray();
+                Dependency.Resolve<IJobService>().RunJobs(arguments);
+                Dependency.Resolve<IJobService>().RunJobs(arguments);
+                string log = string.Join("", Directory.GetFiles(folder, "importlog_*.txt").Select(File.ReadAllText));
+                Directory.Delete(folder, true);
+                ExportTests.Hand(string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo, p.ContactCategoryId FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
+                    r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetInt32(2))), log);
+            });
+
+            Assert.True(result[0] == "Testcimport, A. T-810 810001", string.Join("\n", result));
+        }
+    }
+}
