@@ -2029,3 +2029,43 @@ ALTER TABLE PersDetails ADD COLUMN IF NOT EXISTS IdentityCardIssuedOn DATE NULL,
 -- Issue 16 (part 009's contract data sheet): the day the orchestra's season starts, from which cast counting
 -- formulas may count (empty: the season's start).
 ALTER TABLE Spielzeit ADD COLUMN StartOrchester TIMESTAMP NULL;
+
+-- Address lists (issue 16, part 023's AddressPlanGenerator): a list, its columns and what each column shows.
+CREATE TABLE AddressPlan (
+    AddressPlanId SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NULL,
+    Header TEXT NULL,
+    Grouping INT NOT NULL DEFAULT 0,
+    FilterProductionteam INT NOT NULL DEFAULT 0,
+    FilterSex INT NOT NULL DEFAULT 0,
+    FilterWithBirthday BOOLEAN NOT NULL DEFAULT FALSE,
+    Landscape BOOLEAN NOT NULL DEFAULT FALSE,
+    PaperKind INT NOT NULL DEFAULT 0,
+    FontFamily VARCHAR(100) NULL,
+    FontSize VARCHAR(20) NULL,
+    Settings TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE AddressPlanCol (
+    AddressPlanColId SERIAL PRIMARY KEY,
+    AddressPlanId INT NOT NULL REFERENCES AddressPlan,
+    Sort INT NOT NULL DEFAULT 0,
+    ColumnCaption VARCHAR(100) NULL,
+    Width DOUBLE PRECISION NOT NULL DEFAULT 0,
+    FontSize REAL NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE AddressDisplay (
+    AddressDisplayId SERIAL PRIMARY KEY,
+    AddressPlanColId INT NOT NULL REFERENCES AddressPlanCol,
+    Sort INT NOT NULL DEFAULT 0,
+    Composite VARCHAR(255) NULL,
+    ContentPath VARCHAR(255) NULL,
+    Pattern VARCHAR(100) NULL,
+    FontFamily VARCHAR(100) NULL,
+    FontSize SMALLINT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

@@ -8,8 +8,12 @@ using Jalbeno.Core.Jobs;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
+using Jalbeno.Core.PlanGenerator;
+using Jalbeno.DataClasses.Plan;
+using Jalbeno.Framework.Document;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Kontakt;
+using Jalbeno.Kontakt.Addressplan;
 using Jalbeno.Kontakt.Import;
 using Jalbeno.Kontakt.VCard;
 using Jalbeno.Tests.Export;
@@ -36,6 +40,9 @@ namespace Jalbeno.Tests.Kontakt
             DesignUtilities.InDesignMode = false;
             Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);
             TsDBA db = ts_evt.aktConnection;
+            db.ExecuteNonQuery("DELETE FROM AddressDisplay WHERE AddressDisplayId BETWEEN 810000 AND 811999");
+            db.ExecuteNonQuery("DELETE FROM AddressPlanCol WHERE AddressPlanColId BETWEEN 810000 AND 811999");
+            db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE AddressPlanId BETWEEN 810000 AND 811999");
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN (" + Persons + ")");
             foreach (string tableKey in new[] { "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID" })
@@ -49,7 +56,7 @@ namespace Jalbeno.Tests.Kontakt
                 (int)ts_DataKomTyp.KomTyp.Mobilphone, (int)ts_DataKomTyp.KomTyp.EMail);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (810001, 'Contacts', @p0, TRUE)", (int)ts_Module.Kontakt);
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, AnredeID, ContactCategoryId, GruppeID, PFunktion) VALUES " +
-                               "(810001, 'Floria', 'Rossi', 'Rossi, Floria', 810001, 810001, 810001, 'Soprano')");
+                               "(810001, 'Floria', 'Rossi', 'Rossi, Floria', 810001, 810001, 810001, 'Soprano'), (810002, 'Gioachino', 'Rossini', 'Rossini, Gioachino', NULL, 810001, 810001, NULL)");
             db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort) VALUES (810001, 810001, 'Via Roma 1', '00100', 'Roma')");
             db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (810001, 810001, 810001, '+39 333 123'), (810002, 810001, 810002, 'floria@example.org')");
             ts_evt.BasicCache.Clear();
@@ -111,6 +118,28 @@ namespace Jalbeno.Tests.Kontakt
             });
 
             Assert.True(result[0] == "Testcimport, A. T-810 810001", string.Join("\n", result));
+        }
+
+        [Fact]
+        public void AddressPlanListsThePersonsInItsColumnsByCategory()
+        {
+            string[] result = ExportTests.Result(() =>
+            {
+                Start();
+                Dependency.Register<IPlanGeneratorExtender, AddressPlanExtender>(true, "AddressPlanExtender");
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO AddressPlan (AddressPlanId, Name, Header, Grouping, FontFamily, FontSize) VALUES (810001, 'Artists', 'Artists list', @p0, 'Arial', '10')", (int)ts_DataAddressPlan.GroupingEnum.Category);
+                db.ExecuteNonQuery("INSERT INTO AddressPlanCol (AddressPlanColId, AddressPlanId, Sort, ColumnCaption, Width, FontSize) VALUES (810001, 810001, 1, 'Name', 60, 10), (810002, 810001, 2, 'Mobile', 40, 10)");
+                db.ExecuteNonQuery("INSERT INTO AddressDisplay (AddressDisplayId, AddressPlanColId, Composite, ContentPath) VALUES (810001, 810001, '[value]', 'person.searchname'), (810002, 810002, 'M: [value]', 'person.mobile')");
+                ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.AddressPlanId == 810001);
+                plan.Settings.Sortings.Add(PersonFilter.SortBy.Lastname);
+
+                TsDocument doc = Dependency.Resolve<AddressPlanGenerator>(null).CreateDocument(new Jalbeno.Kontakt.Addressplan.PlanFilter { Plan = plan }, new PersonFilter("810002,810001") { Sort = plan.Settings.Sortings });
+                ExportTests.Hand(doc.Elements.OfType<TableElement>().Single().Rows.Cast<RowElement>()
+                    .Select(r => string.Join("|", r.Cells.Cast<CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<IElement>().Select(e => e.Text))))).ToArray());
+            });
+
+            Assert.Equal(new[] { "Name|Mobile", "Artists|Artists", "Rossi, Floria|M: +39 333 123", "Rossini, Gioachino|" }, result);
         }
     }
 }
