@@ -15,7 +15,9 @@ using Jalbeno.Framework.Tools;
 using Jalbeno.Kontakt;
 using Jalbeno.Kontakt.Addressplan;
 using Jalbeno.Kontakt.Import;
+using Jalbeno.Kontakt.Kom;
 using Jalbeno.Kontakt.VCard;
+using Jalbeno.Tests.Contract;
 using Jalbeno.Tests.Export;
 using Jalbeno.Tests.Start;
 using Xunit;
@@ -43,7 +45,7 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("DELETE FROM AddressDisplay WHERE AddressDisplayId BETWEEN 810000 AND 811999");
             db.ExecuteNonQuery("DELETE FROM AddressPlanCol WHERE AddressPlanColId BETWEEN 810000 AND 811999");
             db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE AddressPlanId BETWEEN 810000 AND 811999");
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "Personal" })
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersNotiz", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN (" + Persons + ")");
             foreach (string tableKey in new[] { "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID" })
             {
@@ -140,6 +142,48 @@ namespace Jalbeno.Tests.Kontakt
             });
 
             Assert.Equal(new[] { "Name|Mobile", "Artists|Artists", "Rossi, Floria|M: +39 333 123", "Rossini, Gioachino|" }, result);
+        }
+
+        [Fact]
+        public void MailingSendsTheMailsOverTheConfiguredServerAndNotesThemAtThePersons()
+        {
+            using (var smtp = new LocalSmtpServer())
+            {
+                File.WriteAllText(PortFile, smtp.Port.ToString());
+                string[] result = ExportTests.Result(() =>
+                {
+                    Start();
+                    TsDBA db = ts_evt.aktConnection;
+                    db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'MailingConfig'");
+                    db.ExecuteNonQuery("INSERT INTO Setting (Section, KeyName, SettingValue) VALUES ('MailingConfig', 'smtpserver', @p0), ('MailingConfig', 'from', 'office@example.org')",
+                        "127.0.0.1:" + File.ReadAllText(PortFile));
+
+                    // As frmMailing loads, checks the mail options (global sender) and sends.
+                    var mailing = new Mailing(new[] { Person(810001), Person(810002) }, new MailConnection());
+                    mailing.Mail_Connection.From = mailing.Mail_Connection.FromGlobal;
+                    bool connected = mailing.MailOK();
+                    mailing.Body = "Dear [firstname], the season begins.";
+                    mailing.Subject = "Season";
+                    mailing.MailFile = string.Empty;
+                    mailing.Mailen = true;
+                    int mails, faxes, letters;
+                    var missed = mailing.Send(out mails, out faxes, out letters);
+                    ExportTests.Hand(connected + " " + mails + " " + faxes + " " + letters, string.Join(",", missed.Cast<ts_DataPersonal>().Select(p => p.Nachname)),
+                        string.Join(",", db.Load("SELECT n.PersNr, n.Inhalt FROM PersNotiz n WHERE n.PersNr BETWEEN 810000 AND 811999", r => r.GetInt32(0) + " " + r.GetString(1))));
+                });
+                File.Delete(PortFile);
+
+                Assert.Equal(new[] { "True 1 0 0", "Rossini", "810001 Season" }, result);
+                string mail = smtp.Mails.Single();
+                Assert.Contains("floria@example.org", mail);
+                Assert.Contains("Subject: Season", mail);
+                Assert.Contains("Dear Floria, the season begins.", mail);
+            }
+        }
+
+        private static string PortFile
+        {
+            get { return Path.Combine(Path.GetTempPath(), "jalbeno-kontakt-smtp-" + System.Diagnostics.Process.GetCurrentProcess().Id); }
         }
     }
 }
