@@ -5,10 +5,10 @@ using Jalbeno.Core;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Jobs;
+using Jalbeno.Core.PlanGenerator;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
-using Jalbeno.Core.PlanGenerator;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.Framework.Document;
 using Jalbeno.Framework.Tools;
@@ -35,7 +35,7 @@ namespace Jalbeno.Tests.Kontakt
         private const string Persons = "SELECT p.PersNr FROM Personal p WHERE p.PersNr BETWEEN 810000 AND 811999 OR p.Nachname LIKE 'Testcimport%'";
 
         /// <summary>Starts the program, registers 023's contact service, clears the range and puts a salutation, a category,
-        /// a mobile and an e-mail kind and Floria Rossi (810001) with her address and entries into the database.</summary>
+        /// a mobile and an e-mail kind, Floria Rossi (810001) with her address and entries and Gioachino Rossini (810002) without them.</summary>
         private static void Start()
         {
             ProgramStart.Start(new RecordingMessageService());
