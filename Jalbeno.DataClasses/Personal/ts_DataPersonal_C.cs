@@ -107,10 +107,10 @@ namespace Jalbeno.DataClasses.Personal
             get { return ts_Security.GetPermission("Personal"); }
         }
 
-        /// <summary>A new person (not yet stored), active, of the user's default group.</summary>
+        /// <summary>A new person (not yet stored), active, of the user's default group; the flags the table requires are set.</summary>
         public ts_DataPersonal GetNew()
         {
-            ts_DataPersonal person = new ts_DataPersonal(m_connection);
+            ts_DataPersonal person = new ts_DataPersonal(m_connection) { IsCompany = false, ShowInModul = 0, IsLocked = false, PrimFirma = 0 };
             if (ts_evt.Security != null)
                 person.BesitzerGruppe = ts_evt.Security.User.GetDefaultGroup();
             return person;

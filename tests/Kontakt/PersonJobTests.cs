@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.Forms;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Core.Services;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
+using Jalbeno.Kontakt.Forms;
+using Jalbeno.Kontakt.Forms.Controls;
+using Jalbeno.Tests.Start;
+using Unity;
+using Xunit;
+
+namespace Jalbeno.Tests.Kontakt
+{
+    /// <summary>
+    /// The persons of part 023 in the started program: a person created through the persons view and edited in its
+    /// details view; the contact search by name. Services and person pages as 008's ContactSharedModule and
+    /// ContactModule register them; keys 812000-812999, persons the program creates are named "Testerini".
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class PersonJobTests
+    {
+        private const string Persons = "(SELECT p.PersNr FROM Personal p WHERE p.PersNr BETWEEN 812000 AND 812999 OR p.Nachname = 'Testerini')";
+
+        /// <summary>Starts the program, registers 023's services and person pages and puts a person category, a module group
+        /// the user writes and Floria Rossi (812001) and Gioachino Rossini (812002) into the database.</summary>
+        private static void Start()
+        {
+            ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes });
+            DesignUtilities.InDesignMode = false;
+            Dependency.RegisterSingleton<Jalbeno.Kontakt.IMailMergeService, Jalbeno.Kontakt.MailMergeService>();
+            Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);
+            Dependency.Register<IContactViewService, Jalbeno.Kontakt.Services.ContactViewService>(true);
+            foreach (Type page in new[] { typeof(ctrl_PersStamm), typeof(ctrl_PersDetail) })
+                Dependency.Register(typeof(IPersonTabControl), page, false, page.FullName);
+
+            TsDBA db = ts_evt.aktConnection;
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
+            foreach (string tableKey in new[] { "ContactCategory:ContactCategoryID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 812000 AND 812999");
+            }
+            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (812001, 'Artists', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (812001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812001, @p0, 812001, @p1, @p2)",
+                db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Module, (int)GroupRight.Yes);
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId, GruppeID) VALUES " +
+                               "(812001, 'Floria', 'Rossi', 'Rossi, Floria', 812001, 812001), (812002, 'Gioachino', 'Rossini', 'Rossini, Gioachino', 812001, 812001)");
+            ts_evt.BasicCache.Clear();
+        }
+
+        /// <summary>Creates the view as its registration in 008 names it, configures it with the values and shows it in a window.</summary>
+        private static T Open<T>(Dictionary<string, object> values) where T : Control
+        {
+            var view = Dependency.Resolve<IUnityContainer>().Resolve<T>();
+            (view as IConfigurable<IViewConfiguration>)?.Configure(new Configuration { PropertyBag = values });
+            var window = new Form { Width = 1200, Height = 800 };
+            view.Dock = DockStyle.Fill;
+            window.Controls.Add(view);
+            window.Show();
+            return view;
+        }
+
+        private class Configuration : IViewConfiguration
+        {
+            public string Id { get; set; }
+            public bool SingleInstance { get; set; }
+            public IDictionary<string, object> PropertyBag { get; set; }
+        }
+
+        /// <summary>Runs the job (in the program's domain); a fault comes back as its text; the job's windows are closed.</summary>
+        private static void Guarded(Action job)
+        {
+            try
+            {
+                job();
+            }
+            catch (Exception exception)
+            {
+                throw new InvalidOperationException(exception.ToString());
+            }
+            finally
+            {
+                foreach (Form window in Application.OpenForms.Cast<Form>().ToList())
+                    window.Dispose();
+            }
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return parent.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        [Fact]
+        public void PersonCreatedInThePersonsViewIsEditedInItsDetailsView()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                var persons = Open<frmPersDetail>(new Dictionary<string, object> { { "showsearch", true } });
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    frmPersNeuSuche dialog = Application.OpenForms.OfType<frmPersNeuSuche>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null)
+                        return;
+                    timer.Dispose();
+                    Find<TextBox>(dialog, "txt_Nachname").Text = "Testerini";
+                    var category = Find<DevExpress.XtraEditors.LookUpEdit>(dialog, "luePersKat");
+                    category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryName == "Artists");
+                    Find<TextBox>(dialog, "txt_Vorname").Text = "Anna";
+                    Find<Button>(dialog, "btn_aufnahme").PerformClick();
+                };
+                timer.Start();
+                persons.Controls.Find("toolStrip1", true).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripSplitButton>()).First(i => i.Name == "tsAddItem").PerformButtonClick();
+                ts_DataPersonal created = persons.Person;
+                Assert.Equal("Testerini, A.", created.Suchname);
+
+                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", created } });
+                Find<TextBox>(details, "txtPFunktion").Text = "Soprano";
+                details.ValidateChildren();
+                details.Save();
+                ts_DataPersonal saved = new ts_DataPersonal_C(ts_evt.aktConnection, created.PersNr).Single();
+                Assert.Equal("Testerini, A. Artists Ensemble Soprano", string.Join(" ", saved.Suchname, saved.ContactCategory?.Name, saved.BesitzerGruppe?.Name, saved.PFunktion));
+            }));
+        }
+
+        [Fact]
+        public void ContactSearchByNameListsThePersons()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                var search = Open<frmPersSuche>(new Dictionary<string, object>());
+                TextBox lastName = Find<TextBox>(search, "txtNachname");
+                lastName.Text = "Rossi*";
+                typeof(TextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(lastName, new object[] { new KeyEventArgs(Keys.Return) });
+                var grid = Find<ctrlDataClassGrid>(search, "dg");
+                Assert.Equal("Rossi, Floria,Rossini, Gioachino", string.Join(",", grid.VisibleRows.Cast<ts_DataPersonal>().Where(p => p.PersNr >= 812000 && p.PersNr <= 812999).Select(p => p.Suchname)));
+            }));
+        }
+    }
+}
