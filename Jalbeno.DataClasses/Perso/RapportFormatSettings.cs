@@ -7,11 +7,11 @@ namespace Jalbeno.DataClasses.Perso
     {
         public string AfterTableText { get; set; }
 
-        public FontInfo AfterTableTextFont { get; set; }
+        public FontInfo AfterTableTextFont { get; set; } = new FontInfo();
 
         public string FooterText { get; set; }
 
-        public FontInfo FooterTextFont { get; set; }
+        public FontInfo FooterTextFont { get; set; } = new FontInfo();
 
         /// <summary>The fewest shift columns (-1: no lower bound).</summary>
         public int MinShiftColumnCount { get; set; } = -1;

@@ -69,12 +69,12 @@ namespace Jalbeno.Framework.Tools
 
         public static bool operator <=(YearMonth left, YearMonth right)
         {
-            return left.FirstDay <= right.FirstDay;
+            return left.m_year * 100 + left.m_month <= right.m_year * 100 + right.m_month;
         }
 
         public static bool operator >=(YearMonth left, YearMonth right)
         {
-            return left.FirstDay >= right.FirstDay;
+            return left.m_year * 100 + left.m_month >= right.m_year * 100 + right.m_month;
         }
     }
 }

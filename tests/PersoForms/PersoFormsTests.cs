@@ -132,6 +132,43 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
         [Fact]
+        public void ReportsViewFromTheMenuRendersAReport()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertRosterData(DateTime.Today);
+                // A Perso department whose reports may be printed.
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", Key);
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Working time', @p1)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.WORK);
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Report test layout')", Key);
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE PersoParameter SET RapportID = @p0 WHERE PersoParameterID = @p0", Key);
+                ts_evt.BasicCache.Clear();
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)Jalbeno.DataClasses.Perso.DienstplanArtenPermission.Show);
+                // The contracts as a tree (Mono's ListBox fails binding the sorted list).
+                Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().SetUserSetting(new Jalbeno.Core.Settings.SettingsInfo { Section = "DepartmentPrintSettings", Key = "ContractSelection" },
+                    new tsCtrlSelectPersDepartment.DepartmentSelectionSettings { TreeListType = tsCtrlSelectPersDepartment.TreeList.Tree });
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.output.showpersoreportsview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>().Single();
+                    var preview = (C1.Win.C1Preview.C1PrintPreviewControl)view.Controls.Find("c1PrintPreviewControl1", true).Single();
+                    Assert.Null(preview.Document);
+                    // The test person's contract checked, then the selection refreshed: the preselected report is built.
+                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
+                    var selection = (ToolStrip)view.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single();
+                    selection.Items["btnRefresh"].PerformClick();
+                    Assert.NotNull(preview.Document);
+                });
+                DeleteRosterData(ts_evt.aktConnection);
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", Key);
+            });
+        }
+        [Fact]
         public void OptionsPageSavesTheRosterSettings()
         {
             ProgramStart.InProgramDomain(() =>

@@ -100,7 +100,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 }
                 if (ctrlContractTreeView1.Visible)
                 {
-                    return ctrlContractTreeView1.Contracts;
+                    return ctrlContractTreeView1.Contracts ?? new ts_DataPersContract[0];
                 }
                 return new ts_DataPersContract[0];
             }
