@@ -48,14 +48,7 @@ namespace Jalbeno.Core.InversionOfControl
         /// </summary>
         public static void Register<TFrom, TTo>(bool defaultImplementation, string name = null) where TTo : TFrom
         {
-            if (name != null)
-            {
-                Container.RegisterType<TFrom, TTo>(name);
-            }
-            if (defaultImplementation)
-            {
-                Container.RegisterType<TFrom, TTo>();
-            }
+            Register(typeof(TFrom), typeof(TTo), defaultImplementation, name);
         }
 
         /// <summary>
@@ -65,21 +58,7 @@ namespace Jalbeno.Core.InversionOfControl
         /// </summary>
         public static void Register<TFrom, TTo>(string implementingTypeName = null, bool singleInstance = false) where TTo : TFrom
         {
-            if (singleInstance)
-            {
-                if (implementingTypeName != null)
-                    Container.RegisterType<TFrom, TTo>(implementingTypeName, new ContainerControlledLifetimeManager());
-                else
-                    Container.RegisterType<TFrom, TTo>(new ContainerControlledLifetimeManager());
-            }
-            else if (implementingTypeName != null)
-            {
-                Container.RegisterType<TFrom, TTo>(implementingTypeName);
-            }
-            else
-            {
-                Container.RegisterType<TFrom, TTo>();
-            }
+            Register(typeof(TFrom), typeof(TTo), implementingTypeName, singleInstance);
         }
 
         /// <summary>Registers the type to for the type from, as Register&lt;TFrom, TTo&gt; does (for types known only at run time).</summary>
@@ -96,11 +75,11 @@ namespace Jalbeno.Core.InversionOfControl
         {
             if (name != null)
             {
-                Container.RegisterType(from, to, name);
+                Register(from, to, name);
             }
             if (defaultImplementation)
             {
-                Container.RegisterType(from, to);
+                Register(from, to);
             }
         }
 
