@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Security;
@@ -32,11 +31,7 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The right of the logged-in user on the table Work: Write with the right to change rows, Read with the right to read them.</summary>
         public static SQLRight GetPermission()
         {
-            TsDBA connection = ts_evt.aktConnection;
-            string sql = connection.IsPostgreSql
-                ? "SELECT CASE WHEN has_table_privilege(current_user, 'work', 'UPDATE') THEN 2 WHEN has_table_privilege(current_user, 'work', 'SELECT') THEN 1 ELSE 0 END"
-                : "SELECT CASE WHEN HAS_PERMS_BY_NAME('Work', 'OBJECT', 'UPDATE') = 1 THEN 2 WHEN HAS_PERMS_BY_NAME('Work', 'OBJECT', 'SELECT') = 1 THEN 1 ELSE 0 END";
-            return (SQLRight)Convert.ToInt32(connection.ExecuteScalar(sql));
+            return ts_Security.GetPermission("Work");
         }
     }
 }
