@@ -19,7 +19,7 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>A new address (not yet stored).</summary>
         public ts_DataAddress GetNew()
         {
-            return new ts_DataAddress(m_connection);
+            return new ts_DataAddress(m_connection) { IsSecret = false, IsLocked = false };
         }
 
         public static SQLRight GetPermission()

@@ -60,7 +60,7 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         /// <summary>Creates the view as its registration in 008 names it, configures it with the values and shows it in a window.</summary>
-        private static T Open<T>(Dictionary<string, object> values) where T : Control
+        internal static T Open<T>(Dictionary<string, object> values) where T : Control
         {
             var view = Dependency.Resolve<IUnityContainer>().Resolve<T>();
             (view as IConfigurable<IViewConfiguration>)?.Configure(new Configuration { PropertyBag = values });
@@ -79,7 +79,7 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         /// <summary>Runs the job (in the program's domain); a fault comes back as its text; the job's windows are closed.</summary>
-        private static void Guarded(Action job)
+        internal static void Guarded(Action job)
         {
             try
             {
@@ -96,7 +96,7 @@ namespace Jalbeno.Tests.Kontakt
             }
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
+        internal static T Find<T>(Control parent, string name) where T : Control
         {
             return parent.Controls.Find(name, true).OfType<T>().First();
         }

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.Forms;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
+using Jalbeno.Kontakt.Forms;
+using Jalbeno.Kontakt.Import;
+using Jalbeno.Tests.Start;
+using Xunit;
+
+namespace Jalbeno.Tests.Kontakt
+{
+    /// <summary>
+    /// The contact search of part 023 with its export and filters, the import settings' import now and the vCard import
+    /// through its dialogs, in the started program; keys 817000-819999, persons the program creates are named "Tsixteen...".
+    /// Services as 008's ContactSharedModule registers them; the views are opened as in <see cref="PersonJobTests"/>.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class ContactSearchJobTests
+    {
+        private const string Persons = "(SELECT p.PersNr FROM Personal p WHERE p.PersNr BETWEEN 817000 AND 819999 OR p.Nachname LIKE 'Tsixteen%')";
+
+        /// <summary>Starts the program, registers 023's services and puts two categories, a module group the user writes,
+        /// Floria Rossi (817001, Artists) and Gioachino Rossini (817002, Composers) into the database.</summary>
+        private static string Start()
+        {
+            ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes });
+            DesignUtilities.InDesignMode = false;
+            Dependency.RegisterSingleton<Jalbeno.Kontakt.IMailMergeService, Jalbeno.Kontakt.MailMergeService>();
+            Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);
+            Dependency.Register<IContactViewService, Jalbeno.Kontakt.Services.ContactViewService>(true);
+
+            TsDBA db = ts_evt.aktConnection;
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
+                db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
+            foreach (string tableKey in new[] { "ContactCategory:ContactCategoryID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 817000 AND 819999");
+            }
+            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (817001, 'Artists', @p0, TRUE), (817002, 'Composers', @p0, FALSE)", (int)ts_DataContactCategory.ts_Adressart.Person);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (817001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (817001, @p0, 817001, @p1, @p2)",
+                db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Module, (int)GroupRight.Yes);
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId, GruppeID) VALUES " +
+                               "(817001, 'Floria', 'Rossi', 'Rossi, Floria', 817001, 817001), (817002, 'Gioachino', 'Rossini', 'Rossini, Gioachino', 817002, 817001)");
+            ts_evt.BasicCache.Clear();
+            string folder = Path.Combine(Path.GetTempPath(), "jalbeno-h16-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        /// <summary>Opens the contact search, enters the last name (and the category) and presses Return.</summary>
+        private static frmPersSuche Search(string lastName, string category = null)
+        {
+            var search = PersonJobTests.Open<frmPersSuche>(new Dictionary<string, object>());
+            if (category != null)
+                PersonJobTests.Find<ComboBox>(search, "cbo_PersKat").SelectedValue = new ts_DataContactCategory_C(ts_evt.aktConnection).Single(c => c.ContactCategoryName == category && c.ContactCategoryID >= 817000).ContactCategoryID;
+            TextBox name = PersonJobTests.Find<TextBox>(search, "txtNachname");
+            name.Text = lastName;
+            typeof(TextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(name, new object[] { new KeyEventArgs(Keys.Return) });
+            return search;
+        }
+
+        private static string Found(frmPersSuche search)
+        {
+            var grid = PersonJobTests.Find<ctrlDataClassGrid>(search, "dg");
+            return string.Join(",", grid.VisibleRows.Cast<ts_DataPersonal>().Where(p => p.PersNr >= 817000 && p.PersNr <= 819999).Select(p => p.Suchname));
+        }
+
+        /// <summary>Answers the next modal dialog of type T that shows up.</summary>
+        private static void Answer<T>(Action<T> answer, string typeName = null) where T : Form
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                answer(dialog);
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void ContactSearchResultIsExportedToACsvFile()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                string file = Path.Combine(Start(), "contacts.csv");
+                frmPersSuche search = Search("Rossi*");
+                Assert.Equal("Rossi, Floria,Rossini, Gioachino", Found(search));
+                Answer<frmKontaktExport>(export =>
+                {
+                    PersonJobTests.Find<RadioButton>(export, "radioButton2").Checked = true;
+                    PersonJobTests.Find<TextBox>(export, "txt_TabName").Text = file;
+                    PersonJobTests.Find<Button>(export, "btn_StartExport").PerformClick();
+                    export.Close();
+                });
+                ((ToolStripMenuItem)typeof(frmPersSuche).GetField("exportierenToolStripMenuItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(search)).PerformClick();
+                string content = string.Join("|", Directory.GetFiles(Path.GetDirectoryName(file)).Select(File.ReadAllText));
+                Assert.True(content.Contains("Rossi;Floria") && content.Contains("Rossini;Gioachino"), content);
+            }));
+        }
+
+        [Fact]
+        public void ContactSearchIsNarrowedByTheCategory()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                Assert.Equal("Rossini, Gioachino", Found(Search("Rossi*", "Composers")));
+            }));
+        }
+
+        [Fact]
+        public void ImportNowReadsTheCsvFileOfTheSavedSettingsIntoAPerson()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                string folder = Start(), file = Path.Combine(folder, "contacts.csv");
+                File.WriteAllText(file, "Nr;Name;Vorname;Ort\r\nT-817;Tsixteen;Lucia;Milano\r\n");
+                var settings = new ContactDataImportSettings { SourceDirectory = folder, AfterImportAction = FileAction.DeleteFile };
+                settings.NewContactSettings = new CreateNewContactSettings { CreateNewContacts = true, OwnerId = 817001, DefaultContactCategoryId = 817001 };
+                foreach (string[] mapping in new[] { new[] { "PERSON_PERSONALNUMBER", "Nr" }, new[] { "PERSON_NAME", "Name" }, new[] { "PERSON_FIRSTNAME", "Vorname" }, new[] { "ADDRESS_CITY", "Ort" } })
+                    settings.Mappings.Add(new FieldMapping { FieldId = mapping[0], FieldNameInFile = mapping[1], IsIdentityMapping = mapping[1] == "Nr" });
+
+                // The settings dialog saves its settings on closing and loads them again; import now runs them.
+                ImportUtility.SaveAutoImportSettings(settings);
+                settings = ImportUtility.LoadAutoImportSettings();
+                Assert.True(settings.Verify().Item1);
+                var importer = new ContactDataImporter(settings);
+                importer.Import();
+                int[] imported = ts_evt.aktConnection.Load("SELECT PersNr FROM Personal WHERE Nachname = 'Tsixteen'", r => r.GetInt32(0)).ToArray();
+                Assert.True(imported.Length == 1, importer.Log);
+                ts_DataPersonal person = new ts_DataPersonal_C(ts_evt.aktConnection, imported[0]).Single();
+                Assert.True("Tsixteen, L. T-817 Artists Milano" == string.Join(" ", person.Suchname, person.PersonnelNo, person.ContactCategory.Name, person.Adressen.FirstOrDefault()?.Ort), importer.Log);
+                Assert.False(File.Exists(file));
+            }));
+        }
+
+        [Fact]
+        public void VCardImportedThroughTheFileDialogCreatesAPerson()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                string file = Path.Combine(Start(), "lucia.vcf");
+                File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Tsixteen;Lucia;;;\r\nFN:Lucia Tsixteen\r\nTITLE:Mezzo\r\nADR;TYPE=HOME:;;Via Verdi 2;Milano;;20100;\r\nEND:VCARD\r\n");
+                Answer<Form>(dialog =>
+                {
+                    // The file dialog: its file name box is the editable combo box.
+                    Func<Control, IEnumerable<Control>> all = null;
+                    all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                    all(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                    Answer<frmPersNeuSuche>(add =>
+                    {
+                        var category = PersonJobTests.Find<DevExpress.XtraEditors.LookUpEdit>(add, "luePersKat");
+                        category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryID == 817001);
+                        PersonJobTests.Find<Button>(add, "btn_aufnahme").PerformClick();
+                    });
+                }, "DialogForm");
+                ts_DataPersonal person = Dependency.Resolve<IContactViewService>().ImportContactFromVCard();
+                ts_DataPersonal saved = new ts_DataPersonal_C(ts_evt.aktConnection, person.PersNr).Single();
+                Assert.Equal("Tsixteen, L. Lucia Mezzo Via Verdi 2 20100 Milano", string.Join(" ", saved.Suchname, saved.Vorname, person.PFunktion, string.Join(",", person.Adressen.Select(a => a.Str + " " + a.Plz + " " + a.Ort))));
+            }));
+        }
+    }
+}
