@@ -46,7 +46,7 @@ namespace Jalbeno.Tests.Kontakt
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 817000 AND 819999");
             }
-            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (817001, 'Artists', @p0, TRUE), (817002, 'Composers', @p0, FALSE)", (int)ts_DataContactCategory.ts_Adressart.Person);
+            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (817001, 'Soloists', @p0, TRUE), (817002, 'Composers', @p0, FALSE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (817001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (817001, @p0, 817001, @p1, @p2)",
                 db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Module, (int)GroupRight.Yes);
@@ -145,7 +145,7 @@ namespace Jalbeno.Tests.Kontakt
                 int[] imported = ts_evt.aktConnection.Load("SELECT PersNr FROM Personal WHERE Nachname = 'Tsixteen'", r => r.GetInt32(0)).ToArray();
                 Assert.True(imported.Length == 1, importer.Log);
                 ts_DataPersonal person = new ts_DataPersonal_C(ts_evt.aktConnection, imported[0]).Single();
-                Assert.True("Tsixteen, L. T-817 Artists Milano" == string.Join(" ", person.Suchname, person.PersonnelNo, person.ContactCategory.Name, person.Adressen.FirstOrDefault()?.Ort), importer.Log);
+                Assert.True("Tsixteen, L. T-817 Soloists Milano" == string.Join(" ", person.Suchname, person.PersonnelNo, person.ContactCategory.Name, person.Adressen.FirstOrDefault()?.Ort), importer.Log);
                 Assert.False(File.Exists(file));
             }));
         }
@@ -159,11 +159,15 @@ namespace Jalbeno.Tests.Kontakt
                 File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Tsixteen;Lucia;;;\r\nFN:Lucia Tsixteen\r\nTITLE:Mezzo\r\nADR;TYPE=HOME:;;Via Verdi 2;Milano;;20100;\r\nEND:VCARD\r\n");
                 Answer<Form>(dialog =>
                 {
-                    // The file dialog: its file name box is the editable combo box.
+                    // The file dialog: its file name box is the editable combo box. The folder is opened first, as Mono's
+                    // dialog refuses a file while the folder it started in (its last one) is missing.
                     Func<Control, IEnumerable<Control>> all = null;
                     all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
-                    all(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                    ((Button)dialog.AcceptButton).PerformClick();
+                    foreach (string name in new[] { Path.GetDirectoryName(file), file })
+                    {
+                        all(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }
                     Answer<frmPersNeuSuche>(add =>
                     {
                         var category = PersonJobTests.Find<DevExpress.XtraEditors.LookUpEdit>(add, "luePersKat");

@@ -117,7 +117,7 @@ namespace Jalbeno.Tests.Kontakt
                     timer.Dispose();
                     Find<TextBox>(dialog, "txt_Nachname").Text = "Testerini";
                     var category = Find<DevExpress.XtraEditors.LookUpEdit>(dialog, "luePersKat");
-                    category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryName == "Artists");
+                    category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryID == 812001);
                     Find<TextBox>(dialog, "txt_Vorname").Text = "Anna";
                     Find<Button>(dialog, "btn_aufnahme").PerformClick();
                 };

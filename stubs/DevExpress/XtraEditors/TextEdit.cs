@@ -22,7 +22,7 @@ namespace DevExpress.XtraEditors
             m_textBox.KeyDown += (s, e) => OnKeyDown(e);
             m_textBox.KeyPress += (s, e) => OnKeyPress(e);
             m_textBox.MouseWheel += (s, e) => OnMouseWheel(e);
-            m_textBox.TextChanged += (s, e) => { if (!m_updatingText) IsModified = true; };
+            m_textBox.TextChanged += (s, e) => { if (!m_updatingText) IsModified = true; OnTextChanged(e); };
             m_textBox.Validating += (s, e) => { if (!DoValidate()) e.Cancel = true; };
             Size = new System.Drawing.Size(100, 20);
             ApplyBorder();
