@@ -5,7 +5,6 @@ using Jalbeno.Core;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.ts_DataEvaluations;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;

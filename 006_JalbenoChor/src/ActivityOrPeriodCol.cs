@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Jalbeno.Core;
-using Jalbeno.DataClasses.ts_DataEvaluations;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;

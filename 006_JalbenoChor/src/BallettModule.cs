@@ -8,7 +8,6 @@ using Microsoft.Practices.Prism.Modularity;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Chor.Forms;
 using Jalbeno.Core.ActionConfigurations;
-using Jalbeno.Core.Commands.ActionConfigurations;
 using Jalbeno.Core.Actions;
 using DevExpress.XtraEditors;
 using Jalbeno.Perso;
@@ -19,10 +18,7 @@ using C1.Win.C1FlexGrid;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.Core.Services;
 using Jalbeno.DataClasses;
-using Jalbeno.Dispo.Forms.JobEditView;
-using Jalbeno.Core.Forms.Plan;
 using Jalbeno.Core.Forms.Views;
-using TS_CompositeExtensions;
 using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Chor

@@ -3,16 +3,16 @@ namespace Jalbeno.Chor
     /// <exclude></exclude>
     [Microsoft.Practices.Prism.Modularity.ModuleDependency("ArtisticModule")]
     [Microsoft.Practices.Prism.Modularity.ModuleDependency("DispositionModule")]
-    [Jalbeno.Core.JalbenoProduct(Jalbeno.DataClasses.Security.JalbenoProduct.Chor)]
+    [Jalbeno.DataClasses.Security.JalbenoProductAttribute(Jalbeno.DataClasses.Security.JalbenoProduct.Chor)]
     public class DispoModuleTemp : Microsoft.Practices.Prism.Modularity.IModule
     {
         /// <summary>
         /// Held from construction; Initialize does not use it.
         /// </summary>
-        private readonly Jalbeno.Core.Forms.IRegistrar m_registrar;
+        private readonly Jalbeno.Core.IRegistrar m_registrar;
 
         /// <exclude></exclude>
-        public DispoModuleTemp(Jalbeno.Core.Forms.IRegistrar registrar)
+        public DispoModuleTemp(Jalbeno.Core.IRegistrar registrar)
         {
             m_registrar = registrar;
         }

@@ -22,7 +22,7 @@ using Jalbeno.Framework.Document;
 using Jalbeno.Framework.Enums;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms.GridManager;
-using Jalbeno.Framework.Tools.ts_FileTools;
+using static Jalbeno.Framework.Tools.ts_FileTools;
 using Jalbeno.Perso;
 
 // ReSharper disable PossibleMultipleEnumeration

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Matrix;
 using Jalbeno.DataClasses.Perso;
-using Jalbeno.DataClasses.Dispo.Report;
 
 namespace Jalbeno.Chor
 {
@@ -14,16 +13,16 @@ namespace Jalbeno.Chor
         /// <summary>
         /// Rows are work areas, columns are productions, and each cell holds an int.
         /// </summary>
-        private readonly Matrixplan<ts_DataArbeitsbereich, ProductionDates, int> m_data;
+        private readonly Matrixplan<ts_DataArbeitsbereich, ProductionWithActivityDemands, int> m_data;
 
 
-        public ProductionsWorkareaMatrix(IEnumerable<ts_DataArbeitsbereich> workAreas, IEnumerable<ProductionDates> productions)
+        public ProductionsWorkareaMatrix(IEnumerable<ts_DataArbeitsbereich> workAreas, IEnumerable<ProductionWithActivityDemands> productions)
         {
             // Both sequences must be non-null; empty ones give an empty matrix.
             Requires.NotNull(workAreas, "workAreas");
             Requires.NotNull(productions, "productions");
 
-            m_data = new Matrixplan<ts_DataArbeitsbereich, ProductionDates, int>(workAreas, productions);
+            m_data = new Matrixplan<ts_DataArbeitsbereich, ProductionWithActivityDemands, int>(workAreas, productions);
         }
 
         /// <summary>
@@ -34,7 +33,7 @@ namespace Jalbeno.Chor
             get { return this.m_data.RowKeys; }
         }
 
-        public ICollection<ProductionDates> Productions
+        public ICollection<ProductionWithActivityDemands> Productions
         {
             get { return this.m_data.ColumnKeys; }
         }

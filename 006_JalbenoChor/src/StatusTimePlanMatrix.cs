@@ -1,12 +1,11 @@
 using System.Collections.Generic;
-using Jalbeno.DataClasses.Meta;
 using Jalbeno.DataClasses;
 using System.Collections;
-using Jalbeno.DataClasses.Base;
 using Jalbeno.Framework.Matrix;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Perso;
 
 namespace Jalbeno.Chor
 {

@@ -17,7 +17,7 @@ namespace Jalbeno.DataClasses.Dispo
             AuffNr = Field<int>(record, 1);
             SceneId = Field<int?>(record, 2);
             ProductionId = Field<int?>(record, 3);
-            ScheduledBasicCast = Field<ScheduledBasicCast?>(record, 4);
+            ScheduledBasicCast = Field<BasicCastPosition?>(record, 4);
         }
 
         public override int Value
@@ -33,7 +33,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         internal int? ProductionId { get; private set; }
 
-        public ScheduledBasicCast? ScheduledBasicCast { get; private set; }
+        public BasicCastPosition? ScheduledBasicCast { get; private set; }
 
         public ts_DataScene Scene
         {

@@ -238,7 +238,7 @@ namespace Jalbeno.DataClasses.Global
         STAMM_SPIELZEIT = SPRZ, ts_DataSpielzeit = SPRZ, spielZeit = SPRZ,
         AUFF_TYP = ActivityCategory, ActivityTypes = ActivityCategory,
         Departments = DienstplanArten, Dienstplan_Arten = DienstplanArten, DienstplanEintragArten = DienstplanArten,
-        ts_DataZulagen = patBonusTypes,
+        ts_DataZulagen = patBonusTypes, Zulagen = patBonusTypes,
         Personal = Salary_Levels,
         ContactCategories = DataPersonalKontakt,
         Zyklen = ts_CONST_DataZyklen,

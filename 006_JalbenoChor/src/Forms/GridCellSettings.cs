@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Forms;
+using Jalbeno.Framework.Forms.GridManager;
 
 namespace Jalbeno.Chor.Forms
 {
@@ -11,6 +12,6 @@ namespace Jalbeno.Chor.Forms
     public struct GridCellSettings
     {
         public IList<FormattedText> Text { get; set; }
-        public GridManager.GridCellStyle CellStyle { get; set; }
+        public GridCellStyle CellStyle { get; set; }
     }
 }

@@ -1,5 +1,4 @@
 using Jalbeno.Core;
-using Jalbeno.Core.Forms.SharedViews;
 using Jalbeno.DataClasses;
 
 namespace Jalbeno.Chor.Forms

@@ -25,6 +25,8 @@ using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso;
 using Jalbeno.Chor.Properties;
+using Jalbeno.Core.Forms.Regions;
+using Jalbeno.Perso.BedarfsPlan;
 
 namespace Jalbeno.Chor.Forms
 {

@@ -60,7 +60,7 @@ namespace Jalbeno.Chor.Forms
             // The list is built once per role and filtered to qualifications whose category module
             // is flagged with the role owner group's module. The Role setter clears it, so the
             // lookup follows the current role.
-            return m_qualifications ?? (m_qualifications = ts_evt.BasicCache.GetData_C<ts_DataQualification_C>(ts_BasicData.eCache.Qualification).Where(q => q.QualificationCategory.Module.IsFlaggedWith(Role.OwnerGroup.Modul)).ToList());
+            return m_qualifications ?? (m_qualifications = ts_evt.BasicCache.GetData_C<ts_DataQualification_C>(ts_BasicData.Qualifications).Where(q => q.QualificationCategory.Module.IsFlaggedWith(Role.OwnerGroup.Modul)).ToList());
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace Jalbeno.Chor.Forms
             role.RoleId = Role.Rolleid;
             // New rows default to the first qualification in the role's module, or null when that
             // module has none.
-            role.Qualification = ts_evt.BasicCache.GetData_C<ts_DataQualification_C>(ts_BasicData.eCache.Qualification).FirstOrDefault(n => n.QualificationCategory.Module.IsFlaggedWith(Role.OwnerGroup.Modul));
+            role.Qualification = ts_evt.BasicCache.GetData_C<ts_DataQualification_C>(ts_BasicData.Qualifications).FirstOrDefault(n => n.QualificationCategory.Module.IsFlaggedWith(Role.OwnerGroup.Modul));
             e.NewObject = role;
         }
 

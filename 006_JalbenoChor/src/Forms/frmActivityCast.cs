@@ -16,7 +16,6 @@ using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Tools;
 using C1.Win.C1FlexGrid;
-using Jalbeno.Framework.Forms.ExtensionMethods;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.History;
 

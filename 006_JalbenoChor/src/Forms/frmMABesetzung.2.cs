@@ -73,7 +73,7 @@ namespace Jalbeno.Chor.Forms {
             fg.Cols.Fixed = 1;
         }
 
-        private CellStyle GetCachedStyle(C1FlexGrid grid, CellStyle originalStyle, Jalbeno.Framework.FontStyleAndColor fontStyleAndColor)
+        private CellStyle GetCachedStyle(C1FlexGrid grid, CellStyle originalStyle, Jalbeno.DataClasses.Perso.FontStyleAndColor fontStyleAndColor)
         {
             // The cache key is built from the hash codes of the base style and the font/colour
             // pair, so two different combinations with equal hashes would share one style.
@@ -489,7 +489,7 @@ namespace Jalbeno.Chor.Forms {
             column.UserData = activityOrPeriodCol;
         }
 
-        private void SetCellStyle(int row, int col, Jalbeno.Framework.FontStyleAndColor style, [CanBeNullAttribute] CellStyle baseStyle = null)
+        private void SetCellStyle(int row, int col, Jalbeno.DataClasses.Perso.FontStyleAndColor style, [CanBeNullAttribute] CellStyle baseStyle = null)
         {
             // Without a base style the grid's Normal style is used.
             fg.SetCellStyle(row, col, GetCachedStyle(fg, baseStyle ?? fg.Styles.Normal, style));

@@ -7,27 +7,16 @@ using C1.Win.C1FlexGrid;
 using Jalbeno.Chor.Properties;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
-using Jalbeno.Core.Forms.RegionControlling;
 using Jalbeno.Core.Forms.Regions;
-using Jalbeno.Core.Forms.Resources;
-using Jalbeno.Core.Forms.Service;
 using Jalbeno.Core.Services;
-using Jalbeno.Dispo.Forms.ActivityManagement;
-using Jalbeno.Dispo.Forms.Activities;
-using Jalbeno.Dispo.Forms.Cast;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
-using Jalbeno.EventBroker.Core;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Extensions.ComponentModel;
-using Jalbeno.Framework.Extensions.Windows.Forms;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Ribbon.Core;
-using Jalbeno.Ribbon.Core.Command;
 using C1.Win.C1FlexGrid.Util;
 
 namespace Jalbeno.Chor.Forms

@@ -5,10 +5,7 @@ namespace Jalbeno.Chor.Forms
 	using System.Diagnostics;
 	using System.Linq;
 	using System.Windows.Forms;
-	using Jalbeno.Chor.Business;
-	using Jalbeno.Chor.Extensions;
 	using C1.Win.C1FlexGrid;
-	using Jalbeno.Chor.Controllers;
 	using Jalbeno.Chor.Properties;
 	using Jalbeno.Core;
 	using Jalbeno.Core.Commands;
@@ -19,15 +16,11 @@ namespace Jalbeno.Chor.Forms
 	using Jalbeno.DataClasses;
 	using Jalbeno.DataClasses.Dispo;
 	using Jalbeno.DataClasses.Formulas;
-	using Jalbeno.DataClasses.InversionOfControl;
 	using Jalbeno.DataClasses.Perso;
-	using Jalbeno.Dispo.Forms.Activities;
 	using Jalbeno.Framework;
 	using Jalbeno.Framework.Extensions;
 	using Jalbeno.Framework.Forms;
 	using Jalbeno.Framework.Tools;
-	using Jalbeno.Framework.UI.Forms.Dispo;
-	using DataClasses.Modularity;
 	using DataClasses.Personal;
 	using Framework.Aspose;
 	using Perso.Forms;
@@ -123,7 +116,7 @@ namespace Jalbeno.Chor.Forms
 
 		private void AddStatus(object sender, EventArgs e)
 		{
-			AddStatus((ts_DataStatusTyp)((ToolStripMenuItem)sender).Tag);
+			AddStatus((ts_DataPersStatusTyp)((ToolStripMenuItem)sender).Tag);
 		}
 		
 		private void SetContract(object sender, EventArgs e)
@@ -172,7 +165,7 @@ namespace Jalbeno.Chor.Forms
 			}
 		}
 
-		private void AddStatus(ts_DataStatusTyp statusType)
+		private void AddStatus(ts_DataPersStatusTyp statusType)
 		{
 			Requires.NotNull(statusType, "statusType");
 

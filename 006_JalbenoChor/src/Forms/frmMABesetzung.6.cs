@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using DevExpress.XtraEditors;
-using Microsoft.Practices.Prism.Events;
 using Jalbeno.Chor.CastByCollective;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
@@ -15,19 +14,14 @@ using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Crm;
-using Jalbeno.DataClasses.Crm.RecordBooks;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Main;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
-using Jalbeno.CompositeExtension.Forms.Documents;
 using Jalbeno.Framework.Forms;
-using Jalbeno.DataClasses.Settings;
 using Exception = System.Exception;
 
 namespace Jalbeno.Chor.Forms

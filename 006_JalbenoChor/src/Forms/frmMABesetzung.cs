@@ -14,18 +14,12 @@ using DevExpress.XtraEditors.Repository;
 using Jalbeno.Chor.Properties;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
-using Jalbeno.Core.Display;
 using Jalbeno.Core.Forms;
-using Jalbeno.Core.Forms.Checkpoints;
-using Jalbeno.Core.Forms.Extensions;
 using Jalbeno.Core.Forms.Regions;
-using Jalbeno.Core.Forms.Regions.Settings;
-using Jalbeno.Core.Forms.ToolStrip;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Regions;
 using Jalbeno.Core.Settings;
-using Jalbeno.Core.Tools;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
@@ -37,18 +31,10 @@ using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Forms.Controls;
-using Jalbeno.Framework.Forms.Design;
-using Jalbeno.Framework.PrintServices.Word;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Dispo;
-using Jalbeno.Dispo.Activities;
 using Jalbeno.Perso.EinsatzPlan;
-using Jalbeno.Perso.Forms.Casting;
-using Jalbeno.Perso.EinsatzPlan.Events;
-using Jalbeno.DataClasses.Dispo.DataExtensions;
-using Jalbeno.DataClasses.Perso.DataExtensions;
-using Jalbeno.DataClasses.Personal.DataExtensions;
-using Jalbeno.Dispo.Forms.Activities;
+using Jalbeno.DataClasses.Formulas;
 
 namespace Jalbeno.Chor.Forms
 {

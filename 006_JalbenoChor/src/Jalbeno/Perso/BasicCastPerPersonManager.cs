@@ -5,7 +5,6 @@ using Jalbeno.Framework;
 using Jalbeno.DataClasses;
 using Jalbeno.Framework.Matrix;
 using Jalbeno.DataClasses.Plan;
-using Jalbeno.DataClasses.ComponentModel;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;

@@ -1,0 +1,10 @@
+namespace Jalbeno.Chor
+{
+    /// <summary>What a cast cell of the collective planner shows: a mark, the role names or the shift count.</summary>
+    public enum EnsembleCastDisplayStyle
+    {
+        X,
+        RoleNames,
+        ShiftCount
+    }
+}
