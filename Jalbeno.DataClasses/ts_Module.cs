@@ -68,6 +68,16 @@ namespace Jalbeno.DataClasses
         Module_FTS = Perso,
         Theater = Dispo,
         Voicepitch = Choir,
+        // The modules of the chorus and ballet (part 006), under the names the part gives them.
+        Chor = Choir,
+        Chormodul = Choir,
+        ChorView = Choir,
+        ModuleEnsemble = Choir,
+        Ballett = Ballet,
+        ModulePerso = Perso,
+        UnknownModule = Null,
+        /// <summary>The time sheets (Rapport) of the chorus: the Rapport view over its departments.</summary>
+        ChorPerso = Choir | Einsatzplan,
         /// <summary>The time sheets (Rapport) of the staff planning: a view of its own over the Perso departments.</summary>
         tsPersoRapport = Perso | Einsatzplan,
         Supervisor = 32768,

@@ -17,6 +17,8 @@ namespace Jalbeno.Core.Forms
             Size = new Size(184, 50);
             Controls.AddRange(new Control[] { new Label { Text = "From:", Location = new Point(0, 4), AutoSize = true }, m_start, new Label { Text = "To:", Location = new Point(0, 30), AutoSize = true }, m_end });
             Manager = new PeriodManager(this);
+            m_start.ValueChanged += (s, e) => Manager.OnPeriodChanged();
+            m_end.ValueChanged += (s, e) => Manager.OnPeriodChanged();
         }
 
         /// <summary>The period and season of the picker.</summary>
@@ -30,6 +32,30 @@ namespace Jalbeno.Core.Forms
             internal PeriodManager(ExtendedPeriodPickerVertical picker)
             {
                 m_picker = picker;
+            }
+
+            /// <summary>Raised when the start or the end is changed.</summary>
+            public event EventHandler PeriodChanged;
+
+            /// <summary>Whether seasons are offered to pick from (this picker offers none).</summary>
+            public bool ShowSeasonItems { get; set; }
+
+            /// <summary>The period the picker starts from (a season's); setting it sets the period.</summary>
+            public Zeitraum? MainPeriod
+            {
+                get { return m_mainPeriod; }
+                set
+                {
+                    m_mainPeriod = value;
+                    Period = value;
+                }
+            }
+
+            private Zeitraum? m_mainPeriod;
+
+            internal void OnPeriodChanged()
+            {
+                PeriodChanged?.Invoke(m_picker, EventArgs.Empty);
             }
 
             /// <summary>The period from the start to the end picked; setting null leaves the pickers as they are.</summary>

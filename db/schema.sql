@@ -1664,3 +1664,49 @@ CREATE TABLE AllocationGroup (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Chorus, ballet and orchestra (issue 20, parts 006 and 026): the bonuses of cast entries (the bonus per activity
+-- of a collective's planner), the modules a bonus type belongs to.
+CREATE TABLE CastBonus (
+    CastBonusID SERIAL PRIMARY KEY,
+    CastId INT NOT NULL,
+    ZulageID INT NOT NULL,
+    BonusValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE Zulagen ADD COLUMN Module INT NOT NULL DEFAULT 0;
+CREATE TABLE QualificationCategory (
+    QualificationCategoryId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    Module INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Qualification (
+    QualificationId INT PRIMARY KEY,
+    Name VARCHAR(255) NULL,
+    QualificationCategoryId INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE QualificationRole (
+    QualificationRoleId SERIAL PRIMARY KEY,
+    RoleId INT NOT NULL,
+    QualificationId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE RolleLeitung ADD COLUMN QualificationId INT NULL;
+ALTER TABLE AB ADD COLUMN QualificationCategoryId INT NULL;
+CREATE TABLE HistoryCast (
+    HistoryCastID SERIAL PRIMARY KEY,
+    AuffNr INT NOT NULL,
+    RolleId INT NULL,
+    PersNr INT NOT NULL,
+    ReplacementPersNr INT NULL,
+    Datum TIMESTAMP NOT NULL,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

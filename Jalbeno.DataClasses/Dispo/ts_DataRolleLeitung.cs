@@ -4,7 +4,7 @@ using System.Data;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table RolleLeitung: a role category (leading team, actors, ...).</summary>
-    public class ts_DataRolleLeitung : ts_DataClass
+    public partial class ts_DataRolleLeitung : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.RollenLtgID, t.Rolle, t.Leitungsgruppe, t.LastModified, t.UserModified FROM RolleLeitung t";
 

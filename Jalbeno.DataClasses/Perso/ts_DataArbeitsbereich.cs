@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Perso
     /// One row of the table AB: a work area of a department (DienstplanArten) with the salary level its staff has by default;
     /// its contracts are grouped under it in the duty roster, in the order of Sort, with their work group.
     /// </summary>
-    public class ts_DataArbeitsbereich : ts_DataClass
+    public partial class ts_DataArbeitsbereich : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.ABId, t.Name, t.DienstplanArtenId, t.DefaultSalaryLevelId, t.ShortName, t.ABGruppeID, t.Sort, t.PageBreakBefore, t.BlockNo, t.LastModified, t.UserModified FROM AB t";
 

@@ -18,6 +18,36 @@ namespace Jalbeno.Core.Forms.Properties
             get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }
         }
 
+        public static string PrintProductionsBasicCast_ColRehearsalCaption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_ColRehearsalCaption"); }
+        }
+
+        public static string PrintProductionsBasicCast_ColRehersalTotal_Caption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_ColRehersalTotal_Caption"); }
+        }
+
+        public static string PrintProductionsBasicCast_ColShifts_Caption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_ColShifts_Caption"); }
+        }
+
+        public static string PrintProductionsBasicCast_ColUnderstudyRehearsal_Caption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_ColUnderstudyRehearsal_Caption"); }
+        }
+
+        public static string PrintProductionsBasicCast_CountOfRehearsalsColumn_Caption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_CountOfRehearsalsColumn_Caption"); }
+        }
+
+        public static string frmMABesetzung_SetCastToolStripItemText
+        {
+            get { return ResourceManager.GetString("frmMABesetzung_SetCastToolStripItemText"); }
+        }
+
         public static string YearClose_CalculateAnniversaryDays_NoEntryDate
         {
             get { return ResourceManager.GetString("YearClose_CalculateAnniversaryDays_NoEntryDate"); }

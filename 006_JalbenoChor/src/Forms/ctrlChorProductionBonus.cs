@@ -1,4 +1,5 @@
 using Jalbeno.Core;
+using Jalbeno.Core.Forms.SharedViews;
 using Jalbeno.DataClasses;
 
 namespace Jalbeno.Chor.Forms

@@ -123,7 +123,7 @@ namespace Jalbeno.Chor.Forms {
                 this.m_collectivDispositionSettings.DisplayCastStatus = this.tsmiShowCastStatus.Checked;
                 this.m_collectivDispositionSettings.EnsembleCastDisplayStyle = DisplayStyle;
 
-                if (this.m_productionOrWeeksValue == ProductionOrWeeks.F4_Productions)
+                if (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)
                 {
                     // Without a season or a production nothing is rebuilt and the grid keeps its
                     // previous content.
@@ -439,7 +439,7 @@ namespace Jalbeno.Chor.Forms {
             var column = fg.Cols[col];
 
             //abhaengig vom Modus die Spaltenbreite setzen
-            if (this.m_productionOrWeeksValue == ProductionOrWeeks.F4_Productions)
+            if (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)
             {
                 column.Width = 80;
             }
@@ -499,7 +499,7 @@ namespace Jalbeno.Chor.Forms {
         {
             SetDepartment(e.ClickedItem);
 
-            if (this.m_productionOrWeeksValue == ProductionOrWeeks.F4_Productions)
+            if (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)
             {
                 LoadProductions();
             }
@@ -529,7 +529,7 @@ namespace Jalbeno.Chor.Forms {
             // The menu text is built from a format string kept in the item's Tag, with the work
             // area name filled in.
             this.tsmiEnableProductionRoleFilter.Text = string.Format((string)this.tsmiEnableProductionRoleFilter.Tag, m_viewSetting.WorkAreaName);
-            this.tsmiEnableProductionRoleFilter.Visible = (this.m_productionOrWeeksValue == ProductionOrWeeks.F4_Productions)  && m_viewSetting.IsProductionRoleFilterAvailable;
+            this.tsmiEnableProductionRoleFilter.Visible = (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)  && m_viewSetting.IsProductionRoleFilterAvailable;
         }
 
         private void InitializeActivityContext()

@@ -54,12 +54,7 @@ namespace Jalbeno.Chor.Properties
         internal static string PrintProductionsBasicCast_ColProdCast_Caption => ResourceManager.GetString("PrintProductionsBasicCast_ColProdCast_Caption", Culture);
         internal static string PrintProductionsBasicCast_ColProdNo_Caption => ResourceManager.GetString("PrintProductionsBasicCast_ColProdNo_Caption", Culture);
         internal static string PrintProductionsBasicCast_ColProdUnderstudy_Header => ResourceManager.GetString("PrintProductionsBasicCast_ColProdUnderstudy_Header", Culture);
-        internal static string PrintProductionsBasicCast_ColRehearsalCaption => ResourceManager.GetString("PrintProductionsBasicCast_ColRehearsalCaption", Culture);
-        internal static string PrintProductionsBasicCast_ColRehersalTotal_Caption => ResourceManager.GetString("PrintProductionsBasicCast_ColRehersalTotal_Caption", Culture);
-        internal static string PrintProductionsBasicCast_ColShifts_Caption => ResourceManager.GetString("PrintProductionsBasicCast_ColShifts_Caption", Culture);
-        internal static string PrintProductionsBasicCast_ColUnderstudyRehearsal_Caption => ResourceManager.GetString("PrintProductionsBasicCast_ColUnderstudyRehearsal_Caption", Culture);
         internal static string PrintProductionsBasicCast_CountOfPerformancesColumn_Caption => ResourceManager.GetString("PrintProductionsBasicCast_CountOfPerformancesColumn_Caption", Culture);
-        internal static string PrintProductionsBasicCast_CountOfRehearsalsColumn_Caption => ResourceManager.GetString("PrintProductionsBasicCast_CountOfRehearsalsColumn_Caption", Culture);
         internal static string PrintProductionsBasicCast_Phrase_BasicCastListHeader => ResourceManager.GetString("PrintProductionsBasicCast_Phrase_BasicCastListHeader", Culture);
         internal static string ctrlDepartmentCast_DeleteConfirmationCaption => ResourceManager.GetString("ctrlDepartmentCast_DeleteConfirmationCaption", Culture);
         internal static string ctrlDepartmentCast_DeleteConfirmationMessage => ResourceManager.GetString("ctrlDepartmentCast_DeleteConfirmationMessage", Culture);
@@ -90,7 +85,6 @@ namespace Jalbeno.Chor.Properties
         internal static string frmMABesetzung_OpenCast_MenuCaption => ResourceManager.GetString("frmMABesetzung_OpenCast_MenuCaption", Culture);
         internal static string frmMABesetzung_SecondCastSuffix => ResourceManager.GetString("frmMABesetzung_SecondCastSuffix", Culture);
         internal static string frmMABesetzung_SetCastStatusMenuItemCaption => ResourceManager.GetString("frmMABesetzung_SetCastStatusMenuItemCaption", Culture);
-        internal static string frmMABesetzung_SetCastToolStripItemText => ResourceManager.GetString("frmMABesetzung_SetCastToolStripItemText", Culture);
         internal static string frmMABesetzung_ShowContextMenue_SetBackColor => ResourceManager.GetString("frmMABesetzung_ShowContextMenue_SetBackColor", Culture);
     }
 }
