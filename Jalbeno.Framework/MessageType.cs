@@ -6,6 +6,7 @@ namespace Jalbeno.Framework
         UserInformation = 0,
         Warning = 1,
         Error = 2,
-        Information = UserInformation
+        Information = UserInformation,
+        information = UserInformation
     }
 }

@@ -11,6 +11,7 @@ using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Matrix;
 using Jalbeno.Framework.Tools;
+using InversionOfControl = Jalbeno.Core.InversionOfControl;
 
 namespace Jalbeno.Chor {
     /// <summary>

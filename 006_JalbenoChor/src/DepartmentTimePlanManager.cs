@@ -21,6 +21,7 @@ using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso;
+using Enums = Jalbeno.Framework.Enums;
 
 namespace Jalbeno.Chor
 {

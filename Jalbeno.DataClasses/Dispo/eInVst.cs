@@ -8,6 +8,7 @@ namespace Jalbeno.DataClasses.Dispo
     {
         /// <summary>A role played in the performance.</summary>
         Ja = 0,
+        Vst = Ja,
         /// <summary>The production team (not in the performance).</summary>
         Nein = 1,
         NichtInVst = Nein,

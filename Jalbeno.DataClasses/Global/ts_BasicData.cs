@@ -33,6 +33,7 @@ namespace Jalbeno.DataClasses.Global
 
         /// <summary>Cast states (ts_DataCastStatus_C).</summary>
         DataBesetzungStatus = 4,
+        CastStatus = DataBesetzungStatus,
 
         /// <summary>Contact categories (ts_DataContactCategory_C).</summary>
         DataPersonalKontakt = 5,
@@ -232,13 +233,13 @@ namespace Jalbeno.DataClasses.Global
         Buehne = Buehnen, BuehneData = Buehnen, Stages = Buehnen,
         eEntrytypes = DienstplanEintragArt, ArtenDienstplan = DienstplanEintragArt,
         eDutyRosterPeriodStatus = DutyRosterPeriodStatus,
-        ts_Arbeitsbereich = Arbeitsbereich,
+        ts_Arbeitsbereich = Arbeitsbereich, Arbeitsbereiche = Arbeitsbereich, WorkArea = Arbeitsbereich,
         edFormulaConfiguration = FormulaConfiguration,
         ts_ABGruppe = ABGruppe, ts_DataABGruppe = ABGruppe, ABGroups = ABGruppe, Workgroup = ABGruppe,
         STAMM_SPIELZEIT = SPRZ, ts_DataSpielzeit = SPRZ, spielZeit = SPRZ,
         AUFF_TYP = ActivityCategory, ActivityTypes = ActivityCategory,
         Departments = DienstplanArten, Dienstplan_Arten = DienstplanArten, DienstplanEintragArten = DienstplanArten,
-        ts_DataZulagen = patBonusTypes, Zulagen = patBonusTypes,
+        ts_DataZulagen = patBonusTypes, Bonus = patBonusTypes, Zulagen = patBonusTypes,
         Personal = Salary_Levels,
         ContactCategories = DataPersonalKontakt,
         Zyklen = ts_CONST_DataZyklen,

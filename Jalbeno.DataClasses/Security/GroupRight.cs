@@ -13,6 +13,7 @@ namespace Jalbeno.DataClasses.Security
         Write = ReadWrite,
         Edit = ReadWrite,
         JA = ReadWrite,
+        Yes = ReadWrite,
         möglich = ReadWrite
     }
 }

@@ -13,6 +13,8 @@ namespace Jalbeno.DataClasses.Security
         eReadWrite = Write,
         Change = Write,
         EditRight = Write,
+        Edit = Write,
+        FullAccess = Delete,
         rights_UpdAccess = Write
     }
 }

@@ -12,7 +12,10 @@ namespace Jalbeno.Framework.Extensions
         RemoveEmptyEntries = 2,
         NoEmptyStrings = RemoveEmptyEntries,
         ExcludeEmptyEntries = RemoveEmptyEntries,
+        RemoveEmpty = RemoveEmptyEntries,
         IgnoreNullValues = 4,
+        ExcludeNullOrEmpty = RemoveEmptyEntries | IgnoreNullValues,
+        AllowDuplicates = None,
         /// <summary>The texts without leading and trailing white space.</summary>
         Trim = 8,
         All = DistinctValues | RemoveEmptyEntries | IgnoreNullValues

@@ -12,6 +12,7 @@ namespace Jalbeno.Framework.Tools
         Overlaps = IncludeOutside,
 
         WithoutEnd = ExcludeOutside,
+        FullCommon = ExcludeOutside,
 
         /// <summary>A period lies completely between the start and end of the other (times of day included).</summary>
         CompleteBetween = 2

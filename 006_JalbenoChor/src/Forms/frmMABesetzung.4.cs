@@ -18,6 +18,7 @@ using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
 using C1.Win.C1FlexGrid.Util;
+using Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Chor.Forms
 {
