@@ -65,6 +65,12 @@ namespace Jalbeno.DataClasses.Dispo
             get { return CastBonusID == 0; }
         }
 
+        public override bool Save(out string message)
+        {
+            message = null;
+            return Save();
+        }
+
         /// <summary>Inserts or updates the row.</summary>
         public bool Save()
         {
@@ -92,7 +98,7 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>Deletes the row; false when it was not stored.</summary>
-        public bool Delete()
+        public override bool Delete()
         {
             if (IsNew)
                 return false;

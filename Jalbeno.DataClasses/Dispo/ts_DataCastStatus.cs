@@ -5,7 +5,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table CastStatus: a state of a cast entry.</summary>
     [DataClass("Cast states")]
-    public class ts_DataCastStatus : ts_DataClass
+    public partial class ts_DataCastStatus : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.CastStatusID, t.Name, t.LastModified, t.UserModified FROM CastStatus t";
 

@@ -40,7 +40,7 @@ namespace Jalbeno.DataClasses.Perso
             get { return StatusTypID; }
         }
 
-        public int StatusTypID { get; private set; }
+        public int StatusTypID { get; internal set; }
 
         public string Name { get; private set; }
 
@@ -61,11 +61,15 @@ namespace Jalbeno.DataClasses.Perso
     }
 
     /// <summary>One row of the table PersStatus: a status (leave, sickness, ...) of a person from one day to another, both included.</summary>
-    public class ts_DataPersStatus : ts_DataClass
+    public partial class ts_DataPersStatus : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.PersStatusID, t.PersNr, t.StatusTypID, t.VonDatum, t.BisDatum, t.Bemerkung, t.LastModified, t.UserModified FROM PersStatus t";
 
         private ts_DataPersStatusTyp m_type;
+
+        internal ts_DataPersStatus(TsDBA connection) : base(connection)
+        {
+        }
 
         internal ts_DataPersStatus(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -82,17 +86,17 @@ namespace Jalbeno.DataClasses.Perso
             get { return PersStatusID; }
         }
 
-        public int PersStatusID { get; private set; }
+        public int PersStatusID { get; internal set; }
 
-        public int PersNr { get; private set; }
+        public int PersNr { get; internal set; }
 
         public int StatusTypID { get; private set; }
 
-        public DateTime VonDatum { get; private set; }
+        public DateTime VonDatum { get; internal set; }
 
-        public DateTime BisDatum { get; private set; }
+        public DateTime BisDatum { get; internal set; }
 
-        public string Bemerkung { get; private set; }
+        public string Bemerkung { get; set; }
 
         /// <summary>The first day.</summary>
         public DateTime Start
@@ -119,12 +123,16 @@ namespace Jalbeno.DataClasses.Perso
                 return m_type ?? (m_type = Connection.Load(ts_DataPersStatusTyp.SelectSql + " WHERE t.StatusTypID = @p0",
                     record => new ts_DataPersStatusTyp(Connection, record), StatusTypID).FirstOrDefault());
             }
-            internal set { m_type = value; }
+            set
+            {
+                m_type = value;
+                StatusTypID = value == null ? 0 : value.StatusTypID;
+            }
         }
     }
 
     /// <summary>Selects person statuses: of the persons of the contracts, overlapping the period, of types counting for one of the time accounts.</summary>
-    public class PersStatusFilter
+    public partial class PersStatusFilter
     {
         public IEnumerable<ts_DataPersContract> Contracts { get; set; }
 
@@ -134,11 +142,14 @@ namespace Jalbeno.DataClasses.Perso
     }
 
     /// <summary>The person statuses a filter selects, ordered by person and start.</summary>
-    public class ts_DataPersStatus_C : List<ts_DataPersStatus>
+    public partial class ts_DataPersStatus_C : List<ts_DataPersStatus>
     {
         public ts_DataPersStatus_C(TsDBA connection, PersStatusFilter filter)
         {
+            m_connection = connection;
             SqlWhere where = new SqlWhere();
+            if (!ApplyPersonFilter(filter, where))
+                return;
             if (filter.Contracts != null)
             {
                 List<int> persons = filter.Contracts.Select(c => c.PersNr).Distinct().ToList();

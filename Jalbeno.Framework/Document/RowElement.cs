@@ -20,6 +20,20 @@ namespace Jalbeno.Framework.Document
             }
         }
 
+        /// <summary>A row of the table with as many cells as given (the document is the table's).</summary>
+        public RowElement(TsDocument document, int cellCount, TableElement table) : base(document)
+        {
+            Table = table;
+            RowHeight = -1;
+            Cells = new ElementCollection<CellElement>(this);
+            OwnCells = new CellElement[cellCount];
+            for (int i = 0; i < OwnCells.Length; i++)
+            {
+                OwnCells[i] = new CellElement(this, i);
+                Cells.Add(OwnCells[i]);
+            }
+        }
+
         public TableElement Table { get; private set; }
 
         public int Index

@@ -12,7 +12,7 @@ namespace C1.Win.C1FlexGrid
         internal CellStyleCollection(C1FlexGrid grid)
         {
             m_grid = grid;
-            Normal = Add("Normal", null);
+            Normal = Add("Normal", (CellStyle)null);
             Fixed = Add("Fixed", Normal);
             Fixed.BackColor = SystemColors.Control;
             Highlight = Add("Highlight", Normal);

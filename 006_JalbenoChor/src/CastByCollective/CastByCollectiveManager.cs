@@ -98,7 +98,7 @@ namespace Jalbeno.Chor.CastByCollective {
             var roles = castActProds.LoadRoles(new ts_DataGroup[] { department.Gruppe });
             OnProgessChanged(35);
             // es wird hier die Besetzungstabelle aller Produktionen der Spielzeit geladen, inkl. der Besetzungsstetigkeit, Produktionsstatus usw.
-            var season = ts_DataSpielzeit_C.GetSeasonFromPeriod(period);
+            var season = ts_DataSpielzeit_C.GetFirstOverlappingSeasons(period);
             if (season == null) {
                 throw new ApplicationException("No Season");
             }

@@ -214,7 +214,7 @@ namespace Jalbeno.Chor.Forms
         {
             // The statistic always covers the whole season containing the current period. Nothing
             // is printed if no season contains it.
-            var season = ts_DataSpielzeit_C.GetSeasonFromPeriod(Period);
+            var season = ts_DataSpielzeit_C.GetFirstOverlappingSeasons(Period);
             if (season == null)
             {
                 return;
@@ -383,7 +383,7 @@ namespace Jalbeno.Chor.Forms
                 // mode reloads its production list for the chosen season.
                 if (this.tscboSeasons.LookUpEditControl.EditValue == null)
                 {
-                    this.tscboSeasons.LookUpEditControl.EditValue = ts_DataSpielzeit_C.GetSeasonFromPeriod(this.Period);
+                    this.tscboSeasons.LookUpEditControl.EditValue = ts_DataSpielzeit_C.GetFirstOverlappingSeasons(this.Period);
                 }
                 else if (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)
                 {
@@ -408,7 +408,7 @@ namespace Jalbeno.Chor.Forms
             var dialog = new CastByCollectiveDialog(this.m_messageService)
             {
                 Department = this.Department,
-                Season = ts_DataSpielzeit_C.GetSeasonFromPeriod(Period),
+                Season = ts_DataSpielzeit_C.GetFirstOverlappingSeasons(Period),
                 Period = Period,
             };
             var result = dialog.ShowDialog();

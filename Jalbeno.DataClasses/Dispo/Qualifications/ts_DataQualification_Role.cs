@@ -38,6 +38,12 @@ namespace Jalbeno.DataClasses.Dispo
             set { QualificationId = value == null ? (int?)null : value.QualificationId; }
         }
 
+        public override bool Save(out string message)
+        {
+            message = null;
+            return Save();
+        }
+
         public bool Save()
         {
             Touch();
@@ -50,7 +56,7 @@ namespace Jalbeno.DataClasses.Dispo
             return true;
         }
 
-        public bool Delete()
+        public override bool Delete()
         {
             if (QualificationRoleId == 0)
                 return false;
