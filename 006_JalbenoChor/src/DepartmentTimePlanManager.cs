@@ -511,7 +511,7 @@ namespace Jalbeno.Chor
 
                             var ft = new FormattedText
                             {
-                                Text = f1.BesetzungStd == null ? "*" : f1.BesetzungStd.RoleCode,
+                                Text = f1.BesetzungStd == null ? "*" : f1.BesetzungStd.RolleKurz,
                                 Format = GetFontFormat(f1)
 
                             };

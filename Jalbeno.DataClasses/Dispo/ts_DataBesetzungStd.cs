@@ -62,7 +62,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int RolleLtgID { get; private set; }
 
-        public eInVst StdVst { get; private set; }
+        public eInVst StdVst { get; set; }
 
         public bool Publish { get; private set; }
 

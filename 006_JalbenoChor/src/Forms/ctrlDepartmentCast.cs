@@ -605,7 +605,7 @@ namespace Jalbeno.Chor.Forms
             }
             var frm = new Form {
                 FormBorderStyle = FormBorderStyle.SizableToolWindow,
-                Text =  string.Format("{0} - {1}", rol.Name,cp.Vertrag.PersonName)
+                Text =  string.Format("{0} - {1}", rol.Rolle,cp.Vertrag.PersonName)
             };
 
             var txtbNote = new TextBox {
