@@ -42,6 +42,7 @@ namespace Jalbeno.DataClasses.Dispo
         public ts_DataPersContract Contract
         {
             get { return ContractID == null ? null : new ts_DataPersContract_C(Connection, ContractID.Value).FirstOrDefault(); }
+            set { ContractID = value == null ? (int?)null : value.Value; }
         }
 
         /// <summary>What the entry counts for the staff member (e.g. services); null for the activity type's value.</summary>
@@ -73,6 +74,7 @@ namespace Jalbeno.DataClasses.Dispo
                         AuffNr, RolleId, PersNr, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified.UserName, CastId, StartOffsetMinutes, EndOffsetMinutes, CastStatusID, AgencyPersNr);
                 }
                 m_savedValues = GetValues();
+                SaveCollectiveValues();
                 return true;
             }
             catch (System.Data.Common.DbException ex)

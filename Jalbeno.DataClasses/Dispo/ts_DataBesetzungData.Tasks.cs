@@ -21,7 +21,7 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The minutes the person ends after the task (or activity) ends.</summary>
         public int EndOffsetMinutes { get; set; }
 
-        internal int CastStatusID { get; private set; }
+        public int CastStatusID { get; internal set; }
 
         /// <summary>The agency of the person for this entry; null when none.</summary>
         internal int? AgencyPersNr { get; private set; }

@@ -48,7 +48,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public int PersNr { get; private set; }
 
-        public int BesSort { get; private set; }
+        public int BesSort { get; set; }
 
         private ts_DataBesetzungStd m_role;
 
@@ -74,7 +74,7 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         /// <summary>Whether the person covers the role (stands in) rather than plays it.</summary>
-        public bool IsCover { get; private set; }
+        public bool IsCover { get; set; }
 
         /// <summary>The activity.</summary>
         public ts_DataAuff Auff

@@ -178,7 +178,7 @@ namespace Jalbeno.Chor.Forms
         private static string ContractMessage(Tuple<ts_DataPersContractPerso, ts_DataBesetzungData> tuple)
         {
             // The no-contract text appears only when the cast entry has no ContractId.
-            return tuple.Item2.ContractId.HasValue ? string.Empty : Resources.EnsembleCastBonusPerActivityView_FillContractRows_noContract;
+            return tuple.Item2.ContractID.HasValue ? string.Empty : Resources.EnsembleCastBonusPerActivityView_FillContractRows_noContract;
         }
 
         protected override void OnViewLoaded()
