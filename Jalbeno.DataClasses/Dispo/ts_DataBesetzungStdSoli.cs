@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table BesetzungStdSoli: the basic cast of a role in a season: up to four alternating persons, each of whom may be locked (not to be published).</summary>
     [DataClass("Basic casts")]
-    public class ts_DataBesetzungStdSoli : ts_DataClass
+    public partial class ts_DataBesetzungStdSoli : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.BesetzungStdSoliID, t.RolleID, t.Snr, t.SpzNr, t.BesSort, t.PersNr1, t.PersNr2, t.PersNr3, t.PersNr4, t.IsPerson1Locked, t.IsPerson2Locked, t.IsPerson3Locked, t.IsPerson4Locked, t.Gesperrt, t.UnderstudyPosition, t.LastModified, t.UserModified FROM BesetzungStdSoli t";
 
@@ -49,7 +49,7 @@ namespace Jalbeno.DataClasses.Dispo
         [Berichtsausgabe("Season no.")]
         public int SpzNr { get; private set; }
 
-        public int BesSort { get; private set; }
+        public int BesSort { get; set; }
 
         [Berichtsausgabe("Person no. 1")]
         public int PersNr1 { get; private set; }
@@ -73,7 +73,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public bool Gesperrt { get; private set; }
 
-        public int UnderstudyPosition { get; private set; }
+        public int UnderstudyPosition { get; set; }
 
         private ts_DataBesetzungStd m_role;
 
@@ -84,7 +84,12 @@ namespace Jalbeno.DataClasses.Dispo
             {
                 return m_role ?? (m_role = Connection.Load(ts_DataBesetzungStd.SelectSql + " WHERE t.Rolleid = @p0", record => new ts_DataBesetzungStd(Connection, record), RolleID).FirstOrDefault());
             }
-            internal set { m_role = value; }
+            set
+            {
+                m_role = value;
+                RolleID = value == null ? 0 : value.Rolleid;
+                Snr = value == null ? 0 : value.Snr;
+            }
         }
 
         [Berichtsausgabe("Role")]
@@ -127,6 +132,7 @@ namespace Jalbeno.DataClasses.Dispo
         public ts_DataPersonal Person1
         {
             get { return Person[0]; }
+            set { PersNr1 = value == null ? 0 : value.PersNr; }
         }
 
         /// <summary>The four persons (null for an empty slot or a person number without a row).</summary>

@@ -5,10 +5,11 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The basic cast entries a basic cast filter selects, ordered by BesSort.</summary>
-    public class ts_DataBesetzungStdSoli_C : List<ts_DataBesetzungStdSoli>
+    public partial class ts_DataBesetzungStdSoli_C : List<ts_DataBesetzungStdSoli>
     {
         public ts_DataBesetzungStdSoli_C(TsDBA connection, BasicCastFilter filter)
         {
+            m_connection = connection;
             SqlWhere where = new SqlWhere();
             if (filter.Seasons != null)
             {
