@@ -50,6 +50,12 @@ namespace Jalbeno.DataClasses.Dispo
             }
         }
 
+        public bool Save()
+        {
+            string message;
+            return Save(out message);
+        }
+
         public override bool Save(out string message)
         {
             message = string.Empty;

@@ -8,6 +8,17 @@ namespace Jalbeno.DataClasses.Dispo
         private bool m_read;
         private Color m_foreColor;
         private int m_sort;
+        private string m_nameShort;
+
+        /// <summary>The short name of the state (CastStatus.NameShort).</summary>
+        public string NameShort
+        {
+            get
+            {
+                Read();
+                return m_nameShort;
+            }
+        }
 
         public int CastStatusId
         {
@@ -38,10 +49,11 @@ namespace Jalbeno.DataClasses.Dispo
         {
             if (m_read)
                 return;
-            Connection.Load("SELECT ForeColor, Sort FROM CastStatus WHERE CastStatusID = @p0", record =>
+            Connection.Load("SELECT ForeColor, Sort, NameShort FROM CastStatus WHERE CastStatusID = @p0", record =>
             {
                 m_foreColor = record.IsDBNull(0) ? Color.Empty : Color.FromArgb(Convert.ToInt32(record.GetValue(0)));
                 m_sort = record.IsDBNull(1) ? 0 : Convert.ToInt32(record.GetValue(1));
+                m_nameShort = record.IsDBNull(2) ? string.Empty : record.GetString(2);
                 return 0;
             }, CastStatusID);
             m_read = true;

@@ -185,6 +185,8 @@ namespace Jalbeno.DataClasses.Global
         /// <summary>Kinds of availability (ts_DataStatusTyp_C).</summary>
         StatusTyp = 2315,
         VerfuegbarkeitsTypen = StatusTyp,
+        DataStatusTyp = StatusTyp,
+        StatusType = StatusTyp,
 
         /// <summary>Document templates (ts_DataTemplate_C).</summary>
         Template = 2316,
@@ -229,11 +231,14 @@ namespace Jalbeno.DataClasses.Global
         CountDownArt = 3002, CountDownArts = CountDownArt,
         WageType = 3004,
         AllocationGroup = 3005,
+
+        /// <summary>Work areas with their work groups (ts_DataABGruppe_AB_C).</summary>
+        ABGruppe_AB = 3020,
         AZ_Typen = AzTyp, DataAZTypen = AzTyp, AbsenceTypes = AzTyp,
         Buehne = Buehnen, BuehneData = Buehnen, Stages = Buehnen,
         eEntrytypes = DienstplanEintragArt, ArtenDienstplan = DienstplanEintragArt,
         eDutyRosterPeriodStatus = DutyRosterPeriodStatus,
-        ts_Arbeitsbereich = Arbeitsbereich, Arbeitsbereiche = Arbeitsbereich, WorkArea = Arbeitsbereich,
+        ts_Arbeitsbereich = Arbeitsbereich, WorkArea = Arbeitsbereich, Arbeitsbereiche = ABGruppe,
         edFormulaConfiguration = FormulaConfiguration,
         ts_ABGruppe = ABGruppe, ts_DataABGruppe = ABGruppe, ABGroups = ABGruppe, Workgroup = ABGruppe,
         STAMM_SPIELZEIT = SPRZ, ts_DataSpielzeit = SPRZ, spielZeit = SPRZ,

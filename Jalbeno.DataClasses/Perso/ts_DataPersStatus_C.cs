@@ -23,7 +23,7 @@ namespace Jalbeno.DataClasses.Perso
     }
 
     /// <summary>One row of the table PersStatusTyp: a kind of person status (leave, sickness, ...) and the time account it counts for.</summary>
-    public class ts_DataPersStatusTyp : ts_DataClass, IAbsentStatus
+    public partial class ts_DataPersStatusTyp : ts_DataClass, IAbsentStatus
     {
         internal const string SelectSql = "SELECT t.StatusTypID, t.Name, t.StatusArt, t.ZeitKtoNr, t.LastModified, t.UserModified FROM PersStatusTyp t";
 

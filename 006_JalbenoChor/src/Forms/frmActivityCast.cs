@@ -111,7 +111,7 @@ namespace Jalbeno.Chor.Forms
             fg.Clear();
             fg.Styles.Clear();
 
-            foreach (var item in ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Dispo.ts_DataStatusTyp_C>(ts_BasicData.StatusType))
+            foreach (var item in ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Perso.ts_DataPersStatusTyp_C>(ts_BasicData.StatusType))
             {
                 var normalstyle = fg.Styles.Add("Status" + item.StatusID, "Fixed");
                 normalstyle.BackColor = item.BackColor;
@@ -191,7 +191,7 @@ namespace Jalbeno.Chor.Forms
 
             var selection = this.fg.Selection;
 
-            var bonusList = new ts_DataCastBonus_C(ts_evt.aktConnection);
+            var bonusList = new ts_DataCastBonus_C(ts_evt.aktConnection, -1);
 
             // Prüft um welche Zellen es sich handelt
             for (var col = selection.LeftCol; col <= selection.RightCol; col++)
@@ -215,7 +215,7 @@ namespace Jalbeno.Chor.Forms
 
                     // A bonus that is already on the cast is skipped, so repeating the action adds
                     // no duplicates.
-                    if (castBonuses.Any(n => n.BonusId == bonus.ZulagenNr))
+                    if (castBonuses.Any(n => n.ZulageID == bonus.ZulageID))
                         continue;
 
                     var castBonus = bonusList.GetNew();
@@ -330,7 +330,7 @@ namespace Jalbeno.Chor.Forms
                 if (persStatus.Period.OverlapsWith(m_activity.Period))
                 {
                     // The name cell gets the style created in InitGrid for this status type.
-                    fg.SetCellStyle(foundRow.Index, 0, fg.Styles["Status" + persStatus.StatusTyp.StatusID]);
+                    fg.SetCellStyle(foundRow.Index, 0, fg.Styles["Status" + persStatus.StatusTyp.StatusTypID]);
                 }
             }
         }

@@ -57,7 +57,7 @@ namespace Jalbeno.Chor.Forms
                 {
                     // Only status types below SPACER can be toggled by key. The first type whose
                     // StatusCode matches via EqualsIC wins.
-                    var statusArt = ts_evt.BasicCache.GetData_C<ts_DataStatusTyp_C>(ts_BasicData.StatusTyp);
+                    var statusArt = ts_evt.BasicCache.GetData_C<ts_DataPersStatusTyp_C>(ts_BasicData.StatusTyp);
                     var type =
                         statusArt.FirstOrDefault(n => n.StatusArt < ts_DataStatusTyp.StatusTyp.SPACER &&
                                                       n.StatusCode.EqualsIC(key));
