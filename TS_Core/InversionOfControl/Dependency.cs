@@ -90,6 +90,15 @@ namespace Jalbeno.Core.InversionOfControl
                 Container.RegisterType(from, to, implementingTypeName);
         }
 
+        /// <summary>Registers the type to for the type from, as Register&lt;TFrom, TTo&gt;(defaultImplementation, name) does (for types known only at run time).</summary>
+        public static void Register(Type from, Type to, bool defaultImplementation, string name)
+        {
+            if (name != null)
+                Container.RegisterType(from, to, name);
+            if (defaultImplementation)
+                Container.RegisterType(from, to);
+        }
+
         /// <summary>Registers TTo as the one shared instance resolved for TFrom.</summary>
         public static void RegisterSingleton<TFrom, TTo>() where TTo : TFrom
         {

@@ -13,6 +13,13 @@ namespace DevExpress.XtraEditors
             get { return (RepositoryItemLookUpEdit)base.Properties; }
         }
 
+        /// <summary>The index of the chosen row in the data source (-1: none); setting it chooses the row.</summary>
+        public int ItemIndex
+        {
+            get { return Properties.GetIndexByKeyValue(EditValue); }
+            set { EditValue = value < 0 ? null : Properties.GetKeyValue(value); }
+        }
+
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemLookUpEdit();
