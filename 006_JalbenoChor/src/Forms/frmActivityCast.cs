@@ -113,7 +113,7 @@ namespace Jalbeno.Chor.Forms
 
             foreach (var item in ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Perso.ts_DataPersStatusTyp_C>(ts_BasicData.StatusType))
             {
-                var normalstyle = fg.Styles.Add("Status" + item.StatusID, "Fixed");
+                var normalstyle = fg.Styles.Add("Status" + item.StatusTypID, "Fixed");
                 normalstyle.BackColor = item.BackColor;
             }
 

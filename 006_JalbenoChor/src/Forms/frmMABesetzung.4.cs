@@ -339,7 +339,7 @@ namespace Jalbeno.Chor.Forms
         {
             var tsmiSetCastStatus = new ToolStripMenuItem(Resources.frmMABesetzung_SetCastStatusMenuItemCaption);
             // The status with CastStatusId 0 is left out. The rest follow their Sort value.
-            var castStatusList = Global.ts_evt.BasicCache.GetData_C<ts_DataCastStatus_C>(Global.ts_BasicData.DataCastStatus).Where(a => a.CastStatusId != 0).OrderBy(a => a.Sort);
+            var castStatusList = Global.ts_evt.BasicCache.GetData_C<ts_DataCastStatus_C>(Global.ts_BasicData.DataBesetzungStatus).Where(a => a.CastStatusId != 0).OrderBy(a => a.Sort);
             foreach (var castStatusItem in castStatusList)
             {
                 // The caption is the short name first, for example "A - Accepted".
