@@ -1664,6 +1664,10 @@ CREATE TABLE AllocationGroup (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Issue 17, duty roster base rows: the roster's own entry type (0, the work plan that is edited) and the
+-- empty shift type (0) whose applying deletes a shift.
+INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (0, 'Dienstplan', TRUE);
+INSERT INTO AZTypen (AZTNr, Name, KurzBez) VALUES (0, '', '');
 -- Chorus, ballet and orchestra (issue 20, parts 006 and 026): the bonuses of cast entries (the bonus per activity
 -- of a collective's planner), the modules a bonus type belongs to.
 CREATE TABLE CastBonus (

@@ -55,6 +55,12 @@ namespace C1.Win.C1FlexGrid
             return Contains(name) ? m_styles[name] : Add(name, Normal);
         }
 
+        /// <summary>Adds a style that takes what it does not set from the style named parentName.</summary>
+        public CellStyle Add(string name, string parentName)
+        {
+            return Add(name, this[parentName]);
+        }
+
         /// <summary>Adds a style that takes what it does not set from parent.</summary>
         public CellStyle Add(string name, CellStyle parent)
         {
