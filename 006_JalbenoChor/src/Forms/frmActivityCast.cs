@@ -176,12 +176,14 @@ namespace Jalbeno.Chor.Forms
             // Only bonuses whose module matches the department group's module are offered.
             foreach (var bonus in ts_evt.BasicCache.GetData_C<ts_DataZulagen_C>(ts_BasicData.Bonus).Where(n => n.Module.IsFlaggedWith(this.m_manager.Department.Gruppe.Modul)))
             {
-                this.cmdAddBonus.DropDownItems.Add(new ToolStripMenuItem
+                var bonusItem = new ToolStripMenuItem
                 {
                     Text = bonus.Name,
                     Tag = bonus,
                     Image = null,
-                }).Click += AddBonus;
+                };
+                bonusItem.Click += AddBonus;
+                this.cmdAddBonus.DropDownItems.Add(bonusItem);
             }
         }
 
@@ -513,11 +515,15 @@ namespace Jalbeno.Chor.Forms
             {
                 if (personWorkAreaList.Contains(rState.Key))
                 {
-                    this.cmdReplacments.DropDownItems.Add(new ToolStripMenuItem() { Text = rState.Key.Suchname, Tag = rState.ToList(), Image = null }).Click += AddReplacement_Click;
+                    var replacementItem = new ToolStripMenuItem() { Text = rState.Key.Suchname, Tag = rState.ToList(), Image = null };
+                    replacementItem.Click += AddReplacement_Click;
+                    this.cmdReplacments.DropDownItems.Add(replacementItem);
                 }
                 else
                 {
-                    otherWorkAreaItems.DropDownItems.Add(new ToolStripMenuItem() { Text = rState.Key.Suchname, Tag = rState.ToList(), Image = null }).Click += AddReplacement_Click;
+                    var replacementItem = new ToolStripMenuItem() { Text = rState.Key.Suchname, Tag = rState.ToList(), Image = null };
+                    replacementItem.Click += AddReplacement_Click;
+                    otherWorkAreaItems.DropDownItems.Add(replacementItem);
                 }
             }
 
