@@ -22,6 +22,8 @@ namespace Jalbeno.DataClasses
 
         // The modules of the contacts and contracts (part 023), under the names the part gives them.
         Perso = 4,
+        /// <summary>The staff of the theatre (part 005's actors).</summary>
+        WidMitarbeiter = Perso,
         Personal = Perso,
         TS_PERSO = Perso,
         ChoirAddress = Perso,
@@ -54,6 +56,9 @@ namespace Jalbeno.DataClasses
 
         /// <summary>The organisation (mailing lists and master data of all modules).</summary>
         Org = 16384,
+
+        /// <summary>Contracts (the roles a contract may cover).</summary>
+        mContract = 4194304,
 
         // The modules of the staff planning (parts 029 and 030), under the names the parts give them.
         Keine = Null,

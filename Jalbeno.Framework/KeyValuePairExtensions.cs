@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 namespace Jalbeno.Framework
 {
+    /// <summary>Helpers on key and value pairs.</summary>
     public static class KeyValuePairExtensions
     {
         /// <summary>Whether the pair is the default one (key and value not set), e.g. what FirstOrDefault gives for none.</summary>

@@ -25,6 +25,12 @@ namespace Jalbeno.Framework
         {
         }
 
+        public OperationResult(bool success, string message, T returnValue)
+            : base(success, message)
+        {
+            ReturnValue = returnValue;
+        }
+
         /// <summary>The value; its default when the operation failed.</summary>
         public T ReturnValue { get; private set; }
     }

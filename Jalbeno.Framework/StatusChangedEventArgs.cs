@@ -2,20 +2,20 @@ using System;
 
 namespace Jalbeno.Framework
 {
-    /// <summary>The progress of a long job: what it works on, how far it is (percent) and a text.</summary>
+    /// <summary>The progress of a long job: what it does and how far it is (percent).</summary>
     public class StatusChangedEventArgs : EventArgs
     {
-        public StatusChangedEventArgs(object item, int percent, string text = null)
+        public StatusChangedEventArgs(string statusInfo, int progressPercentage, object userState = null)
         {
-            Item = item;
-            Percent = percent;
-            Text = text;
+            StatusInfo = statusInfo;
+            ProgressPercentage = progressPercentage;
+            UserState = userState;
         }
 
-        public object Item { get; private set; }
+        public string StatusInfo { get; private set; }
 
-        public int Percent { get; private set; }
+        public int ProgressPercentage { get; private set; }
 
-        public string Text { get; private set; }
+        public object UserState { get; private set; }
     }
 }

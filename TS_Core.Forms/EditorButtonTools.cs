@@ -17,10 +17,17 @@ namespace Jalbeno.Core.Forms
         /// <summary>A button of the kind (+, ..., x); with setTag its Tag holds the kind, for one ButtonClick handler to tell the buttons apart.</summary>
         public static EditorButton CreateNewButton(ButtonKind kind, bool setTag)
         {
-            var button = new EditorButton(kind == ButtonKind.Add ? ButtonPredefines.Plus : kind == ButtonKind.Delete ? ButtonPredefines.Delete : ButtonPredefines.Ellipsis);
+            var button = new EditorButton(kind == ButtonKind.Add || kind == ButtonKind.NewEmpty ? ButtonPredefines.Plus
+                : kind == ButtonKind.Delete ? ButtonPredefines.Delete : ButtonPredefines.Ellipsis);
             if (setTag)
                 button.Tag = kind;
             return button;
+        }
+
+        /// <summary>The editor accepts an empty value (null), shown as empty text.</summary>
+        public static void MakeNullableEditor(TextEdit editor)
+        {
+            NullableEditorExtensions.MakeNullableEditor(editor);
         }
 
         /// <summary>Lets the editor be emptied (null) with Ctrl+Delete or Ctrl+0, without a button for it.</summary>

@@ -1,25 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Jalbeno.DataClasses.Global;
+
 namespace Jalbeno.Core
 {
-    /// <summary>The IColorService registered by the program start.</summary>
+    /// <summary>The IColorService registered by the program start: fixed colours; holidays and school holidays from the basic data.</summary>
     public class ColorService : IColorService
     {
-        public static readonly System.Drawing.Color HolidayColor = System.Drawing.Color.FromArgb(255, 204, 204);
-        public static readonly System.Drawing.Color SundayColor = System.Drawing.Color.FromArgb(255, 221, 221);
-        public static readonly System.Drawing.Color SaturdayColor = System.Drawing.Color.FromArgb(238, 238, 238);
+        public static readonly Color HolidayColor = Color.FromArgb(255, 204, 204);
+        public static readonly Color SundayColor = Color.FromArgb(255, 221, 221);
+        public static readonly Color SaturdayColor = Color.FromArgb(238, 238, 238);
 
-        public System.Drawing.Color GetSystemColor(SystemColorType type)
+        private static readonly Dictionary<SystemColorType, Color> s_colors = new Dictionary<SystemColorType, Color>
         {
-            switch (type)
-            {
-                case SystemColorType.Alert: return System.Drawing.Color.FromArgb(255, 120, 120);
-                case SystemColorType.AlternateDay: return System.Drawing.Color.FromArgb(245, 245, 250);
-                case SystemColorType.Darkgrey: return System.Drawing.Color.DarkGray;
-                case SystemColorType.Weekend: return SaturdayColor;
-                case SystemColorType.Feiertag: return HolidayColor;
-                case SystemColorType.SonntagRahmen: return SundayColor;
-                case SystemColorType.HeuteRahmen: return System.Drawing.Color.FromArgb(255, 240, 160);
-                default: return System.Drawing.SystemColors.Window;
-            }
+            { SystemColorType.Normal, Color.White },
+            { SystemColorType.AlternateDay, Color.FromArgb(240, 240, 240) },
+            { SystemColorType.Weekend, SaturdayColor },
+            { SystemColorType.Sunday, SundayColor },
+            { SystemColorType.Feiertag, HolidayColor },
+            { SystemColorType.SchoolHoliday, Color.FromArgb(225, 255, 215) },
+            { SystemColorType.Alert, Color.Red },
+            { SystemColorType.Darkgrey, Color.DarkGray },
+            { SystemColorType.HeuteRahmen, Color.FromArgb(255, 240, 160) },
+            { SystemColorType.SonntagRahmen, SundayColor }
+        };
+
+        public Color GetSystemColor(SystemColorType type)
+        {
+            return s_colors[type];
+        }
+
+        public Color GetColorForDate(DateTime date, Color defaultColor, bool ignoreSaturday = false, bool ignoreHolidays = false)
+        {
+            if (!ignoreHolidays && ts_evt.BasicCache.IsHoliday(date.Date))
+                return HolidayColor;
+            if (date.DayOfWeek == DayOfWeek.Sunday)
+                return SundayColor;
+            if (!ignoreSaturday && date.DayOfWeek == DayOfWeek.Saturday)
+                return SaturdayColor;
+            return defaultColor;
+        }
+
+        public Color GetSchoolHolidaysColor(DateTime date, Color defaultColor)
+        {
+            return ts_evt.BasicCache.GetSchoolHoliday(date) != null ? GetSystemColor(SystemColorType.SchoolHoliday) : defaultColor;
         }
 
         public int AlphaMediumTransparency
@@ -28,13 +53,13 @@ namespace Jalbeno.Core
         }
 
         /// <summary>The type's back colour; light blue for a type without one.</summary>
-        public System.Drawing.Color GetActivityBackColor(Jalbeno.DataClasses.Dispo.ts_DataAuffTyp activityType)
+        public Color GetActivityBackColor(Jalbeno.DataClasses.Dispo.ts_DataAuffTyp activityType)
         {
-            System.Drawing.Color color = activityType == null ? System.Drawing.Color.Empty : activityType.Colors.BackColor;
-            return color.IsEmpty ? System.Drawing.Color.LightSkyBlue : color;
+            Color color = activityType == null ? Color.Empty : activityType.Colors.BackColor;
+            return color.IsEmpty ? Color.LightSkyBlue : color;
         }
 
-        public bool ShowColorDialog(ref System.Drawing.Color color)
+        public bool ShowColorDialog(ref Color color)
         {
             using (var dialog = new System.Windows.Forms.ColorDialog { Color = color, FullOpen = true })
             {
@@ -43,17 +68,6 @@ namespace Jalbeno.Core
                 color = dialog.Color;
                 return true;
             }
-        }
-
-        public System.Drawing.Color GetColorForDate(System.DateTime date, System.Drawing.Color defaultColor, bool ignoreSaturday = false, bool ignoreHolidays = false)
-        {
-            if (!ignoreHolidays && Jalbeno.DataClasses.Global.ts_evt.BasicCache.IsHoliday(date.Date))
-                return HolidayColor;
-            if (date.DayOfWeek == System.DayOfWeek.Sunday)
-                return SundayColor;
-            if (!ignoreSaturday && date.DayOfWeek == System.DayOfWeek.Saturday)
-                return SaturdayColor;
-            return defaultColor;
         }
     }
 }

@@ -11,6 +11,14 @@ namespace Jalbeno.Core
 
         MessageServiceResult AskYesNoQuestion(string message);
 
+        MessageServiceResult AskYesNoQuestion(string message, string caption);
+
+        /// <summary>A question answered by yes, no or cancel.</summary>
+        MessageServiceResult AskYesNoCancelQuestion(string message);
+
+        /// <summary>Shows the message as its kind says (error, warning or information).</summary>
+        void ShowMessage(ServiceMessage message);
+
         /// <summary>A yes/no question with a warning sign.</summary>
         MessageServiceResult AskYesNoWarning(string message);
 
@@ -27,6 +35,8 @@ namespace Jalbeno.Core
 
         void ShowError(string message, string caption);
 
+        void ShowWarning(string message, string caption);
+
         /// <summary>The message with the exception's details to look into.</summary>
         void ShowErrorWithDetails(string message, System.Exception exception);
 
@@ -35,13 +45,12 @@ namespace Jalbeno.Core
         /// <summary>Asks the question; true when the user confirms it by typing the confirmation word.</summary>
         bool AskConfirmationQuestion(string question, string confirmationWord);
 
-        MessageServiceResult AskYesNoQuestion(string message, string caption);
+        void ShowInformation(string message, string caption);
 
-        /// <summary>Asks yes, no or cancel.</summary>
+        /// <summary>Asks yes, no or cancel, with a warning sign.</summary>
         MessageServiceResult AskYesNoCancelWarning(string message);
 
-        void ShowWarning(string message, string caption);
-
+        /// <summary>The message with the exception's message, under the caption.</summary>
         void ShowError(string message, string caption, System.Exception exception);
     }
 }

@@ -96,6 +96,22 @@ namespace Jalbeno.Core
         /// <summary>Marks duty roster entries calculated without a break.</summary>
         public static Image NoBreak { get { return GetImage("NoBreak"); } }
 
+        public static Image Add_8x8 { get { return GetImage("Add_8x8"); } }
+
+        public static Image AddOrder { get { return GetImage("AddOrder"); } }
+
+        public static Image Insert { get { return GetImage("Insert"); } }
+
+        public static Image ListMinus { get { return GetImage("ListMinus"); } }
+
+        public static Image ListPlus { get { return GetImage("ListPlus"); } }
+
+        public static Image Order { get { return GetImage("Order"); } }
+
+        public static Image OrderPosition { get { return GetImage("OrderPosition"); } }
+
+        public static Image Print { get { return GetImage("Print"); } }
+
         private static Image GetImage(string name)
         {
             return (Image)s_resourceManager.GetObject(name);

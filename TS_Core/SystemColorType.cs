@@ -1,20 +1,21 @@
 namespace Jalbeno.Core
 {
-    /// <summary>The colours the program uses for kinds of days and states (see IColorService.GetSystemColor).</summary>
+    /// <summary>The colours of the program's calendars and lists, for kinds of days and states (IColorService.GetSystemColor).</summary>
     public enum SystemColorType
     {
-        Normal,
-        Alert,
+        Normal = 0,
         AlternateDay,
-        Darkgrey,
         Weekend,
+        Sunday,
         /// <summary>Public holidays.</summary>
         Feiertag,
         Holiday = Feiertag,
-        /// <summary>Sundays.</summary>
-        SonntagRahmen,
-        Sunday = SonntagRahmen,
+        SchoolHoliday,
+        Alert,
+        Darkgrey,
         /// <summary>Today.</summary>
-        HeuteRahmen
+        HeuteRahmen,
+        /// <summary>Sundays in the duty roster.</summary>
+        SonntagRahmen
     }
 }

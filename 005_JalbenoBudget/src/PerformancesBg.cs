@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Jalbeno.Core.Cast;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Dispo.Helper;
 using Jalbeno.DataClasses.Dispo.History;
-using Jalbeno.DataClasses.Dispo.Report;
 using Jalbeno.DataClasses.Dispo.Ticketing;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
@@ -291,7 +288,7 @@ namespace Jalbeno.Budget
                 var s = String.Empty;
                 if ((m_activity.Subscriptions != null) && (m_activity.Subscriptions.Count > 0))
                 {
-                    s = m_activity.Subscriptions.JoinToString(", ", aa => aa.Subscription == null ? String.Empty : aa.Subscription.ShortName);
+                    s = m_activity.Subscriptions.JoinToString(", ", aa => aa.Subscription == null ? String.Empty : aa.Subscription.Bez);
                 }
                 return s;
             }
@@ -851,7 +848,7 @@ namespace Jalbeno.Budget
         /// </summary>
         public double CapacityOffsetPrice
         {
-            get { return m_reportSettings.GetPriceGroupCapacityOffset(m_activity.PreisNr); }
+            get { return m_reportSettings.GetPriceGroupCapacityOffset(m_activity.PreisNr.GetValueOrDefault()); }
         }
 
         /// <summary>

@@ -30,6 +30,14 @@ namespace Jalbeno.Framework.Forms
             get { return m_text.Text; }
         }
 
+        /// <summary>Shows the prompt with the default text; null when the user cancelled.</summary>
+        public static string ShowInputBox(string defaultText, string prompt, string caption)
+        {
+            bool cancelClicked;
+            string text = ShowInputBox(defaultText, prompt, caption, out cancelClicked);
+            return cancelClicked ? null : text;
+        }
+
         /// <summary>Shows the prompt with the default text; cancelClicked tells whether the user cancelled (then the default comes back).</summary>
         public static string ShowInputBox(string defaultText, string prompt, string caption, out bool cancelClicked)
         {

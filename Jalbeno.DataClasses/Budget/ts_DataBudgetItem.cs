@@ -1,36 +1,70 @@
 using System.Data;
+using System.Linq;
+using Jalbeno.DataClasses.CostManagement;
+using Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.DataClasses.Budget
 {
-    /// <summary>One row of the table BudgetItem: an item of the budget costs are booked on, of a module.</summary>
-    public class ts_DataBudgetItem : ts_DataClass
+    /// <summary>
+    /// One row of the table BudgetItem: an item of the budget, a budget account (its number and description) costs are
+    /// booked on, of one cost type or (NULL) of all, offered in a module (the staff planning's cash commands).
+    /// </summary>
+    public class ts_DataBudgetItem : ts_DataRecord
     {
-        internal const string SelectSql = "SELECT t.BudgetItemId, t.Number, t.Description, t.Module, t.LastModified, t.UserModified FROM BudgetItem t";
+        private static readonly string[] s_columns = { "Number", "Description", "CostTypeId", "Module" };
+        internal static readonly string SelectSql = Select("BudgetItem", "BudgetItemId", s_columns);
+
+        internal ts_DataBudgetItem(TsDBA connection) : base(connection)
+        {
+        }
 
         internal ts_DataBudgetItem(TsDBA connection, IDataRecord record) : base(connection, record)
         {
-            BudgetItemId = Field<int>(record, 0);
-            Number = Field<string>(record, 1);
-            Description = Field<string>(record, 2);
-            Module = Field<ts_Module>(record, 3);
         }
 
-        public override int Value
+        protected override string Table { get { return "BudgetItem"; } }
+
+        protected override string KeyColumn { get { return "BudgetItemId"; } }
+
+        protected override string[] Columns { get { return s_columns; } }
+
+        public int BudgetItemId
         {
-            get { return BudgetItemId; }
+            get { return Key; }
         }
 
-        public int BudgetItemId { get; private set; }
+        public string Number
+        {
+            get { return Get<string>("Number"); }
+            set { Set("Number", value); }
+        }
 
-        public string Number { get; private set; }
+        public string Description
+        {
+            get { return Get<string>("Description"); }
+            set { Set("Description", value); }
+        }
 
-        public string Description { get; private set; }
+        public int? CostTypeId
+        {
+            get { return Get<int?>("CostTypeId"); }
+            set { Set("CostTypeId", value); }
+        }
 
-        public ts_Module Module { get; private set; }
+        public ts_Module Module
+        {
+            get { return Get<ts_Module>("Module"); }
+            set { Set("Module", value); }
+        }
+
+        public ts_DataCostTypes CostType
+        {
+            get { return CostTypeId == null ? null : ts_evt.BasicCache.GetData_C<ts_DataCostTypes_C>(ts_BasicData.CostType).FirstOrDefault(c => c.CostTypeId == CostTypeId.Value); }
+        }
 
         public override string ToString()
         {
-            return (Number + " " + Description).Trim();
+            return Description;
         }
     }
 }

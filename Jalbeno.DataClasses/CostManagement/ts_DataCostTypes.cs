@@ -3,10 +3,14 @@ using Jalbeno.DataClasses.Dispo;
 
 namespace Jalbeno.DataClasses.CostManagement
 {
-    /// <summary>One row of the table CostType: a cost type of a category (budget, ...) and kind of costs.</summary>
+    /// <summary>
+    /// One row of the table CostType: a cost type of a category (budget, material, ...) and kind of costs;
+    /// IsCostUnitRequired says whether bookings of the type need a cost unit (true), must have none
+    /// (false) or may have one (NULL).
+    /// </summary>
     public class ts_DataCostTypes : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.CostTypeId, t.Name, t.CostTypeCategory, t.KostenArt, t.LastModified, t.UserModified FROM CostType t";
+        internal const string SelectSql = "SELECT t.CostTypeId, t.Name, t.CostTypeCategory, t.KostenArt, t.IsCostUnitRequired, t.ProPerformance, t.CostOrIncome, t.LastModified, t.UserModified FROM CostType t";
 
         internal ts_DataCostTypes(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -14,6 +18,9 @@ namespace Jalbeno.DataClasses.CostManagement
             Name = Field<string>(record, 1);
             CostTypeCategory = Field<CostTypeCategories>(record, 2);
             KostenArt = Field<CostTyps>(record, 3);
+            IsCostUnitRequired = Field<bool?>(record, 4);
+            ProPerformance = Field<CostsPer>(record, 5);
+            CostOrIncome = Field<CostIncome>(record, 6);
         }
 
         public override int Value
@@ -29,6 +36,13 @@ namespace Jalbeno.DataClasses.CostManagement
 
         public CostTyps KostenArt { get; private set; }
 
+        public bool? IsCostUnitRequired { get; private set; }
+
+        /// <summary>What an amount of the type is planned for in the budget.</summary>
+        public CostsPer ProPerformance { get; private set; }
+
+        public CostIncome CostOrIncome { get; private set; }
+
         public override string ToString()
         {
             return Name;
@@ -37,7 +51,16 @@ namespace Jalbeno.DataClasses.CostManagement
         /// <summary>The categories of cost types.</summary>
         public enum CostTypeCategories
         {
-            Budget = 1
+            A_KOSTENART = 0,
+            Budget = 1,
+            Material = 2,
+            // The categories part 005 budgets by.
+            /// <summary>The costs of productions.</summary>
+            Produktion = 3,
+            /// <summary>The costs of the activities, paid by orders.</summary>
+            DispoActivities = 4,
+            /// <summary>The costs of staff, paid by contracts.</summary>
+            Manpower = 5
         }
     }
 }

@@ -5,10 +5,5 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>Whether the type's activities are steps of count-downs (planned with them only).</summary>
         public bool IsCountDownTyp { get; private set; }
 
-        /// <summary>The short name: the print name, else the name.</summary>
-        public string ShortName
-        {
-            get { return ShortPrintName; }
-        }
     }
 }

@@ -11,12 +11,6 @@ namespace Jalbeno.DataClasses.Dispo
         private bool m_isReplacement;
         private Color m_castBackColor;
 
-        /// <summary>The number of the cast entry.</summary>
-        public int BesID
-        {
-            get { return CastId; }
-        }
-
         /// <summary>The note of the entry (Besetzung.Note).</summary>
         public string Note
         {

@@ -53,7 +53,10 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>Locked entries are left out of the casts.</summary>
         public bool Gesperrt { get; set; }
 
-        /// <summary>Inserts the entry or updates it; false with the database's message when it refuses.</summary>
+        /// <summary>
+        /// Inserts the entry with the next free number (with the times of the person's part when they are not the
+        /// activity's) or updates it; false with the database's message when it refuses.
+        /// </summary>
         public override bool Save(out string message)
         {
             message = string.Empty;
@@ -62,10 +65,12 @@ namespace Jalbeno.DataClasses.Dispo
                 Touch();
                 if (CastId == 0)
                 {
-                    CastId = Convert.ToInt32(Connection.ExecuteScalar("SELECT COALESCE(MAX(CastId), 0) + 1 FROM Besetzung"));
-                    Connection.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified, StartOffsetMinutes, EndOffsetMinutes, CastStatusID, AgencyPersNr) " +
-                        "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16)",
-                        CastId, AuffNr, RolleId, PersNr, BesSort, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, LastModified, UserModified.UserName, StartOffsetMinutes, EndOffsetMinutes, CastStatusID, AgencyPersNr);
+                    CastId = Convert.ToInt32(Connection.ExecuteScalar(
+                        "INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, CastStatusID, VonZeit, BisZeit, LastModified, UserModified, " +
+                        "StartOffsetMinutes, EndOffsetMinutes, AgencyPersNr) " +
+                        "SELECT COALESCE(MAX(CastId), 0) + 1, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, @p17 FROM Besetzung; SELECT MAX(CastId) FROM Besetzung",
+                        AuffNr, RolleId, PersNr, BesSort, IsCover, TaskId, ContractID, CreditableValue, IsCanceled, Gesperrt, CastStatusID, m_start, m_end, LastModified, UserModified.UserName,
+                        StartOffsetMinutes, EndOffsetMinutes, AgencyPersNr));
                 }
                 else
                 {

@@ -84,9 +84,10 @@ namespace Jalbeno.DataClasses.Dispo
             get { return BesetzungStd != null ? BesetzungStd.Rolle : Task == null ? string.Empty : Task.Beschreibung; }
         }
 
+        /// <summary>The state of the entry (from the cached states).</summary>
         public ts_DataCastStatus CastStatus
         {
-            get { return Connection.Load(ts_DataCastStatus.SelectSql + " WHERE t.CastStatusID = @p0", record => new ts_DataCastStatus(Connection, record), CastStatusID).FirstOrDefault(); }
+            get { return ts_evt.BasicCache.GetData_C<ts_DataCastStatus_C>(ts_BasicData.DataBesetzungStatus).FirstOrDefault(s => s.CastStatusID == CastStatusID); }
             set { CastStatusID = value == null ? 0 : value.CastStatusID; }
         }
 

@@ -1,3 +1,5 @@
+using Jalbeno.DataClasses.Personal;
+
 namespace Jalbeno.DataClasses.Dispo
 {
     public partial class ts_DataBesetzungStd

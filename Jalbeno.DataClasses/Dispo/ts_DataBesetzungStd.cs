@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
     [DataClass("Roles")]
     public partial class ts_DataBesetzungStd : ts_DataClass
     {
-        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.StartOffset, t.EndOffset, t.Exklusiv, t.IsInactive, t.LastModified, t.UserModified FROM BesetzungStd t";
+        internal const string SelectSql = "SELECT t.Rolleid, t.Snr, t.RoleExport, t.Pos, t.Leporello, t.Plakat, t.IsStarRole, t.RolleLtgID, t.StdVst, t.Publish, t.GruppeID, t.ABGruppeID, t.Anzahl, t.CountDownID, t.RolleKurz, t.StartOffset, t.EndOffset, t.Exklusiv, t.IsInactive, t.LastModified, t.UserModified FROM BesetzungStd t";
 
         internal ts_DataBesetzungStd(TsDBA connection, IDataRecord record) : base(connection, record)
         {
@@ -30,10 +30,19 @@ namespace Jalbeno.DataClasses.Dispo
             ABGruppeID = Field<int?>(record, 11);
             Anzahl = Field<int>(record, 12);
             CountDownID = Field<int?>(record, 13);
-            StartOffset = Field<float>(record, 14);
-            EndOffset = Field<float>(record, 15);
-            Exklusiv = Field<bool>(record, 16);
-            IsInactive = Field<bool>(record, 17);
+            m_rolleKurz = Field<string>(record, 14);
+            StartOffset = Field<float>(record, 15);
+            EndOffset = Field<float>(record, 16);
+            Exklusiv = Field<bool>(record, 17);
+            IsInactive = Field<bool>(record, 18);
+        }
+
+        private readonly string m_rolleKurz;
+
+        /// <summary>The short name of the role (its name when it has none).</summary>
+        public string RolleKurz
+        {
+            get { return string.IsNullOrEmpty(m_rolleKurz) ? Rolle : m_rolleKurz; }
         }
 
         public override int Value
@@ -98,12 +107,6 @@ namespace Jalbeno.DataClasses.Dispo
         {
             get { return RoleExport; }
             set { RoleExport = value; }
-        }
-
-        /// <summary>The short name of the role (its export name); empty when it has none.</summary>
-        public string RolleKurz
-        {
-            get { return RoleExport ?? string.Empty; }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {

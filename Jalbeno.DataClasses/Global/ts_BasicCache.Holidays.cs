@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Jalbeno.DataClasses.Perso;
 
 namespace Jalbeno.DataClasses.Global
 {
     public partial class ts_BasicCache
     {
-        /// <summary>The public holidays by their date.</summary>
+        /// <summary>The public holidays by day (school holidays left out).</summary>
         public IDictionary<DateTime, ts_DataFeiertag> Holidays
         {
             get
@@ -15,10 +14,12 @@ namespace Jalbeno.DataClasses.Global
                 lock (m_collections)
                 {
                     object holidays;
-                    if (!m_collections.TryGetValue(ts_BasicData.Feiertage, out holidays))
+                    var key = new KeyValuePair<ts_BasicData, Type>(ts_BasicData.Feiertage, typeof(IDictionary<DateTime, ts_DataFeiertag>));
+                    if (!m_collections.TryGetValue(key, out holidays))
                     {
-                        holidays = new ts_DataFeiertag_C(ts_evt.aktConnection).ToDictionary(h => h.Datum.Date);
-                        m_collections[ts_BasicData.Feiertage] = holidays;
+                        holidays = GetData_C<ts_DataFeiertag_C>(ts_BasicData.Feiertage).Where(f => !f.IsSchoolHoliday)
+                            .GroupBy(f => f.Datum.Date).ToDictionary(g => g.Key, g => g.First());
+                        m_collections[key] = holidays;
                     }
                     return (IDictionary<DateTime, ts_DataFeiertag>)holidays;
                 }
@@ -35,6 +36,13 @@ namespace Jalbeno.DataClasses.Global
         public bool IsHoliday(DateTime day)
         {
             return GetHoliday(day) != null;
+        }
+
+        /// <summary>The school holidays the day lies in; null for none.</summary>
+        public ts_DataFeiertag GetSchoolHoliday(DateTime day)
+        {
+            return GetData_C<ts_DataFeiertag_C>(ts_BasicData.Feiertage)
+                .FirstOrDefault(f => f.IsSchoolHoliday && f.Datum.Date <= day.Date && day.Date <= (f.Bis ?? f.Datum).Date);
         }
     }
 }

@@ -30,6 +30,8 @@ namespace Jalbeno.DataClasses.Global
         CostUnit = 3,
         COST_UNIT = CostUnit,
         ts_eKostenstelle = CostUnit,
+        Kosteneinheit = CostUnit,
+        B_CostCenter_Period = CostUnit,
 
         /// <summary>Cast states (ts_DataCastStatus_C).</summary>
         DataBesetzungStatus = 4,
@@ -84,8 +86,9 @@ namespace Jalbeno.DataClasses.Global
         /// <summary>Time sheet layouts (ts_DataRapport_C).</summary>
         Rapport = 1113,
 
-        /// <summary>Public holidays (ts_DataFeiertag_C, by date).</summary>
+        /// <summary>Holidays and school holidays (ts_DataFeiertag_C).</summary>
         Feiertage = 1114,
+        Feiertag = Feiertage,
 
         /// <summary>Configured formulas (ts_DataFormulaConfiguration_C).</summary>
         FormulaConfiguration = 1115,
@@ -226,6 +229,32 @@ namespace Jalbeno.DataClasses.Global
         tblDiSpielzeit = SPRZ,
         vts_CastStatus = DataBesetzungStatus,
 
+        // The kinds the orders (parts 027, 028) cache, under the names the parts give them.
+        B_CostCenter = CostCenter,
+        Kostenstelle = CostCenter,
+        ts_Order_Kostenstelle = CostCenter,
+        CostType = MoneyTypes,
+        B_CostType = MoneyTypes,
+        KostenartenKategorien = MoneyTypes,
+        B_BudgetPeriod = BudgetPeriod,
+        BudgetItem = BudgetItems,
+        Sachkonto = BudgetItems,
+
+        /// <summary>Tax rates (ts_DataTaxes_C).</summary>
+        Taxes = 1305,
+        Type_Tax = Taxes,
+
+        /// <summary>Order approval statuses (ts_DataOrderApprovalStatus_C).</summary>
+        OrderApprovalStatus = 1307,
+        B_OrderApprovalStatus = OrderApprovalStatus,
+        DataOrderApprovalStatus = OrderApprovalStatus,
+        OrderState = OrderApprovalStatus,
+
+        /// <summary>Users (ts_DataUser_C).</summary>
+        Users = 1308,
+        B_Users = Users,
+        User = Users,
+
         // The kinds the staff planning forms (part 030) cache, under the names the part gives them.
         RepArt = 3001, IES_REPART = RepArt, ts_RepArt = RepArt, ts_DataRepArt = RepArt,
         CountDownArt = 3002, CountDownArts = CountDownArt,
@@ -251,8 +280,29 @@ namespace Jalbeno.DataClasses.Global
         DPLayout = DPPrintLayout,
         Personalvertragsarten = ContractType,
         Personaltarife = PersoPara,
-        BudgetItem = BudgetItems,
         YearCloseDefinition = YearCloseType, SelectedTimeAccountTypes = YearCloseType,
-        DataZeitkonten = Zeitkonten
+        DataZeitkonten = Zeitkonten,
+
+        // The kinds the budget (part 005) caches, under the names the part gives them.
+
+        /// <summary>Price categories (ts_DataPreise_C).</summary>
+        Prices = 501,
+        Preise = Prices,
+        ts_DataPreise = Prices,
+
+        /// <summary>Sale states (ts_DataVKStatus_C).</summary>
+        ts_DataVKStatus = 502,
+
+        /// <summary>Seating plans (ts_DataSeatingPlan_C).</summary>
+        ts_DataSeatingPlan = 503,
+
+        PERF = SPRZ,
+        ActivitiesType = ActivityCategory,
+        Budgetperioden = BudgetPeriod,
+        BudgetPeriods = BudgetPeriod,
+        Kostenarten = MoneyTypes,
+        ts_DataCostType = MoneyTypes,
+        Kostentraeger = CostUnit,
+        Vertragsstatus = StatusProj
     }
 }

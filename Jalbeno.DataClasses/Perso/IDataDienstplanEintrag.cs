@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 

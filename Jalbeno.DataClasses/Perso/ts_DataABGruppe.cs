@@ -49,7 +49,7 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>Groups with one position are printed in one line.</summary>
         public int GroupPos { get; internal set; }
 
-        /// <summary>The modules the group's tasks are planned in; None for all.</summary>
+        /// <summary>The modules (flags) the group's tasks are planned in; None for all.</summary>
         public ts_Module Module { get; internal set; }
 
         /// <summary>The work areas of the group.</summary>

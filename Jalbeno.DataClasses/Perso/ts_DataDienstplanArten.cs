@@ -11,7 +11,10 @@ using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Perso
 {
-    /// <summary>One row of the table DienstplanArten: a department of the duty roster, with its work areas, the month it is closed until and its release model.</summary>
+    /// <summary>
+    /// One row of the table DienstplanArten: a department of the duty roster, with its default cost center,
+    /// the day up to which its months are closed and the month up to which its time accounts are closed.
+    /// </summary>
     public partial class ts_DataDienstplanArten : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.DienstplanArtenId, t.Name, t.ShortName, t.DPGruppenID, t.GruppeID, t.MAJahrMonat, t.DefaultCostCenterId, t.MonthClosedUntil, t.SeperateShiftNotes, t.StartMiddayShift, t.StartEveningShift, t.NightShiftBegin, t.MorningShiftBegin, t.PrintPermission, t.DutyRosterReleaseModelId, t.HeadOfDepartmentPersNr, t.GroupGuestPerformingStages, t.SumColVisible, t.LastModified, t.UserModified FROM DienstplanArten t";

@@ -37,6 +37,11 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The formulas of time accounts.</summary>
         public enum eFormula
         {
+            // The basic formulas of part 023's time account forwards.
+            Standard = 0,
+            Stechuhr = 1,
+            ClassicNight = 2,
+            Mibenix = 3,
             ARBZ_KRANKUNG = 100,
             AbsenceSum = 101,
             AnrechnungFreiesKonto = 102,

@@ -7,7 +7,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Perso
 {
     /// <summary>Month values of time accounts of contracts; GetNew makes new ones.</summary>
-    public class ts_DataZeitkontenMonat_C : List<ts_DataZeitkontenMonat>
+    public partial class ts_DataZeitkontenMonat_C : List<ts_DataZeitkontenMonat>
     {
         /// <summary>The sum of the month values of an account of a contract.</summary>
         public class ZeitKonotMonatSumme

@@ -7,10 +7,5 @@ namespace Jalbeno.DataClasses.Perso
         {
             get { return Name; }
         }
-
-        public override string ToString()
-        {
-            return Name;
-        }
     }
 }

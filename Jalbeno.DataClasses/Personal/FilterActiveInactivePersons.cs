@@ -5,7 +5,13 @@ namespace Jalbeno.DataClasses.Personal
     {
         OnlyActive = 0,
         OnlyActivePersons = OnlyActive,
+        Active = OnlyActive,
+        NurAktive = OnlyActive,
+        ActiveOnly = OnlyActive,
+        ActivePersons = OnlyActive,
+        OnlyActives = OnlyActive,
         Both = 1,
+        AllPersons = Both,
         All = Both,
         AktiveMitarbeiter = OnlyActive
     }

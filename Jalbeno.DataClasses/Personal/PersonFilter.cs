@@ -13,17 +13,23 @@ namespace Jalbeno.DataClasses.Personal
     /// </summary>
     public partial class PersonFilter
     {
+        private List<object> m_personIds;
+
         public PersonFilter()
         {
         }
 
         public PersonFilter(string personIds)
         {
-            PersonIds = (personIds ?? string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)
+            m_personIds = (personIds ?? string.Empty).Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)
                 .Select(p => (object)int.Parse(p.Trim(), CultureInfo.InvariantCulture)).ToList();
         }
 
-        internal List<object> PersonIds { get; private set; }
+        internal List<object> PersonIds
+        {
+            get { return m_personIds; }
+            private set { m_personIds = value; }
+        }
 
         /// <summary>An SQL condition on the columns of the table Personal.</summary>
         public string Where { get; set; }
@@ -47,14 +53,24 @@ namespace Jalbeno.DataClasses.Personal
             RelOp_Exact = Equal
         }
 
-        /// <summary>Only persons of a contact category of this address type.</summary>
+        /// <summary>Only persons of a contact category of this address type (Alle keeps all).</summary>
         public ts_DataContactCategory.ts_Adressart? Adressart { get; set; }
+
+        /// <summary>The address types of which one must match; null leaves them to Adressart.</summary>
+        public IList<ts_DataContactCategory.ts_Adressart> Adressarts { get; set; }
+
+        /// <summary>Whether inactive persons are kept too (all persons are kept by default).</summary>
+        public FilterActiveInactivePersons ActiveInactiveFilter { get; set; } = FilterActiveInactivePersons.Both;
 
         /// <summary>Whether a filter keeps persons or also companies; the parts name "persons only" in several ways.</summary>
         public enum CompanyPerson
         {
             All = 0,
+            CompanyOrPerson = All,
+            Own = All,
             Person = 1,
+            PersonOnly = Person,
+            Company = 2,
             OnlyPersons = Person,
             OnlyPersonen = Person,
             Employed = Person,

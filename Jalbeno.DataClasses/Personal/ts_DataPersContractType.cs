@@ -82,8 +82,29 @@ namespace Jalbeno.DataClasses.Personal
             Standard = 0,
             Gastspiel = 1,
             Premieren = 2,
-            Temp = 3,
-            Einsatzpersonal = 4
+            // The kinds part 023 tells apart.
+            Unspecified = Standard,
+            GA = Gastspiel,
+            Ensemble = 3,
+            F = Ensemble,
+            NV = 4,
+            Produktion = 5,
+            Season = 6,
+            Service = 7,
+            Sonstige = 8,
+            Extra = 9,
+            /// <summary>Contracts of the library (performance rights).</summary>
+            Biblio = 10,
+
+            // The kinds of staff contracts part 029 tells apart.
+            Temp = 11,
+            Einsatzpersonal = 12,
+
+            // The kinds the budget (part 005) filters fees by.
+            /// <summary>Guest contracts for casts.</summary>
+            Cast = Gastspiel,
+            /// <summary>In a filter of kinds: every kind.</summary>
+            All = -1
         }
     }
 }

@@ -32,13 +32,9 @@ namespace Jalbeno.DataClasses.Personal
             {
                 where.AddIn("t.PersNr", filter.Persons.Select(p => p.PersNr));
             }
-            if (filter.Modul != null)
+            if (filter.Modul != null && filter.Modul != ts_Module.Null)
             {
                 where.Add("t.GruppeID IN (SELECT g.GruppeID FROM ModuleGroup g WHERE g.Modul = {0})", (int)filter.Modul.Value);
-            }
-            if (filter.ContactCategories != null)
-            {
-                where.AddRaw("t.PersNr IN (SELECT p.PersNr FROM Personal p WHERE p.ContactCategoryId IN " + where.In(filter.ContactCategories.Select(c => c.ContactCategoryID)) + ")");
             }
         }
 
@@ -67,15 +63,6 @@ namespace Jalbeno.DataClasses.Personal
                 contract.SetContracralviVia(byContract[contract.ContractID]);
             }
             return places;
-        }
-    
-        /// <summary>Loads the fees (roles) of all contracts (withDetails is kept for the callers).</summary>
-        public void LoadRolleContract(bool withDetails)
-        {
-            foreach (ts_DataPersContract contract in this)
-            {
-                contract.ContractRolle.Count();
-            }
         }
 }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace Jalbeno.DataClasses.Personal
 {
@@ -9,12 +8,6 @@ namespace Jalbeno.DataClasses.Personal
         public DateTime? Birthday
         {
             get { return PersDetails == null ? null : PersDetails.Geburtsdatum; }
-        }
-
-        /// <summary>The contracts of the person.</summary>
-        public List<ts_DataPersContract> Contracts
-        {
-            get { return new ts_DataPersContract_C(Connection, new ContractFilter { Persons = new[] { this } }); }
         }
     }
 }

@@ -8,12 +8,25 @@ namespace Jalbeno.DataClasses.Security
         ReadWrite = 2,
         /// <summary>Allowed (for areas without reading and writing).</summary>
         Allow = ReadWrite,
-        Reservations = 2101,
-        Schreiben = ReadWrite,
+        /// <summary>Writing (the order parts' name of ReadWrite).</summary>
         Write = ReadWrite,
-        Edit = ReadWrite,
+        /// <summary>Allowed (the order parts' name of ReadWrite).</summary>
+        WithPermission = ReadWrite,
+        Reservations = 2101,
+
+        // The rights part 023 compares: writing under several names, and full rights (deleting too).
+        Edit = Write,
+        Update = Write,
+        Allowed = Write,
+        allowed = Write,
+        Gedurft = Write,
+        Ja = Write,
+        Yes = Write,
+        Full = 3,
+
+        // The names part 030 gives writing.
+        Schreiben = ReadWrite,
         JA = ReadWrite,
-        Yes = ReadWrite,
         möglich = ReadWrite
     }
 }

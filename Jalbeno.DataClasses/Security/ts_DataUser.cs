@@ -8,13 +8,25 @@ namespace Jalbeno.DataClasses.Security
 {
     /// <summary>
     /// A login of the database, as named in the UserModified column of a row; users are equal when
-    /// their names are.
+    /// their names are. Its row of the table Benutzer (inactive, group) loads on first use.
     /// </summary>
     public partial class ts_DataUser
     {
+        private bool m_loaded;
+        private bool m_isInactive;
+        private bool m_isGroup;
+
         public ts_DataUser(string userName)
         {
             UserName = userName;
+        }
+
+        internal ts_DataUser(string userName, bool isInactive, bool isGroup)
+        {
+            UserName = userName;
+            m_isInactive = isInactive;
+            m_isGroup = isGroup;
+            m_loaded = true;
         }
 
         public string UserName { get; private set; }
@@ -23,6 +35,40 @@ namespace Jalbeno.DataClasses.Security
         public string FullUserName
         {
             get { return UserName; }
+        }
+
+        public bool IsInactive
+        {
+            get
+            {
+                Load();
+                return m_isInactive;
+            }
+        }
+
+        /// <summary>Whether the login stands for a group rather than a person.</summary>
+        public bool IsGroup
+        {
+            get
+            {
+                Load();
+                return m_isGroup;
+            }
+        }
+
+        private void Load()
+        {
+            if (m_loaded)
+            {
+                return;
+            }
+            m_loaded = true;
+            ts_DataUser row = ts_evt.aktConnection.Load(ts_DataUser_C.SelectSql + " WHERE UserName = @p0", ts_DataUser_C.Read, UserName).FirstOrDefault();
+            if (row != null)
+            {
+                m_isInactive = row.m_isInactive;
+                m_isGroup = row.m_isGroup;
+            }
         }
 
         /// <summary>

@@ -25,6 +25,35 @@ namespace Jalbeno.DataClasses.Security
             Disposition = 2102,
             Aufträge = 2103,
             Vertraege = 2104,
+            /// <summary>Ordering: the cost centres orders may be booked on.</summary>
+            Bestellwesen = 2701,
+            /// <summary>The management of orders.</summary>
+            Objektwesen = 2702,
+            /// <summary>Petty cash funds.</summary>
+            Taschengeld = 2703,
+            /// <summary>The productions' budget reports (part 005).</summary>
+            Stuecke = 501,
+            /// <summary>The contract fees (part 005).</summary>
+            Budget = 502,
+
+            // The areas of the contacts and contracts (part 023).
+            Contract = Vertrag,
+            Verträge_Group = Vertrag,
+            Contracts = Vertraege,
+            Module = 2301,
+            modul = Module,
+            Tabelle = 2302,
+            Anhang = 2303,
+            ContractTabAccessPermissions = 2304,
+            Dispo_MitarbeiterAddress = 2305,
+            Gruppe = 2306,
+            Perso = 2307,
+            Personendaten = 2308,
+            VP = 2309,
+            adressFreigabe = 2310,
+            bbTerminManager = 2311,
+
+            // The areas of the staff planning (part 030), under the names the part gives them.
             Tab_Dienstplan__5 = Dienstplan,
             eDienstplaeneBearbeiten = Dienstplan,
             Datebeders = ActivityTasks,
@@ -64,13 +93,13 @@ namespace Jalbeno.DataClasses.Security
 
         public GroupRight Schreiben { get; private set; }
 
-        /// <summary>The permission flags the membership grants in its area.</summary>
-        public long OptionsFlag { get; private set; }
-
-        /// <summary>The membership allows writing (Schreiben is ReadWrite).</summary>
+        /// <summary>Whether the membership grants writing (a right of Write or more).</summary>
         public bool HasWriteRight
         {
-            get { return Schreiben == GroupRight.ReadWrite; }
+            get { return Schreiben >= GroupRight.Write && Schreiben != GroupRight.Reservations; }
         }
+
+        /// <summary>The permission flags the membership grants in its area.</summary>
+        public long OptionsFlag { get; private set; }
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace Jalbeno.Framework.Annotations
 {
-    /// <summary>Marks the method that raises PropertyChanged for the property whose name it takes.</summary>
+    /// <summary>Marks the method that raises PropertyChanged for the property whose name it takes (a code-analysis annotation).</summary>
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
     {

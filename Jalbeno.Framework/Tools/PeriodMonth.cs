@@ -13,12 +13,12 @@ namespace Jalbeno.Framework.Tools
         }
 
         /// <summary>The months of the period of days (from the month of its start to the month of its end).</summary>
-        /// <summary>The months from the start on, so many of them.</summary>
-        public PeriodMonth(YearMonth start, int months) : this(start, start.AddMonths(months - 1))
+        public PeriodMonth(Zeitraum period) : this(new YearMonth(period.Start), new YearMonth(period.End))
         {
         }
 
-        public PeriodMonth(Zeitraum period) : this(new YearMonth(period.Start), new YearMonth(period.End))
+        /// <summary>The given number of months from start on.</summary>
+        public PeriodMonth(YearMonth start, int monthCount) : this(start, start.AddMonths(monthCount - 1))
         {
         }
 
@@ -50,13 +50,13 @@ namespace Jalbeno.Framework.Tools
             return months.ToArray();
         }
 
-        /// <summary>The days of the months, or of their weeks (fullWeek).</summary>
         /// <summary>The months from Start to End.</summary>
         public IList<YearMonth> GetMonthList()
         {
             return GetYearMonthList();
         }
 
+        /// <summary>The days of the months, or of their weeks (fullWeek).</summary>
         public Zeitraum GetPeriod(bool fullWeek = false)
         {
             return new Zeitraum(Start.GetFirstDate(fullWeek), End.GetLastDate(fullWeek));

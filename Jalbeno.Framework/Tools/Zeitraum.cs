@@ -8,8 +8,8 @@ namespace Jalbeno.Framework.Tools
     /// </summary>
     public partial struct Zeitraum
     {
-        private readonly DateTime m_start;
-        private readonly DateTime m_end;
+        private DateTime m_start;
+        private DateTime m_end;
 
         public Zeitraum(DateTime start, DateTime end) : this()
         {
@@ -25,11 +25,13 @@ namespace Jalbeno.Framework.Tools
         public DateTime Start
         {
             get { return m_start; }
+            set { m_start = value; }
         }
 
         public DateTime End
         {
             get { return m_end; }
+            set { m_end = value; }
         }
 
         /// <summary>The name under which the period is offered for selection.</summary>
@@ -58,6 +60,12 @@ namespace Jalbeno.Framework.Tools
             get { return (m_end.Date - m_start.Date).Days + 1; }
         }
 
+        /// <summary>Whether the moment lies within the period, times of day included.</summary>
+        public bool ContainsDateTime(DateTime date)
+        {
+            return ContainsDate(date, true);
+        }
+
         /// <summary>The length of the period.</summary>
         public TimeSpan GetTimeSpan()
         {
@@ -75,6 +83,16 @@ namespace Jalbeno.Framework.Tools
         public override int GetHashCode()
         {
             return m_start.GetHashCode() ^ (m_end.GetHashCode() * 397);
+        }
+
+        public static bool operator ==(Zeitraum left, Zeitraum right)
+        {
+            return left.Equals(right);
+        }
+
+        public static bool operator !=(Zeitraum left, Zeitraum right)
+        {
+            return !left.Equals(right);
         }
 
         /// <summary>The period in the given format; HH_MI_SS_DASH_HH_MI_SS writes the times of day, e.g. "08:00-12:30".</summary>

@@ -8,9 +8,16 @@ namespace Jalbeno.Framework.Tools
         /// <summary>The file formats documents are saved in.</summary>
         public enum FileFormat
         {
+            None = 0,
             PDF = 1,
             Excel = 2,
+            /// <summary>Word documents (.docx).</summary>
             Word = 3,
+            WORD = Word,
+            WordDocument = Word,
+            FF_Word = Word,
+            Docx = Word,
+            Doc = Word,
             RTF = 4,
             ODT = 5,
             /// <summary>The print preview (C1 document).</summary>
@@ -18,7 +25,6 @@ namespace Jalbeno.Framework.Tools
             /// <summary>No format chosen yet (the save dialog offers all).</summary>
             Undefined = 0,
             Pdf = PDF,
-            WORD = Word,
             MSWord = Word,
             DOC = Word
         }

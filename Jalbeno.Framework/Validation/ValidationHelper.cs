@@ -18,7 +18,7 @@ namespace Jalbeno.Framework.Validation
         /// <summary>The messages of the result, one a line, for a dialog.</summary>
         public static string GetDialogErrorMessage(ValidationResult result)
         {
-            return string.Join(Environment.NewLine, result.Errors);
+            return string.Join(Environment.NewLine, result.ValidationErrors);
         }
     }
 }

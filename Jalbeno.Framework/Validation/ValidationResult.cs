@@ -7,14 +7,14 @@ namespace Jalbeno.Framework.Validation
     {
         public ValidationResult(IList<string> errors)
         {
-            Errors = errors;
+            ValidationErrors = errors;
         }
 
-        public IList<string> Errors { get; private set; }
+        public IList<string> ValidationErrors { get; private set; }
 
         public bool IsValid
         {
-            get { return Errors.Count == 0; }
+            get { return ValidationErrors.Count == 0; }
         }
     }
 }

@@ -18,6 +18,8 @@ namespace Jalbeno.Core.Forms
         private readonly Label m_lblText = new Label { Dock = DockStyle.Top, AutoSize = false, Height = 36 };
         private readonly CheckedListBox m_lstObjects = new CheckedListBox { Name = "lstObjects", Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
         private readonly TextBox m_txtMessages = new TextBox { Dock = DockStyle.Bottom, Multiline = true, ReadOnly = true, Height = 80, ScrollBars = ScrollBars.Vertical };
+        private readonly Button m_btnPrint = new Button { Name = "btnPrint", Text = "Print", Dock = DockStyle.Bottom, Visible = false };
+        private EventHandler m_printEvent;
         private string m_okText;
         private bool m_updatingText;
 
@@ -25,10 +27,15 @@ namespace Jalbeno.Core.Forms
         {
             m_checkObjects = checkObjects;
             Size = new Size(420, 260);
-            Controls.AddRange(new Control[] { m_lstObjects, m_txtMessages, m_lblText });
+            Controls.AddRange(new Control[] { m_lstObjects, m_txtMessages, m_btnPrint, m_lblText });
+            m_btnPrint.Click += (s, e) =>
+            {
+                if (m_printEvent != null)
+                    m_printEvent(this, EventArgs.Empty);
+            };
             foreach (ICheckObjects checkObject in checkObjects)
                 m_lstObjects.Items.Add(ItemText(checkObject), checkObject.Checked);
-            m_txtMessages.Text = string.Join(Environment.NewLine, checkObjects.SelectMany(c => c.Messages.Select(m => c.Text + ": " + m.Text)));
+            m_txtMessages.Text = string.Join(Environment.NewLine, MessageLines(checkObjects));
             m_lstObjects.ItemCheck += (s, e) =>
             {
                 if (m_updatingText)
@@ -38,6 +45,12 @@ namespace Jalbeno.Core.Forms
                 BeginInvoke((Action)(() => UpdateItemText(index)));
                 OnOkTextChanged();
             };
+        }
+
+        /// <summary>The messages of the objects and of the objects listed under them, each after the object's text.</summary>
+        private static IEnumerable<string> MessageLines(IEnumerable<ICheckObjects> checkObjects)
+        {
+            return checkObjects.SelectMany(c => c.Messages.Select(m => c.Text + ": " + m.Text).Concat(MessageLines(c.CheckObjects)));
         }
 
         public string Caption { get; set; }
@@ -107,6 +120,30 @@ namespace Jalbeno.Core.Forms
         /// <summary>Raised when the checks change the OK button's text or state.</summary>
         public event OkChangeEventHandler OkTextChanged;
 
+        /// <summary>Raised when the user asks to print the list; a print button is shown while someone listens.</summary>
+        public event EventHandler PrintEvent
+        {
+            add
+            {
+                m_printEvent += value;
+                m_btnPrint.Visible = m_printEvent != null;
+            }
+            remove
+            {
+                m_printEvent -= value;
+                m_btnPrint.Visible = m_printEvent != null;
+            }
+        }
+
+        /// <summary>Runs the actions the checks chose; false when one failed.</summary>
+        public bool PerformActions()
+        {
+            bool success = true;
+            foreach (ICheckObjects checkObject in m_checkObjects)
+                success &= checkObject.Perform();
+            return success;
+        }
+
         public event OkChangeEventHandler CancelChanged;
 
         private void OnOkTextChanged()
@@ -143,8 +180,10 @@ namespace Jalbeno.Core.Forms
 
         public frmTaskDialogLayout Dialog { get; set; }
 
+        /// <summary>Confirming runs the actions the checks chose.</summary>
         DialogResult ITaskDialogContent.OnOk()
         {
+            PerformActions();
             return DialogResult.OK;
         }
 

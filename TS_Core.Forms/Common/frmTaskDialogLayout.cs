@@ -5,7 +5,8 @@ namespace Jalbeno.Core.Forms
 {
     /// <summary>
     /// A dialog around a <see cref="ITaskDialogContent"/>: its symbol and instruction, its text, its control
-    /// and OK and Cancel buttons with the content's texts, usable as the content says.
+    /// and OK and Cancel buttons with the content's texts, usable as the content says (OK of a
+    /// <see cref="ctrlCheckObjects"/> runs the actions the checks chose).
     /// </summary>
     public class frmTaskDialogLayout : Form
     {

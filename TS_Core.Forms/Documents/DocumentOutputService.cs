@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Core.Documents;
 using Jalbeno.DataClasses;
@@ -32,7 +33,7 @@ namespace Jalbeno.Core.Forms.Documents
 
         private const string FolderSettingsSection = "DocumentOutput";
 
-        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save)
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, FileOperationHandler save)
         {
             Save(fileFormat, null, name, save);
         }
@@ -42,9 +43,9 @@ namespace Jalbeno.Core.Forms.Documents
             SaveDocument(fileFormat, module, name, document, true, IntPtr.Zero);
         }
 
-        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Action<string> save)
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string evaluationKeyword, FileOperationHandler saveAction)
         {
-            Save(fileFormat, module, name, save);
+            Save(fileFormat, module, evaluationKeyword, saveAction);
         }
 
         public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, TsDocument document, bool open, IntPtr owner)
@@ -64,20 +65,20 @@ namespace Jalbeno.Core.Forms.Documents
             }, open, owner);
         }
 
-        private static void Save(ts_FileTools.FileFormat fileFormat, string module, string name, Action<string> save, bool open = true, IntPtr owner = default(IntPtr))
+        private static void Save(ts_FileTools.FileFormat fileFormat, string module, string name, FileOperationHandler save, bool open = true, IntPtr owner = default(IntPtr))
         {
             string extension = fileFormat == ts_FileTools.FileFormat.PDF ? "pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "xlsx" : "docx";
             string filter = fileFormat == ts_FileTools.FileFormat.PDF ? "PDF (*.pdf)|*.pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "Excel (*.xlsx)|*.xlsx"
                 : fileFormat == ts_FileTools.FileFormat.Undefined ? "Word (*.docx)|*.docx|PDF (*.pdf)|*.pdf|Excel (*.xlsx)|*.xlsx" : "Word (*.docx)|*.docx";
             using (var dialog = new SaveFileDialog { FileName = name.GetSafeFileName(), Filter = filter, DefaultExt = extension, AddExtension = true })
             {
-                if (module != null)
+                if (!string.IsNullOrEmpty(module))
                     dialog.InitialDirectory = ts_DataSetting_C.GetUserSetting<string>(FolderSettingsSection, module);
                 DialogResult result = owner == IntPtr.Zero ? dialog.ShowDialog() : dialog.ShowDialog(new NativeWindowOwner(owner));
                 if (result != DialogResult.OK)
                     return;
                 save(dialog.FileName);
-                if (module != null)
+                if (!string.IsNullOrEmpty(module))
                     ts_DataSetting_C.SetUserSetting(FolderSettingsSection, module, Path.GetDirectoryName(dialog.FileName));
                 if (!open)
                     return;

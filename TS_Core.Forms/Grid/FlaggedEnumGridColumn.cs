@@ -6,14 +6,14 @@ namespace Jalbeno.Core.Forms.Grid
     public class FlaggedEnumGridColumn<T> : GridColumn where T : struct
     {
         public FlaggedEnumGridColumn(string name, string caption, int width)
-            : base(name, caption, typeof(T))
+            : base(name, caption, typeof(T), width)
         {
-            Width = width;
         }
 
-        public override void SetText(object item, string text)
+        public override void SetValue(object data, object value)
         {
-            GetProperty(item).SetValue(item, string.IsNullOrEmpty(text) ? default(T) : (T)Enum.Parse(typeof(T), text, true));
+            string text = value as string;
+            base.SetValue(data, value == null || text != null && text.Length == 0 ? default(T) : text != null ? (T)Enum.Parse(typeof(T), text, true) : value);
         }
     }
 }

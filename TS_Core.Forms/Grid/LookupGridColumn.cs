@@ -1,52 +1,56 @@
 using System;
-using System.Globalization;
-using System.Linq;
+using System.Collections;
 
 namespace Jalbeno.Core.Forms.Grid
 {
-    /// <summary>A column whose value is one of the lookup's values, edited by its text.</summary>
+    /// <summary>A column whose value is chosen from a list (see <see cref="GridColumnLookupConfiguration"/>), or typed as a choice's text.</summary>
     public class LookupGridColumn : GridColumn
     {
-        private readonly GridColumnLookupConfiguration m_configuration;
-
         public LookupGridColumn(string name, string caption, Type dataType, int width, GridColumnLookupConfiguration configuration)
-            : base(name, caption, dataType)
+            : base(name, caption, dataType, width)
         {
-            Width = width;
-            m_configuration = configuration;
+            Configuration = configuration;
         }
 
-        /// <summary>The values offered for the row object.</summary>
-        protected System.Collections.Generic.List<object> Values(object item)
+        public GridColumnLookupConfiguration Configuration { get; private set; }
+
+        /// <summary>The choices for the row's object.</summary>
+        public IList GetChoices(object data)
         {
-            object values = m_configuration.DynamicDataSource != null ? m_configuration.DynamicDataSource(item) : m_configuration.DataSource;
-            return ((System.Collections.IEnumerable)values ?? new object[0]).Cast<object>().ToList();
+            return Configuration.GetValues(data);
         }
 
-        /// <summary>The text of the value: its DisplayMember, else its text.</summary>
-        public override string GetText(object item)
+        /// <summary>The text a choice is shown with.</summary>
+        public string GetChoiceText(object choice)
         {
-            object value = GetValue(item);
-            if (value == null || string.IsNullOrEmpty(m_configuration.DisplayMember))
-                return base.GetText(item);
-            var property = System.ComponentModel.TypeDescriptor.GetProperties(value).Find(m_configuration.DisplayMember, true);
-            return property == null ? value.ToString() : Convert.ToString(property.GetValue(value));
+            return choice == null ? string.Empty : Configuration.GetDisplayText(choice);
         }
 
-        /// <summary>Writes the value whose text is the edited one (or, with AutoComplete, begins with it); an unknown text changes nothing.</summary>
-        public override void SetText(object item, string text)
+        public override object GetValue(object data)
         {
-            if (string.IsNullOrEmpty(text))
+            return Configuration.GetText(data, base.GetValue(data));
+        }
+
+        /// <summary>
+        /// Writes the chosen value (with ValueMember its member); a typed text writes the choice whose text it
+        /// is (or, with AutoComplete, begins with it), an empty one null where AllowNull; an unknown text changes nothing.
+        /// </summary>
+        public override void SetValue(object data, object value)
+        {
+            string text = value as string;
+            if (value != null && text == null)
             {
-                if (m_configuration.AllowNull)
-                    GetProperty(item).SetValue(item, null);
+                base.SetValue(data, Configuration.ValueOf(value));
                 return;
             }
-            var values = Values(item);
-            object value = values.FirstOrDefault(v => string.Equals(v.ToString(), text, StringComparison.CurrentCultureIgnoreCase))
-                ?? (m_configuration.AutoComplete ? values.FirstOrDefault(v => v.ToString().StartsWith(text, true, CultureInfo.CurrentCulture)) : null);
-            if (value != null)
-                GetProperty(item).SetValue(item, value);
+            object choice;
+            if (Configuration.TryGetValue(data, text, out choice))
+                base.SetValue(data, choice);
+        }
+
+        public override void SetText(object item, string text)
+        {
+            SetValue(item, text);
         }
     }
 }

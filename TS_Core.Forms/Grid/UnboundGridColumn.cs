@@ -1,17 +1,21 @@
 using System;
-using System.Globalization;
-using System.Linq;
 
 namespace Jalbeno.Core.Forms.Grid
 {
     /// <summary>
-    /// A column whose value the caller computes from the row object (getValue) and writes back (setValue; no
-    /// editing without it); with LookupConfigurationData the value is one of the lookup's values.
+    /// A column whose value functions give and take (without a setter the column cannot be edited);
+    /// with LookupConfigurationData an edited text picks one of its values. With a ButtonAction (or
+    /// OnClick) a click on its cell runs that action with the row's object.
     /// </summary>
     public class UnboundGridColumn : GridColumn
     {
         private readonly Func<object, object> m_getValue;
         private readonly Action<object, object> m_setValue;
+
+        public UnboundGridColumn(string name, string caption, Type dataType, Func<object, object> getValue)
+            : this(name, caption, dataType, getValue, null)
+        {
+        }
 
         public UnboundGridColumn(string name, string caption, Type dataType, Func<object, object> getValue, Action<object, object> setValue)
             : base(name, caption, dataType)
@@ -21,35 +25,57 @@ namespace Jalbeno.Core.Forms.Grid
             AllowEditing = setValue != null;
         }
 
+        /// <summary>Called with the row's object of a clicked cell.</summary>
+        public Action<object> OnClick { get; set; }
+
+        /// <summary>A column whose value functions also get the column's data (the object the column stands for).</summary>
+        public UnboundGridColumn(string name, string caption, Type dataType, Func<object, object, object> getValue, Action<object, object, object> setValue, object colData)
+            : this(name, caption, dataType, data => getValue(data, colData), setValue == null ? null : (Action<object, object>)((data, value) => setValue(data, value, colData)))
+        {
+        }
+
         public GridColumnLookupConfiguration LookupConfigurationData { get; set; }
+
+        public override object GetValue(object data)
+        {
+            return m_getValue(data);
+        }
+
+        public override void SetValue(object data, object value)
+        {
+            if (m_setValue == null)
+                return;
+            object choice;
+            if (LookupConfigurationData != null && (value == null || value is string))
+            {
+                if (LookupConfigurationData.TryGetValue(data, (string)value, out choice))
+                    m_setValue(data, choice);
+                return;
+            }
+            m_setValue(data, value);
+        }
 
         public override string GetText(object item)
         {
-            object value = m_getValue == null ? null : m_getValue(item);
-            if (value == null)
-                return string.Empty;
-            IFormattable formattable = value as IFormattable;
-            return formattable != null && !string.IsNullOrEmpty(Format) ? formattable.ToString(Format, CultureInfo.CurrentCulture) : value.ToString();
+            return LookupConfigurationData != null ? LookupConfigurationData.GetText(item, GetValue(item)) : base.GetText(item);
         }
 
         public override void SetText(object item, string text)
         {
-            if (m_setValue == null)
-                return;
-            object value;
             if (LookupConfigurationData != null)
-            {
-                object values = LookupConfigurationData.DynamicDataSource != null ? LookupConfigurationData.DynamicDataSource(item) : LookupConfigurationData.DataSource;
-                value = ((System.Collections.IEnumerable)values ?? new object[0]).Cast<object>().FirstOrDefault(v => string.Equals(v.ToString(), text, StringComparison.CurrentCultureIgnoreCase));
-                if (value == null && !string.IsNullOrEmpty(text))
-                    return;
-            }
-            else
-            {
-                Type type = Nullable.GetUnderlyingType(DataType) ?? DataType;
-                value = string.IsNullOrEmpty(text) ? null : Convert.ChangeType(text, type, CultureInfo.CurrentCulture);
-            }
-            m_setValue(item, value);
+                SetValue(item, text);
+            else if (m_setValue != null)
+                base.SetText(item, text);
+        }
+
+        internal override bool HandlesClick
+        {
+            get { return ButtonAction != null || OnClick != null; }
+        }
+
+        internal override void Click(object data)
+        {
+            (ButtonAction ?? OnClick)(data);
         }
     }
 }

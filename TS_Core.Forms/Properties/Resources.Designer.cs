@@ -13,6 +13,81 @@ namespace Jalbeno.Core.Forms.Properties
             }
         }
 
+        public static string FilterTree_Ensemble
+        {
+            get { return ResourceManager.GetString("FilterTree_Ensemble"); }
+        }
+
+        public static string FilterTree_WithoutContract
+        {
+            get { return ResourceManager.GetString("FilterTree_WithoutContract"); }
+        }
+
+        public static string FilterTree_WithoutCostCenter
+        {
+            get { return ResourceManager.GetString("FilterTree_WithoutCostCenter"); }
+        }
+
+        public static string ActivityFilterControl_OpenOnly
+        {
+            get { return ResourceManager.GetString("ActivityFilterControl_OpenOnly"); }
+        }
+
+        public static string BudgetListPage_Period
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Period"); }
+        }
+
+        public static string BudgetListPage_CostCenter
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostCenter"); }
+        }
+
+        public static string BudgetListPage_CostType
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostType"); }
+        }
+
+        public static string BudgetListPage_CostUnit
+        {
+            get { return ResourceManager.GetString("BudgetListPage_CostUnit"); }
+        }
+
+        public static string BudgetListPage_Account
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Account"); }
+        }
+
+        public static string BudgetListPage_Description
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Description"); }
+        }
+
+        public static string BudgetListPage_Value
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Value"); }
+        }
+
+        public static string BudgetListPage_Blocked
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Blocked"); }
+        }
+
+        public static string BudgetListPage_Unblocked
+        {
+            get { return ResourceManager.GetString("BudgetListPage_Unblocked"); }
+        }
+
+        public static string frmBudgetPerformances_ColumnTime_Caption
+        {
+            get { return ResourceManager.GetString("frmBudgetPerformances_ColumnTime_Caption"); }
+        }
+
+        public static string frmBudgetPerformances_ColumnSeatinPlan_Caption
+        {
+            get { return ResourceManager.GetString("frmBudgetPerformances_ColumnSeatinPlan_Caption"); }
+        }
+
         public static string DutyRosterTools_ExportDutiesToCalendarFile_CalendarName
         {
             get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }
@@ -102,7 +177,41 @@ namespace Jalbeno.Core.Forms.Properties
         {
             get { return ResourceManager.GetString("WorkVersionBasicDataPage_Caption"); }
         }
-    
+
+        public static string ctrlDataClassGrid_Count
+        {
+            get { return ResourceManager.GetString("ctrlDataClassGrid_Count"); }
+        }
+
+        public static string ctrlDataClassGrid_Print
+        {
+            get { return ResourceManager.GetString("ctrlDataClassGrid_Print"); }
+        }
+
+        public static string ctrlDataClassGrid_Save
+        {
+            get { return ResourceManager.GetString("ctrlDataClassGrid_Save"); }
+        }
+
+        public static string OrderListPage_Complement_Note
+        {
+            get { return ResourceManager.GetString("OrderListPage_Complement_Note"); }
+        }
+
+        public static string ContractBasicsControl_DefaultCostCenter
+        {
+            get { return ResourceManager.GetString("ContractBasicsControl_DefaultCostCenter"); }
+        }
+
+        public static string VCardParser_ApplyVCardData_DateOfBirthDifferentWarning
+        {
+            get { return ResourceManager.GetString("VCardParser_ApplyVCardData_DateOfBirthDifferentWarning"); }
+        }
+
+        public static string VCardParser_ApplyVCardData_WriteDetailsPermissionDeniedWarning
+        {
+            get { return ResourceManager.GetString("VCardParser_ApplyVCardData_WriteDetailsPermissionDeniedWarning"); }
+        }
 
         public static string AccountValueValidationRuleConfigurationEditor_NullValuePrompt
         {
@@ -117,6 +226,16 @@ namespace Jalbeno.Core.Forms.Properties
         public static string ctrlShiftYearView_AddBonus
         {
             get { return ResourceManager.GetString("ctrlShiftYearView_AddBonus"); }
+        }
+
+        public static string frmAddContract_CheckCommonConditionsBudgetProductionMissing_Message
+        {
+            get { return ResourceManager.GetString("frmAddContract_CheckCommonConditionsBudgetProductionMissing_Message"); }
+        }
+
+        public static string frmAddContract_CheckCommonConditionsCostCenterMissing_Message
+        {
+            get { return ResourceManager.GetString("frmAddContract_CheckCommonConditionsCostCenterMissing_Message"); }
         }
 
         public static string MonthEndClosingDialog_CloseMonthsText

@@ -8,6 +8,8 @@ namespace Jalbeno.Core.Actions
         /// <summary>An entry that opens the actions whose ParentId is its Id.</summary>
         Dropdown,
         Separator,
+        /// <summary>A toolbar button that executes its command and opens the actions whose ParentId is its Id from its arrow.</summary>
+        SplitButton,
         /// <summary>A menu entry that opens a menu of its own (its child actions).</summary>
         MenuSecondLevel
     }

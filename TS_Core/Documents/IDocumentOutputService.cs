@@ -7,13 +7,16 @@ namespace Jalbeno.Core.Documents
     public interface IDocumentOutputService
     {
         /// <summary>Asks for a file of the format (proposing the name) and lets save write the document there.</summary>
-        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Action<string> save);
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, FileOperationHandler save);
 
         /// <summary>Asks for a file of the format (proposing the name, in the folder kept for the module) and writes the document there.</summary>
         void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Jalbeno.Framework.Document.TsDocument document);
 
-        /// <summary>Asks for a file of the format (proposing the name, in the folder kept for the module) and lets save write the document there.</summary>
-        void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Action<string> save);
+        /// <summary>
+        /// Asks for a file of the format (proposing the name evaluationKeyword, in the folder kept for the module)
+        /// and lets saveAction write the document there.
+        /// </summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string evaluationKeyword, FileOperationHandler saveAction);
 
         /// <summary>Asks (over the owner window) for a file of the format, any of them when it is Undefined, and writes the document there; opens it after with open.</summary>
         void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Jalbeno.Framework.Document.TsDocument document, bool open, IntPtr owner);

@@ -1,11 +1,16 @@
-using Jalbeno.DataClasses.Perso;
+using System.Collections.Generic;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework;
 
 namespace Jalbeno.Core.Interfaces
 {
-    /// <summary>The dialogs of a person's status (absence).</summary>
+    /// <summary>The dialogs of absences.</summary>
     public interface IPersStatusViewService
     {
-        /// <summary>Opens the status to edit (a new one to add); true when it was saved.</summary>
+        /// <summary>Shows the absence to be edited; true when the user saved it.</summary>
         bool OpenPersStatusDetailsDialog(ts_DataPersStatus status);
+
+        /// <summary>Shows the overlaps of absences for the user to decide on; canceled when the user cancels.</summary>
+        OperationResult ShowPersStatusOperlaps(IList<ICheckObjects> checkObjects);
     }
 }

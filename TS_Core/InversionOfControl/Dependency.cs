@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Unity;
 using Unity.Lifetime;
 
@@ -47,14 +48,7 @@ namespace Jalbeno.Core.InversionOfControl
         /// </summary>
         public static void Register<TFrom, TTo>(bool defaultImplementation, string name = null) where TTo : TFrom
         {
-            if (name != null)
-            {
-                Container.RegisterType<TFrom, TTo>(name);
-            }
-            if (defaultImplementation)
-            {
-                Container.RegisterType<TFrom, TTo>();
-            }
+            Register(typeof(TFrom), typeof(TTo), defaultImplementation, name);
         }
 
         /// <summary>
@@ -64,21 +58,7 @@ namespace Jalbeno.Core.InversionOfControl
         /// </summary>
         public static void Register<TFrom, TTo>(string implementingTypeName = null, bool singleInstance = false) where TTo : TFrom
         {
-            if (singleInstance)
-            {
-                if (implementingTypeName != null)
-                    Container.RegisterType<TFrom, TTo>(implementingTypeName, new ContainerControlledLifetimeManager());
-                else
-                    Container.RegisterType<TFrom, TTo>(new ContainerControlledLifetimeManager());
-            }
-            else if (implementingTypeName != null)
-            {
-                Container.RegisterType<TFrom, TTo>(implementingTypeName);
-            }
-            else
-            {
-                Container.RegisterType<TFrom, TTo>();
-            }
+            Register(typeof(TFrom), typeof(TTo), implementingTypeName, singleInstance);
         }
 
         /// <summary>Registers the type to for the type from, as Register&lt;TFrom, TTo&gt; does (for types known only at run time).</summary>
@@ -90,13 +70,17 @@ namespace Jalbeno.Core.InversionOfControl
                 Container.RegisterType(from, to, implementingTypeName);
         }
 
-        /// <summary>Registers the type to for the type from, as Register&lt;TFrom, TTo&gt;(defaultImplementation, name) does (for types known only at run time).</summary>
-        public static void Register(Type from, Type to, bool defaultImplementation, string name)
+        /// <summary>Register for types known only at run time (e.g. the person tab controls a module lists).</summary>
+        public static void Register(Type from, Type to, bool defaultImplementation, string name = null)
         {
             if (name != null)
-                Container.RegisterType(from, to, name);
+            {
+                Register(from, to, name);
+            }
             if (defaultImplementation)
-                Container.RegisterType(from, to);
+            {
+                Register(from, to);
+            }
         }
 
         /// <summary>Registers TTo as the one shared instance resolved for TFrom.</summary>

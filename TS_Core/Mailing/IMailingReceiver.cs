@@ -1,8 +1,8 @@
 using Jalbeno.DataClasses.Personal;
 
-namespace Jalbeno.Framework.Mail
+namespace Jalbeno.Core.Mailing
 {
-    /// <summary>A receiver of a mailing: the person, whether the mailing includes them, and their address.</summary>
+    /// <summary>A receiver of a mailing: the person, their e-mail address, whether the mailing includes them and how they get the mail.</summary>
     public interface IMailingReceiver
     {
         ts_DataPersonal Receiver { get; }
@@ -10,5 +10,7 @@ namespace Jalbeno.Framework.Mail
         bool IncludeInMailing { get; }
 
         string EMailAddress { get; }
+
+        MailingDeliveryType DeliveryType { get; set; }
     }
 }

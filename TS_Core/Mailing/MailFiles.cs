@@ -39,6 +39,12 @@ namespace Jalbeno.Core.Mailing
             return persons == null ? null : persons.Where(p => p != null && !string.IsNullOrEmpty(p.Mail)).Select(p => p.Mail).ToArray();
         }
 
+        /// <summary>The addresses of a list separated by ';' or ','.</summary>
+        public static string[] Split(string addresses)
+        {
+            return (addresses ?? string.Empty).Split(new[] { ';', ',' }, System.StringSplitOptions.RemoveEmptyEntries).Select(a => a.Trim()).Where(a => a.Length > 0).ToArray();
+        }
+
         public static void Fill(MailMessage message, string[] to, string[] cc, string[] bcc, AttachmentInfo[] attachments)
         {
             foreach (string address in to ?? new string[0])

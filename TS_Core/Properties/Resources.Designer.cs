@@ -33,6 +33,11 @@ namespace Jalbeno.Core.Properties
             get { return ResourceManager.GetString("ContractBudgetReport_Caption"); }
         }
 
+        public static string ContractTrackingView_ColumnNotinWorkflow
+        {
+            get { return ResourceManager.GetString("ContractTrackingView_ColumnNotinWorkflow"); }
+        }
+
         public static string DailyBonusView_Caption
         {
             get { return ResourceManager.GetString("DailyBonusView_Caption"); }

@@ -12,6 +12,8 @@ namespace Jalbeno.Core.Regions
     /// Builds the view's control through the container, configures it (IConfigurable&lt;IViewConfiguration&gt;)
     /// and shows it in the main region; a view of the same name already open is brought to the front
     /// instead. The name is the view's Id, or what its IViewNameGenerator gives (null: always a new view).
+    /// A view that disposed itself while being configured is not shown; a view whose security policy
+    /// (ViewSecurityPolicyType) denies access is not opened.
     /// </summary>
     public class ViewService : IViewService
     {
@@ -37,15 +39,21 @@ namespace Jalbeno.Core.Regions
             if (view.PropertyBag != null)
             {
                 properties = new Dictionary<string, object>(properties);
-                foreach (KeyValuePair<string, object> value in view.PropertyBag)
+                foreach (KeyValuePair<string, object> property in view.PropertyBag)
                 {
-                    if (!properties.ContainsKey(value.Key))
+                    if (!properties.ContainsKey(property.Key))
                     {
-                        properties[value.Key] = value.Value;
+                        properties.Add(property.Key, property.Value);
                     }
                 }
             }
             ShownView configuration = new ShownView(view.Id, view.SingleInstance, properties);
+            if (view.ViewSecurityPolicyType != null
+                && !((Policies.IViewSecurityPolicy)m_container.Resolve(Type.GetType(view.ViewSecurityPolicyType, true))).HasAccess(configuration))
+            {
+                m_messageService.ShowWarning("You may not open this view.");
+                return;
+            }
             string name = view.Id;
             if (view.ViewNameGeneratorType != null)
             {
@@ -60,6 +68,10 @@ namespace Jalbeno.Core.Regions
                 if (configurable != null)
                 {
                     configurable.Configure(configuration);
+                }
+                if (control.IsDisposed)
+                {
+                    return;
                 }
                 if (name != null)
                 {

@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: what a subtotal row shows (Clear removes the subtotal rows).
+// Stand-in for ComponentOne C1FlexGrid: what Subtotal computes (Clear removes the subtotal rows).
 namespace C1.Win.C1FlexGrid
 {
     public enum AggregateEnum

@@ -5,6 +5,8 @@ namespace C1.Win.C1FlexGrid
     {
         None,
         Custom,
+        /// <summary>Merges the cells of node rows (the stand-in merges the ranges in MergedRanges).</summary>
+        Nodes,
         FixedOnly
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for ComponentOne C1FlexGrid: the user data, images and check boxes of cells, and the text a
-// cell shows (its column's data map and format, indented by the outline level in the tree column).
+// Stand-in for ComponentOne C1FlexGrid: the check boxes of cells, the cells by index and the events of
+// changed cells.
 using System;
 using System.Collections;
 using System.Drawing;
@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public partial class C1FlexGrid
+    public partial class C1FlexGridBase
     {
         private static Image s_checked;
         private static Image s_unchecked;
@@ -22,10 +22,6 @@ namespace C1.Win.C1FlexGrid
         /// <summary>Raised when an edited value of an unbound column of a bound grid is to be kept.</summary>
         public event UnboundValueEventHandler SetUnboundValue;
 
-        public EditFlags EditOptions { get; set; }
-
-        public bool ShowErrors { get; set; }
-
         /// <summary>The value of a cell.</summary>
         public object this[int row, int col]
         {
@@ -38,26 +34,6 @@ namespace C1.Win.C1FlexGrid
         {
             get { return GetData(row, Cols[colName].Index); }
             set { SetData(row, Cols[colName].Index, value); }
-        }
-
-        public object GetUserData(int row, int col)
-        {
-            var cell = GetCellInfo(row, col, false);
-            return cell == null ? null : cell.UserData;
-        }
-
-        public void SetUserData(int row, int col, object data)
-        {
-            var cell = GetCellInfo(row, col, true);
-            if (cell != null) cell.UserData = data;
-        }
-
-        public void SetCellImage(int row, int col, Image image)
-        {
-            var cell = GetCellInfo(row, col, true);
-            if (cell == null) return;
-            cell.Image = image;
-            Invalidate();
         }
 
         public CheckEnum GetCellCheck(int row, int col)
@@ -106,30 +82,6 @@ namespace C1.Win.C1FlexGrid
                 SetUnboundValue(this, new UnboundValueEventArgs(row, col) { Value = GetData(row, col) });
             }
             if (CellChanged != null) CellChanged(this, new RowColEventArgs(row, col));
-        }
-
-        private string DisplayText(int row, int col, Row.CellInfo info)
-        {
-            object data = info == null ? null : info.Data;
-            Column column = Cols[col];
-            IDictionary map = column.DataMap;
-            if (data != null && map != null && map.Contains(data)) data = map[data];
-            string text = data is IFormattable && !string.IsNullOrEmpty(column.Format) && row >= Rows.Fixed
-                ? ((IFormattable)data).ToString(column.Format, null) : Convert.ToString(data);
-            Row gridRow = Rows[row];
-            if (col == Tree.Column && gridRow.IsNode) text = new string(' ', gridRow.Node.Level * 2) + text;
-            return text ?? string.Empty;
-        }
-
-        private static TextFormatFlags TextFlags(CellStyle style, Column column)
-        {
-            TextAlignEnum align = style.HasTextAlign ? style.TextAlign : column.TextAlign;
-            switch (align)
-            {
-                case TextAlignEnum.CenterCenter: return TextFormatFlags.HorizontalCenter;
-                case TextAlignEnum.RightCenter: return TextFormatFlags.Right;
-                default: return TextFormatFlags.Left;
-            }
         }
 
         private static Image CheckImage(CheckEnum check)

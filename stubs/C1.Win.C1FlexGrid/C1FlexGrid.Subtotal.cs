@@ -1,22 +1,19 @@
 // Stand-in for ComponentOne C1FlexGrid: subtotals: a node row above each group of rows with the same
 // value in the group column (up to groupOn), captioned with that value and holding the aggregate of
-// the total column; Clear removes the subtotal rows.
+// the total column (none with None); Clear removes the subtotal rows.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 
 namespace C1.Win.C1FlexGrid
 {
-    public partial class C1FlexGrid
+    public partial class C1FlexGridBase
     {
-        private readonly HashSet<Row> m_subtotalRows = new HashSet<Row>();
-
         public void Subtotal(AggregateEnum function)
         {
             if (function != AggregateEnum.Clear) return;
             for (int r = Rows.Count - 1; r >= Rows.Fixed; r--)
-                if (m_subtotalRows.Contains(Rows[r])) Rows.RemoveRange(r, 1);
-            m_subtotalRows.Clear();
+                if (Rows[r].IsSubtotal) Rows.RemoveRange(r, 1);
         }
 
         public void Subtotal(AggregateEnum function, int level, int groupOn, int totalOn, string caption)
@@ -30,12 +27,12 @@ namespace C1.Win.C1FlexGrid
             int r = Rows.Fixed;
             while (r < Rows.Count)
             {
-                if (m_subtotalRows.Contains(Rows[r])) { r++; continue; }
+                if (Rows[r].IsSubtotal) { r++; continue; }
                 string key = GroupKey(r, groupOn);
                 int end = r;
                 double total = 0;
                 int count = 0;
-                while (end < Rows.Count && !m_subtotalRows.Contains(Rows[end]) && GroupKey(end, groupOn) == key)
+                while (end < Rows.Count && !Rows[end].IsSubtotal && GroupKey(end, groupOn) == key)
                 {
                     double value;
                     if (double.TryParse(Convert.ToString(GetData(end, totalOn), CultureInfo.CurrentCulture), out value)) total += value;
@@ -43,7 +40,7 @@ namespace C1.Win.C1FlexGrid
                     end++;
                 }
                 Row node = Rows.Insert(r);
-                m_subtotalRows.Add(node);
+                node.IsSubtotal = true;
                 node.IsNode = true;
                 node.Node.Level = level;
                 node.Style = style;
@@ -51,6 +48,7 @@ namespace C1.Win.C1FlexGrid
                 SetData(r, captionCol, string.Format(caption ?? "{0}", GetDataDisplay(r + 1, groupOn)));
                 if (function == AggregateEnum.Sum) SetData(r, totalOn, total);
                 else if (function == AggregateEnum.Count) SetData(r, totalOn, count);
+                else if (function == AggregateEnum.Average) SetData(r, totalOn, count == 0 ? 0 : total / count);
                 r = end + 1;
             }
         }

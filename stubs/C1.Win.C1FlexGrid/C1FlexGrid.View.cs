@@ -6,30 +6,18 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public partial class C1FlexGrid
+    public partial class C1FlexGridBase
     {
         private int m_enterRow = -1, m_enterCol = -1;
 
-        public event RowColEventHandler MouseEnterCell;
         public event RowColEventHandler MouseLeaveCell;
         public event RowColEventHandler AfterResizeColumn;
-        public event RowColEventHandler SetupEditor;
-        public event RangeEventHandler AfterRowColChange;
         public event RangeEventHandler BeforeScroll;
         public event RangeEventHandler AfterScroll;
         public event EventHandler SelChange;
 
-        public SelectionModeEnum SelectionMode { get; set; }
-        public AllowResizingEnum AllowResizing { get; set; }
-        public AllowMergingEnum AllowMergingFixed { get; set; }
         public Util.BaseControls.BorderStyleEnum BorderStyle { get; set; }
-        public HighLightEnum HighLight { get; set; }
-        public ScrollFlags ScrollOptions { get; set; }
         public bool AutoResize { get; set; }
-        public GridTree Tree { get; } = new GridTree();
-
-        /// <summary>The styles in their serialized form (kept as given).</summary>
-        public string StyleInfo { get; set; }
 
         public void BeginUpdate()
         {
@@ -83,30 +71,16 @@ namespace C1.Win.C1FlexGrid
             return new HitTestInfo(type, row, col);
         }
 
-        public void AutoSizeCol(int col)
-        {
-            if (col < 0 || col >= Cols.Count) return;
-            int width = 20;
-            for (int row = 0; row < Rows.Count; row++)
-                width = Math.Max(width, TextRenderer.MeasureText(DisplayText(row, col, GetCellInfo(row, col, false)), Font).Width + 8);
-            Cols[col].Width = width;
-        }
-
         public void AutoSizeRow(int row)
         {
             if (row < 0 || row >= Rows.Count) return;
             int height = Rows.DefaultSize;
             for (int col = 0; col < Cols.Count; col++)
             {
-                string text = DisplayText(row, col, GetCellInfo(row, col, false));
+                string text = GetDisplayText(row, col);
                 height = Math.Max(height, TextRenderer.MeasureText(text, Font, new Size(Math.Max(Cols[col].WidthDisplay, 1), 0), TextFormatFlags.WordBreak).Height + 4);
             }
             Rows[row].Height = height;
-        }
-
-        public void AutoSizeRows()
-        {
-            for (int row = 0; row < Rows.Count; row++) AutoSizeRow(row);
         }
 
         private void OnSelectionChanged(bool cursorMoved, CellRange oldRange, CellRange newRange)

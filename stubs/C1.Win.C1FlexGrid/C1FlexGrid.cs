@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1FlexGrid
 {
-    public partial class C1FlexGrid : Util.BaseControls.ScrollableControl, ISupportInitialize
+    public partial class C1FlexGridBase : Util.BaseControls.ScrollableControl, ISupportInitialize
     {
         private readonly HScrollBar m_hScroll = new HScrollBar();
         private readonly VScrollBar m_vScroll = new VScrollBar();
@@ -30,7 +30,7 @@ namespace C1.Win.C1FlexGrid
         public event ValidateEditEventHandler ValidateEdit;
         public event BeforeMouseDownEventHandler BeforeMouseDown;
 
-        public C1FlexGrid()
+        public C1FlexGridBase()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
                      | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
@@ -328,7 +328,7 @@ namespace C1.Win.C1FlexGrid
 
         public void StartEditing(int row, int col)
         {
-            if (!AllowEditing || (col < Cols.Count && col >= 0 && !Cols[col].AllowEditing) || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
+            if (!AllowEditing || (col < Cols.Count && col >= 0 && !Cols[col].AllowEditing) || (row < Rows.Count && row >= 0 && !Rows[row].AllowEditing) || row < Rows.Fixed || col < Cols.Fixed || row >= Rows.Count || col >= Cols.Count) return;
             FinishEditing(true);
             var before = new RowColEventArgs(row, col);
             if (BeforeEdit != null) BeforeEdit(this, before);
@@ -342,7 +342,7 @@ namespace C1.Win.C1FlexGrid
             {
                 BorderStyle = System.Windows.Forms.BorderStyle.None,
                 Bounds = GetCellRect(row, col),
-                Text = Convert.ToString(GetData(row, col)),
+                Text = GetDisplayText(row, col),
                 BackColor = Styles.Editor.BackColor,
                 ForeColor = Styles.Editor.ForeColor
             };
@@ -369,7 +369,7 @@ namespace C1.Win.C1FlexGrid
             Controls.Remove(editor);
             if (save)
             {
-                SetData(m_editRow, m_editCol, editor.Text);
+                SetData(m_editRow, m_editCol, ConvertEdited(editor.Text, m_editRow, m_editCol));
                 OnAfterEdit(new RowColEventArgs(m_editRow, m_editCol));
             }
             editor.Dispose();
@@ -520,7 +520,7 @@ namespace C1.Win.C1FlexGrid
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (!m_redraw) return;
+            if (!m_redraw || IsUpdating) return;
             var g = e.Graphics;
             var area = DataArea;
             g.FillRectangle(new SolidBrush(Styles.EmptyArea.BackColor), area);
@@ -565,8 +565,15 @@ namespace C1.Win.C1FlexGrid
             else if (IsCellHighlighted(row, col)) style = Styles.Highlight;
             style = style ?? Styles.Normal;
             var info = GetCellInfo(row, col, false);
-            string text = DisplayText(row, col, info);
+            string text = GetDisplayText(row, col);
             var image = info == null ? null : info.Image ?? CheckImage(info.Check);
+            var map = Cols[col].ImageMap;
+            if (image == null && map != null && info != null && info.Data != null && map.Contains(info.Data))
+            {
+                image = map[info.Data] as Image;
+                if (!Cols[col].ImageAndText) text = string.Empty;
+            }
+            if (col == Tree.Column && Rows[row].IsNode) rect = new Rectangle(rect.X + Rows[row].Node.Level * Tree.Indent, rect.Y, Math.Max(0, rect.Width - Rows[row].Node.Level * Tree.Indent), rect.Height);
 
             bool handled = false;
             if (DrawMode == DrawModeEnum.OwnerDraw && OwnerDrawCell != null)
@@ -578,7 +585,17 @@ namespace C1.Win.C1FlexGrid
                 text = args.Text;
                 image = args.Image;
             }
-            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, TextFlags(style, Cols[col]));
+            TextAlignEnum textAlign = style.m_textAlign ?? Cols[col].TextAlign;
+            TextFormatFlags align = textAlign >= TextAlignEnum.RightTop && textAlign <= TextAlignEnum.RightBottom ? TextFormatFlags.Right
+                : textAlign >= TextAlignEnum.CenterTop && textAlign <= TextAlignEnum.CenterBottom ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left;
+            if (!handled) DrawCellParts(g, rect, style, text, image, DrawCellFlags.All, align);
+            if (ShowErrors && GetCellErrorInfo != null && row >= Rows.Fixed)
+            {
+                var error = new GetErrorInfoEventArgs(row, col);
+                GetCellErrorInfo(this, error);
+                if (!string.IsNullOrEmpty(error.ErrorText))
+                    g.FillPolygon(Brushes.Red, new[] { new Point(rect.Right - 6, rect.Top), new Point(rect.Right, rect.Top), new Point(rect.Right, rect.Top + 6) });
+            }
             if (IsCellCursor(row, col) && Focused && FocusRect != FocusRectEnum.None && m_editor == null)
                 ControlPaint.DrawFocusRectangle(g, Rectangle.Inflate(rect, -1, -1));
         }
@@ -632,6 +649,11 @@ namespace C1.Win.C1FlexGrid
             MouseRow = row;
             MouseCol = col;
             if (e.Button == MouseButtons.Left && ToggleCheck(row, col)) return;
+            if (e.Button == MouseButtons.Left && row >= 0 && row < Rows.Fixed && col >= Cols.Fixed && AllowSorting != AllowSortingEnum.None)
+            {
+                SortByHeader(col);
+                return;
+            }
             if (e.Button != MouseButtons.Left || row < Rows.Fixed || col < Cols.Fixed) return;
             if ((ModifierKeys & Keys.Shift) != 0) Select(m_row, m_col, row, col);
             else Select(row, col);

@@ -5,10 +5,10 @@ namespace C1.Win.C1FlexGrid
 {
     public class CellRangeCollection
     {
-        private readonly C1FlexGrid m_grid;
+        private readonly C1FlexGridBase m_grid;
         internal readonly List<CellRange> Items = new List<CellRange>();
 
-        internal CellRangeCollection(C1FlexGrid grid)
+        internal CellRangeCollection(C1FlexGridBase grid)
         {
             m_grid = grid;
         }
@@ -23,6 +23,15 @@ namespace C1.Win.C1FlexGrid
             range.Normalize();
             Items.Add(range);
             m_grid.Invalidate();
+        }
+
+        /// <summary>Adds the range; a range overlapping merged ranges replaces them when the flag is set.</summary>
+        public void Add(CellRange range, bool removeOverlapping)
+        {
+            range.Normalize();
+            if (removeOverlapping)
+                Items.RemoveAll(r => r.r1 <= range.r2 && range.r1 <= r.r2 && r.c1 <= range.c2 && range.c1 <= r.c2);
+            Add(range);
         }
 
         public void Clear()

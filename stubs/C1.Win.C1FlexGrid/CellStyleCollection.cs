@@ -6,10 +6,10 @@ namespace C1.Win.C1FlexGrid
 {
     public partial class CellStyleCollection
     {
-        private readonly C1FlexGrid m_grid;
+        private readonly C1FlexGridBase m_grid;
         private readonly Dictionary<string, CellStyle> m_styles = new Dictionary<string, CellStyle>();
 
-        internal CellStyleCollection(C1FlexGrid grid)
+        internal CellStyleCollection(C1FlexGridBase grid)
         {
             m_grid = grid;
             Normal = Add("Normal", (CellStyle)null);
@@ -24,6 +24,17 @@ namespace C1.Win.C1FlexGrid
             EmptyArea = Add("EmptyArea", Normal);
             EmptyArea.BackColor = SystemColors.AppWorkspace;
             EmptyArea.Border.Style = BorderStyleEnum.None;
+            Add("Subtotal0", Normal).BackColor = SystemColors.ControlLight;
+            Add("Subtotal1", Normal).BackColor = SystemColors.ControlLight;
+        }
+
+        /// <summary>Adds a style based on the given one; an existing style of that name is returned.</summary>
+        public CellStyle Add(string name, CellStyle basedOn)
+        {
+            if (Contains(name)) return m_styles[name];
+            var style = new CellStyle(name, basedOn, m_grid);
+            m_styles[name] = style;
+            return style;
         }
 
         public CellStyle Normal { get; private set; }
@@ -55,18 +66,10 @@ namespace C1.Win.C1FlexGrid
             return Contains(name) ? m_styles[name] : Add(name, Normal);
         }
 
-        /// <summary>Adds a style that takes what it does not set from the style named parentName.</summary>
-        public CellStyle Add(string name, string parentName)
+        /// <summary>Adds a style based on the style of the name (Normal when there is none).</summary>
+        public CellStyle Add(string name, string basedOn)
         {
-            return Add(name, this[parentName]);
-        }
-
-        /// <summary>Adds a style that takes what it does not set from parent.</summary>
-        public CellStyle Add(string name, CellStyle parent)
-        {
-            var style = new CellStyle(name, parent, m_grid);
-            m_styles[name] = style;
-            return style;
+            return Add(name, this[basedOn] ?? Normal);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: the built-in styles by kind (the subtotal levels among them).
+// Stand-in for ComponentOne C1FlexGrid: the built-in cell styles by kind (the subtotal levels among them).
 namespace C1.Win.C1FlexGrid
 {
     public enum CellStyleEnum

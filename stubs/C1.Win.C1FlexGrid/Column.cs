@@ -15,7 +15,7 @@ namespace C1.Win.C1FlexGrid
             set { Grid.SetData(row, Index, value); }
         }
 
-        /// <summary>The text of the column's header cell when the grid is bound to a DataSource.</summary>
+        /// <summary>The header text, shown in the first fixed row when that cell holds no value.</summary>
         public string Caption { get; set; }
 
         public System.Type DataType { get; set; }
@@ -24,6 +24,14 @@ namespace C1.Win.C1FlexGrid
 
         /// <summary>False keeps the column's cells from being edited.</summary>
         public bool AllowEditing { get; set; } = true;
+
+        /// <summary>Images of the cell values (keys).</summary>
+        public System.Collections.IDictionary ImageMap { get; set; }
+
+        /// <summary>With an image from ImageMap, whether the cell also shows its text.</summary>
+        public bool ImageAndText { get; set; } = true;
+
+        public ImageAlignEnum ImageAlign { get; set; }
 
         public override int Index
         {

@@ -3,7 +3,7 @@ namespace C1.Win.C1FlexGrid
 {
     public partial class ColumnCollection : RowColCollection<Column>
     {
-        internal ColumnCollection(C1FlexGrid grid) : base(grid, 75)
+        internal ColumnCollection(C1FlexGridBase grid) : base(grid, 75)
         {
         }
 
@@ -11,6 +11,18 @@ namespace C1.Win.C1FlexGrid
         public Column this[string name]
         {
             get { return Items.Find(c => c.Name == name); }
+        }
+
+        /// <summary>Adds a column at the end.</summary>
+        public Column Add()
+        {
+            Count = Count + 1;
+            return this[Count - 1];
+        }
+
+        public bool Contains(string name)
+        {
+            return this[name] != null;
         }
 
         internal override int SizeOf(Column item)
@@ -24,7 +36,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>The cells of a removed column are dropped from every row.</summary>
-        protected override void Remove(Column item)
+        public override void Remove(Column item)
         {
             base.Remove(item);
             foreach (Row row in Grid.Rows) row.Cells.Remove(item);

@@ -1,9 +1,7 @@
-// Stand-in for ComponentOne C1FlexGrid: editing options (MultiCheck: a check toggles all selected cells).
-using System;
-
+// Stand-in for ComponentOne C1FlexGrid: editing options (MultiCheck: a check toggles all selected cells; the others are kept).
 namespace C1.Win.C1FlexGrid
 {
-    [Flags]
+    [System.Flags]
     public enum EditFlags
     {
         None = 0,
@@ -11,6 +9,7 @@ namespace C1.Win.C1FlexGrid
         MultiCheck = 2,
         DelayedCommit = 4,
         DeleteKeyAction = 8,
-        ThickCursor = 16
+        ThickCursor = 16,
+        AllowDragAndDrop = 32
     }
 }

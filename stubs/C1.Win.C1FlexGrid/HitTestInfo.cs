@@ -1,17 +1,21 @@
-// Stand-in for ComponentOne C1FlexGrid: the cell under a point and its kind.
+// Stand-in for ComponentOne C1FlexGrid: the cell at a point of the grid.
 namespace C1.Win.C1FlexGrid
 {
     public struct HitTestInfo
     {
-        internal HitTestInfo(HitTestTypeEnum type, int row, int column)
+        public HitTestInfo(int row, int col, HitTestTypeEnum type)
         {
-            Type = type;
             Row = row;
-            Column = column;
+            Column = col;
+            Type = type;
         }
 
-        public HitTestTypeEnum Type { get; private set; }
+        internal HitTestInfo(HitTestTypeEnum type, int row, int column) : this(row, column, type)
+        {
+        }
+
         public int Row { get; private set; }
         public int Column { get; private set; }
+        public HitTestTypeEnum Type { get; private set; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: what lies under a point of the grid.
+// Stand-in for ComponentOne C1FlexGrid: what is at a point of the grid.
 namespace C1.Win.C1FlexGrid
 {
     public enum HitTestTypeEnum

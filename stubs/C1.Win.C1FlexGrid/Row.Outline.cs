@@ -4,45 +4,13 @@ namespace C1.Win.C1FlexGrid
 {
     public partial class Row
     {
-        private Node m_node;
-        private bool m_allowEditing = true;
         private bool m_selected;
-
-        /// <summary>The value of the row's cell in the column.</summary>
-        public object this[int col]
-        {
-            get { return Grid.GetData(Index, col); }
-            set { Grid.SetData(Index, col, value); }
-        }
 
         /// <summary>The value of the row's cell in the named column.</summary>
         public object this[string colName]
         {
             get { return Grid.GetData(Index, Grid.Cols[colName].Index); }
             set { Grid.SetData(Index, Grid.Cols[colName].Index, value); }
-        }
-
-        public bool IsNode
-        {
-            get { return m_node != null; }
-            set
-            {
-                m_node = value ? (m_node ?? new Node(this)) : null;
-                if (Grid != null) Grid.Invalidate();
-            }
-        }
-
-        /// <summary>The row's node; null when the row is none.</summary>
-        public Node Node
-        {
-            get { return m_node; }
-        }
-
-        /// <summary>Whether the cells of the row can be edited (and their check boxes changed).</summary>
-        public bool AllowEditing
-        {
-            get { return m_allowEditing; }
-            set { m_allowEditing = value; }
         }
 
         public string Caption

@@ -24,14 +24,6 @@ namespace C1.Win.C1FlexGrid
             return item;
         }
 
-        public T Insert(int index)
-        {
-            T item = Create();
-            Items.Insert(index, item);
-            Grid.LayoutChanged();
-            return item;
-        }
-
         public void InsertRange(int index, int count)
         {
             for (int i = 0; i < count; i++)

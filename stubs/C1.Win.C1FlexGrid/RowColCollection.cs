@@ -4,20 +4,30 @@ using System.Collections.Generic;
 
 namespace C1.Win.C1FlexGrid
 {
-    public abstract partial class RowColCollection<T> : IEnumerable where T : RowCol
+    /// <summary>The row or column collection without its item type.</summary>
+    public abstract class RowColCollection : IEnumerable
+    {
+        public abstract int Count { get; set; }
+
+        public abstract int Fixed { get; set; }
+
+        public abstract IEnumerator GetEnumerator();
+    }
+
+    public abstract partial class RowColCollection<T> : RowColCollection where T : RowCol
     {
         protected readonly List<T> Items = new List<T>();
-        protected readonly C1FlexGrid Grid;
+        protected readonly C1FlexGridBase Grid;
         private int m_fixed;
         private int m_defaultSize;
 
-        internal RowColCollection(C1FlexGrid grid, int defaultSize)
+        internal RowColCollection(C1FlexGridBase grid, int defaultSize)
         {
             Grid = grid;
             m_defaultSize = defaultSize;
         }
 
-        public int Count
+        public override int Count
         {
             get { return Items.Count; }
             set
@@ -29,7 +39,7 @@ namespace C1.Win.C1FlexGrid
         }
 
         /// <summary>Number of leading header rows or columns that do not scroll.</summary>
-        public int Fixed
+        public override int Fixed
         {
             get { return m_fixed; }
             set
@@ -54,6 +64,23 @@ namespace C1.Win.C1FlexGrid
             get { return Items[index]; }
         }
 
+        /// <summary>Inserts a new row or column at the index.</summary>
+        public T Insert(int index)
+        {
+            T item = Create();
+            Items.Insert(System.Math.Max(0, System.Math.Min(index, Items.Count)), item);
+            Grid.LayoutChanged();
+            return item;
+        }
+
+        /// <summary>Puts the items from the index on in the given order.</summary>
+        internal void Reorder(int start, List<T> items)
+        {
+            Items.RemoveRange(start, items.Count);
+            Items.InsertRange(start, items);
+            Grid.LayoutChanged();
+        }
+
         internal int IndexOf(T item)
         {
             return Items.IndexOf(item);
@@ -76,12 +103,14 @@ namespace C1.Win.C1FlexGrid
 
         protected abstract T Create();
 
-        protected virtual void Remove(T item)
+        /// <summary>Removes the row or column.</summary>
+        public virtual void Remove(T item)
         {
             Items.Remove(item);
+            Grid.LayoutChanged();
         }
 
-        public IEnumerator GetEnumerator()
+        public override IEnumerator GetEnumerator()
         {
             return Items.GetEnumerator();
         }

@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: how the mouse selects (ListBox: whole rows, each row's Selected).
+// Stand-in for ComponentOne C1FlexGrid: how the mouse selects (the stand-in selects blocks of cells; ListBox: whole rows, each row's Selected).
 namespace C1.Win.C1FlexGrid
 {
     public enum SelectionModeEnum

@@ -5,6 +5,9 @@ namespace C1.Win.C1FlexGrid
     {
         WithFocus,
         WhenEditing,
-        Always
+        Always,
+        Never,
+        Edit,
+        Editable
     }
 }

@@ -3,11 +3,15 @@ namespace C1.Win.C1FlexGrid
 {
     public enum TextAlignEnum
     {
-        LeftCenter,
-        CenterCenter,
         LeftTop,
+        LeftCenter,
         LeftBottom,
+        CenterTop,
+        CenterCenter,
+        CenterBottom,
+        RightTop,
         RightCenter,
+        RightBottom,
         GeneralCenter
     }
 }

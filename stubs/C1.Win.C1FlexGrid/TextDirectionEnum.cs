@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: the direction a cell's text is written in.
+// Stand-in for ComponentOne C1FlexGrid: the direction of a style's text (kept; the stand-in writes horizontally).
 namespace C1.Win.C1FlexGrid
 {
     public enum TextDirectionEnum

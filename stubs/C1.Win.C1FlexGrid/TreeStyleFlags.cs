@@ -1,14 +1,14 @@
-// Stand-in for ComponentOne C1FlexGrid: how the outline tree is drawn.
-using System;
-
+// Stand-in for ComponentOne C1FlexGrid: how the outline tree is drawn (the stand-in indents the tree column by the node level).
 namespace C1.Win.C1FlexGrid
 {
-    [Flags]
+    [System.Flags]
     public enum TreeStyleFlags
     {
         None = 0,
         Lines = 1,
         Symbols = 2,
-        Complete = 3
+        Leaf = 4,
+        Simple = 3,
+        Complete = 7
     }
 }

@@ -72,6 +72,11 @@ namespace Kent.Boogaart.KBCsv
             m_writer.WriteLine();
         }
 
+        public void Close()
+        {
+            m_writer.Close();
+        }
+
         public void Dispose()
         {
             m_writer.Dispose();

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
+using Jalbeno.Core.Configuration;
+using Jalbeno.Core.InversionOfControl;
 using Jalbeno.CompositeExtensions.Regions;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
@@ -30,6 +32,9 @@ namespace Jalbeno.Tests.PersoForms
             DeleteRosterData(db);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster test', @p1, FALSE, TRUE)", Key, (int)ts_Module.Dispo);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 5, 0, 2)", Key, db.UserName);
+            // The roster view's policy asks for the shift area (4) in a staff planning group.
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster staff group', @p1, FALSE, TRUE)", Key + 1, (int)ts_Module.Perso);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 4, 0, 2)", Key + 1, db.UserName);
             db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, GruppeID) VALUES (@p0, 'Roster test department', 'RT', @p0)", Key);
             db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Stage crew', @p0)", Key);
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName) VALUES (@p0, 'Roster staff')", Key);
@@ -127,6 +132,59 @@ namespace Jalbeno.Tests.PersoForms
                 Assert.Equal(day.AddHours(6), db.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0", Key));
                 Assert.Equal(day.AddHours(14), db.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0", Key));
                 DeleteRosterData(db);
+            });
+        }
+        [Fact]
+        public void ReportsViewFromTheMenuRendersAReport()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertRosterData(DateTime.Today);
+                // A Perso department whose reports may be printed.
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", Key);
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Working time', @p1)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.WORK);
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Report test layout')", Key);
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE PersoParameter SET RapportID = @p0 WHERE PersoParameterID = @p0", Key);
+                ts_evt.BasicCache.Clear();
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)Jalbeno.DataClasses.Perso.DienstplanArtenPermission.Show);
+                // The contracts as a tree (Mono's ListBox fails binding the sorted list).
+                Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().SetUserSetting(new Jalbeno.Core.Settings.SettingsInfo { Section = "DepartmentPrintSettings", Key = "ContractSelection" },
+                    new tsCtrlSelectPersDepartment.DepartmentSelectionSettings { TreeListType = tsCtrlSelectPersDepartment.TreeList.Tree });
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.output.showpersoreportsview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>().Single();
+                    var preview = (C1.Win.C1Preview.C1PrintPreviewControl)view.Controls.Find("c1PrintPreviewControl1", true).Single();
+                    Assert.Null(preview.Document);
+                    // The test person's contract checked, then the selection refreshed: the preselected report is built.
+                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
+                    var selection = (ToolStrip)view.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single();
+                    selection.Items["btnRefresh"].PerformClick();
+                    Assert.NotNull(preview.Document);
+                });
+                DeleteRosterData(ts_evt.aktConnection);
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", Key);
+            });
+        }
+        [Fact]
+        public void OptionsPageSavesTheRosterSettings()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                bool before = ts_DataSetting_C.GetGlobalSetting("DutyRoster", "AutoScheduleTasks", true);
+                var page = Dependency.Resolve<IOptionsPage>(typeof(Jalbeno.Perso.Forms.PersoSettingsPage).FullName);
+                page.LoadSettings();
+                var check = (CheckBox)((Control)page.OptionsControl).Controls.Find("chkDienstplanAutoAufgaben", true).Single();
+                check.Checked = !before;
+                page.SaveSettings();
+                Assert.Equal(!before, ts_DataSetting_C.GetGlobalSetting("DutyRoster", "AutoScheduleTasks", true));
+                ts_DataSetting_C.SetGlobalSetting("DutyRoster", "AutoScheduleTasks", before);
             });
         }
     }

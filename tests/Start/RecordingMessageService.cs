@@ -40,6 +40,11 @@ namespace Jalbeno.Tests.Start
             Messages.Add(message);
         }
 
+        public void ShowWarning(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
         public void ShowErrorWithDetails(string message, System.Exception exception)
         {
             Messages.Add(message);
@@ -50,6 +55,23 @@ namespace Jalbeno.Tests.Start
         {
             Messages.Add(parameters.MainInstructions);
             return new TaskDialogResult { DialogResult = MessageServiceResult.Cancel, CommandButtonResult = -1 };
+        }
+
+        public MessageServiceResult AskYesNoQuestion(string message, string caption)
+        {
+            Messages.Add(message);
+            return Answer;
+        }
+
+        public MessageServiceResult AskYesNoCancelQuestion(string message)
+        {
+            Messages.Add(message);
+            return Answer;
+        }
+
+        public void ShowMessage(ServiceMessage message)
+        {
+            Messages.Add(message.Description);
         }
 
         public bool AskConfirmationQuestion(string question, string confirmationWord)
@@ -64,24 +86,9 @@ namespace Jalbeno.Tests.Start
             return Answer;
         }
 
-        public MessageServiceResult AskYesNoQuestion(string message, string caption)
-        {
-            return AskYesNoQuestion(message);
-        }
-
         public MessageServiceResult AskYesNoCancelWarning(string message)
         {
             return AskYesNoQuestion(message);
-        }
-
-        public void ShowWarning(string message, string caption)
-        {
-            Messages.Add(message);
-        }
-
-        public void ShowError(string message, string caption, System.Exception exception)
-        {
-            Messages.Add(message);
         }
 
         public MessageServiceResult AskYesNoWarning(string message)
@@ -97,6 +104,16 @@ namespace Jalbeno.Tests.Start
         public MessageServiceResult AskYesNoQuestionTopMost(string message, string caption)
         {
             return AskYesNoQuestion(message);
+        }
+
+        public void ShowInformation(string message, string caption)
+        {
+            Messages.Add(message);
+        }
+
+        public void ShowError(string message, string caption, System.Exception exception)
+        {
+            Messages.Add(message);
         }
     }
 }

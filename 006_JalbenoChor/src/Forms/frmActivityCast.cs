@@ -111,7 +111,7 @@ namespace Jalbeno.Chor.Forms
             fg.Clear();
             fg.Styles.Clear();
 
-            foreach (var item in ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Perso.ts_DataPersStatusTyp_C>(ts_BasicData.StatusType))
+            foreach (var item in ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Dispo.ts_DataStatusTyp_C>(ts_BasicData.StatusType))
             {
                 var normalstyle = fg.Styles.Add("Status" + item.StatusTypID, "Fixed");
                 normalstyle.BackColor = item.BackColor;
@@ -217,7 +217,7 @@ namespace Jalbeno.Chor.Forms
 
                     // A bonus that is already on the cast is skipped, so repeating the action adds
                     // no duplicates.
-                    if (castBonuses.Any(n => n.ZulageID == bonus.ZulageID))
+                    if (castBonuses.Any(n => n.BonusId == bonus.ZulagenNr))
                         continue;
 
                     var castBonus = bonusList.GetNew();

@@ -116,7 +116,7 @@ namespace Jalbeno.Chor.Forms
 
 		private void AddStatus(object sender, EventArgs e)
 		{
-			AddStatus((ts_DataPersStatusTyp)((ToolStripMenuItem)sender).Tag);
+			AddStatus((ts_DataStatusTyp)((ToolStripMenuItem)sender).Tag);
 		}
 		
 		private void SetContract(object sender, EventArgs e)
@@ -165,7 +165,7 @@ namespace Jalbeno.Chor.Forms
 			}
 		}
 
-		private void AddStatus(ts_DataPersStatusTyp statusType)
+		private void AddStatus(ts_DataStatusTyp statusType)
 		{
 			Requires.NotNull(statusType, "statusType");
 

@@ -6,7 +6,8 @@ namespace Jalbeno.Framework.Forms.Controls
     /// <summary>A lookup editor in a tool strip.</summary>
     public class LookUpEditToolStripItem : ToolStripControlHost
     {
-        public LookUpEditToolStripItem() : base(new LookUpEdit { Width = 150 })
+        public LookUpEditToolStripItem()
+            : base(new LookUpEdit { Width = 150 })
         {
         }
 

@@ -3,10 +3,13 @@ using DevExpress.XtraEditors;
 
 namespace Jalbeno.Framework.Forms.Controls
 {
-    /// <summary>An editor in a tool strip whose drop-down shows a control of the caller's.</summary>
+    /// <summary>An editor in a tool strip whose drop-down shows a control (PopupControl).</summary>
     public class PopUpEditToolStripItem : ToolStripControlHost
     {
-        public PopUpEditToolStripItem() : base(new PopupContainerEdit { Width = 150 })
+        private Control m_popupControl;
+
+        public PopUpEditToolStripItem()
+            : base(new PopupContainerEdit { Width = 150 })
         {
         }
 
@@ -15,10 +18,21 @@ namespace Jalbeno.Framework.Forms.Controls
             get { return (PopupContainerEdit)Control; }
         }
 
+        /// <summary>The control the drop-down shows.</summary>
         public Control PopupControl
         {
-            get { return LookUpEditControl.Properties.PopupControl; }
-            set { LookUpEditControl.Properties.PopupControl = value; }
+            get { return m_popupControl; }
+            set
+            {
+                m_popupControl = value;
+                var panel = new PopupContainerControl { Size = value == null ? System.Drawing.Size.Empty : value.Size };
+                if (value != null)
+                {
+                    value.Dock = DockStyle.Fill;
+                    panel.Controls.Add(value);
+                }
+                LookUpEditControl.Properties.PopupControl = panel;
+            }
         }
     }
 }

@@ -346,7 +346,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
                 // Month closing needs both a time-account permission strictly above Write and the
                 // department's MonthClosing flag. Either one alone leaves the menu disabled.
-                bool monthClosingAllowed = ts_Security.GetPermission("ZeitkontenMonat") > SQLRight.Write &&
+                bool monthClosingAllowed = ts_Security.GetPermission("ZeitkontenMonat", SQLRight.Delete) > SQLRight.Write &&
                                            value.PrintPermission.IsFlaggedWith(DienstplanArtenPermission.MonthClosing);
                 tsmiMonthClosing.Enabled = monthClosingAllowed;
                 // Week closing is offered only to departments without a release model. With a

@@ -100,9 +100,9 @@ namespace Jalbeno.Perso.EinsatzPlan
                 }
                 if (ctrlContractTreeView1.Visible)
                 {
-                    return ctrlContractTreeView1.Contracts;
+                    return ctrlContractTreeView1.Contracts ?? new ts_DataPersContract[0];
                 }
-                return null;
+                return new ts_DataPersContract[0];
             }
         }
 

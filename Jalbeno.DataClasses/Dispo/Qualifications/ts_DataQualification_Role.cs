@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {

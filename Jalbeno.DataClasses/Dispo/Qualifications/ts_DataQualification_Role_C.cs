@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {

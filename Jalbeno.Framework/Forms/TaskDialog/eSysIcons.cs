@@ -3,7 +3,7 @@ namespace Jalbeno.Framework.Forms.TaskDialog
     /// <summary>The icons of a task dialog.</summary>
     public enum eSysIcons
     {
-        None,
+        None = 0,
         Information,
         Question,
         Warning,

@@ -10,7 +10,7 @@ namespace Jalbeno.Core.Controls.Filter
         private readonly TextBox m_text = new TextBox { Dock = DockStyle.Fill, ReadOnly = true, BackColor = SystemColors.Window };
         private readonly Button m_button = new Button { Dock = DockStyle.Right, Width = 20, Text = "v", FlatStyle = FlatStyle.Flat };
         private ToolStripDropDown m_dropDown;
-        private FilterTreeView m_tree;
+        private UserControl m_tree;
 
         public DropDownTree()
         {
@@ -26,7 +26,8 @@ namespace Jalbeno.Core.Controls.Filter
         /// <summary>The text shown when no node is checked.</summary>
         public string NullText { get; set; }
 
-        public FilterTreeView Tree
+        /// <summary>The tree dropped down: a FilterTreeView or a ctrlTreeView.</summary>
+        public UserControl Tree
         {
             get { return m_tree; }
             set
@@ -39,7 +40,9 @@ namespace Jalbeno.Core.Controls.Filter
         /// <summary>Shows the checked nodes (or NullText).</summary>
         public void ShowText()
         {
-            string text = m_tree == null ? string.Empty : m_tree.CheckedNodesText;
+            var filterTree = m_tree as FilterTreeView;
+            var checkTree = m_tree as ctrlTreeView;
+            string text = filterTree != null ? filterTree.CheckedNodesText : checkTree != null ? checkTree.ActiveNoteCaptions : string.Empty;
             m_text.Text = string.IsNullOrEmpty(text) ? NullText : text;
         }
 

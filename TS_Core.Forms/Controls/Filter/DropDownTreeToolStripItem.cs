@@ -16,7 +16,7 @@ namespace Jalbeno.Core.Controls.Filter
             get { return (DropDownTree)Control; }
         }
 
-        public FilterTreeView Tree
+        public UserControl Tree
         {
             get { return DropDownTreeNewControl.Tree; }
             set { DropDownTreeNewControl.Tree = value; }

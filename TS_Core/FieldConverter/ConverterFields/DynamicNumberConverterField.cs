@@ -5,7 +5,7 @@ using Jalbeno.Framework.Converter.Interfaces;
 
 namespace Jalbeno.Core.FieldConverter.ConverterFields
 {
-    /// <summary>A number field, written in the field's format or else the default format, in the current culture.</summary>
+    /// <summary>A number field, written in the field's format or else the default format (two decimals unless given), in the current culture.</summary>
     public class DynamicNumberConverterField<T> : ConverterFieldBase<T>
     {
         private readonly Func<T, double> m_getValue;
@@ -18,10 +18,16 @@ namespace Jalbeno.Core.FieldConverter.ConverterFields
             m_defaultFormat = defaultFormat;
         }
 
+        public DynamicNumberConverterField(string name, string description, Func<T, double> getValue)
+            : base(name, description)
+        {
+            m_getValue = getValue;
+            m_defaultFormat = "0.00";
+        }
+
         public override string GetValue(T data, IConverterFieldSetting parameter, IDictionary<string, object> settingsDictionary)
         {
-            string format = parameter == null || string.IsNullOrEmpty(parameter.Pattern) ? m_defaultFormat : parameter.Pattern;
-            return m_getValue(data).ToString(format);
+            return m_getValue(data).ToString(GetPattern(parameter) ?? m_defaultFormat);
         }
     }
 }

@@ -41,36 +41,6 @@ namespace Jalbeno.Core.FieldConverter
         public override Dictionary<string, IConverterField> Fields { get { return s_fields; } }
     }
 
-    /// <summary>The fields of persons ("person."): names, title, address and mail.</summary>
-    public class ContactConverter : ConverterBase<ts_DataPersonal>
-    {
-        private static readonly Dictionary<string, IConverterField> s_fields = new IConverterField[]
-        {
-            new DynamicConverterField<ts_DataPersonal>("firstname", (p, s) => p.Vorname),
-            new DynamicConverterField<ts_DataPersonal>("lastname", (p, s) => p.Nachname),
-            new DynamicConverterField<ts_DataPersonal>("fullname", (p, s) => p.Fullname),
-            new DynamicConverterField<ts_DataPersonal>("title", (p, s) => p.Titel),
-            new DynamicConverterField<ts_DataPersonal>("street", (p, s) => p.Str),
-            new DynamicConverterField<ts_DataPersonal>("zip", (p, s) => p.PLZ),
-            new DynamicConverterField<ts_DataPersonal>("city", (p, s) => p.Ort),
-            new DynamicConverterField<ts_DataPersonal>("country", (p, s) => p.Land),
-            new DynamicConverterField<ts_DataPersonal>("email", (p, s) => p.Mail),
-            new DynamicConverterField<ts_DataPersonal>("personnelno", (p, s) => p.PersonnelNo),
-        }.ToDictionary(f => f.Name, StringComparer.OrdinalIgnoreCase);
-
-        public ContactConverter(ts_DataPersonal person) : base(person)
-        {
-        }
-
-        public ContactConverter(IList<ts_DataPersonal> persons) : base(persons)
-        {
-        }
-
-        public override string FieldNamePrefix { get { return "person."; } }
-
-        public override Dictionary<string, IConverterField> Fields { get { return s_fields; } }
-    }
-
     /// <summary>The fields of activities ("activity."): date, times, title, type, stage and note.</summary>
     public class ActivityConverter : ConverterBase<ts_DataAuff>
     {
@@ -170,40 +140,6 @@ namespace Jalbeno.Core.FieldConverter
 
             public override Dictionary<string, IConverterField> Fields { get { return s_rowFields; } }
         }
-    }
-
-    /// <summary>
-    /// A converter of one value put together from other converters: a field name starting with a key
-    /// of converters goes (without the key) to the converter made of the value; fields answer the
-    /// rest; names in unsupportedFields give empty values.
-    /// </summary>
-    public class DynamicConverter<T> : ConverterBase<T>
-    {
-        private readonly Dictionary<string, IConverterField> m_fields;
-        private readonly Dictionary<string, Func<T, IConverter>> m_converters;
-        private readonly HashSet<string> m_unsupported;
-        private readonly string m_prefix;
-
-        public DynamicConverter(T data, IEnumerable<string> unsupportedFields = null, IDictionary<string, Func<T, IConverter>> converters = null,
-            IEnumerable<IConverterField> fields = null, string fieldNamePrefix = "")
-            : base(data)
-        {
-            m_unsupported = new HashSet<string>(unsupportedFields ?? Enumerable.Empty<string>(), StringComparer.OrdinalIgnoreCase);
-            m_converters = converters == null ? new Dictionary<string, Func<T, IConverter>>() : new Dictionary<string, Func<T, IConverter>>(converters);
-            m_fields = (fields ?? Enumerable.Empty<IConverterField>()).ToDictionary(f => f.Name, StringComparer.OrdinalIgnoreCase);
-            foreach (string name in m_unsupported)
-            {
-                if (!m_fields.ContainsKey(name))
-                    m_fields.Add(name, new DynamicConverterField<T>(name, (d, s) => string.Empty));
-            }
-            m_prefix = fieldNamePrefix ?? string.Empty;
-        }
-
-        public override string FieldNamePrefix { get { return m_prefix; } }
-
-        public override Dictionary<string, IConverterField> Fields { get { return m_fields; } }
-
-        public override Dictionary<string, Func<T, IConverter>> SubConverter { get { return m_converters; } }
     }
 }
 

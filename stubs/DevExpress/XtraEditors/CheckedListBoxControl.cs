@@ -1,5 +1,5 @@
-// Stand-in for DevExpress.XtraEditors.CheckedListBoxControl (DevExpress): a list of items with check
-// boxes (a Windows Forms checked list box); the checked items are CheckedListBoxItems.
+// Stand-in for DevExpress.XtraEditors.CheckedListBoxControl (DevExpress): a list of check boxes, one
+// per entry of Items, on a Windows Forms CheckedListBox.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -7,33 +7,45 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class CheckedListBoxControl : UserControl
+    public class CheckedListBoxControl : Control
     {
         private readonly CheckedListBox m_list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
+        private bool m_filling;
 
         public CheckedListBoxControl()
         {
-            Items = new CheckedListBoxItemCollection(m_list);
+            Items = new CheckedListBoxItemCollection();
+            Items.Changed += (s, e) => Fill();
+            m_list.ItemCheck += (s, e) => { if (!m_filling) Items[e.Index].CheckState = e.NewValue; };
             Controls.Add(m_list);
-            m_list.ItemCheck += (sender, e) => Items[e.Index].CheckState = e.NewValue;
         }
 
         public CheckedListBoxItemCollection Items { get; private set; }
 
-        public IEnumerable<CheckedListBoxItem> CheckedItems
+        /// <summary>The checked entries.</summary>
+        public IList<CheckedListBoxItem> CheckedItems
         {
-            get { return Items.Cast<CheckedListBoxItem>().Where(i => i.CheckState == CheckState.Checked).ToList(); }
+            get { return Items.Where(i => i.CheckState == CheckState.Checked).ToList(); }
         }
 
         public void SetItemChecked(int index, bool value)
         {
-            m_list.SetItemChecked(index, value);
             Items[index].CheckState = value ? CheckState.Checked : CheckState.Unchecked;
+            Fill();
         }
 
         public void UnCheckAll()
         {
-            for (int i = 0; i < Items.Count; i++) SetItemChecked(i, false);
+            foreach (CheckedListBoxItem item in Items) item.CheckState = CheckState.Unchecked;
+            Fill();
+        }
+
+        private void Fill()
+        {
+            m_filling = true;
+            m_list.Items.Clear();
+            foreach (CheckedListBoxItem item in Items) m_list.Items.Add(item, item.CheckState);
+            m_filling = false;
         }
     }
 }

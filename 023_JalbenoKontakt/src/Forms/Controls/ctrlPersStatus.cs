@@ -311,7 +311,7 @@ namespace Jalbeno.Kontakt.Forms.Controls {
                     // Clears the previous person's birthday marker before the new one is set.
                     ultraCalendarLook1.DaysOfYearLook.Reset();
                     if (m_person.Birthday != null) {
-                        ultraCalendarLook1.DaysOfYearLook[m_person.Birthday.Month, m_person.Birthday.Day].Appearance =
+                        ultraCalendarLook1.DaysOfYearLook[m_person.Birthday.Value.Month, m_person.Birthday.Value.Day].Appearance =
                             ultraCalendarLook1.Appearances["birthday"];
                     }
                     CreateDetailMenue(ts_Module.None, false);
@@ -865,7 +865,7 @@ namespace Jalbeno.Kontakt.Forms.Controls {
             IDocumentOutputService print = Dependency.Resolve<IDocumentOutputService>();
 
             print.SaveDocument(
-                FileFormat.Doc,
+                ts_FileTools.FileFormat.Doc,
                 ctrlPersStatus_SR.Caption_Calender,
                 ctrlPersStatus_SR.Caption_Calender,
                 name => {
@@ -882,7 +882,8 @@ namespace Jalbeno.Kontakt.Forms.Controls {
                         ctrl_YearView1.Renderer.Format,
                         ctrl_YearView1.Renderer.UseHighlightText,
                         ctrl_YearView1.CountAppointments,
-                        PaperKind.A4);
+                        PaperKind.A4,
+                        true);
                 });
         }
 

@@ -40,5 +40,11 @@ namespace Jalbeno.Core.FieldConverter.ConverterFields.Base
         }
 
         public abstract string GetValue(T data, IConverterFieldSetting parameter, IDictionary<string, object> settingsDictionary);
+
+        /// <summary>The format the caller asks for in the setting; null when none.</summary>
+        protected static string GetPattern(IConverterFieldSetting parameter)
+        {
+            return parameter == null || string.IsNullOrEmpty(parameter.Pattern) ? null : parameter.Pattern;
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for ComponentOne C1FlexGrid: the border around the whole grid.
+// Stand-in for ComponentOne C1FlexGrid: the border drawn around the grid control.
 namespace C1.Win.C1FlexGrid.Util.BaseControls
 {
     public enum BorderStyleEnum

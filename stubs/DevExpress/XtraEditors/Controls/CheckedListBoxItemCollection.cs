@@ -1,46 +1,45 @@
-// Stand-in for DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection (DevExpress): the items of a checked list.
-using System.Collections;
+// Stand-in for DevExpress.XtraEditors.Controls.CheckedListBoxItemCollection (DevExpress): the entries of
+// a checked list or checked combo box.
+using System;
 using System.Collections.Generic;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public class CheckedListBoxItemCollection : IEnumerable
+    public class CheckedListBoxItemCollection : List<CheckedListBoxItem>
     {
-        private readonly System.Windows.Forms.CheckedListBox m_list;
-        private readonly List<CheckedListBoxItem> m_items = new List<CheckedListBoxItem>();
+        internal event EventHandler Changed;
 
-        internal CheckedListBoxItemCollection(System.Windows.Forms.CheckedListBox list)
+        public CheckedListBoxItem Add(object value, bool isChecked)
         {
-            m_list = list;
+            var item = new CheckedListBoxItem(value, isChecked);
+            base.Add(item);
+            OnChanged();
+            return item;
         }
 
-        public int Count
-        {
-            get { return m_items.Count; }
-        }
-
-        public CheckedListBoxItem this[int index]
-        {
-            get { return m_items[index]; }
-        }
-
-        /// <summary>Adds the value as an unchecked item; returns its index.</summary>
+        /// <summary>Adds the value (an item, or a value an unchecked item is made for); returns its index.</summary>
         public int Add(object value)
         {
-            var item = value as CheckedListBoxItem ?? new CheckedListBoxItem(value);
-            m_items.Add(item);
-            return m_list.Items.Add(item);
+            base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
+            OnChanged();
+            return Count - 1;
         }
 
-        public void Clear()
+        public new void Clear()
         {
-            m_items.Clear();
-            m_list.Items.Clear();
+            base.Clear();
+            OnChanged();
         }
 
-        public IEnumerator GetEnumerator()
+        public new void AddRange(IEnumerable<CheckedListBoxItem> items)
         {
-            return m_items.GetEnumerator();
+            base.AddRange(items);
+            OnChanged();
+        }
+
+        internal void OnChanged()
+        {
+            if (Changed != null) Changed(this, EventArgs.Empty);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraEditors.Controls.ClosedEventArgs (DevExpress): how a popup was closed.
+// Stand-in for DevExpress.XtraEditors.Controls.ClosedEventArgs (DevExpress): how a drop-down was closed.
 using System;
 
 namespace DevExpress.XtraEditors.Controls

@@ -4,6 +4,11 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class LookUpColumnInfo
     {
+        public LookUpColumnInfo()
+            : this(string.Empty)
+        {
+        }
+
         public LookUpColumnInfo(string fieldName)
         {
             FieldName = fieldName;
@@ -20,7 +25,18 @@ namespace DevExpress.XtraEditors.Controls
             Caption = caption;
         }
 
+        public LookUpColumnInfo(string fieldName, int width, string caption) : this(fieldName, width)
+        {
+            Caption = caption;
+        }
+
+        /// <summary>The width of the column in the list (0: its own).</summary>
         public int Width { get; set; }
+
+        /// <summary>The format of the column's values (with FormatType Numeric or DateTime).</summary>
+        public string FormatString { get; set; }
+
+        public DevExpress.Utils.FormatType FormatType { get; set; }
 
         public string FieldName { get; set; }
         public string Caption { get; set; }

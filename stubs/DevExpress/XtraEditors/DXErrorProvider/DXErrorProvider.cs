@@ -1,15 +1,15 @@
-// Stand-in for DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider (DevExpress): errors shown beside
-// the controls of a container (a Windows Forms error provider) and whether any is set.
+// Stand-in for DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider (DevExpress): the error marks of
+// controls, through a Windows Forms ErrorProvider; HasErrors while one control has an error text.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public class DXErrorProvider : Component
+    public class DXErrorProvider : Component, ISupportInitialize
     {
         private readonly ErrorProvider m_provider = new ErrorProvider();
-        private readonly HashSet<Control> m_errors = new HashSet<Control>();
+        private readonly Dictionary<Control, string> m_errors = new Dictionary<Control, string>();
 
         public DXErrorProvider()
         {
@@ -31,17 +31,37 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             get { return m_errors.Count > 0; }
         }
 
+        /// <summary>An empty or null text clears the control's error.</summary>
         public void SetError(Control control, string errorText)
         {
-            m_provider.SetError(control, errorText);
             if (string.IsNullOrEmpty(errorText)) m_errors.Remove(control);
-            else m_errors.Add(control);
+            else m_errors[control] = errorText;
+            m_provider.SetError(control, errorText ?? string.Empty);
+        }
+
+        public string GetError(Control control)
+        {
+            string text;
+            return m_errors.TryGetValue(control, out text) ? text : string.Empty;
+        }
+
+        public void SetIconAlignment(Control control, ErrorIconAlignment alignment)
+        {
+            m_provider.SetIconAlignment(control, alignment);
         }
 
         public void ClearErrors()
         {
-            foreach (Control control in m_errors) m_provider.SetError(control, string.Empty);
+            foreach (Control control in m_errors.Keys) m_provider.SetError(control, string.Empty);
             m_errors.Clear();
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         protected override void Dispose(bool disposing)

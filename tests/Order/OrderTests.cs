@@ -1,0 +1,394 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Core.Jobs;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Budget;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Plan;
+using Jalbeno.Order;
+using Jalbeno.Order.Export;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Export.ExportTests;
+
+namespace Jalbeno.Tests.Order
+{
+    /// <summary>
+    /// The order module (027, 028) in the started program, on rows the tests put into the database of
+    /// db/create (keys from 950000 on): the login may order, approve and keep cash funds on cost centre 950001.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class OrderTests
+    {
+        /// <summary>Cost centre, cost type, budget, taxes, currency, approval statuses, a supplier and the login's rights.</summary>
+        internal static void InsertOrderData()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            db.ExecuteNonQuery("DELETE FROM OrderPos WHERE OrderId IN (SELECT OrderId FROM Orders WHERE CostCenterId >= 950000)");
+            db.ExecuteNonQuery("DELETE FROM OrderHistory WHERE OrderId IN (SELECT OrderId FROM Orders WHERE CostCenterId >= 950000)");
+            db.ExecuteNonQuery("DELETE FROM CashFundPosition WHERE CashFundId IN (SELECT CashFundId FROM CashFund WHERE CostCenterId >= 950000)");
+            foreach (string tableKey in new[] { "Orders:CostCenterId", "CashFund:CostCenterId", "UserGruppe:GruppeID", "ModuleGroup:GruppeID", "CostCenterOwnerGroup:CostCenterId", "CostCenter:CostCenterId",
+                                                "CostType:CostTypeId", "BudgetPeriod:BudgetPeriodId", "BudgetItem:BudgetItemId", "Budget:BudgetId", "Taxes:TaxId", "Currency:CurrencyId",
+                                                "OrderApprovalStatus:OrderApprovalStatusId", "Personal:PersNr" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 950000 AND " + parts[1] + " < 960000");
+            }
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (950001, 'Einkauf', 0, FALSE, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (950001, @p0, 950001, 2701, 2), (950002, @p0, 950001, 2702, 2), (950003, @p0, 950001, 2703, 2)", db.UserName);
+            db.ExecuteNonQuery("INSERT INTO CostCenter (CostCenterId, Number, Description) VALUES (950001, '4711', 'Werkstatt')");
+            db.ExecuteNonQuery("INSERT INTO CostCenterOwnerGroup (CostCenterId, GruppeID) VALUES (950001, 950001)");
+            db.ExecuteNonQuery("INSERT INTO CostType (CostTypeId, Name, CostTypeCategory) VALUES (950001, 'Holz', 2)");
+            db.ExecuteNonQuery("INSERT INTO BudgetPeriod (BudgetPeriodId, Name, Start, Ende) VALUES (950001, 'Heute', @p0, @p1)", DateTime.Today.AddYears(-1), DateTime.Today.AddYears(1));
+            db.ExecuteNonQuery("INSERT INTO BudgetItem (BudgetItemId, Number, Description, CostTypeId) VALUES (950001, '6000', 'Material', 950001)");
+            db.ExecuteNonQuery("INSERT INTO Budget (BudgetId, BudgetPeriodId, Compta, CostCenterId, CostTypeId, BudgetItemId, BudgetValue) VALUES (950001, 950001, 'B-4711', 950001, 950001, 950001, 1000)");
+            db.ExecuteNonQuery("INSERT INTO Taxes (TaxId, Name, SalesTaxValue) VALUES (950001, '19 %', 19)");
+            db.ExecuteNonQuery("INSERT INTO Currency (CurrencyId, CurrencyName, CurrencyUnit, DefaultCurrencyRate) VALUES (950001, 'EUR', 0, 1)");
+            db.ExecuteNonQuery("INSERT INTO OrderApprovalStatus (OrderApprovalStatusId, Name, Sort) VALUES (950001, 'Entwurf', 950001), (950002, 'Exportiert', 950002)");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId) VALUES (950001, '', 'Holz GmbH', 'Holz GmbH', 2)");
+            ts_evt.BasicCache.Clear();
+        }
+
+        /// <summary>A saved material order of the supplier on the budget: 2 x 50 at 19 % tax and 1 x 30 without tax.</summary>
+        internal static ts_DataOrder CreateOrder(string note)
+        {
+            IOrderService service = Dependency.Resolve<IOrderService>();
+            ts_DataOrder order = service.GetNewOrder(OrderType.MaterialOrder).ReturnValue;
+            order.Note = note;
+            order.CostCenter = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Single(c => c.CostCenterId == 950001);
+            order.Budget = new ts_DataBudget_C(ts_evt.aktConnection, 950001).Single();
+            order.Supplier = new Jalbeno.DataClasses.Personal.ts_DataPersonal_C(ts_evt.aktConnection, 950001).Single();
+            ts_DataOrderPos wood = service.GetNewPos(order);
+            wood.Description = "Sperrholz";
+            wood.Quantity = 2;
+            wood.NetPrice = 50;
+            wood.Tax = ts_evt.BasicCache.GetData_C<ts_DataTaxes_C>(ts_BasicData.Taxes).Single(t => t.TaxId == 950001);
+            order.OrderPositions.Add(wood);
+            ts_DataOrderPos transport = service.GetNewPos(order);
+            transport.Description = "Lieferung";
+            transport.NetPrice = 30;
+            order.OrderPositions.Add(transport);
+            string message;
+            Assert.True(service.SaveOrder(order, out message), message);
+            return order;
+        }
+
+        [Fact]
+        public void OrderWithPositionsIsSavedFoundBySearchAndSummedWithAndWithoutTax()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertOrderData();
+                ts_DataOrder saved = CreateOrder("test order search");
+
+                ts_DataOrder found = new ts_DataOrder_C(ts_evt.aktConnection, new OrderFilter { SearchText = "sperrholz", TextSearchInPositions = true, CostCenters = new[] { saved.CostCenter } }).Single();
+                var converter = new OrderConverter(found);
+                converter.MoveNext();
+                string net, total, tax;
+                converter.GetValue("OrderSums.TotalWithoutTaxes", out net);
+                converter.GetValue("OrderSums.EndPrice", out total);
+                converter.GetValue("OrderSums.TaxesValue", out tax);
+                Hand(found.OrderId == saved.OrderId ? found.OrderNumber : "other", string.Join("|", found.OrderPositions.Select(p => p.Description)), net, tax, total);
+            });
+
+            Assert.NotEqual("other", result[0]);
+            Assert.Equal("Sperrholz|Lieferung", result[1]);
+            Assert.Equal((130.0).ToString("0.00"), result[2]);
+            // Only the taxed position adds tax: the one without tax adds none.
+            Assert.Equal((19.0).ToString("0.00"), result[3]);
+            Assert.Equal((149.0).ToString("0.00"), result[4]);
+        }
+    
+        /// <summary>The control of the type in the window (searched through all its children).</summary>
+        internal static T Find<T>(Control parent) where T : Control
+        {
+            return parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+        }
+
+        internal static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>Runs the action with the first open form of the type once it shows (from a timer, while a modal dialog runs).</summary>
+        internal static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, a) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null)
+                    return;
+                timer.Stop();
+                action(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Chooses the cost centre, cost type, budget account and supplier of the test data and confirms; notes whether the budget could be chosen.</summary>
+        internal static void FillBudgetDialog(Jalbeno.Order.Forms.OrderBudgetDialog dialog, List<string> results)
+        {
+            try
+            {
+                FillAndConfirm(dialog, results);
+            }
+            catch (Exception exception)
+            {
+                results.Add(exception.ToString());
+                dialog.Close();
+            }
+        }
+
+        private static void FillAndConfirm(Jalbeno.Order.Forms.OrderBudgetDialog dialog, List<string> results)
+        {
+            var budget = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboBudget");
+            results.Add(budget.Enabled.ToString());
+            foreach (string lookUp in new[] { "cboCostCenter", "cboCostType", "cboBudgetItem" })
+            {
+                var edit = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, lookUp);
+                edit.EditValue = ((System.Collections.IList)edit.Properties.DataSource).Cast<object>().Single();
+            }
+            Field<Jalbeno.Order.Forms.Editors.SupplierLookupEdit>(dialog, "supplierLookupEdit").Supplier = new Jalbeno.DataClasses.Personal.ts_DataPersonal_C(ts_evt.aktConnection, 950001).Single();
+            results.Add(budget.Enabled + " " + budget.EditValue);
+            dialog.ValidateChildren();
+            Field<Button>(dialog, "btnOK").PerformClick();
+            if (dialog.Visible)
+                dialog.Close();
+        }
+
+        [Fact]
+        public void OrderMenuEntriesShowCaptionsAndOpenTheirViewsAndDialogs()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                CreateOrder("test order menu");
+                CreateOrder("test order other");
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                        var export = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
+                        ToolStripItem orders = management.DropDownItems["mainmenu.management.ShowOrderManagementView"];
+                        ToolStripItem cashFunds = management.DropDownItems["mainmenu.management.CashFundsManagementView"];
+                        ToolStripItem orderExport = export.DropDownItems["mainmenu.export.showorderexportdialog"];
+                        var add = (ToolStripSplitButton)window.Controls.OfType<ToolStrip>().Single(t => t.Name == "maintoolbar").Items["maintoolbar.order.ShowOrderDatailView"];
+                        ToolStripItem travel = add.DropDownItems["maintoolbar.order.ShowOrderDatailViewTravelExpense"];
+                        results.Add(string.Join("|", management.Text, orders.Text, cashFunds.Text, orderExport.Text, add.Text, travel.Text));
+
+                        // The order view searches as the text typed into its search box says (after a pause).
+                        orders.PerformClick();
+                        var search = Find<Jalbeno.Order.Forms.OrderManagementSearchCriteria>(Find<Jalbeno.Order.Forms.OrderManagementView>(window));
+                        Field<TextBox>(search, "txtSearchText").Text = "test order menu";
+                        search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
+                        var list = Find<Jalbeno.Order.Forms.OrderListPage>(window);
+                        results.Add(string.Join(",", ((System.Collections.IEnumerable)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(list, "ctrlDataClassGrid1").DataSource).Cast<OrderModel>().Select(o => o.Note + " " + o.EndPrice)));
+                        cashFunds.PerformClick();
+                        results.Add((Find<Jalbeno.Order.Forms.CashFundsManagementView>(window) != null).ToString());
+                        WhenShown<Jalbeno.Order.Forms.Export.OrderExportDialog>(dialog => { results.Add("export dialog"); dialog.Close(); });
+                        orderExport.PerformClick();
+
+                        // Closing the budget dialog with its fields empty ends the new order (the empty editors pass validation).
+                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog =>
+                        {
+                            dialog.Close();
+                            results.Add("budget dialog closed " + !dialog.Visible);
+                            if (dialog.Visible)
+                                Field<Button>(dialog, "btnCancele").PerformClick();
+                        });
+                        add.PerformButtonClick();
+                        results.Add("no order view " + (Find<Jalbeno.Order.Forms.OrderDetailView>(window) == null));
+
+                        // The budget dialog of a new travel expense: choosing cost type and budget account enables the budget choice.
+                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, results));
+                        travel.PerformClick();
+                        var detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                        results.Add(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail) == null ? "no travel expense page" : detail.Caption);
+                        Field<ToolStripButton>(detail, "btnSaveAndClose").PerformClick();
+                        results.Add(string.Join(",", new ts_DataOrder_C(ts_evt.aktConnection, new OrderFilter { CostCenters = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Where(c => c.CostCenterId == 950001).ToList() })
+                            .Select(o => o.OrderType + " " + o.Budget.Compta + " " + o.Supplier.Nachname)) + " " + detail.IsDisposed);
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal("Management|Orders|Cash funds|Export orders...|New order|New travel expense", result[0]);
+            Assert.Equal(new[] { "test order menu 149", "True", "export dialog", "budget dialog closed True", "no order view True", "False", "True B-4711", "Order" }, result.Skip(1).Take(8));
+            Assert.Contains("TravelExpense B-4711 Holz GmbH", result[9]);
+        }
+    
+        [Fact]
+        public void CashFundIsCreatedAndItsOrderListAddsOrdersPaidFromIt()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                // The new fund gets the key 951234, a number with more than three digits.
+                ts_evt.aktConnection.ExecuteScalar("SELECT setval(pg_get_serial_sequence('CashFund', 'cashfundid'), 951233)");
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                        management.DropDownItems["mainmenu.management.CashFundsManagementView"].PerformClick();
+                        var funds = Find<Jalbeno.Order.Forms.CashFundsManagementView>(window);
+                        WhenShown<Jalbeno.Order.Forms.CashFunds.AddCashFundDialog>(dialog =>
+                        {
+                            Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboCostCenter").EditValue = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Single(c => c.CostCenterId == 950001);
+                            Field<TextBox>(dialog, "txtAmount").Text = (200m).ToString("N2");
+                            Field<TextBox>(dialog, "txtReference").Text = "Kasse Werkstatt";
+                            Field<Button>(dialog, "btnOK").PerformClick();
+                            if (dialog.Visible)
+                                dialog.Close();
+                        });
+                        Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(funds, "dcgCashFunds").HeaderStrip.Items[0].PerformClick();
+
+                        var details = Find<Jalbeno.Order.Forms.CashFundDetailsView>(window);
+                        results.Add(details.Caption + " " + Field<Jalbeno.Order.Forms.CashFundTotals>(details, "cashFundTotals").Model.PositionSum);
+                        var orderList = Find<Jalbeno.Order.Forms.OrderListPage>(details);
+                        var add = (ToolStripDropDownButton)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(orderList, "ctrlDataClassGrid1").HeaderStrip.Items[0];
+                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, new List<string>()));
+                        add.DropDownItems.Cast<ToolStripItem>().Single().PerformClick();
+
+                        var order = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                        results.Add(order == null ? "no order" : Field<Jalbeno.Order.OrderModel>(order, "m_order").Order.CashFundId + " " + (Find<Jalbeno.Order.Forms.DetailPages.CashFundOrderPage>(order) != null));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                ts_DataCashFund fund = new ts_DataCashFund_C(ts_evt.aktConnection, 951234).Single();
+                results.Add(fund.CashFundNumber + " " + fund.CostCenter.Number + " " + fund.OwnerUser + " " + string.Join(",", fund.CashFundPositions.Select(p => p.CashFundPositionType + " " + p.PositionValue + " " + p.CashFundPositionReference)));
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal("Cash fund 951234 200.00", result[0]);
+            Assert.Equal("951234 True", result[1]);
+            Assert.Equal("951234 4711 jalbeno Einlage 200.00 Kasse Werkstatt", result[2]);
+        }
+
+        [Fact]
+        public void ExportPlanAndOrderExportJobWriteTheOrdersOfTheStatusToTheCsv()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM PlanLayout WHERE ColumnID IN (SELECT s.SpalteID FROM PlanSpalte s JOIN Plan p ON p.PlanID = s.PlanID WHERE p.Bezeichnung = 'test orders')");
+                db.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test orders')");
+                db.ExecuteNonQuery("DELETE FROM OrderExportPlan WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test orders')");
+                db.ExecuteNonQuery("DELETE FROM Plan WHERE Bezeichnung = 'test orders'");
+                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-orders-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                ts_DataOrderExportPlan plan = new ts_DataOrderExportPlan_C(db).GetNew();
+                plan.Bezeichnung = "test orders";
+                plan.PlanSettings.OldOrderStatusId = 950001;
+                plan.PlanSettings.NewOrderStatusId = 950002;
+                plan.PlanSettings.OutputPath = Path.Combine(folder, "orders[DateTime.date§format_yyyy].csv");
+                plan.Save();
+                foreach (string path in new[] { "Order.OrderNumber", "Order.Supplier.Name", "OrderSums.EndPrice" })
+                {
+                    db.ExecuteNonQuery("INSERT INTO PlanSpalte (PlanID, Ueberschrift) VALUES (@p0, @p1)", plan.PlanID, path);
+                    db.ExecuteNonQuery("INSERT INTO PlanLayout (ColumnID, Inhalt) SELECT MAX(SpalteID), @p0 FROM PlanSpalte", path);
+                }
+                string csv = Path.Combine(folder, "orders" + DateTime.Now.Year + ".csv");
+
+                // The export dialog runs the chosen plan: the order of the status is written and moved on.
+                ts_DataOrder first = CreateOrder("test export dialog");
+                var dialog = Dependency.Resolve<Jalbeno.Order.Forms.Export.OrderExportDialog>();
+                dialog.Show();
+                dialog.Definition = ((System.Collections.IList)Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboDefinitions").Properties.DataSource).Cast<ts_DataOrderExportPlan>().Single(p => p.PlanID == plan.PlanID);
+                Field<Button>(dialog, "btnStartExport").PerformClick();
+                dialog.Close();
+                string byDialog = File.ReadAllText(csv);
+
+                // The job exports only the orders still in the status.
+                ts_DataOrder second = CreateOrder("test export job");
+                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/orderexport", "test orders" }).ToArray());
+                string byJob = File.ReadAllText(csv);
+                Directory.Delete(folder, true);
+                Hand(first.OrderNumber, second.OrderNumber, byDialog, byJob, new ts_DataOrder_C(db, first.OrderId).Single().OrderApprovalStatus.Name);
+            });
+
+            string total = (149.0).ToString("0.00");
+            Assert.Equal("Order.OrderNumber;Order.Supplier.Name;OrderSums.EndPrice\r\n" + result[0] + ";Holz GmbH;" + total + "\r\n", result[2]);
+            Assert.Equal("Order.OrderNumber;Order.Supplier.Name;OrderSums.EndPrice\r\n" + result[1] + ";Holz GmbH;" + total + "\r\n", result[3]);
+            Assert.Equal("Exportiert", result[4]);
+        }
+
+        [Fact]
+        public void OrderAndCashFundValidationSettingsPagesSaveTheirSettings()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                var container = Dependency.Resolve<Unity.IUnityContainer>();
+                var settings = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>();
+                settings.SetGlobalSetting(new Jalbeno.Order.Settings.OrderSettings());
+                settings.SetGlobalSetting(new CashFundPositionValidationSettings());
+
+                var orderPage = (Jalbeno.Core.Configuration.IOptionsPage)container.Resolve(typeof(Jalbeno.Core.Configuration.IOptionsPage), "OrderSettingsPage");
+                orderPage.LoadSettings();
+                var modes = (System.Collections.IList)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(orderPage, "dcgTransportModes").DataSource;
+                modes.Add(new Jalbeno.Order.Forms.Settings.TransportModeDataClass { TransportMode = "Bahn" });
+                var addresses = (System.Collections.IList)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(orderPage, "dcgDeliveryAddresses").DataSource;
+                addresses.Add(new Jalbeno.Order.Settings.DeliveryAddress { Name = "Lager", Address = "Hof 1" });
+                orderPage.SaveSettings();
+
+                var cashFundPage = (Jalbeno.Core.Configuration.IOptionsPage)container.Resolve(typeof(Jalbeno.Core.Configuration.IOptionsPage), "CashFundPositionValidationOptionPage");
+                var control = (Control)cashFundPage.OptionsControl;
+                var host = new Form();
+                host.Controls.Add(control);
+                host.Show();
+                cashFundPage.LoadSettings();
+                Field<CheckBox>(control, "chkNotifyContractCreator").Checked = true;
+                Field<TextBox>(control, "txtNotifyContractCreatorSubject").Text = "Kasse [x]";
+                foreach (Control bound in new Control[] { Field<CheckBox>(control, "chkNotifyContractCreator"), Field<TextBox>(control, "txtNotifyContractCreatorSubject") })
+                    foreach (Binding binding in bound.DataBindings)
+                        binding.WriteValue();
+                cashFundPage.SaveSettings();
+                host.Close();
+
+                var order = settings.GetGlobalSetting<Jalbeno.Order.Settings.OrderSettings>();
+                var cashFund = settings.GetGlobalSetting<CashFundPositionValidationSettings>();
+                Hand(string.Join(",", order.TransportModes), string.Join(",", order.DeliveryAddresses.Select(a => a.Name + ":" + a.Address)), cashFund.NotifyCreator + " " + cashFund.NotifyCreatorSubject);
+            });
+
+            Assert.Equal(new[] { "Bahn", "Lager:Hof 1", "True Kasse [x]" }, result);
+        }
+    }
+}
