@@ -46,6 +46,11 @@ namespace Jalbeno.Framework
         /// <summary>Runs when the user confirms with the object unchecked.</summary>
         public event PerformActionEventHandler<T> PerformReject;
 
+        public void AddInfo(string text)
+        {
+            Messages.Add(new Message(MessageType.information, text));
+        }
+
         public void AddWarning(string text)
         {
             Messages.Add(new Message(MessageType.Warning, text));

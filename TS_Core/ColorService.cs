@@ -59,6 +59,11 @@ namespace Jalbeno.Core
             return color.IsEmpty ? Color.LightSkyBlue : color;
         }
 
+        public Jalbeno.Framework.BackAndForeColor GetActivityColors(Jalbeno.DataClasses.Dispo.ts_DataAuffTyp activityType)
+        {
+            return activityType == null ? new Jalbeno.Framework.BackAndForeColor() : activityType.Colors;
+        }
+
         public bool ShowColorDialog(ref Color color)
         {
             using (var dialog = new System.Windows.Forms.ColorDialog { Color = color, FullOpen = true })

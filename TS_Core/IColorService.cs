@@ -24,6 +24,9 @@ namespace Jalbeno.Core
         /// <summary>The back colour of the activities of the type.</summary>
         Color GetActivityBackColor(Jalbeno.DataClasses.Dispo.ts_DataAuffTyp activityType);
 
+        /// <summary>The colours activities of the type are shown in (empty ones where the type has none).</summary>
+        Jalbeno.Framework.BackAndForeColor GetActivityColors(Jalbeno.DataClasses.Dispo.ts_DataAuffTyp activityType);
+
         /// <summary>Lets the user choose a colour, starting with color; false when the user cancels.</summary>
         bool ShowColorDialog(ref Color color);
     }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Jalbeno.Core;
+using Jalbeno.Core.SUPA;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;

@@ -3,7 +3,7 @@ namespace Jalbeno.Chor
     /// <exclude></exclude>
     [Microsoft.Practices.Prism.Modularity.ModuleDependency("ArtisticModule")]
     [Microsoft.Practices.Prism.Modularity.ModuleDependency("DispositionModule")]
-    [Jalbeno.DataClasses.Security.JalbenoProductAttribute(Jalbeno.DataClasses.Security.JalbenoProduct.Chor)]
+    [Jalbeno.Core.JalbenoProduct(Jalbeno.DataClasses.Security.JalbenoProduct.Chor)]
     public class DispoModuleTemp : Microsoft.Practices.Prism.Modularity.IModule
     {
         /// <summary>

@@ -31,6 +31,12 @@ namespace Jalbeno.DataClasses.Dispo
 
         public IEnumerable<ts_DataGroup> OwnerGroups { get; set; }
 
+        /// <summary>Only entries of roles of this owner group.</summary>
+        public ts_DataGroup OwnerGroup { get; set; }
+
+        /// <summary>Only the first cast: the persons are looked for in the first position only, and entries need one there.</summary>
+        public bool OnlyFirstCast { get; set; }
+
         public bool FilterByProductionPublishCast { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace Jalbeno.DataClasses.Dispo
             AuffNr = activity.AuffNr;
             BesetzungStd = role;
             RolleId = role == null ? 0 : role.Rolleid;
-            PersNr = person.PersNr;
+            PersNr = person == null ? 0 : person.PersNr;
             BesSort = position;
             m_start = start == null ? (DateTime?)null : activity.Datum.Date + start.Value.TimeOfDay;
             m_end = end == null ? (DateTime?)null : activity.Datum.Date + end.Value.TimeOfDay;

@@ -4,6 +4,14 @@ namespace Jalbeno.DataClasses.Dispo
 {
     public partial class ts_DataBesetzungData_C
     {
+        /// <summary>A new entry of the role in the activity (not saved); its person is set afterwards.</summary>
+        public ts_DataBesetzungData GetNew(ts_DataAuff activity, ts_DataBesetzungStd role)
+        {
+            var cast = GetNew(activity, role, null, 0);
+            Add(cast);
+            return cast;
+        }
+
         /// <summary>The activities of the cast entries, each once, loaded together and handed to the entries.</summary>
         public ts_DataAuff_C LoadActivities()
         {

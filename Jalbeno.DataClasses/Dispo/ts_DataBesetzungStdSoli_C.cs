@@ -32,7 +32,15 @@ namespace Jalbeno.DataClasses.Dispo
             if (persons != null)
             {
                 string ids = where.In(persons.Select(p => p.PersNr));
-                where.AddRaw(string.Format("t.PersNr1 IN {0} OR t.PersNr2 IN {0} OR t.PersNr3 IN {0} OR t.PersNr4 IN {0}", ids));
+                where.AddRaw(string.Format(filter.OnlyFirstCast ? "t.PersNr1 IN {0}" : "t.PersNr1 IN {0} OR t.PersNr2 IN {0} OR t.PersNr3 IN {0} OR t.PersNr4 IN {0}", ids));
+            }
+            if (filter.OnlyFirstCast)
+            {
+                where.Add("t.PersNr1 <> {0}", 0);
+            }
+            if (filter.OwnerGroup != null)
+            {
+                where.Add("t.RolleID IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.GruppeID = {0})", filter.OwnerGroup.GruppeID);
             }
             if (filter.OwnerGroups != null)
             {

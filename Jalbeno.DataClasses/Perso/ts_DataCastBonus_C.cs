@@ -10,6 +10,11 @@ namespace Jalbeno.DataClasses.Perso
     {
         private readonly TsDBA m_connection;
 
+        /// <summary>An empty collection to make new bonuses with.</summary>
+        public ts_DataCastBonus_C(TsDBA connection) : this(connection, 0)
+        {
+        }
+
         public ts_DataCastBonus_C(TsDBA connection, int castId)
         {
             m_connection = connection;

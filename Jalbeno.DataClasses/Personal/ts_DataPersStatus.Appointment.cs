@@ -86,6 +86,11 @@ namespace Jalbeno.DataClasses.Personal
         public Zeitraum Period
         {
             get { return new Zeitraum(Start, End); }
+            set
+            {
+                Start = value.Start;
+                End = value.End;
+            }
         }
 
         /// <summary>The days as shown: "01.08.2024 - 05.08.2024", with the times when there are any.</summary>

@@ -26,6 +26,7 @@ namespace Jalbeno.Core.Interfaces
         ts_DataBesetzungData CreateNewCast(ts_DataAuff activity, ts_DataBesetzungStd role, ts_DataPersonal person, int position, ts_DataPersContract vertrag, double? shiftCount);
 
         /// <summary>Deletes a cast entry, writing the history note.</summary>
-        void DeleteCast(ts_DataBesetzungData cast, string historyNote);
+        /// <summary>Deletes the entry (noting it in the activity's history when a note is given); false when it was not deleted.</summary>
+        bool DeleteCast(ts_DataBesetzungData cast, string historyNote);
     }
 }

@@ -25,6 +25,12 @@ namespace Jalbeno.Core.SUPA
             return status == eAppStatus.Fixed ? System.Drawing.FontStyle.Regular : status == eAppStatus.Free ? System.Drawing.FontStyle.Strikeout : System.Drawing.FontStyle.Italic;
         }
 
+        /// <summary>As GetFontStyleFromStatus(status); public activities (performances for an audience) are set in bold as well.</summary>
+        public static System.Drawing.FontStyle GetFontStyleFromStatus(eAppStatus status, bool isPublic)
+        {
+            return GetFontStyleFromStatus(status) | (isPublic ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+        }
+
         /// <summary>Writes the shifts with times as iCalendar events (the entry's types as summary, its notes as description).</summary>
         public void GetICalender(IEnumerable<WorkShift> shifts, Stream stream)
         {

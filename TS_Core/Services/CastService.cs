@@ -50,12 +50,15 @@ namespace Jalbeno.Core.Services
         }
 
         /// <summary>Deletes the entry; when it is deleted and a note is given, the note is recorded in the activity's history.</summary>
-        public void DeleteCast(ts_DataBesetzungData cast, string historyNote)
+        public bool DeleteCast(ts_DataBesetzungData cast, string historyNote)
         {
-            if (cast.Delete() && !string.IsNullOrEmpty(historyNote))
+            if (!cast.Delete())
+                return false;
+            if (!string.IsNullOrEmpty(historyNote))
             {
                 ts_DataActivityHistory.Write(ts_evt.aktConnection, cast.Auff, ts_dataLogConfirmation.eTab.Persons, ts_DataActivityHistory.ts_ChangeType.Deleted, historyNote);
             }
+            return true;
         }
     }
 }

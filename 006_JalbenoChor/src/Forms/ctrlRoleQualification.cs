@@ -12,6 +12,7 @@ using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework.Annotations;

@@ -113,7 +113,7 @@ namespace Jalbeno.Chor.Forms
 
             foreach (var item in ts_evt.BasicCache.GetData_C<Jalbeno.DataClasses.Dispo.ts_DataStatusTyp_C>(ts_BasicData.StatusType))
             {
-                var normalstyle = fg.Styles.Add("Status" + item.StatusTypID, "Fixed");
+                var normalstyle = fg.Styles.Add("Status" + item.StatusID, "Fixed");
                 normalstyle.BackColor = item.BackColor;
             }
 
@@ -193,7 +193,7 @@ namespace Jalbeno.Chor.Forms
 
             var selection = this.fg.Selection;
 
-            var bonusList = new ts_DataCastBonus_C(ts_evt.aktConnection, -1);
+            var bonusList = new ts_DataCastBonus_C(ts_evt.aktConnection);
 
             // Prüft um welche Zellen es sich handelt
             for (var col = selection.LeftCol; col <= selection.RightCol; col++)
@@ -332,7 +332,7 @@ namespace Jalbeno.Chor.Forms
                 if (persStatus.Period.OverlapsWith(m_activity.Period))
                 {
                     // The name cell gets the style created in InitGrid for this status type.
-                    fg.SetCellStyle(foundRow.Index, 0, fg.Styles["Status" + persStatus.StatusTyp.StatusTypID]);
+                    fg.SetCellStyle(foundRow.Index, 0, fg.Styles["Status" + persStatus.StatusTyp.StatusID]);
                 }
             }
         }

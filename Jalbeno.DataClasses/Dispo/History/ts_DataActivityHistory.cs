@@ -51,6 +51,8 @@ namespace Jalbeno.DataClasses.Dispo.History
         /// <summary>Records a change of the activity with the description, under the next free number.</summary>
         public static void Write(TsDBA connection, ts_DataAuff activity, ts_dataLogConfirmation.eTab tab, ts_ChangeType changeType, string description)
         {
+            if (!Global.ts_evt.UpdateLog)
+                return;
             connection.ExecuteNonQuery("INSERT INTO ActivityHistory (HistoryID, AuffNr, Datum, AuffTNr, Tab, ChangeType, Description, LastModified, UserModified) " +
                                        "SELECT COALESCE(MAX(HistoryID), 0) + 1, @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7 FROM ActivityHistory",
                 activity.AuffNr, activity.Datum, activity.AuffTNr, (int)tab, (int)changeType, description, DateTime.Now, connection.UserName);
