@@ -20,6 +20,16 @@ namespace Jalbeno.Framework
 
         public Color ForeColor { get; set; }
 
+        public bool IsBackColorEmpty
+        {
+            get { return BackColor.IsEmpty; }
+        }
+
+        public bool IsForeColorEmpty
+        {
+            get { return ForeColor.IsEmpty; }
+        }
+
         public bool IsEmpty
         {
             get { return BackColor.IsEmpty && ForeColor.IsEmpty; }

@@ -90,7 +90,7 @@ namespace Jalbeno.Framework.Forms
             return styleString;
         }
 
-        public static void AddC1CellStyle(C1.Win.C1FlexGrid.C1FlexGrid fg,GridCellStyle style)
+        public static void AddC1CellStyle(this C1.Win.C1FlexGrid.C1FlexGrid fg, GridCellStyle style)
         {
             // Styles are cached by name, so an existing style with the same name is reused
             // unchanged.

@@ -8,5 +8,8 @@ namespace Jalbeno.DataClasses.Dispo
         public IEnumerable<ts_DataStueck> Productions { get; set; }
 
         public ts_Module? Modul { get; set; }
+
+        /// <summary>Only roles owned by these groups (null: any).</summary>
+        public IEnumerable<Security.ts_DataGroup> Owners { get; set; }
     }
 }

@@ -4,6 +4,8 @@ namespace Jalbeno.DataClasses.Dispo
     public enum ts_AuffLayer
     {
         NONE = 0,
+        /// <summary>The activities of the plan itself (no other layer asked for).</summary>
+        Regular = NONE,
         Layer1 = 1,
         Layer2 = 2,
         Layer3 = 3

@@ -11,6 +11,12 @@ namespace Jalbeno.DataClasses.Dispo
             get { return Stueck == null || Stueck.Genre == null ? new BackAndForeColor() : Stueck.Genre.Colors; }
         }
 
+        /// <summary>The type of the activity.</summary>
+        public ts_DataAuffTyp ActivityType
+        {
+            get { return AuffTyp; }
+        }
+
         /// <summary>The number of the activity among the production's activities of its type (cancelled ones left out), counted by date and time.</summary>
         public string ProbenNr()
         {

@@ -13,6 +13,8 @@ namespace Jalbeno.DataClasses.Dispo
                 where.AddIn("t.Snr", filter.Productions.Where(p => p != null).Select(p => p.SNr));
             if (filter.Modul != null)
                 where.Add("t.GruppeID IN (SELECT g.GruppeID FROM ModuleGroup g WHERE g.Modul = {0})", (int)filter.Modul.Value);
+            if (filter.Owners != null)
+                where.AddIn("t.GruppeID", filter.Owners.Where(g => g != null).Select(g => g.GruppeID));
             AddRange(connection.Load(ts_DataBesetzungStd.SelectSql + where + " ORDER BY t.Snr, t.Pos", record => new ts_DataBesetzungStd(connection, record), where.Values));
         }
     }

@@ -9,6 +9,12 @@ namespace Jalbeno.DataClasses.Perso
         private bool? m_showEmptyPermanentPosts;
         private bool? m_showProductionColor;
 
+        /// <summary>The module of the department's group.</summary>
+        public ts_Module Module
+        {
+            get { return Gruppe == null ? ts_Module.Null : Gruppe.Modul; }
+        }
+
         /// <summary>The collectives of the department (loaded on first use).</summary>
         public IList<ts_DataDepartmentCollective> DepartmentCollectives
         {

@@ -169,6 +169,8 @@ namespace Jalbeno.DataClasses.Perso
             _3012_UrlaubMitSZGTest = 224,
             HOLIDAYCURRENT = 225,
             Gesundschreiben_3011 = 226,
+            /// <summary>The stage account: the services of the cast (chorus, ballet, orchestra), closed per year.</summary>
+            Buehne = 227,
             Gesundschreibung_3011 = Gesundschreiben_3011,
             LEAVE = Urlaub,
             _3011_Urlaub = Urlaub,

@@ -20,6 +20,8 @@ namespace Jalbeno.DataClasses.Security
         ViewEditContractTracking = 1 << 11,
         ViewContractTrackingOnly = 1 << 12,
         OwnerCanAssignContractType = 1 << 21,
-        OwnerCanReceive = 1 << 22
+        OwnerCanReceive = 1 << 22,
+        /// <summary>The member may enter the bonuses of casts per activity (part 006's bonus view).</summary>
+        ProductionBonusEntry = 1 << 23
     }
 }

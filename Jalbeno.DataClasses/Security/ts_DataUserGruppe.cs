@@ -61,7 +61,13 @@ namespace Jalbeno.DataClasses.Security
             Spielplan = Dispo,
             Perso_AngesetzteStunden = Lohnarten,
             Nachtbasisplanung = Lohnarten,
-            mod_kasse = Lohnarten
+            mod_kasse = Lohnarten,
+            // The areas of the chorus and ballet (part 006), under the names the part gives them.
+            ts_PlanBesetzung = Dispo,
+            Mit = Personendaten,
+            Schluessel = Tabelle,
+            ModulgruppenBasis = ModulGruppenrechte,
+            BereichLesenSchreiben = ContractTabAccessPermissions
         }
 
         internal ts_DataUserGruppe(TsDBA connection, IDataRecord record, ts_DataGroup group) : base(connection, record)

@@ -8,6 +8,7 @@ namespace Jalbeno.Framework.Tools
 
         /// <summary>The short form, the same as start and end time of day.</summary>
         Short = HH_MI_SS_DASH_HH_MI_SS,
-        FVT = HH_MI_SS_DASH_HH_MI_SS
+        FVT = HH_MI_SS_DASH_HH_MI_SS,
+        ShortTime = HH_MI_SS_DASH_HH_MI_SS
     }
 }

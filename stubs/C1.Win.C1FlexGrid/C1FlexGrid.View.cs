@@ -43,6 +43,19 @@ namespace C1.Win.C1FlexGrid
             set { if (value >= Rows.Fixed && value < Rows.Count) ScrollPosition = new Point(ScrollPosition.X, -(Rows[value].Top - FixedHeight)); }
         }
 
+        /// <summary>The last scrollable row shown (at least partly).</summary>
+        public int BottomRow
+        {
+            get
+            {
+                int bottom = m_vScroll.Value + ScrollableRectangle.Height;
+                int last = TopRow;
+                for (int r = TopRow; r < Rows.Count && Rows[r].Top - FixedHeight < bottom; r++)
+                    last = r;
+                return last;
+            }
+        }
+
         private static int FirstShown(int count, int fixedCount, Func<int, int> start, int scroll)
         {
             for (int i = fixedCount; i < count; i++)

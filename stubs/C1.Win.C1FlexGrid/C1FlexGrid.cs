@@ -612,15 +612,17 @@ namespace C1.Win.C1FlexGrid
                 var textRect = Rectangle.Inflate(rect, -2, 0);
                 if (image != null)
                 {
-                    int x = style.ImageAlign == ImageAlignEnum.RightCenter ? rect.Right - image.Width - 1 : rect.X + 1;
-                    g.DrawImage(image, x, rect.Y + (rect.Height - image.Height) / 2, image.Width, image.Height);
-                    if (style.ImageAlign != ImageAlignEnum.RightCenter) textRect.X += image.Width + 2;
+                    bool right = style.ImageAlign == ImageAlignEnum.RightCenter || style.ImageAlign == ImageAlignEnum.RightTop;
+                    int x = right ? rect.Right - image.Width - 1 : rect.X + 1;
+                    int y = style.ImageAlign == ImageAlignEnum.RightTop ? rect.Y + 1 : rect.Y + (rect.Height - image.Height) / 2;
+                    g.DrawImage(image, x, y, image.Width, image.Height);
+                    if (!right) textRect.X += image.Width + 2;
                     textRect.Width -= image.Width + 2;
                 }
                 if (!string.IsNullOrEmpty(text))
                 {
                     TextRenderer.DrawText(g, text, style.Font, textRect, style.ForeColor,
-                        align | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
+                        align | (style.WordWrap ? TextFormatFlags.WordBreak : TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis) | TextFormatFlags.NoPrefix);
                 }
             }
             if ((flags & DrawCellFlags.Border) != 0 && style.Border.Style != BorderStyleEnum.None)

@@ -6,5 +6,8 @@ namespace C1.Win.C1FlexGrid
         public DisplayEnum Display { get; set; }
 
         public int ImageSpacing { get; set; }
+
+        /// <summary>Whether long texts break into several lines.</summary>
+        public bool WordWrap { get; set; }
     }
 }

@@ -7,6 +7,8 @@ namespace C1.Win.C1FlexGrid
         Background = 1,
         Border = 2,
         Content = 4,
-        All = Background | Border | Content
+        All = Background | Border | Content,
+        /// <summary>The cell is drawn as part of its merged range (left out: drawn alone).</summary>
+        Merged = 8
     }
 }

@@ -5,6 +5,7 @@ namespace C1.Win.C1FlexGrid
     {
         LeftCenter,
         RightCenter,
-        CenterCenter
+        CenterCenter,
+        RightTop
     }
 }

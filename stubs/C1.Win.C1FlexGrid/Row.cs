@@ -9,6 +9,9 @@ namespace C1.Win.C1FlexGrid
         internal readonly Dictionary<Column, CellInfo> Cells = new Dictionary<Column, CellInfo>();
         internal RowCollection Collection;
 
+        /// <summary>Whether cells of the row may merge (kept; the stand-in merges only the grid's MergedRanges).</summary>
+        public bool AllowMerging { get; set; }
+
         /// <summary>The item of the grid's DataSource the row shows; null for other rows.</summary>
         public object DataSource { get; internal set; }
 

@@ -15,6 +15,7 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Tools;
+using Jalbeno.Framework.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.History;
@@ -53,7 +54,7 @@ namespace Jalbeno.Chor.Forms
 
             // A Dispo right below 1 in the department's group makes the whole window read-only;
             // the controls below are disabled to match.
-            m_isReadOnly = ts_evt.Security.User.RightInGroup(department.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo) < 1;
+            m_isReadOnly = (int)ts_evt.Security.User.RightInGroup(department.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo) < 1;
 
             this.cmdCastDefaultButton1.BackColor = Color.SteelBlue;
             this.cmdCastDefaultButton1.Enabled = !m_isReadOnly;

@@ -459,7 +459,7 @@ namespace Jalbeno.Chor.Forms
 
             // Only departments whose module has a registered cast view settings implementation are
             // listed. ToDictionary throws if two implementations share a module.
-            var cvsList = Dependency.ResolveAll<IEnsembleCastViewSettings>().ToDictionary(c => c.Module);
+            var cvsList = Dependency.ResolveAll<IEnsembleCastViewSettings>().ToDictionary(c => c.Modul);
 
             foreach (var scheduleDescription in ts_evt.BasicCache.DepartmentOfCurrentUser.Where<ts_DataDienstplanArten>(dp => cvsList.ContainsKey(dp.Module)))
             {
