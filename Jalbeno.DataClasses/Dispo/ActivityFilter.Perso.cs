@@ -20,6 +20,9 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>Only activities of productions of the genres.</summary>
         public IEnumerable<ts_DataTyp> Genre { get; set; }
 
+        /// <summary>Leaves out the activities with these numbers ("12,13"; empty or null: none).</summary>
+        public string ExcludeActivityIds { get; set; }
+
         /// <summary>Only activities on the layer (NONE: any).</summary>
         public ts_AuffLayer Layer { get; set; }
     }

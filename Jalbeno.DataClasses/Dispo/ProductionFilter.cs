@@ -34,5 +34,8 @@ namespace Jalbeno.DataClasses.Dispo
 
         /// <summary>Keeps the empty production (a placeholder with number 0 or below); true by default.</summary>
         public bool WithEmpty { get; set; } = true;
+
+        /// <summary>Only productions with an activity (in the period, when one is given) in which one of these persons is cast.</summary>
+        public IEnumerable<Personal.ts_DataPersonal> CastedPersons { get; set; }
     }
 }

@@ -27,6 +27,14 @@ namespace Jalbeno.DataClasses.Dispo
                 // Productions with an activity in the period.
                 where.Add("t.SNr IN (SELECT a.Snr FROM Auff a WHERE a.Datum >= {0} AND a.Datum < {1})", filter.Period.Value.Start.Date, ts_DataClass.DayAfter(filter.Period.Value.End));
             }
+            if (filter.CastedPersons != null)
+            {
+                string persons = where.In(filter.CastedPersons.Where(p => p != null).Select(p => (object)p.PersNr));
+                if (filter.Period == null)
+                    where.AddRaw("t.SNr IN (SELECT a.Snr FROM Auff a JOIN Besetzung b ON b.AuffNr = a.AuffNr WHERE b.PersNr IN " + persons + ")");
+                else
+                    where.Add("t.SNr IN (SELECT a.Snr FROM Auff a JOIN Besetzung b ON b.AuffNr = a.AuffNr WHERE b.PersNr IN " + persons + " AND a.Datum >= {0} AND a.Datum < {1})", filter.Period.Value.Start.Date, ts_DataClass.DayAfter(filter.Period.Value.End));
+            }
             if (filter.Genre != null)
             {
                 where.AddIn("t.TypID", filter.Genre.Select(g => g.Value));

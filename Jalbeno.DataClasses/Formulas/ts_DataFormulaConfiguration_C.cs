@@ -16,5 +16,11 @@ namespace Jalbeno.DataClasses.Formulas
         {
             RemoveAll(c => (c.Modul & module) == 0);
         }
+
+        /// <summary>The configurations shown in the views of the department (those of its group's module).</summary>
+        public ts_DataFormulaConfiguration_C(TsDBA connection, Perso.ts_DataDienstplanArten department)
+            : this(connection, false, department == null || department.Gruppe == null ? ts_Module.Null : department.Gruppe.Modul)
+        {
+        }
     }
 }

@@ -11,6 +11,8 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>Short-time work.</summary>
         Shortage = 3,
         /// <summary>Maternity protection (part 023).</summary>
-        Maternteschutz = 4
+        Maternteschutz = 4,
+        /// <summary>The kinds below it are the ones the cast planners set by key and menu (part 006).</summary>
+        SPACER = 17
     }
 }

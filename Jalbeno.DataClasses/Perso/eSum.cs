@@ -120,6 +120,8 @@ namespace Jalbeno.DataClasses.Perso
         Range = Az,
         Tagessoll = ArbeitsplanSumme,
         FreeDayPool = Freizeit,
+        /// <summary>Both sums of the hours: the working time and the overtime.</summary>
+        Both = Az | Ueberstd,
         Übernahme_Dienstplan = Ueberstd
     }
 }

@@ -31,6 +31,10 @@ namespace Jalbeno.DataClasses.Plan
         DPABS_TG = 32,
         DP_MELDUNG_KRANK = 33,
         /// <summary>The comparison of two duty rosters.</summary>
-        Dienstplanvergleich = 34
+        Dienstplanvergleich = 34,
+        /// <summary>The cast overview of an activity (part 006).</summary>
+        CastOverview = 40,
+        /// <summary>The basic cast of a production's department (part 006).</summary>
+        BasicCast = 41
     }
 }

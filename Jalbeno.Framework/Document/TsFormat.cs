@@ -42,6 +42,14 @@ namespace Jalbeno.Framework.Document
             return clone;
         }
 
+        /// <summary>A copy whose font has another style.</summary>
+        public TsFormat Clone(FontStyle fontStyle)
+        {
+            var clone = Clone();
+            clone.Font = new Font(Font, fontStyle);
+            return clone;
+        }
+
         /// <summary>A copy with another background color.</summary>
         public TsFormat Clone(Color backColor)
         {

@@ -63,6 +63,12 @@ namespace Jalbeno.Framework.Extensions
             return text.Length == 0 && idForNone.HasValue ? idForNone.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) : text;
         }
 
+        /// <summary>The ids joined with ","; no ids give idForNone (an empty string when null).</summary>
+        public static string JoinIdString(this IEnumerable<int> ids, int? idForNone = null)
+        {
+            return ids.JoinIdString(i => i, idForNone);
+        }
+
         /// <summary>The item with the greatest key; the default when there are none.</summary>
         public static T MaxItem<T, TKey>(this IEnumerable<T> items, Func<T, TKey> key)
         {

@@ -48,6 +48,16 @@ namespace Jalbeno.Core.Forms.Documents
             Save(fileFormat, module, evaluationKeyword, saveAction);
         }
 
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, TsDocument document)
+        {
+            SaveDocument(fileFormat, null, name, document, true, IntPtr.Zero);
+        }
+
+        public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, TsDocument document, bool open, System.Windows.Forms.IWin32Window owner)
+        {
+            SaveDocument(fileFormat, null, name, document, open, owner == null ? IntPtr.Zero : owner.Handle);
+        }
+
         public void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, TsDocument document, bool open, IntPtr owner)
         {
             SaveDocument(fileFormat, null, name, document, open, owner);

@@ -21,6 +21,12 @@ namespace Jalbeno.Core.Documents
         /// <summary>Asks (over the owner window) for a file of the format, any of them when it is Undefined, and writes the document there; opens it after with open.</summary>
         void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Jalbeno.Framework.Document.TsDocument document, bool open, IntPtr owner);
 
+        /// <summary>Asks for a file of the format (proposing the name) and writes the document there; opens it after.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Jalbeno.Framework.Document.TsDocument document);
+
+        /// <summary>As the one with the owner's handle; no owner: over the active window.</summary>
+        void SaveDocument(ts_FileTools.FileFormat fileFormat, string name, Jalbeno.Framework.Document.TsDocument document, bool open, System.Windows.Forms.IWin32Window owner);
+
         /// <summary>As the other, in the folder kept for the module.</summary>
         void SaveDocument(ts_FileTools.FileFormat fileFormat, string module, string name, Jalbeno.Framework.Document.TsDocument document, bool open, IntPtr owner);
     }

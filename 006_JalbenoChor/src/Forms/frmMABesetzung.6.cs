@@ -15,6 +15,7 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Formulas;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
@@ -59,7 +60,7 @@ namespace Jalbeno.Chor.Forms
                     // StatusCode matches via EqualsIC wins.
                     var statusArt = ts_evt.BasicCache.GetData_C<ts_DataStatusTyp_C>(ts_BasicData.StatusTyp);
                     var type =
-                        statusArt.FirstOrDefault(n => n.StatusArt < ts_DataStatusTyp.StatusTyp.SPACER &&
+                        statusArt.FirstOrDefault(n => n.StatusArt < eStatusArt.SPACER &&
                                                       n.StatusCode.EqualsIC(key));
                     if (type != null)
                     {

@@ -27,6 +27,7 @@ namespace Jalbeno.Chor.Properties
         internal static string CastByCollectiveManager_AskUserForChanges_Description => ResourceManager.GetString("CastByCollectiveManager_AskUserForChanges_Description", Culture);
         internal static string CastByCollectiveManager_Message_NoCastChange => ResourceManager.GetString("CastByCollectiveManager_Message_NoCastChange", Culture);
         internal static string CastReplacementLetterDocumentBuilder_TemplateNotFoundMessage => ResourceManager.GetString("CastReplacementLetterDocumentBuilder_TemplateNotFoundMessage", Culture);
+        internal static string CreateDispoCashCommand_Caption => ResourceManager.GetString("CreateDispoCashCommand_Caption", Culture);
         internal static string ChorCastViewSettings_ViewCaption => ResourceManager.GetString("ChorCastViewSettings_ViewCaption", Culture);
         internal static string ChorCastViewSettings_WorkAreaName => ResourceManager.GetString("ChorCastViewSettings_WorkAreaName", Culture);
         internal static string ChorCastViewSettings_WorkAreaSelectorCaption => ResourceManager.GetString("ChorCastViewSettings_WorkAreaSelectorCaption", Culture);

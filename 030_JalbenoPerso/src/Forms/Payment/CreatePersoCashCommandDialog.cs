@@ -69,16 +69,19 @@ namespace Jalbeno.Perso.Forms.Payment
             m_departments = new Lazy<IList<ts_DataDienstplanArten>>(InitializeDepartments);
         }
 
-        private static IList<ts_DataDienstplanArten> InitializeDepartments()
+        /// <summary>The modules whose departments, wage types and budget items the dialog offers (the staff planning's by default).</summary>
+        public ts_Module Modules { get; set; } = ts_Module.Perso;
+
+        private IList<ts_DataDienstplanArten> InitializeDepartments()
         {
-            // Only Perso roster groups where the current user holds Edit rights for night base
+            // Only roster groups of the modules where the current user holds Edit rights for night base
             // planning are offered. If there are none, the list is empty and the department check
             // in VerifyUserInput blocks OK.
             var departments =
                 ts_evt.BasicCache.GetData_C<ts_DataDienstplanArten_C>(ts_BasicData.DienstplanArten).
                     Where(
                         n =>
-                        n.Gruppe.Modul == ts_Module.Perso &&
+                        (n.Gruppe.Modul & Modules) != 0 &&
                         ts_evt.Security.User.RightInGroup(n.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Nachtbasisplanung) ==
                         GroupRight.Edit).ToList();
             return departments;
@@ -160,7 +163,7 @@ namespace Jalbeno.Perso.Forms.Payment
 
         private void InitializeWageTypeSelector(CreateCashCommandDialogSettings settings)
         {
-            var allWageTypes = ts_evt.BasicCache.GetData_C<ts_DataWageType_C>(ts_BasicData.WageType).Where(w => w.Module.IsFlaggedWith(ts_Module.Perso)).ToList();
+            var allWageTypes = ts_evt.BasicCache.GetData_C<ts_DataWageType_C>(ts_BasicData.WageType).Where(w => (w.Module & Modules) != 0).ToList();
 
             ts_DataWageType defaultWageType = null;
             if (settings != null)
@@ -190,7 +193,7 @@ namespace Jalbeno.Perso.Forms.Payment
 
         private void InitializeBudgetItemSelector(CreateCashCommandDialogSettings settings)
         {
-            var allBudgetItems = ts_evt.BasicCache.GetData_C<ts_DataBudgetItem_C>(ts_BasicData.BudgetItem).Where(b => b.Module == ts_Module.Perso).ToList();
+            var allBudgetItems = ts_evt.BasicCache.GetData_C<ts_DataBudgetItem_C>(ts_BasicData.BudgetItem).Where(b => (b.Module & Modules) != 0).ToList();
 
             ts_DataBudgetItem defaultBudgetItem = null;
             if (settings != null)
