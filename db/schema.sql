@@ -2193,6 +2193,16 @@ ALTER TABLE BesetzungStd ADD COLUMN Note VARCHAR(255) NULL, ADD COLUMN IsLocked 
 ALTER TABLE Besetzung ADD COLUMN Note VARCHAR(255) NULL, ADD COLUMN IsReplacement BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN CastBackColor INT NULL;
 ALTER TABLE StatusTyp ADD COLUMN StatusCode VARCHAR(20) NULL;
 ALTER TABLE ABGruppe ADD COLUMN CollectivPersNr INT NULL;
+CREATE TABLE ProductionDepartmentInfo (
+    ProductionDepartmentInfoId SERIAL PRIMARY KEY,
+    Snr INT NOT NULL,
+    DienstplanArtenID INT NOT NULL,
+    SpzNr INT NULL,
+    Note TEXT NULL,
+    Note2 TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
 
 -- Issue 19 (part 005, budget): the budget values of price categories (capacity offset, average prices by
 -- utilisation, most income), subscriptions (seats and average price), activity details (incomes, visitors, a

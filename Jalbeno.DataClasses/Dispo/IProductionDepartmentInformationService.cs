@@ -23,5 +23,11 @@ namespace Jalbeno.DataClasses.Dispo
 
         /// <summary>The notes of the department on the production in the season (null: for all seasons); null when there are none.</summary>
         IProductionDepartmentInformation GetProductionDepartmentData(ts_DataStueck production, Perso.ts_DataDienstplanArten department, ts_DataSpielzeit season);
+
+        /// <summary>Writes the notes of the department on the production for the season (null: for all seasons).</summary>
+        void SaveNotes(Perso.ts_DataDienstplanArten department, ts_DataStueck production, ts_DataSpielzeit season, string note, string note2);
+
+        /// <summary>Whether the user may write the department's notes.</summary>
+        bool HasWritePermission(Perso.ts_DataDienstplanArten department);
     }
 }
