@@ -11,8 +11,11 @@ namespace Jalbeno.Core
         private readonly ICommandService m_commandService;
         private readonly IResourceService m_resourceService;
 
-        public Registrar(IActionService actionService, ICommandService commandService, IResourceService resourceService)
+        private readonly Regions.IViewService m_viewService;
+
+        public Registrar(IActionService actionService, ICommandService commandService, IResourceService resourceService, Regions.IViewService viewService)
         {
+            m_viewService = viewService;
             m_actionService = actionService;
             m_commandService = commandService;
             m_resourceService = resourceService;
@@ -31,6 +34,7 @@ namespace Jalbeno.Core
 
         public ICommandRegistrar RegisterView(ViewConfiguration view)
         {
+            m_viewService.RegisterView(view);
             return new CommandRegistrar(this, view);
         }
 

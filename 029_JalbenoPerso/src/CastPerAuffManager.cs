@@ -399,7 +399,7 @@ namespace Jalbeno.Perso
         /// Gets a new cast for the given parameters.
         /// </summary>
         /// <returns>Returns a new cast for the given parameters.</returns>
-        public ts_DataBesetzungData GetNew([NotNull]ts_DataAuff activity, [NotNull]ts_DataBesetzungStd role, [NotNull]ts_DataPersContractPerso contract, double? shiftCount)
+        public ts_DataBesetzungData GetNew([NotNull]ts_DataAuff activity, [NotNull]ts_DataBesetzungStd role, [NotNull]ts_DataPersContractPerso contract, double? shiftCount = null)
         {
             // The person, person sort and contract all come from the given contract, so the new
             // cast is tied to that contract.

@@ -15,10 +15,13 @@ namespace Jalbeno.Core.Forms.Services
     {
         private readonly IMessageService m_messageService;
 
-        public CastViewService(IMessageService messageService)
+        public CastViewService(IMessageService messageService, ICastService castService)
         {
             m_messageService = messageService;
+            CastService = castService;
         }
+
+        public ICastService CastService { get; private set; }
 
         /// <summary>Offers the unlocked persons of the basic casts, each in the role at the basic cast's position.</summary>
         public OperationResult<IEnumerable<CastInfo>> ShowCastDialog(IEnumerable<ts_DataBesetzungStdSoli> basicCasts, ts_DataAuff activity, Zeitraum period, bool multiSelect)

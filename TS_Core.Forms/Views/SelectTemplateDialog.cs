@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.Framework.Tools;
@@ -59,13 +60,31 @@ namespace Jalbeno.Core.Forms.Views
         {
             using (var dialog = new SelectTemplateDialog(reportType, fileFormats))
             {
-                if (dialog.m_lstTemplates.Items.Count == 0)
-                    return new TemplateDialogResult(null, false) { Message = new ServiceMessage(Framework.MessageType.Warning, "There is no template for these documents.") };
-                if (dialog.m_lstTemplates.Items.Count == 1)
-                    return new TemplateDialogResult(dialog.SelectedTemplate, false);
-                bool ok = dialog.ShowDialog() == DialogResult.OK;
-                return new TemplateDialogResult(ok ? dialog.SelectedTemplate : null, !ok);
+                return dialog.Choose();
             }
+        }
+
+        /// <summary>As the other, among the templates of the module (and those of no module).</summary>
+        public static TemplateDialogResult ShowTemplateSelector(tsReportType reportType, ts_Module module, params ts_FileTools.FileFormat?[] fileFormats)
+        {
+            using (var dialog = new SelectTemplateDialog(reportType, fileFormats))
+            {
+                foreach (ts_DataTemplate template in dialog.m_lstTemplates.Items.Cast<ts_DataTemplate>().Where(t => t.Module != ts_Module.Null && (t.Module & module) == 0).ToList())
+                    dialog.m_lstTemplates.Items.Remove(template);
+                dialog.m_lstTemplates.SelectedIndex = dialog.m_lstTemplates.Items.Count > 0 ? 0 : -1;
+                return dialog.Choose();
+            }
+        }
+
+        /// <summary>The only template, else the one the user chooses; a message when there is none.</summary>
+        private TemplateDialogResult Choose()
+        {
+            if (m_lstTemplates.Items.Count == 0)
+                return new TemplateDialogResult(null, false) { Message = new ServiceMessage(Framework.MessageType.Warning, "There is no template for these documents.") };
+            if (m_lstTemplates.Items.Count == 1)
+                return new TemplateDialogResult(SelectedTemplate, false);
+            bool ok = ShowDialog() == DialogResult.OK;
+            return new TemplateDialogResult(ok ? SelectedTemplate : null, !ok);
         }
     }
 }

@@ -13,6 +13,11 @@ namespace Jalbeno.Core.History
             return new ts_DataActivityHistory_C(ts_evt.aktConnection, settings, ts_evt.Security.User);
         }
 
+        public string GetHistoryCastNote(Jalbeno.DataClasses.Dispo.Perf_Reh kind, System.DateTime date)
+        {
+            return string.Format(Properties.Resources.HistoryService_GetHistoryCastNote, kind, date);
+        }
+
         public void AcknowledgeChangesForCurrentUser(IHistoryEntry historyEntry)
         {
             ts_dataLogConfirmation.Confirm(ts_evt.aktConnection, historyEntry.HistoryID, ts_evt.Security.User.UserName);

@@ -28,5 +28,14 @@ namespace Jalbeno.Core.Interfaces
         /// <summary>Deletes a cast entry, writing the history note.</summary>
         /// <summary>Deletes the entry (noting it in the activity's history when a note is given); false when it was not deleted.</summary>
         bool DeleteCast(ts_DataBesetzungData cast, string historyNote);
+
+        /// <summary>
+        /// Saves the new entry; one it replaces is deleted and the replacement recorded (HistoryCast). The history note,
+        /// when given, is written to the activity's history. False when the new entry was not saved.
+        /// </summary>
+        bool ChangeAndSaveCast(CastChange change);
+
+        /// <summary>The services the entry counts for the staff of the department: its own value, else the activity's for the department.</summary>
+        double GetShiftCount(ts_DataBesetzungData cast, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department);
     }
 }

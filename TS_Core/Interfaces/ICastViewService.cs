@@ -23,6 +23,9 @@ namespace Jalbeno.Core.Interfaces
         OperationResult<ts_DataBesetzungStd> ShowRoleSelector(IEnumerable<ts_DataBesetzungStd> roles);
 
         /// <summary>Shows the cast entry (of a person of the department, null for none) to be edited; true when the user saved it.</summary>
+        /// <summary>The service the cast views save and delete cast entries with.</summary>
+        ICastService CastService { get; }
+
         bool OpenCastDetailsDialog(ts_DataBesetzungData cast, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department);
     }
 }

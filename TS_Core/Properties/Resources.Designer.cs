@@ -23,6 +23,11 @@ namespace Jalbeno.Core.Properties
             get { return ResourceManager.GetString("CastService_SetCast_AlreadyCastMessage"); }
         }
 
+        public static string HistoryService_GetHistoryCastNote
+        {
+            get { return ResourceManager.GetString("HistoryService_GetHistoryCastNote"); }
+        }
+
         public static string CastService_DeleteCast_NotDeletedMessage
         {
             get { return ResourceManager.GetString("CastService_DeleteCast_NotDeletedMessage"); }

@@ -21,12 +21,39 @@ namespace Jalbeno.Core.Regions
         private readonly IRegionManager m_regionManager;
         private readonly IMessageService m_messageService;
         private readonly Dictionary<string, Control> m_openViews = new Dictionary<string, Control>();
+        private readonly Dictionary<string, ViewConfiguration> m_registeredViews = new Dictionary<string, ViewConfiguration>();
 
         public ViewService(IUnityContainer container, IRegionManager regionManager, IMessageService messageService)
         {
             m_container = container;
             m_regionManager = regionManager;
             m_messageService = messageService;
+        }
+
+        public void RegisterView(ViewConfiguration view)
+        {
+            m_registeredViews[view.Id] = view;
+        }
+
+        public void ShowView(string viewId, object parameter, bool singleInstance)
+        {
+            ViewConfiguration registered;
+            if (!m_registeredViews.TryGetValue(viewId, out registered))
+            {
+                m_messageService.ShowWarning("The view " + viewId + " is not registered.");
+                return;
+            }
+            var view = new ViewConfiguration
+            {
+                Id = singleInstance ? registered.Id : null,
+                ImplementingType = registered.ImplementingType,
+                ViewSecurityPolicyType = registered.ViewSecurityPolicyType,
+                RequiredPermissions = registered.RequiredPermissions,
+                PropertyBag = registered.PropertyBag,
+                SingleInstance = singleInstance,
+                ViewNameGeneratorType = registered.ViewNameGeneratorType
+            };
+            ShowView(view, new Dictionary<string, object> { { "parameter", parameter } });
         }
 
         public void ShowView(ViewConfiguration view)

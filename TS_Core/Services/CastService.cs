@@ -49,6 +49,27 @@ namespace Jalbeno.Core.Services
             return cast;
         }
 
+        public bool ChangeAndSaveCast(CastChange change)
+        {
+            string message;
+            if (!change.NewCast.Save(out message))
+                return false;
+            if (change.OldCast != null && !change.OldCast.IsNew && change.OldCast.Delete())
+            {
+                ts_DataHistoryCast.Write(ts_evt.aktConnection, change.NewCast.Auff, change.OldCast.BesetzungStd, change.OldCast.PersNr, change.NewCast.PersNr, change.HistoryNote);
+            }
+            if (!string.IsNullOrEmpty(change.HistoryNote))
+            {
+                ts_DataActivityHistory.Write(ts_evt.aktConnection, change.NewCast.Auff, ts_dataLogConfirmation.eTab.Persons, change.OldCast == null ? ts_DataActivityHistory.ts_ChangeType.New : ts_DataActivityHistory.ts_ChangeType.Changed, change.HistoryNote);
+            }
+            return true;
+        }
+
+        public double GetShiftCount(ts_DataBesetzungData cast, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department)
+        {
+            return cast.CreditableValue ?? InversionOfControl.Dependency.Resolve<IActivityDepartmentInformationService>().GetShiftCount(cast.Auff, department);
+        }
+
         /// <summary>Deletes the entry; when it is deleted and a note is given, the note is recorded in the activity's history.</summary>
         public bool DeleteCast(ts_DataBesetzungData cast, string historyNote)
         {

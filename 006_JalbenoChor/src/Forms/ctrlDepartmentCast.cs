@@ -291,7 +291,7 @@ namespace Jalbeno.Chor.Forms
             InitData();
             // Role and cast-delete actions are enabled only for full access to the department's
             // group in this rights area. Any lesser right leaves them disabled.
-            var editable = DataClasses.Global.ts_evt.Security.User.SQLRightInGroup(CurrentDepartment.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Schluessel) == SQLRight.FullAccess;
+            var editable = (SQLRight)DataClasses.Global.ts_evt.Security.User.SQLRightInGroup(CurrentDepartment.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Schluessel) == SQLRight.FullAccess;
             tsmiRoleEdit.Enabled = editable;
             tsmiRoleNew.Enabled = editable;
             tsmiDelete.Enabled = editable;

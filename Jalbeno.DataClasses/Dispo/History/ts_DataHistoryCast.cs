@@ -19,6 +19,13 @@ namespace Jalbeno.DataClasses.Dispo
             Note = Field<string>(record, 6);
         }
 
+        /// <summary>Records that the person cast in the role of the activity was replaced by another one, now, with the note.</summary>
+        public static void Write(TsDBA connection, ts_DataAuff activity, ts_DataBesetzungStd role, int persNr, int replacementPersNr, string note)
+        {
+            connection.ExecuteNonQuery("INSERT INTO HistoryCast (AuffNr, RolleId, PersNr, ReplacementPersNr, Datum, Note, LastModified, UserModified) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p4, @p6)",
+                activity.AuffNr, role == null ? (object)null : role.Rolleid, persNr, replacementPersNr == 0 ? (object)null : replacementPersNr, DateTime.Now, note, connection.UserName);
+        }
+
         public override int Value
         {
             get { return HistoryCastID; }
