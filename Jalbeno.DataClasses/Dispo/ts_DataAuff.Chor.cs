@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Jalbeno.Framework;
 
 namespace Jalbeno.DataClasses.Dispo
@@ -9,6 +11,23 @@ namespace Jalbeno.DataClasses.Dispo
         public BackAndForeColor Colors
         {
             get { return Stueck == null || Stueck.Genre == null ? new BackAndForeColor() : Stueck.Genre.Colors; }
+        }
+
+        private IList<ts_DataXHDelAufführg> m_unconfirmedLog;
+
+        /// <summary>The logged changes of the activity the user has not confirmed yet (loaded on first use or by ts_DataAuff_C.LoadUncomfirmedLog).</summary>
+        public IList<ts_DataXHDelAufführg> AuffLogUnComfirmd
+        {
+            get { return m_unconfirmedLog ?? (m_unconfirmedLog = LoadUnconfirmedLog(Connection, new[] { AuffNr })[AuffNr].ToList()); }
+            internal set { m_unconfirmedLog = value; }
+        }
+
+        internal static ILookup<int, ts_DataXHDelAufführg> LoadUnconfirmedLog(TsDBA connection, IEnumerable<int> activities)
+        {
+            string user = Global.ts_evt.Security == null || Global.ts_evt.Security.User == null ? connection.UserName : Global.ts_evt.Security.User.UserName;
+            SqlWhere where = new SqlWhere().AddIn("t.AuffNr", activities);
+            where.Add("t.HistoryID NOT IN (SELECT c.HistoryID FROM LogConfirmation c WHERE c.UserName = {0})", user);
+            return connection.Load(History.ts_DataActivityHistory.SelectSql + where + " ORDER BY t.HistoryID", r => new ts_DataXHDelAufführg(connection, r), where.Values).ToLookup(h => h.AuffNr);
         }
 
         /// <summary>The type of the activity.</summary>

@@ -18,9 +18,13 @@ namespace Jalbeno.DataClasses.Dispo
             return details;
         }
 
-        /// <summary>Loads the log of changes not yet confirmed; this database keeps no such log, so there is nothing to load.</summary>
+        /// <summary>Loads the logged changes of the activities the user has not confirmed yet, with one query.</summary>
         public void LoadUncomfirmedLog()
         {
+            if (Count == 0)
+                return;
+            ILookup<int, ts_DataXHDelAufführg> log = ts_DataAuff.LoadUnconfirmedLog(this[0].Connection, this.Select(a => a.AuffNr));
+            ForEach(a => a.AuffLogUnComfirmd = log[a.AuffNr].ToList());
         }
     }
 }

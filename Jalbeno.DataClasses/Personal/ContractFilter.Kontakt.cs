@@ -11,6 +11,9 @@ namespace Jalbeno.DataClasses.Personal
 
         public IEnumerable<ts_DataPersContractType> ContractTypes { get; set; }
 
+        /// <summary>Only contracts whose type is of one of these kinds (a value of the staff kinds' flags matches any type with one of its flags).</summary>
+        public IEnumerable<ts_DataPersContractType.ts_VArt> ContractTypeTypes { get; set; }
+
         /// <summary>Only contracts of one of the types in one of the statuses the type is given (types not named pass).</summary>
         public Dictionary<ts_DataPersContractType, List<ts_DataPersContractStatus>> ContractTypeStatus { get; set; }
 

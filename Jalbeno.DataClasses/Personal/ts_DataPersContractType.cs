@@ -104,7 +104,19 @@ namespace Jalbeno.DataClasses.Personal
             /// <summary>Guest contracts for casts.</summary>
             Cast = Gastspiel,
             /// <summary>In a filter of kinds: every kind.</summary>
-            All = -1
+            All = -1,
+
+            // The kinds of staff contracts of the collectives (part 006), flags above the numbered kinds, so that a filter may
+            // name several in one value.
+            FIX = 1 << 16,
+            /// <summary>Without end (the fixed engagement).</summary>
+            unbefristet = FIX,
+            NEV = 1 << 17,
+            FREI = 1 << 18,
+            DM = 1 << 19,
+            SOLI = 1 << 20,
+            AZUBI = 1 << 21,
+            ZEIT = 1 << 22
         }
     }
 }

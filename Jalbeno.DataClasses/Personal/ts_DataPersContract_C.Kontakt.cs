@@ -11,6 +11,13 @@ namespace Jalbeno.DataClasses.Personal
         {
             if (filter.ContractTypes != null)
                 where.AddIn("t.VorlagenId", filter.ContractTypes.Select(c => (object)c.VorlagenId));
+            if (filter.ContractTypeTypes != null)
+            {
+                List<int> kinds = filter.ContractTypeTypes.Select(k => (int)k).ToList();
+                int flags = kinds.Where(k => k >= (int)ts_DataPersContractType.ts_VArt.FIX).Aggregate(0, (a, k) => a | k);
+                where.AddRaw("t.VorlagenId IN (SELECT v.VorlagenId FROM PersContractType v WHERE v.VArt IN " + where.In(kinds.Cast<object>())
+                    + (flags == 0 ? string.Empty : " OR (v.VArt & " + where.In(new object[] { flags }).Trim('(', ')') + ") <> 0") + ")");
+            }
             if (filter.ContractTypeStatus != null && filter.ContractTypeStatus.Count > 0)
             {
                 List<string> conditions = filter.ContractTypeStatus.Select(p => "(t.VorlagenId = " + where.In(new object[] { p.Key.VorlagenId }).Trim('(', ')')

@@ -37,5 +37,8 @@ namespace Jalbeno.Core.Interfaces
 
         /// <summary>The services the entry counts for the staff of the department: its own value, else the activity's for the department.</summary>
         double GetShiftCount(ts_DataBesetzungData cast, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department);
+
+        /// <summary>The services the entries count together.</summary>
+        double GetShiftCount(IEnumerable<ts_DataBesetzungData> casts, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department);
     }
 }

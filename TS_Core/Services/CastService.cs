@@ -70,6 +70,11 @@ namespace Jalbeno.Core.Services
             return cast.CreditableValue ?? InversionOfControl.Dependency.Resolve<IActivityDepartmentInformationService>().GetShiftCount(cast.Auff, department);
         }
 
+        public double GetShiftCount(IEnumerable<ts_DataBesetzungData> casts, Jalbeno.DataClasses.Perso.ts_DataDienstplanArten department)
+        {
+            return casts.Sum(c => GetShiftCount(c, department));
+        }
+
         /// <summary>Deletes the entry; when it is deleted and a note is given, the note is recorded in the activity's history.</summary>
         public bool DeleteCast(ts_DataBesetzungData cast, string historyNote)
         {

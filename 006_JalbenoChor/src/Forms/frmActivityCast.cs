@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Core;
+using Jalbeno.Core.DataModel;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.DataClasses.Dispo;
@@ -625,8 +626,7 @@ namespace Jalbeno.Chor.Forms
 
             if (cast != null)
             {
-                Jalbeno.Dispo.Forms.Cast.frmCastDetails fCastDetails = new Jalbeno.Dispo.Forms.Cast.frmCastDetails(cast, m_department);
-                fCastDetails.ShowDialog();
+                Dependency.Resolve<ICastViewService>().OpenCastDetailsDialog(cast, m_department);
             }
         }
 

@@ -8,6 +8,7 @@ namespace Jalbeno.Chor.Forms
 	using C1.Win.C1FlexGrid;
 	using Jalbeno.Chor.Properties;
 	using Jalbeno.Core;
+	using Jalbeno.Core.DataModel;
 	using Jalbeno.Core.Commands;
 	using Jalbeno.Core.Forms.Regions;
 	using Jalbeno.Core.History;

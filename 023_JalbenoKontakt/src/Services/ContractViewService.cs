@@ -46,6 +46,27 @@ namespace Jalbeno.Kontakt.Services
         /// Shows perso contract
         /// </summary>
         /// <param name="contract">Contract</param>
+        public ts_DataPersContract AddContract(Zeitraum period, ts_DataPersonal person = null, ts_DataArbeitsbereich perfReh = null, int persSort = 0, bool casting = false)
+        {
+            using (var dialog = new frmAddContract { PreSelectedPeriod = period })
+            {
+                if (perfReh != null)
+                    dialog.PreselectedWorkArea = perfReh;
+                if (person != null)
+                    dialog.PreSelectedPerson = person;
+                if (dialog.ShowDialog() != DialogResult.OK || dialog.Vertrag == null)
+                    return null;
+                ts_DataPersContractPerso workArea = dialog.Vertrag.ContractPerso;
+                if (workArea != null && persSort != 0 && workArea.PersSort != persSort)
+                {
+                    workArea.PersSort = persSort;
+                    string message;
+                    workArea.Save(out message);
+                }
+                return dialog.Vertrag;
+            }
+        }
+
         public void ShowContract(ts_DataPersContract contract)
         {
             // A null contract is ignored and no view is opened.
