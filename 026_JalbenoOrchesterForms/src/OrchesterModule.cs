@@ -9,7 +9,6 @@ using Jalbeno.Chor.Forms;
 using Jalbeno.DataClasses;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Orchester.Forms.CalculateForecastReport;
-using Jalbeno.Core.Forms.Plan;
 using Jalbeno.Core.Configuration;
 using Jalbeno.Orchester.Forms.Management;
 using Jalbeno.Dispo.Forms.Payment;

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using System.Linq;
+using Jalbeno.Core;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Grid;
 using Jalbeno.DataClasses.Dispo;
