@@ -92,6 +92,12 @@ namespace Jalbeno.DataClasses
         EinsatzZeiterfassungV15 = 262144,
         PersoFlex = 524288,
         PersoFlexNg = 1048576,
-        PersoVoll = 2097152
+        PersoVoll = 2097152,
+
+        // The modules of the orchestra (part 026), under the names the part gives them.
+        TS_Dispo = Dispo,
+        Orchester = Orchestra,
+        ORCH = Orchestra,
+        CHOR = Choir
     }
 }

@@ -5,6 +5,8 @@ namespace Jalbeno.Chor
     {
         X,
         RoleNames,
+        /// <summary>The role names (part 026's name).</summary>
+        Name = RoleNames,
         ShiftCount
     }
 }

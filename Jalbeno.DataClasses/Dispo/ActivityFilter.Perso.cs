@@ -20,6 +20,9 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>Only activities of productions of the genres.</summary>
         public IEnumerable<ts_DataTyp> Genre { get; set; }
 
+        /// <summary>Only activities in which one of these persons is cast.</summary>
+        public IEnumerable<Personal.ts_DataPersonal> Persons { get; set; }
+
         /// <summary>Leaves out the activities with these numbers ("12,13"; empty or null: none).</summary>
         public string ExcludeActivityIds { get; set; }
 

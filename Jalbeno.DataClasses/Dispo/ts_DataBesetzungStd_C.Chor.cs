@@ -6,6 +6,14 @@ namespace Jalbeno.DataClasses.Dispo
 {
     public partial class ts_DataBesetzungStd_C
     {
+        private ts_DataSpielzeit m_season;
+
+        /// <summary>The basic cast of the roles in the season of the role filter they were selected with.</summary>
+        public ts_DataBesetzungStdSoli_C LoadBesetzungSoli()
+        {
+            return this.LoadBesetzungSoli(m_season);
+        }
+
         /// <summary>The roles of the production owned by the group; with inPerformance given only those (not) in the performance.</summary>
         public ts_DataBesetzungStd_C(TsDBA connection, ts_DataStueck production, ts_DataGroup group, bool? inPerformance)
         {

@@ -45,6 +45,7 @@ namespace Jalbeno.DataClasses.Global
 
         /// <summary>Role categories (ts_DataRolleLeitung_C).</summary>
         RoleCategory = 7,
+        RolleLtg = RoleCategory,
 
         /// <summary>Seasons (ts_DataSpielzeit_C).</summary>
         SPRZ = 8,
@@ -199,6 +200,7 @@ namespace Jalbeno.DataClasses.Global
 
         tblDiWorkarea = Arbeitsbereich,
         tblDiDepartment = DienstplanArten,
+        ts_DataDienstplanArten = DienstplanArten,
         ts_CONST_DataABGruppe = ABGruppe,
         ts_DataZeitkonten = Zeitkonten,
         ts_CONST_DataZeitkonten = Zeitkonten,

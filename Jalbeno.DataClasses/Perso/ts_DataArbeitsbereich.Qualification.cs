@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace Jalbeno.DataClasses.Perso
 {
@@ -6,6 +7,15 @@ namespace Jalbeno.DataClasses.Perso
     {
         private int? m_qualificationCategoryId;
         private bool m_qualificationCategoryRead;
+
+        /// <summary>The category of the qualifications the work area's persons bring; null when none.</summary>
+        public Personal.ts_DataQualificationCategory QualificationCategory
+        {
+            get
+            {
+                return QualificationCategoryId == null ? null : new Personal.ts_DataQualificationCategory_C(Connection).FirstOrDefault(c => c.QualificationCategoryId == QualificationCategoryId.Value);
+            }
+        }
 
         /// <summary>The category of the qualifications the work area's persons bring (AB.QualificationCategoryId, read on first use).</summary>
         public int? QualificationCategoryId

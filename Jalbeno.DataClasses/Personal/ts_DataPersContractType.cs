@@ -111,6 +111,7 @@ namespace Jalbeno.DataClasses.Personal
             FIX = 1 << 16,
             /// <summary>Without end (the fixed engagement).</summary>
             unbefristet = FIX,
+            Dauervertrag = FIX,
             NEV = 1 << 17,
             FREI = 1 << 18,
             DM = 1 << 19,

@@ -43,6 +43,11 @@ namespace Jalbeno.DataClasses.Personal
             set { Set("QualificationID", value); }
         }
 
+        public int QualificationId
+        {
+            get { return QualificationID; }
+        }
+
         public string Description
         {
             get { return Get<string>("Description"); }

@@ -33,6 +33,9 @@ namespace Jalbeno.DataClasses.Security
         EditRight = Write,
         Edit = Write,
         FullAccess = Delete,
+        // The names part 026 gives the rights.
+        ReadPermissions = Read,
+        PermissionsDenied = None,
         rights_UpdAccess = Write
     }
 }

@@ -247,5 +247,70 @@ namespace Jalbeno.Core.Forms.Properties
         {
             get { return ResourceManager.GetString("EmailParameterControl_UpdateParameter_ConvertImageUrlsFailed"); }
         }
+
+        public static string CalculateForcastReport_Area
+        {
+            get { return ResourceManager.GetString("CalculateForcastReport_Area"); }
+        }
+
+        public static string CalculateForcastReport_Caption
+        {
+            get { return ResourceManager.GetString("CalculateForcastReport_Caption"); }
+        }
+
+        public static string CalculateForecastReporBuilder_CellNote_Guest
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_CellNote_Guest"); }
+        }
+
+        public static string CalculateForecastReporBuilder_Header
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_Header"); }
+        }
+
+        public static string CalculateForecastReporBuilder_columnHeader_Duty
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_columnHeader_Duty"); }
+        }
+
+        public static string CalculateForecastReporBuilder_columnHeader_Guest
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_columnHeader_Guest"); }
+        }
+
+        public static string CalculateForecastReporBuilder_columnHeader_Production
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_columnHeader_Production"); }
+        }
+
+        public static string CalculateForecastReporBuilder_columnHeader_Sum
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_columnHeader_Sum"); }
+        }
+
+        public static string PerformanceListReportBuilder_HeaderText
+        {
+            get { return ResourceManager.GetString("PerformanceListReportBuilder_HeaderText"); }
+        }
+
+        public static string PerformanceListReportBuilder_NoDataText
+        {
+            get { return ResourceManager.GetString("PerformanceListReportBuilder_NoDataText"); }
+        }
+
+        public static string PerformanceListReport_Caption
+        {
+            get { return ResourceManager.GetString("PerformanceListReport_Caption"); }
+        }
+
+        public static string PerformanceListReport_NoDepartmentSelectedMessage
+        {
+            get { return ResourceManager.GetString("PerformanceListReport_NoDepartmentSelectedMessage"); }
+        }
+
+        public static string PerformanceListReport_NoWorkAreaSelectedMessage
+        {
+            get { return ResourceManager.GetString("PerformanceListReport_NoWorkAreaSelectedMessage"); }
+        }
     }
 }
