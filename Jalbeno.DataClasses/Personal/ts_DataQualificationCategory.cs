@@ -31,6 +31,12 @@ namespace Jalbeno.DataClasses.Personal
             get { return Key; }
         }
 
+        /// <summary>The qualifications of the category.</summary>
+        public List<ts_DataQualification> Qualifications
+        {
+            get { return new ts_DataQualification_C(Connection).Where(q => q.QualificationCategoryId == QualificationCategoryId).ToList(); }
+        }
+
         public string Name
         {
             get { return Get<string>("Name"); }

@@ -11,6 +11,7 @@ namespace Jalbeno.Core.Controls.Filter
         MultiNoSublevel,
         Multi = Multiple,
         MultiSelect = Multiple,
-        CheckBoxes = Multiple
+        CheckBoxes = Multiple,
+        Extended = Multiple
     }
 }

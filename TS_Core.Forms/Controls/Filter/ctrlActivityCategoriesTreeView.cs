@@ -5,10 +5,22 @@ namespace Jalbeno.Core.Controls.Filter
     /// <summary>The activity categories to filter by; a node's name is the category number.</summary>
     public class ctrlActivityCategoriesTreeView : FilterTreeView
     {
+        /// <summary>Whether only the public categories are offered.</summary>
+        public bool OnlyPublic { get; set; }
+
+        /// <summary>The checked categories.</summary>
+        public System.Collections.Generic.IList<ts_DataAuffTyp> ActivityTypes
+        {
+            get { return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(CheckedNodes(), n => (ts_DataAuffTyp)n.Tag)); }
+        }
+
         protected override void Fill()
         {
             foreach (ts_DataAuffTyp category in TreeViewHelper.GetAllActivityCategories())
-                AddNode(category.AuffTNr.ToString(), category.Name, category);
+            {
+                if (!OnlyPublic || category.IsPublic)
+                    AddNode(category.AuffTNr.ToString(), category.Name, category);
+            }
         }
     }
 }
