@@ -7,6 +7,7 @@ namespace Jalbeno.Framework
         Warning = 1,
         Error = 2,
         Information = UserInformation,
+        information = UserInformation,
         Critical = 3,
         Info = UserInformation,
         /// <summary>A note for finding faults, not for the user.</summary>

@@ -5,7 +5,7 @@ namespace Jalbeno.Framework
     /// <summary>The progress of a long job: what it does and how far it is (percent).</summary>
     public class StatusChangedEventArgs : EventArgs
     {
-        public StatusChangedEventArgs(string statusInfo, int progressPercentage, object userState)
+        public StatusChangedEventArgs(string statusInfo, int progressPercentage, object userState = null)
         {
             StatusInfo = statusInfo;
             ProgressPercentage = progressPercentage;

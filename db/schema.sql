@@ -2152,11 +2152,58 @@ CREATE TABLE AllocationGroup (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
-
 -- Issue 17, duty roster base rows: the roster's own entry type (0, the work plan that is edited) and the
 -- empty shift type (0) whose applying deletes a shift.
 INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (0, 'Dienstplan', TRUE);
 INSERT INTO AZTypen (AZTNr, Name, KurzBez) VALUES (0, '', '');
+-- Chorus, ballet and orchestra (issue 20, parts 006 and 026): notes on the bonuses of cast entries (the bonus per
+-- activity of a collective's planner), qualifications of roles, cast replacements, collectives of departments.
+ALTER TABLE CastBonus ADD COLUMN Note VARCHAR(255) NULL;
+CREATE TABLE QualificationRole (
+    QualificationRoleId SERIAL PRIMARY KEY,
+    RoleId INT NOT NULL,
+    QualificationId INT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE RolleLeitung ADD COLUMN QualificationId INT NULL;
+ALTER TABLE AB ADD COLUMN QualificationCategoryId INT NULL;
+CREATE TABLE HistoryCast (
+    HistoryCastID SERIAL PRIMARY KEY,
+    AuffNr INT NOT NULL,
+    RolleId INT NULL,
+    PersNr INT NOT NULL,
+    ReplacementPersNr INT NULL,
+    Datum TIMESTAMP NOT NULL,
+    Note VARCHAR(255) NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE CastStatus ADD COLUMN ForeColor INT NULL, ADD COLUMN Sort INT NOT NULL DEFAULT 0;
+CREATE TABLE DepartmentCollective (
+    DepartmentCollectiveID SERIAL PRIMARY KEY,
+    DienstplanArtenID INT NOT NULL,
+    PersNr INT NOT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE DienstplanArten ADD COLUMN ShowEmptyPermanentPosts BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN ShowProductionColor BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE PersContractType ADD COLUMN InfoCode VARCHAR(20) NULL;
+ALTER TABLE BesetzungStd ADD COLUMN Note VARCHAR(255) NULL, ADD COLUMN IsLocked BOOLEAN NOT NULL DEFAULT FALSE;
+ALTER TABLE Besetzung ADD COLUMN Note VARCHAR(255) NULL, ADD COLUMN IsReplacement BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN CastBackColor INT NULL;
+ALTER TABLE StatusTyp ADD COLUMN StatusCode VARCHAR(20) NULL;
+ALTER TABLE ABGruppe ADD COLUMN CollectivPersNr INT NULL;
+ALTER TABLE Zulagen ADD COLUMN DefaultAmount DOUBLE PRECISION NOT NULL DEFAULT 0;
+CREATE TABLE ProductionDepartmentInfo (
+    ProductionDepartmentInfoId SERIAL PRIMARY KEY,
+    Snr INT NOT NULL,
+    DienstplanArtenID INT NOT NULL,
+    SpzNr INT NULL,
+    Note TEXT NULL,
+    Note2 TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
 
 -- Issue 19 (part 005, budget): the budget values of price categories (capacity offset, average prices by
 -- utilisation, most income), subscriptions (seats and average price), activity details (incomes, visitors, a

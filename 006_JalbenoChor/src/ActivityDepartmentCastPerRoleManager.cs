@@ -5,13 +5,13 @@ using Jalbeno.Core;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.ts_DataEvaluations;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Matrix;
 using Jalbeno.Framework.Tools;
+using InversionOfControl = Jalbeno.Core.InversionOfControl;
 
 namespace Jalbeno.Chor {
     /// <summary>

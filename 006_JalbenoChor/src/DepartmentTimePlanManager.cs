@@ -21,6 +21,7 @@ using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso;
+using Enums = Jalbeno.Framework.Enums;
 
 namespace Jalbeno.Chor
 {
@@ -510,7 +511,7 @@ namespace Jalbeno.Chor
 
                             var ft = new FormattedText
                             {
-                                Text = f1.BesetzungStd == null ? "*" : f1.BesetzungStd.RoleCode,
+                                Text = f1.BesetzungStd == null ? "*" : f1.BesetzungStd.RolleKurz,
                                 Format = GetFontFormat(f1)
 
                             };

@@ -9,10 +9,10 @@ namespace Jalbeno.Chor
         /// <summary>
         /// Held from construction; Initialize does not use it.
         /// </summary>
-        private readonly Jalbeno.Core.Forms.IRegistrar m_registrar;
+        private readonly Jalbeno.Core.IRegistrar m_registrar;
 
         /// <exclude></exclude>
-        public DispoModuleTemp(Jalbeno.Core.Forms.IRegistrar registrar)
+        public DispoModuleTemp(Jalbeno.Core.IRegistrar registrar)
         {
             m_registrar = registrar;
         }

@@ -11,7 +11,7 @@ namespace Jalbeno.DataClasses.Dispo
     /// <summary>One row of the table StatusTyp: a kind of availability of persons (leave, illness, ...), with its color and the time account it books on.</summary>
     public class ts_DataStatusTyp : ts_DataRecord, Interfaces.IAbsentStatus
     {
-        private static readonly string[] s_columns = { "Name", "StatusArt", "Sort", "IsAbsent", "BackColor", "ZeitKtoNr", "CancelOverlappingCast", "CancelOverlappingCastCreditable" };
+        private static readonly string[] s_columns = { "Name", "StatusArt", "Sort", "IsAbsent", "BackColor", "ZeitKtoNr", "CancelOverlappingCast", "CancelOverlappingCastCreditable", "StatusCode" };
         internal static readonly string SelectSql = Select("StatusTyp", "StatusID", s_columns);
 
         internal ts_DataStatusTyp(TsDBA connection) : base(connection)
@@ -56,6 +56,13 @@ namespace Jalbeno.DataClasses.Dispo
         {
             get { return Get<bool>("IsAbsent"); }
             set { Set("IsAbsent", value); }
+        }
+
+        /// <summary>The short code plans show for absences of the kind.</summary>
+        public string StatusCode
+        {
+            get { return Get<string>("StatusCode"); }
+            set { Set("StatusCode", value); }
         }
 
         internal int BackColorArgb

@@ -35,6 +35,7 @@ namespace Jalbeno.DataClasses.Global
 
         /// <summary>Cast states (ts_DataCastStatus_C).</summary>
         DataBesetzungStatus = 4,
+        CastStatus = DataBesetzungStatus,
 
         /// <summary>Contact categories (ts_DataContactCategory_C).</summary>
         DataPersonalKontakt = 5,
@@ -44,6 +45,7 @@ namespace Jalbeno.DataClasses.Global
 
         /// <summary>Role categories (ts_DataRolleLeitung_C).</summary>
         RoleCategory = 7,
+        RolleLtg = RoleCategory,
 
         /// <summary>Seasons (ts_DataSpielzeit_C).</summary>
         SPRZ = 8,
@@ -187,6 +189,8 @@ namespace Jalbeno.DataClasses.Global
         /// <summary>Kinds of availability (ts_DataStatusTyp_C).</summary>
         StatusTyp = 2315,
         VerfuegbarkeitsTypen = StatusTyp,
+        DataStatusTyp = StatusTyp,
+        StatusType = StatusTyp,
 
         /// <summary>Document templates (ts_DataTemplate_C).</summary>
         Template = 2316,
@@ -196,6 +200,7 @@ namespace Jalbeno.DataClasses.Global
 
         tblDiWorkarea = Arbeitsbereich,
         tblDiDepartment = DienstplanArten,
+        ts_DataDienstplanArten = DienstplanArten,
         ts_CONST_DataABGruppe = ABGruppe,
         ts_DataZeitkonten = Zeitkonten,
         ts_CONST_DataZeitkonten = Zeitkonten,
@@ -257,17 +262,20 @@ namespace Jalbeno.DataClasses.Global
         CountDownArt = 3002, CountDownArts = CountDownArt,
         WageType = 3004,
         AllocationGroup = 3005,
+
+        /// <summary>Work areas with their work groups (ts_DataABGruppe_AB_C).</summary>
+        ABGruppe_AB = 3020,
         AZ_Typen = AzTyp, DataAZTypen = AzTyp, AbsenceTypes = AzTyp,
         Buehne = Buehnen, BuehneData = Buehnen, Stages = Buehnen,
         eEntrytypes = DienstplanEintragArt, ArtenDienstplan = DienstplanEintragArt,
         eDutyRosterPeriodStatus = DutyRosterPeriodStatus,
-        ts_Arbeitsbereich = Arbeitsbereich,
+        ts_Arbeitsbereich = Arbeitsbereich, WorkArea = Arbeitsbereich, Arbeitsbereiche = ABGruppe,
         edFormulaConfiguration = FormulaConfiguration,
         ts_ABGruppe = ABGruppe, ts_DataABGruppe = ABGruppe, ABGroups = ABGruppe, Workgroup = ABGruppe,
         STAMM_SPIELZEIT = SPRZ, ts_DataSpielzeit = SPRZ, spielZeit = SPRZ,
         AUFF_TYP = ActivityCategory, ActivityTypes = ActivityCategory,
         Departments = DienstplanArten, Dienstplan_Arten = DienstplanArten, DienstplanEintragArten = DienstplanArten,
-        ts_DataZulagen = patBonusTypes,
+        ts_DataZulagen = patBonusTypes, Bonus = patBonusTypes, Zulagen = patBonusTypes,
         Personal = Salary_Levels,
         ContactCategories = DataPersonalKontakt,
         Zyklen = ts_CONST_DataZyklen,

@@ -10,7 +10,7 @@ namespace Jalbeno.DataClasses.Perso
     /// <summary>One row of the table CastBonus: a bonus a person gets for a cast entry.</summary>
     public class ts_DataCastBonus : ts_DataRecord
     {
-        private static readonly string[] s_columns = { "CastId", "ZulagenNr", "BonusValue" };
+        private static readonly string[] s_columns = { "CastId", "ZulagenNr", "BonusValue", "Note" };
         internal static readonly string SelectSql = Select("CastBonus", "CastBonusId", s_columns);
 
         internal ts_DataCastBonus(TsDBA connection) : base(connection)
@@ -43,6 +43,26 @@ namespace Jalbeno.DataClasses.Perso
         {
             get { return Get<double>("BonusValue"); }
             set { Set("BonusValue", value); }
+        }
+
+        /// <summary>A note on the bonus of the entry.</summary>
+        public string Note
+        {
+            get { return Get<string>("Note"); }
+            set { Set("Note", value); }
+        }
+
+        /// <summary>The number of the bonus type.</summary>
+        public int BonusId
+        {
+            get { return ZulagenNr; }
+        }
+
+        /// <summary>Inserts or updates the row.</summary>
+        public bool Save()
+        {
+            string message;
+            return Save(out message);
         }
 
         /// <summary>The cast entry of the bonus.</summary>

@@ -31,6 +31,17 @@ namespace Jalbeno.DataClasses.Personal
             get { return Key; }
         }
 
+        public int QualificationId
+        {
+            get { return Key; }
+        }
+
+        /// <summary>The number of the category.</summary>
+        public int QualificationCategoryId
+        {
+            get { return QualificationCategoryID; }
+        }
+
         public string Name
         {
             get { return Get<string>("Name"); }

@@ -26,6 +26,17 @@ namespace Jalbeno.DataClasses.Personal
 
         protected override string[] Columns { get { return s_columns; } }
 
+        public int QualificationCategoryId
+        {
+            get { return Key; }
+        }
+
+        /// <summary>The qualifications of the category.</summary>
+        public List<ts_DataQualification> Qualifications
+        {
+            get { return new ts_DataQualification_C(Connection).Where(q => q.QualificationCategoryId == QualificationCategoryId).ToList(); }
+        }
+
         public string Name
         {
             get { return Get<string>("Name"); }

@@ -21,5 +21,11 @@ namespace Jalbeno.DataClasses.Personal
         {
             return new ts_DataQualification(m_connection);
         }
+
+        /// <summary>The user's right on the qualifications of roles.</summary>
+        public static SQLRight GetPermission()
+        {
+            return ts_Security.GetPermission("QualificationRole");
+        }
     }
 }

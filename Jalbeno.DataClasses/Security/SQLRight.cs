@@ -31,6 +31,11 @@ namespace Jalbeno.DataClasses.Security
         ReadWrite = Write,
         eReadWrite = Write,
         EditRight = Write,
+        Edit = Write,
+        FullAccess = Delete,
+        // The names part 026 gives the rights.
+        ReadPermissions = Read,
+        PermissionsDenied = None,
         rights_UpdAccess = Write
     }
 }

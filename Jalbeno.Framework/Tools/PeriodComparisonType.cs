@@ -14,6 +14,7 @@ namespace Jalbeno.Framework.Tools
         Overlaps = IncludeOutside,
 
         WithoutEnd = ExcludeOutside,
+        FullCommon = ExcludeOutside,
 
         /// <summary>The times count: periods overlap when each starts before the other ends.</summary>
         End = 2,

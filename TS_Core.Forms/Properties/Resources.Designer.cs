@@ -93,6 +93,36 @@ namespace Jalbeno.Core.Forms.Properties
             get { return ResourceManager.GetString("DutyRosterTools_ExportDutiesToCalendarFile_CalendarName"); }
         }
 
+        public static string PrintProductionsBasicCast_ColRehearsalCaption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_ColRehearsalCaption"); }
+        }
+
+        public static string PrintProductionsBasicCast_ColRehersalTotal_Caption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_ColRehersalTotal_Caption"); }
+        }
+
+        public static string PrintProductionsBasicCast_ColShifts_Caption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_ColShifts_Caption"); }
+        }
+
+        public static string PrintProductionsBasicCast_ColUnderstudyRehearsal_Caption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_ColUnderstudyRehearsal_Caption"); }
+        }
+
+        public static string PrintProductionsBasicCast_CountOfRehearsalsColumn_Caption
+        {
+            get { return ResourceManager.GetString("PrintProductionsBasicCast_CountOfRehearsalsColumn_Caption"); }
+        }
+
+        public static string frmMABesetzung_SetCastToolStripItemText
+        {
+            get { return ResourceManager.GetString("frmMABesetzung_SetCastToolStripItemText"); }
+        }
+
         public static string YearClose_CalculateAnniversaryDays_NoEntryDate
         {
             get { return ResourceManager.GetString("YearClose_CalculateAnniversaryDays_NoEntryDate"); }
@@ -216,6 +246,71 @@ namespace Jalbeno.Core.Forms.Properties
         public static string EmailParameterControl_UpdateParameter_ConvertImageUrlsFailed
         {
             get { return ResourceManager.GetString("EmailParameterControl_UpdateParameter_ConvertImageUrlsFailed"); }
+        }
+
+        public static string CalculateForcastReport_Area
+        {
+            get { return ResourceManager.GetString("CalculateForcastReport_Area"); }
+        }
+
+        public static string CalculateForcastReport_Caption
+        {
+            get { return ResourceManager.GetString("CalculateForcastReport_Caption"); }
+        }
+
+        public static string CalculateForecastReporBuilder_CellNote_Guest
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_CellNote_Guest"); }
+        }
+
+        public static string CalculateForecastReporBuilder_Header
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_Header"); }
+        }
+
+        public static string CalculateForecastReporBuilder_columnHeader_Duty
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_columnHeader_Duty"); }
+        }
+
+        public static string CalculateForecastReporBuilder_columnHeader_Guest
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_columnHeader_Guest"); }
+        }
+
+        public static string CalculateForecastReporBuilder_columnHeader_Production
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_columnHeader_Production"); }
+        }
+
+        public static string CalculateForecastReporBuilder_columnHeader_Sum
+        {
+            get { return ResourceManager.GetString("CalculateForecastReporBuilder_columnHeader_Sum"); }
+        }
+
+        public static string PerformanceListReportBuilder_HeaderText
+        {
+            get { return ResourceManager.GetString("PerformanceListReportBuilder_HeaderText"); }
+        }
+
+        public static string PerformanceListReportBuilder_NoDataText
+        {
+            get { return ResourceManager.GetString("PerformanceListReportBuilder_NoDataText"); }
+        }
+
+        public static string PerformanceListReport_Caption
+        {
+            get { return ResourceManager.GetString("PerformanceListReport_Caption"); }
+        }
+
+        public static string PerformanceListReport_NoDepartmentSelectedMessage
+        {
+            get { return ResourceManager.GetString("PerformanceListReport_NoDepartmentSelectedMessage"); }
+        }
+
+        public static string PerformanceListReport_NoWorkAreaSelectedMessage
+        {
+            get { return ResourceManager.GetString("PerformanceListReport_NoWorkAreaSelectedMessage"); }
         }
     }
 }

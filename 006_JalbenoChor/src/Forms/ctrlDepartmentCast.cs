@@ -25,6 +25,8 @@ using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso;
 using Jalbeno.Chor.Properties;
+using Jalbeno.Core.Forms.Regions;
+using Jalbeno.Perso.BedarfsPlan;
 
 namespace Jalbeno.Chor.Forms
 {
@@ -289,7 +291,7 @@ namespace Jalbeno.Chor.Forms
             InitData();
             // Role and cast-delete actions are enabled only for full access to the department's
             // group in this rights area. Any lesser right leaves them disabled.
-            var editable = DataClasses.Global.ts_evt.Security.User.SQLRightInGroup(CurrentDepartment.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Schluessel) == SQLRight.FullAccess;
+            var editable = (SQLRight)DataClasses.Global.ts_evt.Security.User.SQLRightInGroup(CurrentDepartment.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Schluessel) == SQLRight.FullAccess;
             tsmiRoleEdit.Enabled = editable;
             tsmiRoleNew.Enabled = editable;
             tsmiDelete.Enabled = editable;
@@ -603,7 +605,7 @@ namespace Jalbeno.Chor.Forms
             }
             var frm = new Form {
                 FormBorderStyle = FormBorderStyle.SizableToolWindow,
-                Text =  string.Format("{0} - {1}", rol.Name,cp.Vertrag.PersonName)
+                Text =  string.Format("{0} - {1}", rol.Rolle,cp.Vertrag.PersonName)
             };
 
             var txtbNote = new TextBox {

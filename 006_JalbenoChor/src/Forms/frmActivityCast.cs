@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Core;
+using Jalbeno.Core.DataModel;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.DataClasses.Dispo;
@@ -15,8 +16,8 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Tools;
+using Jalbeno.Framework.Forms;
 using C1.Win.C1FlexGrid;
-using Jalbeno.Framework.Forms.ExtensionMethods;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.History;
 
@@ -54,7 +55,7 @@ namespace Jalbeno.Chor.Forms
 
             // A Dispo right below 1 in the department's group makes the whole window read-only;
             // the controls below are disabled to match.
-            m_isReadOnly = ts_evt.Security.User.RightInGroup(department.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo) < 1;
+            m_isReadOnly = (int)ts_evt.Security.User.RightInGroup(department.Gruppe, ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo) < 1;
 
             this.cmdCastDefaultButton1.BackColor = Color.SteelBlue;
             this.cmdCastDefaultButton1.Enabled = !m_isReadOnly;
@@ -177,12 +178,14 @@ namespace Jalbeno.Chor.Forms
             // Only bonuses whose module matches the department group's module are offered.
             foreach (var bonus in ts_evt.BasicCache.GetData_C<ts_DataZulagen_C>(ts_BasicData.Bonus).Where(n => n.Module.IsFlaggedWith(this.m_manager.Department.Gruppe.Modul)))
             {
-                this.cmdAddBonus.DropDownItems.Add(new ToolStripMenuItem
+                var bonusItem = new ToolStripMenuItem
                 {
                     Text = bonus.Name,
                     Tag = bonus,
                     Image = null,
-                }).Click += AddBonus;
+                };
+                bonusItem.Click += AddBonus;
+                this.cmdAddBonus.DropDownItems.Add(bonusItem);
             }
         }
 
@@ -514,11 +517,15 @@ namespace Jalbeno.Chor.Forms
             {
                 if (personWorkAreaList.Contains(rState.Key))
                 {
-                    this.cmdReplacments.DropDownItems.Add(new ToolStripMenuItem() { Text = rState.Key.Suchname, Tag = rState.ToList(), Image = null }).Click += AddReplacement_Click;
+                    var replacementItem = new ToolStripMenuItem() { Text = rState.Key.Suchname, Tag = rState.ToList(), Image = null };
+                    replacementItem.Click += AddReplacement_Click;
+                    this.cmdReplacments.DropDownItems.Add(replacementItem);
                 }
                 else
                 {
-                    otherWorkAreaItems.DropDownItems.Add(new ToolStripMenuItem() { Text = rState.Key.Suchname, Tag = rState.ToList(), Image = null }).Click += AddReplacement_Click;
+                    var replacementItem = new ToolStripMenuItem() { Text = rState.Key.Suchname, Tag = rState.ToList(), Image = null };
+                    replacementItem.Click += AddReplacement_Click;
+                    otherWorkAreaItems.DropDownItems.Add(replacementItem);
                 }
             }
 
@@ -619,8 +626,7 @@ namespace Jalbeno.Chor.Forms
 
             if (cast != null)
             {
-                Jalbeno.Dispo.Forms.Cast.frmCastDetails fCastDetails = new Jalbeno.Dispo.Forms.Cast.frmCastDetails(cast, m_department);
-                fCastDetails.ShowDialog();
+                Dependency.Resolve<ICastViewService>().OpenCastDetailsDialog(cast, m_department);
             }
         }
 

@@ -73,7 +73,7 @@ namespace Jalbeno.Chor.Forms {
             fg.Cols.Fixed = 1;
         }
 
-        private CellStyle GetCachedStyle(C1FlexGrid grid, CellStyle originalStyle, Jalbeno.Framework.FontStyleAndColor fontStyleAndColor)
+        private CellStyle GetCachedStyle(C1FlexGrid grid, CellStyle originalStyle, Jalbeno.DataClasses.Perso.FontStyleAndColor fontStyleAndColor)
         {
             // The cache key is built from the hash codes of the base style and the font/colour
             // pair, so two different combinations with equal hashes would share one style.
@@ -123,7 +123,7 @@ namespace Jalbeno.Chor.Forms {
                 this.m_collectivDispositionSettings.DisplayCastStatus = this.tsmiShowCastStatus.Checked;
                 this.m_collectivDispositionSettings.EnsembleCastDisplayStyle = DisplayStyle;
 
-                if (this.m_productionOrWeeksValue == ProductionOrWeeks.F4_Productions)
+                if (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)
                 {
                     // Without a season or a production nothing is rebuilt and the grid keeps its
                     // previous content.
@@ -439,7 +439,7 @@ namespace Jalbeno.Chor.Forms {
             var column = fg.Cols[col];
 
             //abhaengig vom Modus die Spaltenbreite setzen
-            if (this.m_productionOrWeeksValue == ProductionOrWeeks.F4_Productions)
+            if (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)
             {
                 column.Width = 80;
             }
@@ -489,7 +489,7 @@ namespace Jalbeno.Chor.Forms {
             column.UserData = activityOrPeriodCol;
         }
 
-        private void SetCellStyle(int row, int col, Jalbeno.Framework.FontStyleAndColor style, [CanBeNullAttribute] CellStyle baseStyle = null)
+        private void SetCellStyle(int row, int col, Jalbeno.DataClasses.Perso.FontStyleAndColor style, [CanBeNullAttribute] CellStyle baseStyle = null)
         {
             // Without a base style the grid's Normal style is used.
             fg.SetCellStyle(row, col, GetCachedStyle(fg, baseStyle ?? fg.Styles.Normal, style));
@@ -499,7 +499,7 @@ namespace Jalbeno.Chor.Forms {
         {
             SetDepartment(e.ClickedItem);
 
-            if (this.m_productionOrWeeksValue == ProductionOrWeeks.F4_Productions)
+            if (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)
             {
                 LoadProductions();
             }
@@ -529,7 +529,7 @@ namespace Jalbeno.Chor.Forms {
             // The menu text is built from a format string kept in the item's Tag, with the work
             // area name filled in.
             this.tsmiEnableProductionRoleFilter.Text = string.Format((string)this.tsmiEnableProductionRoleFilter.Tag, m_viewSetting.WorkAreaName);
-            this.tsmiEnableProductionRoleFilter.Visible = (this.m_productionOrWeeksValue == ProductionOrWeeks.F4_Productions)  && m_viewSetting.IsProductionRoleFilterAvailable;
+            this.tsmiEnableProductionRoleFilter.Visible = (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)  && m_viewSetting.IsProductionRoleFilterAvailable;
         }
 
         private void InitializeActivityContext()

@@ -7,28 +7,18 @@ using C1.Win.C1FlexGrid;
 using Jalbeno.Chor.Properties;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
-using Jalbeno.Core.Forms.RegionControlling;
 using Jalbeno.Core.Forms.Regions;
-using Jalbeno.Core.Forms.Resources;
-using Jalbeno.Core.Forms.Service;
 using Jalbeno.Core.Services;
-using Jalbeno.Dispo.Forms.ActivityManagement;
-using Jalbeno.Dispo.Forms.Activities;
-using Jalbeno.Dispo.Forms.Cast;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
-using Jalbeno.EventBroker.Core;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Extensions;
-using Jalbeno.Framework.Extensions.ComponentModel;
-using Jalbeno.Framework.Extensions.Windows.Forms;
 using Jalbeno.Framework.Tools;
-using Jalbeno.Ribbon.Core;
-using Jalbeno.Ribbon.Core.Command;
 using C1.Win.C1FlexGrid.Util;
+using Global = Jalbeno.DataClasses.Global;
 
 namespace Jalbeno.Chor.Forms
 {
@@ -349,7 +339,7 @@ namespace Jalbeno.Chor.Forms
         {
             var tsmiSetCastStatus = new ToolStripMenuItem(Resources.frmMABesetzung_SetCastStatusMenuItemCaption);
             // The status with CastStatusId 0 is left out. The rest follow their Sort value.
-            var castStatusList = Global.ts_evt.BasicCache.GetData_C<ts_DataCastStatus_C>(Global.ts_BasicData.DataCastStatus).Where(a => a.CastStatusId != 0).OrderBy(a => a.Sort);
+            var castStatusList = Global.ts_evt.BasicCache.GetData_C<ts_DataCastStatus_C>(Global.ts_BasicData.DataBesetzungStatus).Where(a => a.CastStatusId != 0).OrderBy(a => a.Sort);
             foreach (var castStatusItem in castStatusList)
             {
                 // The caption is the short name first, for example "A - Accepted".

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using DevExpress.XtraEditors;
-using Microsoft.Practices.Prism.Events;
 using Jalbeno.Chor.CastByCollective;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
@@ -15,19 +14,15 @@ using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Crm;
-using Jalbeno.DataClasses.Crm.RecordBooks;
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Formulas;
 using Jalbeno.DataClasses.Global;
-using Jalbeno.DataClasses.Main;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Tools;
-using Jalbeno.CompositeExtension.Forms.Documents;
 using Jalbeno.Framework.Forms;
-using Jalbeno.DataClasses.Settings;
 using Exception = System.Exception;
 
 namespace Jalbeno.Chor.Forms
@@ -65,7 +60,7 @@ namespace Jalbeno.Chor.Forms
                     // StatusCode matches via EqualsIC wins.
                     var statusArt = ts_evt.BasicCache.GetData_C<ts_DataStatusTyp_C>(ts_BasicData.StatusTyp);
                     var type =
-                        statusArt.FirstOrDefault(n => n.StatusArt < ts_DataStatusTyp.StatusTyp.SPACER &&
+                        statusArt.FirstOrDefault(n => n.StatusArt < eStatusArt.SPACER &&
                                                       n.StatusCode.EqualsIC(key));
                     if (type != null)
                     {
@@ -220,7 +215,7 @@ namespace Jalbeno.Chor.Forms
         {
             // The statistic always covers the whole season containing the current period. Nothing
             // is printed if no season contains it.
-            var season = ts_DataSpielzeit_C.GetSeasonFromPeriod(Period);
+            var season = ts_DataSpielzeit_C.GetFirstOverlappingSeasons(Period);
             if (season == null)
             {
                 return;
@@ -389,7 +384,7 @@ namespace Jalbeno.Chor.Forms
                 // mode reloads its production list for the chosen season.
                 if (this.tscboSeasons.LookUpEditControl.EditValue == null)
                 {
-                    this.tscboSeasons.LookUpEditControl.EditValue = ts_DataSpielzeit_C.GetSeasonFromPeriod(this.Period);
+                    this.tscboSeasons.LookUpEditControl.EditValue = ts_DataSpielzeit_C.GetFirstOverlappingSeasons(this.Period);
                 }
                 else if (this.m_productionOrWeeksValue == ProductionOrWeeks.Production)
                 {
@@ -414,7 +409,7 @@ namespace Jalbeno.Chor.Forms
             var dialog = new CastByCollectiveDialog(this.m_messageService)
             {
                 Department = this.Department,
-                Season = ts_DataSpielzeit_C.GetSeasonFromPeriod(Period),
+                Season = ts_DataSpielzeit_C.GetFirstOverlappingSeasons(Period),
                 Period = Period,
             };
             var result = dialog.ShowDialog();

@@ -1,0 +1,12 @@
+namespace Jalbeno.Chor
+{
+    /// <summary>What a cast cell of the collective planner shows: a mark, the role names or the shift count.</summary>
+    public enum EnsembleCastDisplayStyle
+    {
+        X,
+        RoleNames,
+        /// <summary>The role names (part 026's name).</summary>
+        Name = RoleNames,
+        ShiftCount
+    }
+}
