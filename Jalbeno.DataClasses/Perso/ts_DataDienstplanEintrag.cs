@@ -427,10 +427,10 @@ namespace Jalbeno.DataClasses.Perso
             return new WorkShift(this, shift);
         }
 
-        /// <summary>The three shifts of the entry.</summary>
+        /// <summary>The shifts of the entry that have times or a type.</summary>
         public IList<WorkShift> GetWorkShifts()
         {
-            return new[] { ts_Schicht.Schicht1, ts_Schicht.Schicht2, ts_Schicht.Schicht3 }.Select(s => new WorkShift(this, s)).ToList();
+            return new[] { ts_Schicht.Schicht1, ts_Schicht.Schicht2, ts_Schicht.Schicht3 }.Where(s => !IstLeer(s)).Select(s => new WorkShift(this, s)).ToList();
         }
 
         /// <summary>The minutes present at work (without credited absences).</summary>

@@ -26,32 +26,32 @@ namespace Jalbeno.Tests.PersoForms
         private const int Key = 820001;
 
         /// <summary>A department of the user's group with a work area, a person with a contract there, a work plan and a duty on the day.</summary>
-        internal static void InsertRosterData(DateTime day)
+        internal static void InsertRosterData(DateTime day, int key = Key)
         {
             TsDBA db = ts_evt.aktConnection;
             DeleteRosterData(db);
-            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster test', @p1, FALSE, TRUE)", Key, (int)ts_Module.Dispo);
-            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 5, 0, 2)", Key, db.UserName);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster test', @p1, FALSE, TRUE)", key, (int)ts_Module.Dispo);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 5, 0, 2)", key, db.UserName);
             // The roster view's policy asks for the shift area (4) in a staff planning group.
-            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster staff group', @p1, FALSE, TRUE)", Key + 1, (int)ts_Module.Perso);
-            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 4, 0, 2)", Key + 1, db.UserName);
-            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, GruppeID) VALUES (@p0, 'Roster test department', 'RT', @p0)", Key);
-            db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Stage crew', @p0)", Key);
-            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName) VALUES (@p0, 'Roster staff')", Key);
-            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo, ContactCategoryId) VALUES (@p0, 'Paul', 'Roster', 'Roster, Paul', 'R-1', @p0)", Key);
-            db.ExecuteNonQuery("INSERT INTO PersoParameter (PersoParameterID, Name) VALUES (@p0, 'Roster test tariff')", Key);
-            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, Modul, PersoParameterID, RegulareWokingTimeMinutes) VALUES (@p0, 'Roster test contract', @p1, @p0, 2400)", Key, (int)ts_Module.Perso);
-            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId) VALUES (@p0, @p0, @p1, @p0)", Key, day.AddYears(-1));
-            db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", Key);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster staff group', @p1, FALSE, TRUE)", key + 1, (int)ts_Module.Perso);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 4, 0, 2)", key + 1, db.UserName);
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, GruppeID) VALUES (@p0, 'Roster test department', 'RT', @p0)", key);
+            db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Stage crew', @p0)", key);
+            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName) VALUES (@p0, 'Roster staff')", key);
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo, ContactCategoryId) VALUES (@p0, 'Paul', 'Roster', 'Roster, Paul', 'R-1', @p0)", key);
+            db.ExecuteNonQuery("INSERT INTO PersoParameter (PersoParameterID, Name) VALUES (@p0, 'Roster test tariff')", key);
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, Modul, PersoParameterID, RegulareWokingTimeMinutes) VALUES (@p0, 'Roster test contract', @p1, @p0, 2400)", key, (int)ts_Module.Perso);
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId) VALUES (@p0, @p0, @p1, @p0)", key, day.AddYears(-1));
+            db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", key);
             db.ExecuteNonQuery("INSERT INTO AZTypen (AZTNr, Name, KurzBez, ShowInDienstplanArtenID, Von, Bis) VALUES (@p0, 'Early', 'E', @p0, @p1, @p2)",
-                Key, new DateTime(1900, 1, 1, 6, 0, 0), new DateTime(1900, 1, 1, 14, 0, 0));
+                key, new DateTime(1900, 1, 1, 6, 0, 0), new DateTime(1900, 1, 1, 14, 0, 0));
             ts_evt.BasicCache.Clear();
         }
 
         internal static void DeleteRosterData(TsDBA db)
         {
             db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID BETWEEN 820000 AND 829999");
-            foreach (string tableKey in new[] { "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
+            foreach (string tableKey in new[] { "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 820000 AND 829999");

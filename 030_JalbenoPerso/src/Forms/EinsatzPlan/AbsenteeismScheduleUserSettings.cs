@@ -67,7 +67,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 				// Each read builds a fresh dictionary, so editing the returned one changes nothing
 				// until it is assigned back.
 				return
-					ts_Tools.EnumToList<eSum>().Where(s => s.Key.EqualsNone(NotShownSums)).ToDictionary(
+					ts_Tools.EnumToDictionary<eSum>().Where(s => s.Key.EqualsNone(NotShownSums)).ToDictionary(
 						item => item.Key, item => (SerializableSums.Contains(item.Key)));
 			}
 			set { SerializableSums = value.Where(a => a.Value).Select(a => a.Key).ToHashSet(); }
@@ -83,6 +83,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 			// than null, which the getters need.
 			Sums = new Dictionary<eSum, bool>();
 			Formulas = new Dictionary<IFormulaConfiguration, bool>();
+			DepartmentIds = new List<int>();
 		}
 
 		[UsedImplicitly]

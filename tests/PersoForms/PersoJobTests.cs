@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Jalbeno.Core;
+using Jalbeno.CompositeExtensions.Regions;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Order.OrderTests;
+using static Jalbeno.Tests.PersoForms.PersoFormsTests;
+
+namespace Jalbeno.Tests.PersoForms
+{
+    /// <summary>The absence, closing, wage export and planner jobs of the staff planning forms (030) in the started program (keys 826000-829999).</summary>
+    [Collection(ProgramStart.Collection)]
+    public class PersoJobTests
+    {
+        private const int Key = 826001;
+
+        /// <summary>The roster data in a Perso department closed up to the end of last month, with a sick absence type on a sickness account.</summary>
+        private static TsDBA InsertAbsenceData()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            InsertRosterData(DateTime.Today, Key);
+            db.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
+            db.ExecuteNonQuery("UPDATE DienstplanArten SET MonthClosedUntil = @p1 WHERE DienstplanArtenId = @p0", Key, DateTime.Today.AddDays(-DateTime.Today.Day));
+            db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Sickness', @p1)", Key, (int)ts_DataZeitkonten.eFormula.SICK);
+            db.ExecuteNonQuery("INSERT INTO AZTypen (AZTNr, Name, KurzBez, ZeitKtoNr, IsAbsend, ShowInDienstplanArtenID) VALUES (@p0, 'Sick', 'K', @p1, TRUE, @p1)", Key + 1, Key);
+            ts_evt.BasicCache.Clear();
+            return db;
+        }
+
+        [Fact]
+        public void AnAbsenceAddedThroughItsCommandShowsInTheOverview()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = InsertAbsenceData();
+                WithMainWindow(shell, window =>
+                {
+                    WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.frmAddAbsendDialog>(dialog =>
+                    {
+                        var person = Find<DevExpress.XtraEditors.LookUpEdit>(dialog);
+                        dialog.Contract = ((IEnumerable<KeyValuePair<ts_DataPersContract, string>>)person.Properties.DataSource).Single().Key;
+                        ((ListBox)dialog.Controls.Find("lstShift", true).Single()).SelectedIndex = 0;
+                        ((CheckBox)dialog.Controls.Find("chkCreateNote", true).Single()).Checked = false;
+                        ((ContextMenuStrip)Field<object>(dialog, "cmsCreateSend")).Items["tsmiCreate"].PerformClick();
+                    });
+                    MenuItem(window, "mainmenu.dispo.addabsent").PerformClick();
+                    MenuItem(window, "mainmenu.dispo.showabsenteeismview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmAbsenteeism>().Single();
+                    view.Departments = ts_evt.BasicCache.DepartmentOfCurrentUser.Where(d => d.DienstplanArtenID == Key).ToList();
+                    ((ToolStrip)view.Controls.Find("tsMenu", true).Single()).Items["tsbtnRefresh"].PerformClick();
+                    var grid = (C1FlexGrid)view.Controls.Find("flexGridEx1", true).Single();
+                    int row = Enumerable.Range(0, grid.Rows.Count).Single(r => Convert.ToString(grid[r, 0]) == "Roster, Paul");
+                    Assert.Contains("K", Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Select(c => Convert.ToString(grid[row, c])));
+                });
+                Assert.Equal(Key + 1, db.ExecuteScalar("SELECT AZTNr1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, DateTime.Today));
+                DeleteRosterData(db);
+            });
+        }
+    }
+}
