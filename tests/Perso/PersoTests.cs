@@ -321,7 +321,7 @@ namespace Jalbeno.Tests.Perso
                     Assert.Equal(60, sheet.GetZulageSum(0));
 
                     var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 930003);
-                    new MonatsabschlussManager(manager, june).DoAbschluss(new[] { department }, true, null);
+                    new MonatsabschlussManager(manager, june).DoAbschluss(new[] { department }, false, null);
 
                     var booked = new ts_DataZeitkontenMonat_C(db, contracts, new PeriodMonth(june, june)).Where(m => m.ZeitKtoNr == 930001).ToList();
                     Assert.Single(booked);

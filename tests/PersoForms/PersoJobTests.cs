@@ -67,5 +67,50 @@ namespace Jalbeno.Tests.PersoForms
                 DeleteRosterData(db);
             });
         }
+
+        /// <summary>Runs the action once the condition holds (from a timer, while a modal dialog runs).</summary>
+        private static void When(Func<bool> condition, Action action)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, a) =>
+            {
+                if (!condition())
+                    return;
+                timer.Stop();
+                action();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void AMonthClosedThroughItsDialogIsStored()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = InsertAbsenceData();
+                var month = new YearMonth(DateTime.Today).AddMonths(-1);
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET MAJahrMonat = @p1, PrintPermission = @p2 WHERE DienstplanArtenId = @p0",
+                    Key, month.AddMonths(-1).Year * 100 + month.AddMonths(-1).Month, (int)(DienstplanArtenPermission.Read | DienstplanArtenPermission.MonthClosing));
+                db.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Closing test sheet')", Key);
+                db.ExecuteNonQuery("UPDATE PersoParameter SET RapportID = @p0 WHERE PersoParameterID = @p0", Key);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    WhenShown<Jalbeno.Perso.Forms.Verwaltung.MonthEndClosingDialog>(dialog =>
+                    {
+                        ((NumericUpDown)dialog.Controls["numJahr"]).Value = month.Year;
+                        ((ComboBox)dialog.Controls["cboMonat"]).SelectedIndex = month.Month - 1;
+                        WhenShown<Jalbeno.Core.Forms.frmTaskDialogLayout>(confirm => ((Button)confirm.Controls.Find("btnOk", true).Single()).PerformClick());
+                        ((Button)dialog.Controls["btnAbschluss"]).PerformClick();
+                        When(() => !Field<System.ComponentModel.BackgroundWorker>(dialog, "m_worker").IsBusy && dialog.Enabled, dialog.Close);
+                    });
+                    MenuItem(window, "mainmenu.closings.showmonthendclosingsdialog").PerformClick();
+                });
+                Assert.Equal(month.Year * 100 + month.Month, db.ExecuteScalar("SELECT MAJahrMonat FROM DienstplanArten WHERE DienstplanArtenId = @p0", Key));
+                DeleteRosterData(db);
+            });
+        }
     }
 }

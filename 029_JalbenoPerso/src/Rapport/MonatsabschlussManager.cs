@@ -140,10 +140,8 @@ namespace Jalbeno.Perso.Rapport
 			}
 
 			//Abteilungsabschluss Flag setzen
-			if(!withoutClose)
+			if(withoutClose)
 			{
-				// Despite its name, a false withoutClose returns here, and only a true value marks
-				// the departments as closed.
 				return;
 			}
 
