@@ -112,5 +112,45 @@ namespace Jalbeno.Tests.PersoForms
                 DeleteRosterData(db);
             });
         }
+
+        [Fact]
+        public void TheWageExportDialogRunsAProviderAndWritesItsFile()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = InsertAbsenceData();
+                var month = new YearMonth(DateTime.Today);
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wage-export-" + Guid.NewGuid().ToString("N"));
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET MAJahrMonat = @p1, PrintPermission = @p2 WHERE DienstplanArtenId = @p0", Key, month.Year * 100 + month.Month, (int)DienstplanArtenPermission.Read);
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
+                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert) VALUES (@p0, @p0, @p1, 0, 2)", Key, month.Year * 100 + month.Month);
+                db.ExecuteNonQuery("DELETE FROM WageDataExportProfile WHERE WageDataExportProfileID = @p0", Key);
+                db.ExecuteNonQuery("INSERT INTO WageDataExportProfile (WageDataExportProfileID, Name, ExportProvider, DefaultExportPath) VALUES (@p0, 'Wage test', 'TimeAccountExport v1.0', @p1)", Key, folder);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    WhenShown<Jalbeno.Perso.Forms.Export.ExportWageDataDialog>(dialog =>
+                    {
+                        var departments = (CheckedListBox)dialog.Controls.Find("lstDepartments", true).Single();
+                        departments.SetItemChecked(departments.Items.IndexOf("Roster test department"), true);
+                        When(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == typeof(Form)), () =>
+                        {
+                            Application.OpenForms.Cast<Form>().Single(f => f.GetType() == typeof(Form)).Close();
+                            dialog.Close();
+                        });
+                        ((Button)dialog.Controls.Find("btnStartExport", true).Single()).PerformClick();
+                    });
+                    MenuItem(window, "mainmenu.export.showexportwagedatadialog").PerformClick();
+                });
+                string file = System.IO.Directory.GetFiles(folder).Single();
+                Assert.Contains(";Sickness;Abgerechnet;RT;Roster, Paul;R-1", System.IO.File.ReadAllText(file));
+                System.IO.Directory.Delete(folder, true);
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
+                db.ExecuteNonQuery("DELETE FROM WageDataExportProfile WHERE WageDataExportProfileID = @p0", Key);
+                DeleteRosterData(db);
+            });
+        }
     }
 }

@@ -20,7 +20,7 @@ namespace Jalbeno.Perso.Export.Provider.ConfigurableWageDataExport
     [ExportSettingsPage("Jalbeno.Perso.Forms.Export.GeneralSettingsPage, TS_Perso.Forms", 0)]
     [ExportSettingsPage("Jalbeno.Perso.Forms.Export.ConfigurableWageDataExport.CsvSettingsPage, TS_Perso.Forms", 1)]
     [ExportSettingsPage("Jalbeno.Perso.Forms.Export.ConfigurableWageDataExport.FieldConfigurationsPage, TS_Perso.Forms", 2)]
-    public class ConfigurableWageDataExportProvider : IWageDataExportProvider
+    public class ConfigurableWageDataExportProvider : IWageDataExportProvider, IConfigurable<string>
     {
         /// <summary>
         /// This stays null until Configure is called, and ExportData refuses to run while it is
