@@ -176,7 +176,7 @@ namespace PlexityHide.GTP
         {
             if (OnDateScalerScaleChangeEvent != null)
             {
-                OnDateScalerScaleChangeEvent(this, EventArgs.Empty);
+                OnDateScalerScaleChangeEvent(DateScaler, EventArgs.Empty);
             }
             TimeItemArea.Invalidate();
         }

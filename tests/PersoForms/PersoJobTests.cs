@@ -152,5 +152,45 @@ namespace Jalbeno.Tests.PersoForms
                 DeleteRosterData(db);
             });
         }
+
+        [Fact]
+        public void DradaNixOpensWithTheTasksOfTheDepartment()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = InsertAbsenceData();
+                DeletePlannerData(db);
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Planner season', @p1, @p2)", Key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+                db.ExecuteNonQuery("INSERT INTO ABGruppe (ABGruppeID, Name, ShortName) VALUES (@p0, 'Lighting', 'L')", Key);
+                db.ExecuteNonQuery("UPDATE AB SET ABGruppeID = @p0 WHERE ABId = @p0", Key);
+                db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (@p0, 'Planner stage')", Key);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name) VALUES (@p0, 'Rehearsal')", Key);
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (@p0, 'Tosca')", Key);
+                db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (@p0, @p1, @p2, @p3, @p0, @p0, @p0)", Key, DateTime.Today, DateTime.Today.AddHours(10), DateTime.Today.AddHours(13));
+                db.ExecuteNonQuery("INSERT INTO AuffTechAufgabe (AuffNr, ABGruppeID, Note) VALUES (@p0, @p0, 'Focus the lights')", Key);
+                ts_evt.BasicCache.Clear();
+                // The planner shows the department the user chose last.
+                ts_DataSetting_C.SetUserSetting("dradaNix", "DisplaySettings", new Jalbeno.Perso.BedarfsPlan.DradaNixSettings { DepartmentXml = Key, ShowActivitiyBoundTasks = true, ShowShift1 = true });
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.demos.showdradanixview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.frmDradaNix>().Single();
+                    var tasks = (PlexityHide.GTP.Gantt)view.Controls.Find("ganttBottom", true).Single();
+                    // The department's work group with the task of the day.
+                    var row = PlexityHide.GTP.Gantt.GanttRowFromGridNode(tasks.GridProperties.RootNodes[0].SubNodes.Single());
+                    Assert.Equal("Focus the lights", ((System.Collections.IEnumerable)row.Layers[0].DataSource).Cast<Jalbeno.DataClasses.Dispo.ts_DataAuffTechAufgabe>().Single().Note);
+                });
+                DeletePlannerData(db);
+                DeleteRosterData(db);
+            });
+        }
+
+        private static void DeletePlannerData(TsDBA db)
+        {
+            foreach (string table in new[] { "AuffTechAufgabe:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Stueck:SNr", "Buehne:Nr", "Spielzeit:SpzNr", "ABGruppe:ABGruppeID" })
+                db.ExecuteNonQuery("DELETE FROM " + table.Split(':')[0] + " WHERE " + table.Split(':')[1] + " = @p0", Key);
+        }
     }
 }
