@@ -126,10 +126,10 @@ namespace Jalbeno.DataClasses.Perso
             Connection.ExecuteNonQuery("DELETE FROM DienstplanArten WHERE DienstplanArtenId = @p0", DienstplanArtenID);
         }
 
-        /// <summary>The last month closed (the month closing); empty when none is.</summary>
+        /// <summary>The last month closed (the month closing); January 1900 when none is (no start month).</summary>
         public YearMonth MAYearMonth
         {
-            get { return MAJahrMonat == 0 ? new YearMonth() : new YearMonth(MAJahrMonat / 100, MAJahrMonat % 100); }
+            get { return MAJahrMonat == 0 ? new YearMonth(1900, 1) : new YearMonth(MAJahrMonat / 100, MAJahrMonat % 100); }
             set
             {
                 MAJahrMonat = value.Year * 100 + value.Month;
