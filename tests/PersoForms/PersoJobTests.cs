@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Jalbeno.Core;
+using Jalbeno.CompositeExtensions.Regions;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Order.OrderTests;
+using static Jalbeno.Tests.PersoForms.PersoFormsTests;
+
+namespace Jalbeno.Tests.PersoForms
+{
+    /// <summary>The absence, closing, wage export and planner jobs of the staff planning forms (030) in the started program (keys 826000-829999).</summary>
+    [Collection(ProgramStart.Collection)]
+    public class PersoJobTests
+    {
+        private const int Key = 826001;
+
+        /// <summary>The roster data in a Perso department closed up to the end of last month, with a sick absence type on a sickness account.</summary>
+        private static TsDBA InsertAbsenceData()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            InsertRosterData(DateTime.Today, Key);
+            db.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
+            db.ExecuteNonQuery("UPDATE DienstplanArten SET MonthClosedUntil = @p1 WHERE DienstplanArtenId = @p0", Key, DateTime.Today.AddDays(-DateTime.Today.Day));
+            db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Sickness', @p1)", Key, (int)ts_DataZeitkonten.eFormula.SICK);
+            db.ExecuteNonQuery("INSERT INTO AZTypen (AZTNr, Name, KurzBez, ZeitKtoNr, IsAbsend, ShowInDienstplanArtenID) VALUES (@p0, 'Sick', 'K', @p1, TRUE, @p1)", Key + 1, Key);
+            ts_evt.BasicCache.Clear();
+            return db;
+        }
+
+        [Fact]
+        public void AnAbsenceAddedThroughItsCommandShowsInTheOverview()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = InsertAbsenceData();
+                WithMainWindow(shell, window =>
+                {
+                    WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.frmAddAbsendDialog>(dialog =>
+                    {
+                        var person = Find<DevExpress.XtraEditors.LookUpEdit>(dialog);
+                        dialog.Contract = ((IEnumerable<KeyValuePair<ts_DataPersContract, string>>)person.Properties.DataSource).Single().Key;
+                        ((ListBox)dialog.Controls.Find("lstShift", true).Single()).SelectedIndex = 0;
+                        ((CheckBox)dialog.Controls.Find("chkCreateNote", true).Single()).Checked = false;
+                        ((ContextMenuStrip)Field<object>(dialog, "cmsCreateSend")).Items["tsmiCreate"].PerformClick();
+                    });
+                    MenuItem(window, "mainmenu.dispo.addabsent").PerformClick();
+                    MenuItem(window, "mainmenu.dispo.showabsenteeismview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmAbsenteeism>().Single();
+                    view.Departments = ts_evt.BasicCache.DepartmentOfCurrentUser.Where(d => d.DienstplanArtenID == Key).ToList();
+                    ((ToolStrip)view.Controls.Find("tsMenu", true).Single()).Items["tsbtnRefresh"].PerformClick();
+                    var grid = (C1FlexGrid)view.Controls.Find("flexGridEx1", true).Single();
+                    int row = Enumerable.Range(0, grid.Rows.Count).Single(r => Convert.ToString(grid[r, 0]) == "Roster, Paul");
+                    Assert.Contains("K", Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Select(c => Convert.ToString(grid[row, c])));
+                });
+                Assert.Equal(Key + 1, db.ExecuteScalar("SELECT AZTNr1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, DateTime.Today));
+                DeleteRosterData(db);
+            });
+        }
+
+        /// <summary>Runs the action once the condition holds (from a timer, while a modal dialog runs).</summary>
+        private static void When(Func<bool> condition, Action action)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, a) =>
+            {
+                if (!condition())
+                    return;
+                timer.Stop();
+                action();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void AMonthClosedThroughItsDialogIsStored()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = InsertAbsenceData();
+                var month = new YearMonth(DateTime.Today).AddMonths(-1);
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET MAJahrMonat = @p1, PrintPermission = @p2 WHERE DienstplanArtenId = @p0",
+                    Key, month.AddMonths(-1).Year * 100 + month.AddMonths(-1).Month, (int)(DienstplanArtenPermission.Read | DienstplanArtenPermission.MonthClosing));
+                db.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Closing test sheet')", Key);
+                db.ExecuteNonQuery("UPDATE PersoParameter SET RapportID = @p0 WHERE PersoParameterID = @p0", Key);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    WhenShown<Jalbeno.Perso.Forms.Verwaltung.MonthEndClosingDialog>(dialog =>
+                    {
+                        ((NumericUpDown)dialog.Controls["numJahr"]).Value = month.Year;
+                        ((ComboBox)dialog.Controls["cboMonat"]).SelectedIndex = month.Month - 1;
+                        WhenShown<Jalbeno.Core.Forms.frmTaskDialogLayout>(confirm => ((Button)confirm.Controls.Find("btnOk", true).Single()).PerformClick());
+                        ((Button)dialog.Controls["btnAbschluss"]).PerformClick();
+                        When(() => !Field<System.ComponentModel.BackgroundWorker>(dialog, "m_worker").IsBusy && dialog.Enabled, dialog.Close);
+                    });
+                    MenuItem(window, "mainmenu.closings.showmonthendclosingsdialog").PerformClick();
+                });
+                Assert.Equal(month.Year * 100 + month.Month, db.ExecuteScalar("SELECT MAJahrMonat FROM DienstplanArten WHERE DienstplanArtenId = @p0", Key));
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
+        public void TheWageExportDialogRunsAProviderAndWritesItsFile()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = InsertAbsenceData();
+                var month = new YearMonth(DateTime.Today);
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wage-export-" + Guid.NewGuid().ToString("N"));
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET MAJahrMonat = @p1, PrintPermission = @p2 WHERE DienstplanArtenId = @p0", Key, month.Year * 100 + month.Month, (int)DienstplanArtenPermission.Read);
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
+                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert) VALUES (@p0, @p0, @p1, 0, 2)", Key, month.Year * 100 + month.Month);
+                db.ExecuteNonQuery("DELETE FROM WageDataExportProfile WHERE WageDataExportProfileID = @p0", Key);
+                db.ExecuteNonQuery("INSERT INTO WageDataExportProfile (WageDataExportProfileID, Name, ExportProvider, DefaultExportPath) VALUES (@p0, 'Wage test', 'TimeAccountExport v1.0', @p1)", Key, folder);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    WhenShown<Jalbeno.Perso.Forms.Export.ExportWageDataDialog>(dialog =>
+                    {
+                        var departments = (CheckedListBox)dialog.Controls.Find("lstDepartments", true).Single();
+                        departments.SetItemChecked(departments.Items.IndexOf("Roster test department"), true);
+                        When(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == typeof(Form)), () =>
+                        {
+                            Application.OpenForms.Cast<Form>().Single(f => f.GetType() == typeof(Form)).Close();
+                            dialog.Close();
+                        });
+                        ((Button)dialog.Controls.Find("btnStartExport", true).Single()).PerformClick();
+                    });
+                    MenuItem(window, "mainmenu.export.showexportwagedatadialog").PerformClick();
+                });
+                string file = System.IO.Directory.GetFiles(folder).Single();
+                Assert.Contains(";Sickness;Abgerechnet;RT;Roster, Paul;R-1", System.IO.File.ReadAllText(file));
+                System.IO.Directory.Delete(folder, true);
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
+                db.ExecuteNonQuery("DELETE FROM WageDataExportProfile WHERE WageDataExportProfileID = @p0", Key);
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
+        public void DradaNixOpensWithTheTasksOfTheDepartment()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = InsertAbsenceData();
+                DeletePlannerData(db);
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Planner season', @p1, @p2)", Key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+                db.ExecuteNonQuery("INSERT INTO ABGruppe (ABGruppeID, Name, ShortName) VALUES (@p0, 'Lighting', 'L')", Key);
+                db.ExecuteNonQuery("UPDATE AB SET ABGruppeID = @p0 WHERE ABId = @p0", Key);
+                db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (@p0, 'Planner stage')", Key);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name) VALUES (@p0, 'Rehearsal')", Key);
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (@p0, 'Tosca')", Key);
+                db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (@p0, @p1, @p2, @p3, @p0, @p0, @p0)", Key, DateTime.Today, DateTime.Today.AddHours(10), DateTime.Today.AddHours(13));
+                db.ExecuteNonQuery("INSERT INTO AuffTechAufgabe (AuffNr, ABGruppeID, Note) VALUES (@p0, @p0, 'Focus the lights')", Key);
+                ts_evt.BasicCache.Clear();
+                // The planner shows the department the user chose last.
+                ts_DataSetting_C.SetUserSetting("dradaNix", "DisplaySettings", new Jalbeno.Perso.BedarfsPlan.DradaNixSettings { DepartmentXml = Key, ShowActivitiyBoundTasks = true, ShowShift1 = true });
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.demos.showdradanixview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.frmDradaNix>().Single();
+                    var tasks = (PlexityHide.GTP.Gantt)view.Controls.Find("ganttBottom", true).Single();
+                    // The department's work group with the task of the day.
+                    var row = PlexityHide.GTP.Gantt.GanttRowFromGridNode(tasks.GridProperties.RootNodes[0].SubNodes.Single());
+                    Assert.Equal("Focus the lights", ((System.Collections.IEnumerable)row.Layers[0].DataSource).Cast<Jalbeno.DataClasses.Dispo.ts_DataAuffTechAufgabe>().Single().Note);
+                });
+                DeletePlannerData(db);
+                DeleteRosterData(db);
+            });
+        }
+
+        private static void DeletePlannerData(TsDBA db)
+        {
+            foreach (string table in new[] { "AuffTechAufgabe:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Stueck:SNr", "Buehne:Nr", "Spielzeit:SpzNr", "ABGruppe:ABGruppeID" })
+                db.ExecuteNonQuery("DELETE FROM " + table.Split(':')[0] + " WHERE " + table.Split(':')[1] + " = @p0", Key);
+        }
+    }
+}
