@@ -16,6 +16,12 @@ namespace Jalbeno
             return values.Contains(value);
         }
 
+        /// <summary>Whether the value is set and one of the values.</summary>
+        public static bool EqualsAny<T>(this T? value, System.Collections.Generic.IEnumerable<T> values) where T : struct
+        {
+            return value.HasValue && values.Contains(value.Value);
+        }
+
         /// <summary>Whether the text equals one of the texts, ignoring case.</summary>
         public static bool EqualsAnyIC(this string value, params string[] values)
         {

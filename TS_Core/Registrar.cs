@@ -1,11 +1,15 @@
 using System.Resources;
 using Jalbeno.Core.Actions;
 using Jalbeno.Core.Commands;
+using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Services;
+using Unity;
 
 namespace Jalbeno.Core
 {
-    public class Registrar : IRegistrar
+#pragma warning disable 612,618
+    public class Registrar : IRegistrar, IViewRegistrar
+#pragma warning restore 612,618
     {
         private readonly IActionService m_actionService;
         private readonly ICommandService m_commandService;
@@ -31,6 +35,7 @@ namespace Jalbeno.Core
 
         public ICommandRegistrar RegisterView(ViewConfiguration view)
         {
+            Dependency.Container.RegisterInstance(view.Id, view);
             return new CommandRegistrar(this, view);
         }
 

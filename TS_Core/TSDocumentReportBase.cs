@@ -1,4 +1,7 @@
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
+using Jalbeno.Framework;
 using Jalbeno.Framework.Document;
 
 namespace Jalbeno.Core
@@ -34,5 +37,42 @@ namespace Jalbeno.Core
         }
 
         protected abstract TsDocument CreateDocument();
+
+        /// <summary>The image the report is shown with; null for none.</summary>
+        public virtual Image IconImage
+        {
+            get { return null; }
+        }
+
+        /// <summary>Raised while the document is built (percent and what is done).</summary>
+        public event StatusChangedEventHandler ProgressChanged;
+
+        protected void OnProgressChanged(int percent, string statusInfo)
+        {
+            if (ProgressChanged != null)
+            {
+                ProgressChanged(this, new StatusChangedEventArgs(statusInfo, percent, null));
+            }
+        }
+
+        /// <summary>Called by the preview once it shows the report.</summary>
+        public void PreviewShown()
+        {
+            OnPreviewShown();
+        }
+
+        /// <summary>Called by the preview before it closes; the report may cancel the closing.</summary>
+        public void BeforePreviewClosing(CancelEventArgs e)
+        {
+            OnBeforePreviewClosing(e);
+        }
+
+        protected virtual void OnPreviewShown()
+        {
+        }
+
+        protected virtual void OnBeforePreviewClosing(CancelEventArgs e)
+        {
+        }
     }
 }

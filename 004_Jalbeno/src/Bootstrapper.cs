@@ -108,8 +108,6 @@ namespace Jalbeno
             RegisterTypeIfMissing<IJobService, JobService>(true);
 
             // The services the IPC server's RemoteDailyScheduleService answers through.
-            RegisterTypeIfMissing<IContactService, ContactService>(true);
-            RegisterTypeIfMissing<IContactViewService, Core.Forms.Services.ContactViewService>(true);
             RegisterTypeIfMissing<IActivityService, ActivityService>(true);
             RegisterTypeIfMissing<IActivityViewService, Core.Forms.Services.ActivityViewService>(true);
             RegisterTypeIfMissing<ICastService, CastService>(true);

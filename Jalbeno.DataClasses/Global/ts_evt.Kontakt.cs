@@ -18,6 +18,12 @@ namespace Jalbeno.DataClasses.Global
             { ts_Module.mLeistungsmodul, new[] { JalbenoProduct.Performance, JalbenoProduct.PerformanceMaster } }
         };
 
+        /// <summary>The modules the licence brings, as flags.</summary>
+        public static ts_Module ModulFlag
+        {
+            get { return s_moduleProducts.Keys.Where(HasModul).Aggregate(ts_Module.None, (modules, module) => modules | module); }
+        }
+
         /// <summary>Whether the licence brings the module (through one of the licensed products).</summary>
         public static bool HasModul(ts_Module module)
         {

@@ -170,6 +170,10 @@ namespace Jalbeno.DataClasses.Perso
             HOLIDAYCURRENT = 225,
             Gesundschreiben_3011 = 226,
             Gesundschreibung_3011 = Gesundschreiben_3011,
+            // The formulas whose values part 008 reckons (its IFormulaInformation classes).
+            DifficultyBonusFormula = 227,
+            SalaryOfDayFormula = 228,
+            DebitReportFormula = 229,
             LEAVE = Urlaub,
             _3011_Urlaub = Urlaub,
             UrlaubFaktor = Urlaub,

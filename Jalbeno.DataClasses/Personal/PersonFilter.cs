@@ -74,7 +74,8 @@ namespace Jalbeno.DataClasses.Personal
             OnlyPersons = Person,
             OnlyPersonen = Person,
             Employed = Person,
-            PersonWithContract = Person
+            PersonWithContract = Person,
+            ContactAndProductionPerson = All
         }
     }
 }

@@ -73,6 +73,7 @@ namespace Jalbeno.DataClasses.Personal
                         Parameter(where, filter.Period.Value.Start.Date), Parameter(where, ts_DataClass.DayAfter(filter.Period.Value.End))));
                 where.AddRaw(string.Join(" OR ", inPeriod));
             }
+            AddPersoConditions(where, filter);
             if (!string.IsNullOrEmpty(filter.Where))
             {
                 // The condition may name the persons "t" or "PersH".

@@ -16,6 +16,12 @@ namespace Jalbeno.DataClasses.Plan
             TableBorderWidth = 0.3;
         }
 
+        /// <summary>The contact categories the list keeps (their keys); null or empty for all.</summary>
+        public List<string> ContactCategoryNodeNames { get; set; }
+
+        /// <summary>The kinds of contracts the list keeps.</summary>
+        public ts_DataAddressPlan.ContractType FilterGuest { get; set; }
+
         /// <summary>The sortings of the rows, in their order.</summary>
         public List<PersonFilter.SortBy> Sortings { get; set; }
 

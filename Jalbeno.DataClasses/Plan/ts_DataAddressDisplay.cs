@@ -47,6 +47,13 @@ namespace Jalbeno.DataClasses.Plan
             set { Set("Composite", value); }
         }
 
+        /// <summary>The text shown (the Composite); "[value]" stands for the value of the field.</summary>
+        public string Characters
+        {
+            get { return Composite; }
+            set { Composite = value; }
+        }
+
         /// <summary>The field shown.</summary>
         public string ContentPath
         {

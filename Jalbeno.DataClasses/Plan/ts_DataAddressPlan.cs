@@ -11,7 +11,7 @@ using Jalbeno.Framework;
 
 namespace Jalbeno.DataClasses.Plan
 {
-    /// <summary>One row of the table AddressPlan: an address list: whom it lists (CastSelection), how it groups them, its title (with fields), its page, font and columns (ts_DataAddressPlanCol) and further settings.</summary>
+    /// <summary>One row of the table AddressPlan: an address list: whom it lists (CastSelection), how it groups them, its title (with fields), its page, font and columns (ts_DataAddressColumn) and further settings.</summary>
     public class ts_DataAddressPlan : ts_DataRecord, IPlan
     {
         private static readonly string[] s_columns = { "Name", "Header", "Grouping", "FilterProductionteam", "FilterSex", "FilterWithBirthday", "Landscape", "PaperKind", "FontFamily", "FontSize", "Settings" };
@@ -104,7 +104,7 @@ namespace Jalbeno.DataClasses.Plan
             set { Set("Settings", value); }
         }
 
-        private List<ts_DataAddressPlanCol> m_planCols;
+        private List<ts_DataAddressColumn> m_planCols;
         private AddressPlanSettings m_settings;
 
         /// <summary>How a list groups its rows; some groupings go by two names.</summary>
@@ -132,7 +132,45 @@ namespace Jalbeno.DataClasses.Plan
             PersonBased = 10,
             CastBased = 11,
             ContractBased = 12,
-            CrewBased = 13
+            CrewBased = 13,
+            // The names part 008 gives the selections (its wizard, settings form and plan view).
+            None = ProducationTeam,
+            FreeCasting = ProducationTeam,
+            GuestList = ProducationTeam,
+            ONLY_PRODUCTIONTEAM = Production,
+            ProductionGuestList = Production,
+            Filmcast = Cast,
+            Actors = Cast,
+            DistProd = Cast,
+            ProductionCastList = Cast,
+            Seasoncast = Season,
+            Single = Season,
+            AllPersons = Season,
+            Contract = Contracts,
+            ContractType = Contracts,
+            ContractGuestlist = Contracts
+        }
+
+        /// <summary>The kinds of contracts a list keeps.</summary>
+        public enum ContractType
+        {
+            Both = 0,
+            Employee = 1,
+            Guest = 2
+        }
+
+        /// <summary>The kinds of contracts the list keeps (kept in the settings).</summary>
+        public ContractType FilterGuest
+        {
+            get { return Settings.FilterGuest; }
+            set { Settings.FilterGuest = value; }
+        }
+
+        /// <summary>Whether the list keeps active or inactive persons (the settings' ActiveInactiveFilter).</summary>
+        public FilterActiveInactivePersons ActiveInactivePersons
+        {
+            get { return Settings.ActiveInactiveFilter; }
+            set { Settings.ActiveInactiveFilter = value; }
         }
 
         /// <summary>The font of the list.</summary>
@@ -147,9 +185,9 @@ namespace Jalbeno.DataClasses.Plan
         }
 
         /// <summary>The columns, in their order.</summary>
-        public List<ts_DataAddressPlanCol> PlanCols
+        public List<ts_DataAddressColumn> PlanCols
         {
-            get { return m_planCols ?? (m_planCols = Connection.Load(ts_DataAddressPlanCol.SelectSql + " WHERE t.AddressPlanId = @p0 ORDER BY t.Sort, t.AddressPlanColId", r => new ts_DataAddressPlanCol(Connection, r), AddressPlanId)); }
+            get { return m_planCols ?? (m_planCols = Connection.Load(ts_DataAddressColumn.SelectSql + " WHERE t.AddressPlanId = @p0 ORDER BY t.Sort, t.AddressPlanColId", r => new ts_DataAddressColumn(Connection, r), AddressPlanId)); }
         }
 
         /// <summary>The further settings (kept as XML in the column Settings).</summary>
@@ -172,7 +210,17 @@ namespace Jalbeno.DataClasses.Plan
                 new XmlSerializer(typeof(AddressPlanSettings)).Serialize(writer, m_settings);
                 SettingsXml = writer.ToString();
             }
-            return base.Save(out message);
+            bool saved = base.Save(out message);
+            if (saved && m_planCols != null)
+            {
+                // The columns (saved by the caller) belong to the plan, in their order.
+                for (int i = 0; i < m_planCols.Count; i++)
+                {
+                    m_planCols[i].AddressPlanId = AddressPlanId;
+                    m_planCols[i].Sort = i;
+                }
+            }
+            return saved;
         }
 
         public override string ToString()

@@ -26,6 +26,22 @@ namespace Jalbeno.Framework.Tools
             }
         }
 
+        /// <summary>Reads an object of the type from the XML string; false (and null) when the string holds none.</summary>
+        public static bool TryDeserializeFromXmlString(Type type, string xml, out object obj)
+        {
+            try
+            {
+                using (var reader = new StringReader(xml))
+                    obj = new XmlSerializer(type).Deserialize(reader);
+                return true;
+            }
+            catch (InvalidOperationException)
+            {
+                obj = null;
+                return false;
+            }
+        }
+
         /// <summary>Reads an object of type T from the XML string; false (and the default of T) when the string holds none.</summary>
         public static bool TryDeserializeFromXmlString<T>(string xml, out T obj)
         {

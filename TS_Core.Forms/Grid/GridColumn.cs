@@ -31,6 +31,9 @@ namespace Jalbeno.Core.Forms.Grid
 
         public string Name { get; set; }
 
+        /// <summary>The choices of the column's values (an edited text picks one of them); null for none.</summary>
+        public GridColumnLookupConfiguration LookupConfigurationData { get; set; }
+
         public string Caption { get; set; }
 
         public Type DataType { get; set; }

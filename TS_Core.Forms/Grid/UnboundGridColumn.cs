@@ -34,8 +34,6 @@ namespace Jalbeno.Core.Forms.Grid
         {
         }
 
-        public GridColumnLookupConfiguration LookupConfigurationData { get; set; }
-
         public override object GetValue(object data)
         {
             return m_getValue(data);

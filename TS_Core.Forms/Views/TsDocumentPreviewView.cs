@@ -1,9 +1,24 @@
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using C1.C1Preview;
+using C1.Win.C1Preview;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.Forms.Regions;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Framework.Forms.C1DocumentRenderer;
 
 namespace Jalbeno.Core.Forms.Views
 {
-    /// <summary>The preview of a document: what its mail function (PropertyBag "mailfunction") is given.</summary>
-    public class TsDocumentPreviewView
+    /// <summary>
+    /// The preview of a report (a TSDocumentReportBase): its settings control above, "Show" builds the report's
+    /// document after its filter (CreateFilter) and shows it in the print preview. The report is the PropertyBag's
+    /// "report", or a new one of the type "reporttype" names (TsDocumentPreviewViewConfiguration.ReportType); an artistic
+    /// report (ITSDocumentArtisticReport) is shown chosen in the artistic report selection;
+    /// "mailfunction" is what mails a document of the preview.
+    /// </summary>
+    public class TsDocumentPreviewView : ViewBase, IConfigurable<IViewConfiguration>
     {
         /// <summary>Mails the document the preview saved.</summary>
         public delegate void MailDocument(object sender, MaildocumentEventArgs e);
@@ -17,6 +32,80 @@ namespace Jalbeno.Core.Forms.Views
             }
 
             public string Path { get; private set; }
+        }
+
+        private readonly C1PrintPreviewControl m_preview = new C1PrintPreviewControl { Dock = DockStyle.Fill };
+        private readonly Panel m_settingsPanel = new Panel { Dock = DockStyle.Top, AutoSize = true };
+        private readonly Button m_showButton = new Button { Text = "Show", Dock = DockStyle.Top };
+        private TSDocumentReportBase m_report;
+
+        public TsDocumentPreviewView()
+        {
+            Controls.Add(m_preview);
+            Controls.Add(m_showButton);
+            Controls.Add(m_settingsPanel);
+            m_showButton.Click += (sender, e) => ShowDocument();
+            ViewClosing += (sender, e) =>
+            {
+                if (m_report != null)
+                    m_report.BeforePreviewClosing(e);
+            };
+        }
+
+        /// <summary>The report shown.</summary>
+        public TSDocumentReportBase Report
+        {
+            get { return m_report; }
+        }
+
+        /// <summary>The document shown (a C1PrintDocument); null before "Show".</summary>
+        public C1PrintDocument Document
+        {
+            get { return m_preview.Document as C1PrintDocument; }
+        }
+
+        public void Configure(IViewConfiguration configuration)
+        {
+            IDictionary<string, object> properties = configuration.PropertyBag;
+            object value;
+            if (properties.TryGetValue("report", out value))
+                m_report = (TSDocumentReportBase)value;
+            else if (properties.TryGetValue(TsDocumentPreviewViewConfiguration.ReportTypeProperty, out value))
+                m_report = (TSDocumentReportBase)Dependency.Resolve(Type.GetType((string)value, true));
+            if (m_report == null)
+                return;
+            if (m_report is ITSDocumentArtisticReport)
+            {
+                // An artistic report is shown within the artistic report selection (period, season), chosen there.
+                var selection = new TSDocumentArtisticReportSelection();
+                selection.Select(m_report.GetType());
+                m_report = selection;
+            }
+            Caption = m_report.Caption;
+            if (m_report.SettingsControl != null)
+            {
+                m_report.SettingsControl.Dock = DockStyle.Top;
+                m_settingsPanel.Controls.Add(m_report.SettingsControl);
+            }
+            m_report.PreviewShown();
+            if (m_report.LoadReportWhenDisplayed)
+                ShowDocument();
+        }
+
+        /// <summary>Builds the report's document after its settings and shows it; false (with the reason shown) when the settings do not do.</summary>
+        public bool ShowDocument()
+        {
+            string message;
+            if (!m_report.CreateFilter(out message))
+            {
+                if (!string.IsNullOrEmpty(message))
+                    Dependency.Resolve<IMessageService>().ShowWarning(message);
+                return false;
+            }
+            var document = new C1PrintDocument();
+            m_report.GetDocument().RenderDocument(new C1RendererFactory(document));
+            m_preview.Document = document;
+            return true;
         }
     }
 }

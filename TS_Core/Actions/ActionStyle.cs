@@ -7,6 +7,7 @@ namespace Jalbeno.Core.Actions
         Default,
         /// <summary>An entry that opens the actions whose ParentId is its Id.</summary>
         Dropdown,
+        DropDown = Dropdown,
         Separator,
         /// <summary>A toolbar button that executes its command and opens the actions whose ParentId is its Id from its arrow.</summary>
         SplitButton,

@@ -14,6 +14,9 @@ namespace Jalbeno.Core.Commands
         /// <summary>The permissions the dialog names (comma separated).</summary>
         public string RequiredPermissions { get; set; }
 
+        /// <summary>The database roles the dialog names (comma separated).</summary>
+        public string RequiredRoles { get; set; }
+
         protected internal override void Execute(object parameter)
         {
             Type type = Type.GetType(DialogType, true);

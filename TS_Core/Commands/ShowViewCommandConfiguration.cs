@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalbeno.Core.InversionOfControl;
@@ -12,6 +13,12 @@ namespace Jalbeno.Core.Commands
     public class ShowViewCommandConfiguration : CommandConfiguration
     {
         internal ViewConfiguration View { get; set; }
+
+        /// <summary>The Id of the view shown, for a command registered on its own (not by RegisterView().WithCommand()).</summary>
+        public string ViewId { get; set; }
+
+        /// <summary>Values the view is shown with besides the parameter's (e.g. the page to show).</summary>
+        public List<Tuple<string, string>> ViewParameters { get; set; }
 
         protected internal override void Execute(object parameter)
         {
@@ -28,7 +35,14 @@ namespace Jalbeno.Core.Commands
                     }
                 }
             }
-            Dependency.Resolve<IViewService>().ShowView(View, properties);
+            if (ViewParameters != null)
+            {
+                foreach (Tuple<string, string> viewParameter in ViewParameters)
+                {
+                    properties[viewParameter.Item1] = viewParameter.Item2;
+                }
+            }
+            Dependency.Resolve<IViewService>().ShowView(View ?? Dependency.Resolve<ViewConfiguration>(ViewId), properties);
         }
     }
 }

@@ -6,6 +6,8 @@ namespace Jalbeno.Core.Services
         /// <summary>It ends, reporting the error.</summary>
         Cancel = 0,
         /// <summary>It asks whether to try again.</summary>
-        Retry = 1
+        Retry = 1,
+        /// <summary>It asks whether to try again (yes), go on (no) or cancel.</summary>
+        AskYesNoCancel = Retry
     }
 }

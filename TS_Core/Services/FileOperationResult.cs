@@ -4,6 +4,7 @@ namespace Jalbeno.Core.Services
     public enum FileOperationResult
     {
         OK = 0,
+        Sucessful = OK,
         Canceled = 1,
         Failed = 2
     }

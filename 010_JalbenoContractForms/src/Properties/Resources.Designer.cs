@@ -57,5 +57,15 @@ namespace Jalbeno.Contract.Forms.Properties
         {
             get { return ResourceManager.GetString("ContractExportView_PageCaption"); }
         }
+
+        internal static string ContractValidationOptionPage_Category
+        {
+            get { return ResourceManager.GetString("ContractValidationOptionPage_Category"); }
+        }
+
+        internal static string ContractValidationOptionPage_PageCaption
+        {
+            get { return ResourceManager.GetString("ContractValidationOptionPage_PageCaption"); }
+        }
     }
 }

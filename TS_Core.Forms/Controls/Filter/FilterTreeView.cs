@@ -83,6 +83,13 @@ namespace Jalbeno.Core.Controls.Filter
             }
         }
 
+        /// <summary>Checks or unchecks every node.</summary>
+        public void SetAllCheckState(bool check)
+        {
+            foreach (TreeNode node in Nodes())
+                node.Checked = check;
+        }
+
         protected abstract void Fill();
 
         protected void AddNode(string name, string text, object tag)

@@ -11,6 +11,8 @@ namespace Jalbeno.Core.Controls.Filter
         MultiNoSublevel,
         Multi = Multiple,
         MultiSelect = Multiple,
-        CheckBoxes = Multiple
+        CheckBoxes = Multiple,
+        Check = Multiple,
+        CheckBox = Multiple
     }
 }

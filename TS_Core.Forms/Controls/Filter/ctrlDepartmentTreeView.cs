@@ -22,6 +22,12 @@ namespace Jalbeno.Core.Controls.Filter
             set { ActiveNodeNames = value == null ? null : value.Select(d => d.DienstplanArtenID.ToString()).ToList(); }
         }
 
+        /// <summary>All departments of the tree.</summary>
+        public IList<ts_DataDienstplanArten> AllDepartments
+        {
+            get { return Nodes().Select(n => (ts_DataDienstplanArten)n.Tag).ToList(); }
+        }
+
         /// <summary>Fills the tree with the user's departments of the module (all modules for none).</summary>
         public void Fill(ts_Module module)
         {

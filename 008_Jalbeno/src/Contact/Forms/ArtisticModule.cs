@@ -1,6 +1,7 @@
 using Microsoft.Practices.Prism.Modularity;
 using Jalbeno.Core;
 using Jalbeno.Core.Actions;
+using Jalbeno.Core.ActionConfigurations;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Views;
@@ -8,7 +9,9 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.PlanGenerator;
 using Jalbeno.DataClasses.Security;
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Productions;
+#endif
 using Jalbeno.Kontakt.Forms.Controls;
 using Jalbeno.Library.Works;
 
@@ -37,8 +40,11 @@ namespace Jalbeno.Contact.Forms
         /// </summary>
         public void Initialize()
         {
+#if TS_CHOR
             //Rollen Boni
             Dependency.Register<IRoleExtendingInformationPage, Chor.Forms.ctrlRoleBonus>(false, "RoleBonuses");
+#endif
+#if TS_DISPO_FORMS
 
             // The name "WorkVersionRolesPage" is the key for this page among other
             // IWorkVersionPage registrations.
@@ -47,6 +53,7 @@ namespace Jalbeno.Contact.Forms
             // Keyed by the report type's full name, so moving or renaming the class also changes
             // its registration key.
             Dependency.Register<ITSDocumentArtisticReport, Dispo.Forms.Cast.CollectiveDutyReport>(false, typeof (Dispo.Forms.Cast.CollectiveDutyReport).FullName);
+#endif
 
             //Ersatzkraftfenster über MainToolbar
             #region Personalausfallfenster
@@ -182,7 +189,9 @@ namespace Jalbeno.Contact.Forms
 
             // The production manager is a singleton, so every resolve of IProductionManager
             // returns one shared instance.
+#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IProductionManager, ProductionManager>();
+#endif
 
             #region Wartezeiten
 
@@ -204,11 +213,14 @@ namespace Jalbeno.Contact.Forms
 
             Dependency.Register<IPersStateService, Contact.Services.PersStateService>(true);
 
+#if TS_DISPO_FORMS
             Dependency.Register<IActivityBasedPlanGeneratorService, ActivityBasedPlanGeneratorService>(true);
+#endif
 
             //Register ICastViewService
-            Dependency.Register<ICastViewService, Dispo.Forms.Services.CastViewService>(true);
+            Dependency.Register<ICastViewService, Core.Forms.Services.CastViewService>(true);
 
+#if TS_DISPO_FORMS
             #region Produktionsregistrierung
 
             // Bearbeiten-Ansicht der Produktionsdaten
@@ -228,6 +240,7 @@ namespace Jalbeno.Contact.Forms
             }
 
             #endregion
+#endif
         }
 
         #endregion

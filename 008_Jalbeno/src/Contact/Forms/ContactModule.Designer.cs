@@ -5,7 +5,6 @@ using Jalbeno.Core.Actions;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.InversionOfControl;
-using Jalbeno.Core.Runtime;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Kontakt;
 

@@ -7,7 +7,6 @@ using Jalbeno.Core.Actions;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Views;
-using Jalbeno.Core.IO.PageReport;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.PlanGenerator;
 using Jalbeno.DataClasses.Security;
@@ -37,7 +36,7 @@ namespace Jalbeno.Contact.Forms
         public void Initialize()
         {
             //Contract Export
-            Dependency.RegisterSingleton<Contract.IContractExportManager, Contract.ContractExportManager>();
+            Dependency.RegisterSingleton<Jalbeno.Contract.IContractExportManager, Jalbeno.Contract.ContractExportManager>();
 
             Dependency.Register<Core.Jobs.IJob, ImportAddressDataJob>(false, "importjob");
             Dependency.Register<Core.Interfaces.IContractDataService, Kontakt.Services.ContractDataService>(true);
@@ -47,7 +46,7 @@ namespace Jalbeno.Contact.Forms
 
             Dependency.Register<Core.Interfaces.IContactViewService, Kontakt.Services.ContactViewService>(true);
 
-            Dependency.Register<Contract.IContractService, Contract.ContractService>(true);
+            Dependency.Register<Jalbeno.Contract.IContractService, Jalbeno.Contract.ContractService>(true);
 
             #region Adressplan
 
@@ -69,7 +68,7 @@ namespace Jalbeno.Contact.Forms
                                       typeof(ctrl_Presse)
                                   };
             foreach (var ctrl in StammdatenPages)
-                Dependency.Register(typeof(DataClasses.IPersonTabControl), ctrl, false, ctrl.FullName);
+                Dependency.Register(typeof(IPersonTabControl), ctrl, false, ctrl.FullName);
 
             #endregion
 

@@ -5,7 +5,9 @@ using Jalbeno.Contract.Export.Csv;
 using Jalbeno.Contract.Export.FixedFieldLength;
 using Jalbeno.Contract.Forms.Export;
 using Jalbeno.Contract.Forms.Settings;
+#if CONTRACT_WPF_DASHBOARDPAGES
 using Jalbeno.Contract.Wpf.DashboardPages;
+#endif
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Configuration;
@@ -15,7 +17,9 @@ using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Jobs;
 using Jalbeno.Core.Wpf.Dashboard;
 using Jalbeno.DataClasses.Security;
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.Services;
+#endif
 using Jalbeno.Dispo.Wpf.DashboardPages;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Kontakt.Contracts;
@@ -73,7 +77,7 @@ namespace Jalbeno.Contact.Forms
             });
 
             // OrderIndex 4 places contract tracking among the management menu entries.
-            contractView.AsAction(new Core.Actions.ManagementChildActionConfiguration
+            contractView.AsAction(new Core.ActionConfigurations.ManagementChildActionConfiguration
             {
                 Id = "mainmenu.management.showContractTrackingView",
                 LabelId = "ContractTracking",
@@ -84,9 +88,13 @@ namespace Jalbeno.Contact.Forms
             // Each dashboard provider is paired with a singleton notification service, so one
             // service instance is shared by all its users.
             Dependency.Register<IDashboardViewProvider, ContractTrackingDashboardViewProvider>(false, "ContractTrackingDashboardViewProvider");
+#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IContractTrackingNotifyService, ContractTrackingNotifyService>();
+#endif
 
+#if CONTRACT_WPF_DASHBOARDPAGES
             Dependency.Register<IDashboardViewProvider, ContractValidationDashboardViewProvider>(false, "ContractValidationDashboardViewProvider");
+#endif
             Dependency.RegisterSingleton<IContractNotificationService, ContractNotificationService>();
         }
 

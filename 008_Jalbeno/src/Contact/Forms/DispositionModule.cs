@@ -1,11 +1,25 @@
+#if TS_DISPO_FORMS
 using Infragistics.Win.UltraWinGrid;
+#endif
 using Microsoft.Practices.Prism.Modularity;
+#if TS_DISPO_FORMS
 using Jalbeno.Chor.DataModel.Activities;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Chor.DataModel.Products;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Chor.Forms;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Chor.Services;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Contact.DataModel.Persons;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Contact.Forms.Controls;
+#endif
 using Jalbeno.Contact.Forms.Filter;
 using Jalbeno.Core;
 using Jalbeno.Core.ActionConfigurations;
@@ -14,36 +28,78 @@ using Jalbeno.Core.Commands;
 using Jalbeno.Core.Configuration;
 using Jalbeno.Core.DataModel;
 using Jalbeno.Core.Forms;
+#if TS_DISPO_FORMS
 using Jalbeno.Core.Forms.Perso;
+#endif
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Services;
 using Jalbeno.DataClasses;
+#if TS_DISPO_FORMS
 using Jalbeno.DataClasses.Common;
+#endif
 using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Perso.Report;
 using Jalbeno.DataClasses.Security;
+#if TS_DISPO_FORMS
 using Jalbeno.DataClasses.StammdatenTemplates;
+#endif
 using Jalbeno.Dispo;
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.ActivityCalendarTemplates;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.ActivityRequests;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.ActivityRoomReservations;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Activities;
+#endif
 using Jalbeno.Dispo.Cast;
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.Activities;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.History;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.Productions;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.ReservationRequests;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.Services;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.Tours;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.History;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Options;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Productions;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Services.ActivityRequests;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.StammdatenTemplates;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.StammdatenTemplates.ActivityCalendarTemplates;
+#endif
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Tours;
-using Microsoft.Practices.Unity;
+#endif
+using Unity;
+using Unity.Injection;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Kontakt.Contracts;
@@ -53,7 +109,9 @@ using Jalbeno.Core.Wpf.Dashboard;
 using Jalbeno.Dispo.Wpf.DashboardPages;
 using Jalbeno.Perso.Rapport;
 using Jalbeno.Perso.Services;
+#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Plan;
+#endif
 using Jalbeno.Disposition;
 
 namespace Jalbeno.Contact.Forms
@@ -90,8 +148,10 @@ namespace Jalbeno.Contact.Forms
         {
             // Several ICreateCashCommand implementations are registered under one interface, each
             // with its own string key. A duplicate key would make the two registrations collide.
+#if TS_DISPO_FORMS
             Dependency.Register<ICreateCashCommand, CreateDepartmentCashCommand>(false, "CreateDepartmentCashCommand");
             Dependency.Register<ICreateCashCommand, Jalbeno.Dispo.Forms.Payment.CreateEmptyDepartmentCashCommand>(false, "CreateEmptyDepartmentCashCommand");
+#endif
             // An InjectionConstructor with no arguments makes Unity build RapportManager through
             // its parameterless constructor. Without it, Unity picks the constructor with the most
             // parameters and tries to resolve each of them.
@@ -106,41 +166,53 @@ namespace Jalbeno.Contact.Forms
             // Each formula information is registered under a distinct name so that all of them can
             // be registered side by side. The repository registered next is a singleton, so one
             // instance is shared for the lifetime of the application.
+#if DIFFICULTY_BONUS_DATA
             Dependency.Register<IFormulaInformation, DifficultyBonusFormulaInformation>(false, "DifficultyBonusFormulaInformation");
+#endif
             Dependency.Register<IFormulaInformation, SalaryOfDayFormulaInformation>(false, "SalaryOfDayFormulaInformation");
             Dependency.Register<IFormulaInformation, Contact.Forms.FormulaInformation.DebitReportFormulaInformation>(false, "DebitReportFormulaInformation");
 
             Dependency.RegisterSingleton<IFormulaInformationRepository, FormulaInformationRepository>();
 
+#if TS_DISPO_FORMS
             Dependency.Register<IActivityRequestNotifyingService, ActivityRequestNotifyingService>();
+#endif
 
             // Unlike most services here, CastService is registered with the flag set to true and
             // without a name.
             Dependency.Register<ICastService, CastService>(true);
 
+#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IRoleManager, RoleManager>();
 
             Dependency.Register<ICountdownTemplatesControl, ctrlCountdownTemplate>();
             Dependency.RegisterSingleton<ICountDownManager, CountDownManager>();
+#endif
 
             Dependency.RegisterSingleton<IContractViewService, ContractViewService>();
 
+#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<ICountdownSchedulingService, CountdownSchedulingService>();
+#endif
 
             Dependency.Register<IPersonTabControl, ctrlContract>(false, "ctrlContract");
 
             Dependency.RegisterSingleton<IActivityService, ActivityService>();
-            Dependency.RegisterSingleton<IActivityViewService, ActivityViewService>();
+            Dependency.RegisterSingleton<IActivityViewService, Core.Forms.Services.ActivityViewService>();
 
+#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IActivityDepartmentInformationService, ActivityDepartmentInformationService>();
             Dependency.RegisterSingleton<IProductionDepartmentInformationService, ProductionDepartmentInformationService>();
+#endif
 
 
+#if TS_DISPO_FORMS
             Dependency.Register<IOptionsPage, Jalbeno.Dispo.Forms.Tours.TourOptionsPage>(false, "TourOptionsPage");
             // This page is keyed by FullName, namespace included, while the tour page uses a fixed
             // string. Both keys must stay distinct for the two pages to coexist under
             // IOptionsPage.
             Dependency.Register<IOptionsPage, ContactSettingsPage>(false, typeof(ContactSettingsPage).FullName);
+#endif
 
             // Five contract date creation commands share ICreateContractDateCommand. The string
             // key is the only thing that tells them apart, so each key must stay unique.
@@ -157,6 +229,7 @@ namespace Jalbeno.Contact.Forms
             m_registrar.RegisterAction(new ManagementActionConfiguration());
             m_registrar.RegisterAction(new ClosingsActionConfiguration());
 
+#if TS_DISPO_FORMS
             // Each activity list grouping is keyed by its own class name as a literal string. A
             // renamed class keeps its old key until the string is edited too.
             Dependency.Register<IActivityListGrouping, ActivityGroupingProduction>(false, "ActivityGroupingProduction");
@@ -170,6 +243,7 @@ namespace Jalbeno.Contact.Forms
             Dependency.Register<IActivityListGrouping, ActivityGroupingStages>(false, "ActivityGroupingStages");
             Dependency.Register<IActivityListGrouping, ActivityGroupingStageGroups>(false, "ActivityGroupingStageGroups");
 
+#endif
             // The dashboard providers share IDashboardViewProvider. The reservation requests
             // provider is keyed "RoomReservationDashboardViewProvider", which differs from its
             // class name, so it must be looked up under that string.
@@ -179,14 +253,19 @@ namespace Jalbeno.Contact.Forms
             Dependency.Register<IDashboardViewProvider, HistoryDashboardViewProvider>(false,
               "HistoryDashboardViewProvider");
 
+#if TS_DISPO_FORMS
             Dependency.Register<IHistoryDashboardViewSettings, HistoryDashboardViewSettingsEditorDialog>();
+#endif
 
             Dependency.Register<IDashboardViewProvider, ReservationRequestsDashboardViewProvider>(false,
               "RoomReservationDashboardViewProvider");
 
+#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IProductionTextCaptions, ProductionTextCaptions>();
+#endif
             Dependency.RegisterSingleton<IShiftService, ShiftService>();
 
+#if TS_DISPO_FORMS
             // The activity list templates are registered with the flag set to true, like the daily
             // schedule templates. Their keys are literal class names.
             Dependency.Register<Dispo.ActivityListTemplates.IActivityListTemplate, Dispo.ActivityListTemplates.ActivityListTemplateProductions>(true, "ActivityListTemplateProductions");
@@ -256,6 +335,7 @@ namespace Jalbeno.Contact.Forms
                 Dependency.Register(typeof(ICastAndPersStatusPlanTemplate), type, false, type.FullName);
             }
 
+#endif
             // ImplementingType values are assembly-qualified name strings, written as
             // "Namespace.Type, Assembly". They are resolved only at run time, so renaming or
             // moving a form does not break the build. The mismatch shows up only when the view is

@@ -22,7 +22,7 @@ using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Annotations;
 using Jalbeno.Framework.Converter.Interfaces;
-using Jalbeno.Framework.Document.TsBorder;
+using static Jalbeno.Framework.Document.TsBorder;
 using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Tools;

@@ -5,6 +5,7 @@ using Jalbeno.DataClasses.Plan;
 using Jalbeno.Framework;
 using Jalbeno.Framework.Forms.WinFormsWizard;
 using Jalbeno.Framework.Tools;
+using Jalbeno.Framework.Extensions;
 
 namespace Jalbeno.Contact.Forms.AddressPlanWizard {
     /// <summary>

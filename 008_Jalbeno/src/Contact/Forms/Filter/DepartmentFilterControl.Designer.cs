@@ -31,7 +31,7 @@ namespace Jalbeno.Contact.Forms.Filter
 			var resources = new System.ComponentModel.ComponentResourceManager(typeof(DepartmentFilterControl));
 			this.lblDate = new System.Windows.Forms.Label();
 			this.dtpDate = new Framework.Forms.NullableDatePicker();
-			this.ctrlDepartmentTreeView1 = new Core.Forms.FilterControls.ctrlDepartmentTreeView();
+			this.ctrlDepartmentTreeView1 = new Core.Controls.Filter.ctrlDepartmentTreeView();
 			this.cboEmployeeOrGuest = new DevExpress.XtraEditors.LookUpEdit();
 			((System.ComponentModel.ISupportInitialize)(this.cboEmployeeOrGuest.Properties)).BeginInit();
 			this.SuspendLayout();
@@ -81,7 +81,7 @@ namespace Jalbeno.Contact.Forms.Filter
 
 		private System.Windows.Forms.Label lblDate;
 		private Framework.Forms.NullableDatePicker dtpDate;
-		private Core.Forms.FilterControls.ctrlDepartmentTreeView ctrlDepartmentTreeView1;
+		private Core.Controls.Filter.ctrlDepartmentTreeView ctrlDepartmentTreeView1;
 		private DevExpress.XtraEditors.LookUpEdit cboEmployeeOrGuest;
 	}
 }

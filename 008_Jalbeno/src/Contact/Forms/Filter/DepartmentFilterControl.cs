@@ -1,14 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinListView;
-using Infragistics.Win.UltraWinTabControl;
-using Jalbeno.Core.Extensions;
 using Jalbeno.Core.Interfaces;
-using Jalbeno.Core.Interfaces.Security;
 using Jalbeno.Core.Services;
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Base;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
@@ -36,7 +30,7 @@ namespace Jalbeno.Contact.Forms.Filter
 				return;
 
 			dtpDate.Value = DateTime.Today;
-			ctrlDepartmentTreeView1.Fill(Global.ts_evt.ModulFlag);
+			ctrlDepartmentTreeView1.Fill(DataClasses.Global.ts_evt.ModulFlag);
 			cboEmployeeOrGuest.SetEnum<EmployeeOrExtern>();
 			m_isInitialized = true;
 		}

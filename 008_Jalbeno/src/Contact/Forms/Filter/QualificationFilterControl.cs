@@ -1,16 +1,10 @@
 using System.Windows.Forms;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinListView;
-using Infragistics.Win.UltraWinTabControl;
-using Jalbeno.Core.Extensions;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.Services;
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Base;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework;
-using Jalbeno.Framework.Entity;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.Contact.Forms.Filter

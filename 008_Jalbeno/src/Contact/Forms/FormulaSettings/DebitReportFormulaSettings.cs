@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Xml.Serialization;
 using Jalbeno.Contact.Forms.Properties;
-using Jalbeno.Core.Localization;
 using Jalbeno.Framework.Forms;
 
 namespace Jalbeno.Contact.Forms.FormulaSettings

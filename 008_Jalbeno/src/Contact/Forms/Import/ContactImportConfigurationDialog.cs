@@ -87,7 +87,7 @@ namespace Jalbeno.Contact.Forms.Import
             cboAfterImportActions.Properties.DropDownRows = afterImportActions.Count;
             // This gives the lookup a valid FileAction before any settings are loaded, for the
             // same unboxing reason.
-            cboAfterImportActions.EditValue = FileAction.None;
+            cboAfterImportActions.EditValue = FileAction.Nothing;
 
             cboDefaultOwner.Properties.ValueMember = "Value";
             cboDefaultOwner.Properties.DisplayMember = "Name";
@@ -174,7 +174,7 @@ namespace Jalbeno.Contact.Forms.Import
 
             // This runs after the columns exist because UpdateControls rebinds the grid. If
             // nothing is stored, the constructor defaults stay: an empty mapping list and
-            // FileAction.None.
+            // FileAction.Nothing.
             LoadSettings();
         }
 
@@ -410,7 +410,7 @@ namespace Jalbeno.Contact.Forms.Import
         private void cboAfterImportActions_EditValueChanged(object sender, EventArgs e)
         {
             var fileAction = (FileAction) cboAfterImportActions.EditValue;
-            if (fileAction == FileAction.MoveToTarget)
+            if (fileAction == FileAction.MoveFile)
             {
                 lblMoveFileTargetFolder.Visible = true;
                 txtTargetFolder.Visible = true;

@@ -7,16 +7,16 @@ using Jalbeno.DataClasses.Global;
 namespace Jalbeno.DataClasses.Plan
 {
     /// <summary>One row of the table AddressPlanCol: a column of an address list: its caption, width and font size and what it shows (ts_DataAddressDisplay).</summary>
-    public class ts_DataAddressPlanCol : ts_DataRecord
+    public class ts_DataAddressColumn : ts_DataRecord
     {
         private static readonly string[] s_columns = { "AddressPlanId", "Sort", "ColumnCaption", "Width", "FontSize" };
         internal static readonly string SelectSql = Select("AddressPlanCol", "AddressPlanColId", s_columns);
 
-        internal ts_DataAddressPlanCol(TsDBA connection) : base(connection)
+        internal ts_DataAddressColumn(TsDBA connection) : base(connection)
         {
         }
 
-        internal ts_DataAddressPlanCol(TsDBA connection, IDataRecord record) : base(connection, record)
+        internal ts_DataAddressColumn(TsDBA connection, IDataRecord record) : base(connection, record)
         {
         }
 
@@ -56,12 +56,27 @@ namespace Jalbeno.DataClasses.Plan
             set { Set("FontSize", value); }
         }
 
-        private List<ts_DataAddressDisplay> m_content;
+        private ts_DataAddressDisplay_C m_content;
 
         /// <summary>What the column shows, in its order.</summary>
-        public List<ts_DataAddressDisplay> Content
+        public ts_DataAddressDisplay_C Content
         {
-            get { return m_content ?? (m_content = Connection.Load(ts_DataAddressDisplay.SelectSql + " WHERE t.AddressPlanColId = @p0 ORDER BY t.Sort, t.AddressDisplayId", r => new ts_DataAddressDisplay(Connection, r), Value)); }
+            get { return m_content ?? (m_content = new ts_DataAddressDisplay_C(Connection, IsNew ? -1 : Value)); }
+        }
+
+        /// <summary>Saves the column; its parts (not saved here) then belong to it, in their order.</summary>
+        public override bool Save(out string message)
+        {
+            bool saved = base.Save(out message);
+            if (saved && m_content != null)
+            {
+                for (int i = 0; i < m_content.Count; i++)
+                {
+                    m_content[i].AddressPlanColId = Value;
+                    m_content[i].Sort = i;
+                }
+            }
+            return saved;
         }
     }
 }

@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Contact.Forms.AddressPlanWizard;
+using Jalbeno.Contact.Forms.Filter;
+using Jalbeno.Contact.Forms.Import;
+using Jalbeno.Core;
+using Jalbeno.Core.Forms;
+using Jalbeno.Core.Forms.Views;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Perso.Report;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Plan;
+using Jalbeno.Framework.Forms.WinFormsWizard;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Kontakt.Import;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Export.ExportTests;
+using static Jalbeno.Tests.Order.OrderTests;
+
+namespace Jalbeno.Tests.ContactForms
+{
+    /// <summary>
+    /// Part 008 (TS_Contact.Forms) in the started program, on rows the tests put into the database of db/create (keys
+    /// from 830000 on): its menu entries, the address plan wizard, the automatic import settings, the person filters
+    /// and a time-account formula.
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class ContactFormsTests
+    {
+        private static void DeleteTestRows(TsDBA db)
+        {
+            foreach (string tableKey in new[] { "DienstplanEintrag:ContractID", "PersContractRolle:ContractID", "PersContractPerso:ContractID", "PersContract:ContractID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
+                                                "Qualification_Person:PersNr", "Qualification:QualificationID", "SalaryLevelData:SalaryLevelId", "SalaryLevel:SalaryLevelId", "Personal:PersNr",
+                                                "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 830000 AND " + parts[1] + " < 840000");
+            }
+            db.ExecuteNonQuery("DELETE FROM AddressDisplay WHERE AddressPlanColId IN (SELECT c.AddressPlanColId FROM AddressPlanCol c JOIN AddressPlan p ON p.AddressPlanId = c.AddressPlanId WHERE p.Name = 'Contact forms test')");
+            db.ExecuteNonQuery("DELETE FROM AddressPlanCol WHERE AddressPlanId IN (SELECT p.AddressPlanId FROM AddressPlan p WHERE p.Name = 'Contact forms test')");
+            db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE Name = 'Contact forms test'");
+        }
+
+        /// <summary>What the menu entry opened: the view shown in the main window, or the exception of its command.</summary>
+        private static string Open(Form window, ToolStripItem entry)
+        {
+            var before = new HashSet<Control>(All(window));
+            try
+            {
+                entry.PerformClick();
+            }
+            catch (Exception exception)
+            {
+                while (exception.InnerException != null)
+                    exception = exception.InnerException;
+                return exception.GetType().Name;
+            }
+            return All(window).Where(c => !before.Contains(c) && c.GetType().Assembly != typeof(Control).Assembly).Select(c => c.GetType().Name).FirstOrDefault();
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+        }
+
+        private static readonly string[] s_menuEntries =
+        {
+            "mainmenu.output.showaddresslistview", "mainmenu.management.showpersonsview", "mainmenu.tools.importpersons", "mainmenu.tools.showautomaticpersonsimportdialog",
+            "mainmenu.management.searchpersons", "mainmenu.management.showContractTrackingView", "mainmenu.output.showartisticreportview", "mainmenu.management.showproductionsview",
+            "mainmenu.management.showdepartmentbasedinformationview", "mainmenu.dispo.showartisitccastview", "mainmenu.closings.showannualaccountsview", "mainmenu.dispo.showdispocalendarview",
+            "mainmenu.management.showplanpermissionsettingsview", "mainmenu.management.showsearchcontractsview", "mainmenu.Dispo.CountdownScheduleAction",
+            "mainmenu.management.showdutyrosterconfigurationview", "mainmenu.extras.showhistoryview", "mainmenu.closings.showtimeaccountsview", "mainmenu.dispo.showtourmanagementview"
+        };
+
+        private static readonly string[] s_toolbarEntries =
+        {
+            "maintoolbar.showaddresslistview", "maintoolbar.showpersonsview", "maintoolbar.showpersonsview.calendarpage", "maintoolbar.searchpersons", "maintoolbar.dispo.showproductionsview",
+            "maintoolbar.chor.showartisitccastview", "maintoolbar.showdispocalendarview", "maintoolbar.showsearchcontractsview"
+        };
+
+        [Fact]
+        public void EveryActionOfTheModulesIsInTheMenusAndTheBuiltViewsOpen()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                // The login may view the contract tracking (a group of the area Contracts).
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (830001, 'Tracking group', 0, FALSE, TRUE)");
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (830001, @p0, 830001, 2104, 2048, 2)", db.UserName);
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        List<ToolStripItem> menu = Items(window.MainMenuStrip.Items).ToList();
+                        List<ToolStripItem> toolbar = Items(((ToolStrip)window.Controls.Find("maintoolbar", true).Single()).Items).ToList();
+                        results.Add(string.Join(",", s_menuEntries.Where(id => menu.Count(i => i.Name == id) != 1)));
+                        results.Add(string.Join(",", s_toolbarEntries.Where(id => toolbar.All(i => i.Name != id))));
+                        // The automatic import dialog is modal (its settings are tested on their own).
+                        results.AddRange(s_menuEntries.Where(id => id != "mainmenu.tools.showautomaticpersonsimportdialog").Select(id => id + "=" + Open(window, menu.Single(i => i.Name == id))));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                DeleteTestRows(db);
+                Hand(results.ToArray());
+            });
+
+            // Every entry is there once (the countdown schedule is registered twice, as one entry).
+            Assert.Equal(new[] { "", "" }, result.Take(2));
+            // The views of the parts in the build open; those of TS_Dispo.Forms and TS_Chor and the persons import view are not in the build.
+            Assert.Equal(new[]
+            {
+                "mainmenu.output.showaddresslistview=TypeLoadException", "mainmenu.management.showpersonsview=frmPersDetail", "mainmenu.tools.importpersons=TypeLoadException",
+                "mainmenu.management.searchpersons=frmPersSuche",
+                "mainmenu.management.showContractTrackingView=ContractTrackingView", "mainmenu.output.showartisticreportview=TsDocumentPreviewView",
+                "mainmenu.management.showproductionsview=TypeLoadException", "mainmenu.management.showdepartmentbasedinformationview=TypeLoadException",
+                "mainmenu.dispo.showartisitccastview=TypeLoadException", "mainmenu.closings.showannualaccountsview=AnnualAccountsDialog",
+                "mainmenu.dispo.showdispocalendarview=TypeLoadException", "mainmenu.management.showplanpermissionsettingsview=TypeLoadException",
+                "mainmenu.management.showsearchcontractsview=frmVertragsSuche", "mainmenu.Dispo.CountdownScheduleAction=TypeLoadException",
+                "mainmenu.management.showdutyrosterconfigurationview=frmDienstplanEinstellungen", "mainmenu.extras.showhistoryview=TypeLoadException",
+                "mainmenu.closings.showtimeaccountsview=frmZeitkontenMonat", "mainmenu.dispo.showtourmanagementview=TypeLoadException"
+            }, result.Skip(2));
+        }
+
+        [Fact]
+        public void BudgetReportEntryOfTheOutputMenuOpensTheArtisticReportWithItsReport()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        ToolStripItem entry = Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.budget.showbudgetcostincomeview");
+                        entry.PerformClick();
+                        var view = Find<TsDocumentPreviewView>(window);
+                        var selection = (TSDocumentArtisticReportSelection)view.Report;
+                        results.Add(selection.SelectedReport.GetType().FullName);
+                        selection.Period = new Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                        results.Add(view.ShowDocument().ToString());
+                        results.Add((view.Document != null).ToString());
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "Jalbeno.Budget.PerformanceCostsIncomeRapport", "True", "True" }, result);
+        }
+
+        [Fact]
+        public void AddressPlanWizardWritesAPlanWithTheColumnsOfItsLayout()
+        {
+            string[] result = Result(() =>
+            {
+                var messages = new RecordingMessageService();
+                ProgramStart.Start(messages);
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
+                wizard.Show();
+                // The start page: a phone list.
+                ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
+                wizard.Next();
+                Control name = wizard.Controls.Find("txtName", true).Single();
+                name.Text = "Contact forms test";
+                name.DataBindings["Text"].WriteValue(); // as leaving the field does
+                wizard.Next(); // filter
+                wizard.Next(); // columns
+                wizard.Next(); // summary
+                string summaryPage = wizard.CurrentPage.GetType().Name;
+                wizard.Next(); // finish: the plan is saved as the wizard closes
+                ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).SingleOrDefault(p => p.Name == "Contact forms test");
+                if (plan == null)
+                {
+                    Hand(summaryPage, wizard.DialogResult.ToString(), string.Join("|", messages.Messages));
+                    return;
+                }
+                Hand(summaryPage, wizard.DialogResult.ToString(), string.Join(",", plan.PlanCols.Select(c => c.ColumnCaption)),
+                     string.Join(",", plan.PlanCols.SelectMany(c => c.Content).Select(d => d.ContentPath)));
+                DeleteTestRows(db);
+            });
+
+            Assert.Equal(new[] { "NewAddressPlanSummaryPage", "OK", "Title,First name,Last name,Phone (private),Phone (business),Mobile" }, result.Take(3));
+            Assert.Contains("lastname", result[3].Split(','));
+        }
+
+        [Fact]
+        public void AutomaticImportSettingsAreSavedWhenTheDialogClosesAndReadBackWhenItOpens()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                string identityField = ImportUtility.LookupImportFields<ts_DataPersonal>().OfType<IIdentityField<ts_DataPersonal>>().First().FieldId;
+                var dialog = new ContactImportConfigurationDialog();
+                dialog.Show();
+                dialog.Controls.Find("txtSourceFolder", true).Single().Text = "/srv/import";
+                var mappings = (List<FieldMapping>)((ctrlDataClassGrid)dialog.Controls.Find("ctrlDataClassGrid", true).Single()).DataSource;
+                mappings.Add(new FieldMapping { FieldNameInFile = "Nr", FieldId = identityField, IsIdentityMapping = true });
+                dialog.Close();
+                var reopened = new ContactImportConfigurationDialog();
+                reopened.Show();
+                var readBack = (List<FieldMapping>)((ctrlDataClassGrid)reopened.Controls.Find("ctrlDataClassGrid", true).Single()).DataSource;
+                Hand(dialog.IsDisposed.ToString(), reopened.Controls.Find("txtSourceFolder", true).Single().Text,
+                     string.Join(",", readBack.Select(m => m.FieldNameInFile + ">" + (m.FieldId == identityField) + ":" + m.IsIdentityMapping)));
+                reopened.Dispose();
+            });
+
+            Assert.Equal(new[] { "True", "/srv/import", "Nr>True:True" }, result);
+        }
+
+        [Fact]
+        public void PersonFiltersOfDepartmentAndQualificationNarrowThePersonsList()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (830001, 'Ada', 'Filter', 'Filter, Ada'), (830002, 'Ben', 'Filter', 'Filter, Ben')");
+                // The department of a group the login is a member of.
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (830001, 'Filter group', 0, FALSE, TRUE)");
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (830001, @p0, 830001, 5, 0, 2)", db.UserName);
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, GruppeID) VALUES (830001, 'Filter department', 'FD', 830001)");
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (830001, 'Filter area', 830001)");
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon) VALUES (830001, 830001, @p0)", DateTime.Today.AddYears(-1));
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (830001, 830001, TRUE)");
+                db.ExecuteNonQuery("INSERT INTO Qualification (QualificationID, Name) VALUES (830001, 'Filter violin')");
+                db.ExecuteNonQuery("INSERT INTO Qualification_Person (PersNr, QualificationID) VALUES (830002, 830001)");
+                ts_evt.BasicCache.Clear();
+                var filters = Dependency.ResolveAll<IPersonFilterControl>().ToList();
+                var department = filters.OfType<DepartmentFilterControl>().Single();
+                var qualification = filters.OfType<QualificationFilterControl>().Single();
+                var results = new List<string>();
+                foreach (IPersonFilterControl control in new IPersonFilterControl[] { department, qualification })
+                {
+                    var host = new Form();
+                    host.Controls.Add((Control)control);
+                    host.Show();
+                    control.LoadData();
+                    var tree = All((Control)control).OfType<Jalbeno.Core.Controls.Filter.FilterTreeView>().Single();
+                    tree.ActiveNodeNames = new List<string> { "830001" };
+                    var filter = new PersonFilter { Lastname = "Filter" };
+                    control.AddFilterConditions(filter);
+                    results.Add(control.HasCondition + ":" + string.Join(",", new ts_DataPersonal_C(db, filter).Select(p => p.Vorname)));
+                    host.Dispose();
+                }
+                results.Add(string.Join(",", new ts_DataPersonal_C(db, new PersonFilter { Lastname = "Filter" }).Select(p => p.Vorname)));
+                DeleteTestRows(db);
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "True:Ada", "True:Ben", "Ada,Ben" }, result);
+        }
+
+        [Fact]
+        public void SalaryOfTheDayFormulaReckonsTheDailyRatePlusTheWorkedHoursAtTheHourlyRate()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                var day = new DateTime(2031, 6, 2);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (830001, 'Ada', 'Formula', 'Formula, Ada')");
+                db.ExecuteNonQuery("INSERT INTO SalaryLevel (SalaryLevelId, SalaryLevelName) VALUES (830001, 'Formula level')");
+                db.ExecuteNonQuery("INSERT INTO SalaryLevelData (SalaryLevelDataId, SalaryLevelId, ValidFrom, ValidTo, HourlyRate, DailyRate) VALUES (830001, 830001, @p0, @p1, 12, 80)", new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis) VALUES (830001, 830001, @p0, @p1)", new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractID, SalaryLevelId) VALUES (830001, 830001)");
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, TotalWorkingMinutes) VALUES (830001, @p0, 0, @p1, @p2, 450)",
+                    day, day.AddHours(9), day.AddHours(16.5));
+                ts_evt.BasicCache.Clear();
+                var contract = new ts_DataPersContract_C(db, 830001).Single();
+                IDataDienstplanEintrag entry = new ts_DataDienstplanEintrag_C(db, new DienstplanFilter(new Zeitraum(day, day)) { Contract = contract }).Single();
+                IFormulaInformationRepository repository = Dependency.Resolve<IFormulaInformationRepository>();
+                IFormulaInformation information = repository.GetInformation(ts_DataZeitkonten.eFormula.SalaryOfDayFormula);
+                var values = new List<string>();
+                foreach (Jalbeno.Perso.Rapport.SalaryOfDayReportColumnOutputStyle style in Enum.GetValues(typeof(Jalbeno.Perso.Rapport.SalaryOfDayReportColumnOutputStyle)))
+                {
+                    var settings = new Jalbeno.Perso.Rapport.SalaryOfDayReportColumnSettings { OutputStyle = style };
+                    values.Add(style + "=" + Convert.ToDouble(information.GetValue(entry, null, settings)).ToString(System.Globalization.CultureInfo.InvariantCulture) + (information.ShowSum(settings) ? "+" : ""));
+                }
+                DeleteTestRows(db);
+                Hand(values.ToArray());
+            });
+
+            // 80 + 7.5 hours at 12 = 170; only amounts of hours and salary are summed.
+            Assert.Equal(new[] { "CalculatedSalary=170+", "WorkHours=7.5+", "HourlySalaryRate=12", "DailySalaryRate=80" }, result);
+        }
+    }
+}
