@@ -34,7 +34,8 @@ namespace Jalbeno.Tests.Kontakt
         /// the user writes and Floria Rossi (812001) and Gioachino Rossini (812002) into the database.</summary>
         private static void Start()
         {
-            ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes });
+            // No product's modules: the test registers the pages it edits (008's further pages are not its job).
+            ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes }, new JalbenoProduct[0]);
             DesignUtilities.InDesignMode = false;
             Dependency.RegisterSingleton<Jalbeno.Kontakt.IMailMergeService, Jalbeno.Kontakt.MailMergeService>();
             Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);

@@ -41,7 +41,7 @@ namespace Jalbeno.Kontakt.Addressplan
             foreach (var item in ts_Tools.EnumToList<ts_DataAddressPlan.CastSelection>())
             {
                 var plans = new Dictionary<ts_DataAddressPlan.GroupingEnum, AddressPlanGrouping>();
-                m_groupings.Add(item.Key, plans);
+                m_groupings[item.Key] = plans; // a selection of several names (ts_DataAddressPlan.CastSelection) is listed once
 
                 var possibleGroupings = GetPossibleAddressPlanGroupings(item.Key);
                 foreach (var grouping in possibleGroupings)

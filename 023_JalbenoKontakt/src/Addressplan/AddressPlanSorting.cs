@@ -40,7 +40,7 @@ namespace Jalbeno.Kontakt.Addressplan
             foreach (var item in ts_Tools.EnumToList<ts_DataAddressPlan.CastSelection>())
             {
                 var plans = new Dictionary<PersonFilter.SortBy, AddressPlanSorting>();
-                m_sortings.Add(item.Key, plans);
+                m_sortings[item.Key] = plans; // a selection of several names is listed once
 
                 var possibleSortings = GetPossibleAddressPlanSorting(item.Key);
                 foreach (var grouping in possibleSortings)
