@@ -100,9 +100,10 @@ namespace Jalbeno.Tests.ContactForms
                 DesignUtilities.InDesignMode = false;
                 TsDBA db = ts_evt.aktConnection;
                 DeleteTestRows(db);
-                // The login may view the contract tracking (a group of the area Contracts).
+                // The login may view the contract tracking (a group of the area Contracts) and the contracts (area Contract).
                 db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (830001, 'Tracking group', 0, FALSE, TRUE)");
-                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (830001, @p0, 830001, 2104, 2048, 2)", db.UserName);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (830001, @p0, 830001, @p1, 2048, 2), (830002, @p0, 830001, @p2, 0, 2)",
+                    db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contracts, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contract);
                 var results = new List<string>();
                 shell.MainWindowShown += (sender, e) =>
                 {
