@@ -172,6 +172,10 @@ namespace Jalbeno.DataClasses.Perso
             /// <summary>The stage account: the services of the cast (chorus, ballet, orchestra), closed per year.</summary>
             Buehne = 227,
             Gesundschreibung_3011 = Gesundschreiben_3011,
+            // The formulas whose values part 008 reckons (its IFormulaInformation classes).
+            DifficultyBonusFormula = 227,
+            SalaryOfDayFormula = 228,
+            DebitReportFormula = 229,
             LEAVE = Urlaub,
             _3011_Urlaub = Urlaub,
             UrlaubFaktor = Urlaub,

@@ -21,7 +21,6 @@ namespace Jalbeno.Core.Regions
         private readonly IRegionManager m_regionManager;
         private readonly IMessageService m_messageService;
         private readonly Dictionary<string, Control> m_openViews = new Dictionary<string, Control>();
-        private readonly Dictionary<string, ViewConfiguration> m_registeredViews = new Dictionary<string, ViewConfiguration>();
 
         public ViewService(IUnityContainer container, IRegionManager regionManager, IMessageService messageService)
         {
@@ -32,17 +31,17 @@ namespace Jalbeno.Core.Regions
 
         public void RegisterView(ViewConfiguration view)
         {
-            m_registeredViews[view.Id] = view;
+            m_container.RegisterInstance(view.Id, view);
         }
 
         public void ShowView(string viewId, object parameter, bool singleInstance)
         {
-            ViewConfiguration registered;
-            if (!m_registeredViews.TryGetValue(viewId, out registered))
+            if (!m_container.IsRegistered<ViewConfiguration>(viewId))
             {
                 m_messageService.ShowWarning("The view " + viewId + " is not registered.");
                 return;
             }
+            var registered = m_container.Resolve<ViewConfiguration>(viewId);
             var view = new ViewConfiguration
             {
                 Id = singleInstance ? registered.Id : null,

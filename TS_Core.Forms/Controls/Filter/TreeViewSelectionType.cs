@@ -12,6 +12,8 @@ namespace Jalbeno.Core.Controls.Filter
         Multi = Multiple,
         MultiSelect = Multiple,
         CheckBoxes = Multiple,
-        Extended = Multiple
+        Extended = Multiple,
+        Check = Multiple,
+        CheckBox = Multiple
     }
 }
