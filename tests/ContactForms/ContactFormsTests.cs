@@ -140,7 +140,7 @@ namespace Jalbeno.Tests.ContactForms
                 "mainmenu.management.searchpersons=frmPersSuche",
                 "mainmenu.management.showContractTrackingView=ContractTrackingView", "mainmenu.output.showartisticreportview=TsDocumentPreviewView",
                 "mainmenu.management.showproductionsview=TypeLoadException", "mainmenu.management.showdepartmentbasedinformationview=TypeLoadException",
-                "mainmenu.dispo.showartisitccastview=TypeLoadException", "mainmenu.closings.showannualaccountsview=AnnualAccountsDialog",
+                "mainmenu.dispo.showartisitccastview=frmMABesetzung", "mainmenu.closings.showannualaccountsview=AnnualAccountsDialog",
                 "mainmenu.dispo.showdispocalendarview=TypeLoadException", "mainmenu.management.showplanpermissionsettingsview=TypeLoadException",
                 "mainmenu.management.showsearchcontractsview=frmVertragsSuche", "mainmenu.Dispo.CountdownScheduleAction=TypeLoadException",
                 "mainmenu.management.showdutyrosterconfigurationview=frmDienstplanEinstellungen", "mainmenu.extras.showhistoryview=TypeLoadException",
@@ -232,6 +232,7 @@ namespace Jalbeno.Tests.ContactForms
                 ProgramStart.Start(new RecordingMessageService());
                 DesignUtilities.InDesignMode = false;
                 string identityField = ImportUtility.LookupImportFields<ts_DataPersonal>().OfType<IIdentityField<ts_DataPersonal>>().First().FieldId;
+                ts_DataSetting_C.DeleteSetting("Import", "AutomaticContactImport");
                 var dialog = new ContactImportConfigurationDialog();
                 dialog.Show();
                 dialog.Controls.Find("txtSourceFolder", true).Single().Text = "/srv/import";
