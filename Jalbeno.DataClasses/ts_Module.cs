@@ -98,6 +98,8 @@ namespace Jalbeno.DataClasses
         TS_Dispo = Dispo,
         Orchester = Orchestra,
         ORCH = Orchestra,
-        CHOR = Choir
+        CHOR = Choir,
+        /// <summary>The forecast calculations of the orchestra.</summary>
+        Calculated = 8388608
     }
 }

@@ -429,7 +429,7 @@ namespace Jalbeno.Core.Forms
             m_grid.ContextMenuStrip = menu;
         }
 
-        /// <summary>Adds a row with a new object (from AddingNew, else of the list's item type).</summary>
+        /// <summary>Adds a row with a new object (the DALObject's, which AddingNew may set up or replace, else of the list's item type).</summary>
         public void AddNew()
         {
             IList list = List;
@@ -438,15 +438,15 @@ namespace Jalbeno.Core.Forms
                 return;
             }
             AddingNewEventArgs args = new AddingNewEventArgs();
-            if (AddingNew != null)
-            {
-                AddingNew(this, args);
-            }
-            if (args.NewObject == null && DALObject != null)
+            if (DALObject != null)
             {
                 MethodInfo getNew = DALObject.GetType().GetMethod("GetNew", Type.EmptyTypes);
                 if (getNew != null)
                     args.NewObject = getNew.Invoke(DALObject, null);
+            }
+            if (AddingNew != null)
+            {
+                AddingNew(this, args);
             }
             object item = args.NewObject ?? Activator.CreateInstance(ItemType(list));
             list.Add(item);

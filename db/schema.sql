@@ -2204,6 +2204,39 @@ CREATE TABLE ProductionDepartmentInfo (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Issue 20, part 026: resource types and resources (instruments), the instruments persons own, the share of a full
+-- post of a contract type.
+CREATE TABLE ResourceType (
+    ResourceTypeId SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NOT NULL,
+    Category INT NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE Resource (
+    ResourceId SERIAL PRIMARY KEY,
+    Name VARCHAR(100) NOT NULL,
+    ResourceTypeId INT NOT NULL REFERENCES ResourceType,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+CREATE TABLE ResourceObject (
+    ResourceObjectId SERIAL PRIMARY KEY,
+    PersNr INT NOT NULL,
+    ResourceId INT NULL,
+    Name VARCHAR(255) NULL,
+    ValueEstimatedBy VARCHAR(255) NULL,
+    ResourceValue DOUBLE PRECISION NULL,
+    IsPrivate BOOLEAN NULL,
+    IsForOpenAirTheater BOOLEAN NULL,
+    IsGuestPerformanceCapable BOOLEAN NULL,
+    HasDecreaseInValue BOOLEAN NULL,
+    IsAssured BOOLEAN NULL,
+    Note TEXT NULL,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+ALTER TABLE PersContractType ADD COLUMN WorkPercent DOUBLE PRECISION NOT NULL DEFAULT 100;
 
 -- Issue 19 (part 005, budget): the budget values of price categories (capacity offset, average prices by
 -- utilisation, most income), subscriptions (seats and average price), activity details (incomes, visitors, a

@@ -115,6 +115,7 @@ namespace Jalbeno
             RegisterTypeIfMissing<ICastService, CastService>(true);
             RegisterTypeIfMissing<ICastViewService, Core.Forms.Services.CastViewService>(true);
             RegisterTypeIfMissing<DataClasses.Dispo.IProductionDepartmentInformationService, ProductionDepartmentInformationService>(true);
+            RegisterTypeIfMissing<DataClasses.Dispo.IActivityDepartmentInformationService, ActivityDepartmentInformationService>(true);
             RegisterTypeIfMissing<IDailyScheduleService, DailyScheduleService>(true);
             
             RegisterTypeIfMissing<IModuleLoadErrorStrategy, ModuleLoadErrorStrategy>(false);

@@ -14,6 +14,12 @@ namespace Jalbeno.DataClasses.Dispo
             return this.LoadBesetzungSoli(m_season);
         }
 
+        /// <summary>The roles of the productions owned by the group.</summary>
+        public ts_DataBesetzungStd_C(TsDBA connection, IEnumerable<ts_DataStueck> productions, ts_DataGroup group)
+            : this(connection, new RoleFilter { Productions = productions, Owner = group })
+        {
+        }
+
         /// <summary>The roles of the production owned by the group; with inPerformance given only those (not) in the performance.</summary>
         public ts_DataBesetzungStd_C(TsDBA connection, ts_DataStueck production, ts_DataGroup group, bool? inPerformance)
         {

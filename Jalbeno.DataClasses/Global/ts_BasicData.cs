@@ -128,6 +128,12 @@ namespace Jalbeno.DataClasses.Global
         /// <summary>Note resource types (ts_DataNoteResourceType_C).</summary>
         ts_DataNoteResourceType = 16,
 
+        /// <summary>The rows of the table UserGruppe of all users (ts_DataUserGruppe_C).</summary>
+        ts_DataUserGruppe = 2601,
+
+        /// <summary>Resources such as instruments (ts_DataInstrumentResource_C).</summary>
+        Instruments = 2602,
+
         // The kinds the contacts and contracts (part 023) cache, under the names the part gives them.
 
         /// <summary>Salutations (ts_DataAnrede_C).</summary>

@@ -67,7 +67,9 @@ namespace Jalbeno.DataClasses.Security
             Mit = Personendaten,
             Schluessel = Tabelle,
             ModulgruppenBasis = ModulGruppenrechte,
-            BereichLesenSchreiben = ContractTabAccessPermissions
+            BereichLesenSchreiben = ContractTabAccessPermissions,
+            /// <summary>The departments whose forecast of the orchestra (part 026) may be calculated.</summary>
+            Abrufmodul = 2601
         }
 
         internal ts_DataUserGruppe(TsDBA connection, IDataRecord record, ts_DataGroup group) : base(connection, record)

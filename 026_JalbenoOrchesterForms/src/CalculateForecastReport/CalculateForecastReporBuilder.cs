@@ -173,7 +173,7 @@ namespace Jalbeno.Orchester.Forms.CalculateForecastReport
              var productions = dataauff.GroupBy(n => n.Stueck).Select(n => new Productions
                                                                                {
                                                                                    Production= n.Key,
-                                                                                   CountActivities = n.Sum(n3 => activityService.GetDepartmentInformation(n3, settings.Department).GetShiftCount()) 
+                                                                                   CountActivities = n.Sum(n3 => activityService.GetShiftCount(n3, settings.Department)) 
                                                                                }).OrderBy(n => n.Production.Titel).ToList();
             
             // Staffing entries are loaded only for the productions found in the period and are

@@ -8,6 +8,9 @@ namespace Jalbeno.Core.Controls.Filter
         /// <summary>Whether only the public categories are offered.</summary>
         public bool OnlyPublic { get; set; }
 
+        /// <summary>Whether stage rehearsals are offered too (the categories know no stage rehearsals apart: all are offered).</summary>
+        public bool WithStageRehearsals { get; set; }
+
         /// <summary>The checked categories.</summary>
         public System.Collections.Generic.IList<ts_DataAuffTyp> ActivityTypes
         {

@@ -177,13 +177,13 @@ namespace Jalbeno.Chor.Forms {
 
                 foreach (var t in personsAndRolesToCast) {
                     AddCast(
-                        ac: t.Item2,
-                        empPlan: t.Item1,
-                        role: t.Item3,
+                        auff: t.Item2,
+                        contract: t.Item1,
+                        bes: t.Item3,
                         manager: manager,
-                        fixCast: !(cr.r1 == cr.r2),
+                        checkOverlapping: !(cr.r1 == cr.r2),
                         shiftCount: shiftCount,
-                        isSoliCast: t.Item4);
+                        addBonusForQualificationNotInContract: t.Item4);
                 }
             }
         }
