@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Core;
@@ -6,6 +7,7 @@ using Jalbeno.Core.Forms;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
@@ -24,6 +26,7 @@ namespace Jalbeno.Tests.Chor
         private static TsDBA Start()
         {
             ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Orchester, JalbenoProduct.TS_Orchester });
+            DesignUtilities.InDesignMode = false;
             TsDBA db = ts_evt.aktConnection;
             db.ExecuteNonQuery("DELETE FROM ResourceObject WHERE PersNr BETWEEN 852000 AND 852999");
             foreach (string tableKey in new[] { "Resource:ResourceId", "ResourceType:ResourceTypeId", "Personal:PersNr" })
@@ -33,6 +36,61 @@ namespace Jalbeno.Tests.Chor
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (852001, 'Aida', 'Verdi', 'Verdi, Aida')");
             ts_evt.BasicCache.Clear();
             return db;
+        }
+
+        /// <summary>
+        /// The orchestra's department (its group the user belongs to) with the work area Violins and the collective Orchestra (852002),
+        /// Aida Verdi's permanent contract there, and a performance of Aida on 7 March 2040 cast with the collective and Aida Verdi.
+        /// </summary>
+        private static void InsertPlanData(TsDBA db)
+        {
+            foreach (string tableKey in new[] { "Besetzung:CastId", "Auff:AuffNr", "BesetzungStd:Rolleid", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Buehne:Nr", "PersContractPerso:ContractID",
+                                                 "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
+                                                 "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
+                db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 852000 AND 852999");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (852002, '', 'Orchestra', 'Orchestra')");
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (852001, 'Orchestra', @p0, TRUE, TRUE)", (int)ts_Module.Orchestra);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (852001, @p0, 852001, @p1, @p2)",
+                db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo, (int)GroupRight.Write);
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (852001, 'Orchestra', 852001)");
+            db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (852001, 'Violins', 852001)");
+            db.ExecuteNonQuery("INSERT INTO DepartmentCollective (DepartmentCollectiveID, DienstplanArtenID, PersNr) VALUES (852001, 852001, 852002)");
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul) VALUES (852001, 'Permanent', @p0, @p1)", (int)ts_DataPersContractType.ts_VArt.Dauervertrag, (int)ts_Module.Orchestra);
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VorlagenId, GruppeID) VALUES (852001, 852001, @p0, @p1, 852001, 852001)",
+                new DateTime(2039, 8, 1), new DateTime(2041, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (852001, 852001, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende, IsRehearsalSeason) VALUES (852001, '2039/40', @p0, @p1, FALSE)", new DateTime(2039, 8, 1), new DateTime(2040, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, PrintName, CategoryID, BaseCategory) VALUES (852001, 'Vorstellung', 'V', 1, @p0)", (long)ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung);
+            db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name, ShortName) VALUES (852001, 'Grosses Haus', 'GH')");
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (852001, 'Aida', TRUE)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, GruppeID) VALUES (852001, 852001, 'Violin 1', 852001)");
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (852001, @p0, @p1, @p2, 852001, 852001, 852001)",
+                new DateTime(2040, 3, 7), new DateTime(2040, 3, 7, 19, 30, 0), new DateTime(2040, 3, 7, 22, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, ContractID) VALUES (852001, 852001, 852001, 852002, 1, NULL), (852002, 852001, 852001, 852001, 1, 852001)");
+            ts_evt.BasicCache.Clear();
+            ts_evt.Security = new ts_Security();
+        }
+
+        private static string TableText(Jalbeno.Framework.Document.TsDocument document)
+        {
+            return string.Join("\n", document.Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
+                .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text + string.Concat(c.ChildElements.OfType<Jalbeno.Framework.Document.TextElement>().Select(t => t.Text))))));
+        }
+
+        [Fact]
+        public void PerformanceListReportMarksTheCastMusiciansOfTheDepartment()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                InsertPlanData(Start());
+                var report = (TSDocumentReportBase)Dependency.Resolve<ITSDocumentArtisticReport>("PerformanceListReport");
+                ((ITSDocumentArtisticReport)report).Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2040, 3, 5), new DateTime(2040, 3, 11));
+                new Form { Controls = { report.SettingsControl } }.Show();
+                string message;
+                Assert.True(report.CreateFilter(out message), message);
+                // The performance's column pair, the work area and the cast musician marked.
+                Assert.EndsWith("19:30 V Aida|19:30 V Aida\n|Violins\nX|Aida Verdi", TableText(report.GetDocument()));
+            }));
         }
 
         [Fact]

@@ -11,10 +11,14 @@ namespace Jalbeno.Core.Controls.Filter
         /// <summary>Whether stage rehearsals are offered too (the categories know no stage rehearsals apart: all are offered).</summary>
         public bool WithStageRehearsals { get; set; }
 
-        /// <summary>The checked categories.</summary>
+        /// <summary>The checked categories; none checked gives null unless NoChecketItemsAsEmptyList.</summary>
         public System.Collections.Generic.IList<ts_DataAuffTyp> ActivityTypes
         {
-            get { return System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(CheckedNodes(), n => (ts_DataAuffTyp)n.Tag)); }
+            get
+            {
+                var types = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(CheckedNodes(), n => (ts_DataAuffTyp)n.Tag));
+                return types.Count == 0 && !NoChecketItemsAsEmptyList ? null : types;
+            }
         }
 
         protected override void Fill()
