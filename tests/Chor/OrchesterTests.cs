@@ -46,7 +46,7 @@ namespace Jalbeno.Tests.Chor
         {
             foreach (string tableKey in new[] { "Besetzung:CastId", "Auff:AuffNr", "BesetzungStd:Rolleid", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Buehne:Nr", "PersContractPerso:ContractID",
                                                  "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
-                                                 "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
+                                                 "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "RolleLeitung:RollenLtgID", "Qualification:QualificationID", "QualificationCategory:QualificationCategoryID" })
                 db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 852000 AND 852999");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (852002, '', 'Orchestra', 'Orchestra')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (852001, 'Orchestra', @p0, TRUE, TRUE)", (int)ts_Module.Orchestra);
@@ -75,6 +75,46 @@ namespace Jalbeno.Tests.Chor
         {
             return string.Join("\n", document.Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
                 .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text + string.Concat(c.ChildElements.OfType<Jalbeno.Framework.Document.TextElement>().Select(t => t.Text))))));
+        }
+
+        /// <summary>
+        /// The forecast of the department Orchestra planning (its group of the activity planning, the user's area Abrufmodul) with the
+        /// collective and the work area Strings of violinists, Aida Verdi's permanent contract there, and the production Aida needing
+        /// three violinists in the one performance: one duty is covered, two need guests.
+        /// </summary>
+        [Fact]
+        public void ForecastReportCountsTheDutiesAndGuestsOfTheProductions()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                TsDBA db = Start();
+                InsertPlanData(db);
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (852002, 'Orchestra planning', @p0, TRUE, TRUE)", (int)ts_Module.Dispo);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (852002, @p0, 852002, @p1, @p2)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Abrufmodul, (int)GroupRight.Write);
+                db.ExecuteNonQuery("INSERT INTO QualificationCategory (QualificationCategoryID, Name) VALUES (852001, 'Strings')");
+                db.ExecuteNonQuery("INSERT INTO Qualification (QualificationID, Name, QualificationCategoryID) VALUES (852001, 'Violin', 852001)");
+                db.ExecuteNonQuery("INSERT INTO RolleLeitung (RollenLtgID, Rolle, QualificationId) VALUES (852001, 'Violin', 852001)");
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (852002, 'Orchestra planning', 852002)");
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId, QualificationCategoryId) VALUES (852002, 'Strings', 852002, 852001)");
+                db.ExecuteNonQuery("INSERT INTO DepartmentCollective (DepartmentCollectiveID, DienstplanArtenID, PersNr) VALUES (852002, 852002, 852002)");
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VorlagenId, GruppeID) VALUES (852002, 852001, @p0, @p1, 852001, 852002)",
+                    new DateTime(2039, 8, 1), new DateTime(2041, 7, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (852002, 852002, TRUE)");
+                db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, GruppeID, RolleLtgID, Anzahl) VALUES (852002, 852001, 'Violins', 852002, 852001, 3)");
+                ts_evt.BasicCache.Clear();
+                ts_evt.Security = new ts_Security();
+
+                var report = (TSDocumentReportBase)Dependency.Resolve<ITSDocumentArtisticReport>("CalculateForcastReport");
+                ((ITSDocumentArtisticReport)report).Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2040, 3, 5), new DateTime(2040, 3, 11));
+                new Form { Controls = { report.SettingsControl } }.Show();
+                string message;
+                Assert.True(report.CreateFilter(out message), message);
+                string table = TableText(report.GetDocument());
+                // One permanent contract in Strings; Aida: one duty, three needed (sum 3), two of them guests; the duties covered: 1.
+                Assert.Contains("||1||\nAida|1|3|3|2\n", table);
+                Assert.EndsWith("||1|1|", table);
+            }));
         }
 
         [Fact]
