@@ -9,6 +9,7 @@ using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Orchester.Management;
@@ -114,6 +115,41 @@ namespace Jalbeno.Tests.Chor
                 // One permanent contract in Strings; Aida: one duty, three needed (sum 3), two of them guests; the duties covered: 1.
                 Assert.Contains("||1||\nAida|1|3|3|2\n", table);
                 Assert.EndsWith("||1|1|", table);
+            }));
+        }
+
+        /// <summary>
+        /// The activity cast dialog of a chorus department (the planner's cast view settings open it): the cast key on Aida Verdi's cell of
+        /// the role casts her into the performance and saves the cast.
+        /// </summary>
+        [Fact]
+        public void ActivityCastDialogCastsTheSelectedPersonIntoTheRole()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                TsDBA db = Start();
+                InsertPlanData(db);
+                db.ExecuteNonQuery("DELETE FROM Besetzung WHERE CastId = 852002");
+                db.ExecuteNonQuery("UPDATE ModuleGroup SET Name = 'Chorus', Modul = @p0 WHERE GruppeID = 852001", (int)ts_Module.Choir);
+                ts_evt.BasicCache.Clear();
+                var department = new ts_DataDienstplanArten_C(db, true, ts_Module.Choir).Single(d => d.DienstplanArtenID == 852001);
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.OfType<Jalbeno.Chor.Forms.frmActivityCast>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null)
+                        return;
+                    timer.Dispose();
+                    var grid = Find<C1.Win.C1FlexGrid.C1FlexGrid>(dialog, "fg");
+                    int row = Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as ts_DataPersContractPerso)?.Vertrag.PersNr == 852001);
+                    int col = Enumerable.Range(0, grid.Cols.Count).Single(c => (grid.Cols[c].UserData as ts_DataBesetzungStd)?.Rolleid == 852001);
+                    grid.Select(row, col);
+                    typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.X) });
+                    dialog.Close();
+                };
+                timer.Start();
+                Dependency.Resolve<Jalbeno.Chor.Forms.ChorCastViewSettings>().OpenCast(new ts_DataAuff_C(db, new ActivityFilter(new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2040, 3, 7), new DateTime(2040, 3, 7)))).Single(a => a.AuffNr == 852001), department, false);
+                Assert.Equal("852001", string.Join(",", db.Load("SELECT RolleId FROM Besetzung WHERE AuffNr = 852001 AND PersNr = 852001", r => r.GetValue(0).ToString())));
             }));
         }
 
