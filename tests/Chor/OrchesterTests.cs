@@ -47,8 +47,9 @@ namespace Jalbeno.Tests.Chor
         {
             foreach (string tableKey in new[] { "Besetzung:CastId", "Auff:AuffNr", "BesetzungStd:Rolleid", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Buehne:Nr", "PersContractPerso:ContractID",
                                                  "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
-                                                 "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "RolleLeitung:RollenLtgID", "Qualification:QualificationID", "QualificationCategory:QualificationCategoryID" })
+                                                 "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "ZulagenDienstplanArt:ZulagenDienstplanArtId", "Zulagen:ZulageID", "RolleLeitung:RollenLtgID", "Qualification:QualificationID", "QualificationCategory:QualificationCategoryID" })
                 db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 852000 AND 852999");
+            db.ExecuteNonQuery("DELETE FROM Besetzung WHERE AuffNr BETWEEN 852000 AND 852999");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (852002, '', 'Orchestra', 'Orchestra')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (852001, 'Orchestra', @p0, TRUE, TRUE)", (int)ts_Module.Orchestra);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (852001, @p0, 852001, @p1, @p2)",
@@ -150,6 +151,44 @@ namespace Jalbeno.Tests.Chor
                 timer.Start();
                 Dependency.Resolve<Jalbeno.Chor.Forms.ChorCastViewSettings>().OpenCast(new ts_DataAuff_C(db, new ActivityFilter(new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2040, 3, 7), new DateTime(2040, 3, 7)))).Single(a => a.AuffNr == 852001), department, false);
                 Assert.Equal("852001", string.Join(",", db.Load("SELECT RolleId FROM Besetzung WHERE AuffNr = 852001 AND PersNr = 852001", r => r.GetValue(0).ToString())));
+            }));
+        }
+
+        /// <summary>
+        /// The bonus per activity view (as 008 registers it, configured as the planner does) of the orchestra department: a value typed
+        /// into Aida Verdi's cell of the department's bonus is saved as a bonus of her cast.
+        /// </summary>
+        [Fact]
+        public void BonusPerActivityIsSavedForTheCast()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                TsDBA db = Start();
+                InsertPlanData(db);
+                db.ExecuteNonQuery("DELETE FROM CastBonus WHERE CastId BETWEEN 852000 AND 852999");
+                db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name) VALUES (852001, 'Solo bonus')");
+                db.ExecuteNonQuery("INSERT INTO ZulagenDienstplanArt (ZulagenDienstplanArtId, DienstplanArtenID, ZulagenNr) VALUES (852001, 852001, 852001)");
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (852003, @p0, 852001, @p1, @p2, @p3)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.ModulgruppenBasis, (int)GroupRight.Write, (long)ContractDataPermissions.Write);
+                ts_evt.Security = new ts_Security();
+                var department = new ts_DataDienstplanArten_C(db, true, ts_Module.Orchester).Single(d => d.DienstplanArtenID == 852001);
+                var castSettings = Dependency.Resolve<Jalbeno.Chor.Forms.OrchestraCastViewSettings>();
+                var manager = new Jalbeno.Chor.DepartmentTimePlanManager(department, castSettings, Dependency.Resolve<Jalbeno.Core.Interfaces.ICastService>(),
+                    new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2040, 3, 5), new DateTime(2040, 3, 11)), null, new Jalbeno.Chor.CollectivDispositionSettings());
+                var configuration = new Jalbeno.Chor.Forms.EnsembleCastBonusPerActivityViewConfiguration
+                {
+                    CastViewSettings = castSettings, Manager = manager, DispoViewSettings = new Jalbeno.Chor.CollectiveDispoViewSettings(),
+                    SelectedActivity = manager.DayCols.SelectMany(d => d.Cols).Single(c => c.Activity != null).Activity
+                };
+                var view = Open<Jalbeno.Chor.Forms.EnsembleCastBonusPerActivityView>(new System.Collections.Generic.Dictionary<string, object> { { "parameter", configuration } });
+                var grid = Find<C1.Win.C1FlexGrid.C1FlexGrid>(view, "fgData");
+                int row = Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as Tuple<ts_DataPersContractPerso, ts_DataBesetzungData>)?.Item1.Vertrag.PersNr == 852001);
+                int col = Enumerable.Range(0, grid.Cols.Count).Single(c => (grid.Cols[c].UserData as ts_DataZulagen)?.ZulageID == 852001);
+                grid.Select(row, col);
+                grid.StartEditing(row, col);
+                grid.Editor.Text = "25";
+                grid.FinishEditing(true);
+                Assert.Equal("25", string.Join(",", db.Load("SELECT BonusValue FROM CastBonus WHERE CastId = 852002", r => Convert.ToDouble(r.GetValue(0)).ToString())));
             }));
         }
 
