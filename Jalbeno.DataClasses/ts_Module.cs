@@ -40,6 +40,7 @@ namespace Jalbeno.DataClasses
         mDispo = Dispo,
         mPlanen = Plan,
         Kontakt = 64,
+        Contact = Kontakt,
         Biblio = 128,
 
         /// <summary>The views of a person's calendar: relations (casts) and the list of absences.</summary>

@@ -5,10 +5,13 @@ namespace Jalbeno.Core.Forms
     {
         Add,
         New = Add,
+        AddItem = Add,
         Edit,
         Properties = Edit,
+        EditItem = Edit,
         Delete,
         Remove = Delete,
+        DeleteItem = Delete,
         NewEmpty
     }
 }

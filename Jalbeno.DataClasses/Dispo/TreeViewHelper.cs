@@ -65,6 +65,12 @@ namespace Jalbeno.DataClasses.Dispo
             return ByNames(ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group), g => g.Name, names, false);
         }
 
+        /// <summary>The name of the first group of the module; null when it has none.</summary>
+        public static string GetNameByModul(ts_Module modul)
+        {
+            return ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).Where(g => g.Modul == modul).Select(g => g.Name).FirstOrDefault();
+        }
+
         /// <summary>The names of the named activity categories, separated by ", ".</summary>
         public static string GetActivityTypesCaptions(List<string> names)
         {

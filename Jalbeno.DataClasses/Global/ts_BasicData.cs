@@ -65,6 +65,7 @@ namespace Jalbeno.DataClasses.Global
 
         /// <summary>Departments: the kinds of duty roster (ts_DataDienstplanArten_C).</summary>
         DienstplanArten = 1105,
+        Department = DienstplanArten,
 
         /// <summary>States of duty roster periods (ts_DataDutyRosterPeriodStatus_C).</summary>
         DutyRosterPeriodStatus = 1107,

@@ -74,6 +74,7 @@ namespace Jalbeno.DataClasses.Personal
                 where.AddRaw(string.Join(" OR ", inPeriod));
             }
             AddPersoConditions(where, filter);
+            AddAddressPlanConditions(where, filter);
             if (!string.IsNullOrEmpty(filter.Where))
             {
                 // The condition may name the persons "t" or "PersH".

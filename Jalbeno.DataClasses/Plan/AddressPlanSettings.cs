@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Jalbeno.DataClasses.Personal;
+using Jalbeno.Framework;
 using Jalbeno.Framework.Document;
 
 namespace Jalbeno.DataClasses.Plan
@@ -10,6 +11,7 @@ namespace Jalbeno.DataClasses.Plan
         public AddressPlanSettings()
         {
             Sortings = new List<PersonFilter.SortBy>();
+            OwnerGroups = new List<string>();
             CellBorderStyle = TsBorder.TsBorderStyle.Single;
             TableBorderStyle = TsBorder.TsBorderStyle.Single;
             CellBorderWidth = 0.1;
@@ -32,6 +34,25 @@ namespace Jalbeno.DataClasses.Plan
 
         /// <summary>Whether a contract list shows a person once only.</summary>
         public bool NoDoublePersonInContractList { get; set; }
+
+        /// <summary>The names of the owner groups whose members see the list.</summary>
+        public List<string> OwnerGroups { get; set; }
+
+        /// <summary>The module whose group owns a list without owner groups.</summary>
+        public ts_Module Modul { get; set; }
+
+        /// <summary>The contract types the list keeps (their node names).</summary>
+        public List<string> ContractTypeNodeNames { get; set; }
+
+        /// <summary>Which filters the report's settings show.</summary>
+        public bool ShowGenderFilter { get; set; }
+
+        public bool ShowContactTypeFilter { get; set; }
+
+        public bool ShowContractTypeFilter { get; set; }
+
+        /// <summary>The font of the list's cells.</summary>
+        public FontInfo FontInfo { get; set; }
 
         public TsBorder.TsBorderStyle CellBorderStyle { get; set; }
 

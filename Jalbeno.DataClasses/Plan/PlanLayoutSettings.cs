@@ -6,5 +6,8 @@ namespace Jalbeno.DataClasses.Plan
     public class PlanLayoutSettings
     {
         public FontInfo FontInfo { get; set; }
+
+        /// <summary>Whether the text around the value is left out with an empty value.</summary>
+        public bool CharsContentAddicted { get; set; }
     }
 }

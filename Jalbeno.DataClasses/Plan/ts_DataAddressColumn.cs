@@ -56,6 +56,18 @@ namespace Jalbeno.DataClasses.Plan
             set { Set("FontSize", value); }
         }
 
+        /// <summary>The address list the column belongs to.</summary>
+        public ts_DataAddressPlan AddressPlan
+        {
+            get { return m_addressPlan; }
+            set
+            {
+                m_addressPlan = value;
+                AddressPlanId = value == null ? 0 : value.AddressPlanId;
+            }
+        }
+
+        private ts_DataAddressPlan m_addressPlan;
         private ts_DataAddressDisplay_C m_content;
 
         /// <summary>What the column shows, in its order.</summary>

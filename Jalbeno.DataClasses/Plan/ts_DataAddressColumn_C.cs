@@ -17,7 +17,7 @@ namespace Jalbeno.DataClasses.Plan
         /// <summary>A new column (not yet stored).</summary>
         public ts_DataAddressColumn GetNew()
         {
-            return new ts_DataAddressColumn(m_connection) { Sort = 0, Width = 0, FontSize = 0 };
+            return new ts_DataAddressColumn(m_connection) { Sort = 0, Width = 0, FontSize = 10 };
         }
     }
 }

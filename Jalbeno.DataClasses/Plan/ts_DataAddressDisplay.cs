@@ -81,10 +81,25 @@ namespace Jalbeno.DataClasses.Plan
         }
 
         /// <summary>The settings handed to the field: the part itself (its pattern).</summary>
-        public IConverterFieldSetting ConverterSettings
+        public object ConverterSettings
         {
             get { return this; }
+            // The settings of the field's kind (as the settings serializer writes them).
+            set { ((IConverterFieldSetting)this).Settings = value; }
         }
+
+        /// <summary>The column the part belongs to.</summary>
+        public ts_DataAddressColumn AddressColumn
+        {
+            get { return m_addressColumn; }
+            set
+            {
+                m_addressColumn = value;
+                AddressPlanColId = value == null ? 0 : value.Value;
+            }
+        }
+
+        private ts_DataAddressColumn m_addressColumn;
 
         /// <summary>Further settings of the field; none are kept.</summary>
         object IConverterFieldSetting.Settings { get; set; }

@@ -17,7 +17,7 @@ namespace Jalbeno.DataClasses.Plan
         /// <summary>A new part (not yet stored).</summary>
         public ts_DataAddressDisplay GetNew()
         {
-            return new ts_DataAddressDisplay(m_connection) { Sort = 0, FontSize = 0 };
+            return new ts_DataAddressDisplay(m_connection) { Sort = 0, FontSize = 10 };
         }
 
         /// <summary>Adds a new part showing the field (path), "[value]" as its text.</summary>

@@ -118,7 +118,12 @@ namespace Jalbeno.DataClasses.Plan
             ByContactCategorySort = 3,
             SortCategory = ByContactCategorySort,
             ByWorkarea = 4,
-            ContractType = ByWorkarea
+            ContractType = ByWorkarea,
+            // The names part 008's address plan report gives them.
+            Alpha = ByName,
+            ByDepartment = ByWorkarea,
+            BySeason = 5,
+            ByCasts = 6
         }
 
         /// <summary>Whom a list shows, and the kinds of lists the groupings and sortings are chosen for.</summary>
@@ -188,6 +193,8 @@ namespace Jalbeno.DataClasses.Plan
         public List<ts_DataAddressColumn> PlanCols
         {
             get { return m_planCols ?? (m_planCols = Connection.Load(ts_DataAddressColumn.SelectSql + " WHERE t.AddressPlanId = @p0 ORDER BY t.Sort, t.AddressPlanColId", r => new ts_DataAddressColumn(Connection, r), AddressPlanId)); }
+            // null reads the columns anew at the next get.
+            set { m_planCols = value; }
         }
 
         /// <summary>The further settings (kept as XML in the column Settings).</summary>
@@ -221,6 +228,12 @@ namespace Jalbeno.DataClasses.Plan
                 }
             }
             return saved;
+        }
+
+        /// <summary>The contact categories the list keeps (the settings' node names).</summary>
+        public List<string> GetContactCategoryNodeNames()
+        {
+            return Settings.ContactCategoryNodeNames;
         }
 
         public override string ToString()

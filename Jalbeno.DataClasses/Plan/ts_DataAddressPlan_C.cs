@@ -30,12 +30,19 @@ namespace Jalbeno.DataClasses.Plan
         }
 
         /// <summary>A new row (not yet stored).</summary>
+        /// <summary>The user's right on the address lists.</summary>
+        public static SQLRight GetPermission()
+        {
+            return ts_Security.GetPermission("AddressPlan", SQLRight.Write);
+        }
+
         public ts_DataAddressPlan GetNew()
         {
             return new ts_DataAddressPlan(m_connection)
             {
                 Grouping = ts_DataAddressPlan.GroupingEnum.None, FilterProductionteam = ts_DataAddressPlan.CastSelection.None,
-                FilterSex = PersonFilter.Sex.Both, FilterWithBirthday = false, Landscape = false, PaperKind = System.Drawing.Printing.PaperKind.A4
+                FilterSex = PersonFilter.Sex.Both, FilterWithBirthday = false, Landscape = false, PaperKind = System.Drawing.Printing.PaperKind.A4,
+                Font = new Jalbeno.Framework.FontInfo { FontFamily = "Arial", Size = "10" }
             };
         }
     }

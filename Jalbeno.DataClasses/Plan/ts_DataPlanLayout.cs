@@ -52,6 +52,9 @@ namespace Jalbeno.DataClasses.Plan
         /// <summary>The font of the layout (not stored: no part sets it).</summary>
         public Jalbeno.Framework.FontInfo FontInfo { get; set; }
 
+        /// <summary>The conditional formats of the layout (as the condition serializer writes them; not stored).</summary>
+        public string Condition { get; set; }
+
         /// <summary>The settings of the layout (not stored: no part sets them).</summary>
         public object Settings { get; set; }
 

@@ -17,6 +17,12 @@ namespace Jalbeno.DataClasses.Security
             get { return Global.ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(Global.ts_BasicData.Group).FirstOrDefault(g => g.Publish); }
         }
 
+        /// <summary>The groups of the names; null for no names.</summary>
+        public static List<ts_DataGroup> GetGroupsByNames(List<string> names)
+        {
+            return names == null || names.Count == 0 ? null : Dispo.TreeViewHelper.GetGroupsByNames(names);
+        }
+
         public ts_DataGroup_C(TsDBA connection, bool activeOnly)
         {
             SqlWhere where = new SqlWhere();

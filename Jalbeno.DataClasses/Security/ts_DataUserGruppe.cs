@@ -52,6 +52,9 @@ namespace Jalbeno.DataClasses.Security
             VP = 2309,
             adressFreigabe = 2310,
             bbTerminManager = 2311,
+            /// <summary>The owner groups of contact and cast address lists (part 008's address plan report).</summary>
+            Contacts = 2312,
+            Casts = 2313,
 
             // The areas of the staff planning (part 030), under the names the part gives them.
             Tab_Dienstplan__5 = Dienstplan,

@@ -60,6 +60,19 @@ namespace Jalbeno.Core.Forms.Grid
         /// <summary>The note of the cell of a row's object, shown while the mouse rests on it; null: none.</summary>
         public Func<object, string> NoteText { get; set; }
 
+        /// <summary>The note of every cell of the column (sets NoteText).</summary>
+        public string ToolTip
+        {
+            get { return m_toolTip; }
+            set
+            {
+                m_toolTip = value;
+                NoteText = data => value;
+            }
+        }
+
+        private string m_toolTip;
+
         /// <summary>The value of the column in the row's object.</summary>
         public virtual object GetValue(object data)
         {

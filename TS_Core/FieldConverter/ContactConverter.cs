@@ -75,6 +75,7 @@ namespace Jalbeno.Core.FieldConverter
                 return new Dictionary<string, Func<ts_DataPersonal, IConverter>>
                 {
                     { "address.", p => new AddressConverter(p.PrimaerAdresse) },
+                    { "detail.", p => new PersDetailConverter(p.PersDetails) },
                     { "primarycontact.", p => new ContactConverter(p.PrimaerFirma) { SettingsDictionary = SettingsDictionary } }
                 };
             }

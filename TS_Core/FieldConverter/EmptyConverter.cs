@@ -50,6 +50,16 @@ namespace Jalbeno.Core.FieldConverter
             return true;
         }
 
+        public Type GetConverterFieldSettingsType(string contentPath)
+        {
+            return null;
+        }
+
+        public Type GetConditionType(string contentPath)
+        {
+            return null;
+        }
+
         public IDictionary<string, string> GetFieldNamesAndDescriptions()
         {
             return new Dictionary<string, string>();

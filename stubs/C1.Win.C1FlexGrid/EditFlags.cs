@@ -10,6 +10,8 @@ namespace C1.Win.C1FlexGrid
         DelayedCommit = 4,
         DeleteKeyAction = 8,
         ThickCursor = 16,
-        AllowDragAndDrop = 32
+        AllowDragAndDrop = 32,
+        /// <summary>Numbers are edited in a numeric editor (here the plain text box converting to the column's type).</summary>
+        UseNumericEditor = 64
     }
 }

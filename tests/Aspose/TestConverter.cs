@@ -47,6 +47,16 @@ namespace Jalbeno.Tests.Aspose
             return m_index >= 0 && m_index < m_records.Count && m_records[m_index].TryGetValue(fieldName, out fieldValue);
         }
 
+        public Type GetConverterFieldSettingsType(string contentPath)
+        {
+            return null;
+        }
+
+        public Type GetConditionType(string contentPath)
+        {
+            return null;
+        }
+
         public IDictionary<string, string> GetFieldNamesAndDescriptions()
         {
             return new Dictionary<string, string>();

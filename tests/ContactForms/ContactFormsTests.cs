@@ -133,14 +133,14 @@ namespace Jalbeno.Tests.ContactForms
 
             // Every entry is there once (the countdown schedule is registered twice, as one entry).
             Assert.Equal(new[] { "", "" }, result.Take(2));
-            // The views of the parts in the build open; those of TS_Dispo.Forms and TS_Chor and the persons import view are not in the build.
+            // The views of the parts in the build open; those of TS_Dispo.Forms and the persons import view are not in the build.
             Assert.Equal(new[]
             {
-                "mainmenu.output.showaddresslistview=TypeLoadException", "mainmenu.management.showpersonsview=frmPersDetail", "mainmenu.tools.importpersons=TypeLoadException",
+                "mainmenu.output.showaddresslistview=TsDocumentPreviewView", "mainmenu.management.showpersonsview=frmPersDetail", "mainmenu.tools.importpersons=TypeLoadException",
                 "mainmenu.management.searchpersons=frmPersSuche",
                 "mainmenu.management.showContractTrackingView=ContractTrackingView", "mainmenu.output.showartisticreportview=TsDocumentPreviewView",
                 "mainmenu.management.showproductionsview=TypeLoadException", "mainmenu.management.showdepartmentbasedinformationview=TypeLoadException",
-                "mainmenu.dispo.showartisitccastview=TypeLoadException", "mainmenu.closings.showannualaccountsview=AnnualAccountsDialog",
+                "mainmenu.dispo.showartisitccastview=frmMABesetzung", "mainmenu.closings.showannualaccountsview=AnnualAccountsDialog",
                 "mainmenu.dispo.showdispocalendarview=TypeLoadException", "mainmenu.management.showplanpermissionsettingsview=TypeLoadException",
                 "mainmenu.management.showsearchcontractsview=frmVertragsSuche", "mainmenu.Dispo.CountdownScheduleAction=TypeLoadException",
                 "mainmenu.management.showdutyrosterconfigurationview=frmDienstplanEinstellungen", "mainmenu.extras.showhistoryview=TypeLoadException",
@@ -222,6 +222,66 @@ namespace Jalbeno.Tests.ContactForms
 
             Assert.Equal(new[] { "NewAddressPlanSummaryPage", "OK", "Title,First name,Last name,Phone (private),Phone (business),Mobile" }, result.Take(3));
             Assert.Contains("lastname", result[3].Split(','));
+        }
+
+        [Fact]
+        public void AddressPlanReportOfTheOutputMenuRendersTheChosenPlanOfThePersonsOfItsOwnerGroup()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                // Two persons of a group whose contact lists the login may see.
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE)");
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
+                    db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, GruppeID) VALUES (836001, 'Ada', 'Planner', 'Planner, Ada', 836001), (836002, 'Ben', 'Planner', 'Planner, Ben', 836001)");
+                ts_evt.BasicCache.Clear();
+                // A phone list made by the wizard, owned by the group.
+                var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
+                wizard.Show();
+                ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
+                wizard.Next();
+                Control name = wizard.Controls.Find("txtName", true).Single();
+                name.Text = "Contact forms test";
+                name.DataBindings["Text"].WriteValue();
+                for (int i = 0; i < 4; i++)
+                    wizard.Next();
+                ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.Name == "Contact forms test");
+                plan.Settings.OwnerGroups.Add("Address plan group");
+                string error;
+                plan.Save(out error);
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.showaddresslistview").PerformClick();
+                        var view = Find<TsDocumentPreviewView>(window);
+                        var plans = (DevExpress.XtraEditors.LookUpEdit)view.Report.SettingsControl.Controls.Find("cboSelection", true).Single();
+                        plans.EditValue = ((List<ts_DataAddressPlan>)plans.Properties.DataSource).Single(p => p.AddressPlanId == plan.AddressPlanId);
+                        results.Add(view.ShowDocument().ToString());
+                        results.AddRange(view.Report.GetDocument().Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
+                            .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<Jalbeno.Framework.Document.IElement>().Select(t => t.Text))))));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                DeleteTestRows(db);
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "True", "Title|First name|Last name|Phone (private)|Phone (business)|Mobile", "|Ada|Planner|||", "|Ben|Planner|||" }, result);
         }
 
         [Fact]

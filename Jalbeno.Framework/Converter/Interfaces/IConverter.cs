@@ -24,5 +24,11 @@ namespace Jalbeno.Framework.Converter.Interfaces
         IDictionary<string, string> GetFieldNamesAndDescriptions();
         /// <summary>The child tables of the current record by name.</summary>
         IDictionary<string, Func<IConverter>> GetChildConverter();
+
+        /// <summary>The type of the settings of the field of the path; null when it takes none.</summary>
+        Type GetConverterFieldSettingsType(string contentPath);
+
+        /// <summary>The type of the conditions of the field of the path; null when it takes none.</summary>
+        Type GetConditionType(string contentPath);
     }
 }

@@ -26,6 +26,11 @@ namespace Jalbeno.Core.Controls.Filter
         /// <summary>The text shown when no node is checked.</summary>
         public string NullText { get; set; }
 
+        /// <summary>The size of the dropped down tree (at least the box's width).</summary>
+        public int PopupControlWidth { get; set; } = 200;
+
+        public int PopupControlHeight { get; set; } = 260;
+
         /// <summary>The tree dropped down: a FilterTreeView or a ctrlTreeView.</summary>
         public UserControl Tree
         {
@@ -50,7 +55,7 @@ namespace Jalbeno.Core.Controls.Filter
         {
             if (m_tree == null)
                 return;
-            m_tree.Size = new Size(Math.Max(Width, 200), 260);
+            m_tree.Size = new Size(Math.Max(Width, PopupControlWidth), PopupControlHeight);
             m_dropDown = new ToolStripDropDown { Padding = Padding.Empty };
             m_dropDown.Items.Add(new ToolStripControlHost(m_tree) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = m_tree.Size });
             m_dropDown.Closed += (s, e) =>

@@ -19,6 +19,7 @@ namespace Jalbeno.Core.Controls.Filter
             Controls.Add(m_tree);
             ShowBorder = true;
             m_tree.AfterCheck += (s, e) => OnTreeViewAfterSelect();
+            m_tree.AfterCheck += (s, e) => { if (TreeViewAfterCheck != null) TreeViewAfterCheck(this, System.EventArgs.Empty); };
             m_tree.AfterSelect += (s, e) => OnTreeViewAfterSelect();
             m_tree.AfterCheck += (s, e) =>
             {
@@ -35,6 +36,9 @@ namespace Jalbeno.Core.Controls.Filter
 
         /// <summary>Raised when a node is checked, unchecked or selected.</summary>
         public event System.EventHandler TreeViewAfterSelect;
+
+        /// <summary>Raised when a node is checked or unchecked.</summary>
+        public event System.EventHandler TreeViewAfterCheck;
 
         private void OnTreeViewAfterSelect()
         {
@@ -53,11 +57,14 @@ namespace Jalbeno.Core.Controls.Filter
             m_tree.ExpandAll();
         }
 
-        /// <summary>The texts of the checked nodes, separated by ", ".</summary>
+        /// <summary>The texts of the checked nodes, separated by ", "; AllCaption (when set) while all are checked.</summary>
         public string CheckedNodesText
         {
-            get { return string.Join(", ", CheckedNodes().Select(n => n.Text)); }
+            get { return !string.IsNullOrEmpty(AllCaption) && Nodes().Any() && Nodes().All(n => n.Checked) ? AllCaption : string.Join(", ", CheckedNodes().Select(n => n.Text)); }
         }
+
+        /// <summary>The text standing for all nodes checked.</summary>
+        public string AllCaption { get; set; }
 
         /// <summary>Whether no checked node gives an empty list (otherwise null).</summary>
         public bool NoChecketItemsAsEmptyList { get; set; }

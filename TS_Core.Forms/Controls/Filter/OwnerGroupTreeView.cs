@@ -5,7 +5,7 @@ using Jalbeno.DataClasses.Security;
 
 namespace Jalbeno.Core.Controls.Filter
 {
-    /// <summary>The owner groups to filter by; a node's name is the group number.</summary>
+    /// <summary>The owner groups to filter by; a node's name is the group name.</summary>
     public class OwnerGroupTreeView : FilterTreeView
     {
         public List<ts_DataUserGruppe.ts_Berechtigungsbereich> PermissionAreas { get; set; }
@@ -18,7 +18,7 @@ namespace Jalbeno.Core.Controls.Filter
         public IEnumerable<ts_DataGroup> Groups
         {
             get { return CheckedNodes().Select(n => (ts_DataGroup)n.Tag).ToList(); }
-            set { ActiveNodeNames = value == null ? null : value.Select(g => g.GruppeID.ToString()).ToList(); }
+            set { ActiveNodeNames = value == null ? null : value.Select(g => g.Name).ToList(); }
         }
 
         /// <summary>Fills the tree with the groups (only the active ones unless withInactive).</summary>
@@ -33,7 +33,7 @@ namespace Jalbeno.Core.Controls.Filter
         protected override void Fill()
         {
             foreach (ts_DataGroup group in new ts_DataGroup_C(ts_evt.aktConnection, !m_withInactive))
-                AddNode(group.GruppeID.ToString(), group.Name, group);
+                AddNode(group.Name, group.Name, group);
         }
     }
 }

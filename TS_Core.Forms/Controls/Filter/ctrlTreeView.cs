@@ -75,11 +75,14 @@ namespace Jalbeno.Core.Controls.Filter
             }
         }
 
-        /// <summary>The text telling what is checked (the texts of the active nodes).</summary>
+        /// <summary>The text telling what is checked (the texts of the active nodes; AllCaption, when set, while all are checked).</summary>
         public virtual string ActiveNoteCaptions
         {
-            get { return string.Join(", ", ActiveNodes.Select(n => n.Text)); }
+            get { return !string.IsNullOrEmpty(AllCaption) && treeView.Nodes.Count > 0 && AllNodes(treeView.Nodes).All(n => n.Checked) ? AllCaption : string.Join(", ", ActiveNodes.Select(n => n.Text)); }
         }
+
+        /// <summary>The text standing for all nodes checked.</summary>
+        public string AllCaption { get; set; }
 
         /// <summary>Whether every node is checked, or a root node is.</summary>
         public bool AllOrRootChecked()

@@ -56,7 +56,8 @@ namespace DevExpress.XtraEditors
                     Image = editorButton.Image ?? (editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? ComboArrow : null),
                     Text = editorButton.Image != null || editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? string.Empty : editorButton.Caption ?? Glyph(editorButton.Kind),
                     Tag = editorButton,
-                    Visible = editorButton.Visible
+                    Visible = editorButton.Visible,
+                    Enabled = editorButton.Enabled
                 };
                 if (editorButton.Image == null && !string.IsNullOrEmpty(editorButton.Caption))
                     button.Width = TextRenderer.MeasureText(editorButton.Caption, Font).Width + 8;

@@ -15,6 +15,7 @@ using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.DataClasses.Security;
+using Jalbeno.Framework.Extensions;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Framework.Forms.Extensions;
 using Jalbeno.Framework.Infragistics.Forms;
@@ -102,7 +103,7 @@ namespace Jalbeno.Contact.Forms
             {
                 if (button.Kind == ButtonPredefines.Combo)
                     continue;
-                button.Enabled = ts_DataAddressPlan_C.GetPermission() >= Permission.Modify;
+                button.Enabled = ts_DataAddressPlan_C.GetPermission() >= SQLRight.Write;
             }
 
             cboProduction.Properties.Columns.Add(new LookUpColumnInfo("Titel", 130));
@@ -245,8 +246,8 @@ namespace Jalbeno.Contact.Forms
                     // below.
                     if (Plan != null)
                     {
-                        if (!m_messageService.AskYesNoWarning(string.Format(Properties.Resources.ctrlAddressPlan_DeletePlanQuestion, Plan.Name),
-                                                              Properties.Resources.ctrlAddressPlan_DeletePlanCaption))
+                        if (m_messageService.AskYesNoQuestion(string.Format(Properties.Resources.ctrlAddressPlan_DeletePlanQuestion, Plan.Name),
+                                                              Properties.Resources.ctrlAddressPlan_DeletePlanCaption) != MessageServiceResult.Yes)
                             return;
                         Plan.Delete();
                         Plan = null;

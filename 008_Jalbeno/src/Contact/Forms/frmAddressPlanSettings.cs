@@ -15,6 +15,7 @@ using Jalbeno.Core.Forms.Grid;
 using Jalbeno.Core.Forms.Views;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;

@@ -35,6 +35,9 @@ namespace DevExpress.XtraEditors.Controls
         public string ToolTip { get; set; }
         public object Tag { get; set; }
 
+        /// <summary>Whether the button can be clicked.</summary>
+        public bool Enabled { get; set; } = true;
+
         private bool m_visible = true;
 
         /// <summary>Whether the editor shows the button.</summary>
