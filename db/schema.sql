@@ -2311,3 +2311,12 @@ CREATE TABLE AddressDisplay (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Issue 18 (008's role bonus page, 006's ctrlRoleBonus): the bonuses a role of a production carries.
+CREATE TABLE RoleBonus (
+    RoleBonusId SERIAL PRIMARY KEY,
+    RoleId INT NOT NULL,
+    ZulagenNr INT NOT NULL DEFAULT 0,
+    BonusValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);

@@ -40,10 +40,8 @@ namespace Jalbeno.Contact.Forms
         /// </summary>
         public void Initialize()
         {
-#if TS_CHOR
             //Rollen Boni
             Dependency.Register<IRoleExtendingInformationPage, Chor.Forms.ctrlRoleBonus>(false, "RoleBonuses");
-#endif
 #if TS_DISPO_FORMS
 
             // The name "WorkVersionRolesPage" is the key for this page among other
