@@ -2320,3 +2320,7 @@ CREATE TABLE RoleBonus (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Issue 18 (008's DifficultyBonusFormulaInformation): the time account a bonus type is counted in, and a bonus
+-- paid as a multiple of the day fee.
+ALTER TABLE Zulagen ADD COLUMN ZeitKtoNr INT NULL, ADD COLUMN IsDayFeeMultiplier BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN Multiplier DOUBLE PRECISION NOT NULL DEFAULT 0;

@@ -121,6 +121,9 @@ namespace Jalbeno.DataClasses.Perso
 
         IList<WorkShift> GetWorkShifts();
 
+        /// <summary>The bonuses booked on the entry.</summary>
+        IList<ts_DataZulagenDienstplan> ZulagenWert { get; }
+
         int GetPresentWorkingMinutes();
 
         bool ContainsZeitkonto(ts_DataZeitkonten.eFormula formula, bool everyDay);

@@ -58,6 +58,7 @@ namespace Jalbeno.Core.DataModel
         public DateTime Start { get { return CastShifts.Length > 0 ? CastShifts[0].Start : Datum; } }
         public DateTime End { get { return CastShifts.Length > 0 ? CastShifts.Max(c => c.End) : Datum; } }
         public int DienstplanID { get { return m_entry == null ? 0 : m_entry.DienstplanID; } }
+        public IList<ts_DataZulagenDienstplan> ZulagenWert { get { return m_entry == null ? new List<ts_DataZulagenDienstplan>() : m_entry.ZulagenWert; } }
         public string ShiftNote2 { get { return m_entry == null ? string.Empty : m_entry.ShiftNote2; } }
         public string ShiftNote3 { get { return m_entry == null ? string.Empty : m_entry.ShiftNote3; } }
         public bool AzBerechnen { get { return m_entry == null || m_entry.AzBerechnen; } }

@@ -330,5 +330,38 @@ namespace Jalbeno.Tests.ContactForms
             // 80 + 7.5 hours at 12 = 170; only amounts of hours and salary are summed.
             Assert.Equal(new[] { "CalculatedSalary=170+", "WorkHours=7.5+", "HourlySalaryRate=12", "DailySalaryRate=80" }, result);
         }
+
+        /// <summary>
+        /// The hardship bonus formula lists the entry's bonuses of the time account only: a plain one by its value, a day fee
+        /// multiplier one as value times multiplier times the contract's day fee (2 * 1.5 * 100).
+        /// </summary>
+        [Fact]
+        public void DifficultyBonusFormulaListsTheBonusesOfTheTimeAccountWithDayFeeMultiples()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                TsDBA db = ts_evt.aktConnection;
+                foreach (string tableKey in new[] { "ZulagenDienstplan:ZulageID", "DienstplanEintrag:ContractID", "PersContractRolle:ContractID", "PersContract:ContractID", "Personal:PersNr", "Zulagen:ZulageID", "Zeitkonten:ZeitKtoNr" })
+                    db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 834000 AND 835999");
+                var day = new DateTime(2031, 6, 2);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (834001, 'Hardship', @p0)", (int)ts_DataZeitkonten.eFormula.DifficultyBonusFormula);
+                db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name, ZeitKtoNr, IsDayFeeMultiplier, Multiplier) VALUES (834001, 'Height', 834001, FALSE, 0), (834002, 'Dust', 834001, TRUE, 1.5), (834003, 'Other', NULL, FALSE, 0)");
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (834001, 'Ada', 'Bonus', 'Bonus, Ada')");
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis) VALUES (834001, 834001, @p0, @p1)", new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractID, DayFee) VALUES (834001, 100)");
+                object entryId = db.ExecuteScalar("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId) VALUES (834001, @p0, 0) RETURNING DienstplanEintragId", day);
+                db.ExecuteNonQuery("INSERT INTO ZulagenDienstplan (DienstplanID, ZulageID, Wert) VALUES (@p0, 834001, 2), (@p0, 834002, 2), (@p0, 834003, 5)", entryId);
+                ts_evt.BasicCache.Clear();
+                var contract = new ts_DataPersContract_C(db, 834001).Single();
+                IDataDienstplanEintrag entry = new ts_DataDienstplanEintrag_C(db, new DienstplanFilter(new Zeitraum(day, day)) { Contract = contract }).Single();
+                IFormulaInformation information = Dependency.Resolve<IFormulaInformationRepository>().GetInformation(ts_DataZeitkonten.eFormula.DifficultyBonusFormula);
+                var values = (IEnumerable<Jalbeno.Perso.Rapport.CostUnitValue>)information.GetValue(entry, new ts_DataZeitkonten_C(db, 834001).Single(),
+                    new Jalbeno.Perso.Rapport.DifficultyBonusReportColumnSettings { DifficultyBonusReportColumnOutputStyle = Jalbeno.Perso.Rapport.DifficultyBonusReportColumnOutputStyle.Value });
+                Hand(string.Join(",", values.Select(v => v.Note + "=" + v.Value.ToString(System.Globalization.CultureInfo.InvariantCulture))));
+            });
+
+            Assert.Equal("Height=2,Dust=300", result[0]);
+        }
     }
 }

@@ -166,9 +166,7 @@ namespace Jalbeno.Contact.Forms
             // Each formula information is registered under a distinct name so that all of them can
             // be registered side by side. The repository registered next is a singleton, so one
             // instance is shared for the lifetime of the application.
-#if DIFFICULTY_BONUS_DATA
             Dependency.Register<IFormulaInformation, DifficultyBonusFormulaInformation>(false, "DifficultyBonusFormulaInformation");
-#endif
             Dependency.Register<IFormulaInformation, SalaryOfDayFormulaInformation>(false, "SalaryOfDayFormulaInformation");
             Dependency.Register<IFormulaInformation, Contact.Forms.FormulaInformation.DebitReportFormulaInformation>(false, "DebitReportFormulaInformation");
 
