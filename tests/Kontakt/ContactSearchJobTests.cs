@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Jalbeno.Contact.Forms.Import;
 using Jalbeno.Core;
+using Jalbeno.Core.Commands;
 using Jalbeno.Core.Forms;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
@@ -136,16 +138,17 @@ namespace Jalbeno.Tests.Kontakt
                 foreach (string[] mapping in new[] { new[] { "PERSON_PERSONALNUMBER", "Nr" }, new[] { "PERSON_NAME", "Name" }, new[] { "PERSON_FIRSTNAME", "Vorname" }, new[] { "ADDRESS_CITY", "Ort" } })
                     settings.Mappings.Add(new FieldMapping { FieldId = mapping[0], FieldNameInFile = mapping[1], IsIdentityMapping = mapping[1] == "Nr" });
 
-                // The settings dialog saves its settings on closing and loads them again; import now runs them.
                 ImportUtility.SaveAutoImportSettings(settings);
-                settings = ImportUtility.LoadAutoImportSettings();
-                Assert.True(settings.Verify().Item1);
-                var importer = new ContactDataImporter(settings);
-                importer.Import();
-                int[] imported = ts_evt.aktConnection.Load("SELECT PersNr FROM Personal WHERE Nachname = 'Tsixteen'", r => r.GetInt32(0)).ToArray();
-                Assert.True(imported.Length == 1, importer.Log);
-                ts_DataPersonal person = new ts_DataPersonal_C(ts_evt.aktConnection, imported[0]).Single();
-                Assert.True("Tsixteen, L. T-817 Soloists Milano" == string.Join(" ", person.Suchname, person.PersonnelNo, person.ContactCategory.Name, person.Adressen.FirstOrDefault()?.Ort), importer.Log);
+                // Tools > automatic import opens the settings dialog with the saved settings; its import now runs them and shows the log.
+                Answer<ContactImportConfigurationDialog>(dialog =>
+                {
+                    Answer<ImportResultDialog>(log => log.Close());
+                    Order.OrderTests.Field<ToolStripButton>(dialog, "tsbtnImportData").PerformClick();
+                    dialog.Close();
+                });
+                Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.contact.showautomaticpersonsimportdialog", null);
+                ts_DataPersonal person = new ts_DataPersonal_C(ts_evt.aktConnection, ts_evt.aktConnection.Load("SELECT PersNr FROM Personal WHERE Nachname = 'Tsixteen'", r => r.GetInt32(0)).Single()).Single();
+                Assert.Equal("Tsixteen, L. T-817 Soloists Milano", string.Join(" ", person.Suchname, person.PersonnelNo, person.ContactCategory.Name, person.Adressen.FirstOrDefault()?.Ort));
                 Assert.False(File.Exists(file));
             }));
         }
