@@ -2344,3 +2344,16 @@ CREATE TABLE AddressDisplay (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Issue 18 (008's role bonus page, 006's ctrlRoleBonus): the bonuses a role of a production carries.
+CREATE TABLE RoleBonus (
+    RoleBonusId SERIAL PRIMARY KEY,
+    RoleId INT NOT NULL,
+    ZulagenNr INT NOT NULL DEFAULT 0,
+    BonusValue DOUBLE PRECISION NOT NULL DEFAULT 0,
+    LastModified TIMESTAMP NULL,
+    UserModified VARCHAR(128) NULL
+);
+-- Issue 18 (008's DifficultyBonusFormulaInformation): the time account a bonus type is counted in, and a bonus
+-- paid as a multiple of the day fee.
+ALTER TABLE Zulagen ADD COLUMN ZeitKtoNr INT NULL, ADD COLUMN IsDayFeeMultiplier BOOLEAN NOT NULL DEFAULT FALSE,
+    ADD COLUMN Multiplier DOUBLE PRECISION NOT NULL DEFAULT 0;
