@@ -112,7 +112,6 @@ namespace Jalbeno
             RegisterTypeIfMissing<IActivityViewService, Core.Forms.Services.ActivityViewService>(true);
             RegisterTypeIfMissing<ICastService, CastService>(true);
             RegisterTypeIfMissing<ICastViewService, Core.Forms.Services.CastViewService>(true);
-            RegisterTypeIfMissing<DataClasses.Dispo.IProductionDepartmentInformationService, ProductionDepartmentInformationService>(true);
             RegisterTypeIfMissing<IDailyScheduleService, DailyScheduleService>(true);
             
             RegisterTypeIfMissing<IModuleLoadErrorStrategy, ModuleLoadErrorStrategy>(false);

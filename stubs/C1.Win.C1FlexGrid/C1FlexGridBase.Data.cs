@@ -51,6 +51,8 @@ namespace C1.Win.C1FlexGrid
             get { return m_dataSource; }
             set
             {
+                if (m_dataSource is IBindingList && m_dataSource != value) ((IBindingList)m_dataSource).ListChanged -= DataSource_ListChanged;
+                if (value is IBindingList && m_dataSource != value) ((IBindingList)value).ListChanged += DataSource_ListChanged;
                 m_dataSource = value;
                 IList list = value as IList ?? (value as IListSource != null ? ((IListSource)value).GetList() : null);
                 FinishEditing(false);
@@ -80,6 +82,13 @@ namespace C1.Win.C1FlexGrid
                 }
                 LayoutChanged();
             }
+        }
+
+        /// <summary>A binding list given a new list of its own (a BindingSource's DataSource set) is shown anew.</summary>
+        private void DataSource_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == ListChangedType.Reset)
+                DataSource = m_dataSource;
         }
 
         /// <summary>The text a cell shows: its value mapped by the column's DataMap, or in the format of the cell's style or column.</summary>

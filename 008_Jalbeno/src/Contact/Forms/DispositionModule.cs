@@ -113,6 +113,7 @@ using Jalbeno.Perso.Services;
 using Jalbeno.Dispo.Plan;
 #endif
 using Jalbeno.Disposition;
+using Jalbeno.Perso.BedarfsPlan;
 
 namespace Jalbeno.Contact.Forms
 {
@@ -182,12 +183,10 @@ namespace Jalbeno.Contact.Forms
             // without a name.
             Dependency.Register<ICastService, CastService>(true);
 
-#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IRoleManager, RoleManager>();
 
             Dependency.Register<ICountdownTemplatesControl, ctrlCountdownTemplate>();
             Dependency.RegisterSingleton<ICountDownManager, CountDownManager>();
-#endif
 
             Dependency.RegisterSingleton<IContractViewService, ContractViewService>();
 
@@ -202,8 +201,8 @@ namespace Jalbeno.Contact.Forms
 
 #if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IActivityDepartmentInformationService, ActivityDepartmentInformationService>();
-            Dependency.RegisterSingleton<IProductionDepartmentInformationService, ProductionDepartmentInformationService>();
 #endif
+            Dependency.RegisterSingleton<IProductionDepartmentInformationService, ProductionDepartmentInformationService>();
 
 
 #if TS_DISPO_FORMS

@@ -1,0 +1,76 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Jalbeno.CompositeExtensions.Regions;
+using Jalbeno.Core;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso.PersBedarf;
+using Jalbeno.Framework.Forms;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Order.OrderTests;
+using static Jalbeno.Tests.PersoForms.PersoFormsTests;
+
+namespace Jalbeno.Tests.PersoForms
+{
+    /// <summary>The demand planner (count-downs of productions, 030) in the started program (keys 838000-838999).</summary>
+    [Collection(ProgramStart.Collection)]
+    public class DemandPlanTests
+    {
+        private const int Key = 838001;
+
+        /// <summary>
+        /// The planner opened from its menu lists a production's count-down steps with their start before the activity,
+        /// and a step deleted with the Delete key goes from the database with its staff demand.
+        /// </summary>
+        [Fact]
+        public void ThePlannerListsAProductionsCountDownAndDeletesAStepWithItsDemand()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes });
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteData(db);
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Countdown season', @p1, @p2)", Key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (@p0, 'Countdown opera')", Key);
+                db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (@p0, @p0, @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, IsCountDownTyp) VALUES (@p0, 'Set-up', TRUE)", Key);
+                db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Countdown test')", Key);
+                db.ExecuteNonQuery("INSERT INTO CountDown (CountDownID, Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes) VALUES (@p0, @p0, @p0, @p0, 60, -90)", Key);
+                db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, CountDownID, Anzahl) VALUES (@p0, @p0, @p0, 2)", Key);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.managment.requirements.showcountdownsmanagementview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoBedarfsPlan>().Single();
+                    var season = (MultiColumnComboBox)view.Controls.Find("cboSeason", true).Single();
+                    season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
+                    var kind = (MultiColumnComboBox)view.Controls.Find("cboCountDownArt", true).Single();
+                    kind.SelectedItem = kind.Items.Cast<ts_DataCountDownArt>().Single(k => k.CountDownArtID == Key);
+                    var production = (MultiColumnComboBox)view.Controls.Find("cboProduction", true).Single();
+                    production.SelectedItem = production.Items.Cast<ts_DataStueck>().Single(p => p.SNr == Key);
+                    var templates = view.Controls.Find("pnl", true).Single().Controls.OfType<Jalbeno.Perso.BedarfsPlan.ctrlCountdownTemplate>().Single();
+                    var grid = templates.Controls.OfType<C1FlexGrid>().Single();
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.Equal("1:30", grid[1, "BeforeOffset"]);
+                    grid.Row = 1;
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+                });
+                Assert.Equal(0L, db.ExecuteScalar("SELECT COUNT(*) FROM CountDown WHERE CountDownID = @p0", Key));
+                Assert.Equal(0L, db.ExecuteScalar("SELECT COUNT(*) FROM BesetzungStd WHERE Rolleid = @p0", Key));
+                DeleteData(db);
+            });
+        }
+
+        private static void DeleteData(TsDBA db)
+        {
+            foreach (string table in new[] { "BesetzungStd:Rolleid", "CountDown:CountDownID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr" })
+                db.ExecuteNonQuery("DELETE FROM " + table.Split(':')[0] + " WHERE " + table.Split(':')[1] + " BETWEEN 838000 AND 838999");
+        }
+    }
+}
