@@ -114,7 +114,7 @@ namespace Jalbeno.Perso.BedarfsPlan
             col.EditMask = "00:00";
         }
 
-        /// <summary>The owner group is the one new steps' demands are made for (BedarfsManager.CreateJob).</summary>
+        /// <summary>Shows the production's steps of the kind; the grid does not narrow them by the owner group of their demands.</summary>
         public void Fill(ts_DataStueck production, ts_DataCountDownArt countDownType, ts_DataGroup ownerGroup)
         {
             bsCD.DataSource = m_countDownManager.GetCountDowns(production, countDownType);
