@@ -291,6 +291,8 @@ namespace Jalbeno.Tests.ContactForms
             {
                 ProgramStart.Start(new RecordingMessageService());
                 DesignUtilities.InDesignMode = false;
+                // Starts from empty settings (the contact search test stores its own).
+                ImportUtility.SaveAutoImportSettings(new ContactDataImportSettings());
                 string identityField = ImportUtility.LookupImportFields<ts_DataPersonal>().OfType<IIdentityField<ts_DataPersonal>>().First().FieldId;
                 ts_DataSetting_C.DeleteSetting("Import", "AutomaticContactImport");
                 var dialog = new ContactImportConfigurationDialog();

@@ -113,6 +113,7 @@ using Jalbeno.Perso.Services;
 using Jalbeno.Dispo.Plan;
 #endif
 using Jalbeno.Disposition;
+using Jalbeno.Perso.BedarfsPlan;
 
 namespace Jalbeno.Contact.Forms
 {
@@ -180,12 +181,10 @@ namespace Jalbeno.Contact.Forms
             // without a name.
             Dependency.Register<ICastService, CastService>(true);
 
-#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IRoleManager, RoleManager>();
 
             Dependency.Register<ICountdownTemplatesControl, ctrlCountdownTemplate>();
             Dependency.RegisterSingleton<ICountDownManager, CountDownManager>();
-#endif
 
             Dependency.RegisterSingleton<IContractViewService, ContractViewService>();
 
@@ -198,10 +197,8 @@ namespace Jalbeno.Contact.Forms
             Dependency.RegisterSingleton<IActivityService, ActivityService>();
             Dependency.RegisterSingleton<IActivityViewService, Core.Forms.Services.ActivityViewService>();
 
-#if TS_DISPO_FORMS
             Dependency.RegisterSingleton<IActivityDepartmentInformationService, ActivityDepartmentInformationService>();
             Dependency.RegisterSingleton<IProductionDepartmentInformationService, ProductionDepartmentInformationService>();
-#endif
 
 
 #if TS_DISPO_FORMS
