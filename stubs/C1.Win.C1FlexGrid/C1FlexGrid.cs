@@ -461,10 +461,10 @@ namespace C1.Win.C1FlexGrid
             needH = allowH && contentWidth > ClientSize.Width - (needV ? m_vScroll.Width : 0);
             if (m_hScroll.Visible != needH || m_vScroll.Visible != needV)
             {
-                // Showing a scroll bar repaints the grid at once; once the grid has a window this
-                // waits for the message loop, so no cell is painted while its owner is still
-                // being built.
-                if (IsHandleCreated)
+                // Showing a scroll bar repaints the grid at once; once the grid has a window and is
+                // shown this waits for the message loop, so no cell is painted while its owner is
+                // still being built (a hidden grid's bars read as hidden, so it sets them at once).
+                if (IsHandleCreated && Visible)
                     BeginInvoke((Action)(() => { m_hScroll.Visible = needH; m_vScroll.Visible = needV; UpdateScrollBars(); Invalidate(); }));
                 else
                 {

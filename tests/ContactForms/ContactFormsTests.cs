@@ -133,14 +133,14 @@ namespace Jalbeno.Tests.ContactForms
 
             // Every entry is there once (the countdown schedule is registered twice, as one entry).
             Assert.Equal(new[] { "", "" }, result.Take(2));
-            // The views of the parts in the build open; those of TS_Dispo.Forms and TS_Chor and the persons import view are not in the build.
+            // The views of the parts in the build open; those of TS_Dispo.Forms and the persons import view are not in the build.
             Assert.Equal(new[]
             {
                 "mainmenu.output.showaddresslistview=TypeLoadException", "mainmenu.management.showpersonsview=frmPersDetail", "mainmenu.tools.importpersons=TypeLoadException",
                 "mainmenu.management.searchpersons=frmPersSuche",
                 "mainmenu.management.showContractTrackingView=ContractTrackingView", "mainmenu.output.showartisticreportview=TsDocumentPreviewView",
                 "mainmenu.management.showproductionsview=TypeLoadException", "mainmenu.management.showdepartmentbasedinformationview=TypeLoadException",
-                "mainmenu.dispo.showartisitccastview=TypeLoadException", "mainmenu.closings.showannualaccountsview=AnnualAccountsDialog",
+                "mainmenu.dispo.showartisitccastview=frmMABesetzung", "mainmenu.closings.showannualaccountsview=AnnualAccountsDialog",
                 "mainmenu.dispo.showdispocalendarview=TypeLoadException", "mainmenu.management.showplanpermissionsettingsview=TypeLoadException",
                 "mainmenu.management.showsearchcontractsview=frmVertragsSuche", "mainmenu.Dispo.CountdownScheduleAction=TypeLoadException",
                 "mainmenu.management.showdutyrosterconfigurationview=frmDienstplanEinstellungen", "mainmenu.extras.showhistoryview=TypeLoadException",

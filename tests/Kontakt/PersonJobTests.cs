@@ -13,7 +13,6 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Kontakt.Forms;
-using Jalbeno.Kontakt.Forms.Controls;
 using Jalbeno.Tests.Start;
 using Unity;
 using Xunit;
@@ -30,18 +29,12 @@ namespace Jalbeno.Tests.Kontakt
     {
         private const string Persons = "(SELECT p.PersNr FROM Personal p WHERE p.PersNr BETWEEN 812000 AND 812999 OR p.Nachname = 'Testerini')";
 
-        /// <summary>Starts the program, registers 023's services and person pages and puts a person category, a module group
+        /// <summary>Starts the program with its products' modules and puts a person category, a module group
         /// the user writes and Floria Rossi (812001) and Gioachino Rossini (812002) into the database.</summary>
         private static void Start()
         {
-            // No product's modules: the test registers the pages it edits (008's further pages are not its job).
-            ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes }, new JalbenoProduct[0]);
+            ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes });
             DesignUtilities.InDesignMode = false;
-            Dependency.RegisterSingleton<Jalbeno.Kontakt.IMailMergeService, Jalbeno.Kontakt.MailMergeService>();
-            Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);
-            Dependency.Register<IContactViewService, Jalbeno.Kontakt.Services.ContactViewService>(true);
-            foreach (Type page in new[] { typeof(ctrl_PersStamm), typeof(ctrl_PersDetail) })
-                Dependency.Register(typeof(IPersonTabControl), page, false, page.FullName);
 
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })

@@ -190,10 +190,10 @@ namespace Jalbeno.Framework.Forms.YearView
 
                 if (fontSize > 8.25f)
                     fontSize = 8.25f;
-
-                Font = new Font(Font.FontFamily.Name, fontSize);
             }
-            else
+
+            // Set only when it changes: under Mono each set repaints the grid, which comes back here.
+            if (!Font.Equals(new Font(Font.FontFamily.Name, fontSize)))
                 Font = new Font(Font.FontFamily.Name, fontSize);
 
             if (e.Row == 0)
