@@ -2344,3 +2344,5 @@ CREATE TABLE AddressDisplay (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
+-- Issue 20: the state a new cast entry gets (state 0), which the cast planner shows.
+INSERT INTO CastStatus (CastStatusID, Name) VALUES (0, '');

@@ -5,8 +5,15 @@ using Jalbeno.Framework;
 
 namespace Jalbeno.DataClasses.Dispo
 {
-    public partial class ts_DataAuff
+    public partial class ts_DataAuff : IComparable<ts_DataAuff>
     {
+        /// <summary>Orders activities by their start, those starting together by number (the planner's columns).</summary>
+        public int CompareTo(ts_DataAuff other)
+        {
+            int result = Start.CompareTo(other.Start);
+            return result != 0 ? result : AuffNr.CompareTo(other.AuffNr);
+        }
+
         /// <summary>The colours of the production (its genre's); empty without one.</summary>
         public BackAndForeColor Colors
         {

@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using Jalbeno.Chor;
+using Jalbeno.Chor.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.Forms;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
+using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Security;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Export.ExportTests;
+using static Jalbeno.Tests.Kontakt.PersonJobTests;
+
+namespace Jalbeno.Tests.Chor
+{
+    /// <summary>The collective cast and duty planner (006's frmMABesetzung) in the started chorus program; keys 853000-853999.</summary>
+    [Collection(ProgramStart.Collection)]
+    public class MABesetzungTests
+    {
+        /// <summary>
+        /// The chorus department with its collective, the chorus members Aida Verdi and Otello Moor (both default cast of the
+        /// role Chorus of Aida), a matinee and an evening performance of Aida on 5 March 2053 cast with the collective, Aida Verdi ill on 4 March and a sum of her duties.
+        /// </summary>
+        private static void InsertPlanData(TsDBA db)
+        {
+            foreach (string tableKey in new[] { "Besetzung:AuffNr", "Auff:AuffNr", "BesetzungStdSoli:BesetzungStdSoliID", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr",
+                                                 "Buehne:Nr", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId",
+                                                 "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "PersStatus:PersNr", "StatusTyp:StatusID", "FormulaConfiguration:FormulaConfigurationId", "Personal:PersNr" })
+                db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 853000 AND 853999");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (853001, 'Aida', 'Verdi', 'Verdi, Aida'), (853002, '', 'Chorus', 'Chorus'), (853003, 'Otello', 'Moor', 'Moor, Otello')");
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (853001, 'Chorus', @p0, TRUE, TRUE)", (int)ts_Module.Choir);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (853001, @p0, 853001, @p1, @p2)",
+                db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo, (int)GroupRight.Write);
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (853001, 'Chorus', 853001)");
+            db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (853001, 'Sopranos', 853001)");
+            db.ExecuteNonQuery("INSERT INTO DepartmentCollective (DepartmentCollectiveID, DienstplanArtenID, PersNr) VALUES (853001, 853001, 853002)");
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul) VALUES (853001, 'Permanent', @p0, @p1)", (int)ts_DataPersContractType.ts_VArt.Dauervertrag, (int)ts_Module.Choir);
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VorlagenId, GruppeID) VALUES (853001, 853001, @p0, @p1, 853001, 853001), (853003, 853003, @p0, @p1, 853001, 853001)",
+                new DateTime(2052, 8, 1), new DateTime(2054, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (853001, 853001, TRUE), (853003, 853001, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende, IsRehearsalSeason) VALUES (853001, '2052/53', @p0, @p1, FALSE)", new DateTime(2052, 8, 1), new DateTime(2053, 7, 31));
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, PrintName, CategoryID, BaseCategory) VALUES (853001, 'Vorstellung', 'V', 1, @p0)", (long)ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung);
+            db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name, ShortName) VALUES (853001, 'Grosses Haus', 'GH')");
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (853001, 'Aida', TRUE)");
+            db.ExecuteNonQuery("INSERT INTO RolleLeitung (RollenLtgID, Rolle) VALUES (853001, 'Chorus')");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, GruppeID, RolleLtgID) VALUES (853001, 853001, 'Chorus', 853001, 853001)");
+            db.ExecuteNonQuery("INSERT INTO BesetzungStdSoli (BesetzungStdSoliID, RolleID, Snr, SpzNr, PersNr1, UnderstudyPosition) VALUES (853001, 853001, 853001, 853001, 853001, 0), (853003, 853001, 853001, 853001, 853003, 0)");
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (853001, @p0, @p1, @p2, 853001, 853001, 853001), (853002, @p0, @p3, @p4, 853001, 853001, 853001)",
+                new DateTime(2053, 3, 5), new DateTime(2053, 3, 5, 19, 30, 0), new DateTime(2053, 3, 5, 22, 0, 0), new DateTime(2053, 3, 5, 11, 0, 0), new DateTime(2053, 3, 5, 13, 0, 0));
+            db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos) VALUES (853001, 853001, 853001, 853002, 1), (853002, 853002, 853001, 853002, 1)");
+            db.ExecuteNonQuery("INSERT INTO StatusTyp (StatusID, Name, StatusArt, IsAbsent, StatusCode) VALUES (853001, 'Ill', @p0, TRUE, 'K')", (int)eStatusArt.Krank);
+            db.ExecuteNonQuery("INSERT INTO PersStatus (PersNr, StatusID, VonDatum, BisDatum) VALUES (853001, 853001, @p0, @p1)", new DateTime(2053, 3, 4), new DateTime(2053, 3, 5));
+            db.ExecuteNonQuery("INSERT INTO FormulaConfiguration (FormulaConfigurationId, Code, Name, FormulaType, Module) VALUES (853001, 'Duties', 'Duties', @p0, @p1)",
+                typeof(Jalbeno.DataClasses.Formulas.BalancePeroidCastFormula).AssemblyQualifiedName, (int)ts_Module.Choir);
+            ts_evt.BasicCache.Clear();
+            ts_evt.Security = new ts_Security();
+        }
+
+        /// <summary>
+        /// The planner opened from its menu entry, in the week of the performance with the chorus department chosen: the cast key
+        /// on both members' cells of the performance casts them into their default role and saves the casts; Aida Verdi's cell of
+        /// 4 March shows her illness and her sum column counts the one duty.
+        /// </summary>
+        [Fact]
+        public void PlannerCastsTheCollectiveAndShowsAbsenceAndSums()
+        {
+            string[] result = Result(() => Guarded(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Chor, JalbenoProduct.Artistic });
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                InsertPlanData(db);
+                var results = new System.Collections.Generic.List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        Func<ToolStripItemCollection, System.Collections.Generic.IEnumerable<ToolStripItem>> items = null;
+                        items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
+                        ToolStripItem entry = items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview");
+                        entry.PerformClick();
+                        var view = Find<frmMABesetzung>(window, "frmMABesetzung");
+                        Find<Jalbeno.Framework.Forms.KWMonthPicker>(view, "kwMonthPicker1").Value = new DateTime(2053, 3, 3);
+                        var division = (ToolStripDropDownButton)Find<ToolStrip>(view, "tsActions").Items["tsActionsDivision"];
+                        division.DropDownItems["Chorus"].PerformClick();
+                        var grid = Find<C1FlexGrid>(view, "fg");
+                        Func<int, int> row = persNr => Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as ts_DataPersContractPerso)?.Vertrag.PersNr == persNr);
+                        Func<Func<ActivityOrPeriodCol, bool>, int> col = match => Enumerable.Range(0, grid.Cols.Count).First(c => grid.Cols[c].UserData is ActivityOrPeriodCol && match((ActivityOrPeriodCol)grid.Cols[c].UserData));
+                        int activityCol = col(c => c.Activity != null && c.Activity.AuffNr == 853001);
+                        grid.Select(Math.Min(row(853001), row(853003)), activityCol, Math.Max(row(853001), row(853003)), activityCol);
+                        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.X) });
+                        results.Add(string.Join(",", db.Load("SELECT PersNr FROM Besetzung WHERE AuffNr = 853001 AND RolleId = 853001 AND PersNr <> 853002 ORDER BY PersNr", r => r.GetValue(0).ToString())));
+                        var absence = (GridCellSettings)grid.GetUserData(row(853001), col(c => c.Period.Start.Date == new DateTime(2053, 3, 4)));
+                        results.Add(string.Concat(absence.Text.Select(t => t.Text)));
+                        int sumCol = Enumerable.Range(0, grid.Cols.Count).Single(c => (grid.GetData(0, c) ?? "").ToString() == "Duties");
+                        results.Add(grid.GetData(row(853001), sumCol).ToString());
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            }));
+
+            Assert.Equal(new[] { "853001,853003", "K", "1" }, result);
+        }
+    }
+}
