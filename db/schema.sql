@@ -2357,3 +2357,5 @@ CREATE TABLE RoleBonus (
 -- paid as a multiple of the day fee.
 ALTER TABLE Zulagen ADD COLUMN ZeitKtoNr INT NULL, ADD COLUMN IsDayFeeMultiplier BOOLEAN NOT NULL DEFAULT FALSE,
     ADD COLUMN Multiplier DOUBLE PRECISION NOT NULL DEFAULT 0;
+-- Issue 20: the state a new cast entry gets (state 0), which the cast planner shows.
+INSERT INTO CastStatus (CastStatusID, Name) VALUES (0, '');
