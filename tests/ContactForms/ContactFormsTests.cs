@@ -133,10 +133,10 @@ namespace Jalbeno.Tests.ContactForms
 
             // Every entry is there once (the countdown schedule is registered twice, as one entry).
             Assert.Equal(new[] { "", "" }, result.Take(2));
-            // The views of the parts in the build open; those of TS_Dispo.Forms and the persons import view are not in the build.
+            // The views of the parts in the build open; those of TS_Dispo.Forms are not in the build.
             Assert.Equal(new[]
             {
-                "mainmenu.output.showaddresslistview=TsDocumentPreviewView", "mainmenu.management.showpersonsview=frmPersDetail", "mainmenu.tools.importpersons=TypeLoadException",
+                "mainmenu.output.showaddresslistview=TsDocumentPreviewView", "mainmenu.management.showpersonsview=frmPersDetail", "mainmenu.tools.importpersons=frmImport",
                 "mainmenu.management.searchpersons=frmPersSuche",
                 "mainmenu.management.showContractTrackingView=ContractTrackingView", "mainmenu.output.showartisticreportview=TsDocumentPreviewView",
                 "mainmenu.management.showproductionsview=TypeLoadException", "mainmenu.management.showdepartmentbasedinformationview=TypeLoadException",

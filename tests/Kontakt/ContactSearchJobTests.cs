@@ -154,6 +154,39 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void PersonsImportViewReadsTheChosenCsvFileIntoTheCategory()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                string file = Path.Combine(Start(), "persons.csv");
+                File.WriteAllText(file, "Nr;Name;Vorname\r\nT-818501;Tsixteen;Cio-Cio\r\n");
+                var view = PersonJobTests.Open<frmImport>(new Dictionary<string, object>());
+                Answer<Form>(dialog => OpenInFileDialog(dialog, file), "DialogForm");
+                PersonJobTests.Find<Button>(view, "btnFile").PerformClick();
+                var grid = PersonJobTests.Find<DataGridView>(view, "dgvMappings");
+                foreach (string[] mapping in new[] { new[] { "PERSON_PERSONALNUMBER", "Nr" }, new[] { "PERSON_NAME", "Name" }, new[] { "PERSON_FIRSTNAME", "Vorname" } })
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Column"].Value == mapping[1]).Cells["Field"].Value = mapping[0];
+                PersonJobTests.Find<ComboBox>(view, "cboContactCategory").SelectedValue = 817002;
+                PersonJobTests.Find<Button>(view, "btnImport").PerformClick();
+                ts_DataPersonal person = new ts_DataPersonal_C(ts_evt.aktConnection, ts_evt.aktConnection.Load("SELECT PersNr FROM Personal WHERE Nachname = 'Tsixteen'", r => r.GetInt32(0)).Single()).Single();
+                Assert.Equal("Cio-Cio T-818501 Composers", string.Join(" ", person.Vorname, person.PersonnelNo, person.ContactCategory.Name));
+            }));
+        }
+
+        /// <summary>Chooses the file in the file dialog: its file name box is the editable combo box. The folder is opened
+        /// first, as Mono's dialog refuses a file while the folder it started in (its last one) is missing.</summary>
+        private static void OpenInFileDialog(Form dialog, string file)
+        {
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+            foreach (string name in new[] { Path.GetDirectoryName(file), file })
+            {
+                all(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
+                ((Button)dialog.AcceptButton).PerformClick();
+            }
+        }
+
+        [Fact]
         public void VCardImportedThroughTheFileDialogCreatesAPerson()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
@@ -162,15 +195,7 @@ namespace Jalbeno.Tests.Kontakt
                 File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Tsixteen;Lucia;;;\r\nFN:Lucia Tsixteen\r\nTITLE:Mezzo\r\nADR;TYPE=HOME:;;Via Verdi 2;Milano;;20100;\r\nEND:VCARD\r\n");
                 Answer<Form>(dialog =>
                 {
-                    // The file dialog: its file name box is the editable combo box. The folder is opened first, as Mono's
-                    // dialog refuses a file while the folder it started in (its last one) is missing.
-                    Func<Control, IEnumerable<Control>> all = null;
-                    all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
-                    foreach (string name in new[] { Path.GetDirectoryName(file), file })
-                    {
-                        all(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
-                        ((Button)dialog.AcceptButton).PerformClick();
-                    }
+                    OpenInFileDialog(dialog, file);
                     Answer<frmPersNeuSuche>(add =>
                     {
                         var category = PersonJobTests.Find<DevExpress.XtraEditors.LookUpEdit>(add, "luePersKat");
