@@ -28,8 +28,6 @@ namespace Jalbeno.Tests.Chor
         {
             ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Orchester, JalbenoProduct.TS_Orchester });
             DesignUtilities.InDesignMode = false;
-            // As 008's DispositionModule registers it.
-            Dependency.RegisterSingleton<IActivityDepartmentInformationService, Jalbeno.Core.Services.ActivityDepartmentInformationService>();
             TsDBA db = ts_evt.aktConnection;
             db.ExecuteNonQuery("DELETE FROM ResourceObject WHERE PersNr BETWEEN 852000 AND 852999");
             foreach (string tableKey in new[] { "Resource:ResourceId", "ResourceType:ResourceTypeId", "Personal:PersNr" })
