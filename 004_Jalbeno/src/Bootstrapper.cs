@@ -112,6 +112,7 @@ namespace Jalbeno
             RegisterTypeIfMissing<IActivityViewService, Core.Forms.Services.ActivityViewService>(true);
             RegisterTypeIfMissing<ICastService, CastService>(true);
             RegisterTypeIfMissing<ICastViewService, Core.Forms.Services.CastViewService>(true);
+            RegisterTypeIfMissing<DataClasses.Dispo.IProductionDepartmentInformationService, ProductionDepartmentInformationService>(true);
             RegisterTypeIfMissing<DataClasses.Dispo.IActivityDepartmentInformationService, ActivityDepartmentInformationService>(true);
             RegisterTypeIfMissing<IDailyScheduleService, DailyScheduleService>(true);
             
