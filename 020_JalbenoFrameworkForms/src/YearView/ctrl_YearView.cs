@@ -193,8 +193,11 @@ namespace Jalbeno.Framework.Forms.YearView
             }
 
             // Set only when it changes: under Mono each set repaints the grid, which comes back here.
-            if (!Font.Equals(new Font(Font.FontFamily.Name, fontSize)))
-                Font = new Font(Font.FontFamily.Name, fontSize);
+            var font = new Font(Font.FontFamily.Name, fontSize);
+            if (!Font.Equals(font))
+                Font = font;
+            else
+                font.Dispose();
 
             if (e.Row == 0)
             {
