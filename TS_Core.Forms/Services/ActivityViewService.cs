@@ -57,10 +57,10 @@ namespace Jalbeno.Core.Forms.Services
             });
         }
 
-        /// <summary>The Dispo calendar (frmDispo) shows the activities; it is opened through its show command.</summary>
+        /// <summary>The Dispo calendar (frmDispo) shows the activity's day; it is opened through its show command with the activity.</summary>
         public void ShowActivityInCalendarView(ts_DataAuff activity, ts_DataDispoLayout layout)
         {
-            Dependency.Resolve<ICommandService>().Execute("jalbeno.dispo.showdispocalendarview", new Dictionary<string, string>());
+            Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showdispocalendarview", new Dictionary<string, object> { { "activity", activity } });
         }
     }
 }

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.Forms.Regions;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+
+namespace Jalbeno.Dispo.Forms.Productions
+{
+    /// <summary>
+    /// The productions of a season (Management > Produktionen): the season's productions on the left, the
+    /// registered production pages (<see cref="IProductionPage"/>) of the selected one as tabs, ordered by
+    /// their Sort.
+    /// </summary>
+    [ViewInfo(Name = "Produktionen", Id = "jalbeno.dispo.productionsview")]
+    public class frmProductions : ViewBase, IProductionForm
+    {
+        #region fields
+
+        /// <summary>
+        /// the message service used to display the pages' messages
+        /// </summary>
+        private readonly IMessageService m_messageService;
+
+        /// <summary>
+        /// the production pages, ordered by Sort
+        /// </summary>
+        private readonly List<IProductionPage> m_pages;
+
+        private ComboBox cboSeason;
+        private ListBox lstProductions;
+        private TabControl tabPages;
+        private Button btnSave;
+
+        #endregion
+
+        #region constructor / deconstructor
+
+        public frmProductions(IMessageService messageService)
+        {
+            m_messageService = messageService;
+            Caption = "Produktionen";
+
+            var top = new Panel { Name = "pnlTop", Dock = DockStyle.Top, Height = 32 };
+            var lblSeason = new Label { Name = "lblSeason", Text = "Spielzeit", Left = 8, Top = 8, AutoSize = true };
+            cboSeason = new ComboBox { Name = "cboSeason", DropDownStyle = ComboBoxStyle.DropDownList, Left = 80, Top = 4, Width = 240, DisplayMember = "Name" };
+            btnSave = new Button { Name = "btnSave", Text = "Speichern", Left = 336, Top = 3, Width = 100 };
+            btnSave.Click += btnSave_Click;
+            top.Controls.AddRange(new Control[] { lblSeason, cboSeason, btnSave });
+
+            lstProductions = new ListBox { Name = "lstProductions", Dock = DockStyle.Left, Width = 240, DisplayMember = "Originaltitel", IntegralHeight = false };
+            tabPages = new TabControl { Name = "tabPages", Dock = DockStyle.Fill };
+
+            m_pages = Dependency.ResolveAll<IProductionPage>().OrderBy(p => p.Sort).ToList();
+            foreach (IProductionPage page in m_pages)
+            {
+                page.ProductionForm = this;
+                var tab = new TabPage(page.Caption) { Name = "tab" + page.GetType().Name };
+                Control control = page.ProductionControl;
+                control.Dock = DockStyle.Fill;
+                tab.Controls.Add(control);
+                tabPages.TabPages.Add(tab);
+            }
+
+            Controls.Add(tabPages);
+            Controls.Add(lstProductions);
+            Controls.Add(top);
+            Size = new System.Drawing.Size(900, 600);
+
+            List<ts_DataSpielzeit> seasons = ts_evt.BasicCache.GetData_C<ts_DataSpielzeit_C>(ts_BasicData.Seasons).Where(s => s.SpzNr != 0).ToList();
+            cboSeason.DataSource = seasons;
+            ts_DataSpielzeit current = ts_DataSpielzeit_C.GetCurrentOrBesetFittingSeason();
+            cboSeason.SelectedItem = current == null ? null : seasons.FirstOrDefault(s => s.SpzNr == current.SpzNr);
+            cboSeason.SelectedIndexChanged += cboSeason_SelectedIndexChanged;
+            lstProductions.SelectedIndexChanged += lstProductions_SelectedIndexChanged;
+            LoadProductions();
+        }
+
+        #endregion
+
+        /// <summary>The production whose pages are shown.</summary>
+        public ts_DataStueck CurrentProduction
+        {
+            get { return lstProductions.SelectedItem as ts_DataStueck; }
+            set { lstProductions.SelectedItem = value == null ? null : ((List<ts_DataStueck>)lstProductions.DataSource).FirstOrDefault(p => p.SNr == value.SNr); }
+        }
+
+        /// <summary>The productions of the chosen season.</summary>
+        private void LoadProductions()
+        {
+            var season = cboSeason.SelectedItem as ts_DataSpielzeit;
+            lstProductions.DataSource = season == null
+                ? new List<ts_DataStueck>()
+                : new ts_DataStueck_C(ts_evt.aktConnection, new ProductionFilter { Season = season }).ToList();
+            ShowProduction();
+        }
+
+        /// <summary>Hands the selected production to every page.</summary>
+        private void ShowProduction()
+        {
+            ts_DataStueck production = CurrentProduction;
+            foreach (IProductionPage page in m_pages)
+            {
+                page.CurrentProduction = production;
+                page.RefreshData();
+            }
+        }
+
+        private void cboSeason_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            LoadProductions();
+        }
+
+        private void lstProductions_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ShowProduction();
+        }
+
+        /// <summary>Saves the pages when each of them validates its changes; a page's message is shown.</summary>
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            if (!m_pages.All(p => p.ValidateChanges()))
+                return;
+
+            foreach (IProductionPage page in m_pages)
+            {
+                string message;
+                if (!page.Save(out message))
+                    m_messageService.ShowError(message);
+                else if (!string.IsNullOrEmpty(message))
+                    m_messageService.ShowInformation(message);
+            }
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.Commands;
+using Jalbeno.Core.Interfaces;
+using Jalbeno.Core.InversionOfControl;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Dispo;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.Dispo.Forms.Productions;
+using Jalbeno.Framework.Tools;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.Export.ExportTests;
+using static Jalbeno.Tests.Order.OrderTests;
+
+namespace Jalbeno.Tests.DispoForms
+{
+    /// <summary>
+    /// The views of TS_Dispo.Forms that part 008 registers, opened through their commands in the started program, on
+    /// rows the tests put into the database of db/create (keys from 870000 to 879999).
+    /// </summary>
+    [Collection(ProgramStart.Collection)]
+    public class DispoFormsTests
+    {
+        private const int Key = 870001;
+
+        private static void DeleteTestRows(TsDBA db)
+        {
+            foreach (string tableKey in new[] { "ProductionDepartmentInfo:Snr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
+                                                "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
+            {
+                string[] parts = tableKey.Split(':');
+                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 870000 AND " + parts[1] + " < 880000");
+            }
+        }
+
+        /// <summary>A season of this year, a production played in it and a department whose group the login may write in the Dispo.</summary>
+        private static void InsertProduction(TsDBA db)
+        {
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende, IsRehearsalSeason) VALUES (@p0, 'Dispo forms season', @p1, @p2, FALSE)", Key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (@p0, 'Dispo forms opera', TRUE)", Key);
+            db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (@p0, @p0, @p0)", Key);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Dispo forms group', 0, FALSE, TRUE)", Key);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, @p2, 0, 2)",
+                Key, db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo);
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, GruppeID) VALUES (@p0, 'Dispo forms department', 'DF', @p0)", Key);
+            ts_evt.BasicCache.Clear();
+        }
+
+        /// <summary>Runs the work once the main window shows, then closes the program; hands back what it gives (or its exception).</summary>
+        private static void InMainWindow(IShell shell, Func<Form, IEnumerable<string>> work)
+        {
+            var results = new List<string>();
+            shell.MainWindowShown += (sender, e) =>
+            {
+                try
+                {
+                    results.AddRange(work((Form)shell.MainWindow));
+                }
+                catch (Exception exception)
+                {
+                    results.Add(exception.ToString());
+                }
+                finally
+                {
+                    shell.ExitApplication();
+                }
+            };
+            shell.ShowMainWindow();
+            Hand(results.ToArray());
+        }
+
+        /// <summary>
+        /// The productions view, opened through its command, lists the season's productions; the selected one is handed to
+        /// the production pages, the Department page (006) among them, which the view saves.
+        /// </summary>
+        [Fact]
+        public void ProductionsViewHandsTheSelectedProductionToItsDepartmentPage()
+        {
+            string[] result = Result(() =>
+            {
+                var messages = new RecordingMessageService();
+                IShell shell = ProgramStart.Start(messages);
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                InsertProduction(db);
+                InMainWindow(shell, window =>
+                {
+                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showproductionsview", null);
+                    var view = Find<frmProductions>(window);
+                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
+                    season.SelectedItem = ((List<ts_DataSpielzeit>)season.DataSource).Single(s => s.SpzNr == Key);
+                    var productions = (ListBox)view.Controls.Find("lstProductions", true).Single();
+                    productions.SelectedItem = ((List<ts_DataStueck>)productions.DataSource).Single(p => p.SNr == Key);
+                    var tabs = (TabControl)view.Controls.Find("tabPages", true).Single();
+                    IProductionPage page = Field<List<IProductionPage>>(view, "m_pages").Single(p => p.Section == "Department");
+                    ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
+                    return new[]
+                    {
+                        string.Join(",", ((List<ts_DataStueck>)productions.DataSource).Select(p => p.Originaltitel)),
+                        tabs.TabPages.Cast<TabPage>().Any(t => t.Controls.Contains(page.ProductionControl)).ToString(),
+                        page.CurrentProduction.Originaltitel,
+                        string.Join("|", messages.Messages)
+                    };
+                });
+                DeleteTestRows(db);
+            });
+
+            Assert.Equal(new[] { "Dispo forms opera", "True", "Dispo forms opera", "" }, result);
+        }
+    }
+}
