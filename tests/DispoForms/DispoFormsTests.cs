@@ -112,5 +112,42 @@ namespace Jalbeno.Tests.DispoForms
 
             Assert.Equal(new[] { "Dispo forms opera", "True", "Dispo forms opera", "" }, result);
         }
-    }
+    
+        /// <summary>
+        /// The department based information, opened through its command: the notes the Department page holds for the
+        /// picked season, department and production are saved into ProductionDepartmentInfo (one row of the season, one for all).
+        /// </summary>
+        [Fact]
+        public void DepartmentBasedInformationSavesTheDepartmentsNotesOnTheProduction()
+        {
+            string[] result = Result(() =>
+            {
+                var messages = new RecordingMessageService();
+                IShell shell = ProgramStart.Start(messages);
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                InsertProduction(db);
+                InMainWindow(shell, window =>
+                {
+                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showdepartmentbasedinformationview", null);
+                    var view = Find<DepartmentBasedInformationPage>(window);
+                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
+                    season.SelectedItem = ((List<ts_DataSpielzeit>)season.DataSource).Single(s => s.SpzNr == Key);
+                    var department = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
+                    department.SelectedItem = ((List<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>)department.DataSource).Single(d => d.DienstplanArtenID == Key);
+                    var production = (ComboBox)view.Controls.Find("cboProduction", true).Single();
+                    production.SelectedItem = ((List<ts_DataStueck>)production.DataSource).Single(p => p.SNr == Key);
+                    view.Controls.Find("txtNote", true).Single().Text = "Season note";
+                    view.Controls.Find("txtNoteSeasonless", true).Single().Text = "Lasting note";
+                    ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
+                    List<string> rows = db.Load("SELECT SpzNr, Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 ORDER BY SpzNr", r => r[0] + ":" + r[1], Key);
+                    return new[] { string.Join("|", rows), string.Join("|", messages.Messages) };
+                });
+                DeleteTestRows(db);
+            });
+
+            Assert.Equal(new[] { "870001:Season note|:Lasting note", "" }, result);
+        }
+}
 }
