@@ -29,7 +29,7 @@ namespace Jalbeno.Tests.DispoForms
 
         private static void DeleteTestRows(TsDBA db)
         {
-            foreach (string tableKey in new[] { "ProductionDepartmentInfo:Snr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
+            foreach (string tableKey in new[] { "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
                                                 "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
             {
                 string[] parts = tableKey.Split(':');
@@ -148,6 +148,40 @@ namespace Jalbeno.Tests.DispoForms
             });
 
             Assert.Equal(new[] { "870001:Season note|:Lasting note", "" }, result);
+        }
+
+        /// <summary>
+        /// The history view, opened through its command, lists the changes others made and acknowledges the selected one
+        /// for the user: it is confirmed in LogConfirmation and no longer listed (old entries are not shown).
+        /// </summary>
+        [Fact]
+        public void HistoryViewAcknowledgesTheSelectedEntryForTheUser()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                db.ExecuteNonQuery("INSERT INTO ActivityHistory (HistoryID, AuffNr, Datum, Tab, ChangeType, Description, LastModified, UserModified) VALUES " +
+                                   "(@p0, @p0, @p1, 0, @p2, 'Dispo forms moved', @p1, 'someone'), (@p0 + 1, @p0, @p1, 0, @p2, 'Dispo forms renamed', @p1, 'someone')",
+                    Key, DateTime.Today, (int)Jalbeno.DataClasses.Dispo.History.ts_DataActivityHistory.ts_ChangeType.Changed);
+                InMainWindow(shell, window =>
+                {
+                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showhistoryview", null);
+                    var view = Find<Jalbeno.Dispo.Forms.History.HistoryView>(window);
+                    var grid = (DataGridView)view.Controls.Find("dgvEntries", true).Single();
+                    Func<string> listed = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Description"].Value).Where(d => d.StartsWith("Dispo forms")));
+                    string before = listed();
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Description"].Value == "Dispo forms moved").Selected = true;
+                    ((Button)view.Controls.Find("btnAcknowledgeSelected", true).Single()).PerformClick();
+                    return new[] { before, listed(), string.Join(",", db.Load("SELECT HistoryID FROM LogConfirmation WHERE UserName = @p0 AND HistoryID >= @p1", r => r[0].ToString(), db.UserName, Key)) };
+                });
+                DeleteTestRows(db);
+            });
+
+            Assert.Equal(new[] { "Dispo forms renamed,Dispo forms moved", "Dispo forms renamed", "870001" }, result);
         }
 }
 }
