@@ -29,7 +29,7 @@ namespace Jalbeno.Tests.DispoForms
 
         private static void DeleteTestRows(TsDBA db)
         {
-            foreach (string tableKey in new[] { "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
+            foreach (string tableKey in new[] { "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
                                                 "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
             {
                 string[] parts = tableKey.Split(':');
@@ -182,6 +182,54 @@ namespace Jalbeno.Tests.DispoForms
             });
 
             Assert.Equal(new[] { "Dispo forms renamed,Dispo forms moved", "Dispo forms renamed", "870001" }, result);
+        }
+
+        /// <summary>
+        /// The tour management view, opened through its command, lists the tours of the user's owner group in the statuses
+        /// the group edits; the button moves the selected tour to its next status, a double click opens its details.
+        /// </summary>
+        [Fact]
+        public void TourManagementSetsTheNextStatusAndOpensTheTourDetails()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Dispo forms tour group', 0, FALSE, TRUE)", Key);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, @p2, 0, 2)",
+                    Key, db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Disposition);
+                db.ExecuteNonQuery("INSERT INTO TourStatus (TourStatusID, Name, Sort) VALUES (@p0, 'Planned', 870001), (@p0 + 1, 'Approved', 870002)", Key);
+                db.ExecuteNonQuery("INSERT INTO TourStatusGroup (TourStatusID, GruppeID) VALUES (@p0, @p0), (@p0 + 1, @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO Tour (TourID, Title, StartDate, EndDate, TourStatusID, GruppeID) VALUES (@p0, 'Dispo forms tour', @p1, @p2, @p0, @p0)", Key, new DateTime(2032, 3, 1), new DateTime(2032, 3, 5));
+                db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name) VALUES (@p0, 'Dispo forms travel')", Key);
+                db.ExecuteNonQuery("INSERT INTO TourBonus (TourID, ZulageID, DefaultValue) VALUES (@p0, @p0, 25)", Key);
+                ts_evt.BasicCache.Clear();
+                InMainWindow(shell, window =>
+                {
+                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showtourmanagementview", null);
+                    var view = Find<Jalbeno.Dispo.Forms.Tours.TourManagementView>(window);
+                    var grid = (DataGridView)view.Controls.Find("dgvTours", true).Single();
+                    Func<DataGridViewRow> tourRow = () => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Title"].Value == "Dispo forms tour");
+                    grid.CurrentCell = tourRow().Cells[0];
+                    ((Button)view.Controls.Find("btnNextStatus", true).Single()).PerformClick();
+                    string status = (string)tourRow().Cells["Status"].Value;
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, tourRow().Index) });
+                    var details = Find<Jalbeno.Dispo.Forms.Tours.TourDetailsView>(window);
+                    var bonuses = (DataGridView)details.Controls.Find("dgvBonuses", true).Single();
+                    return new[]
+                    {
+                        status, db.ExecuteScalar("SELECT TourStatusID FROM Tour WHERE TourID = @p0", Key).ToString(),
+                        details.Caption, details.Controls.Find("lblStatus", true).Single().Text,
+                        string.Join(",", bonuses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value))
+                    };
+                });
+                DeleteTestRows(db);
+            });
+
+            Assert.Equal(new[] { "Approved", "870002", "Dispo forms tour", "Status: Approved", "Dispo forms travel=25" }, result);
         }
 }
 }
