@@ -28,6 +28,11 @@ namespace Jalbeno.Dispo.Forms.Activities
         /// </summary>
         private readonly List<ts_DataAuff> m_rows = new List<ts_DataAuff>();
 
+        /// <summary>
+        /// the activity the view was shown with
+        /// </summary>
+        private ts_DataAuff m_shownActivity;
+
         private DateTimePicker dtpFrom;
         private DateTimePicker dtpTo;
         private Button btnRefresh;
@@ -88,10 +93,23 @@ namespace Jalbeno.Dispo.Forms.Activities
         /// <summary>Shows the week of the activity's day and selects the activity.</summary>
         public void ShowActivity(ts_DataAuff activity)
         {
+            m_shownActivity = activity;
             ShowWeekOf(activity.Datum);
-            int index = m_rows.FindIndex(a => a != null && a.AuffNr == activity.AuffNr);
+            SelectShownActivity();
+        }
+
+        private void SelectShownActivity()
+        {
+            int index = m_shownActivity == null ? -1 : m_rows.FindIndex(a => a != null && a.AuffNr == m_shownActivity.AuffNr);
             if (index >= 0)
                 dgvActivities.CurrentCell = dgvActivities.Rows[index].Cells[0];
+        }
+
+        /// <summary>The grid selects its first row as it shows: the activity handed with the view is selected again once it is shown.</summary>
+        protected override void OnViewLoaded()
+        {
+            base.OnViewLoaded();
+            BeginInvoke(new Action(SelectShownActivity));
         }
 
         /// <summary>The week (Monday to Sunday) of the day.</summary>

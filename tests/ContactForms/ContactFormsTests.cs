@@ -114,8 +114,9 @@ namespace Jalbeno.Tests.ContactForms
                         List<ToolStripItem> toolbar = Items(((ToolStrip)window.Controls.Find("maintoolbar", true).Single()).Items).ToList();
                         results.Add(string.Join(",", s_menuEntries.Where(id => menu.Count(i => i.Name == id) != 1)));
                         results.Add(string.Join(",", s_toolbarEntries.Where(id => toolbar.All(i => i.Name != id))));
-                        // The automatic import dialog is modal (its settings are tested on their own).
-                        results.AddRange(s_menuEntries.Where(id => id != "mainmenu.tools.showautomaticpersonsimportdialog").Select(id => id + "=" + Open(window, menu.Single(i => i.Name == id))));
+                        // The automatic import dialog is modal (its settings are tested on their own); PlanPermissionSettingsView is not written (README).
+                        results.AddRange(s_menuEntries.Where(id => id != "mainmenu.tools.showautomaticpersonsimportdialog" && id != "mainmenu.management.showplanpermissionsettingsview")
+                                                      .Select(id => id + "=" + Open(window, menu.Single(i => i.Name == id))));
                     }
                     catch (Exception exception)
                     {
@@ -133,18 +134,18 @@ namespace Jalbeno.Tests.ContactForms
 
             // Every entry is there once (the countdown schedule is registered twice, as one entry).
             Assert.Equal(new[] { "", "" }, result.Take(2));
-            // The views of the parts in the build open; those of TS_Dispo.Forms are not in the build.
+            // The views of the parts open, those of TS_Dispo.Forms among them.
             Assert.Equal(new[]
             {
                 "mainmenu.output.showaddresslistview=TsDocumentPreviewView", "mainmenu.management.showpersonsview=frmPersDetail", "mainmenu.tools.importpersons=frmImport",
                 "mainmenu.management.searchpersons=frmPersSuche",
                 "mainmenu.management.showContractTrackingView=ContractTrackingView", "mainmenu.output.showartisticreportview=TsDocumentPreviewView",
-                "mainmenu.management.showproductionsview=TypeLoadException", "mainmenu.management.showdepartmentbasedinformationview=TypeLoadException",
+                "mainmenu.management.showproductionsview=frmProductions", "mainmenu.management.showdepartmentbasedinformationview=DepartmentBasedInformationPage",
                 "mainmenu.dispo.showartisitccastview=frmMABesetzung", "mainmenu.closings.showannualaccountsview=AnnualAccountsDialog",
-                "mainmenu.dispo.showdispocalendarview=TypeLoadException", "mainmenu.management.showplanpermissionsettingsview=TypeLoadException",
-                "mainmenu.management.showsearchcontractsview=frmVertragsSuche", "mainmenu.Dispo.CountdownScheduleAction=TypeLoadException",
-                "mainmenu.management.showdutyrosterconfigurationview=frmDienstplanEinstellungen", "mainmenu.extras.showhistoryview=TypeLoadException",
-                "mainmenu.closings.showtimeaccountsview=frmZeitkontenMonat", "mainmenu.dispo.showtourmanagementview=TypeLoadException"
+                "mainmenu.dispo.showdispocalendarview=frmDispo",
+                "mainmenu.management.showsearchcontractsview=frmVertragsSuche", "mainmenu.Dispo.CountdownScheduleAction=CountdownScheduleView",
+                "mainmenu.management.showdutyrosterconfigurationview=frmDienstplanEinstellungen", "mainmenu.extras.showhistoryview=HistoryView",
+                "mainmenu.closings.showtimeaccountsview=frmZeitkontenMonat", "mainmenu.dispo.showtourmanagementview=TourManagementView"
             }, result.Skip(2));
         }
 

@@ -29,7 +29,7 @@ namespace Jalbeno.Tests.DispoForms
 
         private static void DeleteTestRows(TsDBA db)
         {
-            foreach (string tableKey in new[] { "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
+            foreach (string tableKey in new[] { "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "CountDown:Snr", "CountDownArt:CountDownArtID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
                                                 "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
             {
                 string[] parts = tableKey.Split(':');
@@ -230,6 +230,104 @@ namespace Jalbeno.Tests.DispoForms
             });
 
             Assert.Equal(new[] { "Approved", "870002", "Dispo forms tour", "Status: Approved", "Dispo forms travel=25" }, result);
+        }
+
+        /// <summary>A performance of the production on Wednesday 12 May 2032, 19:30 to 22:00, on its own stage.</summary>
+        private static void InsertActivity(TsDBA db)
+        {
+            DateTime day = new DateTime(2032, 5, 12);
+            db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name) VALUES (@p0, 'Dispo forms performance'), (@p0 + 1, 'Dispo forms admission')", Key);
+            db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (@p0, 'Dispo forms stage')", Key);
+            db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (@p0, @p1, @p2, @p3, @p0, @p0, @p0)", Key, day, day.AddHours(19.5), day.AddHours(22));
+            ts_evt.BasicCache.Clear();
+        }
+
+        /// <summary>
+        /// The reservation requests page shows an activity in the Dispo calendar: the view opens on the week of its day with
+        /// the activity selected; a double click opens its details, and the changed activity is saved and shown anew.
+        /// </summary>
+        [Fact]
+        public void DispoCalendarShowsTheActivitysWeekAndOpensTheActivity()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                InsertProduction(db);
+                InsertActivity(db);
+                InMainWindow(shell, window =>
+                {
+                    ts_DataAuff activity = new ts_DataAuff_C(db, Key).Single();
+                    Dependency.Resolve<IActivityViewService>().ShowActivityInCalendarView(activity, null);
+                    var view = Find<Jalbeno.Dispo.Forms.Activities.frmDispo>(window);
+                    Application.DoEvents(); // the view selects the activity once it is shown
+                    var grid = (DataGridView)view.Controls.Find("dgvActivities", true).Single();
+                    Func<string> selected = () => string.Join("|", grid.CurrentRow.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                    string shown = ((DateTimePicker)view.Controls.Find("dtpFrom", true).Single()).Value.ToString("yyyy-MM-dd") + ":" + selected();
+                    WhenShown<Jalbeno.Core.Forms.Services.ActivityDetailsDialog>(dialog =>
+                    {
+                        var start = (DateTimePicker)dialog.Controls.Find("start", true).Single();
+                        start.Value = start.Value.AddHours(-1);
+                        ((Button)dialog.Controls.Find("ok", true).Single()).PerformClick();
+                    });
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.CurrentRow.Index) });
+                    string row = string.Join("|", grid.Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["Title"].Value == "Dispo forms opera").Select(r => r.Cells["Time"].Value));
+                    return new[] { shown, row, Convert.ToDateTime(db.ExecuteScalar("SELECT VonZeit FROM Auff WHERE AuffNr = @p0", Key)).ToString("HH:mm") };
+                });
+                DeleteTestRows(db);
+            });
+
+            string time = new DateTime(2032, 5, 12, 19, 30, 0).ToShortTimeString();
+            Assert.Equal(new[]
+            {
+                "2032-05-10:" + time + " - " + new DateTime(2032, 5, 12, 22, 0, 0).ToShortTimeString() + "|Dispo forms performance|Dispo forms opera|Dispo forms stage",
+                new DateTime(2032, 5, 12, 18, 30, 0).ToShortTimeString() + " - " + new DateTime(2032, 5, 12, 22, 0, 0).ToShortTimeString(), "18:30"
+            }, result);
+        }
+
+        /// <summary>
+        /// The countdown schedule, opened through its command, lists the production's activity followed by its countdown
+        /// step of the chosen type: an admission an hour before the performance, for half an hour, on the activity's stage.
+        /// </summary>
+        [Fact]
+        public void CountdownScheduleListsTheStepsOfEachActivityAtTheirOffsets()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                InsertProduction(db);
+                db.ExecuteNonQuery("UPDATE Spielzeit SET Start = @p1, Ende = @p2 WHERE SpzNr = @p0", Key, new DateTime(2031, 8, 1), new DateTime(2032, 7, 31));
+                InsertActivity(db);
+                db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Dispo forms countdown')", Key);
+                db.ExecuteNonQuery("INSERT INTO CountDown (Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes, Bemerkung) VALUES (@p0, @p0 + 1, @p0, 30, -60, 'Doors')", Key);
+                ts_evt.BasicCache.Clear();
+                InMainWindow(shell, window =>
+                {
+                    Dependency.Resolve<ICommandService>().ExecuteCommand("Jalbeno.Dispo.Forms.CountdownScheduleCommand", null);
+                    var view = Find<Jalbeno.Dispo.Forms.CountdownScheduleView>(window);
+                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
+                    season.SelectedItem = ((List<ts_DataSpielzeit>)season.DataSource).Single(s => s.SpzNr == Key);
+                    var production = (ComboBox)view.Controls.Find("cboProduction", true).Single();
+                    production.SelectedItem = ((List<ts_DataStueck>)production.DataSource).Single(p => p.SNr == Key);
+                    var type = (ComboBox)view.Controls.Find("cboCountDownType", true).Single();
+                    type.SelectedItem = ((List<Jalbeno.DataClasses.Perso.PersBedarf.ts_DataCountDownArt>)type.DataSource).Single(t => t.CountDownArtID == Key);
+                    var grid = (DataGridView)view.Controls.Find("dgvSchedule", true).Single();
+                    return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value))).ToArray();
+                });
+                DeleteTestRows(db);
+            });
+
+            Assert.Equal(new[]
+            {
+                new DateTime(2032, 5, 12, 22, 0, 0).ToString("g") + "|Dispo forms performance|Dispo forms stage|Dispo forms opera",
+                new DateTime(2032, 5, 12, 19, 0, 0).ToString("g") + "|Dispo forms admission|Dispo forms stage|Doors"
+            }, result);
         }
 }
 }
