@@ -55,7 +55,7 @@ namespace Jalbeno.Dispo.Forms
             dgvSchedule.Columns.Add(new DataGridViewTextBoxColumn { Name = "End", HeaderText = "Ende", Width = 130 });
             dgvSchedule.Columns.Add(new DataGridViewTextBoxColumn { Name = "Type", HeaderText = "Art", Width = 180 });
             dgvSchedule.Columns.Add(new DataGridViewTextBoxColumn { Name = "Stage", HeaderText = "Bühne", Width = 150 });
-            dgvSchedule.Columns.Add(new DataGridViewTextBoxColumn { Name = "Note", HeaderText = "Bemerkung", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
+            dgvSchedule.Columns.Add(new DataGridViewTextBoxColumn { Name = "Note", HeaderText = "Titel / Bemerkung", AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill });
 
             Controls.Add(dgvSchedule);
             Controls.Add(top);
@@ -97,7 +97,8 @@ namespace Jalbeno.Dispo.Forms
             var season = cboSeason.SelectedItem as ts_DataSpielzeit;
             var production = cboProduction.SelectedItem as ts_DataStueck;
             var countDownType = cboCountDownType.SelectedItem as ts_DataCountDownArt;
-            if (season == null || production == null || countDownType == null)
+            // Without a countdown type the steps of every type are shown.
+            if (season == null || production == null)
                 return;
 
             var steps = m_countDownManager.GetCountDowns(production, countDownType)

@@ -61,7 +61,7 @@ namespace Jalbeno.Dispo.Forms.Activities
                 Name = "dgvActivities", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
                 RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false
             };
-            dgvActivities.Columns.Add(new DataGridViewTextBoxColumn { Name = "Time", HeaderText = "Zeit", Width = 100 });
+            dgvActivities.Columns.Add(new DataGridViewTextBoxColumn { Name = "Time", HeaderText = "Zeit", Width = 200 });
             dgvActivities.Columns.Add(new DataGridViewTextBoxColumn { Name = "Type", HeaderText = "Art", Width = 160 });
             dgvActivities.Columns.Add(new DataGridViewTextBoxColumn { Name = "Title", HeaderText = "Titel", Width = 300 });
             dgvActivities.Columns.Add(new DataGridViewTextBoxColumn { Name = "Stage", HeaderText = "Bühne", Width = 160 });
