@@ -47,7 +47,8 @@ namespace Jalbeno.Core.Forms
                     return (ToolStripItem)new ToolStripSeparator { Name = action.Id };
                 }
                 ToolStripItem[] children = CreateMenuItems(action.Id);
-                if (children.Length > 0 && action.Style == ActionStyle.SplitButton)
+                // A drop-down with a command of its own runs it from its button, as a split button does.
+                if (children.Length > 0 && (action.Style == ActionStyle.SplitButton || action.CommandId != null))
                 {
                     ToolStripSplitButton splitButton = new ToolStripSplitButton(GetLabel(action)) { Name = action.Id };
                     splitButton.DropDownItems.AddRange(children);
