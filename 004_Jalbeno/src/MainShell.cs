@@ -70,7 +70,10 @@ namespace Jalbeno
             if (closeSuccessful == true)
             {
                 // The reference is dropped only on a successful close; a refused close keeps the
-                // window so a later call can retry.
+                // window so a later call can retry. The closed window's IPC server stops, and its
+                // type is registered anew, so the next ShowMainWindow (a new login) gets a new window.
+                IpcServer.IpcServer.StopIpcServer();
+                Dependency.Register(typeof(IMainWindow), m_mainWindow.GetType(), null, true);
                 m_mainWindow = null;
             }
             return closeSuccessful;
