@@ -139,6 +139,9 @@ namespace Jalbeno.Core
             {
                 var commands = new ListBox { Dock = DockStyle.Fill };
                 commands.Items.AddRange((parameters.CommandButtons ?? string.Empty).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Cast<object>().ToArray());
+                // The first command is chosen until another is, as a task dialog's first command button is its default.
+                if (commands.Items.Count > 0)
+                    commands.SelectedIndex = 0;
                 var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 34 };
                 if ((parameters.Buttons & eTaskDialogButtons.Cancel) != 0)
                     buttons.Controls.Add(new Button { Text = "Cancel", DialogResult = DialogResult.Cancel });

@@ -638,6 +638,11 @@ namespace C1.Win.C1FlexGrid
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            // MouseRow and MouseCol name the cell under the mouse before BeforeMouseDown and MouseDown are raised (handlers read them).
+            int row, col;
+            HitTest(e.Location, out row, out col);
+            MouseRow = row;
+            MouseCol = col;
             if (BeforeMouseDown != null)
             {
                 var before = new BeforeMouseDownEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
@@ -646,10 +651,6 @@ namespace C1.Win.C1FlexGrid
             }
             base.OnMouseDown(e);
             Focus();
-            int row, col;
-            HitTest(e.Location, out row, out col);
-            MouseRow = row;
-            MouseCol = col;
             if (e.Button == MouseButtons.Left && ToggleCheck(row, col)) return;
             if (e.Button == MouseButtons.Left && row >= 0 && row < Rows.Fixed && col >= Cols.Fixed && AllowSorting != AllowSortingEnum.None)
             {

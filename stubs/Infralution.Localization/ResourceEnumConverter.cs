@@ -8,7 +8,7 @@ namespace Infralution.Localization
 {
     /// <summary>
     /// An enum converter whose texts come from resources: the value V of enum E is shown as the string
-    /// resource "E_V" (its name when the resource is missing), and such texts convert back.
+    /// resource "E_V" (its name, or its number when E defines none, when the resource is missing), and such texts convert back.
     /// </summary>
     public class ResourceEnumConverter : EnumConverter
     {
@@ -24,11 +24,9 @@ namespace Infralution.Localization
         {
             if (destinationType == typeof(string) && value != null && value.GetType() == EnumType)
             {
-                string name = Enum.GetName(EnumType, value);
-                if (name != null)
-                {
-                    return m_resourceManager.GetString(EnumType.Name + "_" + name, culture) ?? name;
-                }
+                // A value the enum does not define is shown by its number (as Enum.ToString gives it).
+                string name = Enum.GetName(EnumType, value) ?? value.ToString();
+                return m_resourceManager.GetString(EnumType.Name + "_" + name, culture) ?? name;
             }
             return base.ConvertTo(context, culture, value, destinationType);
         }
