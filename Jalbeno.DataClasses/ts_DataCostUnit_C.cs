@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses
 {
     /// <summary>All cost units, ordered by number.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataCostUnit_C")]
     public partial class ts_DataCostUnit_C : List<ts_DataCostUnit>
     {
         public ts_DataCostUnit_C(TsDBA connection)

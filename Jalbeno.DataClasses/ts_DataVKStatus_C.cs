@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses
 {
     /// <summary>The sale states, all or only the active ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataVKStatus_C")]
     public class ts_DataVKStatus_C : List<ts_DataVKStatus>
     {
         /// <summary>All sale states (the cache's collection).</summary>

@@ -4,6 +4,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The subscriptions of some seasons.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataAboSpz_C")]
     public class ts_DataAboSpz_C : List<ts_DataAboSpz>
     {
         public ts_DataAboSpz_C(TsDBA connection, IEnumerable<ts_DataSpielzeit> seasons)

@@ -4,6 +4,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>Activities in season subscriptions.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataAbo_Auff_C")]
     public class ts_DataAbo_Auff_C : List<ts_DataAbo_Auff>
     {
         /// <summary>The season subscriptions of some activities.</summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>All activity types.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataAuffTyp_C")]
     public partial class ts_DataAuffTyp_C : List<ts_DataAuffTyp>
     {
         public const ts_BaseCategorys ALL = ts_BaseCategorys.All;

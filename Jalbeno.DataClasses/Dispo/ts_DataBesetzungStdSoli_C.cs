@@ -5,6 +5,7 @@ using Jalbeno.DataClasses.Personal;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The basic cast entries a basic cast filter selects, ordered by BesSort.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataBesetzungStdSoli_C")]
     public partial class ts_DataBesetzungStdSoli_C : List<ts_DataBesetzungStdSoli>
     {
         public ts_DataBesetzungStdSoli_C(TsDBA connection, BasicCastFilter filter)

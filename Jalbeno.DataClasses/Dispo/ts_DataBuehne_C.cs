@@ -5,6 +5,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The stages with an activity in a period, ordered by Sort.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataBuehne_C")]
     public class ts_DataBuehne_C : List<ts_DataBuehne>
     {
         /// <summary>All stages, ordered by Sort (the basic cache's list).</summary>

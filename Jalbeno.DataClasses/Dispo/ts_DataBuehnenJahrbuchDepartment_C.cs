@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The departments of the stage yearbook, with or without the archived ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataBuehnenJahrbuchDepartment_C")]
     public class ts_DataBuehnenJahrbuchDepartment_C : List<ts_DataBuehnenJahrbuchDepartment>
     {
         public ts_DataBuehnenJahrbuchDepartment_C(TsDBA connection)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The forms of the stage yearbook, with or without the archived ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataBuehnenJahrbuchForm_C")]
     public class ts_DataBuehnenJahrbuchForm_C : List<ts_DataBuehnenJahrbuchForm>
     {
         public ts_DataBuehnenJahrbuchForm_C(TsDBA connection)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The functions of the stage yearbook, with or without the archived ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataBuehnenJahrbuchFunction_C")]
     public class ts_DataBuehnenJahrbuchFunction_C : List<ts_DataBuehnenJahrbuchFunction>
     {
         public ts_DataBuehnenJahrbuchFunction_C(TsDBA connection)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The subdivisions of the stage yearbook, with or without the archived ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataBuehnenJahrbuchSubdivision_C")]
     public class ts_DataBuehnenJahrbuchSubdivision_C : List<ts_DataBuehnenJahrbuchSubdivision>
     {
         public ts_DataBuehnenJahrbuchSubdivision_C(TsDBA connection)

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The price categories valid on some day of a period.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataPreise_C")]
     public class ts_DataPreise_C : List<ts_DataPreise>
     {
         /// <summary>All price categories (the cache's collection).</summary>

@@ -5,6 +5,7 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>One row of the table Pressetext: the press text of an activity.</summary>
     [DataClass("Press texts")]
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataPressetext")]
     public class ts_DataPressetext : ts_DataClass
     {
         internal const string SelectSql = "SELECT t.AuffNr, t.NotInPress, t.Originaltitel, t.Komponist, t.L10, t.L20, t.L30, t.L40, t.L50, t.L60, t.L70, t.PublicStartTime, t.PublicEndTime, t.LastModified, t.UserModified FROM Pressetext t";

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>All role categories.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataRolleLeitung_C")]
     public class ts_DataRolleLeitung_C : List<ts_DataRolleLeitung>
     {
         public ts_DataRolleLeitung_C(TsDBA connection)

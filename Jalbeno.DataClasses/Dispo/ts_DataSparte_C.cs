@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The branches, with or without the archived ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataSparte_C")]
     public class ts_DataSparte_C : List<ts_DataSparte>
     {
         public ts_DataSparte_C(TsDBA connection)

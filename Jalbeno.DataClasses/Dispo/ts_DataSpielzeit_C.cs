@@ -7,6 +7,7 @@ using Jalbeno.Framework.Tools;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>All seasons, ordered by start.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataSpielzeit_C")]
     public partial class ts_DataSpielzeit_C : List<ts_DataSpielzeit>
     {
         public ts_DataSpielzeit_C(TsDBA connection)

@@ -5,6 +5,7 @@ using Jalbeno.DataClasses.Security;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>The productions a production filter selects, ordered by title.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataStueck_C")]
     public partial class ts_DataStueck_C : List<ts_DataStueck>
     {
         public ts_DataStueck_C(TsDBA connection, ProductionFilter filter)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>All types.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataTyp_C")]
     public class ts_DataTyp_C : List<ts_DataTyp>
     {
         public ts_DataTyp_C(TsDBA connection)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Personal
 {
     /// <summary>The contact categories, all or only the main ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataContactCategory_C")]
     public class ts_DataContactCategory_C : List<ts_DataContactCategory>
     {
         public ts_DataContactCategory_C(TsDBA connection)

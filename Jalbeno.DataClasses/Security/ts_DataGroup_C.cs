@@ -4,6 +4,7 @@ using System.Linq;
 namespace Jalbeno.DataClasses.Security
 {
     /// <summary>The groups, all or only the active ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataGroup_C")]
     public class ts_DataGroup_C : List<ts_DataGroup>
     {
         public ts_DataGroup_C(TsDBA connection)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo.Ticketing
 {
     /// <summary>All rows, or only the active ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataSeatingPlan_C")]
     public class ts_DataSeatingPlan_C : List<ts_DataSeatingPlan>
     {
         /// <summary>All seating plans (the cache's collection).</summary>

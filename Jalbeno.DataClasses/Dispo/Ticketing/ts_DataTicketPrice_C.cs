@@ -3,6 +3,7 @@ using System.Collections.Generic;
 namespace Jalbeno.DataClasses.Dispo.Ticketing
 {
     /// <summary>All rows, or only the active ones.</summary>
+    [AttributeClasses.MasterDataTypeInfo(ResourceType = typeof(Properties.Resources), DisplayNameResourceName = "ts_DataTicketPrice_C")]
     public class ts_DataTicketPrice_C : List<ts_DataTicketPrice>
     {
         public ts_DataTicketPrice_C(TsDBA connection, bool activeOnly)
