@@ -61,11 +61,9 @@ namespace Jalbeno.Export.Forms
 
             this.chkExportCast.Bind(c => c.Checked, this.bsSetting, (ts_DataPlanExport e) => e.ExportCastData);
 
-            this.chkZipFiles.DataBindings.Add("Checked", this.bsSetting, "ZipSettings.ZipFiles");
             // The zip name is editable only while zipping is checked.
             this.lblZipFileName.DataBindings.Add("Enabled", this.chkZipFiles, "Checked");
             this.txtZipFileName.DataBindings.Add("Enabled", this.chkZipFiles, "Checked");
-            this.txtZipFileName.DataBindings.Add("Text", this.bsSetting, "ZipSettings.ZipName");
         }
 
 
@@ -99,6 +97,10 @@ namespace Jalbeno.Export.Forms
                     cboExportFormat.ValueMember = "ID";
 
                     bsSetting.Add(m_setting);
+                    // Mono binds a member path (ZipSettings.ZipFiles) to the item the binding source holds
+                    // when the binding is made, so the ZIP fields are bound once the setting is added.
+                    this.chkZipFiles.DataBindings.Add("Checked", this.bsSetting, "ZipSettings.ZipFiles");
+                    this.txtZipFileName.DataBindings.Add("Text", this.bsSetting, "ZipSettings.ZipName");
                 }
             }
         }

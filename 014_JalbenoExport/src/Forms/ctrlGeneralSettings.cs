@@ -53,11 +53,9 @@ namespace Jalbeno.Export.Forms
             this.ppCastPeriod.DataBindings.Add("Value", bsSetting, "CastExportPeriod", false, DataSourceUpdateMode.OnPropertyChanged);
             this.cboExportFormat.DataBindings.Add("SelectedValue", bsSetting, "ExportFormat");
 
-            this.chkZipFiles.DataBindings.Add("Checked", this.bsSetting, "ZipSettings.ZipFiles");
             // The zip name controls are enabled only while zipping is checked.
             this.lblZipFileName.DataBindings.Add("Enabled", this.chkZipFiles, "Checked");
             this.txtZipFileName.DataBindings.Add("Enabled", this.chkZipFiles, "Checked");
-            this.txtZipFileName.DataBindings.Add("Text", this.bsSetting, "ZipSettings.ZipName");
         }
 
         public ts_DataPlanExport Setting
@@ -91,6 +89,10 @@ namespace Jalbeno.Export.Forms
                     cboExportFormat.ValueMember = "ID";
 
                     bsSetting.Add(m_setting);
+                    // Mono binds a member path (ZipSettings.ZipFiles) to the item the binding source holds
+                    // when the binding is made, so the ZIP fields are bound once the setting is added.
+                    this.chkZipFiles.DataBindings.Add("Checked", this.bsSetting, "ZipSettings.ZipFiles");
+                    this.txtZipFileName.DataBindings.Add("Text", this.bsSetting, "ZipSettings.ZipName");
                 }
             }
         }
