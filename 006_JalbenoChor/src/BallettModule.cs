@@ -44,6 +44,8 @@ namespace Jalbeno.Chor
         /// </summary>
         public void Initialize()
         {
+            m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
+
             // The names passed to Register tell apart several implementations of the same
             // interface. Another module that uses the same name for that interface would collide
             // with this one.

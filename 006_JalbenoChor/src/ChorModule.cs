@@ -34,6 +34,8 @@ namespace Jalbeno.Chor
 
         public void Initialize()
         {
+            m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
+
             // Each registration is named, so other modules can add implementations of the same
             // interface under their own names without replacing these.
             Dependency.Register<ICreateCashCommand, CreateDispoCashCommand>(false, "CreateDispoCashCommand");

@@ -34,6 +34,8 @@ namespace Jalbeno.Orchester.Forms
 
         public void Initialize()
         {
+            m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
+
             // Each registration gets a distinct name so several implementations of the same
             // interface can coexist and be resolved together.
             Dependency.Register<IOptionsPage, OrchestraSettingsPage>(false, "OrchestraSettings");

@@ -62,6 +62,8 @@ namespace Jalbeno.Perso.Forms
 		/// </summary>
 		public void Initialize()
 		{
+			m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
+
             // Singleton, so the instance resolved in m_shell_MainWindowShown is the same one that
             // every other consumer of IShiftDetailsViewService gets.
             Dependency.RegisterSingleton<IShiftDetailsViewService, ShiftDetailsViewService>();			

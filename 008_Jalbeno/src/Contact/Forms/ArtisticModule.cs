@@ -40,6 +40,8 @@ namespace Jalbeno.Contact.Forms
         /// </summary>
         public void Initialize()
         {
+            m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
+
             //Rollen Boni
             Dependency.Register<IRoleExtendingInformationPage, Chor.Forms.ctrlRoleBonus>(false, "RoleBonuses");
 #if TS_DISPO_FORMS

@@ -35,6 +35,8 @@ namespace Jalbeno.Contact.Forms
 
         public void Initialize()
         {
+            m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
+
             //Contract Export
             Dependency.RegisterSingleton<Jalbeno.Contract.IContractExportManager, Jalbeno.Contract.ContractExportManager>();
 

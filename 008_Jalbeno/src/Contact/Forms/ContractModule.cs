@@ -48,6 +48,8 @@ namespace Jalbeno.Contact.Forms
         /// </summary>
         public void Initialize()
         {
+            m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
+
             // The three export formats share IContractExport and are kept apart only by their
             // names.
             Dependency.Register<IContractExport, ArnoHrContractExport>(false, "ArnoHrContractExport");

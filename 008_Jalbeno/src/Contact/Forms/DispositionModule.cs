@@ -147,6 +147,8 @@ namespace Jalbeno.Contact.Forms
 
         public void Initialize()
         {
+            m_registrar.RegisterStringResources(Properties.Resources.ResourceManager);
+
             // Several ICreateCashCommand implementations are registered under one interface, each
             // with its own string key. A duplicate key would make the two registrations collide.
 #if TS_DISPO_FORMS
