@@ -50,12 +50,12 @@ namespace Jalbeno.Tests.ContactForms
         }
 
         /// <summary>What the menu entry opened: the view shown in the main window, or the exception of its command.</summary>
-        private static string Open(Form window, ToolStripItem entry)
+        private static string Open(Form window, ToolStripItem entry, Action click = null)
         {
             var before = new HashSet<Control>(All(window));
             try
             {
-                entry.PerformClick();
+                (click ?? entry.PerformClick)();
             }
             catch (Exception exception)
             {
@@ -116,6 +116,10 @@ namespace Jalbeno.Tests.ContactForms
                         results.Add(string.Join(",", s_toolbarEntries.Where(id => toolbar.All(i => i.Name != id))));
                         // The automatic import dialog is modal (its settings are tested on their own).
                         results.AddRange(s_menuEntries.Where(id => id != "mainmenu.tools.showautomaticpersonsimportdialog").Select(id => id + "=" + Open(window, menu.Single(i => i.Name == id))));
+                        // The persons button of the tool bar runs its command from its button part (a new view: the menu's one is closed).
+                        All(window).Where(c => c.GetType().Name == "frmPersDetail").ToList().ForEach(c => c.Dispose());
+                        var persons = (ToolStripSplitButton)toolbar.Single(i => i.Name == "maintoolbar.showpersonsview");
+                        results.Add(persons.Name + "=" + Open(window, persons, persons.PerformButtonClick));
                     }
                     catch (Exception exception)
                     {
@@ -144,7 +148,8 @@ namespace Jalbeno.Tests.ContactForms
                 "mainmenu.dispo.showdispocalendarview=TypeLoadException", "mainmenu.management.showplanpermissionsettingsview=TypeLoadException",
                 "mainmenu.management.showsearchcontractsview=frmVertragsSuche", "mainmenu.Dispo.CountdownScheduleAction=TypeLoadException",
                 "mainmenu.management.showdutyrosterconfigurationview=frmDienstplanEinstellungen", "mainmenu.extras.showhistoryview=TypeLoadException",
-                "mainmenu.closings.showtimeaccountsview=frmZeitkontenMonat", "mainmenu.dispo.showtourmanagementview=TypeLoadException"
+                "mainmenu.closings.showtimeaccountsview=frmZeitkontenMonat", "mainmenu.dispo.showtourmanagementview=TypeLoadException",
+                "maintoolbar.showpersonsview=frmPersDetail"
             }, result.Skip(2));
         }
 

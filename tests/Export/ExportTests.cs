@@ -155,7 +155,8 @@ namespace Jalbeno.Tests.Export
 
                 string folder = profile.GetResolvedExportPath();
                 Hand(File.ReadAllText(Path.Combine(folder, "activities.csv")), File.ReadAllText(Path.Combine(folder, "productions.csv")),
-                     File.ReadAllText(Path.Combine(folder, "casts.csv")), File.Exists(Path.Combine(folder, "metaData.xml")).ToString());
+                     File.ReadAllText(Path.Combine(folder, "casts.csv")), File.Exists(Path.Combine(folder, "metaData.xml")).ToString(),
+                     File.ReadAllText(Path.Combine(folder, "metaData.xml")));
                 Directory.Delete(folder, true);
             });
 
@@ -163,6 +164,8 @@ namespace Jalbeno.Tests.Export
             Assert.Contains("\"920001\",\"Tosca\"", files[1]);
             Assert.Contains("\"920001\"", files[2]);
             Assert.Equal("True", files[3]);
+            // The tables are named in metaData.xml (the ExportViewer lists them by these names).
+            Assert.Contains("Culture=\"en\" Value=\"Productions\"", files[4]);
         }
 
         [Fact]
@@ -496,6 +499,87 @@ namespace Jalbeno.Tests.Export
 
             Assert.Contains("Error Job 'Run Export' failed!", result[0]);
             Assert.Contains("export: test missing profile", result[0]);
+        }
+
+        [Fact]
+        public void ZipCheckedAndNamedInTheEditDialogIsSavedAndTheRunWritesTheZip()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                ts_DataPlanExport profile = CreateProfile("test zip dialog", "Jalbeno - CSV v1.9");
+                DesignUtilities.InDesignMode = false; // as Program.Main sets it
+                using (var dialog = new Jalbeno.Export.Forms.frmEditExport(profile))
+                {
+                    dialog.Show();
+                    var zip = (CheckBox)dialog.Controls.Find("chkZipFiles", true).Single();
+                    zip.Checked = true;
+                    zip.DataBindings["Checked"].WriteValue(); // as leaving the field does
+                    Control name = dialog.Controls.Find("txtZipFileName", true).Single();
+                    name.Text = "plan.zip";
+                    name.DataBindings["Text"].WriteValue();
+                    ((Button)dialog.Controls["btnOk"]).PerformClick();
+                }
+                ts_DataPlanExport saved = ts_DataPlanExport_C_ByName("test zip dialog");
+                new ExportTask(saved).Run();
+                Hand(saved.ZipSettings.ZipFiles + " " + saved.ZipSettings.ZipName, string.Join(",", Directory.GetFiles(saved.GetResolvedExportPath(), "*.zip").Select(Path.GetFileName)));
+                Directory.Delete(saved.GetResolvedExportPath(), true);
+            });
+
+            Assert.Equal("True plan.zip", result[0]);
+            Assert.Equal("plan.zip", result[1]);
+        }
+
+        [Fact]
+        public void RunExportViewerStartsTheViewerOfTheProgramFolderFromAnyCurrentFolder()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                string viewer = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExportViewer.exe");
+                string folder = Environment.CurrentDirectory;
+                var before = new System.Collections.Generic.HashSet<int>(System.Diagnostics.Process.GetProcesses().Select(p => p.Id));
+                string started = null;
+                Exception failure = null;
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Environment.CurrentDirectory = Path.GetTempPath();
+                        var menu = (ToolStripMenuItem)((Form)shell.MainWindow).MainMenuStrip.Items["mainmenu.export"];
+                        menu.DropDownItems["mainmenu.export.runexportviewer"].PerformClick();
+                        // The new process whose command line names the viewer of the program folder.
+                        for (int i = 0; i < 100 && started == null; i++)
+                        {
+                            System.Threading.Thread.Sleep(100);
+                            foreach (var process in System.Diagnostics.Process.GetProcesses().Where(p => !before.Contains(p.Id)))
+                            {
+                                string commandLine = File.Exists("/proc/" + process.Id + "/cmdline") ? File.ReadAllText("/proc/" + process.Id + "/cmdline") : null;
+                                if (commandLine != null && commandLine.Contains(viewer))
+                                {
+                                    started = viewer;
+                                    process.Kill();
+                                }
+                            }
+                        }
+                    }
+                    catch (Exception exception)
+                    {
+                        failure = exception;
+                    }
+                    finally
+                    {
+                        Environment.CurrentDirectory = folder;
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(failure == null ? string.Empty : failure.ToString(), started, viewer);
+            });
+
+            Assert.Equal(string.Empty, result[0]);
+            Assert.Equal(result[2], result[1]);
         }
     }
 }

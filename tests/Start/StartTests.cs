@@ -233,6 +233,39 @@ namespace Jalbeno.Tests.Start
         }
 
         [Fact]
+        public void MainWindowShownAgainAfterTheShellClosedItIsANewOne()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                var windows = new System.Collections.Generic.List<object>();
+                bool closed = false, serverStopped = false;
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    windows.Add(shell.MainWindow);
+                    if (windows.Count == 1)
+                    {
+                        // The re-login of Program.Main: the shell closes the window, and the next login shows one.
+                        closed = shell.CloseMainWindow();
+                        serverStopped = IpcServer.IpcServer.GetIpcServer() == null;
+                    }
+                    else
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                shell.ShowMainWindow();
+
+                Assert.True(closed);
+                Assert.Equal(2, windows.Count);
+                Assert.NotSame(windows[0], windows[1]);
+                Assert.True(((Form)windows[0]).IsDisposed);
+                Assert.True(serverStopped);
+            });
+        }
+
+        [Fact]
         public void ConsoleModeRunsTheJobWhoseArgumentIsGiven()
         {
             ProgramStart.InProgramDomain(() =>
