@@ -50,12 +50,12 @@ namespace Jalbeno.Tests.ContactForms
         }
 
         /// <summary>What the menu entry opened: the view shown in the main window, or the exception of its command.</summary>
-        private static string Open(Form window, ToolStripItem entry)
+        private static string Open(Form window, ToolStripItem entry, Action click = null)
         {
             var before = new HashSet<Control>(All(window));
             try
             {
-                entry.PerformClick();
+                (click ?? entry.PerformClick)();
             }
             catch (Exception exception)
             {
@@ -117,6 +117,10 @@ namespace Jalbeno.Tests.ContactForms
                         // The automatic import dialog is modal (its settings are tested on their own); PlanPermissionSettingsView is not written (README).
                         results.AddRange(s_menuEntries.Where(id => id != "mainmenu.tools.showautomaticpersonsimportdialog" && id != "mainmenu.management.showplanpermissionsettingsview")
                                                       .Select(id => id + "=" + Open(window, menu.Single(i => i.Name == id))));
+                        // The persons button of the tool bar runs its command from its button part (a new view: the menu's one is closed).
+                        All(window).Where(c => c.GetType().Name == "frmPersDetail").ToList().ForEach(c => c.Dispose());
+                        var persons = (ToolStripSplitButton)toolbar.Single(i => i.Name == "maintoolbar.showpersonsview");
+                        results.Add(persons.Name + "=" + Open(window, persons, persons.PerformButtonClick));
                     }
                     catch (Exception exception)
                     {
@@ -145,7 +149,8 @@ namespace Jalbeno.Tests.ContactForms
                 "mainmenu.dispo.showdispocalendarview=frmDispo",
                 "mainmenu.management.showsearchcontractsview=frmVertragsSuche", "mainmenu.Dispo.CountdownScheduleAction=CountdownScheduleView",
                 "mainmenu.management.showdutyrosterconfigurationview=frmDienstplanEinstellungen", "mainmenu.extras.showhistoryview=HistoryView",
-                "mainmenu.closings.showtimeaccountsview=frmZeitkontenMonat", "mainmenu.dispo.showtourmanagementview=TourManagementView"
+                "mainmenu.closings.showtimeaccountsview=frmZeitkontenMonat", "mainmenu.dispo.showtourmanagementview=TourManagementView",
+                "maintoolbar.showpersonsview=frmPersDetail"
             }, result.Skip(2));
         }
 
