@@ -17,7 +17,7 @@ namespace Jalbeno.Framework.Forms.GridManager
         // Names that stand for one kind of unit (GridUnitType) count once; the sum columns stand left beside
         // the row headers and the sum rows (frozen rows) under the column headers.
         private static readonly GridUnitType[] TopTypes = new[] { GridUnitType.FixedRows, GridUnitType.Column, GridUnitType.FrozenRow }.Distinct().ToArray();
-        private static readonly GridUnitType[] LeftTypes = new[] { GridUnitType.FixedCols, GridUnitType.Row, GridUnitType.FirstColumn, GridUnitType.SecondColumn, GridUnitType.FrozenColumn }.Distinct().ToArray();
+        private static readonly GridUnitType[] LeftTypes = new[] { GridUnitType.FixedCols, GridUnitType.FirstColumn, GridUnitType.SecondColumn, GridUnitType.FrozenColumn }.Distinct().ToArray();
         private static readonly GridUnitType[] BodyTypes = new[] { GridUnitType.Cells, GridUnitType.Cell, GridUnitType.Data, GridUnitType.EntryOf_No_Remark }.Distinct().ToArray();
         private static readonly GridUnitType[] RightTypes = new[] { GridUnitType.SumColumn, GridUnitType.SumCols }.Except(LeftTypes).ToArray();
         private static readonly GridUnitType[] BottomTypes = new[] { GridUnitType.SumRow }.Except(TopTypes).ToArray();
@@ -53,6 +53,16 @@ namespace Jalbeno.Framework.Forms.GridManager
             if (type != GridUnitType.Row)
                 return type;
             return m_layouts.ContainsKey(GridUnitType.SumColumn) ? GridUnitType.SumColumn : GridUnitType.FixedCols;
+        }
+
+        /// <summary>The kind of unit the data is for: a Row holding cells of the row headers is the header.</summary>
+        public GridUnitType Resolve(UnitData data)
+        {
+            UnitLayout header;
+            if (data.Type == GridUnitType.Row && m_layouts.TryGetValue(GridUnitType.FixedCols, out header)
+                && header.GetCellNames().Any(name => !data.GetCellData(name).Equals(CellData.Empty)))
+                return GridUnitType.FixedCols;
+            return Resolve(data.Type);
         }
 
         /// <summary>The layout of the unit holding the grid cell; an empty layout where no unit lies.</summary>
@@ -303,6 +313,10 @@ namespace Jalbeno.Framework.Forms.GridManager
             UnitLayout fixedCols = GetUnitLayout(GridUnitType.FixedCols);
             m_grid.Rows.Fixed = fixedRows == null ? 0 : fixedRows.Rows;
             m_grid.Cols.Fixed = fixedCols == null ? 0 : fixedCols.Columns;
+            // The other header units (the sum rows under the column headers, the sum columns beside the
+            // row headers) stay in view as frozen rows and columns.
+            m_grid.Rows.Frozen = TopHeight - m_grid.Rows.Fixed;
+            m_grid.Cols.Frozen = LeftWidth - m_grid.Cols.Fixed;
 
             foreach (KeyValuePair<GridUnitType, UnitLayout> pair in m_layouts)
             {
@@ -374,8 +388,37 @@ namespace Jalbeno.Framework.Forms.GridManager
             FlexGridTools.AddC1CellStyle(m_grid, style);
         }
 
+        /// <summary>
+        /// Shows the grid columns (of header rows: the grid rows) that a visible cell layout covers and
+        /// hides the others, then repaints.
+        /// </summary>
         public void UpdateGridView()
         {
+            foreach (KeyValuePair<GridUnitType, UnitLayout> pair in m_layouts)
+            {
+                bool rowsOfHeader = Contains(TopTypes, pair.Key) || Contains(BottomTypes, pair.Key);
+                int count = rowsOfHeader ? pair.Value.Rows : pair.Value.Columns;
+                var shown = new bool[count];
+                foreach (string name in pair.Value.GetCellNames())
+                {
+                    GridSelection s = pair.Value.GetCellLayoutCoordinates(name);
+                    if (pair.Value.GetCellLayout(name).Visible)
+                        for (int i = rowsOfHeader ? s.StartRow : s.StartColumn; i <= (rowsOfHeader ? s.EndRow : s.EndColumn); i++)
+                            shown[i] = true;
+                }
+                bool perColumn = !rowsOfHeader && !Contains(LeftTypes, pair.Key) && !Contains(RightTypes, pair.Key);
+                for (int dc = 0; dc < (perColumn ? m_dataColumns : 1); dc++)
+                {
+                    UnitCoordinates start = GetUnitCoordinates(dc, 0, pair.Key);
+                    for (int i = 0; i < count; i++)
+                    {
+                        if (rowsOfHeader && start.UnitStartRow + i < m_grid.Rows.Count)
+                            m_grid.Rows[start.UnitStartRow + i].Visible = shown[i];
+                        else if (!rowsOfHeader && start.UnitStartColumn + i < m_grid.Cols.Count)
+                            m_grid.Cols[start.UnitStartColumn + i].Visible = shown[i];
+                    }
+                }
+            }
             m_grid.Invalidate();
         }
 

@@ -118,9 +118,9 @@ namespace Jalbeno.Framework.Forms.GridManager
         {
             // Each cell name in the layout maps to a sub-range that is offset by the unit's start
             // row and column on the grid.
-            UnitLayout layout = m_gridLayouter.GetUnitLayout(unitData.Type);
+            UnitLayout layout = m_gridLayouter.GetUnitLayout(m_gridLayouter.Resolve(unitData));
 
-            UnitCoordinates coordinates = m_gridLayouter.GetUnitCoordinates(dataColumn, dataRow, unitData.Type);
+            UnitCoordinates coordinates = m_gridLayouter.GetUnitCoordinates(dataColumn, dataRow, m_gridLayouter.Resolve(unitData));
 
             foreach ( string cell in layout.GetCellNames() )
             {
@@ -346,7 +346,7 @@ namespace Jalbeno.Framework.Forms.GridManager
 
             // The layout is stored first because SetUnitData looks up the layout for the data's
             // type.
-            m_gridLayouter.SetGridUnitLayout( gridUnit.Layout, gridUnit.Data.Type );
+            m_gridLayouter.SetGridUnitLayout( gridUnit.Layout, m_gridLayouter.Resolve( gridUnit.Data ) );
             SetUnitData( gridUnit.Data, gridUnit.Coordinates.DataColumn, gridUnit.Coordinates.DataRow );
         }
         

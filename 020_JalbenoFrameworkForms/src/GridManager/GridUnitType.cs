@@ -6,7 +6,7 @@ namespace Jalbeno.Framework.Forms.GridManager
     /// row headers (FixedCols, FirstColumn), the sum columns beside them (SecondColumn, SumColumn, SumCols)
     /// and FrozenColumn repeat per data row; data units (Cells, Cell, Data, EntryOf_No_Remark) repeat per data
     /// column and row. Row is the row's own part beside the data: its sum columns where the grid has them,
-    /// else its header.
+    /// else its header; a Row unit holding the header's cells is the header.
     /// </summary>
     public enum GridUnitType
     {
@@ -24,6 +24,7 @@ namespace Jalbeno.Framework.Forms.GridManager
         SumColumn = SecondColumn,
         SumCols = SecondColumn,
         SumRow = FrozenRow,
-        Row
+        // A kind of its own, not the row headers (FixedCols) named again.
+        Row = Cells + 1
     }
 }
