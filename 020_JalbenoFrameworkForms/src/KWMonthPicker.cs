@@ -8,7 +8,8 @@ namespace Jalbeno.Framework.Forms
 {
     /// <summary>
     /// Picks a calendar week (KW), a month or a month of a year from a list of the weeks or months
-    /// around the current value. Value is the Monday of the week or the first day of the month.
+    /// around the current value. Value is the Monday of the week, the day set in the month (a month
+    /// picked from the list: its first day) or the first day of the year's month.
     /// </summary>
     [DefaultEvent("ValueChanged")]
     public class KWMonthPicker : UserControl
@@ -42,18 +43,18 @@ namespace Jalbeno.Framework.Forms
             set
             {
                 m_timeUnit = value;
-                m_value = StartOf(m_value, value);
+                m_value = Normalize(m_value, value);
                 FillList();
             }
         }
 
-        /// <summary>The first day of the chosen week or month; a date set is moved to that start.</summary>
+        /// <summary>The Monday of the chosen week, the day set within a month, the first day of a year's month.</summary>
         public DateTime Value
         {
             get { return m_value; }
             set
             {
-                DateTime start = StartOf(value, m_timeUnit);
+                DateTime start = Normalize(value, m_timeUnit);
                 if (start == m_value)
                     return;
                 m_value = start;
@@ -76,6 +77,12 @@ namespace Jalbeno.Framework.Forms
             return Size;
         }
 
+        /// <summary>A month keeps the day (a view stepping by weeks within it), a week and a year's month start on their first day.</summary>
+        private static DateTime Normalize(DateTime date, eTimeUnit unit)
+        {
+            return unit == eTimeUnit.Month ? date.Date : StartOf(date, unit);
+        }
+
         private static DateTime StartOf(DateTime date, eTimeUnit unit)
         {
             if (unit == eTimeUnit.Week)
@@ -89,9 +96,10 @@ namespace Jalbeno.Framework.Forms
             m_filling = true;
             m_combo.BeginUpdate();
             m_combo.Items.Clear();
+            DateTime first = StartOf(m_value, m_timeUnit);
             for (int i = -26; i <= 26; i++)
             {
-                DateTime start = m_timeUnit == eTimeUnit.Week ? m_value.AddDays(7 * i) : m_value.AddMonths(i);
+                DateTime start = m_timeUnit == eTimeUnit.Week ? first.AddDays(7 * i) : first.AddMonths(i);
                 m_combo.Items.Add(new Entry(start, m_timeUnit));
             }
             m_combo.SelectedIndex = 26;
