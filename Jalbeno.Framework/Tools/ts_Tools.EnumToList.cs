@@ -5,12 +5,16 @@ namespace Jalbeno.Framework.Tools
 {
     public static partial class ts_Tools
     {
-        /// <summary>All names of an enum with their values (every name, also of values named twice).</summary>
+        /// <summary>The values of an enum with their names (a value named twice once, under one of its names).</summary>
         public static IList<KeyValuePair<T, string>> EnumToList<T>()
         {
             var list = new List<KeyValuePair<T, string>>();
             foreach (string name in Enum.GetNames(typeof(T)))
-                list.Add(new KeyValuePair<T, string>((T)Enum.Parse(typeof(T), name), name));
+            {
+                T value = (T)Enum.Parse(typeof(T), name);
+                if (!list.Exists(p => p.Key.Equals(value)))
+                    list.Add(new KeyValuePair<T, string>(value, name));
+            }
             return list;
         }
 
