@@ -541,7 +541,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 						fgRoster.Selection.LeftCol, fgRoster.Selection.TopRow,
 						fgRoster.Selection.RightCol, fgRoster.Selection.BottomRow);
 
-					foreach (var gridPerTag in gridUnitToCopyFrom)
+					// Only the days of contracts take the copy, not the header and sum units the selection crosses.
+					foreach (var gridPerTag in gridUnitToCopyFrom.Where(u => u.Data != null && u.Data.Type == GridUnitType.Data))
 					{
 						gridUnitsToCopyTo.Add(gridPerTag);
 						CopyEntry(gridPerTag, m_copiedUnits[0]);
