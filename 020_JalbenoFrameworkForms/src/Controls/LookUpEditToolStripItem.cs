@@ -9,6 +9,8 @@ namespace Jalbeno.Framework.Forms.Controls
         public LookUpEditToolStripItem()
             : base(new LookUpEdit { Width = 150 })
         {
+            // The drop-down button opens the list of the rows to pick from.
+            LookUpEditControl.Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo));
         }
 
         public LookUpEdit LookUpEditControl
