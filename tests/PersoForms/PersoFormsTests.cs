@@ -100,37 +100,44 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
-        public void RosterViewFromTheMenuShowsTheDutiesAndSavesAnEditedDuty()
+        public void RosterViewFromTheMenuShowsTheStaffAndSavesAnAppliedShift()
         {
             ProgramStart.InProgramDomain(() =>
             {
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
                 DesignUtilities.InDesignMode = false;
-                DateTime day = DateTime.Today;
-                InsertRosterData(day);
+                InsertRosterData(DateTime.Today);
                 TsDBA db = ts_evt.aktConnection;
+                DateTime day = DateTime.MinValue;
                 WithMainWindow(shell, window =>
                 {
-                    MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
-                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<frmPersoDienstplan>().Single();
+                    Func<frmPersoDienstplan> openRoster = () =>
+                    {
+                        MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
+                        var opened = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<frmPersoDienstplan>().Single();
+                        ((ToolStripDropDownButton)((ToolStrip)opened.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+                        return opened;
+                    };
+                    var view = openRoster();
                     var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
                     var actions = (ToolStrip)view.Controls.Find("tsActions", true).Single();
-                    ((ToolStripDropDownButton)actions.Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
-
-                    // A duty on the first day shown, then the view refreshed.
+                    // The department's person heads a row beside the sum columns; a week forward moves the days shown.
+                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
                     int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
+                    DateTime first = DateTime.Parse((string)grid[0, column]);
+                    actions.Items["tsActionWeekForward"].PerformClick();
                     day = DateTime.Parse((string)grid[0, column]);
-                    db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1) VALUES (@p0, @p1, 0, @p2, @p3)",
-                        Key, day, day.AddHours(8), day.AddHours(16));
-                    actions.Items["tsbtnRefresh"].PerformClick();
-                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).First(r => Convert.ToString(grid[r, column]).Contains("8"));
+                    Assert.Equal(first.AddDays(7), day);
 
+                    // The early shift from the context menu on an empty day, then the roster opened again.
                     grid.Select(row, column);
-                    // The early shift from the roster's context menu replaces the duty's times.
                     ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+                    view.Close(true);
+                    grid = (C1FlexGrid)openRoster().Controls.Find("fgRoster", true).Single();
+                    Assert.Contains("06:00-14:00", Convert.ToString(grid[row, column]));
                 });
-                Assert.Equal(day.AddHours(6), db.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0", Key));
-                Assert.Equal(day.AddHours(14), db.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0", Key));
+                Assert.Equal(day.AddHours(6), db.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
+                Assert.Equal(day.AddHours(14), db.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
                 DeleteRosterData(db);
             });
         }
