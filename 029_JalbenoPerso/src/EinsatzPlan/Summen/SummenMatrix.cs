@@ -59,8 +59,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
         }
 
         /// <summary>
-        /// Returns the stored item as is; nothing is created here, so an unset cell comes back as
-        /// whatever the matrix holds for it.
+        /// Returns the stored item, or a new one (not stored) for an unset cell.
         /// </summary>
         public SumItem GetSumOrNew(ts_DataPersContract contract, eSum summenArt)
         {
@@ -68,7 +67,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                 throw new ArgumentNullException("contract");
 
             SumItem item = m_data.GetData(contract, summenArt);
-            return item;
+            return item ?? new SumItem();
         }
     }
 }
