@@ -259,6 +259,7 @@ namespace Jalbeno.DataClasses.Perso
             ShiftCols = 1;
             ShiftRows = 1;
             SeparatorSplit = " ";
+            TextL = TextM = TextR = string.Empty;
             MarginTop = MarginBottom = MarginLeft = MarginRight = 10;
             WorkgroupsToPrint = new Dictionary<ts_DataABGruppe, bool>();
             SumColumns = new List<IFormulaConfiguration>();
