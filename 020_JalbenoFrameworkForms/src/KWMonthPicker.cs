@@ -9,7 +9,7 @@ namespace Jalbeno.Framework.Forms
     /// <summary>
     /// Picks a calendar week (KW), a month or a month of a year from a list of the weeks or months
     /// around the current value. Value is the Monday of the week, the day set in the month (a month
-    /// picked from the list: its first day) or the first day of the year's month.
+    /// picked from the list or a unit changed: its first day) or the first day of the year's month.
     /// </summary>
     [DefaultEvent("ValueChanged")]
     public class KWMonthPicker : UserControl
@@ -43,7 +43,7 @@ namespace Jalbeno.Framework.Forms
             set
             {
                 m_timeUnit = value;
-                m_value = Normalize(m_value, value);
+                m_value = StartOf(m_value, value);
                 FillList();
             }
         }
