@@ -7,7 +7,7 @@ namespace Jalbeno.Order
     [XmlRoot]
     public class TravelExpensePositionSettings
     {
-        public TravelExpensePositionType PositionType { get; set; }
+        public TravelExpensePositionType PositionType { get; set; } = TravelExpensePositionType.OutwardTravel;
 
         public DateTime? Date { get; set; }
 

@@ -148,6 +148,9 @@ namespace Jalbeno.Order.Forms {
             Dependency.Register<IOrderListControl, GroupedOrderListPage>(false, typeof(GroupedOrderListPage).Name);
 
             Dependency.Register<IPlanSettingsPage, OrderExportPlanSettingsPage>(false, typeof(OrderExportPlanSettingsPage).Name);       
+            Dependency.Register<IPlanSettingsPage, GeneralPlanSettingsPage>(false, typeof(GeneralPlanSettingsPage).Name);
+            Dependency.Register<IPlanSettingsPage, ExportPlanSettingsPage>(false, typeof(ExportPlanSettingsPage).Name);
+            Dependency.Register<IPlanSettingsPage, ColumnSettingsPage>(false, typeof(ColumnSettingsPage).Name);
         }
     }
 }

@@ -74,9 +74,11 @@ namespace Jalbeno.Core.FieldConverter
             {
                 return new Dictionary<string, Func<ts_DataPersonal, IConverter>>
                 {
-                    { "address.", p => new AddressConverter(p.PrimaerAdresse) },
-                    { "detail.", p => new PersDetailConverter(p.PersDetails) },
-                    { "primarycontact.", p => new ContactConverter(p.PrimaerFirma) { SettingsDictionary = SettingsDictionary } }
+                    // A converter of no person (made for its field names) lists no fields of a primary contact,
+                    // which would be another converter of no person without end.
+                    { "address.", p => new AddressConverter(p == null ? null : p.PrimaerAdresse) },
+                    { "detail.", p => new PersDetailConverter(p == null ? null : p.PersDetails) },
+                    { "primarycontact.", p => p == null ? (IConverter)new EmptyConverter() : new ContactConverter(p.PrimaerFirma) { SettingsDictionary = SettingsDictionary } }
                 };
             }
         }

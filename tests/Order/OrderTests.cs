@@ -350,6 +350,127 @@ namespace Jalbeno.Tests.Order
         }
 
         [Fact]
+        public void TravelExpenseWithAPositionIsSavedAndShownAgainWithItsPositionType()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var add = (ToolStripSplitButton)window.Controls.OfType<ToolStrip>().Single(t => t.Name == "maintoolbar").Items["maintoolbar.order.ShowOrderDatailView"];
+                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, new List<string>()));
+                        add.DropDownItems["maintoolbar.order.ShowOrderDatailViewTravelExpense"].PerformClick();
+                        var detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                        var positions = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail), "fgPositions");
+                        positions.AddNew();
+                        ((List<TravelExpenseOrderPositionModel>)positions.DataSource).Last().NetPrice = 80;
+                        ts_DataOrder order = Field<OrderModel>(detail, "m_order").Order;
+                        Field<ToolStripButton>(detail, "btnSaveAndClose").PerformClick();
+
+                        // The saved travel expense opens again with its position.
+                        ts_DataOrder saved = new ts_DataOrder_C(ts_evt.aktConnection, order.OrderId).Single();
+                        Dependency.Resolve<Jalbeno.Core.Commands.ICommandService>().ExecuteCommand("jalbeno.order.ShowOrderDatailView",
+                            new Dictionary<string, object> { { "order", new OrderModel(saved, Dependency.Resolve<IOrderService>()) } });
+                        detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                        positions = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail), "fgPositions");
+                        results.Add(string.Join(",", ((List<TravelExpenseOrderPositionModel>)positions.DataSource).Select(p => p.PositionType + " " + p.NetPrice)));
+                        results.Add(positions.Grid.GetDataDisplay(positions.Grid.Rows.Fixed, 0));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal("OutwardTravel 80", result[0]);
+            Assert.NotEqual(string.Empty, result[1]);
+        }
+
+        [Fact]
+        public void ExportPlanMadeInTheDialogWritesItsColumnsToItsCsvFile()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM PlanLayout WHERE ColumnID IN (SELECT s.SpalteID FROM PlanSpalte s JOIN Plan p ON p.PlanID = s.PlanID WHERE p.Bezeichnung = 'test dialog plan')");
+                db.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test dialog plan')");
+                db.ExecuteNonQuery("DELETE FROM OrderExportPlan WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test dialog plan')");
+                db.ExecuteNonQuery("DELETE FROM Plan WHERE Bezeichnung = 'test dialog plan'");
+                string csv = Path.Combine(Path.GetTempPath(), "jalbeno-dialog-plan-" + Guid.NewGuid().ToString("N") + ".csv");
+                ts_DataOrder order = CreateOrder("test dialog plan");
+                var results = new List<string>();
+
+                var dialog = Dependency.Resolve<Jalbeno.Order.Forms.Export.OrderExportDialog>();
+                dialog.Show();
+                var definitions = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboDefinitions");
+                EditorButton(definitions, Jalbeno.Core.Forms.ButtonKind.NewEmpty);
+                WhenShown<Jalbeno.Order.Forms.Export.OrderExportPlanSettingsDialog>(settings =>
+                {
+                    try
+                    {
+                        var tabs = Field<TabControl>(settings, "tcSettings");
+                        results.Add(string.Join("|", tabs.TabPages.Cast<TabPage>().Select(t => t.Text)));
+                        foreach (TabPage tab in tabs.TabPages)
+                            tabs.SelectedTab = tab;
+                        Control general = tabs.TabPages[0].Controls[0], file = tabs.TabPages[1].Controls[0], orders = tabs.TabPages[2].Controls[0], columns = tabs.TabPages[3].Controls[0];
+                        Field<TextBox>(general, "txtName").Text = "test dialog plan";
+                        Field<TextBox>(file, "txtOutputPath").Text = csv;
+                        Field<DevExpress.XtraEditors.LookUpEdit>(orders, "cboOrderStatus").EditValue = ts_evt.BasicCache.GetData_C<ts_DataOrderApprovalStatus_C>(ts_BasicData.OrderApprovalStatus).Single(s => s.OrderApprovalStatusId == 950001);
+                        Field<DevExpress.XtraEditors.LookUpEdit>(orders, "cboNewOrderStatus").EditValue = ts_evt.BasicCache.GetData_C<ts_DataOrderApprovalStatus_C>(ts_BasicData.OrderApprovalStatus).Single(s => s.OrderApprovalStatusId == 950002);
+                        var fields = Field<Jalbeno.Framework.Forms.Controls.ctrlDoubleList>(columns, "ctrlColumns");
+                        var source = Field<ListBox>(fields, "lstSource");
+                        foreach (string field in new[] { "OrderNumber", "OrderSums.EndPrice" })
+                        {
+                            source.ClearSelected();
+                            source.SelectedItem = source.Items.Cast<object>().First(i => ((Jalbeno.Framework.Forms.ExtendedObject<string>)i).WrappedObject.Equals(field, StringComparison.OrdinalIgnoreCase));
+                            Field<Button>(fields, "btnAdd").PerformClick();
+                        }
+                        Field<Button>(settings, "btnOK").PerformClick();
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                        settings.Close();
+                    }
+                });
+                EditorButton(definitions, Jalbeno.Core.Forms.ButtonKind.Edit);
+                try { Field<Button>(dialog, "btnStartExport").PerformClick(); } catch (Exception exception) { results.Add(exception.Message); }
+                dialog.Close();
+                results.Add(File.Exists(csv) ? File.ReadAllText(csv) : "no file");
+                File.Delete(csv);
+                results.Add(order.OrderNumber);
+                results.Add(new ts_DataOrder_C(db, order.OrderId).Single().OrderApprovalStatus.Name);
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal("General|CSV file|Orders|Columns", result[0]);
+            Assert.Equal("OrderNumber;OrderSums.EndPrice\r\n" + result[2] + ";" + (149.0).ToString("0.00") + "\r\n", result[1]);
+            Assert.Equal("Exportiert", result[3]);
+        }
+
+        /// <summary>Clicks the lookup's editor button of the kind.</summary>
+        private static void EditorButton(DevExpress.XtraEditors.LookUpEdit edit, Jalbeno.Core.Forms.ButtonKind kind)
+        {
+            edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => Equals(b.Tag, kind)));
+        }
+
+        [Fact]
         public void OrderAndCashFundValidationSettingsPagesSaveTheirSettings()
         {
             string[] result = Result(() =>

@@ -670,6 +670,24 @@ namespace Jalbeno.Order.Forms.Properties {
             }
         }
         
+        internal static string GeneralPlanSettingsPage_Caption {
+            get {
+                return ResourceManager.GetString("GeneralPlanSettingsPage_Caption", resourceCulture);
+            }
+        }
+        
+        internal static string ExportPlanSettingsPage_Caption {
+            get {
+                return ResourceManager.GetString("ExportPlanSettingsPage_Caption", resourceCulture);
+            }
+        }
+        
+        internal static string ColumnSettingsPage_Caption {
+            get {
+                return ResourceManager.GetString("ColumnSettingsPage_Caption", resourceCulture);
+            }
+        }
+        
         internal static string OrderListPage_AccountancyPrintCount_Caption {
             get {
                 return ResourceManager.GetString("OrderListPage_AccountancyPrintCount_Caption", resourceCulture);
