@@ -52,6 +52,7 @@ namespace Jalbeno.DataClasses.CostManagement
         public enum CostTypeCategories
         {
             A_KOSTENART = 0,
+            /// <summary>The costs of staff, paid by contracts.</summary>
             Budget = 1,
             Material = 2,
             // The categories part 005 budgets by.
@@ -59,8 +60,7 @@ namespace Jalbeno.DataClasses.CostManagement
             Produktion = 3,
             /// <summary>The costs of the activities, paid by orders.</summary>
             DispoActivities = 4,
-            /// <summary>The costs of staff, paid by contracts.</summary>
-            Manpower = 5
+            Manpower = Budget
         }
     }
 }

@@ -47,7 +47,7 @@ namespace Jalbeno.DataClasses.Dispo
         public enum WorkTyps
         {
             None = 0,
-            /// <summary>A genre of productions.</summary>
+            /// <summary>A genre of productions and of musical works.</summary>
             Genre = 1,
             Play = Genre,
             Production = Genre,
@@ -56,8 +56,7 @@ namespace Jalbeno.DataClasses.Dispo
             /// <summary>A type of work time.</summary>
             Arbeitszeit = 2,
             Aufgabe = Arbeitszeit,
-            /// <summary>A genre of musical works.</summary>
-            WorkTyp = 4
+            WorkTyp = Genre
         }
     }
 }

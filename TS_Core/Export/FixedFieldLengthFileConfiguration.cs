@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 namespace Jalbeno.Core.Export
 {
@@ -13,7 +14,8 @@ namespace Jalbeno.Core.Export
 
         public List<FieldConfiguration> FieldConfigurations { get; set; }
 
-        /// <summary>The characters that end a record.</summary>
+        /// <summary>The characters that end a record (an attribute, whose "\r\n" XmlSerializer reads back, where an element's whitespace is read as "").</summary>
+        [XmlAttribute]
         public string NewLineTerminator { get; set; }
     }
 }
