@@ -9,6 +9,7 @@ namespace Jalbeno.Framework.Document
         public TextElement(TsDocument doc) : base(doc)
         {
             IsLine = true;
+            Text = string.Empty;
         }
 
         public TextElement(TsDocument doc, string text) : this(doc)

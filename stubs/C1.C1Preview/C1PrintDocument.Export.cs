@@ -24,7 +24,7 @@ namespace C1.C1Preview
                     using (XGraphics g = XGraphics.FromPdfPage(pdfPage))
                     {
                         double y = 40;
-                        foreach (var line in PageText.Lines(page, Style.Font))
+                        foreach (var line in PageText.Lines(page, Style.Font, pages.Count))
                         {
                             XFont font = new XFont("Arial", line.Value.SizeInPoints, line.Value.Bold ? XFontStyleEx.Bold : XFontStyleEx.Regular);
                             string[] cells = line.Key.Split('\t');

@@ -9,14 +9,14 @@ namespace C1.C1Preview
 {
     internal static class PageText
     {
-        /// <summary>The page's lines, each with the font of the object it comes from.</summary>
-        public static IEnumerable<KeyValuePair<string, Font>> Lines(Page page, Font defaultFont)
+        /// <summary>The page's lines, each with the font of the object it comes from; the tags [PageNo] and [PageCount] filled in.</summary>
+        public static IEnumerable<KeyValuePair<string, Font>> Lines(Page page, Font defaultFont, int pageCount)
         {
             IEnumerable<RenderObject> objects = new[] { page.Header }.Concat(page.Objects).Concat(new[] { page.Footer }).Where(o => o != null);
             foreach (RenderObject obj in objects)
             {
                 Font font = obj.Style.Font ?? defaultFont;
-                foreach (string line in (obj.Text ?? string.Empty).Replace("\r", string.Empty).Split('\n'))
+                foreach (string line in (obj.Text ?? string.Empty).Replace("[PageNo]", page.PageNo.ToString()).Replace("[PageCount]", pageCount.ToString()).Replace("\r", string.Empty).Split('\n'))
                 {
                     yield return new KeyValuePair<string, Font>(line, font);
                 }
@@ -24,10 +24,10 @@ namespace C1.C1Preview
         }
 
         /// <summary>Draws the page's lines from the top left of the bounds down (tabs as columns).</summary>
-        public static void Draw(Graphics g, Page page, RectangleF bounds, Font defaultFont)
+        public static void Draw(Graphics g, Page page, RectangleF bounds, Font defaultFont, int pageCount)
         {
             float y = bounds.Top;
-            foreach (KeyValuePair<string, Font> line in Lines(page, defaultFont))
+            foreach (KeyValuePair<string, Font> line in Lines(page, defaultFont, pageCount))
             {
                 if (y > bounds.Bottom)
                 {

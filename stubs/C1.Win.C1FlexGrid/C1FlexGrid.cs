@@ -166,10 +166,12 @@ namespace C1.Win.C1FlexGrid
             return Rows[row].GetCell(Cols[col], create);
         }
 
+        /// <summary>The cell's value; the first fixed row gives the column's caption where its cell holds none.</summary>
         public object GetData(int row, int col)
         {
             var cell = GetCellInfo(row, col, false);
-            return cell == null ? null : cell.Data;
+            object data = cell == null ? null : cell.Data;
+            return data == null && row == 0 && Rows.Fixed > 0 && col >= 0 && col < Cols.Count ? Cols[col].Caption : data;
         }
 
         public bool SetData(int row, int col, object data)
