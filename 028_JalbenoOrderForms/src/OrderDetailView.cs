@@ -332,7 +332,7 @@ namespace Jalbeno.Order.Forms
         private void InitGrid()
         {
             bs.DataSource = typeof(OrderModel);
-            var orderApprovalStatusBinding = cboOrderApprovalStatus.DataBindings.Add("EditValue", bs, "Order.OrderApprovalStatus").ParseDBNullAsNull();
+            var orderApprovalStatusBinding = cboOrderApprovalStatus.DataBindings.Add("EditValue", bs, "OrderApprovalStatus").ParseDBNullAsNull();
             // Writes to the model as soon as the selection changes instead of waiting for
             // validation, so the status change handler fires immediately.
             orderApprovalStatusBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;

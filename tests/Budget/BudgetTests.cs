@@ -212,6 +212,45 @@ namespace Jalbeno.Tests.Budget
         }
 
         [Fact]
+        public void ContractFeesOfTheOutputMenuShowTheFeesOfTheSeasonInThePreview()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertBudgetData();
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        var output = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.output"];
+                        var budget = (ToolStripMenuItem)output.DropDownItems["mainmenu.output.budget"];
+                        budget.DropDownItems["mainmenu.output.budget.printdispocontracts"].PerformClick();
+                        var view = Find<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>(window);
+                        ((Jalbeno.Core.Forms.TSDocumentArtisticReportSelection)view.Report).Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                        view.Controls.OfType<Button>().Single().PerformClick();
+                        C1.C1Preview.C1PrintDocument document = view.Document;
+                        results.Add(view.Caption + " " + (document == null ? "no document" : document.Pages.Count + " " + document.Pages.SelectMany(p => p.Objects).Any(o => (o.Text ?? string.Empty).Contains("Rossi, Floria"))));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "Print contract 1 True" }, result);
+        }
+
+        [Fact]
         public void BudgetAdministrationOpensFromTheManagementMenuWithTheBudgetsOfTheCurrentPeriod()
         {
             string[] result = Result(() =>
