@@ -396,7 +396,7 @@ namespace Jalbeno.Tests.Order
             });
 
             Assert.Equal("OutwardTravel 80", result[0]);
-            Assert.NotEqual(string.Empty, result[1]);
+            Assert.Equal("Outward journey", result[1]);
         }
 
         [Fact]
