@@ -51,8 +51,9 @@ namespace Jalbeno.Chor {
                 return;
             }
            // A free-period column has no activity, so its caption is only the list of free staff
-           // and FontStyleAndColor stays unset.
+           // in the plain style (the print formats every column's caption by it).
            m_caption = kollFree.JoinToString(",", n=> n.Suchname + " " + n.StatusBez);
+           FontStyleAndColor = new FontStyleAndColor();
         }
 
         /// <summary>

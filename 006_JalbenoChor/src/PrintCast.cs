@@ -486,7 +486,8 @@ namespace Jalbeno.Chor
         /// </summary>
         private static TableElement GetTable(TsDocument document, int colsCout, int colwidth = -1)
         {
-            var table = new TableElement(document, colsCout)
+            // One first row: the callers write the column captions into Rows[0].
+            var table = new TableElement(document, colsCout, 1)
             {
                 Format = {Font = DefaultFont}
             };

@@ -5,11 +5,12 @@ namespace Jalbeno.Framework.Forms
     public static class ClipboardHelper
     {
         /// <summary>
-        /// The value is handed to Clipboard.SetDataObject as it is.
+        /// The value is put on the clipboard in a DataObject under its type's name (Mono's Clipboard.SetDataObject
+        /// does not wrap a plain object itself, so its data did not come back).
         /// </summary>
         public static void SetData<T>(T data)
         {
-            Clipboard.SetDataObject(data);
+            Clipboard.SetDataObject(new DataObject(data));
         }
 
         /// <summary>

@@ -33,6 +33,11 @@ namespace Jalbeno.DataClasses.Dispo
         [Berichtsausgabe("Cast state")]
         public string Name { get; private set; }
 
+        public override string ToString()
+        {
+            return Name;
+        }
+
         public enum CastStatusTyp
         {
             STATUS_OK = 1,

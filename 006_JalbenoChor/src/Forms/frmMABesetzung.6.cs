@@ -31,6 +31,11 @@ namespace Jalbeno.Chor.Forms
     {
         void fg_KeyDown(object sender, KeyEventArgs e)
         {
+            // Without a department there is no cast view setting and no manager to act on.
+            if (this.Department == null)
+            {
+                return;
+            }
             var key = new KeysConverter().ConvertToString(e.KeyData);
 
             // Stays 1 when the key is "x" or "X", because TryParse is then never evaluated. So

@@ -146,8 +146,8 @@ namespace Jalbeno.Orchester.Forms.CalculateForecastReport
             // the sum column, so each total lines up with its matching per-production column.
             extraRow.Cells[table.Cols.Count - 1].Value = tempSum.ToString("N0");
             dutiesRow.Cells[table.Cols.Count - 2].Value = (rowSum - tempSum).ToString("N0");
-            sumRow.Cells[0].Text = Properties.Resources.CalculateForecastReporBuilder_SumText;
-            extraRow.Cells[0].Text = Properties.Resources.CalculateForecastReporBuilder_TempText;
+            sumRow.Cells[0].Text = string.Format(Properties.Resources.CalculateForecastReporBuilder_SumText, rowSum.ToString("N0"));
+            extraRow.Cells[0].Text = string.Format(Properties.Resources.CalculateForecastReporBuilder_TempText, tempSum.ToString("N0"));
             dutiesRow.Cells[0].Text = Properties.Resources.CalculateForecastReporBuilder_DutiesText;
             table.Cols[0].Format = boldFormat;
             table.Cols[1].Format = boldFormat;
