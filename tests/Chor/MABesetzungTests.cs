@@ -117,5 +117,52 @@ namespace Jalbeno.Tests.Chor
 
             Assert.Equal(new[] { "853001,853003", "K", "1" }, result);
         }
+            /// <summary>
+        /// The planner opened from its menu entry shows its grid filling the view below the tool bar (as its .resx lays it
+        /// out), with the tool bar's captions; the cast key before a department is chosen does nothing, and with the chorus
+        /// chosen the grid lists its members.
+        /// </summary>
+        [Fact]
+        public void PlannerShowsItsGridFillingTheView()
+        {
+            string[] result = Result(() => Guarded(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Chor, JalbenoProduct.Artistic });
+                DesignUtilities.InDesignMode = false;
+                InsertPlanData(ts_evt.aktConnection);
+                var results = new System.Collections.Generic.List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        Func<ToolStripItemCollection, System.Collections.Generic.IEnumerable<ToolStripItem>> items = null;
+                        items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
+                        items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview").PerformClick();
+                        var view = Find<frmMABesetzung>(window, "frmMABesetzung");
+                        var grid = Find<C1FlexGrid>(view, "fg");
+                        var toolBar = Find<ToolStrip>(view, "tsActions");
+                        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.X) });
+                        Find<Jalbeno.Framework.Forms.KWMonthPicker>(view, "kwMonthPicker1").Value = new DateTime(2053, 3, 3);
+                        ((ToolStripDropDownButton)toolBar.Items["tsActionsDivision"]).DropDownItems["Chorus"].PerformClick();
+                        results.Add(grid.Visible + " " + grid.Dock + " " + (grid.Top == toolBar.Bottom && grid.Bottom == view.ClientSize.Height && grid.Width == view.ClientSize.Width));
+                        results.Add(string.Join(",", items(toolBar.Items).Where(i => i.Name == "cmdFunctions" || i.Name == "btnCastByCollective" || i.Name == "tsbtnPrintExcel").Select(i => i.Text)));
+                        results.Add(string.Join(",", Enumerable.Range(0, grid.Rows.Count).Select(r => grid.Rows[r].UserData as ts_DataPersContractPerso).Where(c => c != null).Select(c => c.Vertrag.PersNr).OrderBy(n => n)));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Hand(results.ToArray());
+            }));
+
+            Assert.Equal(new[] { "True Fill True", "Functions,Cast by collective,Excel", "853001,853003" }, result);
+        }
     }
 }
