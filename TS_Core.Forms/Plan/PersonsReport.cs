@@ -26,8 +26,8 @@ namespace Jalbeno.Core.Forms.Plan
         private readonly List<IReport> m_reports;
         private readonly Panel m_control = new Panel { Dock = DockStyle.Top, Height = 200 };
         private readonly ComboBox m_reportBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly DateTimePicker m_from = new DateTimePicker { Dock = DockStyle.Left };
-        private readonly DateTimePicker m_to = new DateTimePicker { Dock = DockStyle.Left };
+        private readonly DateTimePicker m_from = new DateTimePicker { Dock = DockStyle.Left, Format = DateTimePickerFormat.Short };
+        private readonly DateTimePicker m_to = new DateTimePicker { Dock = DockStyle.Left, Format = DateTimePickerFormat.Short };
         private readonly ComboBox m_departmentBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly CheckedListBox m_contractList = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, DisplayMember = "PersonDisplayValue" };
         private readonly Panel m_reportSettings = new Panel { Dock = DockStyle.Right, Width = 300 };
