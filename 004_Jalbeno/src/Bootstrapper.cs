@@ -124,6 +124,36 @@ namespace Jalbeno
             // The base call comes last so that these registrations are already in place when it
             // runs.
             base.ConfigureContainer();
+
+            RegisterViews();
+        }
+
+        /// <summary>The views of the program's own libraries, which the parts show through their commands.</summary>
+        private void RegisterViews()
+        {
+            IRegistrar registrar = Container.Resolve<IRegistrar>();
+
+            // The preview of a report the caller hands ("report"), each in a view of its own.
+            registrar.RegisterView(new Core.Forms.Views.TsDocumentPreviewViewConfiguration
+            {
+                Id = "jalbeno.core.tsdocumentpreview",
+                ViewNameGeneratorType = typeof(Core.Forms.Views.TsDocumentPreviewView.ViewNameGenerator).AssemblyQualifiedName
+            }).WithCommand(new ShowViewCommandConfiguration
+            {
+                Id = "jalbeno.core.showtsdocumentpreview"
+            });
+
+            // The options dialog of the registered options pages, under the Tools menu.
+            registrar.RegisterCommand(new ShowDialogCommandConfiguration
+            {
+                Id = "jalbeno.core.showoptionsdialog",
+                DialogType = typeof(Core.Forms.Views.OptionsDialog).AssemblyQualifiedName
+            }).AsAction(new Core.ActionConfigurations.ToolsChildActionConfiguration
+            {
+                Id = "mainmenu.tools.options",
+                LabelId = "Options",
+                OrderIndex = 1000
+            });
         }
 
 

@@ -16,7 +16,8 @@ namespace Jalbeno.Core.Forms.Views
     /// document after its filter (CreateFilter) and shows it in the print preview. The report is the PropertyBag's
     /// "report", or a new one of the type "reporttype" names (TsDocumentPreviewViewConfiguration.ReportType); an artistic
     /// report (ITSDocumentArtisticReport) is shown chosen in the artistic report selection;
-    /// "mailfunction" is what mails a document of the preview.
+    /// "mailfunction" is what mails a document of the preview (saved as PDF); "pdf", "word" and "odt" tell which
+    /// formats the preview saves in (PDF unless "pdf" is false, Word and ODT when true).
     /// </summary>
     public class TsDocumentPreviewView : ViewBase, IConfigurable<IViewConfiguration>
     {
@@ -34,10 +35,20 @@ namespace Jalbeno.Core.Forms.Views
             public string Path { get; private set; }
         }
 
+        /// <summary>Names no preview, so each report handed to the preview opens in a view of its own.</summary>
+        public class ViewNameGenerator : IViewNameGenerator
+        {
+            public string GetViewName(IViewConfiguration viewConfiguration)
+            {
+                return null;
+            }
+        }
+
         private readonly C1PrintPreviewControl m_preview = new C1PrintPreviewControl { Dock = DockStyle.Fill };
         private readonly Panel m_settingsPanel = new Panel { Dock = DockStyle.Top, AutoSize = true };
         private readonly Button m_showButton = new Button { Text = "Show", Dock = DockStyle.Top };
         private TSDocumentReportBase m_report;
+        private MailDocument m_mailDocument;
 
         public TsDocumentPreviewView()
         {
@@ -74,6 +85,15 @@ namespace Jalbeno.Core.Forms.Views
                 m_report = (TSDocumentReportBase)Dependency.Resolve(Type.GetType((string)value, true));
             if (m_report == null)
                 return;
+            m_mailDocument = properties.TryGetValue("mailfunction", out value) ? (MailDocument)value : null;
+            if (m_mailDocument != null)
+                AddFileButton("Mail", MailShownDocument);
+            if (properties.TryGetValue("pdf", out value) && !(bool)value)
+                m_preview.ToolBars.File.Save.Visible = false;
+            if (properties.TryGetValue("word", out value) && (bool)value)
+                AddFileButton("Word", () => SaveReport(Framework.Tools.ts_FileTools.FileFormat.Word));
+            if (properties.TryGetValue("odt", out value) && (bool)value)
+                AddFileButton("ODT", () => SaveReport(Framework.Tools.ts_FileTools.FileFormat.ODT));
             if (m_report is ITSDocumentArtisticReport)
             {
                 // An artistic report is shown within the artistic report selection (period, season), chosen there.
@@ -90,6 +110,31 @@ namespace Jalbeno.Core.Forms.Views
             m_report.PreviewShown();
             if (m_report.LoadReportWhenDisplayed)
                 ShowDocument();
+        }
+
+        private void AddFileButton(string text, Action click)
+        {
+            var button = new ToolStripButton(text) { Name = text };
+            button.Click += (sender, e) => click();
+            m_preview.ToolBars.File.ToolStrip.Items.Add(button);
+        }
+
+        /// <summary>Saves the document shown as PDF in a file of its own and hands it to the mail function.</summary>
+        private void MailShownDocument()
+        {
+            if (Document == null)
+                return;
+            string path = System.IO.Path.GetTempFileName() + ".pdf";
+            Document.Export(path, C1.C1Preview.Export.ExportProviders.PdfExportProvider, OutputRange.All, false);
+            m_mailDocument(this, new MaildocumentEventArgs(path));
+        }
+
+        /// <summary>Saves the report's document in the format where the user chooses.</summary>
+        private void SaveReport(Framework.Tools.ts_FileTools.FileFormat fileFormat)
+        {
+            if (Document == null)
+                return;
+            Dependency.Resolve<Core.Documents.IDocumentOutputService>().SaveDocument(fileFormat, m_report.Caption, m_report.GetDocument(), true, this);
         }
 
         /// <summary>Builds the report's document after its settings and shows it; false (with the reason shown) when the settings do not do.</summary>

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-    public class CheckedListBoxControl : Control
+    public class CheckedListBoxControl : Control, System.ComponentModel.ISupportInitialize
     {
         private readonly CheckedListBox m_list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, IntegralHeight = false };
         private bool m_filling;
@@ -32,6 +32,14 @@ namespace DevExpress.XtraEditors
         {
             Items[index].CheckState = value ? CheckState.Checked : CheckState.Unchecked;
             Fill();
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public void UnCheckAll()
