@@ -5,12 +5,13 @@ namespace Jalbeno.Framework.Tools
 {
     public static partial class ts_Tools
     {
-        /// <summary>All names of an enum with their values (every name, also of values named twice).</summary>
+        /// <summary>The values of an enum with their names (a value named twice once, under its first name).</summary>
         public static IList<KeyValuePair<T, string>> EnumToList<T>()
         {
             var list = new List<KeyValuePair<T, string>>();
             foreach (string name in Enum.GetNames(typeof(T)))
-                list.Add(new KeyValuePair<T, string>((T)Enum.Parse(typeof(T), name), name));
+                if (!list.Exists(p => Equals(p.Key, Enum.Parse(typeof(T), name))))
+                    list.Add(new KeyValuePair<T, string>((T)Enum.Parse(typeof(T), name), name));
             return list;
         }
 

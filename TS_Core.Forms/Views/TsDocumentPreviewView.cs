@@ -137,7 +137,7 @@ namespace Jalbeno.Core.Forms.Views
             Dependency.Resolve<Core.Documents.IDocumentOutputService>().SaveDocument(fileFormat, m_report.Caption, m_report.GetDocument(), true, this);
         }
 
-        /// <summary>Builds the report's document after its settings and shows it; false (with the reason shown) when the settings do not do.</summary>
+        /// <summary>Builds the report's document after its settings and shows it; false (with the reason shown) when the settings do not do, or when the report gives no document.</summary>
         public bool ShowDocument()
         {
             string message;
@@ -147,8 +147,12 @@ namespace Jalbeno.Core.Forms.Views
                     Dependency.Resolve<IMessageService>().ShowWarning(message);
                 return false;
             }
+            // A report with nothing to show gives no document (e.g. a roster without departments or layout).
+            Framework.Document.TsDocument reportDocument = m_report.GetDocument();
+            if (reportDocument == null)
+                return false;
             var document = new C1PrintDocument();
-            m_report.GetDocument().RenderDocument(new C1RendererFactory(document));
+            reportDocument.RenderDocument(new C1RendererFactory(document));
             m_preview.Document = document;
             return true;
         }

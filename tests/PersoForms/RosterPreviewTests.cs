@@ -1,0 +1,61 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Jalbeno.Core;
+using Jalbeno.Core.Forms.Views;
+using Jalbeno.CompositeExtensions.Regions;
+using Jalbeno.DataClasses;
+using Jalbeno.DataClasses.Global;
+using Jalbeno.Perso.EinsatzPlan;
+using Jalbeno.Tests.Start;
+using Xunit;
+using static Jalbeno.Tests.PersoForms.PersoFormsTests;
+
+namespace Jalbeno.Tests.PersoForms
+{
+    /// <summary>The preview command of the start ("jalbeno.core.showtsdocumentpreview") as the roster's print dialog runs it.</summary>
+    [Collection(ProgramStart.Collection)]
+    public class RosterPreviewTests
+    {
+        [Fact]
+        public void RosterPrintDialogPreviewShowsTheRosterWithItsMailAndWordButtons()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertRosterData(DateTime.Today);
+                // A staff department (the print dialog lists those) with its print layout (no footer texts).
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p0 WHERE GruppeID = 820001", (int)ts_Module.Staff);
+                db.ExecuteNonQuery("DELETE FROM DPLayout WHERE DPLayoutID = 820001");
+                db.ExecuteNonQuery("INSERT INTO DPLayout (DPLayoutID, Name, Settings) VALUES (820001, 'Roster test layout', '<Layout><TextL/><TextM/><TextR/></Layout>')");
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET DPLayoutID = 820001 WHERE DienstplanArtenId = 820001");
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
+                    Control region = window.Controls.Find(RegionManager.MainRegion, true).Single();
+                    var roster = region.Controls.OfType<frmPersoDienstplan>().Single();
+                    var actions = (ToolStrip)roster.Controls.Find("tsActions", true).Single();
+                    ((ToolStripDropDownButton)actions.Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+                    ((ToolStripDropDownButton)actions.Items["cmdPrint"]).DropDownItems["cmdPrintRoster"].PerformClick();
+
+                    // The print dialog's main button previews the checked department's roster.
+                    var dialog = Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrintRosterDialog>().Single();
+                    ((Button)dialog.Controls.Find("sbtnOK", true).Single()).PerformClick();
+
+                    var preview = region.Controls.OfType<TsDocumentPreviewView>().Single();
+                    Assert.IsType<Jalbeno.Perso.Print.RosterDocumentBuilder>(preview.Report);
+                    Assert.NotEmpty(preview.Document.Pages);
+                    Assert.Equal(new[] { 820001 }, ((Jalbeno.Perso.Print.RosterDocumentBuilder)preview.Report).PersonsInRoster.Select(p => p.PersNr));
+                    // The dialog hands the mail function and the Word format (not ODT) to the preview's file tool strip.
+                    var control = preview.Controls.OfType<C1.Win.C1Preview.C1PrintPreviewControl>().Single();
+                    Assert.Equal(new[] { "Mail", "Word" }, control.ToolBars.File.ToolStrip.Items.Cast<ToolStripItem>().Skip(5).Select(i => i.Name));
+                });
+                DeleteRosterData(db);
+                db.ExecuteNonQuery("DELETE FROM DPLayout WHERE DPLayoutID = 820001");
+            });
+        }
+    }
+}
