@@ -79,6 +79,7 @@ namespace Jalbeno
             RegisterTypeIfMissing<IAttachmentToolsService, AttachmentToolsService>(true);
             RegisterTypeIfMissing<IDocumentBuilder, TsDocumentBuilder>(true);
             RegisterTypeIfMissing<Core.Documents.IDocumentOutputService, Core.Forms.Documents.DocumentOutputService>(true);
+            RegisterTypeIfMissing<Core.Forms.IReportTemplateOutputService, Core.Forms.Documents.ReportTemplateOutputService>(true);
 
             RegisterTypeIfMissing<IAppointmentService, AppointmentService>(true);
             

@@ -54,7 +54,13 @@ namespace Jalbeno.Core.Mailing
             foreach (string address in bcc ?? new string[0])
                 message.Bcc.Add(address);
             foreach (AttachmentInfo attachment in attachments ?? new AttachmentInfo[0])
-                message.Attachments.Add(new Attachment(attachment.OpenContent(), attachment.DisplayName) { ContentId = attachment.ContentId });
+            {
+                // Mono refuses a null content id; an attachment without one (a plain file) keeps none.
+                var mailAttachment = new Attachment(attachment.OpenContent(), attachment.DisplayName);
+                if (attachment.ContentId != null)
+                    mailAttachment.ContentId = attachment.ContentId;
+                message.Attachments.Add(mailAttachment);
+            }
         }
     }
 }
