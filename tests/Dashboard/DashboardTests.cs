@@ -133,6 +133,8 @@ namespace Jalbeno.Tests.Dashboard
 
             db.ExecuteNonQuery("UPDATE UserGruppe SET OptionsFlag = 0 WHERE UserGruppeID = 980001");
             Assert.False(provider.IsViewDisplayable);
+            // Steps without a status are refused by the contract tracking view of the tests run later.
+            db.ExecuteNonQuery("DELETE FROM PersContractTrackingWorkflow WHERE WorkflowID >= 980000 AND WorkflowID <= 989999");
         }
 
         [Fact]
