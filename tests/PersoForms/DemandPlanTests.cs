@@ -67,9 +67,59 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
 
+        /// <summary>
+        /// The department demand opened from its menu shows the season's production against the department's work group and
+        /// the checked activity type; a value entered in the cell is stored with the department's group as owner.
+        /// </summary>
+        [Fact]
+        public void TheDepartmentDemandFromItsMenuStoresAnEnteredValue()
+        {
+            const int department = 827001;
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteData(db);
+                InsertRosterData(DateTime.Today, department);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p2, @p3, 0, 2)",
+                    department + 2, db.UserName, department, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Disposition);
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Demand season', @p1, @p2)", Key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (@p0, 'Demand opera')", Key);
+                db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (@p0, @p0, @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name) VALUES (@p0, 'Demand performance')", Key);
+                db.ExecuteNonQuery("INSERT INTO ABGruppe (ABGruppeID, Name) VALUES (@p0, 'Demand crew')", Key);
+                db.ExecuteNonQuery("UPDATE AB SET ABGruppeID = @p0 WHERE ABId = @p1", Key, department);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.managment.requirements.showpersonalrequirementsview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoAbtBedarf>().Single();
+                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
+                    season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
+                    var division = (ComboBox)view.Controls.Find("cboDivision", true).Single();
+                    division.SelectedItem = division.Items.Cast<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>().Single(d => d.DienstplanArtenID == department);
+                    var types = (CheckedListBox)view.Controls.Find("clbActivityTypes", true).Single();
+                    types.SetItemChecked(types.Items.Cast<ts_DataAuffTyp>().ToList().FindIndex(t => t.AuffTNr == Key), true);
+                    var grid = (C1FlexGrid)view.Controls.Find("flxMatrix", true).Single();
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.Equal("Demand opera", grid[1, 0]);
+                    Assert.Equal("Demand crew Demand performance", grid.Cols[1].Caption);
+                    Assert.Equal(0, grid[1, 1]);
+                    grid.StartEditing(1, 1);
+                    grid.Controls.OfType<TextBox>().Single().Text = "3";
+                    grid.FinishEditing(true);
+                });
+                Assert.Equal(3, db.ExecuteScalar("SELECT Anzahl FROM BesetzungStd WHERE Snr = @p0 AND ABGruppeID = @p0", Key));
+                Assert.Equal(department, db.ExecuteScalar("SELECT GruppeID FROM BesetzungStd WHERE Snr = @p0 AND ABGruppeID = @p0", Key));
+                DeleteData(db);
+                DeleteRosterData(db);
+            });
+        }
+
         private static void DeleteData(TsDBA db)
         {
-            foreach (string table in new[] { "BesetzungStd:Rolleid", "CountDown:CountDownID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr" })
+            foreach (string table in new[] { "BesetzungStd:Snr", "CountDown:Snr", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr" })
                 db.ExecuteNonQuery("DELETE FROM " + table.Split(':')[0] + " WHERE " + table.Split(':')[1] + " BETWEEN 838000 AND 838999");
         }
     }
