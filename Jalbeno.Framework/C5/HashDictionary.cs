@@ -70,15 +70,17 @@ namespace Jalbeno.Framework.C5
             return true;
         }
 
+        /// <summary>True when the dictionary holds the key; false for a null key, as in C5.</summary>
         public bool Contains(TKey key)
         {
-            return m_items.ContainsKey(key);
+            return key != null && m_items.ContainsKey(key);
         }
 
-        /// <summary>Looks the key up; true with its value when it is there.</summary>
+        /// <summary>Looks the key up; true with its value when it is there (false for a null key, as in C5).</summary>
         public bool Find(ref TKey key, out TValue value)
         {
-            return m_items.TryGetValue(key, out value);
+            value = default(TValue);
+            return key != null && m_items.TryGetValue(key, out value);
         }
 
         public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()
