@@ -42,23 +42,7 @@ namespace Jalbeno.Tests.Perso
                 Dependency.RegisterSingleton<IDutyRosterReleaseService, DutyRosterReleaseService>();
                 Dependency.Register<IJob, SetDutyRosterPeriodStatusJob>(implementingTypeName: "SetDutyRosterPeriodStatusJob");
 
-                TsDBA db = ts_evt.aktConnection;
-                DeleteReleaseData(db);
-                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Perso test', 0, FALSE, TRUE)", Group);
-                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p2, 5, 0, 2)", 930001, db.UserName, Group);
-                db.ExecuteNonQuery("INSERT INTO DutyRosterPeriodStatus (StatusID, Name, IsDraftStatus) VALUES (@p0, 'Draft', TRUE), (@p1, 'Released', FALSE)", Draft, Released);
-                db.ExecuteNonQuery("INSERT INTO DutyRosterReleaseModel (ModelID, Name) VALUES (@p0, 'Perso test model')", 930001);
-                db.ExecuteNonQuery("INSERT INTO DutyRosterReleaseWorkflow (WorkflowID, ModelID, GruppeID, FromStatusID, ToStatusID) VALUES (@p0, @p1, @p2, @p3, @p4)", 930001, 930001, Group, Draft, Released);
-                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, DutyRosterReleaseModelId) VALUES (@p0, 'Perso test department', 'PT', @p1)", Department, 930001);
-                db.ExecuteNonQuery("INSERT INTO DutyRosterPeriod (DienstplanArtenID, Von, Bis, StatusID) VALUES (@p0, @p1, @p2, @p3)", Department, DateTime.Today.AddDays(-60), DateTime.Today.AddDays(60), Draft);
-                Dependency.Resolve<ISettingsService>().SetGlobalSetting(new RunSetDutyRosterPeriodStatusJobSettings
-                {
-                    Enabled = true,
-                    PassedNumberOfDays = 14,
-                    RequiredCurrentStatusIds = Draft.ToString(CultureInfo.InvariantCulture),
-                    NewStatusId = Released
-                });
-                ts_evt.BasicCache.Clear();
+                TsDBA db = InsertReleaseData(DateTime.Today.AddDays(-60), DateTime.Today.AddDays(60));
 
                 IJobService jobs = Dependency.Resolve<IJobService>();
                 jobs.RunJobs(ProgramStart.Arguments);
@@ -79,6 +63,48 @@ namespace Jalbeno.Tests.Perso
 
                 DeleteReleaseData(db);
             });
+        }
+
+        [Fact]
+        public void SetDutyRosterPeriodStatusJobSetsTheStatusOfTheWeeksOwnPeriod()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                Dependency.RegisterSingleton<IDutyRosterReleaseService, DutyRosterReleaseService>();
+                Dependency.Register<IJob, SetDutyRosterPeriodStatusJob>(implementingTypeName: "SetDutyRosterPeriodStatusJob");
+                DateTime monday = DateTime.Today.AddDays(-14).GetLastWeekday(DayOfWeek.Monday);
+                TsDBA db = InsertReleaseData(monday, monday.AddDays(6));
+
+                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/setdutyrosterperiodstatus" }).ToArray());
+
+                Assert.Equal(1, CountPeriods(db));
+                Assert.Equal(Released, db.ExecuteScalar("SELECT StatusID FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0", Department));
+                DeleteReleaseData(db);
+            });
+        }
+
+        /// <summary>A department with a release model (draft to released for the user's group), a draft period from start to end and the job's settings (14 days back).</summary>
+        private static TsDBA InsertReleaseData(DateTime start, DateTime end)
+        {
+            TsDBA db = ts_evt.aktConnection;
+            DeleteReleaseData(db);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Perso test', 0, FALSE, TRUE)", Group);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p2, 5, 0, 2)", 930001, db.UserName, Group);
+            db.ExecuteNonQuery("INSERT INTO DutyRosterPeriodStatus (StatusID, Name, IsDraftStatus) VALUES (@p0, 'Draft', TRUE), (@p1, 'Released', FALSE)", Draft, Released);
+            db.ExecuteNonQuery("INSERT INTO DutyRosterReleaseModel (ModelID, Name) VALUES (@p0, 'Perso test model')", 930001);
+            db.ExecuteNonQuery("INSERT INTO DutyRosterReleaseWorkflow (WorkflowID, ModelID, GruppeID, FromStatusID, ToStatusID) VALUES (@p0, @p1, @p2, @p3, @p4)", 930001, 930001, Group, Draft, Released);
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName, DutyRosterReleaseModelId) VALUES (@p0, 'Perso test department', 'PT', @p1)", Department, 930001);
+            db.ExecuteNonQuery("INSERT INTO DutyRosterPeriod (DienstplanArtenID, Von, Bis, StatusID) VALUES (@p0, @p1, @p2, @p3)", Department, start, end, Draft);
+            Dependency.Resolve<ISettingsService>().SetGlobalSetting(new RunSetDutyRosterPeriodStatusJobSettings
+            {
+                Enabled = true,
+                PassedNumberOfDays = 14,
+                RequiredCurrentStatusIds = Draft.ToString(CultureInfo.InvariantCulture),
+                NewStatusId = Released
+            });
+            ts_evt.BasicCache.Clear();
+            return db;
         }
 
         [Fact]

@@ -69,8 +69,11 @@ namespace Jalbeno.Perso.DutyRosterRelease {
             var sendNotificationToHeadOfDepartment = workflows.Aggregate(false, (b, workflow) => b | workflow.NotifyHeadOfDepartment);
             var dutyRosterSourceToTransfer = workflows.Where(wf => wf.CopyDutyRosterTarget != null).Select(wf => wf.CopyDutyRosterTarget).ToList();
             var lists = workflows.Where(wf => wf.MailingList != null).Select(wf => wf.MailingList).ToList();
-            // A new period record is always created rather than the existing one being updated.
-            var p = new ts_DataDutyRosterPeriod_C(ts_evt.aktConnection).GetNew();
+            // The period's own record (the one whose status was read) takes the new status; a record of other days
+            // stays, and the period gets a new record.
+            var p = new ts_DataDutyRosterPeriod_C(ts_evt.aktConnection, new[] { department }, period).FirstOrDefault();
+            if (p == null || p.Start.Date != period.Start.Date || p.End.Date != period.End.Date)
+                p = new ts_DataDutyRosterPeriod_C(ts_evt.aktConnection).GetNew();
             p.Start = period.Start;
             p.End = period.End;
             p.Department = department;
