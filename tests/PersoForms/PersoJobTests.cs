@@ -95,6 +95,12 @@ namespace Jalbeno.Tests.PersoForms
                     Key, month.AddMonths(-1).Year * 100 + month.AddMonths(-1).Month, (int)(DienstplanArtenPermission.Read | DienstplanArtenPermission.MonthClosing));
                 db.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Closing test sheet')", Key);
                 db.ExecuteNonQuery("UPDATE PersoParameter SET RapportID = @p0 WHERE PersoParameterID = @p0", Key);
+                // The sheet's working time column and a duty of eight hours in the month.
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Working time', @p1)", Key + 2, (int)ts_DataZeitkonten.eFormula.Std_ans);
+                db.ExecuteNonQuery("INSERT INTO RapportSpalte (RapportSpalteID, RapportID, ZeitkontoNr, InAccountID) VALUES (@p0, @p0, @p1, @p1)", Key, Key + 2);
+                DateTime day = month.FirstDay.AddDays(2);
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, Minutes, TotalWorkingMinutes) VALUES (@p0, @p1, 0, @p2, @p3, 480, 480)", Key, day, day.AddHours(8), day.AddHours(16));
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
@@ -109,6 +115,8 @@ namespace Jalbeno.Tests.PersoForms
                     MenuItem(window, "mainmenu.closings.showmonthendclosingsdialog").PerformClick();
                 });
                 Assert.Equal(month.Year * 100 + month.Month, db.ExecuteScalar("SELECT MAJahrMonat FROM DienstplanArten WHERE DienstplanArtenId = @p0", Key));
+                Assert.Equal(8.0, db.ExecuteScalar("SELECT Wert FROM Zeitkontenmonat WHERE VertragsNr = @p0 AND ZeitKtoNr = @p1 AND JahrMonat = @p2", Key, Key + 2, month.Year * 100 + month.Month));
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
                 DeleteRosterData(db);
             });
         }
