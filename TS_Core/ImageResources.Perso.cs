@@ -14,7 +14,10 @@ namespace Jalbeno.Core
 
         public static Image ContractTypeTree { get { return GetImage("ContractTypeTree"); } }
 
-        public static Image Cursor { get { return GetImage("Cursor"); } }
+        /// <summary>The paint cursor the qualifications view draws beside the chosen ability: drawn, never a button image, so a blank placeholder while the resources hold none.</summary>
+        public static Image Cursor { get { return GetImage("Cursor") ?? (s_cursor ?? (s_cursor = new Bitmap(16, 16))); } }
+
+        private static Image s_cursor;
 
         public static Image Filter { get { return GetImage("Filter"); } }
 
