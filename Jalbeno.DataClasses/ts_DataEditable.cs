@@ -77,7 +77,9 @@ namespace Jalbeno.DataClasses
                 object[] values = GetValues().Concat(new object[] { LastModified, UserModified.UserName }).ToArray();
                 if (IsNew)
                 {
-                    Key = Connection.Insert(Table, KeyColumn, columns, values);
+                    // a new row leaves its unset (null) columns to the defaults its table declares
+                    int[] set = Enumerable.Range(0, columns.Length).Where(i => values[i] != null).ToArray();
+                    Key = Connection.Insert(Table, KeyColumn, set.Select(i => columns[i]).ToArray(), set.Select(i => values[i]).ToArray());
                 }
                 else
                 {

@@ -13,6 +13,7 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Kontakt.Forms;
+using Jalbeno.Kontakt.Forms.Controls;
 using Jalbeno.Tests.Start;
 using Unity;
 using Xunit;
@@ -126,6 +127,25 @@ namespace Jalbeno.Tests.Kontakt
                 details.Save();
                 ts_DataPersonal saved = new ts_DataPersonal_C(ts_evt.aktConnection, created.PersNr).Single();
                 Assert.Equal("Testerini, A. Artists Ensemble Soprano", string.Join(" ", saved.Suchname, saved.ContactCategory?.Name, saved.BesitzerGruppe?.Name, saved.PFunktion));
+            }));
+        }
+
+        [Fact]
+        public void DetailsOfAPersonWithoutThemAreSavedInThePersonsViewWithTheTablesDefaults()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                var messages = (RecordingMessageService)Dependency.Resolve<IMessageService>();
+                ts_DataPersonal rossini = new ts_DataPersonal_C(ts_evt.aktConnection, 812002).Single();
+                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", rossini } });
+                TabControl pages = Find<TabControl>(details, "tcPages");
+                pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
+                Find<TextBox>(details, "txtPlaceOfBirth").Text = "Pesaro";
+                details.ValidateChildren();
+                details.Save();
+                Assert.Empty(messages.Messages);
+                Assert.Equal("Pesaro 0", ts_evt.aktConnection.Load("SELECT d.Geburtsort, d.FamilyStatusId FROM PersDetails d WHERE d.PersNr = 812002", r => r.GetString(0) + " " + r.GetInt32(1)).Single());
             }));
         }
 
