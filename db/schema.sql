@@ -446,6 +446,8 @@ CREATE TABLE Personal (
     Biography TEXT NULL,
     BiographyEnglish TEXT NULL,
     ContactCategoryId INT NULL,
+    -- the category under the name the contact search's SQL reads (frmPersSuche)
+    PersKatNr INT GENERATED ALWAYS AS (ContactCategoryId) STORED,
     IsInactive BOOLEAN NOT NULL DEFAULT FALSE,
     IsCompany BOOLEAN NOT NULL DEFAULT FALSE,
     AnredeID INT NULL,

@@ -578,7 +578,7 @@ namespace Jalbeno.Kontakt.Forms
             // control, and those entries are dropped at the end.
             var returnValue = new List<lCase?>
                                   {
-                                      SQLFeature.GetlCase(cbo_PersKat, "ContactCategoryId", "=",
+                                      SQLFeature.GetlCase(cbo_PersKat, "PersKatNr", "=",
                                                           DataClass.ts_DataPersonal, "PersH")
                                   };
             // A last-name search also matches the civil last name through AbPersP. The civil
