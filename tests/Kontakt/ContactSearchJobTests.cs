@@ -43,7 +43,7 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            foreach (string tableKey in new[] { "ContactCategory:ContactCategoryID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
+            foreach (string tableKey in new[] { "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 817000 AND 819999");
@@ -207,6 +207,77 @@ namespace Jalbeno.Tests.Kontakt
                 ts_DataPersonal saved = new ts_DataPersonal_C(ts_evt.aktConnection, person.PersNr).Single();
                 Assert.Equal("Tsixteen, L. Lucia Mezzo Via Verdi 2 20100 Milano", string.Join(" ", saved.Suchname, saved.Vorname, person.PFunktion, string.Join(",", person.Adressen.Select(a => a.Str + " " + a.Plz + " " + a.Ort))));
             }));
+        }
+
+        private static string PortFile
+        {
+            get { return Path.Combine(Path.GetTempPath(), "jalbeno-mailing-smtp-" + System.Diagnostics.Process.GetCurrentProcess().Id); }
+        }
+
+        [Fact]
+        public void MailingOfTheContactSearchSendsEachFoundPersonAMailOverTheConfiguredServer()
+        {
+            using (var smtp = new Jalbeno.Tests.Contract.LocalSmtpServer())
+            {
+                File.WriteAllText(PortFile, smtp.Port.ToString());
+                string[] result = Jalbeno.Tests.Export.ExportTests.Result(() =>
+                {
+                    Start();
+                    TsDBA db = ts_evt.aktConnection;
+                    db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsDefault, Sort) VALUES (817001, 'E-Mail', @p0, TRUE, -1)", (int)ts_DataKomTyp.KomTyp.EMail);
+                    db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (817001, 817001, 817001, 'floria@example.org'), (817002, 817002, 817001, 'gioachino@example.org')");
+                    db.ExecuteNonQuery("UPDATE Personal SET ContactCategoryId = 817001 WHERE PersNr = 817002");
+                    db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'MailingConfig'");
+                    db.ExecuteNonQuery("INSERT INTO Setting (Section, KeyName, SettingValue) VALUES ('MailingConfig', 'smtpserver', @p0), ('MailingConfig', 'from', 'office@example.org')",
+                        "127.0.0.1:" + File.ReadAllText(PortFile));
+                    IShell shell = Dependency.Resolve<IShell>();
+                    var results = new List<string>();
+                    shell.MainWindowShown += (sender, e) =>
+                    {
+                        try
+                        {
+                            var window = (Form)shell.MainWindow;
+                            Func<Control, IEnumerable<Control>> all = null;
+                            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                            Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.contact.showsearchpersonsview", null);
+                            frmPersSuche search = all(window).OfType<frmPersSuche>().Single();
+                            PersonJobTests.Find<ComboBox>(search, "cbo_PersKat").SelectedValue = 817001;
+                            TextBox name = PersonJobTests.Find<TextBox>(search, "txtNachname");
+                            name.Text = "Rossi*";
+                            typeof(TextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(name, new object[] { new KeyEventArgs(Keys.Return) });
+                            Func<ToolStripItemCollection, IEnumerable<ToolStripItem>> items = null;
+                            items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+                            all(search).OfType<ToolStrip>().SelectMany(strip => items(strip.Items)).Single(i => i.Name == "mailingToolStripMenuItem").PerformClick();
+
+                            frmMailing mailing = all(window).OfType<frmMailing>().Single();
+                            PersonJobTests.Find<TextBox>(mailing, "txtBetreff").Text = "Season";
+                            PersonJobTests.Find<TextBox>(mailing, "txtBody").Text = "Dear [firstname], the season begins.";
+                            PersonJobTests.Find<CheckBox>(mailing, "chkMail").Checked = true;
+                            TabControl tabs = PersonJobTests.Find<TabControl>(mailing, "tab");
+                            tabs.SelectedTab = tabs.TabPages["tabPage1"];
+                            PersonJobTests.Find<Button>(mailing, "cmdOK").PerformClick();
+                            results.Add(string.Join(" ", new[] { "txtgesendeteMail", "txtgesendeteRest", "cmdOK" }.Select(n => PersonJobTests.Find<Control>(mailing, n).Text)));
+                            results.Add(string.Join(",", ((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages));
+                        }
+                        catch (Exception exception)
+                        {
+                            results.Add(exception.ToString());
+                        }
+                        finally
+                        {
+                            shell.ExitApplication();
+                        }
+                    };
+                    shell.ShowMainWindow();
+                    Jalbeno.Tests.Export.ExportTests.Hand(results.ToArray());
+                });
+                File.Delete(PortFile);
+
+                Assert.Equal(new[] { "2 0 Done", "" }, result);
+                Assert.Equal(2, smtp.Mails.Count);
+                Assert.Contains(smtp.Mails, m => m.Contains("floria@example.org") && m.Contains("Dear Floria, the season begins."));
+                Assert.Contains(smtp.Mails, m => m.Contains("gioachino@example.org") && m.Contains("Dear Gioachino, the season begins."));
+            }
         }
     }
 }
