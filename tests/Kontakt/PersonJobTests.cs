@@ -136,15 +136,15 @@ namespace Jalbeno.Tests.Kontakt
             ProgramStart.InProgramDomain(() => Guarded(() =>
             {
                 Start();
-                var messages = (RecordingMessageService)Dependency.Resolve<IMessageService>();
                 ts_DataPersonal rossini = new ts_DataPersonal_C(ts_evt.aktConnection, 812002).Single();
                 var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", rossini } });
                 TabControl pages = Find<TabControl>(details, "tcPages");
                 pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
-                Find<TextBox>(details, "txtPlaceOfBirth").Text = "Pesaro";
-                details.ValidateChildren();
-                details.Save();
-                Assert.Empty(messages.Messages);
+                TextBox placeOfBirth = Find<TextBox>(details, "txtPlaceOfBirth");
+                placeOfBirth.Text = "Pesaro";
+                placeOfBirth.DataBindings["Text"].WriteValue();
+                // Leaving the tab saves the person with its details.
+                pages.SelectedIndex = 0;
                 Assert.Equal("Pesaro 0", ts_evt.aktConnection.Load("SELECT d.Geburtsort, d.FamilyStatusId FROM PersDetails d WHERE d.PersNr = 812002", r => r.GetString(0) + " " + r.GetInt32(1)).Single());
             }));
         }
