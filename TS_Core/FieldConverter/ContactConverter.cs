@@ -18,6 +18,8 @@ namespace Jalbeno.Core.FieldConverter
         private const string SupplementaryDataPrefix = "supplementarydata$";
 
         private Dictionary<string, IConverterField> m_fields;
+        // set on the primary contact's converter of no person
+        private bool m_ofNoPerson;
 
         public ContactConverter(IList<ts_DataPersonal> persons)
             : base(persons)
@@ -72,12 +74,17 @@ namespace Jalbeno.Core.FieldConverter
         {
             get
             {
-                return new Dictionary<string, Func<ts_DataPersonal, IConverter>>
+                // Of no person (the field names of frmAddressPlanSettings) the parts are of none too, and the
+                // primary contact's converter of none stops there.
+                var converters = new Dictionary<string, Func<ts_DataPersonal, IConverter>>
                 {
-                    { "address.", p => new AddressConverter(p.PrimaerAdresse) },
-                    { "detail.", p => new PersDetailConverter(p.PersDetails) },
-                    { "primarycontact.", p => new ContactConverter(p.PrimaerFirma) { SettingsDictionary = SettingsDictionary } }
+                    { "address.", p => new AddressConverter(p == null ? null : p.PrimaerAdresse) },
+                    { "detail.", p => new PersDetailConverter(p == null ? null : p.PersDetails) },
+                    { "primarycontact.", p => new ContactConverter(p == null ? null : p.PrimaerFirma) { SettingsDictionary = SettingsDictionary, m_ofNoPerson = p == null } }
                 };
+                if (m_ofNoPerson)
+                    converters.Remove("primarycontact.");
+                return converters;
             }
         }
 
