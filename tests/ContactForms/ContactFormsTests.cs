@@ -285,6 +285,73 @@ namespace Jalbeno.Tests.ContactForms
         }
 
         [Fact]
+        public void AddressPlanSettingsFormOpensFromTheReportWithTheFieldsOfContactsAndTheirParts()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTestRows(db);
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE)");
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
+                    db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
+                ts_evt.BasicCache.Clear();
+                var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
+                wizard.Show();
+                ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
+                wizard.Next();
+                Control name = wizard.Controls.Find("txtName", true).Single();
+                name.Text = "Contact forms test";
+                name.DataBindings["Text"].WriteValue();
+                for (int i = 0; i < 4; i++)
+                    wizard.Next();
+                ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.Name == "Contact forms test");
+                plan.Settings.OwnerGroups.Add("Address plan group");
+                string error;
+                plan.Save(out error);
+                var results = new List<string>();
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        Form window = (Form)shell.MainWindow;
+                        Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.showaddresslistview").PerformClick();
+                        var view = Find<TsDocumentPreviewView>(window);
+                        var plans = (DevExpress.XtraEditors.LookUpEdit)view.Report.SettingsControl.Controls.Find("cboSelection", true).Single();
+                        plans.EditValue = ((List<ts_DataAddressPlan>)plans.Properties.DataSource).Single(p => p.AddressPlanId == plan.AddressPlanId);
+                        var timer = new Timer { Interval = 100 };
+                        timer.Tick += (s, a) =>
+                        {
+                            Form settings = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                            if (settings == null)
+                                return;
+                            timer.Dispose();
+                            var contentPaths = (IEnumerable<string>)((Jalbeno.Core.Forms.Grid.GridColumnLookupConfiguration)settings.GetType().GetField("m_conf", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(settings)).DataSource;
+                            results.Add(settings.GetType().Name + " " + string.Join(",", contentPaths.Where(c => c == "firstname" || c == "address.city" || c == "detail.birthplace")));
+                            ((Button)settings.Controls.Find("btnOK", true).Single()).PerformClick();
+                        };
+                        timer.Start();
+                        plans.PerformClick(plans.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Tag is ButtonKind && (ButtonKind)b.Tag == ButtonKind.EditItem));
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                DeleteTestRows(db);
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "frmAddressPlanSettings firstname,address.city,detail.birthplace" }, result);
+        }
+
+        [Fact]
         public void AutomaticImportSettingsAreSavedWhenTheDialogClosesAndReadBackWhenItOpens()
         {
             string[] result = Result(() =>
