@@ -938,7 +938,8 @@ namespace Jalbeno.Kontakt.Forms.Controls {
                 }
                 
                 e.Start = period.Start;
-                e.End = period.End;
+                // The period ends on the day after the last one; the absence ends on its last day.
+                e.End = period.End.AddDays(-1);
                 
                 var app = new TsAppointment(e, "N");
                 // The appointment is returned only if the details dialog was confirmed.
