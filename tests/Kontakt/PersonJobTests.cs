@@ -38,9 +38,9 @@ namespace Jalbeno.Tests.Kontakt
             DesignUtilities.InDesignMode = false;
 
             TsDBA db = ts_evt.aktConnection;
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            foreach (string tableKey in new[] { "ContactCategory:ContactCategoryID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
+            foreach (string tableKey in new[] { "ContactCategory:ContactCategoryID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
             {
                 string[] parts = tableKey.Split(':');
                 db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 812000 AND 812999");
@@ -146,6 +146,41 @@ namespace Jalbeno.Tests.Kontakt
                 // Leaving the tab saves the person with its details.
                 pages.SelectedIndex = 0;
                 Assert.Equal("Pesaro 0", ts_evt.aktConnection.Load("SELECT d.Geburtsort, d.FamilyStatusId FROM PersDetails d WHERE d.PersNr = 812002", r => r.GetString(0) + " " + r.GetInt32(1)).Single());
+            }));
+        }
+
+        [Fact]
+        public void AbsenceAddedInTheCalendarTabCoversTheChosenDays()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO StatusTyp (StatusID, Name, Sort) VALUES (812001, 'Holiday', -100)");
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812002, @p0, 812001, @p1, @p2)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Perso, (int)GroupRight.Full);
+                ts_evt.BasicCache.Clear();
+                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                TabControl pages = Find<TabControl>(details, "tcPages");
+                pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrlPersStatus>().Any());
+                ctrlPersStatus calendar = pages.SelectedTab.Controls.OfType<ctrlPersStatus>().Single();
+                const System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                var days = (Infragistics.Win.UltraWinSchedule.UltraCalendarInfo)typeof(ctrlPersStatus).GetField("ultraCalendarInfo1", field).GetValue(calendar);
+                days.SelectedDateRanges.Clear();
+                days.SelectedDateRanges.Add(new DateTime(2036, 5, 4), new DateTime(2036, 5, 5));
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                    if (dialog == null)
+                        return;
+                    timer.Dispose();
+                    ((Button)dialog.AcceptButton).PerformClick();
+                };
+                timer.Start();
+                ((ToolStripItem)typeof(ctrlPersStatus).GetField("tsmiStatusNew", field).GetValue(calendar)).PerformClick();
+                Assert.Equal("2036-05-04 2036-05-05", db.Load("SELECT s.VonDatum, s.BisDatum FROM PersStatus s WHERE s.PersNr = 812001",
+                    r => r.GetDateTime(0).ToString("yyyy-MM-dd") + " " + r.GetDateTime(1).ToString("yyyy-MM-dd")).Single());
             }));
         }
 
