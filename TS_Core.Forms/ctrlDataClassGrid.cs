@@ -20,8 +20,8 @@ namespace Jalbeno.Core.Forms
 {
     /// <summary>
     /// A grid of the objects of a list (DataSource, or any sequence, which is then shown as a copy), one
-    /// row per object and one grid column per visible GridColumn, with a header strip: new (AllowAddNew),
-    /// save, delete (AllowDelete) and print. Edited cells are written into the objects (and saved at once
+    /// row per object and one grid column per visible GridColumn, with a header strip: new (AllowAddNew; with the
+    /// strip hidden an empty last row), save, delete (AllowDelete) and print. Edited cells are written into the objects (and saved at once
     /// with EnableSmartSave); lookup columns offer their choices (or take a choice's typed text), link and
     /// button columns run their actions. Deleted objects that are data classes are deleted from the
     /// database; other objects with a Delete method are deleted with EnableSmartSave. Row numbers of the
@@ -41,6 +41,7 @@ namespace Jalbeno.Core.Forms
         private bool m_allowAddNew;
         private bool m_allowDelete;
         private bool m_allowEditing = true;
+        private bool m_menuVisible = true;
 
         public ctrlDataClassGrid()
         {
@@ -177,7 +178,7 @@ namespace Jalbeno.Core.Forms
         public bool IsMenuVisible
         {
             get { return m_headerStrip.Visible; }
-            set { m_headerStrip.Visible = value; }
+            set { m_menuVisible = value; m_headerStrip.Visible = value; }
         }
 
         public GridPrintOptions PrintOptions { get; set; }
@@ -528,6 +529,20 @@ namespace Jalbeno.Core.Forms
             return generic == null ? typeof(object) : generic.GetGenericArguments()[0];
         }
 
+        /// <summary>
+        /// Whether the grid ends in an empty row whose first edit adds a new object: how a grid that may add
+        /// objects but shows no header strip (no "+") offers it.
+        /// </summary>
+        private bool HasNewRow
+        {
+            get { return m_allowAddNew && !m_menuVisible && m_allowEditing && List != null; }
+        }
+
+        private bool IsNewRow(int row)
+        {
+            return HasNewRow && row == m_grid.Rows.Count - 1 && row >= m_grid.Rows.Fixed && GetItem(row) == null;
+        }
+
         private object GetItem(int row)
         {
             return row >= m_grid.Rows.Fixed && row < m_grid.Rows.Count ? m_grid.Rows[row].UserData : null;
@@ -563,10 +578,16 @@ namespace Jalbeno.Core.Forms
             SyncColumns();
             int current = m_grid.Row;
             IList<object> items = Items;
-            m_grid.Rows.Count = m_grid.Rows.Fixed + items.Count;
+            m_grid.Rows.Count = m_grid.Rows.Fixed + items.Count + (HasNewRow ? 1 : 0);
             for (int i = 0; i < items.Count; i++)
             {
                 FillRow(m_grid.Rows.Fixed + i, items[i]);
+            }
+            if (HasNewRow)
+            {
+                m_grid.Rows[m_grid.Rows.Count - 1].UserData = null;
+                for (int c = 0; c < m_shown.Count; c++)
+                    m_grid.SetData(m_grid.Rows.Count - 1, c, null);
             }
             if (ExtendColumnNumber >= 0 && ExtendColumnNumber < m_grid.Cols.Count && Width > 0)
             {
@@ -631,11 +652,18 @@ namespace Jalbeno.Core.Forms
         private void Grid_BeforeEdit(object sender, RowColEventArgs e)
         {
             GridColumn column = e.Col < m_shown.Count ? m_shown[e.Col] : null;
-            e.Cancel = GetItem(e.Row) == null || column == null || !column.AllowEditing || column.HandlesClick;
+            e.Cancel = (GetItem(e.Row) == null && !IsNewRow(e.Row)) || column == null || !column.AllowEditing || column.HandlesClick;
         }
 
         private void Grid_AfterEdit(object sender, RowColEventArgs e)
         {
+            if (IsNewRow(e.Row) && e.Col < m_shown.Count)
+            {
+                // The first value typed into the empty last row makes the row's new object.
+                object value = m_grid.GetData(e.Row, e.Col);
+                AddNew();
+                m_grid.SetData(e.Row, e.Col, value);
+            }
             object item = GetItem(e.Row);
             if (item == null || e.Col >= m_shown.Count)
             {
