@@ -235,16 +235,7 @@ namespace Jalbeno.Tests.Contract
             string[] result = Result(() =>
             {
                 IContractService service = Start();
-                TsDBA db = ts_evt.aktConnection;
-                db.ExecuteNonQuery("UPDATE UserGruppe SET OptionsFlag = @p0 WHERE UserGruppeId = 940001", (long)(ContractDataPermissions.Write | ContractDataPermissions.LicenceHolder));
-                db.ExecuteNonQuery("INSERT INTO CostCenter (CostCenterId, Number, Description) VALUES (940001, '4711', 'Soloists')");
-                db.ExecuteNonQuery("INSERT INTO CostType (CostTypeId, Name, CostTypeCategory) VALUES (940001, 'Guest fees', 1)");
-                db.ExecuteNonQuery("INSERT INTO CostUnit (CostUnitId, Number, Description, ProductionId) VALUES (940001, 'KT-940001', 'Tosca', 940001)");
-                db.ExecuteNonQuery("INSERT INTO BudgetPeriod (BudgetPeriodId, Name, Start, Ende) VALUES (940001, 'Budget 2033', @p0, @p1)", new DateTime(2033, 1, 1), new DateTime(2033, 12, 31));
-                db.ExecuteNonQuery("INSERT INTO Budget (BudgetId, BudgetPeriodId, CostUnitId, CostCenterId, CostTypeId, BudgetValue, BlockedValue) VALUES (940001, 940001, 940001, 940001, 940001, 6000, 1000)");
-                db.ExecuteNonQuery("UPDATE PersContract SET IsBudgetRelevant = TRUE, CostCenterId = 940001 WHERE ContractID = 940001");
-                db.ExecuteNonQuery("UPDATE PersContractRolle SET VstAbrechnung = @p0 WHERE ContractRolleId = 940001", (int)ts_DataPersContractRolle.eVAbrechnung.MonthlyFee);
-                ts_evt.BasicCache.Clear();
+                InsertBudgetOfTheContract();
 
                 ts_DataPersContract contract = Contract(940001);
                 Action print;
@@ -253,6 +244,52 @@ namespace Jalbeno.Tests.Contract
             });
 
             Assert.Equal(new[] { "Warning: " + string.Format("The contract costs {0:N2} and exceeds the budget by {2:N2}; it is saved with the status '{1}'.", 9000, "Clarification", 4000), "Clarification", "True" }, result);
+        }
+
+        /// <summary>
+        /// The login a licence holder of the contracts' group; a budget of 6000 (1000 blocked) for Tosca on the cost centre
+        /// Soloists in 2033; contract 940001 budget relevant on it, with its period fee monthly (3 months of 3000).
+        /// </summary>
+        private static void InsertBudgetOfTheContract()
+        {
+            TsDBA db = ts_evt.aktConnection;
+            db.ExecuteNonQuery("UPDATE UserGruppe SET OptionsFlag = @p0 WHERE UserGruppeId = 940001", (long)(ContractDataPermissions.Write | ContractDataPermissions.LicenceHolder));
+            db.ExecuteNonQuery("INSERT INTO CostCenter (CostCenterId, Number, Description) VALUES (940001, '4711', 'Soloists')");
+            db.ExecuteNonQuery("INSERT INTO CostType (CostTypeId, Name, CostTypeCategory) VALUES (940001, 'Guest fees', 1)");
+            db.ExecuteNonQuery("INSERT INTO CostUnit (CostUnitId, Number, Description, ProductionId) VALUES (940001, 'KT-940001', 'Tosca', 940001)");
+            db.ExecuteNonQuery("INSERT INTO BudgetPeriod (BudgetPeriodId, Name, Start, Ende) VALUES (940001, 'Budget 2033', @p0, @p1)", new DateTime(2033, 1, 1), new DateTime(2033, 12, 31));
+            db.ExecuteNonQuery("INSERT INTO Budget (BudgetId, BudgetPeriodId, CostUnitId, CostCenterId, CostTypeId, BudgetValue, BlockedValue) VALUES (940001, 940001, 940001, 940001, 940001, 6000, 1000)");
+            db.ExecuteNonQuery("UPDATE PersContract SET IsBudgetRelevant = TRUE, CostCenterId = 940001 WHERE ContractID = 940001");
+            db.ExecuteNonQuery("UPDATE PersContractRolle SET VstAbrechnung = @p0 WHERE ContractRolleId = 940001", (int)ts_DataPersContractRolle.eVAbrechnung.MonthlyFee);
+            ts_evt.BasicCache.Clear();
+        }
+
+        [Fact]
+        public void PrintOfTheBudgetCheckShowsTheBudgetOfTheContractInThePreview()
+        {
+            string[] result = Result(() =>
+            {
+                Start();
+                InsertBudgetOfTheContract();
+                string shown = null;
+                Jalbeno.Tests.PersoForms.PersoFormsTests.WithMainWindow(Dependency.Resolve<IShell>(), window =>
+                {
+                    // Saving the contract shows the budget check; its Print opens the budget in the preview.
+                    WhenShown<frmTaskDialogLayout>(dialog =>
+                    {
+                        Find<Button>(dialog, b => b.Name == "btnPrint").PerformClick();
+                        dialog.Close();
+                    });
+                    Dependency.Resolve<IContractViewService>().SaveContract(Contract(940001));
+                    var preview = Find<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>(window);
+                    shown = preview.Caption + "|" + string.Join("|", preview.Document.Pages.SelectMany(p => p.Objects).Select(o => o.Text));
+                });
+                Hand(shown);
+            });
+
+            Assert.StartsWith("Contract budget|Budget Tosca - 4711 Soloists - Budget 2033|", result[0]);
+            // The contract checked, apart from the budget's contracts, and the budget available besides it.
+            Assert.Contains("\nRossi, Floria (01/01/2033 - 03/31/2033)\t" + 9000.ToString("N2") + "\nAvailable\t" + 5000.ToString("N2"), result[0]);
         }
 
         [Fact]
