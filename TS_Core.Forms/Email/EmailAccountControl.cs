@@ -38,7 +38,7 @@ namespace Jalbeno.Core.Forms.Email
             }
         }
 
-        private static SendMailAccount Copy(SendMailAccount account)
+        internal static SendMailAccount Copy(SendMailAccount account)
         {
             return new SendMailAccount
             {
