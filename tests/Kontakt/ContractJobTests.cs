@@ -196,6 +196,8 @@ namespace Jalbeno.Tests.Kontakt
                 int row = Enumerable.Range(1, grid.Rows.Count - 1).Single(r => (grid[r, 4] as string) == "Guest contract Tosca");
                 Func<string, object> step = name => grid[row, Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Single(c => (grid[0, c] as string) == name)];
                 Assert.Equal("Tosca, Floria Guest contract 2033-07-02 ", grid[row, 0] + " " + grid[row, 1] + " " + ((DateTime)step("Sent")).ToString("yyyy-MM-dd") + " " + step("Returned"));
+                // The user's steps would make the start page's contract tracking displayable in the tests run later.
+                db.ExecuteNonQuery("DELETE FROM PersContractTrackingWorkflow WHERE WorkflowID" + Range);
             }));
         }
 
