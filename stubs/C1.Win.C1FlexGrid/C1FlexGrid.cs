@@ -33,7 +33,7 @@ namespace C1.Win.C1FlexGrid
         public C1FlexGridBase()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
-                     | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
+                     | ControlStyles.ResizeRedraw | ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
             Styles = new CellStyleCollection(this);
             Rows = new RowCollection(this);
             Cols = new ColumnCollection(this);
