@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
@@ -139,6 +140,48 @@ namespace Jalbeno.Tests.PersoForms
                 Assert.Equal(day.AddHours(6), db.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
                 Assert.Equal(day.AddHours(14), db.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
                 DeleteRosterData(db);
+            });
+        }
+        [Fact]
+        public void DailyWorkingTimePerCostUnitOpensFromTheRostersDayHeaderWithTheDaysDuty()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertRosterData(DateTime.Today);
+                string rows = null;
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
+                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<frmPersoDienstplan>().Single();
+                    ((ToolStripDropDownButton)((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+                    var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
+                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
+                    int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
+                    grid.Select(row, column);
+                    ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+
+                    // A right click on the day's header, then "working time per cost unit": the day's dialog lists the duty.
+                    Rectangle cell = grid.GetCellRect(0, column);
+                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+                    var timer = new Timer { Interval = 100 };
+                    timer.Tick += (sender, e) =>
+                    {
+                        var dialog = Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmDailyDepartmentDataView>().FirstOrDefault(f => f.Visible);
+                        if (dialog == null)
+                            return;
+                        timer.Dispose();
+                        var daily = (C1FlexGrid)dialog.Controls.Find("fg", true).Single();
+                        rows = string.Join("|", Enumerable.Range(0, daily.Rows.Count).Select(r => Convert.ToString(daily[r, 0]) + ";" + Convert.ToString(daily[r, 1])));
+                        dialog.Close();
+                    };
+                    timer.Start();
+                    grid.ContextMenuStrip.Items["cmCostUnitWorkingTime"].PerformClick();
+                });
+                Assert.Contains("Paul Roster;06:00-1", rows);
+                DeleteRosterData(ts_evt.aktConnection);
             });
         }
         [Fact]
