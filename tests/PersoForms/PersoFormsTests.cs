@@ -185,6 +185,52 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
         [Fact]
+        public void PersonCalendarOpensFromTheRostersContextMenuOnItsCalendarTab()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertRosterData(DateTime.Today);
+                // The program gives a person and a contract an owner group (here the staff planning group); the calendar's contract tree shows them.
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE Personal SET GruppeID = @p0 WHERE PersNr = @p1", Key + 1, Key);
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE PersContract SET GruppeID = @p0 WHERE ContractID = @p1", Key + 1, Key);
+                string shown = null;
+                DateTime day = DateTime.MinValue;
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
+                    var region = window.Controls.Find(RegionManager.MainRegion, true).Single();
+                    var view = region.Controls.OfType<frmPersoDienstplan>().Single();
+                    ((ToolStripDropDownButton)((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+                    var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
+                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
+                    int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
+                    grid.Select(row, column);
+                    ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+                    day = DateTime.Parse((string)grid[0, column]);
+
+                    // A right click on the person's name, then "person calendar": the person's details open on the calendar tab.
+                    Rectangle cell = grid.GetCellRect(row, 0);
+                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+                    grid.ContextMenuStrip.Items["cmRosterPersoCalendar"].PerformClick();
+                    var details = region.Controls.OfType<Jalbeno.Kontakt.Forms.frmPersDetail>().Single();
+                    var calendar = ((TabControl)details.Controls.Find("tcPages", true).Single()).SelectedTab.Controls.OfType<Jalbeno.Kontakt.Forms.Controls.ctrlPersStatus>().Single();
+
+                    // The details menu offers the shift year view; it lists the duty on its day.
+                    var menu = (ToolStripDropDownItem)((ToolStrip)calendar.Controls.Find("tsActions", true).Single()).Items["tsddbDetails"];
+                    menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag is Jalbeno.Perso.Forms.EinsatzPlan.ctrlShiftYearView).PerformClick();
+                    var year = (C1FlexGrid)calendar.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.ctrlShiftYearView>()).Single().Controls.Find("fg", true).Single();
+                    shown = details.Caption + ";" + string.Join("|", Enumerable.Range(0, year.Rows.Count).Select(r => string.Join(";", Enumerable.Range(0, year.Cols.Count).Select(c => Convert.ToString(year[r, c])))).Where(t => t.Contains("06:00")));
+                });
+                Assert.StartsWith("Contact: Roster, Paul;", shown);
+                Assert.Contains(day.ToString("d") + ";06:00-14:00", shown);
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
         public void ReportsViewFromTheMenuRendersAReport()
         {
             ProgramStart.InProgramDomain(() =>
