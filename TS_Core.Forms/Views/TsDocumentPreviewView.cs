@@ -49,6 +49,8 @@ namespace Jalbeno.Core.Forms.Views
         private readonly Button m_showButton = new Button { Text = "Show", Dock = DockStyle.Top };
         private TSDocumentReportBase m_report;
         private MailDocument m_mailDocument;
+        /// <summary>The report's document shown; null before "Show".</summary>
+        private Framework.Document.TsDocument m_reportDocument;
 
         public TsDocumentPreviewView()
         {
@@ -129,12 +131,12 @@ namespace Jalbeno.Core.Forms.Views
             m_mailDocument(this, new MaildocumentEventArgs(path));
         }
 
-        /// <summary>Saves the report's document in the format where the user chooses.</summary>
+        /// <summary>Saves the report's document shown in the format where the user chooses.</summary>
         private void SaveReport(Framework.Tools.ts_FileTools.FileFormat fileFormat)
         {
-            if (Document == null)
+            if (m_reportDocument == null)
                 return;
-            Dependency.Resolve<Core.Documents.IDocumentOutputService>().SaveDocument(fileFormat, m_report.Caption, m_report.GetDocument(), true, this);
+            Dependency.Resolve<Core.Documents.IDocumentOutputService>().SaveDocument(fileFormat, m_report.Caption, m_reportDocument, true, this);
         }
 
         /// <summary>Builds the report's document after its settings and shows it; false (with the reason shown) when the settings do not do, or when the report gives no document.</summary>
@@ -148,11 +150,11 @@ namespace Jalbeno.Core.Forms.Views
                 return false;
             }
             // A report with nothing to show gives no document (e.g. a roster without departments or layout).
-            Framework.Document.TsDocument reportDocument = m_report.GetDocument();
-            if (reportDocument == null)
+            m_reportDocument = m_report.GetDocument();
+            if (m_reportDocument == null)
                 return false;
             var document = new C1PrintDocument();
-            reportDocument.RenderDocument(new C1RendererFactory(document));
+            m_reportDocument.RenderDocument(new C1RendererFactory(document));
             m_preview.Document = document;
             return true;
         }
