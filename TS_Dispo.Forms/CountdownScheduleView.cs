@@ -61,10 +61,7 @@ namespace Jalbeno.Dispo.Forms
             Controls.Add(top);
             Size = new System.Drawing.Size(900, 600);
 
-            List<ts_DataSpielzeit> seasons = ts_evt.BasicCache.GetData_C<ts_DataSpielzeit_C>(ts_BasicData.Seasons).Where(s => s.SpzNr != 0).ToList();
-            cboSeason.DataSource = seasons;
-            ts_DataSpielzeit current = ts_DataSpielzeit_C.GetCurrentOrBesetFittingSeason();
-            cboSeason.SelectedItem = current == null ? null : seasons.FirstOrDefault(s => s.SpzNr == current.SpzNr);
+            Productions.ProductionPages.FillSeasons(cboSeason);
             List<ts_DataCountDownArt> countDownTypes = ts_evt.BasicCache.GetData_C<ts_DataCountDownArt_C>(ts_BasicData.CountDownArt).ToList();
             cboCountDownType.DataSource = countDownTypes;
             ts_DataCountDownArt standard = ts_DataCountDownArt.Standard;
@@ -80,10 +77,7 @@ namespace Jalbeno.Dispo.Forms
 
         private void LoadProductions()
         {
-            var season = cboSeason.SelectedItem as ts_DataSpielzeit;
-            cboProduction.DataSource = season == null
-                ? new List<ts_DataStueck>()
-                : new ts_DataStueck_C(ts_evt.aktConnection, new ProductionFilter { Season = season }).ToList();
+            cboProduction.DataSource = Productions.ProductionPages.ProductionsOf(cboSeason.SelectedItem as ts_DataSpielzeit);
             RefreshData();
         }
 

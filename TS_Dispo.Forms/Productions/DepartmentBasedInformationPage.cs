@@ -61,25 +61,13 @@ namespace Jalbeno.Dispo.Forms.Productions
             top.Controls.AddRange(new Control[] { lblSeason, cboSeason, lblDepartment, cboDepartment, lblProduction, cboProduction, btnSave });
 
             tabPages = new TabControl { Name = "tabPages", Dock = DockStyle.Fill };
-            m_pages = Dependency.ResolveAll<IProductionPage>().Where(p => p.Section == "Department").OrderBy(p => p.Sort).ToList();
-            foreach (IProductionPage page in m_pages)
-            {
-                page.ProductionForm = this;
-                var tab = new TabPage(page.Caption) { Name = "tab" + page.GetType().Name };
-                Control control = page.ProductionControl;
-                control.Dock = DockStyle.Fill;
-                tab.Controls.Add(control);
-                tabPages.TabPages.Add(tab);
-            }
+            m_pages = ProductionPages.AddTabs(this, tabPages, Dependency.ResolveAll<IProductionPage>().Where(p => p.Section == "Department"));
 
             Controls.Add(tabPages);
             Controls.Add(top);
             Size = new System.Drawing.Size(900, 600);
 
-            List<ts_DataSpielzeit> seasons = ts_evt.BasicCache.GetData_C<ts_DataSpielzeit_C>(ts_BasicData.Seasons).Where(s => s.SpzNr != 0).ToList();
-            cboSeason.DataSource = seasons;
-            ts_DataSpielzeit current = ts_DataSpielzeit_C.GetCurrentOrBesetFittingSeason();
-            cboSeason.SelectedItem = current == null ? null : seasons.FirstOrDefault(s => s.SpzNr == current.SpzNr);
+            ProductionPages.FillSeasons(cboSeason);
             cboDepartment.DataSource = ts_evt.BasicCache.GetData_C<ts_DataDienstplanArten_C>(ts_BasicData.Departments).ToList();
             cboDepartment.SelectedIndex = -1;
             LoadProductions();
@@ -100,9 +88,7 @@ namespace Jalbeno.Dispo.Forms.Productions
         private void LoadProductions()
         {
             ts_DataSpielzeit season = CurrentSeason;
-            cboProduction.DataSource = season == null
-                ? new List<ts_DataStueck>()
-                : new ts_DataStueck_C(ts_evt.aktConnection, new ProductionFilter { Season = season }).ToList();
+            cboProduction.DataSource = ProductionPages.ProductionsOf(season);
             foreach (DepartmentInfoProductionPage page in m_pages.OfType<DepartmentInfoProductionPage>())
                 page.CurrentSeason = season;
             ShowProduction();
@@ -110,12 +96,7 @@ namespace Jalbeno.Dispo.Forms.Productions
 
         private void ShowProduction()
         {
-            var production = cboProduction.SelectedItem as ts_DataStueck;
-            foreach (IProductionPage page in m_pages)
-            {
-                page.CurrentProduction = production;
-                page.RefreshData();
-            }
+            ProductionPages.ShowProduction(m_pages, cboProduction.SelectedItem as ts_DataStueck);
         }
 
         private void cboSeason_SelectedIndexChanged(object sender, EventArgs e)
@@ -139,17 +120,7 @@ namespace Jalbeno.Dispo.Forms.Productions
         /// <summary>Saves the pages when each of them validates its changes; a page's message is shown.</summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (!m_pages.All(p => p.ValidateChanges()))
-                return;
-
-            foreach (IProductionPage page in m_pages)
-            {
-                string message;
-                if (!page.Save(out message))
-                    m_messageService.ShowError(message);
-                else if (!string.IsNullOrEmpty(message))
-                    m_messageService.ShowInformation(message);
-            }
+            ProductionPages.Save(m_pages, m_messageService);
         }
     }
 }

@@ -56,26 +56,14 @@ namespace Jalbeno.Dispo.Forms.Productions
             lstProductions = new ListBox { Name = "lstProductions", Dock = DockStyle.Left, Width = 240, DisplayMember = "Originaltitel", IntegralHeight = false };
             tabPages = new TabControl { Name = "tabPages", Dock = DockStyle.Fill };
 
-            m_pages = Dependency.ResolveAll<IProductionPage>().OrderBy(p => p.Sort).ToList();
-            foreach (IProductionPage page in m_pages)
-            {
-                page.ProductionForm = this;
-                var tab = new TabPage(page.Caption) { Name = "tab" + page.GetType().Name };
-                Control control = page.ProductionControl;
-                control.Dock = DockStyle.Fill;
-                tab.Controls.Add(control);
-                tabPages.TabPages.Add(tab);
-            }
+            m_pages = ProductionPages.AddTabs(this, tabPages, Dependency.ResolveAll<IProductionPage>());
 
             Controls.Add(tabPages);
             Controls.Add(lstProductions);
             Controls.Add(top);
             Size = new System.Drawing.Size(900, 600);
 
-            List<ts_DataSpielzeit> seasons = ts_evt.BasicCache.GetData_C<ts_DataSpielzeit_C>(ts_BasicData.Seasons).Where(s => s.SpzNr != 0).ToList();
-            cboSeason.DataSource = seasons;
-            ts_DataSpielzeit current = ts_DataSpielzeit_C.GetCurrentOrBesetFittingSeason();
-            cboSeason.SelectedItem = current == null ? null : seasons.FirstOrDefault(s => s.SpzNr == current.SpzNr);
+            ProductionPages.FillSeasons(cboSeason);
             cboSeason.SelectedIndexChanged += cboSeason_SelectedIndexChanged;
             lstProductions.SelectedIndexChanged += lstProductions_SelectedIndexChanged;
             LoadProductions();
@@ -93,22 +81,14 @@ namespace Jalbeno.Dispo.Forms.Productions
         /// <summary>The productions of the chosen season.</summary>
         private void LoadProductions()
         {
-            var season = cboSeason.SelectedItem as ts_DataSpielzeit;
-            lstProductions.DataSource = season == null
-                ? new List<ts_DataStueck>()
-                : new ts_DataStueck_C(ts_evt.aktConnection, new ProductionFilter { Season = season }).ToList();
+            lstProductions.DataSource = ProductionPages.ProductionsOf(cboSeason.SelectedItem as ts_DataSpielzeit);
             ShowProduction();
         }
 
         /// <summary>Hands the selected production to every page.</summary>
         private void ShowProduction()
         {
-            ts_DataStueck production = CurrentProduction;
-            foreach (IProductionPage page in m_pages)
-            {
-                page.CurrentProduction = production;
-                page.RefreshData();
-            }
+            ProductionPages.ShowProduction(m_pages, CurrentProduction);
         }
 
         private void cboSeason_SelectedIndexChanged(object sender, EventArgs e)
@@ -124,17 +104,7 @@ namespace Jalbeno.Dispo.Forms.Productions
         /// <summary>Saves the pages when each of them validates its changes; a page's message is shown.</summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (!m_pages.All(p => p.ValidateChanges()))
-                return;
-
-            foreach (IProductionPage page in m_pages)
-            {
-                string message;
-                if (!page.Save(out message))
-                    m_messageService.ShowError(message);
-                else if (!string.IsNullOrEmpty(message))
-                    m_messageService.ShowInformation(message);
-            }
+            ProductionPages.Save(m_pages, m_messageService);
         }
     }
 }
