@@ -1,8 +1,8 @@
-// Stand-in for Outlook's MAPIFolder of the managed Outlook access.
 using System;
 
 namespace Jalbeno.Framework.ManagedOffice
 {
+    /// <summary>An Outlook folder.</summary>
     public interface MAPIFolder : IDisposable
     {
         OlItemType DefaultItemType { get; }

@@ -1,6 +1,6 @@
-// Stand-in for Outlook's UserProperties (the user-defined fields of an item) of the managed Outlook access.
 namespace Jalbeno.Framework.ManagedOffice
 {
+    /// <summary>The user-defined fields of an Outlook item.</summary>
     public interface UserProperties
     {
         UserProperty Add(string name, OlUserPropertyType type);

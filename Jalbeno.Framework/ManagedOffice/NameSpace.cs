@@ -1,8 +1,8 @@
-// Stand-in for Outlook's NameSpace (the MAPI session) of the managed Outlook access.
 using System;
 
 namespace Jalbeno.Framework.ManagedOffice
 {
+    /// <summary>Outlook's NameSpace (the MAPI session).</summary>
     public interface NameSpace : IDisposable
     {
         MAPIFolder GetDefaultFolder(OlDefaultFolders folder);

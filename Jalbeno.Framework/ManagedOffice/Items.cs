@@ -1,6 +1,6 @@
-// Stand-in for Outlook's Items (the items of a folder) of the managed Outlook access.
 namespace Jalbeno.Framework.ManagedOffice
 {
+    /// <summary>The items of an Outlook folder.</summary>
     public interface Items
     {
         /// <summary>The first item the filter finds (the COM object).</summary>
