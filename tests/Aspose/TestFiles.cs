@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
-using UglyToad.PdfPig;
 
 namespace Jalbeno.Tests.Aspose
 {
@@ -22,12 +21,6 @@ namespace Jalbeno.Tests.Aspose
                 var body = doc.MainDocumentPart.Document.Body;
                 return string.Join("|", body.Descendants<DocumentFormat.OpenXml.Wordprocessing.Paragraph>().Select(p => p.InnerText));
             }
-        }
-
-        public static string PdfText(string path)
-        {
-            using (var pdf = PdfDocument.Open(path))
-                return string.Join("\n", pdf.GetPages().Select(p => string.Join(" ", p.GetWords().Select(w => w.Text))));
         }
     }
 }

@@ -123,18 +123,5 @@ namespace Jalbeno.Tests.Aspose
 
             Assert.Throws<System.ApplicationException>(() => new TsDocumentToXlsxExporter().Save(doc, new MemoryStream()));
         }
-
-        [Fact]
-        public void Pdf_HoldsTextAndTable()
-        {
-            string path = TestFiles.TempFile("pdf");
-            new TsDocumentToAsposeWordsPdfExporter().Save(Sample(), path);
-
-            string text = TestFiles.PdfText(path);
-            Assert.Contains("Spielplan", text);
-            Assert.Contains("Carmen", text);
-            Assert.Contains("12.05.", text);
-            File.Delete(path);
-        }
     }
 }

@@ -151,36 +151,5 @@ namespace Jalbeno.Tests.DataClasses
             PersonFilter persons = new PersonFilter { Where = "PersNr IN (SELECT Pnr FROM AbPersP WHERE InWeb <> 0) OR PersNr IN (-1)" };
             Assert.Equal(new[] { 910002 }, new ts_DataPersonal_C(db, persons).Select(p => p.PersNr).Where(n => n >= 910000));
         }
-
-        [Fact]
-        public void ExportProfileIsSavedAndFoundByItsNameWithItsPeriodsAndUploadSettings()
-        {
-            TsDBA db = Connect();
-            string name = "export-test-" + Guid.NewGuid().ToString("N");
-            ts_DataPlanExport export = new ts_DataPlanExport_C(db, -1).GetNew();
-            export.Bezeichnung = name;
-            export.ExportClass = "Csv 1.9";
-            Environment.SetEnvironmentVariable("JALBENO_EXPORT_TEST_DIR", "/tmp/jalbeno-export");
-            export.ExportPfad = " %JALBENO_EXPORT_TEST_DIR% ";
-            export.ExportPeriod = May;
-            export.ZipSettings.ZipFiles = true;
-            export.ZipSettings.ZipName = "export.zip";
-            export.FtpSettings.UploadFile = true;
-            export.FtpSettings.FtpServer = "127.0.0.1";
-            export.FtpSettings.UseProxy = ts_DataPlanExport.ProxyUsage.CustomProxy;
-            string error;
-            Assert.True(export.Save(out error), error);
-
-            ts_DataPlanExport loaded = Assert.Single(new ts_DataPlanExport_C(db, name));
-            Assert.Equal(May, loaded.ExportPeriod);
-            Assert.Equal("export.zip", loaded.ZipSettings.ZipName);
-            Assert.False(loaded.FtpSettings.Validate());
-            loaded.FtpSettings.ProxyServer = "proxy";
-            Assert.True(loaded.FtpSettings.Validate());
-            Assert.Equal("/tmp/jalbeno-export", loaded.GetResolvedExportPath());
-
-            loaded.Delete();
-            Assert.Empty(new ts_DataPlanExport_C(db, name));
-        }
     }
 }

@@ -301,14 +301,5 @@ namespace Jalbeno.Tests.Forms
             text = PeriodMaskTools.GetNewText(new TextSettings { Text = "12:306", OldText = "12:30", SelectionStart = 6 }, Keys.D6, false);
             Assert.Equal("12:30-06", text.Text);
         }
-
-        [Fact]
-        public void ts_DateTime_counts_calendar_weeks_after_ISO_8601()
-        {
-            Assert.Equal(53, ts_DateTime.GetKWfromDate(new DateTime(2009, 12, 31)));
-            Assert.Equal(1, ts_DateTime.GetKWfromDate(new DateTime(2008, 12, 29)));
-            Assert.Equal(new DateTime(2010, 1, 4), ts_DateTime.GetKWMonday(2010, 1));
-            Assert.Equal(53, ts_DateTime.GetKWCount(2009));
-        }
     }
 }

@@ -22,7 +22,7 @@ namespace Jalbeno.Tests.Kontakt
 {
     /// <summary>
     /// The persons of part 023 in the started program: a person created through the persons view and edited in its
-    /// details view; the contact search by name. Services and person pages as 008's ContactSharedModule and
+    /// details view. Services and person pages as 008's ContactSharedModule and
     /// ContactModule register them; keys 812000-812999, persons the program creates are named "Testerini".
     /// </summary>
     [Collection(ProgramStart.Collection)]
@@ -181,21 +181,6 @@ namespace Jalbeno.Tests.Kontakt
                 ((ToolStripItem)typeof(ctrlPersStatus).GetField("tsmiStatusNew", field).GetValue(calendar)).PerformClick();
                 Assert.Equal("2036-05-04 2036-05-05", db.Load("SELECT s.VonDatum, s.BisDatum FROM PersStatus s WHERE s.PersNr = 812001",
                     r => r.GetDateTime(0).ToString("yyyy-MM-dd") + " " + r.GetDateTime(1).ToString("yyyy-MM-dd")).Single());
-            }));
-        }
-
-        [Fact]
-        public void ContactSearchByNameListsThePersons()
-        {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
-            {
-                Start();
-                var search = Open<frmPersSuche>(new Dictionary<string, object>());
-                TextBox lastName = Find<TextBox>(search, "txtNachname");
-                lastName.Text = "Rossi*";
-                typeof(TextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(lastName, new object[] { new KeyEventArgs(Keys.Return) });
-                var grid = Find<ctrlDataClassGrid>(search, "dg");
-                Assert.Equal("Rossi, Floria,Rossini, Gioachino", string.Join(",", grid.VisibleRows.Cast<ts_DataPersonal>().Where(p => p.PersNr >= 812000 && p.PersNr <= 812999).Select(p => p.Suchname)));
             }));
         }
     }

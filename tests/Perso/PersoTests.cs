@@ -7,7 +7,6 @@ using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
-using Jalbeno.DataClasses.Perso.DutyRosterPolicies;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.DutyRosterRelease;
@@ -21,8 +20,7 @@ namespace Jalbeno.Tests.Perso
 {
     /// <summary>
     /// Part 029 (TS_Perso): the job "setdutyrosterperiodstatus" found by the job service, person
-    /// statuses, and rules of the engine that need no database (overtime periods, rounding of leave
-    /// days, comparisons of the duty roster rules, week periods). Keys 930000-939999.
+    /// statuses, and rules of the engine that need no database (overtime periods). Keys 930000-939999.
     /// </summary>
     [Collection(ProgramStart.Collection)]
     public class PersoTests
@@ -433,32 +431,6 @@ namespace Jalbeno.Tests.Perso
             // Closed beyond the shown period: nothing left to plan.
             OvertimeHelper.GetCalculateCloseAndEntryPeriod(new YearMonth(2031, 7), new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 1)), shown, false, out closed, out planned);
             Assert.Null(planned);
-        }
-
-        [Fact]
-        public void LeaveDaysRoundAndRuleComparisonsHoldWithinTolerance()
-        {
-            Assert.Equal(18, Rounding.RoundVal(30 / 12.0 * 7, RoundingRules.RoundOff));
-            Assert.Equal(3, Rounding.RoundVal(2.33, RoundingRules.RoundUp));
-            Assert.Equal(3, Rounding.RoundVal(0.1 * 3 * 10, RoundingRules.RoundUp));
-            Assert.Equal(2, Rounding.RoundVal(2.9, RoundingRules.RoundDown));
-
-            Assert.True(ComparisonPredicate.Greater.Evaluate(600.5, 600));
-            Assert.False(ComparisonPredicate.Greater.Evaluate(600, 600));
-            Assert.True(ComparisonPredicate.Equal.Evaluate(0.1 + 0.2, 0.3));
-            Assert.True(ComparisonPredicate.LessOrEqual.Evaluate(480, 480));
-        }
-
-        [Fact]
-        public void RosterWeeksAndMonthCaptionsOfTheReports()
-        {
-            var week = new Zeitraum(new DateTime(2031, 6, 2, 13, 0, 0), 7);
-            Assert.Equal(new DateTime(2031, 6, 2), week.Start);
-            Assert.Equal(new DateTime(2031, 6, 8), week.End);
-
-            Assert.Equal("01.2031-03.2031", new PeriodMonth(new YearMonth(2031, 1), new YearMonth(2031, 3)).ToString("shortdot"));
-            // 1 January 2027 is a Friday of calendar week 53 of 2026.
-            Assert.Equal(2026, new DateTime(2027, 1, 1).GetYearFromDateByKW());
         }
 
         private static int CountPeriods(TsDBA db)

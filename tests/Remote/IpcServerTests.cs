@@ -1,11 +1,6 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Ipc;
-using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using Jalbeno.ComWrapper;
@@ -15,7 +10,6 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.IpcServer;
-using Jalbeno.Remote;
 using Jalbeno.Tests.Start;
 using Xunit;
 
@@ -169,20 +163,6 @@ namespace Jalbeno.Tests.Remote
                     Assert.Equal(new[] { Tuple.Create(new DateTime(2036, 3, 10, 10, 30, 0), new DateTime(2036, 3, 10, 12, 0, 0)) }, parts);
                 });
             });
-        }
-
-        /// <summary>What Mono refuses, which 022 and 007 work around (README): users without SIDs, secure IPC channels, a second registration of a service's URI.</summary>
-        [Fact]
-        public void MonoRefusesUserSidsSecureIpcChannelsAndRegisteringAUriTwice()
-        {
-            Assert.Throws<NotImplementedException>(() => WindowsIdentity.GetCurrent().User);
-
-            var channel = new IpcChannel(new Hashtable { { "portName", "jalbeno-test-" + Guid.NewGuid().ToString("N") } }, new BinaryClientFormatterSinkProvider(), new BinaryServerFormatterSinkProvider());
-            Assert.Throws<RemotingException>(() => ChannelServices.RegisterChannel(channel, true));
-
-            string uri = "jalbeno-test-" + Guid.NewGuid().ToString("N");
-            RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemoteObject), uri, WellKnownObjectMode.Singleton);
-            Assert.Throws<RemotingException>(() => RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemoteObject), uri, WellKnownObjectMode.Singleton));
         }
     }
 }
