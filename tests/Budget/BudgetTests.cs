@@ -26,13 +26,9 @@ namespace Jalbeno.Tests.Budget
         internal static void InsertBudgetData()
         {
             TsDBA db = ts_evt.aktConnection;
-            foreach (string tableKey in new[] { "ActivityCost:AuffNr", "AuffDetails:AuffNr", "Abo_Auff:AuffNr", "Auff:AuffNr", "StueckeSpielzeit:ProductionId", "Stueck:SNr", "Typ:TypID", "AuffTyp:AuffTNr",
+            TestRows.Delete(db, 840000, 849999, "ActivityCost:AuffNr", "AuffDetails:AuffNr", "Abo_Auff:AuffNr", "Auff:AuffNr", "StueckeSpielzeit:ProductionId", "Stueck:SNr", "Typ:TypID", "AuffTyp:AuffTNr",
                                                 "Buehne:Nr", "Preise:PreisNr", "CostType:CostTypeId", "AboSpz:AboNr", "Spielzeit:SpzNr", "UserGruppe:GruppeID", "ModuleGroup:GruppeID", "Besetzung:CastId", "PersContractRolle:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId",
-                                                "PersContractStatus:VertragsStatusNr", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Personal:PersNr" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 840000 AND " + parts[1] + " < 850000");
-            }
+                                                "PersContractStatus:VertragsStatusNr", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Personal:PersNr");
             // The login may write in the areas Dispo (performance details) and Budget (costs).
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (840001, 'Budget', 1, FALSE, TRUE)");
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (840001, @p0, 840001, 2101, 2), (840002, @p0, 840001, 502, 2)", db.UserName);

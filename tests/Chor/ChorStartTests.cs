@@ -51,8 +51,7 @@ namespace Jalbeno.Tests.Chor
             {
                 ProgramStart.Start(new RecordingMessageService());
                 var db = ts_evt.aktConnection;
-                foreach (string tableKey in new[] { "RoleBonus:RoleId", "BesetzungStd:Rolleid", "ModuleGroup:GruppeID", "Zulagen:ZulageID" })
-                    db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 834000 AND 835999");
+                TestRows.Delete(db, 834000, 835999, "RoleBonus:RoleId", "BesetzungStd:Rolleid", "ModuleGroup:GruppeID", "Zulagen:ZulageID");
                 db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (834001, 'Chor', @p0, TRUE)", (int)ts_Module.Chor);
                 db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name, Module) VALUES (834001, 'Solo', @p0)", (int)ts_Module.Chor);
                 db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, GruppeID) VALUES (834001, 0, 'Chorsolo', 834001)");

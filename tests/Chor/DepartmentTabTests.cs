@@ -62,8 +62,7 @@ namespace Jalbeno.Tests.Chor
 
         private static void DeleteData(TsDBA db)
         {
-            foreach (string table in new[] { "BesetzungStdSoli:BesetzungStdSoliID", "BesetzungStd:Rolleid", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "Personal:PersNr", "AB:ABId", "DienstplanArten:DienstplanArtenId", "ModuleGroup:GruppeID", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr" })
-                db.ExecuteNonQuery("DELETE FROM " + table.Split(':')[0] + " WHERE " + table.Split(':')[1] + " BETWEEN 839000 AND 839999");
+            TestRows.Delete(db, 839000, 839999, "BesetzungStdSoli:BesetzungStdSoliID", "BesetzungStd:Rolleid", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "Personal:PersNr", "AB:ABId", "DienstplanArten:DienstplanArtenId", "ModuleGroup:GruppeID", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr");
         }
     }
 }

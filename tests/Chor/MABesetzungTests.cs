@@ -29,10 +29,9 @@ namespace Jalbeno.Tests.Chor
         /// </summary>
         private static void InsertPlanData(TsDBA db)
         {
-            foreach (string tableKey in new[] { "Besetzung:AuffNr", "Auff:AuffNr", "BesetzungStdSoli:BesetzungStdSoliID", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr",
-                                                 "Buehne:Nr", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId",
-                                                 "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "PersStatus:PersNr", "StatusTyp:StatusID", "FormulaConfiguration:FormulaConfigurationId", "Personal:PersNr" })
-                db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 853000 AND 853999");
+            TestRows.Delete(db, 853000, 853999, "Besetzung:AuffNr", "Auff:AuffNr", "BesetzungStdSoli:BesetzungStdSoliID", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr",
+                                                "Buehne:Nr", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId",
+                                                "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "PersStatus:PersNr", "StatusTyp:StatusID", "FormulaConfiguration:FormulaConfigurationId", "Personal:PersNr");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (853001, 'Aida', 'Verdi', 'Verdi, Aida'), (853002, '', 'Chorus', 'Chorus'), (853003, 'Otello', 'Moor', 'Moor, Otello')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (853001, 'Chorus', @p0, TRUE, TRUE)", (int)ts_Module.Choir);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (853001, @p0, 853001, @p1, @p2)",

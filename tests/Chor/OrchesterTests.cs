@@ -30,8 +30,7 @@ namespace Jalbeno.Tests.Chor
             DesignUtilities.InDesignMode = false;
             TsDBA db = ts_evt.aktConnection;
             db.ExecuteNonQuery("DELETE FROM ResourceObject WHERE PersNr BETWEEN 852000 AND 852999");
-            foreach (string tableKey in new[] { "Resource:ResourceId", "ResourceType:ResourceTypeId", "Personal:PersNr" })
-                db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 852000 AND 852999");
+            TestRows.Delete(db, 852000, 852999, "Resource:ResourceId", "ResourceType:ResourceTypeId", "Personal:PersNr");
             db.ExecuteNonQuery("INSERT INTO ResourceType (ResourceTypeId, Name, Category) VALUES (852001, 'Strings', @p0)", (int)ResourceTypeCategory.Instrument);
             db.ExecuteNonQuery("INSERT INTO Resource (ResourceId, Name, ResourceTypeId) VALUES (852001, 'Violin', 852001)");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (852001, 'Aida', 'Verdi', 'Verdi, Aida')");
@@ -45,10 +44,9 @@ namespace Jalbeno.Tests.Chor
         /// </summary>
         private static void InsertPlanData(TsDBA db)
         {
-            foreach (string tableKey in new[] { "Besetzung:CastId", "Auff:AuffNr", "BesetzungStd:Rolleid", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Buehne:Nr", "PersContractPerso:ContractID",
-                                                 "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
-                                                 "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "ZulagenDienstplanArt:ZulagenDienstplanArtId", "Zulagen:ZulageID", "RolleLeitung:RollenLtgID", "Qualification:QualificationID", "QualificationCategory:QualificationCategoryID" })
-                db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 852000 AND 852999");
+            TestRows.Delete(db, 852000, 852999, "Besetzung:CastId", "Auff:AuffNr", "BesetzungStd:Rolleid", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Buehne:Nr", "PersContractPerso:ContractID",
+                                                "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
+                                                "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "ZulagenDienstplanArt:ZulagenDienstplanArtId", "Zulagen:ZulageID", "RolleLeitung:RollenLtgID", "Qualification:QualificationID", "QualificationCategory:QualificationCategoryID");
             db.ExecuteNonQuery("DELETE FROM Besetzung WHERE AuffNr BETWEEN 852000 AND 852999");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (852002, '', 'Orchestra', 'Orchestra')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (852001, 'Orchestra', @p0, TRUE, TRUE)", (int)ts_Module.Orchestra);

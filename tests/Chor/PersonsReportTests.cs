@@ -25,9 +25,8 @@ namespace Jalbeno.Tests.Chor
     {
         private static void DeleteData(TsDBA db)
         {
-            foreach (string tableKey in new[] { "DienstplanEintrag:ContractID", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID",
-                                                 "Rapport:RapportID", "Zeitkonten:ZeitKtoNr", "AB:ABId", "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "Personal:PersNr" })
-                db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 854000 AND 854999");
+            TestRows.Delete(db, 854000, 854999, "DienstplanEintrag:ContractID", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID",
+                                                "Rapport:RapportID", "Zeitkonten:ZeitKtoNr", "AB:ABId", "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "Personal:PersNr");
         }
 
         /// <summary>

@@ -37,13 +37,9 @@ namespace Jalbeno.Tests.ContactForms
     {
         private static void DeleteTestRows(TsDBA db)
         {
-            foreach (string tableKey in new[] { "DienstplanEintrag:ContractID", "PersContractRolle:ContractID", "PersContractPerso:ContractID", "PersContract:ContractID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
+            TestRows.Delete(db, 830000, 839999, "DienstplanEintrag:ContractID", "PersContractRolle:ContractID", "PersContractPerso:ContractID", "PersContract:ContractID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
                                                 "Qualification_Person:PersNr", "Qualification:QualificationID", "SalaryLevelData:SalaryLevelId", "SalaryLevel:SalaryLevelId", "Personal:PersNr",
-                                                "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 830000 AND " + parts[1] + " < 840000");
-            }
+                                                "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID");
             db.ExecuteNonQuery("DELETE FROM AddressDisplay WHERE AddressPlanColId IN (SELECT c.AddressPlanColId FROM AddressPlanCol c JOIN AddressPlan p ON p.AddressPlanId = c.AddressPlanId WHERE p.Name = 'Contact forms test')");
             db.ExecuteNonQuery("DELETE FROM AddressPlanCol WHERE AddressPlanId IN (SELECT p.AddressPlanId FROM AddressPlan p WHERE p.Name = 'Contact forms test')");
             db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE Name = 'Contact forms test'");
@@ -476,8 +472,7 @@ namespace Jalbeno.Tests.ContactForms
             {
                 ProgramStart.Start(new RecordingMessageService());
                 TsDBA db = ts_evt.aktConnection;
-                foreach (string tableKey in new[] { "ZulagenDienstplan:ZulageID", "DienstplanEintrag:ContractID", "PersContractRolle:ContractID", "PersContract:ContractID", "Personal:PersNr", "Zulagen:ZulageID", "Zeitkonten:ZeitKtoNr" })
-                    db.ExecuteNonQuery("DELETE FROM " + tableKey.Split(':')[0] + " WHERE " + tableKey.Split(':')[1] + " BETWEEN 834000 AND 835999");
+                TestRows.Delete(db, 834000, 835999, "ZulagenDienstplan:ZulageID", "DienstplanEintrag:ContractID", "PersContractRolle:ContractID", "PersContract:ContractID", "Personal:PersNr", "Zulagen:ZulageID", "Zeitkonten:ZeitKtoNr");
                 var day = new DateTime(2031, 6, 2);
                 db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (834001, 'Hardship', @p0)", (int)ts_DataZeitkonten.eFormula.DifficultyBonusFormula);
                 db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name, ZeitKtoNr, IsDayFeeMultiplier, Multiplier) VALUES (834001, 'Height', 834001, FALSE, 0), (834002, 'Dust', 834001, TRUE, 1.5), (834003, 'Other', NULL, FALSE, 0)");

@@ -26,11 +26,7 @@ namespace Jalbeno.Tests.Contract
                 ProgramStart.Login();
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("DELETE FROM PersContractPerso WHERE ContractID BETWEEN 816000 AND 816999");
-                foreach (string tableKey in new[] { "Personal:PersNr", "PersContract:ContractID", "Spielzeit:SpzNr", "DienstplanArten:DienstplanArtenId", "AB:ABId", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId", "FormulaConfiguration:FormulaConfigurationId" })
-                {
-                    string[] parts = tableKey.Split(':');
-                    db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 816000 AND 816999");
-                }
+                TestRows.Delete(db, 816000, 816999, "Personal:PersNr", "PersContract:ContractID", "Spielzeit:SpzNr", "DienstplanArten:DienstplanArtenId", "AB:ABId", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId", "FormulaConfiguration:FormulaConfigurationId");
                 db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname) VALUES (816001, 'Floria', 'Rossi')");
                 db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis) VALUES (816001, 816001, @p0, @p1)", new DateTime(2045, 9, 1), new DateTime(2046, 6, 30));
                 db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (816001, '2045/46', @p0, @p1)", new DateTime(2045, 8, 1), new DateTime(2046, 7, 31));

@@ -107,15 +107,11 @@ namespace Jalbeno.Tests.Contract
             foreach (string table in new[] { "PersContractConfirmation", "PersContractRolle", "PersContractPerso", "PersContractDetail", "ContractField", "DienstplanEintrag" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
             db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr IN " + contracts);
-            foreach (string tableKey in new[] { "PersContract:PersNr", "Personal:PersNr", "Anrede:AnredeID", "Address:AddressID", "KomTyp:KomTypID", "Kom:KomID", "PersDetails:PersNr", "BankAccount:BankAccountId",
+            TestRows.Delete(db, 940000, 949999, "PersContract:PersNr", "Personal:PersNr", "Anrede:AnredeID", "Address:AddressID", "KomTyp:KomTypID", "Kom:KomID", "PersDetails:PersNr", "BankAccount:BankAccountId",
                                                 "ModuleGroup:GruppeID", "UserGruppe:UserGruppeId", "PersContractStatus:VertragsStatusNr", "PersContractValidationType:ValidationTypeId",
                                                 "PersContractValidationStatus:ValidationStatusId", "PersContractType:VorlagenId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "Buehne:Nr",
                                                 "SalaryLevel:SalaryLevelId", "SalaryLevelData:SalaryLevelDataId", "ContractFieldType:ContractFieldTypeId", "ContractTypeContractFieldType:Id",
-                                                "CostCenter:CostCenterId", "CostType:CostTypeId", "CostUnit:CostUnitId", "BudgetPeriod:BudgetPeriodId", "Budget:BudgetId" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 940000 AND 949999");
-            }
+                                                "CostCenter:CostCenterId", "CostType:CostTypeId", "CostUnit:CostUnitId", "BudgetPeriod:BudgetPeriodId", "Budget:BudgetId");
             db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'ContractExportDefinition' OR (Section = 'Settings' AND KeyName = 'ContractExportSettings') OR (Section = 'Contract' AND KeyName = 'Validation')");
 
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (940001, 'Frau', 2)");

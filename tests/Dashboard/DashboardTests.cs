@@ -8,7 +8,6 @@ using Jalbeno.Core.Services;
 using Jalbeno.Core.Settings;
 using Jalbeno.Core.Wpf.Dashboard;
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Connection;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Dispo.History;
 using Jalbeno.DataClasses.Dispo.Layout;
@@ -19,13 +18,14 @@ using Jalbeno.Dispo.History;
 using Jalbeno.Dispo.Tours;
 using Jalbeno.Dispo.Wpf.DashboardPages;
 using Jalbeno.Framework.Tools;
+using Jalbeno.Tests.Start;
 using Xunit;
 
 namespace Jalbeno.Tests.Dashboard
 {
     /// <summary>
     /// The start page (011) and its Dispo providers (012): what the providers and their pages query, on
-    /// rows with keys from 980000 on in the database of db/create, for the login of the connection. The
+    /// rows with keys 980000-989999 in the database of db/create, for the login of the connection. The
     /// WPF pages themselves do not run under Mono; their queries are made here as the pages make them.
     /// </summary>
     public class DashboardTests
@@ -40,23 +40,10 @@ namespace Jalbeno.Tests.Dashboard
 
         private static TsDBA Connect()
         {
-            ConnectionInfo info = new ConnectionInfo
-            {
-                ServerName = "127.0.0.1",
-                DatabaseName = Environment.GetEnvironmentVariable("JALBENO_DB") ?? "jalbeno",
-                UserName = Environment.GetEnvironmentVariable("JALBENO_DB_USER") ?? "jalbeno",
-                Password = Environment.GetEnvironmentVariable("JALBENO_DB_PASSWORD") ?? "jalbeno",
-                ProviderName = SqlServerType.NpgsqlProvider
-            };
-            TsDBA db = new TsDBA(info, new SqlServerType());
-            ts_evt.aktConnection = db;
-            ts_evt.Security = new ts_Security();
+            ProgramStart.Login();
+            TsDBA db = ts_evt.aktConnection;
             ts_evt.BasicCache.Clear();
-            foreach (string tableKey in Tables)
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 980000 AND " + parts[1] + " <= 989999");
-            }
+            TestRows.Delete(db, 980000, 989999, Tables);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Aktiv) VALUES (980001, 'Oper', TRUE), (980002, 'Ballett', TRUE)");
             return db;
         }

@@ -1,54 +1,31 @@
 using System;
 using System.Linq;
 using Jalbeno.DataClasses;
-using Jalbeno.DataClasses.Connection;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.Framework.Tools;
+using Jalbeno.Tests.Start;
 using Xunit;
 
 namespace Jalbeno.Tests.DataClasses
 {
     /// <summary>
-    /// The filters of the export data classes against the database of db/create (login from
-    /// JALBENO_DB_USER / JALBENO_DB_PASSWORD, default jalbeno/jalbeno). Each test writes its rows with
-    /// keys from 910000 on and removes them first.
+    /// The filters of the export data classes against the database of db/create (login as
+    /// <see cref="ProgramStart.Login"/> makes it). Each test writes its rows with keys 910000-919999
+    /// and removes them first.
     /// </summary>
     public class ExportDataTests
     {
         private static readonly Zeitraum May = new Zeitraum(new DateTime(2031, 5, 1), new DateTime(2031, 5, 31));
 
-        private static TsDBA Connect()
-        {
-            ConnectionInfo info = new ConnectionInfo
-            {
-                ServerName = "127.0.0.1",
-                DatabaseName = Environment.GetEnvironmentVariable("JALBENO_DB") ?? "jalbeno",
-                UserName = Environment.GetEnvironmentVariable("JALBENO_DB_USER") ?? "jalbeno",
-                Password = Environment.GetEnvironmentVariable("JALBENO_DB_PASSWORD") ?? "jalbeno",
-                ProviderName = SqlServerType.NpgsqlProvider
-            };
-            TsDBA connection = new TsDBA(info, new SqlServerType());
-            ts_evt.aktConnection = connection;
-            return connection;
-        }
-
-        private static void Clean(TsDBA db, params string[] tableKeys)
-        {
-            foreach (string tableKey in tableKeys)
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 910000");
-            }
-        }
-
         [Fact]
         public void ActivityFilterSelectsMainActivitiesOfThePeriodAndBaseCategoryAndTheirSubActivities()
         {
-            TsDBA db = Connect();
-            Clean(db, "Auff:AuffNr", "AuffTyp:AuffTNr");
+            ProgramStart.Login();
+            TsDBA db = ts_evt.aktConnection;
+            TestRows.Delete(db, 910000, 919999, "Auff:AuffNr", "AuffTyp:AuffTNr");
             db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory) VALUES (910001, 'Vorstellung', 1, @p0), (910002, 'Probe', 0, @p1)",
                 (long)ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung, (long)ts_DataAuffTyp_C.ts_BaseCategorys.Probe);
             const string insert = "INSERT INTO Auff (AuffNr, Datum, AuffTNr, Status, Gesperrt, ParentAuffNr) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)";
@@ -66,27 +43,28 @@ namespace Jalbeno.Tests.DataClasses
                 WithLocked = false
             };
             ts_DataAuff_C activities = new ts_DataAuff_C(db, filter);
-            Assert.Equal(new[] { 910001 }, activities.Select(a => a.AuffNr).Where(n => n >= 910000));
+            Assert.Equal(new[] { 910001 }, activities.Select(a => a.AuffNr).Where(n => n >= 910000 && n <= 919999));
 
             filter.WithSubActivities = true;
             filter.ParentActivities = activities;
             Assert.Equal(new[] { 910006 }, new ts_DataAuff_C(db, filter).Select(a => a.AuffNr));
 
             Assert.Equal(new[] { 910001, 910002, 910003, 910005 },
-                new ts_DataAuff_C(db, new ActivityFilter(May)).Select(a => a.AuffNr).Where(n => n >= 910000).OrderBy(n => n));
+                new ts_DataAuff_C(db, new ActivityFilter(May)).Select(a => a.AuffNr).Where(n => n >= 910000 && n <= 919999).OrderBy(n => n));
         }
 
         [Fact]
         public void ProductionFilterSelectsActiveProductionsOfTheSeasonsWithoutTheRehearsalSeason()
         {
-            TsDBA db = Connect();
-            Clean(db, "Stueck:SNr", "Spielzeit:SpzNr", "StueckeSpielzeit:StueckeSPZID");
+            ProgramStart.Login();
+            TsDBA db = ts_evt.aktConnection;
+            TestRows.Delete(db, 910000, 919999, "Stueck:SNr", "Spielzeit:SpzNr", "StueckeSpielzeit:StueckeSPZID");
             db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende, IsRehearsalSeason) VALUES (910001, '2030/31', @p0, @p1, FALSE), (910002, 'Proben', @p0, @p1, TRUE)",
                 new DateTime(2030, 8, 1), new DateTime(2031, 7, 31));
             db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (910001, 'Tosca', TRUE), (910002, 'Aida', TRUE), (910003, 'Lulu', FALSE)");
             db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (910001, 910001, 910001), (910002, 910002, 910002), (910003, 910003, 910001)");
 
-            ts_DataSpielzeit[] seasons = ts_DataSpielzeit_C.GetOverlappingSeasons(May).Where(s => s.SpzNr >= 910000).ToArray();
+            ts_DataSpielzeit[] seasons = ts_DataSpielzeit_C.GetOverlappingSeasons(May).Where(s => s.SpzNr >= 910000 && s.SpzNr <= 919999).ToArray();
             Assert.Equal(new[] { 910001, 910002 }, seasons.Select(s => s.SpzNr).OrderBy(n => n));
 
             Assert.Equal(new[] { "Tosca" }, new ts_DataStueck_C(db, new ProductionFilter { Seasons = seasons, NoRehearsalSeason = true }).Select(p => p.Originaltitel));
@@ -98,8 +76,9 @@ namespace Jalbeno.Tests.DataClasses
         [Fact]
         public void BasicCastOfASeasonHoldsPublishedRolesAndSeasonlessEntriesUnlessCastsAreKeptPerSeason()
         {
-            TsDBA db = Connect();
-            Clean(db, "BesetzungStd:Rolleid", "BesetzungStdSoli:BesetzungStdSoliID", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID");
+            ProgramStart.Login();
+            TsDBA db = ts_evt.aktConnection;
+            TestRows.Delete(db, 910000, 919999, "BesetzungStd:Rolleid", "BesetzungStdSoli:BesetzungStdSoliID", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID");
             db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (910011, '2031/32', @p0, @p1), (910012, '2032/33', @p2, @p3)",
                 new DateTime(2031, 8, 1), new DateTime(2032, 7, 31), new DateTime(2032, 8, 1), new DateTime(2033, 7, 31));
             db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (910021, 'Carmen')");
@@ -107,7 +86,7 @@ namespace Jalbeno.Tests.DataClasses
             db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish) VALUES (910021, 910021, 'Carmen', TRUE), (910022, 910021, 'Souffleuse', FALSE)");
             db.ExecuteNonQuery("INSERT INTO BesetzungStdSoli (BesetzungStdSoliID, RolleID, Snr, SpzNr, BesSort) VALUES " +
                                "(910021, 910021, 910021, 910011, 1), (910022, 910021, 910021, 0, 2), (910023, 910021, 910021, 910012, 3), (910024, 910022, 910021, 910011, 4)");
-            ts_DataSpielzeit season = ts_DataSpielzeit_C.GetOverlappingSeasons(new Zeitraum(new DateTime(2031, 9, 1), new DateTime(2031, 9, 30))).Single(s => s.SpzNr >= 910000);
+            ts_DataSpielzeit season = ts_DataSpielzeit_C.GetOverlappingSeasons(new Zeitraum(new DateTime(2031, 9, 1), new DateTime(2031, 9, 30))).Single(s => s.SpzNr >= 910000 && s.SpzNr <= 919999);
             ts_DataStueck carmen = new ts_DataStueck_C(db, new ProductionFilter { Seasons = new[] { season } }).Single();
 
             ts_DataBesetzungStdSoli_C basicCast = new ts_DataBesetzungStdSoli_C(db, new BasicCastFilter { Seasons = new[] { season }, Productions = new[] { carmen }, OnlyPublished = true });
@@ -122,8 +101,9 @@ namespace Jalbeno.Tests.DataClasses
         [Fact]
         public void CastReportHoldsTheCastOfTheActivitiesWithTheirDateAndAlternativePositionsOnlyWhenAsked()
         {
-            TsDBA db = Connect();
-            Clean(db, "Auff:AuffNr", "Besetzung:CastId", "BesetzungStd:Rolleid", "Personal:PersNr", "AbPersP:PNr", "Stueck:SNr");
+            ProgramStart.Login();
+            TsDBA db = ts_evt.aktConnection;
+            TestRows.Delete(db, 910000, 919999, "Auff:AuffNr", "Besetzung:CastId", "BesetzungStd:Rolleid", "Personal:PersNr", "AbPersP:PNr", "Stueck:SNr");
             ts_evt.DataCache.Clear();
             db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, Snr) VALUES (910011, @p0, 910001)", new DateTime(2031, 5, 9));
             db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, Publish) VALUES (910001, 910001, 'Tosca', TRUE)");
@@ -149,7 +129,7 @@ namespace Jalbeno.Tests.DataClasses
             // The persons of the flex export: those published on the web (AbPersP.InWeb) or named.
             db.ExecuteNonQuery("INSERT INTO AbPersP (PNr, InWeb) VALUES (910002, 1)");
             PersonFilter persons = new PersonFilter { Where = "PersNr IN (SELECT Pnr FROM AbPersP WHERE InWeb <> 0) OR PersNr IN (-1)" };
-            Assert.Equal(new[] { 910002 }, new ts_DataPersonal_C(db, persons).Select(p => p.PersNr).Where(n => n >= 910000));
+            Assert.Equal(new[] { 910002 }, new ts_DataPersonal_C(db, persons).Select(p => p.PersNr).Where(n => n >= 910000 && n <= 919999));
         }
     }
 }

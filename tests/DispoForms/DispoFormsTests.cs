@@ -29,12 +29,8 @@ namespace Jalbeno.Tests.DispoForms
 
         private static void DeleteTestRows(TsDBA db)
         {
-            foreach (string tableKey in new[] { "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "CountDown:Snr", "CountDownArt:CountDownArtID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
-                                                "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 870000 AND " + parts[1] + " < 880000");
-            }
+            TestRows.Delete(db, 870000, 879999, "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "CountDown:Snr", "CountDownArt:CountDownArtID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
+                                                "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID");
         }
 
         /// <summary>A season of this year, a production played in it and a department whose group the login may write in the Dispo.</summary>

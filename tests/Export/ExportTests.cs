@@ -18,7 +18,7 @@ namespace Jalbeno.Tests.Export
 {
     /// <summary>
     /// The export module (014) and its providers (015, 016) in the started program: profiles made and
-    /// run against the rows the tests put into the database of db/create (keys from 920000 on).
+    /// run against the rows the tests put into the database of db/create (keys 920000-929999).
     /// </summary>
     [Collection(ProgramStart.Collection)]
     public class ExportTests
@@ -46,11 +46,7 @@ namespace Jalbeno.Tests.Export
         internal static void InsertPlanData()
         {
             TsDBA db = ts_evt.aktConnection;
-            foreach (string tableKey in new[] { "Auff:AuffNr", "AuffTyp:AuffTNr", "Typ:TypID", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID", "Buehne:Nr", "BesetzungStd:Rolleid", "Personal:PersNr", "Besetzung:CastId", "Pressetext:AuffNr", "AuffDetails:AuffNr", "RolleLeitung:RollenLtgID", "ModuleGroup:GruppeID", "Anrede:AnredeID", "PlanExport:PlanExportID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 920000");
-            }
+            TestRows.Delete(db, 920000, 929999, "Auff:AuffNr", "AuffTyp:AuffTNr", "Typ:TypID", "Spielzeit:SpzNr", "Stueck:SNr", "StueckeSpielzeit:StueckeSPZID", "Buehne:Nr", "BesetzungStd:Rolleid", "Personal:PersNr", "Besetzung:CastId", "Pressetext:AuffNr", "AuffDetails:AuffNr", "RolleLeitung:RollenLtgID", "ModuleGroup:GruppeID", "Anrede:AnredeID", "PlanExport:PlanExportID");
             db.ExecuteNonQuery("DELETE FROM PlanExport WHERE Bezeichnung LIKE 'test %'");
             db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende, IsRehearsalSeason) VALUES (920001, '2031/32', @p0, @p1, FALSE)", new DateTime(2031, 8, 1), new DateTime(2032, 7, 31));
             db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID, BaseCategory) VALUES (920001, 'Vorstellung', 1, @p0)",

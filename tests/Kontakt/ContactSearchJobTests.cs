@@ -43,11 +43,7 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            foreach (string tableKey in new[] { "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 817000 AND 819999");
-            }
+            TestRows.Delete(db, 817000, 819999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (817001, 'Soloists', @p0, TRUE), (817002, 'Composers', @p0, FALSE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (817001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (817001, @p0, 817001, @p1, @p2)",

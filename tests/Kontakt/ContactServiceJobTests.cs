@@ -47,11 +47,7 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE AddressPlanId BETWEEN 810000 AND 811999");
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersNotiz", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN (" + Persons + ")");
-            foreach (string tableKey in new[] { "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 810000 AND 811999");
-            }
+            TestRows.Delete(db, 810000, 811999, "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name) VALUES (810001, 'Frau')");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart) VALUES (810001, 'Artists', @p0)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsDefault, Sort) VALUES (810001, 'Mobile', @p0, TRUE, -1), (810002, 'E-Mail', @p1, TRUE, -1)",

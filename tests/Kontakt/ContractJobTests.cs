@@ -51,13 +51,9 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("DELETE FROM PersContractDate WHERE ContractRolleId IN (SELECT r.ContractRolleId FROM PersContractRolle r WHERE r.ContractID IN " + contracts + ")");
             foreach (string table in new[] { "PersContractConfirmation", "PersContractRolle", "PersContractPerso", "PersContractDetail" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
-            foreach (string tableKey in new[] { "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
+            TestRows.Delete(db, 813000, 815999, "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
                                                 "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr",
-                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + Range);
-            }
+                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813001, 'Floria', 'Tosca', 'Tosca')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813001, 'Staff', @p0, TRUE), (813002, 'Contacts', @p1, TRUE)", (int)ts_Module.Personal, (int)ts_Module.Kontakt);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES " +

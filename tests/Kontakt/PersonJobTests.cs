@@ -40,11 +40,7 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            foreach (string tableKey in new[] { "ContactCategory:ContactCategoryID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 812000 AND 812999");
-            }
+            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (812001, 'Artists', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (812001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812001, @p0, 812001, @p1, @p2)",

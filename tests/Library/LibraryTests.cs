@@ -22,7 +22,7 @@ namespace Jalbeno.Tests.Library
 {
     /// <summary>
     /// The works library (024, 025) in the started program, on rows the tests put into the database
-    /// (keys from 960000 on; works created through the program have titles starting with "test ").
+    /// (keys 960000-969999; works created through the program have titles starting with "test ").
     /// </summary>
     [Collection(ProgramStart.Collection)]
     public class LibraryTests
@@ -35,11 +35,7 @@ namespace Jalbeno.Tests.Library
             db.ExecuteNonQuery("DELETE FROM NoteResource WHERE WorkVersionId IN (SELECT v.WorkVersionId FROM WorkVersion v WHERE v.WorkId IN (" + testWorks + "))");
             db.ExecuteNonQuery("DELETE FROM WorkVersion WHERE WorkId IN (" + testWorks + ")");
             db.ExecuteNonQuery("DELETE FROM Work WHERE WorkId IN (" + testWorks + ")");
-            foreach (string tableKey in new[] { "NoteResourceType:ResourceTypeId", "Vorlagen:VorlagenId" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 960000");
-            }
+            TestRows.Delete(db, 960000, 969999, "NoteResourceType:ResourceTypeId", "Vorlagen:VorlagenId");
             db.ExecuteNonQuery("INSERT INTO Work (WorkId, Title) VALUES (960001, 'test Tosca')");
             db.ExecuteNonQuery("INSERT INTO WorkVersion (WorkVersionId, WorkId, Version) VALUES (960001, 960001, 'Ricordi 1900')");
             db.ExecuteNonQuery("INSERT INTO NoteResourceType (ResourceTypeId, Name) VALUES (960001, 'Full Score'), (960002, 'Parts')");

@@ -33,13 +33,9 @@ namespace Jalbeno.Tests.Order
             db.ExecuteNonQuery("DELETE FROM OrderPos WHERE OrderId IN (SELECT OrderId FROM Orders WHERE CostCenterId >= 950000)");
             db.ExecuteNonQuery("DELETE FROM OrderHistory WHERE OrderId IN (SELECT OrderId FROM Orders WHERE CostCenterId >= 950000)");
             db.ExecuteNonQuery("DELETE FROM CashFundPosition WHERE CashFundId IN (SELECT CashFundId FROM CashFund WHERE CostCenterId >= 950000)");
-            foreach (string tableKey in new[] { "Orders:CostCenterId", "CashFund:CostCenterId", "UserGruppe:GruppeID", "ModuleGroup:GruppeID", "CostCenterOwnerGroup:CostCenterId", "CostCenter:CostCenterId",
+            TestRows.Delete(db, 950000, 959999, "Orders:CostCenterId", "CashFund:CostCenterId", "UserGruppe:GruppeID", "ModuleGroup:GruppeID", "CostCenterOwnerGroup:CostCenterId", "CostCenter:CostCenterId",
                                                 "CostType:CostTypeId", "BudgetPeriod:BudgetPeriodId", "BudgetItem:BudgetItemId", "Budget:BudgetId", "Taxes:TaxId", "Currency:CurrencyId",
-                                                "OrderApprovalStatus:OrderApprovalStatusId", "Personal:PersNr" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " >= 950000 AND " + parts[1] + " < 960000");
-            }
+                                                "OrderApprovalStatus:OrderApprovalStatusId", "Personal:PersNr");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (950001, 'Einkauf', 0, FALSE, TRUE)");
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (950001, @p0, 950001, 2701, 2), (950002, @p0, 950001, 2702, 2), (950003, @p0, 950001, 2703, 2)", db.UserName);
             db.ExecuteNonQuery("INSERT INTO CostCenter (CostCenterId, Number, Description) VALUES (950001, '4711', 'Werkstatt')");

@@ -119,8 +119,7 @@ namespace Jalbeno.Tests.PersoForms
 
         private static void DeleteData(TsDBA db)
         {
-            foreach (string table in new[] { "BesetzungStd:Snr", "CountDown:Snr", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr" })
-                db.ExecuteNonQuery("DELETE FROM " + table.Split(':')[0] + " WHERE " + table.Split(':')[1] + " BETWEEN 838000 AND 838999");
+            TestRows.Delete(db, 838000, 838999, "BesetzungStd:Snr", "CountDown:Snr", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr");
         }
     }
 }

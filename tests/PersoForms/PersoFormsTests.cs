@@ -52,11 +52,7 @@ namespace Jalbeno.Tests.PersoForms
         internal static void DeleteRosterData(TsDBA db)
         {
             db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID BETWEEN 820000 AND 829999");
-            foreach (string tableKey in new[] { "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 820000 AND 829999");
-            }
+            TestRows.Delete(db, 820000, 829999, "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
         }
 
         /// <summary>Runs the work with the main window shown and closes it after; what went wrong in the work comes back.</summary>

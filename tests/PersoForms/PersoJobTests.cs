@@ -197,8 +197,7 @@ namespace Jalbeno.Tests.PersoForms
 
         private static void DeletePlannerData(TsDBA db)
         {
-            foreach (string table in new[] { "AuffTechAufgabe:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Stueck:SNr", "Buehne:Nr", "Spielzeit:SpzNr", "ABGruppe:ABGruppeID" })
-                db.ExecuteNonQuery("DELETE FROM " + table.Split(':')[0] + " WHERE " + table.Split(':')[1] + " = @p0", Key);
+            TestRows.Delete(db, Key, Key, "AuffTechAufgabe:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Stueck:SNr", "Buehne:Nr", "Spielzeit:SpzNr", "ABGruppe:ABGruppeID");
         }
     }
 }

@@ -46,11 +46,7 @@ namespace Jalbeno.Tests.Remote
 
         private static void InsertData(TsDBA db)
         {
-            foreach (string tableKey in new[] { "Besetzung:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Stueck:SNr", "Buehne:Nr", "BesetzungStd:Rolleid", "BesetzungStdSoli:BesetzungStdSoliID", "Personal:PersNr", "ModuleGroup:GruppeID", "DailySchedule:DailyScheduleID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 970000 AND 979999");
-            }
+            TestRows.Delete(db, 970000, 979999, "Besetzung:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Stueck:SNr", "Buehne:Nr", "BesetzungStd:Rolleid", "BesetzungStdSoli:BesetzungStdSoliID", "Personal:PersNr", "ModuleGroup:GruppeID", "DailySchedule:DailyScheduleID");
             db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (970001, '2035/36', @p0, @p1)", new DateTime(2035, 8, 1), new DateTime(2036, 7, 31));
             db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, BaseCategory) VALUES (970001, 'Probe', 2)");
             db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (970001, 'Probebuehne')");
