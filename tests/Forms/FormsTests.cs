@@ -33,7 +33,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void FlexGridEx_keeps_several_selected_ranges()
+        public void FlexGridExKeepsSeveralSelectedRanges()
         {
             var grid = new FlexGridEx { UseExtendedMultiSelection = true };
             grid.Rows.Count = 10;
@@ -53,7 +53,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void FlexGridEx_copies_an_edit_down_the_selected_rows_of_its_column()
+        public void FlexGridExCopiesAnEditDownTheSelectedRowsOfItsColumn()
         {
             var grid = new FlexGridEx { UseExtendedMultiSelection = true, UpdateAllSelected = true };
             grid.Rows.Count = 6;
@@ -69,7 +69,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void GridManager_lays_out_units_and_finds_their_data()
+        public void GridManagerLaysOutUnitsAndFindsTheirData()
         {
             var previous = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
@@ -120,7 +120,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void UnitLayout_refuses_a_cell_that_does_not_fit()
+        public void UnitLayoutRefusesACellThatDoesNotFit()
         {
             var layout = new UnitLayout(2, 1);
             layout.AddCellLayout("A", "A", CellEditorType.None, 1, 1, 0, 0, CellType.Normal);
@@ -128,7 +128,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void PeriodPicker_reports_the_chosen_period()
+        public void PeriodPickerReportsTheChosenPeriod()
         {
             var picker = new PeriodPicker();
             var year = new Zeitraum(new DateTime(2026, 1, 1), new DateTime(2026, 12, 31)) { Caption = "2026" };
@@ -149,7 +149,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void DigitTextBox_rejects_keys_that_are_no_digits()
+        public void DigitTextBoxRejectsKeysThatAreNoDigits()
         {
             var box = new DigitTextBox();
             var rejected = new List<Keys>();
@@ -166,7 +166,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void ctrlDoubleList_moves_the_selected_items_to_the_target()
+        public void CtrlDoubleListMovesTheSelectedItemsToTheTarget()
         {
             var list = new ctrlDoubleList();
             list.SetSourceItems(new[] { "a", "b", "c" }, s => s.ToUpper());
@@ -181,7 +181,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void FolderTextBox_has_its_browse_button_from_the_resources()
+        public void FolderTextBoxHasItsBrowseButtonFromTheResources()
         {
             var box = new FolderTextBox();
             var button = box.Properties.Buttons[0];
@@ -192,7 +192,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void ClipboardHelper_reads_back_what_it_wrote()
+        public void ClipboardHelperReadsBackWhatItWrote()
         {
             string read = null;
             var thread = new Thread(() =>
@@ -207,7 +207,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void ConfirmationDialog_enables_OK_only_for_the_confirmation_word()
+        public void ConfirmationDialogEnablesOKOnlyForTheConfirmationWord()
         {
             var dialog = (Form)Activator.CreateInstance(typeof(ConfirmationDialog), true);
             typeof(ConfirmationDialog).GetProperty("ConfirmationWord", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, "löschen");
@@ -231,7 +231,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void C1RendererFactory_turns_a_TsDocument_into_a_print_document()
+        public void C1RendererFactoryTurnsATsDocumentIntoAPrintDocument()
         {
             var doc = new TsDocument();
             doc.Footer.Middle.Add(new TextElement(doc, "Seite [Page] von [Pages]"));
@@ -262,7 +262,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void GridLookupEditExtended_steps_through_the_records()
+        public void GridLookupEditExtendedStepsThroughTheRecords()
         {
             var edit = new GridLookupEditExtended();
             edit.Properties.DataSource = new[] { new Item(1, "Oper"), new Item(2, "Ballett"), new Item(3, "Konzert") };
@@ -293,7 +293,7 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void PeriodMaskTools_completes_a_typed_time_span()
+        public void PeriodMaskToolsCompletesATypedTimeSpan()
         {
             var text = PeriodMaskTools.GetNewText(new TextSettings { Text = "123", OldText = "12", SelectionStart = 3 }, Keys.D3, false);
             Assert.Equal("12:3", text.Text);
