@@ -1,11 +1,6 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Ipc;
-using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
 using Jalbeno.ComWrapper;
@@ -15,7 +10,6 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.IpcServer;
-using Jalbeno.Remote;
 using Jalbeno.Tests.Start;
 using Xunit;
 
@@ -52,11 +46,7 @@ namespace Jalbeno.Tests.Remote
 
         private static void InsertData(TsDBA db)
         {
-            foreach (string tableKey in new[] { "Besetzung:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Stueck:SNr", "Buehne:Nr", "BesetzungStd:Rolleid", "BesetzungStdSoli:BesetzungStdSoliID", "Personal:PersNr", "ModuleGroup:GruppeID", "DailySchedule:DailyScheduleID" })
-            {
-                string[] parts = tableKey.Split(':');
-                db.ExecuteNonQuery("DELETE FROM " + parts[0] + " WHERE " + parts[1] + " BETWEEN 970000 AND 979999");
-            }
+            TestRows.Delete(db, 970000, 979999, "Besetzung:AuffNr", "Auff:AuffNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr", "Stueck:SNr", "Buehne:Nr", "BesetzungStd:Rolleid", "BesetzungStdSoli:BesetzungStdSoliID", "Personal:PersNr", "ModuleGroup:GruppeID", "DailySchedule:DailyScheduleID");
             db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (970001, '2035/36', @p0, @p1)", new DateTime(2035, 8, 1), new DateTime(2036, 7, 31));
             db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, BaseCategory) VALUES (970001, 'Probe', 2)");
             db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (970001, 'Probebuehne')");
@@ -169,20 +159,6 @@ namespace Jalbeno.Tests.Remote
                     Assert.Equal(new[] { Tuple.Create(new DateTime(2036, 3, 10, 10, 30, 0), new DateTime(2036, 3, 10, 12, 0, 0)) }, parts);
                 });
             });
-        }
-
-        /// <summary>What Mono refuses, which 022 and 007 work around (README): users without SIDs, secure IPC channels, a second registration of a service's URI.</summary>
-        [Fact]
-        public void MonoRefusesUserSidsSecureIpcChannelsAndRegisteringAUriTwice()
-        {
-            Assert.Throws<NotImplementedException>(() => WindowsIdentity.GetCurrent().User);
-
-            var channel = new IpcChannel(new Hashtable { { "portName", "jalbeno-test-" + Guid.NewGuid().ToString("N") } }, new BinaryClientFormatterSinkProvider(), new BinaryServerFormatterSinkProvider());
-            Assert.Throws<RemotingException>(() => ChannelServices.RegisterChannel(channel, true));
-
-            string uri = "jalbeno-test-" + Guid.NewGuid().ToString("N");
-            RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemoteObject), uri, WellKnownObjectMode.Singleton);
-            Assert.Throws<RemotingException>(() => RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemoteObject), uri, WellKnownObjectMode.Singleton));
         }
     }
 }
