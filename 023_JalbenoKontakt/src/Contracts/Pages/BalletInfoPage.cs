@@ -1,40 +1,10 @@
-using System.Windows.Forms;
-using Jalbeno.DataClasses.Personal;
 using Jalbeno.Kontakt.Properties;
 
 namespace Jalbeno.Kontakt.Contracts.Pages
 {
-    /// <summary>
-    /// The contract page of a ballet contract: the basic terms, the department and position, and the
-    /// monthly, evening and flat fees.
-    /// </summary>
-    internal class BalletInfoPage : ContractDetailsPage
+    /// <summary>The contract page of a ballet contract (see CollectiveInfoPage).</summary>
+    internal class BalletInfoPage : CollectiveInfoPage
     {
-        private readonly ContractBasicsControl contractBasicsControl1;
-        private readonly EnsembleContractControl ensembleContractControl1;
-        private readonly SalaryControl salaryControl;
-
-        public BalletInfoPage()
-        {
-            contractBasicsControl1 = new ContractBasicsControl { Name = "contractBasicsControl1", Dock = DockStyle.Top };
-            ensembleContractControl1 = new EnsembleContractControl { Name = "ensembleContractControl1", Dock = DockStyle.Top };
-            salaryControl = new SalaryControl
-                            {
-                                Name = "salaryControl",
-                                Dock = DockStyle.Fill,
-                                FeeEntryTypes = ts_DataPersContractRolle.FeeEntryType.MonatsGage
-                                                | ts_DataPersContractRolle.FeeEntryType.AbendGage
-                                                | ts_DataPersContractRolle.FeeEntryType.Pauschalgage
-                            };
-            Controls.Add(salaryControl);
-            Controls.Add(ensembleContractControl1);
-            Controls.Add(contractBasicsControl1);
-
-            ContractControls.Add(contractBasicsControl1);
-            ContractControls.Add(ensembleContractControl1);
-            ContractControls.Add(salaryControl);
-        }
-
         public override string Caption
         {
             get { return Resources.BalletInfoPage_Caption; }
