@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1Preview
 {
-    public class FileToolBar
+    public class FileToolBar : ToolBarBase
     {
         public ToolStripButton Open { get; } = new ToolStripButton("Open");
         public ToolStripButton Save { get; } = new ToolStripButton("Save");
@@ -11,23 +11,7 @@ namespace C1.Win.C1Preview
         public ToolStripButton PageSetup { get; } = new ToolStripButton("Page setup");
         public ToolStripButton Reflow { get; } = new ToolStripButton("Reflow");
 
-        private ToolStrip m_toolStrip;
-
-        /// <summary>The tool strip holding the group's buttons.</summary>
-        public ToolStrip ToolStrip
-        {
-            get
-            {
-                if (m_toolStrip == null)
-                {
-                    m_toolStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
-                    m_toolStrip.Items.AddRange(Items);
-                }
-                return m_toolStrip;
-            }
-        }
-
-        internal ToolStripItem[] Items
+        internal override ToolStripItem[] Items
         {
             get { return new ToolStripItem[] { Open, Save, Print, PageSetup, Reflow }; }
         }

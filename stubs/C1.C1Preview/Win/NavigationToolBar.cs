@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1Preview
 {
-    public class NavigationToolBar
+    public class NavigationToolBar : ToolBarBase
     {
         public ToolStripButton GoFirst { get; } = new ToolStripButton("|<");
         public ToolStripButton GoPrev { get; } = new ToolStripButton("<");
@@ -15,23 +15,7 @@ namespace C1.Win.C1Preview
         public ToolStripLabel LblOfPages { get; } = new ToolStripLabel("of 0");
         public string ToolTipPageNo { get; set; }
 
-        private ToolStrip m_toolStrip;
-
-        /// <summary>The tool strip holding the group's buttons.</summary>
-        public ToolStrip ToolStrip
-        {
-            get
-            {
-                if (m_toolStrip == null)
-                {
-                    m_toolStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
-                    m_toolStrip.Items.AddRange(Items);
-                }
-                return m_toolStrip;
-            }
-        }
-
-        internal ToolStripItem[] Items
+        internal override ToolStripItem[] Items
         {
             get { return new ToolStripItem[] { GoFirst, GoPrev, LblPage, LblOfPages, GoNext, GoLast, HistoryPrev, HistoryNext }; }
         }

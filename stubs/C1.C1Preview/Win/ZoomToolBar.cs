@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1Preview
 {
-    public class ZoomToolBar
+    public class ZoomToolBar : ToolBarBase
     {
         public ToolStripButton ZoomIn { get; } = new ToolStripButton("+");
         public ToolStripButton ZoomOut { get; } = new ToolStripButton("-");
@@ -14,23 +14,7 @@ namespace C1.Win.C1Preview
         public string ToolTipToolZoomOut { get; set; }
         public string ToolTipZoomFactor { get; set; }
 
-        private ToolStrip m_toolStrip;
-
-        /// <summary>The tool strip holding the group's buttons.</summary>
-        public ToolStrip ToolStrip
-        {
-            get
-            {
-                if (m_toolStrip == null)
-                {
-                    m_toolStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
-                    m_toolStrip.Items.AddRange(Items);
-                }
-                return m_toolStrip;
-            }
-        }
-
-        internal ToolStripItem[] Items
+        internal override ToolStripItem[] Items
         {
             get { return new ToolStripItem[] { ZoomOut, ZoomIn, ZoomTool }; }
         }
