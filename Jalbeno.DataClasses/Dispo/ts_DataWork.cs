@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Linq;
@@ -10,9 +9,9 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>
     /// One row of the table Work: a musical work with its creators and versions (editions), which load
-    /// on first use. Changes of the properties mark the work dirty until it is saved.
+    /// on first use.
     /// </summary>
-    public class ts_DataWork : ts_DataClass, INotifyPropertyChanged
+    public class ts_DataWork : ts_DataWorkBase
     {
         internal const string SelectSql = "SELECT t.WorkId, t.Title, t.OriginalTitle, t.SubTitle, t.Description, t.Language, t.Tonality, t.GenreId, t.DebutPlace, t.DebutDate, t.DebutYearOnly, t.LastModified, t.UserModified FROM Work t";
 
@@ -27,8 +26,6 @@ namespace Jalbeno.DataClasses.Dispo
         private readonly DateOrYear m_debutDateOrYear = new DateOrYear();
         private ts_DataWorkCreator_C m_creators;
         private WorkVersionList m_versions;
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         internal ts_DataWork(TsDBA connection) : base(connection)
         {
@@ -49,11 +46,33 @@ namespace Jalbeno.DataClasses.Dispo
             m_debutDateOrYear.Date = Field<DateTime?>(record, 9);
             m_debutDateOrYear.IsYearOnly = Field<bool>(record, 10);
             m_debutDateOrYear.PropertyChanged += (sender, e) => Changed("DebutDateOrYear");
+            MarkSaved();
         }
 
-        public override int Value
+        protected override string Table
+        {
+            get { return "Work"; }
+        }
+
+        protected override string KeyColumn
+        {
+            get { return "WorkId"; }
+        }
+
+        protected override string[] Columns
+        {
+            get { return new[] { "Title", "OriginalTitle", "SubTitle", "Description", "Language", "Tonality", "GenreId", "DebutPlace", "DebutDate", "DebutYearOnly" }; }
+        }
+
+        protected override object[] GetValues()
+        {
+            return new object[] { Title, OriginalTitle, SubTitle, Description, Language, Tonality, m_genreId, DebutPlace, DebutDateOrYear.Date, DebutDateOrYear.IsYearOnly };
+        }
+
+        protected override int Key
         {
             get { return WorkId; }
+            set { WorkId = value; }
         }
 
         public int WorkId { get; private set; }
@@ -128,64 +147,18 @@ namespace Jalbeno.DataClasses.Dispo
             set { m_versions = value; }
         }
 
-        public bool IsDirty { get; private set; }
-
         public override string ToString()
         {
             return Title;
         }
 
-        /// <summary>Inserts a new row or updates the existing one; false with the error message when the database refuses.</summary>
-        public bool Save(out string error)
-        {
-            error = null;
-            try
-            {
-                Touch();
-                object[] values = { Title, OriginalTitle, SubTitle, Description, Language, Tonality, m_genreId, DebutPlace, DebutDateOrYear.Date, DebutDateOrYear.IsYearOnly, LastModified, UserModified.UserName, WorkId };
-                if (WorkId == 0)
-                {
-                    WorkId = Connection.Insert("Work", "WorkId", new[] { "Title", "OriginalTitle", "SubTitle", "Description", "Language", "Tonality", "GenreId", "DebutPlace", "DebutDate", "DebutYearOnly", "LastModified", "UserModified" }, values.Take(12).ToArray());
-                }
-                else
-                {
-                    Connection.ExecuteNonQuery("UPDATE Work SET Title = @p0, OriginalTitle = @p1, SubTitle = @p2, Description = @p3, Language = @p4, Tonality = @p5, GenreId = @p6, DebutPlace = @p7, DebutDate = @p8, DebutYearOnly = @p9, LastModified = @p10, UserModified = @p11 WHERE WorkId = @p12", values);
-                }
-                IsDirty = false;
-                return true;
-            }
-            catch (System.Data.Common.DbException ex)
-            {
-                error = ex.Message;
-                return false;
-            }
-        }
-
         /// <summary>Deletes the work with its versions, their note resources and its creators.</summary>
-        public bool Delete()
+        public override bool Delete()
         {
             Connection.ExecuteNonQuery("DELETE FROM NoteResource WHERE WorkVersionId IN (SELECT v.WorkVersionId FROM WorkVersion v WHERE v.WorkId = @p0)", WorkId);
             Connection.ExecuteNonQuery("DELETE FROM WorkVersion WHERE WorkId = @p0", WorkId);
             Connection.ExecuteNonQuery("DELETE FROM WorkCreator WHERE WorkId = @p0", WorkId);
-            return Connection.ExecuteNonQuery("DELETE FROM Work WHERE WorkId = @p0", WorkId) > 0;
-        }
-
-        private void Set<T>(ref T field, T value, string propertyName)
-        {
-            if (!Equals(field, value))
-            {
-                field = value;
-                Changed(propertyName);
-            }
-        }
-
-        private void Changed(string propertyName)
-        {
-            IsDirty = true;
-            if (PropertyChanged != null)
-            {
-                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-            }
+            return base.Delete();
         }
     }
 }

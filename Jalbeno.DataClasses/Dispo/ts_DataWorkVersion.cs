@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.Data;
 using System.Linq;
@@ -11,9 +10,8 @@ namespace Jalbeno.DataClasses.Dispo
 {
     /// <summary>
     /// One row of the table WorkVersion: a version (edition) of a work with its publishing data.
-    /// Changes of the properties mark the version dirty until it is saved.
     /// </summary>
-    public class ts_DataWorkVersion : ts_DataClass, INotifyPropertyChanged
+    public class ts_DataWorkVersion : ts_DataWorkBase
     {
         internal const string SelectSql = "SELECT t.WorkVersionId, t.WorkId, t.Version, t.PublisherId, t.CatalogNumber, t.LanguageCodes, t.OpusNumber, t.ISMN, t.SetNumber, t.OrderNumber, t.PurchaseNote, t.Note, t.PublicationYear, t.DurationSeconds, t.RoyaltyPercentage, t.LastModified, t.UserModified FROM WorkVersion t JOIN Work w ON w.WorkId = t.WorkId";
 
@@ -32,8 +30,6 @@ namespace Jalbeno.DataClasses.Dispo
         private int? m_publicationYear;
         private int? m_durationSeconds;
         private double? m_royaltyPercentage;
-
-        public event PropertyChangedEventHandler PropertyChanged;
 
         internal ts_DataWorkVersion(TsDBA connection) : base(connection)
         {
@@ -56,11 +52,33 @@ namespace Jalbeno.DataClasses.Dispo
             m_publicationYear = Field<int?>(record, 12);
             m_durationSeconds = Field<int?>(record, 13);
             m_royaltyPercentage = Field<double?>(record, 14);
+            MarkSaved();
         }
 
-        public override int Value
+        protected override string Table
+        {
+            get { return "WorkVersion"; }
+        }
+
+        protected override string KeyColumn
+        {
+            get { return "WorkVersionId"; }
+        }
+
+        protected override string[] Columns
+        {
+            get { return new[] { "WorkId", "Version", "PublisherId", "CatalogNumber", "LanguageCodes", "OpusNumber", "ISMN", "SetNumber", "OrderNumber", "PurchaseNote", "Note", "PublicationYear", "DurationSeconds", "RoyaltyPercentage" }; }
+        }
+
+        protected override object[] GetValues()
+        {
+            return new object[] { m_workId, Version, m_publisherId, CatalogNumber, LanguageCodes, OpusNumber, ISMN, SetNumber, OrderNumber, PurchaseNote, Note, PublicationYear, m_durationSeconds, RoyaltyPercentage };
+        }
+
+        protected override int Key
         {
             get { return WorkVersionId; }
+            set { WorkVersionId = value; }
         }
 
         public int WorkVersionId { get; private set; }
@@ -178,57 +196,17 @@ namespace Jalbeno.DataClasses.Dispo
             set { Set(ref m_royaltyPercentage, value, "RoyaltyPercentage"); }
         }
 
-        public bool IsDirty { get; private set; }
-
-        public bool IsDeleted { get; private set; }
-
         public override string ToString()
         {
             return Version;
         }
 
-        /// <summary>Saves the version; a refusal of the database throws.</summary>
-        public void Save()
-        {
-            string error;
-            if (!Save(out error))
-            {
-                throw new DataException(error);
-            }
-        }
-
-        /// <summary>Inserts a new row or updates the existing one; false with the error message when the database refuses.</summary>
-        public bool Save(out string error)
-        {
-            error = null;
-            try
-            {
-                Touch();
-                object[] values = { m_workId, Version, m_publisherId, CatalogNumber, LanguageCodes, OpusNumber, ISMN, SetNumber, OrderNumber, PurchaseNote, Note, PublicationYear, m_durationSeconds, RoyaltyPercentage, LastModified, UserModified.UserName, WorkVersionId };
-                if (WorkVersionId == 0)
-                {
-                    WorkVersionId = Connection.Insert("WorkVersion", "WorkVersionId", new[] { "WorkId", "Version", "PublisherId", "CatalogNumber", "LanguageCodes", "OpusNumber", "ISMN", "SetNumber", "OrderNumber", "PurchaseNote", "Note", "PublicationYear", "DurationSeconds", "RoyaltyPercentage", "LastModified", "UserModified" }, values.Take(16).ToArray());
-                }
-                else
-                {
-                    Connection.ExecuteNonQuery("UPDATE WorkVersion SET WorkId = @p0, Version = @p1, PublisherId = @p2, CatalogNumber = @p3, LanguageCodes = @p4, OpusNumber = @p5, ISMN = @p6, SetNumber = @p7, OrderNumber = @p8, PurchaseNote = @p9, Note = @p10, PublicationYear = @p11, DurationSeconds = @p12, RoyaltyPercentage = @p13, LastModified = @p14, UserModified = @p15 WHERE WorkVersionId = @p16", values);
-                }
-                IsDirty = false;
-                return true;
-            }
-            catch (System.Data.Common.DbException ex)
-            {
-                error = ex.Message;
-                return false;
-            }
-        }
-
         /// <summary>Deletes the version with its note resources.</summary>
-        public void Delete()
+        public override bool Delete()
         {
             Connection.ExecuteNonQuery("DELETE FROM NoteResource WHERE WorkVersionId = @p0", WorkVersionId);
-            Connection.ExecuteNonQuery("DELETE FROM WorkVersion WHERE WorkVersionId = @p0", WorkVersionId);
             IsDeleted = true;
+            return base.Delete();
         }
 
         /// <summary>Sets the work of a version the work's list holds, without marking the version changed.</summary>
@@ -241,19 +219,6 @@ namespace Jalbeno.DataClasses.Dispo
         private static string[] Split(string list)
         {
             return (list ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
-        }
-
-        private void Set<T>(ref T field, T value, string propertyName)
-        {
-            if (!Equals(field, value))
-            {
-                field = value;
-                IsDirty = true;
-                if (PropertyChanged != null)
-                {
-                    PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
-                }
-            }
         }
     }
 }
