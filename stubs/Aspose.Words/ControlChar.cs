@@ -8,13 +8,9 @@ namespace Aspose.Words
         public const string PageBreak = "\f";
         public const string ColumnBreak = "\x000e";
         public const string Cr = "\r";
-        public const string Lf = "\n";
-        public const string CrLf = "\r\n";
         public const char CellChar = '\x0007';
         public const char FieldStartChar = '\x0013';
         public const char FieldSeparatorChar = '\x0014';
         public const char FieldEndChar = '\x0015';
-        public const char PageBreakChar = '\f';
-        public const char LineBreakChar = '\v';
     }
 }

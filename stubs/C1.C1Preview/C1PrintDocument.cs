@@ -20,7 +20,7 @@ namespace C1.C1Preview
         /// <summary>The objects of the document, laid out after those of RenderBlock.</summary>
         public RenderArea Body { get; } = new RenderArea();
         public bool AllowNonReflowableDocs { get; set; }
-        public bool IsGenerating { get; private set; }
+        private bool IsGenerating { get; set; }
         public ReadOnlyCollection<Page> Pages => pages.AsReadOnly();
 
         /// <summary>The default style of the document's objects.</summary>

@@ -8,12 +8,10 @@ namespace C1.C1Preview
         public LineDef Right { get; set; } = LineDef.Empty;
         public LineDef Top { get; set; } = LineDef.Empty;
         public LineDef Bottom { get; set; } = LineDef.Empty;
-        public LineDef Horz { get; set; } = LineDef.Empty;
-        public LineDef Vert { get; set; } = LineDef.Empty;
 
         public LineDef All
         {
-            set { Left = Right = Top = Bottom = Horz = Vert = value; }
+            set { Left = Right = Top = Bottom = value; }
         }
     }
 }

@@ -49,7 +49,7 @@ namespace C1.C1Preview
 
         public UnitTypeEnum Units { get; }
 
-        public bool IsAuto => Units == UnitTypeEnum.Auto;
+        private bool IsAuto => Units == UnitTypeEnum.Auto;
 
         public override string ToString()
         {

@@ -23,7 +23,6 @@ namespace C1.Win.C1FlexGrid
         public event GridChangedEventHandler GridChanged;
         public event RangeEventHandler BeforeRowColChange;
         public event EventHandler RowColChange;
-        public event RangeEventHandler AfterSelChange;
         public event RowColEventHandler AfterEdit;
         public event RowColEventHandler BeforeEdit;
         public event RowColEventHandler StartEdit;
@@ -288,7 +287,7 @@ namespace C1.Win.C1FlexGrid
         /// <summary>
         /// Moves the cursor to (row, col) and the selection end to (rowSel, colSel), raising
         /// BeforeRowColChange (cancellable) and RowColChange when the cursor moves, then
-        /// AfterSelChange.
+        /// OnAfterSelChange.
         /// </summary>
         public void Select(int row, int col, int rowSel, int colSel)
         {
@@ -314,7 +313,6 @@ namespace C1.Win.C1FlexGrid
 
         protected virtual void OnAfterSelChange(RangeEventArgs e)
         {
-            if (AfterSelChange != null) AfterSelChange(this, e);
         }
 
         public void Invalidate(CellRange range)

@@ -104,9 +104,6 @@ namespace PlexityHide.GTP
         public bool VerticalLines { get; set; }
         public Color VerticalLinesColor { get; set; }
 
-        /// <summary>Whether a runtime key made the control licensed: never here.</summary>
-        public bool IsLicensed { get; private set; }
-
         public event EventHandler OnDateScalerScaleChangeEvent;
         public event EachListItemWhenDataBoundHandler OnEachListItemWhenDataBound_GridNode;
         public event EachListItemWhenDataBoundHandler OnEachListItemWhenDataBound_TimeItem;
@@ -120,10 +117,9 @@ namespace PlexityHide.GTP
         public event TimeItemEvent OnTimeItem_StartValueResize;
         public event TimeItemEvent OnTimeItem_StopValueResize;
 
-        /// <summary>Takes the runtime key; the control stays unlicensed (no key is valid here) and goes on working.</summary>
+        /// <summary>Takes the runtime key; the control works the same without one (no key is valid here).</summary>
         public void RegisterRuntimeKey(string runtimeKey, string registrationName)
         {
-            IsLicensed = false;
         }
 
         public static GanttRow GanttRowFromGridNode(GridNode node)

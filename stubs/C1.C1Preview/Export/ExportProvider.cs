@@ -3,11 +3,8 @@ namespace C1.C1Preview.Export
 {
     public class ExportProvider
     {
-        internal ExportProvider(string defaultExtension)
+        internal ExportProvider()
         {
-            DefaultExtension = defaultExtension;
         }
-
-        public string DefaultExtension { get; private set; }
     }
 }

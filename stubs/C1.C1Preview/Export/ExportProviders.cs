@@ -3,6 +3,6 @@ namespace C1.C1Preview.Export
 {
     public static class ExportProviders
     {
-        public static readonly ExportProvider PdfExportProvider = new ExportProvider("pdf");
+        public static readonly ExportProvider PdfExportProvider = new ExportProvider();
     }
 }

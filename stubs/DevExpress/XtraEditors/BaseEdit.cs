@@ -44,7 +44,7 @@ namespace DevExpress.XtraEditors
                 // No value is null here, also when a binding gives DBNull (as Mono's bindings do for a null source).
                 if (value == DBNull.Value) value = null;
                 if (Equals(m_editValue, value)) return;
-                var changing = new ChangingEventArgs(m_editValue, value);
+                var changing = new ChangingEventArgs(value);
                 Properties.RaiseEditValueChanging(this, changing);
                 if (!changing.Cancel && EditValueChanging != null) EditValueChanging(this, changing);
                 if (changing.Cancel) return;

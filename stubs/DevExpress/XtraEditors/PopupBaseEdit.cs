@@ -41,7 +41,7 @@ namespace DevExpress.XtraEditors
                 var mode = m_closeMode;
                 m_dropDown = null;
                 OnPopupClosed(mode);
-                if (Closed != null) Closed(this, new DevExpress.XtraEditors.Controls.ClosedEventArgs(mode));
+                if (Closed != null) Closed(this, new DevExpress.XtraEditors.Controls.ClosedEventArgs());
             };
             m_dropDown.Show(this, 0, Height);
             content.Focus();

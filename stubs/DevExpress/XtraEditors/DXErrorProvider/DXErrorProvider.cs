@@ -39,12 +39,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             m_provider.SetError(control, errorText ?? string.Empty);
         }
 
-        public string GetError(Control control)
-        {
-            string text;
-            return m_errors.TryGetValue(control, out text) ? text : string.Empty;
-        }
-
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment)
         {
             m_provider.SetIconAlignment(control, alignment);
