@@ -7,9 +7,9 @@ using System.Windows.Forms;
 namespace Microsoft.SqlServer.MessageBox
 {
     /// <summary>
-    /// Shows an exception: the messages of the first MessageLevelDefault exceptions of its inner chain,
-    /// the custom buttons set by SetButtonText and (ShowToolBar) a button that copies the full details.
-    /// CustomDialogResult tells which button closed it.
+    /// Shows an exception: the icon of Symbol, the messages of the first MessageLevelDefault exceptions of
+    /// its inner chain, the buttons of Buttons (Custom: those set by SetButtonText) and (ShowToolBar) a
+    /// button that copies the full details. CustomDialogResult tells which custom button closed it.
     /// </summary>
     public class ExceptionMessageBox
     {
@@ -54,8 +54,15 @@ namespace Microsoft.SqlServer.MessageBox
 
             using (Form form = new Form { Text = Caption, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Font = Font ?? SystemFonts.MessageBoxFont })
             {
-                FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(10) };
-                panel.Controls.Add(new Label { Text = message.ToString(), AutoSize = true, MaximumSize = new Size(600, 0) });
+                FlowLayoutPanel panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, Padding = new Padding(10) };
+                FlowLayoutPanel text = new FlowLayoutPanel { WrapContents = false, AutoSize = true };
+                Icon icon = SymbolIcon(Symbol);
+                if (icon != null)
+                {
+                    text.Controls.Add(new PictureBox { Image = icon.ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize });
+                }
+                text.Controls.Add(new Label { Text = message.ToString(), AutoSize = true, MaximumSize = new Size(600, 0) });
+                panel.Controls.Add(text);
                 FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
                 if (ShowToolBar)
                 {
@@ -64,20 +71,35 @@ namespace Microsoft.SqlServer.MessageBox
                     buttons.Controls.Add(copy);
                 }
                 CustomDialogResult = ExceptionMessageBoxDialogResult.None;
-                for (int i = 0; i < m_buttonTexts.Length; i++)
+                if (Buttons == ExceptionMessageBoxButtons.Custom)
                 {
-                    ExceptionMessageBoxDialogResult result = ExceptionMessageBoxDialogResult.Button1 + i;
-                    Button button = new Button { Text = m_buttonTexts[i], AutoSize = true, DialogResult = DialogResult.OK };
-                    button.Click += (sender, e) => CustomDialogResult = result;
-                    buttons.Controls.Add(button);
-                    if ((int)DefaultButton == i)
+                    for (int i = 0; i < m_buttonTexts.Length; i++)
                     {
-                        form.AcceptButton = button;
+                        ExceptionMessageBoxDialogResult result = ExceptionMessageBoxDialogResult.Button1 + i;
+                        Button button = new Button { Text = m_buttonTexts[i], AutoSize = true, DialogResult = DialogResult.OK };
+                        button.Click += (sender, e) => CustomDialogResult = result;
+                        buttons.Controls.Add(button);
+                        if ((int)DefaultButton == i)
+                        {
+                            form.AcceptButton = button;
+                        }
                     }
                 }
                 panel.Controls.Add(buttons);
                 form.Controls.Add(panel);
                 return form.ShowDialog(owner);
+            }
+        }
+
+        /// <summary>The system icon of the symbol.</summary>
+        private static Icon SymbolIcon(ExceptionMessageBoxSymbol symbol)
+        {
+            switch (symbol)
+            {
+                case ExceptionMessageBoxSymbol.Error:
+                    return SystemIcons.Error;
+                default:
+                    return null;
             }
         }
     }

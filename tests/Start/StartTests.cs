@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -137,6 +138,35 @@ namespace Jalbeno.Tests.Start
                 new[] { null, new CultureInfo("de-AT"), new CultureInfo("fr") }
             });
             Assert.Equal(new CultureInfo("de"), chosen);
+        }
+
+        [Fact]
+        public void ErrorBoxShowsTheErrorSymbolAndIgnoreContinues()
+        {
+            string ignore = ProgramResources.GetString("ExceptionBox_IgnoreButtonText");
+            string[] buttons = null;
+            Color symbolPixel = Color.Empty;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == ProgramResources.GetString("ExceptionBox_Caption"));
+                if (box == null) return;
+                timer.Stop();
+                Func<Control, Control[]> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child))).ToArray();
+                buttons = all(box).OfType<Button>().Select(b => b.Text).ToArray();
+                Bitmap symbol = (Bitmap)all(box).OfType<PictureBox>().Single().Image;
+                symbolPixel = symbol.GetPixel(symbol.Width / 2, symbol.Height / 2);
+                all(box).OfType<Button>().Single(b => b.Text == ignore).PerformClick();
+            };
+            timer.Start();
+            bool continues = (bool)ProgramStart.Invoke("ShowExceptionBox", new object[] { new ApplicationException("starttest failure"), true });
+            timer.Dispose();
+
+            Assert.Equal(new[] { "Copy", ignore, ProgramResources.GetString("ExceptionBox_ExitApplicationButtonText") }, buttons);
+            Bitmap error = SystemIcons.Error.ToBitmap();
+            Assert.Equal(error.GetPixel(error.Width / 2, error.Height / 2), symbolPixel);
+            Assert.True(continues);
         }
 
         [Fact]
