@@ -8,9 +8,7 @@ using Jalbeno.Chor.DataModel.Activities;
 #if TS_DISPO_FORMS
 using Jalbeno.Chor.DataModel.Products;
 #endif
-#if TS_DISPO_FORMS
 using Jalbeno.Chor.Forms;
-#endif
 #if TS_DISPO_FORMS
 using Jalbeno.Chor.Services;
 #endif
@@ -59,9 +57,7 @@ using Jalbeno.Dispo.ActivityRoomReservations;
 using Jalbeno.Dispo.Activities;
 #endif
 using Jalbeno.Dispo.Cast;
-#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.Activities;
-#endif
 #if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.History;
 #endif
@@ -77,9 +73,7 @@ using Jalbeno.Dispo.Forms.Services;
 #if TS_DISPO_FORMS
 using Jalbeno.Dispo.Forms.Tours;
 #endif
-#if TS_DISPO_FORMS
 using Jalbeno.Dispo.History;
-#endif
 #if TS_DISPO_FORMS
 using Jalbeno.Dispo.Options;
 #endif
@@ -95,9 +89,7 @@ using Jalbeno.Dispo.StammdatenTemplates;
 #if TS_DISPO_FORMS
 using Jalbeno.Dispo.StammdatenTemplates.ActivityCalendarTemplates;
 #endif
-#if TS_DISPO_FORMS
 using Jalbeno.Dispo.Tours;
-#endif
 using Unity;
 using Unity.Injection;
 using Jalbeno.Framework;
