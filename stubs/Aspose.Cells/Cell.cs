@@ -45,7 +45,6 @@ namespace Aspose.Cells
 
         public void PutValue(string value) { PutValue((object)value); }
         public void PutValue(int value) { PutValue((object)value); }
-        public void PutValue(double value) { PutValue((object)value); }
 
         public string Formula
         {

@@ -18,7 +18,7 @@ namespace Aspose.Cells
             Workbook = workbook;
         }
 
-        public Workbook Workbook { get; private set; }
+        private Workbook Workbook { get; set; }
 
         private IEnumerable<IXLCell> MarkerCells()
         {

@@ -13,8 +13,8 @@ namespace Aspose.Words
             BookmarkEnd = end;
         }
 
-        public BookmarkStart BookmarkStart { get; private set; }
-        public BookmarkEnd BookmarkEnd { get; private set; }
+        private BookmarkStart BookmarkStart { get; set; }
+        private BookmarkEnd BookmarkEnd { get; set; }
 
         public string Name
         {

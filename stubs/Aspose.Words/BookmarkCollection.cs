@@ -16,11 +16,6 @@ namespace Aspose.Words
                 .Select(s => new Bookmark(s, ends.FirstOrDefault(e => e.Name == s.Name))).ToList();
         }
 
-        public Bookmark this[string name]
-        {
-            get { return m_bookmarks.FirstOrDefault(b => string.Equals(b.Name, name, System.StringComparison.OrdinalIgnoreCase)); }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_bookmarks.GetEnumerator();

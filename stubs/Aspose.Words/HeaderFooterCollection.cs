@@ -12,11 +12,6 @@ namespace Aspose.Words
             m_section = section;
         }
 
-        public new HeaderFooter this[int index]
-        {
-            get { return (HeaderFooter)base[index]; }
-        }
-
         /// <summary>The header or footer of that kind, or null.</summary>
         public HeaderFooter this[HeaderFooterType headerFooterType]
         {

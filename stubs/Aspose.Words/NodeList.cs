@@ -13,16 +13,6 @@ namespace Aspose.Words
             m_nodes = nodes;
         }
 
-        public int Count
-        {
-            get { return m_nodes.Count; }
-        }
-
-        public Node this[int index]
-        {
-            get { return m_nodes[index]; }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return m_nodes.GetEnumerator();

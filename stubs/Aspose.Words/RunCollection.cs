@@ -6,10 +6,5 @@ namespace Aspose.Words
         internal RunCollection(CompositeNode container, bool deep) : base(container, NodeType.Run, deep)
         {
         }
-
-        public new Run this[int index]
-        {
-            get { return (Run)base[index]; }
-        }
     }
 }

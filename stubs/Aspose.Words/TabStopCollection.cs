@@ -14,11 +14,6 @@ namespace Aspose.Words
             get { return m_tabs.Count; }
         }
 
-        public TabStop this[int index]
-        {
-            get { return m_tabs[index]; }
-        }
-
         public void Add(TabStop tabStop)
         {
             m_tabs.RemoveAll(t => System.Math.Abs(t.Position - tabStop.Position) < 0.01);
@@ -29,11 +24,6 @@ namespace Aspose.Words
         public void Add(double position, TabAlignment alignment, TabLeader leader)
         {
             Add(new TabStop(position, alignment, leader));
-        }
-
-        public void Clear()
-        {
-            m_tabs.Clear();
         }
 
         public IEnumerator GetEnumerator()

@@ -6,10 +6,6 @@ namespace C1.C1Preview
 {
     public class ColumnDef
     {
-        public Unit Width { get; set; } = Unit.Auto;
-
-        /// <summary>The space after the column.</summary>
-        public Unit Spacing { get; set; } = Unit.Auto;
     }
 
     public class ColumnDefCollection : List<ColumnDef>

@@ -29,7 +29,5 @@ namespace C1.C1Preview
         public System.Drawing.Drawing2D.DashStyle DashStyle { get; }
 
         public Color Color { get; }
-
-        public bool IsEmpty => Width.Value <= 0 || Color.IsEmpty;
     }
 }

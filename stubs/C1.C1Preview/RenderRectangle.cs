@@ -8,12 +8,6 @@ namespace C1.C1Preview
         {
         }
 
-        public RenderRectangle(Unit width, Unit height)
-        {
-            Width = width;
-            Height = height;
-        }
-
         public override string Text => string.Empty;
     }
 }

@@ -9,15 +9,6 @@ namespace C1.C1Preview
         {
         }
 
-        public RenderText(string text, Style style) : this(text)
-        {
-            if (style != null)
-            {
-                Style.Font = style.Font;
-                Style.TextColor = style.TextColor;
-            }
-        }
-
         public RenderText(string text, System.Drawing.Font font) : this(text)
         {
             Style.Font = font;

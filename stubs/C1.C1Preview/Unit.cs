@@ -47,7 +47,7 @@ namespace C1.C1Preview
 
         public double Value { get; }
 
-        public UnitTypeEnum Units { get; }
+        private UnitTypeEnum Units { get; }
 
         private bool IsAuto => Units == UnitTypeEnum.Auto;
 

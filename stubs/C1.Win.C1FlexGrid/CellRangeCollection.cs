@@ -13,11 +13,6 @@ namespace C1.Win.C1FlexGrid
             m_grid = grid;
         }
 
-        public int Count
-        {
-            get { return Items.Count; }
-        }
-
         public void Add(CellRange range)
         {
             range.Normalize();

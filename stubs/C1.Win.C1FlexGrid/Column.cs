@@ -62,11 +62,6 @@ namespace C1.Win.C1FlexGrid
             get { return Collection.GetStart(Index); }
         }
 
-        public int Right
-        {
-            get { return Left + WidthDisplay; }
-        }
-
         /// <summary>Moves this column, with its cells, to the given position.</summary>
         public void Move(int indexNew)
         {

@@ -23,11 +23,6 @@ namespace C1.Win.C1FlexGrid
             return row.Node;
         }
 
-        public void Remove(int index)
-        {
-            Remove(Items[index]);
-        }
-
         /// <summary>The rows of the selected block.</summary>
         public RowCollection Selected
         {

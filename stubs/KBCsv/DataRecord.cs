@@ -7,11 +7,6 @@ namespace Kent.Boogaart.KBCsv
     {
         private readonly HeaderRecord m_header;
 
-        public DataRecord(IList<string> values)
-            : this(null, values)
-        {
-        }
-
         public DataRecord(HeaderRecord header, IList<string> values)
         {
             m_header = header;

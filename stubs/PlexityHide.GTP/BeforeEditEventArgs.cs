@@ -11,7 +11,5 @@ namespace PlexityHide.GTP
         }
 
         public Cell Cell { get; private set; }
-
-        public bool Cancel { get; set; }
     }
 }

@@ -15,9 +15,9 @@ namespace PlexityHide.GTP
             Content = new CellContent(this);
         }
 
-        public GridNode Node { get; private set; }
+        private GridNode Node { get; set; }
 
-        public GridColumn Column { get; private set; }
+        private GridColumn Column { get; set; }
 
         public CellContent Content { get; private set; }
 

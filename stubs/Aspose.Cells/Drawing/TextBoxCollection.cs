@@ -16,7 +16,7 @@ namespace Aspose.Cells.Drawing
         }
 
         /// <summary>A box anchored at the cell, height and width in pixels.</summary>
-        public int Add(int upperLeftRow, int upperLeftColumn, int height, int width)
+        private int Add(int upperLeftRow, int upperLeftColumn, int height, int width)
         {
             m_boxes.Add(new TextBox(m_sheet.Cells[upperLeftRow, upperLeftColumn]) { Height = height, Width = width });
             return m_boxes.Count - 1;

@@ -29,11 +29,6 @@ namespace Aspose.Words.Fields
         public FieldSeparator Separator { get; private set; }
         public FieldEnd End { get; private set; }
 
-        public FieldType Type
-        {
-            get { return Start.FieldType; }
-        }
-
         /// <summary>The field code (the text between start and separator).</summary>
         public string GetFieldCode()
         {

@@ -8,7 +8,6 @@ namespace Aspose.Words.MailMerging
         internal FieldMergingArgsBase(Document document, string tableName, int recordIndex, Field field, string fieldName, string documentFieldName, object fieldValue)
         {
             Document = document;
-            TableName = tableName;
             Field = field;
             FieldName = fieldName;
             DocumentFieldName = documentFieldName;
@@ -16,7 +15,6 @@ namespace Aspose.Words.MailMerging
         }
 
         public Document Document { get; private set; }
-        public string TableName { get; private set; }
         public Field Field { get; private set; }
         /// <summary>The name as the data source knows it (without an "Image:" prefix).</summary>
         public string FieldName { get; private set; }

@@ -10,11 +10,6 @@ namespace Aspose.Words.Properties
     {
         private readonly List<DocumentProperty> m_properties = new List<DocumentProperty>();
 
-        public int Count
-        {
-            get { return m_properties.Count; }
-        }
-
         public DocumentProperty this[string name]
         {
             get { return m_properties.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)); }

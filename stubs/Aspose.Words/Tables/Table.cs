@@ -22,11 +22,8 @@ namespace Aspose.Words.Tables
 
         public bool AllowAutoFit { get; set; }
 
-        public AutoFitBehavior AutoFitBehavior { get; private set; }
-
         public void AutoFit(AutoFitBehavior behavior)
         {
-            AutoFitBehavior = behavior;
             if (behavior == AutoFitBehavior.FixedColumnWidths)
                 AllowAutoFit = false;
         }

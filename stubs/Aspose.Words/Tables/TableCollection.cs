@@ -8,10 +8,5 @@ namespace Aspose.Words.Tables
         internal TableCollection(CompositeNode container, bool deep) : base(container, NodeType.Table, deep)
         {
         }
-
-        public new Table this[int index]
-        {
-            get { return (Table)base[index]; }
-        }
     }
 }

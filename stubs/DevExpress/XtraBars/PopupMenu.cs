@@ -31,7 +31,7 @@ namespace DevExpress.XtraBars
 
         public List<LinkPersistInfo> LinksPersistInfo { get; private set; }
 
-        public BarItemLinkCollection ItemLinks { get; private set; }
+        private BarItemLinkCollection ItemLinks { get; set; }
 
         public BarManager Manager { get; set; }
 

@@ -71,9 +71,9 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Raises InvalidValue; true when a handler chose to keep the value silently.</summary>
-        protected bool OnInvalidValue(string errorText, object value)
+        protected bool OnInvalidValue()
         {
-            var args = new InvalidValueExceptionEventArgs(errorText, value);
+            var args = new InvalidValueExceptionEventArgs();
             if (InvalidValue != null) InvalidValue(this, args);
             return args.ExceptionMode == ExceptionMode.NoAction;
         }

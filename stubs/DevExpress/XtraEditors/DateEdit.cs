@@ -27,12 +27,6 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemDateEdit();
         }
 
-        public DateTime DateTime
-        {
-            get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; }
-            set { EditValue = value; }
-        }
-
         protected override bool TryParseText(string text, out object value)
         {
             value = null;

@@ -61,11 +61,6 @@ namespace DevExpress.XtraEditors
             m_dropDown.Close();
         }
 
-        public void ClosePopup()
-        {
-            ClosePopup(PopupCloseMode.Normal);
-        }
-
         /// <summary>The control shown in the drop-down; its size is the popup's size.</summary>
         protected abstract Control CreatePopupControl();
 

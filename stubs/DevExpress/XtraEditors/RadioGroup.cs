@@ -20,13 +20,6 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemRadioGroup();
         }
 
-        /// <summary>The index of the checked item; -1 when none is checked.</summary>
-        public int SelectedIndex
-        {
-            get { return Properties.Items.FindIndex(i => Equals(i.Value, EditValue)); }
-            set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null; }
-        }
-
         protected override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();

@@ -40,7 +40,7 @@ namespace DevExpress.XtraEditors
 
         /// <summary>True after the user typed and before the text was taken over.</summary>
         [Browsable(false)]
-        public bool IsModified { get; private set; }
+        private bool IsModified { get; set; }
 
         public override string Text
         {
@@ -126,7 +126,7 @@ namespace DevExpress.XtraEditors
                 UpdateDisplayText();
                 return true;
             }
-            bool keep = OnInvalidValue("Invalid value", m_textBox.Text);
+            bool keep = OnInvalidValue();
             UpdateDisplayText();
             return keep;
         }

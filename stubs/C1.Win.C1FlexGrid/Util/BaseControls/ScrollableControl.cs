@@ -5,8 +5,6 @@ namespace C1.Win.C1FlexGrid.Util.BaseControls
     {
         private int m_updating;
 
-        public BorderStyleEnum BorderStyle { get; set; }
-
         /// <summary>Stops painting until the matching EndUpdate.</summary>
         public void BeginUpdate()
         {

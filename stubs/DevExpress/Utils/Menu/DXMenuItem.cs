@@ -17,7 +17,7 @@ namespace DevExpress.Utils.Menu
 
         public event EventHandler Click;
 
-        public string Caption { get; set; }
+        private string Caption { get; set; }
 
         public Image Image { get; set; }
 

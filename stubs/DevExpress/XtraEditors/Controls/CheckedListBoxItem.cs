@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public object Value { get; set; }
 
-        public string Description { get; set; }
+        private string Description { get; set; }
 
         public CheckState CheckState { get; set; }
 

@@ -25,12 +25,6 @@ namespace DevExpress.XtraEditors.Controls
             return Count - 1;
         }
 
-        public new void Clear()
-        {
-            base.Clear();
-            OnChanged();
-        }
-
         public new void AddRange(IEnumerable<CheckedListBoxItem> items)
         {
             base.AddRange(items);

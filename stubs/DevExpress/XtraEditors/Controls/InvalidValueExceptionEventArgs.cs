@@ -4,15 +4,11 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class InvalidValueExceptionEventArgs : System.EventArgs
     {
-        public InvalidValueExceptionEventArgs(string errorText, object value)
+        public InvalidValueExceptionEventArgs()
         {
-            ErrorText = errorText;
-            Value = value;
             ExceptionMode = ExceptionMode.DisplayError;
         }
 
-        public string ErrorText { get; set; }
-        public object Value { get; private set; }
         public ExceptionMode ExceptionMode { get; set; }
     }
 }

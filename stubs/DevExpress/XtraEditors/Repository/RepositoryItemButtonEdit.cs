@@ -15,9 +15,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get; private set; }
 
-        /// <summary>The button Enter clicks; -1 for none.</summary>
-        public int ActionButtonIndex { get; set; }
-
         /// <summary>Raised when one of the buttons is clicked.</summary>
         public event ButtonPressedEventHandler ButtonClick;
 

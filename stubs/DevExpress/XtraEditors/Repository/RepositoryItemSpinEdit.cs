@@ -13,7 +13,7 @@ namespace DevExpress.XtraEditors.Repository
             EditFormat = new FormatInfo();
         }
 
-        public decimal MinValue { get; set; }
+        private decimal MinValue { get; set; }
 
         /// <summary>The largest value; with MinValue equal to it (both 0) the range is open.</summary>
         public decimal MaxValue { get; set; }

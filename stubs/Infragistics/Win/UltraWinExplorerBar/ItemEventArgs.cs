@@ -1,16 +1,10 @@
-// Stand-in for Infragistics.Win.UltraWinExplorerBar.ItemEventArgs (Infragistics): names the
-// item an explorer bar event is about.
+// Stand-in for Infragistics.Win.UltraWinExplorerBar.ItemEventArgs (Infragistics): the arguments of
+// an explorer bar item event.
 using System;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
     public class ItemEventArgs : EventArgs
     {
-        public ItemEventArgs(UltraExplorerBarItem item)
-        {
-            Item = item;
-        }
-
-        public UltraExplorerBarItem Item { get; private set; }
     }
 }

@@ -54,7 +54,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 m_activeItem = value;
                 Invalidate();
                 if (value != null && ActiveItemChanged != null)
-                    ActiveItemChanged(this, new ItemEventArgs(value));
+                    ActiveItemChanged(this, new ItemEventArgs());
             }
         }
 

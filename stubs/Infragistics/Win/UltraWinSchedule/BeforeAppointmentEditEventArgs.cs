@@ -6,11 +6,5 @@ namespace Infragistics.Win.UltraWinSchedule
 {
     public class BeforeAppointmentEditEventArgs : CancelEventArgs
     {
-        public BeforeAppointmentEditEventArgs(Appointment appointment)
-        {
-            Appointment = appointment;
-        }
-
-        public Appointment Appointment { get; private set; }
     }
 }

@@ -372,7 +372,7 @@ namespace Infragistics.Win.UltraWinSchedule
             var shown = m_appointmentBounds.Where(b => b.Key == appointment).ToList();
             if (appointment.Locked || shown.Count == 0)
                 return;
-            var e = new BeforeAppointmentEditEventArgs(appointment);
+            var e = new BeforeAppointmentEditEventArgs();
             if (BeforeAppointmentEdit != null)
                 BeforeAppointmentEdit(this, e);
             if (e.Cancel)
