@@ -47,9 +47,9 @@ namespace C1.C1Preview
 
         public double Value { get; }
 
-        public UnitTypeEnum Units { get; }
+        private UnitTypeEnum Units { get; }
 
-        public bool IsAuto => Units == UnitTypeEnum.Auto;
+        private bool IsAuto => Units == UnitTypeEnum.Auto;
 
         public override string ToString()
         {

@@ -44,7 +44,7 @@ namespace DevExpress.XtraEditors
                 // No value is null here, also when a binding gives DBNull (as Mono's bindings do for a null source).
                 if (value == DBNull.Value) value = null;
                 if (Equals(m_editValue, value)) return;
-                var changing = new ChangingEventArgs(m_editValue, value);
+                var changing = new ChangingEventArgs(value);
                 Properties.RaiseEditValueChanging(this, changing);
                 if (!changing.Cancel && EditValueChanging != null) EditValueChanging(this, changing);
                 if (changing.Cancel) return;
@@ -71,9 +71,9 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>Raises InvalidValue; true when a handler chose to keep the value silently.</summary>
-        protected bool OnInvalidValue(string errorText, object value)
+        protected bool OnInvalidValue()
         {
-            var args = new InvalidValueExceptionEventArgs(errorText, value);
+            var args = new InvalidValueExceptionEventArgs();
             if (InvalidValue != null) InvalidValue(this, args);
             return args.ExceptionMode == ExceptionMode.NoAction;
         }

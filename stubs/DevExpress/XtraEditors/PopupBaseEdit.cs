@@ -41,7 +41,7 @@ namespace DevExpress.XtraEditors
                 var mode = m_closeMode;
                 m_dropDown = null;
                 OnPopupClosed(mode);
-                if (Closed != null) Closed(this, new DevExpress.XtraEditors.Controls.ClosedEventArgs(mode));
+                if (Closed != null) Closed(this, new DevExpress.XtraEditors.Controls.ClosedEventArgs());
             };
             m_dropDown.Show(this, 0, Height);
             content.Focus();
@@ -59,11 +59,6 @@ namespace DevExpress.XtraEditors
             if (!IsPopupOpen) return;
             m_closeMode = closeMode;
             m_dropDown.Close();
-        }
-
-        public void ClosePopup()
-        {
-            ClosePopup(PopupCloseMode.Normal);
         }
 
         /// <summary>The control shown in the drop-down; its size is the popup's size.</summary>
