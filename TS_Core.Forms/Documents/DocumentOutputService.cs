@@ -70,15 +70,24 @@ namespace Jalbeno.Core.Forms.Documents
                 string extension = Path.GetExtension(file).ToLowerInvariant();
                 ITsDocumentExporter exporter = extension == ".pdf" ? new TsDocumentToAsposeWordsPdfExporter()
                     : extension == ".xlsx" ? (ITsDocumentExporter)new TsDocumentToXlsxExporter()
+                    : extension == ".odt" ? new TsDocumentToOpenDocumentTextExporter()
                     : new TsDocumentToDocxExporter();
                 exporter.Save(document, file);
             }, open, owner);
         }
 
+        /// <summary>The extension (without dot) of files of the format; Word's for formats without one of their own.</summary>
+        internal static string Extension(ts_FileTools.FileFormat fileFormat)
+        {
+            return fileFormat == ts_FileTools.FileFormat.PDF ? "pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "xlsx"
+                : fileFormat == ts_FileTools.FileFormat.ODT ? "odt" : "docx";
+        }
+
         private static void Save(ts_FileTools.FileFormat fileFormat, string module, string name, FileOperationHandler save, bool open = true, IntPtr owner = default(IntPtr))
         {
-            string extension = fileFormat == ts_FileTools.FileFormat.PDF ? "pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "xlsx" : "docx";
+            string extension = Extension(fileFormat);
             string filter = fileFormat == ts_FileTools.FileFormat.PDF ? "PDF (*.pdf)|*.pdf" : fileFormat == ts_FileTools.FileFormat.Excel ? "Excel (*.xlsx)|*.xlsx"
+                : fileFormat == ts_FileTools.FileFormat.ODT ? "ODT (*.odt)|*.odt"
                 : fileFormat == ts_FileTools.FileFormat.Undefined ? "Word (*.docx)|*.docx|PDF (*.pdf)|*.pdf|Excel (*.xlsx)|*.xlsx" : "Word (*.docx)|*.docx";
             using (var dialog = new SaveFileDialog { FileName = name.GetSafeFileName(), Filter = filter, DefaultExt = extension, AddExtension = true })
             {

@@ -104,12 +104,9 @@ namespace Jalbeno.Core.Forms.Documents
         /// <summary>Writes the filled template in the format into a folder of its own under the temporary folder, named after the title.</summary>
         private static string WriteTemporary(ts_DataTemplate template, IConverter converter, string title, ts_FileTools.FileFormat format)
         {
-            ts_FileTools.FileFormat outputFormat = OutputFormat(template, format);
-            string extension = outputFormat == ts_FileTools.FileFormat.PDF ? ".pdf" : outputFormat == ts_FileTools.FileFormat.Excel ? ".xlsx"
-                : outputFormat == ts_FileTools.FileFormat.ODT ? ".odt" : ".docx";
             string folder = Path.Combine(Path.GetTempPath(), "Jalbeno", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            string file = Path.Combine(folder, title.GetSafeFileName() + extension);
+            string file = Path.Combine(folder, title.GetSafeFileName() + "." + DocumentOutputService.Extension(OutputFormat(template, format)));
             Write(template, converter, file);
             return file;
         }

@@ -1,11 +1,14 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms.Views;
 using Jalbeno.CompositeExtensions.Regions;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.Framework;
 using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Tests.Start;
 using Xunit;
@@ -18,7 +21,7 @@ namespace Jalbeno.Tests.PersoForms
     public class RosterPreviewTests
     {
         [Fact]
-        public void RosterPrintDialogPreviewShowsTheRosterWithItsMailAndWordButtons()
+        public void RosterPrintDialogPreviewShowsTheRosterWithItsMailAndWordButtonsAndSavesItAsOdt()
         {
             ProgramStart.InProgramDomain(() =>
             {
@@ -52,6 +55,30 @@ namespace Jalbeno.Tests.PersoForms
                     // The dialog hands the mail function and the Word format (not ODT) to the preview's file tool strip.
                     var control = preview.Controls.OfType<C1.Win.C1Preview.C1PrintPreviewControl>().Single();
                     Assert.Equal(new[] { "Mail", "Word" }, control.ToolBars.File.ToolStrip.Items.Cast<ToolStripItem>().Skip(5).Select(i => i.Name));
+
+                    // Printed as ODT, the roster is saved as an OpenDocument text where the save dialog says.
+                    string file = Path.Combine(Path.GetTempPath(), "roster-test.odt");
+                    File.Delete(file);
+                    ((ToolStripDropDownButton)actions.Items["cmdPrint"]).DropDownItems["cmdPrintRoster"].PerformClick();
+                    dialog = Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrintRosterDialog>().Single();
+                    var saveDialog = new Timer { Interval = 200 };
+                    saveDialog.Tick += (sender, e) =>
+                    {
+                        Form save = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                        if (save == null) return;
+                        saveDialog.Stop();
+                        Func<Control, Control[]> all = null;
+                        all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child))).ToArray();
+                        all(save).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        all(save).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+                    };
+                    saveDialog.Start();
+                    var outputs = (ContextMenuStrip)dialog.GetType().GetField("cmuOK", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    outputs.Items.Cast<ToolStripItem>().Single(i => (OutputFunction)i.Tag == OutputFunction.ODT).PerformClick();
+                    saveDialog.Dispose();
+                    using (var odt = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
+                    using (var mimetype = new StreamReader(odt.GetInputStream(odt.GetEntry("mimetype"))))
+                        Assert.Equal("application/vnd.oasis.opendocument.text", mimetype.ReadToEnd());
                 });
                 DeleteRosterData(db);
                 db.ExecuteNonQuery("DELETE FROM DPLayout WHERE DPLayoutID = 820001");
