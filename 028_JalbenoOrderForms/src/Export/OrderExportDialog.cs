@@ -90,7 +90,12 @@ namespace Jalbeno.Order.Forms.Export
 
         private void EditCurrentPlan()
         {
-            OrderExportPlanSettingsDialog.ShowOrderExportPlanSettingsDialog(Definition);
+            var def = Definition;
+            OrderExportPlanSettingsDialog.ShowOrderExportPlanSettingsDialog(def);
+
+            // Reloaded and found again by PlanID, as after a new plan, so the box shows the saved name.
+            UpdatePlanDal();
+            cboDefinitions.EditValue = m_planDal.FirstOrDefault(p => p.PlanID == def.PlanID);
         }
 
         private void UpdatePlanDal()
