@@ -53,7 +53,6 @@ namespace Jalbeno.Library.Forms.Works
                 m_messageService.ShowError(error);
                 return;
             }
-            work.Versions.Add(version);
 
             m_commandService.ExecuteCommand("jalbeno.library.ShowWorkDetailsView", new Dictionary<string, object> { { "work", work } });
         }

@@ -91,7 +91,9 @@ namespace Jalbeno.Tests.Library
                 };
                 timer.Start();
                 Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.library.CreateNewWork", null);
-                bool detailsShown = window.Controls.Find("WorkDetailsView", true).Length == 1;
+                Control[] details = window.Controls.Find("WorkDetailsView", true);
+                // The new work lists its first version once.
+                bool detailsShown = details.Length == 1 && ((System.Collections.IList)Find<DevExpress.XtraEditors.LookUpEdit>(details[0], "cboWorkVersions").Properties.DataSource).Count == 1;
 
                 ToolStripItem entry = ((ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"]).DropDownItems["mainmenu.management.ShowWorksManagementView"];
                 entry.PerformClick();
