@@ -258,6 +258,12 @@ namespace Jalbeno.Tests.Budget
                 db.ExecuteNonQuery("DELETE FROM BudgetPeriod WHERE BudgetPeriodId >= 840000 AND BudgetPeriodId < 850000");
                 db.ExecuteNonQuery("INSERT INTO BudgetPeriod (BudgetPeriodId, Name, Start, Ende) VALUES (840001, 'Laufend', @p0, @p1)", DateTime.Today.AddMonths(-1), DateTime.Today.AddMonths(1));
                 db.ExecuteNonQuery("INSERT INTO Budget (BudgetId, BudgetPeriodId, Compta, Description, BudgetValue, BlockedValue) VALUES (840001, 840001, 'B-840', 'Ausstattung', 2500, 500)");
+                // A staff budget and a budget relevant contract in its period.
+                TestRows.Delete(db, 840002, 840002, "PersContract:ContractID", "CostType:CostTypeId", "Personal:PersNr");
+                db.ExecuteNonQuery("INSERT INTO CostType (CostTypeId, Name, CostTypeCategory) VALUES (840002, 'Gagen', 1)");
+                db.ExecuteNonQuery("INSERT INTO Budget (BudgetId, BudgetPeriodId, Compta, BudgetValue, CostTypeId) VALUES (840002, 840001, 'B-841', 900, 840002)");
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (840002, 'Mario', 'Cavaradossi', 'Cavaradossi')");
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, IsBudgetRelevant) VALUES (840002, 840002, @p0, @p0, TRUE)", DateTime.Today);
                 ts_evt.BasicCache.Clear();
                 var results = new List<string>();
                 shell.MainWindowShown += (sender, e) =>
@@ -269,8 +275,18 @@ namespace Jalbeno.Tests.Budget
                         ToolStripItem entry = management.DropDownItems["mainmenu.management.ShowBudgetManagementView"];
                         results.Add(entry.Text);
                         entry.PerformClick();
-                        var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(Find<Jalbeno.Budget.Forms.BudgetManagementView>(window));
+                        var view = Find<Jalbeno.Budget.Forms.BudgetManagementView>(window);
+                        var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(view);
                         results.Add(string.Join(",", page.BudgetList.Where(b => b.BudgetId == 840001).Select(b => b.Compta + " " + b.UnblockedBudgetValue)));
+
+                        // The staff budget chosen with the orders and contracts shown: its contract is in the list's grid, which no other control of the list covers.
+                        var grid = Find<DataGridView>(page);
+                        grid.ClearSelection();
+                        grid.Rows.Cast<DataGridViewRow>().Single(r => ((Jalbeno.DataClasses.Budget.ts_DataBudget)r.DataBoundItem).BudgetId == 840002).Selected = true;
+                        Field<ToolStripButton>(view, "m_chkShowOrders").PerformClick();
+                        var list = Field<Jalbeno.Kontakt.Vertraege.ctrlVertragsListe>(view, "ctrlVertragsListe1");
+                        var contracts = Field<Jalbeno.Framework.Forms.FlexGridEx>(list, "fgVertraege");
+                        results.Add(contracts.GetDataDisplay(1, contracts.Cols["Person"].Index) + " " + list.Controls.Cast<Control>().Count(c => c.Visible && c.Bounds.IntersectsWith(contracts.Bounds)));
                     }
                     catch (Exception exception)
                     {
@@ -285,7 +301,7 @@ namespace Jalbeno.Tests.Budget
                 Hand(results.ToArray());
             });
 
-            Assert.Equal(new[] { "Budget administration", "B-840 2000" }, result);
+            Assert.Equal(new[] { "Budget administration", "B-840 2000", "Cavaradossi, Mario 1" }, result);
         }
 
         [Fact]
