@@ -75,15 +75,17 @@ namespace Jalbeno.DataClasses
                 Touch();
                 string[] columns = Columns.Concat(new[] { "LastModified", "UserModified" }).ToArray();
                 object[] values = GetValues().Concat(new object[] { LastModified, UserModified.UserName }).ToArray();
+                // a new row leaves its unset (null) columns to the defaults its table declares, and a column
+                // still null since the row was saved keeps what the table holds
+                int[] set = Enumerable.Range(0, columns.Length)
+                    .Where(i => values[i] != null || !IsNew && (m_savedValues == null || i >= m_savedValues.Length || m_savedValues[i] != null)).ToArray();
                 if (IsNew)
                 {
-                    // a new row leaves its unset (null) columns to the defaults its table declares
-                    int[] set = Enumerable.Range(0, columns.Length).Where(i => values[i] != null).ToArray();
                     Key = Connection.Insert(Table, KeyColumn, set.Select(i => columns[i]).ToArray(), set.Select(i => values[i]).ToArray());
                 }
                 else
                 {
-                    Connection.Update(Table, KeyColumn, Key, columns, values);
+                    Connection.Update(Table, KeyColumn, Key, set.Select(i => columns[i]).ToArray(), set.Select(i => values[i]).ToArray());
                 }
                 MarkSaved();
                 return true;

@@ -28,6 +28,12 @@ namespace Jalbeno.DataClasses.Dispo
 
         public string Name { get; private set; }
 
+        /// <summary>The name under which 030's demand planning shows the season.</summary>
+        public string SpzBez
+        {
+            get { return Name; }
+        }
+
         public DateTime Start { get; private set; }
 
         public DateTime Ende { get; private set; }
@@ -48,6 +54,11 @@ namespace Jalbeno.DataClasses.Dispo
         public Zeitraum Period
         {
             get { return new Zeitraum(Start, Ende); }
+        }
+
+        public override string ToString()
+        {
+            return Name;
         }
     }
 }

@@ -76,6 +76,20 @@ namespace Jalbeno.DataClasses.Personal
             set { Set("Bemerkung", value); }
         }
 
+        /// <summary>The entry under the name the persons view's communication grid reads.</summary>
+        public string Text
+        {
+            get { return Eintrag; }
+            set { Eintrag = value; }
+        }
+
+        /// <summary>The note under the name the persons view's communication grid reads.</summary>
+        public string Description
+        {
+            get { return Bemerkung; }
+            set { Bemerkung = value; }
+        }
+
         public bool IsLocked
         {
             get { return Get<bool>("IsLocked"); }

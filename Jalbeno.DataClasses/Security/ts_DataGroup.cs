@@ -31,5 +31,10 @@ namespace Jalbeno.DataClasses.Security
         public bool Publish { get; private set; }
 
         internal bool Aktiv { get; private set; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

@@ -110,11 +110,36 @@ namespace Jalbeno.Core.Forms.Printing
                     if (m_printer.Checked)
                         document.Print();
                     else
-                        using (var preview = new PrintPreviewDialog { Document = document })
-                            preview.ShowDialog(this);
+                        ShowPages(document);
                 }
             }
             DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>Shows the pages drawn on A4 sheets (PrintPreviewDialog reads the paper from an installed printer).</summary>
+        private void ShowPages(PrintDocument document)
+        {
+            var sheet = m_landscape.Checked ? new Rectangle(0, 0, 1169, 827) : new Rectangle(0, 0, 827, 1169);
+            var pages = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.AppWorkspace };
+            PrintPageEventArgs page;
+            m_printedRow = 0;
+            do
+            {
+                var image = new Bitmap(sheet.Width, sheet.Height);
+                using (Graphics graphics = Graphics.FromImage(image))
+                {
+                    graphics.Clear(Color.White);
+                    page = new PrintPageEventArgs(graphics, Rectangle.Inflate(sheet, -100, -100), sheet, document.DefaultPageSettings);
+                    PrintPage(document, page);
+                }
+                pages.Controls.Add(new PictureBox { Image = image, Size = image.Size, Margin = new Padding(10) });
+            }
+            while (page.HasMorePages);
+            using (var preview = new Form { Text = document.DocumentName, Size = new Size(900, 700), StartPosition = FormStartPosition.CenterParent })
+            {
+                preview.Controls.Add(pages);
+                preview.ShowDialog(this);
+            }
         }
 
         private void WriteText(string fileName)

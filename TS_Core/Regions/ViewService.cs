@@ -11,7 +11,8 @@ namespace Jalbeno.Core.Regions
     /// <summary>
     /// Builds the view's control through the container, configures it (IConfigurable&lt;IViewConfiguration&gt;)
     /// and shows it in the main region; a view of the same name already open is brought to the front
-    /// instead. The name is the view's Id, or what its IViewNameGenerator gives (null: always a new view).
+    /// instead. The name is the view's Id when it is SingleInstance, or what its IViewNameGenerator gives
+    /// (null: always a new view).
     /// A view that disposed itself while being configured is not shown; a view whose security policy
     /// (ViewSecurityPolicyType) denies access is not opened.
     /// </summary>
@@ -80,7 +81,7 @@ namespace Jalbeno.Core.Regions
                 m_messageService.ShowWarning("You may not open this view.");
                 return;
             }
-            string name = view.Id;
+            string name = view.SingleInstance ? view.Id : null;
             if (view.ViewNameGeneratorType != null)
             {
                 name = ((IViewNameGenerator)m_container.Resolve(Type.GetType(view.ViewNameGeneratorType, true))).GetViewName(configuration);

@@ -33,9 +33,9 @@ namespace Jalbeno.Tests.Kontakt
 
         /// <summary>Starts the program, registers 023's contract services and puts Floria Tosca (813001), a staff area
         /// (group 813001 with department and work area), a staff contract type with its status and a contract of hers into the database.</summary>
-        private static void Start()
+        private static IShell Start()
         {
-            ProgramStart.Start(new RecordingMessageService());
+            IShell shell = ProgramStart.Start(new RecordingMessageService());
             DesignUtilities.InDesignMode = false;
             Dependency.Register<IContractDataService, Jalbeno.Kontakt.Services.ContractDataService>(true);
             Dependency.Register<IContactService, Jalbeno.Contact.Services.ContactService>(true);
@@ -68,6 +68,7 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813001, 813001, @p0, @p1, 813001, 813001, 813001)",
                 new DateTime(2033, 9, 1), new DateTime(2034, 7, 31));
             ts_evt.BasicCache.Clear();
+            return shell;
         }
 
         /// <summary>Creates the view as its registration in 008 names it, configures it with the values and shows it in a window.</summary>
@@ -149,6 +150,40 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal("Tosca Standard contract Signed Staff Carpentry",
                              string.Join(" ", saved.Person?.Suchname, saved.ContractType?.Name, saved.VertragsStatus?.Name, saved.ModulGruppe?.Name, saved.ContractPerso?.Arbeitsbereich?.Bezeichnung));
                 Assert.Equal(new DateTime(2034, 9, 1), saved.Von);
+            }));
+        }
+
+        [Fact]
+        public void TwoContractsShownOneAfterTheOtherShowEachItsOwn()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                IShell shell = Start();
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813002, 813001, @p0, @p1, 813001, 813001, 813001)",
+                    new DateTime(2034, 9, 1), new DateTime(2035, 7, 31));
+                string shown = null;
+                shell.MainWindowShown += (sender, e) =>
+                {
+                    try
+                    {
+                        foreach (int contract in new[] { 813001, 813002 })
+                            Dependency.Resolve<IContractViewService>().ShowContract(new ts_DataPersContract_C(ts_evt.aktConnection, contract).Single());
+                        Control[] views = ((Form)shell.MainWindow).Controls.Find("ContractDetailsView", true);
+                        shown = string.Join(",", views.Select(v => ((ContractDetailsView)v).Contract.VertragsNr).OrderBy(n => n));
+                        foreach (Control view in views)
+                            view.Dispose();
+                    }
+                    catch (Exception exception)
+                    {
+                        shown = exception.ToString();
+                    }
+                    finally
+                    {
+                        shell.ExitApplication();
+                    }
+                };
+                shell.ShowMainWindow();
+                Assert.Equal("813001,813002", shown);
             }));
         }
 

@@ -40,7 +40,7 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
+            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (812001, 'Artists', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (812001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812001, @p0, 812001, @p1, @p2)",
@@ -139,9 +139,40 @@ namespace Jalbeno.Tests.Kontakt
                 TextBox placeOfBirth = Find<TextBox>(details, "txtPlaceOfBirth");
                 placeOfBirth.Text = "Pesaro";
                 placeOfBirth.DataBindings["Text"].WriteValue();
-                // Leaving the tab saves the person with its details.
+                // Leaving the tab saves the person with its details, the second time as the first.
                 pages.SelectedIndex = 0;
-                Assert.Equal("Pesaro 0", ts_evt.aktConnection.Load("SELECT d.Geburtsort, d.FamilyStatusId FROM PersDetails d WHERE d.PersNr = 812002", r => r.GetString(0) + " " + r.GetInt32(1)).Single());
+                pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
+                placeOfBirth.Text = "Pesaro, Marche";
+                placeOfBirth.DataBindings["Text"].WriteValue();
+                pages.SelectedIndex = 0;
+                Assert.Equal("Pesaro, Marche 0", ts_evt.aktConnection.Load("SELECT d.Geburtsort, d.FamilyStatusId FROM PersDetails d WHERE d.PersNr = 812002", r => r.GetString(0) + " " + r.GetInt32(1)).Single());
+            }));
+        }
+
+        [Fact]
+        public void PhoneTypedOnTheContactPageIsStoredAndShownAgain()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsDefault, Sort) VALUES (812001, 'Phone', @p0, TRUE, -1)", (int)ts_DataKomTyp.KomTyp.Telephone);
+                ts_evt.BasicCache.Clear();
+                Func<ctrlDataClassGrid, int> phoneRow = kom => kom.Grid.Rows.Fixed + Enumerable.Range(0, kom.NumRows).Single(i => ((ts_DataKom)kom[i]).PersKTypID == 812001);
+                Func<ctrlDataClassGrid, string, int> column = (kom, name) => Enumerable.Range(0, kom.Grid.Cols.Count).Single(c => kom.Grid.Cols[c].Name == name);
+                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var grid = Find<ctrlDataClassGrid>(details, "gKom");
+                foreach (string[] typed in new[] { new[] { "Text", "+39 06 4817003" }, new[] { "Description", "Box office" } })
+                {
+                    grid.Grid.StartEditing(phoneRow(grid), column(grid, typed[0]));
+                    grid.Grid.Editor.Text = typed[1];
+                    grid.Grid.FinishEditing(true);
+                }
+                details.Save();
+                Assert.Equal("+39 06 4817003 Box office", db.Load("SELECT k.Eintrag, k.Bemerkung FROM Kom k WHERE k.KomTypID = 812001", r => r.GetString(0) + " " + r.GetString(1)).Single());
+
+                grid = Find<ctrlDataClassGrid>(Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } }), "gKom");
+                Assert.Equal("+39 06 4817003", grid.Grid.GetData(phoneRow(grid), column(grid, "Text")));
             }));
         }
 

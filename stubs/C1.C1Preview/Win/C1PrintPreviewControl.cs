@@ -115,12 +115,26 @@ namespace C1.Win.C1Preview
         {
         }
 
-        /// <summary>A tool strip panel that may be transparent, as callers set it (Mono refuses it by default).</summary>
+        /// <summary>
+        /// A tool strip panel that may be transparent, as callers set it (Mono refuses it by default), and
+        /// that lays its tool strips out one beside the other, the one joined last first (Mono's leaves them one over the other).
+        /// </summary>
         private class TransparentToolStripPanel : ToolStripPanel
         {
             public TransparentToolStripPanel()
             {
                 SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+            }
+
+            protected override void OnLayout(LayoutEventArgs e)
+            {
+                base.OnLayout(e);
+                int x = 0;
+                for (int i = Controls.Count - 1; i >= 0; i--)
+                {
+                    Controls[i].Location = new Point(x, 0);
+                    x += Controls[i].Visible ? Controls[i].Width : 0;
+                }
             }
         }
     }

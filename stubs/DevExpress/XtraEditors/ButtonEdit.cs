@@ -46,6 +46,7 @@ namespace DevExpress.XtraEditors
             m_buttonPanel.Controls.Clear();
             foreach (EditorButton editorButton in Properties.Buttons)
             {
+                string text = editorButton.Image != null || editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? string.Empty : editorButton.Caption ?? Glyph(editorButton.Kind);
                 var button = new Button
                 {
                     Margin = Padding.Empty,
@@ -54,7 +55,6 @@ namespace DevExpress.XtraEditors
                     Width = 18,
                     TabStop = false,
                     Image = editorButton.Image ?? (editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? ComboArrow : null),
-                    Text = editorButton.Image != null || editorButton.Kind == ButtonPredefines.Combo && editorButton.Caption == null ? string.Empty : editorButton.Caption ?? Glyph(editorButton.Kind),
                     Tag = editorButton,
                     Visible = editorButton.Visible,
                     Enabled = editorButton.Enabled
@@ -62,6 +62,9 @@ namespace DevExpress.XtraEditors
                 if (editorButton.Image == null && !string.IsNullOrEmpty(editorButton.Caption))
                     button.Width = TextRenderer.MeasureText(editorButton.Caption, Font).Width + 8;
                 button.FlatAppearance.BorderSize = 0;
+                // Mono paints no text on a button lower than the text with its margins (as the editor's 20 pixels): the text is painted here
+                button.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, text, Font, ((Control)s).ClientRectangle, ((Control)s).Enabled ? ForeColor : SystemColors.GrayText,
+                                                                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 button.Click += (s, e) => OnClickButton(new EditorButtonObjectInfoArgs((EditorButton)((Button)s).Tag));
                 if (!string.IsNullOrEmpty(editorButton.ToolTip)) m_buttonTips.SetToolTip(button, editorButton.ToolTip);
                 m_buttonPanel.Controls.Add(button);

@@ -68,8 +68,8 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         /// <summary>
-        /// Index of the first row whose value equals the key (also when the two differ only in type,
-        /// as int 1 and "1" do); -1 when none does.
+        /// Index of the first row whose value equals the key (also when two simple values differ only in
+        /// type, as int 1 and "1" do); -1 when none does.
         /// </summary>
         public int GetIndexByKeyValue(object keyValue)
         {
@@ -77,7 +77,7 @@ namespace DevExpress.XtraEditors.Repository
             for (int i = 0; i < m_list.Count; i++)
             {
                 object value = GetKeyValue(i);
-                if (Equals(value, keyValue) || string.Equals(Convert.ToString(value, CultureInfo.InvariantCulture), Convert.ToString(keyValue, CultureInfo.InvariantCulture)))
+                if (Equals(value, keyValue) || value is IConvertible && keyValue is IConvertible && string.Equals(Convert.ToString(value, CultureInfo.InvariantCulture), Convert.ToString(keyValue, CultureInfo.InvariantCulture)))
                     return i;
             }
             return -1;
