@@ -498,7 +498,9 @@ namespace Jalbeno.Core.Forms
                 Column gridColumn = m_grid.Cols[c];
                 gridColumn.Name = column.Name;
                 gridColumn.Caption = column.Caption;
-                gridColumn.DataType = column.DataType;
+                // The cells of a column offering texts hold the text chosen, which the column converts (SetValue).
+                gridColumn.DataType = column.ComboList == null ? column.DataType : typeof(string);
+                gridColumn.ComboList = column.ComboList;
                 gridColumn.Format = column.Format;
                 gridColumn.TextAlign = column.TextAlign;
                 gridColumn.Width = column.Width > 0 ? column.Width : 100;
@@ -657,7 +659,8 @@ namespace Jalbeno.Core.Forms
 
         private void Grid_AfterEdit(object sender, RowColEventArgs e)
         {
-            if (IsNewRow(e.Row) && e.Col < m_shown.Count)
+            bool added = IsNewRow(e.Row) && e.Col < m_shown.Count;
+            if (added)
             {
                 // The first value typed into the empty last row makes the row's new object.
                 object value = m_grid.GetData(e.Row, e.Col);
@@ -670,6 +673,13 @@ namespace Jalbeno.Core.Forms
                 return;
             }
             m_shown[e.Col].SetValue(item, m_grid.GetData(e.Row, e.Col));
+            if (added && m_shown[e.Col] is LookupGridColumn && m_shown[e.Col].GetText(item).Length == 0)
+            {
+                // A text the lookup column knows no choice of makes no row.
+                List.Remove(item);
+                Fill();
+                return;
+            }
             EndEdit(e.Row, item);
         }
 
@@ -817,11 +827,16 @@ namespace Jalbeno.Core.Forms
             }
         }
 
-        /// <summary>Saves the object: a data class by its Save, another object by its Save method if it has one; false when that failed.</summary>
-        private static bool Save(object item)
+        /// <summary>
+        /// Saves the object: a data class by its Save, another object by its Save method if it has one; false when that failed,
+        /// or (unsaved) while a lookup column that allows no null has no value.
+        /// </summary>
+        private bool Save(object item)
         {
             IDataClass data = item as IDataClass;
             string message;
+            if (m_shown.OfType<LookupGridColumn>().Any(c => !c.Configuration.AllowNull && c.GetText(item).Length == 0))
+                return false;
             return data != null ? data.Save(out message) : CallMethod(item, "Save");
         }
 

@@ -5,12 +5,13 @@ using Jalbeno.Framework;
 
 namespace Jalbeno.Core.Forms.Grid
 {
-    /// <summary>A column of enum values, shown as their type converter's texts (the names without one).</summary>
+    /// <summary>A column of enum values, shown as their type converter's texts (the names without one), which its editor offers.</summary>
     public class EnumGridColumn<T> : GridColumn where T : struct
     {
         public EnumGridColumn(string name, string caption, int width)
             : base(name, caption, typeof(T), width)
         {
+            ComboList = string.Join("|", Enum.GetValues(typeof(T)).Cast<object>().Select(TypeDescriptor.GetConverter(typeof(T)).ConvertToString));
         }
 
         public override object GetValue(object data)

@@ -48,6 +48,9 @@ namespace Jalbeno.Core.Forms.Grid
 
         public bool Visible { get; set; }
 
+        /// <summary>The texts the cell's editor offers to choose from, separated by "|"; null: none (a text box).</summary>
+        public string ComboList { get; set; }
+
         /// <summary>The texts of values: a value found here shows its entry.</summary>
         public IDictionary DataMap { get; set; }
 

@@ -1,6 +1,6 @@
 // Stand-in for ComponentOne C1FlexGrid: a working cell grid on Windows Forms. It keeps rows,
 // columns, cell values, styles and merged ranges, paints them (raising OwnerDrawCell in owner-draw
-// mode), scrolls, selects with mouse and keys, and edits a cell in a text box.
+// mode), scrolls, selects with mouse and keys, and edits a cell in a text box (or a list of its column's ComboList).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -14,7 +14,7 @@ namespace C1.Win.C1FlexGrid
         private readonly VScrollBar m_vScroll = new VScrollBar();
         private ScrollBars m_scrollBars = ScrollBars.Both;
         private int m_row = -1, m_col = -1, m_rowSel = -1, m_colSel = -1;
-        private TextBox m_editor;
+        private Control m_editor;
         private int m_editRow, m_editCol;
         private bool m_mouseSelecting;
         private bool m_redraw = true;
@@ -338,19 +338,24 @@ namespace C1.Win.C1FlexGrid
             if (start.Cancel) return;
             m_editRow = row;
             m_editCol = col;
-            m_editor = new TextBox
-            {
-                BorderStyle = System.Windows.Forms.BorderStyle.None,
-                Bounds = GetCellRect(row, col),
-                Text = GetDisplayText(row, col),
-                BackColor = Styles.Editor.BackColor,
-                ForeColor = Styles.Editor.ForeColor
-            };
+            m_editor = string.IsNullOrEmpty(Cols[col].ComboList) ? new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None } : (Control)ComboEditor(Cols[col].ComboList);
+            m_editor.Bounds = GetCellRect(row, col);
+            m_editor.Text = GetDisplayText(row, col);
+            m_editor.BackColor = Styles.Editor.BackColor;
+            m_editor.ForeColor = Styles.Editor.ForeColor;
             OnSetupEditor(row, col);
             m_editor.KeyDown += Editor_KeyDown;
             m_editor.LostFocus += (s, e) => FinishEditing(true);
             Controls.Add(m_editor);
             m_editor.Focus();
+        }
+
+        /// <summary>The editor of a column's ComboList: its items (separated by "|") as a drop-down list, one that also takes typed text when the list begins with "|".</summary>
+        private static ComboBox ComboEditor(string comboList)
+        {
+            var combo = new ComboBox { DropDownStyle = comboList.StartsWith("|") ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList };
+            combo.Items.AddRange(comboList.TrimStart('|').Split('|'));
+            return combo;
         }
 
         /// <summary>Closes the editor; with save the text becomes the cell value and AfterEdit follows.</summary>
@@ -739,7 +744,7 @@ namespace C1.Win.C1FlexGrid
             if (m_editor != null)
             {
                 m_editor.Text = e.KeyChar.ToString();
-                m_editor.SelectionStart = 1;
+                if (m_editor is TextBox) ((TextBox)m_editor).SelectionStart = 1;
                 e.Handled = true;
             }
         }

@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1FlexGrid: how a column shows its values (format, data map of values to
-// the items shown), its editor and what the user may do with it.
+// the items shown), its editor (a text box, or a list of the ComboList's items) and what the user may do with it.
 using System.Collections;
 using System.Windows.Forms;
 
@@ -16,6 +16,9 @@ namespace C1.Win.C1FlexGrid
 
         /// <summary>An input mask the editor takes.</summary>
         public string EditMask { get; set; }
+
+        /// <summary>The items the cell editor offers to choose from, separated by "|" (a leading "|": typed text is taken too); null: a text box.</summary>
+        public string ComboList { get; set; }
 
         /// <summary>Keys of the cell values and what they show.</summary>
         public IDictionary DataMap { get; set; }

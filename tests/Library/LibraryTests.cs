@@ -121,15 +121,23 @@ namespace Jalbeno.Tests.Library
                 var view = (ContainerControl)window.Controls.Find("WorkDetailsView", true).Single();
                 Find<TextBox>(view, "txtCatalogNumber").Text = "RIC 8812";
                 Find<TextBox>(view, "txtPublicationYear").Text = "1900";
+                // A creator typed as no composer known adds no row, and nothing is saved without a person.
+                var creators = Find<ctrlDataClassGrid>(view, "dcgCreators").Grid;
+                creators.StartEditing(creators.Rows.Count - 1, 0);
+                creators.Editor.Text = "Illica";
+                creators.FinishEditing(true);
                 view.ValidateChildren();
                 Find<ToolStrip>(view, "tsHeader").Items["tsbtnSaveWork"].PerformClick();
                 ts_DataWorkVersion saved = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
-                ExportTests.Hand(string.Empty, saved.CatalogNumber, saved.PublicationYear.ToString());
+                ExportTests.Hand(string.Empty, saved.CatalogNumber, saved.PublicationYear.ToString(), (creators.Rows.Count - creators.Rows.Fixed).ToString(),
+                    ts_evt.aktConnection.ExecuteScalar("SELECT COUNT(*) FROM WorkCreator WHERE WorkId = 960001").ToString());
             }));
 
             Assert.Equal(string.Empty, result[0]);
             Assert.Equal("RIC 8812", result[1]);
             Assert.Equal("1900", result[2]);
+            Assert.Equal("1", result[3]);
+            Assert.Equal("0", result[4]);
         }
 
         [Fact]

@@ -366,6 +366,11 @@ namespace Jalbeno.Tests.Order
                         var positions = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail), "fgPositions");
                         positions.AddNew();
                         ((List<TravelExpenseOrderPositionModel>)positions.DataSource).Last().NetPrice = 80;
+                        // The kind is chosen by its word from the kinds the cell offers.
+                        positions.Grid.StartEditing(positions.Grid.Row, 0);
+                        results.Add(string.Join("|", ((ComboBox)positions.Grid.Editor).Items.Cast<string>()));
+                        positions.Grid.Editor.Text = "Return journey";
+                        positions.Grid.FinishEditing(true);
                         ts_DataOrder order = Field<OrderModel>(detail, "m_order").Order;
                         Field<ToolStripButton>(detail, "btnSaveAndClose").PerformClick();
 
@@ -391,8 +396,9 @@ namespace Jalbeno.Tests.Order
                 Hand(results.ToArray());
             });
 
-            Assert.Equal("OutwardTravel 80", result[0]);
-            Assert.Equal("Outward journey", result[1]);
+            Assert.Contains("|Return journey|", result[0]);
+            Assert.Equal("ReturnTravel 80", result[1]);
+            Assert.Equal("Return journey", result[2]);
         }
 
         [Fact]
