@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Jalbeno.Framework.Tools
 {
     public static partial class ts_Tools
     {
-        /// <summary>The values of an enum with their names (a value named twice once, under one of its names).</summary>
+        /// <summary>The values of an enum with their texts as the enum's type converter gives them (a value named twice once).</summary>
         public static IList<KeyValuePair<T, string>> EnumToList<T>()
         {
             var list = new List<KeyValuePair<T, string>>();
@@ -13,19 +14,19 @@ namespace Jalbeno.Framework.Tools
             {
                 T value = (T)Enum.Parse(typeof(T), name);
                 if (!list.Exists(p => p.Key.Equals(value)))
-                    list.Add(new KeyValuePair<T, string>(value, name));
+                    list.Add(new KeyValuePair<T, string>(value, TypeDescriptor.GetConverter(typeof(T)).ConvertToString(value)));
             }
             return list;
         }
 
-        /// <summary>The given values of an enum with their names; all names when none is given.</summary>
+        /// <summary>The given values of an enum with their texts; all values when none is given.</summary>
         public static IList<KeyValuePair<T, string>> EnumToList<T>(params T[] values)
         {
             if (values == null || values.Length == 0)
                 return EnumToList<T>();
             var list = new List<KeyValuePair<T, string>>();
             foreach (T value in values)
-                list.Add(new KeyValuePair<T, string>(value, value.ToString()));
+                list.Add(new KeyValuePair<T, string>(value, TypeDescriptor.GetConverter(typeof(T)).ConvertToString(value)));
             return list;
         }
 
