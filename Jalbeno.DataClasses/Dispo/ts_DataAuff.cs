@@ -48,6 +48,7 @@ namespace Jalbeno.DataClasses.Dispo
         [TableRelation(typeof(ts_DataPressetext), "Activity no.", "Activity no.")]
         [TableRelation(typeof(ts_DataBesetzung), "Activity no.", "Activity no.")]
         [TableRelation(typeof(ts_DataAbo_Auff), "Activity no.", "Activity no.")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "ts_DataAuff_AuffNr", ResourceType = typeof(Properties.Resources))]
         public int AuffNr { get; private set; }
 
         [Berichtsausgabe("Date")]

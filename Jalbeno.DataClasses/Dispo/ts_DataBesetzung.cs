@@ -35,6 +35,7 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         [Berichtsausgabe("Cast no.")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "ts_DataBesetzung_CastId", ResourceType = typeof(Properties.Resources))]
         public int CastId { get; private set; }
 
         [Berichtsausgabe("Activity no.")]

@@ -51,6 +51,7 @@ namespace Jalbeno.DataClasses.Dispo
         }
 
         [Berichtsausgabe("Role no.")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "ts_DataBesetzungStd_Rolleid", ResourceType = typeof(Properties.Resources))]
         public int Rolleid { get; private set; }
 
         [Berichtsausgabe("Production no.")]

@@ -23,6 +23,7 @@ namespace Jalbeno.DataClasses.Dispo
             get { return ProductionTimeFlowId; }
         }
 
+        [System.ComponentModel.DataAnnotations.Display(Name = "ts_DataProductionTimeFlow_ProductionTimeFlowId", ResourceType = typeof(Properties.Resources))]
         public int ProductionTimeFlowId { get; private set; }
 
         public int ProductionId { get; private set; }

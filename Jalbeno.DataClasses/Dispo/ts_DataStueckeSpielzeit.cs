@@ -42,6 +42,7 @@ namespace Jalbeno.DataClasses.Dispo
             return new object[] { ProductionId, SeasonId, CapacityOffset, PreisNr };
         }
 
+        [System.ComponentModel.DataAnnotations.Display(Name = "ts_DataStueckeSpielzeit_StueckeSPZID", ResourceType = typeof(Properties.Resources))]
         public int StueckeSPZID { get; private set; }
 
         public int ProductionId { get; private set; }

@@ -23,6 +23,7 @@ namespace Jalbeno.DataClasses.Dispo
             get { return ProductionPartId; }
         }
 
+        [System.ComponentModel.DataAnnotations.Display(Name = "ts_DataStueckeTeil_ProductionPartId", ResourceType = typeof(Properties.Resources))]
         public int ProductionPartId { get; private set; }
 
         public int ParentProductionId { get; private set; }

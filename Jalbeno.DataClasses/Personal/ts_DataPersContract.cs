@@ -126,6 +126,7 @@ namespace Jalbeno.DataClasses.Personal
 
         public int? BJBSort { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Display(Name = "ts_DataPersContract_BJBPersonNr", ResourceType = typeof(Properties.Resources))]
         public int? BJBPersonNr { get; set; }
 
         /// <summary>Whether the contract is printed in the stage yearbook.</summary>

@@ -49,6 +49,7 @@ namespace Jalbeno.DataClasses.Personal
         }
 
         [Berichtsausgabe("Person no.")]
+        [System.ComponentModel.DataAnnotations.Display(Name = "ts_DataPersonal_PersNr", ResourceType = typeof(Properties.Resources))]
         public int PersNr
         {
             get { return Key; }

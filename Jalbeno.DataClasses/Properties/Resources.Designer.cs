@@ -1,6 +1,6 @@
 namespace Jalbeno.DataClasses.Properties
 {
-    /// <summary>The string resources of Jalbeno.DataClasses: the display names of the master data collections ([MasterDataTypeInfo]).</summary>
+    /// <summary>The string resources of Jalbeno.DataClasses: the display names of the master data collections ([MasterDataTypeInfo]) and of the keys the CSV export names its tables by ([Display]).</summary>
     public class Resources
     {
         private static global::System.Resources.ResourceManager s_resourceManager;

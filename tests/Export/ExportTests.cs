@@ -160,8 +160,9 @@ namespace Jalbeno.Tests.Export
             Assert.Contains("\"920001\",\"Tosca\"", files[1]);
             Assert.Contains("\"920001\"", files[2]);
             Assert.Equal("True", files[3]);
-            // The tables are named in metaData.xml (the ExportViewer lists them by these names).
+            // The tables are named in metaData.xml, each of them (the ExportViewer lists them by these names).
             Assert.Contains("Culture=\"en\" Value=\"Productions\"", files[4]);
+            Assert.Empty(System.Xml.Linq.XDocument.Parse(files[4]).Root.Elements("CsvFile").Where(f => f.Element("LocalizedNames") == null).Select(f => (string)f.Attribute("Name")));
         }
 
         [Fact]
