@@ -68,9 +68,10 @@ namespace Jalbeno.Core.Forms.Documents
                     {
                         Process.Start(new ProcessStartInfo(printFile) { Verb = "print", UseShellExecute = true });
                     }
-                    catch (System.ComponentModel.Win32Exception)
+                    catch (System.ComponentModel.Win32Exception exception)
                     {
-                        // No program is set up to print the file; it stays where it was written.
+                        // No program is set up to print the file; it stays where it was written, and the user is told why.
+                        m_messageService.ShowError(exception);
                     }
                     break;
                 case 1:
