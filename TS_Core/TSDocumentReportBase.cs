@@ -38,6 +38,12 @@ namespace Jalbeno.Core
 
         protected abstract TsDocument CreateDocument();
 
+        /// <summary>The document of a report that builds a C1PrintDocument itself (after CreateFilter), which the preview shows instead of a TsDocument; null for none.</summary>
+        public virtual C1.C1Preview.C1PrintDocument PrintDocument
+        {
+            get { return null; }
+        }
+
         /// <summary>The image the report is shown with; null for none.</summary>
         public virtual Image IconImage
         {

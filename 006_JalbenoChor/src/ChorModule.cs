@@ -64,7 +64,8 @@ namespace Jalbeno.Chor
             m_registrar.RegisterView(new TsDocumentPreviewViewConfiguration
             {
                 Id = "jalbeno.output.personsreportsview",
-                ReportType = "Jalbeno.Core.Forms.Plan.PersonsReport, TS_Core.Forms"
+                ReportType = "Jalbeno.Core.Forms.Plan.PersonsReport, TS_Core.Forms",
+                PropertyBag = { { "word", true } }
             })
                 .WithCommand(new ShowViewCommandConfiguration { Id = "jalbeno.output.showpersonsreportsview" })
                 .AsAction(new OutputChildActionConfiguration

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using C1.C1Preview;
-using C1.Win.C1Preview;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
@@ -18,8 +17,8 @@ namespace Jalbeno.Core.Forms.Plan
     /// <summary>
     /// The persons reports (the registered IReports, such as the monthly time sheet RapportPrint) in one preview: the
     /// settings choose the report, the period and a department, whose persons' contracts of the period are listed to be
-    /// checked. An IReport builds a C1PrintDocument, so the chosen report's document is put into the preview of the view
-    /// the settings stand in (TsDocumentPreviewView) as it is.
+    /// checked. An IReport builds a C1PrintDocument, which the preview (TsDocumentPreviewView) shows as it is (PrintDocument).
+    /// The chosen report's settings are saved when another is chosen and when the preview closes.
     /// </summary>
     public class PersonsReport : TSDocumentReportBase
     {
@@ -32,6 +31,8 @@ namespace Jalbeno.Core.Forms.Plan
         private readonly CheckedListBox m_contractList = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, DisplayMember = "PersonDisplayValue" };
         private readonly Panel m_reportSettings = new Panel { Dock = DockStyle.Right, Width = 300 };
         private C1PrintDocument m_document;
+        /// <summary>The report whose settings are loaded; null before one is chosen.</summary>
+        private IReport m_loadedReport;
 
         public PersonsReport()
         {
@@ -106,6 +107,11 @@ namespace Jalbeno.Core.Forms.Plan
             get { return m_document; }
         }
 
+        public override C1PrintDocument PrintDocument
+        {
+            get { return m_document; }
+        }
+
         public override string Caption
         {
             get { return SelectedReport == null ? "Persons reports" : SelectedReport.Name; }
@@ -116,10 +122,7 @@ namespace Jalbeno.Core.Forms.Plan
             get { return m_control; }
         }
 
-        /// <summary>
-        /// Builds the chosen report's document for the period and the checked contracts and shows it in the preview; it
-        /// gives false (with no reason when it was shown), as the document is no TsDocument for the view to render.
-        /// </summary>
+        /// <summary>Builds the chosen report's document (PrintDocument) for the period and the checked contracts; false (with the reason) without a report or a person.</summary>
         public override bool CreateFilter(out string msg)
         {
             IReport report = SelectedReport;
@@ -131,16 +134,13 @@ namespace Jalbeno.Core.Forms.Plan
             }
             msg = string.Empty;
             m_document = report.GetDocument(new ReportPeriod(Period), contracts, Department == null ? string.Empty : Department.ToString());
-            for (Control parent = m_control.Parent; parent != null; parent = parent.Parent)
-            {
-                C1PrintPreviewControl preview = parent.Controls.OfType<C1PrintPreviewControl>().FirstOrDefault();
-                if (preview != null)
-                {
-                    preview.Document = m_document;
-                    break;
-                }
-            }
-            return false;
+            return true;
+        }
+
+        protected override void OnBeforePreviewClosing(System.ComponentModel.CancelEventArgs e)
+        {
+            if (m_loadedReport != null)
+                m_loadedReport.SaveSettings();
         }
 
         protected override TsDocument CreateDocument()
@@ -152,6 +152,9 @@ namespace Jalbeno.Core.Forms.Plan
         {
             m_reportSettings.Controls.Clear();
             IReport report = SelectedReport;
+            if (m_loadedReport != null)
+                m_loadedReport.SaveSettings();
+            m_loadedReport = report;
             report.LoadSettings();
             if (report.SettingsControl != null)
             {

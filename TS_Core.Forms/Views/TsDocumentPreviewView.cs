@@ -131,12 +131,14 @@ namespace Jalbeno.Core.Forms.Views
             m_mailDocument(this, new MaildocumentEventArgs(path));
         }
 
-        /// <summary>Saves the report's document shown in the format where the user chooses.</summary>
+        /// <summary>Saves the report's document shown in the format where the user chooses (a report's own C1PrintDocument as Word).</summary>
         private void SaveReport(Framework.Tools.ts_FileTools.FileFormat fileFormat)
         {
-            if (m_reportDocument == null)
-                return;
-            Dependency.Resolve<Core.Documents.IDocumentOutputService>().SaveDocument(fileFormat, m_report.Caption, m_reportDocument, true, this);
+            var output = Dependency.Resolve<Core.Documents.IDocumentOutputService>();
+            if (m_reportDocument != null)
+                output.SaveDocument(fileFormat, m_report.Caption, m_reportDocument, true, this);
+            else if (Document != null && fileFormat == Framework.Tools.ts_FileTools.FileFormat.Word)
+                output.SaveDocument(fileFormat, m_report.Caption, file => Document.Export(file, C1.C1Preview.Export.ExportProviders.DocxExportProvider, OutputRange.All, false));
         }
 
         /// <summary>Builds the report's document after its settings and shows it; false (with the reason shown) when the settings do not do, or when the report gives no document.</summary>
@@ -148,6 +150,13 @@ namespace Jalbeno.Core.Forms.Views
                 if (!string.IsNullOrEmpty(message))
                     Dependency.Resolve<IMessageService>().ShowWarning(message);
                 return false;
+            }
+            // A report that builds a C1PrintDocument itself (the persons reports) is shown as it is.
+            m_reportDocument = null;
+            if (m_report.PrintDocument != null)
+            {
+                m_preview.Document = m_report.PrintDocument;
+                return true;
             }
             // A report with nothing to show gives no document (e.g. a roster without departments or layout).
             m_reportDocument = m_report.GetDocument();
