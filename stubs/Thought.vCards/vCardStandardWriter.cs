@@ -1,5 +1,6 @@
 // Stand-in for Thought.vCards.vCardStandardWriter: writes a card as vCard 3.0 text (RFC 2426):
-// names, addresses, numbers, e-mail and web addresses with their TYPE parameters, notes.
+// names, addresses, numbers, e-mail and web addresses with their TYPE parameters, notes; a value that
+// is not ASCII with the CHARSET parameter of the charset the card is written in.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -59,7 +60,14 @@ namespace Thought.vCards
                 lines.Add("REV:" + card.RevisionDate.Value.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture));
             lines.Add("END:VCARD");
             foreach (string line in lines)
-                output.Write(line + "\r\n");
+                output.Write(Charset(line, charsetName) + "\r\n");
+        }
+
+        /// <summary>A line whose value is not ASCII names the charset it is written in (CHARSET=), so that readers decode it as it was written.</summary>
+        private static string Charset(string line, string charsetName)
+        {
+            int colon = line.IndexOf(':');
+            return string.IsNullOrEmpty(charsetName) || line.Skip(colon).All(c => c < 128) ? line : line.Insert(colon, ";CHARSET=" + charsetName);
         }
 
         private static string Types(List<string> types)

@@ -188,7 +188,7 @@ namespace Jalbeno.Tests.Kontakt
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 string file = Path.Combine(Start(), "lucia.vcf");
-                File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Tsixteen;Lucia;;;\r\nFN:Lucia Tsixteen\r\nTITLE:Mezzo\r\nADR;TYPE=HOME:;;Via Verdi 2;Milano;;20100;\r\nEND:VCARD\r\n");
+                File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Tsixteen;Lucia;;;\r\nFN:Lucia Tsixteen\r\nTITLE:Mezzo\r\nADR;TYPE=HOME;CHARSET=UTF-8:;;Lindenstraße 2;Milano;;20100;\r\nEND:VCARD\r\n");
                 Answer<Form>(dialog =>
                 {
                     OpenInFileDialog(dialog, file);
@@ -201,7 +201,7 @@ namespace Jalbeno.Tests.Kontakt
                 }, "DialogForm");
                 ts_DataPersonal person = Dependency.Resolve<IContactViewService>().ImportContactFromVCard();
                 ts_DataPersonal saved = new ts_DataPersonal_C(ts_evt.aktConnection, person.PersNr).Single();
-                Assert.Equal("Tsixteen, L. Lucia Mezzo Via Verdi 2 20100 Milano", string.Join(" ", saved.Suchname, saved.Vorname, person.PFunktion, string.Join(",", person.Adressen.Select(a => a.Str + " " + a.Plz + " " + a.Ort))));
+                Assert.Equal("Tsixteen, L. Lucia Mezzo Lindenstraße 2 20100 Milano", string.Join(" ", saved.Suchname, saved.Vorname, person.PFunktion, string.Join(",", person.Adressen.Select(a => a.Str + " " + a.Plz + " " + a.Ort))));
             }));
         }
 

@@ -55,7 +55,7 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (810001, 'Contacts', @p0, TRUE)", (int)ts_Module.Kontakt);
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, AnredeID, ContactCategoryId, GruppeID, PFunktion) VALUES " +
                                "(810001, 'Floria', 'Rossi', 'Rossi, Floria', 810001, 810001, 810001, 'Soprano'), (810002, 'Gioachino', 'Rossini', 'Rossini, Gioachino', NULL, 810001, 810001, NULL)");
-            db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort) VALUES (810001, 810001, 'Via Roma 1', '00100', 'Roma')");
+            db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort) VALUES (810001, 810001, 'Lindenstraße 1', '00100', 'Roma')");
             db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (810001, 810001, 810001, '+39 333 123'), (810002, 810001, 810002, 'floria@example.org')");
             ts_evt.BasicCache.Clear();
         }
@@ -80,12 +80,13 @@ namespace Jalbeno.Tests.Kontakt
                 parser.ApplyVCardData(read);
                 ExportTests.Hand(parser.ParseTitle().Name + " " + read.Vorname + " " + read.Nachname + ", " + read.PFunktion,
                     string.Join(",", read.Adressen.Select(a => a.Str + " " + a.Plz + " " + a.Ort)),
-                    string.Join(",", read.ComEntries.Select(k => k.PersKTyp.Name + ":" + k.Eintrag).OrderBy(k => k)));
+                    string.Join(",", read.ComEntries.Select(k => k.PersKTyp.Name + ":" + k.Eintrag).OrderBy(k => k)), Encoding.GetEncoding(1252).GetString(stream.ToArray()));
             });
 
             Assert.Equal("Frau Floria Rossi, Soprano", result[0]);
-            Assert.Equal("Via Roma 1 00100 Roma", result[1]);
+            Assert.Equal("Lindenstraße 1 00100 Roma", result[1]);
             Assert.Equal("E-Mail:floria@example.org,Mobile:+39 333 123", result[2]);
+            Assert.Contains("ADR;CHARSET=windows-1252:;;Lindenstraße 1;", result[3]); // so that other readers decode it as written
         }
 
         [Fact]
