@@ -316,13 +316,16 @@ namespace Jalbeno.Tests.Export
                 page.SaveSettings();
 
                 var saved = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().GetGlobalSetting<ExportNotificationSettings>();
+                var conditions = (DevExpress.XtraEditors.LookUpEdit)control.GetType().GetField("cboWriteToLogCondition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
                 Hand(saved.WriteToLogEnabled + " " + saved.WriteToLogCondition + " " + saved.EmailReceiver,
-                     ts_DataSetting_C.GetGlobalSetting("Export", "HideObsoleteExportProviders", true).ToString());
+                     ts_DataSetting_C.GetGlobalSetting("Export", "HideObsoleteExportProviders", true).ToString(),
+                     string.Join(",", ((System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ExportNotifyCondition, string>>)conditions.Properties.DataSource).Select(c => c.Value)));
                 ts_DataSetting_C.SetGlobalSetting("Export", "HideObsoleteExportProviders", true);
             });
 
             Assert.Equal("True ExportFailed plan@example.org", result[0]);
             Assert.Equal("False", result[1]);
+            Assert.Equal("Export succeeded,Export failed", result[2]);
         }
 
         [Fact]
