@@ -13,7 +13,7 @@ namespace Jalbeno.Core.Forms.Views
 {
     /// <summary>
     /// The preview of a report (a TSDocumentReportBase): its settings control above, "Show" builds the report's
-    /// document after its filter (CreateFilter) and shows it in the print preview. The report is the PropertyBag's
+    /// document after its filter (CreateFilter) and shows it in the print preview (a report's own PrintDocument as it is). The report is the PropertyBag's
     /// "report", or a new one of the type "reporttype" names (TsDocumentPreviewViewConfiguration.ReportType); an artistic
     /// report (ITSDocumentArtisticReport) is shown chosen in the artistic report selection;
     /// "mailfunction" is what mails a document of the preview (saved as PDF); "pdf", "word" and "odt" tell which
