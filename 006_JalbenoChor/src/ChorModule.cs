@@ -64,8 +64,7 @@ namespace Jalbeno.Chor
             m_registrar.RegisterView(new TsDocumentPreviewViewConfiguration
             {
                 Id = "jalbeno.output.personsreportsview",
-                ReportType = "Jalbeno.Core.Forms.Plan.PersonsReport, TS_Core.Forms",
-                PropertyBag = { { "word", true } }
+                ReportType = "Jalbeno.Core.Forms.Plan.PersonsReport, TS_Core.Forms"
             })
                 .WithCommand(new ShowViewCommandConfiguration { Id = "jalbeno.output.showpersonsreportsview" })
                 .AsAction(new OutputChildActionConfiguration

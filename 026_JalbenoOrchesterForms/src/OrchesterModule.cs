@@ -54,8 +54,7 @@ namespace Jalbeno.Orchester.Forms
             m_registrar.RegisterView(new TsDocumentPreviewViewConfiguration
             {
                 Id = "jalbeno.output.personsreportsview",
-                ReportType = "Jalbeno.Core.Forms.Plan.PersonsReport, TS_Core.Forms",
-                PropertyBag = { { "word", true } }
+                ReportType = "Jalbeno.Core.Forms.Plan.PersonsReport, TS_Core.Forms"
             })
             .WithCommand(new ShowViewCommandConfiguration { Id="jalbeno.output.showpersonsreportsview"})
             .AsAction(new OutputChildActionConfiguration

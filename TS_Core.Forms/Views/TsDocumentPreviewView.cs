@@ -131,14 +131,12 @@ namespace Jalbeno.Core.Forms.Views
             m_mailDocument(this, new MaildocumentEventArgs(path));
         }
 
-        /// <summary>Saves the report's document shown in the format where the user chooses (a report's own C1PrintDocument as Word).</summary>
+        /// <summary>Saves the report's document shown in the format where the user chooses.</summary>
         private void SaveReport(Framework.Tools.ts_FileTools.FileFormat fileFormat)
         {
-            var output = Dependency.Resolve<Core.Documents.IDocumentOutputService>();
-            if (m_reportDocument != null)
-                output.SaveDocument(fileFormat, m_report.Caption, m_reportDocument, true, this);
-            else if (Document != null && fileFormat == Framework.Tools.ts_FileTools.FileFormat.Word)
-                output.SaveDocument(fileFormat, m_report.Caption, file => Document.Export(file, C1.C1Preview.Export.ExportProviders.DocxExportProvider, OutputRange.All, false));
+            if (m_reportDocument == null)
+                return;
+            Dependency.Resolve<Core.Documents.IDocumentOutputService>().SaveDocument(fileFormat, m_report.Caption, m_reportDocument, true, this);
         }
 
         /// <summary>Builds the report's document after its settings and shows it; false (with the reason shown) when the settings do not do, or when the report gives no document.</summary>

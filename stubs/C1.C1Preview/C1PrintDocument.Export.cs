@@ -1,11 +1,7 @@
 // Stand-in for C1.C1Preview.C1PrintDocument (ComponentOne C1Preview, not served): the export of the
-// generated pages into a PDF file (written with PDFsharp), one PDF page per page, or into a Word file
-// (DOCX, written with the Open XML SDK), a paragraph per line and a page break between the pages.
+// generated pages into a PDF file (written with PDFsharp), one PDF page per page.
 using System.Drawing;
-using System.Linq;
 using C1.C1Preview.Export;
-using DocumentFormat.OpenXml.Packaging;
-using W = DocumentFormat.OpenXml.Wordprocessing;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 
@@ -18,11 +14,6 @@ namespace C1.C1Preview
             if (pages.Count == 0)
             {
                 Generate();
-            }
-            if (exportProvider == ExportProviders.DocxExportProvider)
-            {
-                ExportDocx(fileName);
-                return;
             }
             global::Aspose.Words.Io.PdfFontResolver.Install();
             using (PdfDocument pdf = new PdfDocument())
@@ -47,22 +38,6 @@ namespace C1.C1Preview
                     }
                 }
                 pdf.Save(fileName);
-            }
-        }
-
-        private void ExportDocx(string fileName)
-        {
-            using (WordprocessingDocument docx = WordprocessingDocument.Create(fileName, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
-            {
-                var body = new W.Body();
-                for (int i = 0; i < pages.Count; i++)
-                {
-                    if (i > 0)
-                        body.Append(new W.Paragraph(new W.Run(new W.Break { Type = W.BreakValues.Page })));
-                    body.Append(PageText.Lines(pages[i], Style.Font, pages.Count).Select(line => new W.Paragraph(new W.Run(line.Key.Split('\t').SelectMany((cell, c) =>
-                        new DocumentFormat.OpenXml.OpenXmlElement[] { c == 0 ? null : new W.TabChar(), new W.Text(cell) { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve } }.Where(e => e != null))))));
-                }
-                docx.AddMainDocumentPart().Document = new W.Document(body);
             }
         }
     }

@@ -81,14 +81,6 @@ namespace Jalbeno.Tests.Chor
                         all(view).OfType<Button>().Single(b => b.Text == "Show").PerformClick();
                         var texts = Texts(view.Document.Body).ToList();
                         results.Add((view.Document == report.Document) + " " + texts[0] + " " + texts.Contains("Clara Coro") + " " + texts[texts.IndexOf("05.03.") + 1]);
-                        // The Word button writes the time sheet shown where the save dialog says.
-                        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "persons-report-test.docx");
-                        System.IO.File.Delete(file);
-                        using (Jalbeno.Tests.PersoForms.RosterPreviewTests.AnswerSaveDialog(file))
-                            all(view).OfType<C1.Win.C1Preview.C1PrintPreviewControl>().Single().ToolBars.File.ToolStrip.Items["Word"].PerformClick();
-                        using (var docx = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
-                        using (var xml = new System.IO.StreamReader(docx.GetInputStream(docx.GetEntry("word/document.xml"))))
-                            results.Add(xml.ReadToEnd().Contains("Clara Coro").ToString());
                     }
                     catch (Exception exception)
                     {
@@ -110,7 +102,7 @@ namespace Jalbeno.Tests.Chor
                 Hand(results.ToArray());
             }));
 
-            Assert.Equal(new[] { "RapportPrint", "854001", "True Time sheet True " + 2.0.ToString("N1"), "True" }, result);
+            Assert.Equal(new[] { "RapportPrint", "854001", "True Time sheet True " + 2.0.ToString("N1") }, result);
         }
 
         /// <summary>The texts of a render object: its own, its table cells' and its children's.</summary>

@@ -20,24 +20,6 @@ namespace Jalbeno.Tests.PersoForms
     [Collection(ProgramStart.Collection)]
     public class RosterPreviewTests
     {
-        /// <summary>Answers the next save dialog with the file (its timer looks for the dialog while the caller waits in it).</summary>
-        internal static Timer AnswerSaveDialog(string file)
-        {
-            var saveDialog = new Timer { Interval = 200 };
-            saveDialog.Tick += (sender, e) =>
-            {
-                Form save = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
-                if (save == null) return;
-                saveDialog.Stop();
-                Func<Control, Control[]> all = null;
-                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child))).ToArray();
-                all(save).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                all(save).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
-            };
-            saveDialog.Start();
-            return saveDialog;
-        }
-
         [Fact]
         public void RosterPrintDialogPreviewShowsTheRosterWithItsMailAndWordButtonsAndSavesItAsOdt()
         {
@@ -79,7 +61,18 @@ namespace Jalbeno.Tests.PersoForms
                     File.Delete(file);
                     ((ToolStripDropDownButton)actions.Items["cmdPrint"]).DropDownItems["cmdPrintRoster"].PerformClick();
                     dialog = Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrintRosterDialog>().Single();
-                    Timer saveDialog = AnswerSaveDialog(file);
+                    var saveDialog = new Timer { Interval = 200 };
+                    saveDialog.Tick += (sender, e) =>
+                    {
+                        Form save = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                        if (save == null) return;
+                        saveDialog.Stop();
+                        Func<Control, Control[]> all = null;
+                        all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child))).ToArray();
+                        all(save).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        all(save).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
+                    };
+                    saveDialog.Start();
                     var outputs = (ContextMenuStrip)dialog.GetType().GetField("cmuOK", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
                     outputs.Items.Cast<ToolStripItem>().Single(i => (OutputFunction)i.Tag == OutputFunction.ODT).PerformClick();
                     saveDialog.Dispose();

@@ -4,6 +4,5 @@ namespace C1.C1Preview.Export
     public static class ExportProviders
     {
         public static readonly ExportProvider PdfExportProvider = new ExportProvider();
-        public static readonly ExportProvider DocxExportProvider = new ExportProvider();
     }
 }
