@@ -13,7 +13,7 @@ namespace Jalbeno.Core.Forms.Views
 {
     /// <summary>
     /// The preview of a report (a TSDocumentReportBase): its settings control above, "Show" builds the report's
-    /// document after its filter (CreateFilter) and shows it in the print preview. The report is the PropertyBag's
+    /// document after its filter (CreateFilter) and shows it in the print preview (a report's own PrintDocument as it is). The report is the PropertyBag's
     /// "report", or a new one of the type "reporttype" names (TsDocumentPreviewViewConfiguration.ReportType); an artistic
     /// report (ITSDocumentArtisticReport) is shown chosen in the artistic report selection;
     /// "mailfunction" is what mails a document of the preview (saved as PDF); "pdf", "word" and "odt" tell which
@@ -148,6 +148,13 @@ namespace Jalbeno.Core.Forms.Views
                 if (!string.IsNullOrEmpty(message))
                     Dependency.Resolve<IMessageService>().ShowWarning(message);
                 return false;
+            }
+            // A report that builds a C1PrintDocument itself (the persons reports) is shown as it is.
+            m_reportDocument = null;
+            if (m_report.PrintDocument != null)
+            {
+                m_preview.Document = m_report.PrintDocument;
+                return true;
             }
             // A report with nothing to show gives no document (e.g. a roster without departments or layout).
             m_reportDocument = m_report.GetDocument();

@@ -160,8 +160,9 @@ namespace Jalbeno.Tests.Export
             Assert.Contains("\"920001\",\"Tosca\"", files[1]);
             Assert.Contains("\"920001\"", files[2]);
             Assert.Equal("True", files[3]);
-            // The tables are named in metaData.xml (the ExportViewer lists them by these names).
+            // The tables are named in metaData.xml, each of them (the ExportViewer lists them by these names).
             Assert.Contains("Culture=\"en\" Value=\"Productions\"", files[4]);
+            Assert.Empty(System.Xml.Linq.XDocument.Parse(files[4]).Root.Elements("CsvFile").Where(f => f.Element("LocalizedNames") == null).Select(f => (string)f.Attribute("Name")));
         }
 
         [Fact]
@@ -315,13 +316,16 @@ namespace Jalbeno.Tests.Export
                 page.SaveSettings();
 
                 var saved = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().GetGlobalSetting<ExportNotificationSettings>();
+                var conditions = (DevExpress.XtraEditors.LookUpEdit)control.GetType().GetField("cboWriteToLogCondition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
                 Hand(saved.WriteToLogEnabled + " " + saved.WriteToLogCondition + " " + saved.EmailReceiver,
-                     ts_DataSetting_C.GetGlobalSetting("Export", "HideObsoleteExportProviders", true).ToString());
+                     ts_DataSetting_C.GetGlobalSetting("Export", "HideObsoleteExportProviders", true).ToString(),
+                     string.Join(",", ((System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ExportNotifyCondition, string>>)conditions.Properties.DataSource).Select(c => c.Value)));
                 ts_DataSetting_C.SetGlobalSetting("Export", "HideObsoleteExportProviders", true);
             });
 
             Assert.Equal("True ExportFailed plan@example.org", result[0]);
             Assert.Equal("False", result[1]);
+            Assert.Equal("Export succeeded,Export failed", result[2]);
         }
 
         [Fact]
