@@ -8,8 +8,9 @@ using Jalbeno.Framework.Converter.Interfaces;
 namespace Jalbeno.Core.FieldConverter
 {
     /// <summary>
-    /// The fields of contacts ("person."): names, salutations, birthday, category, communication
-    /// (without secret entries when the setting "HideSecretComEntries" is true), "address." of the
+    /// The fields of contacts ("person."): names, salutations, birthday, category, communication (the first
+    /// entry of a kind, or the private or business ones joined, as the address plan's "phones" and "phonecoms";
+    /// without secret entries when the setting "HideSecretComEntries" is true), "address." of the
     /// primary address, "primarycontact." of the primary company and "supplementarydata$Name" of the
     /// additional data of that name.
     /// </summary>
@@ -60,6 +61,14 @@ namespace Jalbeno.Core.FieldConverter
                     new DynamicConverterField<ts_DataPersonal>("faxcom", (p, s) => Com(p, ts_DataKomTyp.KomTyp.Fax)),
                     new DynamicConverterField<ts_DataPersonal>("email", (p, s) => Com(p, ts_DataKomTyp.KomTyp.EMail)),
                     new DynamicConverterField<ts_DataPersonal>("homepage", (p, s) => Com(p, ts_DataKomTyp.KomTyp.Homepage)),
+                    new DynamicConverterField<ts_DataPersonal>("phones", (p, s) => Coms(p, ts_DataKomTyp.KomTyp.Telefon, false)),
+                    new DynamicConverterField<ts_DataPersonal>("phonecoms", (p, s) => Coms(p, ts_DataKomTyp.KomTyp.Telefon, true)),
+                    new DynamicConverterField<ts_DataPersonal>("mobilephones", (p, s) => Coms(p, ts_DataKomTyp.KomTyp.Handy, false)),
+                    new DynamicConverterField<ts_DataPersonal>("mobilephonecoms", (p, s) => Coms(p, ts_DataKomTyp.KomTyp.Handy, true)),
+                    new DynamicConverterField<ts_DataPersonal>("faxs", (p, s) => Coms(p, ts_DataKomTyp.KomTyp.Fax, false)),
+                    new DynamicConverterField<ts_DataPersonal>("faxcoms", (p, s) => Coms(p, ts_DataKomTyp.KomTyp.Fax, true)),
+                    new DynamicConverterField<ts_DataPersonal>("emails", (p, s) => Coms(p, ts_DataKomTyp.KomTyp.EMail, false)),
+                    new DynamicConverterField<ts_DataPersonal>("emailcoms", (p, s) => Coms(p, ts_DataKomTyp.KomTyp.EMail, true)),
                     new DynamicConverterField<ts_DataPersonal>("street", (p, s) => p.Str),
                     new DynamicConverterField<ts_DataPersonal>("zip", (p, s) => p.PLZ),
                     new DynamicConverterField<ts_DataPersonal>("city", (p, s) => p.Ort),
@@ -98,12 +107,22 @@ namespace Jalbeno.Core.FieldConverter
         /// <summary>The first entry of the kind (business ones last); secret ones are left out when the settings say so.</summary>
         private string Com(ts_DataPersonal person, ts_DataKomTyp.KomTyp kind)
         {
+            ts_DataKom entry = Entries(person, kind).OrderBy(c => c.PersKTyp.IsCommercial ? 1 : 0).ThenBy(c => c.Sort).FirstOrDefault();
+            return entry == null ? string.Empty : entry.Eintrag;
+        }
+
+        /// <summary>The private or the business entries of the kind (the address plan's "phones", "phonecoms"...), joined by ", ".</summary>
+        private string Coms(ts_DataPersonal person, ts_DataKomTyp.KomTyp kind, bool commercial)
+        {
+            return string.Join(", ", Entries(person, kind).Where(c => c.PersKTyp.IsCommercial == commercial).OrderBy(c => c.Sort).Select(c => c.Eintrag));
+        }
+
+        /// <summary>The entries of the kind; secret ones are left out when the settings say so.</summary>
+        private IEnumerable<ts_DataKom> Entries(ts_DataPersonal person, ts_DataKomTyp.KomTyp kind)
+        {
             object hide;
             bool hideSecret = SettingsDictionary.TryGetValue("HideSecretComEntries", out hide) && hide is bool && (bool)hide;
-            ts_DataKom entry = person.ComEntries
-                .Where(c => !c.IsDeleted && c.PersKTyp != null && c.PersKTyp.KTyp == kind && !(hideSecret && c.IsSecret))
-                .OrderBy(c => c.PersKTyp.IsCommercial ? 1 : 0).ThenBy(c => c.Sort).FirstOrDefault();
-            return entry == null ? string.Empty : entry.Eintrag;
+            return person.ComEntries.Where(c => !c.IsDeleted && c.PersKTyp != null && c.PersKTyp.KTyp == kind && !(hideSecret && c.IsSecret));
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Jalbeno.Tests.ContactForms
         private static void DeleteTestRows(TsDBA db)
         {
             TestRows.Delete(db, 830000, 839999, "DienstplanEintrag:ContractID", "PersContractRolle:ContractID", "PersContractPerso:ContractID", "PersContract:ContractID", "AB:ABId", "DienstplanArten:DienstplanArtenId",
-                                                "Qualification_Person:PersNr", "Qualification:QualificationID", "SalaryLevelData:SalaryLevelId", "SalaryLevel:SalaryLevelId", "Personal:PersNr",
+                                                "Qualification_Person:PersNr", "Qualification:QualificationID", "SalaryLevelData:SalaryLevelId", "SalaryLevel:SalaryLevelId", "Kom:KomID", "KomTyp:KomTypID", "Personal:PersNr",
                                                 "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID");
             db.ExecuteNonQuery("DELETE FROM AddressDisplay WHERE AddressPlanColId IN (SELECT c.AddressPlanColId FROM AddressPlanCol c JOIN AddressPlan p ON p.AddressPlanId = c.AddressPlanId WHERE p.Name = 'Contact forms test')");
             db.ExecuteNonQuery("DELETE FROM AddressPlanCol WHERE AddressPlanId IN (SELECT p.AddressPlanId FROM AddressPlan p WHERE p.Name = 'Contact forms test')");
@@ -240,6 +240,9 @@ namespace Jalbeno.Tests.ContactForms
                 db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
                     db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
                 db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, GruppeID) VALUES (836001, 'Ada', 'Planner', 'Planner, Ada', 836001), (836002, 'Ben', 'Planner', 'Planner, Ben', 836001)");
+                // Ada's phone and mobile.
+                db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsCommercial) VALUES (836001, 'Telefon', 1, FALSE), (836002, 'Mobil', 4, FALSE)");
+                db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (836001, 836001, 836001, '030 123'), (836002, 836001, 836002, '0170 456')");
                 ts_evt.BasicCache.Clear();
                 // A phone list made by the wizard, owned by the group.
                 var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
@@ -283,7 +286,7 @@ namespace Jalbeno.Tests.ContactForms
                 Hand(results.ToArray());
             });
 
-            Assert.Equal(new[] { "True", "Title|First name|Last name|Phone (private)|Phone (business)|Mobile", "|Ada|Planner|||", "|Ben|Planner|||" }, result);
+            Assert.Equal(new[] { "True", "Title|First name|Last name|Phone (private)|Phone (business)|Mobile", "|Ada|Planner|030 123||0170 456 \\n", "|Ben|Planner|||" }, result);
         }
 
         [Fact]
