@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Jalbeno.Chor.Forms;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms.Regions;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
-using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
-using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
 
 namespace Jalbeno.Dispo.Forms.Productions
@@ -68,8 +65,7 @@ namespace Jalbeno.Dispo.Forms.Productions
             Size = new System.Drawing.Size(900, 600);
 
             ProductionPages.FillSeasons(cboSeason);
-            cboDepartment.DataSource = ts_evt.BasicCache.GetData_C<ts_DataDienstplanArten_C>(ts_BasicData.Departments).ToList();
-            cboDepartment.SelectedIndex = -1;
+            ProductionPages.FillDepartments(cboDepartment);
             LoadProductions();
 
             cboSeason.SelectedIndexChanged += cboSeason_SelectedIndexChanged;
@@ -89,8 +85,7 @@ namespace Jalbeno.Dispo.Forms.Productions
         {
             ts_DataSpielzeit season = CurrentSeason;
             cboProduction.DataSource = ProductionPages.ProductionsOf(season);
-            foreach (DepartmentInfoProductionPage page in m_pages.OfType<DepartmentInfoProductionPage>())
-                page.CurrentSeason = season;
+            ProductionPages.ShowSeason(m_pages, season);
             ShowProduction();
         }
 
@@ -106,9 +101,7 @@ namespace Jalbeno.Dispo.Forms.Productions
 
         private void cboDepartment_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var department = cboDepartment.SelectedItem as ts_DataDienstplanArten;
-            foreach (DepartmentInfoProductionPage page in m_pages.OfType<DepartmentInfoProductionPage>())
-                page.CurrentDepartment = department;
+            ProductionPages.ShowDepartment(m_pages, cboDepartment.SelectedItem as ts_DataDienstplanArten);
             ShowProduction();
         }
 

@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Jalbeno.Chor.Forms;
 using Jalbeno.Core;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Perso;
 
 namespace Jalbeno.Dispo.Forms.Productions
 {
@@ -22,6 +24,27 @@ namespace Jalbeno.Dispo.Forms.Productions
             cboSeason.DataSource = seasons;
             ts_DataSpielzeit current = ts_DataSpielzeit_C.GetCurrentOrBesetFittingSeason();
             cboSeason.SelectedItem = current == null ? null : seasons.FirstOrDefault(s => s.SpzNr == current.SpzNr);
+        }
+
+        /// <summary>Fills the picker with the departments, none chosen.</summary>
+        public static void FillDepartments(ComboBox cboDepartment)
+        {
+            cboDepartment.DataSource = ts_evt.BasicCache.GetData_C<ts_DataDienstplanArten_C>(ts_BasicData.Departments).ToList();
+            cboDepartment.SelectedIndex = -1;
+        }
+
+        /// <summary>Hands the season to the Department pages (006), which save their notes before it changes.</summary>
+        public static void ShowSeason(IEnumerable<IProductionPage> pages, ts_DataSpielzeit season)
+        {
+            foreach (DepartmentInfoProductionPage page in pages.OfType<DepartmentInfoProductionPage>())
+                page.CurrentSeason = season;
+        }
+
+        /// <summary>Hands the department to the Department pages (006), whose cast and notes are the department's.</summary>
+        public static void ShowDepartment(IEnumerable<IProductionPage> pages, ts_DataDienstplanArten department)
+        {
+            foreach (DepartmentInfoProductionPage page in pages.OfType<DepartmentInfoProductionPage>())
+                page.CurrentDepartment = department;
         }
 
         /// <summary>The productions of the season; none without a season.</summary>

@@ -70,8 +70,9 @@ namespace Jalbeno.Tests.DispoForms
         }
 
         /// <summary>
-        /// The productions view, opened through its command, lists the season's productions; the selected one is handed to
-        /// the production pages, the Department page (006) among them, which the view saves.
+        /// The productions view, opened through its command, lists the season's productions; the selected one, the season and
+        /// the department picked are handed to the production pages, the Department page (006) among them: its cast grid is
+        /// enabled and the view saves the department's note on the production.
         /// </summary>
         [Fact]
         public void ProductionsViewHandsTheSelectedProductionToItsDepartmentPage()
@@ -94,19 +95,24 @@ namespace Jalbeno.Tests.DispoForms
                     productions.SelectedItem = ((List<ts_DataStueck>)productions.DataSource).Single(p => p.SNr == Key);
                     var tabs = (TabControl)view.Controls.Find("tabPages", true).Single();
                     IProductionPage page = Field<List<IProductionPage>>(view, "m_pages").Single(p => p.Section == "Department");
+                    var department = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
+                    department.SelectedItem = ((List<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>)department.DataSource).Single(d => d.DienstplanArtenID == Key);
+                    view.Controls.Find("txtNote", true).Single().Text = "Season note";
                     ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
                     return new[]
                     {
                         string.Join(",", ((List<ts_DataStueck>)productions.DataSource).Select(p => p.Originaltitel)),
                         tabs.TabPages.Cast<TabPage>().Any(t => t.Controls.Contains(page.ProductionControl)).ToString(),
                         page.CurrentProduction.Originaltitel,
+                        view.Controls.Find("fg", true).Single().Parent.Enabled.ToString(),
+                        string.Join("|", db.Load("SELECT Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 AND SpzNr = @p0", r => r[0].ToString(), Key)),
                         string.Join("|", messages.Messages)
                     };
                 });
                 DeleteTestRows(db);
             });
 
-            Assert.Equal(new[] { "Dispo forms opera", "True", "Dispo forms opera", "" }, result);
+            Assert.Equal(new[] { "Dispo forms opera", "True", "Dispo forms opera", "True", "Season note", "" }, result);
         }
     
         /// <summary>
