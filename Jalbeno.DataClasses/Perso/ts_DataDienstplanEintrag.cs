@@ -602,13 +602,16 @@ namespace Jalbeno.DataClasses.Perso
             return new object[] { VertragsNr, DienstplanEintragArtId, Datum, m_v1, m_b1, m_v2, m_b2, m_v3, m_b3, AZTNr1, AZTNr2, AZTNr3, Bemerkung, ShiftNote2, ShiftNote3, NoPause, AzBerechnen, Ft, WorkingMinutes, TotalWorkingMinutes, RegularWorkingTimeMinutes, WorkingMinutesShift1, WorkingMinutesShift2, CostUnitID, m_colors[0], m_colors[1], m_colors[2], m_colors[3], m_colors[4], m_colors[5], DayOffCredit, (int)Status1 };
         }
 
-        /// <summary>Inserts a new row or updates the existing one; an entry without shifts, types and notes is deleted instead. False with the error message when the database refuses.</summary>
+        /// <summary>A bonus is booked on the entry (ts_DataZulagenDienstplan.DienstplanEintrag), so it is stored without shifts too.</summary>
+        internal bool HasBookedBonus { get; set; }
+
+        /// <summary>Inserts a new row or updates the existing one; an entry without shifts, types, notes and bonuses is deleted instead. False with the error message when the database refuses.</summary>
         public bool Save(out string error)
         {
             error = null;
             try
             {
-                if (!HasArbeitszeitTypen() && !HasArbeitszeit() && string.IsNullOrEmpty(Bemerkung) && string.IsNullOrEmpty(ShiftNote2) && string.IsNullOrEmpty(ShiftNote3))
+                if (!HasBookedBonus && !HasArbeitszeitTypen() && !HasArbeitszeit() && string.IsNullOrEmpty(Bemerkung) && string.IsNullOrEmpty(ShiftNote2) && string.IsNullOrEmpty(ShiftNote3))
                 {
                     if (!IsNew)
                         Delete();

@@ -100,8 +100,12 @@ namespace Jalbeno.DataClasses.Perso
             get { return m_entry ?? (m_entry = new ts_DataDienstplanEintrag_C(Connection, DienstplanID).FirstOrDefault()); }
             set
             {
+                // Null only drops the entry read, so the next read loads it anew (ZulagenManager.SaveZulage).
                 m_entry = value;
+                if (value == null)
+                    return;
                 DienstplanID = value.DienstplanID;
+                value.HasBookedBonus = true;
             }
         }
 

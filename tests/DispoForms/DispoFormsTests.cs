@@ -29,7 +29,8 @@ namespace Jalbeno.Tests.DispoForms
 
         private static void DeleteTestRows(TsDBA db)
         {
-            TestRows.Delete(db, 870000, 879999, "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "CountDown:Snr", "CountDownArt:CountDownArtID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
+            TestRows.Delete(db, 870000, 879999, "ZulagenDienstplan:ZulageID", "DienstplanEintrag:ContractID", "TourContract:TourID", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId",
+                                                "PersoParameter:PersoParameterID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "CountDown:Snr", "CountDownArt:CountDownArtID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
                                                 "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID");
         }
 
@@ -188,7 +189,8 @@ namespace Jalbeno.Tests.DispoForms
 
         /// <summary>
         /// The tour management view, opened through its command, lists the tours of the user's owner group in the statuses
-        /// the group edits; the button moves the selected tour to its next status, a double click opens its details.
+        /// the group edits; the button moves the selected tour to its next status, a double click opens its details, whose
+        /// button writes the tour's bonuses into its member's duty roster (on days without duties too).
         /// </summary>
         [Fact]
         public void TourManagementSetsTheNextStatusAndOpensTheTourDetails()
@@ -207,6 +209,12 @@ namespace Jalbeno.Tests.DispoForms
                 db.ExecuteNonQuery("INSERT INTO Tour (TourID, Title, StartDate, EndDate, TourStatusID, GruppeID) VALUES (@p0, 'Dispo forms tour', @p1, @p2, @p0, @p0)", Key, new DateTime(2032, 3, 1), new DateTime(2032, 3, 5));
                 db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name) VALUES (@p0, 'Dispo forms travel')", Key);
                 db.ExecuteNonQuery("INSERT INTO TourBonus (TourID, ZulageID, DefaultValue) VALUES (@p0, @p0, 25)", Key);
+                // A member of the tour: a staff contract of a type with staff parameters in a work area of a department.
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (@p0, 'Dispo forms department', @p0); INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Dispo forms area', @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (@p0, 'Dispo forms staff', 0, TRUE); INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId) VALUES (@p0, 'Tina', 'Tour', 'Tour, Tina', @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO PersoParameter (PersoParameterID, Name) VALUES (@p0, 'Dispo forms tariff'); INSERT INTO PersContractType (VorlagenId, Name, PersoParameterID) VALUES (@p0, 'Dispo forms staff', @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId, GruppeID) VALUES (@p0, @p0, @p1, @p0, @p0); INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", Key, new DateTime(2032, 1, 1));
+                db.ExecuteNonQuery("INSERT INTO TourContract (TourID, ContractID) VALUES (@p0, @p0)", Key);
                 ts_evt.BasicCache.Clear();
                 InMainWindow(shell, window =>
                 {
@@ -221,17 +229,21 @@ namespace Jalbeno.Tests.DispoForms
                         .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, tourRow().Index) });
                     var details = Find<Jalbeno.Dispo.Forms.Tours.TourDetailsView>(window);
                     var bonuses = (DataGridView)details.Controls.Find("dgvBonuses", true).Single();
+                    // The bonus's default value is written into the member's roster for each day of the tour.
+                    ((Button)details.Controls.Find("btnCreateBonuses", true).Single()).PerformClick();
                     return new[]
                     {
                         status, db.ExecuteScalar("SELECT TourStatusID FROM Tour WHERE TourID = @p0", Key).ToString(),
                         details.Caption, details.Controls.Find("lblStatus", true).Single().Text,
-                        string.Join(",", bonuses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value))
+                        string.Join(",", bonuses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value)),
+                        string.Join(",", db.Load("SELECT e.Datum, z.Wert FROM ZulagenDienstplan z JOIN DienstplanEintrag e ON e.DienstplanEintragId = z.DienstplanID WHERE z.ZulageID = @p0 ORDER BY e.Datum",
+                            r => r.GetDateTime(0).Day + "=" + r.GetValue(1), Key))
                     };
                 });
                 DeleteTestRows(db);
             });
 
-            Assert.Equal(new[] { "Approved", "870002", "Dispo forms tour", "Status: Approved", "Dispo forms travel=25" }, result);
+            Assert.Equal(new[] { "Approved", "870002", "Dispo forms tour", "Status: Approved", "Dispo forms travel=25", "1=25,2=25,3=25,4=25,5=25" }, result);
         }
 
         /// <summary>A performance of the production on Wednesday 12 May 2032, 19:30 to 22:00, on its own stage.</summary>
