@@ -29,7 +29,8 @@ namespace Jalbeno.Tests.DispoForms
 
         private static void DeleteTestRows(TsDBA db)
         {
-            TestRows.Delete(db, 870000, 879999, "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "CountDown:Snr", "CountDownArt:CountDownArtID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
+            TestRows.Delete(db, 870000, 879999, "ZulagenDienstplan:ZulageID", "DienstplanEintrag:ContractID", "TourContract:TourID", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId",
+                                                "PersoParameter:PersoParameterID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "TourBonus:TourID", "Zulagen:ZulageID", "Tour:TourID", "TourStatusGroup:GruppeID", "TourStatus:TourStatusID", "LogConfirmation:HistoryID", "ActivityHistory:HistoryID", "ProductionDepartmentInfo:Snr", "CountDown:Snr", "CountDownArt:CountDownArtID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Buehne:Nr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr",
                                                 "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID");
         }
 
@@ -70,8 +71,9 @@ namespace Jalbeno.Tests.DispoForms
         }
 
         /// <summary>
-        /// The productions view, opened through its command, lists the season's productions; the selected one is handed to
-        /// the production pages, the Department page (006) among them, which the view saves.
+        /// The productions view, opened through its command, lists the season's productions; the selected one, the season and
+        /// the department picked are handed to the production pages, the Department page (006) among them: its cast grid is
+        /// enabled and the view saves the department's note on the production.
         /// </summary>
         [Fact]
         public void ProductionsViewHandsTheSelectedProductionToItsDepartmentPage()
@@ -94,19 +96,24 @@ namespace Jalbeno.Tests.DispoForms
                     productions.SelectedItem = ((List<ts_DataStueck>)productions.DataSource).Single(p => p.SNr == Key);
                     var tabs = (TabControl)view.Controls.Find("tabPages", true).Single();
                     IProductionPage page = Field<List<IProductionPage>>(view, "m_pages").Single(p => p.Section == "Department");
+                    var department = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
+                    department.SelectedItem = ((List<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>)department.DataSource).Single(d => d.DienstplanArtenID == Key);
+                    view.Controls.Find("txtNote", true).Single().Text = "Season note";
                     ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
                     return new[]
                     {
                         string.Join(",", ((List<ts_DataStueck>)productions.DataSource).Select(p => p.Originaltitel)),
                         tabs.TabPages.Cast<TabPage>().Any(t => t.Controls.Contains(page.ProductionControl)).ToString(),
                         page.CurrentProduction.Originaltitel,
+                        view.Controls.Find("fg", true).Single().Parent.Enabled.ToString(),
+                        string.Join("|", db.Load("SELECT Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 AND SpzNr = @p0", r => r[0].ToString(), Key)),
                         string.Join("|", messages.Messages)
                     };
                 });
                 DeleteTestRows(db);
             });
 
-            Assert.Equal(new[] { "Dispo forms opera", "True", "Dispo forms opera", "" }, result);
+            Assert.Equal(new[] { "Dispo forms opera", "True", "Dispo forms opera", "True", "Season note", "" }, result);
         }
     
         /// <summary>
@@ -182,7 +189,8 @@ namespace Jalbeno.Tests.DispoForms
 
         /// <summary>
         /// The tour management view, opened through its command, lists the tours of the user's owner group in the statuses
-        /// the group edits; the button moves the selected tour to its next status, a double click opens its details.
+        /// the group edits; the button moves the selected tour to its next status, a double click opens its details, whose
+        /// button writes the tour's bonuses into its member's duty roster (on days without duties too).
         /// </summary>
         [Fact]
         public void TourManagementSetsTheNextStatusAndOpensTheTourDetails()
@@ -201,6 +209,12 @@ namespace Jalbeno.Tests.DispoForms
                 db.ExecuteNonQuery("INSERT INTO Tour (TourID, Title, StartDate, EndDate, TourStatusID, GruppeID) VALUES (@p0, 'Dispo forms tour', @p1, @p2, @p0, @p0)", Key, new DateTime(2032, 3, 1), new DateTime(2032, 3, 5));
                 db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name) VALUES (@p0, 'Dispo forms travel')", Key);
                 db.ExecuteNonQuery("INSERT INTO TourBonus (TourID, ZulageID, DefaultValue) VALUES (@p0, @p0, 25)", Key);
+                // A member of the tour: a staff contract of a type with staff parameters in a work area of a department.
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (@p0, 'Dispo forms department', @p0); INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Dispo forms area', @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (@p0, 'Dispo forms staff', 0, TRUE); INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId) VALUES (@p0, 'Tina', 'Tour', 'Tour, Tina', @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO PersoParameter (PersoParameterID, Name) VALUES (@p0, 'Dispo forms tariff'); INSERT INTO PersContractType (VorlagenId, Name, PersoParameterID) VALUES (@p0, 'Dispo forms staff', @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId, GruppeID) VALUES (@p0, @p0, @p1, @p0, @p0); INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", Key, new DateTime(2032, 1, 1));
+                db.ExecuteNonQuery("INSERT INTO TourContract (TourID, ContractID) VALUES (@p0, @p0)", Key);
                 ts_evt.BasicCache.Clear();
                 InMainWindow(shell, window =>
                 {
@@ -215,17 +229,21 @@ namespace Jalbeno.Tests.DispoForms
                         .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, tourRow().Index) });
                     var details = Find<Jalbeno.Dispo.Forms.Tours.TourDetailsView>(window);
                     var bonuses = (DataGridView)details.Controls.Find("dgvBonuses", true).Single();
+                    // The bonus's default value is written into the member's roster for each day of the tour.
+                    ((Button)details.Controls.Find("btnCreateBonuses", true).Single()).PerformClick();
                     return new[]
                     {
                         status, db.ExecuteScalar("SELECT TourStatusID FROM Tour WHERE TourID = @p0", Key).ToString(),
                         details.Caption, details.Controls.Find("lblStatus", true).Single().Text,
-                        string.Join(",", bonuses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value))
+                        string.Join(",", bonuses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value)),
+                        string.Join(",", db.Load("SELECT e.Datum, z.Wert FROM ZulagenDienstplan z JOIN DienstplanEintrag e ON e.DienstplanEintragId = z.DienstplanID WHERE z.ZulageID = @p0 ORDER BY e.Datum",
+                            r => r.GetDateTime(0).Day + "=" + r.GetValue(1), Key))
                     };
                 });
                 DeleteTestRows(db);
             });
 
-            Assert.Equal(new[] { "Approved", "870002", "Dispo forms tour", "Status: Approved", "Dispo forms travel=25" }, result);
+            Assert.Equal(new[] { "Approved", "870002", "Dispo forms tour", "Status: Approved", "Dispo forms travel=25", "1=25,2=25,3=25,4=25,5=25" }, result);
         }
 
         /// <summary>A performance of the production on Wednesday 12 May 2032, 19:30 to 22:00, on its own stage.</summary>
