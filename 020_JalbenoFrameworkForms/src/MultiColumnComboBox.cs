@@ -53,11 +53,17 @@ namespace Jalbeno.Framework.Forms
         /// <summary>The text shown for an item that is null.</summary>
         public string NullString { get; set; }
 
-        /// <summary>The fields shown, comma-separated; empty: the display text alone.</summary>
+        /// <summary>The fields shown, comma-separated; empty: the display text alone. Without a DisplayMember the first is the display text.</summary>
         public string ColumnNames
         {
             get { return m_columnNames; }
-            set { m_columnNames = value ?? string.Empty; UpdateDropDownWidth(); }
+            set
+            {
+                m_columnNames = value ?? string.Empty;
+                if (DisplayMember.Length == 0 && Columns.Length > 0)
+                    DisplayMember = Columns[0];
+                UpdateDropDownWidth();
+            }
         }
 
         /// <summary>The widths of the columns, comma-separated; missing ones take ColumnWidthDefault.</summary>
@@ -97,6 +103,16 @@ namespace Jalbeno.Framework.Forms
                 return GetItemText(item);
             PropertyDescriptor property = TypeDescriptor.GetProperties(item)[column];
             return property == null ? string.Empty : Convert.ToString(property.GetValue(item), CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// As .NET's combo box: an object that is no item (such as the DBNull a binding sets for a null value)
+        /// leaves the selection as it is; Mono's clears it.
+        /// </summary>
+        public new object SelectedItem
+        {
+            get { return base.SelectedItem; }
+            set { if (value == null || Items.Contains(value)) base.SelectedItem = value; }
         }
 
         protected override void OnMeasureItem(MeasureItemEventArgs e)

@@ -5,7 +5,7 @@ namespace Jalbeno.Framework.Tools
 {
     public static partial class ts_Tools
     {
-        /// <summary>The values of an enum with their names (a value named twice once, under one of its names).</summary>
+        /// <summary>The values of an enum with their names, or the texts of their Description attributes (a value named twice once, under one of its names).</summary>
         public static IList<KeyValuePair<T, string>> EnumToList<T>()
         {
             var list = new List<KeyValuePair<T, string>>();
@@ -13,7 +13,10 @@ namespace Jalbeno.Framework.Tools
             {
                 T value = (T)Enum.Parse(typeof(T), name);
                 if (!list.Exists(p => p.Key.Equals(value)))
-                    list.Add(new KeyValuePair<T, string>(value, name));
+                {
+                    var description = (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(typeof(T).GetField(name), typeof(System.ComponentModel.DescriptionAttribute));
+                    list.Add(new KeyValuePair<T, string>(value, description == null ? name : description.Description));
+                }
             }
             return list;
         }

@@ -179,12 +179,15 @@ namespace Jalbeno.Tests.PersoForms
                 db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (@p0, @p1, @p2, @p3, @p0, @p0, @p0)", Key, DateTime.Today, DateTime.Today.AddHours(10), DateTime.Today.AddHours(13));
                 db.ExecuteNonQuery("INSERT INTO AuffTechAufgabe (AuffNr, ABGruppeID, Note) VALUES (@p0, @p0, 'Focus the lights')", Key);
                 ts_evt.BasicCache.Clear();
-                // The planner shows the department the user chose last.
-                ts_DataSetting_C.SetUserSetting("dradaNix", "DisplaySettings", new Jalbeno.Perso.BedarfsPlan.DradaNixSettings { DepartmentXml = Key, ShowActivitiyBoundTasks = true, ShowShift1 = true });
+                // No department chosen yet: the planner shows the first of the user's, and the user picks the test's.
+                ts_DataSetting_C.SetUserSetting("dradaNix", "DisplaySettings", new Jalbeno.Perso.BedarfsPlan.DradaNixSettings { DepartmentXml = -1, ShowActivitiyBoundTasks = true, ShowShift1 = true });
                 WithMainWindow(shell, window =>
                 {
                     MenuItem(window, "mainmenu.demos.showdradanixview").PerformClick();
                     var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.frmDradaNix>().Single();
+                    var departments = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
+                    Assert.NotNull(departments.SelectedItem);
+                    departments.SelectedItem = departments.Items.Cast<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>().Single(d => d.DienstplanArtenID == Key);
                     var tasks = (PlexityHide.GTP.Gantt)view.Controls.Find("ganttBottom", true).Single();
                     // The department's work group with the task of the day.
                     var row = PlexityHide.GTP.Gantt.GanttRowFromGridNode(tasks.GridProperties.RootNodes[0].SubNodes.Single());
