@@ -53,17 +53,11 @@ namespace Jalbeno.Framework.Forms
         /// <summary>The text shown for an item that is null.</summary>
         public string NullString { get; set; }
 
-        /// <summary>The fields shown, comma-separated; empty: the display text alone. Without a DisplayMember the first is the display text.</summary>
+        /// <summary>The fields shown, comma-separated; empty: the display text alone.</summary>
         public string ColumnNames
         {
             get { return m_columnNames; }
-            set
-            {
-                m_columnNames = value ?? string.Empty;
-                if (DisplayMember.Length == 0 && Columns.Length > 0)
-                    DisplayMember = Columns[0];
-                UpdateDropDownWidth();
-            }
+            set { m_columnNames = value ?? string.Empty; UpdateDropDownWidth(); }
         }
 
         /// <summary>The widths of the columns, comma-separated; missing ones take ColumnWidthDefault.</summary>
