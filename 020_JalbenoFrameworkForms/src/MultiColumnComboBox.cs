@@ -99,6 +99,16 @@ namespace Jalbeno.Framework.Forms
             return property == null ? string.Empty : Convert.ToString(property.GetValue(item), CultureInfo.CurrentCulture);
         }
 
+        /// <summary>
+        /// As .NET's combo box: an object that is no item (such as the DBNull a binding sets for a null value)
+        /// leaves the selection as it is; Mono's clears it.
+        /// </summary>
+        public new object SelectedItem
+        {
+            get { return base.SelectedItem; }
+            set { if (value == null || Items.Contains(value)) base.SelectedItem = value; }
+        }
+
         protected override void OnMeasureItem(MeasureItemEventArgs e)
         {
             base.OnMeasureItem(e);

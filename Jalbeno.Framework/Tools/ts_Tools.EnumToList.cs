@@ -6,7 +6,7 @@ namespace Jalbeno.Framework.Tools
 {
     public static partial class ts_Tools
     {
-        /// <summary>The values of an enum with their texts as the enum's type converter gives them (a value named twice once).</summary>
+        /// <summary>The values of an enum with the texts of their Description attributes, else as the enum's type converter gives them (a value named twice once).</summary>
         public static IList<KeyValuePair<T, string>> EnumToList<T>()
         {
             var list = new List<KeyValuePair<T, string>>();
@@ -14,7 +14,10 @@ namespace Jalbeno.Framework.Tools
             {
                 T value = (T)Enum.Parse(typeof(T), name);
                 if (!list.Exists(p => p.Key.Equals(value)))
-                    list.Add(new KeyValuePair<T, string>(value, TypeDescriptor.GetConverter(typeof(T)).ConvertToString(value)));
+                {
+                    var description = (DescriptionAttribute)Attribute.GetCustomAttribute(typeof(T).GetField(name), typeof(DescriptionAttribute));
+                    list.Add(new KeyValuePair<T, string>(value, description == null ? TypeDescriptor.GetConverter(typeof(T)).ConvertToString(value) : description.Description));
+                }
             }
             return list;
         }
