@@ -44,11 +44,6 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>The rehearsal season, which holds productions still in rehearsal.</summary>
         internal bool IsRehearsalSeason { get; private set; }
 
-        public override string ToString()
-        {
-            return Name;
-        }
-
         /// <summary>The season "none" (SpzNr 0), to which rows belong that hold no season.</summary>
         internal ts_DataSpielzeit(TsDBA connection, int spzNr, string name) : base(connection)
         {
