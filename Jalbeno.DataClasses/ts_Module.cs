@@ -68,7 +68,8 @@ namespace Jalbeno.DataClasses
         PERSO = Perso,
         m_Perso = Perso,
         tsPerso = Perso,
-        Staff = Perso,
+        /// <summary>The departments the roster print lists: those whose duties the roster shows (its Dispo departments).</summary>
+        Staff = Dispo,
         Appliance = Perso,
         Diensteinteilung = Perso,
         Module_FTS = Perso,

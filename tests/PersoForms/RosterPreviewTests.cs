@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,25 +13,25 @@ using Jalbeno.Framework;
 using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.PersoForms.PersoFormsTests;
 
 namespace Jalbeno.Tests.PersoForms
 {
-    /// <summary>The preview command of the start ("jalbeno.core.showtsdocumentpreview") as the roster's print dialog runs it.</summary>
+    /// <summary>One department's roster: its grid and shift details, and the preview command of the start ("jalbeno.core.showtsdocumentpreview") as the roster's print dialog runs it.</summary>
     [Collection(ProgramStart.Collection)]
     public class RosterPreviewTests
     {
         [Fact]
-        public void RosterPrintDialogPreviewShowsTheRosterWithItsMailAndWordButtonsAndSavesItAsOdt()
+        public void OneDepartmentsRosterShowsADutyWithItsHoursOpensItsDetailsAndPrintsAPreviewWithMailAndWordButtonsAndAsOdt()
         {
             ProgramStart.InProgramDomain(() =>
             {
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
                 DesignUtilities.InDesignMode = false;
                 InsertRosterData(DateTime.Today);
-                // A staff department (the print dialog lists those) with its print layout (no footer texts).
+                // The roster's department with its print layout (no footer texts).
                 TsDBA db = ts_evt.aktConnection;
-                db.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p0 WHERE GruppeID = 820001", (int)ts_Module.Staff);
                 db.ExecuteNonQuery("DELETE FROM DPLayout WHERE DPLayoutID = 820001");
                 db.ExecuteNonQuery("INSERT INTO DPLayout (DPLayoutID, Name, Settings) VALUES (820001, 'Roster test layout', '<Layout><TextL/><TextM/><TextR/></Layout>')");
                 db.ExecuteNonQuery("UPDATE DienstplanArten SET DPLayoutID = 820001 WHERE DienstplanArtenId = 820001");
@@ -42,6 +43,22 @@ namespace Jalbeno.Tests.PersoForms
                     var roster = region.Controls.OfType<frmPersoDienstplan>().Single();
                     var actions = (ToolStrip)roster.Controls.Find("tsActions", true).Single();
                     ((ToolStripDropDownButton)actions.Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+
+                    // An early shift applied: the department's grid shows the duty with its daily hours, and its details open from the context menu.
+                    var grid = (C1.Win.C1FlexGrid.C1FlexGrid)roster.Controls.Find("fgRoster", true).Single();
+                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
+                    int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
+                    grid.Select(row, column);
+                    ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+                    Assert.Equal("06:00-14:00", grid[row, column]);
+                    Assert.Contains("8:00", Enumerable.Range(column, 5).Select(c => grid[row, c]));
+                    Rectangle cell = grid.GetCellRect(row, column);
+                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+                    bool details = false;
+                    WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.frmSchichtDetails>(form => { details = true; form.Close(); });
+                    grid.ContextMenuStrip.Items["cmRosterDetails"].PerformClick();
+                    Assert.True(details);
+
                     ((ToolStripDropDownButton)actions.Items["cmdPrint"]).DropDownItems["cmdPrintRoster"].PerformClick();
 
                     // The print dialog's main button previews the checked department's roster.
