@@ -60,6 +60,8 @@ namespace Jalbeno.Tests.PersoForms
                     view.Departments = ts_evt.BasicCache.DepartmentOfCurrentUser.Where(d => d.DienstplanArtenID == Key).ToList();
                     ((ToolStrip)view.Controls.Find("tsMenu", true).Single()).Items["tsbtnRefresh"].PerformClick();
                     var grid = (C1FlexGrid)view.Controls.Find("flexGridEx1", true).Single();
+                    // The department's and the person's rows are drawn.
+                    grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), grid.ClientRectangle);
                     int row = Enumerable.Range(0, grid.Rows.Count).Single(r => Convert.ToString(grid[r, 0]) == "Roster, Paul");
                     Assert.Contains("K", Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Select(c => Convert.ToString(grid[row, c])));
                 });

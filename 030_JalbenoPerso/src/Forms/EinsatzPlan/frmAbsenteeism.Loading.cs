@@ -10,7 +10,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
         /// <summary>
         /// Loads the roster entries of the chosen departments for the days shown from the day start after StartDate on
         /// and writes them into the day columns (count of them), a row per department and contract; the department rows
-        /// keep their department for the sums.
+        /// keep their department for the sums, the managers are kept per department for drawing and editing the cells.
         /// </summary>
         private void LoadData(int start, int count, bool forceNew)
         {
@@ -20,6 +20,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
             var showSums = Departments.First().PrintPermission.IsFlaggedWith(DienstplanArtenPermission.DPPrivat);
             var sums = showSums ? m_absenteeismManager.GetSumsToShowFlag(m_settings.VisibleSums) : 0;
             DienstplanManager[] managers = Departments.Select(d => GetManager(d, period, sums)).ToArray();
+            m_managers = managers.ToDictionary(m => m.Department);
             FillGrid(start, count, forceNew, managers);
             int row = flexGridEx1.Rows.Fixed;
             foreach (DienstplanManager manager in managers)

@@ -1125,8 +1125,8 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
             if (e.Row > 0)
             {
                 
-                var cps = (ts_DataPersContractPerso) flexGridEx1.GetUserData(e.Row, 0);
-                var cpsAbove = (ts_DataPersContractPerso)flexGridEx1.GetUserData(e.Row -1, 0);
+                var cps = flexGridEx1.GetUserData(e.Row, 0) as ts_DataPersContractPerso;
+                var cpsAbove = flexGridEx1.GetUserData(e.Row -1, 0) as ts_DataPersContractPerso;
                 if(cps == null)
                 {
                     e.Style = flexGridEx1.Styles.Fixed;
