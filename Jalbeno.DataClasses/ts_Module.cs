@@ -52,8 +52,8 @@ namespace Jalbeno.DataClasses
         mLeistungsmodul = 2048,
         mRunning = 4096,
 
-        /// <summary>Staff deployed by the duty roster.</summary>
-        Einsatzplan = 8192,
+        /// <summary>Staff deployed by the duty roster: the staff planning module (Dienstplan).</summary>
+        Einsatzplan = Perso,
 
         /// <summary>The organisation (mailing lists and master data of all modules).</summary>
         Org = 16384,
@@ -67,7 +67,8 @@ namespace Jalbeno.DataClasses
         Dienstplan = Perso,
         PERSO = Perso,
         m_Perso = Perso,
-        tsPerso = Perso,
+        /// <summary>The departments the Perso reports list: the Perso departments and the roster's (Staff).</summary>
+        tsPerso = Perso | Staff,
         /// <summary>The departments the roster print lists: those whose duties the roster shows (its Dispo departments).</summary>
         Staff = Dispo,
         Appliance = Perso,

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
+using Jalbeno.Core.InversionOfControl;
 using Jalbeno.CompositeExtensions.Regions;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
@@ -37,7 +38,7 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
-        public void AnAbsenceAddedThroughItsCommandShowsInTheOverview()
+        public void AnAbsenceAddedThroughItsCommandShowsInTheOverviewAndTheAbsenceList()
         {
             ProgramStart.InProgramDomain(() =>
             {
@@ -64,6 +65,21 @@ namespace Jalbeno.Tests.PersoForms
                     grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), grid.ClientRectangle);
                     int row = Enumerable.Range(0, grid.Rows.Count).Single(r => Convert.ToString(grid[r, 0]) == "Roster, Paul");
                     Assert.Contains("K", Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Select(c => Convert.ToString(grid[row, c])));
+
+                    // Output > Abwesenheitsliste of the roster's department (its group of the Staff module), the sickness account checked: the person's absence is listed.
+                    db.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Staff);
+                    db.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)DienstplanArtenPermission.Show);
+                    ts_evt.BasicCache.Clear();
+                    Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().SetUserSetting(new Jalbeno.Core.Settings.SettingsInfo { Section = "DepartmentPrintSettings", Key = "ContractSelection" },
+                        new Jalbeno.Perso.EinsatzPlan.tsCtrlSelectPersDepartment.DepartmentSelectionSettings { TreeListType = Jalbeno.Perso.EinsatzPlan.tsCtrlSelectPersDepartment.TreeList.Tree });
+                    MenuItem(window, "mainmenu.output.showleavesreportview").PerformClick();
+                    var list = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>().Single();
+                    var accounts = Find<Jalbeno.Report.ctrlUrlaubsReportSettings>(list).Controls.OfType<CheckedListBox>().Single();
+                    accounts.SetItemChecked(accounts.Items.Cast<ts_DataZeitkonten>().ToList().FindIndex(a => a.ZeitKtoNr == Key), true);
+                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)list.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
+                    ((ToolStrip)list.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"].PerformClick();
+                    var table = ((C1.C1Preview.C1PrintDocument)((C1.Win.C1Preview.C1PrintPreviewControl)list.Controls.Find("c1PrintPreviewControl1", true).Single()).Document).Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
+                    Assert.Equal(new[] { "Paul Roster", "Sickness", string.Format("{0:dd.MM.yyyy} - {0:dd.MM.yyyy}", DateTime.Today), "Sick" }, new[] { table.Cells[0, 0].Text, table.Cells[0, 2].Text, table.Cells[4, 0].Text, table.Cells[4, 1].Text });
                 });
                 Assert.Equal(Key + 1, db.ExecuteScalar("SELECT AZTNr1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, DateTime.Today));
                 DeleteRosterData(db);
