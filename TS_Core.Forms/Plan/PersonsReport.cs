@@ -102,11 +102,6 @@ namespace Jalbeno.Core.Forms.Plan
         }
 
         /// <summary>The document of the chosen report last shown; null before.</summary>
-        public C1PrintDocument Document
-        {
-            get { return m_document; }
-        }
-
         public override C1PrintDocument PrintDocument
         {
             get { return m_document; }

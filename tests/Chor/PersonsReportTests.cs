@@ -80,7 +80,7 @@ namespace Jalbeno.Tests.Chor
                         results.Add(string.Join(",", report.CheckedContracts.Select(c => c.VertragsNr)));
                         all(view).OfType<Button>().Single(b => b.Text == "Show").PerformClick();
                         var texts = Texts(view.Document.Body).ToList();
-                        results.Add((view.Document == report.Document) + " " + texts[0] + " " + texts.Contains("Clara Coro") + " " + texts[texts.IndexOf("05.03.") + 1]);
+                        results.Add((view.Document == report.PrintDocument) + " " + texts[0] + " " + texts.Contains("Clara Coro") + " " + texts[texts.IndexOf("05.03.") + 1]);
                     }
                     catch (Exception exception)
                     {

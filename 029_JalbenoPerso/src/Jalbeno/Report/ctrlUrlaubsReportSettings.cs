@@ -16,7 +16,7 @@ namespace Jalbeno.Report
         }
 
         /// <summary>The report whose settings are edited.</summary>
-        public new object Data
+        public override object Data
         {
             get { return base.Data; }
             set

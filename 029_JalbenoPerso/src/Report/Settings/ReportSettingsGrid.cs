@@ -13,7 +13,7 @@ namespace Jalbeno.Perso.Report.Settings
         }
 
         /// <summary>The object whose settings are edited.</summary>
-        public object Data
+        public virtual object Data
         {
             get { return m_grid.SelectedObject; }
             set { m_grid.SelectedObject = value; }
