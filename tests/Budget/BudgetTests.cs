@@ -12,6 +12,7 @@ using Jalbeno.Tests.Start;
 using Xunit;
 using static Jalbeno.Tests.Export.ExportTests;
 using static Jalbeno.Tests.Order.OrderTests;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Budget
 {

@@ -13,6 +13,7 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.Tests.Kontakt;
 using Xunit;
 using static Jalbeno.Tests.Export.ExportTests;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Chor
 {
@@ -59,7 +60,7 @@ namespace Jalbeno.Tests.Chor
                 ts_evt.BasicCache.Clear();
                 var page = (ctrlRoleBonus)Dependency.Resolve<IRoleExtendingInformationPage>("RoleBonuses");
                 page.Role = new ts_DataBesetzungStd_C(db, 834001).Single();
-                var grid = PersonJobTests.Find<ctrlDataClassGrid>(page, "dcgBonuses");
+                var grid = Find<ctrlDataClassGrid>(page, "dcgBonuses");
                 string shown = string.Join(",", ((System.Collections.IEnumerable)grid.DataSource).Cast<ts_DataRoleBonus>().Select(b => b.Bonus.Name + " " + b.BonusValue));
                 grid.AddNew();
                 var flex = grid.Grid;

@@ -16,6 +16,7 @@ using Jalbeno.Tests.Start;
 using Xunit;
 using static Jalbeno.Tests.Export.ExportTests;
 using static Jalbeno.Tests.Kontakt.PersonJobTests;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Chor
 {

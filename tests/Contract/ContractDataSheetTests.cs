@@ -12,6 +12,7 @@ using Jalbeno.Framework.Aspose.Word;
 using Jalbeno.Tests.Aspose;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Contract
 {

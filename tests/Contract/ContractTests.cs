@@ -28,6 +28,7 @@ using Jalbeno.Framework.Tools;
 using Jalbeno.Tests.Aspose;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Contract
 {
@@ -39,22 +40,6 @@ namespace Jalbeno.Tests.Contract
     [Collection(ProgramStart.Collection)]
     public partial class ContractTests
     {
-        private static readonly string ResultFile = Path.Combine(Path.GetTempPath(), "jalbeno-contract-test-result-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
-
-        private static void Hand(params object[] results)
-        {
-            File.WriteAllText(ResultFile, string.Join("\u0001", results.Select(r => Convert.ToString(r, CultureInfo.InvariantCulture))));
-        }
-
-        private static string[] Result(CrossAppDomainDelegate work)
-        {
-            File.Delete(ResultFile);
-            ProgramStart.InProgramDomain(work);
-            string[] results = File.ReadAllText(ResultFile).Split('\u0001');
-            File.Delete(ResultFile);
-            return results;
-        }
-
         /// <summary>Starts the program and registers the contract services, exports, view and job as 008's modules do.</summary>
         private static IContractService Start(RecordingMessageService messages = null)
         {
@@ -156,27 +141,6 @@ namespace Jalbeno.Tests.Contract
             return new ts_DataPersContract_C(ts_evt.aktConnection, contractId).Single();
         }
 
-        private static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
-        {
-            return parent.Controls.Cast<Control>().Select(c => c as T != null && (match == null || match((T)c)) ? (T)c : Find(c, match)).FirstOrDefault(c => c != null);
-        }
-
-        /// <summary>Runs the action on the first open form of type T once it is shown (on a timer of the modal loop).</summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                timer.Stop();
-                timer.Dispose();
-                action(form);
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void ContractIsSavedWithItsFeeAndCopied()
         {
@@ -268,7 +232,7 @@ namespace Jalbeno.Tests.Contract
                 Start();
                 InsertBudgetOfTheContract();
                 string shown = null;
-                Jalbeno.Tests.PersoForms.PersoFormsTests.WithMainWindow(Dependency.Resolve<IShell>(), window =>
+                WithMainWindow(Dependency.Resolve<IShell>(), window =>
                 {
                     // Saving the contract shows the budget check; its Print opens the budget in the preview.
                     WhenShown<frmTaskDialogLayout>(dialog =>

@@ -12,6 +12,7 @@ using Jalbeno.Dispo.Wpf.DashboardPages;
 using Jalbeno.Tests.Export;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Dashboard
 {
@@ -22,7 +23,7 @@ namespace Jalbeno.Tests.Dashboard
         [Fact]
         public void OptionsListTheDisplayableViewsAndStoreWhichOnesTheUserShows()
         {
-            string[] result = ExportTests.Result(() =>
+            string[] result = Result(() =>
             {
                 ProgramStart.Start(new RecordingMessageService());
                 DesignUtilities.InDesignMode = false;
@@ -54,7 +55,7 @@ namespace Jalbeno.Tests.Dashboard
                 }
 
                 StartPageOptions options = StartPageHelper.LoadStartPageOptions(Dependency.Resolve<ISettingsService>());
-                ExportTests.Hand(rows, string.Join(",", options.IdsOfHiddenStartPageViews), string.Join(",", options.IdsOfVisibleStartPageViews));
+                Hand(rows, string.Join(",", options.IdsOfHiddenStartPageViews), string.Join(",", options.IdsOfVisibleStartPageViews));
             });
 
             Assert.Equal("Activities,True,;History,True,Open...", result[0]);

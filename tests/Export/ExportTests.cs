@@ -13,6 +13,7 @@ using Jalbeno.Export;
 using Jalbeno.Tests.Start;
 using Jalbeno.Framework.Tools;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Export
 {
@@ -23,23 +24,6 @@ namespace Jalbeno.Tests.Export
     [Collection(ProgramStart.Collection)]
     public class ExportTests
     {
-        /// <summary>What a test's work in the program domain hands back for the asserts (xunit's exceptions do not cross domains).</summary>
-        private static readonly string ResultFile = Path.Combine(Path.GetTempPath(), "jalbeno-export-test-result-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
-
-        internal static void Hand(params string[] results)
-        {
-            File.WriteAllText(ResultFile, string.Join("\u0001", results));
-        }
-
-        internal static string[] Result(CrossAppDomainDelegate work)
-        {
-            File.Delete(ResultFile);
-            ProgramStart.InProgramDomain(work);
-            string[] results = File.ReadAllText(ResultFile).Split('\u0001');
-            File.Delete(ResultFile);
-            return results;
-        }
-
         private static readonly Zeitraum May = new Zeitraum(new DateTime(2032, 5, 1), new DateTime(2032, 5, 31));
 
         /// <summary>A season, a stage, a production with a role, an activity of it in May 2032 and its cast.</summary>

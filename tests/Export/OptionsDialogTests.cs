@@ -10,6 +10,7 @@ using Xunit;
 using static Jalbeno.Tests.Export.ExportTests;
 using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.PersoForms.PersoFormsTests;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Export
 {

@@ -15,6 +15,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using Jalbeno.Framework.Csv.MetaData;
 using Jalbeno.Framework.Tools;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Viewer
 {
@@ -107,17 +108,6 @@ namespace Jalbeno.Tests.Viewer
             helper.AddDataTablesToDataset(dataSet);
             helper.AddRelationsToTablesInDataSet(dataSet);
             return dataSet;
-        }
-
-        private static T Find<T>(Control parent) where T : Control
-        {
-            foreach (Control child in parent.Controls)
-            {
-                var found = child as T ?? Find<T>(child);
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
 
         private static void WithUICulture(string culture, Action action)

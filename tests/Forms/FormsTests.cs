@@ -15,17 +15,13 @@ using Jalbeno.Framework.Forms.Controls;
 using Jalbeno.Framework.Forms.GridManager;
 using Jalbeno.Framework.Tools;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Forms
 {
     /// <summary>The shared controls of parts 019 and 020, driven as their callers drive them.</summary>
     public class FormsTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
         private static void Call(object owner, Type declaring, string method, params object[] args)
         {
             declaring.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null)

@@ -17,6 +17,7 @@ using Jalbeno.Kontakt.Forms;
 using Jalbeno.Kontakt.Import;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Kontakt
 {
@@ -63,8 +64,8 @@ namespace Jalbeno.Tests.Kontakt
         {
             var search = PersonJobTests.Open<frmPersSuche>(new Dictionary<string, object>());
             if (category != null)
-                PersonJobTests.Find<ComboBox>(search, "cbo_PersKat").SelectedValue = new ts_DataContactCategory_C(ts_evt.aktConnection).Single(c => c.ContactCategoryName == category && c.ContactCategoryID >= 817000).ContactCategoryID;
-            TextBox name = PersonJobTests.Find<TextBox>(search, "txtNachname");
+                Find<ComboBox>(search, "cbo_PersKat").SelectedValue = new ts_DataContactCategory_C(ts_evt.aktConnection).Single(c => c.ContactCategoryName == category && c.ContactCategoryID >= 817000).ContactCategoryID;
+            TextBox name = Find<TextBox>(search, "txtNachname");
             name.Text = lastName;
             typeof(TextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(name, new object[] { new KeyEventArgs(Keys.Return) });
             return search;
@@ -72,7 +73,7 @@ namespace Jalbeno.Tests.Kontakt
 
         private static string Found(frmPersSuche search)
         {
-            var grid = PersonJobTests.Find<ctrlDataClassGrid>(search, "dg");
+            var grid = Find<ctrlDataClassGrid>(search, "dg");
             return string.Join(",", grid.VisibleRows.Cast<ts_DataPersonal>().Where(p => p.PersNr >= 817000 && p.PersNr <= 819999).Select(p => p.Suchname));
         }
 
@@ -101,9 +102,9 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal("Rossi, Floria,Rossini, Gioachino", Found(search));
                 Answer<frmKontaktExport>(export =>
                 {
-                    PersonJobTests.Find<RadioButton>(export, "radioButton2").Checked = true;
-                    PersonJobTests.Find<TextBox>(export, "txt_TabName").Text = file;
-                    PersonJobTests.Find<Button>(export, "btn_StartExport").PerformClick();
+                    Find<RadioButton>(export, "radioButton2").Checked = true;
+                    Find<TextBox>(export, "txt_TabName").Text = file;
+                    Find<Button>(export, "btn_StartExport").PerformClick();
                     export.Close();
                 });
                 ((ToolStripMenuItem)typeof(frmPersSuche).GetField("exportierenToolStripMenuItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(search)).PerformClick();
@@ -139,7 +140,7 @@ namespace Jalbeno.Tests.Kontakt
                 Answer<ContactImportConfigurationDialog>(dialog =>
                 {
                     Answer<ImportResultDialog>(log => log.Close());
-                    Order.OrderTests.Field<ToolStripButton>(dialog, "tsbtnImportData").PerformClick();
+                    Field<ToolStripButton>(dialog, "tsbtnImportData").PerformClick();
                     dialog.Close();
                 });
                 Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.contact.showautomaticpersonsimportdialog", null);
@@ -158,12 +159,12 @@ namespace Jalbeno.Tests.Kontakt
                 File.WriteAllText(file, "Nr;Name;Vorname\r\nT-818501;Tsixteen;Cio-Cio\r\n");
                 var view = PersonJobTests.Open<frmImport>(new Dictionary<string, object>());
                 Answer<Form>(dialog => OpenInFileDialog(dialog, file), "DialogForm");
-                PersonJobTests.Find<Button>(view, "btnFile").PerformClick();
-                var grid = PersonJobTests.Find<DataGridView>(view, "dgvMappings");
+                Find<Button>(view, "btnFile").PerformClick();
+                var grid = Find<DataGridView>(view, "dgvMappings");
                 foreach (string[] mapping in new[] { new[] { "PERSON_PERSONALNUMBER", "Nr" }, new[] { "PERSON_NAME", "Name" }, new[] { "PERSON_FIRSTNAME", "Vorname" } })
                     grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Column"].Value == mapping[1]).Cells["Field"].Value = mapping[0];
-                PersonJobTests.Find<ComboBox>(view, "cboContactCategory").SelectedValue = 817002;
-                PersonJobTests.Find<Button>(view, "btnImport").PerformClick();
+                Find<ComboBox>(view, "cboContactCategory").SelectedValue = 817002;
+                Find<Button>(view, "btnImport").PerformClick();
                 ts_DataPersonal person = new ts_DataPersonal_C(ts_evt.aktConnection, ts_evt.aktConnection.Load("SELECT PersNr FROM Personal WHERE Nachname = 'Tsixteen'", r => r.GetInt32(0)).Single()).Single();
                 Assert.Equal("Cio-Cio T-818501 Composers", string.Join(" ", person.Vorname, person.PersonnelNo, person.ContactCategory.Name));
             }));
@@ -194,9 +195,9 @@ namespace Jalbeno.Tests.Kontakt
                     OpenInFileDialog(dialog, file);
                     Answer<frmPersNeuSuche>(add =>
                     {
-                        var category = PersonJobTests.Find<DevExpress.XtraEditors.LookUpEdit>(add, "luePersKat");
+                        var category = Find<DevExpress.XtraEditors.LookUpEdit>(add, "luePersKat");
                         category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryID == 817001);
-                        PersonJobTests.Find<Button>(add, "btn_aufnahme").PerformClick();
+                        Find<Button>(add, "btn_aufnahme").PerformClick();
                     });
                 }, "DialogForm");
                 ts_DataPersonal person = Dependency.Resolve<IContactViewService>().ImportContactFromVCard();
@@ -216,7 +217,7 @@ namespace Jalbeno.Tests.Kontakt
             using (var smtp = new Jalbeno.Tests.Contract.LocalSmtpServer())
             {
                 File.WriteAllText(PortFile, smtp.Port.ToString());
-                string[] result = Jalbeno.Tests.Export.ExportTests.Result(() =>
+                string[] result = Result(() =>
                 {
                     Start();
                     TsDBA db = ts_evt.aktConnection;
@@ -237,8 +238,8 @@ namespace Jalbeno.Tests.Kontakt
                             all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
                             Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.contact.showsearchpersonsview", null);
                             frmPersSuche search = all(window).OfType<frmPersSuche>().Single();
-                            PersonJobTests.Find<ComboBox>(search, "cbo_PersKat").SelectedValue = 817001;
-                            TextBox name = PersonJobTests.Find<TextBox>(search, "txtNachname");
+                            Find<ComboBox>(search, "cbo_PersKat").SelectedValue = 817001;
+                            TextBox name = Find<TextBox>(search, "txtNachname");
                             name.Text = "Rossi*";
                             typeof(TextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(name, new object[] { new KeyEventArgs(Keys.Return) });
                             Func<ToolStripItemCollection, IEnumerable<ToolStripItem>> items = null;
@@ -246,13 +247,13 @@ namespace Jalbeno.Tests.Kontakt
                             all(search).OfType<ToolStrip>().SelectMany(strip => items(strip.Items)).Single(i => i.Name == "mailingToolStripMenuItem").PerformClick();
 
                             frmMailing mailing = all(window).OfType<frmMailing>().Single();
-                            PersonJobTests.Find<TextBox>(mailing, "txtBetreff").Text = "Season";
-                            PersonJobTests.Find<TextBox>(mailing, "txtBody").Text = "Dear [firstname], the season begins.";
-                            PersonJobTests.Find<CheckBox>(mailing, "chkMail").Checked = true;
-                            TabControl tabs = PersonJobTests.Find<TabControl>(mailing, "tab");
+                            Find<TextBox>(mailing, "txtBetreff").Text = "Season";
+                            Find<TextBox>(mailing, "txtBody").Text = "Dear [firstname], the season begins.";
+                            Find<CheckBox>(mailing, "chkMail").Checked = true;
+                            TabControl tabs = Find<TabControl>(mailing, "tab");
                             tabs.SelectedTab = tabs.TabPages["tabPage1"];
-                            PersonJobTests.Find<Button>(mailing, "cmdOK").PerformClick();
-                            results.Add(string.Join(" ", new[] { "txtgesendeteMail", "txtgesendeteRest", "cmdOK" }.Select(n => PersonJobTests.Find<Control>(mailing, n).Text)));
+                            Find<Button>(mailing, "cmdOK").PerformClick();
+                            results.Add(string.Join(" ", new[] { "txtgesendeteMail", "txtgesendeteRest", "cmdOK" }.Select(n => Find<Control>(mailing, n).Text)));
                             results.Add(string.Join(",", ((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages));
                         }
                         catch (Exception exception)
@@ -265,7 +266,7 @@ namespace Jalbeno.Tests.Kontakt
                         }
                     };
                     shell.ShowMainWindow();
-                    Jalbeno.Tests.Export.ExportTests.Hand(results.ToArray());
+                    Hand(results.ToArray());
                 });
                 File.Delete(PortFile);
 

@@ -21,6 +21,7 @@ using Jalbeno.Tests.Contract;
 using Jalbeno.Tests.Export;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Kontakt
 {
@@ -68,7 +69,7 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void VCardWrittenByTheContactServiceIsReadBackIntoANewContact()
         {
-            string[] result = ExportTests.Result(() =>
+            string[] result = Result(() =>
             {
                 Start();
                 var stream = new MemoryStream();
@@ -78,7 +79,7 @@ namespace Jalbeno.Tests.Kontakt
                 read.Nachname = parser.GetFamilyName();
                 read.Vorname = parser.GetGivenName();
                 parser.ApplyVCardData(read);
-                ExportTests.Hand(parser.ParseTitle().Name + " " + read.Vorname + " " + read.Nachname + ", " + read.PFunktion,
+                Hand(parser.ParseTitle().Name + " " + read.Vorname + " " + read.Nachname + ", " + read.PFunktion,
                     string.Join(",", read.Adressen.Select(a => a.Str + " " + a.Plz + " " + a.Ort)),
                     string.Join(",", read.ComEntries.Select(k => k.PersKTyp.Name + ":" + k.Eintrag).OrderBy(k => k)), Encoding.GetEncoding(1252).GetString(stream.ToArray()));
             });
@@ -92,7 +93,7 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void ImportJobReadsTheCsvFileIntoPersonsAndFindsThemAgainByTheirNumber()
         {
-            string[] result = ExportTests.Result(() =>
+            string[] result = Result(() =>
             {
                 Start();
                 Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
@@ -112,7 +113,7 @@ namespace Jalbeno.Tests.Kontakt
                 Dependency.Resolve<IJobService>().RunJobs(arguments);
                 string log = string.Join("", Directory.GetFiles(folder, "importlog_*.txt").Select(File.ReadAllText));
                 Directory.Delete(folder, true);
-                ExportTests.Hand(string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo, p.ContactCategoryId FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
+                Hand(string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo, p.ContactCategoryId FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
                     r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetInt32(2))), log);
             });
 
@@ -122,7 +123,7 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void AddressPlanListsThePersonsInItsColumnsByCategory()
         {
-            string[] result = ExportTests.Result(() =>
+            string[] result = Result(() =>
             {
                 Start();
                 Dependency.Register<IPlanGeneratorExtender, AddressPlanExtender>(true, "AddressPlanExtender");
@@ -134,7 +135,7 @@ namespace Jalbeno.Tests.Kontakt
                 plan.Settings.Sortings.Add(PersonFilter.SortBy.Lastname);
 
                 TsDocument doc = Dependency.Resolve<AddressPlanGenerator>(null).CreateDocument(new Jalbeno.Kontakt.Addressplan.PlanFilter { Plan = plan }, new PersonFilter("810002,810001") { Sort = plan.Settings.Sortings });
-                ExportTests.Hand(doc.Elements.OfType<TableElement>().Single().Rows.Cast<RowElement>()
+                Hand(doc.Elements.OfType<TableElement>().Single().Rows.Cast<RowElement>()
                     .Select(r => string.Join("|", r.Cells.Cast<CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<IElement>().Select(e => e.Text))))).ToArray());
             });
 
@@ -147,7 +148,7 @@ namespace Jalbeno.Tests.Kontakt
             using (var smtp = new LocalSmtpServer())
             {
                 File.WriteAllText(PortFile, smtp.Port.ToString());
-                string[] result = ExportTests.Result(() =>
+                string[] result = Result(() =>
                 {
                     Start();
                     TsDBA db = ts_evt.aktConnection;
@@ -165,7 +166,7 @@ namespace Jalbeno.Tests.Kontakt
                     mailing.Mailen = true;
                     int mails, faxes, letters;
                     var missed = mailing.Send(out mails, out faxes, out letters);
-                    ExportTests.Hand(connected + " " + mails + " " + faxes + " " + letters, string.Join(",", missed.Cast<ts_DataPersonal>().Select(p => p.Nachname)),
+                    Hand(connected + " " + mails + " " + faxes + " " + letters, string.Join(",", missed.Cast<ts_DataPersonal>().Select(p => p.Nachname)),
                         string.Join(",", db.Load("SELECT n.PersNr, n.Inhalt FROM PersNotiz n WHERE n.PersNr BETWEEN 810000 AND 811999", r => r.GetInt32(0) + " " + r.GetString(1))));
                 });
                 File.Delete(PortFile);

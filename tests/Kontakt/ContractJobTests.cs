@@ -18,6 +18,7 @@ using Jalbeno.Kontakt.Vertraege;
 using Jalbeno.Tests.Start;
 using Unity;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Kontakt
 {
@@ -108,16 +109,6 @@ namespace Jalbeno.Tests.Kontakt
                 foreach (Form window in Application.OpenForms.Cast<Form>().ToList())
                     window.Dispose();
             }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return parent.Controls.Find(name, true).OfType<T>().First();
         }
 
         [Fact]
@@ -256,21 +247,6 @@ namespace Jalbeno.Tests.Kontakt
                 System.IO.File.Delete(template);
                 System.IO.File.Delete(letters);
             }));
-        }
-
-        /// <summary>Runs the action on the first shown window of type T (on a timer of its modal loop).</summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                timer.Dispose();
-                action(form);
-            };
-            timer.Start();
         }
 
         /// <summary>Tosca (813001) with its role (813001), rehearsals on 10 and 20 January 2034 and a premiere type without activities; the role of

@@ -17,6 +17,7 @@ using Jalbeno.Kontakt.Forms.Controls;
 using Jalbeno.Tests.Start;
 using Unity;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Kontakt
 {
@@ -85,11 +86,6 @@ namespace Jalbeno.Tests.Kontakt
                 foreach (Form window in Application.OpenForms.Cast<Form>().ToList())
                     window.Dispose();
             }
-        }
-
-        internal static T Find<T>(Control parent, string name) where T : Control
-        {
-            return parent.Controls.Find(name, true).OfType<T>().First();
         }
 
         [Fact]

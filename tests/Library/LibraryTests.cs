@@ -17,6 +17,7 @@ using Jalbeno.Library.Forms.Works;
 using Jalbeno.Tests.Export;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Library
 {
@@ -44,11 +45,6 @@ namespace Jalbeno.Tests.Library
         }
 
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         /// <summary>Starts the program with its main window, runs the work there and ends it.</summary>
         private static void InMainWindow(Action<Form> work)
         {
@@ -63,7 +59,7 @@ namespace Jalbeno.Tests.Library
                 }
                 catch (Exception exception)
                 {
-                    ExportTests.Hand(exception.ToString());
+                    Hand(exception.ToString());
                 }
                 finally
                 {
@@ -76,7 +72,7 @@ namespace Jalbeno.Tests.Library
         [Fact]
         public void WorkCreatedThroughTheDialogIsFoundInTheWorksViewOfTheMenu()
         {
-            string[] result = ExportTests.Result(() => InMainWindow(window =>
+            string[] result = Result(() => InMainWindow(window =>
             {
                 var timer = new Timer { Interval = 200 };
                 timer.Tick += (sender, e) =>
@@ -102,7 +98,7 @@ namespace Jalbeno.Tests.Library
                 view.ValidateChildren();
                 Find<Button>(view, "btnSearch").PerformClick();
                 var grid = Find<ctrlDataClassGrid>(view, "dcgWorkVersions").Grid;
-                ExportTests.Hand(string.Empty, entry.Text, detailsShown.ToString(), (grid.Rows.Count - 1).ToString(), Convert.ToString(grid.GetData(1, 1)), Convert.ToString(grid.GetData(1, 4)));
+                Hand(string.Empty, entry.Text, detailsShown.ToString(), (grid.Rows.Count - 1).ToString(), Convert.ToString(grid.GetData(1, 1)), Convert.ToString(grid.GetData(1, 4)));
             }));
 
             Assert.Equal(string.Empty, result[0]);
@@ -116,7 +112,7 @@ namespace Jalbeno.Tests.Library
         [Fact]
         public void DetailsViewSavesTheBasicDataOfTheVersion()
         {
-            string[] result = ExportTests.Result(() => InMainWindow(window =>
+            string[] result = Result(() => InMainWindow(window =>
             {
                 ts_DataWorkVersion version = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
                 Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.library.ShowWorkDetailsView", new System.Collections.Generic.Dictionary<string, object> { { "workversion", version } });
@@ -131,7 +127,7 @@ namespace Jalbeno.Tests.Library
                 view.ValidateChildren();
                 Find<ToolStrip>(view, "tsHeader").Items["tsbtnSaveWork"].PerformClick();
                 ts_DataWorkVersion saved = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
-                ExportTests.Hand(string.Empty, saved.CatalogNumber, saved.PublicationYear.ToString(), (creators.Rows.Count - creators.Rows.Fixed).ToString(),
+                Hand(string.Empty, saved.CatalogNumber, saved.PublicationYear.ToString(), (creators.Rows.Count - creators.Rows.Fixed).ToString(),
                     ts_evt.aktConnection.ExecuteScalar("SELECT COUNT(*) FROM WorkCreator WHERE WorkId = 960001").ToString());
             }));
 
@@ -145,7 +141,7 @@ namespace Jalbeno.Tests.Library
         [Fact]
         public void DetailsOfAWorkOpenOncePerWork()
         {
-            string[] result = ExportTests.Result(() => InMainWindow(window =>
+            string[] result = Result(() => InMainWindow(window =>
             {
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Work (WorkId, Title) VALUES (960002, 'test Aida')");
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO WorkVersion (WorkVersionId, WorkId, Version) VALUES (960002, 960002, 'Ricordi 1913')");
@@ -155,7 +151,7 @@ namespace Jalbeno.Tests.Library
                     ts_DataWorkVersion version = new ts_DataWorkVersion_C(ts_evt.aktConnection, versionId).Single();
                     commands.ExecuteCommand("jalbeno.library.ShowWorkDetailsView", new System.Collections.Generic.Dictionary<string, object> { { "workversion", version } });
                 }
-                ExportTests.Hand(string.Empty, string.Join(",", window.Controls.Find("WorkDetailsView", true).Select(v => ((WorkDetailsView)v).Work.Title).OrderBy(t => t)));
+                Hand(string.Empty, string.Join(",", window.Controls.Find("WorkDetailsView", true).Select(v => ((WorkDetailsView)v).Work.Title).OrderBy(t => t)));
             }));
 
             Assert.Equal(string.Empty, result[0]);
@@ -177,7 +173,7 @@ namespace Jalbeno.Tests.Library
             }
             File.WriteAllText(ExportTestsPortFile, folder);
 
-            ExportTests.Result(() =>
+            Result(() =>
             {
                 ProgramStart.Start(new RecordingMessageService());
                 InsertWork();
@@ -190,7 +186,7 @@ namespace Jalbeno.Tests.Library
                     Notes = new ts_DataNoteResource_C(ts_evt.aktConnection, 960001)
                 };
                 LibraryTools.ExportWorkVersionNotes(data, new ts_DataTemplate_C(ts_evt.aktConnection).Single(t => t.VorlagenId == 960001), Path.Combine(templates, "out.xlsx"));
-                ExportTests.Hand();
+                Hand();
             });
 
             using (var workbook = new XLWorkbook(Path.Combine(folder, "out.xlsx")))
@@ -209,7 +205,7 @@ namespace Jalbeno.Tests.Library
         [Fact]
         public void CreateDialogRefusesAWorkWithoutTitle()
         {
-            string[] result = ExportTests.Result(() =>
+            string[] result = Result(() =>
             {
                 var messages = new RecordingMessageService();
                 ProgramStart.Start(messages);
@@ -220,7 +216,7 @@ namespace Jalbeno.Tests.Library
                     Find<TextBox>(dialog, "txtOriginalTitle").Text = "Nabucodonosor";
                     dialog.ValidateChildren();
                     Find<Button>(dialog, "btnOk").PerformClick();
-                    ExportTests.Hand(string.Join("|", messages.Messages), dialog.DialogResult.ToString(), dialog.Visible.ToString());
+                    Hand(string.Join("|", messages.Messages), dialog.DialogResult.ToString(), dialog.Visible.ToString());
                 }
             });
 

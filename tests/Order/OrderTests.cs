@@ -16,6 +16,7 @@ using Jalbeno.Order.Export;
 using Jalbeno.Tests.Start;
 using Xunit;
 using static Jalbeno.Tests.Export.ExportTests;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Order
 {
@@ -102,32 +103,6 @@ namespace Jalbeno.Tests.Order
             Assert.Equal((149.0).ToString("0.00"), result[4]);
         }
     
-        /// <summary>The control of the type in the window (searched through all its children).</summary>
-        internal static T Find<T>(Control parent) where T : Control
-        {
-            return parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
-        }
-
-        internal static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        /// <summary>Runs the action with the first open form of the type once it shows (from a timer, while a modal dialog runs).</summary>
-        internal static void WhenShown<T>(Action<T> action) where T : Form
-        {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, a) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (form == null)
-                    return;
-                timer.Stop();
-                action(form);
-            };
-            timer.Start();
-        }
-
         /// <summary>Chooses the cost centre, cost type, budget account and supplier of the test data and confirms; notes whether the budget could be chosen.</summary>
         internal static void FillBudgetDialog(Jalbeno.Order.Forms.OrderBudgetDialog dialog, List<string> results)
         {

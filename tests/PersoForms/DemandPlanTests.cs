@@ -14,6 +14,7 @@ using Jalbeno.Tests.Start;
 using Xunit;
 using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.PersoForms.PersoFormsTests;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.PersoForms
 {

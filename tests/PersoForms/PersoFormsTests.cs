@@ -14,6 +14,7 @@ using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.PersoForms
 {
@@ -53,30 +54,6 @@ namespace Jalbeno.Tests.PersoForms
         {
             db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID BETWEEN 820000 AND 829999");
             TestRows.Delete(db, 820000, 829999, "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
-        }
-
-        /// <summary>Runs the work with the main window shown and closes it after; what went wrong in the work comes back.</summary>
-        internal static void WithMainWindow(IShell shell, Action<Form> work)
-        {
-            Exception failure = null;
-            shell.MainWindowShown += (sender, e) =>
-            {
-                try
-                {
-                    work((Form)shell.MainWindow);
-                }
-                catch (Exception exception)
-                {
-                    failure = exception;
-                }
-                finally
-                {
-                    shell.ExitApplication();
-                }
-            };
-            shell.ShowMainWindow();
-            if (failure != null)
-                throw new Exception(failure.ToString());
         }
 
         internal static ToolStripItem MenuItem(Form window, string id)

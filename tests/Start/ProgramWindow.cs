@@ -13,7 +13,8 @@ namespace Jalbeno.Tests.Start
     /// </summary>
     public static class ProgramWindow
     {
-        private static readonly string ResultFile = Path.Combine(Path.GetTempPath(), "jalbeno-test-result-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
+        /// <summary>The file <see cref="Hand"/> writes; tests hand values into the program domain beside it (ResultFile + ".port").</summary>
+        public static readonly string ResultFile = Path.Combine(Path.GetTempPath(), "jalbeno-test-result-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
 
         /// <summary>Runs the work once the shell's main window shows and ends the program after; what went wrong in the work comes back as an exception with its text.</summary>
         public static void WithMainWindow(IShell shell, Action<Form> work)
