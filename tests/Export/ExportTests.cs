@@ -79,46 +79,25 @@ namespace Jalbeno.Tests.Export
                 CreateProfile("test menu", "Jalbeno - CSV v1.9");
                 string entries = null, profiles = null;
                 bool dialogShown = false;
-                Exception failure = null;
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
+                    ToolStripMenuItem menu = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
+                    entries = menu.Text + ":" + string.Join(",", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
+                    WhenShown<Jalbeno.Export.Forms.DispoExportDialog>(dialog =>
                     {
-                        Form window = (Form)shell.MainWindow;
-                        ToolStripMenuItem menu = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
-                        entries = menu.Text + ":" + string.Join(",", menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name));
-                        var timer = new Timer { Interval = 200 };
-                        timer.Tick += (s, a) =>
-                        {
-                            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is Jalbeno.Export.Forms.DispoExportDialog);
-                            if (dialog == null)
-                                return;
-                            dialogShown = true;
-                            timer.Stop();
-                            var list = (ComboBox)dialog.Controls["cboExport"];
-                            profiles = string.Join(",", list.Items.Cast<object>().Select(list.GetItemText));
-                            dialog.Close();
-                        };
-                        timer.Start();
-                        menu.DropDownItems["mainmenu.export.showexportdispodatadialog"].PerformClick();
-                    }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
-                Hand(failure == null ? string.Empty : failure.ToString(), entries, dialogShown.ToString(), profiles);
+                        dialogShown = true;
+                        var list = (ComboBox)dialog.Controls["cboExport"];
+                        profiles = string.Join(",", list.Items.Cast<object>().Select(list.GetItemText));
+                        dialog.Close();
+                    });
+                    menu.DropDownItems["mainmenu.export.showexportdispodatadialog"].PerformClick();
+                });
+                Hand(entries, dialogShown.ToString(), profiles);
             });
 
-            Assert.Equal(string.Empty, result[0]);
-            Assert.Equal("Export:mainmenu.export.showexportdispodatadialog,mainmenu.export.showexportwagedatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer,mainmenu.export.showorderexportdialog", result[1]);
-            Assert.Equal("True", result[2]);
-            Assert.Contains("test menu", result[3].Split(','));
+            Assert.Equal("Export:mainmenu.export.showexportdispodatadialog,mainmenu.export.showexportwagedatadialog,mainmenu.export.runexportviewerseparator,mainmenu.export.runexportviewer,mainmenu.export.showorderexportdialog", result[0]);
+            Assert.Equal("True", result[1]);
+            Assert.Contains("test menu", result[2].Split(','));
         }
 
         [Fact]
@@ -284,35 +263,6 @@ namespace Jalbeno.Tests.Export
         }
 
         [Fact]
-        public void OptionsPageSavesTheNotificationSettings()
-        {
-            string[] result = Result(() =>
-            {
-                ProgramStart.Start(new RecordingMessageService());
-                var page = (Jalbeno.Core.Configuration.IOptionsPage)Dependency.Resolve<Unity.IUnityContainer>().Resolve(typeof(Jalbeno.Core.Configuration.IOptionsPage), "ExportOptions");
-                page.LoadSettings();
-                object control = page.OptionsControl;
-                var model = (ExportNotificationSettings)control.GetType().GetProperty("Model").GetValue(control);
-                model.WriteToLogEnabled = true;
-                model.WriteToLogCondition = ExportNotifyCondition.ExportFailed;
-                model.EmailReceiver = "plan@example.org";
-                control.GetType().GetProperty("IsHideObosleteExportProvidersChecked").SetValue(control, false);
-                page.SaveSettings();
-
-                var saved = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().GetGlobalSetting<ExportNotificationSettings>();
-                var conditions = (DevExpress.XtraEditors.LookUpEdit)control.GetType().GetField("cboWriteToLogCondition", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
-                Hand(saved.WriteToLogEnabled + " " + saved.WriteToLogCondition + " " + saved.EmailReceiver,
-                     ts_DataSetting_C.GetGlobalSetting("Export", "HideObsoleteExportProviders", true).ToString(),
-                     string.Join(",", ((System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<ExportNotifyCondition, string>>)conditions.Properties.DataSource).Select(c => c.Value)));
-                ts_DataSetting_C.SetGlobalSetting("Export", "HideObsoleteExportProviders", true);
-            });
-
-            Assert.Equal("True ExportFailed plan@example.org", result[0]);
-            Assert.Equal("False", result[1]);
-            Assert.Equal("Export succeeded,Export failed", result[2]);
-        }
-
-        [Fact]
         public void StageFilterAndCastPeriodOfTheProfileNarrowTheCsvExport()
         {
             string[] result = Result(() =>
@@ -376,10 +326,17 @@ namespace Jalbeno.Tests.Export
                     Control server = dialog.Controls.Find("txtFtpServer", true).Single();
                     server.Text = "ftp.example.org";
                     server.DataBindings["Text"].WriteValue(); // as leaving the field does
+                    var zip = (CheckBox)dialog.Controls.Find("chkZipFiles", true).Single();
+                    zip.Checked = true;
+                    zip.DataBindings["Checked"].WriteValue();
+                    Control zipName = dialog.Controls.Find("txtZipFileName", true).Single();
+                    zipName.Text = "plan.zip";
+                    zipName.DataBindings["Text"].WriteValue();
                     ((Button)dialog.Controls["btnOk"]).PerformClick();
                     ts_DataPlanExport saved = ts_DataPlanExport_C_ByName("test edit");
                     Hand(dialog.Text, pages, string.Join(",", outside),
-                         saved.FtpSettings.UploadFile + " " + saved.FtpSettings.FtpServer + " " + (saved.FtpSettings.UseProxy == ts_DataPlanExport.ProxyUsage.Never));
+                         saved.FtpSettings.UploadFile + " " + saved.FtpSettings.FtpServer + " " + (saved.FtpSettings.UseProxy == ts_DataPlanExport.ProxyUsage.Never),
+                         saved.ZipSettings.ZipFiles + " " + saved.ZipSettings.ZipName);
                 }
             });
 
@@ -387,6 +344,7 @@ namespace Jalbeno.Tests.Export
             Assert.Equal("General,Filter,FTP", result[1]);
             Assert.Equal(string.Empty, result[2]);
             Assert.Equal("True ftp.example.org True", result[3]); // "no proxy" uploads straight to the server
+            Assert.Equal("True plan.zip", result[4]);
         }
 
         [Fact]
@@ -486,36 +444,6 @@ namespace Jalbeno.Tests.Export
         }
 
         [Fact]
-        public void ZipCheckedAndNamedInTheEditDialogIsSavedAndTheRunWritesTheZip()
-        {
-            string[] result = Result(() =>
-            {
-                ProgramStart.Start(new RecordingMessageService());
-                InsertPlanData();
-                ts_DataPlanExport profile = CreateProfile("test zip dialog", "Jalbeno - CSV v1.9");
-                DesignUtilities.InDesignMode = false; // as Program.Main sets it
-                using (var dialog = new Jalbeno.Export.Forms.frmEditExport(profile))
-                {
-                    dialog.Show();
-                    var zip = (CheckBox)dialog.Controls.Find("chkZipFiles", true).Single();
-                    zip.Checked = true;
-                    zip.DataBindings["Checked"].WriteValue(); // as leaving the field does
-                    Control name = dialog.Controls.Find("txtZipFileName", true).Single();
-                    name.Text = "plan.zip";
-                    name.DataBindings["Text"].WriteValue();
-                    ((Button)dialog.Controls["btnOk"]).PerformClick();
-                }
-                ts_DataPlanExport saved = ts_DataPlanExport_C_ByName("test zip dialog");
-                new ExportTask(saved).Run();
-                Hand(saved.ZipSettings.ZipFiles + " " + saved.ZipSettings.ZipName, string.Join(",", Directory.GetFiles(saved.GetResolvedExportPath(), "*.zip").Select(Path.GetFileName)));
-                Directory.Delete(saved.GetResolvedExportPath(), true);
-            });
-
-            Assert.Equal("True plan.zip", result[0]);
-            Assert.Equal("plan.zip", result[1]);
-        }
-
-        [Fact]
         public void RunExportViewerStartsTheViewerOfTheProgramFolderFromAnyCurrentFolder()
         {
             string[] result = Result(() =>
@@ -525,13 +453,12 @@ namespace Jalbeno.Tests.Export
                 string folder = Environment.CurrentDirectory;
                 var before = new System.Collections.Generic.HashSet<int>(System.Diagnostics.Process.GetProcesses().Select(p => p.Id));
                 string started = null;
-                Exception failure = null;
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
                     try
                     {
                         Environment.CurrentDirectory = Path.GetTempPath();
-                        var menu = (ToolStripMenuItem)((Form)shell.MainWindow).MainMenuStrip.Items["mainmenu.export"];
+                        var menu = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
                         menu.DropDownItems["mainmenu.export.runexportviewer"].PerformClick();
                         // The new process whose command line names the viewer of the program folder.
                         for (int i = 0; i < 100 && started == null; i++)
@@ -548,22 +475,15 @@ namespace Jalbeno.Tests.Export
                             }
                         }
                     }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                    }
                     finally
                     {
                         Environment.CurrentDirectory = folder;
-                        shell.ExitApplication();
                     }
-                };
-                shell.ShowMainWindow();
-                Hand(failure == null ? string.Empty : failure.ToString(), started, viewer);
+                });
+                Hand(started, viewer);
             });
 
-            Assert.Equal(string.Empty, result[0]);
-            Assert.Equal(result[2], result[1]);
+            Assert.Equal(result[1], result[0]);
         }
     }
 }

@@ -44,48 +44,26 @@ namespace Jalbeno.Tests.Library
             ts_evt.BasicCache.Clear();
         }
 
-
-        /// <summary>Starts the program with its main window, runs the work there and ends it.</summary>
-        private static void InMainWindow(Action<Form> work)
+        /// <summary>Starts the program with the work of <see cref="InsertWork"/>, for its main window.</summary>
+        private static IShell StartWithWork()
         {
             IShell shell = ProgramStart.Start(new RecordingMessageService());
             DesignUtilities.InDesignMode = false; // as Program.Main sets it
             InsertWork();
-            shell.MainWindowShown += (sender, e) =>
-            {
-                try
-                {
-                    work((Form)shell.MainWindow);
-                }
-                catch (Exception exception)
-                {
-                    Hand(exception.ToString());
-                }
-                finally
-                {
-                    shell.ExitApplication();
-                }
-            };
-            shell.ShowMainWindow();
+            return shell;
         }
 
         [Fact]
         public void WorkCreatedThroughTheDialogIsFoundInTheWorksViewOfTheMenu()
         {
-            string[] result = Result(() => InMainWindow(window =>
+            string[] result = Result(() => WithMainWindow(StartWithWork(), window =>
             {
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (sender, e) =>
+                WhenShown<CreateWorkDialog>(dialog =>
                 {
-                    CreateWorkDialog dialog = Application.OpenForms.OfType<CreateWorkDialog>().FirstOrDefault();
-                    if (dialog == null)
-                        return;
-                    timer.Stop();
                     Find<TextBox>(dialog, "txtTitle").Text = "test Nabucco";
                     dialog.ValidateChildren();
                     Find<Button>(dialog, "btnOk").PerformClick();
-                };
-                timer.Start();
+                });
                 Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.library.CreateNewWork", null);
                 Control[] details = window.Controls.Find("WorkDetailsView", true);
                 // The new work lists its first version once.
@@ -98,21 +76,20 @@ namespace Jalbeno.Tests.Library
                 view.ValidateChildren();
                 Find<Button>(view, "btnSearch").PerformClick();
                 var grid = Find<ctrlDataClassGrid>(view, "dcgWorkVersions").Grid;
-                Hand(string.Empty, entry.Text, detailsShown.ToString(), (grid.Rows.Count - 1).ToString(), Convert.ToString(grid.GetData(1, 1)), Convert.ToString(grid.GetData(1, 4)));
+                Hand(entry.Text, detailsShown.ToString(), (grid.Rows.Count - 1).ToString(), Convert.ToString(grid.GetData(1, 1)), Convert.ToString(grid.GetData(1, 4)));
             }));
 
-            Assert.Equal(string.Empty, result[0]);
-            Assert.Equal("Works", result[1]);
-            Assert.Equal("True", result[2]);
-            Assert.Equal("1", result[3]);
-            Assert.Equal("test Nabucco", result[4]);
-            Assert.Equal("Original", result[5]);
+            Assert.Equal("Works", result[0]);
+            Assert.Equal("True", result[1]);
+            Assert.Equal("1", result[2]);
+            Assert.Equal("test Nabucco", result[3]);
+            Assert.Equal("Original", result[4]);
         }
 
         [Fact]
         public void DetailsViewSavesTheBasicDataOfTheVersion()
         {
-            string[] result = Result(() => InMainWindow(window =>
+            string[] result = Result(() => WithMainWindow(StartWithWork(), window =>
             {
                 ts_DataWorkVersion version = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
                 Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.library.ShowWorkDetailsView", new System.Collections.Generic.Dictionary<string, object> { { "workversion", version } });
@@ -127,21 +104,20 @@ namespace Jalbeno.Tests.Library
                 view.ValidateChildren();
                 Find<ToolStrip>(view, "tsHeader").Items["tsbtnSaveWork"].PerformClick();
                 ts_DataWorkVersion saved = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
-                Hand(string.Empty, saved.CatalogNumber, saved.PublicationYear.ToString(), (creators.Rows.Count - creators.Rows.Fixed).ToString(),
+                Hand(saved.CatalogNumber, saved.PublicationYear.ToString(), (creators.Rows.Count - creators.Rows.Fixed).ToString(),
                     ts_evt.aktConnection.ExecuteScalar("SELECT COUNT(*) FROM WorkCreator WHERE WorkId = 960001").ToString());
             }));
 
-            Assert.Equal(string.Empty, result[0]);
-            Assert.Equal("RIC 8812", result[1]);
-            Assert.Equal("1900", result[2]);
-            Assert.Equal("1", result[3]);
-            Assert.Equal("0", result[4]);
+            Assert.Equal("RIC 8812", result[0]);
+            Assert.Equal("1900", result[1]);
+            Assert.Equal("1", result[2]);
+            Assert.Equal("0", result[3]);
         }
 
         [Fact]
         public void DetailsOfAWorkOpenOncePerWork()
         {
-            string[] result = Result(() => InMainWindow(window =>
+            string[] result = Result(() => WithMainWindow(StartWithWork(), window =>
             {
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Work (WorkId, Title) VALUES (960002, 'test Aida')");
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO WorkVersion (WorkVersionId, WorkId, Version) VALUES (960002, 960002, 'Ricordi 1913')");
@@ -151,11 +127,10 @@ namespace Jalbeno.Tests.Library
                     ts_DataWorkVersion version = new ts_DataWorkVersion_C(ts_evt.aktConnection, versionId).Single();
                     commands.ExecuteCommand("jalbeno.library.ShowWorkDetailsView", new System.Collections.Generic.Dictionary<string, object> { { "workversion", version } });
                 }
-                Hand(string.Empty, string.Join(",", window.Controls.Find("WorkDetailsView", true).Select(v => ((WorkDetailsView)v).Work.Title).OrderBy(t => t)));
+                Hand(string.Join(",", window.Controls.Find("WorkDetailsView", true).Select(v => ((WorkDetailsView)v).Work.Title).OrderBy(t => t)));
             }));
 
-            Assert.Equal(string.Empty, result[0]);
-            Assert.Equal("test Aida,test Tosca", result[1]);
+            Assert.Equal("test Aida,test Tosca", result[0]);
         }
 
         [Fact]
@@ -171,13 +146,13 @@ namespace Jalbeno.Tests.Library
                 sheet.Cell("A3").Value = "&=$data.notes§item_parts§format_[count] x [name]";
                 workbook.SaveAs(Path.Combine(folder, "notes.xlsx"));
             }
-            File.WriteAllText(ExportTestsPortFile, folder);
+            File.WriteAllText(ResultFile + ".port", folder);
 
             Result(() =>
             {
                 ProgramStart.Start(new RecordingMessageService());
                 InsertWork();
-                string templates = File.ReadAllText(ExportTestsPortFile);
+                string templates = File.ReadAllText(ResultFile + ".port");
                 ts_DataSetting_C.SetGlobalSetting("Global", "VorlagenPfad", templates);
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Vorlagen (VorlagenId, Name, SubPath) VALUES (960001, 'test notes', 'notes.xlsx')");
                 var data = new WorkVersionNotesData
@@ -196,11 +171,9 @@ namespace Jalbeno.Tests.Library
                 Assert.Equal("2", sheet.Cell("A2").GetString());
                 Assert.Equal("14 x Parts", sheet.Cell("A3").GetString());
             }
-            File.Delete(ExportTestsPortFile);
+            File.Delete(ResultFile + ".port");
             Directory.Delete(folder, true);
         }
-
-        private static readonly string ExportTestsPortFile = Path.Combine(Path.GetTempPath(), "jalbeno-library-test-" + System.Diagnostics.Process.GetCurrentProcess().Id + ".txt");
 
         [Fact]
         public void CreateDialogRefusesAWorkWithoutTitle()
