@@ -73,30 +73,17 @@ namespace Jalbeno.Tests.Budget
                 DesignUtilities.InDesignMode = false;
                 InsertBudgetData();
                 var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        var view = OpenBudgetList(window);
-                        var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(view, "dg");
-                        var rows = ((System.Collections.IEnumerable)grid.DataSource).Cast<Jalbeno.Budget.PerformancesBg>().ToList();
-                        results.Add(string.Join(",", rows.Select(p => p.Activity.AuffNr + " " + p.Places + " " + p.IncomeActual + " " + p.TotalCosts)));
+                    var view = OpenBudgetList(window);
+                    var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(view, "dg");
+                    var rows = ((System.Collections.IEnumerable)grid.DataSource).Cast<Jalbeno.Budget.PerformancesBg>().ToList();
+                    results.Add(string.Join(",", rows.Select(p => p.Activity.AuffNr + " " + p.Places + " " + p.IncomeActual + " " + p.TotalCosts)));
 
-                        // The user types a seat count into the cell of the seats.
-                        EditCell(grid, "Places", "345");
-                        results.Add(new ts_DataAuff_C(ts_evt.aktConnection, 840001).Single().EffectivPlaces.ToString());
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    // The user types a seat count into the cell of the seats.
+                    EditCell(grid, "Places", "345");
+                    results.Add(new ts_DataAuff_C(ts_evt.aktConnection, 840001).Single().EffectivPlaces.ToString());
+                });
                 Hand(results.ToArray());
             });
 
@@ -132,119 +119,79 @@ namespace Jalbeno.Tests.Budget
                 DesignUtilities.InDesignMode = false;
                 InsertBudgetData();
                 var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
+                    var view = OpenBudgetList(window);
+                    WhenShown<Jalbeno.Budget.Forms.BudgetSettings.frmBudgetSettings>(dialog =>
                     {
-                        var view = OpenBudgetList((Form)shell.MainWindow);
-                        WhenShown<Jalbeno.Budget.Forms.BudgetSettings.frmBudgetSettings>(dialog =>
+                        try
                         {
-                            try
-                            {
-                                var tree = Field<TreeView>(dialog, "treeView1");
-                                tree.SelectedNode = Field<TreeNode>(dialog, "m_treeNodePriceGroups");
-                                var page = Field<Jalbeno.Budget.Forms.BudgetSettings.ctrlBugetSettingsPriceGroups>(dialog, "m_bugetSettingsPriceGroups");
-                                var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(page, "ctrlDataClassGrid1");
-                                var prices = ((System.Collections.IEnumerable)grid.DataSource).Cast<ts_DataPreise>().ToList();
-                                grid.SelectRow(prices.Single(p => p.PreisNr == 840001));
-                                var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
-                                flex.StartEditing(flex.Row, Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == "Till80"));
-                                flex.Editor.Text = "42.5";
-                                flex.FinishEditing(true);
-                            }
-                            catch (Exception exception)
-                            {
-                                results.Add(exception.ToString());
-                            }
-                            dialog.Close();
-                        });
-                        Field<Button>(view, "btnSettings").PerformClick();
-                        results.Add(Convert.ToString(ts_evt.aktConnection.ExecuteScalar("SELECT Till80 FROM Preise WHERE PreisNr = 840001"), System.Globalization.CultureInfo.InvariantCulture));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                            var tree = Field<TreeView>(dialog, "treeView1");
+                            tree.SelectedNode = Field<TreeNode>(dialog, "m_treeNodePriceGroups");
+                            var page = Field<Jalbeno.Budget.Forms.BudgetSettings.ctrlBugetSettingsPriceGroups>(dialog, "m_bugetSettingsPriceGroups");
+                            var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(page, "ctrlDataClassGrid1");
+                            var prices = ((System.Collections.IEnumerable)grid.DataSource).Cast<ts_DataPreise>().ToList();
+                            grid.SelectRow(prices.Single(p => p.PreisNr == 840001));
+                            var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+                            flex.StartEditing(flex.Row, Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == "Till80"));
+                            flex.Editor.Text = "42.5";
+                            flex.FinishEditing(true);
+                        }
+                        catch (Exception exception)
+                        {
+                            results.Add(exception.ToString());
+                        }
+                        dialog.Close();
+                    });
+                    Field<Button>(view, "btnSettings").PerformClick();
+                    results.Add(Convert.ToString(ts_evt.aktConnection.ExecuteScalar("SELECT Till80 FROM Preise WHERE PreisNr = 840001"), System.Globalization.CultureInfo.InvariantCulture));
+                });
                 Hand(results.ToArray());
             });
 
             Assert.Equal(new[] { "42.5" }, result);
         }
 
-        [Fact]
-        public void ContractFeePrintAndCostReportAreRenderedFromTheFeesCostsAndIncome()
-        {
-            string[] result = Result(() =>
-            {
-                ProgramStart.Start(new RecordingMessageService());
-                InsertBudgetData();
-                var season = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
-                string message;
-                var host = new Form();
-                var print = (Jalbeno.Core.TSDocumentReportBase)Dependency.Resolve<Jalbeno.Core.ITSDocumentArtisticReport>(typeof(Jalbeno.Budget.PrintContract).FullName);
-                ((Jalbeno.Core.ITSDocumentArtisticReport)print).Period = season;
-                host.Controls.Add(print.SettingsControl);
-                host.Show(); // the report view shows the settings before it makes the filter
-                Assert.True(print.CreateFilter(out message), message);
-                var report = (Jalbeno.Core.TSDocumentReportBase)Dependency.Resolve<Jalbeno.Core.ITSDocumentArtisticReport>(typeof(Jalbeno.Budget.PerformanceCostsIncomeRapport).FullName);
-                ((Jalbeno.Core.ITSDocumentArtisticReport)report).Period = season;
-                host.Controls.Add(report.SettingsControl);
-                Assert.True(report.CreateFilter(out message), message);
-                Hand(TableText(print.GetDocument()), TableText(report.GetDocument()));
-            });
-
-            // The guest's fee for the performance, in the contract's table and the totals.
-            Assert.Contains("Rossi, Floria|Rossi, Floria\nTosca (Floria Tosca)|Tosca (Floria Tosca)\n", result[0]);
-            Assert.EndsWith("Final sum|" + 800.0.ToString("C"), result[0]);
-            // The costs of the performance: guest fee 800, its social charges 80, the orchestra 1200, in all 2080.
-            string costs = string.Join("|", new[] { 800.0, 0, 0, 80, 0, 0, 1200, 0, 2080 }.Select(v => v.ToString("N2")));
-            Assert.Contains("|Tosca (Vorstellung)|Grosses Haus|A|" + costs, result[1]);
-            Assert.EndsWith("Total: 1 performances|" + costs, result[1]);
-        }
-
+        /// <summary>
+        /// The contract fee print (Output > Budget) in its preview on the season; the cost/income/profit report chosen in the
+        /// same preview's report box renders the costs and income of the performance.
+        /// </summary>
         [Fact]
         public void ContractFeesOfTheOutputMenuShowTheFeesOfTheSeasonInThePreview()
         {
             string[] result = Result(() =>
             {
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
+                DesignUtilities.InDesignMode = false; // as Program.Main sets it
                 InsertBudgetData();
                 var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        var output = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.output"];
-                        var budget = (ToolStripMenuItem)output.DropDownItems["mainmenu.output.budget"];
-                        budget.DropDownItems["mainmenu.output.budget.printdispocontracts"].PerformClick();
-                        var view = Find<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>(window);
-                        ((Jalbeno.Core.Forms.TSDocumentArtisticReportSelection)view.Report).Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
-                        view.Controls.OfType<Button>().Single().PerformClick();
-                        C1.C1Preview.C1PrintDocument document = view.Document;
-                        results.Add(view.Caption + " " + (document == null ? "no document" : document.Pages.Count + " " + document.Pages.SelectMany(p => p.Objects).Any(o => (o.Text ?? string.Empty).Contains("Rossi, Floria"))));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    var output = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.output"];
+                    var budget = (ToolStripMenuItem)output.DropDownItems["mainmenu.output.budget"];
+                    budget.DropDownItems["mainmenu.output.budget.printdispocontracts"].PerformClick();
+                    var view = Find<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>(window);
+                    var selection = (Jalbeno.Core.Forms.TSDocumentArtisticReportSelection)view.Report;
+                    selection.Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                    view.Controls.OfType<Button>().Single().PerformClick();
+                    C1.C1Preview.C1PrintDocument document = view.Document;
+                    results.Add(view.Caption + " " + (document == null ? "no document" : document.Pages.Count + " " + document.Pages.SelectMany(p => p.Objects).Any(o => (o.Text ?? string.Empty).Contains("Rossi, Floria"))));
+                    results.Add(TableText(selection.GetDocument()));
+                    selection.Select(typeof(Jalbeno.Budget.PerformanceCostsIncomeRapport));
+                    view.Controls.OfType<Button>().Single().PerformClick();
+                    results.Add(TableText(selection.GetDocument()));
+                });
                 Hand(results.ToArray());
             });
 
-            Assert.Equal(new[] { "Print contract 1 True" }, result);
+            Assert.Equal("Print contract 1 True", result[0]);
+            // The guest's fee for the performance, in the contract's table and the totals.
+            Assert.Contains("Rossi, Floria|Rossi, Floria\nTosca (Floria Tosca)|Tosca (Floria Tosca)\n", result[1]);
+            Assert.EndsWith("Final sum|" + 800.0.ToString("C"), result[1]);
+            // The costs of the performance: guest fee 800, its social charges 80, the orchestra 1200, in all 2080.
+            string costs = string.Join("|", new[] { 800.0, 0, 0, 80, 0, 0, 1200, 0, 2080 }.Select(v => v.ToString("N2")));
+            Assert.Contains("|Tosca (Vorstellung)|Grosses Haus|A|" + costs, result[2]);
+            Assert.EndsWith("Total: 1 performances|" + costs, result[2]);
         }
 
         [Fact]
@@ -267,38 +214,25 @@ namespace Jalbeno.Tests.Budget
                 db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, IsBudgetRelevant) VALUES (840002, 840002, @p0, @p0, TRUE)", DateTime.Today);
                 ts_evt.BasicCache.Clear();
                 var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
-                        ToolStripItem entry = management.DropDownItems["mainmenu.management.ShowBudgetManagementView"];
-                        results.Add(entry.Text);
-                        entry.PerformClick();
-                        var view = Find<Jalbeno.Budget.Forms.BudgetManagementView>(window);
-                        var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(view);
-                        results.Add(string.Join(",", page.BudgetList.Where(b => b.BudgetId == 840001).Select(b => b.Compta + " " + b.UnblockedBudgetValue)));
+                    var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                    ToolStripItem entry = management.DropDownItems["mainmenu.management.ShowBudgetManagementView"];
+                    results.Add(entry.Text);
+                    entry.PerformClick();
+                    var view = Find<Jalbeno.Budget.Forms.BudgetManagementView>(window);
+                    var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(view);
+                    results.Add(string.Join(",", page.BudgetList.Where(b => b.BudgetId == 840001).Select(b => b.Compta + " " + b.UnblockedBudgetValue)));
 
-                        // The staff budget chosen with the orders and contracts shown: its contract is in the list's grid, which no other control of the list covers.
-                        var grid = Find<DataGridView>(page);
-                        grid.ClearSelection();
-                        grid.Rows.Cast<DataGridViewRow>().Single(r => ((Jalbeno.DataClasses.Budget.ts_DataBudget)r.DataBoundItem).BudgetId == 840002).Selected = true;
-                        Field<ToolStripButton>(view, "m_chkShowOrders").PerformClick();
-                        var list = Field<Jalbeno.Kontakt.Vertraege.ctrlVertragsListe>(view, "ctrlVertragsListe1");
-                        var contracts = Field<Jalbeno.Framework.Forms.FlexGridEx>(list, "fgVertraege");
-                        results.Add(contracts.GetDataDisplay(1, contracts.Cols["Person"].Index) + " " + list.Controls.Cast<Control>().Count(c => c.Visible && c.Bounds.IntersectsWith(contracts.Bounds)));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    // The staff budget chosen with the orders and contracts shown: its contract is in the list's grid, which no other control of the list covers.
+                    var grid = Find<DataGridView>(page);
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => ((Jalbeno.DataClasses.Budget.ts_DataBudget)r.DataBoundItem).BudgetId == 840002).Selected = true;
+                    Field<ToolStripButton>(view, "m_chkShowOrders").PerformClick();
+                    var list = Field<Jalbeno.Kontakt.Vertraege.ctrlVertragsListe>(view, "ctrlVertragsListe1");
+                    var contracts = Field<Jalbeno.Framework.Forms.FlexGridEx>(list, "fgVertraege");
+                    results.Add(contracts.GetDataDisplay(1, contracts.Cols["Person"].Index) + " " + list.Controls.Cast<Control>().Count(c => c.Visible && c.Bounds.IntersectsWith(contracts.Bounds)));
+                });
                 Hand(results.ToArray());
             });
 

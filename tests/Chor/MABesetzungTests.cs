@@ -63,9 +63,10 @@ namespace Jalbeno.Tests.Chor
         }
 
         /// <summary>
-        /// The planner opened from its menu entry, in the week of the performance with the chorus department chosen: the cast key
-        /// on both members' cells of the performance casts them into their default role and saves the casts; Aida Verdi's cell of
-        /// 4 March shows her illness and her sum column counts the one duty.
+        /// The planner opened from its menu entry: the cast key before a department is chosen does nothing; in the week of the
+        /// performance with the chorus department chosen its grid fills the view below the tool bar (as its .resx lays it out)
+        /// with the tool bar's captions and lists the members; the cast key on both members' cells of the performance casts them
+        /// into their default role and saves the casts; Aida Verdi's cell of 4 March shows her illness and her sum column counts the one duty.
         /// </summary>
         [Fact]
         public void PlannerCastsTheCollectiveAndShowsAbsenceAndSums()
@@ -77,92 +78,36 @@ namespace Jalbeno.Tests.Chor
                 TsDBA db = ts_evt.aktConnection;
                 InsertPlanData(db);
                 var results = new System.Collections.Generic.List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        Func<ToolStripItemCollection, System.Collections.Generic.IEnumerable<ToolStripItem>> items = null;
-                        items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
-                        ToolStripItem entry = items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview");
-                        entry.PerformClick();
-                        var view = Find<frmMABesetzung>(window, "frmMABesetzung");
-                        Find<Jalbeno.Framework.Forms.KWMonthPicker>(view, "kwMonthPicker1").Value = new DateTime(2053, 3, 3);
-                        var division = (ToolStripDropDownButton)Find<ToolStrip>(view, "tsActions").Items["tsActionsDivision"];
-                        division.DropDownItems["Chorus"].PerformClick();
-                        var grid = Find<C1FlexGrid>(view, "fg");
-                        Func<int, int> row = persNr => Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as ts_DataPersContractPerso)?.Vertrag.PersNr == persNr);
-                        Func<Func<ActivityOrPeriodCol, bool>, int> col = match => Enumerable.Range(0, grid.Cols.Count).First(c => grid.Cols[c].UserData is ActivityOrPeriodCol && match((ActivityOrPeriodCol)grid.Cols[c].UserData));
-                        int activityCol = col(c => c.Activity != null && c.Activity.AuffNr == 853001);
-                        grid.Select(Math.Min(row(853001), row(853003)), activityCol, Math.Max(row(853001), row(853003)), activityCol);
-                        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.X) });
-                        results.Add(string.Join(",", db.Load("SELECT PersNr FROM Besetzung WHERE AuffNr = 853001 AND RolleId = 853001 AND PersNr <> 853002 ORDER BY PersNr", r => r.GetValue(0).ToString())));
-                        var absence = (GridCellSettings)grid.GetUserData(row(853001), col(c => c.Period.Start.Date == new DateTime(2053, 3, 4)));
-                        results.Add(string.Concat(absence.Text.Select(t => t.Text)));
-                        int sumCol = Enumerable.Range(0, grid.Cols.Count).Single(c => (grid.GetData(0, c) ?? "").ToString() == "Duties");
-                        results.Add(grid.GetData(row(853001), sumCol).ToString());
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    Func<ToolStripItemCollection, System.Collections.Generic.IEnumerable<ToolStripItem>> items = null;
+                    items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
+                    items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview").PerformClick();
+                    var view = Find<frmMABesetzung>(window, "frmMABesetzung");
+                    var grid = Find<C1FlexGrid>(view, "fg");
+                    var toolBar = Find<ToolStrip>(view, "tsActions");
+                    Action castKey = () => typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.X) });
+                    castKey();
+                    Find<Jalbeno.Framework.Forms.KWMonthPicker>(view, "kwMonthPicker1").Value = new DateTime(2053, 3, 3);
+                    ((ToolStripDropDownButton)toolBar.Items["tsActionsDivision"]).DropDownItems["Chorus"].PerformClick();
+                    results.Add(grid.Visible + " " + grid.Dock + " " + (grid.Top == toolBar.Bottom && grid.Bottom == view.ClientSize.Height && grid.Width == view.ClientSize.Width));
+                    results.Add(string.Join(",", items(toolBar.Items).Where(i => i.Name == "cmdFunctions" || i.Name == "btnCastByCollective" || i.Name == "tsbtnPrintExcel").Select(i => i.Text)));
+                    results.Add(string.Join(",", Enumerable.Range(0, grid.Rows.Count).Select(r => grid.Rows[r].UserData as ts_DataPersContractPerso).Where(c => c != null).Select(c => c.Vertrag.PersNr).OrderBy(n => n)));
+                    Func<int, int> row = persNr => Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as ts_DataPersContractPerso)?.Vertrag.PersNr == persNr);
+                    Func<Func<ActivityOrPeriodCol, bool>, int> col = match => Enumerable.Range(0, grid.Cols.Count).First(c => grid.Cols[c].UserData is ActivityOrPeriodCol && match((ActivityOrPeriodCol)grid.Cols[c].UserData));
+                    int activityCol = col(c => c.Activity != null && c.Activity.AuffNr == 853001);
+                    grid.Select(Math.Min(row(853001), row(853003)), activityCol, Math.Max(row(853001), row(853003)), activityCol);
+                    castKey();
+                    results.Add(string.Join(",", db.Load("SELECT PersNr FROM Besetzung WHERE AuffNr = 853001 AND RolleId = 853001 AND PersNr <> 853002 ORDER BY PersNr", r => r.GetValue(0).ToString())));
+                    var absence = (GridCellSettings)grid.GetUserData(row(853001), col(c => c.Period.Start.Date == new DateTime(2053, 3, 4)));
+                    results.Add(string.Concat(absence.Text.Select(t => t.Text)));
+                    int sumCol = Enumerable.Range(0, grid.Cols.Count).Single(c => (grid.GetData(0, c) ?? "").ToString() == "Duties");
+                    results.Add(grid.GetData(row(853001), sumCol).ToString());
+                });
                 Hand(results.ToArray());
             }));
 
-            Assert.Equal(new[] { "853001,853003", "K", "1" }, result);
-        }
-            /// <summary>
-        /// The planner opened from its menu entry shows its grid filling the view below the tool bar (as its .resx lays it
-        /// out), with the tool bar's captions; the cast key before a department is chosen does nothing, and with the chorus
-        /// chosen the grid lists its members.
-        /// </summary>
-        [Fact]
-        public void PlannerShowsItsGridFillingTheView()
-        {
-            string[] result = Result(() => Guarded(() =>
-            {
-                IShell shell = ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Chor, JalbenoProduct.Artistic });
-                DesignUtilities.InDesignMode = false;
-                InsertPlanData(ts_evt.aktConnection);
-                var results = new System.Collections.Generic.List<string>();
-                shell.MainWindowShown += (sender, e) =>
-                {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        Func<ToolStripItemCollection, System.Collections.Generic.IEnumerable<ToolStripItem>> items = null;
-                        items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
-                        items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview").PerformClick();
-                        var view = Find<frmMABesetzung>(window, "frmMABesetzung");
-                        var grid = Find<C1FlexGrid>(view, "fg");
-                        var toolBar = Find<ToolStrip>(view, "tsActions");
-                        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.X) });
-                        Find<Jalbeno.Framework.Forms.KWMonthPicker>(view, "kwMonthPicker1").Value = new DateTime(2053, 3, 3);
-                        ((ToolStripDropDownButton)toolBar.Items["tsActionsDivision"]).DropDownItems["Chorus"].PerformClick();
-                        results.Add(grid.Visible + " " + grid.Dock + " " + (grid.Top == toolBar.Bottom && grid.Bottom == view.ClientSize.Height && grid.Width == view.ClientSize.Width));
-                        results.Add(string.Join(",", items(toolBar.Items).Where(i => i.Name == "cmdFunctions" || i.Name == "btnCastByCollective" || i.Name == "tsbtnPrintExcel").Select(i => i.Text)));
-                        results.Add(string.Join(",", Enumerable.Range(0, grid.Rows.Count).Select(r => grid.Rows[r].UserData as ts_DataPersContractPerso).Where(c => c != null).Select(c => c.Vertrag.PersNr).OrderBy(n => n)));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
-                Hand(results.ToArray());
-            }));
-
-            Assert.Equal(new[] { "True Fill True", "Functions,Cast by collective,Excel", "853001,853003" }, result);
+            Assert.Equal(new[] { "True Fill True", "Functions,Cast by collective,Excel", "853001,853003", "853001,853003", "K", "1" }, result);
         }
     }
 }

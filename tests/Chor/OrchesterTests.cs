@@ -133,21 +133,15 @@ namespace Jalbeno.Tests.Chor
                 db.ExecuteNonQuery("UPDATE ModuleGroup SET Name = 'Chorus', Modul = @p0 WHERE GruppeID = 852001", (int)ts_Module.Choir);
                 ts_evt.BasicCache.Clear();
                 var department = new ts_DataDienstplanArten_C(db, true, ts_Module.Choir).Single(d => d.DienstplanArtenID == 852001);
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (sender, e) =>
+                WhenShown<Jalbeno.Chor.Forms.frmActivityCast>(dialog =>
                 {
-                    Form dialog = Application.OpenForms.OfType<Jalbeno.Chor.Forms.frmActivityCast>().FirstOrDefault(f => f.Visible);
-                    if (dialog == null)
-                        return;
-                    timer.Dispose();
                     var grid = Find<C1.Win.C1FlexGrid.C1FlexGrid>(dialog, "fg");
                     int row = Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as ts_DataPersContractPerso)?.Vertrag.PersNr == 852001);
                     int col = Enumerable.Range(0, grid.Cols.Count).Single(c => (grid.Cols[c].UserData as ts_DataBesetzungStd)?.Rolleid == 852001);
                     grid.Select(row, col);
                     typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.X) });
                     dialog.Close();
-                };
-                timer.Start();
+                });
                 Dependency.Resolve<Jalbeno.Chor.Forms.ChorCastViewSettings>().OpenCast(new ts_DataAuff_C(db, new ActivityFilter(new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2040, 3, 7), new DateTime(2040, 3, 7)))).Single(a => a.AuffNr == 852001), department, false);
                 Assert.Equal("852001", string.Join(",", db.Load("SELECT RolleId FROM Besetzung WHERE AuffNr = 852001 AND PersNr = 852001", r => r.GetValue(0).ToString())));
             }));

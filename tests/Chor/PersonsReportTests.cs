@@ -63,38 +63,21 @@ namespace Jalbeno.Tests.Chor
                 ts_evt.BasicCache.Clear();
                 ts_evt.Security = new ts_Security();
                 var results = new System.Collections.Generic.List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                try
                 {
-                    try
+                    WithMainWindow(shell, window =>
                     {
-                        Form window = (Form)shell.MainWindow;
-                        Func<ToolStripItemCollection, System.Collections.Generic.IEnumerable<ToolStripItem>> items = null;
-                        items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
-                        items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.showpersonsreportsview").PerformClick();
-                        Func<Control, System.Collections.Generic.IEnumerable<Control>> all = null;
-                        all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
-                        var view = all(window).OfType<TsDocumentPreviewView>().Single(v => v.Report is PersonsReport);
+                        ((ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.output"]).DropDownItems["mainmenu.output.showpersonsreportsview"].PerformClick();
+                        var view = Find<TsDocumentPreviewView>(window, v => v.Report is PersonsReport);
                         var report = (PersonsReport)view.Report;
                         results.Add(string.Join(",", report.Reports.Select(r => r.GetType().Name)));
                         report.Period = new Zeitraum(new DateTime(2053, 3, 1), new DateTime(2053, 3, 31));
                         report.Department = ts_evt.BasicCache.DepartmentOfCurrentUser.Single(d => d.DienstplanArtenID == 854001);
                         results.Add(string.Join(",", report.CheckedContracts.Select(c => c.VertragsNr)));
-                        all(view).OfType<Button>().Single(b => b.Text == "Show").PerformClick();
+                        Find<Button>(view, b => b.Text == "Show").PerformClick();
                         var texts = Texts(view.Document.Body).ToList();
                         results.Add((view.Document == report.PrintDocument) + " " + texts[0] + " " + texts.Contains("Clara Coro") + " " + texts[texts.IndexOf("05.03.") + 1]);
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                try
-                {
-                    shell.ShowMainWindow();
+                    });
                 }
                 finally
                 {

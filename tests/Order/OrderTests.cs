@@ -145,68 +145,42 @@ namespace Jalbeno.Tests.Order
                 CreateOrder("test order menu");
                 CreateOrder("test order other");
                 var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
-                        var export = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
-                        ToolStripItem orders = management.DropDownItems["mainmenu.management.ShowOrderManagementView"];
-                        ToolStripItem cashFunds = management.DropDownItems["mainmenu.management.CashFundsManagementView"];
-                        ToolStripItem orderExport = export.DropDownItems["mainmenu.export.showorderexportdialog"];
-                        var add = (ToolStripSplitButton)window.Controls.OfType<ToolStrip>().Single(t => t.Name == "maintoolbar").Items["maintoolbar.order.ShowOrderDatailView"];
-                        ToolStripItem travel = add.DropDownItems["maintoolbar.order.ShowOrderDatailViewTravelExpense"];
-                        results.Add(string.Join("|", management.Text, orders.Text, cashFunds.Text, orderExport.Text, add.Text, travel.Text));
+                    var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                    var export = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.export"];
+                    ToolStripItem orders = management.DropDownItems["mainmenu.management.ShowOrderManagementView"];
+                    ToolStripItem cashFunds = management.DropDownItems["mainmenu.management.CashFundsManagementView"];
+                    ToolStripItem orderExport = export.DropDownItems["mainmenu.export.showorderexportdialog"];
+                    var add = (ToolStripSplitButton)window.Controls.OfType<ToolStrip>().Single(t => t.Name == "maintoolbar").Items["maintoolbar.order.ShowOrderDatailView"];
+                    ToolStripItem travel = add.DropDownItems["maintoolbar.order.ShowOrderDatailViewTravelExpense"];
+                    results.Add(string.Join("|", management.Text, orders.Text, cashFunds.Text, orderExport.Text, add.Text, travel.Text));
 
-                        // The order view searches as the text typed into its search box says (after a pause).
-                        orders.PerformClick();
-                        var search = Find<Jalbeno.Order.Forms.OrderManagementSearchCriteria>(Find<Jalbeno.Order.Forms.OrderManagementView>(window));
-                        Field<TextBox>(search, "txtSearchText").Text = "test order menu";
-                        search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
-                        var list = Find<Jalbeno.Order.Forms.OrderListPage>(window);
-                        results.Add(string.Join(",", ((System.Collections.IEnumerable)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(list, "ctrlDataClassGrid1").DataSource).Cast<OrderModel>().Select(o => o.Note + " " + o.EndPrice)));
-                        cashFunds.PerformClick();
-                        results.Add((Find<Jalbeno.Order.Forms.CashFundsManagementView>(window) != null).ToString());
-                        WhenShown<Jalbeno.Order.Forms.Export.OrderExportDialog>(dialog => { results.Add("export dialog"); dialog.Close(); });
-                        orderExport.PerformClick();
+                    // The order view searches as the text typed into its search box says (after a pause).
+                    orders.PerformClick();
+                    var search = Find<Jalbeno.Order.Forms.OrderManagementSearchCriteria>(Find<Jalbeno.Order.Forms.OrderManagementView>(window));
+                    Field<TextBox>(search, "txtSearchText").Text = "test order menu";
+                    search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
+                    var list = Find<Jalbeno.Order.Forms.OrderListPage>(window);
+                    results.Add(string.Join(",", ((System.Collections.IEnumerable)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(list, "ctrlDataClassGrid1").DataSource).Cast<OrderModel>().Select(o => o.Note + " " + o.EndPrice)));
+                    WhenShown<Jalbeno.Order.Forms.Export.OrderExportDialog>(dialog => { results.Add("export dialog"); dialog.Close(); });
+                    orderExport.PerformClick();
 
-                        // Closing the budget dialog with its fields empty ends the new order (the empty editors pass validation).
-                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog =>
-                        {
-                            dialog.Close();
-                            results.Add("budget dialog closed " + !dialog.Visible);
-                            if (dialog.Visible)
-                                Field<Button>(dialog, "btnCancele").PerformClick();
-                        });
-                        add.PerformButtonClick();
-                        results.Add("no order view " + (Find<Jalbeno.Order.Forms.OrderDetailView>(window) == null));
-
-                        // The budget dialog of a new travel expense: choosing cost type and budget account enables the budget choice.
-                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, results));
-                        travel.PerformClick();
-                        var detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
-                        results.Add(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail) == null ? "no travel expense page" : detail.Caption);
-                        Field<ToolStripButton>(detail, "btnSaveAndClose").PerformClick();
-                        results.Add(string.Join(",", new ts_DataOrder_C(ts_evt.aktConnection, new OrderFilter { CostCenters = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Where(c => c.CostCenterId == 950001).ToList() })
-                            .Select(o => o.OrderType + " " + o.Budget.Compta + " " + o.Supplier.Nachname)) + " " + detail.IsDisposed);
-                    }
-                    catch (Exception exception)
+                    // Closing the budget dialog with its fields empty ends the new order (the empty editors pass validation).
+                    WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog =>
                     {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                        dialog.Close();
+                        results.Add("budget dialog closed " + !dialog.Visible);
+                        if (dialog.Visible)
+                            Field<Button>(dialog, "btnCancele").PerformClick();
+                    });
+                    add.PerformButtonClick();
+                    results.Add("no order view " + (Find<Jalbeno.Order.Forms.OrderDetailView>(window) == null));
+                });
                 Hand(results.ToArray());
             });
 
-            Assert.Equal("Management|Orders|Cash funds|Export orders...|New order|New travel expense", result[0]);
-            Assert.Equal(new[] { "test order menu 149", "True", "export dialog", "budget dialog closed True", "no order view True", "False", "True B-4711", "Order" }, result.Skip(1).Take(8));
-            Assert.Contains("TravelExpense B-4711 Holz GmbH", result[9]);
+            Assert.Equal(new[] { "Management|Orders|Cash funds|Export orders...|New order|New travel expense", "test order menu 149", "export dialog", "budget dialog closed True", "no order view True" }, result);
         }
     
         [Fact]
@@ -220,45 +194,32 @@ namespace Jalbeno.Tests.Order
                 // The new fund gets the key 951234, a number with more than three digits.
                 ts_evt.aktConnection.ExecuteScalar("SELECT setval(pg_get_serial_sequence('CashFund', 'cashfundid'), 951233)");
                 var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
+                    var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                    management.DropDownItems["mainmenu.management.CashFundsManagementView"].PerformClick();
+                    var funds = Find<Jalbeno.Order.Forms.CashFundsManagementView>(window);
+                    WhenShown<Jalbeno.Order.Forms.CashFunds.AddCashFundDialog>(dialog =>
                     {
-                        Form window = (Form)shell.MainWindow;
-                        var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
-                        management.DropDownItems["mainmenu.management.CashFundsManagementView"].PerformClick();
-                        var funds = Find<Jalbeno.Order.Forms.CashFundsManagementView>(window);
-                        WhenShown<Jalbeno.Order.Forms.CashFunds.AddCashFundDialog>(dialog =>
-                        {
-                            Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboCostCenter").EditValue = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Single(c => c.CostCenterId == 950001);
-                            Field<TextBox>(dialog, "txtAmount").Text = (200m).ToString("N2");
-                            Field<TextBox>(dialog, "txtReference").Text = "Kasse Werkstatt";
-                            Field<Button>(dialog, "btnOK").PerformClick();
-                            if (dialog.Visible)
-                                dialog.Close();
-                        });
-                        Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(funds, "dcgCashFunds").HeaderStrip.Items[0].PerformClick();
+                        Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboCostCenter").EditValue = ts_evt.BasicCache.GetData_C<ts_DataCostCenter_C>(ts_BasicData.CostCenter).Single(c => c.CostCenterId == 950001);
+                        Field<TextBox>(dialog, "txtAmount").Text = (200m).ToString("N2");
+                        Field<TextBox>(dialog, "txtReference").Text = "Kasse Werkstatt";
+                        Field<Button>(dialog, "btnOK").PerformClick();
+                        if (dialog.Visible)
+                            dialog.Close();
+                    });
+                    Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(funds, "dcgCashFunds").HeaderStrip.Items[0].PerformClick();
 
-                        var details = Find<Jalbeno.Order.Forms.CashFundDetailsView>(window);
-                        results.Add(details.Caption + " " + Field<Jalbeno.Order.Forms.CashFundTotals>(details, "cashFundTotals").Model.PositionSum);
-                        var orderList = Find<Jalbeno.Order.Forms.OrderListPage>(details);
-                        var add = (ToolStripDropDownButton)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(orderList, "ctrlDataClassGrid1").HeaderStrip.Items[0];
-                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, new List<string>()));
-                        add.DropDownItems.Cast<ToolStripItem>().Single().PerformClick();
+                    var details = Find<Jalbeno.Order.Forms.CashFundDetailsView>(window);
+                    results.Add(details.Caption + " " + Field<Jalbeno.Order.Forms.CashFundTotals>(details, "cashFundTotals").Model.PositionSum);
+                    var orderList = Find<Jalbeno.Order.Forms.OrderListPage>(details);
+                    var add = (ToolStripDropDownButton)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(orderList, "ctrlDataClassGrid1").HeaderStrip.Items[0];
+                    WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, new List<string>()));
+                    add.DropDownItems.Cast<ToolStripItem>().Single().PerformClick();
 
-                        var order = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
-                        results.Add(order == null ? "no order" : Field<Jalbeno.Order.OrderModel>(order, "m_order").Order.CashFundId + " " + (Find<Jalbeno.Order.Forms.DetailPages.CashFundOrderPage>(order) != null));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    var order = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                    results.Add(order == null ? "no order" : Field<Jalbeno.Order.OrderModel>(order, "m_order").Order.CashFundId + " " + (Find<Jalbeno.Order.Forms.DetailPages.CashFundOrderPage>(order) != null));
+                });
                 ts_DataCashFund fund = new ts_DataCashFund_C(ts_evt.aktConnection, 951234).Single();
                 results.Add(fund.CashFundNumber + " " + fund.CostCenter.Number + " " + fund.OwnerUser + " " + string.Join(",", fund.CashFundPositions.Select(p => p.CashFundPositionType + " " + p.PositionValue + " " + p.CashFundPositionReference)));
                 Hand(results.ToArray());
@@ -270,57 +231,6 @@ namespace Jalbeno.Tests.Order
         }
 
         [Fact]
-        public void ExportPlanAndOrderExportJobWriteTheOrdersOfTheStatusToTheCsv()
-        {
-            string[] result = Result(() =>
-            {
-                ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                InsertOrderData();
-                TsDBA db = ts_evt.aktConnection;
-                db.ExecuteNonQuery("DELETE FROM PlanLayout WHERE ColumnID IN (SELECT s.SpalteID FROM PlanSpalte s JOIN Plan p ON p.PlanID = s.PlanID WHERE p.Bezeichnung = 'test orders')");
-                db.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test orders')");
-                db.ExecuteNonQuery("DELETE FROM OrderExportPlan WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test orders')");
-                db.ExecuteNonQuery("DELETE FROM Plan WHERE Bezeichnung = 'test orders'");
-                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-orders-" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(folder);
-                ts_DataOrderExportPlan plan = new ts_DataOrderExportPlan_C(db).GetNew();
-                plan.Bezeichnung = "test orders";
-                plan.PlanSettings.OldOrderStatusId = 950001;
-                plan.PlanSettings.NewOrderStatusId = 950002;
-                plan.PlanSettings.OutputPath = Path.Combine(folder, "orders[DateTime.date§format_yyyy].csv");
-                plan.Save();
-                foreach (string path in new[] { "Order.OrderNumber", "Order.Supplier.Name", "OrderSums.EndPrice" })
-                {
-                    db.ExecuteNonQuery("INSERT INTO PlanSpalte (PlanID, Ueberschrift) VALUES (@p0, @p1)", plan.PlanID, path);
-                    db.ExecuteNonQuery("INSERT INTO PlanLayout (ColumnID, Inhalt) SELECT MAX(SpalteID), @p0 FROM PlanSpalte", path);
-                }
-                string csv = Path.Combine(folder, "orders" + DateTime.Now.Year + ".csv");
-
-                // The export dialog runs the chosen plan: the order of the status is written and moved on.
-                ts_DataOrder first = CreateOrder("test export dialog");
-                var dialog = Dependency.Resolve<Jalbeno.Order.Forms.Export.OrderExportDialog>();
-                dialog.Show();
-                dialog.Definition = ((System.Collections.IList)Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboDefinitions").Properties.DataSource).Cast<ts_DataOrderExportPlan>().Single(p => p.PlanID == plan.PlanID);
-                Field<Button>(dialog, "btnStartExport").PerformClick();
-                dialog.Close();
-                string byDialog = File.ReadAllText(csv);
-
-                // The job exports only the orders still in the status.
-                ts_DataOrder second = CreateOrder("test export job");
-                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/orderexport", "test orders" }).ToArray());
-                string byJob = File.ReadAllText(csv);
-                Directory.Delete(folder, true);
-                Hand(first.OrderNumber, second.OrderNumber, byDialog, byJob, new ts_DataOrder_C(db, first.OrderId).Single().OrderApprovalStatus.Name);
-            });
-
-            string total = (149.0).ToString("0.00");
-            Assert.Equal("Order.OrderNumber;Order.Supplier.Name;OrderSums.EndPrice\r\n" + result[0] + ";Holz GmbH;" + total + "\r\n", result[2]);
-            Assert.Equal("Order.OrderNumber;Order.Supplier.Name;OrderSums.EndPrice\r\n" + result[1] + ";Holz GmbH;" + total + "\r\n", result[3]);
-            Assert.Equal("Exportiert", result[4]);
-        }
-
-        [Fact]
         public void TravelExpenseWithAPositionIsSavedAndShownAgainWithItsPositionType()
         {
             string[] result = Result(() =>
@@ -329,55 +239,46 @@ namespace Jalbeno.Tests.Order
                 DesignUtilities.InDesignMode = false;
                 InsertOrderData();
                 var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        var add = (ToolStripSplitButton)window.Controls.OfType<ToolStrip>().Single(t => t.Name == "maintoolbar").Items["maintoolbar.order.ShowOrderDatailView"];
-                        WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, new List<string>()));
-                        add.DropDownItems["maintoolbar.order.ShowOrderDatailViewTravelExpense"].PerformClick();
-                        var detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
-                        var positions = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail), "fgPositions");
-                        positions.AddNew();
-                        ((List<TravelExpenseOrderPositionModel>)positions.DataSource).Last().NetPrice = 80;
-                        // The kind is chosen by its word from the kinds the cell offers.
-                        positions.Grid.StartEditing(positions.Grid.Row, 0);
-                        results.Add(string.Join("|", ((ComboBox)positions.Grid.Editor).Items.Cast<string>()));
-                        positions.Grid.Editor.Text = "Return journey";
-                        positions.Grid.FinishEditing(true);
-                        ts_DataOrder order = Field<OrderModel>(detail, "m_order").Order;
-                        Field<ToolStripButton>(detail, "btnSaveAndClose").PerformClick();
+                    var add = (ToolStripSplitButton)window.Controls.OfType<ToolStrip>().Single(t => t.Name == "maintoolbar").Items["maintoolbar.order.ShowOrderDatailView"];
+                    // The budget dialog of a new travel expense: choosing cost type and budget account enables the budget choice.
+                    WhenShown<Jalbeno.Order.Forms.OrderBudgetDialog>(dialog => FillBudgetDialog(dialog, results));
+                    add.DropDownItems["maintoolbar.order.ShowOrderDatailViewTravelExpense"].PerformClick();
+                    var detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                    results.Add(detail.Caption);
+                    var positions = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail), "fgPositions");
+                    positions.AddNew();
+                    ((List<TravelExpenseOrderPositionModel>)positions.DataSource).Last().NetPrice = 80;
+                    // The kind is chosen by its word from the kinds the cell offers.
+                    positions.Grid.StartEditing(positions.Grid.Row, 0);
+                    results.Add(string.Join("|", ((ComboBox)positions.Grid.Editor).Items.Cast<string>()));
+                    positions.Grid.Editor.Text = "Return journey";
+                    positions.Grid.FinishEditing(true);
+                    ts_DataOrder order = Field<OrderModel>(detail, "m_order").Order;
+                    Field<ToolStripButton>(detail, "btnSaveAndClose").PerformClick();
 
-                        // The saved travel expense opens again with its position.
-                        ts_DataOrder saved = new ts_DataOrder_C(ts_evt.aktConnection, order.OrderId).Single();
-                        Dependency.Resolve<Jalbeno.Core.Commands.ICommandService>().ExecuteCommand("jalbeno.order.ShowOrderDatailView",
-                            new Dictionary<string, object> { { "order", new OrderModel(saved, Dependency.Resolve<IOrderService>()) } });
-                        detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
-                        positions = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail), "fgPositions");
-                        results.Add(string.Join(",", ((List<TravelExpenseOrderPositionModel>)positions.DataSource).Select(p => p.PositionType + " " + p.NetPrice)));
-                        results.Add(positions.Grid.GetDataDisplay(positions.Grid.Rows.Fixed, 0));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    // The saved travel expense opens again with its position.
+                    ts_DataOrder saved = new ts_DataOrder_C(ts_evt.aktConnection, order.OrderId).Single();
+                    results.Add(saved.OrderType + " " + saved.Budget.Compta + " " + saved.Supplier.Nachname + " " + detail.IsDisposed);
+                    Dependency.Resolve<Jalbeno.Core.Commands.ICommandService>().ExecuteCommand("jalbeno.order.ShowOrderDatailView",
+                        new Dictionary<string, object> { { "order", new OrderModel(saved, Dependency.Resolve<IOrderService>()) } });
+                    detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                    positions = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.DetailPages.TravelExpensePage>(detail), "fgPositions");
+                    results.Add(string.Join(",", ((List<TravelExpenseOrderPositionModel>)positions.DataSource).Select(p => p.PositionType + " " + p.NetPrice)));
+                    results.Add(positions.Grid.GetDataDisplay(positions.Grid.Rows.Fixed, 0));
+                });
                 Hand(results.ToArray());
             });
 
-            Assert.Contains("|Return journey|", result[0]);
-            Assert.Equal("ReturnTravel 80", result[1]);
-            Assert.Equal("Return journey", result[2]);
+            Assert.Equal(new[] { "False", "True B-4711", "Order" }, result.Take(3));
+            Assert.Contains("|Return journey|", result[3]);
+            Assert.Equal(new[] { "TravelExpense B-4711 Holz GmbH True", "ReturnTravel 80", "Return journey" }, result.Skip(4));
         }
 
+        /// <summary>The plan made in the export dialog's settings writes its columns to its file (named by a date placeholder) when the dialog runs it; the order export job then writes only the orders still in the plan's status.</summary>
         [Fact]
-        public void ExportPlanMadeInTheDialogWritesItsColumnsToItsCsvFile()
+        public void ExportPlanMadeInTheDialogWritesItsColumnsToItsCsvFileAndTheJobTheOrdersLeft()
         {
             string[] result = Result(() =>
             {
@@ -389,7 +290,9 @@ namespace Jalbeno.Tests.Order
                 db.ExecuteNonQuery("DELETE FROM PlanSpalte WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test dialog plan')");
                 db.ExecuteNonQuery("DELETE FROM OrderExportPlan WHERE PlanID IN (SELECT PlanID FROM Plan WHERE Bezeichnung = 'test dialog plan')");
                 db.ExecuteNonQuery("DELETE FROM Plan WHERE Bezeichnung = 'test dialog plan'");
-                string csv = Path.Combine(Path.GetTempPath(), "jalbeno-dialog-plan-" + Guid.NewGuid().ToString("N") + ".csv");
+                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-dialog-plan-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                string csv = Path.Combine(folder, "orders" + DateTime.Now.Year + ".csv");
                 ts_DataOrder order = CreateOrder("test dialog plan");
                 var results = new List<string>();
 
@@ -407,7 +310,7 @@ namespace Jalbeno.Tests.Order
                             tabs.SelectedTab = tab;
                         Control general = tabs.TabPages[0].Controls[0], file = tabs.TabPages[1].Controls[0], orders = tabs.TabPages[2].Controls[0], columns = tabs.TabPages[3].Controls[0];
                         Field<TextBox>(general, "txtName").Text = "test dialog plan";
-                        Field<TextBox>(file, "txtOutputPath").Text = csv;
+                        Field<TextBox>(file, "txtOutputPath").Text = Path.Combine(folder, "orders[DateTime.date§format_yyyy].csv");
                         Field<DevExpress.XtraEditors.LookUpEdit>(orders, "cboOrderStatus").EditValue = ts_evt.BasicCache.GetData_C<ts_DataOrderApprovalStatus_C>(ts_BasicData.OrderApprovalStatus).Single(s => s.OrderApprovalStatusId == 950001);
                         Field<DevExpress.XtraEditors.LookUpEdit>(orders, "cboNewOrderStatus").EditValue = ts_evt.BasicCache.GetData_C<ts_DataOrderApprovalStatus_C>(ts_BasicData.OrderApprovalStatus).Single(s => s.OrderApprovalStatusId == 950002);
                         var fields = Field<Jalbeno.Framework.Forms.Controls.ctrlDoubleList>(columns, "ctrlColumns");
@@ -430,15 +333,23 @@ namespace Jalbeno.Tests.Order
                 try { Field<Button>(dialog, "btnStartExport").PerformClick(); } catch (Exception exception) { results.Add(exception.Message); }
                 dialog.Close();
                 results.Add(File.Exists(csv) ? File.ReadAllText(csv) : "no file");
-                File.Delete(csv);
                 results.Add(order.OrderNumber);
                 results.Add(new ts_DataOrder_C(db, order.OrderId).Single().OrderApprovalStatus.Name);
+
+                // The job exports only the orders still in the status.
+                ts_DataOrder second = CreateOrder("test export job");
+                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/orderexport", "test dialog plan" }).ToArray());
+                results.Add(File.ReadAllText(csv));
+                results.Add(second.OrderNumber);
+                Directory.Delete(folder, true);
                 Hand(results.ToArray());
             });
 
             Assert.Equal("General|CSV file|Orders|Columns", result[0]);
-            Assert.Equal("OrderNumber;OrderSums.EndPrice\r\n" + result[2] + ";" + (149.0).ToString("0.00") + "\r\n", result[1]);
+            string total = (149.0).ToString("0.00");
+            Assert.Equal("OrderNumber;OrderSums.EndPrice\r\n" + result[2] + ";" + total + "\r\n", result[1]);
             Assert.Equal("Exportiert", result[3]);
+            Assert.Equal("OrderNumber;OrderSums.EndPrice\r\n" + result[5] + ";" + total + "\r\n", result[4]);
         }
 
         /// <summary>Clicks the lookup's editor button of the kind.</summary>
