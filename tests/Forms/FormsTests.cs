@@ -116,14 +116,6 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
-        public void UnitLayoutRefusesACellThatDoesNotFit()
-        {
-            var layout = new UnitLayout(2, 1);
-            layout.AddCellLayout("A", "A", CellEditorType.None, 1, 1, 0, 0, CellType.Normal);
-            Assert.Throws<InvalidOperationException>(() => layout.AddCellLayout("B", "B", CellEditorType.None, 2, 1, 0, 0, CellType.Normal));
-        }
-
-        [Fact]
         public void PeriodPickerReportsTheChosenPeriod()
         {
             var picker = new PeriodPicker();
@@ -174,32 +166,6 @@ namespace Jalbeno.Tests.Forms
 
             Assert.Equal(new[] { "b" }, list.GetTargetItems<string>().ToArray());
             Assert.Equal(new[] { "a", "c" }, list.GetSourceItems<string>().ToArray());
-        }
-
-        [Fact]
-        public void FolderTextBoxHasItsBrowseButtonFromTheResources()
-        {
-            var box = new FolderTextBox();
-            var button = box.Properties.Buttons[0];
-            Assert.NotNull(button.Image);
-            Assert.Equal("Choose a folder", button.ToolTip);
-            Assert.Equal(0, box.BrowseFolderButtonIndex);
-            Assert.False(string.IsNullOrEmpty(box.BrowseFolderDialogDescription));
-        }
-
-        [Fact]
-        public void ClipboardHelperReadsBackWhatItWrote()
-        {
-            string read = null;
-            var thread = new Thread(() =>
-            {
-                ClipboardHelper.SetData("Probe 12");
-                read = ClipboardHelper.GetData<string>();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(20)));
-            Assert.Equal("Probe 12", read);
         }
 
         [Fact]

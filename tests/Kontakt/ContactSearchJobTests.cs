@@ -59,10 +59,10 @@ namespace Jalbeno.Tests.Kontakt
             return folder;
         }
 
-        /// <summary>Opens the contact search, enters the last name (and the category) and presses Return.</summary>
-        private static frmPersSuche Search(string lastName, string category = null)
+        /// <summary>Opens the contact search (unless it is given), enters the last name (and the category) and presses Return.</summary>
+        private static frmPersSuche Search(string lastName, string category = null, frmPersSuche search = null)
         {
-            var search = PersonJobTests.Open<frmPersSuche>(new Dictionary<string, object>());
+            search = search ?? PersonJobTests.Open<frmPersSuche>(new Dictionary<string, object>());
             if (category != null)
                 Find<ComboBox>(search, "cbo_PersKat").SelectedValue = new ts_DataContactCategory_C(ts_evt.aktConnection).Single(c => c.ContactCategoryName == category && c.ContactCategoryID >= 817000).ContactCategoryID;
             TextBox name = Find<TextBox>(search, "txtNachname");
@@ -77,21 +77,6 @@ namespace Jalbeno.Tests.Kontakt
             return string.Join(",", grid.VisibleRows.Cast<ts_DataPersonal>().Where(p => p.PersNr >= 817000 && p.PersNr <= 819999).Select(p => p.Suchname));
         }
 
-        /// <summary>Answers the next modal dialog of type T that shows up.</summary>
-        private static void Answer<T>(Action<T> answer, string typeName = null) where T : Form
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
-                if (dialog == null)
-                    return;
-                timer.Dispose();
-                answer(dialog);
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void ContactSearchResultIsExportedToACsvFile()
         {
@@ -100,14 +85,14 @@ namespace Jalbeno.Tests.Kontakt
                 string file = Path.Combine(Start(), "contacts.csv");
                 frmPersSuche search = Search("Rossi*");
                 Assert.Equal("Rossi, Floria,Rossini, Gioachino", Found(search));
-                Answer<frmKontaktExport>(export =>
+                WhenShown<frmKontaktExport>(export =>
                 {
                     Find<RadioButton>(export, "radioButton2").Checked = true;
                     Find<TextBox>(export, "txt_TabName").Text = file;
                     Find<Button>(export, "btn_StartExport").PerformClick();
                     export.Close();
                 });
-                ((ToolStripMenuItem)typeof(frmPersSuche).GetField("exportierenToolStripMenuItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(search)).PerformClick();
+                Field<ToolStripMenuItem>(search, "exportierenToolStripMenuItem").PerformClick();
                 string content = string.Join("|", Directory.GetFiles(Path.GetDirectoryName(file)).Select(File.ReadAllText));
                 Assert.True(content.Contains("Rossi;Floria") && content.Contains("Rossini;Gioachino"), content);
             }));
@@ -137,9 +122,9 @@ namespace Jalbeno.Tests.Kontakt
 
                 ImportUtility.SaveAutoImportSettings(settings);
                 // Tools > automatic import opens the settings dialog with the saved settings; its import now runs them and shows the log.
-                Answer<ContactImportConfigurationDialog>(dialog =>
+                WhenShown<ContactImportConfigurationDialog>(dialog =>
                 {
-                    Answer<ImportResultDialog>(log => log.Close());
+                    WhenShown<ImportResultDialog>(log => log.Close());
                     Field<ToolStripButton>(dialog, "tsbtnImportData").PerformClick();
                     dialog.Close();
                 });
@@ -158,7 +143,7 @@ namespace Jalbeno.Tests.Kontakt
                 string file = Path.Combine(Start(), "persons.csv");
                 File.WriteAllText(file, "Nr;Name;Vorname\r\nT-818501;Tsixteen;Cio-Cio\r\n");
                 var view = PersonJobTests.Open<frmImport>(new Dictionary<string, object>());
-                Answer<Form>(dialog => OpenInFileDialog(dialog, file), "DialogForm");
+                ChooseInFileDialog(file);
                 Find<Button>(view, "btnFile").PerformClick();
                 var grid = Find<DataGridView>(view, "dgvMappings");
                 foreach (string[] mapping in new[] { new[] { "PERSON_PERSONALNUMBER", "Nr" }, new[] { "PERSON_NAME", "Name" }, new[] { "PERSON_FIRSTNAME", "Vorname" } })
@@ -170,17 +155,24 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
-        /// <summary>Chooses the file in the file dialog: its file name box is the editable combo box. The folder is opened
-        /// first, as Mono's dialog refuses a file while the folder it started in (its last one) is missing.</summary>
-        private static void OpenInFileDialog(Form dialog, string file)
+        /// <summary>Chooses the file in the next file dialog (Mono's DialogForm, no type to name for WhenShown): its file name box is the
+        /// editable combo box. The folder is opened first, as Mono's dialog refuses a file while the folder it started in (its last one) is missing.</summary>
+        private static void ChooseInFileDialog(string file)
         {
-            Func<Control, IEnumerable<Control>> all = null;
-            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
-            foreach (string name in new[] { Path.GetDirectoryName(file), file })
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
             {
-                all(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
-                ((Button)dialog.AcceptButton).PerformClick();
-            }
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                foreach (string name in new[] { Path.GetDirectoryName(file), file })
+                {
+                    Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                }
+            };
+            timer.Start();
         }
 
         [Fact]
@@ -190,16 +182,13 @@ namespace Jalbeno.Tests.Kontakt
             {
                 string file = Path.Combine(Start(), "lucia.vcf");
                 File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Tsixteen;Lucia;;;\r\nFN:Lucia Tsixteen\r\nTITLE:Mezzo\r\nADR;TYPE=HOME;CHARSET=UTF-8:;;Lindenstraße 2;Milano;;20100;\r\nEND:VCARD\r\n");
-                Answer<Form>(dialog =>
+                ChooseInFileDialog(file);
+                WhenShown<frmPersNeuSuche>(add =>
                 {
-                    OpenInFileDialog(dialog, file);
-                    Answer<frmPersNeuSuche>(add =>
-                    {
-                        var category = Find<DevExpress.XtraEditors.LookUpEdit>(add, "luePersKat");
-                        category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryID == 817001);
-                        Find<Button>(add, "btn_aufnahme").PerformClick();
-                    });
-                }, "DialogForm");
+                    var category = Find<DevExpress.XtraEditors.LookUpEdit>(add, "luePersKat");
+                    category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryID == 817001);
+                    Find<Button>(add, "btn_aufnahme").PerformClick();
+                });
                 ts_DataPersonal person = Dependency.Resolve<IContactViewService>().ImportContactFromVCard();
                 ts_DataPersonal saved = new ts_DataPersonal_C(ts_evt.aktConnection, person.PersNr).Single();
                 Assert.Equal("Tsixteen, L. Lucia Mezzo Lindenstraße 2 20100 Milano", string.Join(" ", saved.Suchname, saved.Vorname, person.PFunktion, string.Join(",", person.Adressen.Select(a => a.Str + " " + a.Plz + " " + a.Ort))));
@@ -227,46 +216,23 @@ namespace Jalbeno.Tests.Kontakt
                     db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'MailingConfig'");
                     db.ExecuteNonQuery("INSERT INTO Setting (Section, KeyName, SettingValue) VALUES ('MailingConfig', 'smtpserver', @p0), ('MailingConfig', 'from', 'office@example.org')",
                         "127.0.0.1:" + File.ReadAllText(PortFile));
-                    IShell shell = Dependency.Resolve<IShell>();
-                    var results = new List<string>();
-                    shell.MainWindowShown += (sender, e) =>
+                    string sent = null, messages = null;
+                    WithMainWindow(Dependency.Resolve<IShell>(), window =>
                     {
-                        try
-                        {
-                            var window = (Form)shell.MainWindow;
-                            Func<Control, IEnumerable<Control>> all = null;
-                            all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
-                            Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.contact.showsearchpersonsview", null);
-                            frmPersSuche search = all(window).OfType<frmPersSuche>().Single();
-                            Find<ComboBox>(search, "cbo_PersKat").SelectedValue = 817001;
-                            TextBox name = Find<TextBox>(search, "txtNachname");
-                            name.Text = "Rossi*";
-                            typeof(TextBox).GetMethod("OnKeyDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(name, new object[] { new KeyEventArgs(Keys.Return) });
-                            Func<ToolStripItemCollection, IEnumerable<ToolStripItem>> items = null;
-                            items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : Enumerable.Empty<ToolStripItem>()));
-                            all(search).OfType<ToolStrip>().SelectMany(strip => items(strip.Items)).Single(i => i.Name == "mailingToolStripMenuItem").PerformClick();
+                        Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.contact.showsearchpersonsview", null);
+                        Field<ToolStripMenuItem>(Search("Rossi*", "Soloists", Find<frmPersSuche>(window)), "mailingToolStripMenuItem").PerformClick();
 
-                            frmMailing mailing = all(window).OfType<frmMailing>().Single();
-                            Find<TextBox>(mailing, "txtBetreff").Text = "Season";
-                            Find<TextBox>(mailing, "txtBody").Text = "Dear [firstname], the season begins.";
-                            Find<CheckBox>(mailing, "chkMail").Checked = true;
-                            TabControl tabs = Find<TabControl>(mailing, "tab");
-                            tabs.SelectedTab = tabs.TabPages["tabPage1"];
-                            Find<Button>(mailing, "cmdOK").PerformClick();
-                            results.Add(string.Join(" ", new[] { "txtgesendeteMail", "txtgesendeteRest", "cmdOK" }.Select(n => Find<Control>(mailing, n).Text)));
-                            results.Add(string.Join(",", ((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages));
-                        }
-                        catch (Exception exception)
-                        {
-                            results.Add(exception.ToString());
-                        }
-                        finally
-                        {
-                            shell.ExitApplication();
-                        }
-                    };
-                    shell.ShowMainWindow();
-                    Hand(results.ToArray());
+                        frmMailing mailing = Find<frmMailing>(window);
+                        Find<TextBox>(mailing, "txtBetreff").Text = "Season";
+                        Find<TextBox>(mailing, "txtBody").Text = "Dear [firstname], the season begins.";
+                        Find<CheckBox>(mailing, "chkMail").Checked = true;
+                        TabControl tabs = Find<TabControl>(mailing, "tab");
+                        tabs.SelectedTab = tabs.TabPages["tabPage1"];
+                        Find<Button>(mailing, "cmdOK").PerformClick();
+                        sent = string.Join(" ", new[] { "txtgesendeteMail", "txtgesendeteRest", "cmdOK" }.Select(n => Find<Control>(mailing, n).Text));
+                        messages = string.Join(",", ((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages);
+                    });
+                    Hand(sent, messages);
                 });
                 File.Delete(PortFile);
 

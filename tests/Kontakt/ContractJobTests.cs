@@ -72,49 +72,10 @@ namespace Jalbeno.Tests.Kontakt
             return shell;
         }
 
-        /// <summary>Creates the view as its registration in 008 names it, configures it with the values and shows it in a window.</summary>
-        private static T Open<T>(string implementingType, Dictionary<string, object> values = null) where T : Control
-        {
-            var view = (T)Dependency.Resolve<IUnityContainer>().Resolve(Type.GetType(implementingType, true));
-            var configurable = view as IConfigurable<IViewConfiguration>;
-            if (configurable != null)
-                configurable.Configure(new Configuration { PropertyBag = values ?? new Dictionary<string, object>() });
-            var window = new Form { Width = 1200, Height = 800 };
-            view.Dock = DockStyle.Fill;
-            window.Controls.Add(view);
-            window.Show();
-            return view;
-        }
-
-        private class Configuration : IViewConfiguration
-        {
-            public string Id { get; set; }
-            public bool SingleInstance { get; set; }
-            public IDictionary<string, object> PropertyBag { get; set; }
-        }
-
-        /// <summary>Runs the job (in the program's domain); a fault, a failed assertion too, comes back as its text (xunit's and Unity's exceptions do not cross domains); the job's windows are closed.</summary>
-        private static void Guarded(Action job)
-        {
-            try
-            {
-                job();
-            }
-            catch (Exception exception)
-            {
-                throw new InvalidOperationException(exception.ToString());
-            }
-            finally
-            {
-                foreach (Form window in Application.OpenForms.Cast<Form>().ToList())
-                    window.Dispose();
-            }
-        }
-
         [Fact]
         public void ContractIsCreatedAndSavedInTheEditor()
         {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
                 ts_DataPersContract contract;
@@ -132,7 +93,7 @@ namespace Jalbeno.Tests.Kontakt
                     Assert.Equal(DialogResult.OK, dialog.DialogResult);
                 }
 
-                var editor = Open<ContractDetailsView>("Jalbeno.Kontakt.Contracts.ContractDetailsView, TS_Kontakt", new Dictionary<string, object> { { "contract", contract } });
+                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", contract } });
                 var status = Find<DevExpress.XtraEditors.LookUpEdit>(editor, "cboContractState");
                 status.EditValue = ((IEnumerable<ts_DataPersContractStatus>)status.Properties.DataSource).Single(s => s.Name == "Signed");
                 Field<ToolStripButton>(editor, "btnSaveContract").PerformClick();
@@ -147,33 +108,21 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void TwoContractsShownOneAfterTheOtherShowEachItsOwn()
         {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 IShell shell = Start();
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813002, 813001, @p0, @p1, 813001, 813001, 813001)",
                     new DateTime(2034, 9, 1), new DateTime(2035, 7, 31));
                 string shown = null;
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        foreach (int contract in new[] { 813001, 813002 })
-                            Dependency.Resolve<IContractViewService>().ShowContract(new ts_DataPersContract_C(ts_evt.aktConnection, contract).Single());
-                        Control[] views = ((Form)shell.MainWindow).Controls.Find("ContractDetailsView", true);
-                        shown = string.Join(",", views.Select(v => ((ContractDetailsView)v).Contract.VertragsNr).OrderBy(n => n));
-                        foreach (Control view in views)
-                            view.Dispose();
-                    }
-                    catch (Exception exception)
-                    {
-                        shown = exception.ToString();
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    foreach (int contract in new[] { 813001, 813002 })
+                        Dependency.Resolve<IContractViewService>().ShowContract(new ts_DataPersContract_C(ts_evt.aktConnection, contract).Single());
+                    Control[] views = window.Controls.Find("ContractDetailsView", true);
+                    shown = string.Join(",", views.Select(v => ((ContractDetailsView)v).Contract.VertragsNr).OrderBy(n => n));
+                    foreach (Control view in views)
+                        view.Dispose();
+                });
                 Assert.Equal("813001,813002", shown);
             }));
         }
@@ -181,10 +130,10 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void ContractSearchListsTheContractsOfThePerson()
         {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
-                var search = Open<frmVertragsSuche>("Jalbeno.Kontakt.Vertraege.frmVertragsSuche, TS_Kontakt");
+                var search = PersonJobTests.Open<frmVertragsSuche>(new Dictionary<string, object>());
                 var person = Field<DevExpress.XtraEditors.LookUpEdit>(search, "cboPersonen");
                 person.EditValue = ((IEnumerable<ts_DataPersonal>)person.Properties.DataSource).Single(p => p.PersNr == 813001);
                 Field<NullableDatePicker>(search, "dtpVon").Value = new DateTime(2033, 1, 1);
@@ -198,7 +147,7 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void ContractTrackingShowsTheStepsOfAContractDocument()
         {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
                 TsDBA db = ts_evt.aktConnection;
@@ -211,7 +160,7 @@ namespace Jalbeno.Tests.Kontakt
                 db.ExecuteNonQuery("INSERT INTO PersContractTracking (TrackingId, ContractConfirmationId, StatusId, TrackingDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2033, 7, 2));
                 ts_evt.BasicCache.Clear();
 
-                var view = Open<ContractTrackingView>("Jalbeno.Kontakt.Contracts.ContractTrackingView, TS_Kontakt");
+                var view = PersonJobTests.Open<ContractTrackingView>(new Dictionary<string, object>());
                 Field<Button>(view, "btnLoad").PerformClick();
 
                 var grid = Field<C1.Win.C1FlexGrid.C1FlexGrid>(view, "fgTracking");
@@ -226,7 +175,7 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void MailMergeFillsALetterTemplateForEachPerson()
         {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813002, 'Mario', 'Cavaradossi', 'Cavaradossi')");
@@ -269,7 +218,7 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void TemplateDatesCommandCreatesOnlyTickedDatesThatAreMatchedAndNotYetAdded()
         {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
                 TsDBA db = ts_evt.aktConnection;
@@ -304,7 +253,7 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void ActivityDatesCommandOffersOnlyActivitiesWithoutADateOfTheRole()
         {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
                 ts_DataPersContractRolle role = InsertRoleWithDates();
@@ -325,7 +274,7 @@ namespace Jalbeno.Tests.Kontakt
         [Fact]
         public void PostponedDateIsCanceledAndReplacedOnlyOnce()
         {
-            ProgramStart.InProgramDomain(() => Guarded(() =>
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
                 TsDBA db = ts_evt.aktConnection;

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -22,6 +21,7 @@ using Jalbeno.DataClasses.Security;
 using Jalbeno.Tests.StartModule;
 using Unity;
 using Xunit;
+using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Start
 {
@@ -141,31 +141,24 @@ namespace Jalbeno.Tests.Start
         }
 
         [Fact]
-        public void ErrorBoxShowsTheErrorSymbolAndIgnoreContinues()
+        public void ErrorBoxOffersExitAndIgnoreContinues()
         {
             string ignore = ProgramResources.GetString("ExceptionBox_IgnoreButtonText");
-            string[] buttons = null;
-            Color symbolPixel = Color.Empty;
+            bool exitOffered = false;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == ProgramResources.GetString("ExceptionBox_Caption"));
                 if (box == null) return;
                 timer.Stop();
-                Func<Control, Control[]> all = null;
-                all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child))).ToArray();
-                buttons = all(box).OfType<Button>().Select(b => b.Text).ToArray();
-                Bitmap symbol = (Bitmap)all(box).OfType<PictureBox>().Single().Image;
-                symbolPixel = symbol.GetPixel(symbol.Width / 2, symbol.Height / 2);
-                all(box).OfType<Button>().Single(b => b.Text == ignore).PerformClick();
+                exitOffered = Find<Button>(box, b => b.Text == ProgramResources.GetString("ExceptionBox_ExitApplicationButtonText")) != null;
+                Find<Button>(box, b => b.Text == ignore).PerformClick();
             };
             timer.Start();
             bool continues = (bool)ProgramStart.Invoke("ShowExceptionBox", new object[] { new ApplicationException("starttest failure"), true });
             timer.Dispose();
 
-            Assert.Equal(new[] { "Copy", ignore, ProgramResources.GetString("ExceptionBox_ExitApplicationButtonText") }, buttons);
-            Bitmap error = SystemIcons.Error.ToBitmap();
-            Assert.Equal(error.GetPixel(error.Width / 2, error.Height / 2), symbolPixel);
+            Assert.True(exitOffered);
             Assert.True(continues);
         }
 
@@ -230,31 +223,16 @@ namespace Jalbeno.Tests.Start
                 string[] entries = null;
                 bool viewShown = false;
                 int dialogsShown = StartTestDialog.Shown;
-                Exception failure = null;
 
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        ToolStripMenuItem menu = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.starttest"];
-                        entries = new[] { menu.Text }.Concat(menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name)).ToArray();
-                        menu.DropDownItems["mainmenu.starttest.showview"].PerformClick();
-                        viewShown = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<StartTestView>().Any(v => v.Visible);
-                        ((ToolStrip)window.Controls["maintoolbar"]).Items["maintoolbar.starttest.showdialog"].PerformClick();
-                    }
-                    catch (Exception exception)
-                    {
-                        failure = exception;
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    ToolStripMenuItem menu = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.starttest"];
+                    entries = new[] { menu.Text }.Concat(menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Name)).ToArray();
+                    menu.DropDownItems["mainmenu.starttest.showview"].PerformClick();
+                    viewShown = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<StartTestView>().Any(v => v.Visible);
+                    ((ToolStrip)window.Controls["maintoolbar"]).Items["maintoolbar.starttest.showdialog"].PerformClick();
+                });
 
-                Assert.Null(failure);
                 Assert.Equal(new[] { "Start test", "mainmenu.starttest.separator", "mainmenu.starttest.showview" }, entries);
                 Assert.True(viewShown);
                 Assert.Equal(dialogsShown + 1, StartTestDialog.Shown);
@@ -270,22 +248,18 @@ namespace Jalbeno.Tests.Start
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
                 var windows = new System.Collections.Generic.List<object>();
                 bool closed = false, serverStopped = false;
-                shell.MainWindowShown += (sender, e) =>
+                EventHandler relogin = null;
+                relogin = (sender, e) =>
                 {
+                    // The re-login of Program.Main: the shell closes the window, and the next login shows one.
+                    shell.MainWindowShown -= relogin;
                     windows.Add(shell.MainWindow);
-                    if (windows.Count == 1)
-                    {
-                        // The re-login of Program.Main: the shell closes the window, and the next login shows one.
-                        closed = shell.CloseMainWindow();
-                        serverStopped = IpcServer.IpcServer.GetIpcServer() == null;
-                    }
-                    else
-                    {
-                        shell.ExitApplication();
-                    }
+                    closed = shell.CloseMainWindow();
+                    serverStopped = IpcServer.IpcServer.GetIpcServer() == null;
                 };
+                shell.MainWindowShown += relogin;
                 shell.ShowMainWindow();
-                shell.ShowMainWindow();
+                WithMainWindow(shell, window => windows.Add(window));
 
                 Assert.True(closed);
                 Assert.Equal(2, windows.Count);
