@@ -195,17 +195,12 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
-        private static string PortFile
-        {
-            get { return Path.Combine(Path.GetTempPath(), "jalbeno-mailing-smtp-" + System.Diagnostics.Process.GetCurrentProcess().Id); }
-        }
-
         [Fact]
         public void MailingOfTheContactSearchSendsEachFoundPersonAMailOverTheConfiguredServer()
         {
             using (var smtp = new Jalbeno.Tests.Contract.LocalSmtpServer())
             {
-                File.WriteAllText(PortFile, smtp.Port.ToString());
+                File.WriteAllText(ResultFile + ".port", smtp.Port.ToString());
                 string[] result = Result(() =>
                 {
                     Start();
@@ -215,7 +210,7 @@ namespace Jalbeno.Tests.Kontakt
                     db.ExecuteNonQuery("UPDATE Personal SET ContactCategoryId = 817001 WHERE PersNr = 817002");
                     db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'MailingConfig'");
                     db.ExecuteNonQuery("INSERT INTO Setting (Section, KeyName, SettingValue) VALUES ('MailingConfig', 'smtpserver', @p0), ('MailingConfig', 'from', 'office@example.org')",
-                        "127.0.0.1:" + File.ReadAllText(PortFile));
+                        "127.0.0.1:" + File.ReadAllText(ResultFile + ".port"));
                     string sent = null, messages = null;
                     WithMainWindow(Dependency.Resolve<IShell>(), window =>
                     {
@@ -234,7 +229,7 @@ namespace Jalbeno.Tests.Kontakt
                     });
                     Hand(sent, messages);
                 });
-                File.Delete(PortFile);
+                File.Delete(ResultFile + ".port");
 
                 Assert.Equal(new[] { "2 0 Done", "" }, result);
                 Assert.Equal(2, smtp.Mails.Count);

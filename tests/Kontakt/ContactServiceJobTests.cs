@@ -147,14 +147,14 @@ namespace Jalbeno.Tests.Kontakt
         {
             using (var smtp = new LocalSmtpServer())
             {
-                File.WriteAllText(PortFile, smtp.Port.ToString());
+                File.WriteAllText(ResultFile + ".port", smtp.Port.ToString());
                 string[] result = Result(() =>
                 {
                     Start();
                     TsDBA db = ts_evt.aktConnection;
                     db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'MailingConfig'");
                     db.ExecuteNonQuery("INSERT INTO Setting (Section, KeyName, SettingValue) VALUES ('MailingConfig', 'smtpserver', @p0), ('MailingConfig', 'from', 'office@example.org')",
-                        "127.0.0.1:" + File.ReadAllText(PortFile));
+                        "127.0.0.1:" + File.ReadAllText(ResultFile + ".port"));
 
                     // As frmMailing loads, checks the mail options (global sender) and sends.
                     var mailing = new Mailing(new[] { Person(810001), Person(810002) }, new MailConnection());
@@ -169,7 +169,7 @@ namespace Jalbeno.Tests.Kontakt
                     Hand(connected + " " + mails + " " + faxes + " " + letters, string.Join(",", missed.Cast<ts_DataPersonal>().Select(p => p.Nachname)),
                         string.Join(",", db.Load("SELECT n.PersNr, n.Inhalt FROM PersNotiz n WHERE n.PersNr BETWEEN 810000 AND 811999", r => r.GetInt32(0) + " " + r.GetString(1))));
                 });
-                File.Delete(PortFile);
+                File.Delete(ResultFile + ".port");
 
                 Assert.Equal(new[] { "True 1 0 0", "Rossini", "810001 Season" }, result);
                 string mail = smtp.Mails.Single();
@@ -177,11 +177,6 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Contains("Subject: Season", mail);
                 Assert.Contains("Dear Floria, the season begins.", mail);
             }
-        }
-
-        private static string PortFile
-        {
-            get { return Path.Combine(Path.GetTempPath(), "jalbeno-kontakt-smtp-" + System.Diagnostics.Process.GetCurrentProcess().Id); }
         }
     }
 }

@@ -95,20 +95,14 @@ namespace Jalbeno.Tests.Kontakt
             {
                 Start();
                 var persons = Open<frmPersDetail>(new Dictionary<string, object> { { "showsearch", true } });
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (sender, e) =>
+                WhenShown<frmPersNeuSuche>(dialog =>
                 {
-                    frmPersNeuSuche dialog = Application.OpenForms.OfType<frmPersNeuSuche>().FirstOrDefault(f => f.Visible);
-                    if (dialog == null)
-                        return;
-                    timer.Dispose();
                     Find<TextBox>(dialog, "txt_Nachname").Text = "Testerini";
                     var category = Find<DevExpress.XtraEditors.LookUpEdit>(dialog, "luePersKat");
                     category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryID == 812001);
                     Find<TextBox>(dialog, "txt_Vorname").Text = "Anna";
                     Find<Button>(dialog, "btn_aufnahme").PerformClick();
-                };
-                timer.Start();
+                });
                 persons.Controls.Find("toolStrip1", true).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripSplitButton>()).First(i => i.Name == "tsAddItem").PerformButtonClick();
                 ts_DataPersonal created = persons.Person;
                 Assert.Equal("Testerini, A.", created.Suchname);
@@ -180,6 +174,8 @@ namespace Jalbeno.Tests.Kontakt
                 Start();
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("INSERT INTO StatusTyp (StatusID, Name, Sort) VALUES (812001, 'Holiday', -100)");
+                // The calendar opens in the view the user chose last (PersoFormsTests leaves its grid view); this test takes its month view.
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'PersonCalender' AND KeyName = 'View'");
                 db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812002, @p0, 812001, @p1, @p2)",
                     db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Perso, (int)GroupRight.Full);
                 ts_evt.BasicCache.Clear();
@@ -187,8 +183,7 @@ namespace Jalbeno.Tests.Kontakt
                 TabControl pages = Find<TabControl>(details, "tcPages");
                 pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrlPersStatus>().Any());
                 ctrlPersStatus calendar = pages.SelectedTab.Controls.OfType<ctrlPersStatus>().Single();
-                const System.Reflection.BindingFlags field = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                var days = (Infragistics.Win.UltraWinSchedule.UltraCalendarInfo)typeof(ctrlPersStatus).GetField("ultraCalendarInfo1", field).GetValue(calendar);
+                var days = Field<Infragistics.Win.UltraWinSchedule.UltraCalendarInfo>(calendar, "ultraCalendarInfo1");
                 days.SelectedDateRanges.Clear();
                 days.SelectedDateRanges.Add(new DateTime(2036, 5, 4), new DateTime(2036, 5, 5));
                 var timer = new Timer { Interval = 100 };
@@ -201,7 +196,7 @@ namespace Jalbeno.Tests.Kontakt
                     ((Button)dialog.AcceptButton).PerformClick();
                 };
                 timer.Start();
-                ((ToolStripItem)typeof(ctrlPersStatus).GetField("tsmiStatusNew", field).GetValue(calendar)).PerformClick();
+                Field<ToolStripItem>(calendar, "tsmiStatusNew").PerformClick();
                 Assert.Equal("2036-05-04 2036-05-05", db.Load("SELECT s.VonDatum, s.BisDatum FROM PersStatus s WHERE s.PersNr = 812001",
                     r => r.GetDateTime(0).ToString("yyyy-MM-dd") + " " + r.GetDateTime(1).ToString("yyyy-MM-dd")).Single());
             }));
