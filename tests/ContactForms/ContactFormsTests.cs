@@ -68,7 +68,7 @@ namespace Jalbeno.Tests.ContactForms
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        internal static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : Enumerable.Empty<ToolStripItem>()));
         }
@@ -102,33 +102,20 @@ namespace Jalbeno.Tests.ContactForms
                 db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (830001, @p0, 830001, @p1, 2048, 2), (830002, @p0, 830001, @p2, 0, 2)",
                     db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contracts, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contract);
                 var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        List<ToolStripItem> menu = Items(window.MainMenuStrip.Items).ToList();
-                        List<ToolStripItem> toolbar = Items(((ToolStrip)window.Controls.Find("maintoolbar", true).Single()).Items).ToList();
-                        results.Add(string.Join(",", s_menuEntries.Where(id => menu.Count(i => i.Name == id) != 1)));
-                        results.Add(string.Join(",", s_toolbarEntries.Where(id => toolbar.All(i => i.Name != id))));
-                        // The automatic import dialog is modal (its settings are tested on their own); PlanPermissionSettingsView is not written (README).
-                        results.AddRange(s_menuEntries.Where(id => id != "mainmenu.tools.showautomaticpersonsimportdialog" && id != "mainmenu.management.showplanpermissionsettingsview")
-                                                      .Select(id => id + "=" + Open(window, menu.Single(i => i.Name == id))));
-                        // The persons button of the tool bar runs its command from its button part (a new view: the menu's one is closed).
-                        All(window).Where(c => c.GetType().Name == "frmPersDetail").ToList().ForEach(c => c.Dispose());
-                        var persons = (ToolStripSplitButton)toolbar.Single(i => i.Name == "maintoolbar.showpersonsview");
-                        results.Add(persons.Name + "=" + Open(window, persons, persons.PerformButtonClick));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
+                    List<ToolStripItem> menu = Items(window.MainMenuStrip.Items).ToList();
+                    List<ToolStripItem> toolbar = Items(((ToolStrip)window.Controls.Find("maintoolbar", true).Single()).Items).ToList();
+                    results.Add(string.Join(",", s_menuEntries.Where(id => menu.Count(i => i.Name == id) != 1)));
+                    results.Add(string.Join(",", s_toolbarEntries.Where(id => toolbar.All(i => i.Name != id))));
+                    // The automatic import dialog is modal (its settings are tested on their own); PlanPermissionSettingsView is not written (README).
+                    results.AddRange(s_menuEntries.Where(id => id != "mainmenu.tools.showautomaticpersonsimportdialog" && id != "mainmenu.management.showplanpermissionsettingsview")
+                                                  .Select(id => id + "=" + Open(window, menu.Single(i => i.Name == id))));
+                    // The persons button of the tool bar runs its command from its button part (a new view: the menu's one is closed).
+                    All(window).Where(c => c.GetType().Name == "frmPersDetail").ToList().ForEach(c => c.Dispose());
+                    var persons = (ToolStripSplitButton)toolbar.Single(i => i.Name == "maintoolbar.showpersonsview");
+                    results.Add(persons.Name + "=" + Open(window, persons, persons.PerformButtonClick));
+                });
                 DeleteTestRows(db);
                 Hand(results.ToArray());
             });
@@ -158,32 +145,16 @@ namespace Jalbeno.Tests.ContactForms
             {
                 IShell shell = ProgramStart.Start(new RecordingMessageService());
                 DesignUtilities.InDesignMode = false;
-                var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WithMainWindow(shell, window =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        ToolStripItem entry = Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.budget.showbudgetcostincomeview");
-                        entry.PerformClick();
-                        var view = Find<TsDocumentPreviewView>(window);
-                        var selection = (TSDocumentArtisticReportSelection)view.Report;
-                        results.Add(selection.SelectedReport.GetType().FullName);
-                        selection.Period = new Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
-                        results.Add(view.ShowDocument().ToString());
-                        results.Add((view.Document != null).ToString());
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
-                Hand(results.ToArray());
+                    ToolStripItem entry = Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.budget.showbudgetcostincomeview");
+                    entry.PerformClick();
+                    var view = Find<TsDocumentPreviewView>(window);
+                    var selection = (TSDocumentArtisticReportSelection)view.Report;
+                    string report = selection.SelectedReport.GetType().FullName;
+                    selection.Period = new Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                    Hand(report, view.ShowDocument(), view.Document != null);
+                });
             });
 
             Assert.Equal(new[] { "Jalbeno.Budget.PerformanceCostsIncomeRapport", "True", "True" }, result);
@@ -227,65 +198,54 @@ namespace Jalbeno.Tests.ContactForms
             Assert.Contains("lastname", result[3].Split(','));
         }
 
+        /// <summary>
+        /// Two persons of a group whose contact lists the login may see (Ada with a phone and a mobile), a phone list made by
+        /// the wizard and owned by the group, and the address list of the output menu with that plan chosen: the work runs
+        /// on its view and its plan selection.
+        /// </summary>
+        private static void WithAddressPlanReport(Action<TsDocumentPreviewView, DevExpress.XtraEditors.LookUpEdit> work)
+        {
+            IShell shell = ProgramStart.Start(new RecordingMessageService());
+            DesignUtilities.InDesignMode = false;
+            TsDBA db = ts_evt.aktConnection;
+            DeleteTestRows(db);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
+                db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, GruppeID) VALUES (836001, 'Ada', 'Planner', 'Planner, Ada', 836001), (836002, 'Ben', 'Planner', 'Planner, Ben', 836001)");
+            db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsCommercial) VALUES (836001, 'Telefon', 1, FALSE), (836002, 'Mobil', 4, FALSE)");
+            db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (836001, 836001, 836001, '030 123'), (836002, 836001, 836002, '0170 456')");
+            ts_evt.BasicCache.Clear();
+            var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
+            wizard.Show();
+            ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
+            wizard.Next();
+            Control name = wizard.Controls.Find("txtName", true).Single();
+            name.Text = "Contact forms test";
+            name.DataBindings["Text"].WriteValue();
+            for (int i = 0; i < 4; i++)
+                wizard.Next();
+            ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.Name == "Contact forms test");
+            plan.Settings.OwnerGroups.Add("Address plan group");
+            string error;
+            plan.Save(out error);
+            WithMainWindow(shell, window =>
+            {
+                Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.showaddresslistview").PerformClick();
+                var view = Find<TsDocumentPreviewView>(window);
+                var plans = (DevExpress.XtraEditors.LookUpEdit)view.Report.SettingsControl.Controls.Find("cboSelection", true).Single();
+                plans.EditValue = ((List<ts_DataAddressPlan>)plans.Properties.DataSource).Single(p => p.AddressPlanId == plan.AddressPlanId);
+                work(view, plans);
+            });
+            DeleteTestRows(db);
+        }
+
         [Fact]
         public void AddressPlanReportOfTheOutputMenuRendersTheChosenPlanOfThePersonsOfItsOwnerGroup()
         {
-            string[] result = Result(() =>
-            {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
-                // Two persons of a group whose contact lists the login may see.
-                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE)");
-                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
-                    db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
-                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, GruppeID) VALUES (836001, 'Ada', 'Planner', 'Planner, Ada', 836001), (836002, 'Ben', 'Planner', 'Planner, Ben', 836001)");
-                // Ada's phone and mobile.
-                db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsCommercial) VALUES (836001, 'Telefon', 1, FALSE), (836002, 'Mobil', 4, FALSE)");
-                db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (836001, 836001, 836001, '030 123'), (836002, 836001, 836002, '0170 456')");
-                ts_evt.BasicCache.Clear();
-                // A phone list made by the wizard, owned by the group.
-                var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
-                wizard.Show();
-                ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
-                wizard.Next();
-                Control name = wizard.Controls.Find("txtName", true).Single();
-                name.Text = "Contact forms test";
-                name.DataBindings["Text"].WriteValue();
-                for (int i = 0; i < 4; i++)
-                    wizard.Next();
-                ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.Name == "Contact forms test");
-                plan.Settings.OwnerGroups.Add("Address plan group");
-                string error;
-                plan.Save(out error);
-                var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
-                {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.showaddresslistview").PerformClick();
-                        var view = Find<TsDocumentPreviewView>(window);
-                        var plans = (DevExpress.XtraEditors.LookUpEdit)view.Report.SettingsControl.Controls.Find("cboSelection", true).Single();
-                        plans.EditValue = ((List<ts_DataAddressPlan>)plans.Properties.DataSource).Single(p => p.AddressPlanId == plan.AddressPlanId);
-                        results.Add(view.ShowDocument().ToString());
-                        results.AddRange(view.Report.GetDocument().Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
-                            .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<Jalbeno.Framework.Document.IElement>().Select(t => t.Text))))));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
-                DeleteTestRows(db);
-                Hand(results.ToArray());
-            });
+            string[] result = Result(() => WithAddressPlanReport((view, plans) =>
+                Hand(new[] { view.ShowDocument().ToString() }.Concat(view.Report.GetDocument().Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
+                    .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<Jalbeno.Framework.Document.IElement>().Select(t => t.Text)))))).ToArray())));
 
             Assert.Equal(new[] { "True", "Title|First name|Last name|Phone (private)|Phone (business)|Mobile", "|Ada|Planner|030 123||0170 456 \\n", "|Ben|Planner|||" }, result);
         }
@@ -293,66 +253,16 @@ namespace Jalbeno.Tests.ContactForms
         [Fact]
         public void AddressPlanSettingsFormOpensFromTheReportWithTheFieldsOfContactsAndTheirParts()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithAddressPlanReport((view, plans) =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
-                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE)");
-                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
-                    db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
-                ts_evt.BasicCache.Clear();
-                var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
-                wizard.Show();
-                ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
-                wizard.Next();
-                Control name = wizard.Controls.Find("txtName", true).Single();
-                name.Text = "Contact forms test";
-                name.DataBindings["Text"].WriteValue();
-                for (int i = 0; i < 4; i++)
-                    wizard.Next();
-                ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.Name == "Contact forms test");
-                plan.Settings.OwnerGroups.Add("Address plan group");
-                string error;
-                plan.Save(out error);
-                var results = new List<string>();
-                shell.MainWindowShown += (sender, e) =>
+                WhenShown<Jalbeno.Contact.Forms.frmAddressPlanSettings>(settings =>
                 {
-                    try
-                    {
-                        Form window = (Form)shell.MainWindow;
-                        Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.showaddresslistview").PerformClick();
-                        var view = Find<TsDocumentPreviewView>(window);
-                        var plans = (DevExpress.XtraEditors.LookUpEdit)view.Report.SettingsControl.Controls.Find("cboSelection", true).Single();
-                        plans.EditValue = ((List<ts_DataAddressPlan>)plans.Properties.DataSource).Single(p => p.AddressPlanId == plan.AddressPlanId);
-                        var timer = new Timer { Interval = 100 };
-                        timer.Tick += (s, a) =>
-                        {
-                            Form settings = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
-                            if (settings == null)
-                                return;
-                            timer.Dispose();
-                            var contentPaths = (IEnumerable<string>)((Jalbeno.Core.Forms.Grid.GridColumnLookupConfiguration)settings.GetType().GetField("m_conf", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(settings)).DataSource;
-                            results.Add(settings.GetType().Name + " " + string.Join(",", contentPaths.Where(c => c == "firstname" || c == "address.city" || c == "detail.birthplace")));
-                            ((Button)settings.Controls.Find("btnOK", true).Single()).PerformClick();
-                        };
-                        timer.Start();
-                        plans.PerformClick(plans.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Tag is ButtonKind && (ButtonKind)b.Tag == ButtonKind.EditItem));
-                    }
-                    catch (Exception exception)
-                    {
-                        results.Add(exception.ToString());
-                    }
-                    finally
-                    {
-                        shell.ExitApplication();
-                    }
-                };
-                shell.ShowMainWindow();
-                DeleteTestRows(db);
-                Hand(results.ToArray());
-            });
+                    var contentPaths = (IEnumerable<string>)Field<Jalbeno.Core.Forms.Grid.GridColumnLookupConfiguration>(settings, "m_conf").DataSource;
+                    Hand(settings.GetType().Name + " " + string.Join(",", contentPaths.Where(c => c == "firstname" || c == "address.city" || c == "detail.birthplace")));
+                    ((Button)settings.Controls.Find("btnOK", true).Single()).PerformClick();
+                });
+                plans.PerformClick(plans.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Tag is ButtonKind && (ButtonKind)b.Tag == ButtonKind.EditItem));
+            }));
 
             Assert.Equal(new[] { "frmAddressPlanSettings firstname,address.city,detail.birthplace" }, result);
         }

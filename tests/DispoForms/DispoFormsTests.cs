@@ -48,29 +48,6 @@ namespace Jalbeno.Tests.DispoForms
             ts_evt.BasicCache.Clear();
         }
 
-        /// <summary>Runs the work once the main window shows, then closes the program; hands back what it gives (or its exception).</summary>
-        private static void InMainWindow(IShell shell, Func<Form, IEnumerable<string>> work)
-        {
-            var results = new List<string>();
-            shell.MainWindowShown += (sender, e) =>
-            {
-                try
-                {
-                    results.AddRange(work((Form)shell.MainWindow));
-                }
-                catch (Exception exception)
-                {
-                    results.Add(exception.ToString());
-                }
-                finally
-                {
-                    shell.ExitApplication();
-                }
-            };
-            shell.ShowMainWindow();
-            Hand(results.ToArray());
-        }
-
         /// <summary>
         /// The productions view, opened through its command, lists the season's productions; the selected one, the season and
         /// the department picked are handed to the production pages, the Department page (006) among them: its cast grid is
@@ -87,7 +64,7 @@ namespace Jalbeno.Tests.DispoForms
                 TsDBA db = ts_evt.aktConnection;
                 DeleteTestRows(db);
                 InsertProduction(db);
-                InMainWindow(shell, window =>
+                WithMainWindow(shell, window =>
                 {
                     Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showproductionsview", null);
                     var view = Find<frmProductions>(window);
@@ -101,15 +78,12 @@ namespace Jalbeno.Tests.DispoForms
                     department.SelectedItem = ((List<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>)department.DataSource).Single(d => d.DienstplanArtenID == Key);
                     view.Controls.Find("txtNote", true).Single().Text = "Season note";
                     ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
-                    return new[]
-                    {
-                        string.Join(",", ((List<ts_DataStueck>)productions.DataSource).Select(p => p.Originaltitel)),
+                    Hand(string.Join(",", ((List<ts_DataStueck>)productions.DataSource).Select(p => p.Originaltitel)),
                         tabs.TabPages.Cast<TabPage>().Any(t => t.Controls.Contains(page.ProductionControl)).ToString(),
                         page.CurrentProduction.Originaltitel,
                         view.Controls.Find("fg", true).Single().Parent.Enabled.ToString(),
                         string.Join("|", db.Load("SELECT Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 AND SpzNr = @p0", r => r[0].ToString(), Key)),
-                        string.Join("|", messages.Messages)
-                    };
+                        string.Join("|", messages.Messages));
                 });
                 DeleteTestRows(db);
             });
@@ -132,7 +106,7 @@ namespace Jalbeno.Tests.DispoForms
                 TsDBA db = ts_evt.aktConnection;
                 DeleteTestRows(db);
                 InsertProduction(db);
-                InMainWindow(shell, window =>
+                WithMainWindow(shell, window =>
                 {
                     Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showdepartmentbasedinformationview", null);
                     var view = Find<DepartmentBasedInformationPage>(window);
@@ -146,7 +120,7 @@ namespace Jalbeno.Tests.DispoForms
                     view.Controls.Find("txtNoteSeasonless", true).Single().Text = "Lasting note";
                     ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
                     List<string> rows = db.Load("SELECT SpzNr, Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 ORDER BY SpzNr", r => r[0] + ":" + r[1], Key);
-                    return new[] { string.Join("|", rows), string.Join("|", messages.Messages) };
+                    Hand(string.Join("|", rows), string.Join("|", messages.Messages));
                 });
                 DeleteTestRows(db);
             });
@@ -170,7 +144,7 @@ namespace Jalbeno.Tests.DispoForms
                 db.ExecuteNonQuery("INSERT INTO ActivityHistory (HistoryID, AuffNr, Datum, Tab, ChangeType, Description, LastModified, UserModified) VALUES " +
                                    "(@p0, @p0, @p1, 0, @p2, 'Dispo forms moved', @p1, 'someone'), (@p0 + 1, @p0, @p1, 0, @p2, 'Dispo forms renamed', @p1, 'someone')",
                     Key, DateTime.Today, (int)Jalbeno.DataClasses.Dispo.History.ts_DataActivityHistory.ts_ChangeType.Changed);
-                InMainWindow(shell, window =>
+                WithMainWindow(shell, window =>
                 {
                     Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showhistoryview", null);
                     var view = Find<Jalbeno.Dispo.Forms.History.HistoryView>(window);
@@ -180,7 +154,7 @@ namespace Jalbeno.Tests.DispoForms
                     grid.ClearSelection();
                     grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Description"].Value == "Dispo forms moved").Selected = true;
                     ((Button)view.Controls.Find("btnAcknowledgeSelected", true).Single()).PerformClick();
-                    return new[] { before, listed(), string.Join(",", db.Load("SELECT HistoryID FROM LogConfirmation WHERE UserName = @p0 AND HistoryID >= @p1", r => r[0].ToString(), db.UserName, Key)) };
+                    Hand(before, listed(), string.Join(",", db.Load("SELECT HistoryID FROM LogConfirmation WHERE UserName = @p0 AND HistoryID >= @p1", r => r[0].ToString(), db.UserName, Key)));
                 });
                 DeleteTestRows(db);
             });
@@ -217,7 +191,7 @@ namespace Jalbeno.Tests.DispoForms
                 db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId, GruppeID) VALUES (@p0, @p0, @p1, @p0, @p0); INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", Key, new DateTime(2032, 1, 1));
                 db.ExecuteNonQuery("INSERT INTO TourContract (TourID, ContractID) VALUES (@p0, @p0)", Key);
                 ts_evt.BasicCache.Clear();
-                InMainWindow(shell, window =>
+                WithMainWindow(shell, window =>
                 {
                     Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showtourmanagementview", null);
                     var view = Find<Jalbeno.Dispo.Forms.Tours.TourManagementView>(window);
@@ -232,14 +206,11 @@ namespace Jalbeno.Tests.DispoForms
                     var bonuses = (DataGridView)details.Controls.Find("dgvBonuses", true).Single();
                     // The bonus's default value is written into the member's roster for each day of the tour.
                     ((Button)details.Controls.Find("btnCreateBonuses", true).Single()).PerformClick();
-                    return new[]
-                    {
-                        status, db.ExecuteScalar("SELECT TourStatusID FROM Tour WHERE TourID = @p0", Key).ToString(),
+                    Hand(status, db.ExecuteScalar("SELECT TourStatusID FROM Tour WHERE TourID = @p0", Key).ToString(),
                         details.Caption, details.Controls.Find("lblStatus", true).Single().Text,
                         string.Join(",", bonuses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value)),
                         string.Join(",", db.Load("SELECT e.Datum, z.Wert FROM ZulagenDienstplan z JOIN DienstplanEintrag e ON e.DienstplanEintragId = z.DienstplanID WHERE z.ZulageID = @p0 ORDER BY e.Datum",
-                            r => r.GetDateTime(0).Day + "=" + r.GetValue(1), Key))
-                    };
+                            r => r.GetDateTime(0).Day + "=" + r.GetValue(1), Key)));
                 });
                 DeleteTestRows(db);
             });
@@ -272,7 +243,7 @@ namespace Jalbeno.Tests.DispoForms
                 DeleteTestRows(db);
                 InsertProduction(db);
                 InsertActivity(db);
-                InMainWindow(shell, window =>
+                WithMainWindow(shell, window =>
                 {
                     ts_DataAuff activity = new ts_DataAuff_C(db, Key).Single();
                     Dependency.Resolve<IActivityViewService>().ShowActivityInCalendarView(activity, null);
@@ -290,7 +261,7 @@ namespace Jalbeno.Tests.DispoForms
                     typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.CurrentRow.Index) });
                     string row = string.Join("|", grid.Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["Title"].Value == "Dispo forms opera").Select(r => r.Cells["Time"].Value));
-                    return new[] { shown, row, Convert.ToDateTime(db.ExecuteScalar("SELECT VonZeit FROM Auff WHERE AuffNr = @p0", Key)).ToString("HH:mm") };
+                    Hand(shown, row, Convert.ToDateTime(db.ExecuteScalar("SELECT VonZeit FROM Auff WHERE AuffNr = @p0", Key)).ToString("HH:mm"));
                 });
                 DeleteTestRows(db);
             });
@@ -322,7 +293,7 @@ namespace Jalbeno.Tests.DispoForms
                 db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Dispo forms countdown')", Key);
                 db.ExecuteNonQuery("INSERT INTO CountDown (Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes, Bemerkung) VALUES (@p0, @p0 + 1, @p0, 30, -60, 'Doors')", Key);
                 ts_evt.BasicCache.Clear();
-                InMainWindow(shell, window =>
+                WithMainWindow(shell, window =>
                 {
                     Dependency.Resolve<ICommandService>().ExecuteCommand("Jalbeno.Dispo.Forms.CountdownScheduleCommand", null);
                     var view = Find<Jalbeno.Dispo.Forms.CountdownScheduleView>(window);
@@ -333,7 +304,7 @@ namespace Jalbeno.Tests.DispoForms
                     var type = (ComboBox)view.Controls.Find("cboCountDownType", true).Single();
                     type.SelectedItem = ((List<Jalbeno.DataClasses.Perso.PersBedarf.ts_DataCountDownArt>)type.DataSource).Single(t => t.CountDownArtID == Key);
                     var grid = (DataGridView)view.Controls.Find("dgvSchedule", true).Single();
-                    return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value))).ToArray();
+                    Hand(grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value))).ToArray());
                 });
                 DeleteTestRows(db);
             });

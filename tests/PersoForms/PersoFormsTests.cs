@@ -14,6 +14,7 @@ using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Tests.Start;
 using Xunit;
+using static Jalbeno.Tests.ContactForms.ContactFormsTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.PersoForms
@@ -59,18 +60,6 @@ namespace Jalbeno.Tests.PersoForms
         internal static ToolStripItem MenuItem(Form window, string id)
         {
             return Items(window.MainMenuStrip.Items).Single(i => i.Name == id);
-        }
-
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                var dropDown = item as ToolStripDropDownItem;
-                if (dropDown != null)
-                    foreach (ToolStripItem child in Items(dropDown.DropDownItems))
-                        yield return child;
-            }
         }
 
         [Fact]
@@ -139,18 +128,12 @@ namespace Jalbeno.Tests.PersoForms
                     Rectangle cell = grid.GetCellRect(0, column);
                     typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
-                    var timer = new Timer { Interval = 100 };
-                    timer.Tick += (sender, e) =>
+                    WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.frmDailyDepartmentDataView>(dialog =>
                     {
-                        var dialog = Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmDailyDepartmentDataView>().FirstOrDefault(f => f.Visible);
-                        if (dialog == null)
-                            return;
-                        timer.Dispose();
                         var daily = (C1FlexGrid)dialog.Controls.Find("fg", true).Single();
                         rows = string.Join("|", Enumerable.Range(0, daily.Rows.Count).Select(r => Convert.ToString(daily[r, 0]) + ";" + Convert.ToString(daily[r, 1])));
                         dialog.Close();
-                    };
-                    timer.Start();
+                    });
                     grid.ContextMenuStrip.Items["cmCostUnitWorkingTime"].PerformClick();
                 });
                 Assert.Contains("Paul Roster;06:00-1", rows);
@@ -200,6 +183,8 @@ namespace Jalbeno.Tests.PersoForms
                 Assert.StartsWith("Contact: Roster, Paul;", shown);
                 Assert.Contains(day.ToString("d") + ";06:00-14:00", shown);
                 DeleteRosterData(ts_evt.aktConnection);
+                // The calendar keeps its views as the user's settings: the next person calendar would open on the shift year view.
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Setting WHERE Section = @p0", "PersonCalender");
             });
         }
 

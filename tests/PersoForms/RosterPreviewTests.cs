@@ -91,7 +91,7 @@ namespace Jalbeno.Tests.PersoForms
                         all(save).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
                     };
                     saveDialog.Start();
-                    var outputs = (ContextMenuStrip)dialog.GetType().GetField("cmuOK", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    var outputs = Field<ContextMenuStrip>(dialog, "cmuOK");
                     outputs.Items.Cast<ToolStripItem>().Single(i => (OutputFunction)i.Tag == OutputFunction.ODT).PerformClick();
                     saveDialog.Dispose();
                     using (var odt = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
