@@ -66,7 +66,8 @@ namespace Jalbeno.Tests.Chor
         /// The planner opened from its menu entry: the cast key before a department is chosen does nothing; in the week of the
         /// performance with the chorus department chosen its grid fills the view below the tool bar (as its .resx lays it out)
         /// with the tool bar's captions and lists the members; the cast key on both members' cells of the performance casts them
-        /// into their default role and saves the casts; Aida Verdi's cell of 4 March shows her illness and her sum column counts the one duty.
+        /// into their default role and saves the casts; "Copy cast" on these cells and "Paste cast" on theirs of the matinee casts them
+        /// there too; Aida Verdi's cell of 4 March shows her illness and her sum column counts the two duties.
         /// </summary>
         [Fact]
         public void PlannerCastsTheCollectiveAndShowsAbsenceAndSums()
@@ -95,10 +96,20 @@ namespace Jalbeno.Tests.Chor
                     results.Add(string.Join(",", Enumerable.Range(0, grid.Rows.Count).Select(r => grid.Rows[r].UserData as ts_DataPersContractPerso).Where(c => c != null).Select(c => c.Vertrag.PersNr).OrderBy(n => n)));
                     Func<int, int> row = persNr => Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as ts_DataPersContractPerso)?.Vertrag.PersNr == persNr);
                     Func<Func<ActivityOrPeriodCol, bool>, int> col = match => Enumerable.Range(0, grid.Cols.Count).First(c => grid.Cols[c].UserData is ActivityOrPeriodCol && match((ActivityOrPeriodCol)grid.Cols[c].UserData));
-                    int activityCol = col(c => c.Activity != null && c.Activity.AuffNr == 853001);
-                    grid.Select(Math.Min(row(853001), row(853003)), activityCol, Math.Max(row(853001), row(853003)), activityCol);
+                    Action<int> selectMembers = auffNr =>
+                    {
+                        int activityCol = col(c => c.Activity != null && c.Activity.AuffNr == auffNr);
+                        grid.Select(Math.Min(row(853001), row(853003)), activityCol, Math.Max(row(853001), row(853003)), activityCol);
+                    };
+                    Func<int, string> members = auffNr => string.Join(",", db.Load("SELECT PersNr FROM Besetzung WHERE AuffNr = @p0 AND RolleId = 853001 AND PersNr <> 853002 ORDER BY PersNr", r => r.GetValue(0).ToString(), auffNr));
+                    selectMembers(853001);
                     castKey();
-                    results.Add(string.Join(",", db.Load("SELECT PersNr FROM Besetzung WHERE AuffNr = 853001 AND RolleId = 853001 AND PersNr <> 853002 ORDER BY PersNr", r => r.GetValue(0).ToString())));
+                    results.Add(members(853001));
+                    var castMenu = items(Field<ContextMenuStrip>(view, "m_activityContextMenu").Items).ToList();
+                    castMenu.Single(i => i.Text == "Copy cast").PerformClick();
+                    selectMembers(853002);
+                    castMenu.Single(i => i.Text == "Paste cast").PerformClick();
+                    results.Add(members(853002));
                     var absence = (GridCellSettings)grid.GetUserData(row(853001), col(c => c.Period.Start.Date == new DateTime(2053, 3, 4)));
                     results.Add(string.Concat(absence.Text.Select(t => t.Text)));
                     int sumCol = Enumerable.Range(0, grid.Cols.Count).Single(c => (grid.GetData(0, c) ?? "").ToString() == "Duties");
@@ -107,7 +118,7 @@ namespace Jalbeno.Tests.Chor
                 Hand(results.ToArray());
             }));
 
-            Assert.Equal(new[] { "True Fill True", "Functions,Cast by collective,Excel", "853001,853003", "853001,853003", "K", "1" }, result);
+            Assert.Equal(new[] { "True Fill True", "Functions,Cast by collective,Excel", "853001,853003", "853001,853003", "853001,853003", "K", "2" }, result);
         }
     }
 }
