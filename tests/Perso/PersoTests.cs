@@ -35,12 +35,7 @@ namespace Jalbeno.Tests.Perso
         {
             ProgramStart.InProgramDomain(() =>
             {
-                ProgramStart.Start(new RecordingMessageService());
-                // Registered as PersoModule (part 030) registers them.
-                Dependency.RegisterSingleton<IDutyRosterReleaseService, DutyRosterReleaseService>();
-                Dependency.Register<IJob, SetDutyRosterPeriodStatusJob>(implementingTypeName: "SetDutyRosterPeriodStatusJob");
-
-                TsDBA db = InsertReleaseData(DateTime.Today.AddDays(-60), DateTime.Today.AddDays(60));
+                TsDBA db = StartWithReleaseData(DateTime.Today.AddDays(-60), DateTime.Today.AddDays(60));
 
                 IJobService jobs = Dependency.Resolve<IJobService>();
                 jobs.RunJobs(ProgramStart.Arguments);
@@ -68,11 +63,8 @@ namespace Jalbeno.Tests.Perso
         {
             ProgramStart.InProgramDomain(() =>
             {
-                ProgramStart.Start(new RecordingMessageService());
-                Dependency.RegisterSingleton<IDutyRosterReleaseService, DutyRosterReleaseService>();
-                Dependency.Register<IJob, SetDutyRosterPeriodStatusJob>(implementingTypeName: "SetDutyRosterPeriodStatusJob");
                 DateTime monday = DateTime.Today.AddDays(-14).GetLastWeekday(DayOfWeek.Monday);
-                TsDBA db = InsertReleaseData(monday, monday.AddDays(6));
+                TsDBA db = StartWithReleaseData(monday, monday.AddDays(6));
 
                 Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/setdutyrosterperiodstatus" }).ToArray());
 
@@ -82,9 +74,12 @@ namespace Jalbeno.Tests.Perso
             });
         }
 
-        /// <summary>A department with a release model (draft to released for the user's group), a draft period from start to end and the job's settings (14 days back).</summary>
-        private static TsDBA InsertReleaseData(DateTime start, DateTime end)
+        /// <summary>The program started with the job registered as PersoModule (part 030) registers it, a department with a release model (draft to released for the user's group), a draft period from start to end and the job's settings (14 days back).</summary>
+        private static TsDBA StartWithReleaseData(DateTime start, DateTime end)
         {
+            ProgramStart.Start(new RecordingMessageService());
+            Dependency.RegisterSingleton<IDutyRosterReleaseService, DutyRosterReleaseService>();
+            Dependency.Register<IJob, SetDutyRosterPeriodStatusJob>(implementingTypeName: "SetDutyRosterPeriodStatusJob");
             TsDBA db = ts_evt.aktConnection;
             DeleteReleaseData(db);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Perso test', 0, FALSE, TRUE)", Group);
@@ -142,11 +137,7 @@ namespace Jalbeno.Tests.Perso
                 TsDBA db = ts_evt.aktConnection;
                 DeleteTimeSheetData(db);
                 db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso test overtime', @p1, FALSE)", 930001, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
-                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes) VALUES (@p0, 'Perso test contract', 2400)", 930001);
-                ts_evt.BasicCache.Clear();
-
-                var contract = new ts_DataPersContract_C(db, 0).GetNew();
-                contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 930001);
+                var contract = NewContract(db);
                 ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930001);
 
                 // June 2031 begins on a Sunday: the 2nd and 3rd lie in the second week of the month, the 9th in the third.
@@ -183,11 +174,7 @@ namespace Jalbeno.Tests.Perso
                 string night = Jalbeno.Framework.Tools.ts_Serialization.SerializeToXmlString(new TimeRangeSettings { Start = new TimeSpan(22, 0, 0), End = new TimeSpan(6, 0, 0) });
                 db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung, SettingsType, Settings) VALUES (@p0, 'Perso test night', @p1, FALSE, @p2, @p3)",
                     930002, (int)ts_DataZeitkonten.eFormula.ftTimeWithBonus, typeof(TimeRangeSettings).FullName, night);
-                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes) VALUES (@p0, 'Perso test contract', 2400)", 930001);
-                ts_evt.BasicCache.Clear();
-
-                var contract = new ts_DataPersContract_C(db, 0).GetNew();
-                contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 930001);
+                var contract = NewContract(db);
                 ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930002);
 
                 // 20:00 to 02:00 of the next day: 22:00-02:00 lie in the night range.
@@ -221,14 +208,7 @@ namespace Jalbeno.Tests.Perso
         {
             ProgramStart.InProgramDomain(() =>
             {
-                ProgramStart.Login();
-                TsDBA db = ts_evt.aktConnection;
-                DeleteExportData(db);
-                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
-                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon) VALUES (@p0, @p0, @p1)", 930001, new DateTime(2031, 1, 1));
-                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso export', 'PX')", 930003);
-                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
-                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+                TsDBA db = LoginWithExportPerson();
                 db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso overtime', @p1, FALSE)", 930003, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
                 db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert) VALUES (@p0, @p1, 203106, 0, 12.5), (@p0, @p1, 203106, 1, 0), (@p0, @p1, 203107, 0, 3)", 930001, 930003);
                 ts_evt.BasicCache.Clear();
@@ -272,14 +252,7 @@ namespace Jalbeno.Tests.Perso
         {
             ProgramStart.InProgramDomain(() =>
             {
-                ProgramStart.Login();
-                TsDBA db = ts_evt.aktConnection;
-                DeleteExportData(db);
-                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
-                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon) VALUES (@p0, @p0, @p1)", 930001, new DateTime(2031, 1, 1));
-                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso export', 'PX')", 930003);
-                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
-                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+                TsDBA db = LoginWithExportPerson();
                 // Planned 08:00-16:00 (480 minutes), worked 08:00-17:00 (540 minutes).
                 db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, TotalWorkingMinutes) VALUES (@p0, @p1, 1, @p2, @p3, 480), (@p0, @p1, 0, @p2, @p4, 540)",
                     930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 2, 8, 0, 0), new DateTime(2031, 6, 2, 16, 0, 0), new DateTime(2031, 6, 2, 17, 0, 0));
@@ -355,13 +328,8 @@ namespace Jalbeno.Tests.Perso
                 }
                 finally
                 {
-                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
-                    db.ExecuteNonQuery("DELETE FROM DienstplanEintragArt WHERE DienstplanEintragArtId = @p0", 930001);
-                    db.ExecuteNonQuery("DELETE FROM RapportSpalte WHERE RapportSpalteID = @p0", 930001);
-                    db.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", 930001);
-                    db.ExecuteNonQuery("DELETE FROM PersoParameter WHERE PersoParameterID = @p0", 930001);
-                    db.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", 930001);
-                    db.ExecuteNonQuery("DELETE FROM PersContractType WHERE VorlagenId = @p0", 930001);
+                    TestRows.Delete(db, 930001, 930001, "DienstplanEintrag:ContractID", "DienstplanEintragArt:DienstplanEintragArtId", "RapportSpalte:RapportSpalteID", "Rapport:RapportID",
+                        "PersoParameter:PersoParameterID", "Zeitkonten:ZeitKtoNr", "PersContractType:VorlagenId");
                     DeleteExportData(db);
                 }
             });
@@ -379,6 +347,20 @@ namespace Jalbeno.Tests.Perso
             {
                 return null;
             }
+        }
+
+        /// <summary>Logged in, with Anna Perso, her contract from 2031 and its main work area in the department "Perso export" (PX).</summary>
+        private static TsDBA LoginWithExportPerson()
+        {
+            ProgramStart.Login();
+            TsDBA db = ts_evt.aktConnection;
+            DeleteExportData(db);
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Anna', 'Perso', 'Perso, Anna', 'P-930001')", 930001);
+            db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon) VALUES (@p0, @p0, @p1)", 930001, new DateTime(2031, 1, 1));
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso export', 'PX')", 930003);
+            db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso export area', @p1)", 930001, 930003);
+            db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 930001, 930001);
+            return db;
         }
 
         private static void DeleteExportData(TsDBA db)
@@ -402,6 +384,16 @@ namespace Jalbeno.Tests.Perso
             entry.TotalWorkingMinutes = worked;
             entry.RegularWorkingTimeMinutes = regular;
             return entry;
+        }
+
+        /// <summary>A new contract of the test contract type (2400 regular minutes a week), inserted with it.</summary>
+        private static ts_DataPersContract NewContract(TsDBA db)
+        {
+            db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, RegulareWokingTimeMinutes) VALUES (@p0, 'Perso test contract', 2400)", 930001);
+            ts_evt.BasicCache.Clear();
+            var contract = new ts_DataPersContract_C(db, 0).GetNew();
+            contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 930001);
+            return contract;
         }
 
         private static void DeleteTimeSheetData(TsDBA db)

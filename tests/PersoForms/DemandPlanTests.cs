@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using Jalbeno.CompositeExtensions.Regions;
 using Jalbeno.Core;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
@@ -47,8 +46,7 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    MenuItem(window, "mainmenu.managment.requirements.showcountdownsmanagementview").PerformClick();
-                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoBedarfsPlan>().Single();
+                    var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoBedarfsPlan>(window, "mainmenu.managment.requirements.showcountdownsmanagementview");
                     var season = (MultiColumnComboBox)view.Controls.Find("cboSeason", true).Single();
                     season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
                     var kind = (MultiColumnComboBox)view.Controls.Find("cboCountDownArt", true).Single();
@@ -94,8 +92,7 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    MenuItem(window, "mainmenu.managment.requirements.showpersonalrequirementsview").PerformClick();
-                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoAbtBedarf>().Single();
+                    var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoAbtBedarf>(window, "mainmenu.managment.requirements.showpersonalrequirementsview");
                     var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
                     season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
                     var division = (ComboBox)view.Controls.Find("cboDivision", true).Single();

@@ -62,41 +62,70 @@ namespace Jalbeno.Tests.PersoForms
             return Items(window.MainMenuStrip.Items).Single(i => i.Name == id);
         }
 
+        /// <summary>The program started (out of design mode) on the roster data of today.</summary>
+        internal static IShell StartWithRosterData(int key = Key)
+        {
+            IShell shell = ProgramStart.Start(new RecordingMessageService());
+            DesignUtilities.InDesignMode = false;
+            InsertRosterData(DateTime.Today, key);
+            return shell;
+        }
+
+        /// <summary>The view of type T that the main menu's entry opens in the main region.</summary>
+        internal static T OpenView<T>(Form window, string id) where T : Control
+        {
+            MenuItem(window, id).PerformClick();
+            return window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<T>().Single();
+        }
+
+        /// <summary>The roster view from its menu on the test department, with its grid, the row of the test person and the column of the first day shown.</summary>
+        internal static C1FlexGrid OpenRoster(Form window, out frmPersoDienstplan view, out int row, out int column)
+        {
+            view = OpenView<frmPersoDienstplan>(window, "mainmenu.dispo.showdutyrosterview");
+            ((ToolStripDropDownButton)((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+            var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
+            row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
+            column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
+            return grid;
+        }
+
+        /// <summary>The early shift applied from the grid's context menu on the cell.</summary>
+        internal static void ApplyEarlyShift(C1FlexGrid grid, int row, int column)
+        {
+            grid.Select(row, column);
+            ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+        }
+
+        /// <summary>A right click on the grid's cell (the grid's context menu then works on it).</summary>
+        internal static void RightClick(C1FlexGrid grid, int row, int column)
+        {
+            Rectangle cell = grid.GetCellRect(row, column);
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+        }
+
         [Fact]
         public void RosterViewFromTheMenuShowsTheStaffAndSavesAnAppliedShift()
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                InsertRosterData(DateTime.Today);
+                IShell shell = StartWithRosterData();
                 TsDBA db = ts_evt.aktConnection;
                 DateTime day = DateTime.MinValue;
                 WithMainWindow(shell, window =>
                 {
-                    Func<frmPersoDienstplan> openRoster = () =>
-                    {
-                        MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
-                        var opened = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<frmPersoDienstplan>().Single();
-                        ((ToolStripDropDownButton)((ToolStrip)opened.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
-                        return opened;
-                    };
-                    var view = openRoster();
-                    var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
+                    var grid = OpenRoster(window, out var view, out int row, out int column);
                     var actions = (ToolStrip)view.Controls.Find("tsActions", true).Single();
                     // The department's person heads a row beside the sum columns; a week forward moves the days shown.
-                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
-                    int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
                     DateTime first = DateTime.Parse((string)grid[0, column]);
                     actions.Items["tsActionWeekForward"].PerformClick();
                     day = DateTime.Parse((string)grid[0, column]);
                     Assert.Equal(first.AddDays(7), day);
 
                     // The early shift from the context menu on an empty day, then the roster opened again.
-                    grid.Select(row, column);
-                    ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+                    ApplyEarlyShift(grid, row, column);
                     view.Close(true);
-                    grid = (C1FlexGrid)openRoster().Controls.Find("fgRoster", true).Single();
+                    grid = OpenRoster(window, out _, out _, out _);
                     Assert.Contains("06:00-14:00", Convert.ToString(grid[row, column]));
                 });
                 Assert.Equal(day.AddHours(6), db.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
@@ -109,25 +138,15 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                InsertRosterData(DateTime.Today);
+                IShell shell = StartWithRosterData();
                 string rows = null;
                 WithMainWindow(shell, window =>
                 {
-                    MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
-                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<frmPersoDienstplan>().Single();
-                    ((ToolStripDropDownButton)((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
-                    var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
-                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
-                    int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
-                    grid.Select(row, column);
-                    ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+                    var grid = OpenRoster(window, out _, out int row, out int column);
+                    ApplyEarlyShift(grid, row, column);
 
                     // A right click on the day's header, then "working time per cost unit": the day's dialog lists the duty.
-                    Rectangle cell = grid.GetCellRect(0, column);
-                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+                    RightClick(grid, 0, column);
                     WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.frmDailyDepartmentDataView>(dialog =>
                     {
                         var daily = (C1FlexGrid)dialog.Controls.Find("fg", true).Single();
@@ -145,9 +164,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                InsertRosterData(DateTime.Today);
+                IShell shell = StartWithRosterData();
                 // The program gives a person and a contract an owner group (here the staff planning group); the calendar's contract tree shows them.
                 ts_evt.aktConnection.ExecuteNonQuery("UPDATE Personal SET GruppeID = @p0 WHERE PersNr = @p1", Key + 1, Key);
                 ts_evt.aktConnection.ExecuteNonQuery("UPDATE PersContract SET GruppeID = @p0 WHERE ContractID = @p1", Key + 1, Key);
@@ -155,23 +172,14 @@ namespace Jalbeno.Tests.PersoForms
                 DateTime day = DateTime.MinValue;
                 WithMainWindow(shell, window =>
                 {
-                    MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
-                    var region = window.Controls.Find(RegionManager.MainRegion, true).Single();
-                    var view = region.Controls.OfType<frmPersoDienstplan>().Single();
-                    ((ToolStripDropDownButton)((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
-                    var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
-                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
-                    int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
-                    grid.Select(row, column);
-                    ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+                    var grid = OpenRoster(window, out _, out int row, out int column);
+                    ApplyEarlyShift(grid, row, column);
                     day = DateTime.Parse((string)grid[0, column]);
 
                     // A right click on the person's name, then "person calendar": the person's details open on the calendar tab.
-                    Rectangle cell = grid.GetCellRect(row, 0);
-                    typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+                    RightClick(grid, row, 0);
                     grid.ContextMenuStrip.Items["cmRosterPersoCalendar"].PerformClick();
-                    var details = region.Controls.OfType<Jalbeno.Kontakt.Forms.frmPersDetail>().Single();
+                    var details = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Kontakt.Forms.frmPersDetail>().Single();
                     var calendar = ((TabControl)details.Controls.Find("tcPages", true).Single()).SelectedTab.Controls.OfType<Jalbeno.Kontakt.Forms.Controls.ctrlPersStatus>().Single();
 
                     // The details menu offers the shift year view; it lists the duty on its day.
@@ -193,9 +201,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                InsertRosterData(DateTime.Today);
+                IShell shell = StartWithRosterData();
                 // A Perso department whose reports may be printed.
                 ts_evt.aktConnection.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);
@@ -210,8 +216,7 @@ namespace Jalbeno.Tests.PersoForms
                     new tsCtrlSelectPersDepartment.DepartmentSelectionSettings { TreeListType = tsCtrlSelectPersDepartment.TreeList.Tree });
                 WithMainWindow(shell, window =>
                 {
-                    MenuItem(window, "mainmenu.output.showpersoreportsview").PerformClick();
-                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>().Single();
+                    var view = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>(window, "mainmenu.output.showpersoreportsview");
                     var preview = (C1.Win.C1Preview.C1PrintPreviewControl)view.Controls.Find("c1PrintPreviewControl1", true).Single();
                     Assert.Null(preview.Document);
                     // The test person's contract checked, then the selection refreshed: the preselected report is built.

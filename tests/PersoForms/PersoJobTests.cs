@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Jalbeno.Core;
 using Jalbeno.Core.InversionOfControl;
-using Jalbeno.CompositeExtensions.Regions;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Perso;
@@ -25,11 +24,10 @@ namespace Jalbeno.Tests.PersoForms
     {
         private const int Key = 826001;
 
-        /// <summary>The roster data in a Perso department closed up to the end of last month, with a sick absence type on a sickness account.</summary>
+        /// <summary>The roster data's department made a Perso department closed up to the end of last month, with a sick absence type on a sickness account.</summary>
         private static TsDBA InsertAbsenceData()
         {
             TsDBA db = ts_evt.aktConnection;
-            InsertRosterData(DateTime.Today, Key);
             db.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
             db.ExecuteNonQuery("UPDATE DienstplanArten SET MonthClosedUntil = @p1 WHERE DienstplanArtenId = @p0", Key, DateTime.Today.AddDays(-DateTime.Today.Day));
             db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Sickness', @p1)", Key, (int)ts_DataZeitkonten.eFormula.SICK);
@@ -43,8 +41,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
+                IShell shell = StartWithRosterData(Key);
                 TsDBA db = InsertAbsenceData();
                 WithMainWindow(shell, window =>
                 {
@@ -57,8 +54,7 @@ namespace Jalbeno.Tests.PersoForms
                         ((ContextMenuStrip)Field<object>(dialog, "cmsCreateSend")).Items["tsmiCreate"].PerformClick();
                     });
                     MenuItem(window, "mainmenu.dispo.addabsent").PerformClick();
-                    MenuItem(window, "mainmenu.dispo.showabsenteeismview").PerformClick();
-                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmAbsenteeism>().Single();
+                    var view = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmAbsenteeism>(window, "mainmenu.dispo.showabsenteeismview");
                     view.Departments = ts_evt.BasicCache.DepartmentOfCurrentUser.Where(d => d.DienstplanArtenID == Key).ToList();
                     ((ToolStrip)view.Controls.Find("tsMenu", true).Single()).Items["tsbtnRefresh"].PerformClick();
                     var grid = (C1FlexGrid)view.Controls.Find("flexGridEx1", true).Single();
@@ -73,8 +69,7 @@ namespace Jalbeno.Tests.PersoForms
                     ts_evt.BasicCache.Clear();
                     Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().SetUserSetting(new Jalbeno.Core.Settings.SettingsInfo { Section = "DepartmentPrintSettings", Key = "ContractSelection" },
                         new Jalbeno.Perso.EinsatzPlan.tsCtrlSelectPersDepartment.DepartmentSelectionSettings { TreeListType = Jalbeno.Perso.EinsatzPlan.tsCtrlSelectPersDepartment.TreeList.Tree });
-                    MenuItem(window, "mainmenu.output.showleavesreportview").PerformClick();
-                    var list = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>().Single();
+                    var list = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>(window, "mainmenu.output.showleavesreportview");
                     var accounts = Find<Jalbeno.Report.ctrlUrlaubsReportSettings>(list).Controls.OfType<CheckedListBox>().Single();
                     accounts.SetItemChecked(accounts.Items.Cast<ts_DataZeitkonten>().ToList().FindIndex(a => a.ZeitKtoNr == Key), true);
                     ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)list.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
@@ -106,8 +101,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
+                IShell shell = StartWithRosterData(Key);
                 TsDBA db = InsertAbsenceData();
                 var month = new YearMonth(DateTime.Today).AddMonths(-1);
                 db.ExecuteNonQuery("UPDATE DienstplanArten SET MAJahrMonat = @p1, PrintPermission = @p2 WHERE DienstplanArtenId = @p0",
@@ -145,8 +139,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
+                IShell shell = StartWithRosterData(Key);
                 TsDBA db = InsertAbsenceData();
                 var month = new YearMonth(DateTime.Today);
                 string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wage-export-" + Guid.NewGuid().ToString("N"));
@@ -185,8 +178,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
+                IShell shell = StartWithRosterData(Key);
                 TsDBA db = InsertAbsenceData();
                 DeletePlannerData(db);
                 db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Planner season', @p1, @p2)", Key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
@@ -202,8 +194,7 @@ namespace Jalbeno.Tests.PersoForms
                 ts_DataSetting_C.SetUserSetting("dradaNix", "DisplaySettings", new Jalbeno.Perso.BedarfsPlan.DradaNixSettings { DepartmentXml = -1, ShowActivitiyBoundTasks = true, ShowShift1 = true });
                 WithMainWindow(shell, window =>
                 {
-                    MenuItem(window, "mainmenu.demos.showdradanixview").PerformClick();
-                    var view = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.frmDradaNix>().Single();
+                    var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.frmDradaNix>(window, "mainmenu.demos.showdradanixview");
                     var departments = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
                     Assert.NotNull(departments.SelectedItem);
                     departments.SelectedItem = departments.Items.Cast<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>().Single(d => d.DienstplanArtenID == Key);

@@ -1,8 +1,6 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Jalbeno.Core;
 using Jalbeno.Core.Forms.Views;
@@ -10,7 +8,6 @@ using Jalbeno.CompositeExtensions.Regions;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Framework;
-using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Tests.Start;
 using Xunit;
 using static Jalbeno.Tests.Order.OrderTests;
@@ -28,9 +25,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                InsertRosterData(DateTime.Today);
+                IShell shell = StartWithRosterData();
                 // The roster's department with its print layout (no footer texts).
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("DELETE FROM DPLayout WHERE DPLayoutID = 820001");
@@ -39,22 +34,15 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    MenuItem(window, "mainmenu.dispo.showdutyrosterview").PerformClick();
+                    var grid = OpenRoster(window, out var roster, out int row, out int column);
                     Control region = window.Controls.Find(RegionManager.MainRegion, true).Single();
-                    var roster = region.Controls.OfType<frmPersoDienstplan>().Single();
                     var actions = (ToolStrip)roster.Controls.Find("tsActions", true).Single();
-                    ((ToolStripDropDownButton)actions.Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
 
                     // An early shift applied: the department's grid shows the duty with its daily hours, and its details open from the context menu.
-                    var grid = (C1.Win.C1FlexGrid.C1FlexGrid)roster.Controls.Find("fgRoster", true).Single();
-                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
-                    int column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
-                    grid.Select(row, column);
-                    ((ToolStripMenuItem)grid.ContextMenuStrip.Items["cmApplyShift"]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Early").PerformClick();
+                    ApplyEarlyShift(grid, row, column);
                     Assert.Equal("06:00-14:00", grid[row, column]);
                     Assert.Contains("8:00", Enumerable.Range(column, 5).Select(c => grid[row, c]));
-                    Rectangle cell = grid.GetCellRect(row, column);
-                    typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+                    RightClick(grid, row, column);
                     bool details = false;
                     WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.frmSchichtDetails>(form => { details = true; form.Close(); });
                     grid.ContextMenuStrip.Items["cmRosterDetails"].PerformClick();
