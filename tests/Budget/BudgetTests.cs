@@ -57,6 +57,17 @@ namespace Jalbeno.Tests.Budget
             ts_evt.BasicCache.Clear();
         }
 
+        /// <summary>Runs the work in the main window of the started program on the rows the insert puts in; hands the results the work adds.</summary>
+        private static void WithBudgetRows(Action insert, Action<Form, List<string>> work)
+        {
+            IShell shell = ProgramStart.Start(new RecordingMessageService());
+            DesignUtilities.InDesignMode = false; // as Program.Main sets it
+            insert();
+            var results = new List<string>();
+            WithMainWindow(shell, window => work(window, results));
+            Hand(results.ToArray());
+        }
+
         /// <summary>The texts of the document's tables, a line per row (cells joined by "|").</summary>
         private static string TableText(Jalbeno.Framework.Document.TsDocument document)
         {
@@ -67,25 +78,17 @@ namespace Jalbeno.Tests.Budget
         [Fact]
         public void BudgetListShowsThePerformancesWithIncomeAndCostsAndSavesAnEditedSeatCount()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithBudgetRows(InsertBudgetData, (window, results) =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                InsertBudgetData();
-                var results = new List<string>();
-                WithMainWindow(shell, window =>
-                {
-                    var view = OpenBudgetList(window);
-                    var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(view, "dg");
-                    var rows = ((System.Collections.IEnumerable)grid.DataSource).Cast<Jalbeno.Budget.PerformancesBg>().ToList();
-                    results.Add(string.Join(",", rows.Select(p => p.Activity.AuffNr + " " + p.Places + " " + p.IncomeActual + " " + p.TotalCosts)));
+                var view = OpenBudgetList(window);
+                var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(view, "dg");
+                var rows = ((System.Collections.IEnumerable)grid.DataSource).Cast<Jalbeno.Budget.PerformancesBg>().ToList();
+                results.Add(string.Join(",", rows.Select(p => p.Activity.AuffNr + " " + p.Places + " " + p.IncomeActual + " " + p.TotalCosts)));
 
-                    // The user types a seat count into the cell of the seats.
-                    EditCell(grid, "Places", "345");
-                    results.Add(new ts_DataAuff_C(ts_evt.aktConnection, 840001).Single().EffectivPlaces.ToString());
-                });
-                Hand(results.ToArray());
-            });
+                // The user types a seat count into the cell of the seats.
+                EditCell(grid, "Places", "345");
+                results.Add(new ts_DataAuff_C(ts_evt.aktConnection, 840001).Single().EffectivPlaces.ToString());
+            }));
 
             Assert.Equal("840001 500 5000 1200", result[0]);
             Assert.Equal("345", result[1]);
@@ -113,41 +116,33 @@ namespace Jalbeno.Tests.Budget
         [Fact]
         public void SettingsDialogOfTheListSavesTheIncomeOfAPriceCategory()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithBudgetRows(InsertBudgetData, (window, results) =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                InsertBudgetData();
-                var results = new List<string>();
-                WithMainWindow(shell, window =>
+                var view = OpenBudgetList(window);
+                WhenShown<Jalbeno.Budget.Forms.BudgetSettings.frmBudgetSettings>(dialog =>
                 {
-                    var view = OpenBudgetList(window);
-                    WhenShown<Jalbeno.Budget.Forms.BudgetSettings.frmBudgetSettings>(dialog =>
+                    try
                     {
-                        try
-                        {
-                            var tree = Field<TreeView>(dialog, "treeView1");
-                            tree.SelectedNode = Field<TreeNode>(dialog, "m_treeNodePriceGroups");
-                            var page = Field<Jalbeno.Budget.Forms.BudgetSettings.ctrlBugetSettingsPriceGroups>(dialog, "m_bugetSettingsPriceGroups");
-                            var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(page, "ctrlDataClassGrid1");
-                            var prices = ((System.Collections.IEnumerable)grid.DataSource).Cast<ts_DataPreise>().ToList();
-                            grid.SelectRow(prices.Single(p => p.PreisNr == 840001));
-                            var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
-                            flex.StartEditing(flex.Row, Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == "Till80"));
-                            flex.Editor.Text = "42.5";
-                            flex.FinishEditing(true);
-                        }
-                        catch (Exception exception)
-                        {
-                            results.Add(exception.ToString());
-                        }
-                        dialog.Close();
-                    });
-                    Field<Button>(view, "btnSettings").PerformClick();
-                    results.Add(Convert.ToString(ts_evt.aktConnection.ExecuteScalar("SELECT Till80 FROM Preise WHERE PreisNr = 840001"), System.Globalization.CultureInfo.InvariantCulture));
+                        var tree = Field<TreeView>(dialog, "treeView1");
+                        tree.SelectedNode = Field<TreeNode>(dialog, "m_treeNodePriceGroups");
+                        var page = Field<Jalbeno.Budget.Forms.BudgetSettings.ctrlBugetSettingsPriceGroups>(dialog, "m_bugetSettingsPriceGroups");
+                        var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(page, "ctrlDataClassGrid1");
+                        var prices = ((System.Collections.IEnumerable)grid.DataSource).Cast<ts_DataPreise>().ToList();
+                        grid.SelectRow(prices.Single(p => p.PreisNr == 840001));
+                        var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+                        flex.StartEditing(flex.Row, Enumerable.Range(0, flex.Cols.Count).Single(c => flex.Cols[c].Name == "Till80"));
+                        flex.Editor.Text = "42.5";
+                        flex.FinishEditing(true);
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    dialog.Close();
                 });
-                Hand(results.ToArray());
-            });
+                Field<Button>(view, "btnSettings").PerformClick();
+                results.Add(Convert.ToString(ts_evt.aktConnection.ExecuteScalar("SELECT Till80 FROM Preise WHERE PreisNr = 840001"), System.Globalization.CultureInfo.InvariantCulture));
+            }));
 
             Assert.Equal(new[] { "42.5" }, result);
         }
@@ -159,30 +154,22 @@ namespace Jalbeno.Tests.Budget
         [Fact]
         public void ContractFeesOfTheOutputMenuShowTheFeesOfTheSeasonInThePreview()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithBudgetRows(InsertBudgetData, (window, results) =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false; // as Program.Main sets it
-                InsertBudgetData();
-                var results = new List<string>();
-                WithMainWindow(shell, window =>
-                {
-                    var output = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.output"];
-                    var budget = (ToolStripMenuItem)output.DropDownItems["mainmenu.output.budget"];
-                    budget.DropDownItems["mainmenu.output.budget.printdispocontracts"].PerformClick();
-                    var view = Find<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>(window);
-                    var selection = (Jalbeno.Core.Forms.TSDocumentArtisticReportSelection)view.Report;
-                    selection.Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
-                    view.Controls.OfType<Button>().Single().PerformClick();
-                    C1.C1Preview.C1PrintDocument document = view.Document;
-                    results.Add(view.Caption + " " + (document == null ? "no document" : document.Pages.Count + " " + document.Pages.SelectMany(p => p.Objects).Any(o => (o.Text ?? string.Empty).Contains("Rossi, Floria"))));
-                    results.Add(TableText(selection.GetDocument()));
-                    selection.Select(typeof(Jalbeno.Budget.PerformanceCostsIncomeRapport));
-                    view.Controls.OfType<Button>().Single().PerformClick();
-                    results.Add(TableText(selection.GetDocument()));
-                });
-                Hand(results.ToArray());
-            });
+                var output = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.output"];
+                var budget = (ToolStripMenuItem)output.DropDownItems["mainmenu.output.budget"];
+                budget.DropDownItems["mainmenu.output.budget.printdispocontracts"].PerformClick();
+                var view = Find<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>(window);
+                var selection = (Jalbeno.Core.Forms.TSDocumentArtisticReportSelection)view.Report;
+                selection.Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                view.Controls.OfType<Button>().Single().PerformClick();
+                C1.C1Preview.C1PrintDocument document = view.Document;
+                results.Add(view.Caption + " " + (document == null ? "no document" : document.Pages.Count + " " + document.Pages.SelectMany(p => p.Objects).Any(o => (o.Text ?? string.Empty).Contains("Rossi, Floria"))));
+                results.Add(TableText(selection.GetDocument()));
+                selection.Select(typeof(Jalbeno.Budget.PerformanceCostsIncomeRapport));
+                view.Controls.OfType<Button>().Single().PerformClick();
+                results.Add(TableText(selection.GetDocument()));
+            }));
 
             Assert.Equal("Print contract 1 True", result[0]);
             // The guest's fee for the performance, in the contract's table and the totals.
@@ -197,10 +184,8 @@ namespace Jalbeno.Tests.Budget
         [Fact]
         public void BudgetAdministrationOpensFromTheManagementMenuWithTheBudgetsOfTheCurrentPeriod()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithBudgetRows(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("DELETE FROM Budget WHERE BudgetId >= 840000 AND BudgetId < 850000");
                 db.ExecuteNonQuery("DELETE FROM BudgetPeriod WHERE BudgetPeriodId >= 840000 AND BudgetPeriodId < 850000");
@@ -213,28 +198,25 @@ namespace Jalbeno.Tests.Budget
                 db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (840002, 'Mario', 'Cavaradossi', 'Cavaradossi')");
                 db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, IsBudgetRelevant) VALUES (840002, 840002, @p0, @p0, TRUE)", DateTime.Today);
                 ts_evt.BasicCache.Clear();
-                var results = new List<string>();
-                WithMainWindow(shell, window =>
-                {
-                    var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
-                    ToolStripItem entry = management.DropDownItems["mainmenu.management.ShowBudgetManagementView"];
-                    results.Add(entry.Text);
-                    entry.PerformClick();
-                    var view = Find<Jalbeno.Budget.Forms.BudgetManagementView>(window);
-                    var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(view);
-                    results.Add(string.Join(",", page.BudgetList.Where(b => b.BudgetId == 840001).Select(b => b.Compta + " " + b.UnblockedBudgetValue)));
+            }, (window, results) =>
+            {
+                var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                ToolStripItem entry = management.DropDownItems["mainmenu.management.ShowBudgetManagementView"];
+                results.Add(entry.Text);
+                entry.PerformClick();
+                var view = Find<Jalbeno.Budget.Forms.BudgetManagementView>(window);
+                var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(view);
+                results.Add(string.Join(",", page.BudgetList.Where(b => b.BudgetId == 840001).Select(b => b.Compta + " " + b.UnblockedBudgetValue)));
 
-                    // The staff budget chosen with the orders and contracts shown: its contract is in the list's grid, which no other control of the list covers.
-                    var grid = Find<DataGridView>(page);
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().Single(r => ((Jalbeno.DataClasses.Budget.ts_DataBudget)r.DataBoundItem).BudgetId == 840002).Selected = true;
-                    Field<ToolStripButton>(view, "m_chkShowOrders").PerformClick();
-                    var list = Field<Jalbeno.Kontakt.Vertraege.ctrlVertragsListe>(view, "ctrlVertragsListe1");
-                    var contracts = Field<Jalbeno.Framework.Forms.FlexGridEx>(list, "fgVertraege");
-                    results.Add(contracts.GetDataDisplay(1, contracts.Cols["Person"].Index) + " " + list.Controls.Cast<Control>().Count(c => c.Visible && c.Bounds.IntersectsWith(contracts.Bounds)));
-                });
-                Hand(results.ToArray());
-            });
+                // The staff budget chosen with the orders and contracts shown: its contract is in the list's grid, which no other control of the list covers.
+                var grid = Find<DataGridView>(page);
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => ((Jalbeno.DataClasses.Budget.ts_DataBudget)r.DataBoundItem).BudgetId == 840002).Selected = true;
+                Field<ToolStripButton>(view, "m_chkShowOrders").PerformClick();
+                var list = Field<Jalbeno.Kontakt.Vertraege.ctrlVertragsListe>(view, "ctrlVertragsListe1");
+                var contracts = Field<Jalbeno.Framework.Forms.FlexGridEx>(list, "fgVertraege");
+                results.Add(contracts.GetDataDisplay(1, contracts.Cols["Person"].Index) + " " + list.Controls.Cast<Control>().Count(c => c.Visible && c.Bounds.IntersectsWith(contracts.Bounds)));
+            }));
 
             Assert.Equal(new[] { "Budget administration", "B-840 2000", "Cavaradossi, Mario 1" }, result);
         }

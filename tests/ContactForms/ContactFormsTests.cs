@@ -46,6 +46,28 @@ namespace Jalbeno.Tests.ContactForms
             db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE Name = 'Contact forms test'");
         }
 
+        /// <summary>Starts the program as Program.Main does, on the database without the test rows.</summary>
+        private static TsDBA StartWithoutTestRows(RecordingMessageService messages, out IShell shell)
+        {
+            shell = ProgramStart.Start(messages);
+            DesignUtilities.InDesignMode = false;
+            DeleteTestRows(ts_evt.aktConnection);
+            return ts_evt.aktConnection;
+        }
+
+        /// <summary>The address plan wizard on a new plan, shown, with a phone list named "Contact forms test" chosen on its first two pages.</summary>
+        private static NewAddressPlanWizard PhoneListWizard(TsDBA db)
+        {
+            var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
+            wizard.Show();
+            ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
+            wizard.Next();
+            Control name = wizard.Controls.Find("txtName", true).Single();
+            name.Text = "Contact forms test";
+            name.DataBindings["Text"].WriteValue(); // as leaving the field does
+            return wizard;
+        }
+
         /// <summary>What the menu entry opened: the view shown in the main window, or the exception of its command.</summary>
         private static string Open(Form window, ToolStripItem entry, Action click = null)
         {
@@ -93,10 +115,7 @@ namespace Jalbeno.Tests.ContactForms
         {
             string[] result = Result(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
+                TsDBA db = StartWithoutTestRows(new RecordingMessageService(), out IShell shell);
                 // The login may view the contract tracking (a group of the area Contracts) and the contracts (area Contract).
                 db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (830001, 'Tracking group', 0, FALSE, TRUE)");
                 db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (830001, @p0, 830001, @p1, 2048, 2), (830002, @p0, 830001, @p2, 0, 2)",
@@ -166,18 +185,8 @@ namespace Jalbeno.Tests.ContactForms
             string[] result = Result(() =>
             {
                 var messages = new RecordingMessageService();
-                ProgramStart.Start(messages);
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
-                var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
-                wizard.Show();
-                // The start page: a phone list.
-                ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
-                wizard.Next();
-                Control name = wizard.Controls.Find("txtName", true).Single();
-                name.Text = "Contact forms test";
-                name.DataBindings["Text"].WriteValue(); // as leaving the field does
+                TsDBA db = StartWithoutTestRows(messages, out _);
+                NewAddressPlanWizard wizard = PhoneListWizard(db);
                 wizard.Next(); // filter
                 wizard.Next(); // columns
                 wizard.Next(); // summary
@@ -205,10 +214,7 @@ namespace Jalbeno.Tests.ContactForms
         /// </summary>
         private static void WithAddressPlanReport(Action<TsDocumentPreviewView, DevExpress.XtraEditors.LookUpEdit> work)
         {
-            IShell shell = ProgramStart.Start(new RecordingMessageService());
-            DesignUtilities.InDesignMode = false;
-            TsDBA db = ts_evt.aktConnection;
-            DeleteTestRows(db);
+            TsDBA db = StartWithoutTestRows(new RecordingMessageService(), out IShell shell);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE)");
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
                 db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
@@ -216,13 +222,7 @@ namespace Jalbeno.Tests.ContactForms
             db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsCommercial) VALUES (836001, 'Telefon', 1, FALSE), (836002, 'Mobil', 4, FALSE)");
             db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (836001, 836001, 836001, '030 123'), (836002, 836001, 836002, '0170 456')");
             ts_evt.BasicCache.Clear();
-            var wizard = new NewAddressPlanWizard(new ts_DataAddressPlan_C(db, -100));
-            wizard.Show();
-            ((RadioButton)wizard.Controls.Find("rbPhoneList", true).Single()).Checked = true;
-            wizard.Next();
-            Control name = wizard.Controls.Find("txtName", true).Single();
-            name.Text = "Contact forms test";
-            name.DataBindings["Text"].WriteValue();
+            NewAddressPlanWizard wizard = PhoneListWizard(db);
             for (int i = 0; i < 4; i++)
                 wizard.Next();
             ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.Name == "Contact forms test");
@@ -300,10 +300,7 @@ namespace Jalbeno.Tests.ContactForms
         {
             string[] result = Result(() =>
             {
-                ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
+                TsDBA db = StartWithoutTestRows(new RecordingMessageService(), out _);
                 db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (830001, 'Ada', 'Filter', 'Filter, Ada'), (830002, 'Ben', 'Filter', 'Filter, Ben')");
                 // The department of a group the login is a member of.
                 db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (830001, 'Filter group', 0, FALSE, TRUE)");

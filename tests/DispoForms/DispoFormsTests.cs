@@ -48,6 +48,29 @@ namespace Jalbeno.Tests.DispoForms
             ts_evt.BasicCache.Clear();
         }
 
+        /// <summary>Runs the work in the main window of the started program on the rows the insert puts in (the test rows are deleted before and after).</summary>
+        private static void WithTestRows(Action<TsDBA> insert, Action<Form, TsDBA, RecordingMessageService> work)
+        {
+            var messages = new RecordingMessageService();
+            IShell shell = ProgramStart.Start(messages);
+            DesignUtilities.InDesignMode = false;
+            TsDBA db = ts_evt.aktConnection;
+            DeleteTestRows(db);
+            insert(db);
+            WithMainWindow(shell, window => work(window, db, messages));
+            DeleteTestRows(db);
+        }
+
+        /// <summary>The view the command opens in the main window, with the season of the test picked.</summary>
+        private static T OpenOnTheSeason<T>(Form window, string command) where T : Control
+        {
+            Dependency.Resolve<ICommandService>().ExecuteCommand(command, null);
+            var view = Find<T>(window);
+            var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
+            season.SelectedItem = ((List<ts_DataSpielzeit>)season.DataSource).Single(s => s.SpzNr == Key);
+            return view;
+        }
+
         /// <summary>
         /// The productions view, opened through its command, lists the season's productions; the selected one, the season and
         /// the department picked are handed to the production pages, the Department page (006) among them: its cast grid is
@@ -56,37 +79,24 @@ namespace Jalbeno.Tests.DispoForms
         [Fact]
         public void ProductionsViewHandsTheSelectedProductionToItsDepartmentPage()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithTestRows(InsertProduction, (window, db, messages) =>
             {
-                var messages = new RecordingMessageService();
-                IShell shell = ProgramStart.Start(messages);
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
-                InsertProduction(db);
-                WithMainWindow(shell, window =>
-                {
-                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showproductionsview", null);
-                    var view = Find<frmProductions>(window);
-                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
-                    season.SelectedItem = ((List<ts_DataSpielzeit>)season.DataSource).Single(s => s.SpzNr == Key);
-                    var productions = (ListBox)view.Controls.Find("lstProductions", true).Single();
-                    productions.SelectedItem = ((List<ts_DataStueck>)productions.DataSource).Single(p => p.SNr == Key);
-                    var tabs = (TabControl)view.Controls.Find("tabPages", true).Single();
-                    IProductionPage page = Field<List<IProductionPage>>(view, "m_pages").Single(p => p.Section == "Department");
-                    var department = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
-                    department.SelectedItem = ((List<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>)department.DataSource).Single(d => d.DienstplanArtenID == Key);
-                    view.Controls.Find("txtNote", true).Single().Text = "Season note";
-                    ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
-                    Hand(string.Join(",", ((List<ts_DataStueck>)productions.DataSource).Select(p => p.Originaltitel)),
-                        tabs.TabPages.Cast<TabPage>().Any(t => t.Controls.Contains(page.ProductionControl)).ToString(),
-                        page.CurrentProduction.Originaltitel,
-                        view.Controls.Find("fg", true).Single().Parent.Enabled.ToString(),
-                        string.Join("|", db.Load("SELECT Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 AND SpzNr = @p0", r => r[0].ToString(), Key)),
-                        string.Join("|", messages.Messages));
-                });
-                DeleteTestRows(db);
-            });
+                var view = OpenOnTheSeason<frmProductions>(window, "jalbeno.dispo.showproductionsview");
+                var productions = (ListBox)view.Controls.Find("lstProductions", true).Single();
+                productions.SelectedItem = ((List<ts_DataStueck>)productions.DataSource).Single(p => p.SNr == Key);
+                var tabs = (TabControl)view.Controls.Find("tabPages", true).Single();
+                IProductionPage page = Field<List<IProductionPage>>(view, "m_pages").Single(p => p.Section == "Department");
+                var department = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
+                department.SelectedItem = ((List<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>)department.DataSource).Single(d => d.DienstplanArtenID == Key);
+                view.Controls.Find("txtNote", true).Single().Text = "Season note";
+                ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
+                Hand(string.Join(",", ((List<ts_DataStueck>)productions.DataSource).Select(p => p.Originaltitel)),
+                    tabs.TabPages.Cast<TabPage>().Any(t => t.Controls.Contains(page.ProductionControl)).ToString(),
+                    page.CurrentProduction.Originaltitel,
+                    view.Controls.Find("fg", true).Single().Parent.Enabled.ToString(),
+                    string.Join("|", db.Load("SELECT Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 AND SpzNr = @p0", r => r[0].ToString(), Key)),
+                    string.Join("|", messages.Messages));
+            }));
 
             Assert.Equal(new[] { "Dispo forms opera", "True", "Dispo forms opera", "True", "Season note", "" }, result);
         }
@@ -98,32 +108,19 @@ namespace Jalbeno.Tests.DispoForms
         [Fact]
         public void DepartmentBasedInformationSavesTheDepartmentsNotesOnTheProduction()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithTestRows(InsertProduction, (window, db, messages) =>
             {
-                var messages = new RecordingMessageService();
-                IShell shell = ProgramStart.Start(messages);
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
-                InsertProduction(db);
-                WithMainWindow(shell, window =>
-                {
-                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showdepartmentbasedinformationview", null);
-                    var view = Find<DepartmentBasedInformationPage>(window);
-                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
-                    season.SelectedItem = ((List<ts_DataSpielzeit>)season.DataSource).Single(s => s.SpzNr == Key);
-                    var department = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
-                    department.SelectedItem = ((List<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>)department.DataSource).Single(d => d.DienstplanArtenID == Key);
-                    var production = (ComboBox)view.Controls.Find("cboProduction", true).Single();
-                    production.SelectedItem = ((List<ts_DataStueck>)production.DataSource).Single(p => p.SNr == Key);
-                    view.Controls.Find("txtNote", true).Single().Text = "Season note";
-                    view.Controls.Find("txtNoteSeasonless", true).Single().Text = "Lasting note";
-                    ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
-                    List<string> rows = db.Load("SELECT SpzNr, Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 ORDER BY SpzNr", r => r[0] + ":" + r[1], Key);
-                    Hand(string.Join("|", rows), string.Join("|", messages.Messages));
-                });
-                DeleteTestRows(db);
-            });
+                var view = OpenOnTheSeason<DepartmentBasedInformationPage>(window, "jalbeno.dispo.showdepartmentbasedinformationview");
+                var department = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
+                department.SelectedItem = ((List<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>)department.DataSource).Single(d => d.DienstplanArtenID == Key);
+                var production = (ComboBox)view.Controls.Find("cboProduction", true).Single();
+                production.SelectedItem = ((List<ts_DataStueck>)production.DataSource).Single(p => p.SNr == Key);
+                view.Controls.Find("txtNote", true).Single().Text = "Season note";
+                view.Controls.Find("txtNoteSeasonless", true).Single().Text = "Lasting note";
+                ((Button)view.Controls.Find("btnSave", true).Single()).PerformClick();
+                List<string> rows = db.Load("SELECT SpzNr, Note FROM ProductionDepartmentInfo WHERE Snr = @p0 AND DienstplanArtenID = @p0 ORDER BY SpzNr", r => r[0] + ":" + r[1], Key);
+                Hand(string.Join("|", rows), string.Join("|", messages.Messages));
+            }));
 
             Assert.Equal(new[] { "870001:Season note|:Lasting note", "" }, result);
         }
@@ -135,29 +132,23 @@ namespace Jalbeno.Tests.DispoForms
         [Fact]
         public void HistoryViewAcknowledgesTheSelectedEntryForTheUser()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithTestRows(db =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
                 db.ExecuteNonQuery("INSERT INTO ActivityHistory (HistoryID, AuffNr, Datum, Tab, ChangeType, Description, LastModified, UserModified) VALUES " +
                                    "(@p0, @p0, @p1, 0, @p2, 'Dispo forms moved', @p1, 'someone'), (@p0 + 1, @p0, @p1, 0, @p2, 'Dispo forms renamed', @p1, 'someone')",
                     Key, DateTime.Today, (int)Jalbeno.DataClasses.Dispo.History.ts_DataActivityHistory.ts_ChangeType.Changed);
-                WithMainWindow(shell, window =>
-                {
-                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showhistoryview", null);
-                    var view = Find<Jalbeno.Dispo.Forms.History.HistoryView>(window);
-                    var grid = (DataGridView)view.Controls.Find("dgvEntries", true).Single();
-                    Func<string> listed = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Description"].Value).Where(d => d.StartsWith("Dispo forms")));
-                    string before = listed();
-                    grid.ClearSelection();
-                    grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Description"].Value == "Dispo forms moved").Selected = true;
-                    ((Button)view.Controls.Find("btnAcknowledgeSelected", true).Single()).PerformClick();
-                    Hand(before, listed(), string.Join(",", db.Load("SELECT HistoryID FROM LogConfirmation WHERE UserName = @p0 AND HistoryID >= @p1", r => r[0].ToString(), db.UserName, Key)));
-                });
-                DeleteTestRows(db);
-            });
+            }, (window, db, messages) =>
+            {
+                Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showhistoryview", null);
+                var view = Find<Jalbeno.Dispo.Forms.History.HistoryView>(window);
+                var grid = (DataGridView)view.Controls.Find("dgvEntries", true).Single();
+                Func<string> listed = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Description"].Value).Where(d => d.StartsWith("Dispo forms")));
+                string before = listed();
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Description"].Value == "Dispo forms moved").Selected = true;
+                ((Button)view.Controls.Find("btnAcknowledgeSelected", true).Single()).PerformClick();
+                Hand(before, listed(), string.Join(",", db.Load("SELECT HistoryID FROM LogConfirmation WHERE UserName = @p0 AND HistoryID >= @p1", r => r[0].ToString(), db.UserName, Key)));
+            }));
 
             Assert.Equal(new[] { "Dispo forms renamed,Dispo forms moved", "Dispo forms renamed", "870001" }, result);
         }
@@ -170,12 +161,8 @@ namespace Jalbeno.Tests.DispoForms
         [Fact]
         public void TourManagementSetsTheNextStatusAndOpensTheTourDetails()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithTestRows(db =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
                 db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Dispo forms tour group', 0, FALSE, TRUE)", Key);
                 db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, @p2, 0, 2)",
                     Key, db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Disposition);
@@ -191,29 +178,27 @@ namespace Jalbeno.Tests.DispoForms
                 db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId, GruppeID) VALUES (@p0, @p0, @p1, @p0, @p0); INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", Key, new DateTime(2032, 1, 1));
                 db.ExecuteNonQuery("INSERT INTO TourContract (TourID, ContractID) VALUES (@p0, @p0)", Key);
                 ts_evt.BasicCache.Clear();
-                WithMainWindow(shell, window =>
-                {
-                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showtourmanagementview", null);
-                    var view = Find<Jalbeno.Dispo.Forms.Tours.TourManagementView>(window);
-                    var grid = (DataGridView)view.Controls.Find("dgvTours", true).Single();
-                    Func<DataGridViewRow> tourRow = () => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Title"].Value == "Dispo forms tour");
-                    grid.CurrentCell = tourRow().Cells[0];
-                    ((Button)view.Controls.Find("btnNextStatus", true).Single()).PerformClick();
-                    string status = (string)tourRow().Cells["Status"].Value;
-                    typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, tourRow().Index) });
-                    var details = Find<Jalbeno.Dispo.Forms.Tours.TourDetailsView>(window);
-                    var bonuses = (DataGridView)details.Controls.Find("dgvBonuses", true).Single();
-                    // The bonus's default value is written into the member's roster for each day of the tour.
-                    ((Button)details.Controls.Find("btnCreateBonuses", true).Single()).PerformClick();
-                    Hand(status, db.ExecuteScalar("SELECT TourStatusID FROM Tour WHERE TourID = @p0", Key).ToString(),
-                        details.Caption, details.Controls.Find("lblStatus", true).Single().Text,
-                        string.Join(",", bonuses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value)),
-                        string.Join(",", db.Load("SELECT e.Datum, z.Wert FROM ZulagenDienstplan z JOIN DienstplanEintrag e ON e.DienstplanEintragId = z.DienstplanID WHERE z.ZulageID = @p0 ORDER BY e.Datum",
-                            r => r.GetDateTime(0).Day + "=" + r.GetValue(1), Key)));
-                });
-                DeleteTestRows(db);
-            });
+            }, (window, db, messages) =>
+            {
+                Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.dispo.showtourmanagementview", null);
+                var view = Find<Jalbeno.Dispo.Forms.Tours.TourManagementView>(window);
+                var grid = (DataGridView)view.Controls.Find("dgvTours", true).Single();
+                Func<DataGridViewRow> tourRow = () => grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Title"].Value == "Dispo forms tour");
+                grid.CurrentCell = tourRow().Cells[0];
+                ((Button)view.Controls.Find("btnNextStatus", true).Single()).PerformClick();
+                string status = (string)tourRow().Cells["Status"].Value;
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, tourRow().Index) });
+                var details = Find<Jalbeno.Dispo.Forms.Tours.TourDetailsView>(window);
+                var bonuses = (DataGridView)details.Controls.Find("dgvBonuses", true).Single();
+                // The bonus's default value is written into the member's roster for each day of the tour.
+                ((Button)details.Controls.Find("btnCreateBonuses", true).Single()).PerformClick();
+                Hand(status, db.ExecuteScalar("SELECT TourStatusID FROM Tour WHERE TourID = @p0", Key).ToString(),
+                    details.Caption, details.Controls.Find("lblStatus", true).Single().Text,
+                    string.Join(",", bonuses.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value)),
+                    string.Join(",", db.Load("SELECT e.Datum, z.Wert FROM ZulagenDienstplan z JOIN DienstplanEintrag e ON e.DienstplanEintragId = z.DienstplanID WHERE z.ZulageID = @p0 ORDER BY e.Datum",
+                        r => r.GetDateTime(0).Day + "=" + r.GetValue(1), Key)));
+            }));
 
             Assert.Equal(new[] { "Approved", "870002", "Dispo forms tour", "Status: Approved", "Dispo forms travel=25", "1=25,2=25,3=25,4=25,5=25" }, result);
         }
@@ -235,36 +220,26 @@ namespace Jalbeno.Tests.DispoForms
         [Fact]
         public void DispoCalendarShowsTheActivitysWeekAndOpensTheActivity()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithTestRows(db => { InsertProduction(db); InsertActivity(db); }, (window, db, messages) =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
-                InsertProduction(db);
-                InsertActivity(db);
-                WithMainWindow(shell, window =>
+                ts_DataAuff activity = new ts_DataAuff_C(db, Key).Single();
+                Dependency.Resolve<IActivityViewService>().ShowActivityInCalendarView(activity, null);
+                var view = Find<Jalbeno.Dispo.Forms.Activities.frmDispo>(window);
+                Application.DoEvents(); // the view selects the activity once it is shown
+                var grid = (DataGridView)view.Controls.Find("dgvActivities", true).Single();
+                Func<string> selected = () => string.Join("|", grid.CurrentRow.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                string shown = ((DateTimePicker)view.Controls.Find("dtpFrom", true).Single()).Value.ToString("yyyy-MM-dd") + ":" + selected();
+                WhenShown<Jalbeno.Core.Forms.Services.ActivityDetailsDialog>(dialog =>
                 {
-                    ts_DataAuff activity = new ts_DataAuff_C(db, Key).Single();
-                    Dependency.Resolve<IActivityViewService>().ShowActivityInCalendarView(activity, null);
-                    var view = Find<Jalbeno.Dispo.Forms.Activities.frmDispo>(window);
-                    Application.DoEvents(); // the view selects the activity once it is shown
-                    var grid = (DataGridView)view.Controls.Find("dgvActivities", true).Single();
-                    Func<string> selected = () => string.Join("|", grid.CurrentRow.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
-                    string shown = ((DateTimePicker)view.Controls.Find("dtpFrom", true).Single()).Value.ToString("yyyy-MM-dd") + ":" + selected();
-                    WhenShown<Jalbeno.Core.Forms.Services.ActivityDetailsDialog>(dialog =>
-                    {
-                        var start = (DateTimePicker)dialog.Controls.Find("start", true).Single();
-                        start.Value = start.Value.AddHours(-1);
-                        ((Button)dialog.Controls.Find("ok", true).Single()).PerformClick();
-                    });
-                    typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.CurrentRow.Index) });
-                    string row = string.Join("|", grid.Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["Title"].Value == "Dispo forms opera").Select(r => r.Cells["Time"].Value));
-                    Hand(shown, row, Convert.ToDateTime(db.ExecuteScalar("SELECT VonZeit FROM Auff WHERE AuffNr = @p0", Key)).ToString("HH:mm"));
+                    var start = (DateTimePicker)dialog.Controls.Find("start", true).Single();
+                    start.Value = start.Value.AddHours(-1);
+                    ((Button)dialog.Controls.Find("ok", true).Single()).PerformClick();
                 });
-                DeleteTestRows(db);
-            });
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, grid.CurrentRow.Index) });
+                string row = string.Join("|", grid.Rows.Cast<DataGridViewRow>().Where(r => (string)r.Cells["Title"].Value == "Dispo forms opera").Select(r => r.Cells["Time"].Value));
+                Hand(shown, row, Convert.ToDateTime(db.ExecuteScalar("SELECT VonZeit FROM Auff WHERE AuffNr = @p0", Key)).ToString("HH:mm"));
+            }));
 
             string time = new DateTime(2032, 5, 12, 19, 30, 0).ToShortTimeString();
             Assert.Equal(new[]
@@ -281,33 +256,24 @@ namespace Jalbeno.Tests.DispoForms
         [Fact]
         public void CountdownScheduleListsTheStepsOfEachActivityAtTheirOffsets()
         {
-            string[] result = Result(() =>
+            string[] result = Result(() => WithTestRows(db =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService());
-                DesignUtilities.InDesignMode = false;
-                TsDBA db = ts_evt.aktConnection;
-                DeleteTestRows(db);
                 InsertProduction(db);
                 db.ExecuteNonQuery("UPDATE Spielzeit SET Start = @p1, Ende = @p2 WHERE SpzNr = @p0", Key, new DateTime(2031, 8, 1), new DateTime(2032, 7, 31));
                 InsertActivity(db);
                 db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Dispo forms countdown')", Key);
                 db.ExecuteNonQuery("INSERT INTO CountDown (Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes, Bemerkung) VALUES (@p0, @p0 + 1, @p0, 30, -60, 'Doors')", Key);
                 ts_evt.BasicCache.Clear();
-                WithMainWindow(shell, window =>
-                {
-                    Dependency.Resolve<ICommandService>().ExecuteCommand("Jalbeno.Dispo.Forms.CountdownScheduleCommand", null);
-                    var view = Find<Jalbeno.Dispo.Forms.CountdownScheduleView>(window);
-                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
-                    season.SelectedItem = ((List<ts_DataSpielzeit>)season.DataSource).Single(s => s.SpzNr == Key);
-                    var production = (ComboBox)view.Controls.Find("cboProduction", true).Single();
-                    production.SelectedItem = ((List<ts_DataStueck>)production.DataSource).Single(p => p.SNr == Key);
-                    var type = (ComboBox)view.Controls.Find("cboCountDownType", true).Single();
-                    type.SelectedItem = ((List<Jalbeno.DataClasses.Perso.PersBedarf.ts_DataCountDownArt>)type.DataSource).Single(t => t.CountDownArtID == Key);
-                    var grid = (DataGridView)view.Controls.Find("dgvSchedule", true).Single();
-                    Hand(grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value))).ToArray());
-                });
-                DeleteTestRows(db);
-            });
+            }, (window, db, messages) =>
+            {
+                var view = OpenOnTheSeason<Jalbeno.Dispo.Forms.CountdownScheduleView>(window, "Jalbeno.Dispo.Forms.CountdownScheduleCommand");
+                var production = (ComboBox)view.Controls.Find("cboProduction", true).Single();
+                production.SelectedItem = ((List<ts_DataStueck>)production.DataSource).Single(p => p.SNr == Key);
+                var type = (ComboBox)view.Controls.Find("cboCountDownType", true).Single();
+                type.SelectedItem = ((List<Jalbeno.DataClasses.Perso.PersBedarf.ts_DataCountDownArt>)type.DataSource).Single(t => t.CountDownArtID == Key);
+                var grid = (DataGridView)view.Controls.Find("dgvSchedule", true).Single();
+                Hand(grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value))).ToArray());
+            }));
 
             Assert.Equal(new[]
             {
