@@ -10,8 +10,6 @@ using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
-using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Budget

@@ -12,7 +12,6 @@ using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.Tests.Kontakt;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Chor

@@ -11,7 +11,6 @@ using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Chor

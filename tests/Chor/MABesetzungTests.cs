@@ -14,7 +14,6 @@ using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
 using static Jalbeno.Tests.Kontakt.PersonJobTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
@@ -81,9 +80,7 @@ namespace Jalbeno.Tests.Chor
                 var results = new System.Collections.Generic.List<string>();
                 WithMainWindow(shell, window =>
                 {
-                    Func<ToolStripItemCollection, System.Collections.Generic.IEnumerable<ToolStripItem>> items = null;
-                    items = list => list.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? items(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
-                    items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview").PerformClick();
+                    Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview").PerformClick();
                     var view = Find<frmMABesetzung>(window, "frmMABesetzung");
                     var grid = Find<C1FlexGrid>(view, "fg");
                     var toolBar = Find<ToolStrip>(view, "tsActions");
@@ -92,7 +89,7 @@ namespace Jalbeno.Tests.Chor
                     Find<Jalbeno.Framework.Forms.KWMonthPicker>(view, "kwMonthPicker1").Value = new DateTime(2053, 3, 3);
                     ((ToolStripDropDownButton)toolBar.Items["tsActionsDivision"]).DropDownItems["Chorus"].PerformClick();
                     results.Add(grid.Visible + " " + grid.Dock + " " + (grid.Top == toolBar.Bottom && grid.Bottom == view.ClientSize.Height && grid.Width == view.ClientSize.Width));
-                    results.Add(string.Join(",", items(toolBar.Items).Where(i => i.Name == "cmdFunctions" || i.Name == "btnCastByCollective" || i.Name == "tsbtnPrintExcel").Select(i => i.Text)));
+                    results.Add(string.Join(",", Items(toolBar.Items).Where(i => i.Name == "cmdFunctions" || i.Name == "btnCastByCollective" || i.Name == "tsbtnPrintExcel").Select(i => i.Text)));
                     results.Add(string.Join(",", Enumerable.Range(0, grid.Rows.Count).Select(r => grid.Rows[r].UserData as ts_DataPersContractPerso).Where(c => c != null).Select(c => c.Vertrag.PersNr).OrderBy(n => n)));
                     Func<int, int> row = persNr => Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as ts_DataPersContractPerso)?.Vertrag.PersNr == persNr);
                     Func<Func<ActivityOrPeriodCol, bool>, int> col = match => Enumerable.Range(0, grid.Cols.Count).First(c => grid.Cols[c].UserData is ActivityOrPeriodCol && match((ActivityOrPeriodCol)grid.Cols[c].UserData));
@@ -105,7 +102,7 @@ namespace Jalbeno.Tests.Chor
                     selectMembers(853001);
                     castKey();
                     results.Add(members(853001));
-                    var castMenu = items(Field<ContextMenuStrip>(view, "m_activityContextMenu").Items).ToList();
+                    var castMenu = Items(Field<ContextMenuStrip>(view, "m_activityContextMenu").Items).ToList();
                     castMenu.Single(i => i.Text == "Copy cast").PerformClick();
                     selectMembers(853002);
                     castMenu.Single(i => i.Text == "Paste cast").PerformClick();

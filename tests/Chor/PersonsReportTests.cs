@@ -14,7 +14,6 @@ using Jalbeno.DataClasses.Security;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
 using static Jalbeno.Tests.Kontakt.PersonJobTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 

@@ -22,8 +22,6 @@ using Jalbeno.Framework.Tools;
 using Jalbeno.Kontakt.Import;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
-using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.ContactForms
@@ -88,11 +86,6 @@ namespace Jalbeno.Tests.ContactForms
         private static IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        internal static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : Enumerable.Empty<ToolStripItem>()));
         }
 
         private static readonly string[] s_menuEntries =

@@ -13,8 +13,6 @@ using Jalbeno.Dispo.Forms.Productions;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
-using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.DispoForms

@@ -10,8 +10,6 @@ using Jalbeno.DataClasses;
 using Jalbeno.Export;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
-using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.PersoForms.PersoFormsTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 

@@ -15,7 +15,6 @@ using Jalbeno.Order;
 using Jalbeno.Order.Export;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Export.ExportTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.Order

@@ -11,7 +11,6 @@ using Jalbeno.DataClasses.Perso.PersBedarf;
 using Jalbeno.Framework.Forms;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.PersoForms.PersoFormsTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 

@@ -14,7 +14,6 @@ using Jalbeno.Framework.Tools;
 using Jalbeno.Perso.EinsatzPlan;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.ContactForms.ContactFormsTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 
 namespace Jalbeno.Tests.PersoForms

@@ -12,7 +12,6 @@ using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.PersoForms.PersoFormsTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 

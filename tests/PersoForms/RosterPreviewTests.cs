@@ -10,7 +10,6 @@ using Jalbeno.DataClasses.Global;
 using Jalbeno.Framework;
 using Jalbeno.Tests.Start;
 using Xunit;
-using static Jalbeno.Tests.Order.OrderTests;
 using static Jalbeno.Tests.PersoForms.PersoFormsTests;
 using static Jalbeno.Tests.Start.ProgramWindow;
 

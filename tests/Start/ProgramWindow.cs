@@ -74,6 +74,12 @@ namespace Jalbeno.Tests.Start
             return parent.Controls.Find(name, true).OfType<T>().First();
         }
 
+        /// <summary>The items of the collection with those of their drop-downs, at every depth.</summary>
+        public static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            return items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? Items(((ToolStripDropDownItem)i).DropDownItems) : Enumerable.Empty<ToolStripItem>()));
+        }
+
         /// <summary>The value of an instance field of the owner, private ones included.</summary>
         public static T Field<T>(object owner, string name)
         {
