@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.TextEdit (DevExpress): an editor with a text box; the text is
-// the display text of EditValue and typed text becomes EditValue when validated.
+// the display text of EditValue (shown anew by Refresh) and typed text becomes EditValue when validated.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -99,6 +99,13 @@ namespace DevExpress.XtraEditors
         protected virtual bool AllowTyping
         {
             get { return true; }
+        }
+
+        /// <summary>Shows the current display text of EditValue (e.g. of a row renamed), unless the user typed, and redraws.</summary>
+        public override void Refresh()
+        {
+            if (!IsModified) UpdateDisplayText();
+            base.Refresh();
         }
 
         /// <summary>Shows the display text of EditValue (the null text or prompt for no value).</summary>
