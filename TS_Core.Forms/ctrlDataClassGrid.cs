@@ -655,6 +655,13 @@ namespace Jalbeno.Core.Forms
         {
             GridColumn column = e.Col < m_shown.Count ? m_shown[e.Col] : null;
             e.Cancel = (GetItem(e.Row) == null && !IsNewRow(e.Row)) || column == null || !column.AllowEditing || column.HandlesClick;
+            LookupGridColumn lookup = column as LookupGridColumn;
+            if (lookup != null && !e.Cancel)
+            {
+                // The cell offers the texts of the row's choices (or takes a typed one), which the column converts (SetValue).
+                m_grid.Cols[e.Col].DataType = typeof(string);
+                m_grid.Cols[e.Col].ComboList = "|" + string.Join("|", lookup.GetChoices(GetItem(e.Row)).Cast<object>().Select(lookup.GetChoiceText));
+            }
         }
 
         private void Grid_AfterEdit(object sender, RowColEventArgs e)

@@ -10,6 +10,7 @@ using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Dispo;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 using Jalbeno.DataClasses.Plan;
 using Jalbeno.Library;
 using Jalbeno.Library.Converter;
@@ -36,7 +37,7 @@ namespace Jalbeno.Tests.Library
             db.ExecuteNonQuery("DELETE FROM NoteResource WHERE WorkVersionId IN (SELECT v.WorkVersionId FROM WorkVersion v WHERE v.WorkId IN (" + testWorks + "))");
             db.ExecuteNonQuery("DELETE FROM WorkVersion WHERE WorkId IN (" + testWorks + ")");
             db.ExecuteNonQuery("DELETE FROM Work WHERE WorkId IN (" + testWorks + ")");
-            TestRows.Delete(db, 960000, 969999, "NoteResourceType:ResourceTypeId", "Vorlagen:VorlagenId");
+            TestRows.Delete(db, 960000, 969999, "WorkCreator:WorkId", "NoteResourceType:ResourceTypeId", "Vorlagen:VorlagenId", "Personal:PersNr", "ContactCategory:ContactCategoryID");
             db.ExecuteNonQuery("INSERT INTO Work (WorkId, Title) VALUES (960001, 'test Tosca')");
             db.ExecuteNonQuery("INSERT INTO WorkVersion (WorkVersionId, WorkId, Version) VALUES (960001, 960001, 'Ricordi 1900')");
             db.ExecuteNonQuery("INSERT INTO NoteResourceType (ResourceTypeId, Name) VALUES (960001, 'Full Score'), (960002, 'Parts')");
@@ -91,27 +92,27 @@ namespace Jalbeno.Tests.Library
         {
             string[] result = Result(() => WithMainWindow(StartWithWork(), window =>
             {
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, Name, Adressart) VALUES (960001, 'Composers', @p0)", (int)ts_DataContactCategory.ts_Adressart.Komponist);
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId) VALUES (960001, 'Luigi', 'Illica', 'Illica, Luigi', 960001)");
                 ts_DataWorkVersion version = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
                 Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.library.ShowWorkDetailsView", new System.Collections.Generic.Dictionary<string, object> { { "workversion", version } });
                 var view = (ContainerControl)window.Controls.Find("WorkDetailsView", true).Single();
                 Find<TextBox>(view, "txtCatalogNumber").Text = "RIC 8812";
                 Find<TextBox>(view, "txtPublicationYear").Text = "1900";
-                // A creator typed as no composer known adds no row, and nothing is saved without a person.
+                // The creator cell offers the composers by their names; the one picked is kept in its row, which is saved with its person.
                 var creators = Find<ctrlDataClassGrid>(view, "dcgCreators").Grid;
                 creators.StartEditing(creators.Rows.Count - 1, 0);
-                creators.Editor.Text = "Illica";
+                string offered = string.Join("|", ((ComboBox)creators.Editor).Items.Cast<string>());
+                creators.Editor.Text = "Luigi Illica";
                 creators.FinishEditing(true);
                 view.ValidateChildren();
                 Find<ToolStrip>(view, "tsHeader").Items["tsbtnSaveWork"].PerformClick();
                 ts_DataWorkVersion saved = new ts_DataWorkVersion_C(ts_evt.aktConnection, 960001).Single();
-                Hand(saved.CatalogNumber, saved.PublicationYear.ToString(), (creators.Rows.Count - creators.Rows.Fixed).ToString(),
-                    ts_evt.aktConnection.ExecuteScalar("SELECT COUNT(*) FROM WorkCreator WHERE WorkId = 960001").ToString());
+                Hand(saved.CatalogNumber, saved.PublicationYear.ToString(), offered, creators.GetDataDisplay(creators.Rows.Fixed, 0),
+                    string.Join(",", ts_evt.aktConnection.Load("SELECT PersNr FROM WorkCreator WHERE WorkId = 960001", r => r[0].ToString())));
             }));
 
-            Assert.Equal("RIC 8812", result[0]);
-            Assert.Equal("1900", result[1]);
-            Assert.Equal("1", result[2]);
-            Assert.Equal("0", result[3]);
+            Assert.Equal(new[] { "RIC 8812", "1900", "Luigi Illica", "Luigi Illica", "960001" }, result);
         }
 
         [Fact]
