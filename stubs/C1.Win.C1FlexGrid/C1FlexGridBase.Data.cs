@@ -67,20 +67,27 @@ namespace C1.Win.C1FlexGrid
                 for (int col = 0; col < Cols.Count; col++)
                 {
                     if (Rows.Fixed > 0 && Cols[col].Caption != null) Rows[0].GetCell(Cols[col], true).Data = Cols[col].Caption;
-                    for (int row = Rows.Fixed; row < Rows.Count; row++)
-                    {
-                        PropertyInfo property = GetBoundProperty(row, col);
-                        object data = property == null ? null : property.GetValue(Rows[row].DataSource, null);
-                        if (property == null && col >= Cols.Fixed && GetUnboundValue != null)
-                        {
-                            var e = new UnboundValueEventArgs(row, col);
-                            GetUnboundValue(this, e);
-                            data = e.Value;
-                        }
-                        Rows[row].GetCell(Cols[col], true).Data = data;
-                    }
+                    ShowBoundValues(col);
                 }
                 LayoutChanged();
+            }
+        }
+
+        /// <summary>Gives the column's cells of the bound rows their items' values; also for a column named after the DataSource was set.</summary>
+        internal void ShowBoundValues(int col)
+        {
+            for (int row = Rows.Fixed; row < Rows.Count; row++)
+            {
+                if (Rows[row].DataSource == null) continue;
+                PropertyInfo property = GetBoundProperty(row, col);
+                object data = property == null ? null : property.GetValue(Rows[row].DataSource, null);
+                if (property == null && col >= Cols.Fixed && GetUnboundValue != null)
+                {
+                    var e = new UnboundValueEventArgs(row, col);
+                    GetUnboundValue(this, e);
+                    data = e.Value;
+                }
+                Rows[row].GetCell(Cols[col], true).Data = data;
             }
         }
 

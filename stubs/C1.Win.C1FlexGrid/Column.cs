@@ -4,9 +4,19 @@ namespace C1.Win.C1FlexGrid
     public partial class Column : RowCol
     {
         private int m_width = -1;
+        private string m_name;
         internal ColumnCollection Collection;
 
-        public string Name { get; set; }
+        /// <summary>The property of the bound items the column shows; named after the DataSource was set, it shows their values too.</summary>
+        public string Name
+        {
+            get { return m_name; }
+            set
+            {
+                m_name = value;
+                if (Grid != null && Grid.DataSource != null && Index >= 0) Grid.ShowBoundValues(Index);
+            }
+        }
 
         /// <summary>The value of the column's cell in the row.</summary>
         public object this[int row]
