@@ -48,10 +48,10 @@ namespace Jalbeno.DataClasses
             get { return Key == 0; }
         }
 
-        /// <summary>Set true, the row counts as changed until it is saved; set false, its values count as stored.</summary>
+        /// <summary>Set true, the row counts as changed until it is saved; set false, its values count as stored (a new row's too).</summary>
         public bool IsDirty
         {
-            get { return m_forcedDirty || IsNew || m_savedValues == null || !m_savedValues.SequenceEqual(GetValues()); }
+            get { return m_forcedDirty || m_savedValues == null || !m_savedValues.SequenceEqual(GetValues()); }
             set
             {
                 m_forcedDirty = value;

@@ -99,6 +99,34 @@ namespace Jalbeno.DataClasses.Personal
             };
         }
 
+        /// <summary>Takes back the values of the <see cref="Columns"/>, in their order (RejectChanges).</summary>
+        protected override void SetValues(object[] values)
+        {
+            PersNr = (int)values[0];
+            m_person = null;
+            VertragVon = (DateTime?)values[1];
+            VertragBis = (DateTime?)values[2];
+            BJBAufgabeNr = (int?)values[3];
+            BJBGenPos = (string)values[4];
+            BJBSort = (int?)values[5];
+            BJBPersonNr = (int?)values[6];
+            VertragsStatusNr = (int)values[7];
+            VorlagenID = (int)values[8];
+            m_gruppeId = (int?)values[9];
+            m_costCenterId = (int?)values[10];
+            IsBudgetRelevant = (bool)values[11];
+            m_templateId = (int?)values[12];
+            ContractDescription = (string)values[13];
+            ExernalContractNo = (string)values[14];
+            Urlaub = (int)values[15];
+            CurrencyRate = (double)values[16];
+            m_currencyId = (int?)values[17];
+            BJBAusgabe = (bool)values[18];
+            m_userCreate = (string)values[19];
+            IsCanceled = (bool)values[20];
+            m_budgetItemId = (int?)values[21];
+        }
+
         protected override int Key
         {
             get { return ContractID; }
@@ -361,11 +389,11 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
-        /// <summary>Gives the contract new details unless it has some; the contract's details.</summary>
+        /// <summary>Gives the contract new details unless it has some (untouched, they are no change); the contract's details.</summary>
         public ts_DataPersContractDetail CreateContractDetail()
         {
             if (ContractDetail == null)
-                m_detail = new ts_DataPersContractDetail(Connection) { Contract = this };
+                m_detail = new ts_DataPersContractDetail(Connection) { Contract = this, IsDirty = false };
             return m_detail;
         }
 

@@ -106,6 +106,28 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void UnchangedContractClosesWithoutAQuestionAndAChangeNotSavedIsPutBack()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                var messages = (RecordingMessageService)Dependency.Resolve<IMessageService>();
+                Assert.True(PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(ts_evt.aktConnection, 813001).Single() } }).Close(false));
+                Assert.Empty(messages.Messages);
+
+                ts_DataPersContract contract = new ts_DataPersContract_C(ts_evt.aktConnection, 813001).Single();
+                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", contract } });
+                var status = Find<DevExpress.XtraEditors.LookUpEdit>(editor, "cboContractState");
+                status.EditValue = ((IEnumerable<ts_DataPersContractStatus>)status.Properties.DataSource).Single(s => s.VertragsStatusNr == 813002);
+                // answered No (the recording message service's answer)
+                Assert.True(editor.Close(false));
+                Assert.Single(messages.Messages);
+                Assert.Equal("Signed Signed 0", contract.VertragsStatus.Name + " " + new ts_DataPersContract_C(ts_evt.aktConnection, 813001).Single().VertragsStatus.Name + " "
+                    + ts_evt.aktConnection.ExecuteScalar("SELECT COUNT(*) FROM PersContractDetail WHERE ContractID = 813001"));
+            }));
+        }
+
+        [Fact]
         public void TwoContractsShownOneAfterTheOtherShowEachItsOwn()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
