@@ -1,14 +1,19 @@
 using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
 
 namespace Jalbeno
 {
     /// <summary>The text of enum values, for every namespace of the program.</summary>
     public static class EnumTextExtensions
     {
-        /// <summary>The name of the value.</summary>
+        /// <summary>The text of the value: the Description of its name (of any of its names), else its name.</summary>
         public static string ConvertToString(this Enum value)
         {
-            return value.ToString();
+            var description = value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => value.Equals(f.GetValue(null)))
+                .Select(f => (DescriptionAttribute)Attribute.GetCustomAttribute(f, typeof(DescriptionAttribute))).FirstOrDefault(d => d != null);
+            return description == null ? value.ToString() : description.Description;
         }
 
         /// <summary>The number of the value (e.g. to keep it in the settings).</summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Jalbeno.DataClasses.Personal
 {
@@ -7,13 +8,17 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>The orders in which persons are listed (by the address plans and the contact search).</summary>
         public enum SortBy
         {
+            [Description("Search name")]
             Searchname,
             Suchname = Searchname,
+            [Description("Last name")]
             Lastname,
             Nachname = Lastname,
+            [Description("Full name")]
             Fullname,
             Category,
             ContactCategory = Category,
+            [Description("Contact category order")]
             SortCategory,
             ContactCategoryOrder = SortCategory,
             Sex,
@@ -21,14 +26,17 @@ namespace Jalbeno.DataClasses.Personal
             Birthday,
             Characters,
             Leporello = Characters,
+            [Description("Poster order")]
             Plakat,
             Role,
             RoleName = Role,
             Position,
             Pos = Position,
+            [Description("Contract order")]
             Contractsort,
             ContractOrder = Contractsort,
             Departments,
+            [Description("Appearing from")]
             AppearingsFrom,
             Casts
         }
