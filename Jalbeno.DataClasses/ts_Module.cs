@@ -67,10 +67,8 @@ namespace Jalbeno.DataClasses
         Dienstplan = Perso,
         PERSO = Perso,
         m_Perso = Perso,
-        /// <summary>The departments the Perso reports list: the Perso departments and the roster's (Staff).</summary>
-        tsPerso = Perso | Staff,
-        /// <summary>The departments the roster print lists: those whose duties the roster shows (its Dispo departments).</summary>
-        Staff = Dispo,
+        tsPerso = Perso,
+        Staff = Perso,
         Appliance = Perso,
         Diensteinteilung = Perso,
         Module_FTS = Perso,

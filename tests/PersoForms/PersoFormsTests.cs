@@ -32,7 +32,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             TsDBA db = ts_evt.aktConnection;
             DeleteRosterData(db);
-            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster test', @p1, FALSE, TRUE)", key, (int)ts_Module.Dispo);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster test', @p1, FALSE, TRUE)", key, (int)ts_Module.Perso);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 5, 0, 2)", key, db.UserName);
             // The roster view's policy asks for the shift area (4) in a staff planning group.
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster staff group', @p1, FALSE, TRUE)", key + 1, (int)ts_Module.Perso);
@@ -201,8 +201,7 @@ namespace Jalbeno.Tests.PersoForms
             ProgramStart.InProgramDomain(() =>
             {
                 IShell shell = StartWithRosterData();
-                // A Perso department whose reports may be printed.
-                ts_evt.aktConnection.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
+                // The department's reports may be printed.
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", Key);
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Working time', @p1)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.WORK);

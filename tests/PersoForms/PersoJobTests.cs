@@ -23,11 +23,10 @@ namespace Jalbeno.Tests.PersoForms
     {
         private const int Key = 826001;
 
-        /// <summary>The roster data's department made a Perso department closed up to the end of last month, with a sick absence type on a sickness account.</summary>
+        /// <summary>The roster data's department closed up to the end of last month, with a sick absence type on a sickness account.</summary>
         private static TsDBA InsertAbsenceData()
         {
             TsDBA db = ts_evt.aktConnection;
-            db.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
             db.ExecuteNonQuery("UPDATE DienstplanArten SET MonthClosedUntil = @p1 WHERE DienstplanArtenId = @p0", Key, DateTime.Today.AddDays(-DateTime.Today.Day));
             db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Sickness', @p1)", Key, (int)ts_DataZeitkonten.eFormula.SICK);
             db.ExecuteNonQuery("INSERT INTO AZTypen (AZTNr, Name, KurzBez, ZeitKtoNr, IsAbsend, ShowInDienstplanArtenID) VALUES (@p0, 'Sick', 'K', @p1, TRUE, @p1)", Key + 1, Key);
@@ -53,6 +52,10 @@ namespace Jalbeno.Tests.PersoForms
                         ((ContextMenuStrip)Field<object>(dialog, "cmsCreateSend")).Items["tsmiCreate"].PerformClick();
                     });
                     MenuItem(window, "mainmenu.dispo.addabsent").PerformClick();
+                    // The roster of the department (of a Perso group) shows the absence on its day.
+                    var roster = OpenRoster(window, out var rosterView, out int rosterRow, out _);
+                    ((ToolStrip)rosterView.Controls.Find("tsActions", true).Single()).Items["tsActionToday"].PerformClick();
+                    Assert.Equal("K", roster[rosterRow, Enumerable.Range(0, roster.Cols.Count).Single(c => Convert.ToString(roster[0, c]) == DateTime.Today.ToString("d"))]);
                     var view = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmAbsenteeism>(window, "mainmenu.dispo.showabsenteeismview");
                     view.Departments = ts_evt.BasicCache.DepartmentOfCurrentUser.Where(d => d.DienstplanArtenID == Key).ToList();
                     ((ToolStrip)view.Controls.Find("tsMenu", true).Single()).Items["tsbtnRefresh"].PerformClick();
@@ -62,8 +65,7 @@ namespace Jalbeno.Tests.PersoForms
                     int row = Enumerable.Range(0, grid.Rows.Count).Single(r => Convert.ToString(grid[r, 0]) == "Roster, Paul");
                     Assert.Contains("K", Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Select(c => Convert.ToString(grid[row, c])));
 
-                    // Output > Abwesenheitsliste of the roster's department (its group of the Staff module), the sickness account checked: the person's absence is listed.
-                    db.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Staff);
+                    // Output > Abwesenheitsliste of the roster's department, the sickness account checked: the person's absence is listed.
                     db.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)DienstplanArtenPermission.Show);
                     ts_evt.BasicCache.Clear();
                     Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().SetUserSetting(new Jalbeno.Core.Settings.SettingsInfo { Section = "DepartmentPrintSettings", Key = "ContractSelection" },

@@ -31,10 +31,10 @@ namespace Jalbeno.Perso.EinsatzPlan
 	{
 		private void m_dm_EintragSaved(object sender, DienstplanEventArgs e)
 		{
-			// Auto-planning of duties runs only in the Dispo module, with auto-scheduling enabled,
+			// Auto-planning of duties runs only in the roster's (Dienstplan) module, with auto-scheduling enabled,
 			// and only when the last save changed nothing but shift times. Any other save leaves
 			// the assigned duties as they are.
-			bool flag = this.Department.Gruppe.Modul != ts_Module.Dispo || !this.m_performAutoScheduleTasks || !e.Eintrag.OnlyShiftTimesHaveChangedOnLastSave;
+			bool flag = this.Department.Gruppe.Modul != ts_Module.Dienstplan || !this.m_performAutoScheduleTasks || !e.Eintrag.OnlyShiftTimesHaveChangedOnLastSave;
 			if (!flag)
 			{
 				DienstAufgabenPlaner dienstAufgabenPlaner = new DienstAufgabenPlaner(e.Eintrag);
@@ -323,7 +323,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 					bool flag3 = cast != null;
 					if (flag3)
 					{
-						bool flag4 = this.Department.Gruppe.Modul != ts_Module.Dispo;
+						bool flag4 = this.Department.Gruppe.Modul != ts_Module.Dienstplan;
 						if (flag4)
 						{
 							// Minutes are summed as a side effect inside the join selector, so the
@@ -352,7 +352,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 			// The daily total starts at 0, so a day with no entry or no cast shows zero hours.
 			int num = 0;
 			Image image = null;
-			bool flag = this.Department.Gruppe.Modul == ts_Module.Dispo;
+			bool flag = this.Department.Gruppe.Modul == ts_Module.Dienstplan;
 			if (flag)
 			{
 				bool flag2 = dpe != null;
@@ -384,7 +384,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 						ud.SetCellData("CellRemark3", cellData6);
 					}
 					image = DutyRosterTools.GetTimeImage(dpe);
-					// In Dispo, working time comes from the entry, and cast minutes are added only
+					// In the roster's module, working time comes from the entry, and cast minutes are added only
 					// while duties are shown.
 					num = dpe.TotalWorkingMinutes;
 				}

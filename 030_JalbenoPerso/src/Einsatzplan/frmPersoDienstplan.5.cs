@@ -77,7 +77,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 				}
 
 				var forms = from c in Department.FormulaConfigurations
-							where c.Modul.IsFlaggedWith(ts_Module.Dispo) && c.Formula.Modul.IsFlaggedWith(ts_Module.Dispo)
+							where c.Modul.IsFlaggedWith(ts_Module.Dienstplan) && c.Formula.Modul.IsFlaggedWith(ts_Module.Dienstplan)
 							select c;
 
 				foreach (var fc in forms)
