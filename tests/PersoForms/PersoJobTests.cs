@@ -77,6 +77,11 @@ namespace Jalbeno.Tests.PersoForms
                     ((ToolStrip)list.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"].PerformClick();
                     var table = ((C1.C1Preview.C1PrintDocument)((C1.Win.C1Preview.C1PrintPreviewControl)list.Controls.Find("c1PrintPreviewControl1", true).Single()).Document).Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
                     Assert.Equal(new[] { "Paul Roster", "Sickness", string.Format("{0:dd.MM.yyyy} - {0:dd.MM.yyyy}", DateTime.Today), "Sick" }, new[] { table.Cells[0, 0].Text, table.Cells[0, 2].Text, table.Cells[4, 0].Text, table.Cells[4, 1].Text });
+
+                    // Opened again, the list shows the account it keeps checked.
+                    list.Close(true);
+                    list = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>(window, "mainmenu.output.showleavesreportview");
+                    Assert.Contains(Key, Find<Jalbeno.Report.ctrlUrlaubsReportSettings>(list).Controls.OfType<CheckedListBox>().Single().CheckedItems.Cast<ts_DataZeitkonten>().Select(a => a.ZeitKtoNr));
                 });
                 Assert.Equal(Key + 1, db.ExecuteScalar("SELECT AZTNr1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, DateTime.Today));
                 DeleteRosterData(db);
