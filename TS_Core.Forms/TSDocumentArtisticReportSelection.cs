@@ -17,11 +17,11 @@ namespace Jalbeno.Core.Forms
     public class TSDocumentArtisticReportSelection : TSDocumentReportBase
     {
         private readonly List<ITSDocumentArtisticReport> m_reports;
-        private readonly Panel m_control = new Panel { Dock = DockStyle.Top, Height = 90 };
+        private readonly Panel m_control = new Panel { Dock = DockStyle.Top, Height = 250 };
         private readonly ComboBox m_reportBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
-        private readonly DateTimePicker m_from = new DateTimePicker { Dock = DockStyle.Left };
-        private readonly DateTimePicker m_to = new DateTimePicker { Dock = DockStyle.Left };
-        private readonly Panel m_reportSettings = new Panel { Dock = DockStyle.Fill };
+        private readonly DateTimePicker m_from = new DateTimePicker { Dock = DockStyle.Left, Format = DateTimePickerFormat.Short };
+        private readonly DateTimePicker m_to = new DateTimePicker { Dock = DockStyle.Left, Format = DateTimePickerFormat.Short };
+        private readonly Panel m_reportSettings = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
 
         public TSDocumentArtisticReportSelection()
         {
@@ -106,7 +106,7 @@ namespace Jalbeno.Core.Forms
             Control settings = ((TSDocumentReportBase)SelectedReport).SettingsControl;
             if (settings != null)
             {
-                settings.Dock = DockStyle.Fill;
+                settings.Dock = DockStyle.Top;
                 m_reportSettings.Controls.Add(settings);
             }
             OnPeriodChanged();

@@ -23,13 +23,13 @@ namespace Jalbeno.Core.Forms.Plan
     public class PersonsReport : TSDocumentReportBase
     {
         private readonly List<IReport> m_reports;
-        private readonly Panel m_control = new Panel { Dock = DockStyle.Top, Height = 200 };
+        private readonly Panel m_control = new Panel { Dock = DockStyle.Top, Height = 340 };
         private readonly ComboBox m_reportBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly DateTimePicker m_from = new DateTimePicker { Dock = DockStyle.Left, Format = DateTimePickerFormat.Short };
         private readonly DateTimePicker m_to = new DateTimePicker { Dock = DockStyle.Left, Format = DateTimePickerFormat.Short };
         private readonly ComboBox m_departmentBox = new ComboBox { Dock = DockStyle.Top, DropDownStyle = ComboBoxStyle.DropDownList };
         private readonly CheckedListBox m_contractList = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, DisplayMember = "PersonDisplayValue" };
-        private readonly Panel m_reportSettings = new Panel { Dock = DockStyle.Right, Width = 300 };
+        private readonly Panel m_reportSettings = new Panel { Dock = DockStyle.Right, Width = 400 };
         private C1PrintDocument m_document;
         /// <summary>The report whose settings are loaded; null before one is chosen.</summary>
         private IReport m_loadedReport;
