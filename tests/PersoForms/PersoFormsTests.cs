@@ -77,11 +77,14 @@ namespace Jalbeno.Tests.PersoForms
             return window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<T>().Single();
         }
 
-        /// <summary>The roster view from its menu on the test department, with its grid, the row of the test person and the column of the first day shown.</summary>
-        internal static C1FlexGrid OpenRoster(Form window, out frmPersoDienstplan view, out int row, out int column)
+        /// <summary>The roster view from its menu on the test department (on this week if asked: the view keeps the week shown last), with its grid, the row of the test person and the column of the first day shown.</summary>
+        internal static C1FlexGrid OpenRoster(Form window, out frmPersoDienstplan view, out int row, out int column, bool thisWeek = false)
         {
             view = OpenView<frmPersoDienstplan>(window, "mainmenu.dispo.showdutyrosterview");
-            ((ToolStripDropDownButton)((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+            var actions = (ToolStrip)view.Controls.Find("tsActions", true).Single();
+            ((ToolStripDropDownButton)actions.Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+            if (thisWeek)
+                actions.Items["tsActionToday"].PerformClick();
             var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
             row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
             column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
@@ -171,7 +174,7 @@ namespace Jalbeno.Tests.PersoForms
                 DateTime day = DateTime.MinValue;
                 WithMainWindow(shell, window =>
                 {
-                    var grid = OpenRoster(window, out _, out int row, out int column);
+                    var grid = OpenRoster(window, out _, out int row, out int column, true);
                     ApplyEarlyShift(grid, row, column);
                     day = DateTime.Parse((string)grid[0, column]);
 

@@ -53,8 +53,7 @@ namespace Jalbeno.Tests.PersoForms
                     });
                     MenuItem(window, "mainmenu.dispo.addabsent").PerformClick();
                     // The roster of the department (of a Perso group) shows the absence on its day.
-                    var roster = OpenRoster(window, out var rosterView, out int rosterRow, out _);
-                    ((ToolStrip)rosterView.Controls.Find("tsActions", true).Single()).Items["tsActionToday"].PerformClick();
+                    var roster = OpenRoster(window, out _, out int rosterRow, out _, true);
                     Assert.Equal("K", roster[rosterRow, Enumerable.Range(0, roster.Cols.Count).Single(c => Convert.ToString(roster[0, c]) == DateTime.Today.ToString("d"))]);
                     var view = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmAbsenteeism>(window, "mainmenu.dispo.showabsenteeismview");
                     view.Departments = ts_evt.BasicCache.DepartmentOfCurrentUser.Where(d => d.DienstplanArtenID == Key).ToList();
