@@ -32,7 +32,7 @@ namespace Jalbeno.Tests.PersoForms
         {
             TsDBA db = ts_evt.aktConnection;
             DeleteRosterData(db);
-            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster test', @p1, FALSE, TRUE)", key, (int)ts_Module.Dispo);
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster test', @p1, FALSE, TRUE)", key, (int)ts_Module.Perso);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (@p0, @p1, @p0, 5, 0, 2)", key, db.UserName);
             // The roster view's policy asks for the shift area (4) in a staff planning group.
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Roster staff group', @p1, FALSE, TRUE)", key + 1, (int)ts_Module.Perso);
@@ -77,11 +77,14 @@ namespace Jalbeno.Tests.PersoForms
             return window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<T>().Single();
         }
 
-        /// <summary>The roster view from its menu on the test department, with its grid, the row of the test person and the column of the first day shown.</summary>
-        internal static C1FlexGrid OpenRoster(Form window, out frmPersoDienstplan view, out int row, out int column)
+        /// <summary>The roster view from its menu on the test department (on this week if asked: the view keeps the week shown last), with its grid, the row of the test person and the column of the first day shown.</summary>
+        internal static C1FlexGrid OpenRoster(Form window, out frmPersoDienstplan view, out int row, out int column, bool thisWeek = false)
         {
             view = OpenView<frmPersoDienstplan>(window, "mainmenu.dispo.showdutyrosterview");
-            ((ToolStripDropDownButton)((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+            var actions = (ToolStrip)view.Controls.Find("tsActions", true).Single();
+            ((ToolStripDropDownButton)actions.Items["tsActionsDivision"]).DropDownItems["RT"].PerformClick();
+            if (thisWeek)
+                actions.Items["tsActionToday"].PerformClick();
             var grid = (C1FlexGrid)view.Controls.Find("fgRoster", true).Single();
             row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => Convert.ToString(grid[r, 0]).Contains("Roster"));
             column = Enumerable.Range(0, grid.Cols.Count).First(c => grid[0, c] is string && ((string)grid[0, c]).Length > 0);
@@ -171,7 +174,7 @@ namespace Jalbeno.Tests.PersoForms
                 DateTime day = DateTime.MinValue;
                 WithMainWindow(shell, window =>
                 {
-                    var grid = OpenRoster(window, out _, out int row, out int column);
+                    var grid = OpenRoster(window, out _, out int row, out int column, true);
                     ApplyEarlyShift(grid, row, column);
                     day = DateTime.Parse((string)grid[0, column]);
 
@@ -201,8 +204,7 @@ namespace Jalbeno.Tests.PersoForms
             ProgramStart.InProgramDomain(() =>
             {
                 IShell shell = StartWithRosterData();
-                // A Perso department whose reports may be printed.
-                ts_evt.aktConnection.ExecuteNonQuery("UPDATE ModuleGroup SET Modul = @p1 WHERE GruppeID = @p0", Key, (int)ts_Module.Perso);
+                // The department's reports may be printed.
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", Key);
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Working time', @p1)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.WORK);
