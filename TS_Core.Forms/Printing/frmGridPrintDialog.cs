@@ -27,6 +27,8 @@ namespace Jalbeno.Core.Forms.Printing
         private readonly RadioButton m_file = new RadioButton { Text = "File", AutoSize = true };
         private readonly CheckBox m_landscape = new CheckBox { Text = "Landscape", AutoSize = true };
         private int m_printedRow;
+        private int m_printedColumn;
+        private float[] m_widths;
 
         public frmGridPrintDialog(C1FlexGrid grid, GridPrintOptions options)
         {
@@ -105,7 +107,7 @@ namespace Jalbeno.Core.Forms.Printing
                 using (var document = new PrintDocument { DocumentName = m_options.DocumentCaption ?? string.Empty })
                 {
                     document.DefaultPageSettings.Landscape = m_landscape.Checked;
-                    document.BeginPrint += (sender, e) => m_printedRow = 0;
+                    document.BeginPrint += (sender, e) => m_printedRow = m_printedColumn = 0;
                     document.PrintPage += PrintPage;
                     if (m_printer.Checked)
                         document.Print();
@@ -122,7 +124,7 @@ namespace Jalbeno.Core.Forms.Printing
             var sheet = m_landscape.Checked ? new Rectangle(0, 0, 1169, 827) : new Rectangle(0, 0, 827, 1169);
             var pages = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, FlowDirection = FlowDirection.TopDown, WrapContents = false, BackColor = SystemColors.AppWorkspace };
             PrintPageEventArgs page;
-            m_printedRow = 0;
+            m_printedRow = m_printedColumn = 0;
             do
             {
                 var image = new Bitmap(sheet.Width, sheet.Height);
@@ -162,6 +164,15 @@ namespace Jalbeno.Core.Forms.Printing
             using (var font = new Font(Font.FontFamily, 9))
             using (var bold = new Font(Font.FontFamily, 9, FontStyle.Bold))
             {
+                // Each column as wide as its widest shown text or caption word; the columns that do not fit beside
+                // the others on the page follow on further pages.
+                if (m_printedRow == 0 && m_printedColumn == 0)
+                    m_widths = columns.Select(c => rows.Select(r => m_grid.GetDataDisplay(r, c)).Concat(Caption(c).Split(' ')).Max(t => e.Graphics.MeasureString(t, bold).Width) + 4).ToArray();
+                int count = 1;
+                while (m_printedColumn + count < columns.Count && m_widths.Skip(m_printedColumn).Take(count + 1).Sum() <= bounds.Width)
+                    count++;
+                List<int> pageColumns = columns.GetRange(m_printedColumn, count);
+                float[] widths = m_widths.Skip(m_printedColumn).Take(count).ToArray();
                 if (m_printedRow == 0)
                 {
                     e.Graphics.DrawString(m_options.DocumentCaption ?? m_options.Header ?? string.Empty, titleFont, Brushes.Black, bounds.Left, y);
@@ -173,28 +184,33 @@ namespace Jalbeno.Core.Forms.Printing
                     }
                     y += font.GetHeight(e.Graphics);
                 }
-                int total = Math.Max(1, columns.Sum(c => Math.Max(m_grid.Cols[c].Width, 20)));
                 float lineHeight = font.GetHeight(e.Graphics) + 2;
-                DrawLine(e.Graphics, columns, total, bounds, y, bold, c => Caption(c));
-                y += lineHeight;
+                float captionHeight = pageColumns.Select((c, i) => e.Graphics.MeasureString(Caption(c), bold, (int)(widths[i] - 2)).Height).Max() + 2;
+                DrawLine(e.Graphics, pageColumns, widths, bounds, y, captionHeight, bold, c => Caption(c));
+                y += captionHeight;
                 while (m_printedRow < rows.Count && y + lineHeight <= bounds.Bottom)
                 {
                     int row = rows[m_printedRow++];
-                    DrawLine(e.Graphics, columns, total, bounds, y, font, c => Convert.ToString(m_grid.GetData(row, c)));
+                    DrawLine(e.Graphics, pageColumns, widths, bounds, y, lineHeight, font, c => m_grid.GetDataDisplay(row, c));
                     y += lineHeight;
                 }
+                bool moreColumns = m_printedRow == rows.Count && m_printedColumn + count < columns.Count;
+                if (moreColumns)
+                {
+                    m_printedRow = 0;
+                    m_printedColumn += count;
+                }
+                e.HasMorePages = moreColumns || m_printedRow < rows.Count;
             }
-            e.HasMorePages = m_printedRow < rows.Count;
         }
 
-        private void DrawLine(Graphics graphics, List<int> columns, int total, RectangleF bounds, float y, Font font, Func<int, string> text)
+        private void DrawLine(Graphics graphics, List<int> columns, float[] widths, RectangleF bounds, float y, float height, Font font, Func<int, string> text)
         {
             float x = bounds.Left;
-            foreach (int col in columns)
+            for (int i = 0; i < columns.Count; i++)
             {
-                float width = bounds.Width * Math.Max(m_grid.Cols[col].Width, 20) / total;
-                graphics.DrawString(text(col), font, Brushes.Black, new RectangleF(x, y, width - 2, font.GetHeight(graphics)));
-                x += width;
+                graphics.DrawString(text(columns[i]), font, Brushes.Black, new RectangleF(x, y, widths[i] - 2, height));
+                x += widths[i];
             }
         }
 

@@ -74,7 +74,7 @@ namespace Jalbeno.Tests.Budget
         }
 
         [Fact]
-        public void BudgetListShowsThePerformancesWithIncomeAndCostsAndSavesAnEditedSeatCount()
+        public void BudgetListShowsThePerformancesWithIncomeAndCostsAndSavesAndPrintsAnEditedSeatCount()
         {
             string[] result = Result(() => WithBudgetRows(InsertBudgetData, (window, results) =>
             {
@@ -83,13 +83,34 @@ namespace Jalbeno.Tests.Budget
                 var rows = ((System.Collections.IEnumerable)grid.DataSource).Cast<Jalbeno.Budget.PerformancesBg>().ToList();
                 results.Add(string.Join(",", rows.Select(p => p.Activity.AuffNr + " " + p.Places + " " + p.IncomeActual + " " + p.TotalCosts)));
 
-                // The user types a seat count into the cell of the seats.
+                // The user types a seat count into the cell of the seats; the print shows it whole, so its last digit changes the pages.
+                EditCell(grid, "Places", "346");
+                string printed = PrintedPages(view);
                 EditCell(grid, "Places", "345");
                 results.Add(new ts_DataAuff_C(ts_evt.aktConnection, 840001).Single().EffectivPlaces.ToString());
+                results.Add((PrintedPages(view) != printed).ToString());
             }));
 
             Assert.Equal("840001 500 5000 1200", result[0]);
             Assert.Equal("345", result[1]);
+            Assert.Equal("True", result[2]);
+        }
+
+        /// <summary>The pages of the list's print (its tool bar button, the dialog's preview) as the text of their pictures.</summary>
+        private static string PrintedPages(Jalbeno.Budget.Forms.frmBudgetPerformances view)
+        {
+            string pages = null;
+            WhenShown<Jalbeno.Core.Forms.Printing.frmGridPrintDialog>(dialog =>
+            {
+                WhenShown<Form>(preview =>
+                {
+                    pages = string.Join(",", Find<FlowLayoutPanel>(preview).Controls.OfType<PictureBox>().Select(p => Convert.ToBase64String((byte[])new System.Drawing.ImageConverter().ConvertTo(p.Image, typeof(byte[])))));
+                    preview.Close();
+                }, f => f.GetType() == typeof(Form));
+                dialog.AcceptButton.PerformClick();
+            });
+            Field<ToolStripButton>(view, "tsmiPrint").PerformClick();
+            return pages;
         }
 
         /// <summary>Opens the budget list of the test season (as the user chooses it in its filter).</summary>

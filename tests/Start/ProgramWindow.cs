@@ -86,13 +86,13 @@ namespace Jalbeno.Tests.Start
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
-        /// <summary>Runs the action on the first shown open form of type T (from a timer, so also while a modal dialog runs).</summary>
-        public static void WhenShown<T>(Action<T> action) where T : Form
+        /// <summary>Runs the action on the first shown open form of type T that matches, if a match is given (from a timer, so also while a modal dialog runs).</summary>
+        public static void WhenShown<T>(Action<T> action, Func<T, bool> match = null) where T : Form
         {
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                 if (form == null)
                     return;
                 timer.Stop();
