@@ -24,16 +24,20 @@ namespace C1.C1Preview
                     using (XGraphics g = XGraphics.FromPdfPage(pdfPage))
                     {
                         double y = 40;
-                        foreach (var line in PageText.Lines(page, Style.Font, pages.Count))
+                        foreach (var line in PageText.Lines(page, Style.Font, pages.Count, (float)pdfPage.Width.Point - 80))
                         {
-                            XFont font = new XFont("Arial", line.Value.SizeInPoints, line.Value.Bold ? XFontStyleEx.Bold : XFontStyleEx.Regular);
-                            string[] cells = line.Key.Split('\t');
-                            double width = (pdfPage.Width.Point - 80) / cells.Length;
-                            for (int i = 0; i < cells.Length; i++)
+                            double height = 0;
+                            foreach (PageText.Cell cell in line)
                             {
-                                g.DrawString(cells[i], font, XBrushes.Black, new XRect(40 + i * width, y, width, font.Height), XStringFormats.TopLeft);
+                                XFont font = new XFont("Arial", cell.Font.SizeInPoints, cell.Font.Bold ? XFontStyleEx.Bold : XFontStyleEx.Regular);
+                                string[] texts = cell.Text.Split('\n');
+                                for (int i = 0; i < texts.Length; i++)
+                                {
+                                    g.DrawString(texts[i], font, XBrushes.Black, new XRect(40 + cell.Left, y + i * font.Height, cell.Width, font.Height), XStringFormats.TopLeft);
+                                }
+                                height = System.Math.Max(height, texts.Length * font.Height);
                             }
-                            y += font.Height;
+                            y += height;
                         }
                     }
                 }

@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1Preview (not served): how a page is shown, printed and exported here:
-// its header, the texts of its objects line by line (table cells parted by tabs) and its footer.
+// its header, the texts of its objects line by line (a table's cells in its columns) and its footer.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,37 +9,88 @@ namespace C1.C1Preview
 {
     internal static class PageText
     {
-        /// <summary>The page's lines, each with the font of the object it comes from; the tags [PageNo] and [PageCount] filled in.</summary>
-        public static IEnumerable<KeyValuePair<string, Font>> Lines(Page page, Font defaultFont, int pageCount)
+        /// <summary>A text of a page line in its font, its left edge and width in points from the line's start.</summary>
+        public class Cell
         {
-            IEnumerable<RenderObject> objects = new[] { page.Header }.Concat(page.Objects).Concat(new[] { page.Footer }).Where(o => o != null);
-            foreach (RenderObject obj in objects)
+            public Cell(string text, Font font, float left, float width)
             {
-                Font font = obj.Style.Font ?? defaultFont;
-                foreach (string line in (obj.Text ?? string.Empty).Replace("[PageNo]", page.PageNo.ToString()).Replace("[PageCount]", pageCount.ToString()).Replace("\r", string.Empty).Split('\n'))
-                {
-                    yield return new KeyValuePair<string, Font>(line, font);
-                }
+                Text = text;
+                Font = font;
+                Left = left;
+                Width = width;
             }
+
+            public string Text { get; }
+            public Font Font { get; }
+            public float Left { get; }
+            public float Width { get; }
         }
 
-        /// <summary>Draws the page's lines from the top left of the bounds down (tabs as columns).</summary>
-        public static void Draw(Graphics g, Page page, RectangleF bounds, Font defaultFont, int pageCount)
+        /// <summary>The page's lines in a width of points: an object's text, or a line per table row; the tags [PageNo] and [PageCount] filled in.</summary>
+        public static IEnumerable<List<Cell>> Lines(Page page, Font defaultFont, int pageCount, float width)
         {
+            IEnumerable<RenderObject> objects = new[] { page.Header }.Concat(page.Objects).Concat(new[] { page.Footer }).Where(o => o != null);
+            return objects.SelectMany(o => Lines(o, defaultFont, 0, width))
+                .Select(line => line.Select(c => new Cell(c.Text.Replace("[PageNo]", page.PageNo.ToString()).Replace("[PageCount]", pageCount.ToString()), c.Font, c.Left, c.Width)).ToList());
+        }
+
+        /// <summary>The lines of an object from the left edge in the width: a table's rows with each cell's lines in its columns, beside each other.</summary>
+        private static IEnumerable<List<Cell>> Lines(RenderObject obj, Font font, float left, float width)
+        {
+            font = obj.Style.Font ?? font;
+            RenderArea area = obj as RenderArea;
+            RenderTable table = obj as RenderTable;
+            if (area != null)
+                return area.Children.SelectMany(child => Lines(child, font, left, width));
+            if (table == null)
+                return new[] { new List<Cell> { new Cell((obj.Text ?? string.Empty).Replace("\r", string.Empty), font, left, width) } };
+            float[] widths = Widths(table, width);
+            var lines = new List<List<Cell>>();
+            for (int r = 0; r < table.Rows.Count; r++)
+            {
+                if (!table.Rows[r].Visible)
+                    continue;
+                var cells = new List<List<List<Cell>>>();
+                float x = left;
+                for (int c = 0; c < table.Cols.Count; x += widths[c], c++)
+                {
+                    if (widths[c] > 0 && table.Cells.Contains(r, c) && table.Cells[r, c].RenderObject != null)
+                        cells.Add(Lines(table.Cells[r, c].RenderObject, table.Cells[r, c].Style.Font ?? table.Rows[r].Style.Font ?? font, x, widths.Skip(c).Take(table.Cells[r, c].SpanCols).Sum()).ToList());
+                }
+                for (int i = 0; i < cells.Select(l => l.Count).DefaultIfEmpty(1).Max(); i++)
+                    lines.Add(cells.Where(l => i < l.Count).SelectMany(l => l[i]).DefaultIfEmpty(new Cell(string.Empty, font, left, width)).ToList());
+            }
+            return lines;
+        }
+
+        /// <summary>The widths of the table's columns in points: as set, none for hidden ones, the others sharing what is left (at least an
+        /// even share of the width); all narrowed alike where they are wider than the width.</summary>
+        private static float[] Widths(RenderTable table, float width)
+        {
+            float[] widths = Enumerable.Range(0, table.Cols.Count).Select(c => table.Cols[c].Visible ? table.Cols[c].Width.Points : 0).ToArray();
+            float share = Math.Max((width - widths.Where(w => !float.IsNaN(w)).Sum()) / widths.Count(float.IsNaN), width / Enumerable.Range(0, table.Cols.Count).Count(c => table.Cols[c].Visible));
+            widths = widths.Select(w => float.IsNaN(w) ? share : w).ToArray();
+            float sum = widths.Sum();
+            return sum > width ? widths.Select(w => w * width / sum).ToArray() : widths;
+        }
+
+        /// <summary>Draws the page's lines from the top left of the bounds down, in units of which an inch holds the given count; texts wrap in their widths.</summary>
+        public static void Draw(Graphics g, Page page, RectangleF bounds, float unitsPerInch, Font defaultFont, int pageCount)
+        {
+            float scale = unitsPerInch / 72;
             float y = bounds.Top;
-            foreach (KeyValuePair<string, Font> line in Lines(page, defaultFont, pageCount))
+            foreach (List<Cell> line in Lines(page, defaultFont, pageCount, bounds.Width / scale))
             {
                 if (y > bounds.Bottom)
                 {
                     break;
                 }
-                string[] cells = line.Key.Split('\t');
-                float width = bounds.Width / Math.Max(cells.Length, 1);
-                for (int i = 0; i < cells.Length; i++)
+                float height = line.Max(c => Math.Max(c.Font.GetHeight(g), g.MeasureString(c.Text, c.Font, new SizeF(c.Width * scale, 0)).Height));
+                foreach (Cell cell in line)
                 {
-                    g.DrawString(cells[i], line.Value, Brushes.Black, new RectangleF(bounds.Left + i * width, y, width, line.Value.GetHeight(g) + 1));
+                    g.DrawString(cell.Text, cell.Font, Brushes.Black, new RectangleF(bounds.Left + cell.Left * scale, y, cell.Width * scale, height + 1));
                 }
-                y += line.Value.GetHeight(g);
+                y += height;
             }
         }
     }

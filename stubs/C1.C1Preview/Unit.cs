@@ -51,6 +51,24 @@ namespace C1.C1Preview
 
         private bool IsAuto => Units == UnitTypeEnum.Auto;
 
+        /// <summary>The length in points (a number in the document's unit taken in inches, its default); NaN for Auto.</summary>
+        internal float Points
+        {
+            get
+            {
+                switch (Units)
+                {
+                    case UnitTypeEnum.Auto: return float.NaN;
+                    case UnitTypeEnum.Twips: return (float)Value / 20;
+                    case UnitTypeEnum.Point: return (float)Value;
+                    case UnitTypeEnum.Mm: return (float)(Value * 72 / 25.4);
+                    case UnitTypeEnum.Cm: return (float)(Value * 72 / 2.54);
+                    case UnitTypeEnum.Pixel: return (float)Value * 72 / 96;
+                    default: return (float)Value * 72;
+                }
+            }
+        }
+
         public override string ToString()
         {
             return IsAuto ? "Auto" : Value.ToString(CultureInfo.InvariantCulture) + " " + Units;

@@ -116,7 +116,7 @@ namespace C1.Win.C1Preview
                 System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
                 e.Graphics.TranslateTransform(sheet.X, sheet.Y);
                 e.Graphics.ScaleTransform(m_zoom, m_zoom);
-                PageText.Draw(e.Graphics, Pages[i], new RectangleF(40, 40, 794 - 80, 1123 - 80), defaultFont, Pages.Count);
+                PageText.Draw(e.Graphics, Pages[i], new RectangleF(40, 40, 794 - 80, 1123 - 80), 96, defaultFont, Pages.Count);
                 e.Graphics.Restore(state);
             }
         }

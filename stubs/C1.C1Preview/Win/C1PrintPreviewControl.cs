@@ -100,7 +100,7 @@ namespace C1.Win.C1Preview
                 m_printPage = 0;
                 printDocument.PrintPage += (sender, e) =>
                 {
-                    PageText.Draw(e.Graphics, document.Pages[m_printPage], e.MarginBounds, document.Style.Font ?? Font, document.Pages.Count);
+                    PageText.Draw(e.Graphics, document.Pages[m_printPage], e.MarginBounds, 100, document.Style.Font ?? Font, document.Pages.Count);
                     e.HasMorePages = ++m_printPage < document.Pages.Count;
                 };
                 printDocument.Print();
