@@ -224,6 +224,7 @@ namespace Jalbeno.Tests.Budget
                 results.Add(entry.Text);
                 entry.PerformClick();
                 var view = Find<Jalbeno.Budget.Forms.BudgetManagementView>(window);
+                results.Add(Field<DevExpress.XtraEditors.LookUpEdit>(view, "cboBudgetType").Text + " " + Field<DevExpress.XtraEditors.CheckedComboBoxEdit>(view, "cboBudgetPeriod").Text);
                 var page = Find<Jalbeno.Dispo.Forms.BudgetListPage>(view);
                 results.Add(string.Join(",", page.BudgetList.Where(b => b.BudgetId == 840001).Select(b => b.Compta + " " + b.UnblockedBudgetValue)));
 
@@ -237,7 +238,7 @@ namespace Jalbeno.Tests.Budget
                 results.Add(contracts.GetDataDisplay(1, contracts.Cols["Person"].Index) + " " + list.Controls.Cast<Control>().Count(c => c.Visible && c.Bounds.IntersectsWith(contracts.Bounds)));
             }));
 
-            Assert.Equal(new[] { "Budget administration", "B-840 2000", "Cavaradossi, Mario 1" }, result);
+            Assert.Equal(new[] { "Budget administration", "Budgeted by order positions Laufend", "B-840 2000", "Cavaradossi, Mario 1" }, result);
         }
 
         [Fact]

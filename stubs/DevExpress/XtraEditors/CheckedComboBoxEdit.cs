@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.CheckedComboBoxEdit (DevExpress): a drop-down list of check
 // boxes, one per row of the data source; the value is the checked rows' values joined by the
-// separator (e.g. "1, 3"), an empty string when none is checked.
+// separator (e.g. "1, 3"), an empty string when none is checked; of entries given directly, the
+// checked ones' texts, also as they are given.
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,6 +13,11 @@ namespace DevExpress.XtraEditors
     public class CheckedComboBoxEdit : PopupBaseEdit
     {
         private CheckedListBox m_list;
+
+        public CheckedComboBoxEdit()
+        {
+            Properties.Items.Changed += (sender, e) => EditValue = CheckedItemsText();
+        }
 
         public new RepositoryItemCheckedComboBoxEdit Properties
         {
@@ -52,7 +58,7 @@ namespace DevExpress.XtraEditors
                 // Entries given directly: their check states change, the value is the checked texts.
                 for (int i = 0; i < Properties.Items.Count; i++)
                     Properties.Items[i].CheckState = m_list.GetItemChecked(i) ? CheckState.Checked : CheckState.Unchecked;
-                EditValue = string.Join(Properties.SeparatorChar + " ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
+                EditValue = CheckedItemsText();
             }
             else if (closeMode != PopupCloseMode.Cancel)
             {
@@ -61,6 +67,12 @@ namespace DevExpress.XtraEditors
             }
             m_list.Dispose();
             Focus();
+        }
+
+        /// <summary>The texts of the checked entries given directly, joined by the separator.</summary>
+        private string CheckedItemsText()
+        {
+            return string.Join(Properties.SeparatorChar + " ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
         }
     }
 }
