@@ -70,8 +70,8 @@ namespace Jalbeno.Core.Forms.Documents
                     }
                     catch (System.ComponentModel.Win32Exception exception)
                     {
-                        // No program is set up to print the file; it stays where it was written, and the user is told why.
-                        m_messageService.ShowError(exception);
+                        // No program is set up to print the file; it stays where it was written, and the user is told where and why.
+                        m_messageService.ShowError("The document could not be printed; the filled template was kept as " + printFile + ".", exception);
                     }
                     break;
                 case 1:
