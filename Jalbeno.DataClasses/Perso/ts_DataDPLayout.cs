@@ -233,9 +233,9 @@ namespace Jalbeno.DataClasses.Perso
             if (ColumnWidthPlusMinus > 0)
                 sums |= eSum.SaldoAzU;
             if (ColumnWidthHoliday > 0)
-                sums |= eSum.Holiday;
+                sums |= eSum.Feiertag;
             if (ColumnWidthVacation > 0)
-                sums |= eSum.Vacation;
+                sums |= eSum.Urlaub;
             return sums;
         }
 

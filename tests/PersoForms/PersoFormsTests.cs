@@ -133,6 +133,35 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
         [Fact]
+        public void SumColumnsChosenThroughTheViewMenuShowTheirSums()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData();
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)Jalbeno.DataClasses.Perso.DienstplanArtenPermission.ShowSums);
+                List<string> offered = null;
+                string shown = null;
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out var view, out int row, out int column);
+                    // View > Sum columns: the early shifts checked, the list closed.
+                    PersoJobTests.When(() => Application.OpenForms.Cast<Form>().Any(f => Find<Jalbeno.Perso.Forms.EinsatzPlan.ctrlSumCheckList>(f) != null), () =>
+                    {
+                        var list = Find<CheckedListBox>(Application.OpenForms.Cast<Form>().Single(f => Find<Jalbeno.Perso.Forms.EinsatzPlan.ctrlSumCheckList>(f) != null));
+                        offered = list.Items.Cast<object>().Select(i => i.ToString()).ToList();
+                        list.SetItemChecked(offered.IndexOf("Early shifts"), true);
+                        list.FindForm().Close();
+                    });
+                    Items(((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items).Single(i => i.Name == "tsActionOptionsSumCols").PerformClick();
+                    shown = string.Join("|", Enumerable.Range(1, column - 1).Where(c => grid.Cols[c].Visible).Select(c => Convert.ToString(grid[row, c])));
+                });
+                // Each sum is offered once, by its description; the one chosen shows beside the person.
+                Assert.Equal(offered.Distinct().Count(), offered.Count(o => o.Length > 0));
+                Assert.Equal(".0", shown);
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+        [Fact]
         public void DailyWorkingTimePerCostUnitOpensFromTheRostersDayHeaderWithTheDaysDuty()
         {
             ProgramStart.InProgramDomain(() =>

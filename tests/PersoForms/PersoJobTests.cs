@@ -82,7 +82,7 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         /// <summary>Runs the action once the condition holds (from a timer, while a modal dialog runs).</summary>
-        private static void When(Func<bool> condition, Action action)
+        internal static void When(Func<bool> condition, Action action)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, a) =>

@@ -552,7 +552,7 @@ namespace Jalbeno.Perso.EinsatzPlan
         /// <param name="shiftFormulas">The shift formulas.</param>
         public void LoadData(Zeitraum period, ts_DataDienstplanEintragArt art, DateTime startSumWeek)
         {
-            LoadData(period, art, startSumWeek, eSum._nil, null, null);
+            LoadData(period, art, startSumWeek, eSum.None, null, null);
         }
 
         public void LoadData(Zeitraum period, ts_DataDienstplanEintragArt art, DateTime startSumWeek, eSum preLoadSums, [CanBeNull] IEnumerable<IFormulaConfiguration> shiftFormulas = null)

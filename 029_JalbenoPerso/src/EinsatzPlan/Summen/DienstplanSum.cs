@@ -235,7 +235,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
             {
                 case eSum.MoAz:
                     return Properties.Resources.DienstplanSum_MoAz_Description;
-                case eSum.WoAz:
+                case eSum.Week:
                     return Properties.Resources.DienstplanSum_WoAz_Description;
                 case eSum.JahrAz:
                     return Properties.Resources.DienstplanSum_JahrAz_Description;
@@ -243,9 +243,9 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                     return Properties.Resources.DienstplanSum_Urlaub_Description;
                 case eSum.SaTage:
                     return Properties.Resources.DienstplanSum_SaTage_Description;
-                case eSum.SoTage:
+                case eSum.Nachtarbeit:
                     return Properties.Resources.DienstplanSum_SoTage_Description;
-                case eSum.WorkSo:
+                case eSum.WorkedSundays:
                     return Properties.Resources.DienstplanSum_WorkSo_Description;
                 case eSum.Wochenende:
                     return Properties.Resources.DienstplanSum_Wochenende_Description;
@@ -270,27 +270,27 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                 case eSum.GeteilterDienstDW:
                     // This description takes the number of weeks as a format argument, fixed at 2.
                     return string.Format(Properties.Resources.DienstplanSum_GeteilterDienstDW_Description, 2);
-                case eSum.Feiertage:
+                case eSum.Feiertag:
                     return Properties.Resources.DienstplanSum_Feiertage_Description;
                 case eSum.AktUrlaub:
                     return Properties.Resources.DienstplanSum_AktUrlaub_Description;
                 case eSum.ShortFree:
                     return Properties.Resources.DienstplanSum_ShortFree_Description;
-                case eSum.FreieTage:
+                case eSum.Freizeit:
                     return Properties.Resources.DienstplanSum_FreieTage_Description;
-                case eSum.PlusMinus:
+                case eSum.SaldoAzU:
                     return Properties.Resources.DienstplanSum_PlusMinus_Description;
                 case eSum.Doppeldienste:
                     return Properties.Resources.DienstplanSum_Doppeldienste_Description;
                 case eSum.Dreiteiler:
                     return Properties.Resources.DienstplanSum_Dreiteiler_Description;
-                case eSum.Jubilee:
+                case eSum.Jubilaum:
                     return Properties.Resources.DienstplanSum_Jubilee_Description;
                 case eSum.AKDaysBerlin:
                     return Properties.Resources.DienstplanSum_AKDaysBerlin_Description;
-                case eSum.YearDebitDays:
+                case eSum.DaysYearDebit:
                     return Properties.Resources.DienstplanSum_YearDebitDays_Description;
-                case eSum.YearDebitHours:
+                case eSum.HoursYearDebit:
                     return Properties.Resources.DienstplanSum_YearDebitHours_Description;
                 // Unlisted sum kinds have no description and yield an empty string.
                 default:
