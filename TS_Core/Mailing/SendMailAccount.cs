@@ -1,6 +1,7 @@
 namespace Jalbeno.Core.Mailing
 {
     /// <summary>An SMTP account mails are sent from; stored in the settings (a property grid edits it in TS_Core.Forms' mail account dialog).</summary>
+    [Jalbeno.DataClasses.AttributeClasses.SettingsInfo("DutyRoster", "SendMailAccount")]
     [System.ComponentModel.Editor("Jalbeno.Core.Forms.Email.EmailAccountEditor, TS_Core.Forms", typeof(System.Drawing.Design.UITypeEditor))]
     public class SendMailAccount
     {
