@@ -2157,6 +2157,8 @@ CREATE TABLE AllocationGroup (
 -- Issue 17, duty roster base rows: the roster's own entry type (0, the work plan that is edited) and the
 -- empty shift type (0) whose applying deletes a shift.
 INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (0, 'Dienstplan', TRUE);
+-- The target plan (1), into which the week closing copies the work plan; the plan/actual report compares the two.
+INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (1, 'Sollplan', FALSE);
 INSERT INTO AZTypen (AZTNr, Name, KurzBez) VALUES (0, '', '');
 -- Chorus, ballet and orchestra (issue 20, parts 006 and 026): notes on the bonuses of cast entries (the bonus per
 -- activity of a collective's planner), qualifications of roles, cast replacements, collectives of departments.
