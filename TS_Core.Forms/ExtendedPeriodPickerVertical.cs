@@ -6,16 +6,17 @@ using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.Core.Forms
 {
-    /// <summary>Chooses a period: its first and last day one below the other; a season sets its period.</summary>
+    /// <summary>Chooses a period: its first and last day side by side in one line (the height its callers give it); a season sets its period.</summary>
     public class ExtendedPeriodPickerVertical : UserControl
     {
-        private readonly DateTimePicker m_start = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(60, 0), Width = 120 };
-        private readonly DateTimePicker m_end = new DateTimePicker { Format = DateTimePickerFormat.Short, Location = new Point(60, 26), Width = 120 };
+        private readonly DateTimePicker m_start = new DateTimePicker { Format = DateTimePickerFormat.Short, Dock = DockStyle.Left };
+        private readonly DateTimePicker m_end = new DateTimePicker { Format = DateTimePickerFormat.Short, Dock = DockStyle.Fill };
 
         public ExtendedPeriodPickerVertical()
         {
-            Size = new Size(184, 50);
-            Controls.AddRange(new Control[] { new Label { Text = "From:", Location = new Point(0, 4), AutoSize = true }, m_start, new Label { Text = "To:", Location = new Point(0, 30), AutoSize = true }, m_end });
+            Resize += (s, e) => m_start.Width = (Width - 70) / 2;
+            Size = new Size(270, 22);
+            Controls.AddRange(new Control[] { m_end, new Label { Text = "To:", Dock = DockStyle.Left, AutoSize = true, TextAlign = ContentAlignment.MiddleLeft }, m_start, new Label { Text = "From:", Dock = DockStyle.Left, AutoSize = true, TextAlign = ContentAlignment.MiddleLeft } });
             Manager = new PeriodManager(this);
             m_start.ValueChanged += (s, e) => Manager.OnPeriodChanged();
             m_end.ValueChanged += (s, e) => Manager.OnPeriodChanged();
