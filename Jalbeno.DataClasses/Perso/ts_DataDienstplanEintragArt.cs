@@ -31,7 +31,7 @@ namespace Jalbeno.DataClasses.Perso
         /// <summary>The key of the work plan.</summary>
         public enum eArbeitsplan
         {
-            arbeitsplan = 1
+            arbeitsplan = 0
         }
 
         public string Name { get; set; }
