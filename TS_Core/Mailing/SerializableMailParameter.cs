@@ -1,5 +1,3 @@
-using Jalbeno.Core.Interfaces;
-using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Mailing;
 
 namespace Jalbeno.Framework.Mail
@@ -13,7 +11,7 @@ namespace Jalbeno.Framework.Mail
 
         public string BodyText { get; set; }
 
-        /// <summary>The texts with the mailer: SMTP through the account, else the program's mailer.</summary>
+        /// <summary>The texts with the SMTP mailer through the account (null: the caller sets the global one).</summary>
         public MailParameter ToMailParameter(SendMailAccount account)
         {
             return new MailParameter
@@ -21,7 +19,7 @@ namespace Jalbeno.Framework.Mail
                 Subject = Subject,
                 Body = Body,
                 BodyText = BodyText,
-                MailerService = account != null ? new SmtpMailerService(account) : Dependency.Resolve<IMailerService>()
+                MailerService = new SmtpMailerService(account)
             };
         }
     }

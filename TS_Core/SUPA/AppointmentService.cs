@@ -31,13 +31,14 @@ namespace Jalbeno.Core.SUPA
             return GetFontStyleFromStatus(status) | (isPublic ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
         }
 
-        /// <summary>Writes the shifts with times as iCalendar events (the entry's types as summary, its notes as description).</summary>
+        /// <summary>Writes the shifts with times as iCalendar events (the entry's types as summary, its notes as description) and leaves the stream at its start, to be read (the roster's send schedule attaches it to a mail).</summary>
         public void GetICalender(IEnumerable<WorkShift> shifts, Stream stream)
         {
             var events = shifts.Where(s => s.Period != null).Select(s => new AppointmentCalendarEventData(
                 s.Entry.Datum.ToString("yyyyMMdd") + "-" + s.Entry.VertragsNr + "-" + s.Shift, s.Period.Value.Start, s.Period.Value.End,
                 ((System.IFormattable)s.Entry).ToString("activitytype.shortname", null), s.Entry.Bemerkung)).ToList();
             CalendarTools.ExportCalendarData(stream, new CalendarCreationParameters { CalendarName = string.Empty, CalendarEvents = events, Transparency = BusyState.Busy });
+            stream.Position = 0;
         }
 
         public void OutputToOutlook(IEnumerable<IAppointment> appointments, string fileName, OutlookBusyState busyState, string category)

@@ -53,7 +53,7 @@ namespace Jalbeno.Tests.PersoForms
         internal static void DeleteRosterData(TsDBA db)
         {
             db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID BETWEEN 820000 AND 829999");
-            TestRows.Delete(db, 820000, 829999, "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
+            TestRows.Delete(db, 820000, 829999, "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Kom:KomID", "KomTyp:KomTypID", "Spielzeit:SpzNr", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
         }
 
         internal static ToolStripItem MenuItem(Form window, string id)
@@ -114,6 +114,10 @@ namespace Jalbeno.Tests.PersoForms
                 IShell shell = StartWithRosterData();
                 TsDBA db = ts_evt.aktConnection;
                 DateTime day = DateTime.MinValue;
+                var smtp = new Jalbeno.Tests.Contract.LocalSmtpServer();
+                db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp) VALUES (@p0, 'E-Mail', @p1)", Key, (int)Jalbeno.DataClasses.Personal.ts_DataKomTyp.KomTyp.EMail);
+                db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (@p0, @p0, @p0, 'paul@example.org')", Key);
+                Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().SetGlobalSetting(new Jalbeno.Core.Mailing.SendMailAccount { SenderAddress = "roster@example.org", SmtpServer = "127.0.0.1", Port = smtp.Port });
                 WithMainWindow(shell, window =>
                 {
                     var grid = OpenRoster(window, out var view, out int row, out int column);
@@ -127,11 +131,28 @@ namespace Jalbeno.Tests.PersoForms
                     // The early shift from the context menu on an empty day, then the roster opened again.
                     ApplyEarlyShift(grid, row, column);
                     view.Close(true);
-                    grid = OpenRoster(window, out _, out _, out _);
+                    grid = OpenRoster(window, out view, out _, out _);
                     Assert.Contains("06:00-14:00", Convert.ToString(grid[row, column]));
+
+                    // Send schedule of the week (from its Monday, the day after the first shown) in a season, through the global account: the person gets the week's shifts as a calendar.
+                    ApplyEarlyShift(grid, row, Enumerable.Range(column, grid.Cols.Count - column).First(c => Convert.ToString(grid[0, c]) == day.AddDays(1).ToString("d")));
+                    db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Roster season', @p1, @p2)", Key, day.AddMonths(-1), day.AddMonths(1));
+                    ts_evt.BasicCache.Clear();
+                    WhenShown<Jalbeno.Perso.Forms.SendScheduleDialog>(dialog =>
+                    {
+                        WhenShown<Form>(mail => mail.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "Send").PerformClick(), f => f.Text == "Mail");
+                        ((Button)dialog.Controls.Find("btnOK", true).Single()).PerformClick();
+                    });
+                    ((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsbtnMailing"].PerformClick();
                 });
                 Assert.Equal(day.AddHours(6), db.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
                 Assert.Equal(day.AddHours(14), db.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
+                string[] lines = smtp.Mails.Single().Split('\n');
+                smtp.Dispose();
+                Assert.Contains("To: paul@example.org", lines.Select(l => l.Trim()));
+                int ics = Array.FindIndex(lines, l => l.Contains("filename=Dienste.ics")) + 2;
+                Assert.Contains("DTSTART:" + day.AddDays(1).ToString("yyyyMMdd") + "T060000", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(string.Concat(lines.Skip(ics).TakeWhile(l => l.Trim().Length > 0)))));
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'DutyRoster' AND KeyName IN ('SendMailAccount', 'MailParameter')");
                 DeleteRosterData(db);
             });
         }
