@@ -14,9 +14,9 @@ namespace Jalbeno.Core.Forms
 {
     /// <summary>
     /// Lets the user choose the receivers of a mail (grouped under the header the grouping gives,
-    /// unchecked: those without address and those unchecked last time) and whether all get blind
-    /// copies, then hands the mail to the mailer service (addressees, copies, blind copies by the
-    /// receivers' delivery types). The choices are kept in the user settings given.
+    /// unchecked: those without address) and whether all get blind copies, then hands the mail to
+    /// the mailer service (addressees, copies, blind copies by the receivers' delivery types). The
+    /// blind copies choice is kept in the user setting of the mail parameters.
     /// </summary>
     public static class MailReceiverSelector
     {
@@ -24,7 +24,6 @@ namespace Jalbeno.Core.Forms
             SettingsInfo mailingSettingsInfo, SettingsInfo mailParameterSettingsInfo,
             Func<IMailingReceiver, object> groupingFunction = null, Func<IMailingReceiver, string> groupingHeaderFunction = null)
         {
-            List<string> uncheckedBefore = settingsService.GetUserSetting(mailingSettingsInfo, new List<string>());
             bool blindCopies = settingsService.GetUserSetting(mailParameterSettingsInfo, false);
             using (var form = new Form { Text = "E-mail", Size = new Size(520, 460), StartPosition = FormStartPosition.CenterParent })
             {
@@ -36,7 +35,7 @@ namespace Jalbeno.Core.Forms
                 foreach (IMailingReceiver receiver in receivers)
                 {
                     var item = new ListViewItem(new[] { receiver.Receiver == null ? string.Empty : receiver.Receiver.Fullname, receiver.EMailAddress, receiver.DeliveryType.ToString() }) { Tag = receiver };
-                    item.Checked = !string.IsNullOrEmpty(receiver.EMailAddress) && !uncheckedBefore.Contains(receiver.EMailAddress);
+                    item.Checked = !string.IsNullOrEmpty(receiver.EMailAddress);
                     if (groupingFunction != null)
                     {
                         object key = groupingFunction(receiver) ?? string.Empty;
@@ -62,8 +61,6 @@ namespace Jalbeno.Core.Forms
 
                 List<IMailingReceiver> chosen = list.Items.Cast<ListViewItem>().Where(i => i.Checked).Select(i => (IMailingReceiver)i.Tag)
                                                     .Where(r => !string.IsNullOrEmpty(r.EMailAddress)).ToList();
-                settingsService.SetUserSetting(mailingSettingsInfo, list.Items.Cast<ListViewItem>().Where(i => !i.Checked).Select(i => ((IMailingReceiver)i.Tag).EMailAddress)
-                                                                         .Where(a => !string.IsNullOrEmpty(a)).Distinct().ToList());
                 settingsService.SetUserSetting(mailParameterSettingsInfo, blind.Checked);
                 if (chosen.Count == 0)
                     return new OperationResult(false, "There is no receiver with an e-mail address.");
