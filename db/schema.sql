@@ -2159,6 +2159,8 @@ CREATE TABLE AllocationGroup (
 INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (0, 'Dienstplan', TRUE);
 -- The target plan (1), into which the week closing copies the work plan; the plan/actual report compares the two.
 INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (1, 'Sollplan', FALSE);
+-- The statuses of roster periods that the week closing finds by their flags: closed (a closed week) and draft (a week opened again).
+INSERT INTO DutyRosterPeriodStatus (StatusID, Name, IsClosedStatus, IsDraftStatus) VALUES (1, 'Closed', TRUE, FALSE), (2, 'Draft', FALSE, TRUE);
 INSERT INTO AZTypen (AZTNr, Name, KurzBez) VALUES (0, '', '');
 -- Chorus, ballet and orchestra (issue 20, parts 006 and 026): notes on the bonuses of cast entries (the bonus per
 -- activity of a collective's planner), qualifications of roles, cast replacements, collectives of departments.

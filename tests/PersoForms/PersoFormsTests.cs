@@ -53,7 +53,7 @@ namespace Jalbeno.Tests.PersoForms
         internal static void DeleteRosterData(TsDBA db)
         {
             db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID BETWEEN 820000 AND 829999");
-            TestRows.Delete(db, 820000, 829999, "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Kom:KomID", "KomTyp:KomTypID", "Spielzeit:SpzNr", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
+            TestRows.Delete(db, 820000, 829999, "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Kom:KomID", "KomTyp:KomTypID", "Spielzeit:SpzNr", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DutyRosterPeriod:DienstplanArtenID", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
         }
 
         internal static ToolStripItem MenuItem(Form window, string id)

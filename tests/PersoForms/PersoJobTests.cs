@@ -131,7 +131,17 @@ namespace Jalbeno.Tests.PersoForms
                         When(() => !Field<System.ComponentModel.BackgroundWorker>(dialog, "m_worker").IsBusy && dialog.Enabled, dialog.Close);
                     });
                     MenuItem(window, "mainmenu.closings.showmonthendclosingsdialog").PerformClick();
+
+                    // The week closing closes this week of the department, checked in its list, the check's missing duties confirmed.
+                    ((RecordingMessageService)Dependency.Resolve<IMessageService>()).Answer = MessageServiceResult.Yes;
+                    WhenShown<Jalbeno.Perso.Forms.Verwaltung.WeekEndClosingDialog>(dialog =>
+                    {
+                        ((Button)dialog.Controls.Find("btnAbschliessen", true).Single()).PerformClick();
+                        dialog.Close();
+                    });
+                    MenuItem(window, "mainmenu.closings.showweekendclosingsdialog").PerformClick();
                 });
+                Assert.Equal(1, Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0 AND StatusID = 1", Key)));
                 Assert.Equal(month.Year * 100 + month.Month, db.ExecuteScalar("SELECT MAJahrMonat FROM DienstplanArten WHERE DienstplanArtenId = @p0", Key));
                 Assert.Equal(8.0, db.ExecuteScalar("SELECT Wert FROM Zeitkontenmonat WHERE VertragsNr = @p0 AND ZeitKtoNr = @p1 AND JahrMonat = @p2", Key, Key + 2, month.Year * 100 + month.Month));
                 db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);

@@ -198,8 +198,8 @@ namespace Jalbeno.Perso.Forms.Verwaltung
                     DepartmentName = department.ShortName,
                     LastClosedDate = GetKwOfLastClosing(lastClosePeriod),
                     Notes = validationResult.Message,
-                    IsSelected = validationResult.Success && (m_preSelectedDepartments == null || m_preSelectedDepartments.Contains(department)),
-                    IsSelectable = validationResult.Success
+                    IsSelectable = validationResult.Success,
+                    IsSelected = validationResult.Success && (m_preSelectedDepartments == null || m_preSelectedDepartments.Contains(department))
                 };
         }
 
