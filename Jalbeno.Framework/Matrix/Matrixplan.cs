@@ -100,11 +100,10 @@ namespace Jalbeno.Framework.Matrix
             return false;
         }
 
-        /// <summary>Sets the value; both keys must be in the plan.</summary>
+        /// <summary>Sets the value where both keys are in the plan (a value of another key is left out, e.g. a sum loaded with the chosen ones).</summary>
         public void SetData(TRow row, TCol column, T value)
         {
-            if (!TrySetData(row, column, value))
-                throw new KeyNotFoundException("The row or column is not part of the plan.");
+            TrySetData(row, column, value);
         }
 
         public bool TrySetData(TRow row, TCol column, T value)
@@ -121,7 +120,7 @@ namespace Jalbeno.Framework.Matrix
             return TrySetData(row, column, default(T));
         }
 
-        /// <summary>The value of the row and column; setting needs both keys in the plan.</summary>
+        /// <summary>The value of the row and column; set where both keys are in the plan.</summary>
         public T this[TRow row, TCol column]
         {
             get { return GetData(row, column); }

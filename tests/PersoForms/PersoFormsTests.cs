@@ -53,7 +53,7 @@ namespace Jalbeno.Tests.PersoForms
         internal static void DeleteRosterData(TsDBA db)
         {
             db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID BETWEEN 820000 AND 829999");
-            TestRows.Delete(db, 820000, 829999, "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Kom:KomID", "KomTyp:KomTypID", "Spielzeit:SpzNr", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "DutyRosterPeriod:DienstplanArtenID", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
+            TestRows.Delete(db, 820000, 829999, "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "PersoParameter:PersoParameterID", "RapportSpalte:RapportSpalteID", "Rapport:RapportID", "Kom:KomID", "KomTyp:KomTypID", "Spielzeit:SpzNr", "Personal:PersNr", "ContactCategory:ContactCategoryID", "AB:ABId", "Jahresabschluss:DienstplanArtenID", "DutyRosterPeriod:DienstplanArtenID", "DienstplanArten:DienstplanArtenId", "AZTypen:AZTNr", "Zeitkonten:ZeitKtoNr", "YearCloseType:YearCloseTypeId", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
         }
 
         internal static ToolStripItem MenuItem(Form window, string id)
@@ -162,12 +162,19 @@ namespace Jalbeno.Tests.PersoForms
             ProgramStart.InProgramDomain(() =>
             {
                 IShell shell = StartWithRosterData();
-                ts_evt.aktConnection.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)Jalbeno.DataClasses.Perso.DienstplanArtenPermission.ShowSums);
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)Jalbeno.DataClasses.Perso.DienstplanArtenPermission.ShowSums);
+                // The shift counts run over the department's open closing period of the overtime account.
+                db.ExecuteNonQuery("INSERT INTO YearCloseType (YearCloseTypeId, Name) VALUES (@p0, 'Roster year')", Key);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, YearCloseTypeId) VALUES (@p0, 'Overtime', @p1, @p0)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("INSERT INTO Jahresabschluss (DienstplanArtenID, YearCloseTypeId, VonJahr, VonMonat, BisJahr, BisMonat) VALUES (@p0, @p0, @p1, 1, @p2, 12)", Key, DateTime.Today.Year - 1, DateTime.Today.Year + 1);
+                ts_evt.BasicCache.Clear();
                 List<string> offered = null;
                 string shown = null;
                 WithMainWindow(shell, window =>
                 {
-                    var grid = OpenRoster(window, out var view, out int row, out int column);
+                    var grid = OpenRoster(window, out var view, out int row, out int column, true);
+                    ApplyEarlyShift(grid, row, column);
                     // View > Sum columns: the early shifts checked, the list closed.
                     PersoJobTests.When(() => Application.OpenForms.Cast<Form>().Any(f => Find<Jalbeno.Perso.Forms.EinsatzPlan.ctrlSumCheckList>(f) != null), () =>
                     {
@@ -179,10 +186,10 @@ namespace Jalbeno.Tests.PersoForms
                     Items(((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items).Single(i => i.Name == "tsActionOptionsSumCols").PerformClick();
                     shown = string.Join("|", Enumerable.Range(1, column - 1).Where(c => grid.Cols[c].Visible).Select(c => Convert.ToString(grid[row, c])));
                 });
-                // Each sum is offered once, by its description; the one chosen shows beside the person.
+                // Each sum is offered once, by its description; the one chosen shows beside the person: the early shift applied.
                 Assert.Equal(offered.Distinct().Count(), offered.Count(o => o.Length > 0));
-                Assert.Equal(".0", shown);
-                DeleteRosterData(ts_evt.aktConnection);
+                Assert.Equal("1.0", shown);
+                DeleteRosterData(db);
             });
         }
         [Fact]
