@@ -12,7 +12,7 @@ using Jalbeno.Framework.Forms.C1DocumentRenderer;
 namespace Jalbeno.Core.Forms.Views
 {
     /// <summary>
-    /// The preview of a report (a TSDocumentReportBase): its settings control above, "Show" builds the report's
+    /// The preview of a report (a TSDocumentReportBase): its settings control above (a pane of a fixed width left), "Show" builds the report's
     /// document after its filter (CreateFilter) and shows it in the print preview (a report's own PrintDocument as it is). The report is the PropertyBag's
     /// "report", or a new one of the type "reporttype" names (TsDocumentPreviewViewConfiguration.ReportType); an artistic
     /// report (ITSDocumentArtisticReport) is shown chosen in the artistic report selection;
@@ -107,6 +107,14 @@ namespace Jalbeno.Core.Forms.Views
             if (m_report.SettingsControl != null)
             {
                 m_report.SettingsControl.Dock = DockStyle.Top;
+                // A settings pane of a fixed width (the dradaNix print's, 310 px and at least 620 px tall) stands left of the preview, scrolling; the others above it.
+                if (m_report.SettingsControl.MaximumSize.Width > 0)
+                {
+                    m_settingsPanel.AutoSize = false;
+                    m_settingsPanel.AutoScroll = true;
+                    m_settingsPanel.Dock = DockStyle.Left;
+                    m_settingsPanel.Width = m_report.SettingsControl.MaximumSize.Width + SystemInformation.VerticalScrollBarWidth;
+                }
                 m_settingsPanel.Controls.Add(m_report.SettingsControl);
             }
             m_report.PreviewShown();
