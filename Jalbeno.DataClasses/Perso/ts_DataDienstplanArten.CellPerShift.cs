@@ -6,16 +6,21 @@ namespace Jalbeno.DataClasses.Perso
     {
         /// <summary>
         /// The rows a duty roster cell shows (the department's Cell); the daily views read the same bits
-        /// as their shift, time and note columns.
+        /// as their shift, time and note columns, captioned by the Descriptions.
         /// </summary>
         [Flags]
         public enum ts_CellPerShift : byte
         {
             None = 0,
+            [System.ComponentModel.Description("Shift 1")]
             SchichteinsMaxAZZeit = 1,
+            [System.ComponentModel.Description("Shift 2")]
             SchichtzweiMaxAZZeit = 2,
+            [System.ComponentModel.Description("Shift 3")]
             SchichtdreiMaxAZZeit = 4,
+            [System.ComponentModel.Description("Time")]
             AZZeit = 8,
+            [System.ComponentModel.Description("Note")]
             Bemerkung = 16,
             Tagesqualifikation = 32,
             Einsatzbereiche = 64,
