@@ -8,6 +8,7 @@ using Jalbeno.Core;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Interfaces;
 using Jalbeno.Core.InversionOfControl;
+using Jalbeno.Core.Settings;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
@@ -24,8 +25,9 @@ namespace Jalbeno.Tests.Kontakt
 {
     /// <summary>
     /// The contracts of part 023 in the started program: a contract created in frmAddContract and saved in the editor,
-    /// found by the contract search, its documents in the contract tracking; the contract date commands. Services, views
-    /// and commands as 008's ContactSharedModule, DispositionModule and ContractModule register them; keys 813000-815999.
+    /// found by the contract search of the menu, which sets its next status, its documents in the contract tracking; the
+    /// contract date commands. Services, views and commands as 008's ContactSharedModule, DispositionModule and
+    /// ContractModule register them; keys 813000-815999.
     /// </summary>
     [Collection(ProgramStart.Collection)]
     public class ContractJobTests
@@ -54,7 +56,8 @@ namespace Jalbeno.Tests.Kontakt
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
             TestRows.Delete(db, 813000, 815999, "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
                                                 "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr",
-                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId");
+                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId",
+                                                "PersContractValidationType:ValidationTypeId", "PersContractValidationStatus:ValidationStatusId");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813001, 'Floria', 'Tosca', 'Tosca')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813001, 'Staff', @p0, TRUE), (813002, 'Contacts', @p1, TRUE)", (int)ts_Module.Personal, (int)ts_Module.Kontakt);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES " +
@@ -128,19 +131,38 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
-        public void ContractSearchListsTheContractsOfThePerson()
+        public void ContractSearchOfTheMenuListsTheContractsOfThePersonAndSetsTheNextStatus()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
-                Start();
-                var search = PersonJobTests.Open<frmVertragsSuche>(new Dictionary<string, object>());
-                var person = Field<DevExpress.XtraEditors.LookUpEdit>(search, "cboPersonen");
-                person.EditValue = ((IEnumerable<ts_DataPersonal>)person.Properties.DataSource).Single(p => p.PersNr == 813001);
-                Field<NullableDatePicker>(search, "dtpVon").Value = new DateTime(2033, 1, 1);
-                Field<Button>(search, "btnSuchen").PerformClick();
+                IShell shell = Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO PersContractValidationType (ValidationTypeId, Name) VALUES (813001, 'Staff')");
+                db.ExecuteNonQuery("INSERT INTO PersContractValidationStatus (ValidationStatusId, ValidationTypeId, VertragsStatusNr, Sort) VALUES (813001, 813001, 813001, 1), (813002, 813001, 813002, 2)");
+                db.ExecuteNonQuery("UPDATE PersContractType SET ValidationTypeId = 813001 WHERE VorlagenId = 813001");
+                db.ExecuteNonQuery("UPDATE PersContract SET UserCreate = @p0 WHERE ContractID = 813001", db.UserName);
+                ts_evt.BasicCache.Clear();
+                // A status change is saved with the contract notifications' settings (here none).
+                Dependency.Resolve<ISettingsService>().SetGlobalSetting(new ContractValidationSettings());
+                WithMainWindow(shell, window =>
+                {
+                    Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.management.showsearchcontractsview").PerformClick();
+                    var search = Find<frmVertragsSuche>(window);
+                    var person = Field<DevExpress.XtraEditors.LookUpEdit>(search, "cboPersonen");
+                    person.EditValue = ((IEnumerable<ts_DataPersonal>)person.Properties.DataSource).Single(p => p.PersNr == 813001);
+                    Field<NullableDatePicker>(search, "dtpVon").Value = new DateTime(2033, 1, 1);
+                    Field<Button>(search, "btnSuchen").PerformClick();
 
-                IList<IContractInformation> found = Field<ctrlVertragsListe>(search, "ctrlVertragsListe").Vertraege;
-                Assert.Equal(new[] { 813001 }, found.Select(c => c.ContractData.VertragsNr));
+                    var list = Field<ctrlVertragsListe>(search, "ctrlVertragsListe");
+                    Assert.Equal(new[] { 813001 }, list.Vertraege.Select(c => c.ContractData.VertragsNr));
+                    // The user clicks the result's action bar where the view shows it.
+                    var next = Field<ToolStripButton>(search, "tsbtnSetNextContractStatus");
+                    Assert.True(search.ClientRectangle.Contains(search.RectangleToClient(next.Owner.RectangleToScreen(next.Bounds))));
+                    Field<FlexGridEx>(list, "fgVertraege").Select(1, 2);
+                    next.PerformClick();
+                });
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'Contract' AND KeyName = 'Validation'");
+                Assert.Equal("Checked", new ts_DataPersContract_C(db, 813001).Single().VertragsStatus.Name);
             }));
         }
 
