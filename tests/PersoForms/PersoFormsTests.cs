@@ -176,13 +176,13 @@ namespace Jalbeno.Tests.PersoForms
                     var grid = OpenRoster(window, out var view, out int row, out int column, true);
                     ApplyEarlyShift(grid, row, column);
                     // View > Sum columns: the early shifts checked, the list closed.
-                    PersoJobTests.When(() => Application.OpenForms.Cast<Form>().Any(f => Find<Jalbeno.Perso.Forms.EinsatzPlan.ctrlSumCheckList>(f) != null), () =>
+                    WhenShown<Form>(form =>
                     {
-                        var list = Find<CheckedListBox>(Application.OpenForms.Cast<Form>().Single(f => Find<Jalbeno.Perso.Forms.EinsatzPlan.ctrlSumCheckList>(f) != null));
+                        var list = Find<CheckedListBox>(form);
                         offered = list.Items.Cast<object>().Select(i => i.ToString()).ToList();
                         list.SetItemChecked(offered.IndexOf("Early shifts"), true);
-                        list.FindForm().Close();
-                    });
+                        form.Close();
+                    }, f => Find<Jalbeno.Perso.Forms.EinsatzPlan.ctrlSumCheckList>(f) != null);
                     Items(((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items).Single(i => i.Name == "tsActionOptionsSumCols").PerformClick();
                     shown = string.Join("|", Enumerable.Range(1, column - 1).Where(c => grid.Cols[c].Visible).Select(c => Convert.ToString(grid[row, c])));
                 });
@@ -192,6 +192,7 @@ namespace Jalbeno.Tests.PersoForms
                 DeleteRosterData(db);
             });
         }
+
         [Fact]
         public void DailyWorkingTimePerCostUnitOpensFromTheRostersDayHeaderWithTheDaysDuty()
         {

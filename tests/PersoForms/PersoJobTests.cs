@@ -88,7 +88,7 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         /// <summary>Runs the action once the condition holds (from a timer, while a modal dialog runs).</summary>
-        internal static void When(Func<bool> condition, Action action)
+        private static void When(Func<bool> condition, Action action)
         {
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, a) =>
