@@ -1,5 +1,5 @@
 // Stand-in for Thought.vCards.vCardStandardReader: reads the first card of vCard 2.1 or 3.0 text
-// (folded lines, TYPE parameters and bare 2.1 types, escaped values, values in the CHARSET they name).
+// (folded lines, TYPE parameters and bare 2.1 types, escaped values), in the encoding of the reader it is given.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,10 +24,6 @@ namespace Thought.vCards
                 HashSet<string> types = new HashSet<string>(head.Skip(1).SelectMany(p => p.StartsWith("TYPE=", StringComparison.OrdinalIgnoreCase) ? p.Substring(5).Split(',') : new[] { p })
                                                                 .Select(t => t.ToUpperInvariant()));
                 string value = line.Substring(colon + 1);
-                // A value written in another charset (CHARSET=) than the text was read in is decoded as it was written.
-                string charset = head.Skip(1).Where(p => p.StartsWith("CHARSET=", StringComparison.OrdinalIgnoreCase)).Select(p => p.Substring(8)).FirstOrDefault();
-                if (charset != null && input is StreamReader)
-                    value = Encoding.GetEncoding(charset).GetString(((StreamReader)input).CurrentEncoding.GetBytes(value));
                 string[] parts = Split(value);
                 switch (name)
                 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Jalbeno.Contact.Forms.Import;
 using Jalbeno.Core;
@@ -181,7 +182,7 @@ namespace Jalbeno.Tests.Kontakt
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 string file = Path.Combine(Start(), "lucia.vcf");
-                File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Tsixteen;Lucia;;;\r\nFN:Lucia Tsixteen\r\nTITLE:Mezzo\r\nADR;TYPE=HOME;CHARSET=UTF-8:;;Lindenstraße 2;Milano;;20100;\r\nEND:VCARD\r\n");
+                File.WriteAllText(file, "BEGIN:VCARD\r\nVERSION:3.0\r\nN:Tsixteen;Lucia;;;\r\nFN:Lucia Tsixteen\r\nTITLE:Mezzo\r\nADR;TYPE=HOME:;;Lindenstraße 2;Milano;;20100;\r\nEND:VCARD\r\n", Encoding.GetEncoding(1252));
                 ChooseInFileDialog(file);
                 WhenShown<frmPersNeuSuche>(add =>
                 {
