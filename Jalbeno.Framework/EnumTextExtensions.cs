@@ -8,12 +8,12 @@ namespace Jalbeno
     /// <summary>The text of enum values, for every namespace of the program.</summary>
     public static class EnumTextExtensions
     {
-        /// <summary>The text of the value: the Description of its name (of any of its names), else its name.</summary>
+        /// <summary>The text of the value: the Description of its name (of any of its names), else as the enum's type converter gives it.</summary>
         public static string ConvertToString(this Enum value)
         {
             var description = value.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => value.Equals(f.GetValue(null)))
                 .Select(f => (DescriptionAttribute)Attribute.GetCustomAttribute(f, typeof(DescriptionAttribute))).FirstOrDefault(d => d != null);
-            return description == null ? value.ToString() : description.Description;
+            return description == null ? TypeDescriptor.GetConverter(value.GetType()).ConvertToString(value) : description.Description;
         }
 
         /// <summary>The number of the value (e.g. to keep it in the settings).</summary>

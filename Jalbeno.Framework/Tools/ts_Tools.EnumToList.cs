@@ -1,24 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 
 namespace Jalbeno.Framework.Tools
 {
     public static partial class ts_Tools
     {
-        /// <summary>The values of an enum with the texts of their Description attributes, else as the enum's type converter gives them (a value named twice once).</summary>
+        /// <summary>The values of an enum with their texts (as ConvertToString gives them; a value named twice once).</summary>
         public static IList<KeyValuePair<T, string>> EnumToList<T>()
         {
             var list = new List<KeyValuePair<T, string>>();
-            foreach (string name in Enum.GetNames(typeof(T)))
-            {
-                T value = (T)Enum.Parse(typeof(T), name);
+            foreach (T value in Enum.GetValues(typeof(T)))
                 if (!list.Exists(p => p.Key.Equals(value)))
-                {
-                    var description = (DescriptionAttribute)Attribute.GetCustomAttribute(typeof(T).GetField(name), typeof(DescriptionAttribute));
-                    list.Add(new KeyValuePair<T, string>(value, description == null ? TypeDescriptor.GetConverter(typeof(T)).ConvertToString(value) : description.Description));
-                }
-            }
+                    list.Add(new KeyValuePair<T, string>(value, ((Enum)(object)value).ConvertToString()));
             return list;
         }
 
@@ -29,7 +22,7 @@ namespace Jalbeno.Framework.Tools
                 return EnumToList<T>();
             var list = new List<KeyValuePair<T, string>>();
             foreach (T value in values)
-                list.Add(new KeyValuePair<T, string>(value, TypeDescriptor.GetConverter(typeof(T)).ConvertToString(value)));
+                list.Add(new KeyValuePair<T, string>(value, ((Enum)(object)value).ConvertToString()));
             return list;
         }
 
