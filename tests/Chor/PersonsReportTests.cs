@@ -89,7 +89,7 @@ namespace Jalbeno.Tests.Chor
         }
 
         /// <summary>The texts of a render object: its own, its table cells' and its children's.</summary>
-        private static System.Collections.Generic.IEnumerable<string> Texts(C1.C1Preview.RenderObject renderObject)
+        internal static System.Collections.Generic.IEnumerable<string> Texts(C1.C1Preview.RenderObject renderObject)
         {
             var table = renderObject as C1.C1Preview.RenderTable;
             var area = renderObject as C1.C1Preview.RenderArea;

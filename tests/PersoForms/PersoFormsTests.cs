@@ -257,7 +257,7 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
-        public void ReportsViewFromTheMenuRendersAReport()
+        public void ReportsViewFromTheMenuShowsTheTimeSheetOfTheCheckedContract()
         {
             ProgramStart.InProgramDomain(() =>
             {
@@ -278,11 +278,12 @@ namespace Jalbeno.Tests.PersoForms
                     var view = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>(window, "mainmenu.output.showpersoreportsview");
                     var preview = (C1.Win.C1Preview.C1PrintPreviewControl)view.Controls.Find("c1PrintPreviewControl1", true).Single();
                     Assert.Null(preview.Document);
-                    // The test person's contract checked, then the selection refreshed: the preselected report is built.
+                    // The test person's contract checked, then the selection refreshed: the preselected time sheet shows the department and the person.
                     ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
                     var selection = (ToolStrip)view.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single();
                     selection.Items["btnRefresh"].PerformClick();
-                    Assert.NotNull(preview.Document);
+                    var texts = Jalbeno.Tests.Chor.PersonsReportTests.Texts(((C1.C1Preview.C1PrintDocument)preview.Document).Body).ToList();
+                    Assert.Equal(new[] { "Time sheet", "Roster test department", "Paul Roster" }, new[] { texts[0], texts[4], texts[5] });
                 });
                 DeleteRosterData(ts_evt.aktConnection);
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);

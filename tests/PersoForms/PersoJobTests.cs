@@ -87,20 +87,6 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
 
-        /// <summary>Runs the action once the condition holds (from a timer, while a modal dialog runs).</summary>
-        private static void When(Func<bool> condition, Action action)
-        {
-            var timer = new Timer { Interval = 200 };
-            timer.Tick += (s, a) =>
-            {
-                if (!condition())
-                    return;
-                timer.Stop();
-                action();
-            };
-            timer.Start();
-        }
-
         [Fact]
         public void AMonthClosedThroughItsDialogIsStored()
         {
@@ -128,7 +114,7 @@ namespace Jalbeno.Tests.PersoForms
                         ((ComboBox)dialog.Controls["cboMonat"]).SelectedIndex = month.Month - 1;
                         WhenShown<Jalbeno.Core.Forms.frmTaskDialogLayout>(confirm => ((Button)confirm.Controls.Find("btnOk", true).Single()).PerformClick());
                         ((Button)dialog.Controls["btnAbschluss"]).PerformClick();
-                        When(() => !Field<System.ComponentModel.BackgroundWorker>(dialog, "m_worker").IsBusy && dialog.Enabled, dialog.Close);
+                        WhenShown<Jalbeno.Perso.Forms.Verwaltung.MonthEndClosingDialog>(closing => closing.Close(), closing => !Field<System.ComponentModel.BackgroundWorker>(closing, "m_worker").IsBusy && closing.Enabled);
                     });
                     MenuItem(window, "mainmenu.closings.showmonthendclosingsdialog").PerformClick();
 
@@ -170,11 +156,11 @@ namespace Jalbeno.Tests.PersoForms
                     {
                         var departments = (CheckedListBox)dialog.Controls.Find("lstDepartments", true).Single();
                         departments.SetItemChecked(departments.Items.IndexOf("Roster test department"), true);
-                        When(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType() == typeof(Form)), () =>
+                        WhenShown<Form>(shown =>
                         {
-                            Application.OpenForms.Cast<Form>().Single(f => f.GetType() == typeof(Form)).Close();
+                            shown.Close();
                             dialog.Close();
-                        });
+                        }, shown => shown.GetType() == typeof(Form));
                         ((Button)dialog.Controls.Find("btnStartExport", true).Single()).PerformClick();
                     });
                     MenuItem(window, "mainmenu.export.showexportwagedatadialog").PerformClick();
