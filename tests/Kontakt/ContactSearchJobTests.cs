@@ -156,24 +156,18 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
-        /// <summary>Chooses the file in the next file dialog (Mono's DialogForm, no type to name for WhenShown): its file name box is the
+        /// <summary>Chooses the file in the next file dialog (Mono's DialogForm, a type not to name, so matched by its name): its file name box is the
         /// editable combo box. The folder is opened first, as Mono's dialog refuses a file while the folder it started in (its last one) is missing.</summary>
         private static void ChooseInFileDialog(string file)
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            WhenShown<Form>(dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                if (dialog == null)
-                    return;
-                timer.Dispose();
                 foreach (string name in new[] { Path.GetDirectoryName(file), file })
                 {
                     Find<ComboBox>(dialog, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
                     ((Button)dialog.AcceptButton).PerformClick();
                 }
-            };
-            timer.Start();
+            }, f => f.GetType().Name == "DialogForm");
         }
 
         [Fact]

@@ -186,16 +186,7 @@ namespace Jalbeno.Tests.Kontakt
                 var days = Field<Infragistics.Win.UltraWinSchedule.UltraCalendarInfo>(calendar, "ultraCalendarInfo1");
                 days.SelectedDateRanges.Clear();
                 days.SelectedDateRanges.Add(new DateTime(2036, 5, 4), new DateTime(2036, 5, 5));
-                var timer = new Timer { Interval = 100 };
-                timer.Tick += (sender, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
-                    if (dialog == null)
-                        return;
-                    timer.Dispose();
-                    ((Button)dialog.AcceptButton).PerformClick();
-                };
-                timer.Start();
+                WhenShown<Form>(dialog => ((Button)dialog.AcceptButton).PerformClick(), f => f.Modal);
                 Field<ToolStripItem>(calendar, "tsmiStatusNew").PerformClick();
                 Assert.Equal("2036-05-04 2036-05-05", db.Load("SELECT s.VonDatum, s.BisDatum FROM PersStatus s WHERE s.PersNr = 812001",
                     r => r.GetDateTime(0).ToString("yyyy-MM-dd") + " " + r.GetDateTime(1).ToString("yyyy-MM-dd")).Single());

@@ -65,21 +65,13 @@ namespace Jalbeno.Tests.PersoForms
                     File.Delete(file);
                     ((ToolStripDropDownButton)actions.Items["cmdPrint"]).DropDownItems["cmdPrintRoster"].PerformClick();
                     dialog = Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrintRosterDialog>().Single();
-                    var saveDialog = new Timer { Interval = 200 };
-                    saveDialog.Tick += (sender, e) =>
+                    WhenShown<Form>(save =>
                     {
-                        Form save = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
-                        if (save == null) return;
-                        saveDialog.Stop();
-                        Func<Control, Control[]> all = null;
-                        all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child))).ToArray();
-                        all(save).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                        all(save).OfType<Button>().First(b => b.Text.Contains("Save")).PerformClick();
-                    };
-                    saveDialog.Start();
+                        Find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        Find<Button>(save, b => b.Text.Contains("Save")).PerformClick();
+                    }, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
                     var outputs = Field<ContextMenuStrip>(dialog, "cmuOK");
                     outputs.Items.Cast<ToolStripItem>().Single(i => (OutputFunction)i.Tag == OutputFunction.ODT).PerformClick();
-                    saveDialog.Dispose();
                     using (var odt = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
                     using (var mimetype = new StreamReader(odt.GetInputStream(odt.GetEntry("mimetype"))))
                         Assert.Equal("application/vnd.oasis.opendocument.text", mimetype.ReadToEnd());

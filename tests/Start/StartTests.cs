@@ -145,18 +145,12 @@ namespace Jalbeno.Tests.Start
         {
             string ignore = ProgramResources.GetString("ExceptionBox_IgnoreButtonText");
             bool exitOffered = false;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            WhenShown<Form>(box =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == ProgramResources.GetString("ExceptionBox_Caption"));
-                if (box == null) return;
-                timer.Stop();
                 exitOffered = Find<Button>(box, b => b.Text == ProgramResources.GetString("ExceptionBox_ExitApplicationButtonText")) != null;
                 Find<Button>(box, b => b.Text == ignore).PerformClick();
-            };
-            timer.Start();
+            }, f => f.Text == ProgramResources.GetString("ExceptionBox_Caption"));
             bool continues = (bool)ProgramStart.Invoke("ShowExceptionBox", new object[] { new ApplicationException("starttest failure"), true });
-            timer.Dispose();
 
             Assert.True(exitOffered);
             Assert.True(continues);
