@@ -207,7 +207,8 @@ namespace Jalbeno.Tests.Budget
             {
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("DELETE FROM Budget WHERE BudgetId >= 840000 AND BudgetId < 850000");
-                db.ExecuteNonQuery("DELETE FROM BudgetPeriod WHERE BudgetPeriodId >= 840000 AND BudgetPeriodId < 850000");
+                // Its period is the only current one (another test's period of today, left in a database used before, goes too).
+                db.ExecuteNonQuery("DELETE FROM BudgetPeriod WHERE BudgetPeriodId >= 840000 AND BudgetPeriodId < 850000 OR Start <= @p0 AND Ende >= @p0", DateTime.Today);
                 db.ExecuteNonQuery("INSERT INTO BudgetPeriod (BudgetPeriodId, Name, Start, Ende) VALUES (840001, 'Laufend', @p0, @p1)", DateTime.Today.AddMonths(-1), DateTime.Today.AddMonths(1));
                 db.ExecuteNonQuery("INSERT INTO Budget (BudgetId, BudgetPeriodId, Compta, Description, BudgetValue, BlockedValue) VALUES (840001, 840001, 'B-840', 'Ausstattung', 2500, 500)");
                 // A staff budget and a budget relevant contract in its period.
