@@ -184,11 +184,11 @@ namespace Jalbeno.Tests.PersoForms
                         form.Close();
                     }, f => Find<Jalbeno.Perso.Forms.EinsatzPlan.ctrlSumCheckList>(f) != null);
                     Items(((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items).Single(i => i.Name == "tsActionOptionsSumCols").PerformClick();
-                    shown = string.Join("|", Enumerable.Range(1, column - 1).Where(c => grid.Cols[c].Visible).Select(c => Convert.ToString(grid[row, c])));
+                    shown = string.Join("|", Enumerable.Range(1, column - 1).Where(c => grid.Cols[c].Visible).Select(c => grid[grid.Rows.Fixed - 1, c] + " " + grid[row, c]));
                 });
-                // Each sum is offered once, by its description; the one chosen shows beside the person: the early shift applied.
+                // Each sum is offered once, by its description; the one chosen shows beside the person under its caption: the early shift applied.
                 Assert.Equal(offered.Distinct().Count(), offered.Count(o => o.Length > 0));
-                Assert.Equal("1.0", shown);
+                Assert.Equal("Early 1.0", shown);
                 DeleteRosterData(db);
             });
         }

@@ -369,6 +369,9 @@ namespace Jalbeno.Framework.Forms.GridManager
                     m_grid.MergedRanges.Add(range);
                 if (layout.CellCaptions)
                     range.Data = layout.GetCellLayout(name).Caption;
+                // The units beside the rows (the sum columns) name their columns in the last header row.
+                if (setWidths && !setHeights && m_grid.Rows.Fixed > 0)
+                    m_grid[m_grid.Rows.Fixed - 1, range.LeftCol] = layout.GetCellLayout(name).Caption;
             }
         }
 

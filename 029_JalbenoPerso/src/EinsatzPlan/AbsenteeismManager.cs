@@ -44,11 +44,11 @@ namespace Jalbeno.Perso.EinsatzPlan
 
        /// <summary>
        /// Combines the given flags into one value by bitwise OR. An empty sequence yields
-       /// eSum.None.
+       /// eSum.NoSum.
        /// </summary>
        public eSum GetSumsToShowFlag(IEnumerable<eSum> sums)
        {
-           return sums.Aggregate(eSum.None, (sum, current) => sum | current);
+           return sums.Aggregate(eSum.NoSum, (sum, current) => sum | current);
        }
 
         /// <summary>
@@ -178,7 +178,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             List<DateTime> daylist = preSelectPeriod.Days.ToList();
 
-            eSum eSum = eSum.None;
+            eSum eSum = eSum.NoSum;
             IList<eSum> sums = new List<eSum>();
             IList<IFormulaConfiguration> formulas = new List<IFormulaConfiguration>();
 
@@ -186,7 +186,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             {
                 sums = formulaSelections.OfType<FormulaSelectionSum>().Where(s => s.Checked).Select(s => s.Sum).ToList();
 
-                eSum = sums.Aggregate(eSum.None, (totalSum, currentSum) => totalSum | currentSum);
+                eSum = sums.Aggregate(eSum.NoSum, (totalSum, currentSum) => totalSum | currentSum);
 
                 formulas = formulaSelections.OfType<FormulaSelectionFormula>().Where(s => s.Checked).Select(s => s.Formula).ToList();
             }

@@ -526,10 +526,10 @@ namespace Jalbeno.Perso.Print
                 SetSumCell(firstRow, col++, rowspan, dpRow.GetSum(eSum.SaldoAzU).Sum, buildParameters);
             }
             if (layout.ColumnWidthHoliday > 0) {
-                SetSumCell(firstRow, col++, rowspan, dpRow.GetSum(eSum.Feiertag).Sum, buildParameters);
+                SetSumCell(firstRow, col++, rowspan, dpRow.GetSum(eSum.Holiday).Sum, buildParameters);
             }
             if (layout.ColumnWidthVacation > 0) {
-                SetSumCell(firstRow, col++, rowspan, dpRow.GetSum(eSum.Urlaub).Sum, buildParameters);
+                SetSumCell(firstRow, col++, rowspan, dpRow.GetSum(eSum.Vacation).Sum, buildParameters);
             }
             {
                 foreach (var sumFormula in layout.SumColumns) {

@@ -180,9 +180,9 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 				var nameFormat = Department.NameFormat;
 				var days = Days;
-				// eSum.None is left out, so each real sum type gets exactly one column. Formula
+				// eSum.t_Null is left out, so each real sum type gets exactly one column. Formula
 				// columns follow the sums.
-				var sums = Enum.GetValues(typeof(eSum)).Cast<eSum>().Where(s => s != eSum.None).ToList();
+				var sums = Enum.GetValues(typeof(eSum)).Cast<eSum>().Where(s => s != eSum.t_Null).ToList();
 				var formulas = Department.FormulaConfigurations.ToList ();
 
 				//cols

@@ -37,7 +37,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 				UpdateFrozenSumRows();
 
 				var layout = m_gmRoster.GetUnitLayout(GridUnitType.Row);
-				var enums = Jalbeno.Framework.Tools.ts_Tools.EnumToList<eSum>().Where(s => s.Key != eSum.None);
+				var enums = Jalbeno.Framework.Tools.ts_Tools.EnumToList<eSum>().Where(s => s.Key != eSum.none);
 				foreach (var s in enums)
 				{
 					var visbile = Department.SumColVisible4CurrentPermission.IsFlaggedWith(s.Key);

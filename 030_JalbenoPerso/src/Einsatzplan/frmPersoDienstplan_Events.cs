@@ -403,8 +403,8 @@ namespace Jalbeno.Perso.EinsatzPlan {
             frm.Controls.Add(list);
             list.Dock = DockStyle.Fill;
             // None and the sums without a description (the sum list's own, no roster columns) are
-            // never offered.
-            IEnumerable<IFormulaSelection> sums = Enum.GetValues(typeof(eSum)).OfType<eSum>().Where(s => s != eSum.None && Jalbeno.Perso.Einsatzplan.Summen.DienstplanSum.GetSumDescription(s).Length > 0).Select(s => new FormulaSelectionSum(s, this.Department.SumColVisible.IsFlaggedWith(s)));
+            // never offered; a sum of several names is offered once.
+            IEnumerable<IFormulaSelection> sums = Enum.GetValues(typeof(eSum)).OfType<eSum>().Distinct().Where(s => s != eSum.None && Jalbeno.Perso.Einsatzplan.Summen.DienstplanSum.GetSumDescription(s).Length > 0).Select(s => new FormulaSelectionSum(s, this.Department.SumColVisible.IsFlaggedWith(s)));
             // A formula is offered only when both its configuration and the formula itself belong
             // to the Perso module.
             IEnumerable<IFormulaSelection> formulas = ts_evt.BasicCache.GetData_C<ts_DataFormulaConfiguration_C>(ts_BasicData.edFormulaConfiguration).Where(fc => { return fc.Modul.HasFlag(ts_Module.m_Perso) && fc.Formula.Modul.HasFlag(ts_Module.m_Perso); }).Select(fc => new FormulaSelectionFormula(fc, this.Department.FormulaConfigurations.Contains(fc)));

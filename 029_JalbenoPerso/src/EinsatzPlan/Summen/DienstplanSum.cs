@@ -235,7 +235,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
             {
                 case eSum.MoAz:
                     return Properties.Resources.DienstplanSum_MoAz_Description;
-                case eSum.Week:
+                case eSum.WoAz:
                     return Properties.Resources.DienstplanSum_WoAz_Description;
                 case eSum.JahrAz:
                     return Properties.Resources.DienstplanSum_JahrAz_Description;
@@ -243,9 +243,9 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                     return Properties.Resources.DienstplanSum_Urlaub_Description;
                 case eSum.SaTage:
                     return Properties.Resources.DienstplanSum_SaTage_Description;
-                case eSum.Nachtarbeit:
+                case eSum.SoTage:
                     return Properties.Resources.DienstplanSum_SoTage_Description;
-                case eSum.WorkedSundays:
+                case eSum.WorkSo:
                     return Properties.Resources.DienstplanSum_WorkSo_Description;
                 case eSum.Wochenende:
                     return Properties.Resources.DienstplanSum_Wochenende_Description;
@@ -270,27 +270,27 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                 case eSum.GeteilterDienstDW:
                     // This description takes the number of weeks as a format argument, fixed at 2.
                     return string.Format(Properties.Resources.DienstplanSum_GeteilterDienstDW_Description, 2);
-                case eSum.Feiertag:
+                case eSum.Feiertage:
                     return Properties.Resources.DienstplanSum_Feiertage_Description;
                 case eSum.AktUrlaub:
                     return Properties.Resources.DienstplanSum_AktUrlaub_Description;
                 case eSum.ShortFree:
                     return Properties.Resources.DienstplanSum_ShortFree_Description;
-                case eSum.Freizeit:
+                case eSum.FreieTage:
                     return Properties.Resources.DienstplanSum_FreieTage_Description;
-                case eSum.SaldoAzU:
+                case eSum.PlusMinus:
                     return Properties.Resources.DienstplanSum_PlusMinus_Description;
                 case eSum.Doppeldienste:
                     return Properties.Resources.DienstplanSum_Doppeldienste_Description;
                 case eSum.Dreiteiler:
                     return Properties.Resources.DienstplanSum_Dreiteiler_Description;
-                case eSum.Jubilaum:
+                case eSum.Jubilee:
                     return Properties.Resources.DienstplanSum_Jubilee_Description;
                 case eSum.AKDaysBerlin:
                     return Properties.Resources.DienstplanSum_AKDaysBerlin_Description;
-                case eSum.DaysYearDebit:
+                case eSum.YearDebitDays:
                     return Properties.Resources.DienstplanSum_YearDebitDays_Description;
-                case eSum.HoursYearDebit:
+                case eSum.YearDebitHours:
                     return Properties.Resources.DienstplanSum_YearDebitHours_Description;
                 // Unlisted sum kinds have no description and yield an empty string.
                 default:

@@ -65,7 +65,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
 
         public DienstplanSummenListe([NotNull] ts_DataDienstplanArten department, [NotNull] IEnumerable<ts_DataPersContract> contracts,
             IEnumerable<ts_DataZeitkonten> accounts, DateTime untilDate, YearMonth fixFrom = new YearMonth())
-            : this(department, new ts_DataList<ts_DataPersContract>(contracts.ToArray()), accounts.Select(GetEsumByTimeAccount).Where(s => s != eSum.None).Aggregate(eSum.None, (current, s) => (eSum)current.SetFlagg(s)), untilDate, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), false, fixFrom)
+            : this(department, new ts_DataList<ts_DataPersContract>(contracts.ToArray()), accounts.Select(GetEsumByTimeAccount).Where(s => s != eSum._nil).Aggregate(eSum._nil, (current, s) => (eSum)current.SetFlagg(s)), untilDate, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), false, fixFrom)
         {
         }
 
@@ -82,7 +82,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
             m_eintragArt = eintragArt;
             m_contracts = contracts;
 
-            var akSummen = new Enum[] { eSum.Ak, eSum.Mittelschichten, eSum.Nachtschichten, eSum.Fruehschicht, eSum.Spaetschichten, eSum.AkNacht9, eSum.ShiftStarts };
+            var akSummen = new Enum[] { eSum.Ak, eSum.AkTag, eSum.AkNacht, eSum.AkFruh, eSum.AkSpat, eSum.AkNacht9, eSum.ShiftStarts, eSum.AKTag };
             if (summen.IsFlaggedWith(FlagType.Any, akSummen))
             {
                 summen = (eSum)summen.SetFlaggs(akSummen);
@@ -96,7 +96,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
             this.m_sick = ts_evt.BasicCache.GetTimeAccountByformula(ts_DataZeitkonten.eFormula.Krankheit);
 
             // An empty flag set gives no sums to load, so Refresh does nothing.
-            this.m_geladeneSummen = summen != eSum.None
+            this.m_geladeneSummen = summen != eSum._nil
                 ? summen.GetSelectedEnumValues<eSum>().ToArray()
                 : new eSum[0];
 
@@ -135,7 +135,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
         }
 
         /// <summary>
-        /// Maps a time account to the sum column that shows it, or None when its formula has no
+        /// Maps a time account to the sum column that shows it, or _nil when its formula has no
         /// column.
         /// </summary>
         private static eSum GetEsumByTimeAccount(ts_DataZeitkonten account)
@@ -143,7 +143,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
             switch (account.Formula)
             {
                 case ts_DataZeitkonten.eFormula.Ueberstunden:
-                    return eSum.Zeitkonto;
+                    return eSum.Ueberstd;
                 case ts_DataZeitkonten.eFormula.WochenSoll:
                     return eSum.Az;
                 case ts_DataZeitkonten.eFormula.Feiertage:
@@ -175,7 +175,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                 case ts_DataZeitkonten.eFormula.Freizeit:
                     return eSum.Freizeit;
                 default:
-                    return eSum.None;
+                    return eSum._nil;
             }
         }
 
@@ -287,7 +287,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
         {
             var eSum = GetEsumByTimeAccount(account);
             // Accounts without a matching sum return a new SumItem rather than a lookup.
-            return eSum == eSum.None ? new SumItem() : this.m_summen.GetSumOrNew(vertrag, eSum);
+            return eSum == eSum._nil ? new SumItem() : this.m_summen.GetSumOrNew(vertrag, eSum);
         }
 
         /// <summary>
@@ -358,7 +358,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                     new SuSick(this.m_colosePeriods[this.m_sick.YearCloseType], this.PeriodFor(suSpalten), m_eintragArt)
                         .LoadData(this.m_summen, contracts, suSpalten);
                     break;
-                case eSum.Zeitkonto:
+                case eSum.Ueberstd:
                     if (this.m_overtime == null)
                     {
                         return;
@@ -368,7 +368,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                         .LoadData(this.m_summen, contracts, suSpalten);
                     break;
 
-                case eSum.SaTage:
+                case eSum.Anwesenheit:
                     if (this.m_overtime == null)
                     {
                         return;
@@ -398,7 +398,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                         .LoadData(this.m_summen, contracts, suSpalten);
                     break;
 
-                case eSum.Wochenende:
+                case eSum.Weihnachten:
                     if (this.m_overtime == null)
                     {
                         return;
@@ -428,7 +428,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                         .LoadData(this.m_summen, contracts, suSpalten);
                     break;
 
-                case eSum.ShortFree:
+                case eSum.DaysYearCreditByWorkableWeek:
                     if (this.m_free == null)
                     {
                         return;
@@ -484,7 +484,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                         .LoadData(this.m_summen, contracts, suSpalten);
 
                     break;
-                case eSum.AKDaysBerlin:
+                case eSum.AK:
                     ts_DataZeitkonten akday = ts_DataZeitkonten_C.GetAkDayBerlin();
                     if (akday == null)
                     {

@@ -20,13 +20,13 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
 
 		/// <summary>
 		/// Corrections come from the time account with formula dlAnrechnungveraenderbar, and the
-		/// roster total is always stored under Feiertag, whatever sumart the caller passes.
+		/// roster total is always stored under FREE_FORCE, whatever sumart the caller passes.
 		/// </summary>
 		public override void LoadData(SummenMatrix summen, ts_DataPersContract[] contracts, eSum sumart)
 		{
 			MakeDictContractWithKorr(contracts, summen, sumart, ts_DataZeitkonten.eFormula.dlAnrechnungveraenderbar);
 
-			LoadSumData(summen, contracts, eSum.Feiertag, SummenDAL.SumArt.FreeFt);
+			LoadSumData(summen, contracts, eSum.FREE_FORCE, SummenDAL.SumArt.FreeFt);
 		}
 
     }

@@ -24,7 +24,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
         /// </summary>
         public override void LoadData(SummenMatrix summen, ts_DataPersContract[] contracts, eSum sumart)
         {
-            LoadSumData(summen, contracts, eSum.SaTage, SummenDAL.SumArt.SaFrei, true);
+            LoadSumData(summen, contracts, eSum.FREE_SA, SummenDAL.SumArt.SaFrei, true);
         }
 
     }

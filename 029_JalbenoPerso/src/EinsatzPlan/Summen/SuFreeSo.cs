@@ -22,8 +22,8 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
 
         public override void LoadData(SummenMatrix summen, ts_DataPersContract[] contracts, eSum sumart)
         {
-            // The last argument is true only when the requested sum is Wachtau.
-            this.LoadSumData(summen, contracts, sumart, SummenDAL.SumArt.eSummeFreiSonntag, sumart == eSum.Wachtau);
+            // The last argument is true only when the requested sum is SummeFeiertag.
+            this.LoadSumData(summen, contracts, sumart, SummenDAL.SumArt.eSummeFreiSonntag, sumart == eSum.SummeFeiertag);
         }
     }
 }

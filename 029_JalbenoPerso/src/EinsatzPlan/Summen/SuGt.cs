@@ -26,7 +26,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
 		public override void LoadData(SummenMatrix summen, ts_DataPersContract[] contracts, eSum sumart)
 		{
             // Every sum kind other than SUPPLEMENT_TIMEZONE_HOLIDAY loads the weekday supplement.
-            SummenDAL.SumArt sumart2 = sumart == eSum.Fahrpauschale ? SummenDAL.SumArt.SaGtZeitzonenzuschlag : SummenDAL.SumArt.SaGtWerktagszuschlag;
+            SummenDAL.SumArt sumart2 = sumart == eSum.SUPPLEMENT_TIMEZONE_HOLIDAY ? SummenDAL.SumArt.SaGtZeitzonenzuschlag : SummenDAL.SumArt.SaGtWerktagszuschlag;
             LoadSumData(summen, contracts, sumart, sumart2);
 		}
     }

@@ -35,28 +35,28 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                     Sum = lage[i].Morgens,
                     Caption = Resources.SuSchichtlage_Morning,
                 };
-                summen.SetSum(contract, eSum.Fruehschicht, sumItem);
+                summen.SetSum(contract, eSum.SuSchicht_Morning_Einsaetze, sumItem);
                 sumItem = new SumItem
                 {
                     Period = this.Period,
                     Sum = lage[i].Mittags,
                     Caption = Resources.SuSchichtlage_Midday,
                 };
-                summen.SetSum(contract, eSum.Mittelschichten, sumItem);
+                summen.SetSum(contract, eSum.SuSchicht_Midday_Einsaetze, sumItem);
                 sumItem = new SumItem
                 {
                     Period = this.Period,
                     Sum = lage[i].Abends,
                     Caption = Resources.SuSchichtlage_Evening,
                 };
-                summen.SetSum(contract, eSum.Spaetschichten, sumItem);
+                summen.SetSum(contract, eSum.SuSchicht_Evening_Einsaetze, sumItem);
                 sumItem = new SumItem
                 {
                     Period = this.Period,
                     Sum = lage[i].Nachts,
                     Caption = Resources.SuSchichtlage_Night,
                 };
-                summen.SetSum(contract, eSum.Nachtschichten, sumItem);
+                summen.SetSum(contract, eSum.SuSchicht_Night_Einsaetze, sumItem);
                 // Sum of all four counts, the base for the shares. Example: 6, 2, 2, 0 gives 10,
                 // so shares 60, 20, 20 and 0 percent.
                 var prz = lage[i].Morgens + lage[i].Mittags + lage[i].Abends + lage[i].Nachts;
@@ -68,28 +68,28 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                     Sum = 100f / prz * lage[i].Morgens,
                     Caption = Resources.SuSchichtlage_Morning,
                 };
-                summen.SetSum(contract, eSum.FruehschichtvH, sumItem);
+                summen.SetSum(contract, eSum.SuSchicht_Morning_Einsaetze_Prz, sumItem);
                 sumItem = new SumItem
                 {
                     Period = this.Period,
                     Sum = 100f / prz * lage[i].Mittags,
                     Caption = Resources.SuSchichtlage_Midday,
                 };
-                summen.SetSum(contract, eSum.MittelschichtvH, sumItem);
+                summen.SetSum(contract, eSum.SuSchicht_Midday_Einsaetze_Prz, sumItem);
                 sumItem = new SumItem
                 {
                     Period = this.Period,
                     Sum = 100f / prz * lage[i].Abends,
                     Caption = Resources.SuSchichtlage_Evening,
                 };
-                summen.SetSum(contract, eSum.SpaetschichtenvH, sumItem);
+                summen.SetSum(contract, eSum.SuSchicht_Evening_Einsaetze_Prz, sumItem);
                 sumItem = new SumItem
                 {
                     Period = this.Period,
                     Sum = 100f / prz * lage[i].Nachts,
                     Caption = Resources.SuSchichtlage_Night,
                 };
-                summen.SetSum(contract, eSum.NachtschichtenvH, sumItem);
+                summen.SetSum(contract, eSum.SuSchicht_Night_Einsaetze_Prz, sumItem);
             }
         }
         /// <summary>

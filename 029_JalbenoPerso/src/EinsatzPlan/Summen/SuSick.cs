@@ -20,13 +20,13 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
 
         /// <summary>
         /// Corrections come from the time account with formula drWeiterbildung, and roster values
-        /// from the SickDays query are stored under Krank, whatever sumart is passed.
+        /// from the SickDays query are stored under SICK, whatever sumart is passed.
         /// </summary>
         public override void LoadData(SummenMatrix summen, ts_DataPersContract[] contracts, eSum sumart)
         {
             MakeDictContractWithKorr(contracts, summen, sumart, ts_DataZeitkonten.eFormula.drWeiterbildung);
 
-            LoadSumData(summen, contracts, eSum.Krank, SummenDAL.SumArt.SickDays);
+            LoadSumData(summen, contracts, eSum.SICK, SummenDAL.SumArt.SickDays);
         }
 
     }

@@ -134,7 +134,7 @@ namespace Jalbeno.Perso.Forms.Commands
                 List<ts_DataPersContract> contracts = (from c in contractGroup select c.Contract).ToList<ts_DataPersContract>();
                 // Loads only the tour period, the affected staff and the tour bonuses, so the
                 // managers below see just these.
-                dienstplanManager.LoadData(period, eintragArt, tour.StartDate, eSum.Az, dienstplanManager.Department.FormulaConfigurations, from c in contracts select c.ContractPerso, bonuses);
+                dienstplanManager.LoadData(period, eintragArt, tour.StartDate, eSum.Stunden, dienstplanManager.Department.FormulaConfigurations, from c in contracts select c.ContractPerso, bonuses);
                 foreach (DateTime day in period.Days)
                 {
                     ZulagenManager zulagenManager = dienstplanManager.GetZulagenManager(day);

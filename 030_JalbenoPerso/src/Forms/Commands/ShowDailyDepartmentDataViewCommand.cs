@@ -35,7 +35,7 @@ namespace Jalbeno.Perso.Forms.Commands
             DateTime dateTime = this.period.Start;
             DienstplanManager manager = new DienstplanManager(this.m_department);
             // Unlike the bonus command, no formula configurations are passed here.
-            manager.LoadData(this.period, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), this.period.Start, eSum.Az, null, this.m_contracts, this.m_bonuses);
+            manager.LoadData(this.period, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), this.period.Start, eSum.Stunden, null, this.m_contracts, this.m_bonuses);
 
             // Shows all activities regardless of stage or visibility, so the day view sees
             // everything the department could work on.

@@ -19,7 +19,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 		/// Sums listed here never appear in the Sums dictionary, so they can neither be shown nor
 		/// stored as chosen.
 		/// </summary>
-		private static readonly eSum[] NotShownSums = new[] { eSum.None, eSum.ArbeitsplanSumme, eSum.Freizeit };
+		private static readonly eSum[] NotShownSums = new[] { eSum.UnbezStdEnd, eSum.Tagessoll, eSum.UnbezStdBegin, eSum.Cache, eSum.FreeDayPool };
 
 		/// <summary>
 		/// Only the chosen configuration ids are serialized; the dictionary is rebuilt from the

@@ -481,7 +481,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 			// contracts are passed to LoadData but do not set these types.
 			m_manager = new DienstplanManager(m_persoContracts.First().Arbeitsbereich.DienstplanArten);
 			m_manager.ValidationError += m_dm_ValidationError;
-			m_manager.LoadData(m_period, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), m_period.End.GetLastWeekday(DayOfWeek.Monday), eSum.Az, null, m_persoContracts);
+			m_manager.LoadData(m_period, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), m_period.End.GetLastWeekday(DayOfWeek.Monday), eSum.Range, null, m_persoContracts);
 			
 			InitializeGridColumns();
 

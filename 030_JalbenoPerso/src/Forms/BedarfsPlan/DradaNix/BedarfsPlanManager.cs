@@ -96,7 +96,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
             m_rosterManager = new DienstplanManager(department) { UseArbeitsbreichsfilter = true };
             // The roster must be loaded before ReloadTasks and GetNodeItems, because GetNodeItems
             // builds one node per contract of this roster manager.
-            m_rosterManager.LoadData(period, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), period.Start, eSum.Az, null);
+            m_rosterManager.LoadData(period, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), period.Start, eSum.Total, null);
             m_rosterManager.ValidationError += new ValidationErrorEventHandler(m_rosterManager_ValidationError);
 
             // ReloadTasks runs after m_stages is set, so tasks are limited to the stages of the

@@ -164,9 +164,9 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
 
         private void InitializeLookupEditorsDataSources()
         {
-            // Only one sum, Zeitkonto, is offered, labelled with its description.
-            m_sums = new List<KeyValuePair<eSum, string>> { new KeyValuePair<eSum, string>(Jalbeno.DataClasses.Perso.eSum.Zeitkonto,
-                                                            Jalbeno.Perso.Einsatzplan.Summen.DienstplanSum.GetSumDescription(Jalbeno.DataClasses.Perso.eSum.Zeitkonto)) };
+            // Only one sum, Übernahme_Dienstplan, is offered, labelled with its description.
+            m_sums = new List<KeyValuePair<eSum, string>> { new KeyValuePair<eSum, string>(Jalbeno.DataClasses.Perso.eSum.Übernahme_Dienstplan,
+                                                            Jalbeno.Perso.Einsatzplan.Summen.DienstplanSum.GetSumDescription(Jalbeno.DataClasses.Perso.eSum.Übernahme_Dienstplan)) };
 
             m_comparisonOperators = ts_Tools.EnumToList<ComparisonPredicate>();
         }
@@ -233,8 +233,8 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
         {
             bindingSource.EndEdit();
 
-            // eSum.None means no sum was chosen. The check reads the bound property after EndEdit.
-            if (m_configuration.ValidatingSum == eSum.None)
+            // eSum.NULL means no sum was chosen. The check reads the bound property after EndEdit.
+            if (m_configuration.ValidatingSum == eSum.NULL)
                 return OperationResult.Failed(Resources.DutyRosterSumValueValidationRuleConfigurationEditor_NoSumSelected);
 
             return OperationResult.Succeeded();
