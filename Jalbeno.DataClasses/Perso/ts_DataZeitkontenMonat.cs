@@ -97,34 +97,56 @@ namespace Jalbeno.DataClasses.Perso
             /// <summary>No kind (not stored).</summary>
             None = -1,
             /// <summary>The value of the month closing.</summary>
+            [System.ComponentModel.Description("Month closing")]
             Abgerechnet = 0,
             /// <summary>A value computed by a year or cast closing.</summary>
+            [System.ComponentModel.Description("Automatic")]
             Automatik = 1,
             /// <summary>A pay-out before the factor of the column.</summary>
+            [System.ComponentModel.Description("Pay-out before the factor")]
             AuszahlungVor = 2,
             /// <summary>A pay-out after the factor of the column (booked negative).</summary>
+            [System.ComponentModel.Description("Pay-out after the factor")]
             AuszahlungNachFormel = 3,
+            [System.ComponentModel.Description("Correction")]
             Korrektur = 4,
+            [System.ComponentModel.Description("Carry-forward")]
             Uebertrag = 5,
+            [System.ComponentModel.Description("Year closing")]
             Yearcloser = 6,
+            [System.ComponentModel.Description("Anniversary")]
             Jubiläum = 7,
+            [System.ComponentModel.Description("Transfer")]
             TransferTravelTime = 8,
+            [System.ComponentModel.Description("Month entry")]
             Monatsangabe = 9,
+            [System.ComponentModel.Description("Calculation")]
             Berechnung = 10,
+            [System.ComponentModel.Description("Pay-out")]
             Ausgabe = 11,
+            [System.ComponentModel.Description("Manual")]
             Manuell = 12,
+            [System.ComponentModel.Description("Edited")]
             EDIT = 13,
+            [System.ComponentModel.Description("Effective wage")]
             LohnEffektiv = 14,
+            [System.ComponentModel.Description("Wage supplement")]
             LohnZulage = 15,
+            [System.ComponentModel.Description("Balance")]
             Balance = 16,
+            [System.ComponentModel.Description("Corrected balance")]
             CorrectedBalance = 17,
+            [System.ComponentModel.Description("Manual correction")]
             ManualCorrection = 18,
+            [System.ComponentModel.Description("Bank holiday")]
             BankHoliday = 19,
             /// <summary>The target of a year (the debit the staff member owes).</summary>
+            [System.ComponentModel.Description("Target of the year")]
             JahresSoll = 20,
             /// <summary>A value entered by hand on a contract (part 023's name of Manuell).</summary>
             Manual = Manuell,
             /// <summary>An equalization entered on a contract (part 023).</summary>
+            [System.ComponentModel.Description("Equalization")]
             Equalization = 21,
             Unset = None,
             FreieText = Automatik,

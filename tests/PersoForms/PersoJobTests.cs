@@ -166,11 +166,30 @@ namespace Jalbeno.Tests.PersoForms
                     MenuItem(window, "mainmenu.export.showexportwagedatadialog").PerformClick();
                 });
                 string file = System.IO.Directory.GetFiles(folder).Single();
-                Assert.Contains(";Sickness;Abgerechnet;RT;Roster, Paul;R-1", System.IO.File.ReadAllText(file));
+                Assert.Contains(";Sickness;Month closing;RT;Roster, Paul;R-1", System.IO.File.ReadAllText(file));
                 System.IO.Directory.Delete(folder, true);
                 db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
                 db.ExecuteNonQuery("DELETE FROM WageDataExportProfile WHERE WageDataExportProfileID = @p0", Key);
                 DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
+        public void TimeAccountsPerMonthOfferTheKindsOfValuesInWords()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData(Key);
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenView<Jalbeno.Perso.Forms.Verwaltung.frmZeitkontenMonat>(window, "mainmenu.closings.showtimeaccountsview");
+                    var type = (DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single();
+                    var kinds = ((IEnumerable<KeyValuePair<ts_DataZeitkontenMonat.eZmType, string>>)type.Properties.DataSource).Select(k => k.Value).ToList();
+                    Assert.Equal("Automatic", type.Text);
+                    Assert.Contains("Pay-out before the factor", kinds);
+                    Assert.Contains("Carry-forward", kinds);
+                });
+                DeleteRosterData(ts_evt.aktConnection);
             });
         }
 
