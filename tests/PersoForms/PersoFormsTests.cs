@@ -168,6 +168,8 @@ namespace Jalbeno.Tests.PersoForms
                 db.ExecuteNonQuery("INSERT INTO YearCloseType (YearCloseTypeId, Name) VALUES (@p0, 'Roster year')", Key);
                 db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, YearCloseTypeId) VALUES (@p0, 'Overtime', @p1, @p0)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.Ueberstunden);
                 db.ExecuteNonQuery("INSERT INTO Jahresabschluss (DienstplanArtenID, YearCloseTypeId, VonJahr, VonMonat, BisJahr, BisMonat) VALUES (@p0, @p0, @p1, 1, @p2, 12)", Key, DateTime.Today.Year - 1, DateTime.Today.Year + 1);
+                // A week before, a duty of the early shift's type with its times.
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, AZTNr1) VALUES (@p0, @p1, 0, @p2, @p3, @p0)", Key, DateTime.Today.AddDays(-7), DateTime.Today.AddDays(-7).AddHours(6), DateTime.Today.AddDays(-7).AddHours(14));
                 ts_evt.BasicCache.Clear();
                 List<string> offered = null;
                 string shown = null;
@@ -186,9 +188,9 @@ namespace Jalbeno.Tests.PersoForms
                     Items(((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items).Single(i => i.Name == "tsActionOptionsSumCols").PerformClick();
                     shown = string.Join("|", Enumerable.Range(1, column - 1).Where(c => grid.Cols[c].Visible).Select(c => Convert.ToString(grid[row, c])));
                 });
-                // Each sum is offered once, by its description; the one chosen shows beside the person: the early shift applied.
+                // Each sum is offered once, by its description; the one chosen shows beside the person: the early shift applied and the typed one.
                 Assert.Equal(offered.Distinct().Count(), offered.Count(o => o.Length > 0));
-                Assert.Equal("1.0", shown);
+                Assert.Equal("2.0", shown);
                 DeleteRosterData(db);
             });
         }

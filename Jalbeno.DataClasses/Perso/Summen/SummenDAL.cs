@@ -57,7 +57,7 @@ namespace Jalbeno.DataClasses.Perso.Summen
                 foreach (ts_DataDienstplanEintrag entry in contractEntries)
                 {
                     ts_DataDienstplanArten department = entry.Vertrag.ContractPerso == null || entry.Vertrag.ContractPerso.Arbeitsbereich == null ? null : entry.Vertrag.ContractPerso.Arbeitsbereich.DienstplanArten;
-                    foreach (WorkShift shift in entry.GetWorkShifts().Where(s => s.Period != null && s.AbsentShift == null))
+                    foreach (WorkShift shift in entry.GetWorkShifts().Where(s => s.Period != null && (s.AbsentShift == null || !s.AbsentShift.IsAbsend)))
                     {
                         TimeSpan start = shift.Period.Value.Start.TimeOfDay;
                         if (start >= Limit(department == null ? null : department.NightShiftBegin, 22) || start < Limit(department == null ? null : department.MorningShiftBegin, 5))
