@@ -27,8 +27,8 @@ namespace Jalbeno.Core.Settings
         /// <summary>Stores the setting of the logged-in user under the section and key of info.</summary>
         void SetUserSetting<T>(SettingsInfo info, T value);
 
-        /// <summary>The current user's setting stored under the [SettingsInfo] of T; a new T when none is stored and createNew is set, else null.</summary>
-        T GetUserSetting<T>(bool createNew) where T : class, new();
+        /// <summary>The current user's setting stored under the [SettingsInfo] of T; without one the global setting when useGlobalDefault, else null.</summary>
+        T GetUserSetting<T>(bool useGlobalDefault) where T : class, new();
 
         /// <summary>The current user's setting stored under the [SettingsInfo] of T; the given default when none is stored.</summary>
         T GetUserSetting<T>(T defaultValue) where T : class;

@@ -19,10 +19,11 @@ namespace Jalbeno.Core.Settings
             ts_DataSetting_C.SetGlobalSetting(info.Section, info.Key, value);
         }
 
-        public T GetUserSetting<T>(bool createNew) where T : class, new()
+        public T GetUserSetting<T>(bool useGlobalDefault) where T : class, new()
         {
             DataClasses.AttributeClasses.SettingsInfoAttribute info = GetSettingsInfo(typeof(T));
-            return ts_DataSetting_C.GetUserSetting<T>(info.Section, info.Key, null) ?? (createNew ? new T() : null);
+            T global = useGlobalDefault ? ts_DataSetting_C.GetGlobalSetting<T>(info.Section, info.Key, null) : null;
+            return ts_DataSetting_C.GetUserSetting(info.Section, info.Key, global);
         }
 
         public T GetUserSetting<T>(T defaultValue) where T : class

@@ -270,20 +270,12 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Working time', @p1)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.WORK);
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Report test layout')", Key);
                 ts_evt.aktConnection.ExecuteNonQuery("UPDATE PersoParameter SET RapportID = @p0 WHERE PersoParameterID = @p0", Key);
-                ts_evt.BasicCache.Clear();
-                ts_evt.aktConnection.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)Jalbeno.DataClasses.Perso.DienstplanArtenPermission.Show);
-                // The contracts as a tree (Mono's ListBox fails binding the sorted list).
-                Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().SetUserSetting(new Jalbeno.Core.Settings.SettingsInfo { Section = "DepartmentPrintSettings", Key = "ContractSelection" },
-                    new tsCtrlSelectPersDepartment.DepartmentSelectionSettings { TreeListType = tsCtrlSelectPersDepartment.TreeList.Tree });
                 WithMainWindow(shell, window =>
                 {
-                    var view = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>(window, "mainmenu.output.showpersoreportsview");
-                    var preview = (C1.Win.C1Preview.C1PrintPreviewControl)view.Controls.Find("c1PrintPreviewControl1", true).Single();
+                    var preview = OpenReports(window, out var refresh);
                     Assert.Null(preview.Document);
-                    // The test person's contract checked, then the selection refreshed: the preselected time sheet shows the department and the person.
-                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
-                    var selection = (ToolStrip)view.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single();
-                    selection.Items["btnRefresh"].PerformClick();
+                    // The selection refreshed: the preselected time sheet shows the department and the person.
+                    refresh.PerformClick();
                     var texts = Jalbeno.Tests.Chor.PersonsReportTests.Texts(((C1.C1Preview.C1PrintDocument)preview.Document).Body).ToList();
                     Assert.Equal(new[] { "Time sheet", "Roster test department", "Paul Roster" }, new[] { texts[0], texts[4], texts[5] });
                 });
@@ -292,6 +284,54 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Zeitkonten WHERE ZeitKtoNr = @p0", Key);
             });
         }
+
+        /// <summary>The Perso reports view from its menu on the department (its reports may be shown), on the report of the name if given, with the test person's contract checked; its preview and the selection's refresh button.</summary>
+        internal static C1.Win.C1Preview.C1PrintPreviewControl OpenReports(Form window, out ToolStripItem refresh, string report = null)
+        {
+            ts_evt.BasicCache.Clear();
+            ts_evt.aktConnection.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)Jalbeno.DataClasses.Perso.DienstplanArtenPermission.Show);
+            // The contracts as a tree (Mono's ListBox fails binding the sorted list).
+            Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().SetUserSetting(new Jalbeno.Core.Settings.SettingsInfo { Section = "DepartmentPrintSettings", Key = "ContractSelection" },
+                new tsCtrlSelectPersDepartment.DepartmentSelectionSettings { TreeListType = tsCtrlSelectPersDepartment.TreeList.Tree });
+            var view = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmPrint>(window, "mainmenu.output.showpersoreportsview");
+            var reports = (TreeView)view.Controls.Find("tvRapport", true).Single();
+            if (report != null)
+                reports.SelectedNode = reports.Nodes.Find(report, true).Single();
+            ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
+            refresh = ((ToolStrip)view.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"];
+            return (C1.Win.C1Preview.C1PrintPreviewControl)view.Controls.Find("c1PrintPreviewControl1", true).Single();
+        }
+
+        [Fact]
+        public void AbsenceAccountsReportWithoutStoredSettingsListsTheAccountsAndShowsTheCheckedOne()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'AbsencesAccountsReport'");
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Holiday', @p1)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.Urlaub);
+                db.ExecuteNonQuery("INSERT INTO AZTypen (AZTNr, Name, KurzBez, ZeitKtoNr, IsAbsend) VALUES (@p0, 'Leave', 'L', @p1, TRUE)", Key + 1, Key);
+                string[] accounts = null;
+                List<string> texts = null;
+                WithMainWindow(shell, window =>
+                {
+                    // Output > Person reports > "Absence accounts": its settings list the absences' account; the account checked, the selection refreshed.
+                    var preview = OpenReports(window, out var refresh, "Absence accounts");
+                    var list = (CheckedListBox)window.Controls.Find("clbAccounts", true).Single();
+                    accounts = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                    list.SetItemChecked(0, true);
+                    refresh.PerformClick();
+                    texts = Jalbeno.Tests.Chor.PersonsReportTests.Texts(((C1.C1Preview.C1PrintDocument)preview.Document).Body).ToList();
+                });
+                Assert.Equal(new[] { "Holiday" }, accounts);
+                Assert.StartsWith("Absence accounts of Paul Roster", texts[0]);
+                Assert.Contains("Holiday", texts);
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'AbsencesAccountsReport'");
+                DeleteRosterData(db);
+            });
+        }
+
         [Fact]
         public void OptionsPageSavesTheRosterSettings()
         {

@@ -63,7 +63,7 @@ namespace Jalbeno.Perso.Report
             this.chkUseBrokenCountAlgorithm.Name = "chkUseBrokenCountAlgorithm";
             this.chkUseBrokenCountAlgorithm.Size = new System.Drawing.Size(233, 17);
             this.chkUseBrokenCountAlgorithm.TabIndex = 18;
-            this.chkUseBrokenCountAlgorithm.Text = "veraltete (fehlerhafte) Zählweise verwenden";
+            this.chkUseBrokenCountAlgorithm.Text = "Use the old (faulty) way of counting";
             this.toolTip.SetToolTip(this.chkUseBrokenCountAlgorithm, resources.GetString("chkUseBrokenCountAlgorithm.ToolTip"));
             this.chkUseBrokenCountAlgorithm.UseVisualStyleBackColor = true;
             // 
