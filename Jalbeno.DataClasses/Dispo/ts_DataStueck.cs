@@ -218,6 +218,11 @@ namespace Jalbeno.DataClasses.Dispo
             get { return Originaltitel; }
         }
 
+        public override string ToString()
+        {
+            return Titel;
+        }
+
         /// <summary>The cost unit of the production bookable on the day (the cached instance); null when there is none.</summary>
         public ts_DataCostUnit GetCostUnitForDay(DateTime day)
         {
