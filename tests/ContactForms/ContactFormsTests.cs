@@ -201,17 +201,17 @@ namespace Jalbeno.Tests.ContactForms
         }
 
         /// <summary>
-        /// Two persons of a group whose contact lists the login may see (Ada with a phone and a mobile), a phone list made by
-        /// the wizard and owned by the group, and the address list of the output menu with that plan chosen: the work runs
+        /// Two persons of a group whose contact lists the login may see (Ada with a phone and a mobile), Cleo of a second group,
+        /// a phone list made by the wizard and owned by the first group, and the address list of the output menu with that plan chosen: the work runs
         /// on its view and its plan selection.
         /// </summary>
         private static void WithAddressPlanReport(Action<TsDocumentPreviewView, DevExpress.XtraEditors.LookUpEdit> work)
         {
             TsDBA db = StartWithoutTestRows(new RecordingMessageService(), out IShell shell);
-            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE), (836002, 'Second plan group', 0, FALSE, TRUE)");
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
                 db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
-            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, GruppeID) VALUES (836001, 'Ada', 'Planner', 'Planner, Ada', 836001), (836002, 'Ben', 'Planner', 'Planner, Ben', 836001)");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, GruppeID) VALUES (836001, 'Ada', 'Planner', 'Planner, Ada', 836001), (836002, 'Ben', 'Planner', 'Planner, Ben', 836001), (836003, 'Cleo', 'Planner', 'Planner, Cleo', 836002)");
             db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsCommercial) VALUES (836001, 'Telefon', 1, FALSE), (836002, 'Mobil', 4, FALSE)");
             db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (836001, 836001, 836001, '030 123'), (836002, 836001, 836002, '0170 456')");
             ts_evt.BasicCache.Clear();
@@ -233,12 +233,17 @@ namespace Jalbeno.Tests.ContactForms
             DeleteTestRows(db);
         }
 
+        /// <summary>The rows of the report's document, their cells' texts joined by "|".</summary>
+        private static IEnumerable<string> Rows(TsDocumentPreviewView view)
+        {
+            return view.Report.GetDocument().Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
+                .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<Jalbeno.Framework.Document.IElement>().Select(t => t.Text)))));
+        }
+
         [Fact]
         public void AddressPlanReportOfTheOutputMenuRendersTheChosenPlanOfThePersonsOfItsOwnerGroup()
         {
-            string[] result = Result(() => WithAddressPlanReport((view, plans) =>
-                Hand(new[] { view.ShowDocument().ToString() }.Concat(view.Report.GetDocument().Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.OfType<Jalbeno.Framework.Document.RowElement>())
-                    .Select(r => string.Join("|", r.Cells.OfType<Jalbeno.Framework.Document.CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<Jalbeno.Framework.Document.IElement>().Select(t => t.Text)))))).ToArray())));
+            string[] result = Result(() => WithAddressPlanReport((view, plans) => Hand(new[] { view.ShowDocument().ToString() }.Concat(Rows(view)).ToArray())));
 
             Assert.Equal(new[] { "True", "Title|First name|Last name|Phone (private)|Phone (business)|Mobile", "|Ada|Planner|030 123||0170 456 \\n", "|Ben|Planner|||" }, result);
         }
@@ -258,6 +263,39 @@ namespace Jalbeno.Tests.ContactForms
             }));
 
             Assert.Equal(new[] { "frmAddressPlanSettings firstname,address.city,detail.birthplace" }, result);
+        }
+
+        [Fact]
+        public void AddressPlanSettingsStoreTheOwnerGroupsCheckedOnTheFilterPageAndTheReportRendersTheirPersons()
+        {
+            string[] result = Result(() => WithAddressPlanReport((view, plans) =>
+            {
+                var reopened = new List<string>();
+                // The owner group tree of the settings dialog, on its Filter page as the user opens it.
+                Func<Form, TreeView> owners = settings =>
+                {
+                    Find<TabControl>(settings, "tbctrl").SelectedTab = Find<TabPage>(settings, "tbPageFilter");
+                    return Find<TreeView>(Find<Control>(settings, "ownerGroupTreeView"));
+                };
+                var edit = plans.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Tag is ButtonKind && (ButtonKind)b.Tag == ButtonKind.EditItem);
+                WhenShown<Jalbeno.Contact.Forms.frmAddressPlanSettings>(settings =>
+                {
+                    owners(settings).Nodes.Find("Second plan group", false).Single().Checked = true;
+                    Find<Button>(settings, "btnOK").PerformClick();
+                });
+                plans.PerformClick(edit);
+                WhenShown<Jalbeno.Contact.Forms.frmAddressPlanSettings>(settings =>
+                {
+                    reopened.AddRange(owners(settings).Nodes.Cast<TreeNode>().Where(n => n.Checked).Select(n => n.Name));
+                    Find<Button>(settings, "btnOK").PerformClick();
+                });
+                plans.PerformClick(edit);
+                view.ShowDocument();
+                Hand(string.Join(",", new ts_DataAddressPlan_C(ts_evt.aktConnection).Single(p => p.Name == "Contact forms test").Settings.OwnerGroups), string.Join(",", reopened),
+                     string.Join(",", Rows(view).Select(r => r.Split('|')[1])));
+            }));
+
+            Assert.Equal(new[] { "Address plan group,Second plan group", "Address plan group,Second plan group", "First name,Ada,Ben,Cleo" }, result);
         }
 
         [Fact]

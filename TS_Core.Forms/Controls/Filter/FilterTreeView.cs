@@ -20,6 +20,7 @@ namespace Jalbeno.Core.Controls.Filter
             ShowBorder = true;
             m_tree.AfterCheck += (s, e) => OnTreeViewAfterSelect();
             m_tree.AfterCheck += (s, e) => { if (TreeViewAfterCheck != null) TreeViewAfterCheck(this, System.EventArgs.Empty); };
+            m_tree.AfterCheck += (s, e) => { if (ActiveNodeNamesChanged != null) ActiveNodeNamesChanged(this, System.EventArgs.Empty); };
             m_tree.AfterSelect += (s, e) => OnTreeViewAfterSelect();
             m_tree.AfterCheck += (s, e) =>
             {
@@ -39,6 +40,9 @@ namespace Jalbeno.Core.Controls.Filter
 
         /// <summary>Raised when a node is checked or unchecked.</summary>
         public event System.EventHandler TreeViewAfterCheck;
+
+        /// <summary>Raised when a node is checked or unchecked: a binding to ActiveNodeNames takes its value then.</summary>
+        public event System.EventHandler ActiveNodeNamesChanged;
 
         private void OnTreeViewAfterSelect()
         {

@@ -65,7 +65,6 @@ namespace Jalbeno.Contact.Forms
             m_serializerService = Dependency.Resolve<IConverterFieldSettingsSerializerService>();
             m_conditionSerializer = Dependency.Resolve<IConverterConditionSerializerService>();
             m_colorService = Dependency.Resolve<IColorService>();
-            InitializeDataBindings();
             FormClosing += frmAddressPlanSetings_FormClosing;
         }
 
@@ -123,6 +122,9 @@ namespace Jalbeno.Contact.Forms
         private void InitializeDataBindings()
         {
             bsAddressPlan.DataSource = typeof (ts_DataAddressPlan);
+            // Mono binds a member path (Settings.OwnerGroups) to the item the binding source holds
+            // when the binding is made, so the plan is added before the bindings.
+            bsAddressPlan.Add(Plan);
 
             txtName.DataBindings.Add("Text", bsAddressPlan, "Name");
             txtHeader.DataBindings.Add("Text", bsAddressPlan, "Header");
@@ -171,7 +173,7 @@ namespace Jalbeno.Contact.Forms
 
             ficBase.DataBindings.Add("Value", bsAddressPlan, "Settings.FontInfo");
 
-            ownerGroupTreeView.DataBindings.Add("ActiveNodeNames", bsAddressPlan, "Settings.OwnerGroups");
+            ownerGroupTreeView.DataBindings.Add("ActiveNodeNames", bsAddressPlan, "Settings.OwnerGroups", true, DataSourceUpdateMode.OnPropertyChanged);
         }
 
         private void InitializeGrids()
@@ -660,7 +662,7 @@ namespace Jalbeno.Contact.Forms
 
             // The plan must be in the binding source before the grids and ShowData run, because
             // they read bsAddressPlan.Current.
-            bsAddressPlan.Add(Plan);
+            InitializeDataBindings();
 
             // The groupings on offer depend on the cast selection. The data source is assigned
             // here, after the plan is known, and the binding was already set up in
