@@ -15,6 +15,7 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>Whether a document still holds after later ones (those based on it may replace it).</summary>
         public enum ts_ValidityStatus
         {
+            [System.ComponentModel.Description("No change")]
             NoChange = 0,
             Valid = 1,
             Invalid = 2,

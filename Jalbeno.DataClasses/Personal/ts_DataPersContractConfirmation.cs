@@ -146,11 +146,14 @@ namespace Jalbeno.DataClasses.Personal
         {
             Contract = 0,
             Request = 1,
+            [System.ComponentModel.Description("Forms of contract")]
             FormsOfContract = 2,
             Cancellation = 3,
             Confirmation = 4,
+            [System.ComponentModel.Description("Confirmation ex works")]
             ConfirmationExWork = 5,
             Reminder = 6,
+            [System.ComponentModel.Description("Confirmation of proposed dates")]
             ProposedDatesContractConfirmation = 7,
             Addition = 8
         }

@@ -177,8 +177,9 @@ namespace Jalbeno.DataClasses.Personal
                 case PersonFilter.SortBy.Fullname:
                     return "t.Vorname, t.Nachname";
                 case PersonFilter.SortBy.Category:
+                    return "(SELECT c.ContactCategoryName FROM ContactCategory c WHERE c.ContactCategoryID = t.ContactCategoryId)";
                 case PersonFilter.SortBy.SortCategory:
-                    return "t.ContactCategoryId";
+                    return "(SELECT c.Sort FROM ContactCategory c WHERE c.ContactCategoryID = t.ContactCategoryId)";
                 case PersonFilter.SortBy.Sex:
                     return "t.GeschlechtMW";
                 default:

@@ -111,10 +111,13 @@ namespace Jalbeno.DataClasses.Plan
         public enum GroupingEnum
         {
             None = 0,
+            [System.ComponentModel.Description("By first letter of last name")]
             ByName = 1,
             FirstLetterOfLastName = ByName,
+            [System.ComponentModel.Description("By contact category")]
             ByContactCategory = 2,
             Category = ByContactCategory,
+            [System.ComponentModel.Description("By contact category order")]
             ByContactCategorySort = 3,
             SortCategory = ByContactCategorySort,
             ByWorkarea = 4,
