@@ -19,6 +19,9 @@ namespace Jalbeno.Core.Controls.Filter
         /// <summary>Raised after the user (or the code) checked or unchecked a node.</summary>
         public event EventHandler TreeViewAfterCheck;
 
+        /// <summary>Raised after a node was checked or unchecked: a binding to ActiveNodeNames takes its value then.</summary>
+        public event EventHandler ActiveNodeNamesChanged;
+
         public ctrlTreeView()
         {
             Controls.Add(treeView);
@@ -33,6 +36,8 @@ namespace Jalbeno.Core.Controls.Filter
                 m_checking = false;
                 if (TreeViewAfterCheck != null)
                     TreeViewAfterCheck(this, EventArgs.Empty);
+                if (ActiveNodeNamesChanged != null)
+                    ActiveNodeNamesChanged(this, EventArgs.Empty);
             };
         }
 
