@@ -25,7 +25,8 @@ namespace Jalbeno.Tests.Chor
     {
         /// <summary>
         /// The chorus department with its collective, the chorus members Aida Verdi and Otello Moor (both default cast of the
-        /// role Chorus of Aida), a matinee and an evening performance of Aida on 5 March 2053 cast with the collective, Aida Verdi ill on 4 March and a sum of her duties.
+        /// role Chorus of Aida), a matinee and an evening performance of Aida on 5 March 2053 cast with the collective, Aida Verdi ill on 4 March and a sum of her duties;
+        /// the orchestra department Staatsorchester, which has no sums.
         /// </summary>
         private static void InsertPlanData(TsDBA db)
         {
@@ -33,10 +34,10 @@ namespace Jalbeno.Tests.Chor
                                                 "Buehne:Nr", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId",
                                                 "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "PersStatus:PersNr", "StatusTyp:StatusID", "FormulaConfiguration:FormulaConfigurationId", "Personal:PersNr");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (853001, 'Aida', 'Verdi', 'Verdi, Aida'), (853002, '', 'Chorus', 'Chorus'), (853003, 'Otello', 'Moor', 'Moor, Otello')");
-            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (853001, 'Chorus', @p0, TRUE, TRUE)", (int)ts_Module.Choir);
-            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (853001, @p0, 853001, @p1, @p2)",
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (853001, 'Chorus', @p0, TRUE, TRUE), (853002, 'Orchestra', @p1, TRUE, TRUE)", (int)ts_Module.Choir, (int)ts_Module.Orchestra);
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (853001, @p0, 853001, @p1, @p2), (853002, @p0, 853002, @p1, @p2)",
                 db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Dispo, (int)GroupRight.Write);
-            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (853001, 'Chorus', 853001)");
+            db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, GruppeID) VALUES (853001, 'Chorus', 853001), (853002, 'Staatsorchester', 853002)");
             db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (853001, 'Sopranos', 853001)");
             db.ExecuteNonQuery("INSERT INTO DepartmentCollective (DepartmentCollectiveID, DienstplanArtenID, PersNr) VALUES (853001, 853001, 853002)");
             db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul) VALUES (853001, 'Permanent', @p0, @p1)", (int)ts_DataPersContractType.ts_VArt.Dauervertrag, (int)ts_Module.Choir);
@@ -116,6 +117,37 @@ namespace Jalbeno.Tests.Chor
             }));
 
             Assert.Equal(new[] { "True Fill True", "Functions,Cast by collective,Excel", "853001,853003", "853001,853003", "853001,853003", "K", "2" }, result);
+        }
+
+        /// <summary>
+        /// The planner in the week of the performances switches from the chorus, whose sum column stands before the days, to the
+        /// orchestra, which has none, and back: each time the grid shows its department's sum columns and the seven days' headers.
+        /// </summary>
+        [Fact]
+        public void PlannerSwitchesBetweenChorusWithSumsAndOrchestra()
+        {
+            string[] result = Result(() => Guarded(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Chor, JalbenoProduct.Artistic, JalbenoProduct.Orchester });
+                DesignUtilities.InDesignMode = false;
+                InsertPlanData(ts_evt.aktConnection);
+                var results = new System.Collections.Generic.List<string>();
+                WithMainWindow(shell, window =>
+                {
+                    Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview").PerformClick();
+                    var view = Find<frmMABesetzung>(window, "frmMABesetzung");
+                    var grid = Find<C1FlexGrid>(view, "fg");
+                    Find<Jalbeno.Framework.Forms.KWMonthPicker>(view, "kwMonthPicker1").Value = new DateTime(2053, 3, 3);
+                    foreach (string department in new[] { "Chorus", "Staatsorchester", "Chorus" })
+                    {
+                        ((ToolStripDropDownButton)Find<ToolStrip>(view, "tsActions").Items["tsActionsDivision"]).DropDownItems[department].PerformClick();
+                        results.Add(Enumerable.Range(0, grid.Cols.Count).Count(c => Equals(grid.GetData(0, c), "Duties")) + " " + Enumerable.Range(0, grid.Cols.Count).Count(c => grid.GetUserData(1, c) is DateTime));
+                    }
+                });
+                Hand(results.ToArray());
+            }));
+
+            Assert.Equal(new[] { "1 7", "0 7", "1 7" }, result);
         }
     }
 }
