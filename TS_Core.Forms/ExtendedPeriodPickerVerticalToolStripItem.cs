@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Jalbeno.Core.Forms
@@ -12,6 +13,12 @@ namespace Jalbeno.Core.Forms
         public ExtendedPeriodPickerVertical Picker
         {
             get { return (ExtendedPeriodPickerVertical)Control; }
+        }
+
+        /// <summary>The picker's own size: what a tool strip would measure of it leaves no room for its boxes.</summary>
+        public override Size GetPreferredSize(Size constrainingSize)
+        {
+            return Control.Size;
         }
     }
 }
