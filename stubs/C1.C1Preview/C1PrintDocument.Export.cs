@@ -1,6 +1,7 @@
 // Stand-in for C1.C1Preview.C1PrintDocument (ComponentOne C1Preview, not served): the export of the
-// generated pages into a PDF file (written with PDFsharp), one PDF page per page.
+// generated pages into a PDF file (written with PDFsharp), one PDF page per page, a text wrapped in its width.
 using System.Drawing;
+using System.Linq;
 using C1.C1Preview.Export;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -30,7 +31,7 @@ namespace C1.C1Preview
                             foreach (PageText.Cell cell in line)
                             {
                                 XFont font = new XFont("Arial", cell.Font.SizeInPoints, cell.Font.Bold ? XFontStyleEx.Bold : XFontStyleEx.Regular);
-                                string[] texts = cell.Text.Split('\n');
+                                string[] texts = PageText.Wrap(cell.Text, cell.Width, text => g.MeasureString(text, font).Width).ToArray();
                                 for (int i = 0; i < texts.Length; i++)
                                 {
                                     g.DrawString(texts[i], font, XBrushes.Black, new XRect(40 + cell.Left, y + i * font.Height, cell.Width, font.Height), XStringFormats.TopLeft);

@@ -74,6 +74,33 @@ namespace C1.C1Preview
             return sum > width ? widths.Select(w => w * width / sum).ToArray() : widths;
         }
 
+        /// <summary>The text's lines in the width, as a text's width is measured: broken at '\n', before a word that would pass the width and
+        /// within a word wider than the width, as the preview wraps a text.</summary>
+        public static IEnumerable<string> Wrap(string text, double width, Func<string, double> measure)
+        {
+            foreach (string paragraph in text.Split('\n'))
+            {
+                string line = null;
+                foreach (string word in paragraph.Split(' '))
+                {
+                    string next = line == null ? word : line + " " + word;
+                    if (line != null && measure(next) > width)
+                    {
+                        yield return line;
+                        next = word;
+                    }
+                    while (next.Length > 1 && measure(next) > width)
+                    {
+                        int fit = Enumerable.Range(1, next.Length - 1).Last(n => n == 1 || measure(next.Substring(0, n)) <= width);
+                        yield return next.Substring(0, fit);
+                        next = next.Substring(fit);
+                    }
+                    line = next;
+                }
+                yield return line;
+            }
+        }
+
         /// <summary>Draws the page's lines from the top left of the bounds down, in units of which an inch holds the given count; texts wrap in their widths.</summary>
         public static void Draw(Graphics g, Page page, RectangleF bounds, float unitsPerInch, Font defaultFont, int pageCount)
         {
