@@ -116,9 +116,10 @@ namespace Jalbeno.Order.Forms
 
 		private void ConditionsOfPaymentItem_Click(object sender, EventArgs e)
 		{
-			// Writes to the model only. The text box picks up the change through the binding set
-			// up in Initialize.
+			// Writes to the model; the bindings are reset so the text box bound in Initialize shows
+			// the change.
 			m_orderModel.ConditionsOfPayment = (string)((ToolStripMenuItem)sender).Tag;
+			bs.ResetBindings(false);
 		}
 
 		private void fgCalculation_AfterEdit(object sender, RowColEventArgs e)
