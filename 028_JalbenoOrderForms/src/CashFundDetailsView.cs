@@ -106,7 +106,7 @@ namespace Jalbeno.Order.Forms
             dcgPositions.Columns.Add(new GridColumn("PositionValue", Resources.CashFundDetailsView_PositionValueColumnCaption, typeof(decimal), 80) { Format = "N2" });
             dcgPositions.Columns.Add(new LookupGridColumn("Currency", Resources.CashFundDetailsView_PositionCurrencyColumnCaption, typeof(ts_DataCurrency), 60,
                 new GridColumnLookupConfiguration { DisplayMember = "CurrencyName", DataSource = ts_DataCurrency_C.GetCurrenciesByUnit(CurrencyUnit.EUR) }));
-            dcgPositions.Columns.Add(new GridColumn("CashFundStatus", Resources.CashFundDetailsView_PositionCashFundStatusColumnCaption, typeof(CashFundStatus), 80) { AllowEditing = false });
+            dcgPositions.Columns.Add(new EnumGridColumn<CashFundStatus>("CashFundStatus", Resources.CashFundDetailsView_PositionCashFundStatusColumnCaption, 80) { AllowEditing = false });
             dcgPositions.AddingNew += (sender, e) =>
             {
                 // A new position is a booking on the fund's cost centre, dated today, in the fund's

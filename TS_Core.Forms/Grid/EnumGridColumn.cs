@@ -5,19 +5,19 @@ using Jalbeno.Framework;
 
 namespace Jalbeno.Core.Forms.Grid
 {
-    /// <summary>A column of enum values, shown as their type converter's texts (the names without one), which its editor offers.</summary>
+    /// <summary>A column of enum values, shown as their texts (ConvertToString: their Descriptions, else their type converter's texts), which its editor offers.</summary>
     public class EnumGridColumn<T> : GridColumn where T : struct
     {
         public EnumGridColumn(string name, string caption, int width)
             : base(name, caption, typeof(T), width)
         {
-            ComboList = string.Join("|", Enum.GetValues(typeof(T)).Cast<object>().Select(TypeDescriptor.GetConverter(typeof(T)).ConvertToString));
+            ComboList = string.Join("|", Enum.GetValues(typeof(T)).Cast<Enum>().Select(v => v.ConvertToString()));
         }
 
         public override object GetValue(object data)
         {
             object value = base.GetValue(data);
-            return value == null ? null : TypeDescriptor.GetConverter(typeof(T)).ConvertToString(value);
+            return value == null ? null : ((Enum)value).ConvertToString();
         }
 
         public override void SetValue(object data, object value)

@@ -161,7 +161,11 @@ namespace Jalbeno.Tests.Order
                     Field<TextBox>(search, "txtSearchText").Text = "test order menu";
                     search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
                     var list = Find<Jalbeno.Order.Forms.OrderListPage>(window);
-                    results.Add(string.Join(",", ((System.Collections.IEnumerable)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(list, "ctrlDataClassGrid1").DataSource).Cast<OrderModel>().Select(o => o.Note + " " + o.EndPrice)));
+                    var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(list, "ctrlDataClassGrid1");
+                    results.Add(string.Join(",", ((System.Collections.IEnumerable)grid.DataSource).Cast<OrderModel>().Select(o => o.Note + " " + o.EndPrice)));
+                    // The order's kind in the list and the kinds its "+" menu offers read as words.
+                    var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+                    results.Add(flex.GetDataDisplay(flex.Rows.Count - 1, flex.Cols["OrderType"].Index) + "|" + string.Join("|", ((ToolStripDropDownItem)grid.HeaderStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
                     WhenShown<Jalbeno.Order.Forms.Export.OrderExportDialog>(dialog => { results.Add("export dialog"); dialog.Close(); });
                     orderExport.PerformClick();
 
@@ -179,7 +183,7 @@ namespace Jalbeno.Tests.Order
                 Hand(results.ToArray());
             });
 
-            Assert.Equal(new[] { "Management|Orders|Cash funds|Export orders...|New order|New travel expense", "test order menu 149", "export dialog", "budget dialog closed True", "no order view True" }, result);
+            Assert.Equal(new[] { "Management|Orders|Cash funds|Export orders...|New order|New travel expense", "test order menu 149", "Material order|Material order|Travel expense", "export dialog", "budget dialog closed True", "no order view True" }, result);
         }
     
         [Fact]
