@@ -427,6 +427,7 @@ namespace Jalbeno.Order.Forms.DetailPages
             // The model is set directly; the bound text box shows the new value when the binding
             // refreshes.
             m_orderModel.DeliveryAddress = (string)menuItem.Tag;
+            bs.ResetBindings(false);
         }
 
         private void lblDeliveryAddress_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
