@@ -105,6 +105,10 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal("Tosca Standard contract Signed Staff Carpentry",
                              string.Join(" ", saved.Person?.Suchname, saved.ContractType?.Name, saved.VertragsStatus?.Name, saved.ModulGruppe?.Name, saved.ContractPerso?.Arbeitsbereich?.Bezeichnung));
                 Assert.Equal(new DateTime(2034, 9, 1), saved.Von);
+                // The Documents page lists the documents under worded column headers.
+                var tabs = Find<TabControl>(editor);
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
+                Assert.Equal("Document no.", Find<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab).GetData(0, 2));
             }));
         }
 

@@ -34,7 +34,9 @@ namespace Jalbeno.Kontakt.Contracts
             m_btnAdd.Click += (sender, e) => AddFee();
             m_btnEdit = new ToolStripButton(Resources.SalaryControl_EditFeeRoleCaption) { Image = ImageResources.Edit, Name = "btnEdit" };
             m_btnEdit.Click += (sender, e) => EditFee();
-            m_toolStrip = new ToolStrip(m_btnAdd, m_btnEdit) { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
+            // Added through Items: Mono's ToolStrip(items) leaves the strip not their owner, so it paints none of them.
+            m_toolStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top };
+            m_toolStrip.Items.AddRange(new ToolStripItem[] { m_btnAdd, m_btnEdit });
 
             m_grid = new DataGridView
                      {

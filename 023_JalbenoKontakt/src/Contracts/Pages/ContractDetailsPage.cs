@@ -38,8 +38,7 @@ namespace Jalbeno.Kontakt.Contracts.Pages
             {
                 if (m_contract == value)
                     return;
-                if (m_contract != null)
-                    OnBeforeContractChanging();
+                OnBeforeContractChanging();
                 m_contract = value;
                 SetControlsContract();
                 if (m_contract != null)
@@ -98,7 +97,7 @@ namespace Jalbeno.Kontakt.Contracts.Pages
                 ListChanged(this, EventArgs.Empty);
         }
 
-        /// <summary>Called before the page gets another contract, while it still shows the old one.</summary>
+        /// <summary>Called before the page gets another contract (the first one too), while it still shows the old one.</summary>
         protected virtual void OnBeforeContractChanging()
         {
         }
