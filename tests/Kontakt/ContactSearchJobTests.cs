@@ -150,6 +150,8 @@ namespace Jalbeno.Tests.Kontakt
                 foreach (string[] mapping in new[] { new[] { "PERSON_PERSONALNUMBER", "Nr" }, new[] { "PERSON_NAME", "Name" }, new[] { "PERSON_FIRSTNAME", "Vorname" } })
                     grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Column"].Value == mapping[1]).Cells["Field"].Value = mapping[0];
                 Find<ComboBox>(view, "cboContactCategory").SelectedValue = 817002;
+                // The button lies in the view, which is captioned as its menu entry.
+                Assert.Equal("Mitarbeiter-/Kontaktdaten importieren True", view.Caption + " " + view.ClientRectangle.Contains(Find<Button>(view, "btnImport").Bounds));
                 Find<Button>(view, "btnImport").PerformClick();
                 ts_DataPersonal person = new ts_DataPersonal_C(ts_evt.aktConnection, ts_evt.aktConnection.Load("SELECT PersNr FROM Personal WHERE Nachname = 'Tsixteen'", r => r.GetInt32(0)).Single()).Single();
                 Assert.Equal("Cio-Cio T-818501 Composers", string.Join(" ", person.Vorname, person.PersonnelNo, person.ContactCategory.Name));

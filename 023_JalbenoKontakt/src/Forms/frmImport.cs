@@ -70,8 +70,9 @@ namespace Jalbeno.Kontakt.Forms
             btnImport = new Button { Name = "btnImport", Text = "Importieren", Left = 8, Top = 372, Width = 120, Enabled = false, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             btnImport.Click += btnImport_Click;
 
-            Controls.AddRange(new Control[] { txtFile, btnFile, cboContactCategory, dgvMappings, btnImport });
+            Caption = "Mitarbeiter-/Kontaktdaten importieren";
             Size = new System.Drawing.Size(460, 404);
+            Controls.AddRange(new Control[] { txtFile, btnFile, cboContactCategory, dgvMappings, btnImport });
         }
 
         #endregion
