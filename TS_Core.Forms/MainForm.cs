@@ -15,7 +15,7 @@ namespace Jalbeno.Core.Forms
     {
         private readonly IToolbarFactory m_toolbarFactory;
         private readonly MenuStrip m_mainMenu = new MenuStrip { Name = "mainmenu" };
-        private readonly ToolStrip m_mainToolbar = new ToolStrip { Name = "maintoolbar" };
+        private readonly ToolStrip m_mainToolbar = new ToolStrip { Name = "maintoolbar", LayoutStyle = ToolStripLayoutStyle.Flow };
         private readonly Panel m_workArea = new Panel { Name = RegionManager.MainRegion, Dock = DockStyle.Fill };
         private bool m_closing;
         private bool m_closedByShell;
