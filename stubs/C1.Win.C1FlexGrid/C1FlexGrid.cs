@@ -315,6 +315,13 @@ namespace C1.Win.C1FlexGrid
         {
         }
 
+        /// <summary>After rows went: the cursor and the selection end are no more than the last row (-1 with none beyond the fixed ones), as SelChange then tells.</summary>
+        internal void KeepCursorInRows()
+        {
+            int last = Rows.Count > Rows.Fixed ? Rows.Count - 1 : -1;
+            if (m_row > last || m_rowSel > last) Select(Math.Min(m_row, last), m_col, Math.Min(m_rowSel, last), m_colSel);
+        }
+
         public void Invalidate(CellRange range)
         {
             var top = GetCellRect(range.TopRow, range.LeftCol);

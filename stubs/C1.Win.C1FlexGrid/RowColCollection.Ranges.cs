@@ -39,6 +39,7 @@ namespace C1.Win.C1FlexGrid
             {
                 Remove(Items[index]);
             }
+            Grid.KeepCursorInRows();
             Grid.LayoutChanged();
         }
     }

@@ -36,6 +36,7 @@ namespace C1.Win.C1FlexGrid
                 while (Items.Count < value) Items.Add(Create());
                 // A grid keeps no more frozen rows or columns than it has beyond its fixed ones.
                 Frozen = System.Math.Max(0, System.Math.Min(Frozen, Items.Count - m_fixed));
+                Grid.KeepCursorInRows();
                 Grid.LayoutChanged();
             }
         }

@@ -31,13 +31,8 @@ namespace Jalbeno.Tests.PersoForms
         {
             ProgramStart.InProgramDomain(() =>
             {
-                IShell shell = ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes });
-                DesignUtilities.InDesignMode = false;
+                IShell shell = StartWithProduction("Countdown");
                 TsDBA db = ts_evt.aktConnection;
-                DeleteData(db);
-                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Countdown season', @p1, @p2)", Key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
-                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (@p0, 'Countdown opera')", Key);
-                db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (@p0, @p0, @p0)", Key);
                 db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, IsCountDownTyp) VALUES (@p0, 'Set-up', TRUE)", Key);
                 db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Countdown test')", Key);
                 db.ExecuteNonQuery("INSERT INTO CountDown (CountDownID, Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes) VALUES (@p0, @p0, @p0, @p0, 60, -90)", Key);
@@ -45,13 +40,9 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoBedarfsPlan>(window, "mainmenu.managment.requirements.showcountdownsmanagementview");
-                    var season = (MultiColumnComboBox)view.Controls.Find("cboSeason", true).Single();
-                    season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
+                    var view = OpenPlanner(window);
                     var kind = (MultiColumnComboBox)view.Controls.Find("cboCountDownArt", true).Single();
                     kind.SelectedItem = kind.Items.Cast<ts_DataCountDownArt>().Single(k => k.CountDownArtID == Key);
-                    var production = (MultiColumnComboBox)view.Controls.Find("cboProduction", true).Single();
-                    production.SelectedItem = production.Items.Cast<ts_DataStueck>().Single(p => p.SNr == Key);
                     var templates = view.Controls.Find("pnl", true).Single().Controls.OfType<Jalbeno.Perso.BedarfsPlan.ctrlCountdownTemplate>().Single();
                     var grid = templates.Controls.OfType<C1FlexGrid>().Single();
                     Assert.Equal(2, grid.Rows.Count);
@@ -62,6 +53,25 @@ namespace Jalbeno.Tests.PersoForms
                 Assert.Equal(0L, db.ExecuteScalar("SELECT COUNT(*) FROM CountDown WHERE CountDownID = @p0", Key));
                 Assert.Equal(0L, db.ExecuteScalar("SELECT COUNT(*) FROM BesetzungStd WHERE Rolleid = @p0", Key));
                 DeleteData(db);
+            });
+        }
+
+        /// <summary>The planner's Performances tab opens on a production without performances, showing its grid with the header row alone.</summary>
+        [Fact]
+        public void ThePerformancesTabOpensOnAProductionWithoutPerformances()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithProduction("Unplayed");
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenPlanner(window);
+                    var tabs = (TabControl)view.Controls.Find("tcDemand", true).Single();
+                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Performances");
+                    Assert.Equal(1, ((C1FlexGrid)view.Controls.Find("fgPerformance", true).Single()).Rows.Count);
+                });
+                DeleteData(ts_evt.aktConnection);
             });
         }
 
@@ -112,6 +122,30 @@ namespace Jalbeno.Tests.PersoForms
                 DeleteData(db);
                 DeleteRosterData(db);
             });
+        }
+
+        /// <summary>The started program, the database holding the test season with its production ("title opera").</summary>
+        private static IShell StartWithProduction(string title)
+        {
+            IShell shell = ProgramStart.Start(new RecordingMessageService { Answer = MessageServiceResult.Yes });
+            DesignUtilities.InDesignMode = false;
+            TsDBA db = ts_evt.aktConnection;
+            DeleteData(db);
+            db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, @p1, @p2, @p3)", Key, title + " season", DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+            db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (@p0, @p1)", Key, title + " opera");
+            db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (@p0, @p0, @p0)", Key);
+            return shell;
+        }
+
+        /// <summary>The demand planner opened from its menu on the test season and its production.</summary>
+        private static Control OpenPlanner(Form window)
+        {
+            var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoBedarfsPlan>(window, "mainmenu.managment.requirements.showcountdownsmanagementview");
+            var season = (MultiColumnComboBox)view.Controls.Find("cboSeason", true).Single();
+            season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
+            var production = (MultiColumnComboBox)view.Controls.Find("cboProduction", true).Single();
+            production.SelectedItem = production.Items.Cast<ts_DataStueck>().Single(p => p.SNr == Key);
+            return view;
         }
 
         private static void DeleteData(TsDBA db)
