@@ -35,6 +35,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
         private readonly ToolStripControlHost m_tscboProduction;
 
         private readonly ToolStripControlHost m_tscboCountDownArt;
+        private readonly ToolStripControlHost m_tscboActivityTypes;
 
 
         private readonly ToolStripControlHost m_tschkProductionsBySeason;
@@ -176,7 +177,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
             // Items are inserted from the highest index down, so each earlier index still points
             // at the original label. The result puts every control right after its label: season,
             // production, season checkbox, countdown type, activity type, then the buttons.
-            tsMenu.Items.Insert(4, new ToolStripControlHost(this.cboActivityTypes) { Margin = new Padding(0, 0, 4, 0), });
+            tsMenu.Items.Insert(4, m_tscboActivityTypes = new ToolStripControlHost(this.cboActivityTypes) { Margin = new Padding(0, 0, 4, 0), });
             tsMenu.Items.Insert(3, m_tscboCountDownArt);
 
             tsMenu.Items.Insert(2, this.m_tschkProductionsBySeason);
@@ -686,13 +687,13 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
 
         private void SetActivityTypeVisibility(bool visible)
         {
-            cboActivityTypes.Visible = visible;
+            m_tscboActivityTypes.Visible = visible;
             tslblActivityType.Visible = visible;
         }
 
         private void SetCountDownTypeVisibility(bool visible)
         {
-            cboCountDownArt.Visible = visible;
+            m_tscboCountDownArt.Visible = visible;
             lblCountdownart.Visible = visible;
         }
 
@@ -700,7 +701,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
         {
             this.lblProduktion.Visible = visible;
             this.m_tscboProduction.Visible = visible;
-            this.chkProductionsBySeason.Visible = visible;
+            this.m_tschkProductionsBySeason.Visible = visible;
         }
 
         private void SetSeasonVisibility(bool visible)
@@ -2119,7 +2120,6 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
             // chkProductionsBySeason
             // 
             resources.ApplyResources(this.chkProductionsBySeason, "chkProductionsBySeason");
-            this.chkProductionsBySeason.BackColor = System.Drawing.Color.Transparent;
             this.chkProductionsBySeason.Checked = true;
             this.chkProductionsBySeason.CheckState = System.Windows.Forms.CheckState.Checked;
             this.chkProductionsBySeason.Name = "chkProductionsBySeason";
