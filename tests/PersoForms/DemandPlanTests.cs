@@ -69,7 +69,10 @@ namespace Jalbeno.Tests.PersoForms
                     var view = OpenPlanner(window);
                     var tabs = (TabControl)view.Controls.Find("tcDemand", true).Single();
                     tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Performances");
-                    Assert.Equal(1, ((C1FlexGrid)view.Controls.Find("fgPerformance", true).Single()).Rows.Count);
+                    var grid = (C1FlexGrid)view.Controls.Find("fgPerformance", true).Single();
+                    Assert.Equal(1, grid.Rows.Count);
+                    // The date column (the tree) follows the fixed column, with no empty columns between.
+                    Assert.Equal("Datum", grid.Cols[1].Name);
                 });
                 DeleteData(ts_evt.aktConnection);
             });
