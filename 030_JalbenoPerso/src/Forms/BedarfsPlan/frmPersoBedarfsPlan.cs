@@ -186,6 +186,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
 
             tsCountdownHeader.Renderer = new CustomizableToolStripRenderer { RoundedEdges = false, ShowBackground = false, ShowBorder = false };
             tsPerformanceHeader.Renderer = new CustomizableToolStripRenderer { RoundedEdges = false, ShowBackground = false, ShowBorder = false };
+            tsUnboundCountdownHeader.Renderer = new CustomizableToolStripRenderer { RoundedEdges = false, ShowBackground = false, ShowBorder = false };
 
             // Only rehearsal types that are not themselves countdown types are offered for
             // activity-bound templates.
