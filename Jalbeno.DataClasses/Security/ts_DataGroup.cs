@@ -26,6 +26,12 @@ namespace Jalbeno.DataClasses.Security
 
         public string Name { get; private set; }
 
+        /// <summary>The name of the group, by which the group lists of parts 023 and 030 show it.</summary>
+        public string GruppeBez
+        {
+            get { return Name; }
+        }
+
         public ts_Module Modul { get; private set; }
 
         public bool Publish { get; private set; }

@@ -928,12 +928,12 @@ namespace Jalbeno.Kontakt.Contracts
 		}
 
 		/// <summary>
-		/// Work areas whose department group belongs to the current area's module.
+		/// Work areas whose department group belongs to the current area's module (a department without a group belongs to none).
 		/// </summary>
 		private List<ts_DataArbeitsbereich> GetWorkAreasByModule()
 		{
 			var allData = ts_evt.BasicCache.GetData_C<ts_DataArbeitsbereich_C>(ts_BasicData.tblDiWorkarea);
-			var filteredData = allData.Where(n => n.DienstplanArten.Gruppe.Modul == m_bereich.WrappedObject).ToList();
+			var filteredData = allData.Where(n => n.DienstplanArten.Module == m_bereich.WrappedObject).ToList();
 			return filteredData;
 		}
 
