@@ -2365,3 +2365,6 @@ ALTER TABLE Zulagen ADD COLUMN ZeitKtoNr INT NULL, ADD COLUMN IsDayFeeMultiplier
     ADD COLUMN Multiplier DOUBLE PRECISION NOT NULL DEFAULT 0;
 -- Issue 20: the state a new cast entry gets (state 0), which the cast planner shows.
 INSERT INTO CastStatus (CastStatusID, Name) VALUES (0, '');
+-- Issue 50: the placeholder role (0) that a Dispo contract made without a role (a guest contract independent of a
+-- production) is given.
+INSERT INTO BesetzungStd (Rolleid, Snr) VALUES (0, 0);
