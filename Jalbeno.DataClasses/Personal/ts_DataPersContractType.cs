@@ -82,17 +82,18 @@ namespace Jalbeno.DataClasses.Personal
             Standard = 0,
             Gastspiel = 1,
             Premieren = 2,
-            // The kinds part 023 tells apart.
+            // The kinds part 023 tells apart; its Dispo kinds are the three the contract service pays by: the guest
+            // contract (Extra), the season contract and the ensemble (F, the one kind that is no guest contract).
             Unspecified = Standard,
             GA = Gastspiel,
-            Ensemble = 3,
+            Ensemble = Premieren,
             F = Ensemble,
             NV = 4,
             Produktion = 5,
-            Season = 6,
+            Season = Standard,
             Service = 7,
             Sonstige = 8,
-            Extra = 9,
+            Extra = Gastspiel,
             /// <summary>Contracts of the library (performance rights).</summary>
             Biblio = 10,
 

@@ -25,9 +25,9 @@ namespace Jalbeno.Tests.Kontakt
 {
     /// <summary>
     /// The contracts of part 023 in the started program: a contract created in frmAddContract and saved in the editor,
-    /// found by the contract search of the menu, which sets its next status, its documents in the contract tracking; the
-    /// contract date commands. Services, views and commands as 008's ContactSharedModule, DispositionModule and
-    /// ContractModule register them; keys 813000-815999.
+    /// found by the contract search of the menu, which sets its next status and makes a Dispo guest contract through New
+    /// contract, its documents in the contract tracking; the contract date commands. Services, views and commands as 008's
+    /// ContactSharedModule, DispositionModule and ContractModule register them; keys 813000-815999.
     /// </summary>
     [Collection(ProgramStart.Collection)]
     public class ContractJobTests
@@ -185,6 +185,54 @@ namespace Jalbeno.Tests.Kontakt
                 });
                 db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'Contract' AND KeyName = 'Validation'");
                 Assert.Equal("Checked", new ts_DataPersContract_C(db, 813001).Single().VertragsStatus.Name);
+            }));
+        }
+
+        [Fact]
+        public void NewContractOfTheContractSearchMakesADispoGuestContractIndependentOfAProductionAndOpensItsPages()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                IShell shell = Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813003, 'Soloists', @p0, TRUE)", (int)ts_Module.Dispo);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813006, @p0, 813003, @p1, @p2, 0)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Tabelle, (int)GroupRight.Write);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul) VALUES (813003, 'Guest contract', @p0, @p1)", (int)ts_DataPersContractType.ts_VArt.Extra, (int)ts_Module.Dispo);
+                ts_evt.BasicCache.Clear();
+                string outside = null, owner = null, pages = null;
+                WithMainWindow(shell, window =>
+                {
+                    Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.management.showsearchcontractsview").PerformClick();
+                    WhenShown<frmAddContract>(dialog =>
+                    {
+                        var area = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboArea");
+                        area.EditValue = ((IEnumerable<ExtendedObject<ts_Module>>)area.Properties.DataSource).Single(a => a.WrappedObject == ts_Module.Dispo);
+                        foreach (var choice in new[] { Tuple.Create("cboPerson", 813001), Tuple.Create("cboContractType", 813003), Tuple.Create("cboOwner", 813003) })
+                        {
+                            var box = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, choice.Item1);
+                            box.EditValue = ((System.Collections.IEnumerable)box.Properties.DataSource).Cast<ts_DataClass>().Single(c => c.Value == choice.Item2);
+                        }
+                        Field<NullableDatePicker>(dialog, "dtpVon").Value = new DateTime(2034, 9, 1);
+                        Field<CheckBox>(dialog, "chkWerkunabhängig").Checked = true;
+                        // Every shown editor and button lies inside its group and the dialog, which fits the main window's first size.
+                        outside = dialog.Height <= 720 ? Find<Control>(dialog, c => c.Visible && !c.Parent.ClientRectangle.Contains(c.Bounds))?.Name : "dialog";
+                        owner = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboOwner").Text;
+                        Field<Button>(dialog, "btnOK").PerformClick();
+                        // A refused OK leaves the dialog open; closed, the test fails without a contract view instead of waiting.
+                        dialog.Close();
+                    });
+                    Field<ToolStripButton>(Find<frmVertragsSuche>(window), "btnNewContract").PerformClick();
+                    var view = Find<ContractDetailsView>(window);
+                    pages = string.Join(",", Field<TabControl>(view, "tabContract").TabPages.Cast<TabPage>().Select(t => t.Tag.GetType().Name));
+                    view.Dispose();
+                });
+                object roles = db.ExecuteScalar("SELECT COUNT(*) FROM PersContractRolle r JOIN PersContract c ON c.ContractID = r.ContractID WHERE c.PersNr = 813001 AND c.VorlagenId = 813003 AND r.RolleId = 0 AND r.ProductionId IS NULL");
+                Assert.Null(outside);
+                Assert.Equal("Soloists", owner);
+                Assert.Equal("DispoInfoPage,DispoGuestContractMiscPagePage,DocumentsPage,ctrlPersStatus", pages);
+                // The contract is saved with the placeholder role and without a production.
+                Assert.Equal(1L, roles);
             }));
         }
 
