@@ -10,6 +10,7 @@ namespace Jalbeno.DataClasses
         Null = 0,
         None = Null,
         mInvalid = Null,
+        [System.ComponentModel.Description("Planning")]
         Dispo = 1,
         tsDispo = Dispo,
         Activity = Dispo,
@@ -21,6 +22,7 @@ namespace Jalbeno.DataClasses
         tsPlan = Plan,
 
         // The modules of the contacts and contracts (part 023), under the names the part gives them.
+        [System.ComponentModel.Description("Staff")]
         Perso = 4,
         /// <summary>The staff of the theatre (part 005's actors).</summary>
         WidMitarbeiter = Perso,
@@ -28,12 +30,15 @@ namespace Jalbeno.DataClasses
         TS_PERSO = Perso,
         ChoirAddress = Perso,
         Anstellung = Perso,
+        [System.ComponentModel.Description("Chorus")]
         Choir = 8,
         Chorus = Choir,
         TS_CHORMGMT = Choir,
+        [System.ComponentModel.Description("Orchestra")]
         Orchestra = 16,
         TS_ORCHMGMT = Orchestra,
         kp = Orchestra,
+        [System.ComponentModel.Description("Ballet")]
         Ballet = 32,
         TS_BALLET = Ballet,
         TS_DSPL = Dispo,

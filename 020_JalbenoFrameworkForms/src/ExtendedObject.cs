@@ -36,6 +36,8 @@ namespace Jalbeno.Framework.Forms
         {
             if (ToStringDelegate != null)
                 return ToStringDelegate(WrappedObject);
+            if (WrappedObject is Enum)
+                return ((Enum)(object)WrappedObject).ConvertToString();
             return WrappedObject == null ? string.Empty : WrappedObject.ToString();
         }
     }

@@ -265,25 +265,41 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>How a fee is paid.</summary>
         public enum eVAbrechnung
         {
+            [System.ComponentModel.Description("Performances only")]
             NurProduktionen = 0,
+            [System.ComponentModel.Description("Performances or rehearsals")]
             ProduktionenOderProben = 1,
+            [System.ComponentModel.Description("Guest performances only")]
             NurGastspiel = 2,
+            [System.ComponentModel.Description("Flat rate")]
             Pauschal = 3,
+            [System.ComponentModel.Description("Fee")]
             Gage = 4,
+            [System.ComponentModel.Description("Flat fee")]
             Pauschalgage = 5,
+            [System.ComponentModel.Description("Weekly fee")]
             WeeklyFee = 6,
+            [System.ComponentModel.Description("Per week")]
             AWeek = 7,
+            [System.ComponentModel.Description("Monthly fee")]
             MonthlyFee = 8,
+            [System.ComponentModel.Description("Per year")]
             AYear = 9,
+            [System.ComponentModel.Description("Hourly fee")]
             HourlyFee = 10,
             /// <summary>A fee per hour (VstHonorar).</summary>
             Honorar = HourlyFee,
 
             // The kinds part 023 offers.
+            [System.ComponentModel.Description("Project")]
             Projekt = 11,
+            [System.ComponentModel.Description("Direction")]
             Regie = 12,
+            [System.ComponentModel.Description("Per performance")]
             pPerformance = 13,
+            [System.ComponentModel.Description("Per rehearsal day")]
             pRehearsalDay = 14,
+            [System.ComponentModel.Description("Per rehearsal hour")]
             pRehearsalHour = 15
         }
 
