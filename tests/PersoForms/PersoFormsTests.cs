@@ -274,6 +274,9 @@ namespace Jalbeno.Tests.PersoForms
                 {
                     var preview = OpenReports(window, out var refresh);
                     Assert.Null(preview.Document);
+                    // The selection's buttons read as words, its contracts' tree has room below the reports and the period (it was a black strip).
+                    Assert.Equal(ToolStripItemDisplayStyle.ImageAndText, refresh.DisplayStyle);
+                    Assert.InRange(Find<Jalbeno.Core.Controls.Filter.ctrlContractTreeView>(window).Height, 100, 600);
                     // The selection refreshed: the preselected time sheet shows the department and the person.
                     refresh.PerformClick();
                     var texts = Jalbeno.Tests.Chor.PersonsReportTests.Texts(((C1.C1Preview.C1PrintDocument)preview.Document).Body).ToList();
