@@ -122,7 +122,7 @@ namespace Jalbeno.DataClasses.Perso
             Wochenendzulage = 177,
             WochenendzulageWochenendeImPeriode = 178,
             WorkingHours = 179,
-            Workingtime = 180,
+            Workingtime = WORK,
             YearCloseValue = 181,
             ZeitzuschlaegeC5 = 182,
             ZeitzuschlaegeC6 = 183,

@@ -336,6 +336,27 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void WorkingTimePerMonthReportShowsTheCheckedPersonUnderTheDepartment()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Working time', @p1)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.WORK);
+                List<string> texts = null;
+                WithMainWindow(shell, window =>
+                {
+                    // Output > Person reports > "Working time per month" on the working time account the time sheet reads too; the selection refreshed.
+                    var preview = OpenReports(window, out var refresh, "Working time per month");
+                    refresh.PerformClick();
+                    texts = Jalbeno.Tests.Chor.PersonsReportTests.Texts(((C1.C1Preview.C1PrintDocument)preview.Document).Body).ToList();
+                });
+                Assert.Equal(new[] { "Roster test department", "Roster, Paul", "Sum RT" }, new[] { texts[2], texts[3], texts[5] });
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
         public void OptionsPageSavesTheRosterSettings()
         {
             ProgramStart.InProgramDomain(() =>
