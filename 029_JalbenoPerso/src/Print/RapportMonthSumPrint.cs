@@ -349,9 +349,9 @@ namespace Jalbeno.Perso.Print
         {
             get
             {
-                // Every access creates a new control bound to the same m_settings. Only the latest
-                // one is kept for EndEdit.
-                m_settingsControl = new RapportMonthSumPrintSettingsControl
+                // Created once on first access and bound to m_settings, so later reads return the
+                // same control (the one the view docks and EndEdit commits).
+                m_settingsControl = m_settingsControl ?? new RapportMonthSumPrintSettingsControl
                 {
                     BackColor = Color.Transparent,
                     Data = m_settings,
