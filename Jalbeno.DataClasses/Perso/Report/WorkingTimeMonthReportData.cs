@@ -16,18 +16,23 @@ namespace Jalbeno.DataClasses.Perso.Report
         public enum SumType
         {
             /// <summary>The hours worked.</summary>
+            [System.ComponentModel.Description("Working time")]
             Dienstzeit = 0,
 
             /// <summary>The hours worked and credited for absences.</summary>
+            [System.ComponentModel.Description("Working time with credited absences")]
             DienstzeitStunden = 1,
 
             /// <summary>The hours above the regular working time.</summary>
+            [System.ComponentModel.Description("Overtime")]
             Overtime = 2,
 
             /// <summary>The days of leave.</summary>
+            [System.ComponentModel.Description("Leave")]
             Leave_Calculation = 3,
 
             /// <summary>The overtime as the overtime account counts it (hours above the regular time).</summary>
+            [System.ComponentModel.Description("Overtime (overtime account)")]
             Overtime_Calculation = 4
         }
 
