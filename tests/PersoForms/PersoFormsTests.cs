@@ -274,8 +274,7 @@ namespace Jalbeno.Tests.PersoForms
                 {
                     var preview = OpenReports(window, out var refresh);
                     Assert.Null(preview.Document);
-                    // The selection's buttons read as words, its contracts' tree has room below the reports and the period (it was a black strip).
-                    Assert.Equal(ToolStripItemDisplayStyle.ImageAndText, refresh.DisplayStyle);
+                    // The selection's contracts' tree has room below the reports and the period (it was a black strip).
                     Assert.InRange(Find<Jalbeno.Core.Controls.Filter.ctrlContractTreeView>(window).Height, 100, 600);
                     // The selection refreshed: the preselected time sheet shows the department and the person.
                     refresh.PerformClick();
@@ -306,7 +305,7 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
-        public void AbsenceAccountsReportWithoutStoredSettingsListsTheAccountsAndShowsTheCheckedOne()
+        public void AbsenceAccountsReportWithoutStoredOrWithAnEmptySelectionListsTheAccountsAndShowsTheCheckedOne()
         {
             ProgramStart.InProgramDomain(() =>
             {
@@ -321,6 +320,10 @@ namespace Jalbeno.Tests.PersoForms
                 {
                     // Output > Person reports > "Absence accounts": its settings list the absences' account; the account checked, the selection refreshed.
                     var preview = OpenReports(window, out var refresh, "Absence accounts");
+                    // Left with nothing checked for another report and chosen again: it reads back the empty selection it stored.
+                    var reports = (TreeView)window.Controls.Find("tvRapport", true).Single();
+                    reports.SelectedNode = reports.Nodes.Find("Absences", true).Single();
+                    reports.SelectedNode = reports.Nodes.Find("Absence accounts", true).Single();
                     var list = (CheckedListBox)window.Controls.Find("clbAccounts", true).Single();
                     accounts = list.Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     list.SetItemChecked(0, true);

@@ -396,8 +396,8 @@ namespace Jalbeno.Perso.Report
             }
 
             // The stored value is a comma-separated list of ZeitKtoNr values written by
-            // SaveSettings. An empty or non-numeric entry makes int.Parse throw.
-            string[] idStrings = settings.SelectedAccountIds.Split(',');
+            // SaveSettings; it is empty when no account was ticked.
+            string[] idStrings = settings.SelectedAccountIds.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             int[] ids = idStrings.Select(int.Parse).ToArray();
             var accounts = ts_evt.BasicCache.GetDataForPks<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, ids);
             foreach (ts_DataZeitkonten account in accounts)
