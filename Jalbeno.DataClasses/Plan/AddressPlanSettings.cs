@@ -12,6 +12,7 @@ namespace Jalbeno.DataClasses.Plan
         {
             Sortings = new List<PersonFilter.SortBy>();
             OwnerGroups = new List<string>();
+            FontInfo = new FontInfo();
             CellBorderStyle = TsBorder.TsBorderStyle.Single;
             TableBorderStyle = TsBorder.TsBorderStyle.Single;
             CellBorderWidth = 0.1;

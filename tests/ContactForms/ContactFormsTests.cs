@@ -287,15 +287,18 @@ namespace Jalbeno.Tests.ContactForms
                 WhenShown<Jalbeno.Contact.Forms.frmAddressPlanSettings>(settings =>
                 {
                     reopened.AddRange(owners(settings).Nodes.Cast<TreeNode>().Where(n => n.Checked).Select(n => n.Name));
-                    Find<Button>(settings, "btnOK").PerformClick();
+                    settings.Close(); // the close box
+                    reopened.Add(settings.Visible ? "open" : "closed");
+                    if (settings.Visible)
+                        Find<Button>(settings, "btnOK").PerformClick();
                 });
                 plans.PerformClick(edit);
                 view.ShowDocument();
                 Hand(string.Join(",", new ts_DataAddressPlan_C(ts_evt.aktConnection).Single(p => p.Name == "Contact forms test").Settings.OwnerGroups), string.Join(",", reopened),
-                     string.Join(",", Rows(view).Select(r => r.Split('|')[1])));
+                     string.Join(",", Rows(view).Select(r => r.Split('|')[1])), Find<TextBox>(Find<Control>(view.Report.SettingsControl, "cboGroup")).Text);
             }));
 
-            Assert.Equal(new[] { "Address plan group,Second plan group", "Address plan group,Second plan group", "First name,Ada,Ben,Cleo" }, result);
+            Assert.Equal(new[] { "Address plan group,Second plan group", "Address plan group,Second plan group,closed", "First name,Ada,Ben,Cleo", "Address plan group, Second plan group" }, result);
         }
 
         [Fact]

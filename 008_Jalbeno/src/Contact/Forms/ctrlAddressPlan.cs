@@ -229,6 +229,7 @@ namespace Jalbeno.Contact.Forms
                 }
             }
             m_ownerGroupTreeView.ActiveNodeNames = act.Settings.OwnerGroups;
+            cboGroup.ShowText();
         }
 
         private void cboSelection_Properties_ButtonClick(object sender, ButtonPressedEventArgs e)
