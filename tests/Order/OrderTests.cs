@@ -187,6 +187,45 @@ namespace Jalbeno.Tests.Order
         }
     
         [Fact]
+        public void MaterialOrderScrollsToItsTotalColumnWithinThePositionsTabAtTheFirstSize()
+        {
+            string[] result = Result(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                InsertOrderData();
+                CreateOrder("test order columns");
+                var results = new List<string>();
+                WithMainWindow(shell, window =>
+                {
+                    var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
+                    management.DropDownItems["mainmenu.management.ShowOrderManagementView"].PerformClick();
+                    var search = Find<Jalbeno.Order.Forms.OrderManagementSearchCriteria>(Find<Jalbeno.Order.Forms.OrderManagementView>(window));
+                    Field<TextBox>(search, "txtSearchText").Text = "test order columns";
+                    search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
+                    var list = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.OrderListPage>(window), "ctrlDataClassGrid1");
+                    list.Columns.Single(c => c.Name == "#open#").PerformClick(((System.Collections.IEnumerable)list.DataSource).Cast<OrderModel>().Single());
+
+                    // The page scrolls within the positions tab down to the grid's scroll bar, which scrolls the grid to its last column.
+                    var detail = Find<Jalbeno.Order.Forms.OrderDetailView>(window);
+                    var panel = Field<Panel>(detail, "panel1");
+                    panel.AutoScrollPosition = new System.Drawing.Point(0, panel.DisplayRectangle.Height);
+                    var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.DetailPages.MaterialOrderPage>(detail), "fgPositions").Grid;
+                    var bar = Find<HScrollBar>(grid);
+                    bar.Value = bar.Maximum - bar.LargeChange + 1;
+                    int total = grid.Cols["Price"].Index;
+                    var tab = Field<TabPage>(detail, "tabPage1");
+                    var shown = tab.RectangleToScreen(tab.ClientRectangle);
+                    results.Add(window.Size + " " + grid.GetDataDisplay(0, total));
+                    results.Add(shown.Contains(bar.RectangleToScreen(bar.ClientRectangle)) + " " + shown.Contains(grid.RectangleToScreen(grid.GetCellRect(grid.Rows.Fixed, total))));
+                });
+                Hand(results.ToArray());
+            });
+
+            Assert.Equal(new[] { "{Width=1024, Height=720} Total", "True True" }, result);
+        }
+
+        [Fact]
         public void CashFundIsCreatedAndItsOrderListAddsOrdersPaidFromIt()
         {
             string[] result = Result(() =>

@@ -169,7 +169,7 @@ namespace Jalbeno.Order.Forms.DetailPages
             this.Controls.Add(this.lblNote);
             this.Controls.Add(this.lblDelivaryUntilDate);
             this.Controls.Add(this.dtpDelivaryUntilDate);
-            this.MinimumSize = new System.Drawing.Size(560, 400);
+            this.MinimumSize = new System.Drawing.Size(640, 410);
             this.Name = "MaterialOrderPage";
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             this.splitContainer1.Panel1.ResumeLayout(false);
