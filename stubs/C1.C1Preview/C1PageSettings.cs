@@ -34,6 +34,14 @@ namespace C1.C1Preview
         /// <summary>Height of the page as it lies (turned for landscape), in twips.</summary>
         public Unit Height => new Unit(ToTwips(Landscape ? PaperMm().Width : PaperMm().Height), UnitTypeEnum.Twips);
 
+        /// <summary>The page's area within its margins, in units of which an inch holds the given count, from the page's top left.</summary>
+        internal System.Drawing.RectangleF Bounds(float unitsPerInch)
+        {
+            float scale = unitsPerInch / 72;
+            return new System.Drawing.RectangleF(LeftMargin.Points * scale, TopMargin.Points * scale, (Width.Points - LeftMargin.Points - RightMargin.Points) * scale,
+                (Height.Points - TopMargin.Points - BottomMargin.Points) * scale);
+        }
+
         private static double ToTwips(double mm)
         {
             return System.Math.Round(mm / 25.4 * 1440);

@@ -1,9 +1,11 @@
 // Stand-in for C1.C1Preview.C1PrintDocument (ComponentOne C1Preview, not served): a document built
-// by rendering blocks between StartDoc and EndDoc; Generate lays the blocks out on pages, a new
-// page starting at each forced page break.
+// by rendering blocks between StartDoc and EndDoc; Generate lays the blocks out on pages by their
+// measured heights, a new page starting also at each forced page break.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Linq;
 
 namespace C1.C1Preview
 {
@@ -13,6 +15,8 @@ namespace C1.C1Preview
         private readonly List<KeyValuePair<int, RenderObject>> body = new List<KeyValuePair<int, RenderObject>>();
         private readonly List<Page> pages = new List<Page>();
         private int pendingBreaks;
+        // The height in points the objects on the last page take.
+        private float filled;
 
         public UnitTypeEnum DefaultUnit { get; set; } = UnitTypeEnum.Inch;
         public PageLayout PageLayout { get; set; } = new PageLayout();
@@ -81,33 +85,78 @@ namespace C1.C1Preview
             BusyStateChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Lays the body out on pages, each with the layout's header and footer.</summary>
+        /// <summary>Lays the body out on pages, each with the layout's header and footer: the objects flow onto as many pages as their measured
+        /// heights need within the margins, a new page starting also at each forced page break.</summary>
         public void Generate()
         {
             if (IsGenerating)
                 return;
             pages.Clear();
-            AddPage();
-            foreach (var block in body)
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics g = Graphics.FromImage(bitmap))
             {
-                for (int i = 0; i < block.Key; i++)
-                    AddPage();
-                pages[pages.Count - 1].Objects.Add(block.Value);
-            }
-            for (int i = 0; i < pendingBreaks; i++)
+                g.PageUnit = GraphicsUnit.Point;
+                float width = PageLayout.PageSettings.Bounds(72).Width;
+                Func<RenderObject, float> height = o => o == null ? 0 : PageText.Lines(o, Style.Font, 0, width).Sum(line => PageText.Height(g, line, 1));
+                float pageHeight = PageLayout.PageSettings.Bounds(72).Height - height(PageLayout.PageHeader) - height(PageLayout.PageFooter);
                 AddPage();
-            foreach (RenderObject child in Body.Children)
-            {
-                Page last = pages[pages.Count - 1];
-                if (child.BreakBefore == BreakEnum.Page && last.Objects.Count > 0)
+                foreach (var block in body)
+                {
+                    for (int i = 0; i < block.Key; i++)
+                        AddPage();
+                    Flow(block.Value, height, pageHeight);
+                }
+                for (int i = 0; i < pendingBreaks; i++)
                     AddPage();
-                pages[pages.Count - 1].Objects.Add(child);
+                foreach (RenderObject child in Body.Children)
+                {
+                    Page last = pages[pages.Count - 1];
+                    if (child.BreakBefore == BreakEnum.Page && last.Objects.Count > 0)
+                        AddPage();
+                    Flow(child, height, pageHeight);
+                }
             }
+        }
+
+        /// <summary>Puts the object on the last page, on a new one where it does not fit below what the page holds; a table parts between its
+        /// rows, each row kept whole, the rows of its header groups repeated on top of each further page.</summary>
+        private void Flow(RenderObject ro, Func<RenderObject, float> height, float pageHeight)
+        {
+            RenderTable table = ro as RenderTable;
+            if (table == null)
+            {
+                float objectHeight = height(ro);
+                if (filled + objectHeight > pageHeight && pages[pages.Count - 1].Objects.Count > 0)
+                    AddPage();
+                pages[pages.Count - 1].Objects.Add(ro);
+                filled += objectHeight;
+                return;
+            }
+            List<int> header = table.RowGroups.Where(g => g.Header != TableHeaderEnum.None).SelectMany(g => Enumerable.Range(g.StartIndex, g.Count)).ToList();
+            var part = new TablePart(table, new int[0]);
+            bool split = false;
+            for (int r = 0; r < table.Rows.Count; r++)
+            {
+                float rowHeight = height(new TablePart(table, new[] { r }));
+                if (filled + rowHeight > pageHeight && (part.Rows.Except(header).Any() || pages[pages.Count - 1].Objects.Count > 0))
+                {
+                    if (part.Rows.Except(header).Any())
+                        pages[pages.Count - 1].Objects.Add(part);
+                    AddPage();
+                    part = new TablePart(table, header.Where(h => h < r));
+                    filled = height(part);
+                    split = true;
+                }
+                part.Rows.Add(r);
+                filled += rowHeight;
+            }
+            pages[pages.Count - 1].Objects.Add(split ? part : ro);
         }
 
         private void AddPage()
         {
             pages.Add(new Page(pages.Count + 1, PageLayout.PageHeader, PageLayout.PageFooter));
+            filled = 0;
         }
 
         public void Dispose()

@@ -34,19 +34,20 @@ namespace C1.C1Preview
                 .Select(line => line.Select(c => new Cell(c.Text.Replace("[PageNo]", page.PageNo.ToString()).Replace("[PageCount]", pageCount.ToString()), c.Font, c.Left, c.Width)).ToList());
         }
 
-        /// <summary>The lines of an object from the left edge in the width: a table's rows with each cell's lines in its columns, beside each other.</summary>
-        private static IEnumerable<List<Cell>> Lines(RenderObject obj, Font font, float left, float width)
+        /// <summary>The lines of an object from the left edge in the width: a table's rows (a table part's) with each cell's lines in its columns, beside each other.</summary>
+        public static IEnumerable<List<Cell>> Lines(RenderObject obj, Font font, float left, float width)
         {
             font = obj.Style.Font ?? font;
+            TablePart part = obj as TablePart;
             RenderArea area = obj as RenderArea;
-            RenderTable table = obj as RenderTable;
+            RenderTable table = part == null ? obj as RenderTable : part.Table;
             if (area != null)
                 return area.Children.SelectMany(child => Lines(child, font, left, width));
             if (table == null)
                 return new[] { new List<Cell> { new Cell((obj.Text ?? string.Empty).Replace("\r", string.Empty), font, left, width) } };
             float[] widths = Widths(table, width);
             var lines = new List<List<Cell>>();
-            for (int r = 0; r < table.Rows.Count; r++)
+            foreach (int r in part == null ? Enumerable.Range(0, table.Rows.Count) : part.Rows)
             {
                 if (!table.Rows[r].Visible)
                     continue;
@@ -101,6 +102,12 @@ namespace C1.C1Preview
             }
         }
 
+        /// <summary>The height of the line in the graphics' units, of which a point holds the scale: its highest text wrapped in its width.</summary>
+        public static float Height(Graphics g, List<Cell> line, float scale)
+        {
+            return line.Max(c => Math.Max(c.Font.GetHeight(g), g.MeasureString(c.Text, c.Font, new SizeF(c.Width * scale, 0)).Height));
+        }
+
         /// <summary>Draws the page's lines from the top left of the bounds down, in units of which an inch holds the given count; texts wrap in their widths.</summary>
         public static void Draw(Graphics g, Page page, RectangleF bounds, float unitsPerInch, Font defaultFont, int pageCount)
         {
@@ -108,11 +115,7 @@ namespace C1.C1Preview
             float y = bounds.Top;
             foreach (List<Cell> line in Lines(page, defaultFont, pageCount, bounds.Width / scale))
             {
-                if (y > bounds.Bottom)
-                {
-                    break;
-                }
-                float height = line.Max(c => Math.Max(c.Font.GetHeight(g), g.MeasureString(c.Text, c.Font, new SizeF(c.Width * scale, 0)).Height));
+                float height = Height(g, line, scale);
                 foreach (Cell cell in line)
                 {
                     g.DrawString(cell.Text, cell.Font, Brushes.Black, new RectangleF(bounds.Left + cell.Left * scale, y, cell.Width * scale, height + 1));

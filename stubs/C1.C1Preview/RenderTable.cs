@@ -1,5 +1,7 @@
 // Stand-in for C1.C1Preview.RenderTable (ComponentOne C1Preview, not served): a table of cells, each
 // holding a render object.
+using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 
 namespace C1.C1Preview
@@ -28,23 +30,23 @@ namespace C1.C1Preview
         public StretchTableEnum StretchColumns { get; set; }
 
         /// <summary>The cells' text row by row, cells parted by tabs, rows by line breaks.</summary>
-        public override string Text
+        public override string Text => RowsText(Enumerable.Range(0, Rows.Count));
+
+        /// <summary>The cells' text of the rows, as Text gives it.</summary>
+        internal string RowsText(IEnumerable<int> rows)
         {
-            get
+            var sb = new StringBuilder();
+            foreach (int r in rows)
             {
-                var sb = new StringBuilder();
-                for (int r = 0; r < Rows.Count; r++)
+                for (int c = 0; c < Cols.Count; c++)
                 {
-                    for (int c = 0; c < Cols.Count; c++)
-                    {
-                        if (c > 0) sb.Append('\t');
-                        if (Cells.Contains(r, c) && Cells[r, c].RenderObject != null)
-                            sb.Append(Cells[r, c].RenderObject.Text);
-                    }
-                    sb.AppendLine();
+                    if (c > 0) sb.Append('\t');
+                    if (Cells.Contains(r, c) && Cells[r, c].RenderObject != null)
+                        sb.Append(Cells[r, c].RenderObject.Text);
                 }
-                return sb.ToString();
+                sb.AppendLine();
             }
+            return sb.ToString();
         }
     }
 }

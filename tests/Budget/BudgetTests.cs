@@ -200,6 +200,42 @@ namespace Jalbeno.Tests.Budget
             Assert.EndsWith("Total: 1 performances|" + costs, result[2]);
         }
 
+        /// <summary>The cost report (Output > Budget > Costs, income and profit) over 50 performances of a month flows over the pages it needs, the sums on its last.</summary>
+        [Fact]
+        public void CostReportOverManyPerformancesFlowsOverPagesWithItsSumsOnTheLast()
+        {
+            string[] result = Result(() => WithBudgetRows(() =>
+            {
+                InsertBudgetData();
+                for (int i = 2; i <= 50; i++)
+                    ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr, PreisNr) VALUES (@p0, @p1, @p1, @p1, 840001, 840001, 840001, 840001)",
+                        840000 + i, new DateTime(2041, 10, 1 + i % 30, 19, 30, 0));
+            }, (window, results) =>
+            {
+                var output = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.output"];
+                var budget = (ToolStripMenuItem)output.DropDownItems["mainmenu.output.budget"];
+                budget.DropDownItems["mainmenu.output.budget.showbudgetcostincomeview"].PerformClick();
+                var view = Find<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>(window);
+                ((Jalbeno.Core.Forms.TSDocumentArtisticReportSelection)view.Report).Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                view.Controls.OfType<Button>().Single().PerformClick();
+                var pages = view.Document.Pages;
+                string pdf = System.IO.Path.GetTempFileName();
+                view.Document.Export(pdf, C1.C1Preview.Export.ExportProviders.PdfExportProvider, C1.C1Preview.OutputRange.All, false);
+                results.Add(pages.Count + " " + Find<C1.Win.C1Preview.C1PrintPreviewControl>(view).ToolBars.Navigation.LblOfPages.Text + " " + PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
+                System.IO.File.Delete(pdf);
+                results.Add(pages.Sum(p => p.Objects.Sum(o => o.Text.Split('\n').Count(l => l.Contains("Tosca (Vorstellung)")))).ToString());
+                results.Add(string.Join("\n", pages.Last().Objects.Select(o => o.Text)));
+            }));
+
+            // As many pages (more than one) in the document, the preview's page count and the PDF.
+            string count = result[0].Split(' ')[0];
+            Assert.NotEqual("1", count);
+            Assert.Equal(count + " / " + count + " " + count, result[0]);
+            Assert.Equal("50", result[1]);
+            Assert.Contains(": 50 performances", result[2]);
+            Assert.Contains("Total: 50 performances", result[2]);
+        }
+
         [Fact]
         public void BudgetAdministrationOpensFromTheManagementMenuWithTheBudgetsOfTheCurrentPeriod()
         {

@@ -1,5 +1,5 @@
 // Stand-in for C1.Win.C1Preview (ComponentOne, not served): the pane that shows the pages of the
-// document one below the other (each as its texts on a white sheet), zoomed, scrolled to a page.
+// document one below the other (each as its texts on a white sheet of the page's size), zoomed, scrolled to a page.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -71,10 +71,16 @@ namespace C1.Win.C1Preview
             }
         }
 
-        /// <summary>The size of a sheet (A4 at 96 dpi) in the zoom.</summary>
+        /// <summary>The page settings of the document (A4 without one).</summary>
+        private C1PageSettings PageSettings
+        {
+            get { return m_document is C1PrintDocument ? ((C1PrintDocument)m_document).PageLayout.PageSettings : new C1PageSettings(); }
+        }
+
+        /// <summary>The size of a sheet (the document's page at 96 dpi) in the zoom.</summary>
         private Size SheetSize
         {
-            get { return new Size((int)(794 * m_zoom), (int)(1123 * m_zoom)); }
+            get { return new Size((int)(PageSettings.Width.Points * 96 / 72 * m_zoom), (int)(PageSettings.Height.Points * 96 / 72 * m_zoom)); }
         }
 
         /// <summary>The page shown at the top of the pane, counted from 1.</summary>
@@ -116,7 +122,7 @@ namespace C1.Win.C1Preview
                 System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
                 e.Graphics.TranslateTransform(sheet.X, sheet.Y);
                 e.Graphics.ScaleTransform(m_zoom, m_zoom);
-                PageText.Draw(e.Graphics, Pages[i], new RectangleF(40, 40, 794 - 80, 1123 - 80), 96, defaultFont, Pages.Count);
+                PageText.Draw(e.Graphics, Pages[i], PageSettings.Bounds(96), 96, defaultFont, Pages.Count);
                 e.Graphics.Restore(state);
             }
         }

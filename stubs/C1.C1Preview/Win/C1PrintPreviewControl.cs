@@ -98,9 +98,10 @@ namespace C1.Win.C1Preview
                     return;
                 }
                 m_printPage = 0;
+                printDocument.DefaultPageSettings.Landscape = document.PageLayout.PageSettings.Landscape;
                 printDocument.PrintPage += (sender, e) =>
                 {
-                    PageText.Draw(e.Graphics, document.Pages[m_printPage], e.MarginBounds, 100, document.Style.Font ?? Font, document.Pages.Count);
+                    PageText.Draw(e.Graphics, document.Pages[m_printPage], document.PageLayout.PageSettings.Bounds(100), 100, document.Style.Font ?? Font, document.Pages.Count);
                     e.HasMorePages = ++m_printPage < document.Pages.Count;
                 };
                 printDocument.Print();
