@@ -155,6 +155,8 @@ namespace Jalbeno.Tests.Kontakt
                 Find<Button>(view, "btnImport").PerformClick();
                 ts_DataPersonal person = new ts_DataPersonal_C(ts_evt.aktConnection, ts_evt.aktConnection.Load("SELECT PersNr FROM Personal WHERE Nachname = 'Tsixteen'", r => r.GetInt32(0)).Single()).Single();
                 Assert.Equal("Cio-Cio T-818501 Composers", string.Join(" ", person.Vorname, person.PersonnelNo, person.ContactCategory.Name));
+                // The view shows the importer's log with its result.
+                Assert.Contains("1 records imported.", Find<TextBox>(view, "txtLog").Text);
             }));
         }
 

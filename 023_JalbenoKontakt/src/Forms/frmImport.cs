@@ -34,6 +34,7 @@ namespace Jalbeno.Kontakt.Forms
         private Button btnFile;
         private ComboBox cboContactCategory;
         private DataGridView dgvMappings;
+        private TextBox txtLog;
         private Button btnImport;
 
         #endregion
@@ -45,11 +46,11 @@ namespace Jalbeno.Kontakt.Forms
             m_messageService = messageService;
             m_fields = ImportUtility.LookupImportFields<ts_DataPersonal>().OrderBy(f => f.DisplayName).ToList();
 
-            txtFile = new TextBox { Name = "txtFile", ReadOnly = true, Left = 8, Top = 8, Width = 400 };
+            txtFile = new TextBox { Name = "txtFile", ReadOnly = true, Left = 112, Top = 8, Width = 296 };
             btnFile = new Button { Name = "btnFile", Text = "...", Left = 416, Top = 7, Width = 32 };
             btnFile.Click += btnFile_Click;
 
-            cboContactCategory = new ComboBox { Name = "cboContactCategory", DropDownStyle = ComboBoxStyle.DropDownList, Left = 8, Top = 36, Width = 400 };
+            cboContactCategory = new ComboBox { Name = "cboContactCategory", DropDownStyle = ComboBoxStyle.DropDownList, Left = 112, Top = 36, Width = 296 };
             cboContactCategory.DisplayMember = "Name";
             cboContactCategory.ValueMember = "ContactCategoryID";
             cboContactCategory.DataSource = new ts_DataContactCategory_C(ts_evt.aktConnection).ToList();
@@ -57,7 +58,7 @@ namespace Jalbeno.Kontakt.Forms
 
             dgvMappings = new DataGridView
             {
-                Name = "dgvMappings", Left = 8, Top = 64, Width = 440, Height = 300, AllowUserToAddRows = false,
+                Name = "dgvMappings", Left = 8, Top = 64, Width = 440, Height = 200, AllowUserToAddRows = false,
                 Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right
             };
             dgvMappings.Columns.Add(new DataGridViewTextBoxColumn { Name = "Column", HeaderText = Resources.frmImport_ColumnHeaderText, ReadOnly = true, Width = 200 });
@@ -67,12 +68,23 @@ namespace Jalbeno.Kontakt.Forms
                 .Concat(m_fields.Select(f => new KeyValuePair<string, string>(f.ImportFieldId, f.DisplayName))).ToList();
             dgvMappings.Columns.Add(fieldColumn);
 
+            // The importer's log: its file goes with the temporary folder of the import.
+            txtLog = new TextBox
+            {
+                Name = "txtLog", Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Left = 8, Top = 272, Width = 440, Height = 92,
+                Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right
+            };
+
             btnImport = new Button { Name = "btnImport", Text = "Importieren", Left = 8, Top = 372, Width = 120, Enabled = false, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             btnImport.Click += btnImport_Click;
 
             Caption = "Mitarbeiter-/Kontaktdaten importieren";
             Size = new System.Drawing.Size(460, 404);
-            Controls.AddRange(new Control[] { txtFile, btnFile, cboContactCategory, dgvMappings, btnImport });
+            Controls.AddRange(new Control[]
+                              {
+                                  new Label { Text = Resources.frmImport_FileLabelText, Left = 8, Top = 11, AutoSize = true }, txtFile, btnFile,
+                                  new Label { Text = Resources.frmImport_ContactCategoryLabelText, Left = 8, Top = 39, AutoSize = true }, cboContactCategory, dgvMappings, txtLog, btnImport
+                              });
         }
 
         #endregion
@@ -153,7 +165,11 @@ namespace Jalbeno.Kontakt.Forms
                         settings.Mappings.Add(new FieldMapping { FieldId = fieldId, FieldNameInFile = (string)row.Cells["Column"].Value, IsIdentityMapping = identityFields.Contains(fieldId) });
                 }
 
-                new ContactDataImporter(settings).Import();
+                var importer = new ContactDataImporter(settings);
+                importer.Import();
+                txtLog.Text = importer.Log;
+                txtLog.SelectionStart = txtLog.TextLength;
+                txtLog.ScrollToCaret();
             }
             catch (Exception ex)
             {

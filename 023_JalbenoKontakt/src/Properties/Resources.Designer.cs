@@ -1245,9 +1245,21 @@ namespace Jalbeno.Kontakt.Properties {
             }
         }
         
+        public static string frmImport_ContactCategoryLabelText {
+            get {
+                return ResourceManager.GetString("frmImport_ContactCategoryLabelText", resourceCulture);
+            }
+        }
+        
         public static string frmImport_FieldHeaderText {
             get {
                 return ResourceManager.GetString("frmImport_FieldHeaderText", resourceCulture);
+            }
+        }
+        
+        public static string frmImport_FileLabelText {
+            get {
+                return ResourceManager.GetString("frmImport_FileLabelText", resourceCulture);
             }
         }
         
