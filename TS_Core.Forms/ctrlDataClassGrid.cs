@@ -370,7 +370,7 @@ namespace Jalbeno.Core.Forms
             {
                 PropertyInfo isDirty = item == null ? null : item.GetType().GetProperty("IsDirty");
                 if (isDirty != null && (bool)isDirty.GetValue(item, null))
-                    saved &= Save(item);
+                    saved &= Save(item, out _);
             }
             return saved;
         }
@@ -694,7 +694,7 @@ namespace Jalbeno.Core.Forms
         {
             if (EnableSmartSave)
             {
-                Save(item);
+                Save(item, out _);
             }
             FillRow(row, item);
             if (AfterEdit != null)
@@ -791,7 +791,7 @@ namespace Jalbeno.Core.Forms
             FinishEditing(true);
             IDataClass item = Current as IDataClass;
             string message;
-            if (item != null && !item.Save(out message) && !string.IsNullOrEmpty(message))
+            if (item != null && !Save(item, out message) && !string.IsNullOrEmpty(message))
             {
                 MessageBox.Show(this, message);
             }
@@ -836,12 +836,12 @@ namespace Jalbeno.Core.Forms
 
         /// <summary>
         /// Saves the object: a data class by its Save, another object by its Save method if it has one; false when that failed,
-        /// or (unsaved) while a lookup column that allows no null has no value.
+        /// or (unsaved) while a lookup column that allows no null has no value; the message tells why a data class was not saved.
         /// </summary>
-        private bool Save(object item)
+        private bool Save(object item, out string message)
         {
             IDataClass data = item as IDataClass;
-            string message;
+            message = null;
             if (m_shown.OfType<LookupGridColumn>().Any(c => !c.Configuration.AllowNull && c.GetText(item).Length == 0))
                 return false;
             return data != null ? data.Save(out message) : CallMethod(item, "Save");

@@ -24,17 +24,18 @@ namespace Jalbeno.Tests.Chor
     [Collection(ProgramStart.Collection)]
     public class OrchesterTests
     {
-        /// <summary>Starts the program for the orchestra and puts a resource type of instruments, a violin and a person into the database.</summary>
-        private static TsDBA Start()
+        /// <summary>Starts the program for the orchestra (and the further products) and puts a resource type of instruments, a violin and a person of a contact category into the database.</summary>
+        private static TsDBA Start(params JalbenoProduct[] further)
         {
-            ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Orchester, JalbenoProduct.TS_Orchester });
+            ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Orchester, JalbenoProduct.TS_Orchester }.Concat(further));
             DesignUtilities.InDesignMode = false;
             TsDBA db = ts_evt.aktConnection;
             db.ExecuteNonQuery("DELETE FROM ResourceObject WHERE PersNr BETWEEN 852000 AND 852999");
-            TestRows.Delete(db, 852000, 852999, "Resource:ResourceId", "ResourceType:ResourceTypeId", "Personal:PersNr");
+            TestRows.Delete(db, 852000, 852999, "Resource:ResourceId", "ResourceType:ResourceTypeId", "Personal:PersNr", "ContactCategory:ContactCategoryID");
             db.ExecuteNonQuery("INSERT INTO ResourceType (ResourceTypeId, Name, Category) VALUES (852001, 'Strings', @p0)", (int)ResourceTypeCategory.Instrument);
             db.ExecuteNonQuery("INSERT INTO Resource (ResourceId, Name, ResourceTypeId) VALUES (852001, 'Violin', 852001)");
-            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (852001, 'Aida', 'Verdi', 'Verdi, Aida')");
+            db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (852001, 'Musicians', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId) VALUES (852001, 'Aida', 'Verdi', 'Verdi, Aida', 852001)");
             ts_evt.BasicCache.Clear();
             return db;
         }
@@ -236,6 +237,40 @@ namespace Jalbeno.Tests.Chor
                 ((IPersonTabControl)tab).Save();
                 var saved = new ts_DataInstrumentResourceObject_C(db, 852001).Single();
                 Assert.Equal("Violin Stradivari 1500000 Verdi", string.Join(" ", saved.Resource.Name, saved.Name, saved.ResourceValue, saved.Person.Nachname));
+            }));
+        }
+
+        /// <summary>Management > Mitarbeiter/Kontakte, Aida Verdi chosen, her tab Mitwirkungen: a new row named but without an instrument is not stored by the grid's save button.</summary>
+        [Fact]
+        public void InstrumentRowWithoutInstrumentIsNotStored()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                // The persons view comes with the artistic part.
+                TsDBA db = Start(JalbenoProduct.Artistic);
+                // Aida Verdi belongs to an owner group, as the persons the program makes.
+                db.ExecuteNonQuery("DELETE FROM ModuleGroup WHERE GruppeID = 852003");
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (852003, 'Orchestra office', @p0, TRUE, TRUE)", (int)ts_Module.Orchestra);
+                db.ExecuteNonQuery("UPDATE Personal SET GruppeID = 852003 WHERE PersNr = 852001");
+                WithMainWindow(Dependency.Resolve<IShell>(), window =>
+                {
+                    var persons = Jalbeno.Tests.PersoForms.PersoFormsTests.OpenView<Jalbeno.Kontakt.Forms.frmPersDetail>(window, "mainmenu.management.showpersonsview");
+                    Find<TextBox>(persons, "txtSearch").Text = "Verdi";
+                    Find<Jalbeno.Kontakt.Forms.ctrlAddressfilter>(persons).LoadData();
+                    var contacts = Find<ListBox>(persons, "lstContacts");
+                    contacts.SelectedItem = contacts.Items.Cast<ts_DataPersonal>().Single(p => p.PersNr == 852001);
+                    TabControl pages = Find<TabControl>(persons, "tcPages");
+                    pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Text == "Mitwirkungen");
+                    var grid = Find<ctrlDataClassGrid>(pages.SelectedTab, "g");
+                    ToolStrip strip = Find<ToolStrip>(grid, "HeaderStrip");
+                    strip.Items["btnNew"].PerformClick();
+                    int name = Enumerable.Range(0, grid.Grid.Cols.Count).Single(c => grid.Grid.Cols[c].Name == "Name");
+                    grid.Grid.StartEditing(grid.Grid.Rows.Fixed, name);
+                    grid.Grid.Editor.Text = "Stradivari";
+                    grid.Grid.FinishEditing(true);
+                    strip.Items["btnSaveItem"].PerformClick();
+                });
+                Assert.Empty(db.Load("SELECT ResourceObjectId FROM ResourceObject WHERE PersNr = 852001", r => r.GetValue(0)));
             }));
         }
     }
