@@ -184,5 +184,12 @@ namespace Jalbeno.DataClasses.Perso
         {
             get { return TimeAccount != null && TimeAccount.IsMinute ? Wert / 60 : Wert; }
         }
+
+        /// <summary>The value as the views enter it, in the unit of its account (hours for minute accounts stored as minutes); an empty one (null) is 0.</summary>
+        public float? ManualValue
+        {
+            get { return (float)WertUnitByAccount; }
+            set { Wert = (value ?? 0) * (TimeAccount != null && TimeAccount.IsMinute ? 60d : 1d); }
+        }
     }
 }

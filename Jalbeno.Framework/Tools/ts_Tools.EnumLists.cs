@@ -6,7 +6,7 @@ namespace Jalbeno.Framework.Tools
 {
     public static partial class ts_Tools
     {
-        /// <summary>The values of an enum with their names (the first name of a value named twice), e.g. as a grid column's data map.</summary>
+        /// <summary>The values of an enum with their texts (as ConvertToString gives them; a value named twice once), e.g. as a grid column's data map.</summary>
         public static System.Collections.IDictionary EnumToDictionary(Type enumType)
         {
             var map = new System.Collections.Specialized.OrderedDictionary();
@@ -14,7 +14,7 @@ namespace Jalbeno.Framework.Tools
             {
                 object value = Enum.Parse(enumType, name);
                 if (!map.Contains(value))
-                    map.Add(value, name);
+                    map.Add(value, ((Enum)value).ConvertToString());
             }
             return map;
         }

@@ -194,6 +194,59 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void ACarryForwardEnteredInTheTimeAccountsPerMonthIsStoredInItsAccountsUnitListedAndShownAgain()
+        {
+            Assert.Equal(new[] { "5.00" }, Result(() =>
+            {
+                IShell shell = StartWithRosterData(Key);
+                TsDBA db = ts_evt.aktConnection;
+                int year = DateTime.Today.Year;
+                // A minute account of the department's contract with a stored carry-forward of 2 hours in January.
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)DienstplanArtenPermission.Show);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, Einheit) VALUES (@p0, 'Overtime', @p1, @p2)", Key, (int)ts_DataZeitkonten.eFormula.Standard, (int)ts_DataZeitkonten.zkEinheit.Minuten);
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
+                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert, IsManualEntry) VALUES (@p0, @p0, @p1, @p2, 120, TRUE)", Key, year * 100 + 1, (int)ts_DataZeitkontenMonat.eZmType.Uebertrag);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenView<Jalbeno.Perso.Forms.Verwaltung.frmZeitkontenMonat>(window, "mainmenu.closings.showtimeaccountsview");
+                    var tools = (ToolStrip)view.Controls.Find("toolStrip1", true).Single();
+                    tools.Items["tsmiListView"].PerformClick();
+                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
+                    var accounts = (ListBox)view.Controls.Find("lstZeitkto", true).Single();
+                    accounts.ClearSelected();
+                    accounts.SelectedItem = accounts.Items.Cast<ts_DataZeitkonten>().Single(a => a.ZeitKtoNr == Key);
+                    ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single()).EditValue = ts_DataZeitkontenMonat.eZmType.Uebertrag;
+                    // New takes the listed value's contract and account: 5 (hours) in December.
+                    WhenShown<Jalbeno.Perso.Forms.frmZeitkontenMonatDetails>(dialog =>
+                    {
+                        ((Jalbeno.Framework.Forms.KWMonthPicker)dialog.Controls.Find("kwMonthPicker2", true).Single()).YearMonth = new YearMonth(year, 12);
+                        dialog.Controls.Find("txtWert", true).Single().Text = "5";
+                        dialog.ValidateChildren(); // as leaving the fields does
+                        ((ToolStrip)dialog.Controls.Find("toolStrip1", true).Single()).Items["tsbSaveClose"].PerformClick();
+                    });
+                    tools.Items["tsmiMnuNew"].PerformClick();
+                    // The list shows both values under their captions; the December row opens its details with 5 again.
+                    var grid = (C1FlexGrid)view.Controls.Find("fg", true).Single();
+                    Assert.Equal(new[] { "Contract number", "Account", "Month", "Value", "Manual", "Account type" }, Enumerable.Range(1, 6).Select(c => grid.GetDataDisplay(0, c)));
+                    int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => grid.Rows[r].DataSource != null && grid.GetDataDisplay(r, 3) == new YearMonth(year, 12).ToString());
+                    Assert.Equal(new[] { "Overtime", "5", "Carry-forward" }, new[] { grid.GetDataDisplay(row, 2), grid.GetDataDisplay(row, 4), grid.GetDataDisplay(row, 6) });
+                    Assert.Contains("2", Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Where(r => grid.Rows[r].DataSource != null && r != row).Select(r => grid.GetDataDisplay(r, 4)));
+                    grid.Select(row, 1);
+                    WhenShown<Jalbeno.Perso.Forms.frmZeitkontenMonatDetails>(dialog =>
+                    {
+                        Hand(dialog.Controls.Find("txtWert", true).Single().Text);
+                        dialog.Close();
+                    });
+                    ((ToolStripMenuItem)grid.Parent.ContextMenuStrip.Items["tsmiDetails"]).PerformClick();
+                });
+                Assert.Equal(300.0, db.ExecuteScalar("SELECT Wert FROM Zeitkontenmonat WHERE VertragsNr = @p0 AND JahrMonat = @p1 AND ZmType = @p2", Key, year * 100 + 12, (int)ts_DataZeitkontenMonat.eZmType.Uebertrag));
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
+                DeleteRosterData(db);
+            }));
+        }
+
+        [Fact]
         public void DradaNixOpensWithTheTasksOfTheDepartment()
         {
             ProgramStart.InProgramDomain(() =>
