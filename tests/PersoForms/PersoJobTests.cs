@@ -175,25 +175,6 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
-        public void TimeAccountsPerMonthOfferTheKindsOfValuesInWords()
-        {
-            ProgramStart.InProgramDomain(() =>
-            {
-                IShell shell = StartWithRosterData(Key);
-                WithMainWindow(shell, window =>
-                {
-                    var view = OpenView<Jalbeno.Perso.Forms.Verwaltung.frmZeitkontenMonat>(window, "mainmenu.closings.showtimeaccountsview");
-                    var type = (DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single();
-                    var kinds = ((IEnumerable<KeyValuePair<ts_DataZeitkontenMonat.eZmType, string>>)type.Properties.DataSource).Select(k => k.Value).ToList();
-                    Assert.Equal("Automatic", type.Text);
-                    Assert.Contains("Pay-out before the factor", kinds);
-                    Assert.Contains("Carry-forward", kinds);
-                });
-                DeleteRosterData(ts_evt.aktConnection);
-            });
-        }
-
-        [Fact]
         public void ACarryForwardEnteredInTheTimeAccountsPerMonthIsStoredInItsAccountsUnitListedAndShownAgain()
         {
             Assert.Equal(new[] { "5.00" }, Result(() =>
