@@ -96,9 +96,9 @@ namespace C1.C1Preview
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 g.PageUnit = GraphicsUnit.Point;
-                float width = PageLayout.PageSettings.Bounds(72).Width;
-                Func<RenderObject, float> height = o => o == null ? 0 : PageText.Lines(o, Style.Font, 0, width).Sum(line => PageText.Height(g, line, 1));
-                float pageHeight = PageLayout.PageSettings.Bounds(72).Height - height(PageLayout.PageHeader) - height(PageLayout.PageFooter);
+                RectangleF bounds = PageLayout.PageSettings.Bounds(72);
+                Func<RenderObject, float> height = o => o == null ? 0 : PageText.Lines(o, Style.Font, 0, bounds.Width).Sum(line => PageText.Height(g, line, 1));
+                float pageHeight = bounds.Height - height(PageLayout.PageHeader) - height(PageLayout.PageFooter);
                 AddPage();
                 foreach (var block in body)
                 {

@@ -306,7 +306,8 @@ namespace C1.Win.C1FlexGrid
             m_rowSel = rowSel;
             m_colSel = colSel;
             // The cursor's bound row makes its item the current one of a bound BindingSource (as the grid's currency manager).
-            if (cursorMoves && m_dataSource is BindingSource && GetDataIndex(row) >= 0) ((BindingSource)m_dataSource).Position = GetDataIndex(row);
+            int dataIndex = cursorMoves && m_dataSource is BindingSource ? GetDataIndex(row) : -1;
+            if (dataIndex >= 0) ((BindingSource)m_dataSource).Position = dataIndex;
             if (cursorMoves && RowColChange != null) RowColChange(this, EventArgs.Empty);
             OnSelectionChanged(cursorMoves, oldRange, newRange);
             OnAfterSelChange(new RangeEventArgs(oldRange, newRange));

@@ -133,6 +133,15 @@ namespace Jalbeno.Tests.Order
                 dialog.Close();
         }
 
+        /// <summary>The order view's list after its search for the text (as the search box starts it after a pause).</summary>
+        private static Jalbeno.Core.Forms.ctrlDataClassGrid SearchOrders(Form window, string text)
+        {
+            var search = Find<Jalbeno.Order.Forms.OrderManagementSearchCriteria>(Find<Jalbeno.Order.Forms.OrderManagementView>(window));
+            Field<TextBox>(search, "txtSearchText").Text = text;
+            search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
+            return Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.OrderListPage>(window), "ctrlDataClassGrid1");
+        }
+
         [Fact]
         public void OrderMenuEntriesShowCaptionsAndOpenTheirViewsAndDialogs()
         {
@@ -157,11 +166,7 @@ namespace Jalbeno.Tests.Order
 
                     // The order view searches as the text typed into its search box says (after a pause).
                     orders.PerformClick();
-                    var search = Find<Jalbeno.Order.Forms.OrderManagementSearchCriteria>(Find<Jalbeno.Order.Forms.OrderManagementView>(window));
-                    Field<TextBox>(search, "txtSearchText").Text = "test order menu";
-                    search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
-                    var list = Find<Jalbeno.Order.Forms.OrderListPage>(window);
-                    var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(list, "ctrlDataClassGrid1");
+                    var grid = SearchOrders(window, "test order menu");
                     results.Add(string.Join(",", ((System.Collections.IEnumerable)grid.DataSource).Cast<OrderModel>().Select(o => o.Note + " " + o.EndPrice)));
                     // The order's kind in the list and the kinds its "+" menu offers read as words.
                     var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
@@ -200,10 +205,7 @@ namespace Jalbeno.Tests.Order
                 {
                     var management = (ToolStripMenuItem)window.MainMenuStrip.Items["mainmenu.management"];
                     management.DropDownItems["mainmenu.management.ShowOrderManagementView"].PerformClick();
-                    var search = Find<Jalbeno.Order.Forms.OrderManagementSearchCriteria>(Find<Jalbeno.Order.Forms.OrderManagementView>(window));
-                    Field<TextBox>(search, "txtSearchText").Text = "test order columns";
-                    search.GetType().GetMethod("searchTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(search, new object[] { null, EventArgs.Empty });
-                    var list = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Find<Jalbeno.Order.Forms.OrderListPage>(window), "ctrlDataClassGrid1");
+                    var list = SearchOrders(window, "test order columns");
                     list.Columns.Single(c => c.Name == "#open#").PerformClick(((System.Collections.IEnumerable)list.DataSource).Cast<OrderModel>().Single());
 
                     // The page scrolls within the positions tab down to the grid's scroll bar, which scrolls the grid to its last column.
