@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Jalbeno.Framework.Tools
 {
@@ -29,10 +30,7 @@ namespace Jalbeno.Framework.Tools
         /// <summary>Every value of the enumeration with its text (as ConvertToString gives it).</summary>
         public static Dictionary<T, string> EnumToDictionary<T>() where T : struct
         {
-            var dictionary = new Dictionary<T, string>();
-            foreach (T value in Enum.GetValues(typeof(T)))
-                dictionary[value] = ((Enum)(object)value).ConvertToString();
-            return dictionary;
+            return EnumToDictionary(typeof(T)).Cast<System.Collections.DictionaryEntry>().ToDictionary(entry => (T)entry.Key, entry => (string)entry.Value);
         }
     }
 }

@@ -75,7 +75,7 @@ namespace Jalbeno.Kontakt.Forms
                 Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right
             };
 
-            btnImport = new Button { Name = "btnImport", Text = "Importieren", Left = 8, Top = 372, Width = 120, Enabled = false, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+            btnImport = new Button { Name = "btnImport", Text = Resources.frmImport_ImportButtonText, Left = 8, Top = 372, Width = 120, Enabled = false, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             btnImport.Click += btnImport_Click;
 
             Caption = "Mitarbeiter-/Kontaktdaten importieren";

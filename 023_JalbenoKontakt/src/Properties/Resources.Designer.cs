@@ -1263,6 +1263,12 @@ namespace Jalbeno.Kontakt.Properties {
             }
         }
         
+        public static string frmImport_ImportButtonText {
+            get {
+                return ResourceManager.GetString("frmImport_ImportButtonText", resourceCulture);
+            }
+        }
+        
         public static string frmImport_ImportFileFailedMessage {
             get {
                 return ResourceManager.GetString("frmImport_ImportFileFailedMessage", resourceCulture);
