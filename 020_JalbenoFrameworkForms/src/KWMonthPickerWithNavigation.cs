@@ -101,7 +101,7 @@ namespace Jalbeno.Framework.Forms
         /// </summary>
         private void ChangeToNextDate(bool forward)
         {
-            if (this.TimeUnit == KWMonthPicker.eTimeUnit.Month)
+            if (this.TimeUnit != KWMonthPicker.eTimeUnit.Week)
             {
                 int delta = this.MontNavigationSteps;
                 if (!forward)

@@ -156,6 +156,11 @@ namespace Jalbeno.Tests.PersoForms
                     {
                         var departments = (CheckedListBox)dialog.Controls.Find("lstDepartments", true).Single();
                         departments.SetItemChecked(departments.Items.IndexOf("Roster test department"), true);
+                        // The forward arrow steps a month (back returns to this month's export).
+                        var arrows = (ToolStrip)dialog.Controls.Find("PickerStart", true).Single().Controls.Find("ts", true).Single();
+                        arrows.Items["tsmaForward"].PerformClick();
+                        Assert.Equal(month.AddMonths(1), ((Jalbeno.Framework.Forms.KWMonthPickerWithNavigation)arrows.Parent).YearMonth);
+                        arrows.Items["tsmiBack"].PerformClick();
                         WhenShown<Form>(shown =>
                         {
                             shown.Close();
