@@ -202,13 +202,13 @@ namespace Jalbeno.Tests.ContactForms
 
         /// <summary>
         /// Two persons of a group whose contact lists the login may see (Ada with a phone and a mobile), Cleo of a second group,
-        /// a phone list made by the wizard and owned by the first group, and the address list of the output menu with that plan chosen: the work runs
-        /// on its view and its plan selection.
+        /// both groups of the contact module, a phone list made by the wizard (no owner group, no module), and the address list of the output menu with
+        /// that plan chosen: the work runs on its view and its plan selection.
         /// </summary>
         private static void WithAddressPlanReport(Action<TsDocumentPreviewView, DevExpress.XtraEditors.LookUpEdit> work)
         {
             TsDBA db = StartWithoutTestRows(new RecordingMessageService(), out IShell shell);
-            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 0, FALSE, TRUE), (836002, 'Second plan group', 0, FALSE, TRUE)");
+            db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (836001, 'Address plan group', 64, FALSE, TRUE), (836002, 'Second plan group', 64, FALSE, TRUE)");
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, OptionsFlag, Schreiben) VALUES (836001, @p0, 836001, @p1, 0, 2)",
                 db.UserName, (int)Jalbeno.DataClasses.Security.ts_DataUserGruppe.ts_Berechtigungsbereich.Contacts);
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, GruppeID) VALUES (836001, 'Ada', 'Planner', 'Planner, Ada', 836001), (836002, 'Ben', 'Planner', 'Planner, Ben', 836001), (836003, 'Cleo', 'Planner', 'Planner, Cleo', 836002)");
@@ -219,9 +219,6 @@ namespace Jalbeno.Tests.ContactForms
             for (int i = 0; i < 4; i++)
                 wizard.Next();
             ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.Name == "Contact forms test");
-            plan.Settings.OwnerGroups.Add("Address plan group");
-            string error;
-            plan.Save(out error);
             WithMainWindow(shell, window =>
             {
                 Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.output.showaddresslistview").PerformClick();
@@ -241,11 +238,11 @@ namespace Jalbeno.Tests.ContactForms
         }
 
         [Fact]
-        public void AddressPlanReportOfTheOutputMenuRendersTheChosenPlanOfThePersonsOfItsOwnerGroup()
+        public void AddressPlanReportOfTheOutputMenuRendersTheChosenPlanWithNoOwnerGroupCheckedOfThePersonsOfAllOwnerGroups()
         {
-            string[] result = Result(() => WithAddressPlanReport((view, plans) => Hand(new[] { view.ShowDocument().ToString() }.Concat(Rows(view)).ToArray())));
+            string[] result = Result(() => WithAddressPlanReport((view, plans) => Hand(new[] { view.ShowDocument().ToString() }.Concat(Rows(view).Where(r => r.StartsWith("Title") || r.Contains("|Planner|"))).ToArray())));
 
-            Assert.Equal(new[] { "True", "Title|First name|Last name|Phone (private)|Phone (business)|Mobile", "|Ada|Planner|030 123||0170 456 \\n", "|Ben|Planner|||" }, result);
+            Assert.Equal(new[] { "True", "Title|First name|Last name|Phone (private)|Phone (business)|Mobile", "|Ada|Planner|030 123||0170 456 \\n", "|Ben|Planner|||", "|Cleo|Planner|||" }, result);
         }
 
         [Fact]
@@ -280,7 +277,7 @@ namespace Jalbeno.Tests.ContactForms
                 var edit = plans.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Tag is ButtonKind && (ButtonKind)b.Tag == ButtonKind.EditItem);
                 WhenShown<Jalbeno.Contact.Forms.frmAddressPlanSettings>(settings =>
                 {
-                    owners(settings).Nodes.Find("Second plan group", false).Single().Checked = true;
+                    owners(settings).Nodes.Find("Address plan group", false).Single().Checked = true;
                     Find<Button>(settings, "btnOK").PerformClick();
                 });
                 plans.PerformClick(edit);
@@ -298,7 +295,7 @@ namespace Jalbeno.Tests.ContactForms
                      string.Join(",", Rows(view).Select(r => r.Split('|')[1])), Find<TextBox>(Find<Control>(view.Report.SettingsControl, "cboGroup")).Text);
             }));
 
-            Assert.Equal(new[] { "Address plan group,Second plan group", "Address plan group,Second plan group,closed", "First name,Ada,Ben,Cleo", "Address plan group, Second plan group" }, result);
+            Assert.Equal(new[] { "Address plan group", "Address plan group,closed", "First name,Ada,Ben", "Address plan group" }, result);
         }
 
         [Fact]

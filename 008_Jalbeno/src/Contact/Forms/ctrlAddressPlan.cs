@@ -386,7 +386,7 @@ namespace Jalbeno.Contact.Forms
                 }
 
                 filter.Sort = plan.Settings.Sortings;
-                filter.PermissionGroups = TreeViewHelper.GetGroupsByNames(m_ownerGroupTreeView.ActiveNodeNames);
+                filter.PermissionGroups = ts_DataGroup_C.GetGroupsByNames(m_ownerGroupTreeView.ActiveNodeNames);
 
                 filter.Department = Department;
                 filter.Period = extendedPeriodPickerVertical1.Manager.Period;
