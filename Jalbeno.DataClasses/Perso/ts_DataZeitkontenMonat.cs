@@ -179,17 +179,17 @@ namespace Jalbeno.DataClasses.Perso
             set { FromDifferentTimeAccountId = value == null ? (int?)null : value.ZeitKtoNr; }
         }
 
-        /// <summary>The value in the unit of its account (hours for minute accounts).</summary>
+        /// <summary>The value in hours, as the month closing stores it (on minute accounts too).</summary>
         public double WertUnitByAccount
         {
-            get { return TimeAccount != null && TimeAccount.IsMinute ? Wert / 60 : Wert; }
+            get { return Wert; }
         }
 
-        /// <summary>The value as the views enter it, in the unit of its account (hours for minute accounts stored as minutes); an empty one (null) is 0.</summary>
+        /// <summary>The value as the views enter it, in hours as the month closing stores it (on minute accounts too); an empty one (null) is 0.</summary>
         public float? ManualValue
         {
             get { return (float)WertUnitByAccount; }
-            set { Wert = (value ?? 0) * (TimeAccount != null && TimeAccount.IsMinute ? 60d : 1d); }
+            set { Wert = value ?? 0; }
         }
     }
 }

@@ -175,18 +175,18 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
-        public void ACarryForwardEnteredInTheTimeAccountsPerMonthIsStoredInItsAccountsUnitListedAndShownAgain()
+        public void ACarryForwardEnteredInTheTimeAccountsPerMonthIsStoredInHoursAsTheMonthClosingsListedExportedAndShownAgain()
         {
-            Assert.Equal(new[] { "5.00" }, Result(() =>
+            Assert.Equal(new[] { "1.50" }, Result(() =>
             {
                 IShell shell = StartWithRosterData(Key);
                 TsDBA db = ts_evt.aktConnection;
                 int year = DateTime.Today.Year;
-                // A minute account of the department's contract with a stored carry-forward of 2 hours in January.
+                // A minute account of the department's contract with a month closing of 40 hours in January (the closing stores hours).
                 db.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)DienstplanArtenPermission.Show);
                 db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, Einheit) VALUES (@p0, 'Overtime', @p1, @p2)", Key, (int)ts_DataZeitkonten.eFormula.Standard, (int)ts_DataZeitkonten.zkEinheit.Minuten);
                 db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
-                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert, IsManualEntry) VALUES (@p0, @p0, @p1, @p2, 120, TRUE)", Key, year * 100 + 1, (int)ts_DataZeitkontenMonat.eZmType.Uebertrag);
+                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert) VALUES (@p0, @p0, @p1, @p2, 40)", Key, year * 100 + 1, (int)ts_DataZeitkontenMonat.eZmType.Abgerechnet);
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
@@ -197,22 +197,23 @@ namespace Jalbeno.Tests.PersoForms
                     var accounts = (ListBox)view.Controls.Find("lstZeitkto", true).Single();
                     accounts.ClearSelected();
                     accounts.SelectedItem = accounts.Items.Cast<ts_DataZeitkonten>().Single(a => a.ZeitKtoNr == Key);
-                    ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single()).EditValue = ts_DataZeitkontenMonat.eZmType.Uebertrag;
-                    // New takes the listed value's contract and account: 5 (hours) in December.
+                    ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single()).EditValue = null;
+                    // New takes the listed value's contract and account: a carry-forward of 1.5 (hours) in December.
                     WhenShown<Jalbeno.Perso.Forms.frmZeitkontenMonatDetails>(dialog =>
                     {
+                        ((DevExpress.XtraEditors.LookUpEdit)dialog.Controls.Find("cboZmType", true).Single()).EditValue = ts_DataZeitkontenMonat.eZmType.Uebertrag;
                         ((Jalbeno.Framework.Forms.KWMonthPicker)dialog.Controls.Find("kwMonthPicker2", true).Single()).YearMonth = new YearMonth(year, 12);
-                        dialog.Controls.Find("txtWert", true).Single().Text = "5";
+                        dialog.Controls.Find("txtWert", true).Single().Text = "1.5";
                         dialog.ValidateChildren(); // as leaving the fields does
                         ((ToolStrip)dialog.Controls.Find("toolStrip1", true).Single()).Items["tsbSaveClose"].PerformClick();
                     });
                     tools.Items["tsmiMnuNew"].PerformClick();
-                    // The list shows both values under their captions; the December row opens its details with 5 again.
+                    // The list shows both values under their captions as stored; the December row opens its details with 1.50 again.
                     var grid = (C1FlexGrid)view.Controls.Find("fg", true).Single();
                     Assert.Equal(new[] { "Contract number", "Account", "Month", "Value", "Manual", "Account type" }, Enumerable.Range(1, 6).Select(c => grid.GetDataDisplay(0, c)));
                     int row = Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => grid.Rows[r].DataSource != null && grid.GetDataDisplay(r, 3) == new YearMonth(year, 12).ToString());
-                    Assert.Equal(new[] { "Overtime", "5", "Carry-forward" }, new[] { grid.GetDataDisplay(row, 2), grid.GetDataDisplay(row, 4), grid.GetDataDisplay(row, 6) });
-                    Assert.Contains("2", Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Where(r => grid.Rows[r].DataSource != null && r != row).Select(r => grid.GetDataDisplay(r, 4)));
+                    Assert.Equal(new[] { "Overtime", "1.5", "Carry-forward" }, new[] { grid.GetDataDisplay(row, 2), grid.GetDataDisplay(row, 4), grid.GetDataDisplay(row, 6) });
+                    Assert.Contains("40", Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Where(r => grid.Rows[r].DataSource != null && r != row).Select(r => grid.GetDataDisplay(r, 4)));
                     grid.Select(row, 1);
                     WhenShown<Jalbeno.Perso.Forms.frmZeitkontenMonatDetails>(dialog =>
                     {
@@ -221,7 +222,11 @@ namespace Jalbeno.Tests.PersoForms
                     });
                     ((ToolStripMenuItem)grid.Parent.ContextMenuStrip.Items["tsmiDetails"]).PerformClick();
                 });
-                Assert.Equal(300.0, db.ExecuteScalar("SELECT Wert FROM Zeitkontenmonat WHERE VertragsNr = @p0 AND JahrMonat = @p1 AND ZmType = @p2", Key, year * 100 + 12, (int)ts_DataZeitkontenMonat.eZmType.Uebertrag));
+                // The wage export writes the carry-forward in hours, as it writes the month closing's.
+                var export = new Jalbeno.Perso.Export.Provider.TimeAccount.TimeAccountExportProvider().ExportData(new Jalbeno.Perso.Export.ExportWageDataConfiguration { ExportProfile = new ts_DataWageDataExportProfile_C(db, true).GetNew(),
+                    ExportedDepartments = new[] { ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, Key) }, ExportPath = System.IO.Path.GetTempPath(), ExportedPeriod = new PeriodMonth(new YearMonth(year, 12), new YearMonth(year, 12)) });
+                Assert.Contains(1.5.ToString("N2") + ";Overtime;Carry-forward", System.IO.File.ReadAllText(export.ExportedFiles.Single()));
+                System.IO.File.Delete(export.ExportedFiles.Single());
                 db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
                 DeleteRosterData(db);
             }));
