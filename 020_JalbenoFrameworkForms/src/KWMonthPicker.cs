@@ -64,11 +64,16 @@ namespace Jalbeno.Framework.Forms
             }
         }
 
+        /// <summary>The month shown; a month of year 0 (none set, as a new time account value has) leaves the shown month.</summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public YearMonth YearMonth
         {
             get { return new YearMonth(m_value); }
-            set { Value = new DateTime(value.Year, value.Month, 1); }
+            set
+            {
+                if (value.Year > 0)
+                    Value = new DateTime(value.Year, value.Month, 1);
+            }
         }
 
         /// <summary>The picker keeps its size where a tool strip hosts it.</summary>
