@@ -3,7 +3,7 @@ using Jalbeno.DataClasses.Personal;
 
 namespace Jalbeno.DataClasses.Dispo
 {
-    /// <summary>Selects repertoire entries for ts_DataBesRepertoire_C: of roles owned by groups of the module, of performance productions only, of the production and person, of the persons and productions (what is not set does not narrow).</summary>
+    /// <summary>Selects repertoire entries for ts_DataBesRepertoire_C: of roles of the performance only (of no count-down step), of the production and person, of the persons and productions (what is not set does not narrow; Modul narrows nothing, as the roles qualifications are given for belong to staff planning groups).</summary>
     public class RepertoireFilter
     {
         public ts_DataStueck Production { get; set; }

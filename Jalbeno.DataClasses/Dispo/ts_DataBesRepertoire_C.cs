@@ -27,10 +27,8 @@ namespace Jalbeno.DataClasses.Dispo
                 where.AddIn("t.PersNr", filter.Persons.Select(p => p.PersNr));
             if (filter.Productions != null)
                 where.AddIn("t.Snr", filter.Productions.Select(p => p.SNr));
-            if (filter.Modul != null)
-                where.Add("t.Rolleid IN (SELECT r.Rolleid FROM BesetzungStd r JOIN ModuleGroup g ON g.GruppeID = r.GruppeID WHERE g.Modul = {0})", (int)filter.Modul.Value);
             if (filter.OnlyPerformace)
-                where.Add("t.Rolleid IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.ABGruppeID IS NULL)");
+                where.Add("t.Rolleid IN (SELECT r.Rolleid FROM BesetzungStd r WHERE r.CountDownID IS NULL)");
             AddRange(connection.Load(ts_DataBesRepertoire.SelectSql + where + " ORDER BY t.BesRepertoireID", record => new ts_DataBesRepertoire(connection, record), where.Values));
         }
 

@@ -127,6 +127,47 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
 
+        /// <summary>
+        /// Staff qualifications opened from its menu lists the season's production with no genre checked; an ability given to
+        /// the department's person for the production's work group is stored and shown in its cell again on reopening the view.
+        /// </summary>
+        [Fact]
+        public void StaffQualificationsShowAGivenAbilityAgainOnReopening()
+        {
+            const int department = 827003;
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithProduction("Qualified");
+                TsDBA db = ts_evt.aktConnection;
+                InsertRosterData(DateTime.Today, department);
+                db.ExecuteNonQuery("INSERT INTO ABGruppe (ABGruppeID, Name) VALUES (@p0, 'Riggers')", Key);
+                db.ExecuteNonQuery("UPDATE AB SET ABGruppeID = @p0 WHERE ABId = @p1", Key, department);
+                db.ExecuteNonQuery("INSERT INTO RepArt (RepArtID, Name, Kuerzel, ShowInModul) VALUES (@p0, 'Rigging', 'RG', @p1)", Key, (int)ts_Module.Perso);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoQuali>(window, "mainmenu.managment.requirements.showpersonalqualificationsview");
+                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
+                    season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
+                    var division = (ComboBox)view.Controls.Find("cboDivision", true).Single();
+                    division.SelectedItem = division.Items.Cast<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>().Single(d => d.DienstplanArtenID == department);
+                    var grid = (C1FlexGrid)view.Controls.Find("flxMatrix", true).Single();
+                    Assert.Equal("Qualified opera", grid.Rows[1].Caption);
+                    var abilities = (ListBox)view.Controls.Find("lbAbilities", true).Single();
+                    abilities.SelectedItem = abilities.Items.OfType<ts_DataRepArt>().Single(a => a.RepArtID == Key);
+                    grid.Select(1, 1);
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    var context = (ContextMenuStrip)view.GetType().GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+                    context.Items.Cast<ToolStripItem>().Single(i => i.Text.EndsWith("Riggers")).PerformClick();
+                    view.Close(true);
+                    view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoQuali>(window, "mainmenu.managment.requirements.showpersonalqualificationsview");
+                    Assert.Equal("RG", ((C1FlexGrid)view.Controls.Find("flxMatrix", true).Single())[1, 1]);
+                });
+                DeleteData(db);
+                DeleteRosterData(db);
+            });
+        }
+
         /// <summary>The started program, the database holding the test season with its production ("title opera").</summary>
         private static IShell StartWithProduction(string title)
         {
@@ -153,7 +194,7 @@ namespace Jalbeno.Tests.PersoForms
 
         private static void DeleteData(TsDBA db)
         {
-            TestRows.Delete(db, 838000, 838999, "BesetzungStd:Snr", "CountDown:Snr", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr");
+            TestRows.Delete(db, 838000, 838999, "BesRepertoire:Snr", "RepArt:RepArtID", "BesetzungStd:Snr", "CountDown:Snr", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr");
         }
     }
 }

@@ -8,10 +8,10 @@ namespace Jalbeno.Core.Controls.Filter
     /// <summary>The genres of productions to filter by; a node's name is the genre's key.</summary>
     public class ctrlGenreTreeView : FilterTreeView
     {
-        /// <summary>The checked genres.</summary>
+        /// <summary>The checked genres; null when none is checked (no genre filter).</summary>
         public List<ts_DataTyp> Genres
         {
-            get { return CheckedNodes().Select(n => (ts_DataTyp)n.Tag).ToList(); }
+            get { return HasCheckedNodes ? CheckedNodes().Select(n => (ts_DataTyp)n.Tag).ToList() : null; }
         }
 
         protected override void Fill()
