@@ -86,7 +86,7 @@ namespace C1.C1Preview
         }
 
         /// <summary>Lays the body out on pages, each with the layout's header and footer: the objects flow onto as many pages as their measured
-        /// heights need within the margins, a new page starting also at each forced page break.</summary>
+        /// heights need within the margins, a new page starting also at each forced page break (before an object with BreakBefore, after one with BreakAfter).</summary>
         public void Generate()
         {
             if (IsGenerating)
@@ -108,18 +108,20 @@ namespace C1.C1Preview
                 }
                 for (int i = 0; i < pendingBreaks; i++)
                     AddPage();
+                bool breakAfter = false;
                 foreach (RenderObject child in Body.Children)
                 {
                     Page last = pages[pages.Count - 1];
-                    if (child.BreakBefore == BreakEnum.Page && last.Objects.Count > 0)
+                    if ((child.BreakBefore == BreakEnum.Page || breakAfter) && last.Objects.Count > 0)
                         AddPage();
                     Flow(child, height, pageHeight);
+                    breakAfter = child.BreakAfter == BreakEnum.Page;
                 }
             }
         }
 
         /// <summary>Puts the object on the last page, on a new one where it does not fit below what the page holds; a table parts between its
-        /// rows, each row kept whole, the rows of its header groups repeated on top of each further page.</summary>
+        /// rows, each row kept whole (a KeepWhole group of rows too where it fits on a page), the rows of its header groups repeated on top of each further page.</summary>
         private void Flow(RenderObject ro, Func<RenderObject, float> height, float pageHeight)
         {
             RenderTable table = ro as RenderTable;
@@ -138,7 +140,10 @@ namespace C1.C1Preview
             for (int r = 0; r < table.Rows.Count; r++)
             {
                 float rowHeight = height(new TablePart(table, new[] { r }));
-                if (filled + rowHeight > pageHeight && (part.Rows.Except(header).Any() || pages[pages.Count - 1].Objects.Count > 0))
+                TableVectorGroup whole = table.RowGroups.FirstOrDefault(g => g.StartIndex == r && g.SplitBehavior == SplitBehaviorEnum.KeepWhole);
+                float need = whole != null && height(new TablePart(table, header.Where(h => h < r).Concat(Enumerable.Range(r, whole.Count)))) <= pageHeight
+                    ? height(new TablePart(table, Enumerable.Range(r, whole.Count))) : rowHeight;
+                if (filled + need > pageHeight && (part.Rows.Except(header).Any() || pages[pages.Count - 1].Objects.Count > 0))
                 {
                     if (part.Rows.Except(header).Any())
                         pages[pages.Count - 1].Objects.Add(part);

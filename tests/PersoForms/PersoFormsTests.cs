@@ -259,7 +259,7 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
-        public void ReportsViewFromTheMenuShowsTheTimeSheetOfTheCheckedContract()
+        public void ReportsViewFromTheMenuShowsTheTimeSheetOfEachCheckedContractOnPagesOfItsOwn()
         {
             ProgramStart.InProgramDomain(() =>
             {
@@ -270,16 +270,27 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (@p0, 'Working time', @p1)", Key, (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.WORK);
                 ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Rapport (RapportID, Name) VALUES (@p0, 'Report test layout')", Key);
                 ts_evt.aktConnection.ExecuteNonQuery("UPDATE PersoParameter SET RapportID = @p0 WHERE PersoParameterID = @p0", Key);
+                // Two more persons with contracts in the department.
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (@p0, 'Rita', 'Roster', 'Roster, Rita'), (@p1, 'Tom', 'Roster', 'Roster, Tom')", Key + 1, Key + 2);
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId) VALUES (@p0, @p0, @p2, @p3), (@p1, @p1, @p2, @p3)", Key + 1, Key + 2, DateTime.Today.AddYears(-1), Key);
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p2, TRUE), (@p1, @p2, TRUE)", Key + 1, Key + 2, Key);
                 WithMainWindow(shell, window =>
                 {
                     var preview = OpenReports(window, out var refresh);
                     Assert.Null(preview.Document);
                     // The selection's contracts' tree has room below the reports and the period (it was a black strip).
                     Assert.InRange(Find<Jalbeno.Core.Controls.Filter.ctrlContractTreeView>(window).Height, 100, 600);
-                    // The selection refreshed: the preselected time sheet shows the department and the person.
+                    // The three contracts checked, the selection refreshed: the time sheets show the department and the persons, each person's on pages of its own.
+                    Find<Jalbeno.Core.Controls.Filter.ctrlContractTreeView>(window).ActiveNodeNames = new List<string> { Key.ToString(), (Key + 1).ToString(), (Key + 2).ToString() };
                     refresh.PerformClick();
-                    var texts = Jalbeno.Tests.Chor.PersonsReportTests.Texts(((C1.C1Preview.C1PrintDocument)preview.Document).Body).ToList();
+                    var document = (C1.C1Preview.C1PrintDocument)preview.Document;
+                    var texts = Jalbeno.Tests.Chor.PersonsReportTests.Texts(document.Body).ToList();
                     Assert.Equal(new[] { "Time sheet", "Roster test department", "Paul Roster" }, new[] { texts[0], texts[4], texts[5] });
+                    string[] persons = { "Paul Roster", "Rita Roster", "Tom Roster" };
+                    Assert.Equal(persons, document.Pages.Select(p => persons.Single(n => p.Objects.Any(o => o.Text.Contains(n)))).Distinct());
+                    // The tool bar shows the page shown: the last after ">|".
+                    preview.ToolBars.Navigation.GoLast.PerformClick();
+                    Assert.Equal(document.Pages.Count.ToString(), preview.ToolBars.Navigation.PageNo.Text);
                 });
                 DeleteRosterData(ts_evt.aktConnection);
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Rapport WHERE RapportID = @p0", Key);

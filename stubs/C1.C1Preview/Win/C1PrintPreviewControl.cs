@@ -1,5 +1,5 @@
 // Stand-in for C1.Win.C1Preview.C1PrintPreviewControl (ComponentOne, not served): a toolbar (save as
-// PDF, print, page navigation, zoom) above the preview pane, which shows the document's pages.
+// PDF, print, page navigation with the number of the page shown, zoom) above the preview pane, which shows the document's pages.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -42,6 +42,8 @@ namespace C1.Win.C1Preview
             ToolBars.Zoom.ZoomInTool.Click += (sender, e) => PreviewPane.ZoomFactor *= 1.25f;
             ToolBars.Zoom.ZoomOutTool.Click += (sender, e) => PreviewPane.ZoomFactor /= 1.25f;
             PreviewPane.DocumentChanged += (sender, e) => ToolBars.Navigation.LblOfPages.Text = "/ " + PreviewPane.PageCount;
+            PreviewPane.DocumentChanged += (sender, e) => ToolBars.Navigation.PageNo.Text = PreviewPane.StartPageIndex.ToString();
+            PreviewPane.Scroll += (sender, e) => ToolBars.Navigation.PageNo.Text = PreviewPane.StartPageIndex.ToString();
         }
 
         public PreviewToolBars ToolBars { get; private set; }
@@ -65,6 +67,7 @@ namespace C1.Win.C1Preview
         private void GoTo(int pageNo)
         {
             PreviewPane.GoToPage(pageNo);
+            ToolBars.Navigation.PageNo.Text = PreviewPane.StartPageIndex.ToString();
         }
 
         private void SaveAsPdf()
