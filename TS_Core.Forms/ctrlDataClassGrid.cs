@@ -793,7 +793,7 @@ namespace Jalbeno.Core.Forms
             string message;
             if (item != null && !Save(item, out message) && !string.IsNullOrEmpty(message))
             {
-                MessageBox.Show(this, message);
+                Dependency.Resolve<IMessageService>().ShowWarning(message);
             }
         }
 
@@ -836,13 +836,14 @@ namespace Jalbeno.Core.Forms
 
         /// <summary>
         /// Saves the object: a data class by its Save, another object by its Save method if it has one; false when that failed,
-        /// or (unsaved) while a lookup column that allows no null has no value; the message tells why a data class was not saved.
+        /// or (unsaved) while a lookup column that allows no null has no value; the message tells why it was not saved (such a column by its caption).
         /// </summary>
         private bool Save(object item, out string message)
         {
             IDataClass data = item as IDataClass;
-            message = null;
-            if (m_shown.OfType<LookupGridColumn>().Any(c => !c.Configuration.AllowNull && c.GetText(item).Length == 0))
+            LookupGridColumn empty = m_shown.OfType<LookupGridColumn>().FirstOrDefault(c => !c.Configuration.AllowNull && c.GetText(item).Length == 0);
+            message = empty == null ? null : string.Format(Properties.Resources.ctrlDataClassGrid_ValueRequired, empty.Caption);
+            if (empty != null)
                 return false;
             return data != null ? data.Save(out message) : CallMethod(item, "Save");
         }

@@ -193,6 +193,11 @@ namespace Jalbeno.Core.Forms.Properties
             get { return ResourceManager.GetString("ctrlDataClassGrid_Save"); }
         }
 
+        public static string ctrlDataClassGrid_ValueRequired
+        {
+            get { return ResourceManager.GetString("ctrlDataClassGrid_ValueRequired"); }
+        }
+
         public static string OrderListPage_Complement_Note
         {
             get { return ResourceManager.GetString("OrderListPage_Complement_Note"); }

@@ -69,6 +69,9 @@ namespace C1.Win.C1FlexGrid
                     if (Rows.Fixed > 0 && Cols[col].Caption != null) Rows[0].GetCell(Cols[col], true).Data = Cols[col].Caption;
                     ShowBoundValues(col);
                 }
+                // The cursor kept on its row keeps its item the current one of a bound BindingSource, whatever position the new list gave it.
+                int dataIndex = value is BindingSource ? GetDataIndex(m_row) : -1;
+                if (dataIndex >= 0) ((BindingSource)value).Position = dataIndex;
                 LayoutChanged();
             }
         }

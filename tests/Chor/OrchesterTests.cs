@@ -240,7 +240,7 @@ namespace Jalbeno.Tests.Chor
             }));
         }
 
-        /// <summary>Management > Mitarbeiter/Kontakte, Aida Verdi chosen, her tab Mitwirkungen: a new row named but without an instrument is not stored by the grid's save button.</summary>
+        /// <summary>Management > Mitarbeiter/Kontakte, Aida Verdi chosen, her tab Mitwirkungen: a new row named but without an instrument is refused by the grid's save button, naming the instrument column, and not stored.</summary>
         [Fact]
         public void InstrumentRowWithoutInstrumentIsNotStored()
         {
@@ -270,6 +270,7 @@ namespace Jalbeno.Tests.Chor
                     grid.Grid.FinishEditing(true);
                     strip.Items["btnSaveItem"].PerformClick();
                 });
+                Assert.Contains("Ressourcentyp needs a value; the row is not saved.", ((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages);
                 Assert.Empty(db.Load("SELECT ResourceObjectId FROM ResourceObject WHERE PersNr = 852001", r => r.GetValue(0)));
             }));
         }
