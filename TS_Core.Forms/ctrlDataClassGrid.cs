@@ -842,9 +842,12 @@ namespace Jalbeno.Core.Forms
         {
             IDataClass data = item as IDataClass;
             LookupGridColumn empty = m_shown.OfType<LookupGridColumn>().FirstOrDefault(c => !c.Configuration.AllowNull && c.GetText(item).Length == 0);
-            message = empty == null ? null : string.Format(Properties.Resources.ctrlDataClassGrid_ValueRequired, empty.Caption);
+            message = null;
             if (empty != null)
+            {
+                message = string.Format(Properties.Resources.ctrlDataClassGrid_ValueRequired, empty.Caption);
                 return false;
+            }
             return data != null ? data.Save(out message) : CallMethod(item, "Save");
         }
 

@@ -305,9 +305,7 @@ namespace C1.Win.C1FlexGrid
             m_col = col;
             m_rowSel = rowSel;
             m_colSel = colSel;
-            // The cursor's bound row makes its item the current one of a bound BindingSource (as the grid's currency manager).
-            int dataIndex = cursorMoves && m_dataSource is BindingSource ? GetDataIndex(row) : -1;
-            if (dataIndex >= 0) ((BindingSource)m_dataSource).Position = dataIndex;
+            if (cursorMoves) MakeCurrent(row);
             if (cursorMoves && RowColChange != null) RowColChange(this, EventArgs.Empty);
             OnSelectionChanged(cursorMoves, oldRange, newRange);
             OnAfterSelChange(new RangeEventArgs(oldRange, newRange));

@@ -69,9 +69,8 @@ namespace C1.Win.C1FlexGrid
                     if (Rows.Fixed > 0 && Cols[col].Caption != null) Rows[0].GetCell(Cols[col], true).Data = Cols[col].Caption;
                     ShowBoundValues(col);
                 }
-                // The cursor kept on its row keeps its item the current one of a bound BindingSource, whatever position the new list gave it.
-                int dataIndex = value is BindingSource ? GetDataIndex(m_row) : -1;
-                if (dataIndex >= 0) ((BindingSource)value).Position = dataIndex;
+                // The cursor kept on its row keeps its item the current one, whatever position the new list gave it.
+                MakeCurrent(m_row);
                 LayoutChanged();
             }
         }
@@ -112,6 +111,13 @@ namespace C1.Win.C1FlexGrid
             string format = style != null && !string.IsNullOrEmpty(style.Format) ? style.Format : column.Format;
             IFormattable formattable = data as IFormattable;
             return formattable != null && !string.IsNullOrEmpty(format) ? formattable.ToString(format, CultureInfo.CurrentCulture) : Convert.ToString(data);
+        }
+
+        /// <summary>Makes the bound row's item the current one of a bound BindingSource (as the grid's currency manager).</summary>
+        private void MakeCurrent(int row)
+        {
+            int dataIndex = m_dataSource is BindingSource ? GetDataIndex(row) : -1;
+            if (dataIndex >= 0) ((BindingSource)m_dataSource).Position = dataIndex;
         }
 
         /// <summary>The index in the DataSource of the cursor row; -1 for an unbound row.</summary>

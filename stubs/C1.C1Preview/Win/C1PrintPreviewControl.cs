@@ -42,8 +42,8 @@ namespace C1.Win.C1Preview
             ToolBars.Zoom.ZoomInTool.Click += (sender, e) => PreviewPane.ZoomFactor *= 1.25f;
             ToolBars.Zoom.ZoomOutTool.Click += (sender, e) => PreviewPane.ZoomFactor /= 1.25f;
             PreviewPane.DocumentChanged += (sender, e) => ToolBars.Navigation.LblOfPages.Text = "/ " + PreviewPane.PageCount;
-            PreviewPane.DocumentChanged += (sender, e) => ToolBars.Navigation.PageNo.Text = PreviewPane.StartPageIndex.ToString();
-            PreviewPane.Scroll += (sender, e) => ToolBars.Navigation.PageNo.Text = PreviewPane.StartPageIndex.ToString();
+            PreviewPane.DocumentChanged += (sender, e) => ShowPageNo();
+            PreviewPane.Scroll += (sender, e) => ShowPageNo();
         }
 
         public PreviewToolBars ToolBars { get; private set; }
@@ -67,6 +67,11 @@ namespace C1.Win.C1Preview
         private void GoTo(int pageNo)
         {
             PreviewPane.GoToPage(pageNo);
+            ShowPageNo();
+        }
+
+        private void ShowPageNo()
+        {
             ToolBars.Navigation.PageNo.Text = PreviewPane.StartPageIndex.ToString();
         }
 
