@@ -65,9 +65,11 @@ namespace Jalbeno.DataClasses.Dispo
             return ByNames(ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group), g => g.Name, names, false);
         }
 
-        /// <summary>The name of the first group of the module; null when it has none.</summary>
+        /// <summary>The name of the first group of the module; null when it has none or for no module.</summary>
         public static string GetNameByModul(ts_Module modul)
         {
+            if (modul == ts_Module.Null)
+                return null;
             return ts_evt.BasicCache.GetData_C<ts_DataGroup_C>(ts_BasicData.Group).Where(g => g.Modul == modul).Select(g => g.Name).FirstOrDefault();
         }
 
