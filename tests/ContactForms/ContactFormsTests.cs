@@ -299,6 +299,30 @@ namespace Jalbeno.Tests.ContactForms
         }
 
         [Fact]
+        public void AddressPlanSettingsStoreNoOwnerGroupWhenTheCheckedGroupIsUncheckedAgainAndTheReportRendersThePersonsOfAllGroups()
+        {
+            string[] result = Result(() => WithAddressPlanReport((view, plans) =>
+            {
+                var edit = plans.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => b.Tag is ButtonKind && (ButtonKind)b.Tag == ButtonKind.EditItem);
+                foreach (bool check in new[] { true, false })
+                {
+                    WhenShown<Jalbeno.Contact.Forms.frmAddressPlanSettings>(settings =>
+                    {
+                        Find<TabControl>(settings, "tbctrl").SelectedTab = Find<TabPage>(settings, "tbPageFilter");
+                        Find<TreeView>(Find<Control>(settings, "ownerGroupTreeView")).Nodes.Find("Address plan group", false).Single().Checked = check;
+                        Find<Button>(settings, "btnOK").PerformClick();
+                    });
+                    plans.PerformClick(edit);
+                }
+                view.ShowDocument();
+                Hand("[" + string.Join(",", new ts_DataAddressPlan_C(ts_evt.aktConnection).Single(p => p.Name == "Contact forms test").Settings.OwnerGroups) + "]",
+                     string.Join(",", Rows(view).Select(r => r.Split('|')[1])));
+            }));
+
+            Assert.Equal(new[] { "[]", "First name,Ada,Ben,Cleo" }, result);
+        }
+
+        [Fact]
         public void AutomaticImportSettingsAreSavedWhenTheDialogClosesAndReadBackWhenItOpens()
         {
             string[] result = Result(() =>

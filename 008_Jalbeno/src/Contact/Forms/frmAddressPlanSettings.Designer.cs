@@ -312,6 +312,7 @@ namespace Jalbeno.Contact.Forms
             // 
             resources.ApplyResources(this.ownerGroupTreeView, "ownerGroupTreeView");
             this.ownerGroupTreeView.Name = "ownerGroupTreeView";
+            this.ownerGroupTreeView.NoChecketItemsAsEmptyList = true;
             this.ownerGroupTreeView.PermissionAreas = null;
             this.ownerGroupTreeView.SelectionType = Jalbeno.Core.Controls.Filter.TreeViewSelectionType.Multiple;
             this.ownerGroupTreeView.ShowBorder = true;
