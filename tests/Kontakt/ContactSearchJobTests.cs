@@ -105,7 +105,11 @@ namespace Jalbeno.Tests.Kontakt
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
-                Assert.Equal("Rossini, Gioachino", Found(Search("Rossi*", "Composers")));
+                frmPersSuche search = Search("Rossi*", "Composers");
+                Assert.Equal("Rossini, Gioachino", Found(search));
+                // Remove filters empties the category, also one chosen after the first one of the box.
+                Field<ToolStripMenuItem>(Search("Rossi*", "Soloists", search), "filterEntfernenToolStripMenuItem").PerformClick();
+                Assert.Equal("Rossi, Floria,Rossini, Gioachino", Found(Search("Rossi*", search: search)));
             }));
         }
 

@@ -478,6 +478,9 @@ namespace Jalbeno.Kontakt.Forms
                         }
                     case "ComboBox":
                         {
+                            // On a bound box the first -1 moves its list's position to the first
+                            // item, which the box then selects; the second -1 sticks.
+                            ((ComboBox) item).SelectedIndex = -1;
                             ((ComboBox) item).SelectedIndex = -1;
                             break;
                         }
