@@ -87,10 +87,10 @@ namespace Jalbeno.Contact.Forms.AddressPlanWizard {
 			this.Controls.Add(this.lblColumns);
 			this.Controls.Add(this.lblColumnsHeader);
 			this.Controls.Add(this.lblWithBirthday);
-			this.Controls.Add(this.lblPersonsCompany);
 			this.Controls.Add(this.lblContractType);
 			this.Controls.Add(this.lblSex);
 			this.Controls.Add(this.lblActiveInactive);
+			this.Controls.Add(this.lblPersonsCompany);
 			this.Controls.Add(this.lblHeaderCaption);
 			this.Controls.Add(this.lblNameCaption);
 			this.Name = "NewAddressPlanSummaryPage";
