@@ -323,6 +323,14 @@ namespace C1.Win.C1FlexGrid
             if (m_row > last || m_rowSel > last) Select(Math.Min(m_row, last), m_col, Math.Min(m_rowSel, last), m_colSel);
         }
 
+        /// <summary>Rows inserted (count above 0) or one removed (-1) at the index above the cursor or the selection end keep these on their rows.</summary>
+        internal void KeepCursorOnItsRow(RowColCollection rows, int index, int count)
+        {
+            if (rows != Rows) return;
+            if (index < m_row || (count > 0 && index == m_row)) m_row += count;
+            if (index < m_rowSel || (count > 0 && index == m_rowSel)) m_rowSel += count;
+        }
+
         public void Invalidate(CellRange range)
         {
             var top = GetCellRect(range.TopRow, range.LeftCol);

@@ -55,6 +55,8 @@ namespace C1.Win.C1FlexGrid
                 if (value is IBindingList && m_dataSource != value) ((IBindingList)value).ListChanged += DataSource_ListChanged;
                 m_dataSource = value;
                 IList list = value as IList ?? (value as IListSource != null ? ((IListSource)value).GetList() : null);
+                // A bound BindingSource's current item, taken before fewer rows move the cursor (and with it the current item).
+                int position = value is BindingSource ? ((BindingSource)value).Position : -1;
                 FinishEditing(false);
                 Rows.Count = Rows.Fixed + (list == null ? 0 : list.Count);
                 for (int i = 0; list != null && i < list.Count; i++)
@@ -69,8 +71,8 @@ namespace C1.Win.C1FlexGrid
                     if (Rows.Fixed > 0 && Cols[col].Caption != null) Rows[0].GetCell(Cols[col], true).Data = Cols[col].Caption;
                     ShowBoundValues(col);
                 }
-                // The cursor kept on its row keeps its item the current one, whatever position the new list gave it.
-                MakeCurrent(m_row);
+                // The cursor goes to the row of that item (the rows are in the list's order).
+                if (position >= 0) Select(Rows.Fixed + position, m_col);
                 LayoutChanged();
             }
         }

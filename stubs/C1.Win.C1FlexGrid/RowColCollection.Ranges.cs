@@ -30,6 +30,7 @@ namespace C1.Win.C1FlexGrid
             {
                 Items.Insert(index, Create());
             }
+            Grid.KeepCursorOnItsRow(this, index, count);
             Grid.LayoutChanged();
         }
 

@@ -71,7 +71,9 @@ namespace C1.Win.C1FlexGrid
         public T Insert(int index)
         {
             T item = Create();
-            Items.Insert(System.Math.Max(0, System.Math.Min(index, Items.Count)), item);
+            index = System.Math.Max(0, System.Math.Min(index, Items.Count));
+            Items.Insert(index, item);
+            Grid.KeepCursorOnItsRow(this, index, 1);
             Grid.LayoutChanged();
             return item;
         }
@@ -109,7 +111,8 @@ namespace C1.Win.C1FlexGrid
         /// <summary>Removes the row or column.</summary>
         public virtual void Remove(T item)
         {
-            Items.Remove(item);
+            int index = Items.IndexOf(item);
+            if (Items.Remove(item)) Grid.KeepCursorOnItsRow(this, index, -1);
             Grid.LayoutChanged();
         }
 

@@ -237,6 +237,47 @@ namespace Jalbeno.Tests.PersoForms
             }));
         }
 
+        /// <summary>Closings > Zeitkonten pro Monat, the list (grouped as it opens) of two persons' values: the cursor on the second person's value of 5 stays on its row through the view's Refresh, and Details opens that value.</summary>
+        [Fact]
+        public void TheGroupedTimeAccountListKeepsTheCursorOnItsValueThroughARefresh()
+        {
+            Assert.Equal(new[] { "5", "5.00" }, Result(() =>
+            {
+                IShell shell = StartWithRosterData(Key);
+                TsDBA db = ts_evt.aktConnection;
+                int month = DateTime.Today.Year * 100 + 1;
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)DienstplanArtenPermission.Show);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (@p0, 'Zoe', 'Second', 'Second, Zoe')", Key + 1);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId) VALUES (@p0, @p0, @p1, @p2)", Key + 1, DateTime.Today.AddYears(-1), Key);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", Key + 1, Key);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name) VALUES (@p0, 'Overtime')", Key);
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr IN (@p0, @p1)", Key, Key + 1);
+                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert) VALUES (@p0, @p0, @p2, 0, 7), (@p0, @p0, @p2 + 1, 0, 33), (@p1, @p0, @p2, 0, 5), (@p1, @p0, @p2 + 1, 0, 9)", Key, Key + 1, month);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenView<Jalbeno.Perso.Forms.Verwaltung.frmZeitkontenMonat>(window, "mainmenu.closings.showtimeaccountsview");
+                    ((ToolStrip)view.Controls.Find("toolStrip1", true).Single()).Items["tsmiListView"].PerformClick();
+                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString(), (Key + 1).ToString() };
+                    var accounts = (ListBox)view.Controls.Find("lstZeitkto", true).Single();
+                    accounts.ClearSelected();
+                    accounts.SelectedItem = accounts.Items.Cast<ts_DataZeitkonten>().Single(a => a.ZeitKtoNr == Key);
+                    ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single()).EditValue = null;
+                    var grid = (C1FlexGrid)view.Controls.Find("fg", true).Single();
+                    grid.Select(Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => grid.Rows[r].DataSource != null && grid.GetDataDisplay(r, 4) == "5"), 1);
+                    ((ToolStrip)view.Controls.Find("tsCtrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"].PerformClick();
+                    WhenShown<Jalbeno.Perso.Forms.frmZeitkontenMonatDetails>(dialog =>
+                    {
+                        Hand(grid.GetDataDisplay(grid.Row, 4), dialog.Controls.Find("txtWert", true).Single().Text);
+                        dialog.Close();
+                    });
+                    ((ToolStripMenuItem)grid.Parent.ContextMenuStrip.Items["tsmiDetails"]).PerformClick();
+                });
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr IN (@p0, @p1)", Key, Key + 1);
+                DeleteRosterData(db);
+            }));
+        }
+
         [Fact]
         public void DradaNixOpensWithTheTasksOfTheDepartment()
         {
