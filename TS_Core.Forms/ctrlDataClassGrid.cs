@@ -596,9 +596,10 @@ namespace Jalbeno.Core.Forms
                 int others = m_grid.Cols.Cast<Column>().Where(c => c.Index != ExtendColumnNumber && c.Visible).Sum(c => c.WidthDisplay);
                 m_grid.Cols[ExtendColumnNumber].Width = Math.Max(m_grid.Cols[ExtendColumnNumber].WidthDisplay, Width - others - 20);
             }
-            if (current >= m_grid.Rows.Count)
+            // The cursor stays within the rows; one on the caption row (where a fill without rows left it) goes to the first data row.
+            if (current >= m_grid.Rows.Count || (current >= 0 && current < m_grid.Rows.Fixed))
             {
-                m_grid.Select(m_grid.Rows.Count - 1, Math.Max(m_grid.Col, 0));
+                m_grid.Select(Math.Min(Math.Max(current, m_grid.Rows.Fixed), m_grid.Rows.Count - 1), Math.Max(m_grid.Col, 0));
             }
             if (AfterFilter != null)
             {

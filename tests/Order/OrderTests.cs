@@ -171,6 +171,10 @@ namespace Jalbeno.Tests.Order
                     // The order's kind in the list and the kinds its "+" menu offers read as words.
                     var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
                     results.Add(flex.GetDataDisplay(flex.Rows.Count - 1, flex.Cols["OrderType"].Index) + "|" + string.Join("|", ((ToolStripDropDownItem)grid.HeaderStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+                    // With the order's row chosen, the search run again keeps an order's row current, so Print is enabled.
+                    flex.Select(flex.Rows.Count - 1, 1);
+                    grid = SearchOrders(window, "test order menu");
+                    results.Add((grid.Current as OrderModel)?.Note + " " + grid.HeaderStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Print").Enabled);
                     WhenShown<Jalbeno.Order.Forms.Export.OrderExportDialog>(dialog => { results.Add("export dialog"); dialog.Close(); });
                     orderExport.PerformClick();
 
@@ -188,7 +192,7 @@ namespace Jalbeno.Tests.Order
                 Hand(results.ToArray());
             });
 
-            Assert.Equal(new[] { "Management|Orders|Cash funds|Export orders...|New order|New travel expense", "test order menu 149", "Material order|Material order|Travel expense", "export dialog", "budget dialog closed True", "no order view True" }, result);
+            Assert.Equal(new[] { "Management|Orders|Cash funds|Export orders...|New order|New travel expense", "test order menu 149", "Material order|Material order|Travel expense", "test order menu True", "export dialog", "budget dialog closed True", "no order view True" }, result);
         }
     
         [Fact]
