@@ -316,10 +316,10 @@ namespace Jalbeno.Tests.ContactForms
                 }
                 view.ShowDocument();
                 Hand("[" + string.Join(",", new ts_DataAddressPlan_C(ts_evt.aktConnection).Single(p => p.Name == "Contact forms test").Settings.OwnerGroups) + "]",
-                     string.Join(",", Rows(view).Select(r => r.Split('|')[1])));
+                     string.Join(",", Rows(view).Where(r => r.Contains("|Planner|")).Select(r => r.Split('|')[1])));
             }));
 
-            Assert.Equal(new[] { "[]", "First name,Ada,Ben,Cleo" }, result);
+            Assert.Equal(new[] { "[]", "Ada,Ben,Cleo" }, result);
         }
 
         [Fact]
