@@ -104,11 +104,7 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoAbtBedarf>(window, "mainmenu.managment.requirements.showpersonalrequirementsview");
-                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
-                    season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
-                    var division = (ComboBox)view.Controls.Find("cboDivision", true).Single();
-                    division.SelectedItem = division.Items.Cast<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>().Single(d => d.DienstplanArtenID == department);
+                    var view = OpenByDivision<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoAbtBedarf>(window, "mainmenu.managment.requirements.showpersonalrequirementsview", department);
                     var types = (CheckedListBox)view.Controls.Find("clbActivityTypes", true).Single();
                     types.SetItemChecked(types.Items.Cast<ts_DataAuffTyp>().ToList().FindIndex(t => t.AuffTNr == Key), true);
                     var grid = (C1FlexGrid)view.Controls.Find("flxMatrix", true).Single();
@@ -146,11 +142,7 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoQuali>(window, "mainmenu.managment.requirements.showpersonalqualificationsview");
-                    var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
-                    season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
-                    var division = (ComboBox)view.Controls.Find("cboDivision", true).Single();
-                    division.SelectedItem = division.Items.Cast<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>().Single(d => d.DienstplanArtenID == department);
+                    var view = OpenByDivision<Jalbeno.Perso.Forms.BedarfsPlan.frmPersoQuali>(window, "mainmenu.managment.requirements.showpersonalqualificationsview", department);
                     var grid = (C1FlexGrid)view.Controls.Find("flxMatrix", true).Single();
                     Assert.Equal("Qualified opera", grid.Rows[1].Caption);
                     var abilities = (ListBox)view.Controls.Find("lbAbilities", true).Single();
@@ -189,6 +181,17 @@ namespace Jalbeno.Tests.PersoForms
             season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
             var production = (MultiColumnComboBox)view.Controls.Find("cboProduction", true).Single();
             production.SelectedItem = production.Items.Cast<ts_DataStueck>().Single(p => p.SNr == Key);
+            return view;
+        }
+
+        /// <summary>A view of the departments' demand opened from its menu on the test season and the department's division.</summary>
+        private static T OpenByDivision<T>(Form window, string id, int department) where T : Control
+        {
+            var view = OpenView<T>(window, id);
+            var season = (ComboBox)view.Controls.Find("cboSeason", true).Single();
+            season.SelectedItem = season.Items.Cast<ts_DataSpielzeit>().Single(p => p.SpzNr == Key);
+            var division = (ComboBox)view.Controls.Find("cboDivision", true).Single();
+            division.SelectedItem = division.Items.Cast<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>().Single(d => d.DienstplanArtenID == department);
             return view;
         }
 

@@ -195,14 +195,8 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    var view = OpenView<Jalbeno.Perso.Forms.Verwaltung.frmZeitkontenMonat>(window, "mainmenu.closings.showtimeaccountsview");
+                    var view = OpenTimeAccountList(window, Key);
                     var tools = (ToolStrip)view.Controls.Find("toolStrip1", true).Single();
-                    tools.Items["tsmiListView"].PerformClick();
-                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
-                    var accounts = (ListBox)view.Controls.Find("lstZeitkto", true).Single();
-                    accounts.ClearSelected();
-                    accounts.SelectedItem = accounts.Items.Cast<ts_DataZeitkonten>().Single(a => a.ZeitKtoNr == Key);
-                    ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single()).EditValue = null;
                     // New takes the listed value's contract and account: a carry-forward of 1.5 (hours) in December.
                     WhenShown<Jalbeno.Perso.Forms.frmZeitkontenMonatDetails>(dialog =>
                     {
@@ -256,13 +250,7 @@ namespace Jalbeno.Tests.PersoForms
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    var view = OpenView<Jalbeno.Perso.Forms.Verwaltung.frmZeitkontenMonat>(window, "mainmenu.closings.showtimeaccountsview");
-                    ((ToolStrip)view.Controls.Find("toolStrip1", true).Single()).Items["tsmiListView"].PerformClick();
-                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString(), (Key + 1).ToString() };
-                    var accounts = (ListBox)view.Controls.Find("lstZeitkto", true).Single();
-                    accounts.ClearSelected();
-                    accounts.SelectedItem = accounts.Items.Cast<ts_DataZeitkonten>().Single(a => a.ZeitKtoNr == Key);
-                    ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single()).EditValue = null;
+                    var view = OpenTimeAccountList(window, Key, Key + 1);
                     var grid = (C1FlexGrid)view.Controls.Find("fg", true).Single();
                     grid.Select(Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => grid.Rows[r].DataSource != null && grid.GetDataDisplay(r, 4) == "5"), 1);
                     ((ToolStrip)view.Controls.Find("tsCtrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"].PerformClick();
@@ -311,6 +299,19 @@ namespace Jalbeno.Tests.PersoForms
                 DeletePlannerData(db);
                 DeleteRosterData(db);
             });
+        }
+
+        /// <summary>Closings > Zeitkonten pro Monat opened from its menu in List view: the values of every kind of the contracts on the test account.</summary>
+        private static Jalbeno.Perso.Forms.Verwaltung.frmZeitkontenMonat OpenTimeAccountList(Form window, params int[] contracts)
+        {
+            var view = OpenView<Jalbeno.Perso.Forms.Verwaltung.frmZeitkontenMonat>(window, "mainmenu.closings.showtimeaccountsview");
+            ((ToolStrip)view.Controls.Find("toolStrip1", true).Single()).Items["tsmiListView"].PerformClick();
+            ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = contracts.Select(c => c.ToString()).ToList();
+            var accounts = (ListBox)view.Controls.Find("lstZeitkto", true).Single();
+            accounts.ClearSelected();
+            accounts.SelectedItem = accounts.Items.Cast<ts_DataZeitkonten>().Single(a => a.ZeitKtoNr == Key);
+            ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboAccountType", true).Single()).EditValue = null;
+            return view;
         }
 
         private static void DeletePlannerData(TsDBA db)
