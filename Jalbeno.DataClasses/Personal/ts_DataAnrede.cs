@@ -27,6 +27,12 @@ namespace Jalbeno.DataClasses.Personal
 
         public string Name { get; private set; }
 
+        /// <summary>The salutation's text (<see cref="Name"/>), under the name the new contact dialog shows it by.</summary>
+        public string Anrede
+        {
+            get { return Name; }
+        }
+
         /// <summary>The gender the salutation stands for.</summary>
         public int Geschlechtid { get; private set; }
 

@@ -31,7 +31,7 @@ namespace Jalbeno.Tests.Kontakt
     {
         private const string Persons = "(SELECT p.PersNr FROM Personal p WHERE p.PersNr BETWEEN 812000 AND 812999 OR p.Nachname = 'Testerini')";
 
-        /// <summary>Starts the program with its products' modules and puts a person category, a module group
+        /// <summary>Starts the program with its products' modules and puts a person category, two salutations, a module group
         /// the user writes and Floria Rossi (812001) and Gioachino Rossini (812002) into the database.</summary>
         private static void Start()
         {
@@ -41,7 +41,8 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID");
+            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID");
+            db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (812001, 'Artists', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (812001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812001, @p0, 812001, @p1, @p2)",
@@ -101,6 +102,9 @@ namespace Jalbeno.Tests.Kontakt
                     var category = Find<DevExpress.XtraEditors.LookUpEdit>(dialog, "luePersKat");
                     category.EditValue = ((IEnumerable<ts_DataContactCategory>)category.Properties.DataSource).Single(c => c.ContactCategoryID == 812001);
                     Find<TextBox>(dialog, "txt_Vorname").Text = "Anna";
+                    var salutation = Find<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboGender");
+                    salutation.EditValue = ((IEnumerable<ts_DataAnrede>)salutation.Properties.DataSource).First(a => salutation.Properties.GetDisplayText(a) == "Frau");
+                    Assert.Equal("Frau", salutation.Text);
                     Find<Button>(dialog, "btn_aufnahme").PerformClick();
                 });
                 persons.Controls.Find("toolStrip1", true).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripSplitButton>()).First(i => i.Name == "tsAddItem").PerformButtonClick();
@@ -112,7 +116,7 @@ namespace Jalbeno.Tests.Kontakt
                 details.ValidateChildren();
                 details.Save();
                 ts_DataPersonal saved = new ts_DataPersonal_C(ts_evt.aktConnection, created.PersNr).Single();
-                Assert.Equal("Testerini, A. Artists Ensemble Soprano", string.Join(" ", saved.Suchname, saved.ContactCategory?.Name, saved.BesitzerGruppe?.Name, saved.PFunktion));
+                Assert.Equal("Testerini, A. Frau Artists Ensemble Soprano", string.Join(" ", saved.Suchname, saved.DataAnrede?.Name, saved.ContactCategory?.Name, saved.BesitzerGruppe?.Name, saved.PFunktion));
             }));
         }
 
