@@ -259,6 +259,38 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void MoveDutiesFromTheRostersContextMenuStoresTheDutiesMovedAndTheRosterShowsThem()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData();
+                DateTime day = DateTime.MinValue;
+                string shown = null;
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out _, out int row, out int column, true);
+                    ApplyEarlyShift(grid, row, column);
+                    day = DateTime.Parse((string)grid[0, column]);
+                    // "Move duties" on the duty: its start and end moved by half an hour for the person listed checked.
+                    RightClick(grid, row, column);
+                    WhenShown<frmSchichtSchieber>(dialog =>
+                    {
+                        var start = Find<DateTimePicker>(dialog, "dtpNewValue");
+                        start.Value = start.Value.AddMinutes(30);
+                        Assert.Equal(new object[] { "Roster, Paul" }, Find<CheckedListBox>(dialog).CheckedItems.Cast<object>());
+                        Find<Button>(dialog, "btnOk").PerformClick();
+                    });
+                    grid.ContextMenuStrip.Items["cmRosterShifter"].PerformClick();
+                    shown = Convert.ToString(grid[row, column]);
+                });
+                Assert.Contains("06:30-14:30", shown);
+                Assert.Equal(day.AddHours(6.5), ts_evt.aktConnection.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
+                Assert.Equal(day.AddHours(14.5), ts_evt.aktConnection.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
         public void ReportsViewFromTheMenuShowsTheTimeSheetOfEachCheckedContractOnPagesOfItsOwn()
         {
             ProgramStart.InProgramDomain(() =>
