@@ -180,6 +180,58 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void AWageExportProfileMadeWithItsFolderOpensWithItAndStoresAChange()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService());
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM WageDataExportProfile WHERE Name = 'Profile test'");
+                string stored = null, shown = null;
+                WithMainWindow(shell, window =>
+                {
+                    WhenShown<Jalbeno.Perso.Forms.Export.ExportWageDataDialog>(dialog =>
+                    {
+                        var profiles = Find<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboProfile");
+                        // New profile: a name and a provider, then the profile's folder on its general page.
+                        WhenShown<Jalbeno.Core.Forms.Export.CreateExportProfileDialog>(create =>
+                        {
+                            Find<TextBox>(create).Text = "Profile test";
+                            var providers = Find<ListBox>(create);
+                            providers.SelectedItem = providers.Items.Cast<Jalbeno.Core.Export.IExportProvider>().Single(p => p.Name == "TimeAccountExport");
+                            create.AcceptButton.PerformClick();
+                        });
+                        WhenShown<Jalbeno.Core.Forms.Export.EditExportProfileDialog>(edit => SetFolder(edit, "/tmp/wages"));
+                        profiles.PerformClick(profiles.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => Equals(b.Tag, Jalbeno.Core.Forms.ButtonKind.Add)));
+                        stored = Convert.ToString(db.ExecuteScalar("SELECT DefaultExportPath FROM WageDataExportProfile WHERE Name = 'Profile test'"));
+                        // Edit profile shows the folder; a new one is stored.
+                        WhenShown<Jalbeno.Core.Forms.Export.EditExportProfileDialog>(edit =>
+                        {
+                            shown = Find<Jalbeno.Framework.Forms.FolderTextBox>(edit).Text;
+                            SetFolder(edit, "/tmp/wages2");
+                        });
+                        profiles.PerformClick(profiles.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => Equals(b.Tag, Jalbeno.Core.Forms.ButtonKind.Edit)));
+                        dialog.Close();
+                    });
+                    MenuItem(window, "mainmenu.export.showexportwagedatadialog").PerformClick();
+                });
+                Assert.Equal("/tmp/wages", stored);
+                Assert.Equal("/tmp/wages", shown);
+                Assert.Equal("/tmp/wages2", db.ExecuteScalar("SELECT DefaultExportPath FROM WageDataExportProfile WHERE Name = 'Profile test'"));
+                db.ExecuteNonQuery("DELETE FROM WageDataExportProfile WHERE Name = 'Profile test'");
+            });
+        }
+
+        /// <summary>The folder typed into the profile's page (leaving the field, as a user does), then OK.</summary>
+        private static void SetFolder(Form edit, string folder)
+        {
+            Find<Jalbeno.Framework.Forms.FolderTextBox>(edit).Text = folder;
+            edit.ValidateChildren();
+            edit.AcceptButton.PerformClick();
+        }
+
+        [Fact]
         public void ACarryForwardEnteredInTheTimeAccountsPerMonthIsStoredInHoursAsTheMonthClosingsListedExportedAndShownAgain()
         {
             Assert.Equal(new[] { "1.50" }, Result(() =>
