@@ -165,9 +165,11 @@ namespace C1.Win.C1FlexGrid
             return Rows[row].GetCell(Cols[col], create);
         }
 
-        /// <summary>The cell's value; the first fixed row gives the column's caption where its cell holds none.</summary>
+        /// <summary>The cell's value (a bound row's bound column: its item's); the first fixed row gives the column's caption where its cell holds none.</summary>
         public object GetData(int row, int col)
         {
+            System.Reflection.PropertyInfo property = row >= 0 && col >= 0 ? GetBoundProperty(row, col) : null;
+            if (property != null) return property.GetValue(Rows[row].DataSource, null);
             var cell = GetCellInfo(row, col, false);
             object data = cell == null ? null : cell.Data;
             return data == null && row == 0 && Rows.Fixed > 0 && col >= 0 && col < Cols.Count ? Cols[col].Caption : data;

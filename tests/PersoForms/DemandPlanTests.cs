@@ -56,6 +56,32 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
 
+        /// <summary>The planner's page of unbound countdowns lists the countdowns of the kind chosen with their offsets before or after the activity and their durations as hours and minutes.</summary>
+        [Fact]
+        public void TheUnboundCountdownsPageListsTheCountdownsWithOffsetsAndDurations()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithProduction("Unbound");
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, IsCountDownTyp) VALUES (@p0, 'Set-up', TRUE)", Key);
+                db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Unbound test')", Key);
+                db.ExecuteNonQuery("INSERT INTO CountDown (CountDownID, Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes) VALUES (@p0, 0, @p0, @p0, 75, -90), (@p1, 0, @p0, @p0, 120, 30)", Key, Key + 1);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenPlanner(window);
+                    var kind = (MultiColumnComboBox)view.Controls.Find("cboCountDownArt", true).Single();
+                    kind.SelectedItem = kind.Items.Cast<ts_DataCountDownArt>().Single(k => k.CountDownArtID == Key);
+                    var tabs = (TabControl)view.Controls.Find("tcDemand", true).Single();
+                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Unbound countdowns");
+                    var grid = (C1FlexGrid)view.Controls.Find("fgCD2", true).Single();
+                    Assert.Equal(new object[] { "1:30", "", "1:15", "", "0:30", "2:00" }, new[] { 1, 2 }.SelectMany(r => new[] { grid[r, "BeforeOffset"], grid[r, "AfterOffset"], grid[r, "#DurationMin"] }));
+                });
+                DeleteData(ts_evt.aktConnection);
+            });
+        }
+
         /// <summary>The planner's Performances tab opens on a production without performances, showing its grid with the header row alone.</summary>
         [Fact]
         public void ThePerformancesTabOpensOnAProductionWithoutPerformances()
@@ -197,7 +223,7 @@ namespace Jalbeno.Tests.PersoForms
 
         private static void DeleteData(TsDBA db)
         {
-            TestRows.Delete(db, 838000, 838999, "BesRepertoire:Snr", "RepArt:RepArtID", "BesetzungStd:Snr", "CountDown:Snr", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr");
+            TestRows.Delete(db, 838000, 838999, "BesRepertoire:Snr", "RepArt:RepArtID", "BesetzungStd:Snr", "CountDown:Snr", "CountDown:CountDownID", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr");
         }
     }
 }
