@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using Jalbeno.Framework.Tools;
 
 namespace Jalbeno.DataClasses.Dispo
@@ -38,18 +39,23 @@ namespace Jalbeno.DataClasses.Dispo
 
         public Zeitraum Period { get; set; }
 
+        [XmlIgnore]
         public ts_DataAuffTyp_C.ts_BaseCategorys BaseCategorys { get; set; }
 
+        [XmlIgnore]
         public IEnumerable<ts_DataAuffTyp> Categories { get; set; }
 
         public bool WithCanceled { get; set; }
 
         public bool WithLocked { get; set; }
 
+        [XmlIgnore]
         public IEnumerable<ts_AuffStatus> Status { get; set; }
 
+        [XmlIgnore]
         public IEnumerable<ts_DataBuehne> Stages { get; set; }
 
+        [XmlIgnore]
         public IEnumerable<Security.ts_DataGroup> OwnerGroups { get; set; }
 
         public bool WithNoPresseText { get; set; }
@@ -66,9 +72,11 @@ namespace Jalbeno.DataClasses.Dispo
 
         public bool WithSubActivities { get; set; }
 
+        [XmlIgnore]
         public IEnumerable<ts_DataAuff> ParentActivities { get; set; }
 
         /// <summary>Only activities of the production.</summary>
+        [XmlIgnore]
         public ts_DataStueck Production { get; set; }
     }
 }
