@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
@@ -194,6 +195,33 @@ namespace Jalbeno.Tests.Kontakt
                 Field<ToolStripItem>(calendar, "tsmiStatusNew").PerformClick();
                 Assert.Equal("2036-05-04 2036-05-05", db.Load("SELECT s.VonDatum, s.BisDatum FROM PersStatus s WHERE s.PersNr = 812001",
                     r => r.GetDateTime(0).ToString("yyyy-MM-dd") + " " + r.GetDateTime(1).ToString("yyyy-MM-dd")).Single());
+            }));
+        }
+
+        [Fact]
+        public void FirstNameChangedInTheNameDialogIsStoredAndShownInThePersonsView()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("UPDATE Personal SET AnredeID = 812002 WHERE PersNr = 812001");
+                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                string shown = null;
+                WhenShown<ContactNameDialog>(dialog =>
+                {
+                    TextBox firstName = Find<TextBox>(dialog, "txtFirstname");
+                    shown = Find<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboGender").Text + " " + firstName.Text + " " + Find<TextBox>(dialog, "txtName").Text;
+                    firstName.Text = "Flora";
+                    firstName.DataBindings["Text"].WriteValue(); // as leaving the field does
+                    Find<Button>(dialog, "btnOK").PerformClick();
+                });
+                var link = Find<LinkLabel>(details, "lblName");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                details.Save();
+                Assert.Equal("Frau Floria Rossi", shown);
+                Assert.Equal("Flora", db.Load("SELECT p.Vorname FROM Personal p WHERE p.PersNr = 812001", r => r.GetString(0)).Single());
+                Assert.Equal("Flora Rossi", Find<TextBox>(details, "txtName").Text);
             }));
         }
     }
