@@ -42,7 +42,7 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID");
+            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "NotizTyp:NotizTypID");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (812001, 'Artists', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (812001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
@@ -222,6 +222,38 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal("Frau Floria Rossi", shown);
                 Assert.Equal("Flora", db.Load("SELECT p.Vorname FROM Personal p WHERE p.PersNr = 812001", r => r.GetString(0)).Single());
                 Assert.Equal("Flora Rossi", Find<TextBox>(details, "txtName").Text);
+            }));
+        }
+
+        [Fact]
+        public void NoteWrittenOnTheNotesPageIsStoredAndListed()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO NotizTyp (NotizTypID, Name, IsSingel) VALUES (812001, 'Call', TRUE)");
+                ts_evt.BasicCache.Clear();
+                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var notes = Find<ctrlNotes>(details, "ctrlNotes1");
+                var grid = Field<ctrlDataClassGrid>(notes, "grid");
+                Field<ToolStripSplitButton>(notes, "btnNew").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Call").PerformClick();
+                grid.Grid.Select(grid.Grid.Rows.Fixed, 0); // the user clicks the new note's row
+                WhenShown<frmPersNotiz>(dialog =>
+                {
+                    foreach (string[] typed in new[] { new[] { "txtBetreff", "Contract" }, new[] { "txtText", "Sent for signing" } })
+                    {
+                        TextBox box = Find<TextBox>(dialog, typed[0]);
+                        box.Text = typed[1];
+                        box.DataBindings["Text"].WriteValue();
+                    }
+                    Field<ToolStripItem>(dialog, "mnuClose").PerformClick();
+                });
+                Field<ToolStripItem>(notes, "btnOpen").PerformClick();
+                Assert.Equal("812001 Contract: Sent for signing", db.Load("SELECT n.NotizTypID, n.Inhalt, n.Notizen FROM PersNotiz n WHERE n.PersNr = 812001", r => r.GetInt32(0) + " " + r.GetString(1) + ": " + r.GetString(2)).Single());
+                // The persons view opened again on her lists the note.
+                grid = Field<ctrlDataClassGrid>(Find<ctrlNotes>(Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } }), "ctrlNotes1"), "grid");
+                Assert.Equal("Contract", grid.Grid.GetData(grid.Grid.Rows.Fixed, Enumerable.Range(0, grid.Grid.Cols.Count).Single(c => grid.Grid.Cols[c].Name == "Inhalt")));
             }));
         }
     }
