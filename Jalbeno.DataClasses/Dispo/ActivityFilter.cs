@@ -49,8 +49,7 @@ namespace Jalbeno.DataClasses.Dispo
 
         public bool WithLocked { get; set; }
 
-        [XmlIgnore]
-        public IEnumerable<ts_AuffStatus> Status { get; set; }
+        public List<ts_AuffStatus> Status { get; set; }
 
         [XmlIgnore]
         public IEnumerable<ts_DataBuehne> Stages { get; set; }

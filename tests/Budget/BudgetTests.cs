@@ -96,7 +96,7 @@ namespace Jalbeno.Tests.Budget
             Assert.Equal("True", result[2]);
         }
 
-        /// <summary>The list opened from its menu and closed stores the period chosen in its filter; opened again, its filter shows that period.</summary>
+        /// <summary>The list opened from its menu and closed stores the period and the open-only flag chosen in its filter; opened again, its filter shows them.</summary>
         [Fact]
         public void BudgetListClosedStoresItsFilterAndShowsItsPeriodOnReopening()
         {
@@ -107,15 +107,16 @@ namespace Jalbeno.Tests.Budget
                 entry.PerformClick();
                 var view = Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window);
                 Find<Jalbeno.Framework.Forms.Controls.PeriodPicker>(view).Value = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                Find<CheckBox>(view).Checked = true;
                 view.Close(true);
                 results.Add(ts_DataSetting_C.GetUserSetting<ActivityFilter>("BudgetGrid", "Filter").Period.Start.ToString("yyyy-MM-dd"));
                 entry.PerformClick();
                 var period = Find<Jalbeno.Framework.Forms.Controls.PeriodPicker>(Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window)).Value;
-                results.Add(period.Start.ToString("yyyy-MM-dd") + " " + period.End.ToString("yyyy-MM-dd"));
+                results.Add(period.Start.ToString("yyyy-MM-dd") + " " + period.End.ToString("yyyy-MM-dd") + " " + Find<CheckBox>(Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window)).Checked);
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'BudgetGrid' AND KeyName = 'Filter'");
             }));
 
-            Assert.Equal(new[] { "2041-08-01", "2041-08-01 2042-07-31" }, result);
+            Assert.Equal(new[] { "2041-08-01", "2041-08-01 2042-07-31 True" }, result);
         }
 
         /// <summary>The pages of the list's print (its tool bar button, the dialog's preview) as the text of their pictures.</summary>
