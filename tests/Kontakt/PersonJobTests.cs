@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Jalbeno.Core;
@@ -11,6 +12,7 @@ using Jalbeno.Core.Services;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
 using Jalbeno.DataClasses.Personal;
+using Jalbeno.DataClasses.Plan;
 using Jalbeno.DataClasses.Security;
 using Jalbeno.Kontakt.Forms;
 using Jalbeno.Kontakt.Forms.Controls;
@@ -41,7 +43,7 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID");
+            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "Vorlagen:VorlagenId");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (812001, 'Artists', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (812001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
@@ -167,6 +169,54 @@ namespace Jalbeno.Tests.Kontakt
 
                 grid = Find<ctrlDataClassGrid>(Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } }), "gKom");
                 Assert.Equal("+39 06 4817003", grid.Grid.GetData(phoneRow(grid), column(grid, "Text")));
+            }));
+        }
+
+        /// <summary>Management > Mitarbeiter/Kontakte, Floria Rossi chosen, master data "Print": the dialog lists the person letters of the template path;
+        /// Create writes the letter from the mail merge template (not of the bookmark kind) with her address where the save dialog says, and notes its subject.</summary>
+        [Fact]
+        public void PrintOfTheMasterDataWritesTheLetterWithTheAddressAndNotesItsSubject()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-letter-" + System.Diagnostics.Process.GetCurrentProcess().Id), letter = Path.Combine(folder, "Rossi.docx");
+                Directory.CreateDirectory(folder);
+                File.Delete(letter);
+                var template = new global::Aspose.Words.Document();
+                new global::Aspose.Words.DocumentBuilder(template).InsertField("MERGEFIELD letter.addressee", "«letter.addressee»");
+                template.Save(Path.Combine(folder, "letter.docx"));
+                ts_DataSetting_C.SetGlobalSetting("Global", "VorlagenPfad", folder);
+                db.ExecuteNonQuery("INSERT INTO Vorlagen (VorlagenId, Name, SubPath, ReportType) VALUES (812001, 'Season letter', 'letter.docx', @p0)", (int)tsReportType.Person);
+                db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort) VALUES (812001, 812001, 'Via Giulia 1', '00186', 'Roma')");
+                string listed = null;
+                WithMainWindow(Dependency.Resolve<IShell>(), window =>
+                {
+                    var persons = Jalbeno.Tests.PersoForms.PersoFormsTests.OpenView<frmPersDetail>(window, "mainmenu.management.showpersonsview");
+                    Find<TextBox>(persons, "txtSearch").Text = "Rossi";
+                    Find<ctrlAddressfilter>(persons).LoadData();
+                    var contacts = Find<ListBox>(persons, "lstContacts");
+                    contacts.SelectedItem = contacts.Items.Cast<ts_DataPersonal>().Single(p => p.PersNr == 812001);
+                    WhenShown<frmVorlagenAuswahl>(dialog =>
+                    {
+                        var templates = Find<ListBox>(dialog, "lstTemplates");
+                        listed = string.Join(",", templates.Items.Cast<ts_DataTemplate>().Where(t => t.VorlagenId >= 812000 && t.VorlagenId <= 812999)) + "|" + Find<TextBox>(dialog, "txtAdresse").Text.Replace(Environment.NewLine, "|");
+                        templates.SelectedItem = templates.Items.Cast<ts_DataTemplate>().Single(t => t.VorlagenId == 812001);
+                        Find<TextBox>(dialog, "txtBetreff").Text = "Season 2036";
+                        WhenShown<Form>(save =>
+                        {
+                            Find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = letter;
+                            Find<Button>(save, b => b.Text.Contains("Save")).PerformClick();
+                        }, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                        Find<Button>(dialog, "btnErstellen").PerformClick();
+                    });
+                    Field<ToolStripButton>(Find<ctrl_PersStamm>(persons), "tsPrintItem").PerformClick();
+                });
+                Assert.Equal("Season letter|Floria Rossi|Via Giulia 1|00186 Roma", listed);
+                // The address's lines are line breaks in one paragraph.
+                Assert.Equal("Floria RossiVia Giulia 100186 Roma", Jalbeno.Tests.Aspose.TestFiles.DocxText(letter));
+                Assert.Equal("4 Season 2036", db.Load("SELECT n.NotizTypID, n.Inhalt FROM PersNotiz n WHERE n.PersNr = 812001", r => r.GetInt32(0) + " " + r.GetString(1)).Single());
             }));
         }
 
