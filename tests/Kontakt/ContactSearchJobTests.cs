@@ -198,6 +198,35 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
+        /// <summary>The mailing's Config opens the mailing settings with the stored sender; one changed there and confirmed is stored and becomes the mailing's global sender.</summary>
+        [Fact]
+        public void SenderChangedInTheMailingSettingsOfConfigIsStoredAndShownByTheMailing()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'MailingConfig'");
+                // A global sender that is no mail address would keep the mailing (and the main window) from closing.
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Setting (Section, KeyName, SettingValue) VALUES ('MailingConfig', 'from', 'box@example.org')");
+                WithMainWindow(Dependency.Resolve<IShell>(), window =>
+                {
+                    Dependency.Resolve<ICommandService>().ExecuteCommand("jalbeno.contact.showsearchpersonsview", null);
+                    Field<ToolStripMenuItem>(Search("Rossi*", search: Find<frmPersSuche>(window)), "mailingToolStripMenuItem").PerformClick();
+                    frmMailing mailing = Find<frmMailing>(window);
+                    string shown = null;
+                    WhenShown<frmMailingConfig>(config =>
+                    {
+                        shown = Find<TextBox>(config, "txtFrom").Text;
+                        Find<TextBox>(config, "txtFrom").Text = "office@example.org";
+                        Find<Button>(config, "cmdOK").PerformClick();
+                    });
+                    Find<Button>(mailing, "cmdConfig").PerformClick();
+                    Assert.Equal("box@example.org office@example.org", shown + " " + Find<TextBox>(mailing, "txtMailGlobal").Text);
+                });
+                Assert.Equal("office@example.org", new Jalbeno.Kontakt.Kom.MailConnection().FromGlobal);
+            }));
+        }
+
         [Fact]
         public void MailingOfTheContactSearchSendsEachFoundPersonAMailOverTheConfiguredServer()
         {
