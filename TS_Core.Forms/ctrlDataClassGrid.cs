@@ -564,8 +564,6 @@ namespace Jalbeno.Core.Forms
             grid.MouseUp += Grid_MouseUp;
             grid.ValidateEdit += Grid_ValidateEdit;
             grid.BeforeRowColChange += Grid_BeforeRowColChange;
-            // Back from a dialog (or entered again) the rows show their objects' current values.
-            grid.GotFocus += (sender, e) => RefreshRows();
             if (!Controls.Contains(grid))
             {
                 Controls.Add(grid);
@@ -606,16 +604,6 @@ namespace Jalbeno.Core.Forms
             if (AfterFilter != null)
             {
                 AfterFilter(this, EventArgs.Empty);
-            }
-        }
-
-        /// <summary>Reads the cells of the rows anew from their objects; rows, cursor and selection stay.</summary>
-        private void RefreshRows()
-        {
-            for (int r = m_grid.Rows.Fixed; r < m_grid.Rows.Count; r++)
-            {
-                if (GetItem(r) != null)
-                    FillRow(r, GetItem(r));
             }
         }
 

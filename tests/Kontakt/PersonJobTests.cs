@@ -301,8 +301,7 @@ namespace Jalbeno.Tests.Kontakt
                 });
                 Field<ToolStripItem>(notes, "btnOpen").PerformClick();
                 Assert.Equal("812001 Contract: Sent for signing", db.Load("SELECT n.NotizTypID, n.Inhalt, n.Notizen FROM PersNotiz n WHERE n.PersNr = 812001", r => r.GetInt32(0) + " " + r.GetString(1) + ": " + r.GetString(2)).Single());
-                // Back in the persons view, whose window gives the grid its focus back (no window manager here does), the note's row lists its subject.
-                grid.Grid.Focus();
+                // Back in the persons view, the note's row lists its subject.
                 Assert.Equal("Contract", grid.Grid.GetData(grid.Grid.Rows.Fixed, Enumerable.Range(0, grid.Grid.Cols.Count).Single(c => grid.Grid.Cols[c].Name == "Inhalt")));
             }));
         }

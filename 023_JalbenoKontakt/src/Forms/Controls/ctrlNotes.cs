@@ -324,6 +324,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
 					};
 
 				f.ShowDialog();
+				grid.RereadDataFromDatasource();
 			}
 		}
 
