@@ -196,6 +196,47 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void AQualificationActivityTypeChosenInTheLayoutSettingsIsStoredAndTheRosterShowsTheQualification()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData();
+                TsDBA db = ts_evt.aktConnection;
+                string[] tables = { "BesRepertoire:Snr", "BesetzungStd:Rolleid", "RepArt:RepArtID", "Auff:AuffNr", "AuffTyp:AuffTNr", "Stueck:SNr", "Buehne:Nr" };
+                TestRows.Delete(db, Key, Key, tables);
+                // Today a performance of a production in which the person is qualified; the roster shows the day's notes and remarks.
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET Cell = @p1 WHERE DienstplanArtenId = @p0", Key, (int)(Jalbeno.DataClasses.Perso.eDPZeile.eins | Jalbeno.DataClasses.Perso.eDPZeile.TV | Jalbeno.DataClasses.Perso.eDPZeile.bem));
+                db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (@p0, 'Layout stage')", Key);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name) VALUES (@p0, 'Layout show')", Key);
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (@p0, 'Layout opera')", Key);
+                db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr, GruppeID) VALUES (@p0, @p1, @p2, @p2, @p0, @p0, @p0, @p0)", Key, DateTime.Today, DateTime.Today.AddHours(19));
+                db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr) VALUES (@p0, @p0)", Key);
+                db.ExecuteNonQuery("INSERT INTO RepArt (RepArtID, Name, Kuerzel, ShowInModul) VALUES (@p0, 'Follow spot', 'FS', @p1)", Key, (int)ts_Module.Perso);
+                db.ExecuteNonQuery("INSERT INTO BesRepertoire (Snr, RolleID, PersNr, RepArtID) VALUES (@p0, @p0, @p0, @p0)", Key);
+                ts_evt.BasicCache.Clear();
+                List<string> shown = null;
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out var view, out _, out _, true);
+                    // Tool bar "Layout settings": the activity type checked in the qualifications' tree, OK.
+                    WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.LayoutSettingsDialog>(dialog =>
+                    {
+                        Find<Jalbeno.Core.Controls.Filter.ctrlActivityCategoriesTreeView>(dialog).ActiveNodeNames = new List<string> { Key.ToString() };
+                        ((Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
+                    });
+                    ((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsbtnLayoutSettings"].PerformClick();
+                    int today = Enumerable.Range(0, grid.Cols.Count).Single(c => Convert.ToString(grid[0, c]) == DateTime.Today.ToString("d"));
+                    shown = Enumerable.Range(today, 5).SelectMany(c => Enumerable.Range(0, grid.Rows.Count).Select(r => Convert.ToString(grid[r, c]))).ToList();
+                });
+                Assert.Contains("FS", shown);
+                Assert.Equal(new[] { Key.ToString() }, ts_Serialization.DeserializeFromXmlString<Jalbeno.DataClasses.Perso.DutyRosterLayoutSettings>(
+                    (string)db.ExecuteScalar("SELECT LayoutSettings FROM DienstplanArten WHERE DienstplanArtenId = @p0", Key)).QualificationActivityCategories);
+                TestRows.Delete(db, Key, Key, tables);
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
         public void DailyWorkingTimePerCostUnitOpensFromTheRostersDayHeaderWithTheDaysDuty()
         {
             ProgramStart.InProgramDomain(() =>

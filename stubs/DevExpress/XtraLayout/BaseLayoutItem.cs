@@ -5,7 +5,7 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout
 {
-    public abstract class BaseLayoutItem
+    public abstract class BaseLayoutItem : System.ComponentModel.ISupportInitialize
     {
         private int m_height;
         private LayoutVisibility m_visibility;
@@ -54,6 +54,14 @@ namespace DevExpress.XtraLayout
                 if (Owner != null)
                     Owner.PerformItemLayout();
             }
+        }
+
+        void System.ComponentModel.ISupportInitialize.BeginInit()
+        {
+        }
+
+        void System.ComponentModel.ISupportInitialize.EndInit()
+        {
         }
 
         /// <summary>Sets the owner of the item and of the items it holds.</summary>

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraLayout
 {
-    public class LayoutControl : Control
+    public class LayoutControl : Control, System.ComponentModel.ISupportInitialize
     {
         private readonly ToolTip m_toolTip = new ToolTip();
         private int m_updating;
@@ -56,6 +56,14 @@ namespace DevExpress.XtraLayout
         {
             if (--m_updating == 0)
                 PerformItemLayout();
+        }
+
+        void System.ComponentModel.ISupportInitialize.BeginInit()
+        {
+        }
+
+        void System.ComponentModel.ISupportInitialize.EndInit()
+        {
         }
 
         /// <summary>The item of the control; null when no item holds it.</summary>
