@@ -88,6 +88,57 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void APersonsColumnWidthChangedInTheAbsencePrintsFormatSettingsIsStoredAndUsedByThePrint()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData(Key);
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'Absenteeism'");
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "absences-test.xlsx");
+                System.IO.File.Delete(file);
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenView<Jalbeno.Perso.Forms.EinsatzPlan.frmAbsenteeism>(window, "mainmenu.dispo.showabsenteeismview");
+                    view.Departments = ts_evt.BasicCache.DepartmentOfCurrentUser.Where(d => d.DienstplanArtenID == Key).ToList();
+                    // Print: on the format settings' Columns page the persons column made 127 mm wide (OK), then the output to Excel saved.
+                    WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.PrintAbsenteeismDialog>(print =>
+                    {
+                        WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.AbsenteeismPrintSettingsDialog>(settings =>
+                        {
+                            var tabs = (TabControl)settings.Controls.Find("xtcPage", true).Single();
+                            tabs.SelectedTab = tabs.TabPages["xtpColumns"];
+                            ((DevExpress.XtraEditors.TextEdit)settings.Controls.Find("txtPersonsColumnWidth", true).Single()).Text = "127";
+                            ((Button)settings.Controls.Find("btnOk", true).Single()).PerformClick();
+                        });
+                        WhenShown<Form>(save =>
+                        {
+                            Find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                            Find<Button>(save, b => b.Text.Contains("Save")).PerformClick();
+                        }, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                        // Closed also when the format settings fail to open, so that the test fails instead of waiting.
+                        try
+                        {
+                            ((Button)print.Controls.Find("btnChangeFormatSettings", true).Single()).PerformClick();
+                            ((Button)print.Controls.Find("btnOutputToExcel", true).Single()).PerformClick();
+                        }
+                        finally
+                        {
+                            print.Close();
+                        }
+                    });
+                    ((ToolStrip)view.Controls.Find("tsMenu", true).Single()).Items["tsbtnPrint"].PerformClick();
+                });
+                Assert.Equal(127, Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>().GetUserSetting<Jalbeno.Perso.EinsatzPlan.AbsenteeismPrintSettings>(false).PersonsColumnWidth);
+                // The workbook's first column is 127 mm (5 inches, 480 pixels) wide.
+                using (var workbook = new ClosedXML.Excel.XLWorkbook(file))
+                    Assert.Equal(480, Math.Round(workbook.Worksheets.First().Column(1).Width * 7 + 5));
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'Absenteeism'");
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
         public void AMonthClosedThroughItsDialogIsStored()
         {
             ProgramStart.InProgramDomain(() =>
