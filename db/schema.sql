@@ -1757,6 +1757,7 @@ CREATE TABLE PersAgentur (
     Bemerkung TEXT NULL,
     CreateAt TIMESTAMP NULL,
     UserCreate VARCHAR(128) NULL,
+    Sort INT NOT NULL DEFAULT 0,
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );

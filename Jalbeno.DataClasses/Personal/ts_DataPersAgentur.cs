@@ -9,7 +9,7 @@ namespace Jalbeno.DataClasses.Personal
     /// <summary>One row of the table PersAgentur: a relation between two contacts: the parent (PersNr, e.g. a company or agency) and the child (ChildPersNr, e.g. its employee), of a kind, with the function of the child and the salutations used when writing to the child through the parent.</summary>
     public class ts_DataPersAgentur : ts_DataRecord
     {
-        private static readonly string[] s_columns = { "PersNr", "ChildPersNr", "Kontaktart", "Anschreiben", "Funktion", "AdressAnrede", "BriefAnrede", "Bemerkung", "CreateAt", "UserCreate" };
+        private static readonly string[] s_columns = { "PersNr", "ChildPersNr", "Kontaktart", "Anschreiben", "Funktion", "AdressAnrede", "BriefAnrede", "Bemerkung", "CreateAt", "UserCreate", "Sort" };
         internal static readonly string SelectSql = Select("PersAgentur", "PersAgenturID", s_columns);
 
         internal ts_DataPersAgentur(TsDBA connection) : base(connection)
@@ -85,6 +85,13 @@ namespace Jalbeno.DataClasses.Personal
         {
             get { return Get<string>("UserCreate"); }
             set { Set("UserCreate", value); }
+        }
+
+        /// <summary>The rank of the relation.</summary>
+        public int Sort
+        {
+            get { return Get<int>("Sort"); }
+            set { Set("Sort", value); }
         }
 
         /// <summary>The kind of a relation.</summary>

@@ -39,7 +39,7 @@ namespace Jalbeno.Tests.Kontakt
             DesignUtilities.InDesignMode = false;
 
             TsDBA db = ts_evt.aktConnection;
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersonalGruppe", "Personal" })
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
             TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
@@ -194,6 +194,30 @@ namespace Jalbeno.Tests.Kontakt
                 Field<ToolStripItem>(calendar, "tsmiStatusNew").PerformClick();
                 Assert.Equal("2036-05-04 2036-05-05", db.Load("SELECT s.VonDatum, s.BisDatum FROM PersStatus s WHERE s.PersNr = 812001",
                     r => r.GetDateTime(0).ToString("yyyy-MM-dd") + " " + r.GetDateTime(1).ToString("yyyy-MM-dd")).Single());
+            }));
+        }
+
+        [Fact]
+        public void AssignmentOpenedFromTheSecondaryContactsIsChangedAndStored()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO PersAgentur (PersAgenturID, PersNr, ChildPersNr, Kontaktart) VALUES (812001, 812001, 812002, @p0)", (int)ts_DataPersAgentur.eKontaktart.Partner);
+                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var secondary = Find<ctrlSecondaryContact>(details, "ctrlSecondaryContact1");
+                var grid = Field<C1.Win.C1FlexGrid.C1FlexGrid>(secondary, "fgKontake");
+                grid.Row = 1;
+                WhenShown<frmPersZuordnungen>(dialog =>
+                {
+                    Find<TextBox>(dialog, "txtFunktion").Text = "Composer";
+                    Field<ToolStripMenuItem>(dialog, "mnuClose").PerformClick();
+                    dialog.Dispose(); // a refused close would keep the dialog open
+                });
+                Field<ToolStripMenuItem>(secondary, "cmdOpenDetailsToolbar").PerformClick();
+                Assert.Equal("Composer", db.Load("SELECT a.Funktion FROM PersAgentur a WHERE a.PersAgenturID = 812001", r => r.GetString(0)).Single());
+                Assert.Equal("Composer", grid[1, 4]);
             }));
         }
     }
