@@ -39,7 +39,7 @@ namespace Jalbeno.Tests.Kontakt
             DesignUtilities.InDesignMode = false;
 
             TsDBA db = ts_evt.aktConnection;
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "PersonalGruppe", "Personal" })
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
             TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
@@ -218,6 +218,32 @@ namespace Jalbeno.Tests.Kontakt
                 Field<ToolStripMenuItem>(secondary, "cmdOpenDetailsToolbar").PerformClick();
                 Assert.Equal("Composer", db.Load("SELECT a.Funktion FROM PersAgentur a WHERE a.PersAgenturID = 812001", r => r.GetString(0)).Single());
                 Assert.Equal("Composer", grid[1, 4]);
+            }));
+        }
+
+        [Fact]
+        public void BodyMeasurementAddedWithNewMeasurementIsStoredAndListed()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("UPDATE Personal SET AnredeID = 812002 WHERE PersNr = 812001");
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812003, @p0, 812001, @p1, @p2)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.adressFreigabe, (int)GroupRight.Ja);
+                ts_evt.BasicCache.Clear();
+                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                TabControl pages = Find<TabControl>(details, "tcPages");
+                pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrlBodyMeasurements>().Any());
+                ctrlBodyMeasurements measurements = pages.SelectedTab.Controls.OfType<ctrlBodyMeasurements>().Single();
+                WhenShown<frmAddMeasurement>(dialog =>
+                {
+                    dialog.MeasurementDay = new DateTime(2036, 5, 4);
+                    Find<Button>(dialog, "btnCreate").PerformClick();
+                });
+                Field<ToolStripItem>(measurements, "btnNew").PerformClick();
+                Assert.Equal("2036-05-04", db.Load("SELECT m.MeasuredAt FROM BodyMeasurement m WHERE m.PersNr = 812001", r => r.GetDateTime(0).ToString("yyyy-MM-dd")).Single());
+                Assert.Equal(new DateTime(2036, 5, 4).ToShortDateString(), Field<C1.Win.C1FlexGrid.C1FlexGrid>(measurements, "fgData").Cols[1].Caption);
             }));
         }
     }
