@@ -5,11 +5,14 @@ using System.Threading;
 using System.Windows.Forms;
 using Jalbeno.ComWrapper;
 using Jalbeno.Core;
+using Jalbeno.Core.Forms;
 using Jalbeno.Core.Forms.Services;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.DataClasses;
 using Jalbeno.DataClasses.Global;
+using Jalbeno.DataClasses.Personal;
 using Jalbeno.IpcServer;
+using Jalbeno.Kontakt.Forms;
 using Jalbeno.Tests.Start;
 using Xunit;
 
@@ -25,8 +28,8 @@ namespace Jalbeno.Tests.Remote
         private static readonly string Signal = Path.Combine(Path.GetTempPath(), "jalbeno-ipc-test-" + System.Diagnostics.Process.GetCurrentProcess().Id);
 
         /// <summary>
-        /// A production with a role whose basic cast is the person ROSSI, a rehearsal of it and a daily schedule
-        /// owning the role's group; the session's caches are emptied (as a new login does) before and after the work.
+        /// A production with a role whose basic cast is the person ROSSI, a rehearsal of it, a daily schedule
+        /// owning the role's group and two persons of the match code VERDI; the session's caches are emptied (as a new login does) before and after the work.
         /// </summary>
         private static void WithData(Action work)
         {
@@ -53,7 +56,7 @@ namespace Jalbeno.Tests.Remote
             db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (970001, 'Carmen')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Aktiv) VALUES (970001, 'IPC-Solisten', TRUE)");
             db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RoleExport, GruppeID) VALUES (970001, 970001, 'Carmen', 970001)");
-            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, VornKurz, MatchCode) VALUES (970001, 'Floria', 'Rossi', 'F', 'ROSSI')");
+            db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, VornKurz, MatchCode) VALUES (970001, 'Floria', 'Rossi', 'F', 'ROSSI'), (970002, 'Giuseppe', 'Verdi', 'G', 'VERDI'), (970003, 'Margherita', 'Verdi', 'M', 'VERDI')");
             db.ExecuteNonQuery("INSERT INTO BesetzungStdSoli (BesetzungStdSoliID, RolleID, Snr, SpzNr, BesSort, PersNr1) VALUES (970001, 970001, 970001, 970001, 1, 970001)");
             db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (970001, @p0, @p1, @p2, 970001, 970001, 970001)",
                 new DateTime(2036, 3, 10), new DateTime(2036, 3, 10, 10, 0, 0), new DateTime(2036, 3, 10, 13, 0, 0));
@@ -140,6 +143,30 @@ namespace Jalbeno.Tests.Remote
             }
             Assert.Null(failure);
             Assert.Contains("No person has this match code.", File.ReadAllText(Signal + ".messages"));
+        }
+
+        [Fact]
+        public void MatchCodeOfTwoPersonsShowsBothInThePickerAndCastsTheOneChosen()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                WithData(() =>
+                {
+                    string shown = null;
+                    ProgramWindow.WhenShown<PersonPickerDialog>(picker =>
+                    {
+                        var grid = ProgramWindow.Find<ctrlDataClassGrid>(picker);
+                        shown = string.Join(",", grid.VisibleRows.Cast<ts_DataPersonal>().Select(p => p.Fullname).OrderBy(n => n));
+                        grid.SelectRow(grid.VisibleRows.Cast<ts_DataPersonal>().Single(p => p.PersNr == 970003));
+                        ProgramWindow.Find<Button>(picker, "btnOK").PerformClick();
+                    });
+
+                    Assert.Equal("Verdi M., ", Dependency.Resolve<RemoteDailyScheduleService>().GetNameByMatchCode("VERDI", 970001, "Probe", 970001));
+                    Assert.Equal("Giuseppe Verdi,Margherita Verdi", shown);
+                    Assert.Equal(970003, Convert.ToInt32(ts_evt.aktConnection.ExecuteScalar("SELECT PersNr FROM Besetzung WHERE AuffNr = 970001")));
+                });
+            });
         }
 
         [Fact]
