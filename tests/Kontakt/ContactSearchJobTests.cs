@@ -114,6 +114,27 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void ColumnAddedInTheOutputFieldsIsListedByTheNextSearch()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                frmPersSuche search = Search("Rossi*");
+                WhenShown<Jalbeno.Framework.Forms.frmDoubleListSettings<Jalbeno.Core.Forms.Grid.IGridColumn>>(dialog =>
+                {
+                    ListBox hidden = Find<ListBox>(dialog, "lstSource");
+                    hidden.SelectedIndex = hidden.FindStringExact("Search name");
+                    Find<Button>(dialog, "btnAdd").PerformClick();
+                    Find<Button>(dialog, b => b.Text == "OK").PerformClick();
+                });
+                Field<ToolStripMenuItem>(search, "ausgabefelderToolStripMenuItem").PerformClick();
+                var grid = Find<ctrlDataClassGrid>(Search("Rossi*", search: search), "dg").Grid;
+                Assert.Equal("Search name", grid.Cols["Suchname"].Caption);
+                Assert.Contains("Rossini, Gioachino", Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Select(r => grid[r, "Suchname"]));
+            }));
+        }
+
+        [Fact]
         public void ImportNowReadsTheCsvFileOfTheSavedSettingsIntoAPerson()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>

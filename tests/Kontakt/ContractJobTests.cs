@@ -157,6 +157,32 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void OrchestraContractOpensWithItsInfoPage()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                IShell shell = Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813010, 'Orchestra', @p0, TRUE)", (int)ts_Module.Orchestra);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813010, 813001, @p0, @p1, 813001, 813001, 813010)",
+                    new DateTime(2034, 9, 1), new DateTime(2035, 7, 31));
+                ts_evt.BasicCache.Clear();
+                string pages = null, shown = null;
+                WithMainWindow(shell, window =>
+                {
+                    Dependency.Resolve<IContractViewService>().ShowContract(new ts_DataPersContract_C(ts_evt.aktConnection, 813010).Single());
+                    var view = Find<ContractDetailsView>(window);
+                    var tabs = Field<TabControl>(view, "tabContract");
+                    pages = string.Join(",", tabs.TabPages.Cast<TabPage>().Select(t => t.Tag.GetType().Name));
+                    shown = tabs.SelectedTab.Text;
+                    view.Dispose();
+                });
+                Assert.Equal("OrchestraInfoPage,ProductionPage,DocumentsPage,CollectiveMiscInfoPage,ctrlPersStatus", pages);
+                Assert.Equal("Orchestra", shown);
+            }));
+        }
+
+        [Fact]
         public void ContractSearchOfTheMenuListsTheContractsOfThePersonAndSetsTheNextStatus()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>

@@ -116,6 +116,10 @@ namespace Jalbeno.Framework.Forms.Controls
             // tblpnl1
             // 
             resources.ApplyResources(this.tblpnl1, "tblpnl1");
+            this.tblpnl1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tblpnl1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 47F));
+            this.tblpnl1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tblpnl1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 47F));
             this.tblpnl1.Controls.Add(this.lstSource, 0, 1);
             this.tblpnl1.Controls.Add(this.lstTarget, 2, 1);
             this.tblpnl1.Controls.Add(this.pnlRight, 3, 1);
