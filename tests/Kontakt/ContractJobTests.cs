@@ -183,6 +183,41 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void ContractDocumentOpensWithTheDatesHiddenAndWithTheTrackingHidden()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                // Without a licence the dates are hidden; the user may set the tracking dates of the group Soloists (813010) only.
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813010, 'Soloists', @p0, TRUE)", (int)ts_Module.Personal);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813010, @p0, 813010, @p1, 0, @p2)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Gruppe, (long)ContractDataPermissions.EditTrackingDate);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813010, 813001, @p0, @p1, 813001, 813001, 813010)",
+                    new DateTime(2034, 9, 1), new DateTime(2035, 7, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, 'Contract', @p0, @p1), (813002, 813010, 0, @p0, 'Contract', @p0, @p1)",
+                    new DateTime(2034, 7, 1), db.UserName);
+                ts_evt.BasicCache.Clear();
+                string shown = "";
+                foreach (int contract in new[] { 813001, 813010 })
+                {
+                    var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, contract).Single() } });
+                    var tabs = Find<TabControl>(editor);
+                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
+                    Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
+                    WhenShown<frmContractConfirmation>(dialog =>
+                    {
+                        shown += string.Join(",", Field<TableLayoutPanel>(dialog, "tableLayoutPanel").GetRowHeights()) + ";";
+                        // Close() is refused under Mono, which validates every bound editor, and the empty Parent fails (left alone).
+                        dialog.DialogResult = DialogResult.Cancel;
+                    });
+                    Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                }
+                Assert.Equal("0,0,672;0,336,336;", shown);
+            }));
+        }
+
+        [Fact]
         public void ContractSearchOfTheMenuListsTheContractsOfThePersonAndSetsTheNextStatus()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>

@@ -256,6 +256,9 @@ namespace Jalbeno.Kontakt.Vertraege
 			// tableLayoutPanel
 			// 
 			resources.ApplyResources(this.tableLayoutPanel, "tableLayoutPanel");
+			this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+			this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
+			this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
 			this.tableLayoutPanel.Controls.Add(this.pnlAttachments, 0, 2);
 			this.tableLayoutPanel.Controls.Add(this.pnlTracking, 0, 1);
 			this.tableLayoutPanel.Controls.Add(this.pnlDates, 0, 0);
