@@ -215,12 +215,14 @@ namespace Jalbeno.Tests.PersoForms
                 db.ExecuteNonQuery("INSERT INTO BesRepertoire (Snr, RolleID, PersNr, RepArtID) VALUES (@p0, @p0, @p0, @p0)", Key);
                 ts_evt.BasicCache.Clear();
                 List<string> shown = null;
+                bool warning = true;
                 WithMainWindow(shell, window =>
                 {
                     var grid = OpenRoster(window, out var view, out _, out _, true);
                     // Tool bar "Layout settings": the activity type checked in the qualifications' tree, OK.
                     WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.LayoutSettingsDialog>(dialog =>
                     {
+                        warning = dialog.Controls.Find("lblWarning", true).Single().Visible;
                         Find<Jalbeno.Core.Controls.Filter.ctrlActivityCategoriesTreeView>(dialog).ActiveNodeNames = new List<string> { Key.ToString() };
                         ((Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
                     });
@@ -229,6 +231,8 @@ namespace Jalbeno.Tests.PersoForms
                     shown = Enumerable.Range(today, 5).SelectMany(c => Enumerable.Range(0, grid.Rows.Count).Select(r => Convert.ToString(grid[r, c]))).ToList();
                 });
                 Assert.Contains("FS", shown);
+                // The department is not locked: no warning.
+                Assert.False(warning);
                 Assert.Equal(new[] { Key.ToString() }, ts_Serialization.DeserializeFromXmlString<Jalbeno.DataClasses.Perso.DutyRosterLayoutSettings>(
                     (string)db.ExecuteScalar("SELECT LayoutSettings FROM DienstplanArten WHERE DienstplanArtenId = @p0", Key)).QualificationActivityCategories);
                 TestRows.Delete(db, Key, Key, tables);

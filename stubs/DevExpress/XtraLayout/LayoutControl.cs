@@ -90,6 +90,8 @@ namespace DevExpress.XtraLayout
             }
             if (Root.Items.Any(i => i.Location.HasValue))
             {
+                foreach (LayoutControlItem item in AllControlItems(Root).Where(i => i.Control != null))
+                    item.Control.Visible = item.Visibility != Utils.LayoutVisibility.Never;
                 PlaceDesigned(Root, Point.Empty);
                 ResumeLayout();
                 return;
@@ -129,7 +131,7 @@ namespace DevExpress.XtraLayout
                     var bounds = new Rectangle(at, item.Size);
                     if (item.TextVisible && !string.IsNullOrEmpty(item.Text))
                     {
-                        Size text = controlItem.TextSize;
+                        Size text = new Size(controlItem.TextSize.Width, System.Math.Max(controlItem.TextSize.Height, TextRenderer.MeasureText(item.Text, Font).Height));
                         var label = new Label { Text = item.Text, Location = at, Size = text };
                         Controls.Add(label);
                         if (item.TextLocation == DevExpress.Utils.Locations.Top)
@@ -150,7 +152,7 @@ namespace DevExpress.XtraLayout
                         var tab = new Button { Text = tabs.TabPages[i].Text ?? tabs.TabPages[i].Name, Location = new Point(x, at.Y), AutoSize = true, FlatStyle = i == tabs.SelectedTabPageIndex ? FlatStyle.Standard : FlatStyle.Flat };
                         tab.Click += (sender, e) => tabs.SelectedTabPageIndex = index;
                         Controls.Add(tab);
-                        x += tab.Width;
+                        x += tab.PreferredSize.Width;
                     }
                     if (tabs.SelectedTabPage != null)
                         PlaceDesigned(tabs.SelectedTabPage, new Point(at.X, at.Y + 26));
