@@ -53,6 +53,22 @@ namespace Jalbeno.DataClasses.Personal
             return new object[] { m_contract == null ? m_contractId : m_contract.VertragsNr, DocumentType, DocumentDate, m_addresseeId, Subject, Summary, DocumentNo, m_parentId, ValidityStatus, CreateAt, m_userCreate };
         }
 
+        /// <summary>Takes back the values of the <see cref="Columns"/>, in their order (RejectChanges).</summary>
+        protected override void SetValues(object[] values)
+        {
+            m_contractId = (int)values[0];
+            DocumentType = (ts_DocumentType)values[1];
+            DocumentDate = (DateTime)values[2];
+            m_addresseeId = (int?)values[3];
+            Subject = (string)values[4];
+            Summary = (string)values[5];
+            DocumentNo = (string)values[6];
+            m_parentId = (int?)values[7];
+            ValidityStatus = (ts_ValidityStatus)values[8];
+            CreateAt = (DateTime)values[9];
+            m_userCreate = (string)values[10];
+        }
+
         protected override int Key
         {
             get { return ContractConfirmationId; }

@@ -207,13 +207,15 @@ namespace Jalbeno.Tests.Kontakt
                     Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
                     WhenShown<frmContractConfirmation>(dialog =>
                     {
-                        shown += string.Join(",", Field<TableLayoutPanel>(dialog, "tableLayoutPanel").GetRowHeights()) + ";";
-                        // Close() is refused under Mono, which validates every bound editor, and the empty Parent fails (left alone).
+                        shown += string.Join(",", Field<TableLayoutPanel>(dialog, "tableLayoutPanel").GetRowHeights());
+                        Field<Button>(dialog, "btnAbbrechen").PerformClick();
+                        shown += dialog.Visible ? " open;" : " closed;";
+                        // a refused Cancel would keep the dialog open
                         dialog.DialogResult = DialogResult.Cancel;
                     });
                     Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
                 }
-                Assert.Equal("0,0,672;0,336,336;", shown);
+                Assert.Equal("0,0,391 closed;0,195,196 closed;", shown);
             }));
         }
 

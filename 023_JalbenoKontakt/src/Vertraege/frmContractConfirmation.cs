@@ -274,7 +274,7 @@ namespace Jalbeno.Kontakt.Vertraege
 
 			// Formatting is switched on so the address object is shown as its caption text, not
 			// its ToString.
-			m_addresseeBinding = new System.Windows.Forms.Binding("Text", bsContractConfirmation, "Addressee", true);
+			m_addresseeBinding = new System.Windows.Forms.Binding("Text", bsContractConfirmation, "Addressee", true, System.Windows.Forms.DataSourceUpdateMode.Never);
 			m_addresseeBinding.Format += m_addresseeBinding_Format;
 			txtEmpfaenger.DataBindings.Add(m_addresseeBinding);
 			txtSubject.DataBindings.Add("Text", bsContractConfirmation, "Subject");
@@ -296,7 +296,7 @@ namespace Jalbeno.Kontakt.Vertraege
 			cboParent.Properties.ShowFooter = false;
 			cboParent.MakeNullableEditor();
 
-			cboParent.DataBindings.Add("EditValue", bsContractConfirmation, "ParentContractConfirmation", true);
+			cboParent.DataBindings.Add("EditValue", bsContractConfirmation, "ParentContractConfirmation", true).DataSourceNullValue = null;
 
 			cboValidityStatus.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Value"));
 			cboValidityStatus.Properties.DisplayMember = "Value";
