@@ -157,7 +157,7 @@ namespace Jalbeno.Tests.Remote
                     ProgramWindow.WhenShown<PersonPickerDialog>(picker =>
                     {
                         var grid = ProgramWindow.Find<ctrlDataClassGrid>(picker);
-                        shown = string.Join(",", grid.VisibleRows.Cast<ts_DataPersonal>().Select(p => p.Fullname).OrderBy(n => n));
+                        shown = string.Join(",", grid.VisibleRows.Cast<ts_DataPersonal>().Where(p => p.PersNr >= 970000).Select(p => p.Fullname).OrderBy(n => n)); // other test classes leave other Verdis
                         grid.SelectRow(grid.VisibleRows.Cast<ts_DataPersonal>().Single(p => p.PersNr == 970003));
                         ProgramWindow.Find<Button>(picker, "btnOK").PerformClick();
                     });
