@@ -67,6 +67,12 @@ namespace Jalbeno.Tests.Kontakt
             return view;
         }
 
+        /// <summary>The persons view on Floria Rossi (812001), as stored.</summary>
+        private static frmPersDetail OpenRossi(TsDBA db)
+        {
+            return Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+        }
+
         private class Configuration : IViewConfiguration
         {
             public string Id { get; set; }
@@ -157,7 +163,7 @@ namespace Jalbeno.Tests.Kontakt
                 ts_evt.BasicCache.Clear();
                 Func<ctrlDataClassGrid, int> phoneRow = kom => kom.Grid.Rows.Fixed + Enumerable.Range(0, kom.NumRows).Single(i => ((ts_DataKom)kom[i]).PersKTypID == 812001);
                 Func<ctrlDataClassGrid, string, int> column = (kom, name) => Enumerable.Range(0, kom.Grid.Cols.Count).Single(c => kom.Grid.Cols[c].Name == name);
-                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var details = OpenRossi(db);
                 var grid = Find<ctrlDataClassGrid>(details, "gKom");
                 foreach (string[] typed in new[] { new[] { "Text", "+39 06 4817003" }, new[] { "Description", "Box office" } })
                 {
@@ -168,7 +174,7 @@ namespace Jalbeno.Tests.Kontakt
                 details.Save();
                 Assert.Equal("+39 06 4817003 Box office", db.Load("SELECT k.Eintrag, k.Bemerkung FROM Kom k WHERE k.KomTypID = 812001", r => r.GetString(0) + " " + r.GetString(1)).Single());
 
-                grid = Find<ctrlDataClassGrid>(Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } }), "gKom");
+                grid = Find<ctrlDataClassGrid>(OpenRossi(db), "gKom");
                 Assert.Equal("+39 06 4817003", grid.Grid.GetData(phoneRow(grid), column(grid, "Text")));
             }));
         }
@@ -205,11 +211,7 @@ namespace Jalbeno.Tests.Kontakt
                         listed = string.Join(",", templates.Items.Cast<ts_DataTemplate>().Where(t => t.VorlagenId >= 812000 && t.VorlagenId <= 812999)) + "|" + Find<TextBox>(dialog, "txtAdresse").Text.Replace(Environment.NewLine, "|");
                         templates.SelectedItem = templates.Items.Cast<ts_DataTemplate>().Single(t => t.VorlagenId == 812001);
                         Find<TextBox>(dialog, "txtBetreff").Text = "Season 2036";
-                        WhenShown<Form>(save =>
-                        {
-                            Find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = letter;
-                            Find<Button>(save, b => b.Text.Contains("Save")).PerformClick();
-                        }, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                        SaveAs(letter);
                         Find<Button>(dialog, "btnErstellen").PerformClick();
                     });
                     Field<ToolStripButton>(Find<ctrl_PersStamm>(persons), "tsPrintItem").PerformClick();
@@ -234,7 +236,7 @@ namespace Jalbeno.Tests.Kontakt
                 db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812002, @p0, 812001, @p1, @p2)",
                     db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Perso, (int)GroupRight.Full);
                 ts_evt.BasicCache.Clear();
-                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var details = OpenRossi(db);
                 TabControl pages = Find<TabControl>(details, "tcPages");
                 pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrlPersStatus>().Any());
                 ctrlPersStatus calendar = pages.SelectedTab.Controls.OfType<ctrlPersStatus>().Single();
@@ -256,7 +258,7 @@ namespace Jalbeno.Tests.Kontakt
                 Start();
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("UPDATE Personal SET AnredeID = 812002 WHERE PersNr = 812001");
-                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var details = OpenRossi(db);
                 string shown = null;
                 WhenShown<ContactNameDialog>(dialog =>
                 {
@@ -284,7 +286,7 @@ namespace Jalbeno.Tests.Kontakt
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("INSERT INTO NotizTyp (NotizTypID, Name, IsSingel) VALUES (812001, 'Call', TRUE)");
                 ts_evt.BasicCache.Clear();
-                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var details = OpenRossi(db);
                 var notes = Find<ctrlNotes>(details, "ctrlNotes1");
                 var grid = Field<ctrlDataClassGrid>(notes, "grid");
                 Field<ToolStripSplitButton>(notes, "btnNew").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Call").PerformClick();
@@ -314,7 +316,7 @@ namespace Jalbeno.Tests.Kontakt
                 Start();
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("INSERT INTO PersAgentur (PersAgenturID, PersNr, ChildPersNr, Kontaktart) VALUES (812001, 812001, 812002, @p0)", (int)ts_DataPersAgentur.eKontaktart.Partner);
-                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var details = OpenRossi(db);
                 var secondary = Find<ctrlSecondaryContact>(details, "ctrlSecondaryContact1");
                 var grid = Field<C1.Win.C1FlexGrid.C1FlexGrid>(secondary, "fgKontake");
                 grid.Row = 1;
@@ -341,7 +343,7 @@ namespace Jalbeno.Tests.Kontakt
                 db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeId, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (812003, @p0, 812001, @p1, @p2)",
                     db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.adressFreigabe, (int)GroupRight.Ja);
                 ts_evt.BasicCache.Clear();
-                var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
+                var details = OpenRossi(db);
                 TabControl pages = Find<TabControl>(details, "tcPages");
                 pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrlBodyMeasurements>().Any());
                 ctrlBodyMeasurements measurements = pages.SelectedTab.Controls.OfType<ctrlBodyMeasurements>().Single();

@@ -111,11 +111,7 @@ namespace Jalbeno.Tests.PersoForms
                             ((DevExpress.XtraEditors.TextEdit)settings.Controls.Find("txtPersonsColumnWidth", true).Single()).Text = "127";
                             ((Button)settings.Controls.Find("btnOk", true).Single()).PerformClick();
                         });
-                        WhenShown<Form>(save =>
-                        {
-                            Find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                            Find<Button>(save, b => b.Text.Contains("Save")).PerformClick();
-                        }, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                        SaveAs(file);
                         // Closed also when the format settings fail to open, so that the test fails instead of waiting.
                         try
                         {

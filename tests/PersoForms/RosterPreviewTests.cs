@@ -65,11 +65,7 @@ namespace Jalbeno.Tests.PersoForms
                     File.Delete(file);
                     ((ToolStripDropDownButton)actions.Items["cmdPrint"]).DropDownItems["cmdPrintRoster"].PerformClick();
                     dialog = Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmPrintRosterDialog>().Single();
-                    WhenShown<Form>(save =>
-                    {
-                        Find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                        Find<Button>(save, b => b.Text.Contains("Save")).PerformClick();
-                    }, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                    SaveAs(file);
                     var outputs = Field<ContextMenuStrip>(dialog, "cmuOK");
                     outputs.Items.Cast<ToolStripItem>().Single(i => (OutputFunction)i.Tag == OutputFunction.ODT).PerformClick();
                     using (var odt = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))

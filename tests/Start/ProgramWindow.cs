@@ -86,6 +86,16 @@ namespace Jalbeno.Tests.Start
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
+        /// <summary>Answers the next save dialog (Mono's file dialog) with the file.</summary>
+        public static void SaveAs(string file)
+        {
+            WhenShown<Form>(save =>
+            {
+                Find<ComboBox>(save, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                Find<Button>(save, b => b.Text.Contains("Save")).PerformClick();
+            }, f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+        }
+
         /// <summary>Runs the action on the first shown open form of type T that matches, if a match is given (from a timer, so also while a modal dialog runs).</summary>
         public static void WhenShown<T>(Action<T> action, Func<T, bool> match = null) where T : Form
         {
