@@ -49,7 +49,19 @@ namespace Jalbeno.DataClasses.Dispo
 
         public bool WithLocked { get; set; }
 
+        [XmlIgnore]
         public List<ts_AuffStatus> Status { get; set; }
+
+        /// <summary>
+        /// Status as stored: XmlSerializer reads a list without its element as an empty list, an array
+        /// stays null, so a filter stored without Status comes back without it.
+        /// </summary>
+        [XmlArray("Status")]
+        public ts_AuffStatus[] StatusArray
+        {
+            get { return Status == null ? null : Status.ToArray(); }
+            set { Status = value == null ? null : new List<ts_AuffStatus>(value); }
+        }
 
         [XmlIgnore]
         public IEnumerable<ts_DataBuehne> Stages { get; set; }

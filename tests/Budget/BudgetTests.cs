@@ -96,27 +96,38 @@ namespace Jalbeno.Tests.Budget
             Assert.Equal("True", result[2]);
         }
 
-        /// <summary>The list opened from its menu and closed stores the period and the open-only flag chosen in its filter; opened again, its filter shows them.</summary>
+        /// <summary>
+        /// The list opened from its menu and closed stores the period and the open-only flag chosen in its filter; opened again, its filter
+        /// shows them and it lists the period's performances, the cancelled one (840002) only with open-only left unticked.
+        /// </summary>
         [Fact]
         public void BudgetListClosedStoresItsFilterAndShowsItsPeriodOnReopening()
         {
             string[] result = Result(() => WithBudgetRows(InsertBudgetData, (window, results) =>
             {
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'BudgetGrid' AND KeyName = 'Filter'");
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, AuffTNr, Snr, ZrNr, Status) VALUES (840002, @p0, 840001, 840001, 840001, 2)", new DateTime(2041, 11, 10));
                 ToolStripItem entry = Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.budget.list");
-                entry.PerformClick();
-                var view = Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window);
-                Find<Jalbeno.Framework.Forms.Controls.PeriodPicker>(view).Value = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
-                Find<CheckBox>(view).Checked = true;
-                view.Close(true);
-                results.Add(ts_DataSetting_C.GetUserSetting<ActivityFilter>("BudgetGrid", "Filter").Period.Start.ToString("yyyy-MM-dd"));
-                entry.PerformClick();
-                var period = Find<Jalbeno.Framework.Forms.Controls.PeriodPicker>(Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window)).Value;
-                results.Add(period.Start.ToString("yyyy-MM-dd") + " " + period.End.ToString("yyyy-MM-dd") + " " + Find<CheckBox>(Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window)).Checked);
+                foreach (bool openOnly in new[] { false, true })
+                {
+                    entry.PerformClick();
+                    var view = Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window);
+                    Find<Jalbeno.Framework.Forms.Controls.PeriodPicker>(view).Value = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2041, 8, 1), new DateTime(2042, 7, 31));
+                    Find<CheckBox>(view).Checked = openOnly;
+                    view.Close(true);
+                    results.Add(ts_DataSetting_C.GetUserSetting<ActivityFilter>("BudgetGrid", "Filter").Period.Start.ToString("yyyy-MM-dd"));
+                    entry.PerformClick();
+                    view = Find<Jalbeno.Budget.Forms.frmBudgetPerformances>(window);
+                    var period = Find<Jalbeno.Framework.Forms.Controls.PeriodPicker>(view).Value;
+                    var rows = ((System.Collections.IEnumerable)Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(view, "dg").DataSource).Cast<Jalbeno.Budget.PerformancesBg>().Select(p => p.Activity.AuffNr).Where(n => n >= 840000 && n <= 849999);
+                    results.Add(period.Start.ToString("yyyy-MM-dd") + " " + period.End.ToString("yyyy-MM-dd") + " " + Find<CheckBox>(view).Checked + " " + string.Join(",", rows));
+                    view.Close(true);
+                }
                 ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'BudgetGrid' AND KeyName = 'Filter'");
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM Auff WHERE AuffNr = 840002");
             }));
 
-            Assert.Equal(new[] { "2041-08-01", "2041-08-01 2042-07-31 True" }, result);
+            Assert.Equal(new[] { "2041-08-01", "2041-08-01 2042-07-31 False 840001,840002", "2041-08-01", "2041-08-01 2042-07-31 True 840001" }, result);
         }
 
         /// <summary>The pages of the list's print (its tool bar button, the dialog's preview) as the text of their pictures.</summary>
