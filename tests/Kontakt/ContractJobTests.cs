@@ -220,6 +220,43 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void ContractDocumentCancelledShowsTheStoredSubjectAgain()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                // The user may write in the group Staff (813001); the document goes to Tosca's address (813001).
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813010, @p0, 813001, @p1, @p2, 0)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Gruppe, (int)GroupRight.Write);
+                db.ExecuteNonQuery("DELETE FROM Address WHERE AddressID = 813001");
+                db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort) VALUES (813001, 813001, 'Via Giulia 1', '00186', 'Roma')");
+                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, AddresseeId, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, 813001, 'Contract', @p0, @p1)",
+                    new DateTime(2034, 7, 1), db.UserName);
+                ts_evt.BasicCache.Clear();
+                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, 813001).Single() } });
+                var tabs = Find<TabControl>(editor);
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
+                Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
+                string shown = null;
+                WhenShown<frmContractConfirmation>(dialog =>
+                {
+                    Field<TextBox>(dialog, "txtSubject").Text = "Typed";
+                    Field<Button>(dialog, "btnAbbrechen").PerformClick();
+                });
+                Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                WhenShown<frmContractConfirmation>(dialog =>
+                {
+                    shown = Field<TextBox>(dialog, "txtSubject").Text;
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                db.ExecuteNonQuery("DELETE FROM Address WHERE AddressID = 813001");
+                Assert.Equal("Contract Contract", shown + " " + db.ExecuteScalar("SELECT Subject FROM PersContractConfirmation WHERE ContractConfirmationId = 813001"));
+            }));
+        }
+
+        [Fact]
         public void ContractSearchOfTheMenuListsTheContractsOfThePersonAndSetsTheNextStatus()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>

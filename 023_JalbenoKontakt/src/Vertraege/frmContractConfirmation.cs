@@ -626,7 +626,10 @@ namespace Jalbeno.Kontakt.Vertraege
 
 		private void btnAbbrechen_Click(object sender, EventArgs e)
 		{
+			// The boxes reread the rejected values, so the validation on closing writes back the
+			// stored values, not the typed ones.
 			m_confirmation.RejectChanges();
+			bsContractConfirmation.ResetBindings(false);
 			Close();
 		}
 
