@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 
@@ -10,7 +11,7 @@ namespace Jalbeno.DataClasses.Personal
     /// request, a confirmation of dates, ...) to an addressee, with the contract dates it names and the
     /// files attached to it.
     /// </summary>
-    public partial class ts_DataPersContractConfirmation : ts_DataEditable
+    public partial class ts_DataPersContractConfirmation : ts_DataEditable, INotifyPropertyChanged
     {
         internal const string SelectSql = "SELECT t.ContractConfirmationId, t.ContractID, t.DocumentType, t.DocumentDate, t.AddresseeId, t.Subject, t.Summary, t.DocumentNo, t.ParentId, t.ValidityStatus, t.CreateAt, t.UserCreate, t.LastModified, t.UserModified FROM PersContractConfirmation t";
 
@@ -93,6 +94,15 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
+        /// <summary>Raised when the addressee changed.</summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
         public ts_DocumentType DocumentType { get; set; }
 
         public DateTime DocumentDate { get; set; }
@@ -105,7 +115,11 @@ namespace Jalbeno.DataClasses.Personal
                 return m_addresseeId == null ? null : Connection.Load(ts_DataAddress.SelectSql + " WHERE t.AddressID = @p0",
                     record => new ts_DataAddress(Connection, record), m_addresseeId.Value).FirstOrDefault();
             }
-            set { m_addresseeId = value == null ? (int?)null : value.AddressID; }
+            set
+            {
+                m_addresseeId = value == null ? (int?)null : value.AddressID;
+                OnPropertyChanged("Addressee");
+            }
         }
 
         /// <summary>The contract dates the document names.</summary>

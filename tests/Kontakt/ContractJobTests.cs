@@ -57,7 +57,7 @@ namespace Jalbeno.Tests.Kontakt
             TestRows.Delete(db, 813000, 815999, "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
                                                 "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr",
                                                 "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId",
-                                                "PersContractValidationType:ValidationTypeId", "PersContractValidationStatus:ValidationStatusId");
+                                                "PersContractValidationType:ValidationTypeId", "PersContractValidationStatus:ValidationStatusId", "Address:AddressID");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813001, 'Floria', 'Tosca', 'Tosca')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813001, 'Staff', @p0, TRUE), (813002, 'Contacts', @p1, TRUE)", (int)ts_Module.Personal, (int)ts_Module.Kontakt);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES " +
@@ -216,6 +216,41 @@ namespace Jalbeno.Tests.Kontakt
                     Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
                 }
                 Assert.Equal("0,0,391 closed;0,195,196 closed;", shown);
+            }));
+        }
+
+        [Fact]
+        public void AddresseeChosenFromTheMenuShowsInTheBoxAndOkStoresIt()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                // The user may write the documents of the group Staff (813001); Floria Tosca has two addresses.
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813011, @p0, 813001, @p1, @p2, 0)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Gruppe, (int)GroupRight.Write);
+                db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort, Sort) VALUES (813001, 813001, 'Via Giulia 1', '00186', 'Roma', 1), (813002, 813001, 'Piazza Navona 2', '00186', 'Roma', 2)");
+                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, 'Contract', @p0, @p1)",
+                    new DateTime(2034, 7, 1), db.UserName);
+                ts_evt.BasicCache.Clear();
+                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, 813001).Single() } });
+                var tabs = Find<TabControl>(editor);
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
+                Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
+                string shown = "";
+                WhenShown<frmContractConfirmation>(dialog =>
+                {
+                    foreach (string street in new[] { "Via Giulia 1", "Piazza Navona 2" })
+                    {
+                        Field<Button>(dialog, "btnAddressee").PerformClick();
+                        Field<ContextMenuStrip>(dialog, "ctxAddressees").Items.Cast<ToolStripItem>().Single(i => ((ts_DataAddress)i.Tag).Str == street).PerformClick();
+                        shown += Field<TextBox>(dialog, "txtEmpfaenger").Text.Replace(Environment.NewLine, ", ") + ";";
+                    }
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                Assert.Equal("Floria Tosca, Via Giulia 1, 00186 Roma;Floria Tosca, Piazza Navona 2, 00186 Roma;", shown);
+                Assert.Equal(813002, db.ExecuteScalar("SELECT AddresseeId FROM PersContractConfirmation WHERE ContractConfirmationId = 813001"));
             }));
         }
 

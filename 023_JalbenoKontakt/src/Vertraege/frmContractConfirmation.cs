@@ -281,6 +281,7 @@ namespace Jalbeno.Kontakt.Vertraege
 			txtSummary.DataBindings.Add("Text", bsContractConfirmation, "Summary");
 			txtDocumentNo.DataBindings.Add("Text", bsContractConfirmation, "DocumentNo");
 			bsContractConfirmation.Add(m_confirmation);
+			m_confirmation.PropertyChanged += m_confirmation_PropertyChanged;
 
 			cboCDStatus.DisplayMember = "Name";
 			cboCDStatus.ColumnNames = "Name";
@@ -489,6 +490,14 @@ namespace Jalbeno.Kontakt.Vertraege
 			var address = (ts_DataAddress)e.Value;
 
 			e.Value = GetAddressCaption(address, false);
+		}
+
+		private void m_confirmation_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+		{
+			// Under Mono the binding does not follow a change of the document, so the box reads the
+			// chosen addressee anew.
+			if (e.PropertyName == "Addressee")
+				m_addresseeBinding.ReadValue();
 		}
 
 		private void InitializeDatesGrid()
