@@ -57,7 +57,7 @@ namespace Jalbeno.Tests.Kontakt
             TestRows.Delete(db, 813000, 815999, "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
                                                 "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr",
                                                 "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId",
-                                                "PersContractValidationType:ValidationTypeId", "PersContractValidationStatus:ValidationStatusId");
+                                                "PersContractValidationType:ValidationTypeId", "PersContractValidationStatus:ValidationStatusId", "Address:AddressID");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813001, 'Floria', 'Tosca', 'Tosca')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813001, 'Staff', @p0, TRUE), (813002, 'Contacts', @p1, TRUE)", (int)ts_Module.Personal, (int)ts_Module.Kontakt);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES " +
@@ -220,16 +220,50 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void AddresseeChosenFromTheMenuShowsInTheBoxAndOkStoresIt()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                // The user may write the documents of the group Staff (813001); Floria Tosca has two addresses.
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813011, @p0, 813001, @p1, @p2, 0)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Gruppe, (int)GroupRight.Write);
+                db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort, Sort) VALUES (813001, 813001, 'Via Giulia 1', '00186', 'Roma', 1), (813002, 813001, 'Piazza Navona 2', '00186', 'Roma', 2)");
+                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, 'Contract', @p0, @p1)",
+                    new DateTime(2034, 7, 1), db.UserName);
+                ts_evt.BasicCache.Clear();
+                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, 813001).Single() } });
+                var tabs = Find<TabControl>(editor);
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
+                Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
+                string shown = "";
+                WhenShown<frmContractConfirmation>(dialog =>
+                {
+                    foreach (string street in new[] { "Via Giulia 1", "Piazza Navona 2" })
+                    {
+                        Field<Button>(dialog, "btnAddressee").PerformClick();
+                        Field<ContextMenuStrip>(dialog, "ctxAddressees").Items.Cast<ToolStripItem>().Single(i => ((ts_DataAddress)i.Tag).Str == street).PerformClick();
+                        shown += Field<TextBox>(dialog, "txtEmpfaenger").Text.Replace(Environment.NewLine, ", ") + ";";
+                    }
+                    Field<Button>(dialog, "btnOk").PerformClick();
+                });
+                Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                Assert.Equal("Floria Tosca, Via Giulia 1, 00186 Roma;Floria Tosca, Piazza Navona 2, 00186 Roma;", shown);
+                Assert.Equal(813002, db.ExecuteScalar("SELECT AddresseeId FROM PersContractConfirmation WHERE ContractConfirmationId = 813001"));
+            }));
+        }
+
+        [Fact]
         public void ContractDocumentCancelledShowsTheStoredSubjectAgain()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
             {
                 Start();
                 TsDBA db = ts_evt.aktConnection;
-                // The user may write in the group Staff (813001); the document goes to Tosca's address (813001).
+                // The user may write in the group Staff (813001); the document goes to Tosca's address.
                 db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813010, @p0, 813001, @p1, @p2, 0)",
                     db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Gruppe, (int)GroupRight.Write);
-                db.ExecuteNonQuery("DELETE FROM Address WHERE AddressID = 813001");
                 db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort) VALUES (813001, 813001, 'Via Giulia 1', '00186', 'Roma')");
                 db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, AddresseeId, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, 813001, 'Contract', @p0, @p1)",
                     new DateTime(2034, 7, 1), db.UserName);
@@ -251,7 +285,6 @@ namespace Jalbeno.Tests.Kontakt
                     Field<Button>(dialog, "btnOk").PerformClick();
                 });
                 Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
-                db.ExecuteNonQuery("DELETE FROM Address WHERE AddressID = 813001");
                 Assert.Equal("Contract Contract", shown + " " + db.ExecuteScalar("SELECT Subject FROM PersContractConfirmation WHERE ContractConfirmationId = 813001"));
             }));
         }

@@ -697,6 +697,8 @@ namespace Jalbeno.Kontakt.Vertraege
 		private void addressItem_Click(object sender, EventArgs e)
 		{
 			m_confirmation.Addressee = ((System.Windows.Forms.ToolStripMenuItem)sender).Tag as ts_DataAddress;
+			// Under Mono the binding does not follow the document's change, so the box reads it anew.
+			m_addresseeBinding.ReadValue();
 			// Resetting the flag rebuilds the menu next time, so the newly chosen address is
 			// excluded and the previous one comes back.
 			m_addresseeMenuInitialized = false;
