@@ -51,5 +51,10 @@ namespace Jalbeno.DataClasses.Dispo
         {
             get { return (ts_Category)CategoryID; }
         }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

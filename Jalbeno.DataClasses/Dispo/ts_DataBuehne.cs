@@ -73,5 +73,10 @@ namespace Jalbeno.DataClasses.Dispo
             ts_DataKom communication = Person.ComEntries.FirstOrDefault(k => !k.IsSecret && k.PersKTyp != null && k.PersKTyp.KTyp == type && (!commercialOnly || k.PersKTyp.IsCommercial));
             return communication == null ? string.Empty : communication.Eintrag;
         }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for ComponentOne C1FlexGrid: a working cell grid on Windows Forms. It keeps rows,
 // columns, cell values, styles and merged ranges, paints them (raising OwnerDrawCell in owner-draw
-// mode), scrolls, selects with mouse and keys, and edits a cell in a text box (or a list of its column's ComboList).
+// mode), scrolls, selects with mouse and keys, and edits a cell in a text box (or a list of its column's DataMap
+// or ComboList).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -175,8 +176,10 @@ namespace C1.Win.C1FlexGrid
             return data == null && row == 0 && Rows.Fixed > 0 && col >= 0 && col < Cols.Count ? Cols[col].Caption : data;
         }
 
+        /// <summary>Sets the cell's value (in the new row after its item is added) and writes it to a bound row's item.</summary>
         public bool SetData(int row, int col, object data)
         {
+            if (m_newRow != null && row >= 0 && row < Rows.Count && Rows[row] == m_newRow) AddNewItem();
             var cell = GetCellInfo(row, col, true);
             if (cell == null) return false;
             cell.Data = data;
@@ -356,7 +359,8 @@ namespace C1.Win.C1FlexGrid
             if (start.Cancel) return;
             m_editRow = row;
             m_editCol = col;
-            m_editor = string.IsNullOrEmpty(Cols[col].ComboList) ? new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None } : (Control)ComboEditor(Cols[col].ComboList);
+            m_editor = Cols[col].DataMap != null ? MapEditor(Cols[col].DataMap)
+                : string.IsNullOrEmpty(Cols[col].ComboList) ? new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None } : (Control)ComboEditor(Cols[col].ComboList);
             m_editor.Bounds = GetCellRect(row, col);
             m_editor.Text = GetDisplayText(row, col);
             m_editor.BackColor = Styles.Editor.BackColor;
@@ -373,6 +377,14 @@ namespace C1.Win.C1FlexGrid
         {
             var combo = new ComboBox { DropDownStyle = comboList.StartsWith("|") ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList };
             combo.Items.AddRange(comboList.TrimStart('|').Split('|'));
+            return combo;
+        }
+
+        /// <summary>The editor of a column's DataMap: the values the keys show, as a drop-down list.</summary>
+        private static ComboBox MapEditor(System.Collections.IDictionary dataMap)
+        {
+            var combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+            combo.Items.AddRange(new System.Collections.ArrayList(dataMap.Values).ToArray());
             return combo;
         }
 

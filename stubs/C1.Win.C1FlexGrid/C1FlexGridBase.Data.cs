@@ -1,7 +1,8 @@
 // Stand-in for ComponentOne C1FlexGrid: binding to a list of objects (each item gets a row after the
 // fixed rows; a column named like a property of the items shows its value and writes edits back, the
 // other scrollable columns take their values from GetUnboundValue; the first fixed row shows the column
-// captions), outline nodes and subtotals and the settings the project's forms set.
+// captions; with AllowAddNew an empty row at the bottom adds an item to the list), outline nodes and
+// subtotals and the settings the project's forms set.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,9 +18,11 @@ namespace C1.Win.C1FlexGrid
     public partial class C1FlexGridBase
     {
         private object m_dataSource;
+        private Row m_newRow;
 
         public event UnboundValueEventHandler GetUnboundValue;
 
+        /// <summary>Whether a grid bound to a list that allows new items shows an empty row at the bottom, where a value entered adds an item.</summary>
         public bool AllowAddNew { get; set; }
 
         public HighLightEnum HighLight { get; set; }
@@ -44,7 +47,8 @@ namespace C1.Win.C1FlexGrid
         /// <summary>
         /// A list whose items the rows below the fixed rows show: each row gets its item as DataSource
         /// and the values of the item's properties named like the columns (of the other scrollable
-        /// columns from GetUnboundValue); the first fixed row shows the captions.
+        /// columns from GetUnboundValue); the first fixed row shows the captions. With AllowAddNew and a
+        /// list that allows new items (IBindingList.AllowNew) the new row follows the items' rows.
         /// </summary>
         public object DataSource
         {
@@ -58,13 +62,22 @@ namespace C1.Win.C1FlexGrid
                 // A bound BindingSource's current item, taken before fewer rows move the cursor (and with it the current item).
                 int position = value is BindingSource ? ((BindingSource)value).Position : -1;
                 FinishEditing(false);
-                Rows.Count = Rows.Fixed + (list == null ? 0 : list.Count);
+                bool addNew = AllowAddNew && value is IBindingList && ((IBindingList)value).AllowNew;
+                Rows.Count = Rows.Fixed + (list == null ? 0 : list.Count) + (addNew ? 1 : 0);
                 for (int i = 0; list != null && i < list.Count; i++)
                 {
                     Row row = Rows[Rows.Fixed + i];
                     row.DataSource = list[i];
                     row.Node = null;
                     row.IsSubtotal = false;
+                }
+                m_newRow = addNew ? Rows[Rows.Count - 1] : null;
+                if (m_newRow != null)
+                {
+                    m_newRow.DataSource = null;
+                    m_newRow.Node = null;
+                    m_newRow.IsSubtotal = false;
+                    m_newRow.Cells.Clear();
                 }
                 for (int col = 0; col < Cols.Count; col++)
                 {
@@ -93,6 +106,19 @@ namespace C1.Win.C1FlexGrid
                 }
                 Rows[row].GetCell(Cols[col], true).Data = data;
             }
+        }
+
+        /// <summary>
+        /// A value entered in the new row: the bound list adds the new item (a BindingSource through its
+        /// AddingNew), the row shows it as the current item and a new empty row follows.
+        /// </summary>
+        private void AddNewItem()
+        {
+            Row row = m_newRow;
+            row.DataSource = ((IBindingList)m_dataSource).AddNew();
+            m_newRow = Rows.Insert(Rows.Count);
+            for (int col = 0; col < Cols.Count; col++) ShowBoundValues(col);
+            MakeCurrent(row.Index);
         }
 
         /// <summary>A binding list given a new list of its own (a BindingSource's DataSource set) is shown anew.</summary>
@@ -162,10 +188,21 @@ namespace C1.Win.C1FlexGrid
             return row >= Rows.Fixed ? GetDataDisplay(row, col) : Convert.ToString(data);
         }
 
-        /// <summary>The edited text as a value of the column's type, or of the cell's former value's type; a text that is no such value keeps the former value.</summary>
+        /// <summary>
+        /// The edited text as a value of the column's type, or of the cell's former value's type (with a
+        /// DataMap: the key of the entry showing the text); a text that is no such value keeps the former value.
+        /// </summary>
         private object ConvertEdited(string text, int row, int col)
         {
             object old = GetData(row, col);
+            if (Cols[col].DataMap != null)
+            {
+                foreach (DictionaryEntry entry in Cols[col].DataMap)
+                {
+                    if (Convert.ToString(entry.Value) == text) return entry.Key;
+                }
+                return old;
+            }
             Type type = Cols[col].DataType ?? (old == null ? typeof(string) : old.GetType());
             type = Nullable.GetUnderlyingType(type) ?? type;
             if (type == typeof(string) || !(typeof(IConvertible).IsAssignableFrom(type)))
@@ -186,11 +223,12 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
+        /// <summary>The property of the row's item named like the column, regardless of case (as Windows Forms binding finds it).</summary>
         private PropertyInfo GetBoundProperty(int row, int col)
         {
             object item = row < Rows.Count ? Rows[row].DataSource : null;
             string name = col < Cols.Count ? Cols[col].Name : null;
-            return item == null || string.IsNullOrEmpty(name) ? null : item.GetType().GetProperty(name);
+            return item == null || string.IsNullOrEmpty(name) ? null : item.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase);
         }
 
         private void WriteToDataSource(int row, int col, object data)

@@ -45,7 +45,8 @@ namespace Jalbeno.Tests.PersoForms
                     kind.SelectedItem = kind.Items.Cast<ts_DataCountDownArt>().Single(k => k.CountDownArtID == Key);
                     var templates = view.Controls.Find("pnl", true).Single().Controls.OfType<Jalbeno.Perso.BedarfsPlan.ctrlCountdownTemplate>().Single();
                     var grid = templates.Controls.OfType<C1FlexGrid>().Single();
-                    Assert.Equal(2, grid.Rows.Count);
+                    // The header row, the step's row and the new row.
+                    Assert.Equal(3, grid.Rows.Count);
                     Assert.Equal("1:30", grid[1, "BeforeOffset"]);
                     grid.Row = 1;
                     typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
@@ -56,7 +57,10 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
 
-        /// <summary>The planner's page of unbound countdowns lists the countdowns of the kind chosen with their offsets before or after the activity and their durations as hours and minutes.</summary>
+        /// <summary>
+        /// The planner's page of unbound countdowns lists the countdowns of the kind chosen with their activity types and stages by name,
+        /// their offsets before or after the activity and their durations as hours and minutes.
+        /// </summary>
         [Fact]
         public void TheUnboundCountdownsPageListsTheCountdownsWithOffsetsAndDurations()
         {
@@ -64,21 +68,50 @@ namespace Jalbeno.Tests.PersoForms
             {
                 IShell shell = StartWithProduction("Unbound");
                 TsDBA db = ts_evt.aktConnection;
-                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, IsCountDownTyp) VALUES (@p0, 'Set-up', TRUE)", Key);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID) VALUES (@p0, 'Set-up', 2)", Key);
+                db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (@p0, 'Studio stage')", Key);
                 db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Unbound test')", Key);
-                db.ExecuteNonQuery("INSERT INTO CountDown (CountDownID, Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes) VALUES (@p0, 0, @p0, @p0, 75, -90), (@p1, 0, @p0, @p0, 120, 30)", Key, Key + 1);
+                db.ExecuteNonQuery("INSERT INTO CountDown (CountDownID, Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes, ZrNr) VALUES (@p0, 0, @p0, @p0, 75, -90, @p0), (@p1, 0, @p0, @p0, 120, 30, @p0)", Key, Key + 1);
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
-                    var view = OpenPlanner(window);
-                    var kind = (MultiColumnComboBox)view.Controls.Find("cboCountDownArt", true).Single();
-                    kind.SelectedItem = kind.Items.Cast<ts_DataCountDownArt>().Single(k => k.CountDownArtID == Key);
-                    var tabs = (TabControl)view.Controls.Find("tcDemand", true).Single();
-                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Unbound countdowns");
-                    var grid = (C1FlexGrid)view.Controls.Find("fgCD2", true).Single();
-                    Assert.Equal(new object[] { "1:30", "", "1:15", "", "0:30", "2:00" }, new[] { 1, 2 }.SelectMany(r => new[] { grid[r, "BeforeOffset"], grid[r, "AfterOffset"], grid[r, "#DurationMin"] }));
+                    var grid = OpenUnboundCountdowns(window, null, out _);
+                    Assert.Equal(new object[] { "Set-up", "1:30", "", "1:15", "Studio stage", "Set-up", "", "0:30", "2:00", "Studio stage" },
+                        new[] { 1, 2 }.SelectMany(r => new[] { Shown(grid, r, "AufftNr"), grid[r, "BeforeOffset"], grid[r, "AfterOffset"], grid[r, "#DurationMin"], Shown(grid, r, "ZrNr") }));
                 });
                 DeleteData(ts_evt.aktConnection);
+            });
+        }
+
+        /// <summary>
+        /// On the page of unbound countdowns of an activity type, a countdown entered in the new row (activity type from the column's list,
+        /// offset, duration) is stored and listed again on reopening the planner; an activity type changed there is stored.
+        /// </summary>
+        [Fact]
+        public void TheUnboundCountdownsPageStoresACountdownEnteredInTheNewRowAndAChangedActivityType()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithProduction("Entered");
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, BaseCategory) VALUES (@p0, 'Stage rehearsal', 2)", Key);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID) VALUES (@p0, 'Sound check', 2), (@p1, 'Lighting', 2)", Key + 1, Key + 2);
+                db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Entered test')", Key);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenUnboundCountdowns(window, Key, out var view);
+                    Assert.Equal(2, grid.Rows.Count);
+                    Edit(grid, 1, "AufftNr", "Sound check");
+                    Edit(grid, 1, "BeforeOffset", "1:00");
+                    Edit(grid, 1, "#DurationMin", "0:45");
+                    view.Close(true);
+                    grid = OpenUnboundCountdowns(window, Key, out view);
+                    Assert.Equal(new object[] { "Sound check", "1:00", "0:45" }, new[] { Shown(grid, 1, "AufftNr"), grid[1, "BeforeOffset"], grid[1, "#DurationMin"] });
+                    Edit(grid, 1, "AufftNr", "Lighting");
+                });
+                Assert.Equal(Key + 2, db.ExecuteScalar("SELECT AuffTNr FROM CountDown WHERE CountDownArtID = @p0 AND ForAuffTNr = @p0 AND BeginnOffsetMinutes = -60 AND DurationMinutes = 45", Key));
+                DeleteData(db);
             });
         }
 
@@ -210,6 +243,41 @@ namespace Jalbeno.Tests.PersoForms
             return view;
         }
 
+        /// <summary>The grid of the planner's page of unbound countdowns of the test kind, for the activity type with the key (null: of all types).</summary>
+        private static C1FlexGrid OpenUnboundCountdowns(Form window, int? activityType, out Jalbeno.Core.Forms.Regions.ViewBase view)
+        {
+            view = (Jalbeno.Core.Forms.Regions.ViewBase)OpenPlanner(window);
+            var kind = (MultiColumnComboBox)view.Controls.Find("cboCountDownArt", true).Single();
+            kind.SelectedItem = kind.Items.Cast<ts_DataCountDownArt>().Single(k => k.CountDownArtID == Key);
+            var tabs = (TabControl)view.Controls.Find("tcDemand", true).Single();
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Unbound countdowns");
+            if (activityType != null)
+            {
+                var types = (DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("cboActivityTypes", true).Single();
+                types.EditValue = ((System.Collections.IEnumerable)types.Properties.DataSource).Cast<ts_DataAuffTyp>().Single(t => t.AuffTNr == activityType);
+            }
+            return (C1FlexGrid)view.Controls.Find("fgCD2", true).Single();
+        }
+
+        /// <summary>The text the grid shows in the cell of the named column.</summary>
+        private static string Shown(C1FlexGrid grid, int row, string column)
+        {
+            return grid.GetDataDisplay(row, grid.Cols[column].Index);
+        }
+
+        /// <summary>Enters the text in the cell of the named column as the user does (a list's entry is chosen by its text).</summary>
+        private static void Edit(C1FlexGrid grid, int row, string column, string text)
+        {
+            grid.Select(row, grid.Cols[column].Index);
+            grid.StartEditing(row, grid.Cols[column].Index);
+            var list = grid.Editor as ComboBox;
+            if (list != null)
+                list.SelectedIndex = list.FindStringExact(text);
+            else
+                grid.Editor.Text = text;
+            grid.FinishEditing(true);
+        }
+
         /// <summary>A view of the departments' demand opened from its menu on the test season and the department's division.</summary>
         private static T OpenByDivision<T>(Form window, string id, int department) where T : Control
         {
@@ -223,7 +291,7 @@ namespace Jalbeno.Tests.PersoForms
 
         private static void DeleteData(TsDBA db)
         {
-            TestRows.Delete(db, 838000, 838999, "BesRepertoire:Snr", "RepArt:RepArtID", "BesetzungStd:Snr", "CountDown:Snr", "CountDown:CountDownID", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr");
+            TestRows.Delete(db, 838000, 838999, "BesRepertoire:Snr", "RepArt:RepArtID", "BesetzungStd:Snr", "CountDown:Snr", "CountDown:CountDownID", "CountDown:CountDownArtID", "Buehne:Nr", "ABGruppe:ABGruppeID", "CountDownArt:CountDownArtID", "AuffTyp:AuffTNr", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "Spielzeit:SpzNr");
         }
     }
 }

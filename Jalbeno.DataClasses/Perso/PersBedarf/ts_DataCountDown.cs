@@ -60,7 +60,7 @@ namespace Jalbeno.DataClasses.Perso.PersBedarf
         public int Snr { get; private set; }
 
         /// <summary>The activity type of the step; 0 for the performance itself.</summary>
-        public int AuffTNr { get; private set; }
+        public int AuffTNr { get; set; }
 
         public int CountDownArtID { get; private set; }
 
@@ -79,7 +79,7 @@ namespace Jalbeno.DataClasses.Perso.PersBedarf
 
         public string BemerkungTechnik { get; set; }
 
-        internal int? ZrNr { get; private set; }
+        public int? ZrNr { get; private set; }
 
         /// <summary>Whether the step is the performance itself (it has no activity type).</summary>
         public bool IsPerformance
