@@ -226,17 +226,9 @@ namespace Jalbeno.Tests.Kontakt
             {
                 Start();
                 TsDBA db = ts_evt.aktConnection;
-                // The user may write the documents of the group Staff (813001); Floria Tosca has two addresses.
-                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813011, @p0, 813001, @p1, @p2, 0)",
-                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Gruppe, (int)GroupRight.Write);
+                // Floria Tosca has two addresses.
                 db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort, Sort) VALUES (813001, 813001, 'Via Giulia 1', '00186', 'Roma', 1), (813002, 813001, 'Piazza Navona 2', '00186', 'Roma', 2)");
-                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, 'Contract', @p0, @p1)",
-                    new DateTime(2034, 7, 1), db.UserName);
-                ts_evt.BasicCache.Clear();
-                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, 813001).Single() } });
-                var tabs = Find<TabControl>(editor);
-                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
-                Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
+                object page = OpenWritableDocument(db, null);
                 string shown = "";
                 WhenShown<frmContractConfirmation>(dialog =>
                 {
@@ -248,7 +240,7 @@ namespace Jalbeno.Tests.Kontakt
                     }
                     Field<Button>(dialog, "btnOk").PerformClick();
                 });
-                Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                Field<ToolStripButton>(page, "btnEditDocument").PerformClick();
                 Assert.Equal("Floria Tosca, Via Giulia 1, 00186 Roma;Floria Tosca, Piazza Navona 2, 00186 Roma;", shown);
                 Assert.Equal(813002, db.ExecuteScalar("SELECT AddresseeId FROM PersContractConfirmation WHERE ContractConfirmationId = 813001"));
             }));
@@ -261,32 +253,42 @@ namespace Jalbeno.Tests.Kontakt
             {
                 Start();
                 TsDBA db = ts_evt.aktConnection;
-                // The user may write in the group Staff (813001); the document goes to Tosca's address.
-                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813010, @p0, 813001, @p1, @p2, 0)",
-                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Gruppe, (int)GroupRight.Write);
+                // The document goes to Tosca's address.
                 db.ExecuteNonQuery("INSERT INTO Address (AddressID, PersNr, Str, Plz, Ort) VALUES (813001, 813001, 'Via Giulia 1', '00186', 'Roma')");
-                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, AddresseeId, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, 813001, 'Contract', @p0, @p1)",
-                    new DateTime(2034, 7, 1), db.UserName);
-                ts_evt.BasicCache.Clear();
-                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, 813001).Single() } });
-                var tabs = Find<TabControl>(editor);
-                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
-                Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
+                object page = OpenWritableDocument(db, 813001);
                 string shown = null;
                 WhenShown<frmContractConfirmation>(dialog =>
                 {
                     Field<TextBox>(dialog, "txtSubject").Text = "Typed";
                     Field<Button>(dialog, "btnAbbrechen").PerformClick();
                 });
-                Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                Field<ToolStripButton>(page, "btnEditDocument").PerformClick();
                 WhenShown<frmContractConfirmation>(dialog =>
                 {
                     shown = Field<TextBox>(dialog, "txtSubject").Text;
                     Field<Button>(dialog, "btnOk").PerformClick();
                 });
-                Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                Field<ToolStripButton>(page, "btnEditDocument").PerformClick();
                 Assert.Equal("Contract Contract", shown + " " + db.ExecuteScalar("SELECT Subject FROM PersContractConfirmation WHERE ContractConfirmationId = 813001"));
             }));
+        }
+
+        /// <summary>
+        /// Gives the user write rights in the group Staff (813001), adds the document 813001 (subject "Contract") to the contract 813001
+        /// and opens the contract's Documents page with the document selected; returns the page.
+        /// </summary>
+        private static object OpenWritableDocument(TsDBA db, int? addressee)
+        {
+            db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813010, @p0, 813001, @p1, @p2, 0)",
+                db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Gruppe, (int)GroupRight.Write);
+            db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, AddresseeId, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, @p1, 'Contract', @p0, @p2)",
+                new DateTime(2034, 7, 1), addressee, db.UserName);
+            ts_evt.BasicCache.Clear();
+            var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, 813001).Single() } });
+            var tabs = Find<TabControl>(editor);
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
+            Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
+            return tabs.SelectedTab.Tag;
         }
 
         [Fact]
