@@ -236,7 +236,7 @@ namespace Jalbeno.Tests.Kontakt
                     {
                         Field<Button>(dialog, "btnAddressee").PerformClick();
                         Field<ContextMenuStrip>(dialog, "ctxAddressees").Items.Cast<ToolStripItem>().Single(i => ((ts_DataAddress)i.Tag).Str == street).PerformClick();
-                        shown += Field<TextBox>(dialog, "txtEmpfaenger").Text.Replace(Environment.NewLine, ", ") + ";";
+                        shown += Field<TextBox>(dialog, "txtEmpfaenger").Text + ";";
                     }
                     Field<Button>(dialog, "btnOk").PerformClick();
                 });

@@ -478,7 +478,7 @@ namespace Jalbeno.Kontakt.Vertraege
 
 
 			caption = caption.AddWithSpace(address.Parent.Fullname);
-			caption = caption.Add(address.Anschrift.Trim().Replace("\r\n", ", "), ", ");
+			caption = caption.Add(address.Anschrift.Trim().Replace(Environment.NewLine, ", "), ", ");
 
 			return caption;
 		}
