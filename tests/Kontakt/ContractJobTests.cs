@@ -201,10 +201,7 @@ namespace Jalbeno.Tests.Kontakt
                 string shown = "";
                 foreach (int contract in new[] { 813001, 813010 })
                 {
-                    var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, contract).Single() } });
-                    var tabs = Find<TabControl>(editor);
-                    tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
-                    Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
+                    object page = OpenDocumentsPage(db, contract);
                     WhenShown<frmContractConfirmation>(dialog =>
                     {
                         shown += string.Join(",", Field<TableLayoutPanel>(dialog, "tableLayoutPanel").GetRowHeights());
@@ -213,7 +210,7 @@ namespace Jalbeno.Tests.Kontakt
                         // a refused Cancel would keep the dialog open
                         dialog.DialogResult = DialogResult.Cancel;
                     });
-                    Field<ToolStripButton>(tabs.SelectedTab.Tag, "btnEditDocument").PerformClick();
+                    Field<ToolStripButton>(page, "btnEditDocument").PerformClick();
                 }
                 Assert.Equal("0,0,391 closed;0,195,196 closed;", shown);
             }));
@@ -284,7 +281,13 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, AddresseeId, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, @p1, 'Contract', @p0, @p2)",
                 new DateTime(2034, 7, 1), addressee, db.UserName);
             ts_evt.BasicCache.Clear();
-            var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, 813001).Single() } });
+            return OpenDocumentsPage(db, 813001);
+        }
+
+        /// <summary>Opens the contract in its editor on the Documents page with the first document selected; returns the page.</summary>
+        private static object OpenDocumentsPage(TsDBA db, int contract)
+        {
+            var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, contract).Single() } });
             var tabs = Find<TabControl>(editor);
             tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Documents");
             Field<C1.Win.C1FlexGrid.C1FlexGrid>(tabs.SelectedTab.Tag, "fgConfirmations").Row = 1;
