@@ -115,6 +115,26 @@ namespace Jalbeno.Tests.PersoForms
             });
         }
 
+        /// <summary>On the page of unbound countdowns, the activity type chosen in the tool bar's box is shown there by its name.</summary>
+        [Fact]
+        public void TheUnboundCountdownsPageShowsTheChosenActivityTypeInItsBox()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithProduction("Chosen");
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, BaseCategory) VALUES (@p0, 'Dress rehearsal', 2)", 838700);
+                db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Chosen test')", Key);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    OpenUnboundCountdowns(window, 838700, out var view);
+                    Assert.Equal("Dress rehearsal", view.Controls.Find("cboActivityTypes", true).Single().Text);
+                });
+                DeleteData(ts_evt.aktConnection);
+            });
+        }
+
         /// <summary>The planner's Performances tab opens on a production without performances, showing its grid with the header row alone.</summary>
         [Fact]
         public void ThePerformancesTabOpensOnAProductionWithoutPerformances()

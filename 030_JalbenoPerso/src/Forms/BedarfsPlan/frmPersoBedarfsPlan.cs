@@ -1869,7 +1869,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
             new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("cboActivityTypes.Properties.Buttons"))))});
             this.cboActivityTypes.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo(resources.GetString("cboActivityTypes.Properties.Columns"), resources.GetString("cboActivityTypes.Properties.Columns1"))});
-            this.cboActivityTypes.Properties.DisplayMember = "AuffTBez";
+            this.cboActivityTypes.Properties.DisplayMember = "Name";
             this.cboActivityTypes.Properties.NullValuePrompt = resources.GetString("cboActivityTypes.Properties.NullValuePrompt");
             this.cboActivityTypes.Properties.ShowHeader = false;
             this.cboActivityTypes.EditValueChanged += new System.EventHandler(this.cboActivityTypes_EditValueChanged);
