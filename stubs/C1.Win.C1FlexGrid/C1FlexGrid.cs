@@ -1,7 +1,7 @@
 // Stand-in for ComponentOne C1FlexGrid: a working cell grid on Windows Forms. It keeps rows,
 // columns, cell values, styles and merged ranges, paints them (raising OwnerDrawCell in owner-draw
-// mode), scrolls, selects with mouse and keys, and edits a cell in a text box (or a list of its column's DataMap
-// or ComboList).
+// mode), scrolls, selects with mouse and keys, and edits a cell in a text box (a masked one with its column's EditMask,
+// whose text with the mask's literals becomes the value) or a list of its column's DataMap or ComboList.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -360,7 +360,8 @@ namespace C1.Win.C1FlexGrid
             m_editRow = row;
             m_editCol = col;
             m_editor = Cols[col].DataMap != null ? MapEditor(Cols[col].DataMap)
-                : string.IsNullOrEmpty(Cols[col].ComboList) ? new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None } : (Control)ComboEditor(Cols[col].ComboList);
+                : !string.IsNullOrEmpty(Cols[col].ComboList) ? ComboEditor(Cols[col].ComboList)
+                : string.IsNullOrEmpty(Cols[col].EditMask) ? new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.None } : (Control)new MaskedTextBox(Cols[col].EditMask) { BorderStyle = System.Windows.Forms.BorderStyle.None };
             m_editor.Bounds = GetCellRect(row, col);
             m_editor.Text = GetDisplayText(row, col);
             m_editor.BackColor = Styles.Editor.BackColor;
@@ -774,7 +775,7 @@ namespace C1.Win.C1FlexGrid
             if (m_editor != null)
             {
                 m_editor.Text = e.KeyChar.ToString();
-                if (m_editor is TextBox) ((TextBox)m_editor).SelectionStart = 1;
+                if (m_editor is TextBoxBase) ((TextBoxBase)m_editor).SelectionStart = 1;
                 e.Handled = true;
             }
         }

@@ -1,5 +1,5 @@
 // Stand-in for ComponentOne C1FlexGrid: how a column shows its values (format, data map of values to
-// the items shown), its editor (a text box, or a list of the ComboList's items) and what the user may do with it.
+// the items shown), its editor (a text box, masked with an EditMask, or a list of the ComboList's items) and what the user may do with it.
 using System.Collections;
 using System.Windows.Forms;
 

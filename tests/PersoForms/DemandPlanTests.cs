@@ -103,14 +103,41 @@ namespace Jalbeno.Tests.PersoForms
                     var grid = OpenUnboundCountdowns(window, Key, out var view);
                     Assert.Equal(2, grid.Rows.Count);
                     Edit(grid, 1, "AufftNr", "Sound check");
-                    Edit(grid, 1, "BeforeOffset", "1:00");
-                    Edit(grid, 1, "#DurationMin", "0:45");
+                    Edit(grid, 1, "BeforeOffset", "0100");
+                    Edit(grid, 1, "#DurationMin", "0045");
                     view.Close(true);
                     grid = OpenUnboundCountdowns(window, Key, out view);
                     Assert.Equal(new object[] { "Sound check", "1:00", "0:45" }, new[] { Shown(grid, 1, "AufftNr"), grid[1, "BeforeOffset"], grid[1, "#DurationMin"] });
                     Edit(grid, 1, "AufftNr", "Lighting");
                 });
                 Assert.Equal(Key + 2, db.ExecuteScalar("SELECT AuffTNr FROM CountDown WHERE CountDownArtID = @p0 AND ForAuffTNr = @p0 AND BeginnOffsetMinutes = -60 AND DurationMinutes = 45", Key));
+                DeleteData(db);
+            });
+        }
+
+        /// <summary>
+        /// On the page of unbound countdowns, digits typed into a time cell fill its mask "00:00": 0045 in Dauer shows 0:45
+        /// and stores 45 minutes, 0130 in "vor Akt.-Begin" stores 90 minutes before the activity.
+        /// </summary>
+        [Fact]
+        public void TheUnboundCountdownsPageReadsDigitsTypedIntoATimeCellThroughItsMask()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithProduction("Masked");
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name, CategoryID) VALUES (@p0, 'Set-up', 2)", 838800);
+                db.ExecuteNonQuery("INSERT INTO CountDownArt (CountDownArtID, Bezeichung) VALUES (@p0, 'Masked test')", Key);
+                db.ExecuteNonQuery("INSERT INTO CountDown (CountDownID, Snr, AuffTNr, CountDownArtID, DurationMinutes, BeginnOffsetMinutes) VALUES (@p0, 0, @p0, @p1, 60, 30)", 838800, Key);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenUnboundCountdowns(window, null, out _);
+                    Edit(grid, 1, "#DurationMin", "0045");
+                    Assert.Equal("0:45", grid[1, "#DurationMin"]);
+                    Edit(grid, 1, "BeforeOffset", "0130");
+                });
+                Assert.Equal(1L, db.ExecuteScalar("SELECT COUNT(*) FROM CountDown WHERE CountDownID = @p0 AND DurationMinutes = 45 AND BeginnOffsetMinutes = -90", 838800));
                 DeleteData(db);
             });
         }
