@@ -223,6 +223,37 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
+        /// <summary>Management > Mitarbeiter/Kontakte, Floria Rossi chosen, a function typed on the contact page, Undo: the box shows the stored function,
+        /// and after the box is left and the page saved, the database keeps it.</summary>
+        [Fact]
+        public void UndoOnTheContactPageShowsTheStoredFunctionWhichSaveKeeps()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("UPDATE Personal SET PFunktion = 'Soprano' WHERE PersNr = 812001");
+                string shown = null;
+                WithMainWindow(Dependency.Resolve<IShell>(), window =>
+                {
+                    var persons = Jalbeno.Tests.PersoForms.PersoFormsTests.OpenView<frmPersDetail>(window, "mainmenu.management.showpersonsview");
+                    Find<TextBox>(persons, "txtSearch").Text = "Rossi";
+                    Find<ctrlAddressfilter>(persons).LoadData();
+                    var contacts = Find<ListBox>(persons, "lstContacts");
+                    contacts.SelectedItem = contacts.Items.Cast<ts_DataPersonal>().Single(p => p.PersNr == 812001);
+                    var page = Find<ctrl_PersStamm>(persons);
+                    TextBox function = Find<TextBox>(page, "txtPFunktion");
+                    function.Text = "Alto";
+                    function.DataBindings["Text"].WriteValue(); // as leaving the box does
+                    Field<ToolStripButton>(page, "tsUndoItem").PerformClick();
+                    shown = function.Text;
+                    function.DataBindings["Text"].WriteValue();
+                    Field<ToolStripButton>(page, "tsSaveItem").PerformClick();
+                });
+                Assert.Equal("Soprano Soprano", shown + " " + db.Load("SELECT p.PFunktion FROM Personal p WHERE p.PersNr = 812001", r => r.GetString(0)).Single());
+            }));
+        }
+
         [Fact]
         public void AbsenceAddedInTheCalendarTabCoversTheChosenDays()
         {

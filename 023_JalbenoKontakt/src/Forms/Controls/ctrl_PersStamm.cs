@@ -510,10 +510,11 @@ namespace Jalbeno.Kontakt.Forms.Controls
             }
 
             // The person is reverted first, then the binding sources are reset so the bound
-            // controls reread the reverted values.
+            // controls reread the reverted values (ResetBindings: under Mono, ResetCurrentItem
+            // leaves the text boxes as they are).
             m_person.RejectChanges();
-            bsPersonDetails.ResetCurrentItem();
-            bsPerson.ResetCurrentItem();
+            bsPersonDetails.ResetBindings(false);
+            bsPerson.ResetBindings(false);
             ctrl_Adressen1.RejectChanges();
             gKom.RereadDataFromDatasource();
         }
