@@ -18,10 +18,10 @@ namespace Jalbeno.DataClasses
             MarkSaved();
         }
 
-        /// <summary>Puts back the values the row was read or saved with; a new row keeps its values.</summary>
+        /// <summary>Puts back the values the row was read or saved with (a new row those it was marked untouched with, see <see cref="IsDirty"/>); a new row never marked keeps its values.</summary>
         public virtual void RejectChanges()
         {
-            if (m_savedValues != null && !IsNew)
+            if (m_savedValues != null)
             {
                 SetValues(m_savedValues);
                 MarkSaved();

@@ -23,7 +23,7 @@ namespace Jalbeno.DataClasses.Personal
         private List<ts_DataPersonPermissionGroup> m_permissionGroups;
         private ts_DataAddress m_primaryAddress;
 
-        /// <summary>The personal details: null without the right to read them; a new row (stored with the person) when the person has none.</summary>
+        /// <summary>The personal details: null without the right to read them; a new untouched row (stored with the person once changed) when the person has none.</summary>
         public ts_DataPersDetail PersDetails
         {
             get
@@ -34,7 +34,7 @@ namespace Jalbeno.DataClasses.Personal
                     if (ts_DataPersDetail_C.GetPermission() == SQLRight.None)
                         m_details = null;
                     else
-                        m_details = new ts_DataPersDetail_C(Connection, PersNr).FirstOrDefault() ?? new ts_DataPersDetail(Connection) { PersNr = PersNr };
+                        m_details = new ts_DataPersDetail_C(Connection, PersNr).FirstOrDefault() ?? new ts_DataPersDetail(Connection) { PersNr = PersNr, IsDirty = false };
                 }
                 return m_details;
             }
@@ -423,17 +423,22 @@ namespace Jalbeno.DataClasses.Personal
             return true;
         }
 
-        /// <summary>Puts back the stored values and forgets the loaded parts (they load again on next use).</summary>
+        /// <summary>Puts back the stored values, also of the loaded parts, which stay the ones the pages hold.</summary>
         public override void RejectChanges()
         {
             base.RejectChanges();
-            m_addresses = null;
-            m_communication = null;
-            m_details = null;
-            m_detailsLoaded = false;
-            m_internalData = null;
-            m_internalDataLoaded = false;
-            m_additionalData = null;
+            foreach (ts_DataAddress address in m_addresses ?? new List<ts_DataAddress>())
+                address.RejectChanges();
+            foreach (ts_DataKom entry in m_communication ?? new List<ts_DataKom>())
+                entry.RejectChanges();
+            if (m_details != null)
+                m_details.RejectChanges();
+            if (m_internalData != null)
+                m_internalData.RejectChanges();
+            if (m_persEmployee != null)
+                m_persEmployee.RejectChanges();
+            foreach (ts_DataPersZusatz data in m_additionalData ?? new List<ts_DataPersZusatz>())
+                data.RejectChanges();
             m_primaryAddress = null;
         }
 

@@ -152,6 +152,35 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
+        /// <summary>Details page, a place of birth typed and Undo: the box shows the stored one, and one typed after that is stored by the page's Save;
+        /// for Floria Rossi with stored details and Gioachino Rossini without.</summary>
+        [Fact]
+        public void PlaceOfBirthTypedAfterUndoOnTheDetailsPageIsStored()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO PersDetails (PersNr, Geburtsort) VALUES (812001, 'Lucca')");
+                foreach (int persNr in new[] { 812001, 812002 })
+                {
+                    var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, persNr).Single() } });
+                    TabControl pages = Find<TabControl>(details, "tcPages");
+                    pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
+                    ctrl_PersDetail page = Find<ctrl_PersDetail>(details);
+                    TextBox placeOfBirth = Find<TextBox>(page, "txtPlaceOfBirth");
+                    placeOfBirth.Text = "Verona";
+                    placeOfBirth.DataBindings["Text"].WriteValue();
+                    Field<ToolStripItem>(page, "tsUndoItem").PerformClick();
+                    Assert.Equal(persNr == 812001 ? "Lucca" : "", placeOfBirth.Text);
+                    placeOfBirth.Text = "Pesaro";
+                    placeOfBirth.DataBindings["Text"].WriteValue();
+                    Field<ToolStripItem>(page, "tsSaveItem").PerformClick();
+                    Assert.Equal("Pesaro", db.Load("SELECT d.Geburtsort FROM PersDetails d WHERE d.PersNr = @p0", r => r.GetString(0), persNr).Single());
+                }
+            }));
+        }
+
         [Fact]
         public void PhoneTypedOnTheContactPageIsStoredAndShownAgain()
         {

@@ -518,12 +518,14 @@ namespace Jalbeno.Kontakt.Forms.Controls
         {
             if (m_person != null)
             {
-                // Rejecting changes on the person alone does not refresh the controls, so each
-                // binding source re-reads its current item afterwards.
+                // Rejecting changes on the person puts back its details and staff data but does not
+                // refresh the controls, so their binding sources re-read them (ResetCurrentItem
+                // leaves text boxes as typed under Mono); the bank accounts, which the person does
+                // not keep, are read again.
                 m_person.RejectChanges();
-                bsBank.ResetCurrentItem();
-                bsDetails.ResetCurrentItem();
-                bsEmployeeData.ResetCurrentItem();
+                bsBank.DataSource = m_person.BankAccounts;
+                bsDetails.ResetBindings(false);
+                bsEmployeeData.ResetBindings(false);
             }             
         }
 
