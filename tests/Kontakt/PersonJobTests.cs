@@ -229,11 +229,7 @@ namespace Jalbeno.Tests.Kontakt
                 string listed = null;
                 WithMainWindow(Dependency.Resolve<IShell>(), window =>
                 {
-                    var persons = Jalbeno.Tests.PersoForms.PersoFormsTests.OpenView<frmPersDetail>(window, "mainmenu.management.showpersonsview");
-                    Find<TextBox>(persons, "txtSearch").Text = "Rossi";
-                    Find<ctrlAddressfilter>(persons).LoadData();
-                    var contacts = Find<ListBox>(persons, "lstContacts");
-                    contacts.SelectedItem = contacts.Items.Cast<ts_DataPersonal>().Single(p => p.PersNr == 812001);
+                    var persons = OpenRossi(window);
                     WhenShown<frmVorlagenAuswahl>(dialog =>
                     {
                         var templates = Find<ListBox>(dialog, "lstTemplates");
@@ -265,11 +261,7 @@ namespace Jalbeno.Tests.Kontakt
                 string shown = null;
                 WithMainWindow(Dependency.Resolve<IShell>(), window =>
                 {
-                    var persons = Jalbeno.Tests.PersoForms.PersoFormsTests.OpenView<frmPersDetail>(window, "mainmenu.management.showpersonsview");
-                    Find<TextBox>(persons, "txtSearch").Text = "Rossi";
-                    Find<ctrlAddressfilter>(persons).LoadData();
-                    var contacts = Find<ListBox>(persons, "lstContacts");
-                    contacts.SelectedItem = contacts.Items.Cast<ts_DataPersonal>().Single(p => p.PersNr == 812001);
+                    var persons = OpenRossi(window);
                     var page = Find<ctrl_PersStamm>(persons);
                     TextBox function = Find<TextBox>(page, "txtPFunktion");
                     function.Text = "Alto";
@@ -281,6 +273,17 @@ namespace Jalbeno.Tests.Kontakt
                 });
                 Assert.Equal("Soprano Soprano", shown + " " + db.Load("SELECT p.PFunktion FROM Personal p WHERE p.PersNr = 812001", r => r.GetString(0)).Single());
             }));
+        }
+
+        /// <summary>Management > Mitarbeiter/Kontakte, Rossi searched and Floria Rossi (812001) chosen.</summary>
+        private static frmPersDetail OpenRossi(Form window)
+        {
+            var persons = Jalbeno.Tests.PersoForms.PersoFormsTests.OpenView<frmPersDetail>(window, "mainmenu.management.showpersonsview");
+            Find<TextBox>(persons, "txtSearch").Text = "Rossi";
+            Find<ctrlAddressfilter>(persons).LoadData();
+            var contacts = Find<ListBox>(persons, "lstContacts");
+            contacts.SelectedItem = contacts.Items.Cast<ts_DataPersonal>().Single(p => p.PersNr == 812001);
+            return persons;
         }
 
         [Fact]
