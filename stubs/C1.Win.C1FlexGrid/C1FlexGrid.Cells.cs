@@ -80,8 +80,8 @@ namespace C1.Win.C1FlexGrid
             if (SetUnboundValue != null && m_dataSource != null && row >= Rows.Fixed && col >= Cols.Fixed && GetBoundProperty(row, col) == null)
             {
                 SetUnboundValue(this, new UnboundValueEventArgs(row, col) { Value = GetData(row, col) });
-                // The real grid keeps no values of unbound columns: their cells show what GetUnboundValue gives for the value kept.
-                for (int c = Cols.Fixed; c < Cols.Count; c++) ShowBoundValues(c);
+                // The real grid keeps no values of unbound columns: the row's cells show what GetUnboundValue gives for the value kept.
+                for (int c = Cols.Fixed; c < Cols.Count; c++) ShowBoundValue(row, c);
             }
             if (CellChanged != null) CellChanged(this, new RowColEventArgs(row, col));
         }

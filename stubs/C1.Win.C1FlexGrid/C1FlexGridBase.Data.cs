@@ -64,21 +64,15 @@ namespace C1.Win.C1FlexGrid
                 FinishEditing(false);
                 bool addNew = AllowAddNew && value is IBindingList && ((IBindingList)value).AllowNew;
                 Rows.Count = Rows.Fixed + (list == null ? 0 : list.Count) + (addNew ? 1 : 0);
-                for (int i = 0; list != null && i < list.Count; i++)
+                for (int i = 0; Rows.Fixed + i < Rows.Count; i++)
                 {
                     Row row = Rows[Rows.Fixed + i];
-                    row.DataSource = list[i];
+                    row.DataSource = list != null && i < list.Count ? list[i] : null;
                     row.Node = null;
                     row.IsSubtotal = false;
                 }
                 m_newRow = addNew ? Rows[Rows.Count - 1] : null;
-                if (m_newRow != null)
-                {
-                    m_newRow.DataSource = null;
-                    m_newRow.Node = null;
-                    m_newRow.IsSubtotal = false;
-                    m_newRow.Cells.Clear();
-                }
+                if (m_newRow != null) m_newRow.Cells.Clear();
                 for (int col = 0; col < Cols.Count; col++)
                 {
                     if (Rows.Fixed > 0 && Cols[col].Caption != null) Rows[0].GetCell(Cols[col], true).Data = Cols[col].Caption;
@@ -93,19 +87,22 @@ namespace C1.Win.C1FlexGrid
         /// <summary>Gives the column's cells of the bound rows their items' values; also for a column named after the DataSource was set.</summary>
         internal void ShowBoundValues(int col)
         {
-            for (int row = Rows.Fixed; row < Rows.Count; row++)
+            for (int row = Rows.Fixed; row < Rows.Count; row++) ShowBoundValue(row, col);
+        }
+
+        /// <summary>Gives a bound row's cell its item's value (of an unbound scrollable column: GetUnboundValue's).</summary>
+        internal void ShowBoundValue(int row, int col)
+        {
+            if (Rows[row].DataSource == null) return;
+            PropertyInfo property = GetBoundProperty(row, col);
+            object data = property == null ? null : property.GetValue(Rows[row].DataSource, null);
+            if (property == null && col >= Cols.Fixed && GetUnboundValue != null)
             {
-                if (Rows[row].DataSource == null) continue;
-                PropertyInfo property = GetBoundProperty(row, col);
-                object data = property == null ? null : property.GetValue(Rows[row].DataSource, null);
-                if (property == null && col >= Cols.Fixed && GetUnboundValue != null)
-                {
-                    var e = new UnboundValueEventArgs(row, col);
-                    GetUnboundValue(this, e);
-                    data = e.Value;
-                }
-                Rows[row].GetCell(Cols[col], true).Data = data;
+                var e = new UnboundValueEventArgs(row, col);
+                GetUnboundValue(this, e);
+                data = e.Value;
             }
+            Rows[row].GetCell(Cols[col], true).Data = data;
         }
 
         /// <summary>
@@ -117,7 +114,7 @@ namespace C1.Win.C1FlexGrid
             Row row = m_newRow;
             row.DataSource = ((IBindingList)m_dataSource).AddNew();
             m_newRow = Rows.Insert(Rows.Count);
-            for (int col = 0; col < Cols.Count; col++) ShowBoundValues(col);
+            for (int col = 0; col < Cols.Count; col++) ShowBoundValue(row.Index, col);
             MakeCurrent(row.Index);
         }
 
