@@ -376,7 +376,7 @@ namespace Jalbeno.DataClasses.Personal
 
         /// <summary>
         /// Saves the person, then its loaded addresses, communication entries (empty new ones are left out),
-        /// personal details, confidential data and additional data that changed.
+        /// personal details, confidential data, staff data and additional data that changed.
         /// </summary>
         public override bool Save(out string message)
         {
@@ -406,6 +406,12 @@ namespace Jalbeno.DataClasses.Personal
                 {
                     m_internalData.PersNr = PersNr;
                     if (m_internalData.IsDirty && !m_internalData.Save(out message))
+                        return false;
+                }
+                if (m_persEmployee != null)
+                {
+                    m_persEmployee.PersNr = PersNr;
+                    if (m_persEmployee.IsDirty && !m_persEmployee.Save(out message))
                         return false;
                 }
                 foreach (ts_DataPersZusatz data in m_additionalData ?? new List<ts_DataPersZusatz>())

@@ -42,7 +42,7 @@ namespace Jalbeno.Tests.Kontakt
             DesignUtilities.InDesignMode = false;
 
             TsDBA db = ts_evt.aktConnection;
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "PersonalGruppe", "Personal" })
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersEmployee", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
             TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "NotizTyp:NotizTypID", "Vorlagen:VorlagenId");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
@@ -178,6 +178,32 @@ namespace Jalbeno.Tests.Kontakt
                     Field<ToolStripItem>(page, "tsSaveItem").PerformClick();
                     Assert.Equal("Pesaro", db.Load("SELECT d.Geburtsort FROM PersDetails d WHERE d.PersNr = @p0", r => r.GetString(0), persNr).Single());
                 }
+            }));
+        }
+
+        /// <summary>Details page of Floria Rossi, a management domain typed over her stored one: the page's Save stores it, and reopening shows it.</summary>
+        [Fact]
+        public void ManagementDomainTypedOnTheDetailsPageIsStored()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO PersEmployee (PersEmployeeID, PersNr, ManagementDomainNo) VALUES (812301, 812001, 'MD-1')");
+                Func<ctrl_PersDetail> openPage = () =>
+                {
+                    var details = OpenRossi(db);
+                    TabControl pages = Find<TabControl>(details, "tcPages");
+                    pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
+                    return Find<ctrl_PersDetail>(details);
+                };
+                ctrl_PersDetail page = openPage();
+                TextBox domain = Find<TextBox>(page, "txtManagementDomain");
+                domain.Text = "MD-52";
+                domain.DataBindings["Text"].WriteValue();
+                Field<ToolStripItem>(page, "tsSaveItem").PerformClick();
+                Assert.Equal("MD-52", db.Load("SELECT e.ManagementDomainNo FROM PersEmployee e WHERE e.PersEmployeeID = 812301", r => r.GetString(0)).Single());
+                Assert.Equal("MD-52", Find<TextBox>(openPage(), "txtManagementDomain").Text);
             }));
         }
 
