@@ -114,5 +114,10 @@ namespace Jalbeno.DataClasses.Personal
         {
             get { return PersID; }
         }
+
+        public override string ToString()
+        {
+            return BankName;
+        }
     }
 }

@@ -22,6 +22,7 @@ namespace Jalbeno.DataClasses.Personal
         private ts_DataQualification_Person_C m_qualifications;
         private List<ts_DataPersonPermissionGroup> m_permissionGroups;
         private ts_DataAddress m_primaryAddress;
+        private List<ts_DataBankAccount> m_bankAccounts;
 
         /// <summary>The personal details: null without the right to read them; a new untouched row (stored with the person once changed) when the person has none.</summary>
         public ts_DataPersDetail PersDetails
@@ -45,10 +46,10 @@ namespace Jalbeno.DataClasses.Personal
             }
         }
 
-        /// <summary>The bank accounts, the main one first.</summary>
+        /// <summary>The bank accounts (read once), the main one first.</summary>
         public List<ts_DataBankAccount> BankAccounts
         {
-            get { return new ts_DataBankAccount_C(Connection, PersNr); }
+            get { return m_bankAccounts ?? (m_bankAccounts = new ts_DataBankAccount_C(Connection, PersNr)); }
         }
 
         /// <summary>The confidential data; null when the person has none.</summary>
@@ -376,7 +377,7 @@ namespace Jalbeno.DataClasses.Personal
 
         /// <summary>
         /// Saves the person, then its loaded addresses, communication entries (empty new ones are left out),
-        /// personal details, confidential data and additional data that changed.
+        /// personal details, confidential data, additional data and bank accounts that changed.
         /// </summary>
         public override bool Save(out string message)
         {
@@ -414,6 +415,12 @@ namespace Jalbeno.DataClasses.Personal
                     if (data.IsDirty && !data.Save(out message))
                         return false;
                 }
+                foreach (ts_DataBankAccount account in m_bankAccounts ?? new List<ts_DataBankAccount>())
+                {
+                    account.PersID = PersNr;
+                    if (account.IsDirty && !account.Save(out message))
+                        return false;
+                }
             }
             catch (DbException exception)
             {
@@ -439,6 +446,8 @@ namespace Jalbeno.DataClasses.Personal
                 m_persEmployee.RejectChanges();
             foreach (ts_DataPersZusatz data in m_additionalData ?? new List<ts_DataPersZusatz>())
                 data.RejectChanges();
+            foreach (ts_DataBankAccount account in m_bankAccounts ?? new List<ts_DataBankAccount>())
+                account.RejectChanges();
             m_primaryAddress = null;
         }
 

@@ -46,7 +46,7 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("DELETE FROM AddressDisplay WHERE AddressDisplayId BETWEEN 810000 AND 811999");
             db.ExecuteNonQuery("DELETE FROM AddressPlanCol WHERE AddressPlanColId BETWEEN 810000 AND 811999");
             db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE AddressPlanId BETWEEN 810000 AND 811999");
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersNotiz", "Personal" })
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersNotiz", "BankAccount", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN (" + Persons + ")");
             TestRows.Delete(db, 810000, 811999, "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name) VALUES (810001, 'Frau')");
@@ -118,6 +118,37 @@ namespace Jalbeno.Tests.Kontakt
             });
 
             Assert.True(result[0] == "Testcimport, A. T-810 810001", string.Join("\n", result));
+        }
+
+        /// <summary>The automatic import with BANK_NAME and BANK_IBAN mapped stores one bank account with both values for each new contact.</summary>
+        [Fact]
+        public void ImportJobStoresTheBankColumnsInOneAccountPerNewContact()
+        {
+            string[] result = Result(() =>
+            {
+                Start();
+                Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
+                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-import-bank-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "contacts.csv"), "Nr;Name;Vorname;Bank;IBAN\r\n" +
+                    "T-812201;Testcimportbank;Anna;Banca Lombarda;IT60X0542811101000000123456\r\nT-812202;Testcimportbank;Bruno;Banca Etruria;IT02L1234512345123456789012\r\n");
+                var settings = new ContactDataImportSettings { SourceDirectory = folder, AfterImportAction = FileAction.Nothing };
+                settings.NewContactSettings = new CreateNewContactSettings { CreateNewContacts = true, OwnerId = 810001, DefaultContactCategoryId = 810001 };
+                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_PERSONALNUMBER", FieldNameInFile = "Nr", IsIdentityMapping = true });
+                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_NAME", FieldNameInFile = "Name" });
+                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_FIRSTNAME", FieldNameInFile = "Vorname" });
+                settings.Mappings.Add(new FieldMapping { FieldId = "BANK_NAME", FieldNameInFile = "Bank" });
+                settings.Mappings.Add(new FieldMapping { FieldId = "BANK_IBAN", FieldNameInFile = "IBAN" });
+                string settingsFile = Path.Combine(folder, "settings.xml");
+                ts_Serialization.SaveObjectToFile(settings, settingsFile, Encoding.UTF8);
+
+                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray());
+                Directory.Delete(folder, true);
+                Hand(ts_evt.aktConnection.Load("SELECT p.Vorname, b.BankName, b.Iban FROM BankAccount b JOIN Personal p ON p.PersNr = b.PersNr WHERE p.Nachname = 'Testcimportbank' ORDER BY p.Vorname",
+                    r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetString(2)).ToArray());
+            });
+
+            Assert.Equal(new[] { "Anna Banca Lombarda IT60X0542811101000000123456", "Bruno Banca Etruria IT02L1234512345123456789012" }, result);
         }
 
         [Fact]

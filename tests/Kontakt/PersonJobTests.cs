@@ -42,7 +42,7 @@ namespace Jalbeno.Tests.Kontakt
             DesignUtilities.InDesignMode = false;
 
             TsDBA db = ts_evt.aktConnection;
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "PersonalGruppe", "Personal" })
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "BankAccount", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
             TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "NotizTyp:NotizTypID", "Vorlagen:VorlagenId");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
@@ -178,6 +178,38 @@ namespace Jalbeno.Tests.Kontakt
                     Field<ToolStripItem>(page, "tsSaveItem").PerformClick();
                     Assert.Equal("Pesaro", db.Load("SELECT d.Geburtsort FROM PersDetails d WHERE d.PersNr = @p0", r => r.GetString(0), persNr).Single());
                 }
+            }));
+        }
+
+        /// <summary>Details page, New bank account, a bank name and an IBAN typed, Save: the account is stored, and the reopened page lists it by its bank name.</summary>
+        [Fact]
+        public void BankAccountAddedOnTheDetailsPageIsStoredAndListedAgain()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId, GruppeID) VALUES (812201, 'Ruggero', 'Leoncavallo', 'Leoncavallo, Ruggero', 812001, 812001)");
+                Func<ctrl_PersDetail> openPage = () =>
+                {
+                    var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812201).Single() } });
+                    TabControl pages = Find<TabControl>(details, "tcPages");
+                    pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
+                    return Find<ctrl_PersDetail>(details);
+                };
+                ctrl_PersDetail page = openPage();
+                Field<ToolStripItem>(page, "tsbBankNew").PerformClick();
+                foreach (string[] typed in new[] { new[] { "txtBankName", "Banca Lombarda" }, new[] { "txtIban", "IT60X0542811101000000123456" } })
+                {
+                    TextBox box = Find<TextBox>(page, typed[0]);
+                    box.Text = typed[1];
+                    box.DataBindings["Text"].WriteValue();
+                }
+                Field<ToolStripItem>(page, "tsSaveItem").PerformClick();
+                Assert.Equal("Banca Lombarda IT60X0542811101000000123456", db.Load("SELECT b.BankName, b.Iban FROM BankAccount b WHERE b.PersNr = 812201", r => r.GetString(0) + " " + r.GetString(1)).Single());
+
+                ListBox accounts = Find<ListBox>(openPage(), "lstBank");
+                Assert.Equal("Banca Lombarda", string.Join(",", accounts.Items.Cast<object>().Select(accounts.GetItemText)));
             }));
         }
 

@@ -518,12 +518,11 @@ namespace Jalbeno.Kontakt.Forms.Controls
         {
             if (m_person != null)
             {
-                // Rejecting changes on the person puts back its details and staff data but does not
-                // refresh the controls, so their binding sources re-read them (ResetCurrentItem
-                // leaves text boxes as typed under Mono); the bank accounts, which the person does
-                // not keep, are read again.
+                // Rejecting changes on the person puts back its details, staff data and bank accounts
+                // but does not refresh the controls, so their binding sources re-read them
+                // (ResetCurrentItem leaves text boxes as typed under Mono).
                 m_person.RejectChanges();
-                bsBank.DataSource = m_person.BankAccounts;
+                bsBank.ResetBindings(false);
                 bsDetails.ResetBindings(false);
                 bsEmployeeData.ResetBindings(false);
             }             
