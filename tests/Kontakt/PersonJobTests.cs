@@ -42,7 +42,7 @@ namespace Jalbeno.Tests.Kontakt
             DesignUtilities.InDesignMode = false;
 
             TsDBA db = ts_evt.aktConnection;
-            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersEmployee", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "PersonalGruppe", "Personal" })
+            foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersEmployee", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "BankAccount", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
             TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "NotizTyp:NotizTypID", "Vorlagen:VorlagenId");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
@@ -181,9 +181,10 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
-        /// <summary>Details page of Floria Rossi, a management domain typed over her stored one: the page's Save stores it, and reopening shows it.</summary>
+        /// <summary>Details page of Floria Rossi, New bank account with a bank name and an IBAN typed, and a management domain typed over her stored one:
+        /// the page's Save stores both, and the reopened page lists the account by its bank name and shows the domain.</summary>
         [Fact]
-        public void ManagementDomainTypedOnTheDetailsPageIsStored()
+        public void BankAccountAndManagementDomainTypedOnTheDetailsPageAreStored()
         {
             ProgramStart.InProgramDomain(() => Guarded(() =>
             {
@@ -198,12 +199,20 @@ namespace Jalbeno.Tests.Kontakt
                     return Find<ctrl_PersDetail>(details);
                 };
                 ctrl_PersDetail page = openPage();
-                TextBox domain = Find<TextBox>(page, "txtManagementDomain");
-                domain.Text = "MD-52";
-                domain.DataBindings["Text"].WriteValue();
+                Field<ToolStripItem>(page, "tsbBankNew").PerformClick();
+                foreach (string[] typed in new[] { new[] { "txtBankName", "Banca Lombarda" }, new[] { "txtIban", "IT60X0542811101000000123456" }, new[] { "txtManagementDomain", "MD-52" } })
+                {
+                    TextBox box = Find<TextBox>(page, typed[0]);
+                    box.Text = typed[1];
+                    box.DataBindings["Text"].WriteValue();
+                }
                 Field<ToolStripItem>(page, "tsSaveItem").PerformClick();
-                Assert.Equal("MD-52", db.Load("SELECT e.ManagementDomainNo FROM PersEmployee e WHERE e.PersEmployeeID = 812301", r => r.GetString(0)).Single());
-                Assert.Equal("MD-52", Find<TextBox>(openPage(), "txtManagementDomain").Text);
+                Assert.Equal("Banca Lombarda IT60X0542811101000000123456 MD-52", db.Load("SELECT b.BankName, b.Iban, e.ManagementDomainNo FROM BankAccount b, PersEmployee e WHERE b.PersNr = 812001 AND e.PersEmployeeID = 812301",
+                    r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetString(2)).Single());
+
+                page = openPage();
+                ListBox accounts = Find<ListBox>(page, "lstBank");
+                Assert.Equal("Banca Lombarda MD-52", string.Join(",", accounts.Items.Cast<object>().Select(accounts.GetItemText)) + " " + Find<TextBox>(page, "txtManagementDomain").Text);
             }));
         }
 
