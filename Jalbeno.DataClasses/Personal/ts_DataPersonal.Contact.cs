@@ -376,7 +376,7 @@ namespace Jalbeno.DataClasses.Personal
 
         /// <summary>
         /// Saves the person, then its loaded addresses, communication entries (empty new ones are left out),
-        /// personal details, confidential data and additional data that changed.
+        /// personal details, confidential data and additional data (new rows without a type are left out) that changed.
         /// </summary>
         public override bool Save(out string message)
         {
@@ -408,7 +408,7 @@ namespace Jalbeno.DataClasses.Personal
                     if (m_internalData.IsDirty && !m_internalData.Save(out message))
                         return false;
                 }
-                foreach (ts_DataPersZusatz data in m_additionalData ?? new List<ts_DataPersZusatz>())
+                foreach (ts_DataPersZusatz data in (m_additionalData ?? new List<ts_DataPersZusatz>()).Where(d => !(d.IsNew && d.Typ == null)))
                 {
                     data.PersNr = PersNr;
                     if (data.IsDirty && !data.Save(out message))
@@ -423,10 +423,12 @@ namespace Jalbeno.DataClasses.Personal
             return true;
         }
 
-        /// <summary>Puts back the stored values, also of the loaded parts, which stay the ones the pages hold.</summary>
+        /// <summary>Puts back the stored values, also of the loaded parts, which stay the ones the pages hold; new communication entries and additional data are dropped from their lists.</summary>
         public override void RejectChanges()
         {
             base.RejectChanges();
+            (m_communication ?? new List<ts_DataKom>()).RemoveAll(c => c.IsNew);
+            (m_additionalData ?? new List<ts_DataPersZusatz>()).RemoveAll(d => d.IsNew);
             foreach (ts_DataAddress address in m_addresses ?? new List<ts_DataAddress>())
                 address.RejectChanges();
             foreach (ts_DataKom entry in m_communication ?? new List<ts_DataKom>())

@@ -275,6 +275,65 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
+        /// <summary>Management > Mitarbeiter/Kontakte, Floria Rossi chosen, on the contact page a new empty row added in the communication grid and one in the
+        /// additional data grid, Undo: the grids show only the stored rows; Export vCard then writes the card, and with a new empty additional data row added again,
+        /// a function typed and saved is stored without an error, the empty row left out.</summary>
+        [Fact]
+        public void UndoOnTheContactPageDropsNewEmptyRowsSoExportVCardAndSaveWork()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                TestRows.Delete(db, 812400, 812499, "PersZusatzTyp:PersZDTypID");
+                db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp) VALUES (812401, 'Mail', @p0)", (int)ts_DataKomTyp.KomTyp.EMail);
+                db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (812401, 812001, 812401, 'floria@example.org')");
+                db.ExecuteNonQuery("INSERT INTO PersZusatzTyp (PersZDTypID, Bez) VALUES (812401, 'Voice')");
+                db.ExecuteNonQuery("INSERT INTO PersZusatz (PersZusatzID, PersNr, PersZDTypID, ValueString) VALUES (812401, 812001, 812401, 'Soprano')");
+                ts_evt.BasicCache.Clear();
+                var mailer = (ClientMailerService)Dependency.Resolve<IMailerService>();
+                string mails = mailer.MailFolder, folder = Path.Combine(Path.GetTempPath(), "jalbeno-vcard-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+                mailer.MailFolder = folder;
+                string shown = null;
+                try
+                {
+                    WithMainWindow(Dependency.Resolve<IShell>(), window =>
+                    {
+                        var page = Find<ctrl_PersStamm>(OpenRossi(window));
+                        var kom = Find<ctrlDataClassGrid>(page, "gKom");
+                        var additional = Find<ctrlDataClassGrid>(Find<ctrl_PersZusatzDaten>(page), "ctrlDataClassGrid");
+                        kom.AddNew();
+                        additional.AddNew();
+                        Field<ToolStripButton>(page, "tsUndoItem").PerformClick();
+                        // Rows the page adds for default communication types are left aside.
+                        shown = string.Join(",", kom.VisibleRows.Cast<ts_DataKom>().Where(k => !k.IsNew || k.PersKTyp == null).Select(k => k.Eintrag))
+                                + " " + string.Join(",", additional.VisibleRows.Cast<ts_DataPersZusatz>().Select(z => z.ValueString));
+                        Field<ToolStripMenuItem>(page, "tsmiExportCard").PerformClick();
+                        additional.AddNew();
+                        TextBox function = Find<TextBox>(page, "txtPFunktion");
+                        function.Text = "Prima donna";
+                        function.DataBindings["Text"].WriteValue(); // as leaving the box does
+                        Field<ToolStripButton>(page, "tsSaveItem").PerformClick();
+                    });
+                }
+                finally
+                {
+                    mailer.MailFolder = mails;
+                }
+                Assert.Equal("floria@example.org Soprano", shown);
+                // The mail written holds the card as its attachment, in base64.
+                string mail = File.ReadAllText(Directory.GetFiles(folder, "*.eml").Single());
+                string card = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mail.Split(new[] { "filename=\"Floria Rossi.vcf\"" }, StringSplitOptions.None)[1].Split('-')[0]));
+                Assert.Contains("EMAIL;TYPE=INTERNET:floria@example.org", card);
+                Assert.Equal("Prima donna 812401 812401", db.Load("SELECT p.PFunktion, (SELECT string_agg(k.KomID::text, ',') FROM Kom k WHERE k.PersNr = p.PersNr), (SELECT string_agg(z.PersZusatzID::text, ',') FROM PersZusatz z WHERE z.PersNr = p.PersNr) FROM Personal p WHERE p.PersNr = 812001",
+                    r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetString(2)).Single());
+                // No database error on the save (other messages, as a question on Rossi's search name found among other tests' persons, are left aside).
+                Assert.DoesNotContain(((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages, m => m.Contains("perszdtypid"));
+            }));
+        }
+
         /// <summary>Management > Mitarbeiter/Kontakte, Rossi searched and Floria Rossi (812001) chosen.</summary>
         private static frmPersDetail OpenRossi(Form window)
         {

@@ -511,12 +511,14 @@ namespace Jalbeno.Kontakt.Forms.Controls
 
             // The person is reverted first, then the binding sources are reset so the bound
             // controls reread the reverted values (ResetBindings: under Mono, ResetCurrentItem
-            // leaves the text boxes as they are).
+            // leaves the text boxes as they are); the grids are bound again to the person's
+            // entries, from which the new ones are dropped.
             m_person.RejectChanges();
             bsPersonDetails.ResetBindings(false);
             bsPerson.ResetBindings(false);
             ctrl_Adressen1.RejectChanges();
-            gKom.RereadDataFromDatasource();
+            InitKom();
+            this.ctrl_PersZusatzDaten.Person = m_person;
         }
 
         public void Save()
