@@ -49,7 +49,7 @@ namespace Jalbeno.DataClasses
         }
 
         /// <summary>Set true, the row counts as changed until it is saved; set false, its values count as stored (a new row's too).</summary>
-        public bool IsDirty
+        public virtual bool IsDirty
         {
             get { return m_forcedDirty || m_savedValues == null || !m_savedValues.SequenceEqual(GetValues()); }
             set

@@ -374,6 +374,20 @@ namespace Jalbeno.DataClasses.Personal
             return entry == null ? string.Empty : entry.Eintrag;
         }
 
+        /// <summary>Whether the person or one of the loaded parts that <see cref="Save"/> stores changed.</summary>
+        public override bool IsDirty
+        {
+            get
+            {
+                return base.IsDirty
+                    || (m_addresses ?? new List<ts_DataAddress>()).Any(a => !a.IsDeleted && a.IsDirty)
+                    || (m_communication ?? new List<ts_DataKom>()).Any(c => !c.IsDeleted && !(c.IsNew && string.IsNullOrEmpty(c.Eintrag)) && c.IsDirty)
+                    || m_details != null && m_details.IsDirty
+                    || m_internalData != null && m_internalData.IsDirty
+                    || (m_additionalData ?? new List<ts_DataPersZusatz>()).Any(d => d.IsDirty);
+            }
+        }
+
         /// <summary>
         /// Saves the person, then its loaded addresses, communication entries (empty new ones are left out),
         /// personal details, confidential data and additional data that changed.

@@ -275,6 +275,29 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
+        /// <summary>Persons view, a remark typed alone on the contact page and Save: the remark is stored, for a person with stored details (812101) and one without (812102).</summary>
+        [Fact]
+        public void RemarkTypedAloneOnTheContactPageIsStored()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, ContactCategoryId, GruppeID) VALUES " +
+                                   "(812101, 'Tosca', 'Rossi', 'Rossi, Tosca', 812001, 812001), (812102, 'Mario', 'Rossi', 'Rossi, Mario', 812001, 812001)");
+                db.ExecuteNonQuery("INSERT INTO PersDetails (PersNr, Geburtsort) VALUES (812101, 'Roma')");
+                foreach (int persNr in new[] { 812101, 812102 })
+                {
+                    var page = Find<ctrl_PersStamm>(Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, persNr).Single() } }));
+                    TextBox remark = Find<TextBox>(page, "txtBem");
+                    remark.Text = "Sings Tosca";
+                    remark.DataBindings["Text"].WriteValue(); // as leaving the box does
+                    Field<ToolStripButton>(page, "tsSaveItem").PerformClick();
+                }
+                Assert.Equal("812101 Sings Tosca,812102 Sings Tosca", string.Join(",", db.Load("SELECT d.PersNr, COALESCE(d.Memo, '') FROM PersDetails d WHERE d.PersNr BETWEEN 812100 AND 812199 ORDER BY d.PersNr", r => r.GetInt32(0) + " " + r.GetString(1))));
+            }));
+        }
+
         /// <summary>Management > Mitarbeiter/Kontakte, Rossi searched and Floria Rossi (812001) chosen.</summary>
         private static frmPersDetail OpenRossi(Form window)
         {
