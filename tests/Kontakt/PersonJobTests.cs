@@ -369,6 +369,27 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
+        /// <summary>Persons view, a remark typed alone on the contact page and Save: the remark is stored, for Floria Rossi with stored details and Gioachino Rossini without.</summary>
+        [Fact]
+        public void RemarkTypedAloneOnTheContactPageIsStored()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO PersDetails (PersNr, Geburtsort) VALUES (812001, 'Lucca')");
+                foreach (int persNr in new[] { 812001, 812002 })
+                {
+                    var page = Find<ctrl_PersStamm>(Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, persNr).Single() } }));
+                    TextBox remark = Find<TextBox>(page, "txtBem");
+                    remark.Text = "Sings Tosca";
+                    remark.DataBindings["Text"].WriteValue(); // as leaving the box does
+                    Field<ToolStripButton>(page, "tsSaveItem").PerformClick();
+                }
+                Assert.Equal("812001 Sings Tosca,812002 Sings Tosca", string.Join(",", db.Load("SELECT d.PersNr, COALESCE(d.Memo, '') FROM PersDetails d WHERE d.PersNr IN (812001, 812002) ORDER BY d.PersNr", r => r.GetInt32(0) + " " + r.GetString(1))));
+            }));
+        }
+
         /// <summary>Management > Mitarbeiter/Kontakte, Rossi searched and Floria Rossi (812001) chosen.</summary>
         private static frmPersDetail OpenRossi(Form window)
         {
