@@ -90,6 +90,7 @@ namespace Jalbeno.Tests.Kontakt
             Assert.Contains("ADR;CHARSET=windows-1252:;;Lindenstraße 1;", result[3]); // so that other readers decode it as written
         }
 
+        /// <summary>The automatic import, run twice, makes one new contact of a row with its bank columns in one account, and finds it again by its number.</summary>
         [Fact]
         public void ImportJobReadsTheCsvFileIntoPersonsAndFindsThemAgainByTheirNumber()
         {
@@ -99,39 +100,7 @@ namespace Jalbeno.Tests.Kontakt
                 Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
                 string folder = Path.Combine(Path.GetTempPath(), "jalbeno-import-" + System.Diagnostics.Process.GetCurrentProcess().Id);
                 Directory.CreateDirectory(folder);
-                File.WriteAllText(Path.Combine(folder, "contacts.csv"), "Nr;Name;Vorname\r\nT-810;Testcimport;Anna\r\n");
-                var settings = new ContactDataImportSettings { SourceDirectory = folder, AfterImportAction = FileAction.Nothing };
-                settings.NewContactSettings = new CreateNewContactSettings { CreateNewContacts = true, OwnerId = 810001, DefaultContactCategoryId = 810001 };
-                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_PERSONALNUMBER", FieldNameInFile = "Nr", IsIdentityMapping = true });
-                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_NAME", FieldNameInFile = "Name" });
-                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_FIRSTNAME", FieldNameInFile = "Vorname" });
-                string settingsFile = Path.Combine(folder, "settings.xml");
-                ts_Serialization.SaveObjectToFile(settings, settingsFile, Encoding.UTF8);
-
-                string[] arguments = ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray();
-                Dependency.Resolve<IJobService>().RunJobs(arguments);
-                Dependency.Resolve<IJobService>().RunJobs(arguments);
-                string log = string.Join("", Directory.GetFiles(folder, "importlog_*.txt").Select(File.ReadAllText));
-                Directory.Delete(folder, true);
-                Hand(string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo, p.ContactCategoryId FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
-                    r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetInt32(2))), log);
-            });
-
-            Assert.True(result[0] == "Testcimport, A. T-810 810001", string.Join("\n", result));
-        }
-
-        /// <summary>The automatic import with BANK_NAME and BANK_IBAN mapped stores one bank account with both values for each new contact.</summary>
-        [Fact]
-        public void ImportJobStoresTheBankColumnsInOneAccountPerNewContact()
-        {
-            string[] result = Result(() =>
-            {
-                Start();
-                Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
-                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-import-bank-" + System.Diagnostics.Process.GetCurrentProcess().Id);
-                Directory.CreateDirectory(folder);
-                File.WriteAllText(Path.Combine(folder, "contacts.csv"), "Nr;Name;Vorname;Bank;IBAN\r\n" +
-                    "T-812201;Testcimportbank;Anna;Banca Lombarda;IT60X0542811101000000123456\r\nT-812202;Testcimportbank;Bruno;Banca Etruria;IT02L1234512345123456789012\r\n");
+                File.WriteAllText(Path.Combine(folder, "contacts.csv"), "Nr;Name;Vorname;Bank;IBAN\r\nT-810;Testcimport;Anna;Banca Lombarda;IT60X0542811101000000123456\r\n");
                 var settings = new ContactDataImportSettings { SourceDirectory = folder, AfterImportAction = FileAction.Nothing };
                 settings.NewContactSettings = new CreateNewContactSettings { CreateNewContacts = true, OwnerId = 810001, DefaultContactCategoryId = 810001 };
                 settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_PERSONALNUMBER", FieldNameInFile = "Nr", IsIdentityMapping = true });
@@ -142,13 +111,16 @@ namespace Jalbeno.Tests.Kontakt
                 string settingsFile = Path.Combine(folder, "settings.xml");
                 ts_Serialization.SaveObjectToFile(settings, settingsFile, Encoding.UTF8);
 
-                Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray());
+                string[] arguments = ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray();
+                Dependency.Resolve<IJobService>().RunJobs(arguments);
+                Dependency.Resolve<IJobService>().RunJobs(arguments);
+                string log = string.Join("", Directory.GetFiles(folder, "importlog_*.txt").Select(File.ReadAllText));
                 Directory.Delete(folder, true);
-                Hand(ts_evt.aktConnection.Load("SELECT p.Vorname, b.BankName, b.Iban FROM BankAccount b JOIN Personal p ON p.PersNr = b.PersNr WHERE p.Nachname = 'Testcimportbank' ORDER BY p.Vorname",
-                    r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetString(2)).ToArray());
+                Hand(string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo, p.ContactCategoryId, (SELECT string_agg(b.BankName || ' ' || b.Iban, ',') FROM BankAccount b WHERE b.PersNr = p.PersNr) FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
+                    r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetInt32(2) + " " + (r.IsDBNull(3) ? "" : r.GetString(3)))), log);
             });
 
-            Assert.Equal(new[] { "Anna Banca Lombarda IT60X0542811101000000123456", "Bruno Banca Etruria IT02L1234512345123456789012" }, result);
+            Assert.True(result[0] == "Testcimport, A. T-810 810001 Banca Lombarda IT60X0542811101000000123456", string.Join("\n", result));
         }
 
         [Fact]

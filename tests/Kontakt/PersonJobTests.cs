@@ -73,6 +73,15 @@ namespace Jalbeno.Tests.Kontakt
             return Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, 812001).Single() } });
         }
 
+        /// <summary>The persons view on the person, as stored, with its Details page shown.</summary>
+        private static ctrl_PersDetail OpenDetailsPage(TsDBA db, int persNr)
+        {
+            var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, persNr).Single() } });
+            TabControl pages = Find<TabControl>(details, "tcPages");
+            pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
+            return Find<ctrl_PersDetail>(details);
+        }
+
         private class Configuration : IViewConfiguration
         {
             public string Id { get; set; }
@@ -164,10 +173,7 @@ namespace Jalbeno.Tests.Kontakt
                 db.ExecuteNonQuery("INSERT INTO PersDetails (PersNr, Geburtsort) VALUES (812001, 'Lucca')");
                 foreach (int persNr in new[] { 812001, 812002 })
                 {
-                    var details = Open<frmPersDetail>(new Dictionary<string, object> { { "person", new ts_DataPersonal_C(db, persNr).Single() } });
-                    TabControl pages = Find<TabControl>(details, "tcPages");
-                    pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
-                    ctrl_PersDetail page = Find<ctrl_PersDetail>(details);
+                    ctrl_PersDetail page = OpenDetailsPage(db, persNr);
                     TextBox placeOfBirth = Find<TextBox>(page, "txtPlaceOfBirth");
                     placeOfBirth.Text = "Verona";
                     placeOfBirth.DataBindings["Text"].WriteValue();
@@ -191,14 +197,7 @@ namespace Jalbeno.Tests.Kontakt
                 Start();
                 TsDBA db = ts_evt.aktConnection;
                 db.ExecuteNonQuery("INSERT INTO PersEmployee (PersEmployeeID, PersNr, ManagementDomainNo) VALUES (812301, 812001, 'MD-1')");
-                Func<ctrl_PersDetail> openPage = () =>
-                {
-                    var details = OpenRossi(db);
-                    TabControl pages = Find<TabControl>(details, "tcPages");
-                    pages.SelectedTab = pages.TabPages.Cast<TabPage>().Single(p => p.Controls.OfType<ctrl_PersDetail>().Any());
-                    return Find<ctrl_PersDetail>(details);
-                };
-                ctrl_PersDetail page = openPage();
+                ctrl_PersDetail page = OpenDetailsPage(db, 812001);
                 Field<ToolStripItem>(page, "tsbBankNew").PerformClick();
                 foreach (string[] typed in new[] { new[] { "txtBankName", "Banca Lombarda" }, new[] { "txtIban", "IT60X0542811101000000123456" }, new[] { "txtManagementDomain", "MD-52" } })
                 {
@@ -210,7 +209,7 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal("Banca Lombarda IT60X0542811101000000123456 MD-52", db.Load("SELECT b.BankName, b.Iban, e.ManagementDomainNo FROM BankAccount b, PersEmployee e WHERE b.PersNr = 812001 AND e.PersEmployeeID = 812301",
                     r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetString(2)).Single());
 
-                page = openPage();
+                page = OpenDetailsPage(db, 812001);
                 ListBox accounts = Find<ListBox>(page, "lstBank");
                 Assert.Equal("Banca Lombarda MD-52", string.Join(",", accounts.Items.Cast<object>().Select(accounts.GetItemText)) + " " + Find<TextBox>(page, "txtManagementDomain").Text);
             }));
