@@ -378,69 +378,43 @@ namespace Jalbeno.DataClasses.Personal
         /// <summary>Whether the person or one of the loaded parts that <see cref="Save"/> stores changed.</summary>
         public override bool IsDirty
         {
-            get
-            {
-                return base.IsDirty
-                    || (m_addresses ?? new List<ts_DataAddress>()).Any(a => !a.IsDeleted && a.IsDirty)
-                    || (m_communication ?? new List<ts_DataKom>()).Any(c => !c.IsDeleted && !(c.IsNew && string.IsNullOrEmpty(c.Eintrag)) && c.IsDirty)
-                    || m_details != null && m_details.IsDirty
-                    || m_internalData != null && m_internalData.IsDirty
-                    || m_persEmployee != null && m_persEmployee.IsDirty
-                    || (m_additionalData ?? new List<ts_DataPersZusatz>()).Any(d => !(d.IsNew && d.Typ == null) && d.IsDirty)
-                    || (m_bankAccounts ?? new List<ts_DataBankAccount>()).Any(a => a.IsDirty);
-            }
+            get { return base.IsDirty || PartsToStore().Any(p => p.IsDirty); }
         }
 
         /// <summary>
-        /// Saves the person, then its loaded addresses, communication entries (empty new ones are left out),
-        /// personal details, confidential data, staff data, additional data (new rows without a type are left out) and bank accounts that changed.
+        /// The loaded parts that <see cref="Save"/> stores: addresses, communication entries (empty new ones are left out),
+        /// personal details, confidential data, staff data, additional data (new rows without a type are left out) and bank accounts.
         /// </summary>
+        private IEnumerable<ts_DataRecord> PartsToStore()
+        {
+            return (m_addresses ?? new List<ts_DataAddress>()).Where(a => !a.IsDeleted).Cast<ts_DataRecord>()
+                .Concat((m_communication ?? new List<ts_DataKom>()).Where(c => !c.IsDeleted && !(c.IsNew && string.IsNullOrEmpty(c.Eintrag))))
+                .Concat(new ts_DataRecord[] { m_details, m_internalData, m_persEmployee }.Where(p => p != null))
+                .Concat((m_additionalData ?? new List<ts_DataPersZusatz>()).Where(d => !(d.IsNew && d.Typ == null)))
+                .Concat(m_bankAccounts ?? new List<ts_DataBankAccount>());
+        }
+
+        /// <summary>Saves the person, then the loaded parts that changed (<see cref="PartsToStore"/>).</summary>
         public override bool Save(out string message)
         {
             if (!base.Save(out message))
                 return false;
             try
             {
-                foreach (ts_DataAddress address in (m_addresses ?? new List<ts_DataAddress>()).Where(a => !a.IsDeleted))
-                {
-                    address.PersNr = PersNr;
-                    if (address.IsDirty && !address.Save(out message))
-                        return false;
-                }
-                foreach (ts_DataKom entry in (m_communication ?? new List<ts_DataKom>()).Where(c => !c.IsDeleted && !(c.IsNew && string.IsNullOrEmpty(c.Eintrag))))
-                {
-                    entry.PersNr = PersNr;
-                    if (entry.IsDirty && !entry.Save(out message))
-                        return false;
-                }
+                // The parts of a new person take the number it was given.
+                (m_addresses ?? new List<ts_DataAddress>()).ForEach(a => a.PersNr = PersNr);
+                (m_communication ?? new List<ts_DataKom>()).ForEach(c => c.PersNr = PersNr);
                 if (m_details != null)
-                {
                     m_details.PersNr = PersNr;
-                    if (m_details.IsDirty && !m_details.Save(out message))
-                        return false;
-                }
                 if (m_internalData != null)
-                {
                     m_internalData.PersNr = PersNr;
-                    if (m_internalData.IsDirty && !m_internalData.Save(out message))
-                        return false;
-                }
                 if (m_persEmployee != null)
-                {
                     m_persEmployee.PersNr = PersNr;
-                    if (m_persEmployee.IsDirty && !m_persEmployee.Save(out message))
-                        return false;
-                }
-                foreach (ts_DataPersZusatz data in (m_additionalData ?? new List<ts_DataPersZusatz>()).Where(d => !(d.IsNew && d.Typ == null)))
+                (m_additionalData ?? new List<ts_DataPersZusatz>()).ForEach(d => d.PersNr = PersNr);
+                (m_bankAccounts ?? new List<ts_DataBankAccount>()).ForEach(a => a.PersID = PersNr);
+                foreach (ts_DataRecord part in PartsToStore())
                 {
-                    data.PersNr = PersNr;
-                    if (data.IsDirty && !data.Save(out message))
-                        return false;
-                }
-                foreach (ts_DataBankAccount account in m_bankAccounts ?? new List<ts_DataBankAccount>())
-                {
-                    account.PersID = PersNr;
-                    if (account.IsDirty && !account.Save(out message))
+                    if (part.IsDirty && !part.Save(out message))
                         return false;
                 }
             }
