@@ -503,11 +503,28 @@ namespace ClassLibrary.Classes {
         /// Wandelt die Csv-Tabellen in DataTables um (Tabellenrumpf + DataRows).
         /// </summary>
         public void CreateDataTablesFromCsvDataSource() {
-            this.GetDataFromDataSource();
-            this.FilterDataFromDataSource();
-            this.CreateEmptyDataTables();
-            this.AddColumnsToEmptyTables();
-            this.AddDataToTables();
+            try {
+                this.GetDataFromDataSource();
+                this.FilterDataFromDataSource();
+                this.CreateEmptyDataTables();
+                this.AddColumnsToEmptyTables();
+                this.AddDataToTables();
+            }
+            finally {
+                this.DisposeCsvReaders();
+            }
+        }
+        /// <summary>
+        /// Gibt alle geöffneten Csv-Reader frei.
+        /// </summary>
+        private void DisposeCsvReaders() {
+            foreach(ExportViewerCsvReader csvReader in m_csvData) {
+                IDisposable disposable = csvReader as IDisposable;
+                if(disposable != null) {
+                    disposable.Dispose();
+                }
+            }
+            m_csvData.Clear();
         }
     }
 }
