@@ -66,8 +66,12 @@ namespace ClassLibrary
                 RefreshGrid();
 
                 // Opens the first table of the first group so a table is on screen at start-up;
-                // this assumes that group has at least one visible link.
-                navBarExportViewer.Groups[0].VisibleItemLinks[0].PerformClick();
+                // when the common group is empty, the prefixed group is used instead.
+                var startGroup = navBarExportViewer.Groups[0].VisibleItemLinks.Count > 0 ? navBarExportViewer.Groups[0] : navBarExportViewer.Groups[1];
+                if (startGroup.VisibleItemLinks.Count > 0)
+                {
+                    startGroup.VisibleItemLinks[0].PerformClick();
+                }
             }
         }
 
@@ -576,7 +580,7 @@ namespace ClassLibrary
                 DataView source = info.View.DataSource as DataView;
                 // The tooltip shows the raw stored value of the cell under the mouse, not its
                 // formatted display text, so users can see keys behind lookup names.
-                DataRowView dataRow = source[info.RowHandle];
+                DataRowView dataRow = (DataRowView)info.View.GetRow(info.RowHandle);
                 object obj = dataRow[clmn.AbsoluteIndex];
                 e.Info = new ToolTipControlInfo(source, obj.ToString());
             }

@@ -93,6 +93,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
         }
 
+        /// <summary>The row of a row handle; the stand-in's row handles are DataView indexes.</summary>
+        public object GetRow(int rowHandle)
+        {
+            return DataView[rowHandle];
+        }
+
         public int GetRelationCount(int rowHandle)
         {
             return DataView.Table.ChildRelations.Count;
