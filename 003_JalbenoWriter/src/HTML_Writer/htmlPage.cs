@@ -46,8 +46,9 @@ namespace Jalbeno.Writer.HTML_Writer
 
 		public override string getHTMLCode()
 		{
-			// Header, body, then footer are appended to peElementCode, which is not cleared first,
-			// so a second render repeats the content.
+			// Header, body, then footer are appended to peElementCode, which is cleared first,
+			// so each render builds the content once.
+			base.peElementCode = "";
 			int num2 = checked(this.pheader.Count - 1);
 			for (int num = 0; num <= num2; num = checked(num + 1))
 			{
