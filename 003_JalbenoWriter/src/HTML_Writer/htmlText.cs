@@ -225,6 +225,7 @@ namespace Jalbeno.Writer.HTML_Writer
 			{
 				base.peElementCode = base.peElementCode + Text;
 			}
+			base.peElementCode = base.peElementCode.Replace("\r\n", "<br>");
 			base.peElementCode = base.peElementCode.Replace("\r", "<br>");
 			base.peElementCode = base.peElementCode.Replace("\n", "<br>");
 		}
@@ -411,11 +412,8 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			get
 			{
-				// Reads _baseColor as a CSS list index, but it holds a colour string, and a
-				// non-numeric one fails to convert.
-				object element = page_element.peCss_elements[Conversions.ToInteger(this._baseColor)];
-				cssClass css = (element == null) ? default(cssClass) : (cssClass)element;
-				string colorString = css.csscolor;
+				// _baseColor holds the colour string; "" stands for the "000000000" default.
+				string colorString = (Operators.CompareString(this._baseColor, "", false) != 0) ? this._baseColor : "000000000";
 				return new writerColor(ref colorString);
 			}
 			set
