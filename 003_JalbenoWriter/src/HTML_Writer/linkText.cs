@@ -11,13 +11,13 @@ namespace Jalbeno.Writer.HTML_Writer
 			string html = "";
 			if (bold)
 			{
-				// The anchor is never closed here, and the class name is read before any CSS was
+				// The anchor is closed here, and the class name is read before any CSS was
 				// set on this element.
-				html = "<a href=\"{4}\" class=" + this.cssClass + "><b>{3}</b>";
+				html = "<a href=\"{4}\" class=" + this.cssClass + "><b>{3}</b></a>";
 			}
 			else
 			{
-				html = "<a href=\"{4}\" class=" + this.cssClass + ">{3}";
+				html = "<a href=\"{4}\" class=" + this.cssClass + ">{3}</a>";
 			}
 			html = html.Replace("{3}", Text.ToString());
 			html = html.Replace("{4}", link.ToString());
