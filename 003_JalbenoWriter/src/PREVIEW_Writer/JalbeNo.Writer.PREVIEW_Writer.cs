@@ -155,9 +155,9 @@ namespace Jalbeno.Writer.PREVIEW_Writer
                 }
                 else
                 {
-                    // Each footer text starts from null, so only the last text entry becomes the
+                    // Footer texts are chained like the header texts, so several texts build one
                     // footer unless a table was added.
-                    footerParagraph = ((preViewText) this.footer[f]).getPreViewObject(null);
+                    footerParagraph = ((preViewText) this.footer[f]).getPreViewObject(footerParagraph);
                 }
                 this.footer[f] = null;
             }
@@ -611,7 +611,7 @@ namespace Jalbeno.Writer.PREVIEW_Writer
         {
             get
             {
-                return (SCHRIFT) Conversions.ToInteger(base.baseStyle.FONTTYPE);
+                return (SCHRIFT) Enum.Parse(typeof(SCHRIFT), base.baseStyle.FONTTYPE, true);
             }
             set
             {
