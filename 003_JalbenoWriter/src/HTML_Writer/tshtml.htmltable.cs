@@ -121,7 +121,8 @@ namespace Jalbeno.Writer.HTML_Writer
 				// cell, which is the only one rendered.
 				if (tbCellmerge[x, y].init == true)
 				{
-					table[x, y] = null;
+					if (tbCellmerge[x, y].x != x || tbCellmerge[x, y].y != y)
+						table[x, y] = null;
 					x = tbCellmerge[x, y].x;
 					// x has already been replaced on the previous line, so this reads the merge
 					// entry of the new column at the old row.

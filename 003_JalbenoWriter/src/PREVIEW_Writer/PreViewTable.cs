@@ -272,7 +272,8 @@ namespace Jalbeno.Writer.PREVIEW_Writer
                     // A write to a covered cell is redirected to the origin of its merge block.
                     // The second lookup uses the x that was just updated, so y is read from the
                     // origin column's entry.
-                    this.table[x, y] = null;
+                    if (this.tbCellmerge[x, y].x != x || this.tbCellmerge[x, y].y != y)
+                        this.table[x, y] = null;
                     x = this.tbCellmerge[x, y].x;
                     y = this.tbCellmerge[x, y].y;
                 }

@@ -118,7 +118,8 @@ namespace Jalbeno.Writer.RTF_Writer
                 // top-left slot.
                 if (this.tbCellmerge[x, y].init)
                 {
-                    this.table[x, y] = null;
+                    if (this.tbCellmerge[x, y].x != x || this.tbCellmerge[x, y].y != y)
+                        this.table[x, y] = null;
                     // x is reassigned before the next line reads tbCellmerge[x, y], so y is taken
                     // from the top-left slot's entry, which holds the same Cell.
                     x = this.tbCellmerge[x, y].x;
