@@ -16,7 +16,7 @@ namespace Jalbeno.Writer.RTF_Writer
         /// <summary>
         /// Conversion factor between the public margin and tab units and twips.
         /// </summary>
-        public const int twips = 587;
+        public const int twips = 567;
         protected writerColor peColor;
         /// <summary>
         /// Colour and font tables are static, shared by every element and page in the process, so

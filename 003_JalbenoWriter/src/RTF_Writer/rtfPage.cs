@@ -203,7 +203,7 @@ namespace Jalbeno.Writer.RTF_Writer
                     }
             }
 
-            // The tab text times 587 gives twips; "0,5" parsed as 0.5 yields \deftab294.
+            // The tab text times 567 gives twips; "0,5" parsed as 0.5 yields \deftab284.
             rtfCode = rtfCode + "\r\n" + @"\deftab" + Strings.Format(Conversions.ToSingle(_tab) * twips, "#0") + "\r\n" + headerSB.ToString()
             + "\r\n" + "{elementCode}" + "\r\n" + "}";
         }
@@ -327,7 +327,7 @@ namespace Jalbeno.Writer.RTF_Writer
         }
 
         /// <summary>
-        /// Margins are set in whole units and stored as units times 587 twips; the getter rounds
+        /// Margins are set in whole units and stored as units times 567 twips; the getter rounds
         /// back.
         /// </summary>
         public int LeftMargin
