@@ -42,7 +42,7 @@ namespace Jalbeno.Tests.Writer
             string rtf = BuildReport(OutputType.RTF).getPage();
 
             Assert.StartsWith(@"{\rtf1", rtf);
-            Assert.Contains(@"\paperw12240\paperh15840", rtf);
+            Assert.Contains(@"\paperw11906\paperh16838", rtf);
             Assert.Contains("Spielplan", rtf);
             Assert.Contains(@"\trowd", rtf);
             Assert.Contains(@"\cell", rtf);

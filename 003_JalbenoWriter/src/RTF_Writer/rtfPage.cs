@@ -86,21 +86,21 @@ namespace Jalbeno.Writer.RTF_Writer
             footer = new ArrayList();
             pageFormat = size;
             loadFonttable();
-            // Page sizes are in twips; 12240 by 15840 is 8.5 by 11 inches, and the A3 values swap
+            // Page sizes are in twips; 11906 by 16838 is A4, and the A4 and A3 values swap
             // for landscape.
             switch (size)
             {
                 case PaperSize.A4Hoch:
                     {
-                        pageSize.pageSizeHigh = 15840;
-                        pageSize.pageSizeWitdh = 12240;
+                        pageSize.pageSizeHigh = 16838;
+                        pageSize.pageSizeWitdh = 11906;
                         break;
                     }
 
                 case PaperSize.A4Quer:
                     {
-                        pageSize.pageSizeHigh = 12240;
-                        pageSize.pageSizeWitdh = 15840;
+                        pageSize.pageSizeHigh = 11906;
+                        pageSize.pageSizeWitdh = 16838;
                         break;
                     }
 
@@ -310,19 +310,19 @@ namespace Jalbeno.Writer.RTF_Writer
         }
 
         /// <summary>
-        /// Getter and setter are not inverses: the setter stores twips while the getter divides by
-        /// twips again, and the constructor stores the unconverted value.
+        /// Getter and setter work on the unconverted value, as the constructor stores it; the
+        /// conversion to twips happens when rendering.
         /// </summary>
         public string tab
         {
             get
             {
-                return Strings.Format(Conversions.ToSingle(_tab) / twips, "#0,00");
+                return Strings.Format(Conversions.ToSingle(_tab), "#0.00");
             }
 
             set
             {
-                _tab = Strings.Format(Conversions.ToSingle(value) * twips, "#0");
+                _tab = value;
             }
         }
 
