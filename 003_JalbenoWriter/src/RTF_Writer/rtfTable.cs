@@ -228,9 +228,9 @@ namespace Jalbeno.Writer.RTF_Writer
                 this.MinRowHighAll = Maintable.get_MinRowHigh(mainrow) / (double)this.Zeilen;
             }
             // Column widths are rescaled so the whole table fills the parent cell less 180 twips;
-            // a cell 5000 twips wide with this table at 4 cm gives (5000 − 180) / 4 = 1205 per
-            // stored centimetre.
-            double faktor = ((Maintable.get_GetMergedCellwidth(cell) - 180d) / this.getTableWidth);
+            // the parent cell width in centimetres is converted to stored units before the 180 is
+            // taken off.
+            double faktor = ((Maintable.get_GetMergedCellwidth(cell) * 587d - 180d) / 587d / this.getTableWidth);
             for (int k = 0, loopTo = this.tbColumn; k <= loopTo; k++)
             {
                 // The scaling changes this table's stored widths, so producing the code twice
@@ -320,7 +320,7 @@ namespace Jalbeno.Writer.RTF_Writer
                         {
                             CellString.Append("\\clvmgf" + "\r\n");
                         }
-                        if (row != 0 & row == this.tbRow && !this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
+                        if (row != 0 & row == this.tbRow && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
                         {
                             CellString.Append("\\clvmrg" + "\r\n");
                         }
@@ -328,7 +328,7 @@ namespace Jalbeno.Writer.RTF_Writer
                         {
                             CellString.Append("\\clvmgf" + "\r\n");
                         }
-                        if (row != 0 && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
+                        if (row != 0 & row != this.tbRow && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
                         {
                             CellString.Append("\\clvmrg" + "\r\n");
                         }
