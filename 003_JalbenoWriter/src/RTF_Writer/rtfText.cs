@@ -112,6 +112,7 @@ namespace Jalbeno.Writer.RTF_Writer
         string bcolor = "000000000", int fontsize = 0)
         {
             string to_text = Text.ToString();
+            to_text = to_text.Replace("\r\n", @"\par ");
             to_text = to_text.Replace("\r", @"\par ");
             to_text = to_text.Replace("\n", @"\par ");
             string fontcode = @"\cf" + _baseColor.ToString();
@@ -124,7 +125,7 @@ namespace Jalbeno.Writer.RTF_Writer
             {
                 string tabs = "";
                 for (int i = 1, loopTo = Tab; i <= loopTo; i++)
-                    tabs += @"\tab";
+                    tabs += @"\tab ";
                 to_text = tabs + to_text;
             }
 
