@@ -49,7 +49,7 @@ namespace Jalbeno.Writer
         public Int32 csswidth;
 
         /// <summary>
-        /// getCssString writes this as "text-weight:bold", not as "font-weight".
+        /// getCssString writes this as "font-weight:bold".
         /// </summary>
         public bool cssbold;
         //border
@@ -369,7 +369,7 @@ namespace Jalbeno.Writer
 
             if (this.cssbold)
             {
-                code += "text-weight:bold;\r\n";
+                code += "font-weight:bold;\r\n";
             }
             if (!this.csstextdecoration.Equals(TextdecoHTML.none))
             {
