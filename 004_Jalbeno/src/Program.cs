@@ -54,13 +54,13 @@ namespace Jalbeno
         private static void Main(string[] args)
         {
             // Invoked with this argument only to construct a TaskbarAssistant on the UI thread;
-            // execution still falls through to normal start-up because Exit does not return from
-            // Main.
+            // Main returns right after that instead of continuing with normal start-up.
             if (args.Length > 0 && args[0] == "AppTaskbarAssistant")
             {
                 // Need to create TaskbarAssistant in WinUI thread - need to exit after that
                 new TaskbarAssistant();
                 Application.Exit();
+                return;
             }
 
             Application.EnableVisualStyles();
