@@ -98,7 +98,7 @@ namespace Jalbeno.Budget
 			{
 				// Each season gets its own full load, with its own activities, casts and basic
 				// casts, and the results are merged per key below.
-				var castCollection = LoadCastInfoForCalculatedGuestFee(season, production, roleContractList, new List<ts_DataRolleLeitung>());
+				var castCollection = LoadCastInfoForCalculatedGuestFee(season, production, roleContractList, roleTypes);
 
 				foreach (var pair in castCollection)
 				{
