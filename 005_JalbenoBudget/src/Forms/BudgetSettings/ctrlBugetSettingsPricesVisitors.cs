@@ -28,13 +28,13 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
         }
 
         /// <summary>
-        /// The getter casts the binding source's DataSource. The setter adds the value to the
-        /// binding source's list.
+        /// The getter casts the binding source's DataSource. The setter assigns the value as the
+        /// binding source's DataSource.
         /// </summary>
         public ReportSettings ReportSettings
         {
             get { return (ReportSettings)this.bsSettings.DataSource; }
-            set { this.bsSettings.Add(value); }
+            set { this.bsSettings.DataSource = value; }
         }
     }
 }

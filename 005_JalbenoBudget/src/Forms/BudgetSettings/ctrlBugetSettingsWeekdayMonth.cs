@@ -59,10 +59,9 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
         {
             set
             {
-                // Add appends the object to the binding list. The text boxes show the current
-                // item, which stays the first one added. The form sets this only once per control
-                // instance.
-                this.bsWeekdayMonth.Add(value);
+                // The object becomes the binding source's DataSource, so the text boxes show and
+                // edit the object set last.
+                this.bsWeekdayMonth.DataSource = value;
             }
             get
             {
