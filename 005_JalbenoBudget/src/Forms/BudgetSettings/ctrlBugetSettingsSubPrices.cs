@@ -25,9 +25,9 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
             this.ctrlDataClassGrid.ExtendLastColumn = false;
 
             this.ctrlDataClassGrid.Columns.Add(new GridColumn("Bez", Resources.ctrlBugetSettingsSubPrices_ColumnName_Caption, typeof(string), 80) { AllowEditing = false });
-            // The average price is typed as string but shown with the N2 format. Places is an
+            // The average price is typed as double and shown with the N2 format. Places is an
             // integer column.
-            this.ctrlDataClassGrid.Columns.Add(new GridColumn("AvaragePrice", Resources.ctrlBugetSettingsSubPrices_ColumnAveragePriceColumn_Caption, typeof(string), 70) { Format = "N2" });
+            this.ctrlDataClassGrid.Columns.Add(new GridColumn("AvaragePrice", Resources.ctrlBugetSettingsSubPrices_ColumnAveragePriceColumn_Caption, typeof(double), 70) { Format = "N2" });
             this.ctrlDataClassGrid.Columns.Add(new GridColumn("Places", Resources.ctrlBugetSettingsSubPrices_ColumnSeats_Caption, typeof(int), 80));
         }
         #region ICtrlBugetSettings Members
