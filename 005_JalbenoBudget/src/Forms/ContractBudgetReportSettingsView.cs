@@ -159,6 +159,10 @@ namespace Jalbeno.Budget.Forms
             {
                 caption = caption.AddLine(m_persContractTypeTree.ActiveNoteCaptions);
             }
+            if (m_contractStateTree.State != null)
+            {
+                caption = caption.AddLine(m_contractStateTree.ActiveNoteCaptions);
+            }
             return caption;
         }
 
