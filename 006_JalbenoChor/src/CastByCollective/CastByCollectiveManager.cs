@@ -141,6 +141,7 @@ namespace Jalbeno.Chor.CastByCollective {
                 foreach (var sceneModel in activityEntry.Where(n => dictCollectivsWorkAreas.ContainsKey(n.Person))) {
                     activityModel.NeededWorkAreas.AddRange(dictCollectivsWorkAreas[sceneModel.Person]);
                 }
+                activityModel.NeededWorkAreas = activityModel.NeededWorkAreas.Distinct().ToList();
                 // Activities where no group member with work areas is cast are skipped entirely,
                 // so their existing cast is never matched and stays in the delete set.
                 if (activityModel.NeededWorkAreas.Count > 0) {
@@ -299,9 +300,11 @@ namespace Jalbeno.Chor.CastByCollective {
         private void SaveChanges(List<ts_DataBesetzungData> saveList) {
             int count = saveList.Count;
             int i = 0;
-            // Logging of updates is switched off for the bulk save and is not switched back on
-            // here.
+            // Logging of updates is switched off for the bulk save and restored to its previous
+            // value afterwards.
+            var previousUpdateLog = ts_evt.UpdateLog;
             ts_evt.UpdateLog = false;
+            try {
             foreach (var singleBesetzung in saveList) {
                 i++;
                 // count is never 0 here because Cast returns early on an empty list. Example: with
@@ -318,6 +321,10 @@ namespace Jalbeno.Chor.CastByCollective {
                 else {
                     singleBesetzung.Delete();
                 }
+            }
+            }
+            finally {
+                ts_evt.UpdateLog = previousUpdateLog;
             }
         }
 
