@@ -210,7 +210,7 @@ namespace Jalbeno.Chor
                 // qualification always counts as a plain "X".
                 if (castCol.Any())
                 {
-                    if (castCol[0].BesetzungStd.RolleLtgD.Qualification != null)
+                    if (castCol[0].BesetzungStd != null && castCol[0].BesetzungStd.RolleLtgD.Qualification != null)
                     {
                         if (contract.Arbeitsbereich.QualificationCategoryId != castCol[0].BesetzungStd.RolleLtgD.Qualification.QualificationCategoryId)
                         {

@@ -560,13 +560,13 @@ namespace Jalbeno.Chor
 
             // Shows the role's qualification name only when it belongs to a different category
             // than the contract's work area.
-            if (f.BesetzungStd.RolleLtgD.Qualification != null &&
+            if (f.BesetzungStd != null && f.BesetzungStd.RolleLtgD.Qualification != null &&
                 contract.Arbeitsbereich.QualificationCategoryId != f.BesetzungStd.RolleLtgD.Qualification.QualificationCategoryId)
             {
                 gridCellSettings.Text.Add(new FormattedText { Text = "(" + f.BesetzungStd.RolleLtgD.Qualification.Name + ")" });
             }
 
-            if (collectivDispositionSettings.DisplayRoleNotes && !String.IsNullOrEmpty(f.BesetzungStd.Note))
+            if (collectivDispositionSettings.DisplayRoleNotes && f.BesetzungStd != null && !String.IsNullOrEmpty(f.BesetzungStd.Note))
             {
                 gridCellSettings.Text.Add(new FormattedText { Text = "(" + f.BesetzungStd.Note + ")" });
             }
