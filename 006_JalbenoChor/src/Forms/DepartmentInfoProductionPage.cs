@@ -52,7 +52,15 @@ namespace Jalbeno.Chor.Forms
         public Control ProductionControl
         {
             // Created on first access; from then on the setters forward to this control.
-            get { return m_control ?? (m_control = Dependency.Resolve<DepartmentInformation>(null)); }
+            get
+            {
+                if (m_control == null)
+                {
+                    m_control = Dependency.Resolve<DepartmentInformation>(null);
+                    m_control.CurrentProduction = m_production;
+                }
+                return m_control;
+            }
         }
 
         public IProductionForm ProductionForm { set { } }
