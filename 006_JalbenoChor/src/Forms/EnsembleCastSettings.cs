@@ -213,6 +213,7 @@ namespace Jalbeno.Chor.Forms
                 // Used as an index into casts, so the button order must match the list order
                 // joined above.
                 var result = cTaskDialog.CommandButtonResult;
+                if (result < 0 || result >= casts.Count) return;
                 service.OpenCastDetailsDialog(casts[result], department);
             }
         }
