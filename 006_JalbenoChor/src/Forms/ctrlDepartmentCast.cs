@@ -96,6 +96,7 @@ namespace Jalbeno.Chor.Forms
                 if (CurrentProduction.Seasons.Any()) {
                     SelectSeason(tsmiSeason.DropDown.Items[0]);
                 } else {
+                    tsmiSeason.Tag = null;
                     tsmiSeason.Text = Jalbeno.Chor.Properties.Resources.ctrlDepartmentCast_NoSeasonText;
                     Enabled = false;
                 }                
