@@ -98,6 +98,7 @@ namespace Jalbeno.Chor.Forms
         private void LoadData(ts_DataBesetzungStd role)
         {
             dcgQualifications.DataSource = m_role.Qualifications;
+            SetEditMode();
         }
 
         public string Caption { get { return Resources.ctrlRoleQualification_CaptionQualifikationen; } }
@@ -134,7 +135,7 @@ namespace Jalbeno.Chor.Forms
             {
                 // When the selection is not a role qualification, the previous delete question
                 // stays in place.
-                dcgQualifications.DeleteQuestion = string.Format(Resources.ctrlRoleQualification_DeleteQuestion, roleQ.Qualification.Name);
+                dcgQualifications.DeleteQuestion = string.Format(Resources.ctrlRoleQualification_DeleteQuestion, roleQ.Qualification != null ? roleQ.Qualification.Name : null);
             }
         }
 
