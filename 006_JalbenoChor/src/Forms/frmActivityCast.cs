@@ -539,7 +539,9 @@ namespace Jalbeno.Chor.Forms
 
         private void AddReplacement_Click(object sender, EventArgs e)
         {
-            var oldCast = (IList<ts_DataBesetzungData>)((ToolStripItem)sender).Tag;
+            var oldCast = ((ToolStripItem)sender).Tag as IList<ts_DataBesetzungData>;
+            if (oldCast == null)
+                return;
             var contract = this.fg.Rows[this.fg.Row].UserData as ts_DataPersContractPerso;
 
             AddReplacement(oldCast, contract);
