@@ -338,17 +338,17 @@ namespace Jalbeno.Chor.Forms
 
                 m_viewSetting.Cast(cr, fg, m_manager, 0, null, false);
                 // FirstOrDefault gives null when the copied cell had no cast entries, and the loop
-                // below reads from it.
-                ts_DataBesetzungData sourceCast = data.Cast.FirstOrDefault();
+                // below is then skipped.
+                ts_DataBesetzungData sourceCast = data.Cast == null ? null : data.Cast.FirstOrDefault();
                 IList<ts_DataBesetzungData> newCast = m_manager.CastPerAuffManager.GetCast(activity, contract.Vertrag.Person);
-                if (newCast != null)
+                if (newCast != null && sourceCast != null)
                 {
                     foreach (ts_DataBesetzungData c in newCast)
                     {
                         c.Note = sourceCast.Note;
                         c.CastBackColor = sourceCast.CastBackColor;
 
-                        if (data.Person == sourceCast.Person)
+                        if (data.Person == contract.Vertrag.Person)
                         {
                             c.IsCanceled = sourceCast.IsCanceled;
                             c.IsCover = sourceCast.IsCover;
