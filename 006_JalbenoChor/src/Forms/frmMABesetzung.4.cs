@@ -455,7 +455,8 @@ namespace Jalbeno.Chor.Forms
 			}
 			// Only the first cast of the person gets the colour. If the person has no cast,
 			// nothing happens.
-			var cast = m_manager.CastPerAuffManager.GetCast(activity, firstContract.Vertrag.Person).FirstOrDefault();
+			var castList = m_manager.CastPerAuffManager.GetCast(activity, firstContract.Vertrag.Person);
+			var cast = castList == null ? null : castList.FirstOrDefault();
 			if (cast != null)
 			{
 				var selectedColor = cast.CastBackColor;
