@@ -159,9 +159,9 @@ namespace Jalbeno.Chor.Forms
 				foreach (ts_DataBesetzungData c in list.Where(c => productionAssignments.Count == 0 || productionAssignments.Contains(c.BesetzungStd.Stueck)))
 				{
 					c.Contract = vertrag.Vertrag;
-					// A cast that fails to save is skipped silently, so the loop still reaches the
-					// remaining casts and columns.
-					try { c.Save(); } catch(Exception) { }
+					// A cast that fails to save is reported to the user, and the loop still reaches
+					// the remaining casts and columns.
+					try { c.Save(); } catch(Exception ex) { m_messageService.ShowError(ex.Message); }
 				}
 			}
 		}
