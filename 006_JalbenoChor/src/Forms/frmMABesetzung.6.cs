@@ -160,8 +160,15 @@ namespace Jalbeno.Chor.Forms
                             y = 2;
                         }
                         RectangleF r = new RectangleF(e.Bounds.X + x, e.Bounds.Y + y, Math.Min(sizes[i].Width, e.Bounds.Width - x), Math.Min(sizes[i].Height, e.Bounds.Height - y));
-                        e.Graphics.DrawString(settings.Text[i].Text, fonts[i], new SolidBrush(e.Style.ForeColor), r, StringFormat.GenericDefault);
+                        using (var brush = new SolidBrush(e.Style.ForeColor))
+                        {
+                            e.Graphics.DrawString(settings.Text[i].Text, fonts[i], brush, r, StringFormat.GenericDefault);
+                        }
                         x += sizes[i].Width;
+                        if (!ReferenceEquals(fonts[i], e.Style.Font))
+                        {
+                            fonts[i].Dispose();
+                        }
                     }
                 }
             }
