@@ -260,8 +260,8 @@ namespace Jalbeno.Perso {
         /// Gibt die Anzahl Personen zurück
         /// </summary>
         public int NumPersonen {
-            // Counts the matrix rows; the rows are the roles passed first to the constructor.
-            get { return m_data.NumRows; }
+            // Counts the persons passed second to the constructor; they form the matrix columns.
+            get { return m_data.NumColumns; }
         }
 
 
