@@ -36,7 +36,7 @@ namespace Jalbeno.Chor
         /// </summary>
         public int NumPersonen
         {
-            get { return m_data.NumRows; }
+            get { return m_data.NumColumns; }
         }
 
         /// <summary>
