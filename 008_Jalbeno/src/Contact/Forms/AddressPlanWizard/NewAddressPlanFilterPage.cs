@@ -34,10 +34,9 @@ namespace Jalbeno.Contact.Forms.AddressPlanWizard {
             cboActiveInactive.ColumnNames = nameof(KeyValuePair<FilterActiveInactivePersons, String>.Value);
             cboActiveInactive.DisplayMember = nameof(KeyValuePair<FilterActiveInactivePersons, String>.Value);
             cboActiveInactive.ValueMember = nameof(KeyValuePair<FilterActiveInactivePersons, String>.Key);
-            // The active/inactive box binds SelectedItem, while contract and gender bind
-            // SelectedValue, so the plan property receives a whole list entry here rather than its
-            // Key.
-            cboActiveInactive.DataBindings.Add(nameof(cboActiveInactive.SelectedItem), bsData, nameof(ts_DataAddressPlan.ActiveInactivePersons));
+            // The active/inactive box binds SelectedValue like contract and gender, so the plan
+            // property receives the Key of the selected list entry.
+            cboActiveInactive.DataBindings.Add(nameof(cboActiveInactive.SelectedValue), bsData, nameof(ts_DataAddressPlan.ActiveInactivePersons));
 
             var contractTypes = ts_Tools.EnumToList<ts_DataAddressPlan.ContractType>();
             cboContract.DataSource = contractTypes;
