@@ -62,6 +62,7 @@ namespace Jalbeno.Contact.Forms.AddressPlanWizard
                 if (!allOk)
                 {
                     m_messageService.ShowError(message.Add(mess_ext, System.Environment.NewLine));
+                    e.Cancel = true;
                 }
             }
         }
