@@ -564,6 +564,8 @@ namespace Jalbeno.Contact.Forms
 
         private void ownerGroupTreeView_TreeViewAfterCheck(object sender, EventArgs e)
         {
+            if (Plan == null)
+                return;
             FillContractTypesTree();
         }
 
