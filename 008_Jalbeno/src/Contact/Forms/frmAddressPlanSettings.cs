@@ -524,6 +524,26 @@ namespace Jalbeno.Contact.Forms
                 act.FilterSex = PersonFilter.Sex.Both;
             }
 
+            if (rbActorsProduction.Checked && act.FilterProductionteam != ts_DataAddressPlan.CastSelection.DistProd)
+            {
+                act.FilterProductionteam = ts_DataAddressPlan.CastSelection.Production;
+            }
+
+            if (rbActorsAll.Checked)
+            {
+                act.FilterProductionteam = ts_DataAddressPlan.CastSelection.FreeCasting;
+            }
+
+            if (rbActorsSeason.Checked)
+            {
+                act.FilterProductionteam = ts_DataAddressPlan.CastSelection.Single;
+            }
+
+            if (rbContractlist.Checked)
+            {
+                act.FilterProductionteam = ts_DataAddressPlan.CastSelection.ContractType;
+            }
+
             act.FilterWithBirthday = chkWithBirthday.Checked;
         }
 
@@ -675,6 +695,10 @@ namespace Jalbeno.Contact.Forms
             if (Plan.FilterProductionteam == ts_DataAddressPlan.CastSelection.ContractType)
             {
                 m_converter = new ContractConverter((ts_DataPersContract)null);
+            }
+            else if (Plan.FilterProductionteam == ts_DataAddressPlan.CastSelection.Production)
+            {
+                m_converter = new RolePersonConverter((IList<RolePersonConverterData>)null);
             }
             else
             {
