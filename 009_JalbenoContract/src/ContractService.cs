@@ -1242,9 +1242,12 @@ namespace Jalbeno.Contract
             
             contract.VertragsStatus = nextValidationStatus.PersContractStatus;
             string message;
-            // The save result and message are discarded, so true means the status was changed in
-            // memory, not that it was stored.
-            Save(contract, out message);
+            // A failed save is reported to the user and false is returned.
+            if (!Save(contract, out message))
+            {
+                m_messageService.ShowError(message);
+                return false;
+            }
             return true;
         }
 
