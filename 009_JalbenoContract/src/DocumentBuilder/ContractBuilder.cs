@@ -615,18 +615,18 @@ namespace Jalbeno.Contract.DocumentBuilder
 
 					var season = GetSeason(fee);
 
-					// The season is formatted through its own string form. GetSeason is not
-					// checked for null before season.Period is used below.
+					// The season is formatted through its own string form. Without a single
+					// season no special fees are listed below.
 					m_builder.Write(string.Format("€\t{0:#,##0.00} (i. W.: {1} EURO)\t(Spielzeit {2})", fee.VstHonorar, NumberToString.ConvertCurrency(fee.VstHonorar), season));
 					if (fee.CoverFee != 0)
 						m_builder.Write(string.Format("\v€\t{0:#,##0.00} (i. W.: {1} EURO)\t(Spielzeit {2} - Cover)", fee.CoverFee, NumberToString.ConvertCurrency(fee.CoverFee), season));
 					var roles = m_confirmation.Contract.ContractRolle.Where(r => !r.IsPeriodFee &&
-					    ((r.VstHonorar > 0 && r.VstHonorar != fee.VstHonorar) || (r.CoverFee > 0 && r.CoverFee != fee.CoverFee)) && season.Period.ContainsDate(r.Von));
+					    ((r.VstHonorar > 0 && r.VstHonorar != fee.VstHonorar) || (r.CoverFee > 0 && r.CoverFee != fee.CoverFee)) && season != null && season.Period.ContainsDate(r.Von));
 					foreach (ts_DataPersContractRolle role in roles)
 					{
-						if (role.VstHonorar != fee.VstHonorar)
+						if (role.VstHonorar > 0 && role.VstHonorar != fee.VstHonorar)
 							m_builder.Write(string.Format("\v€\t{0:#,##0.00} (i. W.: {1} EURO)\t(Sondergage {2} - {3})", role.VstHonorar, NumberToString.ConvertCurrency(role.VstHonorar), role.Role.Stueck.Originaltitel, role.Rolle));
-						if (role.CoverFee != fee.CoverFee)
+						if (role.CoverFee > 0 && role.CoverFee != fee.CoverFee)
 							m_builder.Write(string.Format("\v€\t{0:#,##0.00} (i. W.: {1} EURO)\t(Sondergage {2} - {3} - Cover)", role.CoverFee, NumberToString.ConvertCurrency(role.CoverFee), role.Role.Stueck.Originaltitel, role.Rolle));
 					}
 
@@ -679,7 +679,7 @@ namespace Jalbeno.Contract.DocumentBuilder
 					// The amount in words goes on a second line after "\v".
 					m_builder.WriteFormat("€\t{0:#,##0.00} {1}\t(Spielzeit {2})\v(i. W.: {3} EURO)", fee.ProbenHonorar, fee.ProbenAbrechnung.ConvertToString(), season, NumberToString.ConvertCurrency(fee.ProbenHonorar));
 					var roles = m_confirmation.Contract.ContractRolle.Where(r => !r.IsPeriodFee &&
-						 (r.ProbenHonorar > 0 && r.ProbenHonorar != fee.ProbenHonorar) && season.Period.ContainsDate(r.Von));
+						 (r.ProbenHonorar > 0 && r.ProbenHonorar != fee.ProbenHonorar) && season != null && season.Period.ContainsDate(r.Von));
 					foreach (ts_DataPersContractRolle role in roles)
 					{
 						if (role.ProbenHonorar != fee.ProbenHonorar)
