@@ -255,8 +255,14 @@ namespace Jalbeno.Contract.DocumentBuilder
             // not sorted or de-duplicated here.
             IEnumerable<IGrouping<ts_DataPersContractRolle, ts_DataPersContractDateConfirmation>> data = m_confirmation.ContractDateConfirmations.Where(c => c.ContractDate.Start.HasValue && c.ContractDate.IsCastDate && c.ContractDate.IsRehearsal).GroupBy(c => c.ContractDate.ContractRole);
 
+            bool isFirst = true;
             foreach (IGrouping<ts_DataPersContractRolle, ts_DataPersContractDateConfirmation> g in data)
             {
+                if (!isFirst)
+                {
+                    m_builder.InsertBreak(Aspose.Words.BreakType.LineBreak);
+                }
+                isFirst = false;
                 m_builder.Write(g.Key.Role.Stueck.Originaltitel.ToUpper());
                 m_builder.Write(" - ");
                 m_builder.Write(g.Key.Rolle);
