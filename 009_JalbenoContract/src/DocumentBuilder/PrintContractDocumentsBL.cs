@@ -32,7 +32,7 @@ namespace Jalbeno.Contract.DocumentBuilder
       return CreateDocument(confirmation, template);
     }
 
-    [NotNull]
+    [CanBeNull]
     private static Document CreateDocument([NotNull] ts_DataPersContractConfirmation confirmation, [NotNull] ts_DataTemplate template)
     {
       Requires.NotNull(confirmation, "confirmation");
@@ -71,6 +71,11 @@ namespace Jalbeno.Contract.DocumentBuilder
         }
 
         Document doc = CreateDocument(confirmation, template);
+
+        if (doc == null)
+        {
+          return;
+        }
 
         var documentOutputService = Dependency.Resolve<IDocumentOutputService>();
         documentOutputService.SaveDocument(ts_FileTools.FileFormat.PDF, template.ReportType.ConvertToString(), name => doc.Save(name));
