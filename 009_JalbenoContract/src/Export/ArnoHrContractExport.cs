@@ -110,8 +110,8 @@ namespace Jalbeno.Contract.Export
 				line.CostCenterNumber, // servicecentername/servicecenter
 				line.Function, //arrangement function
 				line.TemplateId, // contracttemplateid
-				line.Start.ToString("dd/MM/yyyy"), // start
-				line.End.ToString("dd/MM/yyyy"), // end
+				line.Start.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), // start
+				line.End.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), // end
 				line.Scale, // scale
 				line.HourlyFee, // hourlyfee
 				line.MonthlyFee, // monthlyfee
