@@ -33,9 +33,9 @@ namespace Jalbeno.Contract.Export.ExportFields
                 format = "N2";
             }
 
-            // Uses the current culture, not the passed culture, so N2 gives e.g. 1234.5 as
+            // Uses the passed culture, so N2 gives e.g. 1234.5 as
             // "1,234.50" or "1.234,50".
-            return ContractCosts.CalculateContract(data.ContractData, season.Period).ToString(format);
+            return ContractCosts.CalculateContract(data.ContractData, season.Period).ToString(format, culture);
         }
 
         public override string ExportFieldId
