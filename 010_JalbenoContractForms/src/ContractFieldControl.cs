@@ -142,9 +142,12 @@ namespace Jalbeno.Contract.Forms {
 
         private void BuildLayout( ts_DataPersContractType contractType ) {
             m_editorDictionary.Clear();
-            // Drops the previous LayoutControl together with its editors. The old controls are
-            // removed but not disposed.
+            // Drops the previous LayoutControl together with its editors. The old layout control
+            // is removed and disposed, which disposes its editors too.
+            LayoutControl oldLayout = lc;
             Controls.Clear();
+            if( oldLayout != null )
+                oldLayout.Dispose();
 
             lc = new LayoutControl();
             lc.OptionsView.UseSkinIndents = false;
