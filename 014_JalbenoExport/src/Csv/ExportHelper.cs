@@ -48,7 +48,7 @@ namespace Jalbeno.Export.Csv
             return string.Empty;
           }
 
-          return date.ToString("yyyy-MM-dd");
+          return date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Jalbeno.Export.Csv
             return string.Empty;
           }
 
-          return date.ToString("HH:mm");
+          return date.ToString("HH:mm", CultureInfo.InvariantCulture);
         }
 
         public static string ConvertBoolToString(this bool value)
