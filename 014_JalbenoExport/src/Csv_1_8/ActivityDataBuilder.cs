@@ -38,7 +38,7 @@ namespace Jalbeno.Export.Csv_1_8
 				Tuple.Create<string, Func<ts_DataAuff, object>>("LastModifiedOn", data => ExportHelper.GetInvariantLongDate(data.LastModified)),
 				Tuple.Create<string, Func<ts_DataAuff, object>>("LastModifiedBy", data => ExportHelper.GetUserName(data.UserModified)),
 				Tuple.Create<string, Func<ts_DataAuff, object>>("ChangeNote", data => data.AuffDetails == null? string.Empty: ExportHelper.ConvertLineBreaks(data.AuffDetails.PublicChangeNote)),
-				Tuple.Create<string, Func<ts_DataAuff, object>>("Note", data => data.BemerkungOnly),
+				Tuple.Create<string, Func<ts_DataAuff, object>>("Note", data => ExportHelper.ConvertLineBreaks(data.BemerkungOnly)),
 				Tuple.Create<string, Func<ts_DataAuff, object>>("CostUnitId", data => data.CostUnit != null ? data.CostUnit.CostUnitId.ToString() : string.Empty)
 				};
 			}

@@ -65,7 +65,7 @@ namespace Jalbeno.Export.Csv_1_9
 						Tuple.Create<string, Func<ts_DataAuff, object>>("LastModifiedOn", (data => data.LastModified.GetInvariantLongDate())),
 						Tuple.Create<string, Func<ts_DataAuff, object>>("LastModifiedBy", (data => data.UserModified.GetUserName())),
 						Tuple.Create<string, Func<ts_DataAuff, object>>("ChangeNote", (data => data.AuffDetails == null ? string.Empty : data.AuffDetails.PublicChangeNote.ConvertLineBreaks())),
-						Tuple.Create<string, Func<ts_DataAuff, object>>("Note", (data => data.BemerkungOnly)),
+						Tuple.Create<string, Func<ts_DataAuff, object>>("Note", (data => data.BemerkungOnly.ConvertLineBreaks())),
 						Tuple.Create<string, Func<ts_DataAuff, object>>("CostUnitId", (data => data.CostUnit == null ? string.Empty : data.CostUnit.CostUnitId.ToString())),
 					};
 		}
