@@ -19,8 +19,8 @@ namespace Jalbeno.Export.Csv_1_9
         public const string IdentityColumnName = "SeatingPlanPriceCategoryId";
 
         /// <summary>
-        /// Only the identity, the SeatingPlanId and the audit columns are written. The rows and the
-        /// metadata list the same four columns in the same order.
+        /// Only the identity, the SeatingPlanId, the PriceCategoryId and the audit columns are written. The rows and the
+        /// metadata list the same five columns in the same order.
         /// </summary>
         protected override Tuple<string, Func<ts_DataSeatingPlan_PriceCategory, object>>[] InitializeFunctions()
         {
@@ -28,6 +28,7 @@ namespace Jalbeno.Export.Csv_1_9
             {
                     new Tuple<string, Func<ts_DataSeatingPlan_PriceCategory, object>>(IdentityColumnName, data => data.SeatingPlanPriceCategoryId),
                     new Tuple<string, Func<ts_DataSeatingPlan_PriceCategory, object>>("SeatingPlanId", data=> data.SeatingPlanId),
+                    new Tuple<string, Func<ts_DataSeatingPlan_PriceCategory, object>>("PriceCategoryId", data=> data.PriceCategoryId),
                     new Tuple<string, Func<ts_DataSeatingPlan_PriceCategory, object>>("LastModifiedOn", production => ExportHelper.GetInvariantLongDate(production.LastModified)),
                     new Tuple<string, Func<ts_DataSeatingPlan_PriceCategory, object>>("LastModifiedBy", production => ExportHelper.GetUserName(production.UserModified))
             };
@@ -39,8 +40,8 @@ namespace Jalbeno.Export.Csv_1_9
         /// </summary>
         public CsvFile GetMetaData(params CultureInfo[] cultures)
         {
-            // DisplayFormat refers to SeatingPlanId and PriceCategoryId in brackets, yet only
-            // SeatingPlanId is a column of this file.
+            // DisplayFormat refers to SeatingPlanId and PriceCategoryId in brackets, both
+            // columns of this file.
             var result = new CsvFile
             {
                 Name = FileName,
@@ -61,6 +62,12 @@ namespace Jalbeno.Export.Csv_1_9
                                                            DataType = CsvDataType.Int,
                                                            LocalizedNames = ExportHelper.CreateLocalizedNamesForProperty<ts_DataSeatingPlan_PriceCategory>(a=> a.SeatingPlanId, cultures),
                                                            Relations = new[] { new CsvRelation { CsvFile = "seatingplans.csv", Column = "SeatingPlanId" } }
+                                                       },
+                                                   new CsvColumn
+                                                       {
+                                                           Name = "PriceCategoryId",
+                                                           DataType = CsvDataType.Int,
+                                                           LocalizedNames = ExportHelper.CreateLocalizedNamesForProperty<ts_DataSeatingPlan_PriceCategory>(a=> a.PriceCategoryId, cultures)
                                                        },
                                                    ExportHelper.CreateLastModifiedOnCsvColumn(cultures),
                                                    ExportHelper.CreateLastModifiedByCsvColumn(cultures)

@@ -24,6 +24,6 @@ namespace Jalbeno.DataClasses.Dispo.Ticketing
 
         public int SeatingPlanId { get; private set; }
 
-        internal int PriceCategoryId { get; private set; }
+        public int PriceCategoryId { get; private set; }
     }
 }
