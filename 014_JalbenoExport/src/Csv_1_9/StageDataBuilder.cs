@@ -105,7 +105,7 @@ namespace Jalbeno.Export.Csv_1_9 {
                     LocalizedNames = ExportHelper.CreateLocalizedNamesForProperty<ts_DataBuehne>(a => a.Plaeze, cultures),
                 }, 
                 new CsvColumn {
-                    Name = "AdressName",
+                    Name = "AddressName",
                     DataType = CsvDataType.String,
                     LocalizedNames = ExportHelper.CreateLocalizedNamesForProperty<ts_DataPersonal>(a => a.Fullname, cultures),
                 }, 
