@@ -91,10 +91,9 @@ namespace Jalbeno.Export
             txtMailReceiver.DataBindings.Add("Text", bsModel, "EmailReceiver");
 
             cboMailAccount.DataBindings.Add("Enabled", chkSendMailEnabled, "Checked");
-            // OnValidation defers writing the chosen account to the model until the editor
-            // validates, so a selection only reaches SenderAccount once focus leaves or EndEdit
-            // runs.
-            cboMailAccount.DataBindings.Add("EditValue", bsModel, "SenderAccount", true, DataSourceUpdateMode.OnValidation);
+            // OnPropertyChanged writes the chosen account to the model as soon as the editor
+            // value changes, so a selection reaches SenderAccount without focus leaving.
+            cboMailAccount.DataBindings.Add("EditValue", bsModel, "SenderAccount", true, DataSourceUpdateMode.OnPropertyChanged);
 
             // write to event log
 
@@ -146,12 +145,12 @@ namespace Jalbeno.Export
 
         private void DeleteMailAccount()
         {
-            // Deletes whichever account is currently assigned to the model. A choice still pending
-            // validation in the lookup is not yet SenderAccount.
+            // Deletes whichever account is currently assigned to the model. A choice in the lookup
+            // is written to SenderAccount as soon as it changes.
             var account = m_model.SenderAccount;
             if (account == null) return;
 
-            m_sendMailAccounts.Remove(account);
+            bsSendMailAccounts.Remove(account);
             // Clearing the editor shows the null text; the model's SenderAccount is updated
             // through the binding.
             cboMailAccount.EditValue = null;
@@ -186,7 +185,7 @@ namespace Jalbeno.Export
             // A cancelled dialog discards the new account without adding it to the list.
             if (!ShowMailAccountDialog(account)) return;
 
-            m_sendMailAccounts.Add(account);
+            bsSendMailAccounts.Add(account);
             // Selects the new account, and through the binding it becomes the model's sender
             // account.
             cboMailAccount.EditValue = account;
