@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using Jalbeno.Framework;
+using Jalbeno.Core;
 using Jalbeno.Core.Configuration;
 using Jalbeno.Core.InversionOfControl;
 using Jalbeno.Core.Settings;
@@ -69,8 +70,9 @@ namespace Jalbeno.Export
                                                "HideObsoleteExportProviders",
                                                ignoreObsoleteExportClasses);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Dependency.Resolve<IMessageService>().ShowError(ex.Message, PageCaption);
             }
         }
 
