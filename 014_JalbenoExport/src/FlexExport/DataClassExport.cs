@@ -397,7 +397,7 @@ namespace Jalbeno.Export.FlexExport
 			if (!containsStatusFilter)
 			{
 				// Default status range 0 to 99, NULL allowed.
-				sqlFilter = sqlFilter.Add("(Status>=0 OR Status IS NULL) AND Status <100", " AND ");
+				sqlFilter = sqlFilter.Add("((Status>=0 AND Status <100) OR Status IS NULL)", " AND ");
 			}
    
 			return sqlFilter;
