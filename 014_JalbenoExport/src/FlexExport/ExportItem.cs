@@ -235,7 +235,7 @@ namespace Jalbeno.Export.FlexExport
                         object value_object = propertyInfo.GetValue(baseDates[i], null);
                         object[] value_array;
                         if (value_object is Array)
-                            value_array = (object[])value_object;    //value_array wird besetzt mit Wert (value wird nach object[] gecasted)
+                            value_array = new ArrayList((Array)value_object).ToArray();    //value_array wird besetzt mit Wert (value wird nach object[] kopiert)
                         else
                             value_array = new[] { value_object };
 
