@@ -360,6 +360,7 @@ namespace Jalbeno.Export.Forms
                     if (m_export != null)
                     {
                         tvVerfAttribute.Nodes.Clear();
+                        tvSelAttribute.Nodes.Clear();
                     }
                     m_export = value;
                     if (m_export != null)
