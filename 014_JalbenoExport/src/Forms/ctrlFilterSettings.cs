@@ -69,6 +69,8 @@ namespace Jalbeno.Export.Forms
             // Filter is null when the export has no stored filter yet. The container is then
             // created lazily in OnBeforeSaving.
             m_filterContainer = m_export.Filter;
+            m_stageFilter = null;
+            m_stateFilter = null;
             if (m_filterContainer != null)
             {
                 m_stageFilter = m_filterContainer.getVerteilerFeld(StageFilterFieldName);
@@ -83,7 +85,7 @@ namespace Jalbeno.Export.Forms
         {
             var activeStates = new List<ts_AuffStatus>();
 
-            if (m_stageFilter == null || m_stateFilter.IsNew)
+            if (m_stateFilter == null || m_stateFilter.IsNew)
             {
                 chkUseStateFilter.Checked = false;
             }
@@ -171,6 +173,9 @@ namespace Jalbeno.Export.Forms
                 {
                     m_filterContainer.Delete();
                     m_export.Filter = null;
+                    m_filterContainer = null;
+                    m_stageFilter = null;
+                    m_stateFilter = null;
                 }
 
                 return;
