@@ -255,9 +255,10 @@ namespace Jalbeno.Export.Forms
                 m_provider = upgradeTarget;
 
                 // Tabs are rebuilt because the new provider may declare a different page set.
-                // m_pages is not cleared here, so pages from the old provider are still called in
+                // m_pages is cleared as well, so only pages from the new provider are called in
                 // OnBeforeSaving.
                 tcExportSettings.TabPages.Clear();
+                m_pages.Clear();
                 SetupFormCaption();
                 SetupPages();
                 InitializeCurrentPage();
