@@ -617,7 +617,7 @@ namespace Jalbeno.Export.XmlProductionRoot
                 case 2:
                     return soliData.IsPerson3Locked;
                 case 3:
-                    return soliData.IsPerson3Locked;
+                    return soliData.IsPerson4Locked;
             }
 
             return true;

@@ -801,7 +801,7 @@ namespace Jalbeno.Export.XmlProductionRoot
                 case 2:
                     return soliData.IsPerson3Locked;
                 case 3:
-                    return soliData.IsPerson3Locked;
+                    return soliData.IsPerson4Locked;
                 default:
                     return true;
             }
