@@ -393,7 +393,7 @@ namespace Jalbeno.Export.XmlProductionRoot
                 // Cast is indexed by activity number and then narrowed to roles of this
                 // production; roles of child productions are written under ProductionParts
                 // instead.
-                casts = m_casts[activity.AuffNr];
+                casts = m_casts[activity.AuffNr].Where(n => n.BesetzungStd != null);
             }
 
             WriteCastList(writer, 
