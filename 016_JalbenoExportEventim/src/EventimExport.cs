@@ -262,7 +262,7 @@ namespace Jalbeno.Export.Eventim
                     // WriteCast drops entries without role or person, yet the Infos line is still
                     // added for them.
                     WriteCast(writer, castitem);
-                    infos.AppendLine($"{castitem.Rolle}: {castitem.Person.ToString("R")}");
+                    infos.AppendLine($"{castitem.Rolle}: {castitem.Person?.ToString("R")}");
                 }
                 writer.WriteEndElement();
                 // Written only when text or cast produced at least one line.
