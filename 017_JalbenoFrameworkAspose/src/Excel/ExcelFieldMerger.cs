@@ -287,6 +287,8 @@ namespace Jalbeno.Framework.Aspose.Excel
                     continue;
 
                 string fieldWithParams = marker.Substring(3);
+                if (fieldWithParams.Length < sheetName.Length)
+                    continue;
                 string fieldname;
                 string fieldParameters;
                 GetFieldNameAndParameter(sheetName, fieldWithParams, out fieldname, out fieldParameters);
