@@ -21,6 +21,7 @@ namespace Aspose.Cells
             get { return m_sheet.PageSetup; }
         }
 
+        public double TopMargin { get { return Xl.Margins.Top * 2.54; } set { Xl.Margins.Top = value / 2.54; } }
         public double BottomMargin { get { return Xl.Margins.Bottom * 2.54; } set { Xl.Margins.Bottom = value / 2.54; } }
         public double LeftMargin { get { return Xl.Margins.Left * 2.54; } set { Xl.Margins.Left = value / 2.54; } }
         public double RightMargin { get { return Xl.Margins.Right * 2.54; } set { Xl.Margins.Right = value / 2.54; } }

@@ -101,6 +101,7 @@ namespace Jalbeno.Framework.Aspose.Excel.TsDocumentRenderer
             foreach (Worksheet wsheet in m_wBook.Worksheets)
             {
                 // Margins are divided by 10, so a stored value of 25 becomes 2.5.
+                wsheet.PageSetup.TopMargin = doc.PageMargins.Top/10d;
                 wsheet.PageSetup.BottomMargin = doc.PageMargins.Bottom/10d;
                 wsheet.PageSetup.LeftMargin = doc.PageMargins.Left/10d;
                 wsheet.PageSetup.RightMargin = doc.PageMargins.Right / 10d;
@@ -210,9 +211,9 @@ namespace Jalbeno.Framework.Aspose.Excel.TsDocumentRenderer
                 case VAlign.Center:
                     return TextAlignmentType.Center;
                 case VAlign.Top:
-                    return TextAlignmentType.Bottom;
+                    return TextAlignmentType.Top;
                 default:
-                    return (TextAlignmentType.Top);
+                    return (TextAlignmentType.Bottom);
             }
         }
 
