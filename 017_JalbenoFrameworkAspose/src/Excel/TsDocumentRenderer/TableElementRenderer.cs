@@ -75,10 +75,8 @@ namespace Jalbeno.Framework.Aspose.Excel.TsDocumentRenderer
                 // dh die Zeile wird mindestens diese Höhe haben wird aber so hoch wie nötig wachsen, wenn mehr Inhalt da ist
                 if (row.MinRowHeight > 0)
                 {
+                    // The row is fitted after its cells are filled, in the loop further down.
                     workSheet.Cells.SetRowHeightInch(row.Index + startLine, Jalbeno.Framework.Tools.ts_Convert.MillimetersToInch(row.MinRowHeight));
-                    // Fitting after setting the minimum lets the row grow past it when content is
-                    // taller.
-                    workSheet.AutoFitRow(row.Index + startLine);
                 }
                 foreach (CellElement cell in row.Cells)
                 {
@@ -189,6 +187,16 @@ namespace Jalbeno.Framework.Aspose.Excel.TsDocumentRenderer
                 if (row.RowHeight < 0)
                 {
                     workSheet.AutoFitRow(row.Index + startLine);
+                }
+                // Fitting lets the row grow past the minimum when content is taller; the
+                // minimum is restored when the fitted height is smaller.
+                if (row.MinRowHeight > 0)
+                {
+                    workSheet.AutoFitRow(row.Index + startLine);
+                    if (workSheet.Cells.GetRowHeightInch(row.Index + startLine) < Jalbeno.Framework.Tools.ts_Convert.MillimetersToInch(row.MinRowHeight))
+                    {
+                        workSheet.Cells.SetRowHeightInch(row.Index + startLine, Jalbeno.Framework.Tools.ts_Convert.MillimetersToInch(row.MinRowHeight));
+                    }
                 }
             }
             // The active cell moves below the table, counting the temporary sum row, so the next
