@@ -306,17 +306,22 @@ namespace Jalbeno.Framework.Aspose.Word
             int Posizioneimportata = 0;
 
             Builder = new DocumentBuilder(Target);
-            // Section content is appended to the builder's current section, so all imported
-            // paragraphs land there.
+            // Section content is inserted after the target paragraph in the builder's current
+            // section, so all imported paragraphs land there.
             Builder.MoveTo(PosizioneTarget);
 
             Posizione1 = Builder.CurrentSection.Body.Paragraphs.Count;
 
+            Node InsertAfterNode = PosizioneTarget;
             foreach (Section SearchSection in Source.Sections)
             {
                 Node ImportedNode = Target.ImportNode(SearchSection, true, ModalitàStili);
 
-                Builder.CurrentSection.AppendContent((Section)ImportedNode);
+                foreach (Node ChildNode in ((Section)ImportedNode).Body.ChildNodes.ToArray())
+                {
+                    InsertAfterNode.ParentNode.InsertAfter(ChildNode, InsertAfterNode);
+                    InsertAfterNode = ChildNode;
+                }
             }
 
             Posizione2 = Builder.CurrentSection.Body.Paragraphs.Count;
