@@ -75,13 +75,13 @@ namespace Jalbeno.Framework.Aspose.Word
                     continue;
                 }
 
-                table.Rows.Add(newRow);
+                table.InsertAfter(newRow, sourceRow);
 
                 // When the records run out, the copy just appended is removed again so no unfilled
                 // template row is left.
                 if (!converter.MoveNext())
                 {
-                    table.Rows.RemoveAt(table.Rows.Count - 1);
+                    newRow.Remove();
                 }
             }
         }
@@ -204,9 +204,10 @@ namespace Jalbeno.Framework.Aspose.Word
                         {
                             Run run = new Run(fs.Document);
 
-                            // The name is taken up to the first space, so a field code with no
-                            // space after the name throws here.
-                            string weirdExeption = fieldName.Substring(0, fieldName.IndexOf(' '));
+                            // The name is taken up to the first space, or is the whole code when
+                            // no space follows the name.
+                            int spaceIndex = fieldName.IndexOf(' ');
+                            string weirdExeption = spaceIndex < 0 ? fieldName : fieldName.Substring(0, spaceIndex);
 
                             // Every node between the field start and its end is removed, and the
                             // font of each run is copied onto the new run, so the last run seen
