@@ -106,9 +106,9 @@ namespace Jalbeno.Framework.Aspose.Word
                         {
                             if (mRemoveParentContainer)
                             {
-                                // When start and end share a cell, only that row goes; when they
-                                // span cells, the whole table is removed.
-                                if (mStartCell.Equals(fieldEnd.GetAncestor(NodeType.Cell)))
+                                // When start and end share a row, only that row goes; when they
+                                // span rows, the whole table is removed.
+                                if (mStartCell.ParentRow.Equals(fieldEnd.GetAncestor(NodeType.Row)))
                                 {
                                     mStartCell.ParentRow.Remove();
                                 }
