@@ -35,7 +35,7 @@ namespace Jalbeno.Framework.Aspose.Word.TsDocumentRenderer
             db.MoveToDocumentEnd();
 
             // Font size 1 keeps the paragraph holding the break as low as possible.
-            db.ParagraphFormat.Style.Font.Size = 1;
+            db.Font.Size = 1;
 
             // OnlySectionBreak inserts a column break, not a section break.
             if (((PageBreakElement)element).OnlySectionBreak)
