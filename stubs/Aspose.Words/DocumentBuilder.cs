@@ -174,6 +174,11 @@ namespace Aspose.Words
             }
         }
 
+        public void Writeln()
+        {
+            InsertParagraph();
+        }
+
         public void Writeln(string text)
         {
             Write(text);

@@ -286,8 +286,13 @@ namespace Jalbeno.Framework.Aspose.Word.TsDocumentRenderer
                 // line breaks and tabs before splitting.
                 string[] lines = cell.Text.Replace(@"\n", Environment.NewLine).Replace(@"\t", ControlChar.Tab).Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
 
+                bool firstLine = true;
                 foreach (string line in lines)
                 {
+                    if (!firstLine)
+                        builder.Writeln();
+                    firstLine = false;
+
                     builder.ParagraphFormat.Shading.BackgroundPatternColor = cell.Format.BackColor;
 
                     if (line != String.Empty)
@@ -299,7 +304,7 @@ namespace Jalbeno.Framework.Aspose.Word.TsDocumentRenderer
                     {
                         // An empty line still gets the cell font on the paragraph mark so the row
                         // height matches the font.
-                        RendererFactory.FontToAsposeWordFont(wordc.FirstParagraph.ParagraphBreakFont, cell.Format, table.Doc, false);
+                        RendererFactory.FontToAsposeWordFont(builder.CurrentParagraph.ParagraphBreakFont, cell.Format, table.Doc, false);
                     }
                 }
             }
@@ -326,7 +331,8 @@ namespace Jalbeno.Framework.Aspose.Word.TsDocumentRenderer
                 foreach (IElement ele in textElement.ChildElements)
                 {
                     tmpPara = TmpPara(renderFact, s, ele, tmpPara);
-                    tmpPara.ParagraphFormat.Alignment = WordTools.TSFormatAlignToParagraphAlign(textElement.Format.HorizontalAlignment);
+                    if (tmpPara != null)
+                        tmpPara.ParagraphFormat.Alignment = WordTools.TSFormatAlignToParagraphAlign(textElement.Format.HorizontalAlignment);
                 }
 
                 s.Width = Jalbeno.Framework.Tools.ts_Convert.MillimetersToPoint(textElement.Size.Width);
