@@ -741,7 +741,7 @@ namespace Jalbeno.Framework.Aspose.Word
             // "tablestart:" with no name is skipped. Grouping uses exact case, unlike
             // GetMergeRegionCount.
             Dictionary<string, int> result = document.MailMerge.GetFieldNames()
-                .Where(n => n.StartsWith("tablestart:") && n.Length > "tablestart:".Length)
+                .Where(n => n.StartsWith("tablestart:", StringComparison.OrdinalIgnoreCase) && n.Length > "tablestart:".Length)
                 .Select(n => n.Substring("tablestart:".Length)).GroupBy(n => n).ToDictionary(g => g.Key, g => g.Count());
 
             return result;
