@@ -38,12 +38,15 @@ namespace Jalbeno.Framework.Forms.Controls
             var colors = appointment.Colors;
             // Color.Empty means no background, and the rectangle is left untouched.
             if (colors.BackColor != Color.Empty)
-                graphics.FillRectangle(new SolidBrush(appointment.Colors.BackColor), rectangle);
+                using (var brush = new SolidBrush(appointment.Colors.BackColor))
+                    graphics.FillRectangle(brush, rectangle);
         }
 
         protected void DrawString(Graphics graphics, Rectangle rectangle, IAppointment appointment, bool hasDouble)
         {
-            graphics.DrawString(GetText(appointment, hasDouble), GetFont(appointment), new SolidBrush(appointment.Colors.ForeColor), rectangle, StringFormat);
+            using (var font = GetFont(appointment))
+            using (var brush = new SolidBrush(appointment.Colors.ForeColor))
+                graphics.DrawString(GetText(appointment, hasDouble), font, brush, rectangle, StringFormat);
         }
 
         protected string GetText(IAppointment appointment, bool hasDouble)
