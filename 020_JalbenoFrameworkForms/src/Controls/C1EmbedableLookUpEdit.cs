@@ -112,8 +112,8 @@ namespace Jalbeno.Framework.Forms.Controls
 
         public string C1EditorFormat(object value, string mask)
         {
-            // Throws when value is null.
-            return value.ToString();
+            // A null value is shown as an empty cell.
+            return value == null ? string.Empty : value.ToString();
         }
 
         public UITypeEditorEditStyle C1EditorGetStyle()
