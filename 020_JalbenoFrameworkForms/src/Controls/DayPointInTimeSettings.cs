@@ -88,7 +88,7 @@ namespace Jalbeno.Framework.Forms.Controls
 
         private TimeDirection Direction
         {
-            get { return (TimeDirection)cboDirection.EditValue; }
+            get { return cboDirection.EditValue == null ? default(TimeDirection) : (TimeDirection)cboDirection.EditValue; }
             set
             {
                 cboDirection.EditValue = value;
