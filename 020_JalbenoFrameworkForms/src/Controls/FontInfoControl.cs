@@ -180,9 +180,9 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Bold
         {
-            // The cast expects EditValue to hold a DefaultBoolean, as set through Value or picked
-            // from the list.
-            get { return (DefaultBoolean)cboBold.EditValue; }
+            // EditValue holds a DefaultBoolean, as set through Value or picked from the list; it is
+            // null, read as Undefined, until then.
+            get { return cboBold.EditValue == null ? default(DefaultBoolean) : (DefaultBoolean)cboBold.EditValue; }
             set { this.cboBold.EditValue = value; }
         }
         /// <summary>
@@ -190,7 +190,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Italic
         {
-            get { return (DefaultBoolean)cboItalic.EditValue; }
+            get { return cboItalic.EditValue == null ? default(DefaultBoolean) : (DefaultBoolean)cboItalic.EditValue; }
             set { this.cboItalic.EditValue = value; }
         }
         /// <summary>
@@ -198,7 +198,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Underline
         {
-            get { return (DefaultBoolean)cboUnderline.EditValue; }
+            get { return cboUnderline.EditValue == null ? default(DefaultBoolean) : (DefaultBoolean)cboUnderline.EditValue; }
             set { this.cboUnderline.EditValue = value; }
         }
         /// <summary>
@@ -206,7 +206,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Capitalized
         {
-            get { return (DefaultBoolean)cboCapitalize.EditValue; }
+            get { return cboCapitalize.EditValue == null ? default(DefaultBoolean) : (DefaultBoolean)cboCapitalize.EditValue; }
             set { this.cboCapitalize.EditValue = value; }
         }
 
