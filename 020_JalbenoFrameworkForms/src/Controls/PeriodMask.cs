@@ -39,6 +39,7 @@ namespace Jalbeno.Framework.Forms.Controls
 		public PeriodMask()
 		{
 			InitializeComponent();
+			AutoCompleteMinutes = true;
 		}
 
         /// <summary>
