@@ -53,7 +53,7 @@ namespace Jalbeno.Framework.Forms.Controls
             get
             {
                 // This is null until a button has been checked.
-                return m_currentPointIntimeSetting.PointInTime;
+                return m_currentPointIntimeSetting == null ? null : m_currentPointIntimeSetting.PointInTime;
             }
             set
             {
