@@ -25,8 +25,7 @@ namespace Jalbeno.Framework.Forms.Controls
         public TimePeriodPickerWithPrintOption()
         {
             InitializeComponent();
-            dtpStart.KeyDown += FireKeyDownEvent;
-            dtpEnd.PreviewKeyDown += dtpStart_PreviewKeyDown;
+            dtpStart.PreviewKeyDown += dtpStart_PreviewKeyDown;
             dtpEnd.KeyDown += FireKeyDownEvent;
             chkKeepDuration.KeyDown += FireKeyDownEvent;
             chkPrintEnd.KeyDown += FireKeyDownEvent;
