@@ -45,12 +45,13 @@ namespace Jalbeno.Framework.Forms.Controls
 
         private SizeF GetTextSizeF(string stringToMeasure, Font fontForMeasure, out int height)
         {
-            // Text wraps at the control width less an 8-pixel margin on each side. The 5000 leaves
-            // height effectively unbounded.
-            SizeF layoutArea = new SizeF((float) (base.Width - 16), 5000f);
+            // Text wraps at the control width less an 8-pixel margin on each side, and less 40 px
+            // more when a symbol is drawn. The 5000 leaves height effectively unbounded.
+            SizeF layoutArea = new SizeF((float) (base.Width - 16 - ((this.Symbol != null) ? 40 : 0)), 5000f);
             Graphics graphics = Graphics.FromHwnd(base.Handle);
             SizeF ef2 = graphics.MeasureString(stringToMeasure, fontForMeasure, layoutArea);
             height = (int) ef2.Height;
+            graphics.Dispose();
             return ef2;
         }
 
@@ -85,6 +86,7 @@ namespace Jalbeno.Framework.Forms.Controls
             // The content's vertical position uses the instruction height cached by
             // SetOptimalHeight. That value stays 0 until the method has run.
             e.Graphics.DrawString(this.Content, this.ContentFont, brush, new RectangleF(new PointF((float) (num2 + 8), (float) (this.m_mainInstruktionHeight + 8)), ef2));
+            brush.Dispose();
         }
 
         public void SetOptimalHeight()
@@ -96,8 +98,8 @@ namespace Jalbeno.Framework.Forms.Controls
             if (this.m_mainInstruktionHeight == 0)
             {
                 this.GetTextSizeF(this.Instruction, this.InstructionFont, out this.m_mainInstruktionHeight);
-                num2 = this.m_mainInstruktionHeight;
             }
+            num2 = this.m_mainInstruktionHeight;
             if (this.Content != string.Empty)
             {
                 int num3;
