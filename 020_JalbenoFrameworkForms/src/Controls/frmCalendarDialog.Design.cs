@@ -140,7 +140,7 @@ namespace Jalbeno.Framework.Forms.Controls
 			this.monthCalendar.DateSelected += new System.Windows.Forms.DateRangeEventHandler(this.monthCalendar_DateSelected);
 			// frmCalendarDialog
 			resources.ApplyResources(this, "$this");
-			this.AcceptButton = this.llblDelete;
+			this.AcceptButton = this.llblOk;
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.llblCancel;
 			this.ControlBox = false;
