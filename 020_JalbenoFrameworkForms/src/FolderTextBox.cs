@@ -25,6 +25,7 @@ namespace Jalbeno.Framework.Forms
             m_folderBrowserDialog = new FolderBrowserDialog();
             EditorButton button = CreateBrowseFolderButton();
             Properties.Buttons.Add(button);
+            BrowseFolderButtonIndex = Properties.Buttons.Count - 1;
             BrowseFolderDialogDescription = Resources.FolderTextBox_DefaultFolderBrowserDialogDescriptionText;
         }
 
