@@ -246,7 +246,7 @@ namespace Jalbeno.Framework.Forms.GridManager
                 }
                 if (Font != null)
                 {
-                    m_internalName = m_internalName + " Font:" + Font.Name;
+                    m_internalName = m_internalName + " Font:" + Font.Name + " " + Font.Size.ToString() + Font.Unit.ToString() + " " + Font.Style.ToString();
                 }
                 if (FontStyle != FontStyle.Regular)
                 {
