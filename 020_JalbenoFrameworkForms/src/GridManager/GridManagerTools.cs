@@ -12,9 +12,9 @@ namespace Jalbeno.Framework.Forms.GridManager
         /// <returns>the area.</returns>
         public static int GetLayoutArea(GridSelection coordinates)
         {
-            // This multiplies the differences between the end and start indexes, without +1. A
-            // single cell, whose start equals its end, gives 0, and a 2x3 selection gives 1*2 = 2.
-            return (coordinates.EndColumn - coordinates.StartColumn) * (coordinates.EndRow - coordinates.StartRow);
+            // This multiplies the inclusive counts of columns and rows. A single cell, whose
+            // start equals its end, gives 1, and a 2x3 selection gives 2*3 = 6.
+            return (coordinates.EndColumn - coordinates.StartColumn + 1) * (coordinates.EndRow - coordinates.StartRow + 1);
         }
 
         /// <summary>
