@@ -89,6 +89,16 @@ namespace Jalbeno.Framework.Forms.GridManager
         {
             return !(gs1 == gs2);
         }
+
+        public static bool operator==(GridSelection gs1, GridSelection gs2)
+        {
+            return gs1.Equals(gs2);
+        }
+
+        public static bool operator!=(GridSelection gs1, GridSelection gs2)
+        {
+            return !gs1.Equals(gs2);
+        }
     }
 
     /// <summary>
@@ -153,7 +163,7 @@ namespace Jalbeno.Framework.Forms.GridManager
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((Coordinates.DataColumn.GetHashCode() * 397) ^ Coordinates.DataRow.GetHashCode());
         }
 
         public static bool operator==(GridUnit u1, GridUnit u2)
