@@ -137,6 +137,11 @@ namespace Jalbeno.Framework.Forms
                     if(i == complete.Start.Year)
                     {
                         start = ts_DateTime.GetKWfromDate(complete.Start);
+                        // An early January date can still belong to the previous year's last week.
+                        if(ts_DateTime.GetKWMonday(i, start) > complete.Start)
+                        {
+                            start = 1;
+                        }
                     }
 
                     for(int j = start; j <= kws; j++)
@@ -226,6 +231,7 @@ namespace Jalbeno.Framework.Forms
                     // Assigning SelectedNode raises AfterSelect again for the child before this
                     // call continues.
                     e.Node.TreeView.SelectedNode = e.Node.Nodes[0];
+                    return;
                 }
             }
 
