@@ -22,6 +22,11 @@ namespace Jalbeno.Framework.Wpf.Controls
         {
             // A null document is ignored and the viewer keeps whatever document it already shows.
             if (document == null) return;
+            if (this.Dispatcher.CheckAccess())
+            {
+                documentViewer.Document = document.GetFixedDocumentSequence();
+                return;
+            }
             Thread t = new Thread(() =>
             {
                 // The viewer belongs to this control's dispatcher thread, so its Document property
