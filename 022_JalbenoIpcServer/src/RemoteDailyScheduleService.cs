@@ -116,9 +116,11 @@ namespace Jalbeno.IpcServer
             if (result.CanceledByUser)
                 return String.Empty;
 
-            // A failed dialog only warns. Whatever entries it returned are still cast below.
             if (!result.Success)
+            {
                 m_messageService.ShowWarningTopMost(result.Message);
+                return String.Empty;
+            }
 
             var personsFailed = new List<CastInfo>();
 
@@ -565,10 +567,12 @@ namespace Jalbeno.IpcServer
                 return string.Empty;
 
             if (!dialogResult.Success)
+            {
                 m_messageService.ShowWarningTopMost(dialogResult.Message);
+                return string.Empty;
+            }
 
-            // After the warning for an unsuccessful dialog, the first returned entry is still read
-            // and cast.
+            // The first returned entry is read and cast.
             var result = dialogResult.ReturnValue.First();
 
             m_castService.SetCast(activity, result.Role, result.Person, result.YPos, start, end);
