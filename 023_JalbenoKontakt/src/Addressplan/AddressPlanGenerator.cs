@@ -63,6 +63,7 @@ namespace Jalbeno.Kontakt.Addressplan
 					grouping = list.GroupBy (aa => aa.Person.Nachname.Length > 0 ? aa.Person.Nachname[0].ToString() : string.Empty);
 					break;
 				case ts_DataAddressPlan.GroupingEnum.None:
+				default:
 					// No grouping gives one group with an empty key. FillTableForProduction writes
 					// no header row for it.
 					grouping = list.GroupBy (aa => string.Empty);
@@ -575,8 +576,8 @@ namespace Jalbeno.Kontakt.Addressplan
 		static void CheckAndAddPerson (IList<RolePersonConverterData> list, ts_DataBesetzungStd role, ts_DataPersonal person, PersonFilter filter, string note)
 		{
 			if (person != null) {
-				// A null category list lets every non-null person through.
-				if (filter.ContactCategories == null || filter.ContactCategories.Contains (person.ContactCategory)) {
+				// A null or empty category list lets every non-null person through.
+				if (filter.ContactCategories == null || !filter.ContactCategories.Any() || filter.ContactCategories.Contains (person.ContactCategory)) {
 					list.Add (new RolePersonConverterData
 						          {
 							          Role = role,
