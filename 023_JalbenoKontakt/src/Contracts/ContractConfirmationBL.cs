@@ -100,8 +100,8 @@ namespace Jalbeno.Kontakt.Contracts
                 var lastPublicData = sortedData.LastOrDefault(c => c.AuffTyp.IsPublic);
 
                 // When there is only one public date, the first and last public picks are the same
-                // entry and that date is attached twice.
-                foreach (var data in new[] {rehearsal, firstPublicData, lastPublicData})
+                // entry and that date is attached once.
+                foreach (var data in new[] {rehearsal, firstPublicData, ReferenceEquals(lastPublicData, firstPublicData) ? null : lastPublicData})
                 {
                     if (data == null)
                         continue;
