@@ -648,7 +648,13 @@ namespace Jalbeno.Kontakt.Contracts
                 // Cached ts_DataPersonal entries are dropped before the contract is read again by
                 // its VertragsNr, so the reload does not reuse them.
                 ts_evt.DataCache.Remove(typeof(ts_DataPersonal));
-                Contract = new ts_DataPersContract_C(ts_evt.aktConnection, Contract.VertragsNr).FirstOrDefault();
+                var reloaded = new ts_DataPersContract_C(ts_evt.aktConnection, Contract.VertragsNr).FirstOrDefault();
+                if (reloaded == null)
+                {
+                    m_refresh = false;
+                    return;
+                }
+                Contract = reloaded;
             }
         }
 
