@@ -44,11 +44,13 @@ namespace Jalbeno.Kontakt.Contracts
         }
 
         /// <summary>
-        /// Runs on every close, including Cancel and the title-bar close box. The entry is saved in
-        /// whatever state it has at that moment.
+        /// Runs on every close, including Cancel and the title-bar close box. Unless the dialog was
+        /// confirmed with OK, edits are reverted before the entry is saved.
         /// </summary>
         private void ContractTrackingDetailDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (DialogResult != DialogResult.OK)
+                m_tracking.RejectChanges();
             m_tracking.Save();
         }
 
