@@ -175,7 +175,7 @@ namespace Jalbeno.Kontakt.Contracts
             m_beforeDeadlineStyle = fgTracking.Styles.Add("beforeDeadline", "Entry");
             m_beforeDeadlineStyle.ForeColor = Color.DarkSeaGreen;
 
-            m_afterDeadlineStyle = fgTracking.Styles.Add("beforeDeadline", "Entry");
+            m_afterDeadlineStyle = fgTracking.Styles.Add("afterDeadline", "Entry");
             m_afterDeadlineStyle.ForeColor = Color.LightCoral;
 
             // Spalten füllen
@@ -433,13 +433,13 @@ namespace Jalbeno.Kontakt.Contracts
                 else if (trackingEntry.TrackingDate != null)
                 {
                     string oldValues = string.Empty;
-                    if (fgTracking.GetData(row, 5) != null)
+                    if (fgTracking.GetData(row, 6) != null)
                     {
-                        oldValues = fgTracking.GetData(row, 5).ToString();
+                        oldValues = fgTracking.GetData(row, 6).ToString();
                     }
                     oldValues = oldValues.Add(trackingEntry.ContractTrackingStatus.NameShort + ":" + trackingEntry.TrackingDate.Value.ToString("d"), "/");
-                    fgTracking.SetData(row, 5, oldValues);
-                    fgTracking.Cols[5].Width = 110;
+                    fgTracking.SetData(row, 6, oldValues);
+                    fgTracking.Cols[6].Width = 110;
 
                 }
             }
@@ -458,7 +458,7 @@ namespace Jalbeno.Kontakt.Contracts
             }
             else if (entry.DeadlineDate != null)
             {
-                if (entry.DeadlineDate.Value <= DateTime.Today)
+                if (entry.DeadlineDate.Value >= DateTime.Today)
                     fgTracking.SetCellStyle(row, col, m_beforeDeadlineStyle);
                 else
                     fgTracking.SetCellStyle(row, col, m_afterDeadlineStyle);
@@ -616,7 +616,8 @@ namespace Jalbeno.Kontakt.Contracts
         }
         private void fgTrackingOnKeyDown(object sender, KeyEventArgs keyEventArgs)
         {
-            if (keyEventArgs.KeyCode == Keys.Delete && fgTracking.AllowEditing)
+            if (keyEventArgs.KeyCode == Keys.Delete && fgTracking.AllowEditing &&
+                fgTracking.Row >= 0 && fgTracking.Rows[fgTracking.Row].AllowEditing)
             {
                 Delete(fgTracking.Row, fgTracking.Col);
             }
