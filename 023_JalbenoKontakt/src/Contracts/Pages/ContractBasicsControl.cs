@@ -202,7 +202,7 @@ namespace Jalbeno.Kontakt.Contracts.Pages
             // offered.
             cboContractType.SetData("Name",
                 ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.tsCaCon_Verträge).Where(
-                    n => n.Module == Contract.ModulGruppe.Modul && n.VArt == Contract.ContractType.VArt).ToList());
+                    n => n.Module == Contract.ModulGruppe.Modul && (Contract.ContractType == null || n.VArt == Contract.ContractType.VArt)).ToList());
             SetStatusDataSource();
 
             cboCostCenter.SetData("Description", GetAvailableCostCenters());
