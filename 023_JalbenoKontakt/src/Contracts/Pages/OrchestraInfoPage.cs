@@ -18,8 +18,11 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
 	/// </summary>
 	partial class OrchestraInfoPage : Jalbeno.Kontakt.Contracts.Pages.ContractDetailsPage {
 		#region Konstruktoren und Initialisierung
+		private ts_DataPersContractRolle.FeeEntryType m_designerFeeEntryTypes;
+
 		public OrchestraInfoPage() {
 			InitializeComponent();
+			m_designerFeeEntryTypes = salaryControl.FeeEntryTypes;
 
 			// Child controls are registered with the page only at runtime, so the designer never
 			// runs the contract setup.
@@ -67,6 +70,9 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
 				if ((int)Contract.ContractType.VArt == 255) {
 					salaryControl.FeeEntryTypes = ts_DataPersContractRolle.FeeEntryType.MonatsGage;
 					salaryControl.Contract = Contract;
+				}
+				else {
+					salaryControl.FeeEntryTypes = m_designerFeeEntryTypes;
 				}
 			}
 			else {
@@ -152,7 +158,7 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
 
 			// Only the source list is rebuilt, so moves in the target list that are not yet saved
 			// stay in place.
-			ctrlDoubleListQualifications.SetSourceItems( Contract.Person.Qualifications.Except( Contract.PersonQualifications ), personQalification => personQalification.Qualification.Name );
+			ctrlDoubleListQualifications.SetSourceItems( Contract.Person.Qualifications.Except( ctrlDoubleListQualifications.GetTargetItems<ts_DataQualification_Person>() ), personQalification => personQalification.Qualification.Name );
 		}
 	}
 }
