@@ -107,6 +107,7 @@ namespace Jalbeno.Kontakt.Contracts.Pages
             // grid fertig editieren lassen
             dcgProductions.FinishEditing(false);
             dcgProductions.TrySaveUnsavedData();
+            gridOtherDepartments.FinishEditing(false);
             contractFieldControl1.Save();
         }
 
