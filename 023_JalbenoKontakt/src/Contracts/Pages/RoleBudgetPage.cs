@@ -150,7 +150,7 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
 				}
 
 				grid.Rows.InsertNode( i, 0 );
-				grid[i, 0] = cd.RoleContract.ToString();
+				grid[i, 0] = cd.RoleContract != null ? cd.RoleContract.ToString() : string.Empty;
 				currentValue = cd.RoleContract;
 			}
 		}
