@@ -63,12 +63,15 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
         #region Überschriebene Methoden
 
         protected override void OnContractChanged() {
+            cboTimeAccount.EditValue = null;
             SetModule(this.Contract.ModulGruppe.Modul);
             txtSonderurlaub.Enabled = IsContractEditable;
             txtHandicappedLeaveDays.Enabled = IsContractEditable;
 
             if (this.Contract.ContractPerso != null)
                 bsContract.DataSource = this.Contract.ContractPerso;
+            else
+                bsContract.DataSource = typeof(ts_DataPersContractPerso);
         }
         protected override void OnBeforeSaving() {
             bsContract.EndEdit();
