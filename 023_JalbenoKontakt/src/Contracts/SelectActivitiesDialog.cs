@@ -79,7 +79,8 @@ namespace Jalbeno.Kontakt.Contracts
 
         private void RefreshData()
         {
-            ctrlActivityGrid.ListFilter = (ActivityListFilter)cboActivityListFilter.EditValue;
+            // A cleared filter selection shows all activities.
+            ctrlActivityGrid.ListFilter = (ActivityListFilter?)cboActivityListFilter.EditValue ?? ActivityListFilter.All;
             ctrlActivityGrid.RefreshData();
         }
 
