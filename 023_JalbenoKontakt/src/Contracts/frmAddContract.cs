@@ -118,7 +118,7 @@ namespace Jalbeno.Kontakt.Contracts
 			InitializeWorkCellSelector(cboWorkarea);
 			InitializeWorkCellSelector(cboWorkCell);
 			InitializeWorkCellSelector(cboVoicePitch);
-			InitializeWorkCellSelector(cboWorkarea);
+			InitializeWorkCellSelector(cboBalletWorkArea);
 			InitializeWorkCellSelector(cboDispoWorkArea);
 			InitializeCostCenterSelector();
 			InitializeOwnerSelector();
