@@ -75,6 +75,7 @@ namespace Jalbeno.Kontakt.Forms {
 			if (m_person.PersDetails == null) {
 				txtCivilName.Enabled = false;
 				txtCivilFirstName.Enabled = false;
+				txtMiddleNames.Enabled = false;
 			} else {
 				bsPersonalDetails.DataSource = m_person.PersDetails;
 			}
