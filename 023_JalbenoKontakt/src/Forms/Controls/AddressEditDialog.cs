@@ -123,9 +123,9 @@ namespace Jalbeno.Kontakt.Forms.Controls
         }
 
 		private void chkIsSecret_CheckedChanged(object sender, EventArgs e) {
-			// This reads IsSecret from the address, so it depends on the Checked binding having
-			// written the value first.
-			this.pbIsSecret.Image = ctrl_Anschrift1.Adresse.IsSecret ? ImageResources.Lock : null;
+			// This reads the checkbox state directly, so it does not depend on the Checked binding
+			// having written the value first.
+			this.pbIsSecret.Image = this.chkIsSecret.Checked ? ImageResources.Lock : null;
 		}
     }
 }
