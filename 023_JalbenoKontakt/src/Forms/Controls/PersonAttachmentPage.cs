@@ -113,9 +113,9 @@ namespace Jalbeno.Kontakt.Forms.Controls
                 .Where(ug => ug.Berechtigungsbereich == ts_DataUserGruppe.ts_Berechtigungsbereich.Anhang && ug.Schreiben == GroupRight.Write)
                 .Select(ug => ug.Gruppe).ToList();
 
-            // Public attachments are kept only when their owner is one of those groups; all
-            // non-public ones pass.
-            attachments = attachments.Where(d => d.PublicPermission != PublicPermission.Public ||
+            // Non-public attachments are kept only when their owner is one of those groups; all
+            // public ones pass.
+            attachments = attachments.Where(d => d.PublicPermission == PublicPermission.Public ||
                                                  userGroups.Contains(d.Owner)).ToList();
 
             var ids = attachments.Select(d => d.AttachmentId).ToArray();
