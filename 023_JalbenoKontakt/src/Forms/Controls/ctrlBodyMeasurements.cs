@@ -575,8 +575,8 @@ namespace Jalbeno.Kontakt.Forms.Controls
                         }
                         else
                         {
+                            fgData.Cols.Remove(fgData.Cols[c.Index - 1]);
                             fgData.Cols.Remove(c);
-                            fgData.Cols.Remove(fgData.Cols[fgData.Col - 1]);
                         }
                     }
                     catch (Exception ex)
