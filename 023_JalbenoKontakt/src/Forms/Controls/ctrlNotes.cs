@@ -150,10 +150,10 @@ namespace Jalbeno.Kontakt.Forms.Controls
 		private void SetPers([CanBeNull] ts_DataPersonal person)
 		{
 			m_person = person;
-			// A null person returns early, so the previous grid binding and enabled state are
-			// kept.
+			// A null person unbinds the grid and disables the controls before returning.
 			if (m_person == null)
 			{
+				EnableControls(false);
 				return;
 			}
 
