@@ -133,7 +133,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
         /// </summary>
         private void c1FlexGrid1_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
-            string newValue = c1FlexGrid1[e.Row, e.Col].ToString();
+            string newValue = Convert.ToString(c1FlexGrid1[e.Row, e.Col]);
             var persDataCategoryData = c1FlexGrid1.GetUserData(e.Row, 1) as ts_DataPersDataCategoryData;
 
             if (String.IsNullOrEmpty(newValue) && persDataCategoryData != null)
