@@ -538,7 +538,7 @@ namespace Jalbeno.Kontakt.Forms.Controls {
 
                 // Editing is allowed if any of these contracts belongs to the current user with
                 // permission, or its working area's duty-plan types grant full data entry.
-                m_allowEdit = m_persoContractsOfPeriod.Any(n => n.ContractPerso.IsCurrentUserAndHasPermission || n.ContractPerso.Arbeitsbereich.DienstplanArten.PermissionDataEntry == SQLRight.Full);
+                m_allowEdit = m_persoContractsOfPeriod.Any(n => n.ContractPerso.IsCurrentUserAndHasPermission || (n.ContractPerso.Arbeitsbereich != null && n.ContractPerso.Arbeitsbereich.DienstplanArten.PermissionDataEntry == SQLRight.Full));
                 ctrl_YearView1.AllowEdit = m_allowEdit;
                 ultraMonthViewSingle1.AppointmentEndTimeVisible = true;
                 ctrl_YearView1.Renderer.ShowTime = ShowTimes.Start | ShowTimes.End;
