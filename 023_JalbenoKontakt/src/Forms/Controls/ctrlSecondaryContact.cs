@@ -367,7 +367,11 @@ namespace Jalbeno.Kontakt.Forms.Controls
 
             m_person = person;
 
-            if (m_person == null) return;
+            if (m_person == null)
+            {
+                fgKontake.Rows.Count = 1;
+                return;
+            }
 
             // The stage commands are hidden first and only turned back on by the two company kinds
             // below, so switching contacts never leaves them visible.
@@ -553,7 +557,12 @@ namespace Jalbeno.Kontakt.Forms.Controls
         {
             // The context menu is attached only on a right click in an editable grid, so read-only
             // contacts get no menu.
-            if (e.Button != MouseButtons.Right || !fgKontake.AllowEditing) return;
+            if (e.Button != MouseButtons.Right) return;
+            if (!fgKontake.AllowEditing)
+            {
+                this.fgKontake.ContextMenuStrip = null;
+                return;
+            }
 
             int pos = fgKontake.MouseRow;
 
