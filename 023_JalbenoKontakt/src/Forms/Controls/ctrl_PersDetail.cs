@@ -406,7 +406,11 @@ namespace Jalbeno.Kontakt.Forms.Controls
             AddContactResult result = vS.AddContact(param);
             if (result != null)
             {
-                ((ts_DataPersonal_C)cboTaxOffice.Properties.DataSource).Add(result.Person);
+                // The shared list keeps the new contact for later persons; an extended copy
+                // bound for this person gets it as well.
+                m_taxOffices.Add(result.Person);
+                if (cboTaxOffice.Properties.DataSource != m_taxOffices)
+                    ((IList<ts_DataPersonal>)cboTaxOffice.Properties.DataSource).Add(result.Person);
                 cboTaxOffice.EditValue = result.Person;
             }
             else
@@ -429,7 +433,9 @@ namespace Jalbeno.Kontakt.Forms.Controls
             AddContactResult result = vS.AddContact(param);
             if (result != null)
             {
-                ((ts_DataPersonal_C)cboHealthInsurance.Properties.DataSource).Add(result.Person);
+                m_healthInsurences.Add(result.Person);
+                if (cboHealthInsurance.Properties.DataSource != m_healthInsurences)
+                    ((IList<ts_DataPersonal>)cboHealthInsurance.Properties.DataSource).Add(result.Person);
                 cboHealthInsurance.EditValue = result.Person;
             }
             else
