@@ -970,7 +970,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
                 {
                     // Answering Yes replaces the last two characters with the match count. With
                     // "MUELLERHA" and a count of 3, the result is "MUELLER3".
-                    txtSuchname.Text = txtSuchname.Text.Substring(0, txtSuchname.Text.Length - 2) + count;
+                    txtSuchname.Text = txtSuchname.Text.Substring(0, Math.Max(0, txtSuchname.Text.Length - 2)) + count;
                 }
                 else
                 {
