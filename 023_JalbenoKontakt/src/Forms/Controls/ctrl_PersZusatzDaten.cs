@@ -98,7 +98,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
 
 		public void RejectChanges()
 		{
-			if (!IsDisposed)
+			if (!IsDisposed && m_person != null)
 			{
 				m_person.RejectChanges();
 				initZusatzdaten();
