@@ -590,6 +590,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
                         cb = new ts_DataCastBonus_C(ts_evt.aktConnection, -1).GetNew();
                         cb.Cast = cast;
                         cb.Bonus = col;
+                        fg.SetUserData(e.Row, e.Col, cb);
                     }
                     cb.BonusValue = bonusValue;
                     cb.Save();
