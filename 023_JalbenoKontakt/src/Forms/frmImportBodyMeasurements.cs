@@ -167,6 +167,11 @@ namespace Jalbeno.Kontakt.Forms
                     dtSheets = new DataTable();
                     dap.Fill(dtSheets);
 
+                    if (fg.Cols.Contains("#Vorhanden DataPersonal#"))
+                    {
+                        fg.Cols.Remove(fg.Cols["#Vorhanden DataPersonal#"]);
+                    }
+
                     fg.Cols.Count = dtSheets.Columns.Count;
                     // One extra row holds the header, so data row i goes to grid row i + 1.
                     fg.Rows.Count = dtSheets.Rows.Count + 1;
