@@ -616,7 +616,10 @@ namespace Jalbeno.Kontakt.Forms
                         saveFileDialog.Title = frmMailing_SR.SaveFileDialog_Title;
                         this.saveFileDialog.InitialDirectory = m_mc.FolderSave;
                         this.saveFileDialog.Filter = frmMailing_SR.SaveFileDialog_FileFilter;
-                        saveFileDialog.ShowDialog(this);
+                        if (saveFileDialog.ShowDialog(this) == DialogResult.Cancel)
+                        {
+                            return;
+                        }
                         this.txtLetterFile.Text = this.saveFileDialog.FileName;
 
                         if (this.txtLetterFile.Text == string.Empty)
