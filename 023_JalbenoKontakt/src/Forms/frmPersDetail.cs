@@ -197,6 +197,11 @@ namespace Jalbeno.Kontakt.Forms
         private void SetTabData()
         {
             this.tcPages.Visible = true;
+            if (this.CurrentPersonControl == null)
+            {
+                return;
+            }
+
             if (this.CurrentPersonControl.Person != this.m_person || this.m_person == null)
             {
                 this.CurrentPersonControl.Person = this.m_person;
