@@ -342,6 +342,8 @@ namespace Jalbeno.Kontakt.Forms
             }
 
 			Person = GetNew();
+			if (Person == null)
+				return;
 			DialogResult = DialogResult.OK;
 			Close();
         }
@@ -361,7 +363,10 @@ namespace Jalbeno.Kontakt.Forms
 
 			string message;
             if (!person.Save(out message))
+            {
 				m_messageService.ShowError(message);
+				return null;
+            }
 
             IsNewContact = true;
 			return person;
