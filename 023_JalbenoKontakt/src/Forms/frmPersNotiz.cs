@@ -65,11 +65,21 @@ namespace Jalbeno.Kontakt.Forms
 
         public void Save()
         {
+            TrySave();
+        }
+
+        private bool TrySave()
+        {
+            if (NotizObject == null)
+                return true;
+
             string message;
             if (!NotizObject.Save(out message))
             {
                 m_messageService.ShowError(message);
+                return false;
             }
+            return true;
         }
 
         public ts_DataClass tsDataObject
@@ -122,12 +132,15 @@ namespace Jalbeno.Kontakt.Forms
         {
             // Push the focused control's pending value into the note first, or IsModified misses
             // the last edit the user typed.
+            if (PersonalNotiz == null)
+                return;
+
             WriteBinding();
             if (PersonalNotiz.IsModified)
             {
                 var result = m_messageService.AskYesNoQuestion(frmPersNotiz_SR.SaveChangesQuestion);
                 if (result == MessageServiceResult.Yes)
-                    Save();
+                    e.Cancel = !TrySave();
                 else
                 {
                     PersonalNotiz.RejectChanges();
