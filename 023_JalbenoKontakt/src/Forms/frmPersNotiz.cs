@@ -59,7 +59,7 @@ namespace Jalbeno.Kontakt.Forms
             if (NotizObject != null)
             {
                 NotizObject.RejectChanges();
-                bs_PersNotiz.EndEdit();
+                bs_PersNotiz.ResetBindings(false);
             }
         }
 

@@ -73,7 +73,7 @@ namespace Jalbeno.Kontakt.Forms {
       if (m_persAgentur != null) {
         m_persAgentur.RejectChanges();
         // Binding aktualisieren
-        bs_PersZuordnungen.EndEdit();
+        bs_PersZuordnungen.ResetBindings(false);
       }
     }
 
@@ -81,6 +81,9 @@ namespace Jalbeno.Kontakt.Forms {
       // Pushes values still held in a control into the record, so the last edited field is not
       // lost. A failed save only shows the message and leaves the record modified.
       bs_PersZuordnungen.EndEdit();
+      if (m_persAgentur == null) {
+        return;
+      }
       string msg;
       if (!m_persAgentur.Save(out msg)) {
         m_messageService.ShowError(msg);
@@ -128,7 +131,7 @@ namespace Jalbeno.Kontakt.Forms {
       // Ends the pending edit first so IsModified also counts a change still in the focused
       // control. Closing is never cancelled, whichever answer is given.
       bs_PersZuordnungen.EndEdit();
-      if (m_persAgentur.IsModified) {
+      if (m_persAgentur != null && m_persAgentur.IsModified) {
         MessageServiceResult result = m_messageService.AskYesNoQuestion(frmPersZuordnung_SR.SaveChangesQuestion);
         if (result == MessageServiceResult.Yes) {
           Save();
