@@ -151,11 +151,15 @@ namespace Jalbeno.Kontakt.Import
 				// files in the folder are left alone.
 				foreach (var file in directory.GetFiles().Where(fi => fi.Extension.EqualsIC(".csv")))
 				{
-					results.Add(ImportFromFile(file.FullName));
+					var fileResult = ImportFromFile(file.FullName);
+					results.Add(fileResult);
 
-					// The post action runs even when a file's header check fails, so a file that
-					// was rejected is still deleted or moved.
-					DoPostAction(file.FullName);
+					// The post action runs only when a file's header check passed, so a file that
+					// was rejected is left in place.
+					if (!fileResult.VerificationFailed)
+					{
+						DoPostAction(file.FullName);
+					}
 				}
 
 				m_logger.AppendLine(Resources.ContactDataImporter_ImportLogPhrase_ImportFinnished)
@@ -251,6 +255,7 @@ namespace Jalbeno.Kontakt.Import
 				{
 					m_logger.AppendLine(Resources.ContactDataImporter_ImportLogPhrase_VerificationFailed);
 
+					result.VerificationFailed = true;
 					return result;
 				}
 
@@ -332,7 +337,20 @@ namespace Jalbeno.Kontakt.Import
 
 		private string GetIdentityValue(DataRecord record)
 		{
-			return record[m_identityMapping.FieldNameInFile];
+			return GetValueIgnoringCase(record, m_identityMapping.FieldNameInFile);
+		}
+
+		private static string GetValueIgnoringCase(DataRecord record, string fieldNameInFile)
+		{
+			var names = record.HeaderRecord.Values;
+			for (int i = 0; i < names.Count; i++)
+			{
+				if (string.Equals(names[i], fieldNameInFile, StringComparison.CurrentCultureIgnoreCase))
+				{
+					return record.Values[i];
+				}
+			}
+			return record[fieldNameInFile];
 		}
 
 		private ts_DataPersonal FindPersonByIdentityField(string value)
@@ -351,6 +369,7 @@ namespace Jalbeno.Kontakt.Import
 		{
 			public int NumImported;
 			public int NumSkipped;
+			public bool VerificationFailed;
 
 			public void Add(FileImportResult result)
 			{
@@ -384,7 +403,7 @@ namespace Jalbeno.Kontakt.Import
 		{
 			foreach (var mapping in m_settings.Mappings)
 			{
-				var fileValue = record[mapping.FieldNameInFile];
+				var fileValue = GetValueIgnoringCase(record, mapping.FieldNameInFile);
 
 				// An empty cell leaves the existing value as it is unless the mapping sets
 				// ImportEmptyValues, in which case the empty value is written.
