@@ -24,14 +24,16 @@ namespace Jalbeno.Kontakt.Kom
 		private string faxAbsName = string.Empty;
 		private string folderSave = string.Empty;
 		/// <summary>
-		/// "&lt;temp&gt;" stands for the system temp path at save time; reading it, or an empty
-		/// value, gives "C:\" rather than the temp path.
+		/// "&lt;temp&gt;" stands for the system temp path at save time; reading it gives the
+		/// current temp path, and an empty value gives "C:\".
 		/// </summary>
 		public string FolderSave 
 		{ 
 			get
 			{ 
-			  if(folderSave == "<temp>" || folderSave == string.Empty)
+			  if(folderSave == "<temp>")
+			    return Path.GetTempPath();
+			  if(folderSave == string.Empty)
 			    return "C:\\";
 			  
 			  return folderSave; 
@@ -145,7 +147,7 @@ namespace Jalbeno.Kontakt.Kom
    SaveProp(ds,"faxserver",FaxServer);
    SaveProp(ds,"faxAbsNr",FaxAbsNr);
    SaveProp(ds,"faxAbsName",FaxAbsName);
-			// Written from the field so "<temp>" is saved as a marker, not the "C:\" the getter
+			// Written from the field so "<temp>" is saved as a marker, not the path the getter
 			// returns.
 			SaveProp(ds,"foldersave",folderSave);
 			// Written through the getter, so an empty or "<temp>" template folder is stored as
