@@ -190,7 +190,7 @@ namespace Jalbeno.Kontakt.Kom
 	  }
 	  else
 	  {
-	    return -1;
+	    return 0;
 	  }
   }
 
@@ -265,7 +265,7 @@ namespace Jalbeno.Kontakt.Kom
       for (int i = 0; i < m_DataClass.Length; i++)
       {
         // Prüfung letter
-				if (m_mailen && m_DataClass[i].Mail != "")
+				if (m_mailen && !String.IsNullOrEmpty(m_DataClass[i].Mail) && m_DataClass[i].Mail.IndexOf("@") > 0)
 				{
 				}
 				else if (m_faxen && m_DataClass[i].Fax != "" && !m_faxenISTletter)
