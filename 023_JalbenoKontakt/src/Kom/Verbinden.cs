@@ -173,8 +173,7 @@ namespace Jalbeno.Kontakt.Kom
         }
       }
 
-      // The cancel flag from the subject prompt is never read below; cancelling still sends the
-      // e-mail or prints the letter, only with the subject the prompt returned.
+      // Cancelling the subject prompt ends here without sending the e-mail or printing the letter.
       var cancel = false;
       // Only letters and e-mails use a subject, so other types never show the prompt.
       if (subject == string.Empty &&
@@ -182,6 +181,10 @@ namespace Jalbeno.Kontakt.Kom
            ktyp == KomTyp.eMail))
       {
         subject = GetSubject(out cancel);
+        if (cancel)
+        {
+          return;
+        }
       }
 
       frmVorlagenAuswahl vorlagen;
