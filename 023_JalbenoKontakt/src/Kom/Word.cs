@@ -331,7 +331,7 @@ namespace Jalbeno.Kontakt.Kom
         {
             try
             {
-                m_wordDocument.GetType().InvokeMember("SaveAs", BindingFlags.InvokeMethod, null, m_wordDocument, new object[] { file });
+                m_wordDocument.GetType().InvokeMember("SaveAs", BindingFlags.InvokeMethod, null, m_wordDocument, new object[] { file, (int)format });
             }
             catch (Exception ex)
             {
