@@ -72,6 +72,11 @@ namespace Jalbeno.Kontakt
                     case "person":
                         // Passes the full name including "person." on to the contact converter.
                         return m_contactConverter.GetValue(fieldName, out fieldValue, pattern, parameters);
+                    case "measures":
+                        // Removes "measures." before the call, because the matrix converter's
+                        // lookups expect "value0" or "note0".
+                        return m_measureMatrixConverter.GetValue(
+                            fieldName.Replace("measures.", string.Empty), out fieldValue, pattern, parameters);
                     case "header":
                         // Removes "header." before the call, because the header converter's
                         // lookups expect "date0" or "note0".
