@@ -136,7 +136,7 @@ namespace Jalbeno.Kontakt.Vertraege.Pages
 		    // The copy-shift lookup is offered only if some contact category has the
 		    // ContractCopy_Pers address type; otherwise the combo and its label are hidden.
 		    var contactCategories = ts_evt.BasicCache.GetData_C<DataClasses.Personal.ts_DataContactCategory_C>(ts_BasicData.ts_CONST_DataContactCategory).Where(n => n.Adressart == DataClasses.Personal.ts_DataContactCategory.ts_Adressart.ContractCopy_Pers).ToList();
-            if (contactCategories.Count > 0)
+            if (contactCategories.Count > 0 && Contract.ContractPerso != null)
 		    {
 		        var filter = new DataClasses.Personal.ContractFilter
                 {
@@ -146,9 +146,9 @@ namespace Jalbeno.Kontakt.Vertraege.Pages
                 var lookup = new DataClasses.Personal.ts_DataPersContract_C(DataClasses.Global.ts_evt.aktConnection, filter);
                 cboCopyShiftFromContract.Properties.DataSource = lookup;
                 // An empty contract list leaves the combo disabled.
-                cboCopyShiftFromContract.Enabled = lookup.Count > 0;
+                cboCopyShiftFromContract.Enabled = lookup.Count > 0 && IsContractEditable;
 		    }
-		    else
+		    else if (contactCategories.Count == 0)
 		    {
                 cboCopyShiftFromContract.Visible = false;
                 lblCopyShiftFrom.Visible = false;
