@@ -220,8 +220,8 @@ namespace Jalbeno.Kontakt.Vertraege
 			}
 			var caption = Path.GetFileNameWithoutExtension(contractAttachment.Attachment.OriginalFileName);
 			var file = ts_FileTools.GetFileName(extension, "Attachments", caption);
-			// OpenOrCreate with write access reuses an existing file of the same name.
-			var fileStream = new FileStream(file, FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+			// Create with write access replaces an existing file of the same name.
+			var fileStream = new FileStream(file, FileMode.Create, System.IO.FileAccess.Write);
 			stream.CopyTo(fileStream);
 			fileStream.Close();
 			Tools.ShowDocument(file);
@@ -404,7 +404,16 @@ namespace Jalbeno.Kontakt.Vertraege
 
 			// SaveTracking throws if saving fails, so the grid is only refreshed from an entry
 			// that was stored.
-			var savedTracking = SaveTracking(trackingEntry, status, trackingDate, deadlineDate, note);
+			ts_DataPersContractTracking savedTracking;
+			try
+			{
+				savedTracking = SaveTracking(trackingEntry, status, trackingDate, deadlineDate, note);
+			}
+			catch (Exception ex)
+			{
+				m_msgService.Value.ShowError(frmContractConfirmation_SR.SaveDataUnknownError_Message, ex);
+				return;
+			}
 
 			// A null result clears the row back to its "no entry" state. The note cell is left as
 			// the user typed it.
@@ -773,7 +782,7 @@ namespace Jalbeno.Kontakt.Vertraege
 			// permission flag is set.
 			fgTracking.Enabled = m_hasWritePermission ||
 				permissionOptions.IsFlaggedWith(FlagType.Any, ContractDataPermissions.EditTrackingDate, ContractDataPermissions.EditTrackingDeadline);
-			tsAttachments.Enabled = m_hasWritePermission;
+			tsAttachments.Enabled = m_hasWritePermission && dcg.Enabled;
 			cboCDStatus.Enabled = m_hasWritePermission;
 		}
 		#endregion
