@@ -70,9 +70,8 @@ namespace Jalbeno.Kontakt.Vertraege
 			}
 			else
 			{
-				// This fires CheckedChanged, and each handler call rebuilds the three amount
-				// bindings.
-				rbForeignCurrency.Checked = true; // -> ruft Binding auf
+				// Without a foreign currency the amount boxes bind to the own-currency fees.
+				AddBindingsByCurrency(true); // -> ruft Binding auf
 			}
 
 			Text = frmFee_SR.AddFee_DialogCaption;
