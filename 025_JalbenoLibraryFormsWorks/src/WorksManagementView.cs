@@ -91,7 +91,7 @@ namespace Jalbeno.Library.Forms.Works
             dcgWorkVersions.AddDefaultHeaderContextMenu();
 
             //--- Toolstripbutton mit DropDown-Menü einbauen
-            dcgWorkVersions.AllowEditing = true;
+            dcgWorkVersions.AllowEditing = allowWrite;
             dcgWorkVersions.HeaderStrip.Visible = true;
 
             // Enabled is evaluated once when the grid is built and is not refreshed afterwards.
