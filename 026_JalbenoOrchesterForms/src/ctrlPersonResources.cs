@@ -98,17 +98,19 @@ namespace Jalbeno.Orchester.Forms
                 this.Enabled = true;
             }
 
-            // Read permission keeps the rows visible but blocks adding and editing. Any higher
-            // permission allows both.
+            // Read permission keeps the rows visible but blocks adding, editing and deleting. Any
+            // higher permission allows all three.
             if (permission == SQLRight.ReadPermissions)
             {
                 g.AllowAddNew = false;
                 g.AllowEditing = false;
+                g.AllowDelete = false;
             }
             else
             {
                 g.AllowAddNew = true;
                 g.AllowEditing = true;
+                g.AllowDelete = true;
             }
 
             g.DataSource = new ts_DataInstrumentResourceObject_C(ts_evt.aktConnection, m_person).ToList();
