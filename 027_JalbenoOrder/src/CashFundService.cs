@@ -109,14 +109,16 @@ namespace Jalbeno.Order
                 return OperationResult.Failed(output);
             }
 
-            // Position save results are ignored; a failing position does not fail the operation.
+            // A failing position does not stop the others, but it fails the operation.
+            Boolean success = true;
             cashFundModel.Positions.ForEach(p =>
             {
                 p.CashFund = cashFundModel.CashFund;
-                p.Save();
+                if (!p.Save())
+                {
+                    success = false;
+                }
             });
-
-            Boolean success = true;
             foreach (var order in cashFundModel.Orders)
             {
                 // Set again before every order save so each order points to this fund.
