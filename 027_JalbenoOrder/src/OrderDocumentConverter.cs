@@ -20,6 +20,8 @@ namespace Jalbeno.Order
     {
         private static readonly Dictionary<string, IConverterField> FieldsLookup = new Dictionary<string, IConverterField>(StringComparer.OrdinalIgnoreCase);
 
+        private readonly Dictionary<string, IConverterField> m_fields = FieldsLookup;
+
         /// <summary>
         /// A null order still gets an OrderConverter, so its fields resolve against null data
         /// rather than the sub converter being skipped.
@@ -40,8 +42,7 @@ namespace Jalbeno.Order
 
 
         /// <summary>
-        /// This constructor leaves whatever IsAccountancyPrint entry a previous list-based
-        /// converter registered, or none at all.
+        /// This constructor registers no IsAccountancyPrint entry.
         /// </summary>
         public OrderDocumentConverter(ts_DataOrder data)
             : base(data)
@@ -50,15 +51,10 @@ namespace Jalbeno.Order
 
         public OrderDocumentConverter([CanBeNull] IEnumerable<ts_DataOrder> data, bool isAccountancyPrint) : base(data)
         {
-            // FieldsLookup is static, so this entry is shared by every instance; each new
-            // list-based converter replaces the flag, and the last one constructed wins for all.
-            if (FieldsLookup.ContainsKey("IsAccountancyPrint"))
-            {
-                FieldsLookup.Remove("IsAccountancyPrint");
-            }
-            // Removing first keeps Add from throwing on a duplicate key when a second converter is
-            // built.
-            FieldsLookup.Add("IsAccountancyPrint", new DynamicBoolConverterField<ts_DataOrder>("IsAccountancyPrint", string.Empty, d => isAccountancyPrint));
+            // Each list-based converter keeps its own copy of the fields, so the flag belongs to
+            // this instance only.
+            m_fields = new Dictionary<string, IConverterField>(FieldsLookup, StringComparer.OrdinalIgnoreCase);
+            m_fields.Add("IsAccountancyPrint", new DynamicBoolConverterField<ts_DataOrder>("IsAccountancyPrint", string.Empty, d => isAccountancyPrint));
         }
 
         public override string FieldNamePrefix
@@ -73,7 +69,7 @@ namespace Jalbeno.Order
         {
             get
             {
-                return FieldsLookup;
+                return m_fields;
             }
         }
 
