@@ -26,7 +26,7 @@ namespace Jalbeno.Order
             IConverterField[] fields = new IConverterField[]
                                            {
                                                new DynamicNumberConverterField<TaxPositions>("Sum", string.Empty, t => t.SumNetPrice),
-                                               new DynamicConverterField<TaxPositions>("TaxName", string.Empty, (t, sett, dict) => t.Taxe.Name),
+                                               new DynamicConverterField<TaxPositions>("TaxName", string.Empty, (t, sett, dict) => t.Taxe != null ? t.Taxe.Name : string.Empty),
                                                new DynamicNumberConverterField<TaxPositions>("TaxValues", string.Empty, t => t.TaxValues)
                                            };
             FieldsLookup = fields.ToDictionary(f => f.Name, f => f, StringComparer.OrdinalIgnoreCase);
