@@ -89,7 +89,7 @@ namespace Jalbeno.Order.Forms
             col = grid.Cols[5];
             col.Caption = Resources.MaterialOrderPage_Column_Price_Caption;
             col.Name = "NetPrice";
-            col.Format = "N1";
+            col.Format = "N2";
             col.DataType = typeof(double);
 
             //Steuer
