@@ -490,9 +490,21 @@ namespace Jalbeno.Order.Forms
                 // CreateNewAttachment stamps rows with m_order.OrderId, so a new order is saved
                 // before the viewer is shown.
                 if (m_order.Order.IsNew)
-                    Save();
+                {
+                    var saveResult = CanSave;
+                    if (saveResult.Success)
+                        saveResult = Save();
+                    if (!saveResult.Success)
+                    {
+                        m_messageService.Value.ShowWarning(saveResult.Message, Resources.OrderDetailView_OrderValidationError);
+                        if (m_pictureViewer != null)
+                            m_pictureViewer.Enabled = false;
+                        return;
+                    }
+                }
                 if (m_pictureViewer != null)
                 {
+                    m_pictureViewer.Enabled = true;
                     var attachments = m_orderService.Value.GetAttachments(m_order.Order).ToList();
                     m_pictureViewer.ShowData(attachments);
                 }
