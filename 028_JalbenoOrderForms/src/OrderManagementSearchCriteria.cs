@@ -145,12 +145,12 @@ namespace Jalbeno.Order.Forms
                             return;
 
                         // The edited preset is replaced by a new object built from the current
-                        // fields under the same name. The combo still holds the old object, which
-                        // is no longer in the list, so SaveSettings stores its name and the lookup
-                        // by name on the next load finds the new one.
+                        // fields under the same name, and the combo is then set to the new object
+                        // so later edits and removals act on the entry in the list.
                         m_settings.OrderFilterList.Remove(editFilter);
                         editFilter = SerializableOrderFilter.GeSerializableOrderFilter(Filter, editFilter.FilterName);
                         m_settings.OrderFilterList.Add(editFilter);
+                        cboSearchCriterias.EditValue = editFilter;
 
                         break;
                     }
