@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Jalbeno.DataClasses;
@@ -112,7 +113,10 @@ namespace Jalbeno.Perso.BedarfsPlan
                         cd = new ts_DataCountDown_C(ts_evt.aktConnection, -1).GetNew();
                         cd.Stueck = stueck;
                         cd.AuffTyp = aufftAB.AuffTyp;
-                        cd.Save(out msg);
+                        if (!cd.Save(out msg))
+                        {
+                            throw new InvalidOperationException(msg);
+                        }
                         m_cd.Add(cd);
                     }
                 }
@@ -125,7 +129,10 @@ namespace Jalbeno.Perso.BedarfsPlan
                 obj.OwnerGroup = group;
             }
             obj.Anzahl = value;
-            obj.Save(out msg);
+            if (!obj.Save(out msg))
+            {
+                throw new InvalidOperationException(msg);
+            }
             // The cell is stored back so the next call finds the record and updates it instead of
             // creating another.
             this.bs.SetValue(stueck, aufftAB, obj);
