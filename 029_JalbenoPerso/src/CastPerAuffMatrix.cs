@@ -23,7 +23,7 @@ namespace Jalbeno.Perso {
 		}
 
         public int NumPersonen {
-            get { return m_data.NumRows; }
+            get { return m_data.NumColumns; }
         }
 
 		public ICollection<ts_DataAuff> Activities {
