@@ -55,11 +55,16 @@ namespace Jalbeno.Perso
                                                                         });
 
             // The day is cleared before reloading, so stale entries do not remain. The query
-            // itself is not limited to that day, so entries for other days are added again.
+            // itself is not limited to that day, so only entries for that day are added again.
             m_daten.SetCast(person, day, null);
 
             foreach (var entry in data)
             {
+                if (entry.Datum.Date != day.Date)
+                {
+                    continue;
+                }
+
                 m_daten.AddCast(m_personal.Dictonary[entry.PersNr], entry.Datum, entry);
             }
         }
