@@ -117,24 +117,22 @@ namespace Jalbeno.Perso.EinsatzPlan
                 int daysInMonth = d.GetYearMonth().DaysInMonth();
                 if (d.AddDays(daysInMonth - 1) > totalPeriod.End)
                 {
-                    // Here the month runs past the period end, and the span is the end minus the
-                    // day after the month ends. Example: d = 1 Mar, end = 10 Mar gives 10 Mar - 1
-                    // Apr = -22 days.
-                    TimeSpan difference = totalPeriod.End - d.AddDays(daysInMonth);
-                    return difference.Days;
+                    // Here the month runs past the period end, and the span runs from d to the
+                    // end, with the end counted in. Example: d = 1 Mar, end = 10 Mar gives 10.
+                    TimeSpan difference = totalPeriod.End - d;
+                    return difference.Days + 1;
                 }
                 return daysInMonth;
             }
             if (d == totalPeriod.Start)
             {
-                // For a period that starts mid-month, the span is last day minus d, which leaves
-                // out d itself. Example: d = 10 Mar gives 31 - 10 = 21, while the days from 10 to
-                // 31 Mar number 22.
+                // For a period that starts mid-month, the span is last day minus d plus one, so
+                // d itself counts. Example: d = 10 Mar gives 31 - 10 + 1 = 22.
                 TimeSpan difference = d.GetLastDayInMonth() - d;
-                int daysInMonth = difference.Days;
+                int daysInMonth = difference.Days + 1;
                 if (d.GetLastDayInMonth() > totalPeriod.End)
                 {
-                    return (totalPeriod.End - d).Days;
+                    return (totalPeriod.End - d).Days + 1;
                 }
                 return daysInMonth;
             }
@@ -150,7 +148,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             DateTime startdate = ts_DateTime.GetFirstDayOfWeek(d);
             if (d == startdate)
             {
-                if (d.AddDays(7) < totalPeriod.End)
+                if (d.AddDays(7) <= totalPeriod.End)
                 {
                     return 7;
                 }
@@ -161,8 +159,8 @@ namespace Jalbeno.Perso.EinsatzPlan
             if (totalPeriod.Start == d)
             {
                 // Relies on DayOfWeek with Sunday = 0. Example: a Wednesday start (3) gives 7 - 2
-                // = 5. A Sunday start gives 8.
-                return 7 - ((int)d.DayOfWeek - 1);
+                // = 5. A Sunday start gives 1.
+                return 7 - (((int)d.DayOfWeek + 6) % 7);
             }
             return -1;
         }
@@ -361,11 +359,14 @@ namespace Jalbeno.Perso.EinsatzPlan
                     if (entry.HasArbeitszeitTypen())
                     {
                         IList<WorkShift> workShifts = entry.GetWorkShifts();
-                        // First() throws if no shift has an AbsentShift, even though GetCellValue
-                        // allows shifts without one.
-                        WorkShift workShift = workShifts.First(ws => ws.AbsentShift != null);
+                        // The cell keeps its format if no shift has an AbsentShift, since
+                        // GetCellValue allows shifts without one.
+                        WorkShift workShift = workShifts.FirstOrDefault(ws => ws.AbsentShift != null);
 
-                        cell.Format = GetCellFormat(workShift, cell.Format);
+                        if (workShift != null)
+                        {
+                            cell.Format = GetCellFormat(workShift, cell.Format);
+                        }
                     }
                 }
             }
