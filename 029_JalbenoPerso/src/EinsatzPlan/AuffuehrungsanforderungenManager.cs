@@ -87,19 +87,22 @@ namespace Jalbeno.Perso.EinsatzPlan {
         }     
               
         /// <summary>
-        /// Only the points that fall inside the window are counted. A level that starts before the
-        /// window and is still active inside it is not seen. An empty list or window gives 0.
+        /// The points that fall inside the window are counted, together with the level that is
+        /// already active when the window starts. An empty list gives 0.
         /// </summary>
         private int GetMax(SortedArray<Auslastungspunkt> liste, Zeitraum period) {
             int max = 0;
+            DateTime vorher = DateTime.MinValue;
+            int vorherAnzahl = 0;
             foreach (Auslastungspunkt elem in liste) {
-                DateTime time = elem.Zeitpunkt.Time();
+                DateTime time = period.Start.Date.AddTime(elem.Zeitpunkt);
+                if (time <= period.Start && time > vorher) { vorher = time; vorherAnzahl = elem.Anzahl; }
                 // Only the time of day is tested, because the windows are built on a fixed
                 // reference date.
                 if (!period.ContainsDateTime(time)) { continue; }
                 max = Math.Max(max, elem.Anzahl);
             }
-            return max;
+            return Math.Max(max, vorherAnzahl);
         }
 
         public MatrixplanRow<ts_DataABGruppe, DateTime, Auffuehrungsanforderung> GetRow(ts_DataABGruppe grp)
