@@ -171,7 +171,7 @@ namespace Jalbeno.Perso.EinsatzPlan {
         public void RemoveOrphanedDuties() {
             // Orphaned duties are assignments with no matching activity and task inside the
             // shifts.
-            var duties = m_castedDuties.Except(m_castableDuties);
+            var duties = m_castedDuties.Except(m_castableDuties).ToList();
             duties.ForEach(RemoveDuty);
         }
 
@@ -187,22 +187,22 @@ namespace Jalbeno.Perso.EinsatzPlan {
 
         #region Private Methoden
         private void UpdateInternalList(PerformanceDuty pd, ts_DataBesetzungData cast) {
-            PerformanceDuty perfDuty;
-            // The casted list is searched first, then the castable list; a duty in neither is left
-            // unchanged.
-            int indexOfDuty = m_castedDuties.IndexOf(pd);
+            // The castable instance is updated; the casted list gains the duty when it is planned
+            // and loses it when its assignment is removed.
+            int indexOfDuty = m_castableDuties.IndexOf(pd);
             if (indexOfDuty >= 0) {
-                perfDuty = m_castedDuties[indexOfDuty];
-            } else {
-                indexOfDuty = m_castableDuties.IndexOf(pd);
-                if (indexOfDuty >= 0) {
-                    perfDuty = m_castableDuties[indexOfDuty];
-                } else {
-                    return; // Return: does not exist
-                }
+                m_castableDuties[indexOfDuty].PlannedDuty = cast;
             }
-
-            perfDuty.PlannedDuty = cast;
+            indexOfDuty = m_castedDuties.IndexOf(pd);
+            if (cast == null) {
+                if (indexOfDuty >= 0) {
+                    m_castedDuties.RemoveAt(indexOfDuty);
+                }
+            } else if (indexOfDuty >= 0) {
+                m_castedDuties[indexOfDuty].PlannedDuty = cast;
+            } else {
+                m_castedDuties.Add(pd);
+            }
         }
 
         private ts_DataBesetzungData GetNewCast() {
