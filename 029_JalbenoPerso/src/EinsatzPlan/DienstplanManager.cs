@@ -117,9 +117,9 @@ namespace Jalbeno.Perso.EinsatzPlan
         {
             get
             {
-                // The getter returns true when no work-area filter is active, which is the
-                // opposite of the value passed to the setter.
-                return m_workAreas == null;
+                // The getter returns true when a work-area filter is active, matching the
+                // value passed to the setter.
+                return m_workAreas != null;
             }
             set
             {
@@ -213,7 +213,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             get
             {
                 // Built lazily from the contracts; a person with several contracts appears once.
-                // It is not reset by LoadData, so it keeps the persons of the first load.
+                // It is reset by LoadData, so it follows the persons of the current load.
                 return m_personal ?? (m_personal = new ts_DataList<ts_DataPersonal>(
                                                        m_contract.Select(n => n.Person).Distinct().ToArray()));
             }
@@ -461,17 +461,26 @@ namespace Jalbeno.Perso.EinsatzPlan
         /// <param name="entries">The entries to recalculate.</param>
         public static void RecalculateWorkingTime(IEnumerable<ts_DataDienstplanEintrag> entries)
         {
+            List<Exception> failures = null;
             foreach (ts_DataDienstplanEintrag dpe in entries)
             {
-                // Each entry is recalculated and saved on its own; an exception on one is
-                // swallowed so the rest still get processed.
+                // Each entry is recalculated and saved on its own; an exception or a failed save
+                // on one is collected so the rest still get processed, and all are rethrown
+                // afterwards.
                 try
                 {
                     dpe.BerechneStunden();
                     string meldung;
-                    dpe.Save(out meldung);
+                    if (!dpe.Save(out meldung))
+                    {
+                        throw new ApplicationException(meldung);
+                    }
                 }
-                catch (Exception) { }
+                catch (Exception ex) { (failures ?? (failures = new List<Exception>())).Add(ex); }
+            }
+            if (failures != null)
+            {
+                throw new AggregateException(failures);
             }
         }
 
@@ -597,6 +606,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             m_shortCuts = null;
             m_azTypen = null;
+            m_personal = null;
 
             if (contracts == null)
             {
