@@ -255,15 +255,15 @@ namespace Jalbeno.Perso.EinsatzPlan
 
                 if (balanceUsable + weeklyHolidayOffset > 0)
                 {
-                    // Top limits this to as many holidays as the usable balance. Sorting ascending
-                    // by Datum takes the earliest ones.
+                    // Top limits this to as many holidays as the usable balance. Sorting descending
+                    // by Datum takes the latest ones before the window.
                     var future2 = new ts_DataDienstplanEintrag_C(ts_evt.aktConnection, new DienstplanFilter(periodTaken)
                     {
                         Contract = contract,
                         HolidayValues = new double[] { 1 },
                         DienstplanEintragArt = arbeitsplan,
                         Top = (int)Math.Ceiling(balanceUsable + weeklyHolidayOffset),
-                        Sortby = DienstplanFilter.Sort.Datum
+                        Sortby = DienstplanFilter.Sort.DatumDESC
                     });
 
                     int notAvailableCount = 0;
