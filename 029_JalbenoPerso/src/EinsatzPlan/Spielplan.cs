@@ -218,8 +218,14 @@ namespace Jalbeno.Perso.EinsatzPlan
         {
             if (auffuehrung == null) throw new System.ArgumentNullException("auffuehrung");
 
-            // This clears every performance on that stage and date, not only the one passed in.
-            DeleteAuffuehrung(auffuehrung.Buehne, auffuehrung.Datum);
+            // Only the given performance is removed; the cell is cleared once it holds no more performances.
+            IList<ts_DataAuff> data = null;
+            if (m_data.TryGetData(auffuehrung.Buehne, auffuehrung.Datum, out data) && data != null)
+            {
+                data.Remove(auffuehrung);
+                if (data.Count == 0)
+                    DeleteAuffuehrung(auffuehrung.Buehne, auffuehrung.Datum);
+            }
         }
 
 
