@@ -202,10 +202,14 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             if (UseStageFilter && m_abteilung != null)
             {
-                // The stage configuration is only replaced when the filter is on; otherwise a
-                // dictionary from an earlier load stays in effect. ToDictionary throws if two
+                // The stage configuration is only loaded when the filter is on; otherwise it is
+                // cleared. ToDictionary throws if two
                 // stage entries share the same ZrNr.
                 m_kopfConfig = m_abteilung.Stages.ToDictionary(n => n.ZrNr);
+            }
+            else
+            {
+                m_kopfConfig = null;
             }
 
             // Dropped so the next request builds a new manager for the new period.
