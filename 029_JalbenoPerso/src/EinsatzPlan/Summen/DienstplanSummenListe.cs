@@ -496,25 +496,25 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
 
                     break;
                 case eSum.HoursYearDebit:
-                    // HoursYearDebit is loaded with the days debit account and SuYearDebitDays,
-                    // while DaysYearDebit below uses the hours account and SuYearDebitHours.
-                    var account = ts_evt.BasicCache.GetTimeAccountByformula(ts_DataZeitkonten.eFormula.TageJahresSchuld);
+                    // HoursYearDebit is loaded with the hours debit account and SuYearDebitHours,
+                    // while DaysYearDebit below uses the days account and SuYearDebitDays.
+                    var account = ts_evt.BasicCache.GetTimeAccountByformula(ts_DataZeitkonten.eFormula.StundenJahresSchuld);
 
                     if (account == null)
                     {
                         return;
                     }
-                    new SuYearDebitDays(this.m_colosePeriods[account.YearCloseType], this.PeriodFor(suSpalten), m_eintragArt, m_forwardIfLastDayOfPeriod)
+                    new SuYearDebitHours(this.m_colosePeriods[account.YearCloseType], this.PeriodFor(suSpalten), m_eintragArt, m_forwardIfLastDayOfPeriod)
                      .LoadData(this.m_summen, contracts, suSpalten);
                     break;
                 case eSum.DaysYearDebit:
-                    var acc = ts_evt.BasicCache.GetTimeAccountByformula(ts_DataZeitkonten.eFormula.StundenJahresSchuld);
+                    var acc = ts_evt.BasicCache.GetTimeAccountByformula(ts_DataZeitkonten.eFormula.TageJahresSchuld);
 
                     if (acc == null)
                     {
                         return;
                     }
-                    new SuYearDebitHours(this.m_colosePeriods[acc.YearCloseType], this.PeriodFor(suSpalten), m_eintragArt, m_forwardIfLastDayOfPeriod)
+                    new SuYearDebitDays(this.m_colosePeriods[acc.YearCloseType], this.PeriodFor(suSpalten), m_eintragArt, m_forwardIfLastDayOfPeriod)
                      .LoadData(this.m_summen, contracts, suSpalten);
                     break;
             }
@@ -569,6 +569,11 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
         /// </summary>
         private Zeitraum GetPeriodByAccount(ts_DataZeitkonten timeAccount, bool fullPeriod)
         {
+
+            if (timeAccount == null)
+            {
+                return default(Zeitraum);
+            }
 
             PeriodMonth close = this.m_colosePeriods[timeAccount.YearCloseType];
 
