@@ -145,7 +145,17 @@ namespace Jalbeno.Perso.Export
 
             var service = Dependency.Resolve<IMailerService>();
             var subject = string.Format(m.ExportWageDataTask_EmailSubject, m_exportConfiguration.ExportProfile.Name, DateTime.Now);
-			var thread = new Thread(() => service.SendMailTo(mailinglist, subject, String.Empty, result.ExportedFiles));
+			var thread = new Thread(() =>
+			{
+				try
+				{
+					service.SendMailTo(mailinglist, subject, String.Empty, result.ExportedFiles);
+				}
+				catch (Exception ex)
+				{
+					System.Diagnostics.Trace.TraceError(ex.ToString());
+				}
+			});
 			// The thread is set to single-threaded apartment before it starts, which the mailer
 			// may require.
 			thread.SetApartmentState(ApartmentState.STA);
