@@ -33,8 +33,8 @@ namespace Jalbeno.Perso.Export.GARLATOR
 			// no cost center.
 			var contractsDict = new ts_DataPersContract_C(ts_evt.aktConnection, contractFilter)
 				.ToDictionary(n => n.VertragsNr);
-            // UNION drops rows identical in all columns, so two equal totals from the two parts
-            // appear only once.
+            // UNION ALL keeps rows identical in all columns, so equal totals from the two parts
+            // are all exported.
             string commandText = string.Format(@"
 				SELECT
 					[Persh].[PersonnelNo], [wt].[WageTypeNo],
@@ -67,7 +67,7 @@ namespace Jalbeno.Perso.Export.GARLATOR
 					[Persh].[PersNr], [Persh].[Nachname], [Persh].[Vorname], [wt].[InfoType], [z].Formel, [v].[VertragsNr]
 				HAVING SUM([zkm].[Wert]) <> 0
 
-				UNION
+				UNION ALL
 
 				SELECT
 					[Persh].[PersonnelNo], [wt].[WageTypeNo], abs(sum(zkm.Wert)) AS Wert,
