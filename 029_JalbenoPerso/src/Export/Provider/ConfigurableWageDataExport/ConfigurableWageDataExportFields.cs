@@ -164,10 +164,10 @@ namespace Jalbeno.Perso.Export.Provider.ConfigurableWageDataExport.ExportFields
 
         public override string GetValue(GarlatorLohnartDaten data, string format, System.Globalization.CultureInfo culture)
         {
-            // Amount wins whenever it is positive. When Amount is 0 or negative, the hours are
+            // Amount wins whenever it is non-zero. When Amount is 0, the hours are
             // used. Example: Amount 0 and NumHours 7.5 give 7.5, while Amount 12 and NumHours 7.5
             // give 12.
-            return (data.Amount > 0 ? data.Amount : data.NumHours).ToString(format, culture);
+            return (data.Amount != 0 ? data.Amount : data.NumHours).ToString(format, culture);
         }
     }
 
