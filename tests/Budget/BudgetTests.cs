@@ -200,6 +200,39 @@ namespace Jalbeno.Tests.Budget
             Assert.Equal(new[] { "42.5" }, result);
         }
 
+        /// <summary>The subscription prices page of the settings dialog shows the average price of the season's subscription with two decimals and saves a typed one.</summary>
+        [Fact]
+        public void SettingsDialogShowsAndSavesTheAveragePriceOfASubscription()
+        {
+            string[] result = Result(() => WithBudgetRows(InsertBudgetData, (window, results) =>
+            {
+                ts_evt.aktConnection.ExecuteNonQuery("INSERT INTO AboSpz (AboNr, SpzNr, Bez, Places, AvaragePrice) VALUES (840001, 840001, 'Premieren', 120, 30)");
+                var view = OpenBudgetList(window);
+                WhenShown<Jalbeno.Budget.Forms.BudgetSettings.frmBudgetSettings>(dialog =>
+                {
+                    try
+                    {
+                        var seasons = Field<Jalbeno.Framework.Forms.MultiColumnComboBox>(dialog, "multiColumnComboBox");
+                        seasons.SelectedItem = ((System.Collections.IEnumerable)seasons.DataSource).Cast<ts_DataSpielzeit>().Single(s => s.SpzNr == 840001);
+                        Field<TreeView>(dialog, "treeView1").SelectedNode = Field<TreeNode>(dialog, "m_treeNodeSubPrices");
+                        var grid = Field<Jalbeno.Core.Forms.ctrlDataClassGrid>(Field<Jalbeno.Budget.Forms.BudgetSettings.ctrlBugetSettingsSubPrices>(dialog, "m_bugetSettingsSubPrices"), "ctrlDataClassGrid");
+                        var flex = Find<Jalbeno.Framework.Forms.FlexGridEx>(grid);
+                        results.Add(flex.GetDataDisplay(flex.Rows.Fixed, flex.Cols["AvaragePrice"].Index));
+                        EditCell(grid, "AvaragePrice", 42.5.ToString());
+                    }
+                    catch (Exception exception)
+                    {
+                        results.Add(exception.ToString());
+                    }
+                    dialog.Close();
+                });
+                Field<Button>(view, "btnSettings").PerformClick();
+                results.Add(Convert.ToString(ts_evt.aktConnection.ExecuteScalar("SELECT AvaragePrice FROM AboSpz WHERE AboNr = 840001"), System.Globalization.CultureInfo.InvariantCulture));
+            }));
+
+            Assert.Equal(new[] { 30.0.ToString("N2"), "42.5" }, result);
+        }
+
         /// <summary>
         /// The contract fee print (Output > Budget) in its preview on the season; the cost/income/profit report chosen in the
         /// same preview's report box renders the costs and income of the performance.
