@@ -177,6 +177,20 @@ namespace Jalbeno.Tests.Viewer
         }
 
         [Fact]
+        public void ExportWhoseTablesAllCarryThePrefixOpensItsFirstTable()
+        {
+            string dir = Path.Combine(m_dir, "prefixed");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "brarenix_stages.csv"), "\"StageId\",\"Name\"\r\n\"1\",\"Main stage\"\r\n");
+
+            using (var viewer = new ClassLibrary.ExportViewer { UserSettings = new ExportViewerUserSettings() })
+            using (var csvControl = new CsvUserControl(dir, viewer))
+            {
+                Assert.Equal("brarenix_stages.csv", Find<GridControl>(csvControl).MainView.ViewCaption);
+            }
+        }
+
+        [Fact]
         public void CtrlCCopiesTheFocusedCellsDisplayText()
         {
             using (var viewer = new ClassLibrary.ExportViewer { UserSettings = new ExportViewerUserSettings() })
