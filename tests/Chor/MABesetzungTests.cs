@@ -32,7 +32,7 @@ namespace Jalbeno.Tests.Chor
         {
             TestRows.Delete(db, 853000, 853999, "Besetzung:AuffNr", "Auff:AuffNr", "BesetzungStdSoli:BesetzungStdSoliID", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Stueck:SNr", "AuffTyp:AuffTNr", "Spielzeit:SpzNr",
                                                 "Buehne:Nr", "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "DepartmentCollective:DepartmentCollectiveID", "AB:ABId",
-                                                "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "PersStatus:PersNr", "StatusTyp:StatusID", "FormulaConfiguration:FormulaConfigurationId", "Personal:PersNr");
+                                                "DienstplanArten:DienstplanArtenId", "UserGruppe:UserGruppeID", "ModuleGroup:GruppeID", "PersStatus:PersNr", "StatusTyp:StatusID", "FormulaConfiguration:FormulaConfigurationId", "Personal:PersNr", "CastStatus:CastStatusID");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (853001, 'Aida', 'Verdi', 'Verdi, Aida'), (853002, '', 'Chorus', 'Chorus'), (853003, 'Otello', 'Moor', 'Moor, Otello')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (853001, 'Chorus', @p0, TRUE, TRUE), (853002, 'Orchestra', @p1, TRUE, TRUE)", (int)ts_Module.Choir, (int)ts_Module.Orchestra);
             db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben) VALUES (853001, @p0, 853001, @p1, @p2), (853002, @p0, 853002, @p1, @p2)",
@@ -117,6 +117,43 @@ namespace Jalbeno.Tests.Chor
             }));
 
             Assert.Equal(new[] { "True Fill True", "Functions,Cast by collective,Excel", "853001,853003", "853001,853003", "853001,853003", "K", "2" }, result);
+        }
+
+        /// <summary>
+        /// Aida Verdi's confirmed cast in the evening performance, copied and pasted onto Otello Moor's empty cell of it in the planner: he is
+        /// cast in his default role without her status, as only the copied person's own cells take the status flags.
+        /// </summary>
+        [Fact]
+        public void PastingAnotherMembersCastOntoAnEmptyCellLeavesOutHerStatusFlags()
+        {
+            string[] result = Result(() => Guarded(() =>
+            {
+                IShell shell = ProgramStart.Start(new RecordingMessageService(), new[] { JalbenoProduct.Chor, JalbenoProduct.Artistic });
+                DesignUtilities.InDesignMode = false;
+                TsDBA db = ts_evt.aktConnection;
+                InsertPlanData(db);
+                db.ExecuteNonQuery("INSERT INTO CastStatus (CastStatusID, Name, NameShort) VALUES (853001, 'Confirmed', 'C')");
+                db.ExecuteNonQuery("INSERT INTO Besetzung (CastId, AuffNr, RolleId, PersNr, Pos, CastStatusID) VALUES (853003, 853001, 853001, 853001, 1, 853001)");
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    Items(window.MainMenuStrip.Items).Single(i => i.Name == "mainmenu.dispo.showartisitccastview").PerformClick();
+                    var view = Find<frmMABesetzung>(window, "frmMABesetzung");
+                    var grid = Find<C1FlexGrid>(view, "fg");
+                    Find<Jalbeno.Framework.Forms.KWMonthPicker>(view, "kwMonthPicker1").Value = new DateTime(2053, 3, 3);
+                    ((ToolStripDropDownButton)Find<ToolStrip>(view, "tsActions").Items["tsActionsDivision"]).DropDownItems["Chorus"].PerformClick();
+                    int evening = Enumerable.Range(0, grid.Cols.Count).First(c => (grid.Cols[c].UserData as ActivityOrPeriodCol)?.Activity?.AuffNr == 853001);
+                    Func<int, int> row = persNr => Enumerable.Range(0, grid.Rows.Count).Single(r => (grid.Rows[r].UserData as ts_DataPersContractPerso)?.Vertrag.PersNr == persNr);
+                    var castMenu = Items(Field<ContextMenuStrip>(view, "m_activityContextMenu").Items).ToList();
+                    grid.Select(row(853001), evening);
+                    castMenu.Single(i => i.Text == "Copy cast").PerformClick();
+                    grid.Select(row(853003), evening);
+                    castMenu.Single(i => i.Text == "Paste cast").PerformClick();
+                });
+                Hand(string.Join(",", db.Load("SELECT PersNr, CastStatusID FROM Besetzung WHERE AuffNr = 853001 AND RolleId = 853001 AND PersNr <> 853002 ORDER BY PersNr", r => r.GetValue(0) + " " + r.GetValue(1))));
+            }));
+
+            Assert.Equal(new[] { "853001 853001,853003 0" }, result);
         }
 
         /// <summary>
