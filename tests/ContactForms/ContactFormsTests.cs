@@ -200,6 +200,26 @@ namespace Jalbeno.Tests.ContactForms
             Assert.Contains("lastname", result[3].Split(','));
         }
 
+        [Fact]
+        public void AddressPlanWizardStoresTheActiveInactiveFilterChosenOnItsFilterPage()
+        {
+            string[] result = Result(() =>
+            {
+                TsDBA db = StartWithoutTestRows(new RecordingMessageService(), out _);
+                NewAddressPlanWizard wizard = PhoneListWizard(db);
+                wizard.Next(); // filter
+                var activeInactive = (ComboBox)wizard.Controls.Find("cboActiveInactive", true).Single();
+                activeInactive.SelectedIndex = 1; // active and inactive persons
+                activeInactive.DataBindings[0].WriteValue(); // as leaving the field does
+                for (int i = 0; i < 3; i++)
+                    wizard.Next(); // columns, summary, finish
+                Hand(new ts_DataAddressPlan_C(db).Single(p => p.Name == "Contact forms test").ActiveInactivePersons == FilterActiveInactivePersons.Both);
+                DeleteTestRows(db);
+            });
+
+            Assert.Equal(new[] { "True" }, result);
+        }
+
         /// <summary>
         /// Two persons of a group whose contact lists the login may see (Ada with a phone and a mobile), Cleo of a second group,
         /// both groups of the contact module, a phone list made by the wizard (no owner group, no module), and the address list of the output menu with
