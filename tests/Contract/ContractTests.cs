@@ -315,6 +315,20 @@ namespace Jalbeno.Tests.Contract
             }
         }
 
+        [Fact]
+        public void NextStatusIsNotReportedAsSetWhenItsNotificationCannotBeSent()
+        {
+            string[] result = Result(() =>
+            {
+                var messages = new RecordingMessageService();
+                IContractService service = Start(messages);
+                bool changed = service.SetNextStatus(Contract(940003));
+                Hand(changed, string.Join("|", messages.Messages), Contract(940003).VertragsStatus.Name);
+            });
+
+            Assert.Equal(new[] { "False", "The settings of the contract notifications are missing; the contract was not saved.", "Draft" }, result);
+        }
+
         /// <summary>Exports the Checked contracts of 2033 with the export to a new file and gives the file's text and the contracts' statuses then.</summary>
         private static void Export(string exportId, object settings)
         {
