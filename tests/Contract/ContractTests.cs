@@ -453,6 +453,30 @@ namespace Jalbeno.Tests.Contract
         }
 
         [Fact]
+        public void PerformanceFeesOfAPeriodFeeInNoSingleSeasonAreMerged()
+        {
+            string[] result = Result(() =>
+            {
+                var messages = new RecordingMessageService();
+                IContractService service = Start(messages);
+                string template = TestFiles.TempFile("docx");
+                var doc = new Document();
+                new DocumentBuilder(doc).InsertField("MERGEFIELD performancefees \\* MERGEFORMAT", "«performancefees»");
+                doc.Save(template);
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE Vorlagen SET SubPath = @p0 WHERE VorlagenId = 940001", template);
+
+                Document merged = service.CreateDocument(Contract(940001).ContractConfirmations.Single());
+                string file = TestFiles.TempFile("docx");
+                merged?.Save(file);
+                Hand(merged == null ? string.Join("|", messages.Messages) : TestFiles.DocxText(file));
+                File.Delete(template);
+                File.Delete(file);
+            });
+
+            Assert.StartsWith("€" + 3000.ToString("#,##0.00") + " (i. W.: dreitausend EURO)", result[0]);
+        }
+
+        [Fact]
         public void ExportDefinitionsViewSavesANewDefinition()
         {
             string[] result = Result(() =>
