@@ -135,6 +135,19 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void ContractDeletedElsewhereStaysShownOnRefresh()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(ts_evt.aktConnection, 813001).Single() } });
+                ts_evt.aktConnection.ExecuteNonQuery("DELETE FROM PersContract WHERE ContractID = 813001");
+                Field<ToolStripButton>(editor, "btnRefresh").PerformClick();
+                Assert.Equal(813001, editor.Contract.VertragsNr);
+            }));
+        }
+
+        [Fact]
         public void TwoContractsShownOneAfterTheOtherShowEachItsOwn()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
