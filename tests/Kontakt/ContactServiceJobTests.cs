@@ -48,7 +48,8 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE AddressPlanId BETWEEN 810000 AND 811999");
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersNotiz", "BankAccount", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN (" + Persons + ")");
-            TestRows.Delete(db, 810000, 811999, "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID");
+            TestRows.Delete(db, 810000, 811999, "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID",
+                            "BesetzungStdSoli:BesetzungStdSoliID", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Stueck:SNr");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name) VALUES (810001, 'Frau')");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart) VALUES (810001, 'Artists', @p0)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsDefault, Sort) VALUES (810001, 'Mobile', @p0, TRUE, -1), (810002, 'E-Mail', @p1, TRUE, -1)",
@@ -143,6 +144,36 @@ namespace Jalbeno.Tests.Kontakt
             });
 
             Assert.Equal(new[] { "Name|Mobile", "Artists|Artists", "Rossi, Floria|M: +39 333 123", "Rossini, Gioachino|" }, result);
+        }
+
+        /// <summary>A production's list grouped by contract type, for a filter with an empty category list, lists the production's cast.</summary>
+        [Fact]
+        public void AddressPlanOfAProductionGroupedByContractTypeListsItsCast()
+        {
+            string[] result = Result(() =>
+            {
+                Start();
+                Dependency.Register<IPlanGeneratorExtender, AddressPlanExtender>(true, "AddressPlanExtender");
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (810001, 'Tosca', TRUE)");
+                db.ExecuteNonQuery("INSERT INTO RolleLeitung (RollenLtgID, Rolle, Leitungsgruppe) VALUES (810001, 'Soloists', 1)");
+                db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RolleLtgID) VALUES (810001, 810001, 810001)");
+                db.ExecuteNonQuery("INSERT INTO BesetzungStdSoli (BesetzungStdSoliID, RolleID, Snr, SpzNr, PersNr1) VALUES (810001, 810001, 810001, 0, 810001)");
+                db.ExecuteNonQuery("INSERT INTO AddressPlan (AddressPlanId, Name, Grouping, FilterProductionteam, FontFamily, FontSize) VALUES (810002, 'Cast', @p0, @p1, 'Arial', '10')",
+                    (int)ts_DataAddressPlan.GroupingEnum.ContractType, (int)ts_DataAddressPlan.CastSelection.Production);
+                db.ExecuteNonQuery("INSERT INTO AddressPlanCol (AddressPlanColId, AddressPlanId, Sort, ColumnCaption, Width, FontSize) VALUES (810003, 810002, 1, 'Name', 60, 10)");
+                db.ExecuteNonQuery("INSERT INTO AddressDisplay (AddressDisplayId, AddressPlanColId, Composite, ContentPath) VALUES (810003, 810003, '[value]', 'person.searchname')");
+                ts_evt.BasicCache.Clear();
+                ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.AddressPlanId == 810002);
+                var production = new Jalbeno.DataClasses.Dispo.ts_DataStueck_C(db, 810001).Single();
+
+                TsDocument doc = Dependency.Resolve<AddressPlanGenerator>(null).CreateDocument(new Jalbeno.Kontakt.Addressplan.PlanFilter { Plan = plan, Production = production },
+                    new PersonFilter { ContactCategories = new ts_DataContactCategory[0] });
+                Hand(doc.Elements.OfType<TableElement>().Single().Rows.Cast<RowElement>().Skip(1)
+                    .Select(r => string.Join("|", r.Cells.Cast<CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<IElement>().Select(e => e.Text))))).Where(t => t.Length > 0).ToArray());
+            });
+
+            Assert.Equal(new[] { "Rossi, Floria" }, result);
         }
 
         [Fact]
