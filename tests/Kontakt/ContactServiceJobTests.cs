@@ -124,6 +124,48 @@ namespace Jalbeno.Tests.Kontakt
             Assert.True(result[0] == "Testcimport, A. T-810 810001 Banca Lombarda IT60X0542811101000000123456", string.Join("\n", result));
         }
 
+        /// <summary>A file whose header lacks the mapped column Vorname is not imported, and the automatic import leaves it in its folder instead of deleting it.</summary>
+        [Fact]
+        public void ImportJobLeavesAFileLackingAMappedColumnInItsFolder()
+        {
+            string[] result = Result(() => { Start(); RunImport("Nr;Name\r\nT-811;Testcimport\r\n", FileAction.DeleteFile); });
+
+            Assert.True(result[0] == "True" && result[1] == "", string.Join("\n", result));
+        }
+
+        /// <summary>The automatic import reads the mapped columns Nr, Name and Vorname from a header written in capitals.</summary>
+        [Fact]
+        public void ImportJobReadsTheColumnsOfAHeaderInOtherCase()
+        {
+            string[] result = Result(() => { Start(); RunImport("NR;NAME;VORNAME\r\nT-812;Testcimport;Berta\r\n", FileAction.Nothing); });
+
+            Assert.True(result[1] == "Testcimport, B. T-812", string.Join("\n", result));
+        }
+
+        /// <summary>Runs the automatic import once on a folder holding contacts.csv with the text, mapping Nr (identity), Name and Vorname, and
+        /// hands whether contacts.csv is still there, the imported persons and the log.</summary>
+        private static void RunImport(string csv, FileAction afterImport)
+        {
+            Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
+            string folder = Path.Combine(Path.GetTempPath(), "jalbeno-import-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "contacts.csv"), csv);
+            var settings = new ContactDataImportSettings { SourceDirectory = folder, AfterImportAction = afterImport };
+            settings.NewContactSettings = new CreateNewContactSettings { CreateNewContacts = true, OwnerId = 810001, DefaultContactCategoryId = 810001 };
+            settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_PERSONALNUMBER", FieldNameInFile = "Nr", IsIdentityMapping = true });
+            settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_NAME", FieldNameInFile = "Name" });
+            settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_FIRSTNAME", FieldNameInFile = "Vorname" });
+            string settingsFile = Path.Combine(folder, "settings.xml");
+            ts_Serialization.SaveObjectToFile(settings, settingsFile, Encoding.UTF8);
+
+            Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray());
+            bool kept = File.Exists(Path.Combine(folder, "contacts.csv"));
+            string log = string.Join("", Directory.GetFiles(folder, "importlog_*.txt").Select(File.ReadAllText));
+            Directory.Delete(folder, true);
+            Hand(kept, string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
+                r => r.GetString(0) + " " + r.GetString(1))), log);
+        }
+
         [Fact]
         public void AddressPlanListsThePersonsInItsColumnsByCategory()
         {
