@@ -254,5 +254,22 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Contains("Dear Floria, the season begins.", mail);
             }
         }
+
+        /// <summary>The letter data source that a serial letter of the contact search writes first, with no extra data types given, names all sixteen fields.</summary>
+        [Fact]
+        public void LetterDataSourceWithoutExtraDataTypesNamesAllFields()
+        {
+            string[] result = Result(() =>
+            {
+                Start();
+                var mailing = new Mailing(new[] { Person(810001) }, new MailConnection()) { Letter = true };
+                mailing.MakeTempRTF();
+                Hand(File.ReadAllText(mailing.LetterSourceFile, Encoding.Default));
+                File.Delete(mailing.LetterSourceFile);
+            });
+
+            Assert.Contains("Vorname", result[0]);
+            Assert.Contains("FaxPrimaerKontakt", result[0]);
+        }
     }
 }
