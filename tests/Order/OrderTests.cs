@@ -101,6 +101,32 @@ namespace Jalbeno.Tests.Order
             Assert.Equal((19.0).ToString("0.00"), result[3]);
             Assert.Equal((149.0).ToString("0.00"), result[4]);
         }
+
+        [Fact]
+        public void OrderDocumentListsATaxLineForThePositionsWithoutTax()
+        {
+            string[] result = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertOrderData();
+                ts_DataOrder order = CreateOrder("test order tax lines");
+
+                var document = new OrderDocumentConverter(new[] { order }, false);
+                document.MoveNext();
+                var taxes = document.GetChildConverter("Taxes");
+                var lines = new List<string>();
+                while (taxes.MoveNext())
+                {
+                    string name, sum;
+                    taxes.GetValue("Tax.TaxName", out name);
+                    taxes.GetValue("Tax.Sum", out sum);
+                    lines.Add(name + "=" + sum);
+                }
+                Hand(string.Join("|", lines));
+            });
+
+            Assert.Equal("19 %=" + (100.0).ToString("0.00") + "|=" + (30.0).ToString("0.00"), result[0]);
+        }
     
         /// <summary>Chooses the cost centre, cost type, budget account and supplier of the test data and confirms; notes whether the budget could be chosen.</summary>
         internal static void FillBudgetDialog(Jalbeno.Order.Forms.OrderBudgetDialog dialog, List<string> results)
