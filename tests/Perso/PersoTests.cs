@@ -425,6 +425,16 @@ namespace Jalbeno.Tests.Perso
             Assert.Null(planned);
         }
 
+        [Fact]
+        public void WageExportWritesANegativeAmountInTheAmountOrHoursField()
+        {
+            var deduction = new Jalbeno.Perso.Export.GARLATOR.GarlatorLohnartDaten { Amount = -80.5, NumHours = 0 };
+
+            string value = new Jalbeno.Perso.Export.Provider.ConfigurableWageDataExport.ExportFields.AmountOrNumHoursField().GetValue(deduction, "0.00", CultureInfo.InvariantCulture);
+
+            Assert.Equal("-80.50", value);
+        }
+
         private static int CountPeriods(TsDBA db)
         {
             return Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0", Department));
