@@ -150,6 +150,34 @@ namespace Jalbeno.Tests.Export
         }
 
         [Fact]
+        public void XmlVersion2LeavesOutTheLockedFourthAlternateOfTheDefaultCast()
+        {
+            string xml = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                TsDBA db = ts_evt.aktConnection;
+                TestRows.Delete(db, 920000, 929999, "BesetzungStdSoli:BesetzungStdSoliID", "StueckeTeil:ProductionPartId");
+                db.ExecuteNonQuery("INSERT INTO StueckeTeil (ProductionPartId, ParentProductionId, ChildProductionId) VALUES (920001, 920001, 920001)");
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname) VALUES (920002, 'Anna', 'Bianchi'), (920003, 'Carla', 'Verdi'), (920004, 'Dora', 'Neri')");
+                // Alternates 1 to 3 are free, the fourth is locked.
+                db.ExecuteNonQuery("INSERT INTO BesetzungStdSoli (BesetzungStdSoliID, RolleID, Snr, SpzNr, PersNr1, PersNr2, PersNr3, PersNr4, IsPerson4Locked) VALUES (920001, 920001, 920001, 920001, 920001, 920002, 920003, 920004, TRUE)");
+                ts_DataPlanExport profile = CreateProfile("test xml2", "Jalbeno XML v2.0");
+
+                new ExportTask(profile).Run();
+
+                string file = Path.Combine(profile.GetResolvedExportPath(), "test xml2.xml");
+                Hand(File.ReadAllText(file));
+                Directory.Delete(profile.GetResolvedExportPath(), true);
+                TestRows.Delete(db, 920000, 929999, "BesetzungStdSoli:BesetzungStdSoliID", "StueckeTeil:ProductionPartId");
+            })[0];
+
+            string defaultCast = xml.Substring(xml.IndexOf("<DefaultCastList", StringComparison.Ordinal));
+            Assert.Contains("PersonId=\"920003\"", defaultCast);
+            Assert.DoesNotContain("PersonId=\"920004\"", defaultCast);
+        }
+
+        [Fact]
         public void ZippedExportIsUploadedByFtp()
         {
             using (var server = new LocalFtpServer("jalbeno", "secret"))
