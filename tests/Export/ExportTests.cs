@@ -129,6 +129,37 @@ namespace Jalbeno.Tests.Export
         }
 
         [Fact]
+        public void CsvActivityDateAndTimesKeepTheirFormatUnderAThaiOrFinnishCulture()
+        {
+            string[] files = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                Hand(new[] { "th-TH", "fi-FI" }.Select(name =>
+                {
+                    ts_DataPlanExport profile = CreateProfile("test csv " + name, "Jalbeno - CSV v1.9");
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+                    try
+                    {
+                        new ExportTask(profile).Run();
+                    }
+                    finally
+                    {
+                        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                    }
+                    string text = File.ReadAllText(Path.Combine(profile.GetResolvedExportPath(), "activities.csv"));
+                    Directory.Delete(profile.GetResolvedExportPath(), true);
+                    return text;
+                }).ToArray());
+            });
+
+            // Buddhist years (2575) under th-TH, "19.30" under fi-FI.
+            Assert.Contains("\"920001\",\"920001\",\"920001\",\"920001\",\"2032-05-09\",\"19:30\",\"22:00\"", files[0]);
+            Assert.Contains("\"920001\",\"920001\",\"920001\",\"920001\",\"2032-05-09\",\"19:30\",\"22:00\"", files[1]);
+        }
+
+        [Fact]
         public void XmlProfileRunWritesTheProductionWithItsActivityAndCast()
         {
             string xml = Result(() =>
