@@ -315,6 +315,20 @@ namespace Jalbeno.Tests.Contract
             }
         }
 
+        [Fact]
+        public void NextStatusIsNotReportedAsSetWhenItsNotificationCannotBeSent()
+        {
+            string[] result = Result(() =>
+            {
+                var messages = new RecordingMessageService();
+                IContractService service = Start(messages);
+                bool changed = service.SetNextStatus(Contract(940003));
+                Hand(changed, string.Join("|", messages.Messages), Contract(940003).VertragsStatus.Name);
+            });
+
+            Assert.Equal(new[] { "False", "The settings of the contract notifications are missing; the contract was not saved.", "Draft" }, result);
+        }
+
         /// <summary>Exports the Checked contracts of 2033 with the export to a new file and gives the file's text and the contracts' statuses then.</summary>
         private static void Export(string exportId, object settings)
         {
@@ -436,6 +450,30 @@ namespace Jalbeno.Tests.Contract
 
             Assert.Equal("contract.person: Floria Rossi|roles.fee: " + 1000.ToString("#,###.00") + "|performancedates: TOSCA - Floria Tosca am " + new DateTime(2033, 2, 10).ToString("d") + "|performancecount: 1",
                          result[0]);
+        }
+
+        [Fact]
+        public void PerformanceFeesOfAPeriodFeeInNoSingleSeasonAreMerged()
+        {
+            string[] result = Result(() =>
+            {
+                var messages = new RecordingMessageService();
+                IContractService service = Start(messages);
+                string template = TestFiles.TempFile("docx");
+                var doc = new Document();
+                new DocumentBuilder(doc).InsertField("MERGEFIELD performancefees \\* MERGEFORMAT", "«performancefees»");
+                doc.Save(template);
+                ts_evt.aktConnection.ExecuteNonQuery("UPDATE Vorlagen SET SubPath = @p0 WHERE VorlagenId = 940001", template);
+
+                Document merged = service.CreateDocument(Contract(940001).ContractConfirmations.Single());
+                string file = TestFiles.TempFile("docx");
+                merged?.Save(file);
+                Hand(merged == null ? string.Join("|", messages.Messages) : TestFiles.DocxText(file));
+                File.Delete(template);
+                File.Delete(file);
+            });
+
+            Assert.StartsWith("€" + 3000.ToString("#,##0.00") + " (i. W.: dreitausend EURO)", result[0]);
         }
 
         [Fact]

@@ -129,6 +129,37 @@ namespace Jalbeno.Tests.Export
         }
 
         [Fact]
+        public void CsvActivityDateAndTimesKeepTheirFormatUnderAThaiOrFinnishCulture()
+        {
+            string[] files = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                Hand(new[] { "th-TH", "fi-FI" }.Select(name =>
+                {
+                    ts_DataPlanExport profile = CreateProfile("test csv " + name, "Jalbeno - CSV v1.9");
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+                    try
+                    {
+                        new ExportTask(profile).Run();
+                    }
+                    finally
+                    {
+                        System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                    }
+                    string text = File.ReadAllText(Path.Combine(profile.GetResolvedExportPath(), "activities.csv"));
+                    Directory.Delete(profile.GetResolvedExportPath(), true);
+                    return text;
+                }).ToArray());
+            });
+
+            // Buddhist years (2575) under th-TH, "19.30" under fi-FI.
+            Assert.Contains("\"920001\",\"920001\",\"920001\",\"920001\",\"2032-05-09\",\"19:30\",\"22:00\"", files[0]);
+            Assert.Contains("\"920001\",\"920001\",\"920001\",\"920001\",\"2032-05-09\",\"19:30\",\"22:00\"", files[1]);
+        }
+
+        [Fact]
         public void XmlProfileRunWritesTheProductionWithItsActivityAndCast()
         {
             string xml = Result(() =>
@@ -147,6 +178,34 @@ namespace Jalbeno.Tests.Export
             Assert.Contains("<Production ProductionId=\"920001\" Title=\"Tosca\"", xml);
             Assert.Contains("ActivityId=\"920001\"", xml);
             Assert.Contains("PersonId=\"920001\"", xml);
+        }
+
+        [Fact]
+        public void XmlVersion2LeavesOutTheLockedFourthAlternateOfTheDefaultCast()
+        {
+            string xml = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                TsDBA db = ts_evt.aktConnection;
+                TestRows.Delete(db, 920000, 929999, "BesetzungStdSoli:BesetzungStdSoliID", "StueckeTeil:ProductionPartId");
+                db.ExecuteNonQuery("INSERT INTO StueckeTeil (ProductionPartId, ParentProductionId, ChildProductionId) VALUES (920001, 920001, 920001)");
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname) VALUES (920002, 'Anna', 'Bianchi'), (920003, 'Carla', 'Verdi'), (920004, 'Dora', 'Neri')");
+                // Alternates 1 to 3 are free, the fourth is locked.
+                db.ExecuteNonQuery("INSERT INTO BesetzungStdSoli (BesetzungStdSoliID, RolleID, Snr, SpzNr, PersNr1, PersNr2, PersNr3, PersNr4, IsPerson4Locked) VALUES (920001, 920001, 920001, 920001, 920001, 920002, 920003, 920004, TRUE)");
+                ts_DataPlanExport profile = CreateProfile("test xml2", "Jalbeno XML v2.0");
+
+                new ExportTask(profile).Run();
+
+                string file = Path.Combine(profile.GetResolvedExportPath(), "test xml2.xml");
+                Hand(File.ReadAllText(file));
+                Directory.Delete(profile.GetResolvedExportPath(), true);
+                TestRows.Delete(db, 920000, 929999, "BesetzungStdSoli:BesetzungStdSoliID", "StueckeTeil:ProductionPartId");
+            })[0];
+
+            string defaultCast = xml.Substring(xml.IndexOf("<DefaultCastList", StringComparison.Ordinal));
+            Assert.Contains("PersonId=\"920003\"", defaultCast);
+            Assert.DoesNotContain("PersonId=\"920004\"", defaultCast);
         }
 
         [Fact]

@@ -48,7 +48,8 @@ namespace Jalbeno.Tests.Kontakt
             db.ExecuteNonQuery("DELETE FROM AddressPlan WHERE AddressPlanId BETWEEN 810000 AND 811999");
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersNotiz", "BankAccount", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN (" + Persons + ")");
-            TestRows.Delete(db, 810000, 811999, "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID");
+            TestRows.Delete(db, 810000, 811999, "Anrede:AnredeID", "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "ModuleGroup:GruppeID",
+                            "BesetzungStdSoli:BesetzungStdSoliID", "BesetzungStd:Rolleid", "RolleLeitung:RollenLtgID", "Stueck:SNr");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name) VALUES (810001, 'Frau')");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart) VALUES (810001, 'Artists', @p0)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp, IsDefault, Sort) VALUES (810001, 'Mobile', @p0, TRUE, -1), (810002, 'E-Mail', @p1, TRUE, -1)",
@@ -123,6 +124,48 @@ namespace Jalbeno.Tests.Kontakt
             Assert.True(result[0] == "Testcimport, A. T-810 810001 Banca Lombarda IT60X0542811101000000123456", string.Join("\n", result));
         }
 
+        /// <summary>A file whose header lacks the mapped column Vorname is not imported, and the automatic import leaves it in its folder instead of deleting it.</summary>
+        [Fact]
+        public void ImportJobLeavesAFileLackingAMappedColumnInItsFolder()
+        {
+            string[] result = Result(() => { Start(); RunImport("Nr;Name\r\nT-811;Testcimport\r\n", FileAction.DeleteFile); });
+
+            Assert.True(result[0] == "True" && result[1] == "", string.Join("\n", result));
+        }
+
+        /// <summary>The automatic import reads the mapped columns Nr, Name and Vorname from a header written in capitals.</summary>
+        [Fact]
+        public void ImportJobReadsTheColumnsOfAHeaderInOtherCase()
+        {
+            string[] result = Result(() => { Start(); RunImport("NR;NAME;VORNAME\r\nT-812;Testcimport;Berta\r\n", FileAction.Nothing); });
+
+            Assert.True(result[1] == "Testcimport, B. T-812", string.Join("\n", result));
+        }
+
+        /// <summary>Runs the automatic import once on a folder holding contacts.csv with the text, mapping Nr (identity), Name and Vorname, and
+        /// hands whether contacts.csv is still there, the imported persons and the log.</summary>
+        private static void RunImport(string csv, FileAction afterImport)
+        {
+            Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
+            string folder = Path.Combine(Path.GetTempPath(), "jalbeno-import-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "contacts.csv"), csv);
+            var settings = new ContactDataImportSettings { SourceDirectory = folder, AfterImportAction = afterImport };
+            settings.NewContactSettings = new CreateNewContactSettings { CreateNewContacts = true, OwnerId = 810001, DefaultContactCategoryId = 810001 };
+            settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_PERSONALNUMBER", FieldNameInFile = "Nr", IsIdentityMapping = true });
+            settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_NAME", FieldNameInFile = "Name" });
+            settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_FIRSTNAME", FieldNameInFile = "Vorname" });
+            string settingsFile = Path.Combine(folder, "settings.xml");
+            ts_Serialization.SaveObjectToFile(settings, settingsFile, Encoding.UTF8);
+
+            Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray());
+            bool kept = File.Exists(Path.Combine(folder, "contacts.csv"));
+            string log = string.Join("", Directory.GetFiles(folder, "importlog_*.txt").Select(File.ReadAllText));
+            Directory.Delete(folder, true);
+            Hand(kept, string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
+                r => r.GetString(0) + " " + r.GetString(1))), log);
+        }
+
         [Fact]
         public void AddressPlanListsThePersonsInItsColumnsByCategory()
         {
@@ -143,6 +186,36 @@ namespace Jalbeno.Tests.Kontakt
             });
 
             Assert.Equal(new[] { "Name|Mobile", "Artists|Artists", "Rossi, Floria|M: +39 333 123", "Rossini, Gioachino|" }, result);
+        }
+
+        /// <summary>A production's list grouped by contract type, for a filter with an empty category list, lists the production's cast.</summary>
+        [Fact]
+        public void AddressPlanOfAProductionGroupedByContractTypeListsItsCast()
+        {
+            string[] result = Result(() =>
+            {
+                Start();
+                Dependency.Register<IPlanGeneratorExtender, AddressPlanExtender>(true, "AddressPlanExtender");
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (810001, 'Tosca', TRUE)");
+                db.ExecuteNonQuery("INSERT INTO RolleLeitung (RollenLtgID, Rolle, Leitungsgruppe) VALUES (810001, 'Soloists', 1)");
+                db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, RolleLtgID) VALUES (810001, 810001, 810001)");
+                db.ExecuteNonQuery("INSERT INTO BesetzungStdSoli (BesetzungStdSoliID, RolleID, Snr, SpzNr, PersNr1) VALUES (810001, 810001, 810001, 0, 810001)");
+                db.ExecuteNonQuery("INSERT INTO AddressPlan (AddressPlanId, Name, Grouping, FilterProductionteam, FontFamily, FontSize) VALUES (810002, 'Cast', @p0, @p1, 'Arial', '10')",
+                    (int)ts_DataAddressPlan.GroupingEnum.ContractType, (int)ts_DataAddressPlan.CastSelection.Production);
+                db.ExecuteNonQuery("INSERT INTO AddressPlanCol (AddressPlanColId, AddressPlanId, Sort, ColumnCaption, Width, FontSize) VALUES (810003, 810002, 1, 'Name', 60, 10)");
+                db.ExecuteNonQuery("INSERT INTO AddressDisplay (AddressDisplayId, AddressPlanColId, Composite, ContentPath) VALUES (810003, 810003, '[value]', 'person.searchname')");
+                ts_evt.BasicCache.Clear();
+                ts_DataAddressPlan plan = new ts_DataAddressPlan_C(db).Single(p => p.AddressPlanId == 810002);
+                var production = new Jalbeno.DataClasses.Dispo.ts_DataStueck_C(db, 810001).Single();
+
+                TsDocument doc = Dependency.Resolve<AddressPlanGenerator>(null).CreateDocument(new Jalbeno.Kontakt.Addressplan.PlanFilter { Plan = plan, Production = production },
+                    new PersonFilter { ContactCategories = new ts_DataContactCategory[0] });
+                Hand(doc.Elements.OfType<TableElement>().Single().Rows.Cast<RowElement>().Skip(1)
+                    .Select(r => string.Join("|", r.Cells.Cast<CellElement>().Select(c => c.Text + string.Join(" ", c.ChildElements.Cast<IElement>().Select(e => e.Text))))).Where(t => t.Length > 0).ToArray());
+            });
+
+            Assert.Equal(new[] { "Rossi, Floria" }, result);
         }
 
         [Fact]
@@ -180,6 +253,23 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Contains("Subject: Season", mail);
                 Assert.Contains("Dear Floria, the season begins.", mail);
             }
+        }
+
+        /// <summary>The letter data source that a serial letter of the contact search writes first, with no extra data types given, names all sixteen fields.</summary>
+        [Fact]
+        public void LetterDataSourceWithoutExtraDataTypesNamesAllFields()
+        {
+            string[] result = Result(() =>
+            {
+                Start();
+                var mailing = new Mailing(new[] { Person(810001) }, new MailConnection()) { Letter = true };
+                mailing.MakeTempRTF();
+                Hand(File.ReadAllText(mailing.LetterSourceFile, Encoding.Default));
+                File.Delete(mailing.LetterSourceFile);
+            });
+
+            Assert.Contains("Vorname", result[0]);
+            Assert.Contains("FaxPrimaerKontakt", result[0]);
         }
     }
 }
