@@ -180,9 +180,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Bold
         {
-            // EditValue holds a DefaultBoolean, as set through Value or picked from the list; it is
-            // null, read as Undefined, until then.
-            get { return cboBold.EditValue == null ? default(DefaultBoolean) : (DefaultBoolean)cboBold.EditValue; }
+            get { return ToDefaultBoolean(cboBold.EditValue); }
             set { this.cboBold.EditValue = value; }
         }
         /// <summary>
@@ -190,7 +188,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Italic
         {
-            get { return cboItalic.EditValue == null ? default(DefaultBoolean) : (DefaultBoolean)cboItalic.EditValue; }
+            get { return ToDefaultBoolean(cboItalic.EditValue); }
             set { this.cboItalic.EditValue = value; }
         }
         /// <summary>
@@ -198,7 +196,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Underline
         {
-            get { return cboUnderline.EditValue == null ? default(DefaultBoolean) : (DefaultBoolean)cboUnderline.EditValue; }
+            get { return ToDefaultBoolean(cboUnderline.EditValue); }
             set { this.cboUnderline.EditValue = value; }
         }
         /// <summary>
@@ -206,8 +204,16 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Capitalized
         {
-            get { return cboCapitalize.EditValue == null ? default(DefaultBoolean) : (DefaultBoolean)cboCapitalize.EditValue; }
+            get { return ToDefaultBoolean(cboCapitalize.EditValue); }
             set { this.cboCapitalize.EditValue = value; }
+        }
+        /// <summary>
+        /// EditValue holds a DefaultBoolean, as set through Value or picked from the list; it is
+        /// null, read as Undefined, until then.
+        /// </summary>
+        private static DefaultBoolean ToDefaultBoolean(object editValue)
+        {
+            return editValue == null ? default(DefaultBoolean) : (DefaultBoolean)editValue;
         }
 
         /// <summary>
