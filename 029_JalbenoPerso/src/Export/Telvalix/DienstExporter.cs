@@ -252,6 +252,11 @@ namespace Jalbeno.Perso.Export.Telvalix
         {                   
             var azTyp = dpe.GetAzTyp(schicht); 
             data.Arbeitszeit = dpe.GetWorkingMinutes(schicht);
+            data.BeginnArbeit = null;
+            data.EndeArbeit = null;
+            data.BeginnPause = null;
+            data.EndePause = null;
+            data.Pausenzeit = null;
 
             // Free days are exported with "-" as the shift code instead of the type's export name.
             if (azTyp.TimeAccount == m_freikonto)
@@ -362,7 +367,10 @@ namespace Jalbeno.Perso.Export.Telvalix
                     foreach (var schicht in schichten)
                     {
                         fetchSchicht = FetchSchichtDataGt(dpe, schicht, ref regel, restArbeitszeit==1, ref restArbeitszeitMitPause);
-                        restArbeitszeit--;
+                        if (dpe.IstArbeitszeit(schicht))
+                        {
+                            restArbeitszeit--;
+                        }
                         if (fetchSchicht)
                         {
                             // The same regel instance is changed and yielded again for each shift,
