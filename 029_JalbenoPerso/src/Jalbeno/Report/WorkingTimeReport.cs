@@ -301,7 +301,7 @@ namespace Jalbeno.Report {
 
                         // A zero result leaves the cell empty.
                         if (monatsWert + weitereSoll != 0) {
-                            depMonat[i] += monatsWert;
+                            depMonat[i] += monatsWert + weitereSoll;
 
                             rt.Cells[iRow, i + 1 + iColShift].Style.TextAlignHorz = AlignHorzEnum.Right;
 
