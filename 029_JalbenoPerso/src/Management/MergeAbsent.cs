@@ -21,13 +21,20 @@ namespace Jalbeno.Perso.Management
         {
             m_department = department;
             m_period = period;
+            Merge();
         }
 
         /// <summary>
-        /// This constructor never sets the department and period fields, so the filters below run
-        /// with null values.
+        /// This constructor never sets the department and period fields, so it does no work.
         /// </summary>
         public MergeAbsent()
+        {
+        }
+
+        /// <summary>
+        /// Rebuilds the entries for the department and period set by the constructor.
+        /// </summary>
+        private void Merge()
         {
             // These pick the first time types whose account formula is AzKrGr and AzKrNe
             // respectively. Either can be null when no such type exists.
