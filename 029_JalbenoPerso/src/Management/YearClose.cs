@@ -553,11 +553,11 @@ namespace Jalbeno.Perso.Management
                 if (checkContract.Von <= contract.Von)
                 {
                     // Walks back through the person's earlier contracts, newest first. The chain
-                    // stops once the gap is too large, that is, once the current start date plus
-                    // MaxDays falls before the end of the older contract, and the last contract
+                    // stops once the gap is too large, that is, once the end of the older contract
+                    // falls more than MaxDays before the current start date, and the last contract
                     // still linked is returned. Any contract in the list with no start date makes
                     // the whole result null.
-                    if (longestActiveContract.Von.Value.AddDays(settings.MaxDays) < checkContract.Bis)
+                    if (longestActiveContract.Von.Value.AddDays(-settings.MaxDays) > checkContract.Bis)
                     { return longestActiveContract; }
                     longestActiveContract = checkContract;
                 }
