@@ -94,11 +94,11 @@ namespace Jalbeno.Perso.Print
                 {
                     if ((ts_DataClass)dutyRosterEntry != (ts_DataClass)null)
                     {
-                        date -= dutyRosterEntry.DayOffCredit;
+                        date += dutyRosterEntry.DayOffCredit;
                     }
                     if (IsDayOff(dutyRosterEntry))
                     {
-                        date += dutyRosterEntry.FreeCount;
+                        date -= dutyRosterEntry.FreeCount;
                         m_offsetData.Add(dutyRosterEntry.Datum.Date, date);
                     }
                 }
@@ -165,7 +165,7 @@ namespace Jalbeno.Perso.Print
                         }
                         // The weekly allowance is added back only on Sundays once at least six
                         // index positions lie behind, so a partial first week is not credited.
-                        if (day.DayOfWeek == DayOfWeek.Sunday && i + dutyRosterEntriesFromPreviousDay >= 6)
+                        if (day.DayOfWeek == DayOfWeek.Sunday && i - dutyRosterEntriesFromPreviousDay >= 6)
                         {
                             date += m_dayOffPerWeek;
                         }
