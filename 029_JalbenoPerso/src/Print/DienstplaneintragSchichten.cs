@@ -262,9 +262,8 @@ namespace Jalbeno.Perso.Print
 
             string name;
             // A named shift replaces the time range only when start and end times match a key
-            // exactly. A slot with a start but no end throws here when named shifts are set,
-            // because bis.Value is read unconditionally.
-            if (m_namedShifts != null && m_namedShifts.TryGetValue(new Zeitraum(von.Value.Time(), bis.Value.Time()), out name))
+            // exactly. A slot with a start but no end is never matched to a named shift.
+            if (m_namedShifts != null && bis != null && m_namedShifts.TryGetValue(new Zeitraum(von.Value.Time(), bis.Value.Time()), out name))
                 return name;
 
             return ts_DateTime.TimeFormat(von, m_layout.TimeFormat) + "-" + ts_DateTime.TimeFormat(bis, m_layout.TimeFormat);
