@@ -202,22 +202,22 @@ namespace Jalbeno.Perso.Print
 
                 case RowsCols.MainGenre:
                     // Cost units without a production are all grouped under one empty key.
-                    rowFunc = n => n.CostUnit.Production == null ? string.Empty : n.CostUnit.Production.Genre.MainGenre.Name;
+                    rowFunc = n => n.CostUnit == null || n.CostUnit.Production == null ? string.Empty : n.CostUnit.Production.Genre.MainGenre.Name;
                     break;
 
                 case RowsCols.Genre:
-                    rowFunc = n => n.CostUnit.Production == null ? string.Empty : n.CostUnit.Production.Genre.Name;
+                    rowFunc = n => n.CostUnit == null || n.CostUnit.Production == null ? string.Empty : n.CostUnit.Production.Genre.Name;
                     break;
 
                 case RowsCols.Production:
-                    rowFunc = n => n.CostUnit.Production == null ? string.Empty : n.CostUnit.Production.Titel;
+                    rowFunc = n => n.CostUnit == null || n.CostUnit.Production == null ? string.Empty : n.CostUnit.Production.Titel;
                     break;
                 case RowsCols.CostUnitName:
-                    rowFunc = n => n.CostUnit.Description;
+                    rowFunc = n => n.CostUnit == null ? string.Empty : n.CostUnit.Description;
                     break;
 
                 case RowsCols.CostUnitNo:
-                    rowFunc = n => n.CostUnit.Number;
+                    rowFunc = n => n.CostUnit == null ? string.Empty : n.CostUnit.Number;
                     break;
 
                 case RowsCols.Person:
