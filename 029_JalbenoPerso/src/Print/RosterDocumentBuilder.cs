@@ -735,7 +735,7 @@ namespace Jalbeno.Perso.Print
 
             string spezialNotes = null;
             if (departmentActivityInformation != null) {
-                spezialNotes = cell.Text.AddWithSpace(departmentActivityInformation.Note);
+                spezialNotes = departmentActivityInformation.Note;
             }
             // Periods longer than a week have one row per stage, so activities are appended on new
             // lines with the text turned 90 degrees to fit narrow day columns.
@@ -934,8 +934,11 @@ namespace Jalbeno.Perso.Print
                 for (int i = 0; i < layout.ShiftCols; i++) {
                     table.Cols[c++].ColWidth = layout.ColumnWidthZeiten;
                 }
-                if (layout.ColumnWidthNote > 0 && buildParameters.IsNoteInSeparateColumn) {
-                    table.Cols[c++].ColWidth = layout.ColumnWidthNote;
+                if (buildParameters.IsNoteInSeparateColumn) {
+                    if (layout.ColumnWidthNote > 0) {
+                        table.Cols[c].ColWidth = layout.ColumnWidthNote;
+                    }
+                    c++;
                 }
                 if (layout.ColumnWidthAz > 0) {
                     table.Cols[c++].ColWidth = layout.ColumnWidthAz;
