@@ -14,7 +14,7 @@ namespace Jalbeno.Perso.Print
         return new AutoShiftColumnCountRule();
       }
 
-      if (minBound == -1 && maxBound > 0)
+      if ((minBound == -1 || minBound == 0) && maxBound > 0)
       {
         return new AutoShiftColumnCountRuleWithUpperBound(maxBound);
       }
