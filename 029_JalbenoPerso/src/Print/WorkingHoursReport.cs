@@ -331,7 +331,7 @@ namespace Jalbeno.Perso.Print
 
                     if (salaryLevelData != null)
                     {
-                        rate += salaryLevelData.HourlyRate + (salaryLevelData.DailyRate);//we dont calculate the Baufeiertag
+                        rate += salaryLevelData.HourlyRate;//we dont calculate the Baufeiertag
                     }
                 }
             }
