@@ -347,8 +347,8 @@ namespace Jalbeno.Perso.Rapport
                     m_unitDict = new Dictionary<ts_DataZeitkonten.zkEinheit, ts_DataCurrency>
                                  {
                                      {ts_DataZeitkonten.zkEinheit.Minuten, ts_evt.BasicCache.GetData_C<ts_DataCurrency_C>(ts_BasicData.Currency).FirstOrDefault(n => n.CurrencyUnit == CurrencyUnit.Stunden)},
-                                     {ts_DataZeitkonten.zkEinheit.Stunden, ts_evt.BasicCache.GetData_C<ts_DataCurrency_C>(ts_BasicData.Currency).FirstOrDefault(n => n.CurrencyUnit == CurrencyUnit.Tage)},
-                                     {ts_DataZeitkonten.zkEinheit.Tage, ts_evt.BasicCache.GetData_C<ts_DataCurrency_C>(ts_BasicData.Currency).FirstOrDefault(n => n.CurrencyUnit == CurrencyUnit.Wochen)},
+                                     {ts_DataZeitkonten.zkEinheit.Stunden, ts_evt.BasicCache.GetData_C<ts_DataCurrency_C>(ts_BasicData.Currency).FirstOrDefault(n => n.CurrencyUnit == CurrencyUnit.Stunden)},
+                                     {ts_DataZeitkonten.zkEinheit.Tage, ts_evt.BasicCache.GetData_C<ts_DataCurrency_C>(ts_BasicData.Currency).FirstOrDefault(n => n.CurrencyUnit == CurrencyUnit.Tage)},
                                      {ts_DataZeitkonten.zkEinheit.Currency, null}
                                  };
                 }
