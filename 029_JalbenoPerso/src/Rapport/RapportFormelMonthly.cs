@@ -82,6 +82,8 @@ namespace Jalbeno.Perso.Rapport {
         /// is set, they are taken off twice in total. The result can be negative.
         /// </summary>
         private int CalcualateQuarterMonth(QuarterlyOvertimeSettings qos) {
+            if (qos == null)
+                return 0;
             // Checked here as well as inside CalcualateQuarter, so that without forwards the
             // result is 0 and not the negative payout.
             if (!m_month.IsEndOfQuartal)
