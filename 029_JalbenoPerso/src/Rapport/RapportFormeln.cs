@@ -192,13 +192,13 @@ namespace Jalbeno.Perso.Rapport
         }
 
         /// <summary>
-        /// True when the remaining weeks of the duty cycle from the month start are fewer than the
-        /// days in the month.
+        /// True when the remaining weeks of the duty cycle from the month start, counted in days, are
+        /// fewer than the days in the month.
         /// </summary>
         protected static bool IsWorkingTimePeriod(ts_DataZyklen workingTimePeriod, int contractOffset, Zeitraum monthPeriod)
         {
             var zyklusOffsetForMonthStart = WorkingTimeModelTools.GetZyklusOffset(monthPeriod.Start, workingTimePeriod.ZyklusWochen.Count, contractOffset);
-            var isInDutyCycleRange = (workingTimePeriod.ZyklusWochen.Count - zyklusOffsetForMonthStart) < monthPeriod.NumDays;
+            var isInDutyCycleRange = (workingTimePeriod.ZyklusWochen.Count - zyklusOffsetForMonthStart) * 7 < monthPeriod.NumDays;
             return isInDutyCycleRange;
         }
     }

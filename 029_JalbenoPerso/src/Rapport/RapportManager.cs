@@ -310,14 +310,14 @@ namespace Jalbeno.Perso.Rapport
             {
                 var cycle = contract.ContractPerso.Zyklus;
                 // The offset is the position inside the cycle minus one, which gives the number of
-                // days already used before the month starts.
+                // weeks already used before the month starts.
                 var historyEntryOffset = WorkingTimeModelTools.GetZyklusOffset(yearMonthZeitraum.Start, cycle.ZyklusWochen.Count, contract.ContractPerso.ZyklusWo) - 1;
-                // Extension happens only when the rest of the cycle ends before the month does; a
-                // zero offset means the cycle starts at the month start.
-                var deficitDaysFillMonth = cycle.ZyklusWochen.Count - historyEntryOffset < yearMonthZeitraum.NumDays;
+                // Extension happens only when the rest of the cycle, counted in days, ends before the
+                // month does; a zero offset means the cycle starts at the month start.
+                var deficitDaysFillMonth = (cycle.ZyklusWochen.Count - historyEntryOffset) * 7 < yearMonthZeitraum.NumDays;
                 if (deficitDaysFillMonth && historyEntryOffset > 0)
                 {
-                    var start = yearMonthZeitraum.Start.AddDays(-historyEntryOffset);
+                    var start = yearMonthZeitraum.Start.AddDays(-historyEntryOffset * 7);
                     // Only moves the start earlier, never later, so earlier widening is kept.
                     start = start < period.Start? start : period.Start;
                     period = new Zeitraum(start, period.End);
