@@ -75,8 +75,8 @@ namespace Jalbeno.Perso.Rapport
         {
             get
             {
-                // The layout cache is not reset by Clear, so after Contracts is replaced this
-                // still returns the layouts of the first contract list.
+                // The layout cache is reset by Clear, so after Contracts is replaced it is
+                // rebuilt from the new contract list.
                 if(m_raports == null)
                 {
                     // Several contracts usually share one report layout; Distinct keeps each
@@ -125,12 +125,13 @@ namespace Jalbeno.Perso.Rapport
         }
 
         /// <summary>
-        /// Drops the loaded reports and the derived time accounts so both are rebuilt for the new
-        /// input on next access.
+        /// Drops the loaded reports, the report layouts and the derived time accounts so all are
+        /// rebuilt for the new input on next access.
         /// </summary>
         private void Clear()
         {
             m_rapporte = null;
+            m_raports = null;
             m_timeAccounts = null;
         }
 
@@ -384,7 +385,7 @@ namespace Jalbeno.Perso.Rapport
             {
                 var castFilter = new CastFilter
                     {
-                        Period = m_reportPeriod.Period,
+                        Period = periodToLoad,
                         Persons = persons,
                         PreloadPersons = true
                     };
