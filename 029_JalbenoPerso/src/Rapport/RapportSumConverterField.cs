@@ -25,8 +25,7 @@ namespace Jalbeno.Perso.Rapport {
             // Turns the fraction of an hour into minutes, e.g. 7.5 gives "30".
             m_floatFormatFunctions.Add("mm", GetMinuts());
             m_floatFormatFunctions.Add("eu", GetIntegerPlaces());
-            // Turns the fractional part into hundredths, e.g. 12.34 gives roughly "34"; floating
-            // point can leave extra digits.
+            // Turns the fractional part into whole hundredths, e.g. 12.34 gives "34".
             m_floatFormatFunctions.Add("ct", GetDecimalPlaces());
             // Scales the whole value, e.g. 0.25 gives "25".
             m_floatFormatFunctions.Add("x100", GetMultiplyHundred());
@@ -35,12 +34,12 @@ namespace Jalbeno.Perso.Rapport {
 
         private static System.Func<double, string> GetMinuts() {
             return delegate(double paras) {
-                return ((paras - (int)paras) * 60).ToString();
+                return Math.Round((paras - (int)paras) * 60, 2).ToString();
             };
         }
         private static System.Func<double, string> GetDecimalPlaces() {
             return delegate(double paras) {
-                return ((paras - (int)paras) * 100).ToString();
+                return Math.Round((paras - (int)paras) * 100).ToString();
             };
         }
         private static System.Func<double, string> GetIntegerPlaces() {
@@ -102,12 +101,13 @@ namespace Jalbeno.Perso.Rapport {
                         if (col.IsMinute) {
                             ret = ret / 60;
                         }
-                        // Rounding to two places before formatting keeps the "mm" and "ct" results
-                        // close to whole numbers.
+                        // Rounding to two places before formatting keeps the "ct" results close to
+                        // whole numbers; "mm" on minute columns uses the unrounded hours.
+                        var hours = ret;
                         ret = Math.Round(ret, 2);
                         System.Func<double, string> func;
                         if (paras.Format != null && m_floatFormatFunctions.TryGetValue(paras.Format, out func)) {
-                            return func(ret);
+                            return func(col.IsMinute && paras.Format == "mm" ? hours : ret);
                         } else {
                             // An unknown or missing format key falls back to two decimals with
                             // group separators.
