@@ -111,10 +111,10 @@ namespace Jalbeno.Perso.EinsatzPlan
                 m_messageservice.ShowWarning(string.Format(Resources.ShiftDetailsViewService_AlreadyClosedFormat, contract.ContractPerso.Arbeitsbereich.DienstplanArten.Name, contract.ContractPerso.Arbeitsbereich.DienstplanArten.MonthClosedUntil));
                 return null;
             }
-            // The dialog's allowed range starts at the later of the contract start and the
-            // department's closed-until date, so days already closed cannot be chosen. Example:
-            // contract from 01.01., closed until 31.03. gives a first selectable day of 31.03.
-            DateTime firstDay = contract.VonOrBase < contract.ContractPerso.Arbeitsbereich.DienstplanArten.MonthClosedUntil ? contract.ContractPerso.Arbeitsbereich.DienstplanArten.MonthClosedUntil : contract.VonOrBase;
+            // The dialog's allowed range starts at the later of the contract start and the day
+            // after the department's closed-until date, so days already closed cannot be chosen. Example:
+            // contract from 01.01., closed until 31.03. gives a first selectable day of 01.04.
+            DateTime firstDay = contract.VonOrBase <= contract.ContractPerso.Arbeitsbereich.DienstplanArten.MonthClosedUntil ? contract.ContractPerso.Arbeitsbereich.DienstplanArten.MonthClosedUntil.AddDays(1) : contract.VonOrBase;
             DateTime lastDay = contract.BisOrEndBase;
             var contracts = new List<ts_DataPersContract>{contract};
             frmAddAbsendDialog frm = new frmAddAbsendDialog(
@@ -138,13 +138,21 @@ namespace Jalbeno.Perso.EinsatzPlan
                         return null;
                     }
                     var entry = SetDayToSick(frm, dm, day);
-                    shifts.Add(entry);
+                    if (entry != null) shifts.Add(entry);
                 }
                 // The note is printed and mailed only when saving succeeds; a failed save returns
                 // null and sends nothing.
                 if (dm.Save(shifts))
                 {
-                    ShowNoteAndMail(contract, frm.WriteNote, frm.ShiftType1.TimeAccount.Formula, frm.ShiftNote);
+                    double calcdays = 0;
+                    foreach (var entry in shifts)
+                    {
+                        //Berechnungsrelevante Tage holen
+                        calcdays += this.m_shiftService.GetCalculatableDaysOrMinutes(entry, frm.ShiftType1.TimeAccount, false);
+                    }
+                    ShiftNote shiftNote = frm.ShiftNote;
+                    shiftNote.CalculatableDays = calcdays;
+                    ShowNoteAndMail(contract, frm.WriteNote, frm.ShiftType1.TimeAccount.Formula, shiftNote);
                     return shifts;
                 }
             }
@@ -170,7 +178,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 foreach (var day in frm.Period.Days)
                 {
                     var entry = SetDayToSick(frm, dm, day);
-                    shifts.Add(entry);
+                    if (entry != null) shifts.Add(entry);
                 }
                 dm.Save(shifts);
                 // The note is produced only when every entry is no longer dirty after the save,
@@ -254,7 +262,7 @@ namespace Jalbeno.Perso.EinsatzPlan
         static ts_DataDienstplanEintrag SetDayToSick(frmAddAbsendDialog frm, DienstplanManager dm, DateTime day)
         {
             // The final argument asks the manager for an entry on this day; a null result is
-            // passed on unchanged, so callers' lists can hold null items.
+            // passed on unchanged, and the callers leave it out of their lists.
             var entry = dm.GetDienstplanEintrag(frm.Contract, day, true);
             if (entry == null) return null;
             // The absence takes shift 1 and shifts 2 and 3 are removed, so the day carries only
