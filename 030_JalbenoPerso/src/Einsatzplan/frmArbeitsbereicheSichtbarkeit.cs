@@ -71,9 +71,9 @@ namespace Jalbeno.Perso.EinsatzPlan
         private void SaveSettings()
         {
             String val = String.Empty;
-            // Writes an empty value when all or none are checked. Only a partial selection is
-            // stored, as "{id},{id}".
-            if (lbArbeitsbereiche.CheckedItems.Count > 0 && lbArbeitsbereiche.CheckedItems.Count != lbArbeitsbereiche.Items.Count)
+            // Writes an empty value when none are checked, or when all are checked and an empty
+            // selection is not allowed. Any other selection is stored, as "{id},{id}".
+            if (lbArbeitsbereiche.CheckedItems.Count > 0 && (m_allowEmptySelection || lbArbeitsbereiche.CheckedItems.Count != lbArbeitsbereiche.Items.Count))
             {
                 val = lbArbeitsbereiche.CheckedItems.OfType<ts_DataArbeitsbereich>().JoinToString(",", a => "{" + a.ArbeitsbereichId + "}");
             }
