@@ -132,7 +132,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 					layout.GetCellLayout(CELL_REMARK3).Visible = tsActionsOptionsViewRem.Checked && tsActionsOptionsViewThird.Checked;
 				}
 
-				layout.GetCellLayout(CELL_QUALI).Visible = tsActionsOptionsViewDaily.Checked && tsActionsOptionsViewRem.Checked;
+				layout.GetCellLayout(CELL_QUALI).Visible = tsActionsOptionsViewQuali.Checked && tsActionsOptionsViewDaily.Checked && tsActionsOptionsViewRem.Checked;
 				layout.GetCellLayout(CELL_DUTIES).Visible = tsActionOptionsViewDuties.Checked;
 				m_gmRoster.SetUnitLayout(layout, GridUnitType.Data);
 
