@@ -199,8 +199,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 					}
 					// If the cell text starts with a digit it is treated as a time period and
 					// edited through the period mask. Otherwise the default editor is used. An
-					// empty string here would throw on First().
-					if (char.IsDigit(data.ToString().First()))
+					// empty string also uses the default editor.
+					if (char.IsDigit(data.ToString().FirstOrDefault()))
 					{
 						m_periodMask.Clear();
 						c1FlexGrid.Cols[c1FlexGrid.Col].Editor = m_periodMask;
