@@ -275,7 +275,20 @@ namespace Jalbeno.Perso.EinsatzPlan {
 
       #region dtpNewValue_ValueChanged -- event receiver
       private void dtpNewValue_ValueChanged(object sender, EventArgs e) {
+         var uncheckedContracts = new HashSet<int>();
+         for (int i = 0; i < this.clbEmployees.Items.Count; i++) {
+            if (!this.clbEmployees.GetItemChecked( i )) {
+               uncheckedContracts.Add( this.m_contractMap[i].VertragsNr );
+            }
+         }
+
          this.Init();
+
+         for (int i = 0; i < this.clbEmployees.Items.Count; i++) {
+            if (uncheckedContracts.Contains( this.m_contractMap[i].VertragsNr )) {
+               this.clbEmployees.SetItemChecked( i, false );
+            }
+         }
       }
       #endregion dtpNewValue_ValueChanged -- event receiver
 
