@@ -147,6 +147,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             // The old performance does not belong to the new day's list.
             m_auffuehrung = null;
+            LoadBesetzung();
+            LoadAufgaben();
             m_auffuehrungen =
                 new ts_DataAuff_C(ts_evt.aktConnection,
                                   new ActivityFilter(new Zeitraum(m_tag, m_tag))).ToArray();
@@ -163,17 +165,10 @@ namespace Jalbeno.Perso.EinsatzPlan
             }
             cboVorstellungen.ResumeLayout();
 
-            // If the day has performances, the grid waits for one to be picked. If it has none,
-            // LoadData clears the grid.
+            // Without a performance LoadData clears the grid. If the day has performances, the
+            // grid stays empty until one is picked.
             if (!m_updating)
-                if (cboVorstellungen.Items.Count > 0)
-                {
-                    return;
-                }
-                else
-                {
-                    LoadData();
-                }
+                LoadData();
         }
 
         /// <summary>
@@ -206,6 +201,13 @@ namespace Jalbeno.Perso.EinsatzPlan
                             ((ts_DataPersContract) c1FlexGrid1.Rows[range.r1].UserData).Person;
                         string s;
                         besetzung.Save(out s);
+                        if (!string.IsNullOrEmpty(s))
+                        {
+                            m_messageService.ShowInformation(s);
+                            m_besetzung.Remove(besetzung);
+                            range.Data = false;
+                            return;
+                        }
                         // Keeping the record on the cell lets an untick delete exactly this
                         // assignment. It also stops a repeated tick from saving a second one.
                         range.UserData = besetzung;
@@ -310,6 +312,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
                     // A task gets a column only if its group shares at least one work area with
                     // the selected department.
+                    if (aufgabe.ABGruppe != null)
                     foreach (ts_DataArbeitsbereich bereich in aufgabe.ABGruppe.Arbeitsbereiche)
                     {
                         if (m_abteilung.Arbeitsbereiche.Contains(bereich))
@@ -462,6 +465,7 @@ namespace Jalbeno.Perso.EinsatzPlan
         public void EndUpdate()
         {
             m_updating = false;
+            LoadVertraege();
             LoadData();
         }
 
