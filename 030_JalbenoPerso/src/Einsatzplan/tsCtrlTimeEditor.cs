@@ -224,9 +224,9 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             for (int i = 0; i < steps; i++)
             {
-                // With timeStep 30 there are 48 steps; for i = 15 the hour is 15*24/48 = 7 and the
+                // With timeStep 30 there are 48 steps; for i = 15 the hour is 15*30/60 = 7 and the
                 // minute 15*30 % 60 = 30, giving "07:30".
-                hh = string.Format("{0:00}", (i * 24) / steps);
+                hh = string.Format("{0:00}", (i * timeStep) / 60);
                 mm = string.Format("{0:00}", (i * timeStep) % 60);
                 entry = hh + ":" + mm;
                 this.lbBegin.Items.Add(entry);
