@@ -28,9 +28,11 @@ namespace Jalbeno.Perso.Forms
 		{
 			// Only departments of this module where the user has more than read permission.
 			var departments = ts_evt.BasicCache.DepartmentOfCurrentUser.Where(d => d.Gruppe.Modul == ts_Module.Appliance && d.Permission > ePerm.Read);
-			// The period starts at the earliest month-closing date among those departments, so
-			// .Value throws if none qualify or that date is null.
+			// The period starts at the earliest month-closing date among those departments;
+			// nothing is opened if none qualify or that date is null.
 			var monatsabschlussDatum = departments.Select(d => d.MonatsabschlussDatum).Min();
+			if (!monatsabschlussDatum.HasValue)
+				return;
 			var period = new Zeitraum(monatsabschlussDatum.Value, DateTime.Now.AddYears(1).Date);
 
 			var filter = new ContractFilter
