@@ -116,7 +116,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 
         /// <summary>
         /// True when any cast row is dirty, cast rows are queued for deletion, or any shift change
-        /// was recorded. Queued new or cleared shifts in m_shiftsToDelete are not counted here.
+        /// was recorded. Queued new or cleared shifts in m_shiftsToDelete count as well.
         /// </summary>
         public bool IsDirty
         {
@@ -134,7 +134,8 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
                 }
                 // m_changedShifts is only created by AddToChangedShifts, so a non-null list means
                 // at least one change was recorded.
-                return fFlag || TimeItemsDeleted || m_changedShifts != null;
+                return fFlag || TimeItemsDeleted || m_changedShifts != null
+                    || (m_shiftsToDelete != null && m_shiftsToDelete.Count > 0);
             }
         }
         bool TimeItemsDeleted
@@ -347,9 +348,8 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
                         // Da hier schon die Objekte auftreten müssen, also auch fachlich gleich sein, können wir uns Schleifen ersparen
                         if (wsChanged.DailyEntry.Equals(ws.DailyEntry))
                         {
-                            // Clearing the list while the outer foreach enumerates it will make
-                            // the enumerator throw on the next step if the list is a standard
-                            // collection.
+                            // WorkShifts builds a new list on every read, so this clears and
+                            // fills another list than the one the outer foreach runs over.
                             ni.WorkShifts.Clear();
                             foreach (WorkShift wsNew in wsChanged.DailyEntry.GetWorkShifts())
                             {
@@ -670,7 +670,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
             foreach (ts_DataBesetzungData cast in m_cast)
             {
                 succes &= cast.Save(out msg);
-                msgCast.Add(msg, Environment.NewLine);
+                if (!string.IsNullOrEmpty(msg)) msgCast += (msgCast.Length > 0 ? Environment.NewLine : "") + msg;
             }
             return succes;
         }
