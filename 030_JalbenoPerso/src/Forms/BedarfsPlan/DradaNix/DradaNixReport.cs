@@ -313,16 +313,19 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
                     // process tasks not in work shifts
                     AddRowsNotInShift(period, te, rg, tasksNotInShifts, day);
                 }
+            }
 
-                // Without a shift column, the task cell's content is moved into cell 1, which then
-                // spans columns 1 and 2. This only touches the person's first row (currentRow),
-                // and it is repeated on every day iteration.
-                if (!showShiftColumn) // print without shift column
+            // Without a shift column, the task cell's content is appended to cell 1, which then
+            // spans columns 1 and 2. This is done once for every row written for the person.
+            if (!showShiftColumn) // print without shift column
+            {
+                for (var i = rg.StartIndex; i < rg.StartIndex + rg.Length; i++)
                 {
+                    var row = te.Rows[i];
                     // get shift and task string
-                    currentRow.Cells[1].ChildElements.AddRange(currentRow.Cells[2].ChildElements);
-                    currentRow.Cells[1].Value = currentRow.Cells[2].Value;
-                    currentRow.Cells[1].ColSpan = 2;
+                    row.Cells[1].Text = row.Cells[1].Text + row.Cells[2].Text;
+                    row.Cells[1].ChildElements.AddRange(row.Cells[2].ChildElements);
+                    row.Cells[1].ColSpan = 2;
                 }
             }
 
