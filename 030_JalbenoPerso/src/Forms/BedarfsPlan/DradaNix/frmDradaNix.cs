@@ -1020,7 +1020,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 			if (dr.Days.Count > 1)
 			{
 				m_showWeek = true;
-                SetDate(CurrentPeriod.Start);
+                SetDate(dr.FirstDay.Date);
                 RefreshAll();
 			}
 			else
@@ -1400,22 +1400,22 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
             else if (m_tiForContextMenu.UserReference is ts_DataAuffTechAufgabe)
             {
                 task = (ts_DataAuffTechAufgabe)m_tiForContextMenu.UserReference;
-                // A daily task split off an unbound task gives its length in minutes back to that
-                // parent. For example, a 90-minute task adds 90.
-                if (task.Auff.ParentActivityId != null)
-                {
-                    var parenttask = m_manager.GetTaskByZuAuffId((int)task.Auff.ParentActivityId);
-                    if (parenttask != null)
-                    {
-                        parenttask.IntendedDuration += (int)(task.EndWithOffset - task.StartWithOffset).TotalMinutes;
-                    }
-                }
             }
             Assumes.NotNull(task);
             MessageServiceResult result = m_messageService.AskYesNoQuestion(string.Format(Resources.frmDradaNix_DeleteQuestion, task.Beschreibung));
             if (result != MessageServiceResult.Yes)
             {
                 return;
+            }
+            // A daily task split off an unbound task gives its length in minutes back to that
+            // parent. For example, a 90-minute task adds 90.
+            if (!(m_tiForContextMenu.UserReference is UnboundTask) && task.Auff.ParentActivityId != null)
+            {
+                var parenttask = m_manager.GetTaskByZuAuffId((int)task.Auff.ParentActivityId);
+                if (parenttask != null)
+                {
+                    parenttask.IntendedDuration += (int)(task.EndWithOffset - task.StartWithOffset).TotalMinutes;
+                }
             }
             // A daily task owns its activity, so the activity is deleted with it.
             if (task.Auff.AuffTyp.Category == ts_Category.Tagesaufgabe)
