@@ -522,7 +522,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
             {
                 int buttonId = ShowMessageBoxForNew();
                 // do nothing
-                if (buttonId != 0)
+                if ((buttonId != 0) || (item == null))
                     return;
                 manager.CreateNewShift(start, item.Person);
                 return;
