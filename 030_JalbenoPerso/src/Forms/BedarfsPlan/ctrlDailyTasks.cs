@@ -230,7 +230,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
         private void ctrlDailyTasks_Load(object sender, EventArgs e)
         {
             // This runs on Load, after any constructor has set Enabled.
-            cboTemplate.Enabled = AllowSelectABGruppe;
+            cboTemplate.Enabled = AllowSelectABGruppe && m_task == null;
         }
 
         private void cboTemplate_SelectedIndexChanged(object sender, EventArgs e)
