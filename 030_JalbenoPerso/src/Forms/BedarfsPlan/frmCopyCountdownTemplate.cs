@@ -128,11 +128,11 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
 			Close();
 		}
 
-        /// <returns>Returns true if copy was executed, false if action was canceled.</returns>
+        /// <returns>Returns true if copy was executed, false if action was canceled or a countdown was not saved.</returns>
 		private bool DoCopy()
 		{
-			// Returns false only when the user declines the duplicate question; nothing is saved
-			// then.
+			// Returns false when the user declines the duplicate question, in which case nothing
+			// is saved, or when saving a countdown reports an error.
 			var action = (CopyCountdownAction)cboAction.SelectedValue;
 
 			var sourceProduction = (ts_DataStueck)cboSourceProduction.SelectedItem;
@@ -179,7 +179,15 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
 			        throw new ArgumentOutOfRangeException();
 			}
 
-		    SaveCountdowns(countdowns);
+		    try
+		    {
+		        SaveCountdowns(countdowns);
+		    }
+		    catch (InvalidOperationException ex)
+		    {
+		        m_messageService.ShowError(ex.Message);
+		        return false;
+		    }
             return true;
 		}
 
@@ -267,7 +275,11 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
             string message;
 
             foreach (var countdown in countdowns)
+            {
                 countdown.Save(out message);
+                if (!String.IsNullOrEmpty(message))
+                    throw new InvalidOperationException(message);
+            }
         }
     }
 }
