@@ -1052,7 +1052,10 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
             var g = (C1FlexGrid)sender;
             Row row = g.Rows[e.Row];
             if (e.Col == 4)
-                e.Value = Framework.Tools.ts_Convert.Minutes2HourMinutesString((int)row["DurationMinutes"]);
+            {
+                if (row["DurationMinutes"] != null)
+                    e.Value = Framework.Tools.ts_Convert.Minutes2HourMinutesString(Convert.ToInt32(row["DurationMinutes"]));
+            }
             else if (e.Col == 2 || e.Col == 3)
             // setzen 'Beginn/Ende Offset'
             {
