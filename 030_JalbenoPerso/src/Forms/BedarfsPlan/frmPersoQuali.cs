@@ -679,6 +679,8 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
 
       private void mnuiDetails_Click(object sender, EventArgs e)
       {
+         if (m_qm == null) return;
+
          frmQualiDetails f = new frmQualiDetails();
 
          f.Person = flxMatrix.Cols[flxMatrix.Col].UserData as ts_DataPersonal;
