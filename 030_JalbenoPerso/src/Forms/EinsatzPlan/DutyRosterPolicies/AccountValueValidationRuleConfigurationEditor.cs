@@ -132,8 +132,8 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
             // Pushes values still held by the controls into the configuration before checking.
             bindingSource.EndEdit();
 
-            // Tests the control, not AccountId. EditValue is null while nothing is selected.
-            if (cboAccount.EditValue == null)
+            // Tests the control and AccountId. EditValue is null while nothing is selected, and AccountId 0 means no account.
+            if (cboAccount.EditValue == null || m_configuration.AccountId == 0)
                 return OperationResult.Failed(Resources.AccountValueValidationRuleConfigurationEditor_NoAccountSelected);
 
             return OperationResult.Succeeded();
