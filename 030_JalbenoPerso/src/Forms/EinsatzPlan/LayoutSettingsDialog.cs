@@ -68,7 +68,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
     /// </summary>
     private void btnOk_Click(object sender, EventArgs e)
     {
-      Department.DutyRosterLayoutSettings.QualificationActivityCategories = tvQualificationActivityCategories.ActiveNodeNames.ToArray();
+      Department.DutyRosterLayoutSettings.QualificationActivityCategories = tvQualificationActivityCategories.ActiveNodeNames == null ? null : tvQualificationActivityCategories.ActiveNodeNames.ToArray();
       // Stores the daily note settings sorted by OrderNumber. OrderBy throws if the list is null.
       Department.DutyRosterLayoutSettings.DailyNoteDisplaySetting = Department.DutyRosterLayoutSettings.DailyNoteDisplaySetting.OrderBy(n => n.OrderNumber).ToList();
       // Assigns the settings object back to itself so the property setter runs on the changed
