@@ -862,11 +862,15 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 				return;
 			}
 			// Datumsbereich ermitteln
-			var startDate = (DateTime)fg.GetUserData(fg.Selection.r1, ColDay);
-			var endDate = (DateTime)fg.GetUserData(fg.Selection.r2, ColDay);
+			var startDate = fg.GetUserData(fg.Selection.r1, ColDay) as DateTime?;
+			var endDate = fg.GetUserData(fg.Selection.r2, ColDay) as DateTime?;
+			if (startDate == null || endDate == null)
+			{
+				return;
+			}
 
 			// Dialog anzeigen
-			var addded = m_viewService.OpenShiftAddAbsendDialog(m_person, new Zeitraum(startDate, endDate));
+			var addded = m_viewService.OpenShiftAddAbsendDialog(m_person, new Zeitraum(startDate.Value, endDate.Value));
 			if (addded != null)
 			{
 				FillGrid(addded);
@@ -962,22 +966,22 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 		void Save()
 		{
 			// Row and RowSel can point either way, so the range is normalised. The value typed
-			// into the top row is then copied to every day row in the selection.
+			// into the edited row is then copied to every day row in the selection.
 			int min = Math.Min(fg.Row, fg.RowSel);
 			int max = Math.Max(fg.Row, fg.RowSel);
 			int col = fg.Col;
 		
 			string value = string.Empty;
-			if (fg[min, col] != null)
+			if (fg[fg.Row, col] != null)
 			{
-				value = fg[min, col].ToString();
+				value = fg[fg.Row, col].ToString();
 			}
 
 			for (int row = min; row <= max; row++)
 			{
 				// Calendar-week rows have no date in ColDay. They are skipped so the weekly sums
 				// they show are not overwritten.
-				if (fg.GetUserData(row, ColDay) != null)
+				if (fg.GetUserData(row, ColDay) != null && fg.Rows[row].UserData is ts_DataDienstplanEintrag)
 				{
 					fg.SetData(row, col, value); // Neuen Wert dem gerade editierten zuweisen.
 
@@ -1005,7 +1009,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 					// - 1 onwards.
 					if (col < m_baseColCount - 1)
 					{
-						return;
+						continue;
 					}
 
 					var zulg = fg.Cols[col].UserData as ts_DataZulagen;
@@ -1024,7 +1028,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 						// column is at the even index just after. So odd means the value was
 						// edited and even means the cost unit.
 						if (col % 2 != 0) {
-							zulgDp.Wert = Convert.ToSingle(value);
+							zulgDp.Wert = string.IsNullOrEmpty(value) ? 0f : Convert.ToSingle(value);
 							fg.SetUserData(row, col, zulgDp);
 							// Both columns of the pair must point to the same
 							// ts_DataZulagenDienstplan. If they don't, a later edit of the other
@@ -1101,7 +1105,10 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 						}
 						// The sum column holds the minutes of the shift day not yet given to a
 						// cost unit. It is recalculated from every cost-unit cell in the row.
-						fg[row, m_costInitSumCol] = (GetRecalcOpenMinutes(row)).ToHourString();
+						if (m_costInitSumCol > -1)
+						{
+							fg[row, m_costInitSumCol] = (GetRecalcOpenMinutes(row)).ToHourString();
+						}
 					}
 				}
 			}
