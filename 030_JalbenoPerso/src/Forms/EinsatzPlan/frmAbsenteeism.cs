@@ -869,10 +869,16 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
                 return;
             for (var r = range.r1; r <= range.r2; r++)
             {
+                var cps = flexGridEx1.GetUserData(r, 0) as ts_DataPersContractPerso;
+                if (cps == null)
+                    continue;
+                var dm = m_managers[cps.Arbeitsbereich.DienstplanArten];
                 // c is an absolute grid column here, so HeaderColumnsCount is subtracted for
                 // WriteToCell. Cells without an entry are still cleared.
                 for (var c = range.c1; c <= range.c2; c++)
                 {
+                    if (dm.IsLocked(StartDate.AddDays(c - HeaderColumnsCount), cps.Vertrag))
+                        continue;
                     var entry = flexGridEx1.GetUserData(r, c) as ts_DataDienstplanEintrag;
                     if (entry != null)
                     {
@@ -926,8 +932,9 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
             DienstplanManager lastManager = null;
             for (int rowIndex = StartRow; rowIndex < flexGridEx1.Rows.Count; rowIndex++)
             {
-                var department = flexGridEx1.GetUserData(rowIndex, 0) as ts_DataDienstplanArten;
-                if (department != null)
+                var cps = flexGridEx1.GetUserData(rowIndex, 0) as ts_DataPersContractPerso;
+                var department = cps != null ? cps.Arbeitsbereich.DienstplanArten : null;
+                if (department != null && (lastManager == null || lastManager.Department != department))
                 {
                     lastManager = new DienstplanManager(department);
                     lastManager.LoadData(period,
@@ -936,7 +943,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
                         sums,
                         formulas);
                 }
-                else if (lastManager != null)
+                if (lastManager != null)
                 {
                     UpdateSums(lastManager, rowIndex);
                 }
