@@ -225,6 +225,14 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 
         private void lstShift_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (ShiftType1 == null)
+            {
+                lstStatus.Items.Clear();
+                cboDescription.Items.Clear();
+                cboDescription.Text = string.Empty;
+                return;
+            }
+
             lstStatus.BeginUpdate();
             lstStatus.Items.Clear();
             foreach (ts_DataDienstplanEintrag.PlanningStatus status in
