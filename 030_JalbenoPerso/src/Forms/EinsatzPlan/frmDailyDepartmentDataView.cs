@@ -223,6 +223,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
             CurrentControl.Day = Day;
 
             SetCostUnit();
+            SetSalaryLevel();
         }
 
         /// <summary>
