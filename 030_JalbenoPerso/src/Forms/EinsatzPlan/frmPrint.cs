@@ -337,13 +337,14 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 
         private void ExportClick(ts_FileTools.FileFormat format) {
             var vertraege = ctrlSelectPersDepartment1.Contracts;
-            // Export needs an idle report and at least one selected contract.
-            if ((m_report == null) || m_report.IsBusy || !vertraege.Any()) return;
+            var period = CurrentPeriod;
+            // Export needs an idle report, at least one selected contract and a valid period.
+            if ((m_report == null) || m_report.IsBusy || !vertraege.Any() || period == null) return;
             var rep = m_report as IReport2;
             if (rep == null) return;
 
             var ds = Dependency.Resolve<IDocumentOutputService>();
-            ds.SaveDocument(format, "Perso", string.Format(Resources.frmPrint_DefaultExportFileName, CurrentPeriod.Period),
+            ds.SaveDocument(format, "Perso", string.Format(Resources.frmPrint_DefaultExportFileName, period.Period),
             s => {
                 var fi = new FileInfo(s);
                 // The export receives the chosen file name without its extension, plus the
