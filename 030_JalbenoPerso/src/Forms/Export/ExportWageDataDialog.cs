@@ -78,8 +78,8 @@ namespace Jalbeno.Perso.Forms.Export
 
         private static string GetUnclosedDepartmentNames(IEnumerable<ts_DataDienstplanArten> departments, YearMonth month)
         {
-            // A department counts as unclosed when its MAYearMonth is before the first exported
-            // month. For example, an export starting at 2024-03 lists a department whose value is
+            // A department counts as unclosed when its MAYearMonth is before the last exported
+            // month. For example, an export ending at 2024-03 lists a department whose value is
             // 2024-01, but not one at 2024-03.
             var unclosedDepartments = departments.Where(d => d.MAYearMonth < month);
 
@@ -335,9 +335,9 @@ namespace Jalbeno.Perso.Forms.Export
                 return false;
             }
 
-            // Only the start month is checked. If the start is covered, every later month in the
-            // range is compared against the same department value.
-            var nonClosedDepartments = GetUnclosedDepartmentNames(configuration.ExportedDepartments, configuration.ExportedPeriod.Start);
+            // The end month is checked. If the end is covered, every earlier month in the
+            // range is covered by the same department value.
+            var nonClosedDepartments = GetUnclosedDepartmentNames(configuration.ExportedDepartments, configuration.ExportedPeriod.End);
             if (!string.IsNullOrEmpty(nonClosedDepartments))
             {
                 if (m_messageService.AskYesNoQuestion(string.Format(Properties.Resources.ExportWageDataDialog_UnclosedDepartmentsMessage, nonClosedDepartments)) != MessageServiceResult.Yes)
