@@ -126,13 +126,13 @@ namespace Jalbeno.Perso.Forms
          chkDienstplanAutoAufgaben.Checked = ts_DataSetting_C.GetGlobalSetting<bool>("DutyRoster", "AutoScheduleTasks", true);
 
          m_settings = m_settingsService.GetGlobalSetting<PersoApplicationSettings>();
-         // With no stored settings, the remaining checkboxes and the template grid keep their
-         // current contents.
-         if (m_settings == null)
-            return;
-
-         chkShowSickReturns.Checked = m_settings.DisplaySickReturns;
-         chkAutocompleteMinutes.Checked = m_settings.AutoCompleteMinutes;
+         // With no stored settings, the two checkboxes backed by them keep their current
+         // contents.
+         if (m_settings != null)
+         {
+            chkShowSickReturns.Checked = m_settings.DisplaySickReturns;
+            chkAutocompleteMinutes.Checked = m_settings.AutoCompleteMinutes;
+         }
 
          chkShowFreeReportPeriodSelection.Checked = m_settingsService.GetGlobalSetting<bool>(new SettingsInfo {Section = "Perso", Key = "ShowFreeReportPeriodSelection"});
          chkPayOutBeforeFactor.Checked = m_settingsService.GetGlobalSetting<bool>(new SettingsInfo { Section = "Perso", Key = "PayOutBeforeFactor" });
