@@ -259,17 +259,21 @@ namespace Jalbeno.Perso.Forms.Verwaltung
                 return;
 
             // show dialog to user
-		    var d = new ctrlCheckObjects(checkDepartmentCLosings.OfType<ICheckObjects>().ToList())
-		    {
-		        Caption = String.Format(Properties.Resources.MonthEndClosingDialog_CloseDepartments_Caption, monthToClose.GetMonthName(), monthToClose.Year),
-		        Description = Properties.Resources.MonthEndClosingDialog_CloseDepartments_Description,
-		        OKTextFormat = Properties.Resources.MonthEndClosingDialog_CloseDepartments_OKText,
-		        CheckingColWidth = 40
-		    };
+            // The confirmation dialog is created and shown on the UI thread, and cancelling
+            // ends the run without closing anything.
+            var dialogResult = (DialogResult)this.Invoke(new Func<DialogResult>(() =>
+            {
+		        var d = new ctrlCheckObjects(checkDepartmentCLosings.OfType<ICheckObjects>().ToList())
+		        {
+		            Caption = String.Format(Properties.Resources.MonthEndClosingDialog_CloseDepartments_Caption, monthToClose.GetMonthName(), monthToClose.Year),
+		            Description = Properties.Resources.MonthEndClosingDialog_CloseDepartments_Description,
+		            OKTextFormat = Properties.Resources.MonthEndClosingDialog_CloseDepartments_OKText,
+		            CheckingColWidth = 40
+		        };
+                return new frmTaskDialogLayout(d).ShowDialog();
+            }));
 
-            // Runs on the worker thread; the confirmation dialog is shown from there, and
-            // cancelling ends the run without closing anything.
-            if (new frmTaskDialogLayout(d).ShowDialog() != DialogResult.OK)
+            if (dialogResult != DialogResult.OK)
 		        return;
 
             // close the selected ones
@@ -407,14 +411,16 @@ namespace Jalbeno.Perso.Forms.Verwaltung
 
             var dbYearClosings = allYearClosings.Where(d => d.Value.InfoType.IsFlaggedWith(YearClosingCheckInfoType.Closing)).Select(n => n.Key).ToList();
 
-            var settings = YearCloseTools.GetSettings(dbYearClosings);
+            // The settings dialogs are shown on the UI thread.
+            OperationResult<Dictionary<ts_DataZeitkonten, YearCloseAccountSetings>> settings = null;
+            this.Invoke(new Action(() => settings = YearCloseTools.GetSettings(dbYearClosings)));
 
             if (settings.CanceledByUser)
                 return;
 
             if (!settings.Success)
             {
-                m_messageService.Value.ShowWarning(settings.Message);
+                this.Invoke(new Action(() => m_messageService.Value.ShowWarning(settings.Message)));
                 return;
             }
 
@@ -519,7 +525,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
 		}
 
 
-	    private static void Close([NotNull] IList<ts_DataDienstplanArten> departments, YearMonth1 monthToClose, bool withoutClose, [CanBeNull] CashCommandCreator creator)
+	    private void Close([NotNull] IList<ts_DataDienstplanArten> departments, YearMonth1 monthToClose, bool withoutClose, [CanBeNull] CashCommandCreator creator)
 	    {
 	        Requires.NotNull(departments, "departments");
 
@@ -535,7 +541,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
 	            var ckMessage = creator.CheckPersoContracts(managed.Contracts);
 	            if (!String.IsNullOrEmpty(ckMessage))
 	            {
-	                Dependency.Resolve<IMessageService>().ShowWarning(ckMessage, Properties.Resources.MonthEndClosingDialog_CloseNotPossibleError);
+	                this.Invoke(new Action(() => Dependency.Resolve<IMessageService>().ShowWarning(ckMessage, Properties.Resources.MonthEndClosingDialog_CloseNotPossibleError)));
 	                return;
 	            }
 	        }
