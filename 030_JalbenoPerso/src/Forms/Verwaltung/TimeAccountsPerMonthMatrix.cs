@@ -152,6 +152,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
             ts_DataPersContract lContract = (ts_DataPersContract)c1FlexGrid1.Rows[e.Row].UserData;
             YearMonth lYearMonth = (YearMonth)c1FlexGrid1.Cols[e.Col].UserData;
             var lZkm = m_data.GetData(lContract, lYearMonth);
+            var lIsNew = lZkm == null;
             // The first edit of a blank cell creates the entry and adds it to the matrix, so later
             // edits and Current find it.
             if (lZkm == null)
@@ -172,6 +173,8 @@ namespace Jalbeno.Perso.Forms.Verwaltung
             Jalbeno.Core.IMessageService lMS = Jalbeno.Core.InversionOfControl.Dependency.Resolve<Jalbeno.Core.IMessageService>();
             lMS.ShowWarning(lMessage);
             this.c1FlexGrid1.SetData(e.Row, e.Col, null);
+            if (lIsNew)
+            { m_data.SetData(lContract, lYearMonth, null); }
             // On a failed save the cell is blanked and the edit cancelled after the warning is
             // shown.
             e.Cancel = true;
