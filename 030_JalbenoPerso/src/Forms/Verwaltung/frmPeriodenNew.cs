@@ -144,6 +144,13 @@ namespace Jalbeno.Perso.Forms.Verwaltung
             ts_DataJahresabschluss_C datas = new ts_DataJahresabschluss_C(ts_evt.aktConnection, -1);
             ts_DataYearCloseType kons = (ts_DataYearCloseType)cboCloseType.EditValue;
 
+            if (kwmpVon.YearMonth > kwmbBis.YearMonth)
+            {
+                errorProvider1.SetError(kwmpVon, Properties.Resources.frmPeriodenNew_EndBeforeStartError);
+                errorProvider1.SetError(kwmbBis, Properties.Resources.frmPeriodenNew_EndBeforeStartError);
+                return;
+            }
+
             foreach ( object sel in checkedListBox1.CheckedItems)
             {
                 ts_DataJahresabschluss data = datas.GetNew();
@@ -159,9 +166,11 @@ namespace Jalbeno.Perso.Forms.Verwaltung
 
                 string errorString;
                 // Saving stops at the first failure; departments saved before it keep their new
-                // period, while the cache reload below is skipped.
+                // period, and the list is reloaded so they are no longer offered.
                 if (!data.Save(out errorString))
                 {
+                    ts_evt.BasicCache.Clear();
+                    LoadPossoblePeriodes();
                     //Fehler beim Speichern
                     errorProvider1.SetError(cmdAdd, errorString);
                     return;
