@@ -282,6 +282,44 @@ namespace Jalbeno.Tests.Perso
         }
 
         [Fact]
+        public void TelvalixDutyExportWritesAnAbsenceShiftAfterATimedShiftWithoutTheTimedShiftsBreak()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                TsDBA db = LoginWithExportPerson();
+                // The export takes the personnel number as a number.
+                db.ExecuteNonQuery("UPDATE Personal SET PersonnelNo = '930001' WHERE PersNr = @p0", 930001);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso training', @p1, FALSE)", 930003, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("DELETE FROM AZTypen WHERE AZTNr = @p0", 934101);
+                db.ExecuteNonQuery("INSERT INTO AZTypen (AZTNr, Name, KurzBez, ZeitKtoNr) VALUES (@p0, 'Perso training', 'TR', @p1)", 934101, 930003);
+                // 08:00-16:30 with 480 minutes of work (a break of 30), and a training of 120 minutes as the second shift.
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, Minutes, AZTNr2, WorkingMinutesShift2) VALUES (@p0, @p1, 0, @p2, @p3, 480, @p4, 120)",
+                    930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 2, 8, 0, 0), new DateTime(2031, 6, 2, 16, 30, 0), 934101);
+                ts_evt.BasicCache.Clear();
+                string file = System.IO.Path.GetTempFileName();
+                try
+                {
+                    var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 930003);
+                    new Jalbeno.Perso.Export.Telvalix.DienstExporter(new[] { department }, new YearMonth(2031, 6)).ExportToFile(file);
+
+                    // The training starts at 07:00 (no target shift) and has no break.
+                    Assert.Equal(new[]
+                    {
+                        "0093000120310602480     08:0016:3008:0108:3130      DPL     ",
+                        "0093000120310602120     07:0009:00                  TR      "
+                    }, System.IO.File.ReadAllLines(file));
+                }
+                finally
+                {
+                    System.IO.File.Delete(file);
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM AZTypen WHERE AZTNr = @p0", 934101);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        [Fact]
         public void MonthlyTimeSheetSumsThePlannedDutiesAndTheMonthClosingBooksTheSum()
         {
             ProgramStart.InProgramDomain(() =>
