@@ -320,6 +320,56 @@ namespace Jalbeno.Tests.Perso
         }
 
         [Fact]
+        public void YearCloseCountsTheAnniversaryYearsFromTheFirstOfContractsThatFollowEachOther()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteAnniversaryData(db);
+                string settings = Jalbeno.Framework.Tools.ts_Serialization.SerializeToXmlString(new Jalbeno.DataClasses.Formulas.Settings.JubileeCalculationModelSettings { MaxDays = 30 });
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Perso anniversary', @p1, FALSE, TRUE)", 934301, (int)ts_Module.Perso);
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso anniversary', 'PA')", 934301);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso anniversary area', @p0)", 934301);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Bea', 'Perso', 'Perso, Bea', 'P-934301')", 934301);
+                // From 5 years of employment on 1 day, from 10 years on 3 days; contracts at most 30 days apart count as one employment.
+                db.ExecuteNonQuery("INSERT INTO UrlaubsberechnungsModell (ModellID, Name, SettingsType, Settings) VALUES (@p0, 'Perso anniversary', @p1, @p2)",
+                    934301, typeof(Jalbeno.DataClasses.Formulas.Settings.JubileeCalculationModelSettings).FullName, settings);
+                db.ExecuteNonQuery("INSERT INTO UrlaubsberechnungsModellItem (ItemID, ModellID, Jahr, Tage) VALUES (@p0, @p0, 5, 1), (@p1, @p0, 10, 3)", 934301, 934302);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, JubileeModellID) VALUES (@p0, 'Perso anniversary contract', @p0)", 934301);
+                // A contract from 2020 to 2024 and the next one, from 2025 to 2031, in the department.
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VorlagenId, GruppeID) VALUES (@p0, @p2, @p3, @p4, @p2, @p2), (@p1, @p2, @p5, @p6, @p2, @p2)",
+                    934301, 934302, 934301, new DateTime(2020, 1, 1), new DateTime(2024, 12, 31), new DateTime(2025, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 934302, 934301);
+                db.ExecuteNonQuery("INSERT INTO YearCloseType (YearCloseTypeId, Name) VALUES (@p0, 'Perso anniversary year')", 934301);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung, YearCloseTypeId) VALUES (@p0, 'Perso anniversary', 3013, FALSE, @p0)", 934301);
+                db.ExecuteNonQuery("INSERT INTO Jahresabschluss (DienstplanArtenID, YearCloseTypeId, VonJahr, VonMonat, BisJahr, BisMonat) VALUES (@p0, @p0, 2031, 1, 2031, 12)", 934301);
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 934301);
+
+                    Jalbeno.Perso.Management.YearClose.CalculateEntitlements(new ts_DataJahresabschluss_C(db, department));
+
+                    // Employed since 2020: 11 years at the start of 2031.
+                    Assert.Equal(3.0, Convert.ToDouble(db.ExecuteScalar("SELECT Wert FROM Zeitkontenmonat WHERE VertragsNr = @p0 AND ZeitKtoNr = @p1", 934302, 934301)));
+                }
+                finally
+                {
+                    DeleteAnniversaryData(db);
+                }
+            });
+        }
+
+        private static void DeleteAnniversaryData(TsDBA db)
+        {
+            TestRows.Delete(db, 934301, 934302, "Zeitkontenmonat:VertragsNr", "Jahresabschluss:DienstplanArtenID", "Zeitkonten:ZeitKtoNr", "YearCloseType:YearCloseTypeId",
+                "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "UrlaubsberechnungsModellItem:ItemID", "UrlaubsberechnungsModell:ModellID",
+                "Personal:PersNr", "AB:ABId", "DienstplanArten:DienstplanArtenId", "ModuleGroup:GruppeID");
+            ts_evt.BasicCache.Clear();
+        }
+
+        [Fact]
         public void MonthlyTimeSheetSumsThePlannedDutiesAndTheMonthClosingBooksTheSum()
         {
             ProgramStart.InProgramDomain(() =>
