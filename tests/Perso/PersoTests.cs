@@ -523,6 +523,53 @@ namespace Jalbeno.Tests.Perso
             Assert.Equal("-80.50", value);
         }
 
+        [Fact]
+        public void WorkingHoursReportPaysTheWorkedHoursAtTheHourlyRateOfTheSalaryLevel()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteWageData(db);
+                var day = new DateTime(2031, 6, 2);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (@p0, 'Ben', 'Wage', 'Wage, Ben')", 932202);
+                db.ExecuteNonQuery("INSERT INTO SalaryLevel (SalaryLevelId, SalaryLevelName) VALUES (@p0, 'Perso test level')", 932202);
+                db.ExecuteNonQuery("INSERT INTO SalaryLevelData (SalaryLevelDataId, SalaryLevelId, ValidFrom, ValidTo, HourlyRate, DailyRate) VALUES (@p0, @p0, @p1, @p2, 12, 80)",
+                    932202, new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis) VALUES (@p0, @p0, @p1, @p2)", 932202, new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractID, SalaryLevelId) VALUES (@p0, @p0)", 932202);
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso wage', 'PW')", 932202);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso wage area', @p0)", 932202);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", 932202);
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, TotalWorkingMinutes) VALUES (@p0, @p1, 0, @p2, @p3, 450)",
+                    932202, day, day.AddHours(9), day.AddHours(16.5));
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var contracts = new ts_DataPersContract_C(db, 932202);
+                    contracts.LoadPersoContract();
+
+                    C1.C1Preview.C1PrintDocument document = new Jalbeno.Perso.Print.WorkingHoursReport().GetDocument(new Jalbeno.Core.Interfaces.ReportPeriod(new Zeitraum(day, day)), contracts, "test");
+
+                    // Rows: 1 the day, 2 the work area, 3 the entry. 7.5 hours at 12 give 90; the daily rate of 80 is no part of the hourly rate.
+                    var table = document.Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
+                    Assert.Equal(12.0.ToString("N"), table.Cells[3, 2].Text);
+                    Assert.Equal(90.0.ToString("N"), table.Cells[3, 3].Text);
+                }
+                finally
+                {
+                    DeleteWageData(db);
+                }
+            });
+        }
+
+        private static void DeleteWageData(TsDBA db)
+        {
+            TestRows.Delete(db, 932202, 932202, "DienstplanEintrag:ContractID", "PersContractPerso:ContractID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "PersContractRolle:ContractID",
+                "PersContract:ContractID", "SalaryLevelData:SalaryLevelDataId", "SalaryLevel:SalaryLevelId", "Personal:PersNr");
+            ts_evt.BasicCache.Clear();
+        }
+
         private static int CountPeriods(TsDBA db)
         {
             return Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0", Department));
