@@ -336,6 +336,35 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void MoveDutiesKeepsAPersonUncheckedBeforeTheNewTimeIsChangedOutOfTheMove()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                const int key = 821001;
+                IShell shell = StartWithRosterData(key);
+                DateTime day = DateTime.MinValue;
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out _, out int row, out int column, true);
+                    ApplyEarlyShift(grid, row, column);
+                    day = DateTime.Parse((string)grid[0, column]);
+                    // "Move duties" on the duty: the person unchecked, then the new start set half an hour later, OK.
+                    RightClick(grid, row, column);
+                    WhenShown<frmSchichtSchieber>(dialog =>
+                    {
+                        Find<CheckedListBox>(dialog).SetItemChecked(0, false);
+                        var start = Find<DateTimePicker>(dialog, "dtpNewValue");
+                        start.Value = start.Value.AddMinutes(30);
+                        Find<Button>(dialog, "btnOk").PerformClick();
+                    });
+                    grid.ContextMenuStrip.Items["cmRosterShifter"].PerformClick();
+                });
+                Assert.Equal(day.AddHours(6), ts_evt.aktConnection.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", key, day));
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
         public void ReportsViewFromTheMenuShowsTheTimeSheetOfEachCheckedContractOnPagesOfItsOwn()
         {
             ProgramStart.InProgramDomain(() =>
