@@ -365,6 +365,28 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void F2OnAShiftCellThatADigitKeyClearedTakesTheGridsOwnEditor()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData(821011);
+                bool ownEditor = false;
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out _, out int row, out int column, true);
+                    // A digit key on the first shift's cell clears it, then F2 on the empty cell.
+                    grid.Select(row, column);
+                    var keyDown = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    keyDown.Invoke(grid, new object[] { new KeyEventArgs(Keys.D7) });
+                    keyDown.Invoke(grid, new object[] { new KeyEventArgs(Keys.F2) });
+                    ownEditor = grid.Cols[column].Editor == null;
+                });
+                Assert.True(ownEditor);
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
         public void ReportsViewFromTheMenuShowsTheTimeSheetOfEachCheckedContractOnPagesOfItsOwn()
         {
             ProgramStart.InProgramDomain(() =>
