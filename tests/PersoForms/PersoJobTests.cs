@@ -88,6 +88,22 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void TheAddAbsenceCommandOpensNothingWhileTheDepartmentHasNoMonthClosingDate()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                // The roster data's department has no month-closing date.
+                IShell shell = StartWithRosterData(Key + 100);
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.dispo.addabsent").PerformClick();
+                    Assert.Empty(Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmAddAbsendDialog>());
+                });
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
         public void APersonsColumnWidthChangedInTheAbsencePrintsFormatSettingsIsStoredAndUsedByThePrint()
         {
             ProgramStart.InProgramDomain(() =>
@@ -396,6 +412,108 @@ namespace Jalbeno.Tests.PersoForms
                     Assert.Equal("Focus the lights", ((System.Collections.IEnumerable)row.Layers[0].DataSource).Cast<Jalbeno.DataClasses.Dispo.ts_DataAuffTechAufgabe>().Single().Note);
                 });
                 DeletePlannerData(db);
+                DeleteRosterData(db);
+            });
+        }
+
+        /// <summary>Closings > Zeitkonten pro Monat, the list (grouped as it opens) of two persons' values: the cursor on the second person's value of 5 stays on its row through the view's Refresh, and Details opens that value.</summary>
+        [Fact]
+        public void TheGroupedTimeAccountListKeepsTheCursorOnItsValueThroughARefresh()
+        {
+            Assert.Equal(new[] { "5", "5.00" }, Result(() =>
+            {
+                IShell shell = StartWithRosterData(Key);
+                TsDBA db = ts_evt.aktConnection;
+                int month = DateTime.Today.Year * 100 + 1;
+                db.ExecuteNonQuery("UPDATE DienstplanArten SET PrintPermission = @p1 WHERE DienstplanArtenId = @p0", Key, (int)DienstplanArtenPermission.Show);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (@p0, 'Zoe', 'Second', 'Second, Zoe')", Key + 1);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VorlagenId) VALUES (@p0, @p0, @p1, @p2)", Key + 1, DateTime.Today.AddYears(-1), Key);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", Key + 1, Key);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name) VALUES (@p0, 'Overtime')", Key);
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr IN (@p0, @p1)", Key, Key + 1);
+                db.ExecuteNonQuery("INSERT INTO Zeitkontenmonat (VertragsNr, ZeitKtoNr, JahrMonat, ZmType, Wert) VALUES (@p0, @p0, @p2, 0, 7), (@p0, @p0, @p2 + 1, 0, 33), (@p1, @p0, @p2, 0, 5), (@p1, @p0, @p2 + 1, 0, 9)", Key, Key + 1, month);
+                ts_evt.BasicCache.Clear();
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenTimeAccountList(window, Key, Key + 1);
+                    var grid = (C1FlexGrid)view.Controls.Find("fg", true).Single();
+                    grid.Select(Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => grid.Rows[r].DataSource != null && grid.GetDataDisplay(r, 4) == "5"), 1);
+                    ((ToolStrip)view.Controls.Find("tsCtrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"].PerformClick();
+                    WhenShown<Jalbeno.Perso.Forms.frmZeitkontenMonatDetails>(dialog =>
+                    {
+                        Hand(grid.GetDataDisplay(grid.Row, 4), dialog.Controls.Find("txtWert", true).Single().Text);
+                        dialog.Close();
+                    });
+                    ((ToolStripMenuItem)grid.Parent.ContextMenuStrip.Items["tsmiDetails"]).PerformClick();
+                });
+                db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr IN (@p0, @p1)", Key, Key + 1);
+                DeleteRosterData(db);
+            }));
+        }
+
+        [Fact]
+        public void DradaNixOpensWithTheTasksOfTheDepartment()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData(Key);
+                TsDBA db = InsertAbsenceData();
+                DeletePlannerData(db);
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Planner season', @p1, @p2)", Key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+                db.ExecuteNonQuery("INSERT INTO ABGruppe (ABGruppeID, Name, ShortName) VALUES (@p0, 'Lighting', 'L')", Key);
+                db.ExecuteNonQuery("UPDATE AB SET ABGruppeID = @p0 WHERE ABId = @p0", Key);
+                db.ExecuteNonQuery("INSERT INTO Buehne (Nr, Name) VALUES (@p0, 'Planner stage')", Key);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name) VALUES (@p0, 'Rehearsal')", Key);
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel) VALUES (@p0, 'Tosca')", Key);
+                db.ExecuteNonQuery("INSERT INTO Auff (AuffNr, Datum, VonZeit, BisZeit, AuffTNr, Snr, ZrNr) VALUES (@p0, @p1, @p2, @p3, @p0, @p0, @p0)", Key, DateTime.Today, DateTime.Today.AddHours(10), DateTime.Today.AddHours(13));
+                db.ExecuteNonQuery("INSERT INTO AuffTechAufgabe (AuffNr, ABGruppeID, Note) VALUES (@p0, @p0, 'Focus the lights')", Key);
+                ts_evt.BasicCache.Clear();
+                // No department chosen yet: the planner shows the first of the user's, and the user picks the test's.
+                ts_DataSetting_C.SetUserSetting("dradaNix", "DisplaySettings", new Jalbeno.Perso.BedarfsPlan.DradaNixSettings { DepartmentXml = -1, ShowActivitiyBoundTasks = true, ShowShift1 = true });
+                WithMainWindow(shell, window =>
+                {
+                    var view = OpenView<Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.frmDradaNix>(window, "mainmenu.demos.showdradanixview");
+                    var departments = (ComboBox)view.Controls.Find("cboDepartment", true).Single();
+                    Assert.NotNull(departments.SelectedItem);
+                    departments.SelectedItem = departments.Items.Cast<Jalbeno.DataClasses.Perso.ts_DataDienstplanArten>().Single(d => d.DienstplanArtenID == Key);
+                    var tasks = (PlexityHide.GTP.Gantt)view.Controls.Find("ganttBottom", true).Single();
+                    // The department's work group with the task of the day.
+                    var row = PlexityHide.GTP.Gantt.GanttRowFromGridNode(tasks.GridProperties.RootNodes[0].SubNodes.Single());
+                    Assert.Equal("Focus the lights", ((System.Collections.IEnumerable)row.Layers[0].DataSource).Cast<Jalbeno.DataClasses.Dispo.ts_DataAuffTechAufgabe>().Single().Note);
+                });
+                DeletePlannerData(db);
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
+        public void TheDradaNixPrintByPersonOverTwoDaysShowsEachDaysDateInACellOverTimeAndTasks()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                const int key = Key + 200;
+                IShell shell = StartWithRosterData(key);
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Print season', @p1, @p2)", key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+                // Sorted by person, without shifts: no shift column.
+                ts_DataSetting_C.SetUserSetting("dradaNix", "Filter", new Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.DradaNixPrintFilter { TaskAssignmentFilter = Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.TaskAssignment.Assigned });
+                WithMainWindow(shell, window =>
+                {
+                    var department = ts_evt.BasicCache.DepartmentOfCurrentUser.Single(d => d.DienstplanArtenID == key);
+                    var period = new Zeitraum(DateTime.Today, DateTime.Today.AddDays(1));
+                    var manager = new Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.BedarfsPlanManager();
+                    manager.LoadData(period, department);
+                    Dependency.Resolve<Jalbeno.Core.Commands.ICommandService>().ExecuteCommand("jalbeno.core.showtsdocumentpreview",
+                        new Dictionary<string, object> { { "report", new Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.DradaNixReport(manager, department) } });
+                    var preview = window.Controls.Find(Jalbeno.CompositeExtensions.Regions.RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>().Single();
+                    var document = ((Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.DradaNixReport)preview.Report).PrintTable(period);
+                    // The person's row of each day: its date in the time cell, which spans the tasks column.
+                    var rows = document.Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.Cast<Jalbeno.Framework.Document.RowElement>())
+                        .SkipWhile(r => r.Cells[0].Text != "Roster, Paul").Take(2).ToList();
+                    Assert.Equal(period.Days.Select(d => d.ToShortDateString() + " "), rows.Select(r => r.Cells[1].Text));
+                    Assert.All(rows, r => Assert.Equal(2, r.Cells[1].ColSpan));
+                });
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'dradaNix' AND KeyName = 'Filter'");
                 DeleteRosterData(db);
             });
         }
