@@ -241,6 +241,42 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void LayoutSettingsWithEveryQualificationActivityTypeUncheckedAreStored()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                const int key = 824731;
+                IShell shell = StartWithRosterData(key);
+                TsDBA db = ts_evt.aktConnection;
+                string failure = null;
+                WithMainWindow(shell, window =>
+                {
+                    OpenRoster(window, out var view, out _, out _);
+                    // Tool bar "Layout settings": every activity type unchecked in the qualifications' tree, OK.
+                    WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.LayoutSettingsDialog>(dialog =>
+                    {
+                        Find<Jalbeno.Core.Controls.Filter.ctrlActivityCategoriesTreeView>(dialog).ActiveNodeNames = null;
+                        // Closed when OK fails, so that the test fails instead of waiting.
+                        try
+                        {
+                            ((Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
+                        }
+                        catch (Exception exception)
+                        {
+                            failure = exception.Message;
+                            dialog.Close();
+                        }
+                    });
+                    ((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsbtnLayoutSettings"].PerformClick();
+                });
+                Assert.Null(failure);
+                Assert.Null(ts_Serialization.DeserializeFromXmlString<Jalbeno.DataClasses.Perso.DutyRosterLayoutSettings>(
+                    (string)db.ExecuteScalar("SELECT LayoutSettings FROM DienstplanArten WHERE DienstplanArtenId = @p0", key)).QualificationActivityCategories);
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
         public void DailyWorkingTimePerCostUnitOpensFromTheRostersDayHeaderWithTheDaysDuty()
         {
             ProgramStart.InProgramDomain(() =>
