@@ -340,6 +340,45 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void ANoteTypedIntoTwoSelectedDaysOfTheShiftYearViewIsStoredOnBoth()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                const int key = 824761;
+                IShell shell = StartWithRosterData(key);
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("UPDATE Personal SET GruppeID = @p0 WHERE PersNr = @p1", key + 1, key);
+                db.ExecuteNonQuery("UPDATE PersContract SET GruppeID = @p0 WHERE ContractID = @p1", key + 1, key);
+                // Early duties on two days in a row of the year shown.
+                DateTime first = DateTime.Today.DayOfYear > 1 ? DateTime.Today.AddDays(-1) : DateTime.Today;
+                foreach (DateTime day in new[] { first, first.AddDays(1) })
+                    db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, AZTNr1) VALUES (@p0, @p1, 0, @p2, @p3, @p0)", key, day, day.AddHours(6), day.AddHours(14));
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out _, out int row, out _, true);
+                    RightClick(grid, row, 0);
+                    grid.ContextMenuStrip.Items["cmRosterPersoCalendar"].PerformClick();
+                    var details = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Kontakt.Forms.frmPersDetail>().Single();
+                    var calendar = ((TabControl)details.Controls.Find("tcPages", true).Single()).SelectedTab.Controls.OfType<Jalbeno.Kontakt.Forms.Controls.ctrlPersStatus>().Single();
+                    var menu = (ToolStripDropDownItem)((ToolStrip)calendar.Controls.Find("tsActions", true).Single()).Items["tsddbDetails"];
+                    menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag is Jalbeno.Perso.Forms.EinsatzPlan.ctrlShiftYearView).PerformClick();
+                    var year = (C1FlexGrid)calendar.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.ctrlShiftYearView>()).Single().Controls.Find("fg", true).Single();
+
+                    // Both days selected in the note column (8) from the first, a note typed there.
+                    int top = Enumerable.Range(1, year.Rows.Count - 1).Single(r => Convert.ToString(year[r, 3]) == first.ToString("d"));
+                    int bottom = Enumerable.Range(1, year.Rows.Count - 1).Single(r => Convert.ToString(year[r, 3]) == first.AddDays(1).ToString("d"));
+                    year.Select(top, 8, bottom, 8);
+                    year.StartEditing(top, 8);
+                    year.Editor.Text = "Rehearsal";
+                    year.FinishEditing();
+                });
+                Assert.Equal(2L, db.ExecuteScalar("SELECT COUNT(*) FROM DienstplanEintrag WHERE ContractID = @p0 AND Bemerkung = 'Rehearsal'", key));
+                DeleteRosterData(db);
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = @p0", "PersonCalender");
+            });
+        }
+
+        [Fact]
         public void MoveDutiesFromTheRostersContextMenuStoresTheDutiesMovedAndTheRosterShowsThem()
         {
             ProgramStart.InProgramDomain(() =>
