@@ -589,5 +589,25 @@ namespace Jalbeno.Tests.PersoForms
                 ts_DataSetting_C.SetGlobalSetting("DutyRoster", "AutoScheduleTasks", before);
             });
         }
+
+        [Fact]
+        public void OptionsPageSavedWithoutApplicationSettingsKeepsTheChangeNoteTemplates()
+        {
+            Assert.Equal(new[] { "Swapped on request" }, Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                var settings = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>();
+                // Change note templates are stored, the application settings are not.
+                ts_DataSetting_C.DeleteSetting("theaPerso", "ApplicationSettings");
+                settings.SetGlobalSetting(new Jalbeno.Perso.DutyRosterRelease.DutyRosterChangeNoteTemplatesSettings { ChangeNoteTemplates = new[] { "Swapped on request" } });
+                var page = Dependency.Resolve<IOptionsPage>(typeof(Jalbeno.Perso.Forms.PersoSettingsPage).FullName);
+                page.LoadSettings();
+                page.SaveSettings();
+                string[] templates = settings.GetGlobalSetting<Jalbeno.Perso.DutyRosterRelease.DutyRosterChangeNoteTemplatesSettings>().ChangeNoteTemplates ?? new string[0];
+                ts_DataSetting_C.DeleteSetting("theaPerso", "ApplicationSettings");
+                ts_DataSetting_C.DeleteSetting("DutyRoster", "DutyRosterChangeNoteTemplates");
+                Hand(templates);
+            }));
+        }
     }
 }
