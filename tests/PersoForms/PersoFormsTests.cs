@@ -553,6 +553,25 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void ExportOfAReportWhoseFreeRangeEndsBeforeItStartsDoesNotFail()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData();
+                WithMainWindow(shell, window =>
+                {
+                    // Output > Person reports > "Bonuses per cost unit" on a free range, the person checked; To set before From, then Export > Excel.
+                    var preview = OpenReports(window, out _, "Bonuses per cost unit");
+                    ((RadioButton)window.Controls.Find("rbFree", true).Single()).Checked = true;
+                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)window.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
+                    ((DateTimePicker)window.Controls.Find("dtpTo", true).Single()).Value = ((DateTimePicker)window.Controls.Find("dtpFrom", true).Single()).Value.AddDays(-1);
+                    preview.ToolBars.File.ToolStrip.Items.OfType<ToolStripDropDownButton>().Single().DropDownItems[0].PerformClick();
+                });
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
         public void WorkingTimePerMonthReportShowsTheCheckedPersonUnderTheDepartment()
         {
             ProgramStart.InProgramDomain(() =>
