@@ -282,6 +282,94 @@ namespace Jalbeno.Tests.Perso
         }
 
         [Fact]
+        public void TelvalixDutyExportWritesAnAbsenceShiftAfterATimedShiftWithoutTheTimedShiftsBreak()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                TsDBA db = LoginWithExportPerson();
+                // The export takes the personnel number as a number.
+                db.ExecuteNonQuery("UPDATE Personal SET PersonnelNo = '930001' WHERE PersNr = @p0", 930001);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso training', @p1, FALSE)", 930003, (int)ts_DataZeitkonten.eFormula.Ueberstunden);
+                db.ExecuteNonQuery("DELETE FROM AZTypen WHERE AZTNr = @p0", 934101);
+                db.ExecuteNonQuery("INSERT INTO AZTypen (AZTNr, Name, KurzBez, ZeitKtoNr) VALUES (@p0, 'Perso training', 'TR', @p1)", 934101, 930003);
+                // 08:00-16:30 with 480 minutes of work (a break of 30), and a training of 120 minutes as the second shift.
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, Minutes, AZTNr2, WorkingMinutesShift2) VALUES (@p0, @p1, 0, @p2, @p3, 480, @p4, 120)",
+                    930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 2, 8, 0, 0), new DateTime(2031, 6, 2, 16, 30, 0), 934101);
+                ts_evt.BasicCache.Clear();
+                string file = System.IO.Path.GetTempFileName();
+                try
+                {
+                    var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 930003);
+                    new Jalbeno.Perso.Export.Telvalix.DienstExporter(new[] { department }, new YearMonth(2031, 6)).ExportToFile(file);
+
+                    // The training starts at 07:00 (no target shift) and has no break.
+                    Assert.Equal(new[]
+                    {
+                        "0093000120310602480     08:0016:3008:0108:3130      DPL     ",
+                        "0093000120310602120     07:0009:00                  TR      "
+                    }, System.IO.File.ReadAllLines(file));
+                }
+                finally
+                {
+                    System.IO.File.Delete(file);
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM AZTypen WHERE AZTNr = @p0", 934101);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        [Fact]
+        public void YearCloseCountsTheAnniversaryYearsFromTheFirstOfContractsThatFollowEachOther()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteAnniversaryData(db);
+                string settings = Jalbeno.Framework.Tools.ts_Serialization.SerializeToXmlString(new Jalbeno.DataClasses.Formulas.Settings.JubileeCalculationModelSettings { MaxDays = 30 });
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (@p0, 'Perso anniversary', @p1, FALSE, TRUE)", 934301, (int)ts_Module.Perso);
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso anniversary', 'PA')", 934301);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso anniversary area', @p0)", 934301);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname, PersonnelNo) VALUES (@p0, 'Bea', 'Perso', 'Perso, Bea', 'P-934301')", 934301);
+                // From 5 years of employment on 1 day, from 10 years on 3 days; contracts at most 30 days apart count as one employment.
+                db.ExecuteNonQuery("INSERT INTO UrlaubsberechnungsModell (ModellID, Name, SettingsType, Settings) VALUES (@p0, 'Perso anniversary', @p1, @p2)",
+                    934301, typeof(Jalbeno.DataClasses.Formulas.Settings.JubileeCalculationModelSettings).FullName, settings);
+                db.ExecuteNonQuery("INSERT INTO UrlaubsberechnungsModellItem (ItemID, ModellID, Jahr, Tage) VALUES (@p0, @p0, 5, 1), (@p1, @p0, 10, 3)", 934301, 934302);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, JubileeModellID) VALUES (@p0, 'Perso anniversary contract', @p0)", 934301);
+                // A contract from 2020 to 2024 and the next one, from 2025 to 2031, in the department.
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VorlagenId, GruppeID) VALUES (@p0, @p2, @p3, @p4, @p2, @p2), (@p1, @p2, @p5, @p6, @p2, @p2)",
+                    934301, 934302, 934301, new DateTime(2020, 1, 1), new DateTime(2024, 12, 31), new DateTime(2025, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p1, TRUE)", 934302, 934301);
+                db.ExecuteNonQuery("INSERT INTO YearCloseType (YearCloseTypeId, Name) VALUES (@p0, 'Perso anniversary year')", 934301);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung, YearCloseTypeId) VALUES (@p0, 'Perso anniversary', 3013, FALSE, @p0)", 934301);
+                db.ExecuteNonQuery("INSERT INTO Jahresabschluss (DienstplanArtenID, YearCloseTypeId, VonJahr, VonMonat, BisJahr, BisMonat) VALUES (@p0, @p0, 2031, 1, 2031, 12)", 934301);
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var department = ts_evt.BasicCache.GetDataByPK<ts_DataDienstplanArten>(ts_BasicData.DienstplanArten, 934301);
+
+                    Jalbeno.Perso.Management.YearClose.CalculateEntitlements(new ts_DataJahresabschluss_C(db, department));
+
+                    // Employed since 2020: 11 years at the start of 2031.
+                    Assert.Equal(3.0, Convert.ToDouble(db.ExecuteScalar("SELECT Wert FROM Zeitkontenmonat WHERE VertragsNr = @p0 AND ZeitKtoNr = @p1", 934302, 934301)));
+                }
+                finally
+                {
+                    DeleteAnniversaryData(db);
+                }
+            });
+        }
+
+        private static void DeleteAnniversaryData(TsDBA db)
+        {
+            TestRows.Delete(db, 934301, 934302, "Zeitkontenmonat:VertragsNr", "Jahresabschluss:DienstplanArtenID", "Zeitkonten:ZeitKtoNr", "YearCloseType:YearCloseTypeId",
+                "PersContractPerso:ContractID", "PersContract:ContractID", "PersContractType:VorlagenId", "UrlaubsberechnungsModellItem:ItemID", "UrlaubsberechnungsModell:ModellID",
+                "Personal:PersNr", "AB:ABId", "DienstplanArten:DienstplanArtenId", "ModuleGroup:GruppeID");
+            ts_evt.BasicCache.Clear();
+        }
+
+        [Fact]
         public void MonthlyTimeSheetSumsThePlannedDutiesAndTheMonthClosingBooksTheSum()
         {
             ProgramStart.InProgramDomain(() =>
@@ -433,6 +521,81 @@ namespace Jalbeno.Tests.Perso
             string value = new Jalbeno.Perso.Export.Provider.ConfigurableWageDataExport.ExportFields.AmountOrNumHoursField().GetValue(deduction, "0.00", CultureInfo.InvariantCulture);
 
             Assert.Equal("-80.50", value);
+        }
+
+        [Fact]
+        public void WorkingHoursReportPaysTheWorkedHoursAtTheHourlyRateOfTheSalaryLevel()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteWageData(db);
+                var day = new DateTime(2031, 6, 2);
+                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (@p0, 'Ben', 'Wage', 'Wage, Ben')", 932202);
+                db.ExecuteNonQuery("INSERT INTO SalaryLevel (SalaryLevelId, SalaryLevelName) VALUES (@p0, 'Perso test level')", 932202);
+                db.ExecuteNonQuery("INSERT INTO SalaryLevelData (SalaryLevelDataId, SalaryLevelId, ValidFrom, ValidTo, HourlyRate, DailyRate) VALUES (@p0, @p0, @p1, @p2, 12, 80)",
+                    932202, new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis) VALUES (@p0, @p0, @p1, @p2)", 932202, new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractID, SalaryLevelId) VALUES (@p0, @p0)", 932202);
+                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso wage', 'PW')", 932202);
+                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso wage area', @p0)", 932202);
+                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", 932202);
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, TotalWorkingMinutes) VALUES (@p0, @p1, 0, @p2, @p3, 450)",
+                    932202, day, day.AddHours(9), day.AddHours(16.5));
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var contracts = new ts_DataPersContract_C(db, 932202);
+                    contracts.LoadPersoContract();
+
+                    C1.C1Preview.C1PrintDocument document = new Jalbeno.Perso.Print.WorkingHoursReport().GetDocument(new Jalbeno.Core.Interfaces.ReportPeriod(new Zeitraum(day, day)), contracts, "test");
+
+                    // Rows: 1 the day, 2 the work area, 3 the entry. 7.5 hours at 12 give 90; the daily rate of 80 is no part of the hourly rate.
+                    var table = document.Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
+                    Assert.Equal(12.0.ToString("N"), table.Cells[3, 2].Text);
+                    Assert.Equal(90.0.ToString("N"), table.Cells[3, 3].Text);
+                }
+                finally
+                {
+                    DeleteWageData(db);
+                }
+            });
+        }
+
+        private static void DeleteWageData(TsDBA db)
+        {
+            TestRows.Delete(db, 932202, 932202, "DienstplanEintrag:ContractID", "PersContractPerso:ContractID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "PersContractRolle:ContractID",
+                "PersContract:ContractID", "SalaryLevelData:SalaryLevelDataId", "SalaryLevel:SalaryLevelId", "Personal:PersNr");
+            ts_evt.BasicCache.Clear();
+        }
+
+        [Fact]
+        public void QuarterlyMonthPaidAccountWithoutAQuarterlyAccountSumsToZeroInTheLastMonthOfTheQuarter()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                TestRows.Delete(db, 932201, 932201, "Zeitkonten:ZeitKtoNr", "PersContractType:VorlagenId");
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso test quarter paid', @p1, FALSE)", 932201, (int)ts_DataZeitkonten.eFormula.QuarterlyMonthPaid);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name) VALUES (@p0, 'Perso test quarter')", 932201);
+                ts_evt.BasicCache.Clear();
+                var contract = new ts_DataPersContract_C(db, 0).GetNew();
+                contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 932201);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 932201);
+
+                // June closes the quarter; 500 minutes were paid out in April and May.
+                var forwards = new QuertalyForwards { QuartalWorkingMinutes = 30000, MonthlyPaidOutMinutes = 500 };
+                var formula = new RapportFormelMonthly(account, new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30)), new YearMonth(2031, 6), contract,
+                    new IDataDienstplanEintrag[30], forwards, new[] { account });
+                formula.ComputeZulagen();
+
+                Assert.Equal(0, formula.GetZulageSum());
+
+                TestRows.Delete(db, 932201, 932201, "Zeitkonten:ZeitKtoNr", "PersContractType:VorlagenId");
+                ts_evt.BasicCache.Clear();
+            });
         }
 
         private static int CountPeriods(TsDBA db)

@@ -241,6 +241,42 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void LayoutSettingsWithEveryQualificationActivityTypeUncheckedAreStored()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                const int key = 824731;
+                IShell shell = StartWithRosterData(key);
+                TsDBA db = ts_evt.aktConnection;
+                string failure = null;
+                WithMainWindow(shell, window =>
+                {
+                    OpenRoster(window, out var view, out _, out _);
+                    // Tool bar "Layout settings": every activity type unchecked in the qualifications' tree, OK.
+                    WhenShown<Jalbeno.Perso.Forms.EinsatzPlan.LayoutSettingsDialog>(dialog =>
+                    {
+                        Find<Jalbeno.Core.Controls.Filter.ctrlActivityCategoriesTreeView>(dialog).ActiveNodeNames = null;
+                        // Closed when OK fails, so that the test fails instead of waiting.
+                        try
+                        {
+                            ((Button)dialog.Controls.Find("btnOk", true).Single()).PerformClick();
+                        }
+                        catch (Exception exception)
+                        {
+                            failure = exception.Message;
+                            dialog.Close();
+                        }
+                    });
+                    ((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsbtnLayoutSettings"].PerformClick();
+                });
+                Assert.Null(failure);
+                Assert.Null(ts_Serialization.DeserializeFromXmlString<Jalbeno.DataClasses.Perso.DutyRosterLayoutSettings>(
+                    (string)db.ExecuteScalar("SELECT LayoutSettings FROM DienstplanArten WHERE DienstplanArtenId = @p0", key)).QualificationActivityCategories);
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
         public void DailyWorkingTimePerCostUnitOpensFromTheRostersDayHeaderWithTheDaysDuty()
         {
             ProgramStart.InProgramDomain(() =>
@@ -304,6 +340,45 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void ANoteTypedIntoTwoSelectedDaysOfTheShiftYearViewIsStoredOnBoth()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                const int key = 824761;
+                IShell shell = StartWithRosterData(key);
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("UPDATE Personal SET GruppeID = @p0 WHERE PersNr = @p1", key + 1, key);
+                db.ExecuteNonQuery("UPDATE PersContract SET GruppeID = @p0 WHERE ContractID = @p1", key + 1, key);
+                // Early duties on two days in a row of the year shown.
+                DateTime first = DateTime.Today.DayOfYear > 1 ? DateTime.Today.AddDays(-1) : DateTime.Today;
+                foreach (DateTime day in new[] { first, first.AddDays(1) })
+                    db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, AZTNr1) VALUES (@p0, @p1, 0, @p2, @p3, @p0)", key, day, day.AddHours(6), day.AddHours(14));
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out _, out int row, out _, true);
+                    RightClick(grid, row, 0);
+                    grid.ContextMenuStrip.Items["cmRosterPersoCalendar"].PerformClick();
+                    var details = window.Controls.Find(RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Kontakt.Forms.frmPersDetail>().Single();
+                    var calendar = ((TabControl)details.Controls.Find("tcPages", true).Single()).SelectedTab.Controls.OfType<Jalbeno.Kontakt.Forms.Controls.ctrlPersStatus>().Single();
+                    var menu = (ToolStripDropDownItem)((ToolStrip)calendar.Controls.Find("tsActions", true).Single()).Items["tsddbDetails"];
+                    menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Tag is Jalbeno.Perso.Forms.EinsatzPlan.ctrlShiftYearView).PerformClick();
+                    var year = (C1FlexGrid)calendar.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Jalbeno.Perso.Forms.EinsatzPlan.ctrlShiftYearView>()).Single().Controls.Find("fg", true).Single();
+
+                    // Both days selected in the note column (8) from the first, a note typed there.
+                    int top = Enumerable.Range(1, year.Rows.Count - 1).Single(r => Convert.ToString(year[r, 3]) == first.ToString("d"));
+                    int bottom = Enumerable.Range(1, year.Rows.Count - 1).Single(r => Convert.ToString(year[r, 3]) == first.AddDays(1).ToString("d"));
+                    year.Select(top, 8, bottom, 8);
+                    year.StartEditing(top, 8);
+                    year.Editor.Text = "Rehearsal";
+                    year.FinishEditing();
+                });
+                Assert.Equal(2L, db.ExecuteScalar("SELECT COUNT(*) FROM DienstplanEintrag WHERE ContractID = @p0 AND Bemerkung = 'Rehearsal'", key));
+                DeleteRosterData(db);
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = @p0", "PersonCalender");
+            });
+        }
+
+        [Fact]
         public void MoveDutiesFromTheRostersContextMenuStoresTheDutiesMovedAndTheRosterShowsThem()
         {
             ProgramStart.InProgramDomain(() =>
@@ -331,6 +406,57 @@ namespace Jalbeno.Tests.PersoForms
                 Assert.Contains("06:30-14:30", shown);
                 Assert.Equal(day.AddHours(6.5), ts_evt.aktConnection.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
                 Assert.Equal(day.AddHours(14.5), ts_evt.aktConnection.ExecuteScalar("SELECT B1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", Key, day));
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
+        public void MoveDutiesKeepsAPersonUncheckedBeforeTheNewTimeIsChangedOutOfTheMove()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                const int key = 821001;
+                IShell shell = StartWithRosterData(key);
+                DateTime day = DateTime.MinValue;
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out _, out int row, out int column, true);
+                    ApplyEarlyShift(grid, row, column);
+                    day = DateTime.Parse((string)grid[0, column]);
+                    // "Move duties" on the duty: the person unchecked, then the new start set half an hour later, OK.
+                    RightClick(grid, row, column);
+                    WhenShown<frmSchichtSchieber>(dialog =>
+                    {
+                        Find<CheckedListBox>(dialog).SetItemChecked(0, false);
+                        var start = Find<DateTimePicker>(dialog, "dtpNewValue");
+                        start.Value = start.Value.AddMinutes(30);
+                        Find<Button>(dialog, "btnOk").PerformClick();
+                    });
+                    grid.ContextMenuStrip.Items["cmRosterShifter"].PerformClick();
+                });
+                Assert.Equal(day.AddHours(6), ts_evt.aktConnection.ExecuteScalar("SELECT V1 FROM DienstplanEintrag WHERE ContractID = @p0 AND Datum = @p1", key, day));
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
+        public void F2OnAShiftCellThatADigitKeyClearedTakesTheGridsOwnEditor()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData(821011);
+                bool ownEditor = false;
+                WithMainWindow(shell, window =>
+                {
+                    var grid = OpenRoster(window, out _, out int row, out int column, true);
+                    // A digit key on the first shift's cell clears it, then F2 on the empty cell.
+                    grid.Select(row, column);
+                    var keyDown = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    keyDown.Invoke(grid, new object[] { new KeyEventArgs(Keys.D7) });
+                    keyDown.Invoke(grid, new object[] { new KeyEventArgs(Keys.F2) });
+                    ownEditor = grid.Cols[column].Editor == null;
+                });
+                Assert.True(ownEditor);
                 DeleteRosterData(ts_evt.aktConnection);
             });
         }
@@ -427,6 +553,25 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void ExportOfAReportWhoseFreeRangeEndsBeforeItStartsDoesNotFail()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                IShell shell = StartWithRosterData();
+                WithMainWindow(shell, window =>
+                {
+                    // Output > Person reports > "Bonuses per cost unit" on a free range, the person checked; To set before From, then Export > Excel.
+                    var preview = OpenReports(window, out _, "Bonuses per cost unit");
+                    ((RadioButton)window.Controls.Find("rbFree", true).Single()).Checked = true;
+                    ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)window.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
+                    ((DateTimePicker)window.Controls.Find("dtpTo", true).Single()).Value = ((DateTimePicker)window.Controls.Find("dtpFrom", true).Single()).Value.AddDays(-1);
+                    preview.ToolBars.File.ToolStrip.Items.OfType<ToolStripDropDownButton>().Single().DropDownItems[0].PerformClick();
+                });
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
         public void WorkingTimePerMonthReportShowsTheCheckedPersonUnderTheDepartment()
         {
             ProgramStart.InProgramDomain(() =>
@@ -462,6 +607,26 @@ namespace Jalbeno.Tests.PersoForms
                 Assert.Equal(!before, ts_DataSetting_C.GetGlobalSetting("DutyRoster", "AutoScheduleTasks", true));
                 ts_DataSetting_C.SetGlobalSetting("DutyRoster", "AutoScheduleTasks", before);
             });
+        }
+
+        [Fact]
+        public void OptionsPageSavedWithoutApplicationSettingsKeepsTheChangeNoteTemplates()
+        {
+            Assert.Equal(new[] { "Swapped on request" }, Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                var settings = Dependency.Resolve<Jalbeno.Core.Settings.ISettingsService>();
+                // Change note templates are stored, the application settings are not.
+                ts_DataSetting_C.DeleteSetting("theaPerso", "ApplicationSettings");
+                settings.SetGlobalSetting(new Jalbeno.Perso.DutyRosterRelease.DutyRosterChangeNoteTemplatesSettings { ChangeNoteTemplates = new[] { "Swapped on request" } });
+                var page = Dependency.Resolve<IOptionsPage>(typeof(Jalbeno.Perso.Forms.PersoSettingsPage).FullName);
+                page.LoadSettings();
+                page.SaveSettings();
+                string[] templates = settings.GetGlobalSetting<Jalbeno.Perso.DutyRosterRelease.DutyRosterChangeNoteTemplatesSettings>().ChangeNoteTemplates ?? new string[0];
+                ts_DataSetting_C.DeleteSetting("theaPerso", "ApplicationSettings");
+                ts_DataSetting_C.DeleteSetting("DutyRoster", "DutyRosterChangeNoteTemplates");
+                Hand(templates);
+            }));
         }
     }
 }

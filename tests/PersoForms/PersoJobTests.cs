@@ -88,6 +88,22 @@ namespace Jalbeno.Tests.PersoForms
         }
 
         [Fact]
+        public void TheAddAbsenceCommandOpensNothingWhileTheDepartmentHasNoMonthClosingDate()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                // The roster data's department has no month-closing date.
+                IShell shell = StartWithRosterData(Key + 100);
+                WithMainWindow(shell, window =>
+                {
+                    MenuItem(window, "mainmenu.dispo.addabsent").PerformClick();
+                    Assert.Empty(Application.OpenForms.OfType<Jalbeno.Perso.Forms.EinsatzPlan.frmAddAbsendDialog>());
+                });
+                DeleteRosterData(ts_evt.aktConnection);
+            });
+        }
+
+        [Fact]
         public void APersonsColumnWidthChangedInTheAbsencePrintsFormatSettingsIsStoredAndUsedByThePrint()
         {
             ProgramStart.InProgramDomain(() =>
@@ -396,6 +412,38 @@ namespace Jalbeno.Tests.PersoForms
                     Assert.Equal("Focus the lights", ((System.Collections.IEnumerable)row.Layers[0].DataSource).Cast<Jalbeno.DataClasses.Dispo.ts_DataAuffTechAufgabe>().Single().Note);
                 });
                 DeletePlannerData(db);
+                DeleteRosterData(db);
+            });
+        }
+
+        [Fact]
+        public void TheDradaNixPrintByPersonOverTwoDaysShowsEachDaysDateInACellOverTimeAndTasks()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                const int key = Key + 200;
+                IShell shell = StartWithRosterData(key);
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Print season', @p1, @p2)", key, DateTime.Today.AddMonths(-6), DateTime.Today.AddMonths(6));
+                // Sorted by person, without shifts: no shift column.
+                ts_DataSetting_C.SetUserSetting("dradaNix", "Filter", new Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.DradaNixPrintFilter { TaskAssignmentFilter = Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.TaskAssignment.Assigned });
+                WithMainWindow(shell, window =>
+                {
+                    var department = ts_evt.BasicCache.DepartmentOfCurrentUser.Single(d => d.DienstplanArtenID == key);
+                    var period = new Zeitraum(DateTime.Today, DateTime.Today.AddDays(1));
+                    var manager = new Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.BedarfsPlanManager();
+                    manager.LoadData(period, department);
+                    Dependency.Resolve<Jalbeno.Core.Commands.ICommandService>().ExecuteCommand("jalbeno.core.showtsdocumentpreview",
+                        new Dictionary<string, object> { { "report", new Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.DradaNixReport(manager, department) } });
+                    var preview = window.Controls.Find(Jalbeno.CompositeExtensions.Regions.RegionManager.MainRegion, true).Single().Controls.OfType<Jalbeno.Core.Forms.Views.TsDocumentPreviewView>().Single();
+                    var document = ((Jalbeno.Perso.Forms.BedarfsPlan.DradaNix.DradaNixReport)preview.Report).PrintTable(period);
+                    // The person's row of each day: its date in the time cell, which spans the tasks column.
+                    var rows = document.Elements.OfType<Jalbeno.Framework.Document.TableElement>().SelectMany(t => t.Rows.Cast<Jalbeno.Framework.Document.RowElement>())
+                        .SkipWhile(r => r.Cells[0].Text != "Roster, Paul").Take(2).ToList();
+                    Assert.Equal(period.Days.Select(d => d.ToShortDateString() + " "), rows.Select(r => r.Cells[1].Text));
+                    Assert.All(rows, r => Assert.Equal(2, r.Cells[1].ColSpan));
+                });
+                db.ExecuteNonQuery("DELETE FROM Setting WHERE Section = 'dradaNix' AND KeyName = 'Filter'");
                 DeleteRosterData(db);
             });
         }

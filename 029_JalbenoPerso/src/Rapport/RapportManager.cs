@@ -75,8 +75,8 @@ namespace Jalbeno.Perso.Rapport
         {
             get
             {
-                // The layout cache is not reset by Clear, so after Contracts is replaced this
-                // still returns the layouts of the first contract list.
+                // The layout cache is reset by Clear, so after Contracts is replaced it is
+                // rebuilt from the new contract list.
                 if(m_raports == null)
                 {
                     // Several contracts usually share one report layout; Distinct keeps each
@@ -125,12 +125,13 @@ namespace Jalbeno.Perso.Rapport
         }
 
         /// <summary>
-        /// Drops the loaded reports and the derived time accounts so both are rebuilt for the new
-        /// input on next access.
+        /// Drops the loaded reports, the report layouts and the derived time accounts so all are
+        /// rebuilt for the new input on next access.
         /// </summary>
         private void Clear()
         {
             m_rapporte = null;
+            m_raports = null;
             m_timeAccounts = null;
         }
 
@@ -310,14 +311,14 @@ namespace Jalbeno.Perso.Rapport
             {
                 var cycle = contract.ContractPerso.Zyklus;
                 // The offset is the position inside the cycle minus one, which gives the number of
-                // days already used before the month starts.
+                // weeks already used before the month starts.
                 var historyEntryOffset = WorkingTimeModelTools.GetZyklusOffset(yearMonthZeitraum.Start, cycle.ZyklusWochen.Count, contract.ContractPerso.ZyklusWo) - 1;
-                // Extension happens only when the rest of the cycle ends before the month does; a
-                // zero offset means the cycle starts at the month start.
-                var deficitDaysFillMonth = cycle.ZyklusWochen.Count - historyEntryOffset < yearMonthZeitraum.NumDays;
+                // Extension happens only when the rest of the cycle, counted in days, ends before the
+                // month does; a zero offset means the cycle starts at the month start.
+                var deficitDaysFillMonth = (cycle.ZyklusWochen.Count - historyEntryOffset) * 7 < yearMonthZeitraum.NumDays;
                 if (deficitDaysFillMonth && historyEntryOffset > 0)
                 {
-                    var start = yearMonthZeitraum.Start.AddDays(-historyEntryOffset);
+                    var start = yearMonthZeitraum.Start.AddDays(-historyEntryOffset * 7);
                     // Only moves the start earlier, never later, so earlier widening is kept.
                     start = start < period.Start? start : period.Start;
                     period = new Zeitraum(start, period.End);
@@ -384,7 +385,7 @@ namespace Jalbeno.Perso.Rapport
             {
                 var castFilter = new CastFilter
                     {
-                        Period = m_reportPeriod.Period,
+                        Period = periodToLoad,
                         Persons = persons,
                         PreloadPersons = true
                     };
