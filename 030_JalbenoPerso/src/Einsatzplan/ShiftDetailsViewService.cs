@@ -144,15 +144,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 // null and sends nothing.
                 if (dm.Save(shifts))
                 {
-                    double calcdays = 0;
-                    foreach (var entry in shifts)
-                    {
-                        //Berechnungsrelevante Tage holen
-                        calcdays += this.m_shiftService.GetCalculatableDaysOrMinutes(entry, frm.ShiftType1.TimeAccount, false);
-                    }
-                    ShiftNote shiftNote = frm.ShiftNote;
-                    shiftNote.CalculatableDays = calcdays;
-                    ShowNoteAndMail(contract, frm.WriteNote, frm.ShiftType1.TimeAccount.Formula, shiftNote);
+                    ShowNoteAndMail(contract, frm.WriteNote, frm.ShiftType1.TimeAccount.Formula, GetShiftNote(frm, shifts));
                     return shifts;
                 }
             }
@@ -185,16 +177,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 // which is taken as proof that all days were stored.
                 if (shifts.All(n => !n.IsDirty))
                 {
-                    // Summed over all saved days, so the note reports the total counted for the
-                    // chosen time account. Example: five days with 1.0 each give 5.0.
-                    double calcdays = 0;
-                    foreach (var entry in shifts)
-                    {
-                        //Berechnungsrelevante Tage holen
-                        calcdays += this.m_shiftService.GetCalculatableDaysOrMinutes(entry, frm.ShiftType1.TimeAccount, false);
-                    }
-                    ShiftNote shiftNote = frm.ShiftNote;
-                    shiftNote.CalculatableDays = calcdays;
+                    ShiftNote shiftNote = GetShiftNote(frm, shifts);
                     // SendAndCreate prints and mails the note, Create only prints it; any other
                     // function value saves the shifts but produces no note.
                     if (frm.Function == SendCreateFunction.SendAndCreate)
@@ -207,6 +190,24 @@ namespace Jalbeno.Perso.EinsatzPlan
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The dialog's note with the days counted for its time account.
+        /// </summary>
+        private ShiftNote GetShiftNote(frmAddAbsendDialog frm, IEnumerable<ts_DataDienstplanEintrag> shifts)
+        {
+            // Summed over all saved days, so the note reports the total counted for the
+            // chosen time account. Example: five days with 1.0 each give 5.0.
+            double calcdays = 0;
+            foreach (var entry in shifts)
+            {
+                //Berechnungsrelevante Tage holen
+                calcdays += this.m_shiftService.GetCalculatableDaysOrMinutes(entry, frm.ShiftType1.TimeAccount, false);
+            }
+            ShiftNote shiftNote = frm.ShiftNote;
+            shiftNote.CalculatableDays = calcdays;
+            return shiftNote;
         }
 
         /// <summary>

@@ -670,7 +670,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
             foreach (ts_DataBesetzungData cast in m_cast)
             {
                 succes &= cast.Save(out msg);
-                if (!string.IsNullOrEmpty(msg)) msgCast += (msgCast.Length > 0 ? Environment.NewLine : "") + msg;
+                if (!string.IsNullOrEmpty(msg)) msgCast = msgCast.Add(msg, Environment.NewLine);
             }
             return succes;
         }
