@@ -1,3 +1,0 @@
-namespace Jalbeno.Kontakt.Forms2
-{
-}
