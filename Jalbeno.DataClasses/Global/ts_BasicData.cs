@@ -95,7 +95,7 @@ namespace Jalbeno.DataClasses.Global
         /// <summary>Configured formulas (ts_DataFormulaConfiguration_C).</summary>
         FormulaConfiguration = 1115,
 
-        /// <summary>Groups (ts_DataGroup_C); the export casts the number 15 to this kind.</summary>
+        /// <summary>Groups (ts_DataGroup_C).</summary>
         Group = 15,
         DataGroup = Group,
         GROUP = Group,

@@ -82,9 +82,7 @@ namespace Jalbeno.Export
             }
             if (extendedFilterSettings.UseOwnerGroupsFilter)
             {
-                // Mussten wir hard verdrahten, weil die Enumeration ts_BasicData.GROUP in der KBFramework 
-                // nicht rausgeführt wurde
-                activityFilter.OwnerGroups = ts_evt.BasicCache.GetDataForPks<ts_DataGroup>((ts_BasicData)15,
+                activityFilter.OwnerGroups = ts_evt.BasicCache.GetDataForPks<ts_DataGroup>(ts_BasicData.Group,
                   extendedFilterSettings.OwnerGroups);
             }
 
