@@ -45,7 +45,7 @@ namespace Aspose.Words
         public void AppendContent(Section sourceSection)
         {
             foreach (Node node in sourceSection.Body.m_children)
-                Body.AppendChild(((DocumentBase)Document).ImportNode(node, true));
+                Body.AppendChild(Document.ImportNode(node, true));
         }
 
         public override bool Accept(DocumentVisitor visitor)

@@ -79,7 +79,7 @@ namespace Jalbeno.Framework.Aspose.Word
             // inserts the field value with its own sizing.
             if (newImageMergingData != null)
             {
-                args.Image = (Image)newImageMergingData.Image;
+                args.Image = newImageMergingData.Image;
                 // Width and height are given in points, matching the ImageMergingData values from
                 // TransformImage.
                 args.ImageWidth = new MergeFieldImageDimension(newImageMergingData.ImageWidth, MergeFieldImageDimensionUnit.Point);

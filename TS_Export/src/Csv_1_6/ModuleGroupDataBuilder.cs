@@ -29,11 +29,11 @@ namespace Jalbeno.Export.Csv_1_6
 
                new Tuple<string, Func<ts_DataGroup, object>>(
                    "ModuleId",
-                   data => ((ts_Module)data.Modul).ToString("d")),
+                   data => data.Modul.ToString("d")),
 
                new Tuple<string, Func<ts_DataGroup, object>>(
                    "ModuleName",
-                   data => ((ts_Module)data.Modul).ToString("g")),
+                   data => data.Modul.ToString("g")),
 
                new Tuple<string, Func<ts_DataGroup, object>>(
                    "LastModifiedOn",

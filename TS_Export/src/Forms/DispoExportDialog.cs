@@ -36,11 +36,11 @@ namespace Jalbeno.Export.Forms
                 return;
 
             this.cmdNewExport.Image =
-                (Image)ImageResources.NewDocument;
+                ImageResources.NewDocument;
             this.cmdEditExport.Image =
-                (Image)ImageResources.Edit;
+                ImageResources.Edit;
             this.cmdDeleteExport.Image =
-                (Image)ImageResources.Delete;
+                ImageResources.Delete;
 
             m_exportManager =
                 Dependency.Resolve<IExportManager>();

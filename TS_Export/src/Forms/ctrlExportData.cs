@@ -463,7 +463,7 @@ namespace Jalbeno.Export.Forms
             using (new WaitCursor())
             {
                 var colsClass = new ts_DataPlan_C(ts_evt.aktConnection, m_export);
-                List<List<string>> columnList = GetExportDefinitionFromNode((TreeNode)tvSelAttribute.Nodes[0]);
+                List<List<string>> columnList = GetExportDefinitionFromNode(tvSelAttribute.Nodes[0]);
 
                 /* Nicht mehr benötigte Einträge löschen */
                 foreach (ts_DataPlan plan in colsClass)

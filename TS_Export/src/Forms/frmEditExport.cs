@@ -36,7 +36,7 @@ namespace Jalbeno.Export.Forms
             if (DesignUtilities.InDesignMode)
                 return;
 
-            this.btnTools.Image = (Image)Jalbeno.Core.ImageResources.gears;
+            this.btnTools.Image = Jalbeno.Core.ImageResources.gears;
 
             m_export = export;
             m_pages = new List<IExportSettingsPage>();
