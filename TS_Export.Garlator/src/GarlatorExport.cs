@@ -143,9 +143,9 @@ namespace Jalbeno.Export.Garlator
                 }
 
                 // Keeps only team entries that are available, published, and whose person number
-                // is neither 0 nor 260.
+                // is neither 0 nor PersNrNULL.
                 var cast = new ts_DataBesetzungStdSoli_C(ts_evt.aktConnection, play, season).Where(
-                    aa => aa.StdVst == eInVst.Available && aa.PersNr1.EqualsNone(0, 260) && aa.Publish);
+                    aa => aa.StdVst == eInVst.Available && aa.PersNr1.EqualsNone(0, ts_evt.PersNrNULL) && aa.Publish);
 
                 // Parts are emitted in their Sort order; a part without any matching team entry
                 // produces no element at all.

@@ -777,8 +777,8 @@ namespace Jalbeno.Export.XmlProductionRoot
             {
                 var person = soliData.Person[i];
 
-                // Empty slots, PersNr 260 and locked slots are not exported.
-                if (person == null || person.PersNr == 260 || IsPersonSecret(soliData, i))
+                // Empty slots, PersNrNULL and locked slots are not exported.
+                if (person == null || person.PersNr == ts_evt.PersNrNULL || IsPersonSecret(soliData, i))
                 {
                     continue;
                 }
