@@ -65,24 +65,24 @@ namespace Jalbeno.Framework.Forms
                 value = 0;
             }
             Graphics graphics = this._list.CreateGraphics();
-            float num = 120f;
+            float listWidth = 120f;
             this._list.Items.Clear();
             if (this._flagsType != null)
             {
-                int num2 = Convert.ToInt32(value);
+                int valueBits = Convert.ToInt32(value);
                 foreach (KeyValuePair<Enum, string> pair in ts_Tools.GetLocalizedEnumValues(this._flagsType))
                 {
-                    int num3 = Convert.ToInt32(pair.Key);
+                    int memberBits = Convert.ToInt32(pair.Key);
                     // A zero member is skipped because (x & 0) == 0 would always show it ticked.
-                    if (num3 != 0)
+                    if (memberBits != 0)
                     {
                         // A member is ticked only when all of its bits are set, so value 6 ticks
                         // members 2, 4 and 6, but not 7.
-                        CheckState state = ((num2 & num3) == num3) ? CheckState.Checked : CheckState.Unchecked;
+                        CheckState state = ((valueBits & memberBits) == memberBits) ? CheckState.Checked : CheckState.Unchecked;
                         string key = pair.Value;
                         // The width is at least 120 pixels, and 30 pixels are added to the widest
                         // caption to make room for the check box.
-                        num = Math.Max(num, graphics.MeasureString(key, this._list.Font).Width + 30f);
+                        listWidth = Math.Max(listWidth, graphics.MeasureString(key, this._list.Font).Width + 30f);
                         this._list.Items.Add(key, state);
                     }
                 }
@@ -90,20 +90,20 @@ namespace Jalbeno.Framework.Forms
             // One spare row is added and the height is capped at 300 pixels; for example, 5 items
             // at font height 13 give 78.
             this._list.Height = Math.Min(300, (this._list.Items.Count + 1) * this._list.Font.Height);
-            this._list.Width = Convert.ToInt32(Math.Ceiling((double) num));
+            this._list.Width = Convert.ToInt32(Math.Ceiling((double) listWidth));
             // The instance is reused, so the flag is reset before each drop-down.
             this._cancel = false;
             this._edSvc.DropDownControl(this._list);
             if (!this._cancel)
             {
                 StringBuilder builder = new StringBuilder();
-                foreach (object obj2 in this._list.CheckedItems)
+                foreach (object checkedItem in this._list.CheckedItems)
                 {
                     if (builder.Length > 0)
                     {
                         builder.Append(", ");
                     }
-                    builder.Append(obj2.ToString());
+                    builder.Append(checkedItem.ToString());
                 }
                 if (builder.Length > 0)
                 {
