@@ -49,10 +49,10 @@ namespace Jalbeno.Framework.Forms.Controls
             // more when a symbol is drawn. The 5000 leaves height effectively unbounded.
             SizeF layoutArea = new SizeF((float) (base.Width - 16 - ((this.Symbol != null) ? 40 : 0)), 5000f);
             Graphics graphics = Graphics.FromHwnd(base.Handle);
-            SizeF ef2 = graphics.MeasureString(stringToMeasure, fontForMeasure, layoutArea);
-            height = (int) ef2.Height;
+            SizeF textSize = graphics.MeasureString(stringToMeasure, fontForMeasure, layoutArea);
+            height = (int) textSize.Height;
             graphics.Dispose();
-            return ef2;
+            return textSize;
         }
 
         private void InitializeComponent()
@@ -70,46 +70,46 @@ namespace Jalbeno.Framework.Forms.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            int num;
-            SizeF ef = this.GetTextSizeF(this.Instruction, this.InstructionFont, out num);
-            SizeF ef2 = this.GetTextSizeF(this.Content, this.ContentFont, out num);
+            int textHeight;
+            SizeF instructionSize = this.GetTextSizeF(this.Instruction, this.InstructionFont, out textHeight);
+            SizeF contentSize = this.GetTextSizeF(this.Content, this.ContentFont, out textHeight);
             e.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
             // Text starts 8 px in, or 48 px when a symbol is drawn: 8 margin, 32 icon, 8 gap.
-            int num2 = 8;
+            int textLeft = 8;
             if (this.Symbol != null)
             {
-                num2 += 40;
+                textLeft += 40;
                 e.Graphics.DrawImage(this.Symbol, 8, 8, 0x20, 0x20);
             }
             SolidBrush brush = new SolidBrush(Color.FromKnownColor(KnownColor.ControlText));
-            e.Graphics.DrawString(this.Instruction, this.InstructionFont, brush, new RectangleF(new PointF((float) num2, 8f), ef));
+            e.Graphics.DrawString(this.Instruction, this.InstructionFont, brush, new RectangleF(new PointF((float) textLeft, 8f), instructionSize));
             // The content's vertical position uses the instruction height cached by
             // SetOptimalHeight. That value stays 0 until the method has run.
-            e.Graphics.DrawString(this.Content, this.ContentFont, brush, new RectangleF(new PointF((float) (num2 + 8), (float) (this.m_mainInstruktionHeight + 8)), ef2));
+            e.Graphics.DrawString(this.Content, this.ContentFont, brush, new RectangleF(new PointF((float) (textLeft + 8), (float) (this.m_mainInstruktionHeight + 8)), contentSize));
             brush.Dispose();
         }
 
         public void SetOptimalHeight()
         {
-            int num = 0;
-            int num2 = 0;
+            int height = 0;
+            int textHeight = 0;
             // The instruction height is measured once and cached. Later calls keep the first
             // value.
             if (this.m_mainInstruktionHeight == 0)
             {
                 this.GetTextSizeF(this.Instruction, this.InstructionFont, out this.m_mainInstruktionHeight);
             }
-            num2 = this.m_mainInstruktionHeight;
+            textHeight = this.m_mainInstruktionHeight;
             if (this.Content != string.Empty)
             {
-                int num3;
-                this.GetTextSizeF(this.Content, this.ContentFont, out num3);
-                num2 += num3;
+                int contentHeight;
+                this.GetTextSizeF(this.Content, this.ContentFont, out contentHeight);
+                textHeight += contentHeight;
             }
             // The height includes 16 px of margins and is never below 41. Example: 20 px of text
             // gives 41, and 60 px gives 76.
-            num = Math.Max(0x29, num2 + 0x10);
-            base.Height = num;
+            height = Math.Max(0x29, textHeight + 0x10);
+            base.Height = height;
         }
 
         [Editor("System.ComponentModel.Design.MultilineStringEditor, System.Design, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", typeof(UITypeEditor)), Localizable(true)]
