@@ -75,14 +75,14 @@ namespace Jalbeno.Framework.Forms.Controls
             SizeF contentSize = this.GetTextSizeF(this.Content, this.ContentFont, out textHeight);
             e.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
             // Text starts 8 px in, or 48 px when a symbol is drawn: 8 margin, 32 icon, 8 gap.
-            int textLeft = 8;
+            int textLeft = MARGIN;
             if (this.Symbol != null)
             {
                 textLeft += 40;
-                e.Graphics.DrawImage(this.Symbol, 8, 8, 0x20, 0x20);
+                e.Graphics.DrawImage(this.Symbol, MARGIN, MARGIN, 0x20, 0x20);
             }
             SolidBrush brush = new SolidBrush(Color.FromKnownColor(KnownColor.ControlText));
-            e.Graphics.DrawString(this.Instruction, this.InstructionFont, brush, new RectangleF(new PointF((float) textLeft, 8f), instructionSize));
+            e.Graphics.DrawString(this.Instruction, this.InstructionFont, brush, new RectangleF(new PointF((float) textLeft, MARGIN), instructionSize));
             // The content's vertical position uses the instruction height cached by
             // SetOptimalHeight. That value stays 0 until the method has run.
             e.Graphics.DrawString(this.Content, this.ContentFont, brush, new RectangleF(new PointF((float) (textLeft + 8), (float) (this.m_mainInstruktionHeight + 8)), contentSize));
