@@ -127,16 +127,16 @@ namespace Jalbeno.Framework.Forms.Controls
             // spinner does not step the box again.
             if (!this.m_txtChangeing)
             {
-                int num = 0;
+                int step = 0;
                 if (this.m_pickerVal < this.numericUpDown.Value)
                 {
-                    num = 1;
+                    step = 1;
                 }
                 if (this.m_pickerVal > this.numericUpDown.Value)
                 {
-                    num = -1;
+                    step = -1;
                 }
-                this.m_actCtrl.Text = Get2CharByInt(Convert.ToInt32(this.m_actCtrl.Text) + num);
+                this.m_actCtrl.Text = Get2CharByInt(Convert.ToInt32(this.m_actCtrl.Text) + step);
                 this.m_pickerVal = this.numericUpDown.Value;
                 if (this.ValueChanged != null)
                 {
@@ -158,10 +158,10 @@ namespace Jalbeno.Framework.Forms.Controls
             // The flag must be set before assigning numericUpDown.Value. Otherwise the spinner
             // handler would treat this sync as a user step.
             this.m_txtChangeing = true;
-            int num = Convert.ToInt32(this.m_actCtrl.Text);
-            this.numericUpDown.Value = num;
+            int boxValue = Convert.ToInt32(this.m_actCtrl.Text);
+            this.numericUpDown.Value = boxValue;
             // The next spinner delta is measured from this value.
-            this.m_pickerVal = num;
+            this.m_pickerVal = boxValue;
             this.m_txtChangeing = false;
             this.OnDateTimeValueChanged();
         }
@@ -222,9 +222,9 @@ namespace Jalbeno.Framework.Forms.Controls
             // the extra 15 minutes are dropped.
             if (this.Minutes > 0x3b)
             {
-                int num = this.Hours;
-                num++;
-                this.txtHour.Text = num.ToString();
+                int hours = this.Hours;
+                hours++;
+                this.txtHour.Text = hours.ToString();
                 this.txtMinutes.Text = 0.ToString("00");
             }
         }
@@ -317,16 +317,16 @@ namespace Jalbeno.Framework.Forms.Controls
             }
             set
             {
-                int num = value;
+                int maxValue = value;
                 // Zero or a negative value means no limit.
-                if (num <= 0)
+                if (maxValue <= 0)
                 {
-                    num = 0x7fffffff;
+                    maxValue = 0x7fffffff;
                 }
-                this.m_hourMaxValue = num;
+                this.m_hourMaxValue = maxValue;
                 // The box length follows the digit count. Example: a maximum of 99 allows two
                 // characters.
-                this.txtHour.MaxLength = num.ToString().Length;
+                this.txtHour.MaxLength = maxValue.ToString().Length;
             }
         }
 
