@@ -13,7 +13,7 @@ namespace Jalbeno.Framework.Forms.Controls
     {
         private Control m_actCtrl;
         private IContainer components;
-        private int m_hourMaxValue = 2147483647;
+        private int m_hourMaxValue = int.MaxValue;
         private decimal m_pickerVal;
         private bool m_txtChangeing;
         private DateTime m_datetime;
@@ -31,7 +31,7 @@ namespace Jalbeno.Framework.Forms.Controls
             this.m_actCtrl = this.txtHour;
             // Raised to int.MaxValue so any hour count typed into the box can be mirrored into the
             // spinner.
-            this.numericUpDown.Maximum = 0x7fffffff;
+            this.numericUpDown.Maximum = int.MaxValue;
             this.m_pickerVal = this.numericUpDown.Value;
         }
 
@@ -321,7 +321,7 @@ namespace Jalbeno.Framework.Forms.Controls
                 // Zero or a negative value means no limit.
                 if (maxValue <= 0)
                 {
-                    maxValue = 0x7fffffff;
+                    maxValue = int.MaxValue;
                 }
                 this.m_hourMaxValue = maxValue;
                 // The box length follows the digit count. Example: a maximum of 99 allows two
