@@ -190,14 +190,14 @@ namespace Jalbeno.Export.Xml
         private void WriteProductions(XmlWriter writer, ts_DataStueck_C productions)
         {
             int count = productions.Count;
-            int num = 0;
-            base.ReportProgress(num, count, null);
+            int position = 0;
+            base.ReportProgress(position, count, null);
             writer.WriteStartElement("Productions");
             foreach (ts_DataStueck current in productions)
             {
                 // Progress counts from 1 to count; with no productions only the initial 0 of 0 is
                 // reported.
-                base.ReportProgress(++num, count, null);
+                base.ReportProgress(++position, count, null);
                 writer.WriteStartElement("Production");
                 writer.WriteAttributeString("ProductionId", current.SNr.ToString(CultureInfo.InvariantCulture));
                 writer.WriteAttributeString("Titel", current.Originaltitel);
@@ -229,15 +229,15 @@ namespace Jalbeno.Export.Xml
             // Count() walks the collection once extra before the loop so progress can show a
             // total.
             int count = activities.Count<ts_DataAuff>();
-            int num = 0;
-            base.ReportProgress(num, count, null);
+            int position = 0;
+            base.ReportProgress(position, count, null);
             writer.WriteStartElement("Performances");
             using (IEnumerator<ts_DataAuff> enumerator = activities.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
                     ts_DataAuff current = enumerator.Current;
-                    base.ReportProgress(++num, count, null);
+                    base.ReportProgress(++position, count, null);
                     writer.WriteStartElement("Performance");
                     writer.WriteAttributeString("PerformanceId", current.AuffNr.ToString(CultureInfo.InvariantCulture));
                     writer.WriteAttributeString("Date", current.Datum.ToString("yyyy-MM-dd"));
