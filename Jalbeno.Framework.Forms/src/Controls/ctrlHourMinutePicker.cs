@@ -300,8 +300,7 @@ namespace Jalbeno.Framework.Forms.Controls
         {
             get
             {
-                int num = Convert.ToInt32(this.txtMinutes.Text);
-                return num;
+                return Convert.ToInt32(this.txtMinutes.Text);
             }
             set
             {
