@@ -289,11 +289,11 @@ namespace Jalbeno.Export.Xml
                         // The joined names repeat the child elements so a reader can show them
                         // without iterating.
                         writer.WriteAttributeString("SubscriptionNames", current.Subscriptions.JoinToString(", ", (ts_DataAbo_Auff aa) => aa.Subscription.Bez));
-                        foreach (ts_DataAbo_Auff current2 in current.Subscriptions)
+                        foreach (ts_DataAbo_Auff activitySubscription in current.Subscriptions)
                         {
                             writer.WriteStartElement("Subscription");
-                            writer.WriteAttributeString("SubscriptionId", current2.zuAboNr.ToString(CultureInfo.InvariantCulture));
-                            writer.WriteAttributeString("SubscriptionName", current2.Subscription.Bez);
+                            writer.WriteAttributeString("SubscriptionId", activitySubscription.zuAboNr.ToString(CultureInfo.InvariantCulture));
+                            writer.WriteAttributeString("SubscriptionName", activitySubscription.Subscription.Bez);
                             writer.WriteEndElement();
                         }
                         writer.WriteEndElement();
@@ -315,12 +315,12 @@ namespace Jalbeno.Export.Xml
                     IEnumerable<ts_DataBesetzung> cast = current.GetCast(null);
                     // Only published, unlocked entries dated inside the cast period are written,
                     // in position order. The cast period can differ from the schedule period.
-                    foreach (ts_DataBesetzung current3 in from n in cast
+                    foreach (ts_DataBesetzung castEntry in from n in cast
                                                           where n.Publish && !n.Gesperrt && castPeriod.ContainsDate(n.Datum, false)
                                                           orderby n.Pos
                                                           select n)
                     {
-                        this.WriteCast(writer, current3);
+                        this.WriteCast(writer, castEntry);
                     }
                     if (current.LastModified > ts_DateTime.BaseDatePeriod.Start)
                     {
