@@ -270,12 +270,12 @@ namespace Jalbeno.Export.XmlProductionRoot
 
                     // Parts that point to the production itself are skipped, so only real
                     // sub-productions are listed, in their Sort order.
-                    var productions5 = production.ProductionParts.Where(n => n.ChildProductionId != n.ParentProductionId)
+                    var productionParts = production.ProductionParts.Where(n => n.ChildProductionId != n.ParentProductionId)
                         .OrderBy(n => n.Sort);
-                    if (productions5.Any())
+                    if (productionParts.Any())
                     {
                         writer.WriteStartElement("ProductionParts");
-                        foreach (var part in productions5)
+                        foreach (var part in productionParts)
                         {
                             writer.WriteStartElement("Production");
                             writer.WriteAttributeString("ProductionId", part.ChildProduction.SNr.ToString());
