@@ -124,11 +124,11 @@ namespace Jalbeno.Order.Forms
 
 		private void fgCalculation_AfterEdit(object sender, RowColEventArgs e)
 		{
-			object data = ((C1FlexGridBase)fgCalculation).GetData(e.Row, e.Col);
+			object data = fgCalculation.GetData(e.Row, e.Col);
 
 			if (data == null)
 			{
-				((C1FlexGridBase)fgCalculation).SetData(e.Row, e.Col, 0);
+				fgCalculation.SetData(e.Row, e.Col, 0);
 				return;
 			}
 
@@ -203,42 +203,42 @@ namespace Jalbeno.Order.Forms
 
 			OrderPriceCalculator OPC = new OrderPriceCalculator(m_orderModel.Order);
 
-			((C1FlexGridBase)fgCalculation).SetData(NetPriceRowIndex, 1, OPC.ListPrice);
+			fgCalculation.SetData(NetPriceRowIndex, 1, OPC.ListPrice);
 
-			((RowCol)((C1FlexGridBase)fgCalculation).Rows[DiscountRowIndex]).Visible = showAll || OPC.DiscountValue > 0;
-			((C1FlexGridBase)fgCalculation).SetData(DiscountRowIndex, 2, OPC.DiscountValue);
+			fgCalculation.Rows[DiscountRowIndex].Visible = showAll || OPC.DiscountValue > 0;
+			fgCalculation.SetData(DiscountRowIndex, 2, OPC.DiscountValue);
 
-			((RowCol)((C1FlexGridBase)fgCalculation).Rows[PriceRowIndex]).Visible = showAll || OPC.DiscountValue > 0;
-			((C1FlexGridBase)fgCalculation).SetData(PriceRowIndex, 1, OPC.DiscountPrice);
-			((RowCol)((C1FlexGridBase)fgCalculation).Rows[CashDiscountRowIndex]).Visible = showAll || OPC.CashDiscountValue > 0;
-			((C1FlexGridBase)fgCalculation).SetData(CashDiscountRowIndex, 2, OPC.CashDiscountValue);
-			((RowCol)((C1FlexGridBase)fgCalculation).Rows[CashPriceRowIndex]).Visible = showAll || OPC.CashDiscountValue > 0;
-			((C1FlexGridBase)fgCalculation).SetData(CashPriceRowIndex, 1, OPC.ChashPrice);
-			((RowCol)((C1FlexGridBase)fgCalculation).Rows[FreightRowIndex]).Visible = showAll || OPC.FreightValue > 0;
-			((C1FlexGridBase)fgCalculation).SetData(FreightRowIndex, 1, OPC.FreightValue);
+			fgCalculation.Rows[PriceRowIndex].Visible = showAll || OPC.DiscountValue > 0;
+			fgCalculation.SetData(PriceRowIndex, 1, OPC.DiscountPrice);
+			fgCalculation.Rows[CashDiscountRowIndex].Visible = showAll || OPC.CashDiscountValue > 0;
+			fgCalculation.SetData(CashDiscountRowIndex, 2, OPC.CashDiscountValue);
+			fgCalculation.Rows[CashPriceRowIndex].Visible = showAll || OPC.CashDiscountValue > 0;
+			fgCalculation.SetData(CashPriceRowIndex, 1, OPC.ChashPrice);
+			fgCalculation.Rows[FreightRowIndex].Visible = showAll || OPC.FreightValue > 0;
+			fgCalculation.SetData(FreightRowIndex, 1, OPC.FreightValue);
 
 			// Each tax rate owns two rows starting at its mapped index: net value at the index,
 			// sales tax at index + 1. Rates that have no positions stay hidden, because
 			// AddCalculationRows always creates them with Visible = false.
 			foreach (TaxPositions TP in OPC.TaxPositionList.Where(n => n.Taxe != null))
 			{
-				((C1FlexGridBase)fgCalculation).SetData(m_salseDictRowIndex[TP.Taxe], 1, TP.SumNetPrice);
-				((RowCol)((C1FlexGridBase)fgCalculation).Rows[m_salseDictRowIndex[TP.Taxe]]).Visible = true;
-				((C1FlexGridBase)fgCalculation).SetData(m_salseDictRowIndex[TP.Taxe] + 1, 1, TP.TaxValues);
-				((RowCol)((C1FlexGridBase)fgCalculation).Rows[m_salseDictRowIndex[TP.Taxe] + 1]).Visible = true;
+				fgCalculation.SetData(m_salseDictRowIndex[TP.Taxe], 1, TP.SumNetPrice);
+				fgCalculation.Rows[m_salseDictRowIndex[TP.Taxe]].Visible = true;
+				fgCalculation.SetData(m_salseDictRowIndex[TP.Taxe] + 1, 1, TP.TaxValues);
+				fgCalculation.Rows[m_salseDictRowIndex[TP.Taxe] + 1].Visible = true;
 			}
 
 			// Row 6 is the net value row of the first tax rate in the cache. With a single tax
 			// position it is shown only when there is freight. With more than one it is always
 			// shown.
 			if (OPC.TaxPositionList.Count == 1)
-				((RowCol)((C1FlexGridBase)fgCalculation).Rows[6]).Visible = OPC.FreightValue > 0;
+				fgCalculation.Rows[6].Visible = OPC.FreightValue > 0;
 			else if (OPC.TaxPositionList.Count > 1)
-				((RowCol)((C1FlexGridBase)fgCalculation).Rows[6]).Visible = true;
+				fgCalculation.Rows[6].Visible = true;
 
-			((RowCol)((C1FlexGridBase)fgCalculation).Rows[m_customsRowIndex]).Visible = showAll || OPC.CustomsValue > 0;
-			((C1FlexGridBase)fgCalculation).SetData(m_customsRowIndex, 1, OPC.CustomsValue);
-			((C1FlexGridBase)fgCalculation).SetData(m_sumRowIndex, 1, OPC.EndPrice);
+			fgCalculation.Rows[m_customsRowIndex].Visible = showAll || OPC.CustomsValue > 0;
+			fgCalculation.SetData(m_customsRowIndex, 1, OPC.CustomsValue);
+			fgCalculation.SetData(m_sumRowIndex, 1, OPC.EndPrice);
 
 
 			((C1.Win.C1FlexGrid.Util.BaseControls.ScrollableControl)fgCalculation).EndUpdate();
@@ -251,15 +251,15 @@ namespace Jalbeno.Order.Forms
 		/// </summary>
 		private void AddCalculationRows()
 		{
-			((C1FlexGridBase)fgCalculation).Styles.Normal.Border.Style = BorderStyleEnum.None;
-			((C1FlexGridBase)fgCalculation).Styles.Fixed.Border.Style = BorderStyleEnum.None;
+			fgCalculation.Styles.Normal.Border.Style = BorderStyleEnum.None;
+			fgCalculation.Styles.Fixed.Border.Style = BorderStyleEnum.None;
 
-			CellStyle fixedBoldStyle = ((C1FlexGridBase)fgCalculation).Styles.Add("fixedbold", ((C1FlexGridBase)fgCalculation).Styles.Fixed);
-			fixedBoldStyle.Font = new System.Drawing.Font(((C1FlexGridBase)fgCalculation).Styles.Fixed.Font, System.Drawing.FontStyle.Bold);
+			CellStyle fixedBoldStyle = fgCalculation.Styles.Add("fixedbold", fgCalculation.Styles.Fixed);
+			fixedBoldStyle.Font = new System.Drawing.Font(fgCalculation.Styles.Fixed.Font, System.Drawing.FontStyle.Bold);
 			fixedBoldStyle.Border.Style = BorderStyleEnum.None;
 
-			CellStyle boldStyle = ((C1FlexGridBase)fgCalculation).Styles.Add("bold", ((C1FlexGridBase)fgCalculation).Styles.Normal);
-			boldStyle.Font = new System.Drawing.Font(((C1FlexGridBase)fgCalculation).Styles.Fixed.Font, System.Drawing.FontStyle.Bold);
+			CellStyle boldStyle = fgCalculation.Styles.Add("bold", fgCalculation.Styles.Normal);
+			boldStyle.Font = new System.Drawing.Font(fgCalculation.Styles.Fixed.Font, System.Drawing.FontStyle.Bold);
 			boldStyle.Border.Style = BorderStyleEnum.None;
 
 			((C1.Win.C1FlexGrid.Util.BaseControls.ScrollableControl)fgCalculation).BeginUpdate();
@@ -267,33 +267,33 @@ namespace Jalbeno.Order.Forms
 			// Merges would pile up across rebuilds, because every fill adds them again.
 			fgCalculation.MergedRanges.Clear();
 
-			((RowColCollection)((C1FlexGridBase)fgCalculation).Rows).Count = 6;
+			fgCalculation.Rows.Count = 6;
 
-			fgCalculation.MergedRanges.Add(((C1FlexGridBase)fgCalculation).GetCellRange(NetPriceRowIndex, 1, NetPriceRowIndex, 2));
-			((C1FlexGridBase)fgCalculation).SetCellStyle(NetPriceRowIndex, 0, fixedBoldStyle);
-			((C1FlexGridBase)fgCalculation).SetData(NetPriceRowIndex, 0, Resources.PositionSumGrid_ListPrice_Caption);
-			((C1FlexGridBase)fgCalculation).SetCellStyle(NetPriceRowIndex, 1, ((C1FlexGridBase)fgCalculation).Styles.Fixed);
+			fgCalculation.MergedRanges.Add(fgCalculation.GetCellRange(NetPriceRowIndex, 1, NetPriceRowIndex, 2));
+			fgCalculation.SetCellStyle(NetPriceRowIndex, 0, fixedBoldStyle);
+			fgCalculation.SetData(NetPriceRowIndex, 0, Resources.PositionSumGrid_ListPrice_Caption);
+			fgCalculation.SetCellStyle(NetPriceRowIndex, 1, fgCalculation.Styles.Fixed);
 
-			((C1FlexGridBase)fgCalculation).SetData(DiscountRowIndex, 0, Resources.PositionSumGrid_DiscountPercentageValue_Caption);
-			((C1FlexGridBase)fgCalculation).SetData(DiscountRowIndex, 1, m_orderModel.DiscountPercent);
+			fgCalculation.SetData(DiscountRowIndex, 0, Resources.PositionSumGrid_DiscountPercentageValue_Caption);
+			fgCalculation.SetData(DiscountRowIndex, 1, m_orderModel.DiscountPercent);
 
-			((C1FlexGridBase)fgCalculation).SetData(PriceRowIndex, 0, Resources.PositionSumGrid_NetPurchasePrice);
+			fgCalculation.SetData(PriceRowIndex, 0, Resources.PositionSumGrid_NetPurchasePrice);
 
-			fgCalculation.MergedRanges.Add(((C1FlexGridBase)fgCalculation).GetCellRange(PriceRowIndex, 1, PriceRowIndex, 2));
-			((C1FlexGridBase)fgCalculation).SetCellStyle(PriceRowIndex, 1, ((C1FlexGridBase)fgCalculation).Styles.Fixed);
+			fgCalculation.MergedRanges.Add(fgCalculation.GetCellRange(PriceRowIndex, 1, PriceRowIndex, 2));
+			fgCalculation.SetCellStyle(PriceRowIndex, 1, fgCalculation.Styles.Fixed);
 
-			((C1FlexGridBase)fgCalculation).SetData(CashDiscountRowIndex, 0, Resources.PositionSumGrid_CashDiscount_Caption);
-			((C1FlexGridBase)fgCalculation).SetData(CashDiscountRowIndex, 1, m_orderModel.CashDiscountPercent);
+			fgCalculation.SetData(CashDiscountRowIndex, 0, Resources.PositionSumGrid_CashDiscount_Caption);
+			fgCalculation.SetData(CashDiscountRowIndex, 1, m_orderModel.CashDiscountPercent);
 
-			((C1FlexGridBase)fgCalculation).SetData(CashPriceRowIndex, 0, Resources.PositionSumGrid_CashPrice_Caption);
+			fgCalculation.SetData(CashPriceRowIndex, 0, Resources.PositionSumGrid_CashPrice_Caption);
 
-			fgCalculation.MergedRanges.Add(((C1FlexGridBase)fgCalculation).GetCellRange(CashPriceRowIndex, 1, CashPriceRowIndex, 2));
-			((C1FlexGridBase)fgCalculation).SetCellStyle(CashPriceRowIndex, 1, ((C1FlexGridBase)fgCalculation).Styles.Fixed);
+			fgCalculation.MergedRanges.Add(fgCalculation.GetCellRange(CashPriceRowIndex, 1, CashPriceRowIndex, 2));
+			fgCalculation.SetCellStyle(CashPriceRowIndex, 1, fgCalculation.Styles.Fixed);
 
-			((C1FlexGridBase)fgCalculation).SetData(FreightRowIndex, 0, Resources.PositionSumGrid_Freight_Caption);
+			fgCalculation.SetData(FreightRowIndex, 0, Resources.PositionSumGrid_Freight_Caption);
 
 
-			fgCalculation.MergedRanges.Add(((C1FlexGridBase)fgCalculation).GetCellRange(FreightRowIndex, 1, FreightRowIndex, 2));
+			fgCalculation.MergedRanges.Add(fgCalculation.GetCellRange(FreightRowIndex, 1, FreightRowIndex, 2));
 
 			// The tax rows start right after the freight row, so this value must equal
 			// FreightRowIndex + 1.
@@ -306,16 +306,16 @@ namespace Jalbeno.Order.Forms
 				// Add throws on a duplicate key, so each tax in the cache must be distinct.
 				m_salseDictRowIndex.Add(T, rowindex);
 
-				((C1FlexGridBase)fgCalculation).Rows.Add();
-				((C1FlexGridBase)fgCalculation).SetData(rowindex, 0, string.Format(Resources.PositionSumGrid_NetValue_Caption, T.Name));
-				fgCalculation.MergedRanges.Add(((C1FlexGridBase)fgCalculation).GetCellRange(rowindex, 1, rowindex, 2));
-				((RowCol)((C1FlexGridBase)fgCalculation).Rows[rowindex]).Visible = false;
-				((C1FlexGridBase)fgCalculation).SetCellStyle(rowindex, 1, ((C1FlexGridBase)fgCalculation).Styles.Fixed);
+				fgCalculation.Rows.Add();
+				fgCalculation.SetData(rowindex, 0, string.Format(Resources.PositionSumGrid_NetValue_Caption, T.Name));
+				fgCalculation.MergedRanges.Add(fgCalculation.GetCellRange(rowindex, 1, rowindex, 2));
+				fgCalculation.Rows[rowindex].Visible = false;
+				fgCalculation.SetCellStyle(rowindex, 1, fgCalculation.Styles.Fixed);
 
-				((C1FlexGridBase)fgCalculation).Rows.Add();
-				((C1FlexGridBase)fgCalculation).SetData(rowindex + 1, 0, string.Format(Resources.PositionSumGrid_Salse_Tax_Caption, T.Name));
-				fgCalculation.MergedRanges.Add(((C1FlexGridBase)fgCalculation).GetCellRange(rowindex + 1, 1, rowindex + 1, 2));
-				((RowCol)((C1FlexGridBase)fgCalculation).Rows[rowindex + 1]).Visible = false;
+				fgCalculation.Rows.Add();
+				fgCalculation.SetData(rowindex + 1, 0, string.Format(Resources.PositionSumGrid_Salse_Tax_Caption, T.Name));
+				fgCalculation.MergedRanges.Add(fgCalculation.GetCellRange(rowindex + 1, 1, rowindex + 1, 2));
+				fgCalculation.Rows[rowindex + 1].Visible = false;
 
 				rowindex += 2;
 			}
@@ -324,18 +324,18 @@ namespace Jalbeno.Order.Forms
 			// is why they are fields filled in here.
 			m_customsRowIndex = rowindex;
 
-			((C1FlexGridBase)fgCalculation).Rows.Add();
-			((C1FlexGridBase)fgCalculation).SetData(m_customsRowIndex, 0, Resources.PositionSumGrid_Customs_Caption);
-			fgCalculation.MergedRanges.Add(((C1FlexGridBase)fgCalculation).GetCellRange(m_customsRowIndex, 1, m_customsRowIndex, 2));
+			fgCalculation.Rows.Add();
+			fgCalculation.SetData(m_customsRowIndex, 0, Resources.PositionSumGrid_Customs_Caption);
+			fgCalculation.MergedRanges.Add(fgCalculation.GetCellRange(m_customsRowIndex, 1, m_customsRowIndex, 2));
 
 			m_sumRowIndex = m_customsRowIndex + 1;
 
-			((C1FlexGridBase)fgCalculation).Rows.Add();
-			((C1FlexGridBase)fgCalculation).SetData(m_sumRowIndex, 0, Resources.PositionSumGrid_Sum_Caption);
-			((C1FlexGridBase)fgCalculation).SetCellStyle(m_sumRowIndex, 0, fixedBoldStyle);
+			fgCalculation.Rows.Add();
+			fgCalculation.SetData(m_sumRowIndex, 0, Resources.PositionSumGrid_Sum_Caption);
+			fgCalculation.SetCellStyle(m_sumRowIndex, 0, fixedBoldStyle);
 
-			fgCalculation.MergedRanges.Add(((C1FlexGridBase)fgCalculation).GetCellRange(m_sumRowIndex, 1, m_sumRowIndex, 2));
-			((C1FlexGridBase)fgCalculation).SetCellStyle(m_sumRowIndex, 1, ((C1FlexGridBase)fgCalculation).Styles.Fixed);
+			fgCalculation.MergedRanges.Add(fgCalculation.GetCellRange(m_sumRowIndex, 1, m_sumRowIndex, 2));
+			fgCalculation.SetCellStyle(m_sumRowIndex, 1, fgCalculation.Styles.Fixed);
 
 			((C1.Win.C1FlexGrid.Util.BaseControls.ScrollableControl)fgCalculation).EndUpdate();
 		}
@@ -348,7 +348,7 @@ namespace Jalbeno.Order.Forms
 		{
 			txtConditionsOfPayment.Enabled = writableData;
 			btnShowEmptySumRows.Enabled = writableData;
-			((C1FlexGridBase)fgCalculation).AllowEditing = writableData;
+			fgCalculation.AllowEditing = writableData;
 		}
 
 		#endregion
