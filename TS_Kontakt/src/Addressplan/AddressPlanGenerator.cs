@@ -445,7 +445,7 @@ namespace Jalbeno.Kontakt.Addressplan
 			row.Cells[0].ColSpan = row.Cells.Count;
 			// The format is cloned because data cells share the single m_baseFormat instance.
 			// Setting BackColor on it directly would colour every row.
-			row.Cells[0].Format = (TsFormat)m_baseFormat.Clone();
+			row.Cells[0].Format = m_baseFormat.Clone();
 			row.Cells[0].Format.BackColor = Color.FromKnownColor (KnownColor.Gainsboro);
 		}
 
@@ -460,7 +460,7 @@ namespace Jalbeno.Kontakt.Addressplan
 				table.Cols[i].ColWidth = plan.PlanCols[i].Width;
 				var hc = row.Cells[i];
 				hc.Text = plan.PlanCols[i].ColumnCaption;
-				hc.Format = (TsFormat)row.Format.Clone();
+				hc.Format = row.Format.Clone();
 				// Each caption takes the plan's font family with that column's own size.
 				hc.Format.Font = new Font (plan.Font.FontFamily, plan.PlanCols[i].FontSize);
             }
@@ -481,7 +481,7 @@ namespace Jalbeno.Kontakt.Addressplan
 			var header = new TextElement (doc, string.Empty)
 				             {
 					             Text = new PlanHeaderConverter (headerInfo).EvaluateString (filter.Plan.Header),
-					             Format = (TsFormat)m_baseFormat.Clone()
+					             Format = m_baseFormat.Clone()
 				             };
 			// The title line uses the base font name at size 16.
 			header.Format.Font = new Font (m_baseFormat.Font.Name, 16);
@@ -615,7 +615,7 @@ namespace Jalbeno.Kontakt.Addressplan
 			// Font size is compared as a short. The format is cloned only when the size differs,
 			// so the shared parent format is never changed.
 			if (content.FontSize != (short)f.Font.Size) {
-				f = (TsFormat)f.Clone();
+				f = f.Clone();
 				f.Font = new Font (f.Font.FontFamily, content.FontSize);
 			}
 			p.Format = f;

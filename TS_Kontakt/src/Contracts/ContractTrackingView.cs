@@ -783,7 +783,7 @@ namespace Jalbeno.Kontakt.Contracts
         {
             if (e.Item.Equals(bbtnEmailPersons))
             {
-                SendMail(GetPersonsFromContractConfirmations().Select(p => (IMailingReceiver)p.GetMailingReceiver()).ToList());
+                SendMail(GetPersonsFromContractConfirmations().Select(p => p.GetMailingReceiver()).ToList());
                 return;
             }
             if (e.Item.Equals(bbtnEmailPersonsAgencys))

@@ -75,7 +75,7 @@ namespace Jalbeno.Kontakt.Forms
             m_mc = new Kontakt.Kom.MailConnection();   
             
             
-            if ((ts_DataClass)Jalbeno.DataClasses.Global.ts_evt.Security.User.PersObject != (ts_DataClass)null)
+            if (Jalbeno.DataClasses.Global.ts_evt.Security.User.PersObject != null)
             {
                 txtMailEigene.Text = Jalbeno.DataClasses.Global.ts_evt.Security.User.PersObject.Mail;
             }

@@ -57,7 +57,7 @@ namespace Jalbeno.Kontakt.Forms
                 {
                     return;
                 }
-                dataKom = ((ts_DataKom_C)new ts_DataKom_C(ts_evt.aktConnection, -99)).GetNew();
+                dataKom = new ts_DataKom_C(ts_evt.aktConnection, -99).GetNew();
                 dataKom.PersKTyp = komType;
                 dataKom.Person = data;
                 data.ComEntries.Add(dataKom);

@@ -233,7 +233,7 @@ namespace Jalbeno.Kontakt.Forms
             ts_DataVerteiler_C vr = new ts_DataVerteiler_C(DataClasses.Global.ts_evt.aktConnection);
             // The database field length limits the input box, so the name is never truncated when
             // it is saved.
-            int maxLenght = ((ts_DataVerteiler)vr.GetNew()).GetMaxFieldLenght("VerteilerName");
+            int maxLenght = vr.GetNew().GetMaxFieldLenght("VerteilerName");
 
             InputBox ib = new InputBox(string.Empty,
                                        string.Format(frmPersSuche_SR.EnterQueryName_Message, maxLenght),
@@ -249,8 +249,8 @@ namespace Jalbeno.Kontakt.Forms
                 // Names that start with the same text are counted, and the count is added as a
                 // suffix. If "Kunden" and "Kunden_1" exist, the new name becomes "Kunden_2".
                 var vtRows = vr.Count(c => c.Verteilername.StartsWith(name));
-                ts_DataVerteiler v = ((ts_DataVerteiler)new ts_DataVerteiler_C(DataClasses.Global.ts_evt.aktConnection)
-                                                          .GetNew());
+                ts_DataVerteiler v = new ts_DataVerteiler_C(DataClasses.Global.ts_evt.aktConnection)
+                                                          .GetNew();
                 if (vtRows > 0)
                 {
                     name = name + "_" + vtRows;

@@ -444,7 +444,7 @@ namespace Jalbeno.Kontakt.Vertraege
 			{
 				// A new entry is added to ContractTrackings so that later edits and Delete find it
 				// through the collection.
-				entry = (ts_DataPersContractTracking)new ts_DataPersContractTracking_C(ts_evt.aktConnection).GetNew();
+				entry = new ts_DataPersContractTracking_C(ts_evt.aktConnection).GetNew();
 				entry.ContractTrackingStatus = status;
 				entry.ContractConfirmation = m_confirmation;
 				m_confirmation.ContractTrackings.Add(entry);

@@ -52,7 +52,7 @@ namespace Jalbeno.Orchester.Forms.CalculateForecastReport
             // guest, so count + 4 columns with work areas starting at index 2.
             var table = new TableElement(doc, count + 4){Format = { Font = ts_evt.DefaultFontTable}};
             table.Format.Border.SetForAll(TsBorder.TsBorderStyle.Single,System.Drawing.Color.Black,0.2);
-            var noteFormat = (TsFormat)table.Format.Clone();
+            var noteFormat = table.Format.Clone();
             noteFormat.ForeColor = System.Drawing.Color.Brown;
             var boldFormat = table.Format.Clone(System.Drawing.FontStyle.Bold);
             

@@ -532,7 +532,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
 
                     if (Zuordnung.Parent != null) // Zuordnungen auf das eigene Objekt nicht
                     {
-                        var frmVorlAuswahl = new frmVorlagenAuswahl((ts_DataPersAgentur)Zuordnung);
+                        var frmVorlAuswahl = new frmVorlagenAuswahl(Zuordnung);
                         frmVorlAuswahl.ShowDialog();
                         fgKontake.Col = colNameCom;
                     }

@@ -745,7 +745,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
             // gives the same result as OR-ing them. For example, Dispo (1), Orchester (2) and Chor
             // (16) checked give 19. A new menu item needs a Tag that is an unused power of two, or
             // the sum will carry into another module's bit.
-            var sum = ((IEnumerable)tsddbShowinModul.DropDown.Items).Cast<ToolStripMenuItem>().Where(item => item.CheckState == CheckState.Checked).Sum(item => Convert.ToInt32(item.Tag));
+            var sum = tsddbShowinModul.DropDown.Items.Cast<ToolStripMenuItem>().Where(item => item.CheckState == CheckState.Checked).Sum(item => Convert.ToInt32(item.Tag));
             m_person.ShowInModul = (ts_Module)sum;
         }
 
@@ -770,7 +770,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
         {
             m_personPermissionGroup = new ctrlPersonPermissionGroup();
             m_popupPersonPermissionGroup = new Popup(m_personPermissionGroup);
-            ((ToolStripDropDown)m_popupPersonPermissionGroup).Closed += Popup_Closed;
+            m_popupPersonPermissionGroup.Closed += Popup_Closed;
         }
 
         /// <summary>

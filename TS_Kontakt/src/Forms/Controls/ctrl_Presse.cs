@@ -79,7 +79,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
             string errorMessage;
             // Errors from saving are shown to the user and not thrown, so the caller cannot tell
             // whether the save succeeded.
-            if (!((ts_DataClass)m_person).Save(out errorMessage))
+            if (!m_person.Save(out errorMessage))
             {
                 m_messageService.ShowError(errorMessage);
             }

@@ -129,7 +129,7 @@ namespace Jalbeno.Chor.Forms {
                     // Only roles missing from the person's current cast for this activity are
                     // proposed. A null cast counts as nothing cast yet, so every matching
                     // basic-cast role is added.
-                    if (currentBesData == null || !currentBesData.Any(n => (int?)n.RolleId == basicCastSoli.RolleID)) {
+                    if (currentBesData == null || !currentBesData.Any(n => n.RolleId == basicCastSoli.RolleID)) {
                         // A contract is skipped for this activity only when leaves are checked and
                         // the person has a leave in the activity's period.
                         if (!checkLeaves || manager.HasNoLeave(activity.Period, contract.Vertrag.Person)) {
@@ -252,7 +252,7 @@ namespace Jalbeno.Chor.Forms {
 
                 foreach (var role in soliBoth) {
                     /* if role already cast, skip this role. */
-                    if (currentBesData != null && currentBesData.Any(n => (int?)n.RolleId == role.Rolleid)) {
+                    if (currentBesData != null && currentBesData.Any(n => n.RolleId == role.Rolleid)) {
                         continue;
                     }
 
