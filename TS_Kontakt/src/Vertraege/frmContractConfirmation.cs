@@ -392,11 +392,9 @@ namespace Jalbeno.Kontakt.Vertraege
 
 		private void fgTracking_AfterEdit(object sender, RowColEventArgs e)
 		{
-			// Columns 2, 1 and 4 here are COL_TrackingDate, COL_DeadLineDate and COL_Note. Keep
-			// them in step with the constants if the column order changes.
-			DateTime? trackingDate = fgTracking.GetData(e.Row, 2) == null ? (DateTime?)null : Convert.ToDateTime(fgTracking.GetData(e.Row, 2).ToString());
-			DateTime? deadlineDate = fgTracking.GetData(e.Row, 1) == null ? (DateTime?)null : Convert.ToDateTime(fgTracking.GetData(e.Row, 1).ToString());
-            string note = fgTracking.GetData(e.Row, 4) == null ? string.Empty : fgTracking.GetData(e.Row, 4).ToString();
+			DateTime? trackingDate = fgTracking.GetData(e.Row, COL_TrackingDate) == null ? (DateTime?)null : Convert.ToDateTime(fgTracking.GetData(e.Row, COL_TrackingDate).ToString());
+			DateTime? deadlineDate = fgTracking.GetData(e.Row, COL_DeadLineDate) == null ? (DateTime?)null : Convert.ToDateTime(fgTracking.GetData(e.Row, COL_DeadLineDate).ToString());
+            string note = fgTracking.GetData(e.Row, COL_Note) == null ? string.Empty : fgTracking.GetData(e.Row, COL_Note).ToString();
 			// The cell UserData is null for a status that has no tracking entry yet. SaveTracking
 			// then creates one.
 			var trackingEntry = (ts_DataPersContractTracking)fgTracking.GetUserData(e.Row, COL_StatusNameAndUserData);
@@ -748,7 +746,7 @@ namespace Jalbeno.Kontakt.Vertraege
 
 		private void fgTracking_StartEdit(object sender, RowColEventArgs e)
 		{
-			var trackingEntry = fgTracking.GetUserData(e.Row, 0) as ts_DataPersContractTracking;
+			var trackingEntry = fgTracking.GetUserData(e.Row, COL_StatusNameAndUserData) as ts_DataPersContractTracking;
 
 			// A deadline cell with no entry behind it is pre-filled with today's date when editing
 			// starts.
@@ -758,8 +756,8 @@ namespace Jalbeno.Kontakt.Vertraege
 				return;
 			}
 
-			// Column 3 is COL_UserName. Editing is refused there while the row has no entry.
-			if (e.Col == 3 && trackingEntry == null)
+			// Editing the user name is refused while the row has no entry.
+			if (e.Col == COL_UserName && trackingEntry == null)
 			{
 				e.Cancel = true;
 			}
@@ -919,7 +917,7 @@ namespace Jalbeno.Kontakt.Vertraege
 			if (fgTracking.Row < 0)
 				return;
 
-			var trackingEntry = fgTracking.GetUserData(fgTracking.Row, 0) as ts_DataPersContractTracking;
+			var trackingEntry = fgTracking.GetUserData(fgTracking.Row, COL_StatusNameAndUserData) as ts_DataPersContractTracking;
 
 			if (trackingEntry == null)
 				return;

@@ -430,8 +430,8 @@ namespace Jalbeno.Kontakt.Forms.Controls
                     // row. A one-row range would add nothing.
                     if (firstDayRow != row)
                     {
-                        fg.MergedRanges.Add(fg.GetCellRange(firstDayRow, 2, row, 2));
-                        fg.MergedRanges.Add(fg.GetCellRange(firstDayRow, 1, row, 1));
+                        fg.MergedRanges.Add(fg.GetCellRange(firstDayRow, colWd, row, colWd));
+                        fg.MergedRanges.Add(fg.GetCellRange(firstDayRow, colData, row, colData));
                     }
                 }
                 fg.MergedRanges.Add(fg.GetCellRange(firstRow, 0, row, 0));
@@ -478,16 +478,16 @@ namespace Jalbeno.Kontakt.Forms.Controls
             fg.Cols[0].Width = 28;
             fg.Cols[colTimes].Width = 100;
             fg.SetData(0, 0, Resources.ctrl_PersonCast_GridColumnCaption_Month);
-            fg.SetData(0, 1, Resources.ctrl_PersonCast_GridColumnCaption_Tag);
-            fg.SetData(0, 2, Resources.ctrl_PersonCast_GridColumnCaption_Weekday);
+            fg.SetData(0, colData, Resources.ctrl_PersonCast_GridColumnCaption_Tag);
+            fg.SetData(0, colWd, Resources.ctrl_PersonCast_GridColumnCaption_Weekday);
             fg.SetData(0, colTimes, Resources.ctrl_PersonCast_GridColumnCaption_Times);
-            fg.SetData(0, 4, Resources.ctrl_PersonCast_GridColumnCaption_Cast);
+            fg.SetData(0, colDescription, Resources.ctrl_PersonCast_GridColumnCaption_Cast);
             CellStyle flipStyle = fg.Styles.Add("n");
             flipStyle.TextDirection = TextDirectionEnum.Up;
             fg.Cols[0].Style = flipStyle;
-            fg.Cols[2].Width = 28;
-            fg.Cols[1].Width = 28;
-            fg.Cols[4].Width = 160;
+            fg.Cols[colWd].Width = 28;
+            fg.Cols[colData].Width = 28;
+            fg.Cols[colDescription].Width = 160;
             fg.AllowMergingFixed = AllowMergingEnum.Custom;
             fg.AllowMerging = AllowMergingEnum.Custom;
             // The tree column is the times column, so the node indentation shows there.
