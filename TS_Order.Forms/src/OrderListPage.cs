@@ -211,8 +211,7 @@ namespace Jalbeno.Order.Forms
 
         private IEnumerable<ts_DataOrder> GetOrdersFunc()
         {
-            var os = ctrlDataClassGrid1.GetSelectedData().OfType<OrderModel>().Select(om => om.Order);
-            return os;
+            return ctrlDataClassGrid1.GetSelectedData().OfType<OrderModel>().Select(om => om.Order);
         }
 
 

@@ -353,8 +353,7 @@ namespace Jalbeno.Order
 
         public ts_DataCashFundPosition CreateNewCashFundPosition()
         {
-            ts_DataCashFundPosition pos = m_cashFundPositionDal.Value.GetNew();
-            return pos;
+            return m_cashFundPositionDal.Value.GetNew();
         }
 
         private OperationResult SendNotification(ts_DataCashFundPosition position)

@@ -67,8 +67,7 @@ namespace Jalbeno.Kontakt.Contracts
         private object GetSalaryLevelDataSource(object arg)
         {
             //lookup zulage (zulage im current module);
-            List<ts_DataZulagen> module = ts_evt.BasicCache.GetData_C<ts_DataZulagen_C>(ts_BasicData.SalaryLevel).Where(n => Contract.ModulGruppe.Modul == n.Module).ToList();
-            return module;
+            return ts_evt.BasicCache.GetData_C<ts_DataZulagen_C>(ts_BasicData.SalaryLevel).Where(n => Contract.ModulGruppe.Modul == n.Module).ToList();
         }
 
         #region Public Properties

@@ -799,8 +799,7 @@ namespace Jalbeno.Kontakt.Forms
 
         private List<ts_DataPersonal> GetVisibleRows()
         {
-            var perList = dg.VisibleRows.Cast<ts_DataPersonal>().ToList();
-            return perList;
+            return dg.VisibleRows.Cast<ts_DataPersonal>().ToList();
         }
 
         #endregion

@@ -40,8 +40,7 @@ namespace Jalbeno.Order.Export {
         public IDictionary<string, string> GetFieldNames() { return m_converter.GetFieldNamesAndDescriptions(); }
 
         public Type GetFieldSettingsType(string contentPath) { 
-            var t = m_converter.GetConverterFieldSettingsType(contentPath);
-            return t;
+            return m_converter.GetConverterFieldSettingsType(contentPath);
         }
 
         public Type GetConditionType(string contentPath) {
