@@ -135,19 +135,19 @@ namespace Jalbeno.Kontakt.VCard
                 // repeated imports do not add duplicates.
                 if (!contact.ComEntries.Any(c => c.Eintrag.EqualsIC(emailAddress.Address)))
                 {
-                    var commentType = GetCommunicationEntryType(emailAddress.EmailType);
-                    if (commentType == null)
+                    var communicationType = GetCommunicationEntryType(emailAddress.EmailType);
+                    if (communicationType == null)
                     {
                         messages.Add(new Message(MessageType.Debug, string.Format(Jalbeno.Kontakt.Properties.Resources.ContactService_SetDataByVCard_NoTypeForEmailvCardTypeFoundMessage, emailAddress.Address, emailAddress.EmailType)));
                         // Entries without a matching type are skipped and only reported as debug
                         // messages, which still makes the result non-null.
                         continue;
                     }
-                    var ntmpp = pkdal.GetNew();
-                    ntmpp.Eintrag = emailAddress.Address;
-                    ntmpp.PersKTyp = commentType;
-                    ntmpp.Person = contact;
-                    contact.ComEntries.Add(ntmpp);
+                    var comEntry = pkdal.GetNew();
+                    comEntry.Eintrag = emailAddress.Address;
+                    comEntry.PersKTyp = communicationType;
+                    comEntry.Person = contact;
+                    contact.ComEntries.Add(comEntry);
                 }
             }
 
@@ -156,18 +156,18 @@ namespace Jalbeno.Kontakt.VCard
             {
                 if (!contact.ComEntries.Any(c => c.Eintrag.EqualsIC(website.Url)))
                 {
-                    var commentType = GetCommunicationEntryType(website.WebsiteType);
-                    if (commentType == null)
+                    var communicationType = GetCommunicationEntryType(website.WebsiteType);
+                    if (communicationType == null)
                     {
                         // Reuses the e-mail message text for websites.
                         messages.Add(new Message(MessageType.Debug, string.Format(Jalbeno.Kontakt.Properties.Resources.ContactService_SetDataByVCard_NoTypeForEmailvCardTypeFoundMessage, website.Url, website.WebsiteType)));
                         continue;
                     }
-                    var ntmpp = pkdal.GetNew();
-                    ntmpp.Eintrag = website.Url;
-                    ntmpp.PersKTyp = commentType;
-                    ntmpp.Person = contact;
-                    contact.ComEntries.Add(ntmpp);
+                    var comEntry = pkdal.GetNew();
+                    comEntry.Eintrag = website.Url;
+                    comEntry.PersKTyp = communicationType;
+                    comEntry.Person = contact;
+                    contact.ComEntries.Add(comEntry);
                 }
             }
 
@@ -176,17 +176,17 @@ namespace Jalbeno.Kontakt.VCard
             {
                 if (!contact.ComEntries.Any(c => c.Eintrag.EqualsIC(phoneNumber.FullNumber)))
                 {
-                    var commentType = GetCommunicationEntryType(phoneNumber.PhoneType);
-                    if (commentType == null)
+                    var communicationType = GetCommunicationEntryType(phoneNumber.PhoneType);
+                    if (communicationType == null)
                     {
                         messages.Add(new Message(MessageType.Debug, string.Format(Jalbeno.Kontakt.Properties.Resources.ContactService_SetDataByVCard_NoTypeForPhonevCardTypeFoundMessage, phoneNumber.FullNumber, phoneNumber.PhoneType)));
                         continue;
                     }
-                    var ntmpp = pkdal.GetNew();
-                    ntmpp.Eintrag = phoneNumber.FullNumber;
-                    ntmpp.PersKTyp = commentType;
-                    ntmpp.Person = contact;
-                    contact.ComEntries.Add(ntmpp);
+                    var comEntry = pkdal.GetNew();
+                    comEntry.Eintrag = phoneNumber.FullNumber;
+                    comEntry.PersKTyp = communicationType;
+                    comEntry.Person = contact;
+                    contact.ComEntries.Add(comEntry);
                 }
             }
 
