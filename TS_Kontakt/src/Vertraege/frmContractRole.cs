@@ -225,11 +225,11 @@ namespace Jalbeno.Kontakt.Vertraege
         /// example 1234.5 shows as "1,234.50" in an English culture). Clear runs first so each box
         /// has only one binding. DataSourceNullValue 0 stores an emptied box as 0 rather than null.
         /// </summary>
-        private void AddBindingsByCurrency(bool owen)
+        private void AddBindingsByCurrency(bool ownCurrency)
         {
             // Remove existing data bindings
             txtProbenHonorar.DataBindings.Clear();
-            if(owen)
+            if(ownCurrency)
             { 
                 m_rehearsalFeeBinding = txtProbenHonorar.DataBindings.Add("Text", bsRoleContracts, "ProbenHonorar", true, DataSourceUpdateMode.OnValidation, string.Empty, "C");
             }
@@ -242,7 +242,7 @@ namespace Jalbeno.Kontakt.Vertraege
 
 
             txtVstHonorar.DataBindings.Clear();
-            if (owen)
+            if (ownCurrency)
             {
                 m_performanceFeeBinding = txtVstHonorar.DataBindings.Add("Text", bsRoleContracts, "VstHonorar", true, DataSourceUpdateMode.OnValidation, string.Empty, "C");
             }
@@ -255,7 +255,7 @@ namespace Jalbeno.Kontakt.Vertraege
 
 
             txtCoverFee.DataBindings.Clear();
-            if (owen)
+            if (ownCurrency)
             {
                 m_coverFeeBinding = txtCoverFee.DataBindings.Add("Text", bsRoleContracts, "CoverFee", true, DataSourceUpdateMode.OnValidation, string.Empty, "C");
             }
@@ -265,7 +265,7 @@ namespace Jalbeno.Kontakt.Vertraege
             }
 
             txtTravelExpensesFlat.DataBindings.Clear();
-            if (owen)
+            if (ownCurrency)
             {
                 m_travelExpensesFlat = txtTravelExpensesFlat.DataBindings.Add("Text", bsRoleContracts, "TravelExpensesFlat", true, DataSourceUpdateMode.OnValidation, string.Empty, "C");
             }
@@ -277,7 +277,7 @@ namespace Jalbeno.Kontakt.Vertraege
             m_travelExpensesFlat.BindingComplete += Binding_BindingComplete;
 
             txtOvernightExpensesFlat.DataBindings.Clear();
-            if (owen)
+            if (ownCurrency)
             {
                 m_overnightExpensesFlat = txtOvernightExpensesFlat.DataBindings.Add("Text", bsRoleContracts, "OvernightExpensesFlat", true, DataSourceUpdateMode.OnValidation, string.Empty, "C");
             }

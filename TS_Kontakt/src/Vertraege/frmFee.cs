@@ -256,14 +256,14 @@ namespace Jalbeno.Kontakt.Vertraege
 		/// Foreign amounts use "N2", two decimals without a symbol; 1234.5 shows as "1,234.50"
 		/// under en-US.
 		/// </summary>
-		private void AddBindingsByCurrency(bool owen)
+		private void AddBindingsByCurrency(bool ownCurrency)
 		{
 
 			#region Rehearsal Fee
 
 			// Text-Binding
 			txtProbenHonorar.DataBindings.Clear();
-			if (owen)
+			if (ownCurrency)
 			{
 				m_rehearsalFeeBinding = txtProbenHonorar.DataBindings.Add("Text", bsFee, "ProbenHonorar", true,
 					DataSourceUpdateMode.OnValidation, string.Empty, "C");
@@ -283,7 +283,7 @@ namespace Jalbeno.Kontakt.Vertraege
 
 			// Text-Binding
 			txtVstHonorar.DataBindings.Clear();
-			if (owen)
+			if (ownCurrency)
 			{
 				m_performanceFeeBinding = txtVstHonorar.DataBindings.Add("Text", bsFee, "VstHonorar", true,
 					DataSourceUpdateMode.OnValidation, string.Empty, "C");
@@ -302,7 +302,7 @@ namespace Jalbeno.Kontakt.Vertraege
 
 			// Text-Binding
 			txtCoverFee.DataBindings.Clear();
-			if (owen)
+			if (ownCurrency)
 			{
 				m_coverFeeBinding = txtCoverFee.DataBindings.Add("Text", bsFee, "CoverFee", true,
 					DataSourceUpdateMode.OnValidation, string.Empty, "C");
