@@ -139,7 +139,7 @@ namespace Jalbeno.Kontakt.Contracts
                 // the user service allows editing, there is no ContractPerso, or ContractPerso
                 // grants write access. The canceled and owner lookups follow only
                 // m_isContractEditable.
-                bool allowed = m_isContractEditable || m_vertrag.ContractPerso == null || m_vertrag.ContractPerso.Schreiben > 0;
+                bool allowed = m_isContractEditable || m_vertrag.ContractPerso == null || m_vertrag.ContractPerso.Schreiben > GroupRight.None;
 
                 btnSaveContractAndCloseForm.Enabled = allowed;
                 btnDeleteContract.Enabled = allowed;

@@ -97,11 +97,11 @@ namespace Jalbeno.Kontakt.Contracts.Pages
 
 		private void SetData()
 		{
-			// No contract gives an empty list. Schreiben at or below zero limits the choice to the
+			// No contract gives an empty list. Schreiben at or below None limits the choice to the
 			// work areas sharing the current one's DienstplanArten. Otherwise the list holds all
 			// cached work areas of the contract's ModulGruppe module.
 			m_workAreas = m_contract == null ? new System.Collections.Generic.List<ts_DataArbeitsbereich>(0)
-				: (int)m_contract.Schreiben <= 0 ? (m_contract.HasContractPerso
+				: m_contract.Schreiben <= Jalbeno.DataClasses.Security.GroupRight.None ? (m_contract.HasContractPerso
 				? m_contract.ContractPerso.Arbeitsbereich.DienstplanArten.Arbeitsbereiche.ToList()
 				: new System.Collections.Generic.List<ts_DataArbeitsbereich>(0))
 				: ts_evt.BasicCache.GetData_C<ts_DataArbeitsbereich_C>()
