@@ -514,10 +514,10 @@ namespace Jalbeno.Kontakt.Vertraege
         {
             // This is an index into bsContracts, not a grid row; it differs from the grid row by
             // the number of fixed rows.
-            var iRow = fgVertraege.GetDataIndex();
-            if (iRow >= 0)
+            var dataIndex = fgVertraege.GetDataIndex();
+            if (dataIndex >= 0)
             {
-                var ci = bsContracts[iRow] as IContractInformation;
+                var ci = bsContracts[dataIndex] as IContractInformation;
                 ShowDetails(ci);
             }
         }
