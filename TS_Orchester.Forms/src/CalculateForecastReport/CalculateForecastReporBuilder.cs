@@ -178,8 +178,8 @@ namespace Jalbeno.Orchester.Forms.CalculateForecastReport
             
             // Staffing entries are loaded only for the productions found in the period and are
             // then keyed by production number for the lookup below.
-            var manpowerguestService = new ts_DataBesetzungStd_C(ts_evt.aktConnection, productions.Select(n => n.Production),settings.Department.Gruppe).ToList();
-            var manpowerguest = manpowerguestService.GroupBy(n => n.Snr).ToDictionary(n => n.Key, n2 => n2.ToList());
+            var staffingEntries = new ts_DataBesetzungStd_C(ts_evt.aktConnection, productions.Select(n => n.Production),settings.Department.Gruppe).ToList();
+            var staffingByProduction = staffingEntries.GroupBy(n => n.Snr).ToDictionary(n => n.Key, n2 => n2.ToList());
             var contractFilter = new ContractFilter
                                  {
                                      Department = settings.Department,
@@ -202,7 +202,7 @@ namespace Jalbeno.Orchester.Forms.CalculateForecastReport
                 List<ts_DataBesetzungStd> memberships;
                 // Productions without staffing entries keep all work area values at the matrix
                 // default and get no RequiredCast.
-                if (!manpowerguest.TryGetValue(production.Production.SNr,out memberships))
+                if (!staffingByProduction.TryGetValue(production.Production.SNr,out memberships))
                     continue;
                 // Only roles with a qualification can be matched to a work area; the counts of
                 // roles sharing a qualification category are added together.
