@@ -100,7 +100,7 @@ namespace Jalbeno.Kontakt.Forms
                     // In filter mode the list offers only the types that occur in at least one
                     // record's ZusatzDaten. For example, with cached types A, B and C and records
                     // using only B and C, the list shows B and C.
-                    var resultDict = new Jalbeno.Framework.C5.HashSet<ts_DataPersZusatzTyp>();
+                    var usedTypes = new Jalbeno.Framework.C5.HashSet<ts_DataPersZusatzTyp>();
 
                     var dictZusatzmerkmale = alleZusatzmerkmale.ToDictionary(t => t.PersZDTypID);
                     for (int i = 0; i < m_exportData.Length; i++)
@@ -115,18 +115,18 @@ namespace Jalbeno.Kontakt.Forms
                             for (int j = 0; j < persZusatz.Count; j++)
                             {
                                 var typ = persZusatz[j].Typ;
-                                if (!resultDict.Contains(typ))
+                                if (!usedTypes.Contains(typ))
                                 {
                                     // Removing by ID is what lets the early break above trigger;
-                                    // resultDict alone decides what is shown.
+                                    // usedTypes alone decides what is shown.
                                     dictZusatzmerkmale.Remove(typ.PersZDTypID);
-                                    resultDict.Add(typ);
+                                    usedTypes.Add(typ);
                                 }
                             }
                         }
                     }
 
-                    zusatzmerkmale = resultDict.ToArray();
+                    zusatzmerkmale = usedTypes.ToArray();
                 }
 
                 clbZusatzmerkmale.Items.AddRange(zusatzmerkmale);
