@@ -205,15 +205,15 @@ namespace Jalbeno.Library.Forms.Works
 
 		private void AddNewWorkVersion()
 		{
-			var versionName = new InputBox(string.Empty, Properties.Resources.WorkDetailsView_NewVersionNamePrompt, Properties.Resources.WorkDetailsView_NewVersionDialogCaption, 100, false);
-			var dialogResult = versionName.ShowDialog();
-			if (dialogResult != DialogResult.OK || string.IsNullOrEmpty(versionName.TextValue))
+			var versionNameBox = new InputBox(string.Empty, Properties.Resources.WorkDetailsView_NewVersionNamePrompt, Properties.Resources.WorkDetailsView_NewVersionDialogCaption, 100, false);
+			var dialogResult = versionNameBox.ShowDialog();
+			if (dialogResult != DialogResult.OK || string.IsNullOrEmpty(versionNameBox.TextValue))
 			{
 				return;
 			}
 
 			var newVersion = m_lazyWorkVersionsGenerator.Value.GetNew();
-			newVersion.Version = versionName.TextValue;
+			newVersion.Version = versionNameBox.TextValue;
 			newVersion.Work = m_work;
 
 			// The version is added to the list only after it has been saved.
@@ -238,16 +238,16 @@ namespace Jalbeno.Library.Forms.Works
 				return;
 			}
 
-			var versionName = new InputBox(CurrentWorkVersion.Version, Properties.Resources.WorkDetailsView_EditNewWorkVersionPrompt, Properties.Resources.WorkDetailsView_EditNewWorkVersionCaption, 100, false);
-			var dialogResult = versionName.ShowDialog();
-			if (dialogResult != DialogResult.OK || string.IsNullOrEmpty(versionName.TextValue))
+			var versionNameBox = new InputBox(CurrentWorkVersion.Version, Properties.Resources.WorkDetailsView_EditNewWorkVersionPrompt, Properties.Resources.WorkDetailsView_EditNewWorkVersionCaption, 100, false);
+			var dialogResult = versionNameBox.ShowDialog();
+			if (dialogResult != DialogResult.OK || string.IsNullOrEmpty(versionNameBox.TextValue))
 			{
 				return;
 			}
 
 			// Changing Version also raises PropertyChanged, which refreshes the lookup text
 			// through CurrentWorkVersionOnPropertyChanged.
-			CurrentWorkVersion.Version = versionName.TextValue;
+			CurrentWorkVersion.Version = versionNameBox.TextValue;
 			cboWorkVersions.Refresh();
 		}
 
