@@ -33,18 +33,18 @@ namespace Jalbeno.Contact.Services
         public IEnumerable<ts_DataPersonal> GetContactByMatchCode(string matchCode)
         {
             var filterMatchCodeMask = new PersonFilter{MatchCode = matchCode};
-            var personFilter = new ts_DataPersonal_C(ts_evt.aktConnection, filterMatchCodeMask); 
+            var personsByMatchCode = new ts_DataPersonal_C(ts_evt.aktConnection, filterMatchCodeMask); 
 
             var filterSearchNameMask = new PersonFilter { Searchname = matchCode, SearchnameBy = PersonFilter.RelationalOperator.RelOp_Exact };
-            var personFilterSearchName = new ts_DataPersonal_C(ts_evt.aktConnection, filterSearchNameMask);
+            var personsBySearchName = new ts_DataPersonal_C(ts_evt.aktConnection, filterSearchNameMask);
             
             var filterLastnameMask = new PersonFilter { Lastname = matchCode, LastnameBy = PersonFilter.RelationalOperator.RelOp_Exact };
-            var personFilterLastName = new ts_DataPersonal_C(ts_evt.aktConnection,  filterLastnameMask);
+            var personsByLastName = new ts_DataPersonal_C(ts_evt.aktConnection,  filterLastnameMask);
 
             // Union removes persons found by more than one filter, so a contact matching code,
             // search name and surname appears once. The filters run against the current
             // connection.
-            return personFilter.Union(personFilterSearchName).Union(personFilterLastName);   
+            return personsByMatchCode.Union(personsBySearchName).Union(personsByLastName);   
         }
 
         public OperationResult<ts_DataPersNotiz> AddContactNote(ts_DataPersonal person, ts_DataKomTyp.KomTyp type, string subject, string body)
