@@ -52,7 +52,7 @@ namespace Jalbeno.Orchester.Forms.CalculateForecastReport
             // guest, so count + 4 columns with work areas starting at index 2.
             var table = new TableElement(doc, count + 4){Format = { Font = ts_evt.DefaultFontTable}};
             table.Format.Border.SetForAll(TsBorder.TsBorderStyle.Single,System.Drawing.Color.Black,0.2);
-            var noteFormat = (TsFormat)table.Format.Clone();
+            var noteFormat = table.Format.Clone();
             noteFormat.ForeColor = System.Drawing.Color.Brown;
             var boldFormat = table.Format.Clone(System.Drawing.FontStyle.Bold);
             
@@ -178,8 +178,8 @@ namespace Jalbeno.Orchester.Forms.CalculateForecastReport
             
             // Staffing entries are loaded only for the productions found in the period and are
             // then keyed by production number for the lookup below.
-            var manpowerguestService = new ts_DataBesetzungStd_C(ts_evt.aktConnection, productions.Select(n => n.Production),settings.Department.Gruppe).ToList();
-            var manpowerguest = manpowerguestService.GroupBy(n => n.Snr).ToDictionary(n => n.Key, n2 => n2.ToList());
+            var staffingEntries = new ts_DataBesetzungStd_C(ts_evt.aktConnection, productions.Select(n => n.Production),settings.Department.Gruppe).ToList();
+            var staffingByProduction = staffingEntries.GroupBy(n => n.Snr).ToDictionary(n => n.Key, n2 => n2.ToList());
             var contractFilter = new ContractFilter
                                  {
                                      Department = settings.Department,
@@ -202,7 +202,7 @@ namespace Jalbeno.Orchester.Forms.CalculateForecastReport
                 List<ts_DataBesetzungStd> memberships;
                 // Productions without staffing entries keep all work area values at the matrix
                 // default and get no RequiredCast.
-                if (!manpowerguest.TryGetValue(production.Production.SNr,out memberships))
+                if (!staffingByProduction.TryGetValue(production.Production.SNr,out memberships))
                     continue;
                 // Only roles with a qualification can be matched to a work area; the counts of
                 // roles sharing a qualification category are added together.
