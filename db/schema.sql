@@ -27,7 +27,7 @@ CREATE TABLE LastLogin (
     UpdateUrl VARCHAR(500) NULL
 );
 
--- Export data (issue 6): the tables of the ts_Data* classes the exports (parts 014, 015, 016) read.
+-- Export data: the tables of the ts_Data* classes the exports (parts 014, 015, 016) read.
 -- Every table ends with LastModified and UserModified (the login that changed the row last). Flags the given SQL
 -- of the exports compares with 0 (Auff.Gesperrt, Auff.KeinDruck, AbPersP.InWeb) are INT 0/1, the others BOOLEAN.
 
@@ -589,7 +589,7 @@ CREATE TABLE PlanLayout (
     UserModified VARCHAR(128) NULL
 );
 
--- Start page (issue 21, parts 011/012): the users' rights per group and area, calendar layouts, contract tracking
+-- Start page (parts 011/012): the users' rights per group and area, calendar layouts, contract tracking
 -- workflow, tours with their statuses, contract types and statuses, the change history of activities.
 -- UserGruppe: a user (or a database role the user is a member of) acts for a group (ModuleGroup) in an area
 -- (ts_DataUserGruppe.ts_Berechtigungsbereich) with a right (GroupRight) and option flags (e.g. ContractDataPermissions).
@@ -669,7 +669,7 @@ CREATE TABLE LogConfirmation (
     ConfirmedAt TIMESTAMP NOT NULL,
     PRIMARY KEY (HistoryID, UserName)
 );
--- IPC server (issue 15, parts 022 and 007): the match code by which a person is found, the times of a cast
+-- IPC server (parts 022 and 007): the match code by which a person is found, the times of a cast
 -- entry's part when it is shorter than the activity, the roles persons have in the repertoire and the daily
 -- schedules (OwnerGroups: group names separated by ";").
 ALTER TABLE Personal ADD COLUMN MatchCode VARCHAR(50) NULL;
@@ -692,7 +692,7 @@ CREATE TABLE DailySchedule (
     UserModified VARCHAR(128) NULL
 );
 
--- Contracts (issue 12, parts 009 and 010): contract types, statuses and their validation sequences, templates,
+-- Contracts (parts 009 and 010): contract types, statuses and their validation sequences, templates,
 -- the contract's fees (PersContractRolle) with their dates, work areas, details, documents and extra fields;
 -- the master data the contract service and exports read (work areas, departments, salary levels, time accounts,
 -- duty roster entries, cost centers, budgets, cost types, bank accounts, personal details, group memberships).
@@ -747,7 +747,7 @@ CREATE TABLE PersContractValidationStatus (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Document templates (ts_DataTemplate; issues 12 and 14): a file under the global setting Global/VorlagenPfad
+-- Document templates (ts_DataTemplate): a file under the global setting Global/VorlagenPfad
 -- (SubPath, or a full path), the kind of document (ReportType) and the template's parameters as XML.
 CREATE TABLE Vorlagen (
     VorlagenId SERIAL PRIMARY KEY,
@@ -1041,9 +1041,9 @@ CREATE TABLE BankAccount (
     UserModified VARCHAR(128) NULL
 );
 
--- Works library (issue 14, parts 024 and 025): musical works, their versions (editions), creators (composers,
+-- Works library (parts 024 and 025): musical works, their versions (editions), creators (composers,
 -- librettists: WorkCreator.Job holds the flags of WorkCreatorJob), note resource types and the counted note
--- resources of a version; the notes export reads document templates (Vorlagen, in issue 12's section).
+-- resources of a version; the notes export reads document templates (Vorlagen, in the document templates section above).
 -- ContactCategory.Adressart is the ts_Adressart of a category (publishers, composers).
 ALTER TABLE ContactCategory ADD COLUMN Adressart INT NULL;
 CREATE TABLE Work (
@@ -1104,10 +1104,10 @@ CREATE TABLE NoteResource (
     UserModified VARCHAR(128) NULL
 );
 
--- Issue 11 (part 029 TS_Perso): the duty roster (entries with their shifts, bonuses and day notes, the
+-- Staff planning (part 029 TS_Perso): the duty roster (entries with their shifts, bonuses and day notes, the
 -- departments' layouts, periods and release workflows, shift cycles), time accounts with their settings,
 -- staff parameters, time sheet layouts, year closings, holidays, wage types, payment orders, formulas,
--- and the tasks and cast of activities the roster plans. Tables of issue 12 get the columns 029 reads.
+-- and the tasks and cast of activities the roster plans. Tables of the contracts section get the columns 029 reads.
 ALTER TABLE AB
     ADD COLUMN ShortName VARCHAR(50) NULL,
     ADD COLUMN ABGruppeID INT NULL,
@@ -1528,9 +1528,9 @@ CREATE TABLE WageDataExportProfile (
 
 ALTER TABLE SalaryLevelData ADD COLUMN DailyRate DOUBLE PRECISION NOT NULL DEFAULT 0;
 
--- Issue 13 (parts 027/028, orders): the users (inactive, groups); cost centres with their parents and
+-- Orders (parts 027/028): the users (inactive, groups); cost centres with their parents and
 -- owner groups, cost types, budget items and budgets (their accounting code and account; the tables
--- of issue 12 extended); taxes, currencies' default rates and order approval statuses; orders with their positions, travellers, attachments and history; cash funds with their
+-- of the contracts section extended); taxes, currencies' default rates and order approval statuses; orders with their positions, travellers, attachments and history; cash funds with their
 -- positions; order export plans (a Plan row with its columns and layouts, and its settings).
 CREATE TABLE Benutzer (
     UserName VARCHAR(128) PRIMARY KEY,
@@ -1692,7 +1692,7 @@ CREATE TABLE OrderExportPlan (
     PlanSettings TEXT NULL
 );
 
--- Contacts and contracts (issue 16, part 023): persons become editable (their keys come from sequences), with
+-- Contacts and contracts (part 023): persons become editable (their keys come from sequences), with
 -- owner group (GruppeID), modules shown in (ShowInModul flags), main address choice (PrimFirma: -1 private,
 -- -2 the company's, 0 automatic), salutations; rows kept by an interface are locked (IsLocked). Relations of
 -- contacts (PersAgentur: parent PersNr, child ChildPersNr), notes, confidential data, staff data, groups a
@@ -1858,7 +1858,7 @@ CREATE TABLE Contract_Qualification_Person (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Contracts (issue 16): documents of contracts with their numbers, subjects and the documents they are based on;
+-- Contracts: documents of contracts with their numbers, subjects and the documents they are based on;
 -- the tracking of documents (steps of the workflow per kind of document, in a status of contract dates); statuses
 -- of contract dates; bonuses agreed in contracts; part time periods and time accounts of work areas; costs of
 -- role fees (ProductionCost.ContractRolleId). Columns of the duty roster's tables are added only when missing.
@@ -1953,7 +1953,7 @@ CREATE TABLE PersonAttachment (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Availability (issue 16): kinds of absence and the absences of persons.
+-- Availability: kinds of absence and the absences of persons.
 CREATE TABLE StatusTyp (
     StatusID SERIAL PRIMARY KEY,
     Name VARCHAR(100) NULL,
@@ -1985,7 +1985,7 @@ CREATE TABLE PersStatus (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Body measures of persons (issue 16).
+-- Body measures of persons.
 CREATE TABLE BodyMeasure (
     BodyMeasureId SERIAL PRIMARY KEY,
     Name VARCHAR(100) NULL,
@@ -2014,7 +2014,7 @@ CREATE TABLE BodyMeasurementData (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Serial letters and saved contact queries (issue 16).
+-- Serial letters and saved contact queries.
 CREATE TABLE Serienbrief (
     SBID SERIAL PRIMARY KEY,
     Betreff VARCHAR(255) NULL,
@@ -2027,16 +2027,16 @@ ALTER TABLE VerteilerFeld ADD COLUMN IF NOT EXISTS CheckBoxValue BOOLEAN NOT NUL
     ADD COLUMN IF NOT EXISTS GridTextValue2 VARCHAR(255) NULL, ADD COLUMN IF NOT EXISTS GridTextValue3 VARCHAR(255) NULL,
     ADD COLUMN IF NOT EXISTS intValue1 INT NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS intValue2 INT NOT NULL DEFAULT 0;
 ALTER TABLE Vorlagen ADD COLUMN IF NOT EXISTS IsBookmarkType BOOLEAN NOT NULL DEFAULT FALSE, ADD COLUMN IF NOT EXISTS Module INT NOT NULL DEFAULT 0;
--- Holidays, budget items, work area groups and cycles of staff contracts (issue 16).
+-- Holidays, budget items, work area groups and cycles of staff contracts.
 ALTER TABLE PersContract ADD COLUMN IF NOT EXISTS BudgetItemId INT NULL;
 ALTER TABLE PersDetails ADD COLUMN IF NOT EXISTS IdentityCardIssuedOn DATE NULL, ADD COLUMN IF NOT EXISTS IdentityCardValidTo DATE NULL,
     ADD COLUMN IF NOT EXISTS PassDateOfIssue DATE NULL, ADD COLUMN IF NOT EXISTS PassExpirationDate DATE NULL;
 
--- Issue 16 (part 009's contract data sheet): the day the orchestra's season starts, from which cast counting
+-- Contract data sheet (part 009): the day the orchestra's season starts, from which cast counting
 -- formulas may count (empty: the season's start).
 ALTER TABLE Spielzeit ADD COLUMN StartOrchester TIMESTAMP NULL;
 
--- Issue 17 (part 030 TS_Perso.Forms): the duty roster view settings of a department (the rows of a
+-- Duty roster view (part 030 TS_Perso.Forms): the duty roster view settings of a department (the rows of a
 -- cell, sums, shown areas, period, time step, widths, name format, shift colours as ARGB, 0 for none),
 -- the formula configurations a department shows beside its sums.
 ALTER TABLE DienstplanArten
@@ -2062,7 +2062,7 @@ CREATE TABLE FormulaConfigurationDepartment (
     UserModified VARCHAR(128) NULL
 );
 ALTER TABLE DienstplanEintrag ADD COLUMN Status1 INT NOT NULL DEFAULT 0;
--- Issue 17, staff demand planning: time-span activities, task times and work, cast working times within
+-- Staff demand planning: time-span activities, task times and work, cast working times within
 -- tasks, count-down steps and kinds, demand times, qualifications' short names and colours.
 ALTER TABLE Auff ADD COLUMN IsTimeSpan BOOLEAN NOT NULL DEFAULT FALSE;
 ALTER TABLE AuffTyp ADD COLUMN IsCountDownTyp BOOLEAN NOT NULL DEFAULT FALSE;
@@ -2147,7 +2147,7 @@ ALTER TABLE ZeitKonten ADD COLUMN TransferValueOnYearClose INT NOT NULL DEFAULT 
 -- The modules whose views show a formula configuration (Dispo 1 | Perso 4: the duty roster and the staff views).
 ALTER TABLE FormulaConfiguration ADD COLUMN Module INT NOT NULL DEFAULT 5;
 ALTER TABLE WageType ADD COLUMN Module INT NOT NULL DEFAULT 0;
--- BudgetItem (its Module too) is created by issue 13's section above.
+-- BudgetItem (its Module too) is created by the orders section above.
 CREATE TABLE AllocationGroup (
     AllocationGroupId INT PRIMARY KEY,
     AllocationGroupNo VARCHAR(50) NULL,
@@ -2155,7 +2155,7 @@ CREATE TABLE AllocationGroup (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Issue 17, duty roster base rows: the roster's own entry type (0, the work plan that is edited) and the
+-- Duty roster base rows: the roster's own entry type (0, the work plan that is edited) and the
 -- empty shift type (0) whose applying deletes a shift.
 INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) VALUES (0, 'Dienstplan', TRUE);
 -- The target plan (1), into which the week closing copies the work plan; the plan/actual report compares the two.
@@ -2163,7 +2163,7 @@ INSERT INTO DienstplanEintragArt (DienstplanEintragArtId, Name, IsArbeitsplan) V
 -- The statuses of roster periods that the week closing finds by their flags: closed (a closed week) and draft (a week opened again).
 INSERT INTO DutyRosterPeriodStatus (StatusID, Name, IsClosedStatus, IsDraftStatus) VALUES (1, 'Closed', TRUE, FALSE), (2, 'Draft', FALSE, TRUE);
 INSERT INTO AZTypen (AZTNr, Name, KurzBez) VALUES (0, '', '');
--- Chorus, ballet and orchestra (issue 20, parts 006 and 026): notes on the bonuses of cast entries (the bonus per
+-- Chorus, ballet and orchestra (parts 006 and 026): notes on the bonuses of cast entries (the bonus per
 -- activity of a collective's planner), qualifications of roles, cast replacements, collectives of departments.
 ALTER TABLE CastBonus ADD COLUMN Note VARCHAR(255) NULL;
 CREATE TABLE QualificationRole (
@@ -2211,7 +2211,7 @@ CREATE TABLE ProductionDepartmentInfo (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Issue 20, part 026: resource types and resources (instruments), the instruments persons own, the share of a full
+-- Part 026: resource types and resources (instruments), the instruments persons own, the share of a full
 -- post of a contract type.
 CREATE TABLE ResourceType (
     ResourceTypeId SERIAL PRIMARY KEY,
@@ -2245,7 +2245,7 @@ CREATE TABLE ResourceObject (
 );
 ALTER TABLE PersContractType ADD COLUMN WorkPercent DOUBLE PRECISION NOT NULL DEFAULT 100;
 
--- Issue 19 (part 005, budget): the budget values of price categories (capacity offset, average prices by
+-- Budget (part 005): the budget values of price categories (capacity offset, average prices by
 -- utilisation, most income), subscriptions (seats and average price), activity details (incomes, visitors, a
 -- special seating plan, a note; the history of the actual income), performances (special seats), cost types
 -- (per performance, production, visitor or month; cost or income), genres (colours), activity types and a season's productions
@@ -2312,7 +2312,7 @@ CREATE TABLE RoleSeason (
     UserModified VARCHAR(128) NULL
 );
 
--- Address lists (issue 16, part 023's AddressPlanGenerator): a list, its columns and what each column shows.
+-- Address lists (part 023's AddressPlanGenerator): a list, its columns and what each column shows.
 CREATE TABLE AddressPlan (
     AddressPlanId SERIAL PRIMARY KEY,
     Name VARCHAR(100) NULL,
@@ -2351,7 +2351,7 @@ CREATE TABLE AddressDisplay (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Issue 18 (008's role bonus page, 006's ctrlRoleBonus): the bonuses a role of a production carries.
+-- Role bonuses (008's role bonus page, 006's ctrlRoleBonus): the bonuses a role of a production carries.
 CREATE TABLE RoleBonus (
     RoleBonusId SERIAL PRIMARY KEY,
     RoleId INT NOT NULL,
@@ -2360,12 +2360,12 @@ CREATE TABLE RoleBonus (
     LastModified TIMESTAMP NULL,
     UserModified VARCHAR(128) NULL
 );
--- Issue 18 (008's DifficultyBonusFormulaInformation): the time account a bonus type is counted in, and a bonus
+-- Bonus types (008's DifficultyBonusFormulaInformation): the time account a bonus type is counted in, and a bonus
 -- paid as a multiple of the day fee.
 ALTER TABLE Zulagen ADD COLUMN ZeitKtoNr INT NULL, ADD COLUMN IsDayFeeMultiplier BOOLEAN NOT NULL DEFAULT FALSE,
     ADD COLUMN Multiplier DOUBLE PRECISION NOT NULL DEFAULT 0;
--- Issue 20: the state a new cast entry gets (state 0), which the cast planner shows.
+-- The state a new cast entry gets (state 0), which the cast planner shows.
 INSERT INTO CastStatus (CastStatusID, Name) VALUES (0, '');
--- Issue 50: the placeholder role (0) that a Dispo contract made without a role (a guest contract independent of a
+-- The placeholder role (0) that a Dispo contract made without a role (a guest contract independent of a
 -- production) is given.
 INSERT INTO BesetzungStd (Rolleid, Snr) VALUES (0, 0);
