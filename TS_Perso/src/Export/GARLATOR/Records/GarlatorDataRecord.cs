@@ -20,7 +20,7 @@ namespace Jalbeno.Perso.Export.GARLATOR.Records
 			m_fields = new List<IExportField>()
 			{
 				new ConstantField("ZZART", "V"),
-				new ConstantField("ZZORG", "39112"),
+				new ConstantField("ZZORG", Constants.OrganisationNumber),
 				new MaxLengthField("PERNR", data.PersonalNumber.ToString(), 9),//"Personalnummer"
 				new MaxLengthField("INFTY" , data.Infotype, 4),
 				new ConstantField("SUBTY", string.Empty),

@@ -17,13 +17,13 @@ namespace Jalbeno.Perso.Export.GARLATOR.Records
             m_fields = new List<IExportField>
             {
                 new ConstantField("ZZART", "A"),
-                new ConstantField("ZZDIE", "1581016"),
-                new ConstantField("ZZBFD", "0615401"),
+                new ConstantField("ZZDIE", Constants.DepartmentKeyGarlator),
+                new ConstantField("ZZBFD", Constants.DepartmentKeyBfd),
                 new ConstantField("ZZVER", "0"),
                 new ConstantField("ZZZT", infoData.CashDay.ToString("ddMMyyyy")),
                 new FixedLengthNumberField("ZZLFD", infoData.FileNumber, 4),
                 new ConstantField("ZZDAT", DateTime.Now.ToString("ddMMyyyy")),
-                new ConstantField("ZZZNR", "T001"),
+                new ConstantField("ZZZNR", Constants.AdministrationNumberGarlator),
                 new FixedLengthField("ZZVER", new string(' ', 5), 5)
             };
         }
