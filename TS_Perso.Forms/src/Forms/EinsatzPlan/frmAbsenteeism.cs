@@ -738,7 +738,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
                 {
                     var summe = (eSum)flexGridEx1.Cols[colIndex].UserData;
                     // A zero eSum has no sum to compute and leaves the cell unchanged.
-                    if (summe != (eSum)0)
+                    if (summe != eSum.None)
                     {
                         var sum = row.GetSum(summe);
                         flexGridEx1.SetData(rowIndex, colIndex, sum.Sum.ToString("0.##;0.##;#"));
