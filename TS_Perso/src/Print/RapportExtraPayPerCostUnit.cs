@@ -194,10 +194,10 @@ namespace Jalbeno.Perso.Print
             }
 
             m_rapportConverter = new RapportConverter(matrixes);
-            Document temploator;
+            Document document;
             try
             {
-                temploator = new Document(template.GetDokPath());
+                document = new Document(template.GetDokPath());
             }
             catch (tsDataVorlagenException e)
             {
@@ -206,8 +206,8 @@ namespace Jalbeno.Perso.Print
             // The data source is named "Rapport"; the mail merge in the template refers to it by
             // that name.
             IMailMergeDataSource source = new FieldConverterDataSource(m_rapportConverter, "Rapport");
-            WordTools.ExecuteMailMerge(temploator, source, null);
-            temploator.Save(outputPath + "." + extension, WordTools.GetFormatByExtension(extension));
+            WordTools.ExecuteMailMerge(document, source, null);
+            document.Save(outputPath + "." + extension, WordTools.GetFormatByExtension(extension));
         }
 
         #region document creating 
