@@ -611,9 +611,9 @@ namespace Jalbeno.Perso.Print
                 return true;
             }
 
-            var zonesount = contract.ContractPerso.Zyklus.ZyklusWochen.Count;
-            var temp = WorkingTimeModelTools.GetZyklusOffset(date, zonesount, contract.ContractPerso.ZyklusWo);
-            var temp2 = zonesount - temp;
+            var weekCount = contract.ContractPerso.Zyklus.ZyklusWochen.Count;
+            var temp = WorkingTimeModelTools.GetZyklusOffset(date, weekCount, contract.ContractPerso.ZyklusWo);
+            var temp2 = weekCount - temp;
             var temp3 = date.AddDays(temp2);
             return !period.ContainsDate(temp3);
         }
