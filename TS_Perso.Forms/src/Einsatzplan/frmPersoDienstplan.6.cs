@@ -395,14 +395,12 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 		private static ts_DataDienstplanEintrag GetEntry(GridUnit gu)
 		{
-			var de = gu.Data.UserData as ts_DataDienstplanEintrag;
-			return de;
+			return gu.Data.UserData as ts_DataDienstplanEintrag;
 		}
 
 		private static CellLayout GetCellLayout(GridUnit gu)
 		{
-			var l = gu.Layout.GetCellLayout(gu.Coordinates.RelativeColumn, gu.Coordinates.RelativeRow);
-			return l;
+			return gu.Layout.GetCellLayout(gu.Coordinates.RelativeColumn, gu.Coordinates.RelativeRow);
 		}
 
 		private GridUnit GetGridUnit(int row, int col)

@@ -12,8 +12,7 @@ namespace Jalbeno.Perso.Print
         /// </summary>
         public virtual int GetShiftCount(IEnumerable<IDataDienstplanEintrag> duties)
         {
-            var result = duties.Where(d => d != null).Sum(d => d.GetNumberOfShifts());
-            return result;
+            return duties.Where(d => d != null).Sum(d => d.GetNumberOfShifts());
         }
     }
 }

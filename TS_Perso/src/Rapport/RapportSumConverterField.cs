@@ -74,8 +74,7 @@ namespace Jalbeno.Perso.Rapport {
         }
 
         public string GetValue(RapportMatrix data, IConverterFieldSetting parameter, IDictionary<string, object> settingsDictionary) {
-            var retValue = AdditionSumsFunction(data, parameter);
-            return retValue;
+            return AdditionSumsFunction(data, parameter);
         }
 
         /// <summary>

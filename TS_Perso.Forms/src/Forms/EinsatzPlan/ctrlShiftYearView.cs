@@ -394,8 +394,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 				{
 					return null;
 				}
-				var dpe = fg.Rows[fg.Row].UserData as ts_DataDienstplanEintrag;
-				return dpe;
+				return fg.Rows[fg.Row].UserData as ts_DataDienstplanEintrag;
 			}
 		}
 

@@ -156,8 +156,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
             {
                 if (m_timeAccountManager == null)
                     return null;
-                ts_DataZeitkontenMonat rca = tsDataZeitkontenMonatBindingSource.Current as ts_DataZeitkontenMonat;
-                return rca;
+                return tsDataZeitkontenMonatBindingSource.Current as ts_DataZeitkontenMonat;
             }
         }
         public void Print()

@@ -214,8 +214,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
                 {
                     ts_DataPersContract lContract = (ts_DataPersContract)c1FlexGrid1.Rows[c1FlexGrid1.Row].UserData;
                     YearMonth lYearMonth = (YearMonth)c1FlexGrid1.Cols[c1FlexGrid1.Col].UserData;
-                    var lResult = this.m_data.GetData(lContract, lYearMonth);
-                    return lResult;
+                    return this.m_data.GetData(lContract, lYearMonth);
                 }
                 return null;
             }

@@ -211,8 +211,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
 
         public static string GetShortSumDescription(eSum su)
         {
-            string s = su.ConvertToString();
-            return s;
+            return su.ConvertToString();
         }
 
         /// <summary>

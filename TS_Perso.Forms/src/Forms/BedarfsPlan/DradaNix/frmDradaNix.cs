@@ -1813,8 +1813,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 		{
 			var castData = ti.UserReference as ts_DataBesetzungData;
 			DateTime time = ganttMiddle.DateScaler.PixelToTime(ganttMiddle.DateScaler.PointToClient(new Point(cmsMiddle.Left, cmsMiddle.Top)).X);
-			WorkShift ws = m_manager.GetShiftByPersonAndDateTime(castData.Person, time);
-			return ws;
+			return m_manager.GetShiftByPersonAndDateTime(castData.Person, time);
 		}
 
 		private ts_DataDienstplanEintrag GetRosterEntryByTimeItem()

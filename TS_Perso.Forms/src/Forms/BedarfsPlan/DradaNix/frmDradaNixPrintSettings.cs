@@ -60,8 +60,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 		{
 			get
 			{
-				DradaNixPrintFilter retVal = bsData.DataSource as DradaNixPrintFilter;
-				return retVal;
+				return bsData.DataSource as DradaNixPrintFilter;
 			}
 			set
 			{
