@@ -19,7 +19,7 @@ namespace Jalbeno.Perso.BedarfsPlan
         {
             get
             {
-                if ((ts_DataClass)Department == null)
+                if (Department == null)
                     return -1;
                 return Department.DienstplanArtenID;
             }

@@ -70,7 +70,7 @@ namespace Jalbeno.Perso.BedarfsPlan
             get
             {
                 return ts_evt.Security.User.UserGroups.Any(n => n.Berechtigungsbereich == ts_DataUserGruppe.ts_Berechtigungsbereich.Disposition
-                                                    && n.HasWriteRight && (ts_DataClass)n.Gruppe == (ts_DataClass)m_department.Gruppe);
+                                                    && n.HasWriteRight && n.Gruppe == m_department.Gruppe);
             }
         }
 

@@ -27,7 +27,7 @@ namespace Jalbeno.Perso.Print
         private void Initialize(IDutyRosterRow dutyRosterLine)
         {
             m_dayOffPerWeek = dutyRosterLine.Vertrag.ContractType.PersoParameter.FreeDaysPerWeek;
-            bool useDayOffCreditsFromDutyRosterEntry = dutyRosterLine.Vertrag.HasContractPerso && ((ts_DataClass)dutyRosterLine.Vertrag.ContractPerso != (ts_DataClass)null) && dutyRosterLine.Vertrag.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
+            bool useDayOffCreditsFromDutyRosterEntry = dutyRosterLine.Vertrag.HasContractPerso && (dutyRosterLine.Vertrag.ContractPerso != null) && dutyRosterLine.Vertrag.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
             // A contract starting after the roster start leaves the map null, so every label comes
             // back empty.
             if (dutyRosterLine.Vertrag.VonOrBase > dutyRosterLine.StartDate)
@@ -61,7 +61,7 @@ namespace Jalbeno.Perso.Print
                         m_offsetData.Add(dutyRosterEntry.Datum.Date, date);
                         date += dutyRosterEntry.FreeCount;
                     }
-                    if ((ts_DataClass)dutyRosterEntry != (ts_DataClass)null)
+                    if (dutyRosterEntry != null)
                     {
                         date -= dutyRosterEntry.DayOffCredit;
                     }
@@ -92,7 +92,7 @@ namespace Jalbeno.Perso.Print
                 var dutyRosterEntry = array[i];
                 if (useDayOffCreditsFromDutyRosterEntry)
                 {
-                    if ((ts_DataClass)dutyRosterEntry != (ts_DataClass)null)
+                    if (dutyRosterEntry != null)
                     {
                         date += dutyRosterEntry.DayOffCredit;
                     }
@@ -121,7 +121,7 @@ namespace Jalbeno.Perso.Print
         private void Initialize(Rapport.RapportMatrix matrix)
         {
             m_dayOffPerWeek = matrix.Contract.ContractType.PersoParameter.FreeDaysPerWeek;
-            bool useDayOffCreditsFromDutyRosterEntry = matrix.Contract.HasContractPerso && ((ts_DataClass)matrix.Contract.ContractPerso != (ts_DataClass)null) && matrix.Contract.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
+            bool useDayOffCreditsFromDutyRosterEntry = matrix.Contract.HasContractPerso && (matrix.Contract.ContractPerso != null) && matrix.Contract.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
             if (m_dayOffPerWeek == 0 && !useDayOffCreditsFromDutyRosterEntry)
                 return;
 
@@ -184,7 +184,7 @@ namespace Jalbeno.Perso.Print
 
         public string GetLabel(IDataDienstplanEintrag dutyrosterentry)
         {
-            bool useDayOffCreditsFromDutyRosterEntry = dutyrosterentry.Vertrag.HasContractPerso && ((ts_DataClass)dutyrosterentry.Vertrag.ContractPerso != (ts_DataClass)null) && dutyrosterentry.Vertrag.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
+            bool useDayOffCreditsFromDutyRosterEntry = dutyrosterentry.Vertrag.HasContractPerso && (dutyrosterentry.Vertrag.ContractPerso != null) && dutyrosterentry.Vertrag.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
             if (m_dayOffPerWeek == 0 && !useDayOffCreditsFromDutyRosterEntry)
                 return "";
 

@@ -125,7 +125,7 @@ namespace Jalbeno.Perso.Report
             // not from GetItemChecked.
             ts_DataZeitkonten account = (ts_DataZeitkonten) clbAccounts.Items[e.Index];
 
-            if ((ts_DataClass) account == null)
+            if (account == null)
             {
                 return;
             }

@@ -597,7 +597,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
         public string GetWorkgroupString(ts_DataBesetzungData taskIncome, ts_DataABGruppe defWorkGroup)
         {
             var wgIsChecked = false;
-            if ((ts_DataClass)taskIncome.Task.ABGruppe != (ts_DataClass)null)
+            if (taskIncome.Task.ABGruppe != null)
             {
                 Filter.Workgroups.TryGetValue(taskIncome.Task.ABGruppe, out wgIsChecked);
             }
