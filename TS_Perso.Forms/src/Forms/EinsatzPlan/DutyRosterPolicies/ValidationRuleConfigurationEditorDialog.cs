@@ -37,7 +37,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
 			// The message service is resolved only at run time, so it stays null in the designer.
 			if (DesignUtilities.InDesignMode)
 				return;
-			this.m_messageService = InversionOfControl.Dependency.Resolve<IMessageService>((string) null);
+			this.m_messageService = InversionOfControl.Dependency.Resolve<IMessageService>(null);
 		}
 
 		public Jalbeno.DataClasses.Perso.DutyRosterPolicies.IValidationRuleConfigurationEditor ConfigurationEditor
@@ -55,7 +55,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
 				if (this.m_configurationEditorControl != null)
 				{
 					this.pnlContent.Controls.Remove(this.m_configurationEditorControl);
-					this.m_configurationEditorControl = (System.Windows.Forms.Control) null;
+					this.m_configurationEditorControl = null;
 				}
 				this.m_configurationEditor = value;
 				// A null editor or an editor without a control leaves the content panel empty.
@@ -83,7 +83,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
 				OperationResult operationResult = this.m_configurationEditor.ValidateChanges();
 				if (!operationResult.Success)
 				{
-					this.m_messageService.ShowError(string.Format(Resources.ValidationRuleConfigurationEditorDialog_InvalidOrIncompleteConfigurationFound, (object) operationResult.Message));
+					this.m_messageService.ShowError(string.Format(Resources.ValidationRuleConfigurationEditorDialog_InvalidOrIncompleteConfigurationFound, operationResult.Message));
 					// An error keeps the dialog open so the user can correct the input.
 					return;
 				}
@@ -100,7 +100,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
 			// Configuration here.
 			if (DesignUtilities.InDesignMode || this.m_configurationEditor == null)
 				return;
-			this.m_configurationEditor.Initialize((object) this.Configuration);
+			this.m_configurationEditor.Initialize(this.Configuration);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -128,46 +128,46 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan.DutyRosterPolicies
 			this.pnlFooter.SuspendLayout();
 			this.SuspendLayout();
 			this.pnlHeader.BackColor = System.Drawing.Color.White;
-			this.pnlHeader.Controls.Add((System.Windows.Forms.Control) this.lblHeadDivider);
-			this.pnlHeader.Controls.Add((System.Windows.Forms.Control) this.lblDescription);
-			this.pnlHeader.Controls.Add((System.Windows.Forms.Control) this.lblCaption);
-			this.pnlHeader.Controls.Add((System.Windows.Forms.Control) this.pbIcon);
-			resources.ApplyResources((object) this.pnlHeader, "pnlHeader");
+			this.pnlHeader.Controls.Add(this.lblHeadDivider);
+			this.pnlHeader.Controls.Add(this.lblDescription);
+			this.pnlHeader.Controls.Add(this.lblCaption);
+			this.pnlHeader.Controls.Add(this.pbIcon);
+			resources.ApplyResources(this.pnlHeader, "pnlHeader");
 			this.pnlHeader.Name = "pnlHeader";
-			resources.ApplyResources((object) this.lblDescription, "lblDescription");
+			resources.ApplyResources(this.lblDescription, "lblDescription");
 			this.lblDescription.Name = "lblDescription";
-			resources.ApplyResources((object) this.lblCaption, "lblCaption");
+			resources.ApplyResources(this.lblCaption, "lblCaption");
 			this.lblCaption.Name = "lblCaption";
-			resources.ApplyResources((object) this.pbIcon, "pbIcon");
+			resources.ApplyResources(this.pbIcon, "pbIcon");
 			this.pbIcon.Name = "pbIcon";
 			this.pbIcon.TabStop = false;
-			this.pnlFooter.Controls.Add((System.Windows.Forms.Control) this.btnOK);
-			this.pnlFooter.Controls.Add((System.Windows.Forms.Control) this.btnCancel);
-			this.pnlFooter.Controls.Add((System.Windows.Forms.Control) this.lblFootDivider);
-			resources.ApplyResources((object) this.pnlFooter, "pnlFooter");
+			this.pnlFooter.Controls.Add(this.btnOK);
+			this.pnlFooter.Controls.Add(this.btnCancel);
+			this.pnlFooter.Controls.Add(this.lblFootDivider);
+			resources.ApplyResources(this.pnlFooter, "pnlFooter");
 			this.pnlFooter.Name = "pnlFooter";
-			resources.ApplyResources((object) this.btnOK, "btnOK");
+			resources.ApplyResources(this.btnOK, "btnOK");
 			this.btnOK.Name = "btnOK";
 			this.btnOK.UseVisualStyleBackColor = true;
 			this.btnOK.Click += new EventHandler(this.btnOK_Click);
-			resources.ApplyResources((object) this.btnCancel, "btnCancel");
+			resources.ApplyResources(this.btnCancel, "btnCancel");
 			this.btnCancel.DialogResult = DialogResult.Cancel;
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.UseVisualStyleBackColor = true;
 			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-			resources.ApplyResources((object) this.lblFootDivider, "lblFootDivider");
-			((System.Windows.Forms.Control) this.lblFootDivider).Name = "lblFootDivider";
-			resources.ApplyResources((object) this.lblHeadDivider, "lblHeadDivider");
-			((System.Windows.Forms.Control) this.lblHeadDivider).Name = "lblHeadDivider";
-			resources.ApplyResources((object) this.pnlContent, "pnlContent");
+			resources.ApplyResources(this.lblFootDivider, "lblFootDivider");
+			this.lblFootDivider.Name = "lblFootDivider";
+			resources.ApplyResources(this.lblHeadDivider, "lblHeadDivider");
+			this.lblHeadDivider.Name = "lblHeadDivider";
+			resources.ApplyResources(this.pnlContent, "pnlContent");
 			this.pnlContent.Name = "pnlContent";
-			this.AcceptButton = (IButtonControl) this.btnOK;
-			resources.ApplyResources((object) this, "$this");
+			this.AcceptButton = this.btnOK;
+			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = AutoScaleMode.Font;
-			this.CancelButton = (IButtonControl) this.btnCancel;
-			this.Controls.Add((System.Windows.Forms.Control) this.pnlContent);
-			this.Controls.Add((System.Windows.Forms.Control) this.pnlFooter);
-			this.Controls.Add((System.Windows.Forms.Control) this.pnlHeader);
+			this.CancelButton = this.btnCancel;
+			this.Controls.Add(this.pnlContent);
+			this.Controls.Add(this.pnlFooter);
+			this.Controls.Add(this.pnlHeader);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
