@@ -514,7 +514,7 @@ namespace Jalbeno.Tests.PersoForms
             if (report != null)
                 reports.SelectedNode = reports.Nodes.Find(report, true).Single();
             ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)view.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
-            refresh = ((ToolStrip)view.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"];
+            refresh = view.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single().Items["btnRefresh"];
             return (C1.Win.C1Preview.C1PrintPreviewControl)view.Controls.Find("c1PrintPreviewControl1", true).Single();
         }
 

@@ -73,7 +73,7 @@ namespace Jalbeno.Tests.PersoForms
                     var accounts = Find<Jalbeno.Report.ctrlUrlaubsReportSettings>(list).Controls.OfType<CheckedListBox>().Single();
                     accounts.SetItemChecked(accounts.Items.Cast<ts_DataZeitkonten>().ToList().FindIndex(a => a.ZeitKtoNr == Key), true);
                     ((Jalbeno.Core.Controls.Filter.ctrlContractTreeView)list.Controls.Find("ctrlContractTreeView1", true).Single()).ActiveNodeNames = new List<string> { Key.ToString() };
-                    ((ToolStrip)list.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"].PerformClick();
+                    list.Controls.Find("ctrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single().Items["btnRefresh"].PerformClick();
                     var table = ((C1.C1Preview.C1PrintDocument)((C1.Win.C1Preview.C1PrintPreviewControl)list.Controls.Find("c1PrintPreviewControl1", true).Single()).Document).Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
                     Assert.Equal(new[] { "Paul Roster", "Sickness", string.Format("{0:dd.MM.yyyy} - {0:dd.MM.yyyy}", DateTime.Today), "Sick" }, new[] { table.Cells[0, 0].Text, table.Cells[0, 2].Text, table.Cells[4, 0].Text, table.Cells[4, 1].Text });
 
@@ -368,7 +368,7 @@ namespace Jalbeno.Tests.PersoForms
                     var view = OpenTimeAccountList(window, Key, Key + 1);
                     var grid = (C1FlexGrid)view.Controls.Find("fg", true).Single();
                     grid.Select(Enumerable.Range(grid.Rows.Fixed, grid.Rows.Count - grid.Rows.Fixed).Single(r => grid.Rows[r].DataSource != null && grid.GetDataDisplay(r, 4) == "5"), 1);
-                    ((ToolStrip)view.Controls.Find("tsCtrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single()).Items["btnRefresh"].PerformClick();
+                    view.Controls.Find("tsCtrlSelectPersDepartment1", true).Single().Controls.OfType<ToolStrip>().Single().Items["btnRefresh"].PerformClick();
                     WhenShown<Jalbeno.Perso.Forms.frmZeitkontenMonatDetails>(dialog =>
                     {
                         Hand(grid.GetDataDisplay(grid.Row, 4), dialog.Controls.Find("txtWert", true).Single().Text);

@@ -27,7 +27,7 @@ namespace Jalbeno.Perso.BedarfsPlan
 		{
 			// This is resolved once, when the type is first used. Every static call shares this
 			// instance, so the registration must exist before any member is touched.
-			m_countDownManager = (ICountDownManager)Dependency.Resolve<ICountDownManager>(null);
+			m_countDownManager = Dependency.Resolve<ICountDownManager>(null);
 		}
 
 		#endregion Constructors

@@ -541,7 +541,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             object day = m_rightClickRosterGridUnit.Data.ColumnData ?? m_rightClickRosterGridUnit.Data.UserData;
             if (!(day is DateTime))
                 return;
-            var dlg = new frmDailyDepartmentDataView(m_dm, (DateTime)day, (ts_DataDienstplanArten.ts_CellPerShift)Department.Cell | ts_DataDienstplanArten.ts_CellPerShift.ShiftDays, GetProductions, typeof(Jalbeno.Perso.Einsatzplan.DailyBonusView).FullName);
+            var dlg = new frmDailyDepartmentDataView(m_dm, (DateTime)day, Department.Cell | ts_DataDienstplanArten.ts_CellPerShift.ShiftDays, GetProductions, typeof(Jalbeno.Perso.Einsatzplan.DailyBonusView).FullName);
             dlg.ShowDialog();
             RefreshData();
         }

@@ -123,7 +123,7 @@ namespace Jalbeno.Perso.EinsatzPlan {
                 DateTime date = (DateTime)m_rightClickRosterGridUnit.Data.UserData;
                 // The shift days flag is always added to the department's cell layout for the
                 // daily view.
-                var dlg = new frmDailyDepartmentDataView(m_dm, date, (ts_DataDienstplanArten.ts_CellPerShift)Department.Cell | ts_DataDienstplanArten.ts_CellPerShift.ShiftDays, GetProductions, type.FullName);
+                var dlg = new frmDailyDepartmentDataView(m_dm, date, Department.Cell | ts_DataDienstplanArten.ts_CellPerShift.ShiftDays, GetProductions, type.FullName);
                 dlg.ShowDialog();
             }
         }

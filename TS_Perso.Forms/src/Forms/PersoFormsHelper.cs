@@ -17,7 +17,7 @@ namespace Jalbeno.Perso.Forms
         {
             Requires.NotNull(gantt, "gantt");
             gantt.RegisterRuntimeKey(RuntimeKey, RegistrationName);
-            gantt.DateScaler.CultureInfoDateTimeFormat = (DateTimeFormatInfo)CultureInfo.CurrentCulture.DateTimeFormat;
+            gantt.DateScaler.CultureInfoDateTimeFormat = CultureInfo.CurrentCulture.DateTimeFormat;
         }
     }
 }

@@ -211,7 +211,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 row.Cells[0].ColSpan = table.Cols.Count;
                 // The cell format is cloned before changing it, so the colour and font change only
                 // this cell and not a shared format.
-                row.Cells[0].Format = (TsFormat)row.Cells[0].Format.Clone();
+                row.Cells[0].Format = row.Cells[0].Format.Clone();
                 if (departmentFont != null)
                 {
                     row.Cells[0].Format.Font = departmentFont;
@@ -301,7 +301,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 IDutyRosterRow rosterRow = dm.GetDutyRosterRow(contract.Vertrag);
 
                 rel.Cells[0].Text = contract.Vertrag.PersonName;
-                rel.Cells[0].Format = (TsFormat)rel.Cells[0].Format.Clone();
+                rel.Cells[0].Format = rel.Cells[0].Format.Clone();
                 if (fontPersons != null)
                 {
                     rel.Cells[0].Format.Font = fontPersons;
@@ -321,7 +321,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                         {
                             // Each cell format is cloned first, because changing a cached format
                             // from GetCellFormat would colour every cell that shares it.
-                            cell.Format = (TsFormat)cell.Format.Clone();
+                            cell.Format = cell.Format.Clone();
                             cell.Format.Border.Top.Color = Color.Red;
                         }
                     }
@@ -352,7 +352,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
                     if (fontDay != null)
                     {
-                        cell.Format = (TsFormat)cell.Format.Clone();
+                        cell.Format = cell.Format.Clone();
                         cell.Format.Font = fontDay;
                     }
 
@@ -430,7 +430,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             if (!m_entryFormats.TryGetValue(idString, out format))
             {
-                format = (TsFormat)fallBack.Clone();
+                format = fallBack.Clone();
                 format.BackColor = absentShift.BackColorPrint;
                 m_entryFormats.Add(idString, format);
             }
@@ -455,7 +455,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             if (!m_sumFormats.TryGetValue(sumItem.Color, out format))
             {
-                format = (TsFormat)fallBack.Clone();
+                format = fallBack.Clone();
                 if (font != null)
                 {
                     format.Font = font;
@@ -476,15 +476,15 @@ namespace Jalbeno.Perso.EinsatzPlan
             table.Format.Border.SetForAllDefault();
 
             RowElement rowMonth = table.AddNewRow();
-            rowMonth.Format = (TsFormat)rowMonth.Format.Clone();
+            rowMonth.Format = rowMonth.Format.Clone();
             rowMonth.Format.BackColor = Color.LightGray;
 
             RowElement weekRow = table.AddNewRow();
-            weekRow.Format = (TsFormat)weekRow.Format.Clone();
+            weekRow.Format = weekRow.Format.Clone();
             weekRow.Format.BackColor = Color.LightGray;
 
             RowElement dayRow = table.AddNewRow();
-            dayRow.Format = (TsFormat)dayRow.Format.Clone();
+            dayRow.Format = dayRow.Format.Clone();
             dayRow.Format.BackColor = Color.LightGray;
 
             Font sumFont = null;

@@ -79,7 +79,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             colIndex = (datum.Date - Period.Start).Days;
             // Dates before Start, or on or after the day after the last column, are reported as
             // absent, and colIndex still holds the out-of-range value.
-            if (colIndex < 0 || colIndex >= (int)NumColumns) return false;
+            if (colIndex < 0 || colIndex >= NumColumns) return false;
 
             return true;
         }
@@ -91,7 +91,7 @@ namespace Jalbeno.Perso.EinsatzPlan
         public override bool ContainsColumn(DateTime datum)
         {
             var colIndex = (datum.Date - Period.Start).Days;
-            if (colIndex < 0 || colIndex >= (int)NumColumns) return false;
+            if (colIndex < 0 || colIndex >= NumColumns) return false;
             return true;
         }
 

@@ -128,7 +128,7 @@ namespace Jalbeno.Perso.Print
             TsFormat fBody = new TsFormat();
             fBody.Border.SetForAllDefault();
             fBody.Font = ts_evt.DefaultFontTable;
-            TsFormat fBodyBold = (TsFormat)fBody.Clone();
+            TsFormat fBodyBold = fBody.Clone();
             fBodyBold.Font = new Font(fBodyBold.Font, FontStyle.Bold);
             int colNr = 0;                      
             foreach (IGrouping<int, WorkShift> data1 in data)
@@ -168,7 +168,7 @@ namespace Jalbeno.Perso.Print
                     cl2.Text = result.DisplayString;
                     // Cloned per cell because each shift carries its own back and fore colour;
                     // writing into fBody would recolour every body cell.
-                    TsFormat cell2 = (TsFormat)fBody.Clone();
+                    TsFormat cell2 = fBody.Clone();
                     BackAndForeColor cc = WorkShift.GetDisplayColor(result.DailyEntry, result.Shift);
                     cell2.BackColor = cc.BackColor;
                     cell2.ForeColor = cc.ForeColor;
@@ -201,7 +201,7 @@ namespace Jalbeno.Perso.Print
         {
             TsFormat fBody = new TsFormat {Font = new Font("Arial", 10, FontStyle.Regular)};
             fBody.Border.SetForAllDefault();
-            TsFormat fBodyBold = (TsFormat) fBody.Clone();
+            TsFormat fBodyBold = fBody.Clone();
             fBodyBold.Font = new Font(fBodyBold.Font, FontStyle.Bold);
             fBodyBold.BackColor = Color.LightGray;
 
@@ -224,7 +224,7 @@ namespace Jalbeno.Perso.Print
                 re1.Cells[0].Text = grData.Key;
                 // The heading cell gets its own clone so its colours can be set per group without
                 // touching fBodyBold.
-                re1.Cells[0].Format = (TsFormat)fBodyBold.Clone();
+                re1.Cells[0].Format = fBodyBold.Clone();
 
                 foreach (WorkShift result in grData)
                 {

@@ -1140,8 +1140,8 @@ namespace Jalbeno.Perso.Print
                 colCountArray[currentArrayPoint, 1]++;
             }
 
-            var row = footerTable.AddNewRow() as tfd.RowElement;
-            var cell = row.Cells[colCountArray[0, 0]] as tfd.CellElement;
+            var row = footerTable.AddNewRow();
+            var cell = row.Cells[colCountArray[0, 0]];
             cell.Format.HorizontalAlignment = HAlign.Left;
             cell.Format.Font = new Font(layout.FontFamilyName, 11, FontStyle.Bold);
             // Only the placeholders "[date]" and "[Time]" are replaced, using the current local
@@ -1149,13 +1149,13 @@ namespace Jalbeno.Perso.Print
             cell.Text = layout.TextL.Replace("[date]", DateTime.Now.ToShortDateString()).Replace("[Time]", DateTime.Now.ToShortTimeString());
             cell.ColSpan = colCountArray[0, 1];
 
-            cell = row.Cells[colCountArray[1, 0]] as tfd.CellElement;
+            cell = row.Cells[colCountArray[1, 0]];
             cell.Format.HorizontalAlignment = HAlign.Center;
             cell.Format.Font = new Font(layout.FontFamilyName, 11, FontStyle.Bold);
             cell.Text = layout.TextM.Replace("[date]", DateTime.Now.ToShortDateString()).Replace("[Time]", DateTime.Now.ToShortTimeString());
             cell.ColSpan = colCountArray[1, 1];
 
-            cell = row.Cells[colCountArray[2, 0]] as tfd.CellElement;
+            cell = row.Cells[colCountArray[2, 0]];
             cell.Format.HorizontalAlignment = HAlign.Right;
             cell.Format.Font = new Font(layout.FontFamilyName, 11, FontStyle.Bold);
             cell.Text = layout.TextR.Replace("[date]", DateTime.Now.ToShortDateString()).Replace("[Time]", DateTime.Now.ToShortTimeString());

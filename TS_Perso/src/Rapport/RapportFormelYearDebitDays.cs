@@ -1,4 +1,3 @@
-using Formula = Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula;
 using Jalbeno.DataClasses.Perso;
 using Jalbeno.DataClasses.Personal;
 using Jalbeno.Framework.Tools;
@@ -32,7 +31,7 @@ namespace Jalbeno.Perso.Rapport
                 if (eintrag != null)
                 {
                     // RZ zählen
-                    if (eintrag.HasArbeitszeit() || (eintrag.Azt1 != null && eintrag.Azt1.TimeAccount.Formula == ts_DataZeitkonten.eFormula.YEAR_DEBIT_DAYS && eintrag.WorkingMinutesShift1 > 0) || (eintrag.Azt2 != null && (Formula)eintrag.Azt2.TimeAccount.Formula == ts_DataZeitkonten.eFormula.YEAR_DEBIT_DAYS && eintrag.WorkingMinutesShift2 > 0))
+                    if (eintrag.HasArbeitszeit() || (eintrag.Azt1 != null && eintrag.Azt1.TimeAccount.Formula == ts_DataZeitkonten.eFormula.YEAR_DEBIT_DAYS && eintrag.WorkingMinutesShift1 > 0) || (eintrag.Azt2 != null && eintrag.Azt2.TimeAccount.Formula == ts_DataZeitkonten.eFormula.YEAR_DEBIT_DAYS && eintrag.WorkingMinutesShift2 > 0))
                     {
                         if (m_AbrZeitraum.ContainsDate(eintrag.Datum, false))
                         {

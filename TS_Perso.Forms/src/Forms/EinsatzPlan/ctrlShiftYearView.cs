@@ -768,7 +768,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 				fg.Rows[row].UserData = de;
 
 				List<ts_DataZulagenDienstplan> zulag;
-				if (zulagen != null && zulagen.TryGetValue((int)de.DienstplanID, out zulag))
+				if (zulagen != null && zulagen.TryGetValue(de.DienstplanID, out zulag))
 				{
 					foreach (var dbep in zulag)
 					{

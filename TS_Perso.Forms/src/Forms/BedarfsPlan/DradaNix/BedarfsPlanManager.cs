@@ -558,7 +558,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
             if (m_castDAL == null)
                 m_castDAL = new ts_DataBesetzungData_C(ts_evt.aktConnection, new CastFilter(-1));
 
-            ts_DataBesetzungData data = (ts_DataBesetzungData)m_castDAL.AddNew();
+            ts_DataBesetzungData data = m_castDAL.AddNew();
             // New rows are added to m_cast so they are saved with the other cast data.
             m_cast.Add(data);
             return data;
