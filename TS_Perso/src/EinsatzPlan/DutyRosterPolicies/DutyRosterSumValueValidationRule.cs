@@ -72,9 +72,8 @@ namespace Jalbeno.Perso.EinsatzPlan.DutyRosterPolicies
 					return OperationResult.Succeeded();
 				}
 
-				// Despite its name, this index points at the period's last day, where the
-				// backwards walk starts.
-				int sumMonthBeginIndex = dutyRosterRow.GetIndexOfDate(sumPeriod.End);
+				// The backwards walk starts at the period's last day.
+				int sumPeriodEndIndex = dutyRosterRow.GetIndexOfDate(sumPeriod.End);
 				int validatingEntryIndex = dutyRosterRow.GetIndexOfDate(dutyRosterEntry.Datum);
 				
 				fullSumValue = validatingSumItem.Sum;
@@ -83,7 +82,7 @@ namespace Jalbeno.Perso.EinsatzPlan.DutyRosterPolicies
 				// Walks from the period end back to the entry, subtracting each later entry's
 				// value one step late, so the entry's own value stays in the sum; e.g. sum 5 with
 				// two later entries worth 1 each gives 3.
-				for (int i = sumMonthBeginIndex; i >= validatingEntryIndex; i--)
+				for (int i = sumPeriodEndIndex; i >= validatingEntryIndex; i--)
 				{
 					IDataDienstplanEintrag currentEntry = dutyRosterRow[i];
 					fullSumValue -= previousValue;
