@@ -187,18 +187,18 @@ namespace Jalbeno.Perso.Rapport
             
             // Loads two extra days before the start by default so calculations that depend on
             // preceding days have data.
-            int additionalDaysForwards = 2;
-            int additionalDaysBack = 0;
+            int additionalDaysBefore = 2;
+            int additionalDaysAfter = 0;
 
             bool containsNotWoAbrechnung = TimeAccounts.Any(a => !a.WoAbrechnung);
 
-            if (containsWoAbrechnung && additionalDaysForwards < 7)
+            if (containsWoAbrechnung && additionalDaysBefore < 7)
             {
                 // If any parameter set settles guarantee hours after month end, a full week before
                 // the start is loaded.
                 if(ts_evt.BasicCache.GetData_C<ts_DataPersoParameter_C>(ts_BasicData.PersoPara).Any(a => a.GarantiestundenE == ts_DataPersoParameter.ts_UeberStdZu.nach_Monatsende))
                 {
-                    additionalDaysForwards = 7;
+                    additionalDaysBefore = 7;
                 }
             }
 
@@ -208,11 +208,11 @@ namespace Jalbeno.Perso.Rapport
 
             // Work-week extension accounts look a configured number of days back and ahead, so the
             // load range grows by the largest of these on both sides. Example: if the largest is 5
-            // while the forward default is 7, the range starts 7 days early and ends 5 days late.
+            // while the default days before are 7, the range starts 7 days early and ends 5 days late.
             var maxDays = extentionaryOfWorkWeekModel.Count == 0? 0 : extentionaryOfWorkWeekModel.Max(n => ((ExtensionOfWorkWeekSettings)n.Settings).GetNumberOfDays());
 
-            additionalDaysForwards = Math.Max(additionalDaysForwards, maxDays);
-            additionalDaysBack = Math.Max(additionalDaysBack, maxDays);
+            additionalDaysBefore = Math.Max(additionalDaysBefore, maxDays);
+            additionalDaysAfter = Math.Max(additionalDaysAfter, maxDays);
 
             // Mixed week-based and other accounts: the range starts at the week-aligned first date
             // but ends at the calendar month end, so neither kind loses days.
@@ -243,9 +243,7 @@ namespace Jalbeno.Perso.Rapport
                 visiblePeriod = generalPeriod;
             }
 
-            // Despite the names, additionalDaysForwards moves the start earlier and
-            // additionalDaysBack moves the end later.
-            generalPeriod = new Zeitraum(generalPeriod.Start.AddDays(additionalDaysForwards*-1), generalPeriod.End.AddDays(additionalDaysBack));
+            generalPeriod = new Zeitraum(generalPeriod.Start.AddDays(additionalDaysBefore*-1), generalPeriod.End.AddDays(additionalDaysAfter));
 
             // Period-based accounts may reach back further than the month; the start moves to the
             // earliest period start, and the end never changes.
