@@ -242,9 +242,8 @@ namespace Jalbeno.Perso.Print
                     table.Cells[count, 0].SpanCols = 4;
                     table.Cells[count, 0].Text = workArea.Key.Bezeichnung;
 
-                    // Despite the names, these hold the total per work area in this grouping.
-                    var totalMinutesPerDay = 0;
-                    double totalWagePerDay = 0;
+                    var totalMinutesPerWorkArea = 0;
+                    double totalWagePerWorkArea = 0;
                     foreach (var day in workArea.GroupBy(n => n.Datum))
                     {
                         count++;
@@ -279,19 +278,19 @@ namespace Jalbeno.Perso.Print
                         table.Rows[count].Style.BackColor = totalMinutesColorWorkArea;
                         table.Rows[count].Style.FontBold = true;
 
-                        totalMinutesPerDay += totalMinutesPerDayDetail;
-                        totalWagePerDay += totalWagePerDayDetail;
+                        totalMinutesPerWorkArea += totalMinutesPerDayDetail;
+                        totalWagePerWorkArea += totalWagePerDayDetail;
 
                     }
 
                     count++;
                     table.Cells[count, 0].Text = string.Format(Jalbeno.Perso.Properties.Resources.WorkingHoursReport_SumFormat, workArea.Key.Bezeichnung);
-                    table.Cells[count, 1].Text = totalMinutesPerDay.MinutesToHour().ToString("N2");
+                    table.Cells[count, 1].Text = totalMinutesPerWorkArea.MinutesToHour().ToString("N2");
                     table.Cells[count, 2].Text = " -";
-                    table.Cells[count, 3].Text = totalWagePerDay.ToString("N");
+                    table.Cells[count, 3].Text = totalWagePerWorkArea.ToString("N");
                     table.Rows[count].Style.BackColor = totalMinutesColorDay;
-                    totalMinutes += totalMinutesPerDay;
-                    totalWage += totalWagePerDay;
+                    totalMinutes += totalMinutesPerWorkArea;
+                    totalWage += totalWagePerWorkArea;
                 }
             }
             // The grand total row is written in every case, after whichever grouping ran.
