@@ -394,8 +394,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 				{
 					return null;
 				}
-				var dpe = fg.Rows[fg.Row].UserData as ts_DataDienstplanEintrag;
-				return dpe;
+				return fg.Rows[fg.Row].UserData as ts_DataDienstplanEintrag;
 			}
 		}
 
@@ -769,7 +768,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
 				fg.Rows[row].UserData = de;
 
 				List<ts_DataZulagenDienstplan> zulag;
-				if (zulagen != null && zulagen.TryGetValue((int)de.DienstplanID, out zulag))
+				if (zulagen != null && zulagen.TryGetValue(de.DienstplanID, out zulag))
 				{
 					foreach (var dbep in zulag)
 					{
