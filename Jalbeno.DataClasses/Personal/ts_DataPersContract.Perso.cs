@@ -38,13 +38,8 @@ namespace Jalbeno.DataClasses.Personal
             get { return Person == null ? string.Empty : Person.Fullname; }
         }
 
-        /// <summary>All work areas of the contract, the main one first.</summary>
-        public IList<ts_DataPersContractPerso> ContracralviVia
-        {
-            get { return ContractsPerso; }
-        }
-
-        internal void SetContracralviVia(IEnumerable<ts_DataPersContractPerso> places)
+        /// <summary>Sets the work areas of the contract (ContractsPerso), the main one first.</summary>
+        internal void SetContractsPerso(IEnumerable<ts_DataPersContractPerso> places)
         {
             m_contractsPerso = places.OrderByDescending(p => p.IsMainWorkArea).ThenBy(p => p.PersSort).ToList();
             m_contractsPerso.ForEach(p => p.Vertrag = this);

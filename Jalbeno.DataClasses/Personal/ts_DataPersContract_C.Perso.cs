@@ -60,7 +60,7 @@ namespace Jalbeno.DataClasses.Personal
             ILookup<int, ts_DataPersContractPerso> byContract = places.ToLookup(p => p.ContractID);
             foreach (ts_DataPersContract contract in this)
             {
-                contract.SetContracralviVia(byContract[contract.ContractID]);
+                contract.SetContractsPerso(byContract[contract.ContractID]);
             }
             return places;
         }

@@ -1669,7 +1669,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                     return true;
                 }
 
-                if (vertrag.ContracralviVia.Any(con2 => con2.Arbeitsbereich.DienstplanArten == Department &&
+                if (vertrag.ContractsPerso.Any(con2 => con2.Arbeitsbereich.DienstplanArten == Department &&
                                                        con2.IsMainWorkArea == false &&
                                                        con2.WorkAreaPeriod.ContainsDate(datum, false)))
                 {
