@@ -34,7 +34,7 @@ namespace Jalbeno.DataClasses.Dispo
         /// <summary>Write when the logged-in user may write in the role's owner group, else Read.</summary>
         public SQLRight Permission
         {
-            get { return ts_evt.Security.User.RightInGroup(OwnerGroup, ts_DataUserGruppe.ts_Berechtigungsbereich.Datebeders) == GroupRight.möglich ? SQLRight.Write : SQLRight.Read; }
+            get { return ts_evt.Security.User.RightInGroup(OwnerGroup, ts_DataUserGruppe.ts_Berechtigungsbereich.ActivityTasks) == GroupRight.möglich ? SQLRight.Write : SQLRight.Read; }
         }
 
         /// <summary>The staff qualified for the demand (their repertoire entries of the role).</summary>

@@ -59,7 +59,6 @@ namespace Jalbeno.DataClasses.Security
             // The areas of the staff planning (part 030), under the names the part gives them.
             Tab_Dienstplan__5 = Dienstplan,
             eDienstplaeneBearbeiten = Dienstplan,
-            Datebeders = ActivityTasks,
             Betriebsdaten = ActivityTasks,
             Spielplan = Dispo,
             Perso_AngesetzteStunden = Lohnarten,

@@ -203,7 +203,7 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan
             // Dispo und der in Dispo ist als Gruppe ist entweder der Name von der Anzeige oder mit + davor 
             // dann sind die Rechte für Dispo und bei Modul ein Wert drinnen -> Bedarfsplan hat dann auch die Rechte.
             // Achtung: Modul muss man aus Dispo holen und nicht aus Bedarf.
-            const ts_DataUserGruppe.ts_Berechtigungsbereich berechtigungsbereich = ts_DataUserGruppe.ts_Berechtigungsbereich.Datebeders;
+            const ts_DataUserGruppe.ts_Berechtigungsbereich berechtigungsbereich = ts_DataUserGruppe.ts_Berechtigungsbereich.ActivityTasks;
             // Write rights are granted if any of the user's groups has write access in this area
             // with a group module of Dispo. Without such a group, tasks are read-only.
             return ts_evt.Security.User.UserGroups.Any(n => 
