@@ -67,7 +67,7 @@ namespace Jalbeno.Writer
         object Clone();
     }
 
-    public interface JalriLor
+    public interface IObjectReference
     {
         /* Erzeugt zur Gestaltung der Kopf- und Fußzeilendesignelemente auf der Page*/
         object getObjectRef();

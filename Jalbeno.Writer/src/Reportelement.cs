@@ -9,7 +9,7 @@ namespace Jalbeno.Writer
     /// A page facade, chosen per output format, that passes every call through to the page
     /// implementation for that format.
     /// </summary>
-    public class Reportelement : JalriLor, IPageelement, ICloneable
+    public class Reportelement : IObjectReference, IPageelement, ICloneable
     {
         protected OutputType TYP;
         protected IPageelement TObj;
@@ -59,24 +59,24 @@ namespace Jalbeno.Writer
         }
 
         /// <summary>
-        /// Unwraps the wrapper so that the page stores the inner format object. A non-JalriLor
+        /// Unwraps the wrapper so that the page stores the inner format object. A non-IObjectReference
         /// argument throws an InvalidCastException.
         /// </summary>
         public void Add(Object o)
         {
-            object o2 = ((JalriLor)o).getObjectRef();
+            object o2 = ((IObjectReference)o).getObjectRef();
             this.TObj.Add(o2);
         }
 
         public void Addfooter(Object o)
         {
-            object o2 = ((JalriLor)o).getObjectRef();
+            object o2 = ((IObjectReference)o).getObjectRef();
             this.TObj.Addfooter(o2);
         }
 
         public void AddHeader(Object o)
         {
-            object o2 = ((JalriLor)o).getObjectRef();
+            object o2 = ((IObjectReference)o).getObjectRef();
             this.TObj.AddHeader(o2);
         }
 

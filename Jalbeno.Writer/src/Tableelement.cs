@@ -4,7 +4,7 @@ namespace Jalbeno.Writer
     /// Format-neutral table facade: every member forwards to TObj, the concrete table built for the
     /// chosen output type, so behaviour lives in that writer's table class.
     /// </summary>
-    public class Tableelement : JalriLor, ITableelement, System.ICloneable
+    public class Tableelement : IObjectReference, ITableelement, System.ICloneable
     {
         protected OutputType TYP;
         protected ITableelement TObj;
@@ -45,10 +45,10 @@ namespace Jalbeno.Writer
 
         public void Add(int Spalte, int Zeile, object o)
         {
-            // The cell content must itself implement JalriLor; the writer table receives the
+            // The cell content must itself implement IObjectReference; the writer table receives the
             // wrapped concrete element, not this facade, so cast failures surface here for plain
             // objects.
-            TObj.Add(Spalte, Zeile, ((JalriLor)o).getObjectRef());
+            TObj.Add(Spalte, Zeile, ((IObjectReference)o).getObjectRef());
         }
 
         public bool AppearHeader

@@ -10,7 +10,7 @@ namespace Jalbeno.Writer
     /// Das TextElement welches durch die Unterklassen die einzelnen
     /// Formate schreibt.
     /// </summary>
-    public class Textelement : ITextelement, JalriLor, ICloneable
+    public class Textelement : ITextelement, IObjectReference, ICloneable
     {
         protected OutputType TYP; // represants welche Ausgabe (Rtf .... )
         protected ITextelement TObj; // ist die Unterklasse
@@ -57,12 +57,12 @@ namespace Jalbeno.Writer
         }
 
         /// <summary>
-        /// The argument has to be a JalriLor. Its inner implementation is passed on, not the
+        /// The argument has to be an IObjectReference. Its inner implementation is passed on, not the
         /// wrapper.
         /// </summary>
         public void AddTextelement(Object o)
         {
-            var jsr = (JalriLor)o;
+            var jsr = (IObjectReference)o;
             ITextelement objectValue = this.TObj;
             Object o2 = jsr.getObjectRef();
             objectValue.Add(ref o2);
@@ -73,7 +73,7 @@ namespace Jalbeno.Writer
         /// </summary>
         public int Add(ref Object o)
         {
-            var report = (JalriLor)o;
+            var report = (IObjectReference)o;
             ITextelement objectValue = this.TObj;
             int result = 0;
             Object o2 = report.getObjectRef();
