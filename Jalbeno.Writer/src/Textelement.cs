@@ -63,9 +63,8 @@ namespace Jalbeno.Writer
         public void AddTextelement(Object o)
         {
             var jsr = (IObjectReference)o;
-            ITextelement objectValue = this.TObj;
             Object o2 = jsr.getObjectRef();
-            objectValue.Add(ref o2);
+            this.TObj.Add(ref o2);
         }
 
         /// <summary>
@@ -74,11 +73,9 @@ namespace Jalbeno.Writer
         public int Add(ref Object o)
         {
             var report = (IObjectReference)o;
-            ITextelement objectValue = this.TObj;
-            int result = 0;
             Object o2 = report.getObjectRef();
-            objectValue.Add(ref o2);
-            return result;
+            this.TObj.Add(ref o2);
+            return 0;
         }
 
         public void AddText(String Text, String art = "", String trenner = "", int @break = 0, int Tab = 0, string color = "000000000", string bcolor = "000000000", int fontsize = 0)

@@ -158,8 +158,7 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			get
 			{
-				int result = 0;
-				return result;
+				return 0;
 			}
 			set
 			{
@@ -170,8 +169,7 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			get
 			{
-				int result = 0;
-				return result;
+				return 0;
 			}
 			set
 			{
@@ -182,8 +180,7 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			get
 			{
-				int result = 0;
-				return result;
+				return 0;
 			}
 			set
 			{
@@ -194,8 +191,7 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			get
 			{
-				int result = 0;
-				return result;
+				return 0;
 			}
 			set
 			{

@@ -101,7 +101,6 @@ namespace Jalbeno.Writer.HTML_Writer
 
 		public int Add(ref object o)
 		{
-			int result = 0;
 			// The break is added before the object, so with Break > 0 every added object starts on
 			// a new line.
 			if (this._break > 0)
@@ -109,7 +108,7 @@ namespace Jalbeno.Writer.HTML_Writer
 				base.peElementCode = base.peElementCode + "<br>\r\n";
 			}
 			this.Add(RuntimeHelpers.GetObjectValue(o));
-			return result;
+			return 0;
 		}
 
 		public void AddText(string Text, string art = "", string trenner = "", int @break = 0, int Tab = 0, string color = "000000000", string bcolor = "000000000", int fontsize = 0)

@@ -22,8 +22,7 @@ namespace Jalbeno.Writer.PREVIEW_Writer
 		internal int Add(ref object o)
 		{
 			PreViewElements.Add((page_element)o);
-			int a = default;
-			return a;
+			return 0;
 		}
 		internal RenderParagraph getPreViewObject(RenderParagraph ro)
 		{

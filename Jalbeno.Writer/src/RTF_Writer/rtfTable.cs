@@ -657,8 +657,7 @@ namespace Jalbeno.Writer.RTF_Writer
 
         public int get_Columnline(int col)
         {
-            int tempgetLine = default;
-            return tempgetLine;
+            return 0;
         }
 
         public void set_Columnline(int col, int Value)
@@ -667,8 +666,7 @@ namespace Jalbeno.Writer.RTF_Writer
 
         public int get_Rowline(int row)
         {
-            int tempgetLine = default;
-            return tempgetLine;
+            return 0;
         }
 
         public void set_Rowline(int row, int Value)
@@ -688,8 +686,7 @@ namespace Jalbeno.Writer.RTF_Writer
 
         public double get_MinRowHigh(int row)
         {
-            double result = Conversions.ToDouble(Strings.Format(this.tbminRowhigh[row] / 587.0, "#0.00"));
-            return result;
+            return Conversions.ToDouble(Strings.Format(this.tbminRowhigh[row] / 587.0, "#0.00"));
         }
 
         public void set_MinRowHigh(int row, double Value)

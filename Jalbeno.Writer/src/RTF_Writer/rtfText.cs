@@ -85,13 +85,12 @@ namespace Jalbeno.Writer.RTF_Writer
                 ((rtfText)o).TextAlign = TextAlign;
             }
 
-            int i = default;
             // The separating \par goes into this element's own code, ahead of the child that is
             // rendered later.
             if (_break > 0)
                 peElementCode += @"\par" + "\r\n";
             base.Add(ref o);
-            return i;
+            return 0;
         }
 
         public void AddText(string Text, TextStyleElement Style, string trenner = "", int @break = 0, int Tab = 0)
