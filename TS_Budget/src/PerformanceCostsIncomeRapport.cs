@@ -405,8 +405,8 @@ namespace Jalbeno.Budget
                                     Font = new System.Drawing.Font(ts_Global.ts_evt.DefaultFontFamily, 7),
                                 };
             baseStyle.Border.SetForAllDefault();
-            var style = (TsFormat)baseStyle.Clone();
-            var styleBudget = (TsFormat)baseStyle.Clone();
+            var style = baseStyle.Clone();
+            var styleBudget = baseStyle.Clone();
             styleBudget.HorizontalAlignment = HAlign.Right;
 
             // Descriptive columns depend on grouping: the column that equals the group key is left
@@ -500,7 +500,7 @@ namespace Jalbeno.Budget
                     table.AddNewRow();
                     table.Rows[rowIndex].Cells[0].Text = group.Key;
                     table.Rows[rowIndex].Cells[0].ColSpan = cols.Count;
-                    table.Rows[rowIndex].Cells[0].Format = (TsFormat) style.Clone();
+                    table.Rows[rowIndex].Cells[0].Format = style.Clone();
                     table.Rows[rowIndex].Cells[0].Format.Font = new System.Drawing.Font(table.Rows[rowIndex].Cells[0].Format.Font, System.Drawing.FontStyle.Bold);
                     table.Rows[rowIndex].Cells[0].Format.BackColor = System.Drawing.Color.LightGray;
                 }

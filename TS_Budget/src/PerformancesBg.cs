@@ -465,7 +465,7 @@ namespace Jalbeno.Budget
             get
             {
                 if(m_salesTaxValue == null)
-                    m_salesTaxValue = (double)m_taxService.GetTaxValue(ts_DataTaxes.TaxType.MwSt, Activity.Datum);
+                    m_salesTaxValue = m_taxService.GetTaxValue(ts_DataTaxes.TaxType.MwSt, Activity.Datum);
 
                 return m_salesTaxValue.Value;
             }
@@ -482,7 +482,7 @@ namespace Jalbeno.Budget
             get
             {
                 if (m_reducedSalesTaxValue == null)
-                    m_reducedSalesTaxValue = (double)m_taxService.GetTaxValue(ts_DataTaxes.TaxType.VatRduced, Activity.Datum);
+                    m_reducedSalesTaxValue = m_taxService.GetTaxValue(ts_DataTaxes.TaxType.VatRduced, Activity.Datum);
                 return m_reducedSalesTaxValue.Value;
             }
         }

@@ -252,10 +252,10 @@ namespace Jalbeno.Budget
                     var rowToChange = tablePerContract.Rows[tablePerContract.Rows.Count - 1];
                     // Each format is cloned before its bottom border is set, so the change touches
                     // only this cell and not a format object other cells may share.
-                    rowToChange.Cells[0].Format = (TsFormat)rowToChange.Cells[0].Format.Clone();
+                    rowToChange.Cells[0].Format = rowToChange.Cells[0].Format.Clone();
                     rowToChange.Cells[0].Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Single;
                     rowToChange.Cells[0].Format.Border.Bottom.Width = 0.2;
-                    rowToChange.Cells[1].Format = (TsFormat)rowToChange.Cells[1].Format.Clone();
+                    rowToChange.Cells[1].Format = rowToChange.Cells[1].Format.Clone();
                     rowToChange.Cells[1].Format.Border.Bottom.BorderStyle = TsBorder.TsBorderStyle.Single;
                     rowToChange.Cells[1].Format.Border.Bottom.Width = 0.2;
 

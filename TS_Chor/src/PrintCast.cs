@@ -83,14 +83,14 @@ namespace Jalbeno.Chor
                 // This second row holds the day captions, which span each day's columns.
                 table.Rows.Add(new RowElement(document, table.Cols.Count, table));
                
-                var alignH= (TsFormat)table.Format.Clone();
+                var alignH= table.Format.Clone();
                 alignH.HorizontalAlignment = HAlign.Left;
-                var textItalic = (TsFormat)table.Format.Clone();
+                var textItalic = table.Format.Clone();
                 textItalic.Font = new Font(alignH.Font, FontStyle.Italic);
-                var alignBoldH = (TsFormat)table.Format.Clone();
+                var alignBoldH = table.Format.Clone();
                 alignBoldH.HorizontalAlignment = HAlign.Left;
                 alignBoldH.Font = new Font(table.Format.Font, FontStyle.Bold);
-                var alignV = (TsFormat)table.Format.Clone();
+                var alignV = table.Format.Clone();
                 alignV.VerticalAlignment = VAlign.Top;
                 // Overrides the 35 that GetTable sets for the name column.
                 table.Cols[0].ColWidth = 29;

@@ -66,7 +66,7 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
             get
             {
                 // Returns the BindingSource component itself, not the object that was set.
-                return this.bsWeekdayMonth as object;
+                return this.bsWeekdayMonth;
             }
         }
     }
