@@ -146,11 +146,11 @@ namespace Jalbeno.Writer.HTML_Writer
 			{
 				// The stored tab is a value times 39; the getter divides it back. Example: set "2"
 				// stores "78", and get gives 78/39 = 2 through the "#0,00" format.
-				return Strings.Format((object)(Conversions.ToSingle(this._tab) / 39f), "#0,00");
+				return Strings.Format((object)(Conversions.ToSingle(this._tab) / twips), "#0,00");
 			}
 			set
 			{
-				this._tab = Strings.Format((object)(Conversions.ToSingle(value) * 39f), "#0");
+				this._tab = Strings.Format((object)(Conversions.ToSingle(value) * twips), "#0");
 			}
 		}
 

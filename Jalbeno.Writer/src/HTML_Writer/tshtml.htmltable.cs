@@ -503,7 +503,7 @@ namespace Jalbeno.Writer.HTML_Writer
 			// twip-like scale.
 			if (get_GetMergedCellwidth(cell) > 0)
 			{
-				tmpCSS.Width = get_GetMergedCellwidth(cell) * 39;
+				tmpCSS.Width = get_GetMergedCellwidth(cell) * twips;
 			}
 
 			if (tbminRowhigh[y] > 0d)
@@ -658,11 +658,11 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			// Heights are stored multiplied by 39 and rounded to a whole number, so reading back
 			// gives at most two decimals: set 1.234 stores 48 and reads 1.23.
-			return Conversions.ToDouble(Strings.Format(tbminRowhigh[row] / 39d, "#0.00"));
+			return Conversions.ToDouble(Strings.Format(tbminRowhigh[row] / twips, "#0.00"));
 		}
 		public void set_MinRowHigh(int row, double Value)
 		{
-			tbminRowhigh[row] = Conversions.ToDouble(Strings.Format(Value * 39d, "#0"));
+			tbminRowhigh[row] = Conversions.ToDouble(Strings.Format(Value * twips, "#0"));
 		}
 		public double MinRowHighAll
 		{
@@ -679,7 +679,7 @@ namespace Jalbeno.Writer.HTML_Writer
 			double width = 0d;
 			if (x <= tbColumn)
 			{
-				width = (double)(table_width[x] / 39d);
+				width = table_width[x] / (double)twips;
 			}
 			return width;
 		}
@@ -687,7 +687,7 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			if (x <= tbColumn)
 			{
-				table_width[x] = (int)Math.Round(Value * 39d);
+				table_width[x] = (int)Math.Round(Value * twips);
 			}
 		}
 		public double ColumnWidthAll
@@ -696,7 +696,7 @@ namespace Jalbeno.Writer.HTML_Writer
 			{
 				for (int x = 0; x <= tbColumn; x++)
 				{
-					table_width[x] = (int)Math.Round(value * 39d);
+					table_width[x] = (int)Math.Round(value * twips);
 				}
 			}
 		}

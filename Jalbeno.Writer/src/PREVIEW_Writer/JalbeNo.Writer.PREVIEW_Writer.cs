@@ -315,11 +315,11 @@ namespace Jalbeno.Writer.PREVIEW_Writer
         {
             get
             {
-                return Strings.Format(Conversions.ToSingle(this.pagetab) / 38f, "#0,00");
+                return Strings.Format(Conversions.ToSingle(this.pagetab) / twips, "#0,00");
             }
             set
             {
-                this.pagetab = Strings.Format(Conversions.ToSingle(value) * 38f, "#0");
+                this.pagetab = Strings.Format(Conversions.ToSingle(value) * twips, "#0");
             }
         }
 
