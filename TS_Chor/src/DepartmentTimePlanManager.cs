@@ -166,17 +166,17 @@ namespace Jalbeno.Chor
 
             if (lastClose != null)
             {
-                m_seasonPeriods[0] = lastClose.PeriodMonth;
+                m_seasonPeriods[PeriodCurrent] = lastClose.PeriodMonth;
                 // Only periods ending strictly before the start of the newer one count, so
                 // overlapping periods are skipped.
-                var beforeLastClose = periods.Where(n => n.BisYearMonth < m_seasonPeriods[0].Start).MaxItem(n => n.VonYearMonth);
+                var beforeLastClose = periods.Where(n => n.BisYearMonth < m_seasonPeriods[PeriodCurrent].Start).MaxItem(n => n.VonYearMonth);
                 if (beforeLastClose != null)
                 {
-                    m_seasonPeriods[1] = beforeLastClose.PeriodMonth;
-                    var beforeBeforeLastClose = periods.Where(n => n.BisYearMonth < m_seasonPeriods[1].Start).MaxItem(n => n.VonYearMonth);
+                    m_seasonPeriods[PeriodLast] = beforeLastClose.PeriodMonth;
+                    var beforeBeforeLastClose = periods.Where(n => n.BisYearMonth < m_seasonPeriods[PeriodLast].Start).MaxItem(n => n.VonYearMonth);
                     if (beforeBeforeLastClose != null)
                     {
-                        m_seasonPeriods[2] = beforeBeforeLastClose.PeriodMonth;
+                        m_seasonPeriods[PeriodBeforeLast] = beforeBeforeLastClose.PeriodMonth;
                     }
                 }
             }
