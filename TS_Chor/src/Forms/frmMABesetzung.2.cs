@@ -410,21 +410,21 @@ namespace Jalbeno.Chor.Forms {
                             {
                                 // A single column is narrow, so the date uses a short pattern;
                                 // several columns use the culture's short date.
-                                fg.SetData(1, colIndex2, colSet.Day.ToString("ddd. dd.MM.yy "));
+                                fg.SetData(DateRow, colIndex2, colSet.Day.ToString("ddd. dd.MM.yy "));
                             }
                             else
                             {
-                                fg.SetData(1, colIndex2, colSet.Day.ToString("ddd. ") + colSet.Day.ToString("d"));
+                                fg.SetData(DateRow, colIndex2, colSet.Day.ToString("ddd. ") + colSet.Day.ToString("d"));
                             }
-                            fg.SetUserData(1, colIndex2, colSet.Day);
-                            SetCellStyle(1, colIndex2, new FontStyleAndColor()
+                            fg.SetUserData(DateRow, colIndex2, colSet.Day);
+                            SetCellStyle(DateRow, colIndex2, new FontStyleAndColor()
                                 {
                                     FontStyle = FontStyle.Bold,
                                     Colors = new BackAndForeColor(m_colorService.GetColorForDate(colSet.Day, Color.Empty, false,false), Color.Black)
                                 }, dateStyle);
                             // colIndex has already moved past the day's last column, so colIndex -
                             // 1 is the final column of that day.
-                            fg.MergedRanges.Add(fg.GetCellRange(1, colIndex2, 1, colIndex - 1));
+                            fg.MergedRanges.Add(fg.GetCellRange(DateRow, colIndex2, DateRow, colIndex - 1));
                         }
                     }
                 }
