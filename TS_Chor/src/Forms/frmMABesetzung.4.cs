@@ -198,7 +198,7 @@ namespace Jalbeno.Chor.Forms
 		        
 		    }
 			// Ja/Nein/Unbestimmt hinzufügen
-			foreach (var statusTyp in Global.ts_evt.BasicCache.GetData_C<ts_DataStatusTyp_C>(Global.ts_BasicData.DataStatusTyp).Where(n => (int)n.StatusArt < 17))
+			foreach (var statusTyp in Global.ts_evt.BasicCache.GetData_C<ts_DataStatusTyp_C>(Global.ts_BasicData.DataStatusTyp).Where(n => n.StatusArt < eStatusArt.SPACER))
 			{
 				var tsmiAddStatus = new ToolStripMenuItem(statusTyp.Name) { Tag = statusTyp, Enabled = securityOk };
 				tsmiAddStatus.Click += AddStatus;
