@@ -558,7 +558,7 @@ namespace Jalbeno.Budget
             this.SaveSetting("month11", this.November);
             this.SaveSetting("month12", this.December);
 
-            var matineeTillSetting = this.m_settings.FirstOrDefault(sittingxy => sittingxy.Key == "MatineeTill");
+            var matineeTillSetting = this.m_settings.FirstOrDefault(setting => setting.Key == "MatineeTill");
         }
 
         /// <summary>
@@ -568,7 +568,7 @@ namespace Jalbeno.Budget
         /// </summary>
         private void SaveSetting(string key, object value)
         {
-            ts_DataSetting v_newSetting = this.m_settings.FirstOrDefault(settingx => settingx.Key == key);
+            ts_DataSetting v_newSetting = this.m_settings.FirstOrDefault(setting => setting.Key == key);
             if (v_newSetting == null)
             {
                 v_newSetting = this.m_settings.GetNew();
