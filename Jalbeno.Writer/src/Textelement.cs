@@ -62,8 +62,7 @@ namespace Jalbeno.Writer
         /// </summary>
         public void AddTextelement(Object o)
         {
-            var jsr = (IObjectReference)o;
-            Object o2 = jsr.getObjectRef();
+            Object o2 = ((IObjectReference)o).getObjectRef();
             this.TObj.Add(ref o2);
         }
 
@@ -72,8 +71,7 @@ namespace Jalbeno.Writer
         /// </summary>
         public int Add(ref Object o)
         {
-            var report = (IObjectReference)o;
-            Object o2 = report.getObjectRef();
+            Object o2 = ((IObjectReference)o).getObjectRef();
             this.TObj.Add(ref o2);
             return 0;
         }
