@@ -10,7 +10,7 @@ namespace Jalbeno.Writer
     /// Das TextElement welches durch die Unterklassen die einzelnen
     /// Formate schreibt.
     /// </summary>
-    public class Textelement : ITextelement, JalriLor, ICloneable
+    public class Textelement : ITextelement, IObjectReference, ICloneable
     {
         protected OutputType TYP; // represants welche Ausgabe (Rtf .... )
         protected ITextelement TObj; // ist die Unterklasse
@@ -57,15 +57,13 @@ namespace Jalbeno.Writer
         }
 
         /// <summary>
-        /// The argument has to be a JalriLor. Its inner implementation is passed on, not the
+        /// The argument has to be an IObjectReference. Its inner implementation is passed on, not the
         /// wrapper.
         /// </summary>
         public void AddTextelement(Object o)
         {
-            var jsr = (JalriLor)o;
-            ITextelement objectValue = this.TObj;
-            Object o2 = jsr.getObjectRef();
-            objectValue.Add(ref o2);
+            Object o2 = ((IObjectReference)o).getObjectRef();
+            this.TObj.Add(ref o2);
         }
 
         /// <summary>
@@ -73,12 +71,9 @@ namespace Jalbeno.Writer
         /// </summary>
         public int Add(ref Object o)
         {
-            var report = (JalriLor)o;
-            ITextelement objectValue = this.TObj;
-            int result = 0;
-            Object o2 = report.getObjectRef();
-            objectValue.Add(ref o2);
-            return result;
+            Object o2 = ((IObjectReference)o).getObjectRef();
+            this.TObj.Add(ref o2);
+            return 0;
         }
 
         public void AddText(String Text, String art = "", String trenner = "", int @break = 0, int Tab = 0, string color = "000000000", string bcolor = "000000000", int fontsize = 0)
