@@ -70,26 +70,26 @@ namespace Jalbeno.Contact.Services
                                                                          NoIds = appointments.JoinIdString(n => n.Value),
                                                                          OnlyAbsent = true
                                                                      });
-            List<ts_DataPersStatus> list2;
+            List<ts_DataPersStatus> overlappingStatuses;
             Tuple<List<Message>, List<ts_DataClass>> tuple;
             foreach (ts_DataPersStatus appointment in appointments)
             {
                 var currentAppointment = appointment;
                 // This prefilter uses the same overlap test as the branch below, so the date-only
                 // Info branch is not reached by entries that pass it.
-                list2 = list.Where(c => c.PersNr == currentAppointment.PersNr && c.Period.OverlapsWith(currentAppointment.Period, PeriodComparisonType.End)).ToList();
-                if (list2.Any())
+                overlappingStatuses = list.Where(c => c.PersNr == currentAppointment.PersNr && c.Period.OverlapsWith(currentAppointment.Period, PeriodComparisonType.End)).ToList();
+                if (overlappingStatuses.Any())
                 {
                     tuple = this.GetOrAddMessageList(dict, appointment);
-                    foreach (ts_DataPersStatus current in list2)
+                    foreach (ts_DataPersStatus overlappingStatus in overlappingStatuses)
                     {
-                        if (current.Period.OverlapsWith(appointment.Period, PeriodComparisonType.End))
+                        if (overlappingStatus.Period.OverlapsWith(appointment.Period, PeriodComparisonType.End))
                         {
-                            tuple.Item1.Add(new Message(MessageType.Warning, string.Format(Resources.PersStatusTimeOverlap_MessageFormat, current.StatusBez, current.StatusStatus.ConvertToString(), current.DisplayPeriod)));
+                            tuple.Item1.Add(new Message(MessageType.Warning, string.Format(Resources.PersStatusTimeOverlap_MessageFormat, overlappingStatus.StatusBez, overlappingStatus.StatusStatus.ConvertToString(), overlappingStatus.DisplayPeriod)));
                         }
                         else
                         {
-                            tuple.Item1.Add(new Message(MessageType.Info, string.Format(Resources.PersStatusDateOverlap_MessageFormat, current.StatusBez, current.StatusStatus.ConvertToString(), current.DisplayPeriod)));
+                            tuple.Item1.Add(new Message(MessageType.Info, string.Format(Resources.PersStatusDateOverlap_MessageFormat, overlappingStatus.StatusBez, overlappingStatus.StatusStatus.ConvertToString(), overlappingStatus.DisplayPeriod)));
                         }
                     }
                 }
@@ -100,7 +100,7 @@ namespace Jalbeno.Contact.Services
         private Dictionary<ts_DataPersStatus, Tuple<List<Message>, List<ts_DataClass>>> GetByOverlappingCasts(IList<ts_DataPersStatus> statusCheckList, Zeitraum checkPeriod)
         {
             var dict = new Dictionary<ts_DataPersStatus, Tuple<List<Message>, List<ts_DataClass>>>();
-            var enumerable = from c in new ts_DataBesetzungData_C(ts_evt.aktConnection, new CastFilter
+            var casts = from c in new ts_DataBesetzungData_C(ts_evt.aktConnection, new CastFilter
                                                                                         {
                                                                                             Period = checkPeriod,
                                                                                             Persons = statusCheckList.Select(c => c.Person).Distinct()
@@ -109,46 +109,46 @@ namespace Jalbeno.Contact.Services
                              select c;
             List<ts_DataBesetzungData> list;
             Tuple<List<Message>, List<ts_DataClass>> tuple;
-            foreach (ts_DataPersStatus current in statusCheckList)
+            foreach (ts_DataPersStatus status in statusCheckList)
             {
-                var currentStatus = current;
+                var currentStatus = status;
                 // This query is built from a deferred enumerable. Each Where over it rebuilds the
                 // filtered collection, once for each status being checked.
-                list = enumerable.Where(c => c.PersNr == currentStatus.PersNr && c.Period.OverlapsWith(currentStatus.Period, PeriodComparisonType.End)).ToList();
+                list = casts.Where(c => c.PersNr == currentStatus.PersNr && c.Period.OverlapsWith(currentStatus.Period, PeriodComparisonType.End)).ToList();
                 if (list.Any())
                 {
-                    tuple = this.GetOrAddMessageList(dict, current);
-                    foreach (ts_DataBesetzungData current2 in list)
+                    tuple = this.GetOrAddMessageList(dict, status);
+                    foreach (ts_DataBesetzungData cast in list)
                     {
-                        Zeitraum period = current2.Period;
+                        Zeitraum period = cast.Period;
                         
                         // The prefilter above uses the same test, so every listed assignment takes
                         // this branch. The date-only Info message is not reached by these entries.
-                        if (period.OverlapsWith(current.Period, PeriodComparisonType.End))
+                        if (period.OverlapsWith(status.Period, PeriodComparisonType.End))
                         {
-                            if (current.StatusTyp.PersStatusTypSettings.CancelOverlappingCast)
+                            if (status.StatusTyp.PersStatusTypSettings.CancelOverlappingCast)
                             {
                                 // The cancel flag is set on the loaded assignment object only. It
                                 // is added to Item2 so the apply handler saves it with the
                                 // absence, and rejecting leaves it unsaved.
-                                current2.IsCanceled = true;
-                                if (current.StatusTyp.PersStatusTypSettings.CancelOverlappingCastCreditable)
+                                cast.IsCanceled = true;
+                                if (status.StatusTyp.PersStatusTypSettings.CancelOverlappingCastCreditable)
                                 {
                                     // The creditable value is cleared only when both settings ask
                                     // for it.
-                                    current2.CreditableValue = null;
+                                    cast.CreditableValue = null;
                                 }
-                                tuple.Item2.Add(current2);
-                                tuple.Item1.Add(new Message(MessageType.Info, string.Format(Resources.PersStateService_GetByOverlapingCasts_CancleCast, current2.Auff.Titel, current2.BesetzungStd.RolleKurz, current2.Period.PrettyPrint(string.Empty))));
+                                tuple.Item2.Add(cast);
+                                tuple.Item1.Add(new Message(MessageType.Info, string.Format(Resources.PersStateService_GetByOverlapingCasts_CancleCast, cast.Auff.Titel, cast.BesetzungStd.RolleKurz, cast.Period.PrettyPrint(string.Empty))));
                             }
                             else
                             {
-                                tuple.Item1.Add(new Message(MessageType.Warning, string.Format(Resources.PersStatusTimeOverlapCast_MessageFormat, current2.Auff.Titel, current2.BesetzungStd.RolleKurz, current2.Period.PrettyPrint(string.Empty))));
+                                tuple.Item1.Add(new Message(MessageType.Warning, string.Format(Resources.PersStatusTimeOverlapCast_MessageFormat, cast.Auff.Titel, cast.BesetzungStd.RolleKurz, cast.Period.PrettyPrint(string.Empty))));
                             }
                         }
                         else
                         {
-                            tuple.Item1.Add(new Message(MessageType.Info, string.Format(Resources.PersStatusDateOverlapCast_MessageFormat, current2.Auff.Titel, current2.BesetzungStd.RolleKurz, current2.Period.PrettyPrint(string.Empty))));
+                            tuple.Item1.Add(new Message(MessageType.Info, string.Format(Resources.PersStatusDateOverlapCast_MessageFormat, cast.Auff.Titel, cast.BesetzungStd.RolleKurz, cast.Period.PrettyPrint(string.Empty))));
                         }
                     }
                 }
@@ -171,7 +171,7 @@ namespace Jalbeno.Contact.Services
 
         public IList<ICheckObjects> GetCheckObjects(Dictionary<ts_DataPersStatus, Tuple<List<Message>, List<ts_DataClass>>> dict)
         {
-            Func<ts_DataPersStatus, string> func = (ts_DataPersStatus app) => string.Format(Resources.PersStateService_GetCheckObjects_OverlappingAppointmentsDialog_Header, new object[]
+            Func<ts_DataPersStatus, string> getHeader = (ts_DataPersStatus app) => string.Format(Resources.PersStateService_GetCheckObjects_OverlappingAppointmentsDialog_Header, new object[]
             {
                 app.Person.Fullname,
                 app.Category,
@@ -181,7 +181,7 @@ namespace Jalbeno.Contact.Services
             var list = new List<ICheckObjects>(dict.Count);
             foreach (var item in dict)
             {
-                var checkObject = new CheckObject<Tuple<ts_DataPersStatus, List<ts_DataClass>>>(Tuple.Create(item.Key, item.Value.Item2), func(item.Key), true)
+                var checkObject = new CheckObject<Tuple<ts_DataPersStatus, List<ts_DataClass>>>(Tuple.Create(item.Key, item.Value.Item2), getHeader(item.Key), true)
                 {
                     Messages = item.Value.Item1,
                     TrueText = Resources.PersStateService_GetCheckObjects_save,
@@ -219,9 +219,9 @@ namespace Jalbeno.Contact.Services
         {
             // The absence is saved first, then every assignment that was canceled for it.
             performActionEventArgs.Data.Item1.Save();
-            foreach (var current in performActionEventArgs.Data.Item2)
+            foreach (var canceledCast in performActionEventArgs.Data.Item2)
             {
-                current.Save();
+                canceledCast.Save();
             }
             return true;
         }
