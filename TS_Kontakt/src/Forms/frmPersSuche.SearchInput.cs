@@ -36,41 +36,41 @@ namespace Jalbeno.Kontakt.Forms
             // Builds the location condition from txtOrt and appends it to the given clause. The
             // join word defaults to OR, and the clause comes back unchanged when the field is
             // empty.
-            var str = string.Empty;
+            var condition = string.Empty;
             if (string.IsNullOrEmpty(verknuepfung))
             {
                 verknuepfung = "OR";
             }
             if (txtOrt.Text.Length > 0)
             {
-                str = "(";
+                condition = "(";
                 // Sortierung() is appended to the column name, so when "ignore umlauts" is checked
                 // the comparison runs under an accent- and case-insensitive collation. The
                 // operator comes from the link label's Tag.
-                str = str + "(" + SQLFeature.getlCaseArrayListSubSelect(txtOrt, "Ort" + Sortierung(), llblOrt.Tag.ToString(), DataClass.ABPersAdresse, "ABPersAdresse", "PersH.PersNr", "ABPersAdresse.PersNr") + ")";
-                str += ")";
+                condition = condition + "(" + SQLFeature.getlCaseArrayListSubSelect(txtOrt, "Ort" + Sortierung(), llblOrt.Tag.ToString(), DataClass.ABPersAdresse, "ABPersAdresse", "PersH.PersNr", "ABPersAdresse.PersNr") + ")";
+                condition += ")";
             }
             else
             {
                 return sql;
             }
-            if (str.Length > 0 && sql.Length > 0)
+            if (condition.Length > 0 && sql.Length > 0)
             {
                 // Result shape: "<sql> <join> (<condition>)". When sql is empty, the bare
                 // condition is returned without a join word.
-                str = sql + " " + verknuepfung + " (" + str + ")";
+                condition = sql + " " + verknuepfung + " (" + condition + ")";
             }
             else
             {
-                str += sql;
+                condition += sql;
             }
-            return str;
+            return condition;
         }
 
         [Localizable(false)]
         string SqlWherePlz(string sql, string verknuepfung)
         {
-            var str = string.Empty;
+            var condition = string.Empty;
             if (string.IsNullOrEmpty(verknuepfung))
             {
                 verknuepfung = "OR";
@@ -79,27 +79,27 @@ namespace Jalbeno.Kontakt.Forms
             {
                 // The postal code uses the operator stored on llblPlzLand's Tag and no collation
                 // suffix, unlike the location filter.
-                str = SQLFeature.getlCaseArrayListSubSelect(txtPlz, "PLZ", llblPlzLand.Tag.ToString(), DataClass.ABPersAdresse, "AbPersAdresse", "PersH.PersNr", "ABPersAdresse.PersNr");
+                condition = SQLFeature.getlCaseArrayListSubSelect(txtPlz, "PLZ", llblPlzLand.Tag.ToString(), DataClass.ABPersAdresse, "AbPersAdresse", "PersH.PersNr", "ABPersAdresse.PersNr");
             }
             else
             {
                 return sql;
             }
-            if (str.Length > 0 && sql.Length > 0)
+            if (condition.Length > 0 && sql.Length > 0)
             {
-                str = sql + " " + verknuepfung + " (" + str + ")";
+                condition = sql + " " + verknuepfung + " (" + condition + ")";
             }
             else
             {
-                str += sql;
+                condition += sql;
             }
-            return str;
+            return condition;
         }
 
         [Localizable(false)]
         string SqlWhereLand(string sql, string verknuepfung)
         {
-            var str = string.Empty;
+            var condition = string.Empty;
             if (string.IsNullOrEmpty(verknuepfung))
             {
                 verknuepfung = "OR";
@@ -107,21 +107,21 @@ namespace Jalbeno.Kontakt.Forms
             if (cbo_Land.Text.Length > 0)
             {
                 // Country is always compared with "=", whatever operator the link labels hold.
-                str = SQLFeature.getlCaseArrayListSubSelect(cbo_Land, "Land", "=", DataClass.ABPersAdresse, "AbPersAdresse", "PersH.PersNr", "ABPersAdresse.PersNr");
+                condition = SQLFeature.getlCaseArrayListSubSelect(cbo_Land, "Land", "=", DataClass.ABPersAdresse, "AbPersAdresse", "PersH.PersNr", "ABPersAdresse.PersNr");
             }
             else
             {
                 return sql;
             }
-            if (str.Length > 0 && sql.Length > 0)
+            if (condition.Length > 0 && sql.Length > 0)
             {
-                str = string.Format("{0} {1} ({2})", sql, verknuepfung, str);
+                condition = string.Format("{0} {1} ({2})", sql, verknuepfung, condition);
             }
             else
             {
-                str += sql;
+                condition += sql;
             }
-            return str;
+            return condition;
         }
         #endregion SQLString Funktionen
 
@@ -171,7 +171,7 @@ namespace Jalbeno.Kontakt.Forms
         [Localizable(false)]
         string GetZusatzSqlString()
         {
-            var str = string.Empty;
+            var conditions = string.Empty;
             try
             {
                 // Rows.Count includes the grid's trailing new row, so subtracting one leaves only
@@ -214,7 +214,7 @@ namespace Jalbeno.Kontakt.Forms
                             {
                                 if (invers)
                                 {
-                                    str = str.Add(
+                                    conditions = conditions.Add(
                                         "PersH.PersNr NOT IN (Select ABPersZusatzDaten.PersNr FROM ABPersZusatzDaten WHERE " +
                                         zSB[i].GetSqlWhere(false) + ")",
                                         " AND " + Environment.NewLine);
@@ -273,7 +273,7 @@ namespace Jalbeno.Kontakt.Forms
                             // Every row adds its own IN subselect joined with AND, so a person
                             // must satisfy all entered attribute rows. Each row may be satisfied
                             // by a different attribute record.
-                            str = str.Add(
+                            conditions = conditions.Add(
                                 "PersH.PersNr IN (SELECT ABPersZusatzDaten.PersNr FROM ABPersZusatzDaten WHERE " +
                                 zSB[i].GetSqlWhere(false) + ")", " AND " + Environment.NewLine);
                         }
@@ -284,10 +284,10 @@ namespace Jalbeno.Kontakt.Forms
             {
                 // On any conversion error, such as a non-numeric integer value, the whole
                 // attribute filter is dropped rather than used partly built.
-                str = string.Empty;
+                conditions = string.Empty;
                 m_messageService.ShowError(frmPersSuche_SR.QueryAdditionalDataFailed, exception);
             }
-            return str;
+            return conditions;
         }
 
         [Localizable(false)]
@@ -312,19 +312,19 @@ namespace Jalbeno.Kontakt.Forms
             if (txtBetreff.Text.Length > 0)
             {
                 var op = llblBetreff.Tag.ToString();
-                string s2;
+                string subjectPattern;
                 if (op.ToUpper() == "LIKE")
                 {
                     // For LIKE, the subject text is wrapped in '*' wildcards, which SetWildcard is
                     // expected to turn into the form the database needs.
-                    s2 = "*" + txtBetreff.Text.Trim() + "*";
+                    subjectPattern = "*" + txtBetreff.Text.Trim() + "*";
                 }
                 else
                 {
-                    s2 = txtBetreff.Text.Trim();
+                    subjectPattern = txtBetreff.Text.Trim();
                 }
                 var lCase = new lCase { returnField = "Inhalt", VGO = op };
-                SQLFeature.SetWildcard(s2, ref lCase);
+                SQLFeature.SetWildcard(subjectPattern, ref lCase);
                 lListe.Add(lCase);
             }
 
