@@ -471,11 +471,11 @@ namespace Jalbeno.Kontakt.Contracts
         }
         private void fgTracking_AfterEdit(object sender, RowColEventArgs e)
         {
-            object obj = fgTracking.GetData(e.Row, e.Col);
+            object cellValue = fgTracking.GetData(e.Row, e.Col);
             DateTime date;
             // The cell text is parsed back into a date. If the text is not a date, the edit leaves
             // the entry unchanged.
-            if (obj != null && DateTime.TryParse(obj.ToString(), out date))
+            if (cellValue != null && DateTime.TryParse(cellValue.ToString(), out date))
             {
                 AddSetDate(e.Row, e.Col, date);
                 fgTracking.SetCellStyle(e.Row, e.Col, m_entrycellStyle);
@@ -483,16 +483,16 @@ namespace Jalbeno.Kontakt.Contracts
         }
         private void AddSetDate(int row, int col, DateTime date)
         {
-            var obj = GetOrAdd(row, col);
+            var entry = GetOrAdd(row, col);
 
-            obj.TrackingDate = date;
+            entry.TrackingDate = date;
             // The cell receives the formatted date string, not the DateTime value.
             fgTracking.SetData(row, col, date.ToString("d"));
 
             string errorMsg;
             // When saving fails, the date is already set on the entry and shown in the cell, and
             // the exception carries the save message.
-            if (!obj.Save(out errorMsg))
+            if (!entry.Save(out errorMsg))
                 throw new Exception(errorMsg);
         }
         
