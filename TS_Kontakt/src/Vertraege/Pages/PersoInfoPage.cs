@@ -257,17 +257,17 @@ namespace Jalbeno.Kontakt.Vertraege.Pages
         {
             // Each new row is linked to the open contract's ContractPerso so that it is saved with
             // it.
-            ts_DataTimeAccountUsage obj = new ts_DataTimeAccountUsage_C(ts_evt.aktConnection, -1).GetNew();
-            obj.ContractPerso = m_contract.ContractPerso;
-            e.NewObject = obj;
+            ts_DataTimeAccountUsage usage = new ts_DataTimeAccountUsage_C(ts_evt.aktConnection, -1).GetNew();
+            usage.ContractPerso = m_contract.ContractPerso;
+            e.NewObject = usage;
         }
 		
 
 		private void gWorkinTime_AddingNew(object sender, System.ComponentModel.AddingNewEventArgs e)
 		{
-			DataClasses.Personal.ts_DataContractPartTimePeriods obj = new DataClasses.Personal.ts_DataContractPartTimePeriods_C(ts_evt.aktConnection, -1).GetNew();
-			obj.ContractPerso = m_contract.ContractPerso;
-			e.NewObject = obj;
+			DataClasses.Personal.ts_DataContractPartTimePeriods partTimePeriod = new DataClasses.Personal.ts_DataContractPartTimePeriods_C(ts_evt.aktConnection, -1).GetNew();
+			partTimePeriod.ContractPerso = m_contract.ContractPerso;
+			e.NewObject = partTimePeriod;
 		}
 
 		private void InitTimeAccount()
