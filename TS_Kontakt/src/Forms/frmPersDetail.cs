@@ -274,23 +274,23 @@ namespace Jalbeno.Kontakt.Forms
         /// </summary>
         public void Configure(IViewConfiguration configuration)
         {
-            object obj;
+            object value;
             bool hide = true;
-            if (configuration.PropertyBag.TryGetValue("showsearch", out obj))
+            if (configuration.PropertyBag.TryGetValue("showsearch", out value))
             {
-               hide = !(bool)obj; 
+               hide = !(bool)value; 
             }
 
             HideSearch = hide;
             
-            if (configuration.PropertyBag.TryGetValue("person", out obj))
+            if (configuration.PropertyBag.TryGetValue("person", out value))
             {
-                Person = (ts_DataPersonal)obj;
+                Person = (ts_DataPersonal)value;
             }
 
-            if (configuration.PropertyBag.TryGetValue("TabPage", out obj))
+            if (configuration.PropertyBag.TryGetValue("TabPage", out value))
             {
-                var tab = (string)obj;
+                var tab = (string)value;
                 var pageControl = this.m_personControls.FirstOrDefault(n => n.Value.GetType().Name == tab);
 
                 if (!pageControl.IsEmpty())
