@@ -152,10 +152,10 @@ namespace Jalbeno.Kontakt.Contracts.Pages {
                 var yrClose = this.m_abschluesse.FirstOrDefault(n => n.VonJahrMonat == zm.JahrMonat);
                 if (yrClose != null)
                 {
-                    var str = yrClose.PeriodMonth.ToString();
+                    var periodText = yrClose.PeriodMonth.ToString();
                     if (yrClose.Abgeschlossen)
-                        str = str.Add(Properties.Resources.ctrlTimeAccountForwads_GetPeriod_ClosedText, " (", ")");
-                    return str;
+                        periodText = periodText.Add(Properties.Resources.ctrlTimeAccountForwads_GetPeriod_ClosedText, " (", ")");
+                    return periodText;
                 }
                 return zm.YearMonth;
             }
