@@ -379,7 +379,7 @@ namespace Jalbeno.Kontakt.Forms
 				{
 					// The item is captured before the drag because DragOver changes SelectedIndex
 					// while dragging.
-					object obj = ((ListBox)sender).SelectedItem;
+					object draggedItem = ((ListBox)sender).SelectedItem;
 					// Reordering drags a clone, which DragDrop inserts as a new item. The original
 					// is then removed on Copy, or on None when dropped outside any target. Other
 					// effects keep it.
@@ -387,10 +387,10 @@ namespace Jalbeno.Kontakt.Forms
 						DragDropEffects.All))
 					{
 						case DragDropEffects.Copy:
-							((ListBox)sender).Items.Remove(obj);
+							((ListBox)sender).Items.Remove(draggedItem);
 							break;
 						case DragDropEffects.None:
-							((ListBox)sender).Items.Remove(obj);
+							((ListBox)sender).Items.Remove(draggedItem);
 							break;
 					}
 					this.Cursor = Cursors.Default;
@@ -405,13 +405,13 @@ namespace Jalbeno.Kontakt.Forms
 			{
 				try
 				{
-					object obj = e.Data.GetData(typeof(ExportItem));
-					if (!lb_PropExport.Items.Contains(obj))
+					object droppedItem = e.Data.GetData(typeof(ExportItem));
+					if (!lb_PropExport.Items.Contains(droppedItem))
 					{
 						// IndexFromPoint gives -1 below the last item, so the item is appended.
 						if (lb_PropExport.SelectedIndex < 0)
 						{
-							lb_PropExport.Items.Add(obj);
+							lb_PropExport.Items.Add(droppedItem);
 							lb_PropExport.SelectedIndex = lb_PropExport.Items.Count - 1;
 						}
 						else
@@ -421,7 +421,7 @@ namespace Jalbeno.Kontakt.Forms
 							// dropping on index 2 puts the new item at 2 and shifts the old one to
 							// 3.
 							int index = lb_PropExport.SelectedIndex;
-							lb_PropExport.Items.Insert(lb_PropExport.SelectedIndex, obj);
+							lb_PropExport.Items.Insert(lb_PropExport.SelectedIndex, droppedItem);
 							lb_PropExport.SelectedIndex = index;
 						}
 						enableExport();
