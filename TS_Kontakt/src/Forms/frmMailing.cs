@@ -345,10 +345,10 @@ namespace Jalbeno.Kontakt.Forms
                         m_mailingM.Word.SerienDruckStarten();
                     }
                 }
-                catch (Exception e1)
+                catch (Exception ex)
                 {
-                    m_log.Error(m => m(frmMailing_SR.ExecutingMailMergeFailed_Message), e1);
-                    m_messageService.ShowError(frmMailing_SR.ExecutingMailMergeFailed_Message, e1);
+                    m_log.Error(m => m(frmMailing_SR.ExecutingMailMergeFailed_Message), ex);
+                    m_messageService.ShowError(frmMailing_SR.ExecutingMailMergeFailed_Message, ex);
                     return;
                 }
 
@@ -396,10 +396,10 @@ namespace Jalbeno.Kontakt.Forms
                 // This is reached only when sending finished without an exception.
                 DelTempFax();
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
-                m_log.Error(m => m(frmMailing_SR.MailMergeFailed_Message), e2);
-                m_messageService.ShowError(frmMailing_SR.MailMergeFailed_Message, e2);
+                m_log.Error(m => m(frmMailing_SR.MailMergeFailed_Message), ex);
+                m_messageService.ShowError(frmMailing_SR.MailMergeFailed_Message, ex);
             }
         }
 
@@ -487,10 +487,10 @@ namespace Jalbeno.Kontakt.Forms
                 }
                 m_mailingM.SendTestMail();
             }
-            catch (Exception e3)
+            catch (Exception ex)
             {
-                m_log.Error(m => m(frmMailing_SR.MailMergeFailed_Message), e3);
-                m_messageService.ShowError(frmMailing_SR.MailMergeFailed_Message, e3);
+                m_log.Error(m => m(frmMailing_SR.MailMergeFailed_Message), ex);
+                m_messageService.ShowError(frmMailing_SR.MailMergeFailed_Message, ex);
             }
         }
 
@@ -649,10 +649,10 @@ namespace Jalbeno.Kontakt.Forms
                     this.m_mailingM.Word.Activate();
                 }
             }
-            catch (Exception e12)
+            catch (Exception ex)
             {
-                m_log.Error(m => m("Unknown Errort"), e12);
-                m_messageService.ShowError(e12);
+                m_log.Error(m => m("Unknown Errort"), ex);
+                m_messageService.ShowError(ex);
             }
         }
 
