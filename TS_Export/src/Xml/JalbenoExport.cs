@@ -193,31 +193,31 @@ namespace Jalbeno.Export.Xml
             int position = 0;
             base.ReportProgress(position, count, null);
             writer.WriteStartElement("Productions");
-            foreach (ts_DataStueck current in productions)
+            foreach (ts_DataStueck production in productions)
             {
                 // Progress counts from 1 to count; with no productions only the initial 0 of 0 is
                 // reported.
                 base.ReportProgress(++position, count, null);
                 writer.WriteStartElement("Production");
-                writer.WriteAttributeString("ProductionId", current.SNr.ToString(CultureInfo.InvariantCulture));
-                writer.WriteAttributeString("Titel", current.Originaltitel);
-                writer.WriteElementStringIfNotEmpty("Language", current.Language);
+                writer.WriteAttributeString("ProductionId", production.SNr.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString("Titel", production.Originaltitel);
+                writer.WriteElementStringIfNotEmpty("Language", production.Language);
                 writer.WriteStartElement("Genre");
-                writer.WriteAttributeString("GenreId", current.Genre.TypID.ToString(CultureInfo.InvariantCulture));
-                writer.WriteAttributeString("GenreName", current.Genre.Name);
+                writer.WriteAttributeString("GenreId", production.Genre.TypID.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString("GenreName", production.Genre.Name);
                 writer.WriteEndElement();
-                writer.WriteElementStringIfNotEmpty("Writer", current.Komponist);
-                writer.WriteElementStringIfNotEmpty("Text1", current.L10);
-                writer.WriteElementStringIfNotEmpty("Text2", current.L20);
-                writer.WriteElementStringIfNotEmpty("Text3", current.L30);
-                writer.WriteElementStringIfNotEmpty("Text4", current.L40);
-                writer.WriteElementStringIfNotEmpty("Text5", current.L50);
-                writer.WriteElementStringIfNotEmpty("Text6", current.L60);
+                writer.WriteElementStringIfNotEmpty("Writer", production.Komponist);
+                writer.WriteElementStringIfNotEmpty("Text1", production.L10);
+                writer.WriteElementStringIfNotEmpty("Text2", production.L20);
+                writer.WriteElementStringIfNotEmpty("Text3", production.L30);
+                writer.WriteElementStringIfNotEmpty("Text4", production.L40);
+                writer.WriteElementStringIfNotEmpty("Text5", production.L50);
+                writer.WriteElementStringIfNotEmpty("Text6", production.L60);
                 // Values at or before the base date are treated as never modified and are left
                 // out.
-                if (current.LastModified > ts_DateTime.BaseDatePeriod.Start)
+                if (production.LastModified > ts_DateTime.BaseDatePeriod.Start)
                 {
-                    writer.WriteElementStringIfNotEmpty("ModifiedAt", current.LastModified.ToString("yyyy-MM-dd HH:mm"));
+                    writer.WriteElementStringIfNotEmpty("ModifiedAt", production.LastModified.ToString("yyyy-MM-dd HH:mm"));
                 }
                 writer.WriteEndElement();
             }
@@ -236,60 +236,60 @@ namespace Jalbeno.Export.Xml
             {
                 while (enumerator.MoveNext())
                 {
-                    ts_DataAuff current = enumerator.Current;
+                    ts_DataAuff activity = enumerator.Current;
                     base.ReportProgress(++position, count, null);
                     writer.WriteStartElement("Performance");
-                    writer.WriteAttributeString("PerformanceId", current.AuffNr.ToString(CultureInfo.InvariantCulture));
-                    writer.WriteAttributeString("Date", current.Datum.ToString("yyyy-MM-dd"));
-                    writer.WriteAttributeString("Start-Time", current.Start.ToString("HH:mm"));
-                    writer.WriteAttributeString("End-Time", current.End.ToString("HH:mm"));
+                    writer.WriteAttributeString("PerformanceId", activity.AuffNr.ToString(CultureInfo.InvariantCulture));
+                    writer.WriteAttributeString("Date", activity.Datum.ToString("yyyy-MM-dd"));
+                    writer.WriteAttributeString("Start-Time", activity.Start.ToString("HH:mm"));
+                    writer.WriteAttributeString("End-Time", activity.End.ToString("HH:mm"));
                     // Written only when an external schedule id exists; consumers must accept its
                     // absence.
-                    if (current.ExterneSpielplanID.HasValue)
+                    if (activity.ExterneSpielplanID.HasValue)
                     {
-                        writer.WriteAttributeString("ExternalPerformanceId", current.ExterneSpielplanID.Value.ToString(CultureInfo.InvariantCulture));
+                        writer.WriteAttributeString("ExternalPerformanceId", activity.ExterneSpielplanID.Value.ToString(CultureInfo.InvariantCulture));
                     }
-                    writer.WriteAttributeString("Titel", current.OriginalTitel);
-                    writer.WriteElementStringIfNotEmpty("ProductionId", current.Snr.ToString(CultureInfo.InvariantCulture));
+                    writer.WriteAttributeString("Titel", activity.OriginalTitel);
+                    writer.WriteElementStringIfNotEmpty("ProductionId", activity.Snr.ToString(CultureInfo.InvariantCulture));
                     writer.WriteStartElement("Stage");
-                    writer.WriteAttributeString("StageId", current.ZrNr.ToString(CultureInfo.InvariantCulture));
-                    writer.WriteAttributeString("StageName", current.Buehne.Name);
+                    writer.WriteAttributeString("StageId", activity.ZrNr.ToString(CultureInfo.InvariantCulture));
+                    writer.WriteAttributeString("StageName", activity.Buehne.Name);
                     writer.WriteEndElement();
-                    writer.WriteElementStringIfNotEmpty("PlanningStatus", current.Status.ToString());
+                    writer.WriteElementStringIfNotEmpty("PlanningStatus", activity.Status.ToString());
                     writer.WriteStartElement("EventType");
-                    writer.WriteAttributeString("EventTypeId", current.AuffTNr.ToString(CultureInfo.InvariantCulture));
-                    writer.WriteAttributeString("EventTypeName", current.AuffTyp.Name);
-                    writer.WriteElementStringIfNotEmpty("EventTypePublishName", current.AuffTyp.PrintName);
-                    writer.WriteElementStringIfNotEmpty("IsPerformance", (current.AuffTyp.Category == ts_Category.Vorstellung).ToString());
+                    writer.WriteAttributeString("EventTypeId", activity.AuffTNr.ToString(CultureInfo.InvariantCulture));
+                    writer.WriteAttributeString("EventTypeName", activity.AuffTyp.Name);
+                    writer.WriteElementStringIfNotEmpty("EventTypePublishName", activity.AuffTyp.PrintName);
+                    writer.WriteElementStringIfNotEmpty("IsPerformance", (activity.AuffTyp.Category == ts_Category.Vorstellung).ToString());
                     writer.WriteEndElement();
                     // Booking flags and status appear only when details were loaded for the
                     // performance; a missing status omits just the BookingStatus element.
-                    if (current.AuffDetails != null)
+                    if (activity.AuffDetails != null)
                     {
-                        writer.WriteElementStringIfNotEmpty("IsBookable", current.AuffDetails.IsBookable.ToString());
-                        writer.WriteElementStringIfNotEmpty("IsPublished", current.AuffDetails.IsPublished.ToString());
-                        if (current.AuffDetails.VKStatus != null)
+                        writer.WriteElementStringIfNotEmpty("IsBookable", activity.AuffDetails.IsBookable.ToString());
+                        writer.WriteElementStringIfNotEmpty("IsPublished", activity.AuffDetails.IsPublished.ToString());
+                        if (activity.AuffDetails.VKStatus != null)
                         {
                             writer.WriteStartElement("BookingStatus");
-                            writer.WriteAttributeString("BookingStatusId", current.AuffDetails.VKStatusID.ToString());
-                            writer.WriteAttributeString("BookingStatusName", current.AuffDetails.VKStatus.VKStatusBez);
+                            writer.WriteAttributeString("BookingStatusId", activity.AuffDetails.VKStatusID.ToString());
+                            writer.WriteAttributeString("BookingStatusName", activity.AuffDetails.VKStatus.VKStatusBez);
                             writer.WriteEndElement();
                         }
                     }
-                    if (current.EffectivPriceCategory != null)
+                    if (activity.EffectivPriceCategory != null)
                     {
                         writer.WriteStartElement("PriceCategory");
-                        writer.WriteAttributeString("PriceCategoryId", current.EffectivPriceCategory.PreisNr.ToString(CultureInfo.InvariantCulture));
-                        writer.WriteAttributeString("PriceCategoryCode", current.EffectivPriceCategory.ShortName);
+                        writer.WriteAttributeString("PriceCategoryId", activity.EffectivPriceCategory.PreisNr.ToString(CultureInfo.InvariantCulture));
+                        writer.WriteAttributeString("PriceCategoryCode", activity.EffectivPriceCategory.ShortName);
                         writer.WriteEndElement();
                     }
-                    if (current.Subscriptions.Count > 0)
+                    if (activity.Subscriptions.Count > 0)
                     {
                         writer.WriteStartElement("Subscriptions");
                         // The joined names repeat the child elements so a reader can show them
                         // without iterating.
-                        writer.WriteAttributeString("SubscriptionNames", current.Subscriptions.JoinToString(", ", (ts_DataAbo_Auff aa) => aa.Subscription.Bez));
-                        foreach (ts_DataAbo_Auff activitySubscription in current.Subscriptions)
+                        writer.WriteAttributeString("SubscriptionNames", activity.Subscriptions.JoinToString(", ", (ts_DataAbo_Auff aa) => aa.Subscription.Bez));
+                        foreach (ts_DataAbo_Auff activitySubscription in activity.Subscriptions)
                         {
                             writer.WriteStartElement("Subscription");
                             writer.WriteAttributeString("SubscriptionId", activitySubscription.zuAboNr.ToString(CultureInfo.InvariantCulture));
@@ -300,9 +300,9 @@ namespace Jalbeno.Export.Xml
                     }
                     // Press texts flagged NotInPress are withheld; otherwise they use the same
                     // element names as a production and override nothing in the file.
-                    if (current.Pressetext != null && !current.Pressetext.NotInPress)
+                    if (activity.Pressetext != null && !activity.Pressetext.NotInPress)
                     {
-                        ts_DataPressetext pressetext = current.Pressetext;
+                        ts_DataPressetext pressetext = activity.Pressetext;
                         writer.WriteElementStringIfNotEmpty("Titel", pressetext.Originaltitel);
                         writer.WriteElementStringIfNotEmpty("Writer", pressetext.Komponist);
                         writer.WriteElementStringIfNotEmpty("Text1", pressetext.L10);
@@ -312,7 +312,7 @@ namespace Jalbeno.Export.Xml
                         writer.WriteElementStringIfNotEmpty("Text5", pressetext.L50);
                         writer.WriteElementStringIfNotEmpty("Text6", pressetext.L60);
                     }
-                    IEnumerable<ts_DataBesetzung> cast = current.GetCast(null);
+                    IEnumerable<ts_DataBesetzung> cast = activity.GetCast(null);
                     // Only published, unlocked entries dated inside the cast period are written,
                     // in position order. The cast period can differ from the schedule period.
                     foreach (ts_DataBesetzung castEntry in from n in cast
@@ -322,9 +322,9 @@ namespace Jalbeno.Export.Xml
                     {
                         this.WriteCast(writer, castEntry);
                     }
-                    if (current.LastModified > ts_DateTime.BaseDatePeriod.Start)
+                    if (activity.LastModified > ts_DateTime.BaseDatePeriod.Start)
                     {
-                        writer.WriteElementStringIfNotEmpty("ModifiedAt", current.LastModified.ToString("yyyy-MM-dd HH:mm"));
+                        writer.WriteElementStringIfNotEmpty("ModifiedAt", activity.LastModified.ToString("yyyy-MM-dd HH:mm"));
                     }
                     writer.WriteEndElement();
                 }
@@ -385,13 +385,13 @@ namespace Jalbeno.Export.Xml
             {
                 while (enumerator.MoveNext())
                 {
-                    int current = enumerator.Current;
-                    ts_DataPersonal dataByPK = ts_evt.DataCache.GetDataByPK<ts_DataPersonal_C, ts_DataPersonal>(current);
+                    int persId = enumerator.Current;
+                    ts_DataPersonal person = ts_evt.DataCache.GetDataByPK<ts_DataPersonal_C, ts_DataPersonal>(persId);
                     writer.WriteStartElement("Artist");
-                    writer.WriteAttributeString("ArtistId", dataByPK.PersNr.ToString(CultureInfo.InvariantCulture));
-                    writer.WriteAttributeString("Firstname", dataByPK.Vorname);
-                    writer.WriteAttributeString("Name", dataByPK.Nachname);
-                    writer.WriteElementStringIfNotEmpty("Salutation", dataByPK.DataAnrede.Name);
+                    writer.WriteAttributeString("ArtistId", person.PersNr.ToString(CultureInfo.InvariantCulture));
+                    writer.WriteAttributeString("Firstname", person.Vorname);
+                    writer.WriteAttributeString("Name", person.Nachname);
+                    writer.WriteElementStringIfNotEmpty("Salutation", person.DataAnrede.Name);
                     writer.WriteEndElement();
                 }
             }
