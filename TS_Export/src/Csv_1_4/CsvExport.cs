@@ -260,21 +260,21 @@ namespace Jalbeno.Export.Csv_1_4
             // and lazy sources are enumerated only once.
             var dataList = data.ToList();
             var count = dataList.Count;
-            var cureent = 0;
+            var position = 0;
             // Progress is reported as 0 of count first, so an empty data set still reports once
             // with count 0 and the file gets only a header row.
-            ReportProgress(cureent, count);
+            ReportProgress(position, count);
             // AlwaysDelimit quotes every field, so each file is fully quoted regardless of
             // content; the writer is disposed even if a builder throws, leaving a partial file.
             using (var csvWriter = new CsvWriter(targetFile) { AlwaysDelimit = true })
             {
                 csvWriter.WriteHeaderRecord(dataBuilder.GetHeader());
-                foreach (var current in dataList)
+                foreach (var item in dataList)
                 {
                     // The counter is incremented before the row is written, so the last report is
                     // count of count, e.g. 3 rows report 0, 1, 2, 3.
-                    ReportProgress(++cureent, count);
-                    csvWriter.WriteDataRecord(dataBuilder.GetData(current));
+                    ReportProgress(++position, count);
+                    csvWriter.WriteDataRecord(dataBuilder.GetData(item));
                 }
             }
         }
