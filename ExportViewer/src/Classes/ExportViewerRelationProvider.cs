@@ -67,15 +67,15 @@ namespace ClassLibrary.Classes
 		/// </summary>
 		private string CreateRelationName(string tableMaster, string tableChild, string colChild)
 		{
-			string str1 = string.Empty;
+			string tableName = string.Empty;
 			StringBuilder sb = new StringBuilder();
 
-			str1 = (tableMaster.Substring(0, tableMaster.Length - 4)).UpperFirstChar();
-			sb.Append(str1);
+			tableName = (tableMaster.Substring(0, tableMaster.Length - 4)).UpperFirstChar();
+			sb.Append(tableName);
 
-			str1 = (tableChild.Substring(0, tableChild.Length - 4)).UpperFirstChar();
-			str1 = str1.UpperFirstChar();
-			sb.Append(str1);
+			tableName = (tableChild.Substring(0, tableChild.Length - 4)).UpperFirstChar();
+			tableName = tableName.UpperFirstChar();
+			sb.Append(tableName);
 
 			sb.Append(colChild);
 
