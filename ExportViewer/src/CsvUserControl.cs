@@ -581,8 +581,8 @@ namespace ClassLibrary
                 // The tooltip shows the raw stored value of the cell under the mouse, not its
                 // formatted display text, so users can see keys behind lookup names.
                 DataRowView dataRow = (DataRowView)info.View.GetRow(info.RowHandle);
-                object obj = dataRow[clmn.AbsoluteIndex];
-                e.Info = new ToolTipControlInfo(source, obj.ToString());
+                object cellValue = dataRow[clmn.AbsoluteIndex];
+                e.Info = new ToolTipControlInfo(source, cellValue.ToString());
             }
         }
 
