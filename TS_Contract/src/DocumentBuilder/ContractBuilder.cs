@@ -257,7 +257,7 @@ namespace Jalbeno.Contract.DocumentBuilder
 			}
 			else
 			{
-				IList<string> array = new List<string>();
+				IList<string> entries = new List<string>();
 
 				foreach (var role in roles)
 				{
@@ -265,10 +265,10 @@ namespace Jalbeno.Contract.DocumentBuilder
 					converter.MoveNext();
 					converter.GetValue("fee", out string v, "#,###.00");
 					converter.GetValue("cast", out string c);
-					array.Add(string.Format("{0}: {1}", c, v));
+					entries.Add(string.Format("{0}: {1}", c, v));
 				}
 
-				return array.JoinToString(", ", v => v);
+				return entries.JoinToString(", ", v => v);
 			}
 		}
 
@@ -289,17 +289,17 @@ namespace Jalbeno.Contract.DocumentBuilder
 			}
 			else
 			{
-				IList<string> array = new List<string>();
+				IList<string> entries = new List<string>();
 				foreach (var role in roles)
 				{
 					var converter = new ContractRoleConverter(role);
 					converter.MoveNext();
 					converter.GetValue("feeword", out string v);
 					converter.GetValue("cast", out string c);
-					array.Add(string.Format("{0}: {1}", c, v));
+					entries.Add(string.Format("{0}: {1}", c, v));
 				}
 
-				return array.JoinToString(", ", v => v);
+				return entries.JoinToString(", ", v => v);
 			}
 		}
 
@@ -320,17 +320,17 @@ namespace Jalbeno.Contract.DocumentBuilder
 			}
 			else
 			{
-				IList<string> array = new List<string>();
+				IList<string> entries = new List<string>();
 				foreach (var role in roles)
 				{
 					var converter = new ContractRoleConverter(role);
 					converter.MoveNext();
 					converter.GetValue("rehearsalfee", out string v, "#,###.00", null);
 					converter.GetValue("cast", out string c);
-					array.Add(string.Format("{0}: {1}", c, v));
+					entries.Add(string.Format("{0}: {1}", c, v));
 				}
 
-				return array.JoinToString(", ", v => v);
+				return entries.JoinToString(", ", v => v);
 			}
 		}
 
@@ -351,17 +351,17 @@ namespace Jalbeno.Contract.DocumentBuilder
 			}
 			else
 			{
-				IList<string> array = new List<string>();
+				IList<string> entries = new List<string>();
 				foreach (var role in roles)
 				{
 					var converter = new ContractRoleConverter(role);
 					converter.MoveNext();
 					converter.GetValue("rehearsalfeeword", out string v);
 					converter.GetValue("cast", out string c);
-					array.Add(string.Format("{0}: {1}", c, v));
+					entries.Add(string.Format("{0}: {1}", c, v));
 				}
 
-				return array.JoinToString(", ", v => v);
+				return entries.JoinToString(", ", v => v);
 			}
 		}
 
