@@ -83,11 +83,11 @@ namespace Jalbeno.Order
             newCurrent.CostCenterId = current.CostCenterId;
 
             List<ts_DataCashFundPosition> cashFundPositions = new List<ts_DataCashFundPosition>();
-            foreach (var current2 in current.CashFundPositions)
+            foreach (var position in current.CashFundPositions)
             {
                 // Each position is rebuilt field by field, so the copy never shares position
                 // objects with the source.
-                cashFundPositions.Add(CopyCashFundPosition(current2));
+                cashFundPositions.Add(CopyCashFundPosition(position));
             }
             newCurrent.CashFundPositions = cashFundPositions;
 
