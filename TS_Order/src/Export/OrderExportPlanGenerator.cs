@@ -128,15 +128,15 @@ namespace Jalbeno.Order.Export
 
 		private static string GetStringValue([NotNull] IPlanContent content, IConverter converter)
 		{
-			var str = new StringBuilder();
+			var builder = new StringBuilder();
 			string valueText;
 			// A value the converter cannot resolve gives an empty part, and its format text is
 			// dropped as well.
 			if (!converter.GetValue(content.ContentPath, out valueText, string.Empty, content.ContentSettings))
 				return string.Empty;
 			if (DataAppendable(valueText, content))
-				str = str.Append(Regex.Replace(content.ContentFormat, @"\[value\]", valueText, RegexOptions.IgnoreCase));
-			return str.ToString();
+				builder = builder.Append(Regex.Replace(content.ContentFormat, @"\[value\]", valueText, RegexOptions.IgnoreCase));
+			return builder.ToString();
 		}
 
 		private static bool DataAppendable(string valueText, [NotNull] IPlanContent content)
