@@ -332,7 +332,7 @@ namespace Jalbeno.Chor.CastByCollective {
             var result = new Dictionary<int, Dictionary<ts_DataArbeitsbereich, List<ts_DataBesetzungStdSoli>>>();
             foreach (var production in productions) {
                 var lookupbasicCasts = basicCastGrouptByProduction[production.SNr].ToLookup(n => n.PersonId1.Value);
-                var result2 = new Dictionary<ts_DataArbeitsbereich, List<ts_DataBesetzungStdSoli>>();
+                var workAreaBasicCasts = new Dictionary<ts_DataArbeitsbereich, List<ts_DataBesetzungStdSoli>>();
                 // Contracts are grouped by work area; each work area gets the standard-cast
                 // entries of its contracted persons for this production, possibly an empty list.
                 foreach (var contractLookup in contracts.GroupBy(n => n.ContractPerso.Arbeitsbereich)) {
@@ -340,9 +340,9 @@ namespace Jalbeno.Chor.CastByCollective {
                     foreach(var contract in contractLookup){
                         basicCasts.AddRange(lookupbasicCasts[contract.PersNr]);
                     }
-                    result2.Add(contractLookup.Key, basicCasts);
+                    workAreaBasicCasts.Add(contractLookup.Key, basicCasts);
                 }
-                result.Add(production.SNr, result2);
+                result.Add(production.SNr, workAreaBasicCasts);
             }
             return result;
         }
