@@ -291,8 +291,8 @@ namespace Jalbeno.Chor.Forms
             // The "parameter" entry must hold an EnsembleCastBonusPerActivityViewConfiguration.
             // Configure has to run before the view loads, since loading, filling and filtering all
             // read m_configuration.
-            configuration.PropertyBag.TryGetValue("parameter", out var configuration1);
-            m_configuration = (EnsembleCastBonusPerActivityViewConfiguration) configuration1;
+            configuration.PropertyBag.TryGetValue("parameter", out var viewConfiguration);
+            m_configuration = (EnsembleCastBonusPerActivityViewConfiguration) viewConfiguration;
             m_workAreas = m_configuration.DispoViewSettings.WorkAreas;
 
             // update filter item
