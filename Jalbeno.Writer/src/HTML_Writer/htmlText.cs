@@ -116,13 +116,13 @@ namespace Jalbeno.Writer.HTML_Writer
 			TextStyleElement style = default(TextStyleElement);
 			// The art list is split on commas and matched case-insensitively; unknown entries are
 			// ignored, so "B,ul" gives bold plus underline.
-			string[] array = art.Split(new char[]
+			string[] parts = art.Split(new char[]
 			{
 				','
 			});
-			for (int num = 0; num <= array.Length - 1; num = checked(num + 1))
+			for (int i = 0; i <= parts.Length - 1; i = checked(i + 1))
 			{
-				string text = array[num].ToLower();
+				string text = parts[i].ToLower();
 				if (Operators.CompareString(text, "i", false) == 0)
 				{
 					style.ITALIC = true;
@@ -167,46 +167,46 @@ namespace Jalbeno.Writer.HTML_Writer
 			}
 			cssClass css = default(cssClass);
 			css.Textdecoration = TextdecoHTML.none;
-			bool flag = false;
+			bool hasStyle = false;
 			if (Operators.CompareString(Style.FONTCOLOR.getColorString(), "000000000", false) != 0)
 			{
 				css.csscolor = Style.FONTCOLOR.getColorString();
-				flag = true;
+				hasStyle = true;
 			}
 			// Unlike the constructor, only sizes of 8 and up add a font size here.
 			if (Style.FONTSIZE >= 8)
 			{
 				css.cssfontsize = Style.FONTSIZE;
-				flag = true;
+				hasStyle = true;
 			}
 			if (Style.LINETHROUGH)
 			{
 				css.Textdecoration = TextdecoHTML.line_through;
-				flag = true;
+				hasStyle = true;
 			}
 			if (Style.OVERLINE)
 			{
 				css.Textdecoration = TextdecoHTML.overline;
-				flag = true;
+				hasStyle = true;
 			}
 			if (Style.UNDERLINE)
 			{
 				// Decorations overwrite each other, so only the last set one counts, with blink
 				// over underline over overline over line-through.
 				css.Textdecoration = TextdecoHTML.underline;
-				flag = true;
+				hasStyle = true;
 			}
 			if (Style.BLINK)
 			{
 				css.Textdecoration = TextdecoHTML.blink;
-				flag = true;
+				hasStyle = true;
 			}
 			if (Operators.CompareString(Style.BACKCOLOR.getColorString(), "000000000", false) != 0)
 			{
 				css.bgcolor = Style.BACKCOLOR;
-				flag = true;
+				hasStyle = true;
 			}
-			if (flag)
+			if (hasStyle)
 			{
 				// Each styled run registers a new CSS entry and is referenced by span id "T" plus
 				// the index that addCSS returns.
@@ -234,44 +234,44 @@ namespace Jalbeno.Writer.HTML_Writer
 			// The first character picks the mode: ">" puts the rest before the text, "<" after it,
 			// "=" on both sides, and any other character after it. An empty separator would fail
 			// here.
-			char[] array = trenner.ToCharArray();
-			string text = "";
-			string text2 = "";
-			string text3 = array[0].ToString();
-			if (Operators.CompareString(text3, ">", false) == 0)
+			char[] chars = trenner.ToCharArray();
+			string prefix = "";
+			string suffix = "";
+			string mode = chars[0].ToString();
+			if (Operators.CompareString(mode, ">", false) == 0)
 			{
-				int num = array.GetUpperBound(0);
-				for (int i = 1; i <= num; i = checked(i + 1))
+				int lastIndex = chars.GetUpperBound(0);
+				for (int i = 1; i <= lastIndex; i = checked(i + 1))
 				{
-					text += array[i].ToString();
+					prefix += chars[i].ToString();
 				}
 			}
-			else if (Operators.CompareString(text3, "<", false) == 0)
+			else if (Operators.CompareString(mode, "<", false) == 0)
 			{
-				int num2 = array.GetUpperBound(0);
-				for (int j = 1; j <= num2; j = checked(j + 1))
+				int lastIndex = chars.GetUpperBound(0);
+				for (int j = 1; j <= lastIndex; j = checked(j + 1))
 				{
-					text2 += array[j].ToString();
+					suffix += chars[j].ToString();
 				}
 			}
-			else if (Operators.CompareString(text3, "=", false) == 0)
+			else if (Operators.CompareString(mode, "=", false) == 0)
 			{
-				int num3 = array.GetUpperBound(0);
-				for (int k = 1; k <= num3; k = checked(k + 1))
+				int lastIndex = chars.GetUpperBound(0);
+				for (int k = 1; k <= lastIndex; k = checked(k + 1))
 				{
-					text += array[k].ToString();
-					text2 += array[k].ToString();
+					prefix += chars[k].ToString();
+					suffix += chars[k].ToString();
 				}
 			}
 			else
 			{
-				int num4 = array.GetUpperBound(0);
-				for (int l = 1; l <= num4; l = checked(l + 1))
+				int lastIndex = chars.GetUpperBound(0);
+				for (int l = 1; l <= lastIndex; l = checked(l + 1))
 				{
-					text2 += array[l].ToString();
+					suffix += chars[l].ToString();
 				}
 			}
-			_Text = text + _Text + text2;
+			_Text = prefix + _Text + suffix;
 		}
 
 		public string getCode()
@@ -296,20 +296,20 @@ namespace Jalbeno.Writer.HTML_Writer
 
 		private bool isText(string Text)
 		{
-			int num = 0;
-			bool flag = false;
+			int pos = 0;
+			bool isVisible = false;
 			Text = Text.TrimEnd(new char[0]);
 			// The text counts as visible when a ">" is followed, within the next two characters,
 			// by no "<". Example: "<br>ab" is visible, "<br><b>" is not.
-			while (!flag & checked(num + 1) < Text.Length)
+			while (!isVisible & checked(pos + 1) < Text.Length)
 			{
-				if (string.Compare(Text.Substring(num, 1), ">") == 0)
+				if (string.Compare(Text.Substring(pos, 1), ">") == 0)
 				{
-					flag = (Text.Substring(checked(num + 1), Math.Min(2, checked(Text.Length - num - 1))).LastIndexOf("<") == -1);
+					isVisible = (Text.Substring(checked(pos + 1), Math.Min(2, checked(Text.Length - pos - 1))).LastIndexOf("<") == -1);
 				}
-				num = checked(num + 1);
+				pos = checked(pos + 1);
 			}
-			return flag;
+			return isVisible;
 		}
 
 		private void setBASECode()
@@ -373,8 +373,8 @@ namespace Jalbeno.Writer.HTML_Writer
 				});
 			}
 			// Break adds Break-1 extra <br> tags after the block; 0 or 1 adds none.
-			int num = checked(this._break - 1);
-			for (int i = 1; i <= num; i = checked(i + 1))
+			int extraBreaks = checked(this._break - 1);
+			for (int i = 1; i <= extraBreaks; i = checked(i + 1))
 			{
 				text += "<br>";
 			}
