@@ -49,20 +49,20 @@ namespace Jalbeno.Writer.HTML_Writer
 			// Header, body, then footer are appended to peElementCode, which is cleared first,
 			// so each render builds the content once.
 			base.peElementCode = "";
-			int num2 = checked(this.pheader.Count - 1);
-			for (int num = 0; num <= num2; num = checked(num + 1))
+			int lastHeader = checked(this.pheader.Count - 1);
+			for (int i = 0; i <= lastHeader; i = checked(i + 1))
 			{
-				base.peElementCode = base.peElementCode + ((page_element)this.pheader[num]).getHTMLCode();
+				base.peElementCode = base.peElementCode + ((page_element)this.pheader[i]).getHTMLCode();
 			}
-			int num4 = checked(this.pePage_elements.Count - 1);
-			for (int num = 0; num <= num4; num = checked(num + 1))
+			int lastElement = checked(this.pePage_elements.Count - 1);
+			for (int i = 0; i <= lastElement; i = checked(i + 1))
 			{
-				base.peElementCode = base.peElementCode + ((page_element)this.pePage_elements[num]).getHTMLCode();
+				base.peElementCode = base.peElementCode + ((page_element)this.pePage_elements[i]).getHTMLCode();
 			}
-			int num5 = checked(this.pfooter.Count - 1);
-			for (int num = 0; num <= num5; num = checked(num + 1))
+			int lastFooter = checked(this.pfooter.Count - 1);
+			for (int i = 0; i <= lastFooter; i = checked(i + 1))
 			{
-				base.peElementCode = base.peElementCode + ((page_element)this.pfooter[num]).getHTMLCode();
+				base.peElementCode = base.peElementCode + ((page_element)this.pfooter[i]).getHTMLCode();
 			}
 			this.setHTMLCode();
 			return base.peHtmlCode.Replace("{elementCode}", base.peElementCode);
@@ -70,31 +70,31 @@ namespace Jalbeno.Writer.HTML_Writer
 
 		private void setHTMLCode()
 		{
-			string text = "";
-			string text2 = "<style type=\"text/css\">\r\n";
-			text = "<HEAD>\r\n";
+			string head = "";
+			string styles = "<style type=\"text/css\">\r\n";
+			head = "<HEAD>\r\n";
 			// The selector is "#T" plus i+1, so it matches ids from addCSS only if addCSS counts
 			// from 1.
-			int num = checked(page_element.peCss_elements.Count - 1);
-			for (int i = 0; i <= num; i = checked(i + 1))
+			int lastIndex = checked(page_element.peCss_elements.Count - 1);
+			for (int i = 0; i <= lastIndex; i = checked(i + 1))
 			{
 				object element = page_element.peCss_elements[i];
 				cssClass css = (element == null) ? default(cssClass) : (cssClass)element;
-				text2 = string.Concat(new string[]
+				styles = string.Concat(new string[]
 				{
-					text2,
+					styles,
 					"#T",
 					checked(i + 1).ToString(),
 					"\r\n",
 					css.getCssString()
 				});
 			}
-			text2 += "</style>\r\n";
-			text = text + text2 + "\r\n</HEAD>";
-			string text3 = "\r\n<BODY>\r\n{elementCode}\r\n</BODY>";
+			styles += "</style>\r\n";
+			head = head + styles + "\r\n</HEAD>";
+			string html = "\r\n<BODY>\r\n{elementCode}\r\n</BODY>";
 			// The DOCTYPE comes after the <HTML> tag.
-			text3 = "<HTML>\r\n<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\">\r\n" + text + text3 + "\r\n</HTML>";
-			base.htmlCode = text3;
+			html = "<HTML>\r\n<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01 Transitional//EN\">\r\n" + head + html + "\r\n</HTML>";
+			base.htmlCode = html;
 		}
 
 		public void setBASECode()
