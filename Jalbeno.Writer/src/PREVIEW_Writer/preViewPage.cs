@@ -144,10 +144,10 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             int footerLast = this.footer.Count - 1;
             for (int f = 0; f <= footerLast; f++)
             {
-                string str2 = this.footer[f].GetType().Name;
-                if (!(str2 == "preViewText"))
+                string name = this.footer[f].GetType().Name;
+                if (!(name == "preViewText"))
                 {
-                    if (str2 == "preViewTable")
+                    if (name == "preViewTable")
                     {
                         this.doc.PageLayout.PageFooter = ((preViewTable) this.footer[f]).getPreViewObject(this.doc);
                         tableSet = true;
@@ -170,17 +170,17 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             this.doc.EndDoc();
             this.doc.Generate();
             this.doc.StartDoc();
-            int num2 = this.preViewPage_elements.Count - 1;
-            for (int i = 0; i <= num2; i++)
+            int elementLast = this.preViewPage_elements.Count - 1;
+            for (int i = 0; i <= elementLast; i++)
             {
-                string str = this.preViewPage_elements[i].GetType().Name;
-                if (!(str == "preViewText"))
+                string name = this.preViewPage_elements[i].GetType().Name;
+                if (!(name == "preViewText"))
                 {
-                    if (str == "preViewTable")
+                    if (name == "preViewTable")
                     {
                         this.doc.RenderBlock(((preViewTable) this.preViewPage_elements[i]).getPreViewObject(this.doc));
                     }
-                    else if (str == "pagebreak")
+                    else if (name == "pagebreak")
                     {
                         // This is set before NewPage so the forced break is accepted. It also
                         // marks the document as non-reflowable.
@@ -204,7 +204,7 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             this.footer = new ArrayList();
             this.doc = new C1PrintDocument();
             this.preViewPage_elements = new ArrayList();
-            bool flag = false;
+            bool landscape = false;
             // The B sizes reuse A4 or A3 paper in landscape, with height and width swapped. Any
             // other value leaves the default paper kind and portrait orientation.
             switch (((preViewPage.PaperSize) size))
@@ -219,7 +219,7 @@ namespace Jalbeno.Writer.PREVIEW_Writer
                     this.pageSize.pageSizeHigh = 0x33b;
                     this.pageSize.pageSizeWitdh = 0x491;
                     this.doc.PageLayout.PageSettings.PaperKind = System.Drawing.Printing.PaperKind.A4;
-                    flag = true;
+                    landscape = true;
                     break;
 
                 case preViewPage.PaperSize.A3EXTEND:
@@ -232,12 +232,12 @@ namespace Jalbeno.Writer.PREVIEW_Writer
                     this.pageSize.pageSizeHigh = 0x491;
                     this.pageSize.pageSizeWitdh = 0x676;
                     this.doc.PageLayout.PageSettings.PaperKind = System.Drawing.Printing.PaperKind.A3;
-                    flag = true;
+                    landscape = true;
                     break;
             }
             // Orientation and margins are applied after the switch so they also apply when no case
             // matched.
-            this.doc.PageLayout.PageSettings.Landscape = flag;
+            this.doc.PageLayout.PageSettings.Landscape = landscape;
             this.doc.PageLayout.PageSettings.BottomMargin = new Unit(this.pagebottomMargin, UnitTypeEnum.Document);
             this.doc.PageLayout.PageSettings.TopMargin = new Unit(this.pagetopMargin, UnitTypeEnum.Document);
             this.doc.PageLayout.PageSettings.LeftMargin = new Unit(this.pageleftMargin, UnitTypeEnum.Document);
@@ -391,33 +391,33 @@ namespace Jalbeno.Writer.PREVIEW_Writer
         private void addTrenner(ref string _Text, string trenner)
         {
             char[] chars = trenner.ToCharArray();
-            string text = "";
-            string str2 = "";
-            string str3 = chars[0].ToString();
-            int num4 = chars.GetUpperBound(0);
-            if (str3 == ">")
+            string prefix = "";
+            string suffix = "";
+            string mode = chars[0].ToString();
+            int last = chars.GetUpperBound(0);
+            if (mode == ">")
             {
-                for (int i = 1; i <= num4; i++)
+                for (int i = 1; i <= last; i++)
                 {
-                    text = text + chars[i].ToString();
+                    prefix = prefix + chars[i].ToString();
                 }
             }
-            else if (str3 == "=")
+            else if (mode == "=")
             {
-                for (int k = 1; k <= num4; k++)
+                for (int k = 1; k <= last; k++)
                 {
-                    text = text + chars[k].ToString();
-                    str2 = str2 + chars[k].ToString();
+                    prefix = prefix + chars[k].ToString();
+                    suffix = suffix + chars[k].ToString();
                 }
             }
             else
             {
-                for (int j = 1; j <= num4; j++)
+                for (int j = 1; j <= last; j++)
                 {
-                    str2 = str2 + chars[j].ToString();
+                    suffix = suffix + chars[j].ToString();
                 }
             }
-            _Text = text + _Text + str2;
+            _Text = prefix + _Text + suffix;
         }
 
         public void AddText(string Text, TextStyleElement Style, string trenner = "", int @break = 0, int Tab = 0)
@@ -430,8 +430,8 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             // appends none.
             if (Tab > 0)
             {
-                int num2 = Tab;
-                for (int i = 1; i <= num2; i++)
+                int tabCount = Tab;
+                for (int i = 1; i <= tabCount; i++)
                 {
                     Text = Text + "\t";
                 }
@@ -453,23 +453,23 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             // art is a comma list of i, b, ul and st, matched without regard to case. Unknown or
             // empty items are ignored.
             string[] parts = art.Split(new char[] { ',' });
-            int num2 = parts.Length - 1;
-            for (int i = 0; i <= num2; i++)
+            int partLast = parts.Length - 1;
+            for (int i = 0; i <= partLast; i++)
             {
-                string str = parts[i].ToLower();
-                if (str == "i")
+                string part = parts[i].ToLower();
+                if (part == "i")
                 {
                     style.ITALIC = true;
                 }
-                else if (str == "b")
+                else if (part == "b")
                 {
                     style.BOLD = true;
                 }
-                else if (str == "ul")
+                else if (part == "ul")
                 {
                     style.UNDERLINE = true;
                 }
-                else if (str == "st")
+                else if (part == "st")
                 {
                     style.LINETHROUGH = true;
                 }
@@ -512,8 +512,8 @@ namespace Jalbeno.Writer.PREVIEW_Writer
             RenderParagraph preViewObject = base.getPreViewObject(ro);
             // _break newlines are added after the content. Example: _break 2 adds two, and zero or
             // less adds none.
-            int num2 = this._break - 1;
-            for (int i = 0; i <= num2; i++)
+            int breakLast = this._break - 1;
+            for (int i = 0; i <= breakLast; i++)
             {
                 preViewObject.Content.AddText(Environment.NewLine);
             }
