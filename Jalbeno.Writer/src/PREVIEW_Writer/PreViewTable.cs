@@ -319,12 +319,12 @@ namespace Jalbeno.Writer.PREVIEW_Writer
 
         public string get_CellColor(int x, int y)
         {
-            String str;
+            String color;
             if (x <= this.tbColumn & y <= this.tbRow)
-                str = this.cell_color[x, y].getColorString();
+                color = this.cell_color[x, y].getColorString();
             else
-                str = "";
-            return str;
+                color = "";
+            return color;
         }
 
         /// <summary>
@@ -633,33 +633,33 @@ namespace Jalbeno.Writer.PREVIEW_Writer
         /// </summary>
         public void SetColumnTab(int Zeile, TabTyp type, int Prozent)
         {
-            int num;
-            String str = "";
+            int tabPosition;
+            String tabCode = "";
             if (Zeile <= this.tbColumn)
             {
                 if (Prozent > 100)
                     Prozent = 100;
                 if (Prozent < 0)
                     Prozent = 0;
-                num = (int)Math.Round(this.table_width[Zeile] - 200.0);
-                num = (int)Math.Round(num / 100.0 * Prozent);
+                tabPosition = (int)Math.Round(this.table_width[Zeile] - 200.0);
+                tabPosition = (int)Math.Round(tabPosition / 100.0 * Prozent);
                 rtfTab rtft = default(rtfTab);
-                rtft.tabtx = num;
+                rtft.tabtx = tabPosition;
                 // Only the three listed tab types get an RTF tab code. Any other type leaves the
                 // code empty.
                 switch (type)
                 {
                     case TabTyp.Tabcenter:
-                        str = "tqc";
+                        tabCode = "tqc";
                         break;
                     case TabTyp.Tableft:
-                        str = "tql";
+                        tabCode = "tql";
                         break;
                     case TabTyp.Tabright:
-                        str = "tqr";
+                        tabCode = "tqr";
                         break;
                 }
-                rtft.tabType = str;
+                rtft.tabType = tabCode;
                 this.column_tab[Zeile] = rtft;
             }
             return;
