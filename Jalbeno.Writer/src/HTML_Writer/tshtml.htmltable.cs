@@ -330,22 +330,22 @@ namespace Jalbeno.Writer.HTML_Writer
 			bool free = true;
 			// The overlap check runs before the bounds check, so an out-of-range end index throws
 			// here rather than returning 0.
-			for (int j2 = vonSpalte; j2 <= bisSpalte; j2++)
+			for (int column = vonSpalte; column <= bisSpalte; column++)
 			{
-				for (int j1 = vonZeile; j1 <= bisZeile; j1++)
+				for (int row = vonZeile; row <= bisZeile; row++)
 				{
-					free = free & !tbCellmerge[j2, j1].init;
+					free = free & !tbCellmerge[column, row].init;
 				}
 			}
 			if (free == true)
 			{
 				if ((bisZeile >= vonZeile) & (bisSpalte >= vonSpalte) & (vonSpalte <= tbColumn) & (vonZeile <= tbRow) & (bisSpalte <= tbColumn) & (bisZeile <= tbRow))
 				{
-					for (int j2 = vonSpalte; j2 <= bisSpalte; j2++)
+					for (int column = vonSpalte; column <= bisSpalte; column++)
 					{
-						for (int j1 = vonZeile; j1 <= bisZeile; j1++)
+						for (int row = vonZeile; row <= bisZeile; row++)
 						{
-							tbCellmerge[j2, j1] = merge;
+							tbCellmerge[column, row] = merge;
 						}
 					}
 				}
