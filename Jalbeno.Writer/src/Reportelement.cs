@@ -64,20 +64,20 @@ namespace Jalbeno.Writer
         /// </summary>
         public void Add(Object o)
         {
-            object o2 = ((IObjectReference)o).getObjectRef();
-            this.TObj.Add(o2);
+            object inner = ((IObjectReference)o).getObjectRef();
+            this.TObj.Add(inner);
         }
 
         public void Addfooter(Object o)
         {
-            object o2 = ((IObjectReference)o).getObjectRef();
-            this.TObj.Addfooter(o2);
+            object inner = ((IObjectReference)o).getObjectRef();
+            this.TObj.Addfooter(inner);
         }
 
         public void AddHeader(Object o)
         {
-            object o2 = ((IObjectReference)o).getObjectRef();
-            this.TObj.AddHeader(o2);
+            object inner = ((IObjectReference)o).getObjectRef();
+            this.TObj.AddHeader(inner);
         }
 
         public void AddFooterPageCount(String Text, String Trenner, int Fontsize, int @break, ALIGN Align)

@@ -62,8 +62,8 @@ namespace Jalbeno.Writer
         /// </summary>
         public void AddTextelement(Object o)
         {
-            Object o2 = ((IObjectReference)o).getObjectRef();
-            this.TObj.Add(ref o2);
+            Object inner = ((IObjectReference)o).getObjectRef();
+            this.TObj.Add(ref inner);
         }
 
         /// <summary>
@@ -71,8 +71,8 @@ namespace Jalbeno.Writer
         /// </summary>
         public int Add(ref Object o)
         {
-            Object o2 = ((IObjectReference)o).getObjectRef();
-            this.TObj.Add(ref o2);
+            Object inner = ((IObjectReference)o).getObjectRef();
+            this.TObj.Add(ref inner);
             return 0;
         }
 
