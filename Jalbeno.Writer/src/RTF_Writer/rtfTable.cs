@@ -231,13 +231,13 @@ namespace Jalbeno.Writer.RTF_Writer
             // the parent cell width in centimetres is converted to stored units before the 180 is
             // taken off.
             double faktor = ((Maintable.get_GetMergedCellwidth(cell) * 587d - 180d) / 587d / this.getTableWidth);
-            for (int k = 0, loopTo = this.tbColumn; k <= loopTo; k++)
+            for (int k = 0, lastColumn = this.tbColumn; k <= lastColumn; k++)
             {
                 // The scaling changes this table's stored widths, so producing the code twice
                 // scales them twice.
                 this.set_ColumnWidth(k, (int)Math.Round(this.get_ColumnWidth(k) * faktor));
             }
-            for (int j = 0, loopTo1 = this.tbRow; j <= loopTo1; j++)
+            for (int j = 0, lastRow = this.tbRow; j <= lastRow; j++)
             {
                 this.getSubTableCells(j, ref CellString, deep);
                 // Nested RTF puts the row's cells first and its row properties afterwards inside
@@ -257,7 +257,7 @@ namespace Jalbeno.Writer.RTF_Writer
             CellString.Append("{\\par}");
             // Each top-level row is written as row properties, then cell properties, then cell
             // contents, then \row.
-            for (int j = 0, loopTo = this.tbRow; j <= loopTo; j++)
+            for (int j = 0, lastRow = this.tbRow; j <= lastRow; j++)
             {
                 this.getRowFormat(j, ref CellString);
                 this.getCellFormat(j, ref CellString, false);
@@ -294,7 +294,7 @@ namespace Jalbeno.Writer.RTF_Writer
             string tbrline = (this.tbrline * 10).ToString();
             int breite = 0;
             int vCell;
-            for (int j = 0, loopTo = this.tbColumn; j <= loopTo; j++)
+            for (int j = 0, lastColumn = this.tbColumn; j <= lastColumn; j++)
             {
                 if (this.tbCellmerge[j, row].init)
                 {
@@ -450,7 +450,7 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             Cell cell = new Cell();
             bool addBorder;
-            for (int j = 0, loopTo = this.tbColumn; j <= loopTo; j++)
+            for (int j = 0, lastColumn = this.tbColumn; j <= lastColumn; j++)
             {
                 cell.x = j;
                 cell.y = row;
@@ -519,7 +519,7 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             Cell cell = new Cell();
             bool addBorder;
-            for (int j = 0, loopTo = this.tbColumn; j <= loopTo; j++)
+            for (int j = 0, lastColumn = this.tbColumn; j <= lastColumn; j++)
             {
                 cell.x = j;
                 cell.y = row;
@@ -677,7 +677,7 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             set
             {
-                for (int j = 0, loopTo = this.tbRow; j <= loopTo; j++)
+                for (int j = 0, lastRow = this.tbRow; j <= lastRow; j++)
                 {
                     this.set_MinRowHigh(j, value);
                 }
@@ -700,7 +700,7 @@ namespace Jalbeno.Writer.RTF_Writer
             get
             {
                 double tw = 0.0;
-                for (int j = 0, loopTo = this.tbColumn; j <= loopTo; j++)
+                for (int j = 0, lastColumn = this.tbColumn; j <= lastColumn; j++)
                 {
                     tw += this.get_ColumnWidth(j);
                 }
@@ -754,7 +754,7 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             set
             {
-                for (int j = 0, loopTo = this.tbColumn; j <= loopTo; j++)
+                for (int j = 0, lastColumn = this.tbColumn; j <= lastColumn; j++)
                 {
                     this.set_ColumnWidth(j, value);
                 }
@@ -795,7 +795,7 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             set
             {
-                for (int j = 0, loopTo = this.tbColumn; j <= loopTo; j++)
+                for (int j = 0, lastColumn = this.tbColumn; j <= lastColumn; j++)
                 {
                     this.tbvalign[j] = value;
                 }
@@ -868,7 +868,7 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             if (y <= this.tbRow)
             {
-                for (int j = 0, loopTo = this.tbColumn; j <= loopTo; j++)
+                for (int j = 0, lastColumn = this.tbColumn; j <= lastColumn; j++)
                 {
                     this.set_CellColor(j, y, Value);
                 }
@@ -879,7 +879,7 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             if (x <= this.tbColumn)
             {
-                for (int j = 0, loopTo = this.tbRow; j <= loopTo; j++)
+                for (int j = 0, lastRow = this.tbRow; j <= lastRow; j++)
                 {
                     this.set_CellColor(x, j, Value);
                 }
