@@ -123,7 +123,7 @@ namespace Jalbeno.Writer.RTF_Writer
             if (Tab > 0)
             {
                 string tabs = "";
-                for (int i = 1, loopTo = Tab; i <= loopTo; i++)
+                for (int i = 1, tabCount = Tab; i <= tabCount; i++)
                     tabs += @"\tab ";
                 to_text = tabs + to_text;
             }
@@ -134,7 +134,7 @@ namespace Jalbeno.Writer.RTF_Writer
                 // word wrapping the text, so "b i " gives \i \b text\b0 \i0 .
                 char[] arts = art.ToCharArray();
                 int nof_art = arts.GetUpperBound(0);
-                for (int i = 0, loopTo1 = nof_art; i <= loopTo1; i++)
+                for (int i = 0, lastArt = nof_art; i <= lastArt; i++)
                 {
                     if (Operators.CompareString(arts[i].ToString(), " ", false) != 0)
                     {
@@ -179,19 +179,19 @@ namespace Jalbeno.Writer.RTF_Writer
             {
                 case ">":
                     {
-                        for (int i = 1, loopTo = trenners.GetUpperBound(0); i <= loopTo; i++)
+                        for (int i = 1, lastIndex = trenners.GetUpperBound(0); i <= lastIndex; i++)
                             trenner_l += trenners[i].ToString();
                         break;
                     }
                 case "<":
                     {
-                        for (int i = 1, loopTo1 = trenners.GetUpperBound(0); i <= loopTo1; i++)
+                        for (int i = 1, lastIndex = trenners.GetUpperBound(0); i <= lastIndex; i++)
                             trenner_r += trenners[i].ToString();
                         break;
                     }
                 case "=":
                     {
-                        for (int i = 1, loopTo2 = trenners.GetUpperBound(0); i <= loopTo2; i++)
+                        for (int i = 1, lastIndex = trenners.GetUpperBound(0); i <= lastIndex; i++)
                         {
                             trenner_l += trenners[i].ToString();
                             trenner_r += trenners[i].ToString();
@@ -201,7 +201,7 @@ namespace Jalbeno.Writer.RTF_Writer
                     }
                 default:
                     {
-                        for (int i = 1, loopTo3 = trenners.GetUpperBound(0); i <= loopTo3; i++)
+                        for (int i = 1, lastIndex = trenners.GetUpperBound(0); i <= lastIndex; i++)
                             trenner_r += trenners[i].ToString();
                         break;
                     }
@@ -263,7 +263,7 @@ namespace Jalbeno.Writer.RTF_Writer
             string start;
             start = @"\plain" + _align + @"\cf" + _baseColor.ToString() + @"\f" + _fontType.ToString()
             + @"\fs" + _fontSize.ToString() + " " + "{elementCode}" + @"\plain";
-            for (int i = 1, loopTo = _break; i <= loopTo; i++)
+            for (int i = 1, breakCount = _break; i <= breakCount; i++)
                 start += @"\par";
             rtfCode = start;
         }
