@@ -50,7 +50,7 @@ namespace Jalbeno.Writer.RTF_Writer
             // Children are rendered once and then released; a second call appends nothing further,
             // and peElementCode keeps the text already merged, so rendering twice repeats nothing
             // but cannot rebuild children.
-            for (int i = 0, loopTo = pePage_elements.Count - 1; i <= loopTo; i++)
+            for (int i = 0, lastElement = pePage_elements.Count - 1; i <= lastElement; i++)
             {
                 peElementCode += ((page_element)pePage_elements[i]).GetRTFCode();
                 pePage_elements[i] = null;
@@ -100,8 +100,8 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             int i;
             bool found = default;
-            var loopTo = peFont_elements.Count - 1;
-            for (i = 0; i <= loopTo; i++)
+            var lastFont = peFont_elements.Count - 1;
+            for (i = 0; i <= lastFont; i++)
             {
                 found = false;
                 if (((font)peFont_elements[i]).Equals(font))
@@ -144,8 +144,8 @@ namespace Jalbeno.Writer.RTF_Writer
         {
             int i;
             bool found = default;
-            var loopTo = peColor_elements.Count - 1;
-            for (i = 0; i <= loopTo; i++)
+            var lastColor = peColor_elements.Count - 1;
+            for (i = 0; i <= lastColor; i++)
             {
                 found = false;
                 if (((writerColor)peColor_elements[i]).Equals(color))
@@ -170,7 +170,7 @@ namespace Jalbeno.Writer.RTF_Writer
         internal int getColorID(writerColor color)
         {
             int erg = default;
-            for (int i = 0, loopTo = peColor_elements.Count - 1; i <= loopTo; i++)
+            for (int i = 0, lastColor = peColor_elements.Count - 1; i <= lastColor; i++)
             {
                 if (((writerColor)peColor_elements[i]).Equals(color))
                 {
@@ -192,8 +192,8 @@ namespace Jalbeno.Writer.RTF_Writer
         internal string getFontID(font font)
         {
             string retVal = "\\f0";
-            var loopTo = peFont_elements.Count - 1;
-            for (int i = 0; i <= loopTo; i++)
+            var lastFont = peFont_elements.Count - 1;
+            for (int i = 0; i <= lastFont; i++)
             {
                 if (((font)peFont_elements[i]).Equals(font))
                 {

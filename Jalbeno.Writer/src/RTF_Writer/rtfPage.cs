@@ -146,9 +146,9 @@ namespace Jalbeno.Writer.RTF_Writer
             string doccom;
             // colorTable and fontTable are appended to, not reset, so each render of the same page
             // adds the tables again.
-            for (int i = 0, loopTo = peColor_elements.Count - 1; i <= loopTo; i++)
+            for (int i = 0, lastColor = peColor_elements.Count - 1; i <= lastColor; i++)
                 colorTable += ((writerColor)peColor_elements[i]).getRTFColorString();
-            for (int i = 0, loopTo1 = peFont_elements.Count - 1; i <= loopTo1; i++)
+            for (int i = 0, lastFont = peFont_elements.Count - 1; i <= lastFont; i++)
                 fontTable = fontTable + "{\\f" + i.ToString() + ((font)peFont_elements[i]).getFontString() + "}";
 
             doccom = "{\\fonttbl" + fontTable + "}" + "{\\colortbl ;" + colorTable + "}" + "\r\n"
@@ -158,7 +158,7 @@ namespace Jalbeno.Writer.RTF_Writer
             if (header.Count > 0)
             {
                 headerSB.Append("{\\header");
-                for (int i = 0, loopTo2 = header.Count - 1; i <= loopTo2; i++)
+                for (int i = 0, lastHeader = header.Count - 1; i <= lastHeader; i++)
                     headerSB.Append(((page_element)header[i]).GetRTFCode());
                 headerSB.Append("\\par}\r\n");
             }
@@ -166,7 +166,7 @@ namespace Jalbeno.Writer.RTF_Writer
             if (footer.Count > 0)
             {
                 headerSB.Append("{\\footer");
-                for (int i = 0, loopTo3 = footer.Count - 1; i <= loopTo3; i++)
+                for (int i = 0, lastFooter = footer.Count - 1; i <= lastFooter; i++)
                     headerSB.Append(((page_element)footer[i]).GetRTFCode());
                 headerSB.Append("\\par}\r\n");
             }
@@ -300,7 +300,7 @@ namespace Jalbeno.Writer.RTF_Writer
                 // die Tabelle passt nicht auf die Seite
                 // -> umrechnen der Spaltenbreiten
                 double eRatio = ((rtfTable)o).getTableWidth * 587d / pagewitdh;
-                for (int i = 0, loopTo = checked(((rtfTable)o).Spalten - 1); i <= loopTo; i++)
+                for (int i = 0, lastColumn = checked(((rtfTable)o).Spalten - 1); i <= lastColumn; i++)
                 {
                     double currentwidth = Conversions.ToDouble(Strings.Format(((rtfTable)o).get_ColumnWidth(i)
                                / eRatio, "#0.000"));
