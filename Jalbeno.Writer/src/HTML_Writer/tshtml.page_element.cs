@@ -39,8 +39,8 @@ namespace Jalbeno.Writer.HTML_Writer
 		public virtual string getHTMLCode() //adds the {peElementCode} to the htmlCode
 		{
 			int i;
-			int loopTo = pePage_elements.Count - 1;
-			for (i = 0; i <= loopTo; i++)
+			int lastElement = pePage_elements.Count - 1;
+			for (i = 0; i <= lastElement; i++)
 			{
 				// Appends into the field itself, so calling this twice repeats the child output.
 				peElementCode = peElementCode + ((page_element)pePage_elements[i]).getHTMLCode();
@@ -80,10 +80,10 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			int i;
 			bool found = false;
-			int loopTo = peCss_elements.Count - 1;
+			int lastCss = peCss_elements.Count - 1;
 			// Linear search; on a match i is that entry's index, otherwise i ends at Count, which
 			// is the index the new entry takes, so either way i + 1 is its 1-based number.
-			for (i = 0; i <= loopTo; i++)
+			for (i = 0; i <= lastCss; i++)
 			{
 				found = false;
 				object entry = peCss_elements[i];

@@ -40,8 +40,8 @@ namespace Jalbeno.Writer.PREVIEW_Writer
 				ro.Content.AddText(this.PreViewElement.Text, this.PreViewElement.Style);
 
 				int a;
-				var loopTo = checked(this.PreViewElements.Count - 1);
-				for (a = 0; a <= loopTo; a = checked(a + 1))
+				var lastElement = checked(this.PreViewElements.Count - 1);
+				for (a = 0; a <= lastElement; a = checked(a + 1))
 				{
 					// Children append their text to the same paragraph rather than to new ones.
 					ro = ((page_element)this.PreViewElements[a]).getPreViewObject(ro);
