@@ -594,8 +594,8 @@ namespace Jalbeno.Writer.RTF_Writer
                 // Prozentgerechte Beziehnung zum Feld:
                 tabprosent = this.tbtable_width[Zeile] - 200;
                 tabprosent = (int)Math.Round(tabprosent / 100d * Prozent);
-                var rtfTAB0 = new rtfTab();
-                rtfTAB0.tabtx = tabprosent;
+                var columnTab = new rtfTab();
+                columnTab.tabtx = tabprosent;
                 switch (type)
                 {
                     case TabTyp.Tabcenter:
@@ -616,8 +616,8 @@ namespace Jalbeno.Writer.RTF_Writer
                             break;
                         }
                 }
-                rtfTAB0.tabType = rType;
-                this.column_tab[Zeile] = rtfTAB0;
+                columnTab.tabType = rType;
+                this.column_tab[Zeile] = columnTab;
             }
         }
 
