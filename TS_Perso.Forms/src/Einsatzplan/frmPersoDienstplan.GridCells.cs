@@ -34,8 +34,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 			// Auto-planning of duties runs only in the roster's (Dienstplan) module, with auto-scheduling enabled,
 			// and only when the last save changed nothing but shift times. Any other save leaves
 			// the assigned duties as they are.
-			bool flag = this.Department.Gruppe.Modul != ts_Module.Dienstplan || !this.m_performAutoScheduleTasks || !e.Eintrag.OnlyShiftTimesHaveChangedOnLastSave;
-			if (!flag)
+			bool skipAutoPlanning = this.Department.Gruppe.Modul != ts_Module.Dienstplan || !this.m_performAutoScheduleTasks || !e.Eintrag.OnlyShiftTimesHaveChangedOnLastSave;
+			if (!skipAutoPlanning)
 			{
 				DienstAufgabenPlaner dienstAufgabenPlaner = new DienstAufgabenPlaner(e.Eintrag);
 				dienstAufgabenPlaner.LoadData();
@@ -43,8 +43,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// kept rather than dropped and re-added.
 				dienstAufgabenPlaner.PlanBestMatchingDuties();
 				dienstAufgabenPlaner.RemoveOrphanedDuties();
-				bool flag3 = this.tsActionOptionsViewDuties.Checked;
-				if (flag3)
+				bool viewDuties = this.tsActionOptionsViewDuties.Checked;
+				if (viewDuties)
 				{
 					this.m_cast.Refresh(e.Eintrag.Vertrag.Person, this.m_spm.GetActivitiesOfDay(e.Eintrag.Datum), e.Eintrag.Datum);
 				}
@@ -53,8 +53,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 		private void InitTotalsGrid()
 		{
-			bool flag = !this.m_gmTotals.ClearLayout();
-			if (!flag)
+			bool clearFailed = !this.m_gmTotals.ClearLayout();
+			if (!clearFailed)
 			{
 				UnitLayout unitLayout = new UnitLayout(1, 1)
 				{
@@ -66,17 +66,17 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// up; it falls back to 0 when the roster layout has not been set yet, so
 				// InitRosterGrid is expected to run first.
 				unitLayout = this.m_gmRoster.GetUnitLayout(GridUnitType.Cells);
-				int num = 0;
-				bool flag2 = unitLayout != null;
-				if (flag2)
+				int cellUnitWidth = 0;
+				bool hasRosterLayout = unitLayout != null;
+				if (hasRosterLayout)
 				{
-					num = unitLayout.GetUnitWidth();
+					cellUnitWidth = unitLayout.GetUnitWidth();
 				}
 				unitLayout = new UnitLayout(1, 1)
 				{
 					CellCaptions = true
 				};
-				unitLayout.AddCellLayout("FixedColsTotal", string.Empty, CellEditorType.None, 1, 1, num, -1, CellType.Fixed);
+				unitLayout.AddCellLayout("FixedColsTotal", string.Empty, CellEditorType.None, 1, 1, cellUnitWidth, -1, CellType.Fixed);
 				this.m_gmTotals.SetUnitLayout(unitLayout, GridUnitType.FixedCols);
 				unitLayout = new UnitLayout(3, 1)
 				{
@@ -92,12 +92,12 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 		private void InitRosterGrid()
 		{
-			bool flag = !this.m_gmRoster.ClearLayout();
-			if (!flag)
+			bool clearFailed = !this.m_gmRoster.ClearLayout();
+			if (!clearFailed)
 			{
-				bool flag2 = !this.Department.ShowShiftsInRows;
+				bool shiftsInColumns = !this.Department.ShowShiftsInRows;
 				UnitLayout unitLayout;
-				if (flag2)
+				if (shiftsInColumns)
 				{
 					unitLayout = new UnitLayout(5, 2)
 					{
@@ -168,79 +168,79 @@ namespace Jalbeno.Perso.EinsatzPlan
 		private void SetCtrlGridPosition(C1FlexGrid grid, int colSel, int rowSel)
 		{
 			// -1 means no selection; the editor is then left where it is.
-			bool flag = rowSel == -1 || colSel == -1;
-			if (!flag)
+			bool noSelection = rowSel == -1 || colSel == -1;
+			if (!noSelection)
 			{
 				Control rosterEditCtrl = this.m_rosterEditCtrl;
 				// The height is reset on every call because the clamping below may have shrunk it
 				// last time.
 				rosterEditCtrl.Height = 148;
-				Rectangle rectangle = new Rectangle(grid.Cols[grid.Cols.Fixed].Left, grid.Rows[grid.Rows.Fixed].Top, grid.ScrollableRectangle.Right, grid.ScrollableRectangle.Bottom);
+				Rectangle scrollArea = new Rectangle(grid.Cols[grid.Cols.Fixed].Left, grid.Rows[grid.Rows.Fixed].Top, grid.ScrollableRectangle.Right, grid.ScrollableRectangle.Bottom);
 				// Cell positions are shifted by the scroll offset. A column width of -1 (auto
 				// size) is replaced by 80 pixels so the placement maths has a real width.
-				Rectangle rectangle2 = new Rectangle(grid.Cols[colSel].Left + grid.ScrollPosition.X, grid.Rows[rowSel].Top + grid.ScrollPosition.Y, (grid.Cols[colSel].Width == -1) ? 80 : grid.Cols[colSel].Width, grid.Rows[rowSel].Bottom - grid.Rows[rowSel].Top);
-				int num;
+				Rectangle cellBounds = new Rectangle(grid.Cols[colSel].Left + grid.ScrollPosition.X, grid.Rows[rowSel].Top + grid.ScrollPosition.Y, (grid.Cols[colSel].Width == -1) ? 80 : grid.Cols[colSel].Width, grid.Rows[rowSel].Bottom - grid.Rows[rowSel].Top);
+				int left;
 				// If the editor would run past the right edge of the scrollable area, it is
 				// right-aligned to that area. If the cell starts left of the first scrollable
 				// column, the editor snaps to that column. Otherwise it starts at the cell's left
 				// edge.
-				bool flag2 = rectangle2.Left + rosterEditCtrl.Width > rectangle.Right;
-				if (flag2)
+				bool overflowsRight = cellBounds.Left + rosterEditCtrl.Width > scrollArea.Right;
+				if (overflowsRight)
 				{
-					num = rectangle.Width - rosterEditCtrl.Width;
+					left = scrollArea.Width - rosterEditCtrl.Width;
 				}
 				else
 				{
-					bool flag3 = rectangle2.Left < rectangle.Left;
-					if (flag3)
+					bool startsLeftOfArea = cellBounds.Left < scrollArea.Left;
+					if (startsLeftOfArea)
 					{
-						num = rectangle.Left;
+						left = scrollArea.Left;
 					}
 					else
 					{
-						num = rectangle2.Left;
+						left = cellBounds.Left;
 					}
 				}
-				int num2;
+				int top;
 				// The editor opens below the cell and flips above it when it would overflow the
 				// bottom. When the cell is above the scrollable area, it is pinned to that area's
 				// top instead.
-				bool flag4 = rectangle2.Bottom + rosterEditCtrl.Height > rectangle.Bottom;
-				if (flag4)
+				bool overflowsBottom = cellBounds.Bottom + rosterEditCtrl.Height > scrollArea.Bottom;
+				if (overflowsBottom)
 				{
-					num2 = rectangle2.Top - rosterEditCtrl.Height;
+					top = cellBounds.Top - rosterEditCtrl.Height;
 				}
 				else
 				{
-					bool flag5 = rectangle2.Top < rectangle.Top;
-					if (flag5)
+					bool startsAboveArea = cellBounds.Top < scrollArea.Top;
+					if (startsAboveArea)
 					{
-						num2 = rectangle.Top;
+						top = scrollArea.Top;
 					}
 					else
 					{
-						num2 = rectangle2.Bottom;
+						top = cellBounds.Bottom;
 					}
 				}
 				// After flipping above, the top can be negative. The height then shrinks by the
 				// overshoot: with top -20 and height 148, the height becomes 128 at top 0.
 				// Otherwise the height is cut so the editor ends at the grid's bottom.
-				bool flag6 = num2 < 0;
-				if (flag6)
+				bool topIsNegative = top < 0;
+				if (topIsNegative)
 				{
-					rosterEditCtrl.Height += num2;
-					num2 = 0;
+					rosterEditCtrl.Height += top;
+					top = 0;
 				}
 				else
 				{
-					bool flag7 = num2 + rosterEditCtrl.Height > grid.Height;
-					if (flag7)
+					bool overflowsGrid = top + rosterEditCtrl.Height > grid.Height;
+					if (overflowsGrid)
 					{
-						rosterEditCtrl.Height = grid.Height - num2;
+						rosterEditCtrl.Height = grid.Height - top;
 					}
 				}
-				rosterEditCtrl.Left = num;
-				rosterEditCtrl.Top = num2;
+				rosterEditCtrl.Left = left;
+				rosterEditCtrl.Top = top;
 			}
 		}
 
@@ -250,8 +250,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 			{
 				// Units without data (empty cells) are skipped; the single-unit overload reads
 				// Data without a null check.
-				bool flag = gridUnit.Data != null;
-				if (flag)
+				bool hasData = gridUnit.Data != null;
+				if (hasData)
 				{
 					this.UpdateRosterCellData(gridUnit);
 				}
@@ -262,8 +262,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 		{
 			GridUnit gridUnit = unit;
 			// A unit without a row has no contract and is not refreshed.
-			bool flag = gridUnit.Data.RowData != null;
-			if (flag)
+			bool hasRow = gridUnit.Data.RowData != null;
+			if (hasRow)
 			{
 				// RowData is expected to be a ts_DataPersContractPerso and ColumnData a DateTime;
 				// other types throw here.
@@ -273,34 +273,34 @@ namespace Jalbeno.Perso.EinsatzPlan
 				int dataRow = gridUnit.Coordinates.DataRow;
 				// Sum and formula cells are refreshed only when the department may show sums. Only
 				// sums flagged as visible are written, and eSum.None is never shown.
-				bool flag3 = this.Department.PrintPermission.IsFlaggedWith(DienstplanArtenPermission.ShowSums);
-				if (flag3)
+				bool showSums = this.Department.PrintPermission.IsFlaggedWith(DienstplanArtenPermission.ShowSums);
+				if (showSums)
 				{
-					IList<KeyValuePair<eSum, string>> list = ts_Tools.EnumToList<eSum>(new eSum[0]);
-					foreach (KeyValuePair<eSum, string> keyValuePair in list)
+					IList<KeyValuePair<eSum, string>> sums = ts_Tools.EnumToList<eSum>(new eSum[0]);
+					foreach (KeyValuePair<eSum, string> sumEntry in sums)
 					{
-						bool flag4 = keyValuePair.Key != eSum.None && this.Department.SumColVisible.IsFlaggedWith(keyValuePair.Key);
-						if (flag4)
+						bool sumVisible = sumEntry.Key != eSum.None && this.Department.SumColVisible.IsFlaggedWith(sumEntry.Key);
+						if (sumVisible)
 						{
-							GridUnit gridUnit2 = this.m_gmRoster.GetGridUnit(0, dataRow, GridUnitType.SumCols);
-							gridUnit2.Data.IsStartOfSection = dutyRosterRow.IsStartOfSection;
-							gridUnit2.Data.IsEndOfSection = dutyRosterRow.IsEndOfSection;
-							this.UpdateGridSumCell(dutyRosterRow.GetSum(keyValuePair.Key), keyValuePair.Key.ToString(), gridUnit2);
+							GridUnit sumUnit = this.m_gmRoster.GetGridUnit(0, dataRow, GridUnitType.SumCols);
+							sumUnit.Data.IsStartOfSection = dutyRosterRow.IsStartOfSection;
+							sumUnit.Data.IsEndOfSection = dutyRosterRow.IsEndOfSection;
+							this.UpdateGridSumCell(dutyRosterRow.GetSum(sumEntry.Key), sumEntry.Key.ToString(), sumUnit);
 						}
 					}
 					// Formula values are loaded per contract before the formula sums of this row
 					// are read.
 					this.m_dm.LoadShiftFormulas(this.Department.FormulaConfigurations, vertrag);
-					foreach (ts_DataFormulaConfiguration ts_DataFormulaConfiguration in this.Department.FormulaConfigurations)
+					foreach (ts_DataFormulaConfiguration formulaConfiguration in this.Department.FormulaConfigurations)
 					{
-						GridUnit gridUnit3 = this.m_gmRoster.GetGridUnit(0, dataRow, GridUnitType.SumCols);
-						gridUnit3.Data.IsStartOfSection = dutyRosterRow.IsStartOfSection;
-						gridUnit3.Data.IsEndOfSection = dutyRosterRow.IsEndOfSection;
-						this.UpdateGridSumCell(dutyRosterRow.GetFormulaSum(ts_DataFormulaConfiguration), ts_DataFormulaConfiguration.Name, gridUnit3);
+						GridUnit formulaUnit = this.m_gmRoster.GetGridUnit(0, dataRow, GridUnitType.SumCols);
+						formulaUnit.Data.IsStartOfSection = dutyRosterRow.IsStartOfSection;
+						formulaUnit.Data.IsEndOfSection = dutyRosterRow.IsEndOfSection;
+						this.UpdateGridSumCell(dutyRosterRow.GetFormulaSum(formulaConfiguration), formulaConfiguration.Name, formulaUnit);
 					}
 				}
-				ts_DataDienstplanEintrag ts_DataDienstplanEintrag = gridUnit.Data.UserData as ts_DataDienstplanEintrag;
-				this.SetDienstplanEintrag2GridUnit(gridUnit.Data, ts_DataDienstplanEintrag, date, vertrag);
+				ts_DataDienstplanEintrag entry = gridUnit.Data.UserData as ts_DataDienstplanEintrag;
+				this.SetDienstplanEintrag2GridUnit(gridUnit.Data, entry, date, vertrag);
 				this.m_gmRoster.SetGridUnit(gridUnit);
 				// The frozen sum rows are recomputed after each unit so they match the cell just
 				// written.
@@ -312,19 +312,19 @@ namespace Jalbeno.Perso.EinsatzPlan
 		{
 			CellData result = default(CellData);
 			castMinutes = 0;
-			bool flag = contract != null;
-			if (flag)
+			bool hasContract = contract != null;
+			if (hasContract)
 			{
 				// A default date means no day is bound, so the cast is not looked up.
-				bool flag2 = date != default(DateTime);
-				if (flag2)
+				bool hasDate = date != default(DateTime);
+				if (hasDate)
 				{
 					IList<ts_DataBesetzungData> cast = this.m_cast.GetCast(contract.Person, date);
-					bool flag3 = cast != null;
-					if (flag3)
+					bool hasCast = cast != null;
+					if (hasCast)
 					{
-						bool flag4 = this.Department.Gruppe.Modul != ts_Module.Dienstplan;
-						if (flag4)
+						bool notRosterModule = this.Department.Gruppe.Modul != ts_Module.Dienstplan;
+						if (notRosterModule)
 						{
 							// Minutes are summed as a side effect inside the join selector, so the
 							// total is only right if JoinToString calls the selector exactly once
@@ -350,60 +350,60 @@ namespace Jalbeno.Perso.EinsatzPlan
 		private void SetDienstplanEintrag2GridUnit([NotNull] UnitData ud, [CanBeNull] ts_DataDienstplanEintrag dpe, DateTime date, [NotNull] ts_DataPersContract contract)
 		{
 			// The daily total starts at 0, so a day with no entry or no cast shows zero hours.
-			int num = 0;
+			int dailyMinutes = 0;
 			Image image = null;
-			bool flag = this.Department.Gruppe.Modul == ts_Module.Dienstplan;
-			if (flag)
+			bool isRosterModule = this.Department.Gruppe.Modul == ts_Module.Dienstplan;
+			if (isRosterModule)
 			{
-				bool flag2 = dpe != null;
-				if (flag2)
+				bool hasEntry = dpe != null;
+				if (hasEntry)
 				{
-					CellData cellData = this.CreateCellData(dpe, ts_Schicht.Early);
-					CellData cellData2 = this.CreateCellData(dpe, ts_Schicht.Day);
-					CellData cellData3 = this.CreateCellData(dpe, ts_Schicht.Late);
-					ud.SetCellData("CellFirstShift", cellData);
-					ud.SetCellData("CellSecondShift", cellData2);
-					ud.SetCellData("CellThirdShift", cellData3);
-					CellData cellData4 = new CellData
+					CellData firstShiftCell = this.CreateCellData(dpe, ts_Schicht.Early);
+					CellData secondShiftCell = this.CreateCellData(dpe, ts_Schicht.Day);
+					CellData thirdShiftCell = this.CreateCellData(dpe, ts_Schicht.Late);
+					ud.SetCellData("CellFirstShift", firstShiftCell);
+					ud.SetCellData("CellSecondShift", secondShiftCell);
+					ud.SetCellData("CellThirdShift", thirdShiftCell);
+					CellData remarkCell = new CellData
 					{
 						Value = dpe.Bemerkung
 					};
-					ud.SetCellData("CellRemark", cellData4);
+					ud.SetCellData("CellRemark", remarkCell);
 					bool seperateShiftNotes = this.Department.DutyRosterLayoutSettings.SeperateShiftNotes;
 					if (seperateShiftNotes)
 					{
-						CellData cellData5 = new CellData
+						CellData remark2Cell = new CellData
 						{
 							Value = dpe.ShiftNote2
 						};
-						ud.SetCellData("CellRemark2", cellData5);
-						CellData cellData6 = new CellData
+						ud.SetCellData("CellRemark2", remark2Cell);
+						CellData remark3Cell = new CellData
 						{
 							Value = dpe.ShiftNote3
 						};
-						ud.SetCellData("CellRemark3", cellData6);
+						ud.SetCellData("CellRemark3", remark3Cell);
 					}
 					image = DutyRosterTools.GetTimeImage(dpe);
 					// In the roster's module, working time comes from the entry, and cast minutes are added only
 					// while duties are shown.
-					num = dpe.TotalWorkingMinutes;
+					dailyMinutes = dpe.TotalWorkingMinutes;
 				}
-				bool flag3 = this.tsActionOptionsViewDuties.Checked;
-				if (flag3)
+				bool viewDuties = this.tsActionOptionsViewDuties.Checked;
+				if (viewDuties)
 				{
-					int num2;
-					ud.SetCellData("CellDuties", this.GetDutiesCellData(date, contract, out num2));
-					num += num2;
+					int dutiesCastMinutes;
+					ud.SetCellData("CellDuties", this.GetDutiesCellData(date, contract, out dutiesCastMinutes));
+					dailyMinutes += dutiesCastMinutes;
 				}
 			}
 			else
 			{
 				IList<ts_DataBesetzungData> cast = this.m_cast.GetCast(contract.Person, date);
-				bool flag4 = cast != null;
-				if (flag4)
+				bool hasCast = cast != null;
+				if (hasCast)
 				{
-					int num3 = 1;
-					int num4 = 0;
+					int position = 1;
+					int castMinutes = 0;
 					// Only the first three cast entries, in list order, are taken, and then sorted
 					// by start among themselves. A later entry with an earlier start is neither
 					// shown nor counted in the daily minutes. Entry one goes to CellFirstShift,
@@ -412,36 +412,36 @@ namespace Jalbeno.Perso.EinsatzPlan
 					{
 						while (enumerator.MoveNext())
 						{
-							ts_DataBesetzungData ts_DataBesetzungData = enumerator.Current;
-							num4 += (int)ts_DataBesetzungData.Period.GetTimeSpan().TotalMinutes;
-							CellData cellData7 = new CellData
+							ts_DataBesetzungData castEntry = enumerator.Current;
+							castMinutes += (int)castEntry.Period.GetTimeSpan().TotalMinutes;
+							CellData castCell = new CellData
 							{
-								Value = ts_DataBesetzungData.Times(ts_TimeFormat.FVT).AddWithSpace(ts_DataBesetzungData.Auff.AuffTyp.ShortName).AddWithSpace(ts_DataBesetzungData.Auff.ProductionCode).AddWithBrackets(ts_DataBesetzungData.Auff.Buehne.ShortName)
+								Value = castEntry.Times(ts_TimeFormat.FVT).AddWithSpace(castEntry.Auff.AuffTyp.ShortName).AddWithSpace(castEntry.Auff.ProductionCode).AddWithBrackets(castEntry.Auff.Buehne.ShortName)
 							};
-							switch (num3)
+							switch (position)
 							{
 							case 1:
-								ud.SetCellData("CellFirstShift", cellData7);
+								ud.SetCellData("CellFirstShift", castCell);
 								break;
 							case 2:
-								ud.SetCellData("CellSecondShift", cellData7);
+								ud.SetCellData("CellSecondShift", castCell);
 								break;
 							case 3:
-								ud.SetCellData("CellThirdShift", cellData7);
+								ud.SetCellData("CellThirdShift", castCell);
 								break;
 							}
-							num3++;
+							position++;
 						}
 					}
-					num += num4;
+					dailyMinutes += castMinutes;
 				}
 			}
-			CellData cellData8 = new CellData
+			CellData dailyWorkCell = new CellData
 			{
-				Value = num.ToHourString(),
+				Value = dailyMinutes.ToHourString(),
 				Image = image
 			};
-			ud.SetCellData("CellDailyWork", cellData8);
+			ud.SetCellData("CellDailyWork", dailyWorkCell);
 		}
 
 		private CellData CreateCellData(ts_DataDienstplanEintrag dpe, ts_Schicht shift)
@@ -469,8 +469,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// Totals are built only when the requirement plan is shown and the form is not
 				// initializing. EndUpdate sits in finally, so the grid is released even when
 				// loading throws.
-				bool flag = !this.tsmiBedarfsplan.Checked || this.m_initializing;
-				if (!flag)
+				bool skipTotals = !this.tsmiBedarfsplan.Checked || this.m_initializing;
+				if (!skipTotals)
 				{
 					DateTime start = this.CurrentPeriod.Start;
 					int days = this.Days;
@@ -497,8 +497,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 						{
 							// Group names are set only on the first day, since the fixed column is
 							// shared by all days.
-							bool flag2 = i == 0;
-							if (flag2)
+							bool isFirstDay = i == 0;
+							if (isFirstDay)
 							{
 								unitData = new UnitData(GridUnitType.FixedCols)
 								{
@@ -540,8 +540,8 @@ namespace Jalbeno.Perso.EinsatzPlan
 							this.m_gmTotals.SetUnitData(unitData, i, j);
 						}
 					}
-					bool flag3 = this.tsmiBedarfsplan.Checked;
-					if (flag3)
+					bool showRequirementPlan = this.tsmiBedarfsplan.Checked;
+					if (showRequirementPlan)
 					{
 						this.m_gmTotals.UpdateGridView();
 					}
@@ -559,16 +559,16 @@ namespace Jalbeno.Perso.EinsatzPlan
 		/// </summary>
 		private static string GetTotalsCellStyle(int quota, int actual)
 		{
-			bool flag = quota > actual;
+			bool understaffed = quota > actual;
 			string result;
-			if (flag)
+			if (understaffed)
 			{
 				result = "CELL_STYLE_RED";
 			}
 			else
 			{
-				bool flag2 = quota == actual;
-				if (flag2)
+				bool exactlyMet = quota == actual;
+				if (exactlyMet)
 				{
 					result = "CELL_STYLE_YELLOW";
 				}
