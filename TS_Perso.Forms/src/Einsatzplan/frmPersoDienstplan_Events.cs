@@ -398,27 +398,27 @@ namespace Jalbeno.Perso.EinsatzPlan {
             UpdateHeader();
         }
         private void tsActionOptionsSumCols_Click(object sender, EventArgs e) {
-            ctrlSumCheckList list = new ctrlSumCheckList();
+            ctrlSumCheckList sumCheckList = new ctrlSumCheckList();
             Form frm = new Form();
-            frm.Controls.Add(list);
-            list.Dock = DockStyle.Fill;
+            frm.Controls.Add(sumCheckList);
+            sumCheckList.Dock = DockStyle.Fill;
             // None and the sums without a description (the sum list's own, no roster columns) are
             // never offered; a sum of several names is offered once.
             IEnumerable<IFormulaSelection> sums = Enum.GetValues(typeof(eSum)).OfType<eSum>().Distinct().Where(s => s != eSum.None && Jalbeno.Perso.Einsatzplan.Summen.DienstplanSum.GetSumDescription(s).Length > 0).Select(s => new FormulaSelectionSum(s, this.Department.SumColVisible.IsFlaggedWith(s)));
             // A formula is offered only when both its configuration and the formula itself belong
             // to the Perso module.
             IEnumerable<IFormulaSelection> formulas = ts_evt.BasicCache.GetData_C<ts_DataFormulaConfiguration_C>(ts_BasicData.edFormulaConfiguration).Where(fc => { return fc.Modul.HasFlag(ts_Module.m_Perso) && fc.Formula.Modul.HasFlag(ts_Module.m_Perso); }).Select(fc => new FormulaSelectionFormula(fc, this.Department.FormulaConfigurations.Contains(fc)));
-            list.FormulaSelections = sums.Concat(formulas);
+            sumCheckList.FormulaSelections = sums.Concat(formulas);
             // The list is read after the dialog closes whatever way it was closed, so closing the
             // window also saves the current ticks.
             frm.ShowDialog();
-            var list2 = list.FormulaSelections.ToList();
-            var dictVisSums = list2.OfType<FormulaSelectionSum>().ToDictionary(fs => fs.Sum, fs => fs.Checked);
+            var selections = sumCheckList.FormulaSelections.ToList();
+            var dictVisSums = selections.OfType<FormulaSelectionSum>().ToDictionary(fs => fs.Sum, fs => fs.Checked);
             // The ticked sums are OR-ed into one flag value; with none ticked the result is the
             // default, which shows no sum columns.
             eSum visSums = dictVisSums.Where(s => s.Value).Aggregate(default(eSum), ((current, s) => (eSum)current.SetFlagg(s.Key)));
             this.Department.SumColVisible = visSums;
-            this.SaveFormulas(list2.OfType<FormulaSelectionFormula>());
+            this.SaveFormulas(selections.OfType<FormulaSelectionFormula>());
             // The cached formula list is reset after saving so UpdateSumCol reads the new choice.
             Department.ResetFormulaConfigurations();
             this.UpdateSumCol();
