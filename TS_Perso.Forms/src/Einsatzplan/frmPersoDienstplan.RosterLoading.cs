@@ -316,38 +316,38 @@ namespace Jalbeno.Perso.EinsatzPlan
 				unitData.SetCellData (FIXED_ROWS_DATE, cellData);
 
 				//wochentag und kalender-woche
-				var cellData2 = new CellData ();
+				var weekdayCell = new CellData ();
 				switch ( date.DayOfWeek )
 				{
 					case DayOfWeek.Monday:
 						// Mondays also show the calendar week. For example, a Monday in week 23
 						// shows its short weekday name, the CW text, then 23.
-						cellData2.Value = date.ToString ("ddd") + Resources.frmPersoDienstplan_CreateRosterCols_CW + date.GetKWfromDate ();
-						cellData2.Style = ( holiday != null ? "HolidayMondayStyle" : "MondayStyle" );
+						weekdayCell.Value = date.ToString ("ddd") + Resources.frmPersoDienstplan_CreateRosterCols_CW + date.GetKWfromDate ();
+						weekdayCell.Style = ( holiday != null ? "HolidayMondayStyle" : "MondayStyle" );
 						break;
 					case DayOfWeek.Sunday:
-						cellData2.Value = date.ToString ("dddd");
-						cellData2.Style = ( holiday != null ? "HolidayStyle" : "SundayStyle" );
+						weekdayCell.Value = date.ToString ("dddd");
+						weekdayCell.Style = ( holiday != null ? "HolidayStyle" : "SundayStyle" );
 						break;
 					default:
-						cellData2.Value = date.ToString ("dddd");
+						weekdayCell.Value = date.ToString ("dddd");
 						if ( holiday != null )
 						{
-							cellData2.Style = "HolidayStyle";
+							weekdayCell.Style = "HolidayStyle";
 						}
 						break;
 				}
 				if ( holiday != null )
 				{
-					cellData2.Value = cellData2.Value + "          " + holiday.Bezeichnung;
+					weekdayCell.Value = weekdayCell.Value + "          " + holiday.Bezeichnung;
 				}
 				// Today's style is set last, so it overrides holiday, Sunday and Monday styles.
 				if ( date.Date == DateTime.Today )
 				{
-					cellData2.Style = "TodayStyle";
+					weekdayCell.Style = "TodayStyle";
 				}
 
-				unitData.SetCellData ( FIXED_ROWS_DAYWEEK, cellData2 );
+				unitData.SetCellData ( FIXED_ROWS_DAYWEEK, weekdayCell );
 				m_gmRoster.SetUnitData ( unitData, d, 0 );
 			}
 		}
@@ -381,7 +381,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 											{
 												return nList.JoinToString ("\n", b =>
 																					{
-																						var list1 = b.RepArt.Name.AddWithBrackets (b.Stueck.Titel).Add (b.Memo, "\n");
+																						var line = b.RepArt.Name.AddWithBrackets (b.Stueck.Titel).Add (b.Memo, "\n");
 																						var task = b.BesetzungStd.Rolle;
 																						if ( b.BesetzungStd.ABGruppe != null )
 																						{
@@ -389,9 +389,9 @@ namespace Jalbeno.Perso.EinsatzPlan
 																						}
 																						if ( task != string.Empty )
 																						{
-																							list1 += Resources.frmPersoDeinstplan_TaskFormat + task;
+																							line += Resources.frmPersoDeinstplan_TaskFormat + task;
 																						}
-																						return list1;
+																						return line;
 																					});
 											}
 											return string.Empty;
