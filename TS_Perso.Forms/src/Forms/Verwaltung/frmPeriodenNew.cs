@@ -159,8 +159,8 @@ namespace Jalbeno.Perso.Forms.Verwaltung
                 data.VonYearMonth = kwmpVon.YearMonth;
                 data.BisYearMonth = kwmbBis.YearMonth;
 
-                ts_DataDienstplanArten ts_DataDienstplanArten = (ts_DataDienstplanArten)sel;
-                data.DienstplanArt = ts_DataDienstplanArten;
+                ts_DataDienstplanArten department = (ts_DataDienstplanArten)sel;
+                data.DienstplanArt = department;
 
 
 
@@ -177,7 +177,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
                 }
 
                 //invalidation
-                ts_DataDienstplanArten.Periods = null;
+                department.Periods = null;
 
 
             }

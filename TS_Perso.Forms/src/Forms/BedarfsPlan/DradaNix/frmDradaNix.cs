@@ -1796,10 +1796,10 @@ namespace Jalbeno.Perso.Forms.BedarfsPlan.DradaNix
 		/// </summary>
 		private bool SnapDateTime(ref DateTime dt, TimeSpan snapSpan)
 		{
-			DateTime dateTime = ganttMiddle.DateScaler.SnapTime(dt, snapSpan);
-			if (!dateTime.Equals(dt))
+			DateTime snapped = ganttMiddle.DateScaler.SnapTime(dt, snapSpan);
+			if (!snapped.Equals(dt))
 			{
-				dt = dateTime;
+				dt = snapped;
 				return false;
 			}
 			return true;
