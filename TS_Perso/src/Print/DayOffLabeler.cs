@@ -37,7 +37,7 @@ namespace Jalbeno.Perso.Print
             if (m_dayOffPerWeek == 0 && !useDayOffCreditsFromDutyRosterEntry)
                 return;
 
-            ts_DataDienstplanEintrag[] array = dutyRosterLine.ToArray();
+            ts_DataDienstplanEintrag[] entries = dutyRosterLine.ToArray();
             Double dayOffforward = dutyRosterLine.GetSum(eSum.SumAllExceptEarning).Sum;
             this.m_offsetData = new Dictionary<DateTime, Double>();
 
@@ -45,13 +45,13 @@ namespace Jalbeno.Perso.Print
             var dutyRosterStartDate = dutyRosterLine.StartDate;
             // Index of the sum Sunday in the entry array; the balance is walked backwards from
             // there to the start, then forwards past it.
-            Int32 num = (Int32)dutyRosterLine.SumSundayDate.Subtract(dutyRosterLine.StartDate).TotalDays;
+            Int32 sumSundayIndex = (Int32)dutyRosterLine.SumSundayDate.Subtract(dutyRosterLine.StartDate).TotalDays;
 
             // Walking backwards undoes the balance: each earlier day off is added back and each
             // credit removed, so the stored value is the balance before that day.
-            for (Int32 i = num; i >= 0; i--)
+            for (Int32 i = sumSundayIndex; i >= 0; i--)
             {
-                var dutyRosterEntry = array[i];
+                var dutyRosterEntry = entries[i];
                 if (useDayOffCreditsFromDutyRosterEntry)
                 {
                     if (IsDayOff(dutyRosterEntry))
@@ -87,9 +87,9 @@ namespace Jalbeno.Perso.Print
             date = dayOffforward;
             // Both passes call Add on the same dictionary, so a date appearing twice in the array
             // would throw.
-            for (Int32 i = num + 1; i <= array.Length - 1; i++)
+            for (Int32 i = sumSundayIndex + 1; i <= entries.Length - 1; i++)
             {
-                var dutyRosterEntry = array[i];
+                var dutyRosterEntry = entries[i];
                 if (useDayOffCreditsFromDutyRosterEntry)
                 {
                     if (dutyRosterEntry != null)
