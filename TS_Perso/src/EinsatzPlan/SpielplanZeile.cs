@@ -203,7 +203,7 @@ namespace Jalbeno.Perso.EinsatzPlan
             if (auffuehrungen == null || auffuehrungen.Length == 0)
                 return 0;
 
-            int num = 0;
+            int maxCount = 0;
 
             foreach (IList<ts_DataAuff> l in auffuehrungen)
             {
@@ -217,9 +217,9 @@ namespace Jalbeno.Perso.EinsatzPlan
                     if (zeitraum.Contains(time))
                         z++;
                 }
-                num = Math.Max(num, z);
+                maxCount = Math.Max(maxCount, z);
             }
-            return num;
+            return maxCount;
         }
     }
 }
