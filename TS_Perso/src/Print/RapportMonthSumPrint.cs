@@ -229,14 +229,14 @@ namespace Jalbeno.Perso.Print
                                         a.Wert != 0);
                                 if (konto != null && konto.Wert != 0)
                                 {
-                                    double value2 = konto.Wert;
+                                    double payValue = konto.Wert;
                                     if (konto.ZmType == ts_DataZeitkontenMonat.eZmType.LohnZulage)
                                     {
                                         // A LohnZulage value of -2.5 in the database therefore
                                         // prints as 2.5.
-                                        value2 = value2 * -1; // Vorzeichen umkehren, in der DB ist der wert als minus geschrieben.
+                                        payValue = payValue * -1; // Vorzeichen umkehren, in der DB ist der wert als minus geschrieben.
                                     }
-                                    SetValueAndFormatCell(value2, rr[NumFixedCols + col + 1], rapportType.RapportSpalte.Count);
+                                    SetValueAndFormatCell(payValue, rr[NumFixedCols + col + 1], rapportType.RapportSpalte.Count);
                                 }
 
                                 // Correction values are shown as stored, without a sign change,
