@@ -343,24 +343,24 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                     }
                 }
 
-                SumItem item2 = new SumItem
+                SumItem sumItem = new SumItem
                     {
                         Caption = Caption,
                         Period = Period,
                         Sum = ts_Convert.Minutes2Hour(actual)
                     };
                 int act = (actual - reg);
-                item2.Info = Properties.Resources.SuAz_Debit + "\t" + reg.ToHourString() + "\n" +
+                sumItem.Info = Properties.Resources.SuAz_Debit + "\t" + reg.ToHourString() + "\n" +
                              Properties.Resources.SuAZ_Actual + "\t" + actual.ToHourString() + "\n\n" +
                              "+/-:\t" + act.ToHourString();
 
                 // Red marks time above debit, green exactly on debit, and no colour below debit.
                 if (act > 0)
-                    item2.Color = Color.Red;
+                    sumItem.Color = Color.Red;
                 else
-                    item2.Color = act < 0 ? Color.Empty : Color.Green;
+                    sumItem.Color = act < 0 ? Color.Empty : Color.Green;
 
-                summen.SetSum(contract, suArt, item2);
+                summen.SetSum(contract, suArt, sumItem);
             }
         }
 
