@@ -95,10 +95,10 @@ namespace Jalbeno.Perso.BedarfsPlan
         {
             var msg = string.Empty;
 
-            var obj = this.bs.GetValue(stueck, aufftAB);
-            if (obj == null)
+            var besetzung = this.bs.GetValue(stueck, aufftAB);
+            if (besetzung == null)
             {
-                obj = b_C.GetNew();
+                besetzung = b_C.GetNew();
 
                 ts_DataCountDown cd = null;
                 // Performance type number 0 gets no countdown; the record is saved with a null
@@ -120,22 +120,22 @@ namespace Jalbeno.Perso.BedarfsPlan
                         m_cd.Add(cd);
                     }
                 }
-                obj.CountDown = cd;
+                besetzung.CountDown = cd;
 
                 // Work group, production and owner group are set only on creation; later calls
                 // change Anzahl alone.
-                obj.ABGruppe = aufftAB.ABGruppe;
-                obj.Stueck = stueck;
-                obj.OwnerGroup = group;
+                besetzung.ABGruppe = aufftAB.ABGruppe;
+                besetzung.Stueck = stueck;
+                besetzung.OwnerGroup = group;
             }
-            obj.Anzahl = value;
-            if (!obj.Save(out msg))
+            besetzung.Anzahl = value;
+            if (!besetzung.Save(out msg))
             {
                 throw new InvalidOperationException(msg);
             }
             // The cell is stored back so the next call finds the record and updates it instead of
             // creating another.
-            this.bs.SetValue(stueck, aufftAB, obj);
+            this.bs.SetValue(stueck, aufftAB, besetzung);
         }
 
         public ts_DataStueck[] Stuecke
