@@ -560,7 +560,7 @@ namespace Jalbeno.Perso.Print
 
         private const string NumberFormat = "0.0#";
 
-        private static void SetDpEintrag(tfd.RowElement[] row, tfd.RowElement row2, int col, ts_DataDienstplanEintrag az, HolidayBalanceService holidayBalanceService,
+        private static void SetDpEintrag(tfd.RowElement[] row, tfd.RowElement notesRow, int col, ts_DataDienstplanEintrag az, HolidayBalanceService holidayBalanceService,
                                          DayOffLabeler dayOfLabeler, BuildParameters buildParameters, IList<ts_DataBesetzungData> tasks, IDictionary<Zeitraum, string> namedShifts)
         {
             var layout = buildParameters.Layout;
@@ -570,20 +570,20 @@ namespace Jalbeno.Perso.Print
             if (layout.ShiftCols > 1) {
                 var innerBorder = new tfd.TsBorderLine {BorderStyle = layout.TableLayoutSettings.VerticalDayBorderStyle, Width = layout.TableLayoutSettings.VerticalDayBorderWidth};
                 row[0].Cells[col].Format.Border.Right.BorderStyle = tfd.TsBorder.TsBorderStyle.None;
-                if (row2 != null) row2.Cells[col].Format.Border.Right.BorderStyle = tfd.TsBorder.TsBorderStyle.None;
+                if (notesRow != null) notesRow.Cells[col].Format.Border.Right.BorderStyle = tfd.TsBorder.TsBorderStyle.None;
                 for (int sc = 1; sc < layout.ShiftCols - 1; sc++) {
                     row[0].Cells[col + sc].Format.Border.Right = innerBorder;
                     row[0].Cells[col + sc].Format.Border.Left = innerBorder;
-                    if (row2 != null) {
-                        row2.Cells[col + sc].Format.Border.Right = innerBorder;
-                        row2.Cells[col + sc].Format.Border.Left = innerBorder;
+                    if (notesRow != null) {
+                        notesRow.Cells[col + sc].Format.Border.Right = innerBorder;
+                        notesRow.Cells[col + sc].Format.Border.Left = innerBorder;
                     }
                 }
                 row[0].Cells[col + layout.ShiftCols - 1].Format.Border.Left = innerBorder;
-                if (row2 != null) {
-                    row2.Cells[col + layout.ShiftCols - 1].Format.Border.Left = innerBorder;
+                if (notesRow != null) {
+                    notesRow.Cells[col + layout.ShiftCols - 1].Format.Border.Left = innerBorder;
                     if (!buildParameters.SeparateShiftNotes) {
-                        row2.Cells[col].ColSpan = layout.ShiftCols;
+                        notesRow.Cells[col].ColSpan = layout.ShiftCols;
                     }
                 }
             }
@@ -621,22 +621,22 @@ namespace Jalbeno.Perso.Print
                     row[0].Cells[col].ColSpan = layout.ShiftCols;
                     row[0].Cells[col].Format.HorizontalAlignment = HAlign.Center;
 
-                    if (row2 != null) {
-                        row2.Cells[col].Text = shift.Note;
-                        row2.Cells[col].Format.Font = layout.FontNotes;
+                    if (notesRow != null) {
+                        notesRow.Cells[col].Text = shift.Note;
+                        notesRow.Cells[col].Format.Font = layout.FontNotes;
                         if (layout.NotesFontColor.ARGBEquals(Color.Empty) == false && layout.NotesFontColor.ARGBEquals(Color.White) == false)
-                            row2.Cells[col].Format.ForeColor = layout.NotesFontColor;
+                            notesRow.Cells[col].Format.ForeColor = layout.NotesFontColor;
                     }
                 } else {
                     if (layout.ShiftRows == 1) {
                         for (int sc = 0; sc < layout.ShiftCols; sc++) {
                             var shift = shifts.GetSchicht(sc + 1);
                             SetShift(row[0].Cells[col + sc], shift, buildParameters);
-                            if (row2 != null) {
-                                row2.Cells[col + sc].Text = shift.Note;
-                                row2.Cells[col + sc].Format.Font = layout.FontNotes;
+                            if (notesRow != null) {
+                                notesRow.Cells[col + sc].Text = shift.Note;
+                                notesRow.Cells[col + sc].Format.Font = layout.FontNotes;
                                 if (layout.NotesFontColor.ARGBEquals(Color.Empty) == false && layout.NotesFontColor.ARGBEquals(Color.White) == false)
-                                    row2.Cells[col + sc].Format.ForeColor = layout.NotesFontColor;
+                                    notesRow.Cells[col + sc].Format.ForeColor = layout.NotesFontColor;
                             }
                         }
                     } else {
@@ -648,11 +648,11 @@ namespace Jalbeno.Perso.Print
                                 row[sr].Cells[col + 1].Format.Font = layout.FontNotes;
                                 if (layout.NotesFontColor.ARGBEquals(Color.Empty) == false && layout.NotesFontColor.ARGBEquals(Color.White) == false)
                                     row[sr].Cells[col + 1].Format.ForeColor = layout.NotesFontColor;
-                            } else if (sr == 0 && row2 != null) {
-                                row2.Cells[col].Text = shift.Note;
-                                row2.Cells[col].Format.Font = layout.FontNotes;
+                            } else if (sr == 0 && notesRow != null) {
+                                notesRow.Cells[col].Text = shift.Note;
+                                notesRow.Cells[col].Format.Font = layout.FontNotes;
                                 if (layout.NotesFontColor.ARGBEquals(Color.Empty) == false && layout.NotesFontColor.ARGBEquals(Color.White) == false)
-                                    row2.Cells[col].Format.ForeColor = layout.NotesFontColor;
+                                    notesRow.Cells[col].Format.ForeColor = layout.NotesFontColor;
                             }
                         }
                     }
