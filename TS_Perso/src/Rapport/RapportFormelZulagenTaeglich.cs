@@ -138,14 +138,14 @@ namespace Jalbeno.Perso.Rapport
       int result = 0;
       if (index == 0 || settings == null)
         return result;
-      var fromV1 = e[index].GetFirstVon();
-      if (!fromV1.HasValue)
+      var firstStart = e[index].GetFirstVon();
+      if (!firstStart.HasValue)
         return result;
 
       // Starts at -24h so the first non-null previous day adds nothing. With one free day in
       // between, the allowance becomes +24h.
       int restPeriodMinutes = -24 * 60;
-      DateTime? toV3 = null;
+      DateTime? previousEnd = null;
 
       for (int i = (index - 1); i >= 0 && i >= (index - settings.FreeDays - 1); i--)
       {
@@ -155,22 +155,22 @@ namespace Jalbeno.Perso.Rapport
 
           if (e[i].HasArbeitszeit())
           {
-            toV3 = e[i].GetLatestBis();
+            previousEnd = e[i].GetLatestBis();
             break;
           }
         }
       }
 
-      if (toV3.HasValue)
+      if (previousEnd.HasValue)
       {
-        var ruhezeit = (int)fromV1.Value.Subtract(toV3.Value).TotalMinutes;
+        var ruhezeit = (int)firstStart.Value.Subtract(previousEnd.Value).TotalMinutes;
         // Example: the threshold is 660 min, the rest is 600 min and there is no gap day, so the
         // shortfall is 60. With one free day in between, the shortfall is 660+1440-600, which is
         // 1500.
-        var timeSpan = m_parameter.NightTimeSleepMinutesExtraFee + restPeriodMinutes - ruhezeit;
-        if (timeSpan > 0)
+        var shortfallMinutes = m_parameter.NightTimeSleepMinutesExtraFee + restPeriodMinutes - ruhezeit;
+        if (shortfallMinutes > 0)
         {
-          result = (settings.InTime) ? RoundMinutesInFullHours(timeSpan, settings.Round) : 1;
+          result = (settings.InTime) ? RoundMinutesInFullHours(shortfallMinutes, settings.Round) : 1;
         }
       }
 
@@ -1351,9 +1351,9 @@ namespace Jalbeno.Perso.Rapport
               break;
 
             case ts_DataZeitkonten.eFormula.StundenExtraFreierTag:
-              var result1 = GetDailyMinusHours(m_daten[iTag], m_zeitkonto.Settings as TimeAccountSettings.HoursByDayTypeSettings);
-              zulagewert = result1.Sum(n => n.Value);
-              m_costUnitValues.AddRange(result1);
+              var minusHourValues = GetDailyMinusHours(m_daten[iTag], m_zeitkonto.Settings as TimeAccountSettings.HoursByDayTypeSettings);
+              zulagewert = minusHourValues.Sum(n => n.Value);
+              m_costUnitValues.AddRange(minusHourValues);
               break;
 
             case ts_DataZeitkonten.eFormula.ArbeitszeitZeitkontoMinuten:
@@ -1366,15 +1366,15 @@ namespace Jalbeno.Perso.Rapport
               break;
 
             case ts_DataZeitkonten.eFormula.RuhepauseVorErfasst:
-              var result2 = GetRestPeriod(m_daten[iTag], m_zeitkonto.Settings as RestPeriodSettings);
-              zulagewert = result2.Sum(n => n.Value);
-              m_costUnitValues.AddRange(result2);
+              var restPeriodValues = GetRestPeriod(m_daten[iTag], m_zeitkonto.Settings as RestPeriodSettings);
+              zulagewert = restPeriodValues.Sum(n => n.Value);
+              m_costUnitValues.AddRange(restPeriodValues);
               break;
 
             case ts_DataZeitkonten.eFormula.Zuschlaege9Vorfezu:
-              var result3 = GetBonusByShiftStart(m_daten[iTag], currentDate, m_zeitkonto.Settings as BonusByShiftStartSettings);
-              zulagewert = result3.Sum(n => n.Value);
-              m_costUnitValues.AddRange(result3);
+              var shiftStartBonusValues = GetBonusByShiftStart(m_daten[iTag], currentDate, m_zeitkonto.Settings as BonusByShiftStartSettings);
+              zulagewert = shiftStartBonusValues.Sum(n => n.Value);
+              m_costUnitValues.AddRange(shiftStartBonusValues);
               break;
 
             default:
