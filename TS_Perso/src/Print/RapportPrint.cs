@@ -170,7 +170,7 @@ namespace Jalbeno.Perso.Print
                 // Compact layout: fewer than 6 accounts and at most 5 shift columns. Account
                 // columns get a fixed 15mm and one extra empty trailing column, which is why the
                 // header span adds 1.
-                var useV1 = colCount < 6 && maxShiftColCount <= 5;
+                var useCompactLayout = colCount < 6 && maxShiftColCount <= 5;
                 var rt = new RenderTable();
                 int row = 0;
 
@@ -180,7 +180,7 @@ namespace Jalbeno.Perso.Print
 
                 rt.CellStyle.Padding.All = (Unit) "0.5mm";
                 
-                rt.Cells[row, 0].SpanCols = shiftCol + colCount + (useV1 ? 1 : 0);
+                rt.Cells[row, 0].SpanCols = shiftCol + colCount + (useCompactLayout ? 1 : 0);
                 rt.Cells[row, 0].RenderObject = table;
                 row++;
 
@@ -216,7 +216,7 @@ namespace Jalbeno.Perso.Print
                 for (int j = 0; j < colCount; j++)
                 {
                     rt.Cells[row, shiftCol + j].Text = rapportMatrix.GetCaption(j, false);
-                    if (useV1)
+                    if (useCompactLayout)
                     {
                         rt.Cols[shiftCol + j].Width = "15mm";
                     }
@@ -236,7 +236,7 @@ namespace Jalbeno.Perso.Print
                     fontSize -= Math.Min(maxShiftColCount > 3 ? (maxShiftColCount - 3) * 0.7f : 0, 3);
                     rt.Cells[row, shiftCol + j].Style.FontSize = fontSize;
                 }
-                if (useV1)
+                if (useCompactLayout)
                 {
                     rt.Cells[row, shiftCol + colCount].Text = string.Empty;
                 }
