@@ -158,7 +158,7 @@ namespace Jalbeno.Perso.Management
                 if (seasons != null)
                 {
                     var nextMonth = yearClose.PeriodMonth.End.AddMonths(1);
-                    var yearMonth2 = new PeriodTypens
+                    var nextMonthPeriod = new PeriodTypens
                         {
                             PeriodMonth = new PeriodMonth(nextMonth, nextMonth),
                             Type = new[] {ts_DataZeitkontenMonat.eZmType.TransferTravelTime}
@@ -168,7 +168,7 @@ namespace Jalbeno.Perso.Management
                                                                         {
                                                                             Contracts = contracts,
                                                                             TimeAccounts = new[] {timeAccount},
-                                                                            PeriodMonth = new[] { yearMonth2 }
+                                                                            PeriodMonth = new[] { nextMonthPeriod }
                                                                         });
 
                     // Every contract starts with an empty cast list, so the formula has an entry
@@ -321,7 +321,7 @@ namespace Jalbeno.Perso.Management
         #region Year Close
 
         private static void GetOrAddMonthEntry(YearMonth month, 
-                                               [NotNull]ts_DataZeitkonten timeAccount, [CanBeNull] ts_DataZeitkonten timeAccount2,
+                                               [NotNull]ts_DataZeitkonten timeAccount, [CanBeNull] ts_DataZeitkonten fromDifferentTimeAccount,
                                                [NotNull] ts_DataZeitkontenMonat_C zMonatDAL, 
                                                [NotNull] ts_DataPersContract contract,
                                                ts_DataZeitkontenMonat.eZmType typ,
@@ -329,7 +329,7 @@ namespace Jalbeno.Perso.Management
                                                double value)
         {
             ts_DataZeitkontenMonat monthEntry = zMonatDAL.FirstOrDefault(n => n.ZeitKtoNr == timeAccount.ZeitKtoNr
-                                                                              && n.FromDifferentTimeAccount == timeAccount2
+                                                                              && n.FromDifferentTimeAccount == fromDifferentTimeAccount
                                                                               && n.ZmType == typ
                                                                               && n.YearMonth == month
                                                                               && n.Sort == sort
@@ -341,7 +341,7 @@ namespace Jalbeno.Perso.Management
                 monthEntry.ZmType = typ;
                 monthEntry.YearMonth = month;
                 monthEntry.TimeAccount = timeAccount;
-                monthEntry.FromDifferentTimeAccount = timeAccount2;
+                monthEntry.FromDifferentTimeAccount = fromDifferentTimeAccount;
                 monthEntry.Sort = sort;
             }
             monthEntry.Wert = value;
