@@ -131,14 +131,14 @@ namespace Jalbeno.Perso.Print
             TsFormat fBodyBold = fBody.Clone();
             fBodyBold.Font = new Font(fBodyBold.Font, FontStyle.Bold);
             int colNr = 0;                      
-            foreach (IGrouping<int, WorkShift> data1 in data)
+            foreach (IGrouping<int, WorkShift> block in data)
             {
                 // Block n starts at column n*4, matching the layout set in SetColWidth.
                 int CurCol = colNr*4;                        
                 int rowNr = 0;
                 string lastDay = string.Empty;
 
-                foreach (WorkShift result in data1)
+                foreach (WorkShift result in block)
                 {
                     // Arbeitsbereich to Bold
                     if (lastDay != result.DailyEntry.Vertrag.ContractPerso.Arbeitsbereich.Bezeichnung)
@@ -168,11 +168,11 @@ namespace Jalbeno.Perso.Print
                     cl2.Text = result.DisplayString;
                     // Cloned per cell because each shift carries its own back and fore colour;
                     // writing into fBody would recolour every body cell.
-                    TsFormat cell2 = fBody.Clone();
+                    TsFormat shiftFormat = fBody.Clone();
                     BackAndForeColor cc = WorkShift.GetDisplayColor(result.DailyEntry, result.Shift);
-                    cell2.BackColor = cc.BackColor;
-                    cell2.ForeColor = cc.ForeColor;
-                    cl2.Format = cell2;
+                    shiftFormat.BackColor = cc.BackColor;
+                    shiftFormat.ForeColor = cc.ForeColor;
+                    cl2.Format = shiftFormat;
 
                     //Bemerkung             
                     CellElement cl3 = te.Rows[rowNr].Cells[2 + CurCol];
@@ -283,10 +283,10 @@ namespace Jalbeno.Perso.Print
             C1RendererFactory fact = new C1RendererFactory(printDoc);
             doc.RenderDocument(fact);
 
-            frmPrintView f2 = new frmPrintView();
-            f2.Document = printDoc;
+            frmPrintView preview = new frmPrintView();
+            preview.Document = printDoc;
             // Shown modally, so the call returns only after the preview is closed.
-            f2.ShowDialog();
+            preview.ShowDialog();
         }
 
         private string GetCation()
