@@ -153,17 +153,17 @@ namespace Jalbeno.Perso.Print
             {
                 row++;
                 col = 0;
-                var data2 = dt.GetRowData(rows);
+                var rowData = dt.GetRowData(rows);
                 // Cells are placed by position, so the row data must come in the same order as
                 // ColumnKeys.
-                foreach (var i in data2)
+                foreach (var i in rowData)
                 {
                     col++;
                     table.Cells[row, col].Text = i.ToHourString();
                     table.Cells[row, col].Style.TextAlignHorz = AlignHorzEnum.Right;
                 }
 
-                var sum = data2.Sum();
+                var sum = rowData.Sum();
                 sumRow += sum;
                 table.Cells[row, table.Cols.Count - 1].Text = sum.ToHourString();
                 table.Cells[row, table.Cols.Count - 1].Style.TextAlignHorz = AlignHorzEnum.Right;
