@@ -265,11 +265,11 @@ namespace Jalbeno.Perso.Report
                 sumPlanned = entry.TotalWorkingMinutes;
             }
 
-            ts_DataDienstplanEintrag entry2;
-            if (m_dataDict.TryGetValue(Tuple.Create(contract.VertragsNr, date, 0), out entry2))
+            ts_DataDienstplanEintrag actualEntry;
+            if (m_dataDict.TryGetValue(Tuple.Create(contract.VertragsNr, date, 0), out actualEntry))
             {
-                table.Cells[row, 3].Text = entry2.GetWorkShifts().JoinToString(Environment.NewLine, n => n.DisplayString);
-                sumActual = entry2.TotalWorkingMinutes;
+                table.Cells[row, 3].Text = actualEntry.GetWorkShifts().JoinToString(Environment.NewLine, n => n.DisplayString);
+                sumActual = actualEntry.TotalWorkingMinutes;
             }
 
             // Compares the shown shift text, not the minutes: the same hours in different shifts
