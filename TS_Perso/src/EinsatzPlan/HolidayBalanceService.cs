@@ -257,7 +257,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 {
                     // Top limits this to as many holidays as the usable balance. Sorting descending
                     // by Datum takes the latest ones before the window.
-                    var future2 = new ts_DataDienstplanEintrag_C(ts_evt.aktConnection, new DienstplanFilter(periodTaken)
+                    var earlierHolidays = new ts_DataDienstplanEintrag_C(ts_evt.aktConnection, new DienstplanFilter(periodTaken)
                     {
                         Contract = contract,
                         HolidayValues = new double[] { 1 },
@@ -269,9 +269,9 @@ namespace Jalbeno.Perso.EinsatzPlan
                     int notAvailableCount = 0;
                     // If fewer earlier holidays exist than the balance claims, the missing ones
                     // leave leading null slots.
-                    if (balanceUsable> future2.Count)
+                    if (balanceUsable> earlierHolidays.Count)
                     {
-                        notAvailableCount = (int)balanceUsable - future2.Count;
+                        notAvailableCount = (int)balanceUsable - earlierHolidays.Count;
                     }
 
                     // The array has one slot per usable balance unit plus one per holiday found.
@@ -280,7 +280,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                     // two in the window: notAvailableCount is 2, length is 3 + 3 = 5, slots 0–1
                     // are null and 2–4 are filled.
                     future = new ts_DataDienstplanEintrag[(int)balanceUsable + takenAnwesend.Count + weeklyHolidayOffset];
-                    takenAnwesend.AddRange(future2.OrderBy(n => n.Datum));
+                    takenAnwesend.AddRange(earlierHolidays.OrderBy(n => n.Datum));
                     takenAnwesend = takenAnwesend.OrderBy(a => a.Start).ToList();
 
                     for (int i = 0; i < takenAnwesend.Count; i++)
@@ -295,14 +295,14 @@ namespace Jalbeno.Perso.EinsatzPlan
 
                 if (balanceForward > 0)
                 {
-                    var future2 = new ts_DataDienstplanEintrag_C(ts_evt.aktConnection, new DienstplanFilter(periodTaken)
+                    var earlierDaysOff = new ts_DataDienstplanEintrag_C(ts_evt.aktConnection, new DienstplanFilter(periodTaken)
                     {
                         Contract = contract,
                         HolidayValues = new double[] { -1 },
                         DienstplanEintragArt = arbeitsplan,
                         Top = (int)Math.Ceiling(balanceForward)
                     });
-                    takenBalance.AddRange(future2);
+                    takenBalance.AddRange(earlierDaysOff);
                     takenBalance = takenBalance.OrderBy(a=>a.Start).ToList();
                 }
 
