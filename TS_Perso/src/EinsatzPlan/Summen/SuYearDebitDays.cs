@@ -50,7 +50,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                 // Correction entries of the close period are summed per contract, so several
                 // entries for one contract add up.
                 correctionPerPosition = monatssaldo.GroupBy(n => n.VertragsNr)
-                                                .ToDictionary(n => n.Key, n2 => n2.Sum(n3 => n3.Wert));
+                                                .ToDictionary(n => n.Key, entries => entries.Sum(entry => entry.Wert));
             }
             foreach (DataSum sum in dataReader)
             {

@@ -45,7 +45,7 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
                     // Several correction entries for one contract in the close period are added
                     // together.
                     correctionPerPosition = monatssaldo.GroupBy(n => n.VertragsNr)
-                                                    .ToDictionary(n => n.Key, n2 => n2.Sum(n3 => n3.Wert));
+                                                    .ToDictionary(n => n.Key, entries => entries.Sum(entry => entry.Wert));
                 }
                 foreach (DataSum sum in dataReader)
                 {
