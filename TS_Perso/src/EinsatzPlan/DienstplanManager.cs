@@ -943,7 +943,7 @@ namespace Jalbeno.Perso.EinsatzPlan
         /// </summary>
         private void CheckNightSleepTime(ts_DataDienstplanEintrag eintrag, IList<string> errorLog)
         {
-            var params1 = eintrag.Vertrag.ContractType.PersoParameter;
+            var persoParameter = eintrag.Vertrag.ContractType.PersoParameter;
             // day before
             var eintragBeforeDay = GetDienstplanEintragOutOfRange(eintrag.Vertrag, eintrag.Datum.AddDays(-1));
             if (eintragBeforeDay != null)
@@ -951,7 +951,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 CheckNightSleepTime(eintragBeforeDay, eintrag, errorLog);
 
                 // 1. Tag einer freien Sperrzeit freihaben
-                if (params1.RuhezeitFrei) 
+                if (persoParameter.RuhezeitFrei) 
                 { 
                     // wenn die Sperrzeit freisetzt, wird an diesem Tag nicht mehr gearbeitet
                     // daher wird auf die Sperrzeit summiert
@@ -973,7 +973,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 CheckNightSleepTime(eintrag, eintragAfterDay, errorLog);
 
                 // 1. Tag einer freien Sperrzeit freihaben
-                if (params1.RuhezeitFrei) 
+                if (persoParameter.RuhezeitFrei) 
                 { 
                     // wenn die Sperrzeit freisetzt, wird an diesem Tag nicht mehr gearbeitet
                     // daher wird auf die Sperrzeit summiert
@@ -989,7 +989,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                 }
             }
 
-            if (params1.RuhezeitFrei) 
+            if (persoParameter.RuhezeitFrei) 
             { 
                 if(eintrag.Azt1 != null
                     && eintrag.Azt1.TimeAccount.IsFree
@@ -1006,7 +1006,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
             // The blocks are gathered in day order (before, own, after), which keeps them sorted
             // by start as CheckWorkingTime requires.
-            if (params1.Check24HourMaxWorkingTime)
+            if (persoParameter.Check24HourMaxWorkingTime)
             {
                 var shifts = new List<ts_DataDienstplanEintrag.WorkTimeBlock>();
 
@@ -1025,7 +1025,7 @@ namespace Jalbeno.Perso.EinsatzPlan
                     shifts.AddRange(eintragAfterDay.GetWorkBlocks());
                 }
 
-                CheckWorkingTime(shifts, params1.MaxWorkingTime, errorLog);
+                CheckWorkingTime(shifts, persoParameter.MaxWorkingTime, errorLog);
             }
         }
 
