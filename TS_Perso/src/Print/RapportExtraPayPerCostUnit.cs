@@ -438,25 +438,25 @@ namespace Jalbeno.Perso.Print
             }
             m_c1PrintDocument.Body.Children.Add(new RenderText("\n" + Resources.RapportExtraPayPerCostUnit_SumPerCostUnitOrBonusText));
 
-            var table1 = new RenderTable(1, 2);
-            table1.Width = Unit.Auto;
-            table1.Style.Borders.@All = new LineDef(new Unit(0.5, UnitTypeEnum.Millimeter), Color.Black);
-            table1.Style.GridLines.@All = new LineDef(new Unit(0.5, UnitTypeEnum.Millimeter), Color.Black);
-            table1.Cols[0].Width = "90mm";
-            table1.Cells[0,0].Text = Resources.RapportExtraPayPerCostUnit_CostUnitOrBonusText;
-            table1.Cols[1].Width = "15mm";
-            table1.Cells[0,1].Text = Resources.RapportExtraPayPerCostUnit_SuText;
-            table1.Cols[2].Style.TextAlignHorz = AlignHorzEnum.Right;
-            int rowcount1 = 1;
+            var summaryTable = new RenderTable(1, 2);
+            summaryTable.Width = Unit.Auto;
+            summaryTable.Style.Borders.@All = new LineDef(new Unit(0.5, UnitTypeEnum.Millimeter), Color.Black);
+            summaryTable.Style.GridLines.@All = new LineDef(new Unit(0.5, UnitTypeEnum.Millimeter), Color.Black);
+            summaryTable.Cols[0].Width = "90mm";
+            summaryTable.Cells[0,0].Text = Resources.RapportExtraPayPerCostUnit_CostUnitOrBonusText;
+            summaryTable.Cols[1].Width = "15mm";
+            summaryTable.Cells[0,1].Text = Resources.RapportExtraPayPerCostUnit_SuText;
+            summaryTable.Cols[2].Style.TextAlignHorz = AlignHorzEnum.Right;
+            int summaryRow = 1;
             // The summary is ordered by cost unit description only. Bonuses within one cost unit
             // keep dictionary order.
             foreach (var sum in sums.OrderBy(n => n.Key.Item1))
             {
-                rowcount1++;
-                table1.Cells[rowcount1,0].Text = sum.Key.Item1 + " " + sum.Key.Item2.LongName;
-                table1.Cells[rowcount1,1].Text = sum.Value.ToString("0.0#");
+                summaryRow++;
+                summaryTable.Cells[summaryRow,0].Text = sum.Key.Item1 + " " + sum.Key.Item2.LongName;
+                summaryTable.Cells[summaryRow,1].Text = sum.Value.ToString("0.0#");
             }
-            m_c1PrintDocument.Body.Children.Add(table1);
+            m_c1PrintDocument.Body.Children.Add(summaryTable);
 
             m_c1Helper.AddPageFooter();
             return m_c1PrintDocument;
