@@ -96,15 +96,15 @@ namespace Jalbeno.Framework.Forms
             // unchanged.
             if (!fg.Styles.Contains(style.ToString()))
             {
-                var style1 = fg.Styles.Add(style.ToString());
+                var cellStyle = fg.Styles.Add(style.ToString());
                 if(!style.BackColor.Equals(System.Drawing.Color.Empty))
-                    style1.BackColor = style.BackColor;
+                    cellStyle.BackColor = style.BackColor;
                 if (!style.ForeColor.Equals(System.Drawing.Color.Empty))
-                    style1.ForeColor = style.ForeColor;                                        
+                    cellStyle.ForeColor = style.ForeColor;                                        
                 // The font is derived from the grid font at creation time; later grid font changes
                 // do not update cached styles.
                 if (style.FontStyle != System.Drawing.FontStyle.Regular)
-                    style1.Font = new System.Drawing.Font(fg.Font, style.FontStyle);                                        
+                    cellStyle.Font = new System.Drawing.Font(fg.Font, style.FontStyle);                                        
             }
         }
     }
