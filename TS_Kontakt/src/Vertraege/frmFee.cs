@@ -66,13 +66,11 @@ namespace Jalbeno.Kontakt.Vertraege
 				gbCurrency.Visible = true;
 				rbOwnCurrency.Text = System.Globalization.RegionInfo.CurrentRegion.CurrencyNativeName; // z.B. 'Euro'
 				rbForeignCurrency.Text = m_fee.PersContract.ForeignCurrency.CurrencyName; // z.B. 'Dollar'
-				rbOwnCurrency.Checked = true;
 			}
-			else
-			{
-				// Without a foreign currency the amount boxes bind to the own-currency fees.
-				AddBindingsByCurrency(true); // -> ruft Binding auf
-			}
+			// Both cases start in own-currency mode. The designer checks rbOwnCurrency before its
+			// CheckedChanged handler is attached, so no event binds the amount boxes; they are
+			// bound here.
+			AddBindingsByCurrency(true); // -> ruft Binding auf
 
 			Text = frmFee_SR.AddFee_DialogCaption;
 		}
