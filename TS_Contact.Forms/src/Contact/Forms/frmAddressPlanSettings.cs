@@ -76,22 +76,22 @@ namespace Jalbeno.Contact.Forms
             // The list of selectable content paths depends on the cast selection. Contract lists
             // use contract fields, production uses role-person fields, and everything else gets
             // contact and detail fields plus contract fields.
+            // The converter chosen here also decides which condition and settings types the
+            // content paths map to. It has to be set before the grids start asking for them
+            // through GetConditionText.
             if (Plan.FilterProductionteam == ts_DataAddressPlan.CastSelection.ContractType)
             {
-                clone =  new ContractConverter((ts_DataPersContract)null).GetFieldNamesAndDescriptions().Select(f => f.Key).ToArray();
-
-
+                m_converter = new ContractConverter((ts_DataPersContract)null);
+                clone = m_converter.GetFieldNamesAndDescriptions().Select(f => f.Key).ToArray();
             }
             else if (Plan.FilterProductionteam == ts_DataAddressPlan.CastSelection.Production)
             {
-                var t = new RolePersonConverter((IList<RolePersonConverterData>)null).GetFieldNamesAndDescriptions()
-                    .Select(f => f.Key).ToArray();
-
-                clone = t;
-
+                m_converter = new RolePersonConverter((IList<RolePersonConverterData>)null);
+                clone = m_converter.GetFieldNamesAndDescriptions().Select(f => f.Key).ToArray();
             }
             else
             {
+                m_converter = new ContactConverter((ts_DataPersonal)null);
                 var c = new ContactConverter((IList<ts_DataPersonal>)null).GetFieldNamesAndDescriptions()
                     .Select(f => f.Key).ToArray();
                 var d = new PersDetailConverter((ts_DataPersDetail)null).GetFieldNamesAndDescriptions()
@@ -689,21 +689,7 @@ namespace Jalbeno.Contact.Forms
             // InitializeDataBindings.
             cboGrouping.DataSource = AddressPlanGrouping.GetGroupings(Plan.FilterProductionteam);
 
-            // The converter chosen here decides which condition and settings types the content
-            // paths map to. It has to be set before the grids start asking for them through
-            // GetConditionText.
-            if (Plan.FilterProductionteam == ts_DataAddressPlan.CastSelection.ContractType)
-            {
-                m_converter = new ContractConverter((ts_DataPersContract)null);
-            }
-            else if (Plan.FilterProductionteam == ts_DataAddressPlan.CastSelection.Production)
-            {
-                m_converter = new RolePersonConverter((IList<RolePersonConverterData>)null);
-            }
-            else
-            {
-                m_converter = new ContactConverter((ts_DataPersonal)null);
-            }
+            // Picks the converter for the cast selection along with the content paths on offer.
             InitializeGridCol();
 
             InitializeGrids();
