@@ -30,9 +30,8 @@ namespace Jalbeno.Kontakt.Contracts
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
+            // FormClosing reverts the values the bindings have already written into the entry.
             DialogResult = DialogResult.Cancel;
-            // Reverts the values the bindings have already written into the entry.
-            m_tracking.RejectChanges();
             Close();
         }
 
