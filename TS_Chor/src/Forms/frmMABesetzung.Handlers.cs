@@ -150,24 +150,24 @@ namespace Jalbeno.Chor.Forms
                     {
                         x = 2;
                     }
-                    for (int i = 0; i < settings.Text.Count; i++)
+                    using (var brush = new SolidBrush(e.Style.ForeColor))
                     {
-                        // Each segment is centred vertically on its own, so segments in a bold or
-                        // larger font stay on the cell's middle line.
-                        float y = (e.Bounds.Height/2f) - (sizes[i].Height/2f);
-                        if (y < 0)
+                        for (int i = 0; i < settings.Text.Count; i++)
                         {
-                            y = 2;
-                        }
-                        RectangleF r = new RectangleF(e.Bounds.X + x, e.Bounds.Y + y, Math.Min(sizes[i].Width, e.Bounds.Width - x), Math.Min(sizes[i].Height, e.Bounds.Height - y));
-                        using (var brush = new SolidBrush(e.Style.ForeColor))
-                        {
+                            // Each segment is centred vertically on its own, so segments in a bold
+                            // or larger font stay on the cell's middle line.
+                            float y = (e.Bounds.Height/2f) - (sizes[i].Height/2f);
+                            if (y < 0)
+                            {
+                                y = 2;
+                            }
+                            RectangleF r = new RectangleF(e.Bounds.X + x, e.Bounds.Y + y, Math.Min(sizes[i].Width, e.Bounds.Width - x), Math.Min(sizes[i].Height, e.Bounds.Height - y));
                             e.Graphics.DrawString(settings.Text[i].Text, fonts[i], brush, r, StringFormat.GenericDefault);
-                        }
-                        x += sizes[i].Width;
-                        if (!ReferenceEquals(fonts[i], e.Style.Font))
-                        {
-                            fonts[i].Dispose();
+                            x += sizes[i].Width;
+                            if (!ReferenceEquals(fonts[i], e.Style.Font))
+                            {
+                                fonts[i].Dispose();
+                            }
                         }
                     }
                 }
