@@ -13,11 +13,6 @@ namespace Kent.Boogaart.KBCsv
             Values = values;
         }
 
-        public HeaderRecord HeaderRecord
-        {
-            get { return m_header; }
-        }
-
         public IList<string> Values { get; private set; }
 
         /// <summary>The value of the column of the header with the name.</summary>

@@ -259,6 +259,8 @@ namespace Jalbeno.Kontakt.Import
 					return result;
 				}
 
+				var columns = GetColumnIndexes(headerRecord);
+
 				int i = 1;
 
 				// Shared by all rows of one file and handed to each import field, which can reuse
@@ -283,7 +285,7 @@ namespace Jalbeno.Kontakt.Import
 						continue;
 					}
 
-					var identityValue = GetIdentityValue(record);
+					var identityValue = GetIdentityValue(record, columns);
 
 					// An empty identity is still accepted when new contacts may be created; such a
 					// row either matches a person whose identity compares equal or becomes a new
@@ -318,7 +320,7 @@ namespace Jalbeno.Kontakt.Import
 					// imported.
 					result.NumImported++;
 
-					ImportRecord(record, person, dataCache);
+					ImportRecord(record, columns, person, dataCache);
 				}
 			}
 
@@ -335,20 +337,35 @@ namespace Jalbeno.Kontakt.Import
 			return person;
 		}
 
-		private string GetIdentityValue(DataRecord record)
+		private string GetIdentityValue(DataRecord record, Dictionary<string, int> columns)
 		{
-			return GetValueIgnoringCase(record, m_identityMapping.FieldNameInFile);
+			return GetValueIgnoringCase(record, columns, m_identityMapping.FieldNameInFile);
 		}
 
-		private static string GetValueIgnoringCase(DataRecord record, string fieldNameInFile)
+		/// <summary>
+		/// The position of each column name of the header, matched case-insensitively under the
+		/// current culture as in VerifyFieldNames; of names equal but for case the first column
+		/// counts.
+		/// </summary>
+		private static Dictionary<string, int> GetColumnIndexes(HeaderRecord header)
 		{
-			var names = record.HeaderRecord.Values;
-			for (int i = 0; i < names.Count; i++)
+			var columns = new Dictionary<string, int>(StringComparer.CurrentCultureIgnoreCase);
+			for (int i = 0; i < header.Values.Count; i++)
 			{
-				if (string.Equals(names[i], fieldNameInFile, StringComparison.CurrentCultureIgnoreCase))
+				if (!columns.ContainsKey(header.Values[i]))
 				{
-					return record.Values[i];
+					columns.Add(header.Values[i], i);
 				}
+			}
+			return columns;
+		}
+
+		private static string GetValueIgnoringCase(DataRecord record, Dictionary<string, int> columns, string fieldNameInFile)
+		{
+			int index;
+			if (columns.TryGetValue(fieldNameInFile, out index))
+			{
+				return record.Values[index];
 			}
 			return record[fieldNameInFile];
 		}
@@ -399,11 +416,11 @@ namespace Jalbeno.Kontakt.Import
 			return allFieldsFound;
 		}
 
-		private void ImportRecord(DataRecord record, ts_DataPersonal person, Dictionary<string, object> dataCache)
+		private void ImportRecord(DataRecord record, Dictionary<string, int> columns, ts_DataPersonal person, Dictionary<string, object> dataCache)
 		{
 			foreach (var mapping in m_settings.Mappings)
 			{
-				var fileValue = GetValueIgnoringCase(record, mapping.FieldNameInFile);
+				var fileValue = GetValueIgnoringCase(record, columns, mapping.FieldNameInFile);
 
 				// An empty cell leaves the existing value as it is unless the mapping sets
 				// ImportEmptyValues, in which case the empty value is written.
