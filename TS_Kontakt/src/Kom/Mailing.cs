@@ -265,7 +265,7 @@ namespace Jalbeno.Kontakt.Kom
       for (int i = 0; i < m_DataClass.Length; i++)
       {
         // Prüfung letter
-				if (m_mailen && !String.IsNullOrEmpty(m_DataClass[i].Mail) && m_DataClass[i].Mail.IndexOf("@") > 0)
+				if (m_mailen && HasMailAddress(m_DataClass[i]))
 				{
 				}
 				else if (m_faxen && m_DataClass[i].Fax != "" && !m_faxenISTletter)
@@ -495,6 +495,15 @@ namespace Jalbeno.Kontakt.Kom
       return false;
 		}
 
+  /// <summary>
+  /// The address must contain "@" after at least one character, so "@host" or a leading "@"
+  /// does not count as a mail address.
+  /// </summary>
+  private static bool HasMailAddress(ts_DataPersonal p)
+  {
+    return !String.IsNullOrEmpty(p.Mail) && p.Mail.IndexOf("@") > 0;
+  }
+
   private int SerienbriefeintragAnlegen()
   {
     var dalSB = new ts_DataSerienbrief_C(DataClasses.Global.ts_evt.aktConnection);
@@ -546,9 +555,8 @@ namespace Jalbeno.Kontakt.Kom
 
     for (int i = 0; i < m_DataClass.Length; i++)
     {      
-	    // The address must contain "@" after at least one character, so "@host" or a leading "@"
-	    // is not mailed. Such a contact falls through to the letter and fax checks below.
-	    if (m_mailen && !String.IsNullOrEmpty(m_DataClass[i].Mail) && m_DataClass[i].Mail.IndexOf("@") > 0)
+	    // A contact without a mail address falls through to the letter and fax checks below.
+	    if (m_mailen && HasMailAddress(m_DataClass[i]))
 	    {
 		      MailMessage message = new MailMessage(new MailAddress(m_mail_Connection.From), 
                                                         new MailAddress(m_DataClass[i].Mail));
