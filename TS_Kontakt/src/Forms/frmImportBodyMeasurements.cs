@@ -30,6 +30,11 @@ namespace Jalbeno.Kontakt.Forms
         #region fields
 
         /// <summary>
+        /// The name of the person column CheckPerson inserts at index 0.
+        /// </summary>
+        private const string PersonColumnName = "#Vorhanden DataPersonal#";
+
+        /// <summary>
         /// the message service used to display exceptions
         /// </summary>
         private readonly IMessageService m_messageService;
@@ -66,13 +71,13 @@ namespace Jalbeno.Kontakt.Forms
             int indexVORNAME = -1;
 
             //Objektspalte einfügen
-            if (!fg.Cols.Contains("#Vorhanden DataPersonal#"))
+            if (!fg.Cols.Contains(PersonColumnName))
             {
                 // The insert shifts every source column one place right. The NACHNAME and VORNAME
                 // indexes are therefore read after this step, not before.
                 Column newColumn = fg.Cols.Insert(0);
                 newColumn.Editor = cboPers2;
-                newColumn.Name = "#Vorhanden DataPersonal#";
+                newColumn.Name = PersonColumnName;
                 newColumn.Width = 100;
             }
 
@@ -167,9 +172,9 @@ namespace Jalbeno.Kontakt.Forms
                     dtSheets = new DataTable();
                     dap.Fill(dtSheets);
 
-                    if (fg.Cols.Contains("#Vorhanden DataPersonal#"))
+                    if (fg.Cols.Contains(PersonColumnName))
                     {
-                        fg.Cols.Remove(fg.Cols["#Vorhanden DataPersonal#"]);
+                        fg.Cols.Remove(fg.Cols[PersonColumnName]);
                     }
 
                     fg.Cols.Count = dtSheets.Columns.Count;
