@@ -406,12 +406,7 @@ namespace Jalbeno.Kontakt.Forms.Controls
             AddContactResult result = vS.AddContact(param);
             if (result != null)
             {
-                // The shared list keeps the new contact for later persons; an extended copy
-                // bound for this person gets it as well.
-                m_taxOffices.Add(result.Person);
-                if (cboTaxOffice.Properties.DataSource != m_taxOffices)
-                    ((IList<ts_DataPersonal>)cboTaxOffice.Properties.DataSource).Add(result.Person);
-                cboTaxOffice.EditValue = result.Person;
+                SelectNewContact(cboTaxOffice, m_taxOffices, result.Person);
             }
             else
             {
@@ -433,15 +428,24 @@ namespace Jalbeno.Kontakt.Forms.Controls
             AddContactResult result = vS.AddContact(param);
             if (result != null)
             {
-                m_healthInsurences.Add(result.Person);
-                if (cboHealthInsurance.Properties.DataSource != m_healthInsurences)
-                    ((IList<ts_DataPersonal>)cboHealthInsurance.Properties.DataSource).Add(result.Person);
-                cboHealthInsurance.EditValue = result.Person;
+                SelectNewContact(cboHealthInsurance, m_healthInsurences, result.Person);
             }
             else
             {
                 cboHealthInsurance.EditValue = null;
             }
+        }
+
+        /// <summary>
+        /// Selects a newly made contact in the editor. The shared list keeps it for later persons;
+        /// an extended copy bound for this person gets it as well.
+        /// </summary>
+        private static void SelectNewContact(LookUpEdit editor, ts_DataPersonal_C sharedList, ts_DataPersonal contact)
+        {
+            sharedList.Add(contact);
+            if (editor.Properties.DataSource != sharedList)
+                ((IList<ts_DataPersonal>)editor.Properties.DataSource).Add(contact);
+            editor.EditValue = contact;
         }
 
         private void cboTaxOffice_EditValueChanged(object sender, EventArgs e)
