@@ -178,12 +178,20 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
                 // they are selected.
                 if (CurrentControl != null)
                 {
-                    CurrentControl.Day = m_day;
-
-                    SetCostUnit();
-                    SetSalaryLevel();
+                    SetDayData();
                 }
             }
+        }
+
+        /// <summary>
+        /// Gives the current view Day and the cost units and salary levels valid on it.
+        /// </summary>
+        private void SetDayData()
+        {
+            CurrentControl.Day = Day;
+
+            SetCostUnit();
+            SetSalaryLevel();
         }
 
         private void SetSalaryLevel()
@@ -220,10 +228,7 @@ namespace Jalbeno.Perso.Forms.EinsatzPlan
             // again, so a revisited tab shows the day chosen while it was hidden.
             CurrentControl.ShowCols = m_showCols;
             CurrentControl.DepartmentManager = m_departmentManager;
-            CurrentControl.Day = Day;
-
-            SetCostUnit();
-            SetSalaryLevel();
+            SetDayData();
         }
 
         /// <summary>
