@@ -64,6 +64,22 @@ namespace Jalbeno.Perso.Forms.Verwaltung
 
         }
 
+        /// <summary>
+        /// Sets the end-before-start error on both pickers when "von" lies after "bis".
+        /// </summary>
+        /// <returns>True if the range is reversed.</returns>
+        private bool MarkReversedRange()
+        {
+            if (kwmpVon.YearMonth > kwmbBis.YearMonth)
+            {
+                errorProvider1.SetError(kwmpVon, Properties.Resources.frmPeriodenNew_EndBeforeStartError);
+                errorProvider1.SetError(kwmbBis, Properties.Resources.frmPeriodenNew_EndBeforeStartError);
+                return true;
+            }
+
+            return false;
+        }
+
         private void LoadPossoblePeriodes()
         {
             // Errors from an earlier check or save are cleared before each reload.
@@ -71,10 +87,8 @@ namespace Jalbeno.Perso.Forms.Verwaltung
 
             // Both pickers get the error and the list is left as it was, without clearing it, when
             // the range is reversed.
-            if(kwmpVon.YearMonth > kwmbBis.YearMonth)
+            if (MarkReversedRange())
             {
-                errorProvider1.SetError(kwmpVon, Properties.Resources.frmPeriodenNew_EndBeforeStartError);
-                errorProvider1.SetError(kwmbBis, Properties.Resources.frmPeriodenNew_EndBeforeStartError);
                 return;
             }
             //Konto wird gesucht
@@ -144,10 +158,8 @@ namespace Jalbeno.Perso.Forms.Verwaltung
             ts_DataJahresabschluss_C datas = new ts_DataJahresabschluss_C(ts_evt.aktConnection, -1);
             ts_DataYearCloseType kons = (ts_DataYearCloseType)cboCloseType.EditValue;
 
-            if (kwmpVon.YearMonth > kwmbBis.YearMonth)
+            if (MarkReversedRange())
             {
-                errorProvider1.SetError(kwmpVon, Properties.Resources.frmPeriodenNew_EndBeforeStartError);
-                errorProvider1.SetError(kwmbBis, Properties.Resources.frmPeriodenNew_EndBeforeStartError);
                 return;
             }
 
