@@ -541,7 +541,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
 	            var ckMessage = creator.CheckPersoContracts(managed.Contracts);
 	            if (!String.IsNullOrEmpty(ckMessage))
 	            {
-	                this.Invoke(new Action(() => Dependency.Resolve<IMessageService>().ShowWarning(ckMessage, Properties.Resources.MonthEndClosingDialog_CloseNotPossibleError)));
+	                this.Invoke(new Action(() => m_messageService.Value.ShowWarning(ckMessage, Properties.Resources.MonthEndClosingDialog_CloseNotPossibleError)));
 	                return;
 	            }
 	        }
