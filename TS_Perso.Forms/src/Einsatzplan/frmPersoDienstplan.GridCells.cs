@@ -34,8 +34,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 			// Auto-planning of duties runs only in the roster's (Dienstplan) module, with auto-scheduling enabled,
 			// and only when the last save changed nothing but shift times. Any other save leaves
 			// the assigned duties as they are.
-			bool skipAutoPlanning = this.Department.Gruppe.Modul != ts_Module.Dienstplan || !this.m_performAutoScheduleTasks || !e.Eintrag.OnlyShiftTimesHaveChangedOnLastSave;
-			if (!skipAutoPlanning)
+			if (this.Department.Gruppe.Modul == ts_Module.Dienstplan && this.m_performAutoScheduleTasks && e.Eintrag.OnlyShiftTimesHaveChangedOnLastSave)
 			{
 				DienstAufgabenPlaner dienstAufgabenPlaner = new DienstAufgabenPlaner(e.Eintrag);
 				dienstAufgabenPlaner.LoadData();
@@ -43,8 +42,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// kept rather than dropped and re-added.
 				dienstAufgabenPlaner.PlanBestMatchingDuties();
 				dienstAufgabenPlaner.RemoveOrphanedDuties();
-				bool viewDuties = this.tsActionOptionsViewDuties.Checked;
-				if (viewDuties)
+				if (this.tsActionOptionsViewDuties.Checked)
 				{
 					this.m_cast.Refresh(e.Eintrag.Vertrag.Person, this.m_spm.GetActivitiesOfDay(e.Eintrag.Datum), e.Eintrag.Datum);
 				}
@@ -53,8 +51,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 		private void InitTotalsGrid()
 		{
-			bool clearFailed = !this.m_gmTotals.ClearLayout();
-			if (!clearFailed)
+			if (this.m_gmTotals.ClearLayout())
 			{
 				UnitLayout unitLayout = new UnitLayout(1, 1)
 				{
@@ -67,8 +64,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// InitRosterGrid is expected to run first.
 				unitLayout = this.m_gmRoster.GetUnitLayout(GridUnitType.Cells);
 				int cellUnitWidth = 0;
-				bool hasRosterLayout = unitLayout != null;
-				if (hasRosterLayout)
+				if (unitLayout != null)
 				{
 					cellUnitWidth = unitLayout.GetUnitWidth();
 				}
@@ -92,12 +88,10 @@ namespace Jalbeno.Perso.EinsatzPlan
 
 		private void InitRosterGrid()
 		{
-			bool clearFailed = !this.m_gmRoster.ClearLayout();
-			if (!clearFailed)
+			if (this.m_gmRoster.ClearLayout())
 			{
-				bool shiftsInColumns = !this.Department.ShowShiftsInRows;
 				UnitLayout unitLayout;
-				if (shiftsInColumns)
+				if (!this.Department.ShowShiftsInRows)
 				{
 					unitLayout = new UnitLayout(5, 2)
 					{
@@ -110,8 +104,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 					unitLayout.AddCellLayout("CellDailyWork", Resources.frmPersoDeinstplan_DailyWorkingTimeCaption, CellEditorType.None, 1, 1, this.WorkTimeColWidth, 0, CellType.Normal, CellDisplayType.TextAndImage);
 					// The duties cell spans two units of the five-by-two grid.
 					unitLayout.AddCellLayout("CellDuties", Resources.frmPersoDeinstplan_DutiesCaption, CellEditorType.None, 1, 2, 150, 0, CellType.Normal);
-					bool seperateShiftNotes = this.Department.DutyRosterLayoutSettings.SeperateShiftNotes;
-					if (seperateShiftNotes)
+					if (this.Department.DutyRosterLayoutSettings.SeperateShiftNotes)
 					{
 						unitLayout.AddCellLayout("CellRemark", Resources.frmPersoDeinstplan_DescriptionCaption, CellEditorType.Text, 1, 1, 0, 0, CellType.Memo);
 						unitLayout.AddCellLayout("CellRemark2", Resources.frmPersoDeinstplan_DescriptionCaption, CellEditorType.Text, 1, 1, 0, 0, CellType.Memo);
@@ -168,8 +161,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 		private void SetCtrlGridPosition(C1FlexGrid grid, int colSel, int rowSel)
 		{
 			// -1 means no selection; the editor is then left where it is.
-			bool noSelection = rowSel == -1 || colSel == -1;
-			if (!noSelection)
+			if (rowSel != -1 && colSel != -1)
 			{
 				Control rosterEditCtrl = this.m_rosterEditCtrl;
 				// The height is reset on every call because the clamping below may have shrunk it
@@ -184,15 +176,13 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// right-aligned to that area. If the cell starts left of the first scrollable
 				// column, the editor snaps to that column. Otherwise it starts at the cell's left
 				// edge.
-				bool overflowsRight = cellBounds.Left + rosterEditCtrl.Width > scrollArea.Right;
-				if (overflowsRight)
+				if (cellBounds.Left + rosterEditCtrl.Width > scrollArea.Right)
 				{
 					left = scrollArea.Width - rosterEditCtrl.Width;
 				}
 				else
 				{
-					bool startsLeftOfArea = cellBounds.Left < scrollArea.Left;
-					if (startsLeftOfArea)
+					if (cellBounds.Left < scrollArea.Left)
 					{
 						left = scrollArea.Left;
 					}
@@ -205,15 +195,13 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// The editor opens below the cell and flips above it when it would overflow the
 				// bottom. When the cell is above the scrollable area, it is pinned to that area's
 				// top instead.
-				bool overflowsBottom = cellBounds.Bottom + rosterEditCtrl.Height > scrollArea.Bottom;
-				if (overflowsBottom)
+				if (cellBounds.Bottom + rosterEditCtrl.Height > scrollArea.Bottom)
 				{
 					top = cellBounds.Top - rosterEditCtrl.Height;
 				}
 				else
 				{
-					bool startsAboveArea = cellBounds.Top < scrollArea.Top;
-					if (startsAboveArea)
+					if (cellBounds.Top < scrollArea.Top)
 					{
 						top = scrollArea.Top;
 					}
@@ -225,16 +213,14 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// After flipping above, the top can be negative. The height then shrinks by the
 				// overshoot: with top -20 and height 148, the height becomes 128 at top 0.
 				// Otherwise the height is cut so the editor ends at the grid's bottom.
-				bool topIsNegative = top < 0;
-				if (topIsNegative)
+				if (top < 0)
 				{
 					rosterEditCtrl.Height += top;
 					top = 0;
 				}
 				else
 				{
-					bool overflowsGrid = top + rosterEditCtrl.Height > grid.Height;
-					if (overflowsGrid)
+					if (top + rosterEditCtrl.Height > grid.Height)
 					{
 						rosterEditCtrl.Height = grid.Height - top;
 					}
@@ -250,8 +236,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 			{
 				// Units without data (empty cells) are skipped; the single-unit overload reads
 				// Data without a null check.
-				bool hasData = gridUnit.Data != null;
-				if (hasData)
+				if (gridUnit.Data != null)
 				{
 					this.UpdateRosterCellData(gridUnit);
 				}
@@ -262,8 +247,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 		{
 			GridUnit gridUnit = unit;
 			// A unit without a row has no contract and is not refreshed.
-			bool hasRow = gridUnit.Data.RowData != null;
-			if (hasRow)
+			if (gridUnit.Data.RowData != null)
 			{
 				// RowData is expected to be a ts_DataPersContractPerso and ColumnData a DateTime;
 				// other types throw here.
@@ -273,14 +257,12 @@ namespace Jalbeno.Perso.EinsatzPlan
 				int dataRow = gridUnit.Coordinates.DataRow;
 				// Sum and formula cells are refreshed only when the department may show sums. Only
 				// sums flagged as visible are written, and eSum.None is never shown.
-				bool showSums = this.Department.PrintPermission.IsFlaggedWith(DienstplanArtenPermission.ShowSums);
-				if (showSums)
+				if (this.Department.PrintPermission.IsFlaggedWith(DienstplanArtenPermission.ShowSums))
 				{
 					IList<KeyValuePair<eSum, string>> sums = ts_Tools.EnumToList<eSum>(new eSum[0]);
 					foreach (KeyValuePair<eSum, string> sumEntry in sums)
 					{
-						bool sumVisible = sumEntry.Key != eSum.None && this.Department.SumColVisible.IsFlaggedWith(sumEntry.Key);
-						if (sumVisible)
+						if (sumEntry.Key != eSum.None && this.Department.SumColVisible.IsFlaggedWith(sumEntry.Key))
 						{
 							GridUnit sumUnit = this.m_gmRoster.GetGridUnit(0, dataRow, GridUnitType.SumCols);
 							sumUnit.Data.IsStartOfSection = dutyRosterRow.IsStartOfSection;
@@ -312,19 +294,15 @@ namespace Jalbeno.Perso.EinsatzPlan
 		{
 			CellData result = default(CellData);
 			castMinutes = 0;
-			bool hasContract = contract != null;
-			if (hasContract)
+			if (contract != null)
 			{
 				// A default date means no day is bound, so the cast is not looked up.
-				bool hasDate = date != default(DateTime);
-				if (hasDate)
+				if (date != default(DateTime))
 				{
 					IList<ts_DataBesetzungData> cast = this.m_cast.GetCast(contract.Person, date);
-					bool hasCast = cast != null;
-					if (hasCast)
+					if (cast != null)
 					{
-						bool notRosterModule = this.Department.Gruppe.Modul != ts_Module.Dienstplan;
-						if (notRosterModule)
+						if (this.Department.Gruppe.Modul != ts_Module.Dienstplan)
 						{
 							// Minutes are summed as a side effect inside the join selector, so the
 							// total is only right if JoinToString calls the selector exactly once
@@ -352,11 +330,9 @@ namespace Jalbeno.Perso.EinsatzPlan
 			// The daily total starts at 0, so a day with no entry or no cast shows zero hours.
 			int dailyMinutes = 0;
 			Image image = null;
-			bool isRosterModule = this.Department.Gruppe.Modul == ts_Module.Dienstplan;
-			if (isRosterModule)
+			if (this.Department.Gruppe.Modul == ts_Module.Dienstplan)
 			{
-				bool hasEntry = dpe != null;
-				if (hasEntry)
+				if (dpe != null)
 				{
 					CellData firstShiftCell = this.CreateCellData(dpe, ts_Schicht.Early);
 					CellData secondShiftCell = this.CreateCellData(dpe, ts_Schicht.Day);
@@ -369,8 +345,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 						Value = dpe.Bemerkung
 					};
 					ud.SetCellData("CellRemark", remarkCell);
-					bool seperateShiftNotes = this.Department.DutyRosterLayoutSettings.SeperateShiftNotes;
-					if (seperateShiftNotes)
+					if (this.Department.DutyRosterLayoutSettings.SeperateShiftNotes)
 					{
 						CellData remark2Cell = new CellData
 						{
@@ -388,8 +363,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 					// while duties are shown.
 					dailyMinutes = dpe.TotalWorkingMinutes;
 				}
-				bool viewDuties = this.tsActionOptionsViewDuties.Checked;
-				if (viewDuties)
+				if (this.tsActionOptionsViewDuties.Checked)
 				{
 					int dutiesCastMinutes;
 					ud.SetCellData("CellDuties", this.GetDutiesCellData(date, contract, out dutiesCastMinutes));
@@ -399,8 +373,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 			else
 			{
 				IList<ts_DataBesetzungData> cast = this.m_cast.GetCast(contract.Person, date);
-				bool hasCast = cast != null;
-				if (hasCast)
+				if (cast != null)
 				{
 					int position = 1;
 					int castMinutes = 0;
@@ -469,8 +442,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 				// Totals are built only when the requirement plan is shown and the form is not
 				// initializing. EndUpdate sits in finally, so the grid is released even when
 				// loading throws.
-				bool skipTotals = !this.tsmiBedarfsplan.Checked || this.m_initializing;
-				if (!skipTotals)
+				if (this.tsmiBedarfsplan.Checked && !this.m_initializing)
 				{
 					DateTime start = this.CurrentPeriod.Start;
 					int days = this.Days;
@@ -497,8 +469,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 						{
 							// Group names are set only on the first day, since the fixed column is
 							// shared by all days.
-							bool isFirstDay = i == 0;
-							if (isFirstDay)
+							if (i == 0)
 							{
 								unitData = new UnitData(GridUnitType.FixedCols)
 								{
@@ -540,8 +511,7 @@ namespace Jalbeno.Perso.EinsatzPlan
 							this.m_gmTotals.SetUnitData(unitData, i, j);
 						}
 					}
-					bool showRequirementPlan = this.tsmiBedarfsplan.Checked;
-					if (showRequirementPlan)
+					if (this.tsmiBedarfsplan.Checked)
 					{
 						this.m_gmTotals.UpdateGridView();
 					}
@@ -559,16 +529,14 @@ namespace Jalbeno.Perso.EinsatzPlan
 		/// </summary>
 		private static string GetTotalsCellStyle(int quota, int actual)
 		{
-			bool understaffed = quota > actual;
 			string result;
-			if (understaffed)
+			if (quota > actual)
 			{
 				result = "CELL_STYLE_RED";
 			}
 			else
 			{
-				bool exactlyMet = quota == actual;
-				if (exactlyMet)
+				if (quota == actual)
 				{
 					result = "CELL_STYLE_YELLOW";
 				}

@@ -32,7 +32,6 @@ namespace Jalbeno.Perso.Forms.Commands
             // Casts assume the caller passes a dictionary with "period", "department", "contracts"
             // and "bonuses"; a missing key leaves the field null.
             this.ExtractParameters((Dictionary<string, object>)parameter);
-            DateTime periodStart = this.period.Start;
             DienstplanManager manager = new DienstplanManager(this.m_department);
             // Unlike the bonus command, no formula configurations are passed here.
             manager.LoadData(this.period, ts_DataDienstplanEintragArt_C.GetArbeitsplan(), this.period.Start, eSum.Stunden, null, this.m_contracts, this.m_bonuses);
@@ -62,8 +61,8 @@ namespace Jalbeno.Perso.Forms.Commands
 
             frmDailyDepartmentDataView view = new frmDailyDepartmentDataView(
                 manager, 
-                periodStart,
-                (ts_DataDienstplanArten.ts_CellPerShift)((int)this.m_department.Cell | 1), 
+                this.period.Start,
+                this.m_department.Cell | ts_DataDienstplanArten.ts_CellPerShift.SchichteinsMaxAZZeit, 
                 getPieces,
                 typeof(DailyBonusView).FullName);
 
