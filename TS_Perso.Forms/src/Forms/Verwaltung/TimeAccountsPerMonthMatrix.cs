@@ -155,7 +155,7 @@ namespace Jalbeno.Perso.Forms.Verwaltung
             var lIsNew = lZkm == null;
             // The first edit of a blank cell creates the entry and adds it to the matrix, so later
             // edits and Current find it.
-            if (lZkm == null)
+            if (lIsNew)
             {
                 lZkm = m_timeAccountManager.GetNew();
                 lZkm.Contract = lContract;
