@@ -295,12 +295,15 @@ namespace Jalbeno.Perso.EinsatzPlan
 
                 if (balanceForward > 0)
                 {
+                    // Top limits this to as many days off as the balance carried forward. Sorting
+                    // descending by Datum takes the latest ones before the window.
                     var earlierDaysOff = new ts_DataDienstplanEintrag_C(ts_evt.aktConnection, new DienstplanFilter(periodTaken)
                     {
                         Contract = contract,
                         HolidayValues = new double[] { -1 },
                         DienstplanEintragArt = arbeitsplan,
-                        Top = (int)Math.Ceiling(balanceForward)
+                        Top = (int)Math.Ceiling(balanceForward),
+                        Sortby = DienstplanFilter.Sort.DatumDESC
                     });
                     takenBalance.AddRange(earlierDaysOff);
                     takenBalance = takenBalance.OrderBy(a=>a.Start).ToList();
