@@ -27,7 +27,7 @@ namespace Jalbeno.Perso.Print
         private void Initialize(IDutyRosterRow dutyRosterLine)
         {
             m_dayOffPerWeek = dutyRosterLine.Vertrag.ContractType.PersoParameter.FreeDaysPerWeek;
-            bool useDayOffCreditsFromDutyRosterEntry = dutyRosterLine.Vertrag.HasContractPerso && (dutyRosterLine.Vertrag.ContractPerso != null) && dutyRosterLine.Vertrag.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
+            bool useDayOffCreditsFromDutyRosterEntry = dutyRosterLine.Vertrag.HasContractPerso && dutyRosterLine.Vertrag.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
             // A contract starting after the roster start leaves the map null, so every label comes
             // back empty.
             if (dutyRosterLine.Vertrag.VonOrBase > dutyRosterLine.StartDate)
@@ -121,7 +121,7 @@ namespace Jalbeno.Perso.Print
         private void Initialize(Rapport.RapportMatrix matrix)
         {
             m_dayOffPerWeek = matrix.Contract.ContractType.PersoParameter.FreeDaysPerWeek;
-            bool useDayOffCreditsFromDutyRosterEntry = matrix.Contract.HasContractPerso && (matrix.Contract.ContractPerso != null) && matrix.Contract.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
+            bool useDayOffCreditsFromDutyRosterEntry = matrix.Contract.HasContractPerso && matrix.Contract.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
             if (m_dayOffPerWeek == 0 && !useDayOffCreditsFromDutyRosterEntry)
                 return;
 
@@ -184,7 +184,7 @@ namespace Jalbeno.Perso.Print
 
         public string GetLabel(IDataDienstplanEintrag dutyrosterentry)
         {
-            bool useDayOffCreditsFromDutyRosterEntry = dutyrosterentry.Vertrag.HasContractPerso && (dutyrosterentry.Vertrag.ContractPerso != null) && dutyrosterentry.Vertrag.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
+            bool useDayOffCreditsFromDutyRosterEntry = dutyrosterentry.Vertrag.HasContractPerso && dutyrosterentry.Vertrag.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
             if (m_dayOffPerWeek == 0 && !useDayOffCreditsFromDutyRosterEntry)
                 return "";
 

@@ -70,9 +70,9 @@ namespace Jalbeno.Perso.Einsatzplan.Summen
 
                 double valueFromDB = sumitem.ValueFromDispo;
 
-                // HasContractPerso and the null check come first, so a contract without personnel
-                // data counts as not using roster credits.
-                bool useDaysOffCreditsFromDutyRosterEntries = contract.HasContractPerso && contract.ContractPerso != null 
+                // HasContractPerso comes first, so a contract without personnel data counts as not
+                // using roster credits.
+                bool useDaysOffCreditsFromDutyRosterEntries = contract.HasContractPerso
                                                               && contract.ContractPerso.IsUsingDayOffCreditsFromDutyRosterEntries;
 
                 double value = 0.0;
