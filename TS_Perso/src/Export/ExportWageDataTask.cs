@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using Common.Logging;
 using Jalbeno.Core;
 using Jalbeno.Core.Commands;
 using Jalbeno.Core.Export;
@@ -129,7 +130,7 @@ namespace Jalbeno.Perso.Export
 
         /// <summary>
         /// Sends the mail on a separate thread; Run returns without waiting for it, and mail errors
-        /// never reach the error log.
+        /// never reach the task's error log, only the application log (ILog).
         /// </summary>
         private void SendFilesToMailingLists(ExportResult result, SendMailSettings sendMailSettings)
         {
@@ -144,6 +145,7 @@ namespace Jalbeno.Perso.Export
                 select v;
 
             var service = Dependency.Resolve<IMailerService>();
+            var log = Dependency.Resolve<ILog>();
             var subject = string.Format(m.ExportWageDataTask_EmailSubject, m_exportConfiguration.ExportProfile.Name, DateTime.Now);
 			var thread = new Thread(() =>
 			{
@@ -153,7 +155,7 @@ namespace Jalbeno.Perso.Export
 				}
 				catch (Exception ex)
 				{
-					System.Diagnostics.Trace.TraceError(ex.ToString());
+					log.Error(_ => _("Mailing the exported files failed!"), ex);
 				}
 			});
 			// The thread is set to single-threaded apartment before it starts, which the mailer
