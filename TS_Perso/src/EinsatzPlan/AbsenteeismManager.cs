@@ -108,33 +108,23 @@ namespace Jalbeno.Perso.EinsatzPlan
         /// <summary>
         /// Returns the column span for the month header cell that starts at d. Only the first of a
         /// month, or the start of the period, opens a month cell; every other day returns -1 and
-        /// gets no span.
+        /// gets no span. d is a whole day, as Zeitraum.Days yields it.
         /// </summary>
         public int GetMergeWidthMonth(DateTime d, Zeitraum totalPeriod)
         {
-            if (d.Day == 1)
+            if (d.Day == 1 || d == totalPeriod.Start)
             {
-                int daysInMonth = d.GetYearMonth().DaysInMonth();
-                if (d.AddDays(daysInMonth - 1) > totalPeriod.End)
+                DateTime lastDayInMonth = d.GetLastDayInMonth();
+                if (lastDayInMonth > totalPeriod.End)
                 {
                     // Here the month runs past the period end, and the span runs from d to the
                     // end, with the end counted in. Example: d = 1 Mar, end = 10 Mar gives 10.
-                    TimeSpan difference = totalPeriod.End - d;
-                    return difference.Days + 1;
-                }
-                return daysInMonth;
-            }
-            if (d == totalPeriod.Start)
-            {
-                // For a period that starts mid-month, the span is last day minus d plus one, so
-                // d itself counts. Example: d = 10 Mar gives 31 - 10 + 1 = 22.
-                TimeSpan difference = d.GetLastDayInMonth() - d;
-                int daysInMonth = difference.Days + 1;
-                if (d.GetLastDayInMonth() > totalPeriod.End)
-                {
                     return (totalPeriod.End - d).Days + 1;
                 }
-                return daysInMonth;
+                // Otherwise the span is last day minus d plus one, so d itself counts. Example:
+                // d = 1 Mar gives the whole month, 31; for a period that starts mid-month,
+                // d = 10 Mar gives 31 - 10 + 1 = 22.
+                return (lastDayInMonth - d).Days + 1;
             }
             return -1;
         }
