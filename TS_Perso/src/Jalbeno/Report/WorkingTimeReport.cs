@@ -297,15 +297,16 @@ namespace Jalbeno.Report {
                             monatsWert = monthSumMinamounts.Get(item, months[i]);
                         }
 
-                        itemGesamtZeit += monatsWert + weitereSoll;
+                        double cellValue = monatsWert + weitereSoll;
+                        itemGesamtZeit += cellValue;
 
                         // A zero result leaves the cell empty.
-                        if (monatsWert + weitereSoll != 0) {
-                            depMonat[i] += monatsWert + weitereSoll;
+                        if (cellValue != 0) {
+                            depMonat[i] += cellValue;
 
                             rt.Cells[iRow, i + 1 + iColShift].Style.TextAlignHorz = AlignHorzEnum.Right;
 
-                            rt.Cells[iRow, i + 1 + iColShift].Text = FormatVal(monatsWert + weitereSoll, data.InMinutes);
+                            rt.Cells[iRow, i + 1 + iColShift].Text = FormatVal(cellValue, data.InMinutes);
 
                             // The cell turns red when account entries changed the computed value,
                             // and the legend below the table is printed.
