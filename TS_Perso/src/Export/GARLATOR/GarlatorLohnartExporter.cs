@@ -210,13 +210,14 @@ namespace Jalbeno.Perso.Export.GARLATOR
 		}
 
 		/// <summary>
-		/// Name is "T001" plus the next file number with four digits, e.g. 7 gives "T0010007"; this
-		/// reads the same setting ExportData uses, so call it before exporting.
+		/// Name is the administration number "T001" (the header's ZZZNR) plus the next file number
+		/// with four digits, e.g. 7 gives "T0010007"; this reads the same setting ExportData uses,
+		/// so call it before exporting.
 		/// </summary>
 		public string GetFileName()
 		{
 			var settingValue = ts_DataSetting_C.GetGlobalSetting<int>("LohnExport.GARLATOR", "FileNumber", 1);
-			return "T001" + settingValue.ToString("0000");
+			return Constants.AdministrationNumberGarlator + settingValue.ToString("0000");
 		}
 
 		public void Configure(string configuration)

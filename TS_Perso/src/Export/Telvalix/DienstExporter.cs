@@ -350,8 +350,8 @@ namespace Jalbeno.Perso.Export.Telvalix
                 if (dpe.CountWorkShifts > 1)
                 {                    
                     // The first loop sums the lengths of all working-time shifts and counts them;
-                    // the count is decremented per shift so addRest is true exactly on the last
-                    // working shift.
+                    // the second decrements the count after each working-time shift only, so
+                    // addRest is true exactly on the last working shift.
                     var restArbeitszeitMitPause = 0;
                     var restArbeitszeit = 0;
 
