@@ -572,13 +572,10 @@ namespace Jalbeno.Export.XmlProductionRoot
         /// </summary>
         private static void WriteBasicCastAll(XmlWriter writer, ts_DataBesetzungStdSoli pr)
         {
-            var persons = new List<ts_DataPersonal>();
-            for (int i = 0; i < pr.Person.Length; i++)
-            {
-                ts_DataPersonal person = pr.Person[i];
-                if (person != null && person.PersNr != ts_evt.PersNrNULL && !IsPersonSecret(pr, i))
-                    persons.Add(person);
-            }
+            List<ts_DataPersonal> persons = pr.GetUnLockedPersons()
+                                              .Select(p => p.Item2)
+                                              .Where(person => person.PersNr != ts_evt.PersNrNULL)
+                                              .ToList();
 
             if (persons.Count > 0)
             {
@@ -600,27 +597,6 @@ namespace Jalbeno.Export.XmlProductionRoot
 
                 writer.WriteEndElement(); // Role
             }
-        }
-
-        /// <summary>
-        /// This maps a slot index to its lock flag. Any index not handled here counts as locked, so
-        /// extra slots are never exported.
-        /// </summary>
-        private static bool IsPersonSecret(ts_DataBesetzungStdSoli soliData, int i)
-        {
-            switch (i)
-            {
-                case 0:
-                    return soliData.IsPerson1Locked;
-                case 1:
-                    return soliData.IsPerson2Locked;
-                case 2:
-                    return soliData.IsPerson3Locked;
-                case 3:
-                    return soliData.IsPerson4Locked;
-            }
-
-            return true;
         }
 
         /// <summary>

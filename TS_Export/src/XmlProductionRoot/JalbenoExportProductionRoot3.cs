@@ -743,22 +743,12 @@ namespace Jalbeno.Export.XmlProductionRoot
 
         private static void WriteBasicCastAll([NotNull] XmlWriter writer, [NotNull] ts_DataBesetzungStdSoli pr)
         {
-            List<ts_DataPersonal> personen = new List<ts_DataPersonal>();
-
             // Persons who are missing, who are the empty person marker, or who are marked secret
-            // are skipped. The loop index stays tied to the original slot so the lock check
-            // matches the right person.
-            for (int i = 0; i < pr.Person.Length; i++)
-            {
-                ts_DataPersonal person = pr.Person[i];
-
-                if (person == null || Equals(person.PersNr, ts_evt.PersNrNULL) || IsPersonSecret(pr, i))
-                {
-                    continue;
-                }
-
-                personen.Add(person);
-            }
+            // are skipped; the order of the slots is kept.
+            List<ts_DataPersonal> personen = pr.GetUnLockedPersons()
+                                               .Select(p => p.Item2)
+                                               .Where(person => !Equals(person.PersNr, ts_evt.PersNrNULL))
+                                               .ToList();
 
             // A Role element is written only when at least one visible person remains.
             if (personen.Count > 0)
@@ -786,24 +776,6 @@ namespace Jalbeno.Export.XmlProductionRoot
                 }
 
                 writer.WriteEndElement(); //Role
-            }
-        }
-
-        private static bool IsPersonSecret(ts_DataBesetzungStdSoli soliData, int i)
-        {
-            // Slots outside the handled range count as secret, so they are never exported.
-            switch (i)
-            {
-                case 0:
-                    return soliData.IsPerson1Locked;
-                case 1:
-                    return soliData.IsPerson2Locked;
-                case 2:
-                    return soliData.IsPerson3Locked;
-                case 3:
-                    return soliData.IsPerson4Locked;
-                default:
-                    return true;
             }
         }
 

@@ -771,44 +771,13 @@ namespace Jalbeno.Export.XmlProductionRoot
 
         private static IEnumerable<BasicCastSoloistExportData> GetBasicCastSoloistExportData(ts_DataBesetzungStdSoli soliData)
         {
-            // AlternateNo is the 1-based slot in the person array. If slot 2 is skipped, the
-            // output has AlternateNo 1 and 3, leaving a gap.
-            for (var i = 0; i < soliData.Person.Length; i++)
-            {
-                var person = soliData.Person[i];
-
-                // Empty slots, PersNrNULL and locked slots are not exported.
-                if (person == null || person.PersNr == ts_evt.PersNrNULL || IsPersonSecret(soliData, i))
-                {
-                    continue;
-                }
-                // All persons of one entry share its BesSort as Position and its
-                // UnderstudyPosition as rank.
-                yield return new BasicCastSoloistExportData { Person = person, AlternateNo = i + 1, Position = soliData.BesSort, UnderstudyRank = soliData.UnderstudyPosition };
-            }
-        }
-
-        #endregion
-
-        #region IsPersonSecret
-
-        private static bool IsPersonSecret(ts_DataBesetzungStdSoli soliData, int i)
-        {
-            // Slots from index 4 upward always count as locked, so at most four alternates per
-            // entry are exported.
-            switch (i)
-            {
-                case 0:
-                    return soliData.IsPerson1Locked;
-                case 1:
-                    return soliData.IsPerson2Locked;
-                case 2:
-                    return soliData.IsPerson3Locked;
-                case 3:
-                    return soliData.IsPerson4Locked;
-                default:
-                    return true;
-            }
+            // Empty slots, PersNrNULL and locked slots are not exported. AlternateNo is the 1-based
+            // slot in the person array. If slot 2 is skipped, the output has AlternateNo 1 and 3,
+            // leaving a gap. All persons of one entry share its BesSort as Position and its
+            // UnderstudyPosition as rank.
+            return soliData.GetUnLockedPersons()
+                           .Where(person => person.Item2.PersNr != ts_evt.PersNrNULL)
+                           .Select(person => new BasicCastSoloistExportData { Person = person.Item2, AlternateNo = person.Item1, Position = soliData.BesSort, UnderstudyRank = soliData.UnderstudyPosition });
         }
 
         #endregion
