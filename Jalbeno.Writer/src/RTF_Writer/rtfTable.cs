@@ -320,15 +320,11 @@ namespace Jalbeno.Writer.RTF_Writer
                         {
                             CellString.Append("\\clvmgf" + "\r\n");
                         }
-                        if (row != 0 & row == this.tbRow && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
-                        {
-                            CellString.Append("\\clvmrg" + "\r\n");
-                        }
                         if ((row != 0 & row != this.tbRow && this.tbCellmerge[j, row + 1].Equals(this.tbCellmerge[j, row])) && !this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
                         {
                             CellString.Append("\\clvmgf" + "\r\n");
                         }
-                        if (row != 0 & row != this.tbRow && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
+                        if (row != 0 && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
                         {
                             CellString.Append("\\clvmrg" + "\r\n");
                         }
