@@ -20,7 +20,8 @@ namespace Jalbeno.Writer.RTF_Writer
         /// </summary>
         protected object[,] table;
         /// <summary>
-        /// Column widths in twips, stored as centimetre values times 587 (2.0 cm gives 1174).
+        /// Column widths, stored as centimetre values times 587 (2.0 cm gives 1174) and written to
+        /// \cellx unchanged, so a stored centimetre is 587 twips, not the 567 of a real one.
         /// </summary>
         protected int[] tbtable_width;
         /// <summary>
