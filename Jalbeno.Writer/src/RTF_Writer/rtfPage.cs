@@ -289,8 +289,8 @@ namespace Jalbeno.Writer.RTF_Writer
 
         /// <summary>
         /// When the table is wider than the page minus margins, every column is scaled by the same
-        /// ratio. Example: width 20 gives 11740 twips; on A4 portrait with 720 margins the
-        /// printable width is 10800, ratio about 1.087, so a column of 5 becomes 4.6.
+        /// ratio. Example: width 20 gives 11740 twips; on A4 portrait (11906 wide) with 720 margins
+        /// the printable width is 10466, ratio about 1.122, so a column of 5 becomes about 4.46.
         /// </summary>
         private void fitTable(ref object o)
         {
