@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Xps.Packaging;
-using System.Threading;
 using System.Windows.Threading;
 
 namespace Jalbeno.Framework.Wpf.Controls
@@ -27,20 +26,12 @@ namespace Jalbeno.Framework.Wpf.Controls
                 documentViewer.Document = document.GetFixedDocumentSequence();
                 return;
             }
-            Thread t = new Thread(() =>
-            {
-                // The viewer belongs to this control's dispatcher thread, so its Document property
-                // is set through that dispatcher.
-                this.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
-                                                           {
-                                                               documentViewer.Document = document == null ? null : document.GetFixedDocumentSequence();
-                                                           }));
-            });
-            t.IsBackground = false;
-            t.Priority = ThreadPriority.AboveNormal;
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
+            // The viewer belongs to this control's dispatcher thread, so its Document property
+            // is set through that dispatcher; the caller waits until the dispatcher has run it.
+            this.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
+                                                       {
+                                                           documentViewer.Document = document.GetFixedDocumentSequence();
+                                                       }));
         }
 
         /// <summary>
