@@ -519,10 +519,7 @@ namespace ClassLibrary.Classes {
         /// </summary>
         private void DisposeCsvReaders() {
             foreach(ExportViewerCsvReader csvReader in m_csvData) {
-                IDisposable disposable = csvReader as IDisposable;
-                if(disposable != null) {
-                    disposable.Dispose();
-                }
+                csvReader.Dispose();
             }
             m_csvData.Clear();
         }
