@@ -20,7 +20,8 @@ namespace Jalbeno.Writer.RTF_Writer
         /// </summary>
         protected object[,] table;
         /// <summary>
-        /// Column widths in twips, stored as centimetre values times 587 (2.0 cm gives 1174).
+        /// Column widths, stored as centimetre values times 587 (2.0 cm gives 1174) and written to
+        /// \cellx unchanged, so a stored centimetre is 587 twips, not the 567 of a real one.
         /// </summary>
         protected int[] tbtable_width;
         /// <summary>
@@ -320,15 +321,11 @@ namespace Jalbeno.Writer.RTF_Writer
                         {
                             CellString.Append("\\clvmgf" + "\r\n");
                         }
-                        if (row != 0 & row == this.tbRow && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
-                        {
-                            CellString.Append("\\clvmrg" + "\r\n");
-                        }
                         if ((row != 0 & row != this.tbRow && this.tbCellmerge[j, row + 1].Equals(this.tbCellmerge[j, row])) && !this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
                         {
                             CellString.Append("\\clvmgf" + "\r\n");
                         }
-                        if (row != 0 & row != this.tbRow && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
+                        if (row != 0 && this.tbCellmerge[j, row - 1].Equals(this.tbCellmerge[j, row]))
                         {
                             CellString.Append("\\clvmrg" + "\r\n");
                         }
