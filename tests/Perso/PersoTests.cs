@@ -577,24 +577,24 @@ namespace Jalbeno.Tests.Perso
             {
                 ProgramStart.Login();
                 TsDBA db = ts_evt.aktConnection;
-                TestRows.Delete(db, 932201, 932201, "Zeitkonten:ZeitKtoNr", "PersContractType:VorlagenId");
-                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso test quarter paid', @p1, FALSE)", 932201, (int)ts_DataZeitkonten.eFormula.QuarterlyMonthPaid);
-                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name) VALUES (@p0, 'Perso test quarter')", 932201);
-                ts_evt.BasicCache.Clear();
-                var contract = new ts_DataPersContract_C(db, 0).GetNew();
-                contract.ContractType = ts_evt.BasicCache.GetData_C<ts_DataPersContractType_C>(ts_BasicData.ContractType).Single(t => t.VorlagenId == 932201);
-                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 932201);
+                DeleteTimeSheetData(db);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso test quarter paid', @p1, FALSE)", 930001, (int)ts_DataZeitkonten.eFormula.QuarterlyMonthPaid);
+                var contract = NewContract(db);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930001);
+                try
+                {
+                    // June closes the quarter; 500 minutes were paid out in April and May.
+                    var forwards = new QuertalyForwards { QuartalWorkingMinutes = 30000, MonthlyPaidOutMinutes = 500 };
+                    var formula = new RapportFormelMonthly(account, new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30)), new YearMonth(2031, 6), contract,
+                        new IDataDienstplanEintrag[30], forwards, new[] { account });
+                    formula.ComputeZulagen();
 
-                // June closes the quarter; 500 minutes were paid out in April and May.
-                var forwards = new QuertalyForwards { QuartalWorkingMinutes = 30000, MonthlyPaidOutMinutes = 500 };
-                var formula = new RapportFormelMonthly(account, new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30)), new YearMonth(2031, 6), contract,
-                    new IDataDienstplanEintrag[30], forwards, new[] { account });
-                formula.ComputeZulagen();
-
-                Assert.Equal(0, formula.GetZulageSum());
-
-                TestRows.Delete(db, 932201, 932201, "Zeitkonten:ZeitKtoNr", "PersContractType:VorlagenId");
-                ts_evt.BasicCache.Clear();
+                    Assert.Equal(0, formula.GetZulageSum());
+                }
+                finally
+                {
+                    DeleteTimeSheetData(db);
+                }
             });
         }
 
