@@ -528,25 +528,19 @@ namespace Jalbeno.Tests.Perso
         {
             ProgramStart.InProgramDomain(() =>
             {
-                ProgramStart.Login();
-                TsDBA db = ts_evt.aktConnection;
+                TsDBA db = LoginWithExportPerson();
                 DeleteWageData(db);
                 var day = new DateTime(2031, 6, 2);
-                db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (@p0, 'Ben', 'Wage', 'Wage, Ben')", 932202);
-                db.ExecuteNonQuery("INSERT INTO SalaryLevel (SalaryLevelId, SalaryLevelName) VALUES (@p0, 'Perso test level')", 932202);
+                db.ExecuteNonQuery("INSERT INTO SalaryLevel (SalaryLevelId, SalaryLevelName) VALUES (@p0, 'Perso test level')", 930001);
                 db.ExecuteNonQuery("INSERT INTO SalaryLevelData (SalaryLevelDataId, SalaryLevelId, ValidFrom, ValidTo, HourlyRate, DailyRate) VALUES (@p0, @p0, @p1, @p2, 12, 80)",
-                    932202, new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
-                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis) VALUES (@p0, @p0, @p1, @p2)", 932202, new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
-                db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractID, SalaryLevelId) VALUES (@p0, @p0)", 932202);
-                db.ExecuteNonQuery("INSERT INTO DienstplanArten (DienstplanArtenId, Name, ShortName) VALUES (@p0, 'Perso wage', 'PW')", 932202);
-                db.ExecuteNonQuery("INSERT INTO AB (ABId, Name, DienstplanArtenId) VALUES (@p0, 'Perso wage area', @p0)", 932202);
-                db.ExecuteNonQuery("INSERT INTO PersContractPerso (ContractID, ABId, IsMainWorkArea) VALUES (@p0, @p0, TRUE)", 932202);
+                    930001, new DateTime(2031, 1, 1), new DateTime(2031, 12, 31));
+                db.ExecuteNonQuery("INSERT INTO PersContractRolle (ContractID, SalaryLevelId) VALUES (@p0, @p0)", 930001);
                 db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, TotalWorkingMinutes) VALUES (@p0, @p1, 0, @p2, @p3, 450)",
-                    932202, day, day.AddHours(9), day.AddHours(16.5));
+                    930001, day, day.AddHours(9), day.AddHours(16.5));
                 ts_evt.BasicCache.Clear();
                 try
                 {
-                    var contracts = new ts_DataPersContract_C(db, 932202);
+                    var contracts = new ts_DataPersContract_C(db, 930001);
                     contracts.LoadPersoContract();
 
                     C1.C1Preview.C1PrintDocument document = new Jalbeno.Perso.Print.WorkingHoursReport().GetDocument(new Jalbeno.Core.Interfaces.ReportPeriod(new Zeitraum(day, day)), contracts, "test");
@@ -559,15 +553,15 @@ namespace Jalbeno.Tests.Perso
                 finally
                 {
                     DeleteWageData(db);
+                    DeleteExportData(db);
                 }
             });
         }
 
+        /// <summary>Deletes the salary level, the role and the entries of the working hours report test, not the export person of LoginWithExportPerson.</summary>
         private static void DeleteWageData(TsDBA db)
         {
-            TestRows.Delete(db, 932202, 932202, "DienstplanEintrag:ContractID", "PersContractPerso:ContractID", "AB:ABId", "DienstplanArten:DienstplanArtenId", "PersContractRolle:ContractID",
-                "PersContract:ContractID", "SalaryLevelData:SalaryLevelDataId", "SalaryLevel:SalaryLevelId", "Personal:PersNr");
-            ts_evt.BasicCache.Clear();
+            TestRows.Delete(db, 930001, 930001, "DienstplanEintrag:ContractID", "PersContractRolle:ContractID", "SalaryLevelData:SalaryLevelDataId", "SalaryLevel:SalaryLevelId");
         }
 
         [Fact]
