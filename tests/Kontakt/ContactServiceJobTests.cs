@@ -98,25 +98,8 @@ namespace Jalbeno.Tests.Kontakt
             string[] result = Result(() =>
             {
                 Start();
-                Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
-                string folder = Path.Combine(Path.GetTempPath(), "jalbeno-import-" + System.Diagnostics.Process.GetCurrentProcess().Id);
-                Directory.CreateDirectory(folder);
-                File.WriteAllText(Path.Combine(folder, "contacts.csv"), "Nr;Name;Vorname;Bank;IBAN\r\nT-810;Testcimport;Anna;Banca Lombarda;IT60X0542811101000000123456\r\n");
-                var settings = new ContactDataImportSettings { SourceDirectory = folder, AfterImportAction = FileAction.Nothing };
-                settings.NewContactSettings = new CreateNewContactSettings { CreateNewContacts = true, OwnerId = 810001, DefaultContactCategoryId = 810001 };
-                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_PERSONALNUMBER", FieldNameInFile = "Nr", IsIdentityMapping = true });
-                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_NAME", FieldNameInFile = "Name" });
-                settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_FIRSTNAME", FieldNameInFile = "Vorname" });
-                settings.Mappings.Add(new FieldMapping { FieldId = "BANK_NAME", FieldNameInFile = "Bank" });
-                settings.Mappings.Add(new FieldMapping { FieldId = "BANK_IBAN", FieldNameInFile = "IBAN" });
-                string settingsFile = Path.Combine(folder, "settings.xml");
-                ts_Serialization.SaveObjectToFile(settings, settingsFile, Encoding.UTF8);
-
-                string[] arguments = ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray();
-                Dependency.Resolve<IJobService>().RunJobs(arguments);
-                Dependency.Resolve<IJobService>().RunJobs(arguments);
-                string log = string.Join("", Directory.GetFiles(folder, "importlog_*.txt").Select(File.ReadAllText));
-                Directory.Delete(folder, true);
+                string log = Import("Nr;Name;Vorname;Bank;IBAN\r\nT-810;Testcimport;Anna;Banca Lombarda;IT60X0542811101000000123456\r\n", FileAction.Nothing, 2, out _,
+                    new FieldMapping { FieldId = "BANK_NAME", FieldNameInFile = "Bank" }, new FieldMapping { FieldId = "BANK_IBAN", FieldNameInFile = "IBAN" });
                 Hand(string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo, p.ContactCategoryId, (SELECT string_agg(b.BankName || ' ' || b.Iban, ',') FROM BankAccount b WHERE b.PersNr = p.PersNr) FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
                     r => r.GetString(0) + " " + r.GetString(1) + " " + r.GetInt32(2) + " " + (r.IsDBNull(3) ? "" : r.GetString(3)))), log);
             });
@@ -146,6 +129,15 @@ namespace Jalbeno.Tests.Kontakt
         /// hands whether contacts.csv is still there, the imported persons and the log.</summary>
         private static void RunImport(string csv, FileAction afterImport)
         {
+            string log = Import(csv, afterImport, 1, out bool kept);
+            Hand(kept, string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
+                r => r.GetString(0) + " " + r.GetString(1))), log);
+        }
+
+        /// <summary>Runs the automatic import the given number of times on a new folder holding contacts.csv with the text, mapping Nr (identity),
+        /// Name, Vorname and the further mappings, and returns the log; kept tells whether contacts.csv was still there. The folder is deleted.</summary>
+        private static string Import(string csv, FileAction afterImport, int runs, out bool kept, params FieldMapping[] mappings)
+        {
             Dependency.Register<IJob, ImportAddressDataJob>(false, "importjob");
             string folder = Path.Combine(Path.GetTempPath(), "jalbeno-import-" + System.Diagnostics.Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(folder);
@@ -155,15 +147,17 @@ namespace Jalbeno.Tests.Kontakt
             settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_PERSONALNUMBER", FieldNameInFile = "Nr", IsIdentityMapping = true });
             settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_NAME", FieldNameInFile = "Name" });
             settings.Mappings.Add(new FieldMapping { FieldId = "PERSON_FIRSTNAME", FieldNameInFile = "Vorname" });
+            settings.Mappings.AddRange(mappings);
             string settingsFile = Path.Combine(folder, "settings.xml");
             ts_Serialization.SaveObjectToFile(settings, settingsFile, Encoding.UTF8);
 
-            Dependency.Resolve<IJobService>().RunJobs(ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray());
-            bool kept = File.Exists(Path.Combine(folder, "contacts.csv"));
+            string[] arguments = ProgramStart.Arguments.Concat(new[] { "/import", "/settings", settingsFile }).ToArray();
+            for (int run = 0; run < runs; run++)
+                Dependency.Resolve<IJobService>().RunJobs(arguments);
+            kept = File.Exists(Path.Combine(folder, "contacts.csv"));
             string log = string.Join("", Directory.GetFiles(folder, "importlog_*.txt").Select(File.ReadAllText));
             Directory.Delete(folder, true);
-            Hand(kept, string.Join(",", ts_evt.aktConnection.Load("SELECT p.Suchname, p.PersonnelNo FROM Personal p WHERE p.Nachname LIKE 'Testcimport%'",
-                r => r.GetString(0) + " " + r.GetString(1))), log);
+            return log;
         }
 
         [Fact]
