@@ -67,16 +67,10 @@ namespace Jalbeno.Framework.Aspose.Excel.TsDocumentRenderer
             {
                 if (row.RowHeight >= 0)
                 {
-                    // A negative row height means auto height; those rows are fitted only after
-                    // the column widths are set, in the loop further down.
+                    // A negative row height means auto height; those rows, and rows with a
+                    // minimum height, are fitted only after the cells are filled and the column
+                    // widths are set, in the loop further down.
                     workSheet.Cells.SetRowHeightInch(row.Index + startLine, Jalbeno.Framework.Tools.ts_Convert.MillimetersToInch(row.RowHeight));
-                }
-                // Wenn MinRowHeight vorhanden, überschreibt diese die eingestellte RowHeight
-                // dh die Zeile wird mindestens diese Höhe haben wird aber so hoch wie nötig wachsen, wenn mehr Inhalt da ist
-                if (row.MinRowHeight > 0)
-                {
-                    // The row is fitted after its cells are filled, in the loop further down.
-                    workSheet.Cells.SetRowHeightInch(row.Index + startLine, Jalbeno.Framework.Tools.ts_Convert.MillimetersToInch(row.MinRowHeight));
                 }
                 foreach (CellElement cell in row.Cells)
                 {
@@ -184,7 +178,9 @@ namespace Jalbeno.Framework.Aspose.Excel.TsDocumentRenderer
             foreach (RowElement row in tableElement.Rows)
             {
                 // Auto Zeilenhöhen nachholen da vorher eventl. noch 
-                if (row.RowHeight < 0)
+                // Wenn MinRowHeight vorhanden, überschreibt diese die eingestellte RowHeight
+                // dh die Zeile wird mindestens diese Höhe haben wird aber so hoch wie nötig wachsen, wenn mehr Inhalt da ist
+                if (row.RowHeight < 0 || row.MinRowHeight > 0)
                 {
                     workSheet.AutoFitRow(row.Index + startLine);
                 }
@@ -192,10 +188,10 @@ namespace Jalbeno.Framework.Aspose.Excel.TsDocumentRenderer
                 // minimum is restored when the fitted height is smaller.
                 if (row.MinRowHeight > 0)
                 {
-                    workSheet.AutoFitRow(row.Index + startLine);
-                    if (workSheet.Cells.GetRowHeightInch(row.Index + startLine) < Jalbeno.Framework.Tools.ts_Convert.MillimetersToInch(row.MinRowHeight))
+                    double minRowHeight = Jalbeno.Framework.Tools.ts_Convert.MillimetersToInch(row.MinRowHeight);
+                    if (workSheet.Cells.GetRowHeightInch(row.Index + startLine) < minRowHeight)
                     {
-                        workSheet.Cells.SetRowHeightInch(row.Index + startLine, Jalbeno.Framework.Tools.ts_Convert.MillimetersToInch(row.MinRowHeight));
+                        workSheet.Cells.SetRowHeightInch(row.Index + startLine, minRowHeight);
                     }
                 }
             }
