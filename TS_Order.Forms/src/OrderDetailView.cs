@@ -377,17 +377,22 @@ namespace Jalbeno.Order.Forms
 
         private void btnSaveAndClose_Click(object sender, EventArgs e)
         {
+            if (ValidateAndSave())
+                Close(false);
+        }
+
+        /// <summary>
+        /// Saves only when CanSave passes; a failed validation or save is shown as a warning.
+        /// Returns whether the order was saved.
+        /// </summary>
+        private bool ValidateAndSave()
+        {
             var result = CanSave;
+            if (result.Success)
+                result = Save();
             if (!result.Success)
                 m_messageService.Value.ShowWarning(result.Message, Resources.OrderDetailView_OrderValidationError);
-            else
-            {
-                var saveResult = Save();
-                if (saveResult.Success)
-                    Close(false);
-                else
-                    m_messageService.Value.ShowWarning(saveResult.Message, Resources.OrderDetailView_OrderValidationError);
-            }
+            return result.Success;
         }
 
         /// <summary>
@@ -491,12 +496,8 @@ namespace Jalbeno.Order.Forms
                 // before the viewer is shown.
                 if (m_order.Order.IsNew)
                 {
-                    var saveResult = CanSave;
-                    if (saveResult.Success)
-                        saveResult = Save();
-                    if (!saveResult.Success)
+                    if (!ValidateAndSave())
                     {
-                        m_messageService.Value.ShowWarning(saveResult.Message, Resources.OrderDetailView_OrderValidationError);
                         if (m_pictureViewer != null)
                             m_pictureViewer.Enabled = false;
                         return;
