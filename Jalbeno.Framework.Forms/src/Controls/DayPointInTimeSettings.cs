@@ -88,7 +88,7 @@ namespace Jalbeno.Framework.Forms.Controls
 
         private TimeDirection Direction
         {
-            get { return cboDirection.EditValue == null ? default(TimeDirection) : (TimeDirection)cboDirection.EditValue; }
+            get { return cboDirection.EditValueOrDefault<TimeDirection>(); }
             set
             {
                 cboDirection.EditValue = value;

@@ -7,6 +7,7 @@ using Jalbeno.Framework.Tools;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
+using Jalbeno.Framework.Forms.Extensions;
 
 namespace Jalbeno.Framework.Forms.Controls
 {
@@ -180,7 +181,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Bold
         {
-            get { return ToDefaultBoolean(cboBold.EditValue); }
+            get { return cboBold.EditValueOrDefault<DefaultBoolean>(); }
             set { this.cboBold.EditValue = value; }
         }
         /// <summary>
@@ -188,7 +189,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Italic
         {
-            get { return ToDefaultBoolean(cboItalic.EditValue); }
+            get { return cboItalic.EditValueOrDefault<DefaultBoolean>(); }
             set { this.cboItalic.EditValue = value; }
         }
         /// <summary>
@@ -196,7 +197,7 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Underline
         {
-            get { return ToDefaultBoolean(cboUnderline.EditValue); }
+            get { return cboUnderline.EditValueOrDefault<DefaultBoolean>(); }
             set { this.cboUnderline.EditValue = value; }
         }
         /// <summary>
@@ -204,18 +205,9 @@ namespace Jalbeno.Framework.Forms.Controls
         /// </summary>
         private DefaultBoolean Capitalized
         {
-            get { return ToDefaultBoolean(cboCapitalize.EditValue); }
+            get { return cboCapitalize.EditValueOrDefault<DefaultBoolean>(); }
             set { this.cboCapitalize.EditValue = value; }
         }
-        /// <summary>
-        /// EditValue holds a DefaultBoolean, as set through Value or picked from the list; it is
-        /// null, read as Undefined, until then.
-        /// </summary>
-        private static DefaultBoolean ToDefaultBoolean(object editValue)
-        {
-            return editValue == null ? default(DefaultBoolean) : (DefaultBoolean)editValue;
-        }
-
         /// <summary>
         /// 绘画
         /// </summary>

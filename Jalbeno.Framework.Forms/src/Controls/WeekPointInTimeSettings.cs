@@ -36,7 +36,7 @@ namespace Jalbeno.Framework.Forms.Controls
 
         public IPointInTime PointInTime
         {
-            get { return new WeekPointInTime { Count = (int)nudCount.Value, Direction = cboDirection.EditValue == null ? default(TimeDirection) : (TimeDirection)cboDirection.EditValue }; }
+            get { return new WeekPointInTime { Count = (int)nudCount.Value, Direction = cboDirection.EditValueOrDefault<TimeDirection>() }; }
             set
             {
                 m_initializing = true;

@@ -33,6 +33,15 @@ namespace Jalbeno.Framework.Forms.Extensions
         }
 
         /// <summary>
+        /// EditValue unboxed to T; a null EditValue, as before anything is selected, reads as
+        /// default(T) instead of throwing.
+        /// </summary>
+        public static T EditValueOrDefault<T>(this LookUpEdit cbo) where T : struct
+        {
+            return cbo.EditValue == null ? default(T) : (T)cbo.EditValue;
+        }
+
+        /// <summary>
         /// Shows only the "Value" field of each pair and stores its "Key" as EditValue; null input
         /// is disallowed, so the first entry is preselected.
         /// </summary>
