@@ -79,17 +79,6 @@ namespace Jalbeno.Framework.Forms.GridManager
         /// </summary>
         public static readonly GridSelection Empty = new GridSelection(-1, -1, -1, -1);
 
-        public static bool operator==(GridSelection gs1, GridUnit gs2)
-        {
-            if (ReferenceEquals(gs1, gs2)) return true;
-            return gs1.Equals(gs2);
-        }
-
-        public static bool operator!=(GridSelection gs1, GridUnit gs2)
-        {
-            return !(gs1 == gs2);
-        }
-
         public static bool operator==(GridSelection gs1, GridSelection gs2)
         {
             return gs1.Equals(gs2);
