@@ -24,8 +24,7 @@ namespace Jalbeno.Framework.Forms
         {
             m_folderBrowserDialog = new FolderBrowserDialog();
             EditorButton button = CreateBrowseFolderButton();
-            Properties.Buttons.Add(button);
-            BrowseFolderButtonIndex = Properties.Buttons.Count - 1;
+            BrowseFolderButtonIndex = Properties.Buttons.Add(button);
             BrowseFolderDialogDescription = Resources.FolderTextBox_DefaultFolderBrowserDialogDescriptionText;
         }
 

@@ -12,11 +12,6 @@ namespace DevExpress.XtraEditors.Controls
 
         internal event EventHandler Changed;
 
-        public int Count
-        {
-            get { return m_items.Count; }
-        }
-
         public EditorButton this[int index]
         {
             get { return m_items[index]; }
