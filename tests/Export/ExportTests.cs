@@ -209,6 +209,38 @@ namespace Jalbeno.Tests.Export
         }
 
         [Fact]
+        public void XmlVersions6To9WriteTheTitleOfAGuestActivityWithoutPressTextOnce()
+        {
+            string[] titles = Result(() =>
+            {
+                ProgramStart.Start(new RecordingMessageService());
+                InsertPlanData();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("UPDATE Stueck SET Type = 1 WHERE SNr = 920001");
+                // version 7 exports only the activity types of its base categories, VP among them
+                db.ExecuteNonQuery("UPDATE AuffTyp SET BaseCategory = @p0 WHERE AuffTNr = 920001",
+                    (long)(ts_DataAuffTyp_C.ts_BaseCategorys.Vorstellung | ts_DataAuffTyp_C.ts_BaseCategorys.OwnProduction | ts_DataAuffTyp_C.ts_BaseCategorys.VP));
+                db.ExecuteNonQuery("UPDATE Auff SET Bemerkung = 'Gastspiel Wien' WHERE AuffNr = 920001");
+                db.ExecuteNonQuery("DELETE FROM Pressetext WHERE AuffNr = 920001");
+                ts_evt.BasicCache.Clear();
+                Hand(new[] { "6.0", "7.0", "8.0", "9.0" }.Select(version =>
+                {
+                    ts_DataPlanExport profile = CreateProfile("test guest " + version, "Jalbeno XML v" + version);
+                    // version 9 exports activities without a press text only when told so
+                    ExtendedFilterSettingsHelper.SetSettings(profile, new ExtendedFilterSettings { EvaluateActivityNotInPress = false });
+                    profile.Save();
+                    new ExportTask(profile).Run();
+                    var activity = System.Xml.Linq.XDocument.Load(Path.Combine(profile.GetResolvedExportPath(), "test guest " + version + ".xml"))
+                        .Descendants("Activity").First(a => (string)a.Attribute("ActivityId") == "920001");
+                    Directory.Delete(profile.GetResolvedExportPath(), true);
+                    return version + ":" + string.Join("|", activity.Elements("Title").Select(t => t.Value));
+                }).ToArray());
+            });
+
+            Assert.Equal(new[] { "6.0:Gastspiel Wien", "7.0:Gastspiel Wien", "8.0:Gastspiel Wien", "9.0:Gastspiel Wien" }, titles);
+        }
+
+        [Fact]
         public void ZippedExportIsUploadedByFtp()
         {
             using (var server = new LocalFtpServer("jalbeno", "secret"))

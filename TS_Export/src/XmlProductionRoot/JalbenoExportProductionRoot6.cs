@@ -308,16 +308,6 @@ namespace Jalbeno.Export.XmlProductionRoot
                 writer.WriteAttributeString("IsPublished", false.ToString().ToLower());
             }
             
-            // For guest performances without a usable press text, the activity note becomes the
-            // title.
-            if (activity.Pressetext == null || activity.Pressetext.NotInPress)
-            {
-                if (activity.Stueck.Type == ProductionType.guestspiel)
-                {
-                    writer.WriteElementStringIfNotEmpty("Title", activity.Bemerkung);
-                }
-            }
-
             writer.WriteStartElement("Stage");
             writer.WriteAttributeString("StageId", activity.ZrNr.ToString());
             writer.WriteAttributeString("StageName", activity.Buehne.Name);

@@ -317,14 +317,6 @@ namespace Jalbeno.Export.XmlProductionRoot
                 writer.WriteAttributeString("IsPublished", false.ToString().ToLower());
             }
 
-            // Off productions without a usable press text use the activity remark as title;
-            // WritePresstext repeats this check, so such activities get the Title element twice.
-            if (activity.Pressetext == null || activity.Pressetext.NotInPress)
-            {
-                if (activity.Stueck.Type == ProductionType.Off)
-                    writer.WriteElementStringIfNotEmpty("Title", activity.Bemerkung);
-            }
-
             writer.WriteStartElement("Stage");
             writer.WriteAttributeString("StageId", activity.ZrNr.ToString());
             writer.WriteAttributeString("StageName", activity.Buehne.Name);

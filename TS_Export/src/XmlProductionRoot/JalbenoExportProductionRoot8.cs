@@ -462,17 +462,6 @@ namespace Jalbeno.Export.XmlProductionRoot
                 writer.WriteAttributeString("IsPublished", false.ToString().ToLower());
             }
 
-            // This writes the same Title element that WritePresstext writes further down, so for
-            // Tray productions with no press text or one marked as not in press, Title appears
-            // twice.
-            if (activity.Pressetext == null || activity.Pressetext.NotInPress)
-            {
-                if (activity.Stueck.Type == ProductionType.Tray)
-                {
-                    writer.WriteElementStringIfNotEmpty("Title", activity.Bemerkung);
-                }
-            }
-
             writer.WriteStartElement("Stage");
             writer.WriteAttributeString("StageId", activity.ZrNr.ToString());
             writer.WriteAttributeString("StageName", activity.Buehne.Name);

@@ -510,15 +510,6 @@ namespace Jalbeno.Export.XmlProductionRoot
 				writer.WriteAttributeString("IsBookable", false.ToString().ToLower());
 				writer.WriteAttributeString("IsPublished", false.ToString().ToLower());
 			}
-	        // This writes a Title for productions of type Other, and WritePresstext below writes
-	        // it again under the same condition, so such activities can carry two Title elements.
-	        if (activity.Pressetext == null || activity.Pressetext.NotInPress)
-	        {
-		        if (activity.Stueck.Type == ProductionType.Other)
-		        {
-			        writer.WriteElementStringIfNotEmpty("Title", activity.Bemerkung);
-		        }
-	        }
 			WriteStageElement(writer, activity.Buehne);
 			if (activity.AuffDetails != null && activity.AuffDetails.VKStatus != null)
 			{
