@@ -27,6 +27,7 @@ namespace Jalbeno.Kontakt
         {
             Requires.NotNull(person, "person");
             m_person = person;
+            m_messageService = Core.InversionOfControl.Dependency.Resolve<IMessageService>();
         }
 
         public Matrixplan<ts_DataBodyMeasure, ts_DataBodyMeasurement, ts_DataBodyMeasurementData> MeasureMatrix

@@ -534,5 +534,20 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal(new DateTime(2036, 5, 4).ToShortDateString(), Field<C1.Win.C1FlexGrid.C1FlexGrid>(measurements, "fgData").Cols[1].Caption);
             }));
         }
+
+        [Fact]
+        public void BodyMeasurementWhoseCopyCannotBeStoredIsReportedAndNotCopied()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                var manager = new Jalbeno.Kontakt.BodyMeasurementManager(new ts_DataPersonal_C(ts_evt.aktConnection, 812001).Single());
+                ts_DataBodyMeasurement last = manager.GetNewMeasurement();
+                // longer than the 255 characters the table stores
+                last.Note = new string('x', 300);
+                Assert.Null(manager.CloneMeasurement(last, new DateTime(2036, 5, 4)));
+                Assert.Single(((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages);
+            }));
+        }
     }
 }
