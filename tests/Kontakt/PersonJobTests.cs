@@ -44,7 +44,7 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersEmployee", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "BankAccount", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "NotizTyp:NotizTypID", "Vorlagen:VorlagenId");
+            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "Zeitkonten:ZeitKtoNr", "Spielzeit:SpzNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "NotizTyp:NotizTypID", "Vorlagen:VorlagenId");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (812001, 'Artists', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (812001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
@@ -424,6 +424,28 @@ namespace Jalbeno.Tests.Kontakt
                 Field<ToolStripItem>(calendar, "tsmiStatusNew").PerformClick();
                 Assert.Equal("2036-05-04 2036-05-05", db.Load("SELECT s.VonDatum, s.BisDatum FROM PersStatus s WHERE s.PersNr = 812001",
                     r => r.GetDateTime(0).ToString("yyyy-MM-dd") + " " + r.GetDateTime(1).ToString("yyyy-MM-dd")).Single());
+            }));
+        }
+
+        [Fact]
+        public void CanceledLeaveIsNotCountedAsTakenInTheAbsencesOfTheSeason()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (812001, '2036/37', @p0, @p1)", new DateTime(2036, 8, 1), new DateTime(2037, 7, 31));
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (812001, 'Holiday', @p0)", (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.Urlaub);
+                db.ExecuteNonQuery("INSERT INTO StatusTyp (StatusID, Name, StatusArt, ZeitKtoNr) VALUES (812001, 'Holiday', @p0, 812001)", (int)Jalbeno.DataClasses.Perso.eStatusArt.Urlaub);
+                // five days taken, three days canceled
+                db.ExecuteNonQuery("INSERT INTO PersStatus (PersNr, StatusID, VonDatum, BisDatum, IsCanceled) VALUES (812001, 812001, @p0, @p1, FALSE), (812001, 812001, @p2, @p3, TRUE)",
+                    new DateTime(2036, 9, 1), new DateTime(2036, 9, 5), new DateTime(2036, 10, 1), new DateTime(2036, 10, 3));
+                ts_evt.BasicCache.Clear();
+                var absences = Open<ctrl_Absent>(new Dictionary<string, object>());
+                absences.Person = new ts_DataPersonal_C(db, 812001).Single();
+                absences.Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2036, 8, 1), new DateTime(2037, 7, 31));
+                absences.LoadData();
+                Assert.Equal("Leave: 0 days, taken: 5 days, left: -5 days", Field<ToolStripLabel>(absences, "m_txtVacationInfo").Text);
             }));
         }
 

@@ -121,9 +121,9 @@ namespace Jalbeno.Kontakt.Forms.Controls
             if (spielzeit != null)
             {
                 // Only leave-type statuses whose time account uses the leave formula count as
-                // taken. Canceled entries are loaded too (WithCanceled), so they are summed as
-                // well.
-                var vacationDays = m_statusDAL.Where(n => n.StatusTyp.StatusArt == eStatusArt.Urlaub
+                // taken. Canceled entries are loaded too (WithCanceled) for the grid, but are not
+                // summed.
+                var vacationDays = m_statusDAL.Where(n => !n.IsCanceled && n.StatusTyp.StatusArt == eStatusArt.Urlaub
                                                 && n.StatusTyp.TimeAccount != null
                                                 && n.StatusTyp.TimeAccount.Formula == TimeAccount.eBasicFormulas.Urlaub).Sum(n => n.Days);
 
