@@ -135,6 +135,29 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void ChangeOfThePersonOfAContractWithDocumentsNamesThemToAUserWhoMayChangeButNotDeleteThem()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, Subject, CreateAt, UserCreate) VALUES (813001, 813001, 0, @p0, 'Contract', @p0, @p1)",
+                    new DateTime(2033, 7, 1), db.UserName);
+                var editor = PersonJobTests.Open<ContractDetailsView>(new Dictionary<string, object> { { "contract", new ts_DataPersContract_C(db, 813001).Single() } });
+                db.ExecuteNonQuery("REVOKE DELETE ON PersContractConfirmation FROM CURRENT_USER");
+                try
+                {
+                    Field<ToolStripItem>(editor, "tsbtnChangePerson").PerformClick();
+                }
+                finally
+                {
+                    db.ExecuteNonQuery("GRANT DELETE ON PersContractConfirmation TO CURRENT_USER");
+                }
+                Assert.EndsWith("- The contract has documents.", ((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages.Single());
+            }));
+        }
+
+        [Fact]
         public void ContractDeletedElsewhereStaysShownOnRefresh()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>

@@ -735,9 +735,9 @@ namespace Jalbeno.Kontakt.Contracts
                 errors.Add(Resources.ContractDetailsView_ChangeContractPerson_DatesFound);
             }
 
-            // Without a right above Gedurft on confirmations, the missing-permission message
+            // Without at least the right Gedurft on confirmations, the missing-permission message
             // replaces the check for existing confirmations.
-            if (ts_DataPersContractConfirmation_C.GetPermission() <= GroupRight.Gedurft)
+            if (ts_DataPersContractConfirmation_C.GetPermission() < GroupRight.Gedurft)
             {
                 errors.Add(Resources.ContractDetailsView_ChangeContractPerson_PermissionToCheckDocumentsMissing);
             }
