@@ -44,7 +44,7 @@ namespace Jalbeno.Tests.Kontakt
             TsDBA db = ts_evt.aktConnection;
             foreach (string table in new[] { "Address", "Kom", "PersDetails", "PersEmployee", "PersStatus", "PersZusatz", "PersNotiz", "PersAgentur", "BodyMeasurement", "BankAccount", "PersonalGruppe", "Personal" })
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE PersNr IN " + Persons);
-            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "NotizTyp:NotizTypID", "Vorlagen:VorlagenId");
+            TestRows.Delete(db, 812000, 812999, "ContactCategory:ContactCategoryID", "KomTyp:KomTypID", "StatusTyp:StatusID", "Zeitkonten:ZeitKtoNr", "Spielzeit:SpzNr", "UserGruppe:UserGruppeId", "ModuleGroup:GruppeID", "Anrede:AnredeID", "NotizTyp:NotizTypID", "Vorlagen:VorlagenId");
             db.ExecuteNonQuery("INSERT INTO Anrede (AnredeID, Name, Geschlechtid) VALUES (812001, 'Herr', 1), (812002, 'Frau', 2)");
             db.ExecuteNonQuery("INSERT INTO ContactCategory (ContactCategoryID, ContactCategoryName, Adressart, IsMain) VALUES (812001, 'Artists', @p0, TRUE)", (int)ts_DataContactCategory.ts_Adressart.Person);
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Publish, Aktiv) VALUES (812001, 'Ensemble', @p0, TRUE, TRUE)", (int)ts_Module.Personal);
@@ -428,6 +428,28 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void CanceledLeaveIsNotCountedAsTakenInTheAbsencesOfTheSeason()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (812001, '2036/37', @p0, @p1)", new DateTime(2036, 8, 1), new DateTime(2037, 7, 31));
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula) VALUES (812001, 'Holiday', @p0)", (int)Jalbeno.DataClasses.Perso.ts_DataZeitkonten.eFormula.Urlaub);
+                db.ExecuteNonQuery("INSERT INTO StatusTyp (StatusID, Name, StatusArt, ZeitKtoNr) VALUES (812001, 'Holiday', @p0, 812001)", (int)Jalbeno.DataClasses.Perso.eStatusArt.Urlaub);
+                // five days taken, three days canceled
+                db.ExecuteNonQuery("INSERT INTO PersStatus (PersNr, StatusID, VonDatum, BisDatum, IsCanceled) VALUES (812001, 812001, @p0, @p1, FALSE), (812001, 812001, @p2, @p3, TRUE)",
+                    new DateTime(2036, 9, 1), new DateTime(2036, 9, 5), new DateTime(2036, 10, 1), new DateTime(2036, 10, 3));
+                ts_evt.BasicCache.Clear();
+                var absences = Open<ctrl_Absent>(new Dictionary<string, object>());
+                absences.Person = new ts_DataPersonal_C(db, 812001).Single();
+                absences.Period = new Jalbeno.Framework.Tools.Zeitraum(new DateTime(2036, 8, 1), new DateTime(2037, 7, 31));
+                absences.LoadData();
+                Assert.Equal("Leave: 0 days, taken: 5 days, left: -5 days", Field<ToolStripLabel>(absences, "m_txtVacationInfo").Text);
+            }));
+        }
+
+        [Fact]
         public void FirstNameChangedInTheNameDialogIsStoredAndShownInThePersonsView()
         {
             ProgramStart.InProgramDomain(() => Guarded(() =>
@@ -532,6 +554,21 @@ namespace Jalbeno.Tests.Kontakt
                 Field<ToolStripItem>(measurements, "btnNew").PerformClick();
                 Assert.Equal("2036-05-04", db.Load("SELECT m.MeasuredAt FROM BodyMeasurement m WHERE m.PersNr = 812001", r => r.GetDateTime(0).ToString("yyyy-MM-dd")).Single());
                 Assert.Equal(new DateTime(2036, 5, 4).ToShortDateString(), Field<C1.Win.C1FlexGrid.C1FlexGrid>(measurements, "fgData").Cols[1].Caption);
+            }));
+        }
+
+        [Fact]
+        public void BodyMeasurementWhoseCopyCannotBeStoredIsReportedAndNotCopied()
+        {
+            ProgramStart.InProgramDomain(() => Guarded(() =>
+            {
+                Start();
+                var manager = new Jalbeno.Kontakt.BodyMeasurementManager(new ts_DataPersonal_C(ts_evt.aktConnection, 812001).Single());
+                ts_DataBodyMeasurement last = manager.GetNewMeasurement();
+                // longer than the 255 characters the table stores
+                last.Note = new string('x', 300);
+                Assert.Null(manager.CloneMeasurement(last, new DateTime(2036, 5, 4)));
+                Assert.Single(((RecordingMessageService)Dependency.Resolve<IMessageService>()).Messages);
             }));
         }
     }
