@@ -48,6 +48,23 @@ namespace Jalbeno.Tests.Aspose
         }
 
         [Fact]
+        public void TableBlockWithoutStopOrTable_FailsTheMerge()
+        {
+            string template = TestFiles.TempFile("docx"), output = TestFiles.TempFile("docx");
+            var doc = new Document();
+            var builder = new DocumentBuilder(doc);
+            Field(builder, "Name");
+            builder.Writeln();
+            Field(builder, "Itemstablestart");
+            doc.Save(template);
+
+            var letter = new TestConverter(Record("Name", "Anna"));
+            Assert.Throws<System.ApplicationException>(() => WordTools.CreateMailMergeWithTablesDocument(output, template, "Brief", letter, new TestConverterFactory()));
+            Assert.False(File.Exists(output));
+            File.Delete(template);
+        }
+
+        [Fact]
         public void FilterField_RemovesRowsWhoseValueDiffers()
         {
             string template = TestFiles.TempFile("docx"), output = TestFiles.TempFile("docx");

@@ -366,8 +366,8 @@ namespace Jalbeno.Framework.Aspose.Word
                     {
                         if (node == null)
                         {
-                            // With neither found, this exception is swallowed by the empty catch
-                            // below, so the field is left unfilled.
+                            // With neither found, this exception is passed on by the catch below,
+                            // so the merge fails instead of leaving the field unfilled.
                             throw new ApplicationException("TableStop missing for " + args.DocumentFieldName);
                         }
                         found = node.GetText().ToLower().Contains("tablestop");
@@ -396,6 +396,7 @@ namespace Jalbeno.Framework.Aspose.Word
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
