@@ -38,7 +38,7 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
         /// <summary>
         /// Write-only. The value is handed straight to the grid as its data source.
         /// </summary>
-        public string DataGridBezDataSource
+        public object DataGridBezDataSource
         {
             set
             {
@@ -46,7 +46,7 @@ namespace Jalbeno.Budget.Forms.BudgetSettings
             }
         }
 
-        public string DataGridBottomDataSource
+        public object DataGridBottomDataSource
         {
             set
             {
