@@ -37,6 +37,19 @@ namespace Jalbeno.Tests.Writer
         }
 
         [Fact]
+        public void HtmlTextRendersItsChildrenOnceOnEveryCall()
+        {
+            var text = new Textelement(OutputType.HTML, "Spielplan");
+            object child = new Textelement(OutputType.HTML, "Carmen");
+            text.Add(ref child);
+
+            text.getCode();
+            string code = text.getCode();
+
+            Assert.Equal(code.IndexOf("Carmen"), code.LastIndexOf("Carmen"));
+        }
+
+        [Fact]
         public void RtfPageHoldsTextAndTableWithLines()
         {
             string rtf = BuildReport(OutputType.RTF).getPage();

@@ -40,12 +40,13 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			int i;
 			int lastElement = pePage_elements.Count - 1;
+			// The child output is appended to a copy, so each call renders the children once.
+			string code = peElementCode;
 			for (i = 0; i <= lastElement; i++)
 			{
-				// Appends into the field itself, so calling this twice repeats the child output.
-				peElementCode = peElementCode + ((page_element)pePage_elements[i]).getHTMLCode();
+				code = code + ((page_element)pePage_elements[i]).getHTMLCode();
 			}
-			return peHtmlCode.Replace("{elementCode}", peElementCode);
+			return peHtmlCode.Replace("{elementCode}", code);
 		}
 		public string htmlCode
 		{
