@@ -10,8 +10,8 @@ namespace Jalbeno.Writer
     public struct cssClass
     {
         /// <summary>
-        /// Stored as the HTML colour string; the Color setter and the constructor both convert
-        /// through writerColor before storing.
+        /// Stored as the nine-digit colour string that getCssString converts; the constructor
+        /// converts through writerColor before storing, the Color setter stores the HTML colour string.
         /// </summary>
         public String csscolor;
 
@@ -228,13 +228,13 @@ namespace Jalbeno.Writer
             : this()
         {
             // fontcolor is passed by ref, so writerColor may alter the caller's copy of the
-            // argument; the default "0" is turned into an HTML colour string here.
-            this.csscolor = new writerColor(ref fontcolor).getHTMLColorString();
+            // argument; the colours are stored in the nine-digit form that getCssString reads.
+            this.csscolor = new writerColor(ref fontcolor).getColorString();
             this.cssfontfamily = fontname;
             this.cssfontsize = fontsize;
             this.csstextalign = textalign;
             this.csstextdecoration = textdecoration;
-            this.cssbackgroundcolor = new writerColor(ref backgroundcolor).getHTMLColorString(); ;
+            this.cssbackgroundcolor = new writerColor(ref backgroundcolor).getColorString(); ;
         }
 
         /// <summary>

@@ -50,6 +50,15 @@ namespace Jalbeno.Tests.Writer
         }
 
         [Fact]
+        public void HtmlElementAddsAStyleByFontNameAloneThatPagesWrite()
+        {
+            int id = new Jalbeno.Writer.HTML_Writer.htmlText("Spielplan").addCSS("Arial");
+
+            string html = new Reportelement(OutputType.HTML, PaperSize.A4).getPage();
+            Assert.Contains("#T" + id + "\r\n{\r\nfont-family:Arial;", html);
+        }
+
+        [Fact]
         public void RtfPageHoldsTextAndTableWithLines()
         {
             string rtf = BuildReport(OutputType.RTF).getPage();

@@ -1,7 +1,5 @@
 using System.Collections;
 
-using Microsoft.VisualBasic.CompilerServices;
-
 namespace Jalbeno.Writer.HTML_Writer
 {
 	/// <summary>
@@ -73,7 +71,7 @@ namespace Jalbeno.Writer.HTML_Writer
 
 		public int addCSS(string fontname, string textalign = "left", string fontcolor = "255255255", int fontsize = 12, string textdecoration = "none", string backgroundcolor = "000000000")
 		{
-			cssClass cssTxt = new cssClass(fontname, textalign, fontcolor, fontsize, (TextdecoHTML)Conversions.ToInteger(textdecoration), backgroundcolor);
+			cssClass cssTxt = new cssClass(fontname, textalign, fontcolor, fontsize, (TextdecoHTML)System.Enum.Parse(typeof(TextdecoHTML), textdecoration), backgroundcolor);
 			return addCSS(cssTxt);
 		}
 
