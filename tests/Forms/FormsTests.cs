@@ -98,11 +98,15 @@ namespace Jalbeno.Tests.Forms
                 var data = new UnitData(GridUnitType.Cells);
                 data.SetCellData("Hours", new CellData { Value = "7.4567" });
                 data.SetCellData("Note", new CellData { Value = "Probe" });
+                data.SetCellData("Shift", new CellData { Value = "F1", Image = new System.Drawing.Bitmap(8, 8), IsImageRightAlignent = true });
                 manager.SetUnitData(data, 1, 1);
 
                 Assert.Equal("7.46", grid.GetData(3, 4));
                 Assert.Equal("7.46", grid.GetData(4, 4));
                 Assert.Equal("Probe", grid.GetData(4, 3));
+                // The image is right-aligned in its own cell only, not in every cell of the normal style.
+                Assert.Equal(ImageAlignEnum.RightCenter, grid.GetCellRange(3, 3).Style.ImageAlign);
+                Assert.Equal(ImageAlignEnum.LeftCenter, grid.Styles.Normal.ImageAlign);
                 GridUnit unit = manager.GetGridUnit(4, 4);
                 Assert.Same(data, unit.Data);
                 Assert.Equal(1, unit.Coordinates.DataColumn);

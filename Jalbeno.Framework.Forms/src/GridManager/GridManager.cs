@@ -151,12 +151,13 @@ namespace Jalbeno.Framework.Forms.GridManager
                 cellRange.Style = m_gridLayouter.GetGridCellStyle(cellData.Style);
                 if ( cellData.IsImageRightAlignent ) 
                 {
-                    // With no named style, the shared "normal" style is taken, so setting
-                    // ImageAlign there changes every cell that uses "normal", not just this one.
+                    // With no named style, the normal style is taken. The alignment goes into a
+                    // style based on it, so the cells that share it keep their own alignment.
                     if (cellRange.Style == null)
                     {
-                        cellRange.Style = m_grid.Styles["normal"];
+                        cellRange.Style = m_grid.Styles.Normal;
                     }
+                    cellRange.Style = m_grid.Styles.Add(cellRange.Style.Name + "ImageRight", cellRange.Style);
                     cellRange.Style.ImageAlign = ImageAlignEnum.RightCenter;
                 } 
             }
