@@ -259,6 +259,12 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
+        public void PointInTimePickerHasNoTypeBeforeAUnitIsChosen()
+        {
+            Assert.Null(new PointInTimePicker().PointInTimeType);
+        }
+
+        [Fact]
         public void PeriodMaskToolsCompletesATypedTimeSpan()
         {
             var text = PeriodMaskTools.GetNewText(new TextSettings { Text = "123", OldText = "12", SelectionStart = 3 }, Keys.D3, false);

@@ -73,7 +73,8 @@ namespace Jalbeno.Framework.Forms.Controls
         {
             get
             {
-                return m_currentPointIntimeSetting.PointInTimeType;
+                // This is null until a button has been checked.
+                return m_currentPointIntimeSetting == null ? null : m_currentPointIntimeSetting.PointInTimeType;
             }
         }
 
