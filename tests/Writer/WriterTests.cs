@@ -37,6 +37,28 @@ namespace Jalbeno.Tests.Writer
         }
 
         [Fact]
+        public void HtmlTextRendersItsChildrenOnceOnEveryCall()
+        {
+            var text = new Textelement(OutputType.HTML, "Spielplan");
+            object child = new Textelement(OutputType.HTML, "Carmen");
+            text.Add(ref child);
+
+            text.getCode();
+            string code = text.getCode();
+
+            Assert.Equal(code.IndexOf("Carmen"), code.LastIndexOf("Carmen"));
+        }
+
+        [Fact]
+        public void HtmlElementAddsAStyleByFontNameAloneThatPagesWrite()
+        {
+            int id = new Jalbeno.Writer.HTML_Writer.htmlText("Spielplan").addCSS("Arial");
+
+            string html = new Reportelement(OutputType.HTML, PaperSize.A4).getPage();
+            Assert.Contains("#T" + id + "\r\n{\r\nfont-family:Arial;", html);
+        }
+
+        [Fact]
         public void RtfPageHoldsTextAndTableWithLines()
         {
             string rtf = BuildReport(OutputType.RTF).getPage();

@@ -1,7 +1,5 @@
 using System.Collections;
 
-using Microsoft.VisualBasic.CompilerServices;
-
 namespace Jalbeno.Writer.HTML_Writer
 {
 	/// <summary>
@@ -40,12 +38,13 @@ namespace Jalbeno.Writer.HTML_Writer
 		{
 			int i;
 			int lastElement = pePage_elements.Count - 1;
+			// The child output is appended to a copy, so each call renders the children once.
+			string code = peElementCode;
 			for (i = 0; i <= lastElement; i++)
 			{
-				// Appends into the field itself, so calling this twice repeats the child output.
-				peElementCode = peElementCode + ((page_element)pePage_elements[i]).getHTMLCode();
+				code = code + ((page_element)pePage_elements[i]).getHTMLCode();
 			}
-			return peHtmlCode.Replace("{elementCode}", peElementCode);
+			return peHtmlCode.Replace("{elementCode}", code);
 		}
 		public string htmlCode
 		{
@@ -72,7 +71,7 @@ namespace Jalbeno.Writer.HTML_Writer
 
 		public int addCSS(string fontname, string textalign = "left", string fontcolor = "255255255", int fontsize = 12, string textdecoration = "none", string backgroundcolor = "000000000")
 		{
-			cssClass cssTxt = new cssClass(fontname, textalign, fontcolor, fontsize, (TextdecoHTML)Conversions.ToInteger(textdecoration), backgroundcolor);
+			cssClass cssTxt = new cssClass(fontname, textalign, fontcolor, fontsize, (TextdecoHTML)System.Enum.Parse(typeof(TextdecoHTML), textdecoration), backgroundcolor);
 			return addCSS(cssTxt);
 		}
 
