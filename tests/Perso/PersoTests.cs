@@ -164,6 +164,38 @@ namespace Jalbeno.Tests.Perso
         }
 
         [Fact]
+        public void TimeSheetDebitTimeSumsThePlannedMinutesOfTheDaysWithAWorkedEntryToo()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTimeSheetData(db);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso test debit', @p1, FALSE)", 930001, (int)ts_DataZeitkonten.eFormula.SollZeit);
+                var contract = NewContract(db);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930001);
+
+                // Planned 480 and 300 minutes on the 2nd and 3rd of June; the 2nd also has a worked entry.
+                var june = new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30));
+                var worked = new IDataDienstplanEintrag[30];
+                var planned = new IDataDienstplanEintrag[30];
+                worked[1] = Entry(db, new DateTime(2031, 6, 2), 600, 480);
+                planned[1] = Entry(db, new DateTime(2031, 6, 2), 480, 480);
+                planned[2] = Entry(db, new DateTime(2031, 6, 3), 300, 480);
+
+                var formula = new RapportFormelZulagenTaeglich(account, june, new YearMonth(2031, 6), june, contract, worked, planned, false, 0, null);
+                formula.ComputeZulagen();
+
+                Assert.Equal(480, formula.GetZulageProTag()[1]);
+                Assert.Equal(300, formula.GetZulageProTag()[2]);
+                Assert.Equal(780, formula.GetZulageProWoche()[1]);
+                Assert.Equal(780, formula.GetZulageSum());
+
+                DeleteTimeSheetData(db);
+            });
+        }
+
+        [Fact]
         public void NightBonusCountsTheMinutesOfAShiftOverMidnightInsideTheNightRange()
         {
             ProgramStart.InProgramDomain(() =>

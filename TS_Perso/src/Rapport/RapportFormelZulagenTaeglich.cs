@@ -1180,7 +1180,7 @@ namespace Jalbeno.Perso.Rapport
             break;
         }
 
-        if (m_daten[iTag] != null || m_zeitkonto.Formula.EqualsAny(ts_DataZeitkonten.eFormula.SollZeit, ts_DataZeitkonten.eFormula.FreiWochentag, ts_DataZeitkonten.eFormula.FreieTageAsFlexFreeMondaySunday))
+        if (m_zeitkonto.Formula != ts_DataZeitkonten.eFormula.SollZeit && (m_daten[iTag] != null || m_zeitkonto.Formula.EqualsAny(ts_DataZeitkonten.eFormula.FreiWochentag, ts_DataZeitkonten.eFormula.FreieTageAsFlexFreeMondaySunday)))
         {
           double zulagewert = 0;
           switch (m_zeitkonto.Formula)
