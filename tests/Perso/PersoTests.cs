@@ -314,6 +314,41 @@ namespace Jalbeno.Tests.Perso
         }
 
         [Fact]
+        public void ExtraPayPerCostUnitReportSumsTheFractionsOfTheBonusValues()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                TsDBA db = LoginWithExportPerson();
+                db.ExecuteNonQuery("DELETE FROM ZulagenDienstplan WHERE ZulageID = @p0", 930001);
+                db.ExecuteNonQuery("DELETE FROM Zulagen WHERE ZulageID = @p0", 930001);
+                db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name) VALUES (@p0, 'Perso test bonus')", 930001);
+                // One and a half units of the bonus on each of two days of the work plan.
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId) VALUES (@p0, @p1, 0), (@p0, @p2, 0)", 930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 3));
+                db.ExecuteNonQuery("INSERT INTO ZulagenDienstplan (DienstplanID, ZulageID, Wert) SELECT DienstplanEintragId, @p1, 1.5 FROM DienstplanEintrag WHERE ContractID = @p0", 930001, 930001);
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var contracts = new ts_DataPersContract_C(db, 930001);
+                    contracts.LoadPersoContract();
+                    var report = new Jalbeno.Perso.Print.RapportExtraPayPerCostUnit { RowType = Jalbeno.Perso.Print.RowsCols.Person, ColType = Jalbeno.Perso.Print.RowsCols.Bonus };
+
+                    C1.C1Preview.C1PrintDocument document = report.GetDocument(new Jalbeno.Core.Interfaces.ReportPeriod(new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 7))), contracts, "test");
+
+                    // The cell, the row sum, the column sum and the total.
+                    var table = document.Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
+                    Assert.Equal(Enumerable.Repeat(3.0.ToString("0.0#"), 4), new[] { table.Cells[1, 1].Text, table.Cells[1, 2].Text, table.Cells[2, 1].Text, table.Cells[2, 2].Text });
+                }
+                finally
+                {
+                    db.ExecuteNonQuery("DELETE FROM ZulagenDienstplan WHERE ZulageID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM Zulagen WHERE ZulageID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        [Fact]
         public void TelvalixDutyExportWritesAnAbsenceShiftAfterATimedShiftWithoutTheTimedShiftsBreak()
         {
             ProgramStart.InProgramDomain(() =>

@@ -79,7 +79,7 @@ namespace Jalbeno.Perso.Print
             Func<ts_DataCostUnitWorkingTime, string> colFuncMat = GetRowColFunction(ColType);
             // Each cell sums the minutes of its row and column key. ToHourString formats them only
             // when they are printed.
-            var dt = data.Matrixplan(rowFuncMat, colFuncMat, (d, inp) => d.Minutes + inp);
+            var dt = data.Matrixplan(rowFuncMat, colFuncMat, (ts_DataCostUnitWorkingTime d, int inp) => d.Minutes + inp);
             int colSize;
             if (dt.NumColumns > 8)
             {

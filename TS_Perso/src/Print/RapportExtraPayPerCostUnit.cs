@@ -227,11 +227,10 @@ namespace Jalbeno.Perso.Print
 
             var rowColFunction = GetRowColFunction(RowType);
             var colRowFunction = GetRowColFunction(ColType);
-            // Each entry is folded into its cell through the accumulator: its value is cast to int
-            // and added to the running cell value. Column keys come from ColType and row keys from
-            // RowType.
+            // Each entry is folded into its cell through the accumulator: its value is added to the
+            // running cell value. Column keys come from ColType and row keys from RowType.
             var matrix = zulagenDienstplan.Matrixplan(colRowFunction, rowColFunction,
-                (d, inp) => (int)d.Wert + inp);
+                (ts_DataZulagenDienstplan d, double inp) => d.Wert + inp);
 
             // The usable width (243 or 156) is shared between the data columns and the sum column,
             // then capped at 20 mm. With 12 columns, 243 / 13 gives 18 mm. With 4 columns, 156 / 5
@@ -319,13 +318,13 @@ namespace Jalbeno.Perso.Print
             // This is a second pass over RowKeys. It relies on RowKeys yielding the same order as
             // the label loop above, so each row's values line up with its label.
             rowCount = 0;
-            int zellenSum = 0;
+            double zellenSum = 0;
             foreach (string rowKey in matrix.RowKeys)
             {
                 rowCount++;
                 colCount = 0;
-                int[] rowData = matrix.GetRowData(rowKey);
-                foreach (int val in rowData)
+                double[] rowData = matrix.GetRowData(rowKey);
+                foreach (double val in rowData)
                 {
                     colCount++;
                     // The third format section "#" prints zero as an empty cell. A value of 5
@@ -334,7 +333,7 @@ namespace Jalbeno.Perso.Print
                     table.Cells[rowCount, colCount].Style.TextAlignHorz = AlignHorzEnum.Right;
 
                 }
-                int zeilenSum = rowData.Sum();
+                double zeilenSum = rowData.Sum();
                 // The grand total is built from the row sums. It therefore matches the total of
                 // the column sums written in the last row.
                 zellenSum += zeilenSum;
