@@ -334,8 +334,9 @@ namespace Jalbeno.Tests.Perso
 
                     C1.C1Preview.C1PrintDocument document = report.GetDocument(new Jalbeno.Core.Interfaces.ReportPeriod(new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 7))), contracts, "test");
 
-                    // The cell, the row sum, the column sum and the total.
+                    // The person in the row and the bonus in the column, as chosen; the cell, the row sum, the column sum and the total.
                     var table = document.Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
+                    Assert.Equal(new[] { "Perso, Anna", "Perso test bonus" }, new[] { table.Cells[1, 0].Text, table.Cells[0, 1].Text });
                     Assert.Equal(Enumerable.Repeat(3.0.ToString("0.0#"), 4), new[] { table.Cells[1, 1].Text, table.Cells[1, 2].Text, table.Cells[2, 1].Text, table.Cells[2, 2].Text });
                 }
                 finally

@@ -229,7 +229,7 @@ namespace Jalbeno.Perso.Print
             var colRowFunction = GetRowColFunction(ColType);
             // Each entry is folded into its cell through the accumulator: its value is added to the
             // running cell value. Column keys come from ColType and row keys from RowType.
-            var matrix = zulagenDienstplan.Matrixplan(colRowFunction, rowColFunction,
+            var matrix = zulagenDienstplan.Matrixplan(rowColFunction, colRowFunction,
                 (ts_DataZulagenDienstplan d, double inp) => d.Wert + inp);
 
             // The usable width (243 or 156) is shared between the data columns and the sum column,
