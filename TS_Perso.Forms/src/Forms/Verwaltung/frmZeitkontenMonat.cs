@@ -240,9 +240,9 @@ namespace Jalbeno.Perso.Forms.Verwaltung
       tsmiTableView.Checked = true;
       tsmiListView.Checked = false;
       tsmiView.Visible = false;
-      // The matrix takes a single time account, and the account type may be left empty.
+      // The matrix takes a single time account, and the account type cannot be empty.
       lstZeitkto.SelectionMode = SelectionMode.One;
-      cboAccountType.Properties.AllowNullInput = DefaultBoolean.True;
+      cboAccountType.Properties.AllowNullInput = DefaultBoolean.False;
       cboAccountType.Properties.Buttons[1].Visible = false;
 
       if(cboAccountType.EditValue == null)  //Enforce trigger entityValueChanged
@@ -258,9 +258,9 @@ namespace Jalbeno.Perso.Forms.Verwaltung
       tsmiTableView.Checked = false;
       tsmiView.Visible = true;
       tsmiListView.Checked = true;
-      // The list takes several time accounts, but the account type cannot be empty.
+      // The list takes several time accounts, and the account type may be left empty.
       lstZeitkto.SelectionMode = SelectionMode.MultiExtended;
-      cboAccountType.Properties.AllowNullInput = DefaultBoolean.False;
+      cboAccountType.Properties.AllowNullInput = DefaultBoolean.True;
       cboAccountType.Properties.Buttons[1].Visible = true;
 
       this.timeAccountList1.Visible = true;
