@@ -164,6 +164,38 @@ namespace Jalbeno.Tests.Perso
         }
 
         [Fact]
+        public void TimeSheetDebitTimeSumsThePlannedMinutesOfTheDaysWithAWorkedEntryToo()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTimeSheetData(db);
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung) VALUES (@p0, 'Perso test debit', @p1, FALSE)", 930001, (int)ts_DataZeitkonten.eFormula.SollZeit);
+                var contract = NewContract(db);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930001);
+
+                // Planned 480 and 300 minutes on the 2nd and 3rd of June; the 2nd also has a worked entry.
+                var june = new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30));
+                var worked = new IDataDienstplanEintrag[30];
+                var planned = new IDataDienstplanEintrag[30];
+                worked[1] = Entry(db, new DateTime(2031, 6, 2), 600, 480);
+                planned[1] = Entry(db, new DateTime(2031, 6, 2), 480, 480);
+                planned[2] = Entry(db, new DateTime(2031, 6, 3), 300, 480);
+
+                var formula = new RapportFormelZulagenTaeglich(account, june, new YearMonth(2031, 6), june, contract, worked, planned, false, 0, null);
+                formula.ComputeZulagen();
+
+                Assert.Equal(480, formula.GetZulageProTag()[1]);
+                Assert.Equal(300, formula.GetZulageProTag()[2]);
+                Assert.Equal(780, formula.GetZulageProWoche()[1]);
+                Assert.Equal(780, formula.GetZulageSum());
+
+                DeleteTimeSheetData(db);
+            });
+        }
+
+        [Fact]
         public void NightBonusCountsTheMinutesOfAShiftOverMidnightInsideTheNightRange()
         {
             ProgramStart.InProgramDomain(() =>
@@ -275,6 +307,42 @@ namespace Jalbeno.Tests.Perso
                 }
                 finally
                 {
+                    db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
+                    DeleteExportData(db);
+                }
+            });
+        }
+
+        [Fact]
+        public void ExtraPayPerCostUnitReportSumsTheFractionsOfTheBonusValues()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                TsDBA db = LoginWithExportPerson();
+                db.ExecuteNonQuery("DELETE FROM ZulagenDienstplan WHERE ZulageID = @p0", 930001);
+                db.ExecuteNonQuery("DELETE FROM Zulagen WHERE ZulageID = @p0", 930001);
+                db.ExecuteNonQuery("INSERT INTO Zulagen (ZulageID, Name) VALUES (@p0, 'Perso test bonus')", 930001);
+                // One and a half units of the bonus on each of two days of the work plan.
+                db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId) VALUES (@p0, @p1, 0), (@p0, @p2, 0)", 930001, new DateTime(2031, 6, 2), new DateTime(2031, 6, 3));
+                db.ExecuteNonQuery("INSERT INTO ZulagenDienstplan (DienstplanID, ZulageID, Wert) SELECT DienstplanEintragId, @p1, 1.5 FROM DienstplanEintrag WHERE ContractID = @p0", 930001, 930001);
+                ts_evt.BasicCache.Clear();
+                try
+                {
+                    var contracts = new ts_DataPersContract_C(db, 930001);
+                    contracts.LoadPersoContract();
+                    var report = new Jalbeno.Perso.Print.RapportExtraPayPerCostUnit { RowType = Jalbeno.Perso.Print.RowsCols.Person, ColType = Jalbeno.Perso.Print.RowsCols.Bonus };
+
+                    C1.C1Preview.C1PrintDocument document = report.GetDocument(new Jalbeno.Core.Interfaces.ReportPeriod(new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 7))), contracts, "test");
+
+                    // The person in the row and the bonus in the column, as chosen; the cell, the row sum, the column sum and the total.
+                    var table = document.Body.Children.OfType<C1.C1Preview.RenderTable>().Single();
+                    Assert.Equal(new[] { "Perso, Anna", "Perso test bonus" }, new[] { table.Cells[1, 0].Text, table.Cells[0, 1].Text });
+                    Assert.Equal(Enumerable.Repeat(3.0.ToString("0.0#"), 4), new[] { table.Cells[1, 1].Text, table.Cells[1, 2].Text, table.Cells[2, 1].Text, table.Cells[2, 2].Text });
+                }
+                finally
+                {
+                    db.ExecuteNonQuery("DELETE FROM ZulagenDienstplan WHERE ZulageID = @p0", 930001);
+                    db.ExecuteNonQuery("DELETE FROM Zulagen WHERE ZulageID = @p0", 930001);
                     db.ExecuteNonQuery("DELETE FROM DienstplanEintrag WHERE ContractID = @p0", 930001);
                     DeleteExportData(db);
                 }
