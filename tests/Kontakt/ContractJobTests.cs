@@ -56,7 +56,7 @@ namespace Jalbeno.Tests.Kontakt
                 db.ExecuteNonQuery("DELETE FROM " + table + " WHERE ContractID IN " + contracts);
             TestRows.Delete(db, 813000, 815999, "PersContract:PersNr", "Personal:PersNr", "ModuleGroup:GruppeID", "UserGruppe:UserGruppeID", "PersContractStatus:VertragsStatusNr",
                                                 "PersContractType:VorlagenId", "DienstplanArten:DienstplanArtenId", "AB:ABId", "PersContractDateStatus:StatusId", "PersContractTrackingWorkflow:WorkflowID", "Spielzeit:SpzNr",
-                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId",
+                                                "PersContractRolle:ContractRolleId", "Vorlagen:VorlagenId", "StueckeSpielzeit:StueckeSPZID", "Stueck:SNr", "BesetzungStd:Rolleid", "AuffTyp:AuffTNr", "Auff:AuffNr", "Besetzung:CastId",
                                                 "PersContractValidationType:ValidationTypeId", "PersContractValidationStatus:ValidationStatusId", "Address:AddressID");
             db.ExecuteNonQuery("INSERT INTO Personal (PersNr, Vorname, Nachname, Suchname) VALUES (813001, 'Floria', 'Tosca', 'Tosca')");
             db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813001, 'Staff', @p0, TRUE), (813002, 'Contacts', @p1, TRUE)", (int)ts_Module.Personal, (int)ts_Module.Kontakt);
@@ -411,6 +411,42 @@ namespace Jalbeno.Tests.Kontakt
                 Assert.Equal("DispoInfoPage,DispoGuestContractMiscPagePage,DocumentsPage,ctrlPersStatus", pages);
                 // The contract is saved with the placeholder role and without a production.
                 Assert.Equal(1L, roles);
+            }));
+        }
+
+        [Fact]
+        public void DispoGuestContractIsSavedWithTheProductionChosen()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO ModuleGroup (GruppeID, Name, Modul, Aktiv) VALUES (813003, 'Soloists', @p0, TRUE)", (int)ts_Module.Dispo);
+                db.ExecuteNonQuery("INSERT INTO UserGruppe (UserGruppeID, UserName, GruppeID, Berechtigungsbereich, Schreiben, OptionsFlag) VALUES (813006, @p0, 813003, @p1, @p2, 0)",
+                    db.UserName, (int)ts_DataUserGruppe.ts_Berechtigungsbereich.Tabelle, (int)GroupRight.Write);
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul) VALUES (813003, 'Guest contract', @p0, @p1)", (int)ts_DataPersContractType.ts_VArt.Extra, (int)ts_Module.Dispo);
+                // Tosca is played in the season 2033/34; its role 813001 belongs to the Soloists.
+                db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (813001, '2033/34', @p0, @p1)", new DateTime(2033, 8, 1), new DateTime(2034, 7, 31));
+                db.ExecuteNonQuery("INSERT INTO Stueck (SNr, Originaltitel, Aktiv) VALUES (813001, 'Tosca', TRUE)");
+                db.ExecuteNonQuery("INSERT INTO StueckeSpielzeit (StueckeSPZID, ProductionId, SeasonId) VALUES (813001, 813001, 813001)");
+                db.ExecuteNonQuery("INSERT INTO BesetzungStd (Rolleid, Snr, GruppeID) VALUES (813001, 813001, 813003)");
+                ts_evt.BasicCache.Clear();
+                using (var dialog = new frmAddContract())
+                {
+                    dialog.Show();
+                    // The start date comes first, so the productions of its season are offered.
+                    Field<NullableDatePicker>(dialog, "dtpVon").Value = new DateTime(2033, 9, 1);
+                    var area = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "cboArea");
+                    area.EditValue = ((IEnumerable<ExtendedObject<ts_Module>>)area.Properties.DataSource).Single(a => a.WrappedObject == ts_Module.Dispo);
+                    foreach (var choice in new[] { Tuple.Create("cboPerson", 813001), Tuple.Create("cboContractType", 813003), Tuple.Create("cboOwner", 813003), Tuple.Create("cboProduction", 813001), Tuple.Create("cboRole", 813001) })
+                    {
+                        var box = Field<DevExpress.XtraEditors.LookUpEdit>(dialog, choice.Item1);
+                        box.EditValue = ((System.Collections.IEnumerable)box.Properties.DataSource).Cast<ts_DataClass>().Single(c => c.Value == choice.Item2);
+                    }
+                    Field<Button>(dialog, "btnOK").PerformClick();
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                }
+                Assert.Equal(813001, db.ExecuteScalar("SELECT r.ProductionId FROM PersContractRolle r JOIN PersContract c ON c.ContractID = r.ContractID WHERE c.PersNr = 813001 AND c.VorlagenId = 813003 AND r.RolleId = 813001"));
             }));
         }
 

@@ -716,12 +716,12 @@ namespace Jalbeno.Kontakt.Contracts
 
 		private void CreateDispoContract()
 		{
-			// A Dispo contract without a role falls back to the role with primary key 0. Guest
-			// contracts are saved without a work.
+			// A Dispo contract without a role falls back to the role with primary key 0. The work
+			// is saved only while its selector is enabled (and so required).
 			m_contract = m_contractService.Value.CreateDispoContract(m_besitzer, m_person, m_vertragsArt,
 				m_vertragsStatus, m_von, m_bis, m_rolle ?? ts_evt.DataCache.GetDataByPK<ts_DataBesetzungStd_C, ts_DataBesetzungStd>(0),
 				(ts_DataCostCenter)cboCostCenter.EditValue, (ts_DataArbeitsbereich)cboDispoWorkArea.EditValue, 0,
-				m_istGastVertrag ? null : m_werk, chkIsBudegtRelevant.Checked, (ts_DataPersContractRolle.eVAbrechnung)cboFeePerUnit.EditValue, cboTemplate.EditValue as ts_DataTemplate);
+				cboProduction.Enabled ? m_werk : null, chkIsBudegtRelevant.Checked, (ts_DataPersContractRolle.eVAbrechnung)cboFeePerUnit.EditValue, cboTemplate.EditValue as ts_DataTemplate);
 		}
 
 		private void CreateChorContract()
