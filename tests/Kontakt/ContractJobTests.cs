@@ -578,6 +578,32 @@ namespace Jalbeno.Tests.Kontakt
         }
 
         [Fact]
+        public void RolesAndDatesPageShowsTheDateColumnsAndPostponeOfEachContractItShows()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                TsDBA db = ts_evt.aktConnection;
+                db.ExecuteNonQuery("INSERT INTO PersContractType (VorlagenId, Name, VArt, Modul) VALUES (813004, 'Other contract', @p0, @p1)", (int)ts_DataPersContractType.ts_VArt.Sonstige, (int)ts_Module.Personal);
+                db.ExecuteNonQuery("INSERT INTO PersContract (ContractID, PersNr, VertragVon, VertragBis, VertragsStatusNr, VorlagenId, GruppeID) VALUES (813002, 813001, @p0, @p1, 813001, 813004, 813001)",
+                    new DateTime(2034, 9, 1), new DateTime(2035, 7, 31));
+                ts_evt.BasicCache.Clear();
+                Type type = typeof(Jalbeno.Kontakt.Contracts.Pages.ContractDetailsPage).Assembly.GetType("Jalbeno.Kontakt.Vertraege.Pages.RolesAndDatesPage");
+                var page = (Jalbeno.Kontakt.Contracts.Pages.ContractDetailsPage)Dependency.Resolve<IUnityContainer>().Resolve(type);
+                string shown = "";
+                // The page shows the other contract first, then the standard contract.
+                foreach (int contract in new[] { 813002, 813001 })
+                {
+                    page.Contract = new ts_DataPersContract_C(db, contract).Single();
+                    var dates = Field<C1.Win.C1FlexGrid.C1FlexGrid>(page, "fgTermine");
+                    shown += dates.Cols.Contains("ActivityType") + " " + dates.Cols.Contains("#CATEGORY#") + " " + Field<ToolStripItem>(page, "tsbtnContractDatePostpone").Available + ";";
+                }
+                Assert.Equal("True False False;False True True;", shown);
+                page.Dispose();
+            }));
+        }
+
+        [Fact]
         public void PostponedDateIsCanceledAndReplacedOnlyOnce()
         {
             ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>

@@ -667,16 +667,26 @@ namespace Jalbeno.Kontakt.Vertraege.Pages
 
         private void Initialize()
         {
-            // Columns and bindings are built once per page instance. The date grid layout
-            // therefore follows the contract type seen on the first load.
+            // Bindings and the role grid are built once per page instance. The date grid is built
+            // for the contract's type, and anew when a contract of the other column set follows.
             if (!m_initialized)
             {
                 this.InitializeBindings();
                 this.InitialzeRoleGrid();
 
+                m_initialized = true;
+            }
+
+            bool isSonstige = Contract.ContractType.VArt == ts_DataPersContractType.ts_VArt.Sonstige;
+            if (!fgTermine.Cols.Contains("#DATUM#") || fgTermine.Cols.Contains("ActivityType") != isSonstige)
+            {
+                // The columns built for the other set, from the date column on, are dropped first.
+                if (fgTermine.Cols.Contains("#DATUM#"))
+                    fgTermine.Cols.Count = fgTermine.Cols["#DATUM#"].Index;
+
                 // Sonstige contracts get the reduced column set, with no category, cover, cancel
                 // or status columns, and cannot be postponed.
-                if (Contract.ContractType.VArt == ts_DataPersContractType.ts_VArt.Sonstige)
+                if (isSonstige)
                 {
                     InitializeTermineGrid2();
 
@@ -687,8 +697,6 @@ namespace Jalbeno.Kontakt.Vertraege.Pages
                     InitializeTermineGrid();
                     tsbtnContractDatePostpone.Visible = true;
                 }
-
-                m_initialized = true;
             }
         }
 
