@@ -59,6 +59,12 @@ namespace Jalbeno.Tests.Writer
         }
 
         [Fact]
+        public void RtfTextGivesItsDefaultFontColourAsHtmlTextDoes()
+        {
+            Assert.Equal(new Textelement(OutputType.HTML, "Spielplan").BaseFontColor, new Textelement(OutputType.RTF, "Spielplan").BaseFontColor);
+        }
+
+        [Fact]
         public void RtfPageHoldsTextAndTableWithLines()
         {
             string rtf = BuildReport(OutputType.RTF).getPage();

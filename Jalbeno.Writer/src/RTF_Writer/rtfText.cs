@@ -311,14 +311,14 @@ namespace Jalbeno.Writer.RTF_Writer
         }
 
         /// <summary>
-        /// _baseColor holds addColor's one-based index, hence the minus one; with the default 0
-        /// this indexes -1 and throws.
+        /// _baseColor holds addColor's one-based index, hence the minus one; the default 0 gives
+        /// black, as "000000000" does.
         /// </summary>
         public writerColor BaseFontColor
         {
             get
             {
-                return (writerColor)peColor_elements[checked(_baseColor - 1)];
+                return _baseColor == 0 ? default(writerColor) : (writerColor)peColor_elements[checked(_baseColor - 1)];
             }
 
             set
