@@ -221,10 +221,9 @@ namespace Jalbeno.Writer
 
         /// <summary>
         /// Chains to this() so every field starts at its default before the assignments. The
-        /// default decoration is line_through, not none, so callers who want plain text must pass
-        /// TextdecoHTML.none.
+        /// default decoration is none, so plain text is written without a text-decoration.
         /// </summary>
-        public cssClass(string fontname, string textalign = "left", string fontcolor = "0", int fontsize = 12, TextdecoHTML textdecoration = TextdecoHTML.line_through, string backgroundcolor = "0")
+        public cssClass(string fontname, string textalign = "left", string fontcolor = "000000000", int fontsize = 12, TextdecoHTML textdecoration = TextdecoHTML.none, string backgroundcolor = "000000000")
             : this()
         {
             // fontcolor is passed by ref, so writerColor may alter the caller's copy of the

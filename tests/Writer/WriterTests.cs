@@ -59,6 +59,15 @@ namespace Jalbeno.Tests.Writer
         }
 
         [Fact]
+        public void StyleByFontNameAloneWritesNoTextDecoration()
+        {
+            string css = new cssClass("Arial").getCssString();
+
+            Assert.Contains("font-family:Arial;", css);
+            Assert.DoesNotContain("text-decoration", css);
+        }
+
+        [Fact]
         public void RtfTextGivesItsDefaultFontColourAsHtmlTextDoes()
         {
             Assert.Equal(new Textelement(OutputType.HTML, "Spielplan").BaseFontColor, new Textelement(OutputType.RTF, "Spielplan").BaseFontColor);
