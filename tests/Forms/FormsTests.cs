@@ -141,6 +141,21 @@ namespace Jalbeno.Tests.Forms
         }
 
         [Fact]
+        public void YearViewDrawsAnEmptyGridOnceItsCalendarIsTakenAway()
+        {
+            var view = new Jalbeno.Framework.Forms.YearView.ctrl_YearView { Size = new System.Drawing.Size(800, 600) };
+            var grid = Field<C1FlexGrid>(view, "fg");
+            view.Calender = new Jalbeno.Framework.Matrix.CalendarMatrix(new PeriodMonth(new YearMonth(2026, 1), 12));
+            Assert.Equal(12, grid.Cols.Count);
+
+            view.Calender = null;
+
+            Assert.Equal(0, grid.Cols.Count);
+            using (var bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+        }
+
+        [Fact]
         public void DigitTextBoxRejectsKeysThatAreNoDigits()
         {
             var box = new DigitTextBox();

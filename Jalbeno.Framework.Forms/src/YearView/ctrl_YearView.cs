@@ -80,8 +80,8 @@ namespace Jalbeno.Framework.Forms.YearView
             set
             {
                 m_calender = value;
-                // A null calendar keeps the previous month count.
-                if (value != null) m_monthCount = value.Matrix.NumColumns;
+                // A null calendar leaves no month columns, as before the first calendar.
+                m_monthCount = value != null ? value.Matrix.NumColumns : 0;
                 MakeFromCalender();
             }
         }
