@@ -136,6 +136,15 @@ namespace Jalbeno.Tests.PersoForms
 
                     // Send schedule of the week (from its Monday, the day after the first shown) in a season, through the global account: the person gets the week's shifts as a calendar.
                     ApplyEarlyShift(grid, row, Enumerable.Range(column, grid.Cols.Count - column).First(c => Convert.ToString(grid[0, c]) == day.AddDays(1).ToString("d")));
+                    // Before any season covers the week the dialog still opens (and is cancelled).
+                    bool shownWithoutSeason = false;
+                    WhenShown<Jalbeno.Perso.Forms.SendScheduleDialog>(dialog =>
+                    {
+                        shownWithoutSeason = true;
+                        ((Button)dialog.Controls.Find("btnCancel", true).Single()).PerformClick();
+                    });
+                    ((ToolStrip)view.Controls.Find("tsActions", true).Single()).Items["tsbtnMailing"].PerformClick();
+                    Assert.True(shownWithoutSeason);
                     db.ExecuteNonQuery("INSERT INTO Spielzeit (SpzNr, Name, Start, Ende) VALUES (@p0, 'Roster season', @p1, @p2)", Key, day.AddMonths(-1), day.AddMonths(1));
                     ts_evt.BasicCache.Clear();
                     WhenShown<Jalbeno.Perso.Forms.SendScheduleDialog>(dialog =>

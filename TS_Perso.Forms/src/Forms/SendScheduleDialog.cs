@@ -50,12 +50,12 @@ namespace Jalbeno.Perso.Forms
          get { return (extendedPeriodPickerVertical1.Manager.Period); }
          set
          {
-            // First() throws when no season overlaps the period. With several, the first one
+            // With no season overlapping the period none is chosen. With several, the first one
             // returned is used. Assigning cboPeriods fires EditValueChanged, which loads the same
             // season again.
             if (value.HasValue)
             {
-               ts_DataSpielzeit season = ts_DataSpielzeit_C.GetOverlappingSeasons(value.Value).First();
+               ts_DataSpielzeit season = ts_DataSpielzeit_C.GetOverlappingSeasons(value.Value).FirstOrDefault();
                LoadPeriod(season);
                cboPeriods.EditValue = season;
             }
