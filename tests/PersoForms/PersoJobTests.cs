@@ -168,6 +168,11 @@ namespace Jalbeno.Tests.PersoForms
                 DateTime day = month.FirstDay.AddDays(2);
                 db.ExecuteNonQuery("INSERT INTO DienstplanEintrag (ContractID, Datum, DienstplanEintragArtId, V1, B1, Minutes, TotalWorkingMinutes) VALUES (@p0, @p1, 0, @p2, @p3, 480, 480)", Key, day, day.AddHours(8), day.AddHours(16));
                 db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
+                // Two year closing types due with the month: the first has its next two periods, the second none.
+                db.ExecuteNonQuery("INSERT INTO YearCloseType (YearCloseTypeId, Name) VALUES (@p0, 'Closing year'), (@p1, 'Closing year without next')", Key, Key + 1);
+                foreach (int[] period in new[] { new[] { Key, 0, 0 }, new[] { Key, 1, 12 }, new[] { Key, 13, 24 }, new[] { Key + 1, 0, 0 } })
+                    db.ExecuteNonQuery("INSERT INTO Jahresabschluss (DienstplanArtenID, YearCloseTypeId, VonJahr, VonMonat, BisJahr, BisMonat) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
+                        Key, period[0], month.AddMonths(period[1]).Year, month.AddMonths(period[1]).Month, month.AddMonths(period[2]).Year, month.AddMonths(period[2]).Month);
                 ts_evt.BasicCache.Clear();
                 WithMainWindow(shell, window =>
                 {
@@ -175,7 +180,13 @@ namespace Jalbeno.Tests.PersoForms
                     {
                         ((NumericUpDown)dialog.Controls["numJahr"]).Value = month.Year;
                         ((ComboBox)dialog.Controls["cboMonat"]).SelectedIndex = month.Month - 1;
-                        WhenShown<Jalbeno.Core.Forms.frmTaskDialogLayout>(confirm => ((Button)confirm.Controls.Find("btnOk", true).Single()).PerformClick());
+                        WhenShown<Jalbeno.Core.Forms.frmTaskDialogLayout>(confirm =>
+                        {
+                            // The offer to make the missing year periods is taken too.
+                            foreach (var offer in Field<IList<Jalbeno.Framework.ICheckObjects>>(Find<Jalbeno.Core.Forms.ctrlCheckObjects>(confirm), "m_checkObjects").SelectMany(c => c.CheckObjects).Where(c => c.Text == "Create the next two year periods"))
+                                offer.Checked = true;
+                            ((Button)confirm.Controls.Find("btnOk", true).Single()).PerformClick();
+                        });
                         ((Button)dialog.Controls["btnAbschluss"]).PerformClick();
                         WhenShown<Jalbeno.Perso.Forms.Verwaltung.MonthEndClosingDialog>(closing => closing.Close(), closing => !Field<System.ComponentModel.BackgroundWorker>(closing, "m_worker").IsBusy && closing.Enabled);
                     });
@@ -193,6 +204,10 @@ namespace Jalbeno.Tests.PersoForms
                 Assert.Equal(1, Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM DutyRosterPeriod WHERE DienstplanArtenID = @p0 AND StatusID = 1", Key)));
                 Assert.Equal(month.Year * 100 + month.Month, db.ExecuteScalar("SELECT MAJahrMonat FROM DienstplanArten WHERE DienstplanArtenId = @p0", Key));
                 Assert.Equal(8.0, db.ExecuteScalar("SELECT Wert FROM Zeitkontenmonat WHERE VertragsNr = @p0 AND ZeitKtoNr = @p1 AND JahrMonat = @p2", Key, Key + 2, month.Year * 100 + month.Month));
+                // The second type gets the year after its closed period; the first keeps its three periods.
+                Assert.Equal(1, Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM Jahresabschluss WHERE DienstplanArtenID = @p0 AND YearCloseTypeId = @p1 AND VonJahr * 100 + VonMonat = @p2 AND BisJahr * 100 + BisMonat = @p3",
+                    Key, Key + 1, month.AddMonths(1).Year * 100 + month.AddMonths(1).Month, month.AddMonths(12).Year * 100 + month.AddMonths(12).Month)));
+                Assert.Equal(3, Convert.ToInt32(db.ExecuteScalar("SELECT COUNT(*) FROM Jahresabschluss WHERE DienstplanArtenID = @p0 AND YearCloseTypeId = @p0", Key)));
                 db.ExecuteNonQuery("DELETE FROM Zeitkontenmonat WHERE VertragsNr = @p0", Key);
                 DeleteRosterData(db);
             });

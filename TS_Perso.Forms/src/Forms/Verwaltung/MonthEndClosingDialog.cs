@@ -351,28 +351,26 @@ namespace Jalbeno.Perso.Forms.Verwaltung
                         checkDep.CheckObjects.Add(hollidayChk);
                     }
 
-                    var next = false;
-                    var afternext = false;
+                    var next = true;
+                    var afternext = true;
                     foreach (ts_DataJahresabschluss closing in openYearClosings)
                     {
-                        // next and afternext end true if any period of the same type covers the
-                        // month twelve or twenty-four months after a due period starts; for a due
-                        // period starting Jan 2023 that is Jan 2024 and Jan 2025.
+                        // next and afternext stay true only if for every due period a period of the
+                        // same type covers the month twelve or twenty-four months after it starts;
+                        // for a due period starting Jan 2023 that is Jan 2024 and Jan 2025.
                         var sameTypePeriod = yearClosings.Where(yc => yc.YearCloseTypeId == closing.YearCloseTypeId).ToList();
-                        sameTypePeriod.ForEach(yc =>
-                        {
-                            next |= yc.PeriodMonth.Contains(closing.VonYearMonth.AddMonths(12));
-                            afternext |= yc.PeriodMonth.Contains(closing.VonYearMonth.AddMonths(24));
-                        });
+                        next &= sameTypePeriod.Any(yc => yc.PeriodMonth.Contains(closing.VonYearMonth.AddMonths(12)));
+                        afternext &= sameTypePeriod.Any(yc => yc.PeriodMonth.Contains(closing.VonYearMonth.AddMonths(24)));
                     }
 
                     // Offers to create periods only when at least one of the two following years
-                    // is missing for some type.
+                    // is missing for some type; the next period is made only for the periods that
+                    // lack it.
                     if (!next || !afternext)
                     {
                         var closingCreatePeriod = new YearClosingCheckInfo
                         {
-                            YearClosings = yearClosings,
+                            YearClosings = yearClosings.Where(p => !yearClosings.Any(yc => yc.YearCloseTypeId == p.YearCloseTypeId && yc.PeriodMonth.Contains(p.VonYearMonth.AddMonths(12)))).ToList(),
                             InfoType = YearClosingCheckInfoType.NewClosingPeriods,
                             CreateNextPeriod = !next,
                             CreatePeriodAfterNext = !afternext
