@@ -236,6 +236,59 @@ namespace Jalbeno.Tests.Perso
         }
 
         [Fact]
+        public void RestPeriodBonusMeasuresEachRestFromTheShiftOrCastJustBeforeIt()
+        {
+            ProgramStart.InProgramDomain(() =>
+            {
+                ProgramStart.Login();
+                TsDBA db = ts_evt.aktConnection;
+                DeleteTimeSheetData(db);
+                db.ExecuteNonQuery("DELETE FROM AuffTyp WHERE AuffTNr = @p0", 930001);
+                db.ExecuteNonQuery("INSERT INTO AuffTyp (AuffTNr, Name) VALUES (@p0, 'Perso test rehearsal')", 930001);
+                var settings = new RestPeriodSettings();
+                settings.RestPeriods.Add(new RestPeriod { RestPeriodMinutes = 120, ActivityTypeIds1 = new System.Collections.Generic.List<int> { 930001 }, ActivityTypeIds2 = new System.Collections.Generic.List<int> { 930001 } });
+                db.ExecuteNonQuery("INSERT INTO Zeitkonten (ZeitKtoNr, Name, Formula, WoAbrechnung, SettingsType, Settings) VALUES (@p0, 'Perso test rest', @p1, FALSE, @p2, @p3)",
+                    930001, (int)ts_DataZeitkonten.eFormula.RuhepauseVorErfasst, typeof(RestPeriodSettings).FullName, Jalbeno.Framework.Tools.ts_Serialization.SerializeToXmlString(settings));
+                var contract = NewContract(db);
+                ts_DataZeitkonten account = ts_evt.BasicCache.GetDataByPK<ts_DataZeitkonten>(ts_BasicData.Zeitkonten, 930001);
+                try
+                {
+                    // 08:00-10:00, 14:00-16:00 and 17:00-19:00: only the rest of 60 minutes before the third is under 120.
+                    var june = new Zeitraum(new DateTime(2031, 6, 1), new DateTime(2031, 6, 30));
+                    var worked = new IDataDienstplanEintrag[30];
+                    ts_DataDienstplanEintrag shifts = new ts_DataDienstplanEintrag_C(db, -1).GetNew();
+                    shifts.Datum = new DateTime(2031, 6, 2);
+                    shifts.Vertrag = contract;
+                    shifts.V1 = new DateTime(2031, 6, 2, 8, 0, 0);
+                    shifts.B1 = new DateTime(2031, 6, 2, 10, 0, 0);
+                    shifts.V2 = new DateTime(2031, 6, 2, 14, 0, 0);
+                    shifts.B2 = new DateTime(2031, 6, 2, 16, 0, 0);
+                    shifts.V3 = new DateTime(2031, 6, 2, 17, 0, 0);
+                    shifts.B3 = new DateTime(2031, 6, 2, 19, 0, 0);
+                    worked[1] = shifts;
+                    // The same times as casts on the 3rd.
+                    worked[2] = new Jalbeno.Core.DataModel.DutyRosterEntryForCast(null, new[] { 8, 14, 17 }.Select(hour =>
+                    {
+                        var activity = new Jalbeno.DataClasses.Dispo.ts_DataAuff_C(db, -1).GetNew(new DateTime(2031, 6, 3, hour, 0, 0), null);
+                        activity.AuffTNr = 930001;
+                        return new Jalbeno.Core.DataModel.CastShift(activity, null, new DateTime(2031, 6, 3, hour, 0, 0), new DateTime(2031, 6, 3, hour + 2, 0, 0));
+                    }).ToArray());
+
+                    var formula = new RapportFormelZulagenTaeglich(account, june, new YearMonth(2031, 6), june, contract, worked, new IDataDienstplanEintrag[30], false, 0, null);
+                    formula.ComputeZulagen();
+
+                    Assert.Equal(1, formula.GetZulageProTag()[1]);
+                    Assert.Equal(1, formula.GetZulageProTag()[2]);
+                }
+                finally
+                {
+                    db.ExecuteNonQuery("DELETE FROM AuffTyp WHERE AuffTNr = @p0", 930001);
+                    DeleteTimeSheetData(db);
+                }
+            });
+        }
+
+        [Fact]
         public void TimeAccountExportWritesTheMonthlyBalancesOfTheDepartmentsContractsToACsvFile()
         {
             ProgramStart.InProgramDomain(() =>

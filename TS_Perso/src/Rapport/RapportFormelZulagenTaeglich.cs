@@ -956,6 +956,7 @@ namespace Jalbeno.Perso.Rapport
               }
             );
           }
+          lastPeriod = presentime;
         }
         return result;
       }
@@ -977,6 +978,7 @@ namespace Jalbeno.Perso.Rapport
         {
           result.Add(new CostUnitValue(cast.Activity, 1));
         }
+        lastCast = cast;
       }
 
       return result;
