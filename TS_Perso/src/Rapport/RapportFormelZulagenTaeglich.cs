@@ -111,7 +111,7 @@ namespace Jalbeno.Perso.Rapport
       result = GetOverlapsMinutes(e, period);
 
       // An End of, say, 1.06:00 also counts midnight to 06:00 of the entry's own date.
-      if(nightTimeRange.End.TotalDays > 0)
+      if(nightTimeRange.End.TotalDays > 1)
       {
         Zeitraum periodNextDay = new Zeitraum(e.Datum, e.Datum.Add(nightTimeRange.End.Subtract(new TimeSpan(1, 0, 0, 0))));
         result += GetOverlapsMinutes(e, periodNextDay);
