@@ -113,6 +113,20 @@ namespace Jalbeno.Tests.Kontakt
             }));
         }
 
+        /// <summary>A country typed that is not in the list of the country box is taken as the box's country.</summary>
+        [Fact]
+        public void CountryTypedThatIsNotInTheListIsKeptInTheCountryBox()
+        {
+            ProgramStart.InProgramDomain(() => PersonJobTests.Guarded(() =>
+            {
+                Start();
+                frmPersSuche search = PersonJobTests.Open<frmPersSuche>(new Dictionary<string, object>());
+                var country = Find<DevExpress.XtraEditors.LookUpEdit>(search, "cbo_Land");
+                country.Text = "Atlantis";
+                Assert.Equal("Atlantis Atlantis", country.Text + " " + country.EditValue);
+            }));
+        }
+
         [Fact]
         public void ColumnAddedInTheOutputFieldsIsListedByTheNextSearch()
         {

@@ -773,9 +773,10 @@ namespace Jalbeno.Kontakt.Forms
 
         private void cbo_Land_ProcessNewValue(object sender, ProcessNewValueEventArgs e)
         {
-            // A country typed in by the user is added to the list with an empty second value, so
-            // the editor accepts it.
-            m_countries.Add(new cn<string, string>(e.DisplayValue.ToString(), string.Empty));
+            // A country typed in by the user is added to the list under its typed name, and the
+            // event is marked handled, so the editor accepts it.
+            m_countries.Add(new cn<string, string>(e.DisplayValue.ToString(), e.DisplayValue.ToString()));
+            e.Handled = true;
         }
 
         private void tsmiCreateMailMergeDoc_Click(object sender, EventArgs e)
