@@ -428,6 +428,9 @@ namespace Jalbeno.Tests.Kontakt
                 db.ExecuteNonQuery("INSERT INTO PersContractTrackingWorkflow (WorkflowID, ByUser, DocumentType, StatusId) VALUES (813001, @p0, 0, 813001), (813002, @p0, 0, 813002)", db.UserName);
                 db.ExecuteNonQuery("INSERT INTO PersContractConfirmation (ContractConfirmationId, ContractID, DocumentType, DocumentDate, Subject, CreateAt) VALUES (813001, 813002, 0, @p0, 'Guest contract Tosca', @p0)", new DateTime(2033, 7, 1));
                 db.ExecuteNonQuery("INSERT INTO PersContractTracking (TrackingId, ContractConfirmationId, StatusId, TrackingDate) VALUES (813001, 813001, 813001, @p0)", new DateTime(2033, 7, 2));
+                TestRows.Delete(db, 813001, 813001, "Kom:KomID", "KomTyp:KomTypID");
+                db.ExecuteNonQuery("INSERT INTO KomTyp (KomTypID, Name, KTyp) VALUES (813001, 'Mail', @p0)", (int)ts_DataKomTyp.KomTyp.EMail);
+                db.ExecuteNonQuery("INSERT INTO Kom (KomID, PersNr, KomTypID, Eintrag) VALUES (813001, 813001, 813001, 'floria@example.org')");
                 ts_evt.BasicCache.Clear();
 
                 var view = PersonJobTests.Open<ContractTrackingView>(new Dictionary<string, object>());
@@ -437,6 +440,27 @@ namespace Jalbeno.Tests.Kontakt
                 int row = Enumerable.Range(1, grid.Rows.Count - 1).Single(r => (grid[r, 4] as string) == "Guest contract Tosca");
                 Func<string, object> step = name => grid[row, Enumerable.Range(grid.Cols.Fixed, grid.Cols.Count - grid.Cols.Fixed).Single(c => (grid[0, c] as string) == name)];
                 Assert.Equal("Tosca, Floria Guest contract 2033-07-02 ", grid[row, 0] + " " + grid[row, 1] + " " + ((DateTime)step("Sent")).ToString("yyyy-MM-dd") + " " + step("Returned"));
+                // Notes and mail on the header row do nothing, notes on the person's cell neither; mail from there goes to the person.
+                var mailer = (Jalbeno.Core.Services.ClientMailerService)Dependency.Resolve<IMailerService>();
+                string mails = mailer.MailFolder, folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "jalbeno-tracking-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+                if (System.IO.Directory.Exists(folder))
+                    System.IO.Directory.Delete(folder, true);
+                mailer.MailFolder = folder;
+                try
+                {
+                    grid.Row = 0;
+                    Field<ToolStripMenuItem>(view, "btnShowNotes").PerformClick();
+                    Field<ToolStripMenuItem>(view, "btnEmailToPerson").PerformClick();
+                    grid.Select(row, 0);
+                    Field<ToolStripMenuItem>(view, "btnShowNotes").PerformClick();
+                    Field<ToolStripMenuItem>(view, "btnEmailToPerson").PerformClick();
+                }
+                finally
+                {
+                    mailer.MailFolder = mails;
+                }
+                Assert.Contains("floria@example.org", System.IO.File.ReadAllText(System.IO.Directory.GetFiles(folder, "*.eml").Single()));
+                Assert.Single(((ts_DataPersContractConfirmation)grid.Rows[row].UserData).ContractTrackings);
                 // The user's steps would make the start page's contract tracking displayable in the tests run later.
                 db.ExecuteNonQuery("DELETE FROM PersContractTrackingWorkflow WHERE WorkflowID" + Range);
             }));

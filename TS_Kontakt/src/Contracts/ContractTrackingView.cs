@@ -698,6 +698,9 @@ namespace Jalbeno.Kontakt.Contracts
 
         private void btnShowNotes_Click(object sender, EventArgs e)
         {
+            // Notes belong to a status cell of a document row; the header row and the fixed columns have none.
+            if (CurrentContractConfirmation() == null || fgTracking.Col < fgTracking.Cols.Fixed)
+                return;
             var trackingEntry = GetOrAdd(fgTracking.Row, fgTracking.Col);
             new ContractTrackingDetailDialog(trackingEntry).ShowDialog(this);
             // Refreshes the cell after the dialog, which may have changed the dates.
@@ -816,17 +819,20 @@ namespace Jalbeno.Kontakt.Contracts
         {
             IMailerService mailer = Dependency.Resolve<IMailerService>();
 
-            var trackingEntry = GetOrAdd(fgTracking.Row, fgTracking.Col);
-            string toText = trackingEntry.ContractConfirmation.Contract.Person.Mail;
-            string anspracheText = trackingEntry.ContractConfirmation.Contract.Person.Ansprache;
+            // The mail goes to the person of the current row, whichever cell of it is current.
+            var confirmation = CurrentContractConfirmation();
+            if (confirmation == null)
+                return;
+            string toText = confirmation.Contract.Person.Mail;
+            string anspracheText = confirmation.Contract.Person.Ansprache;
             string ccText = null;
             // A CC goes to the agency only for the person-and-agency menu item and only when the
             // contract has an agency.
             if (sender.Equals(this.btnEmailToPersonAndAgency) &&
-                trackingEntry.ContractConfirmation.Contract.ContractDetail != null &&
-                trackingEntry.ContractConfirmation.Contract.ContractDetail.Agentur != null)
+                confirmation.Contract.ContractDetail != null &&
+                confirmation.Contract.ContractDetail.Agentur != null)
             {
-                ccText = trackingEntry.ContractConfirmation.Contract.ContractDetail.Agentur.Mail;
+                ccText = confirmation.Contract.ContractDetail.Agentur.Mail;
             }
             mailer.SendMailTo(toText, ccText, null, null, anspracheText);
         }
